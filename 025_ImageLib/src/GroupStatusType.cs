@@ -1,0 +1,12 @@
+namespace ImageLib
+{
+	/// <summary>
+	/// Green is loaded once per lane with group index 0.
+	/// </summary>
+	public enum GroupStatusType
+	{
+		Green	= 0,
+		Yellow	= 1,
+		Red		= 2
+	}
+}

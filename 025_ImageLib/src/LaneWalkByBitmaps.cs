@@ -1,0 +1,5 @@
+using Misc.Intellispec;
+
+namespace ImageLib
+{
+}

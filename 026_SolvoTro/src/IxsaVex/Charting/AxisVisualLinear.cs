@@ -1,0 +1,140 @@
+using System;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Windows.Forms;
+
+namespace SolvoTro.IxsaVex.Charting
+{
+	/// <summary>
+	/// Draws a straight linear axis with its optional origin line and tick marks.
+	/// </summary>
+	public partial class AxisVisualLinear : AxisVisualBase
+	{
+		internal RectangleF hitTestRect;
+		internal PointF startPoint;
+		internal PointF endPoint;
+
+		internal PointF originLineStartPoint;
+		internal PointF originLineEndPoint;
+		internal bool originLineOn = false;
+		
+		/// <summary>
+		/// A pixel shift applied through AdjustOffset by the constructors that take one.
+		/// </summary>
+		internal int offset = 0;
+		internal bool axisLineVisible = true;
+		
+		public AxisVisualLinear(AxisBase axis, PointF startPoint,
+			PointF endPoint, RectangleF rectHitTest):base(axis)
+		{
+			this.startPoint = startPoint;
+			this.endPoint = endPoint;
+			this.hitTestRect = rectHitTest;
+		
+		}
+
+		public AxisVisualLinear(AxisBase axis, PointF startPoint,
+			PointF endPoint, RectangleF rectHitTest,int offset):base(axis)
+		{
+			this.startPoint = startPoint;
+			this.endPoint = endPoint;
+			this.hitTestRect = rectHitTest;
+			this.offset = offset;
+		
+			// AdjustOffset is run after the points are stored, because it works on them.
+			AdjustOffset();
+		}
+
+		public AxisVisualLinear(AxisBase axis, PointF startPoint,
+			PointF endPoint, RectangleF rectHitTest,int offset,bool axisLineVisible):base(axis)
+		{
+			this.startPoint = startPoint;
+			this.endPoint = endPoint;
+			this.hitTestRect = rectHitTest;
+			this.offset = offset;
+			this.axisLineVisible = axisLineVisible;
+		
+			AdjustOffset();
+		}
+
+		public void DisplayOriginLine (PointF startPoint, PointF endPoint)
+		{
+			originLineOn = true;
+			originLineStartPoint = startPoint;
+			originLineEndPoint = endPoint;
+		}
+		
+
+		public override void Paint(PaintEventArgs e)
+		{
+			try
+			{
+				Graphics g = e.Graphics;
+				base.Paint(e);
+				Line line = new Line(axis.Color,(float)axis.LineWidth);
+
+				//enable anti aliasing
+				SmoothingMode oldSmoothMode = g.SmoothingMode;
+				g.SmoothingMode = SmoothingMode.AntiAlias;
+
+				if(this.axisLineVisible)
+					line.PaintLine(g,startPoint,endPoint);
+			
+				//Draw OriginLine of the axis
+				if (originLineOn)
+				{
+					((Axis2DLinear)axis).OriginLine.PaintLine(e,originLineStartPoint,originLineEndPoint);
+				}
+
+				// Tick drawing is handed to AxisVisualTicks, which takes the same end points and
+				// line.
+				AxisVisualTicks axisVisualTicks = new AxisVisualTicks(axis,startPoint,endPoint,e,line);
+				axisVisualTicks.DrawTickMarks();
+
+				g.SmoothingMode = oldSmoothMode;
+
+			}
+			catch(Exception) 
+			{
+			}
+		}
+
+		/// <summary>
+		/// A hit reports the axis object and its type as the sender, so mouse handlers receive the
+		/// axis rather than this visual.
+		/// </summary>
+		public override bool IsPointInObject(Point p, ChartMouseEventArgs chartArgs)
+		{
+			bool bVal = base.IsPointInObject(p);
+
+			if(bVal)
+			{
+				chartArgs.Sender = axis;
+				chartArgs.SenderType = axis.GetType();
+			}
+
+			return bVal;
+		}
+	}
+
+	public class AxisVisual2DX : AxisVisualLinear
+	{
+
+		public AxisVisual2DX(AxisBase axis, PointF startPoint,
+			PointF endPoint, RectangleF rectHitTest)
+			:base(axis, startPoint, endPoint, rectHitTest)
+		{}
+
+		public override void Paint(PaintEventArgs e)
+		{
+			try
+			{
+				base.Paint(e);
+			}
+			catch(Exception) 
+			{
+			}
+		}
+	}
+
+} //namespace

@@ -1,0 +1,27 @@
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Collections;
+using System.Windows.Forms;
+
+namespace SolvoTro.IxsaVex.Charting
+{
+	/// <summary>
+	/// Radar marker: a line marker whose axis-zero point is the plot centre rather than a level on
+	/// the X axis.
+	/// </summary>
+	public class Marker2DRadar : Marker2DLine
+	{
+		public Marker2DRadar(Grid grid,
+			SeriesDrawing wrapper,
+			int dataPointIndex,
+			PointF p,
+			Marker2DLine prev,
+			PointF centerPoint,
+			TextPainter.LabelPosition pos,
+			ArrayList markerLabelData): base(grid,wrapper, dataPointIndex,p, prev, centerPoint.X, pos, markerLabelData)
+		{
+			pointXAxisZero = centerPoint;
+
+		}
+	}
+}

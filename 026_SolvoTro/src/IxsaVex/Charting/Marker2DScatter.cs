@@ -1,0 +1,25 @@
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Collections;
+using System.Windows.Forms;
+
+namespace SolvoTro.IxsaVex.Charting
+{
+	/// <summary>
+	/// Scatter marker; all of its behaviour comes from the line marker.
+	/// </summary>
+	public class Marker2DScatter:Marker2DLine
+	{
+		public Marker2DScatter(Grid grid,
+			SeriesDrawing wrapper,
+			int dataPointIndex,
+			PointF p,
+			Marker2DLine prev,
+			float xAxisZero,
+			TextPainter.LabelPosition pos,
+			ArrayList markerLabelData): base(grid,wrapper, dataPointIndex,p, prev, xAxisZero, pos, markerLabelData)
+		{
+		}
+
+	}
+}

@@ -1,0 +1,162 @@
+using System;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Collections;
+using System.Windows.Forms;
+
+namespace SolvoTro.IxsaVex.Charting
+{
+	/// <summary>
+	/// This set of classes focus on x/y series that aren't distance dependent but just
+	/// a straight on y=f(x) function. 
+	/// </summary>
+	public class SeriesMarker2DArea : SeriesMarker2DLinear
+	{
+		#region Member Variables
+		internal PointF[] areaPts = null;
+		#endregion
+
+		#region Constructors
+		public SeriesMarker2DArea(Grid grid, SeriesDrawing wrapper, Hashtable axisMap):base(grid, wrapper, axisMap)
+		{
+		}
+		#endregion
+
+		#region Pure virtual overrides
+		/// <summary>
+		/// On a linear X axis, X comes from the point index and no X label is added. Otherwise X
+		/// comes from the X value and its label goes in first, followed by the Y label.
+		/// </summary>
+		protected override PointF GenerateDrawingPoint(int ptIndex, ArrayList markerLabelData)
+		{
+			PointF dataPt;
+			dataPt = new PointF();
+			try
+			{
+				if (AxisMode.Linear == axisX.AxisMode)
+				{
+					dataPt.X = axisX.TransformPoint(ptIndex);
+				}
+				else
+				{
+					double ptSource = seriesDrawing.GetSeries().GetValue(SolvoTro.IxsaVex.SeriesData.SeriesComponent.X, ptIndex);
+					double ptX = ptSource - axisX.drawingOriginAdjustment;
+					dataPt.X= axisX.TransformPoint(ptX);
+					CreateMarkerLabel(ptSource, this.seriesDrawing, axisX, markerLabelData);
+				}
+				double ptYSource = 0;
+				// A hidden point still gets a vertex with Y value 0, so the polygon keeps one
+				// vertex per point. Any exception leaves the point partly set or at (0,0).
+				if (seriesDrawing.IsDataPointVisible(axisX.GetSortedDataPoint(ptIndex)))
+				{
+					ptYSource = seriesDrawing.GetSeries().GetValue(SolvoTro.IxsaVex.SeriesData.SeriesComponent.Y, axisX.GetSortedDataPoint(ptIndex));
+				}
+				double ptY = ptYSource - axisY.drawingOriginAdjustment;
+				dataPt.Y = axisY.TransformPoint(ptY);
+				CreateMarkerLabel(ptYSource, this.seriesDrawing, this.axisY, markerLabelData);
+			}
+			catch (Exception)
+			{
+			}
+			return dataPt;
+		}
+
+		/// <summary>
+		/// The area is filled and outlined before base.Paint, so marker bodies, symbols and labels
+		/// are drawn over it.
+		/// </summary>
+		public override void Paint(PaintEventArgs e)
+		{
+			try
+			{
+				using (GraphicsPath areaPath = new GraphicsPath())
+				{
+					CreateAreaPath(areaPath);
+					this.seriesDrawing.MarkerFill.FillPath(e, areaPath);
+					if (seriesDrawing.MarkerOutlineEnabled)
+					{
+						this.seriesDrawing.MarkerOutline.PaintPath(e, areaPath);
+					}
+				}
+				base.Paint(e);
+			}
+			catch (Exception)
+			{
+			}
+		}
+
+		/// <summary>
+		/// The functionality respects both markers in the series and the path of the area to determine hit.
+		/// </summary>
+		public override bool IsPointInObject(Point p)
+		{
+			// Markers are tested before the area polygon.
+			bool retVal = base.IsPointInObject(p);
+			if (!retVal)
+			{
+				using (GraphicsPath areaPath = new GraphicsPath())
+				{
+					CreateAreaPath(areaPath);
+					retVal = areaPath.IsVisible(p);
+				}
+			}
+			return retVal;
+		}
+
+		/// <summary>
+		/// Tests only the polygon, for the fallback in the markerArgs overload.
+		/// </summary>
+		public override bool IsPointInSeriesMarker(Point p)
+		{
+			bool retVal = false;
+			if (!retVal)
+			{
+				using (GraphicsPath areaPath = new GraphicsPath())
+				{
+					CreateAreaPath(areaPath);
+					retVal = areaPath.IsVisible(p);
+				}
+			}
+			return retVal;
+		}
+
+		/// <summary>
+		/// Marker regions are written before the polygon because an HTML image map uses the first
+		/// matching area. Markers therefore take precedence over the area behind them.
+		/// </summary>
+		public override void WriteImageMapInfo(System.Web.UI.HtmlTextWriter output)
+		{
+			foreach (MarkerBase m in this.markerList)
+			{
+				m.WriteImageMapInfo(output);
+			}
+
+			using (GraphicsPath areaPath = new GraphicsPath())
+			{
+				CreateAreaPath(areaPath);
+				WriteImageMapPoly(grid, output, areaPath.PathPoints, seriesDrawing.ImageMapUrl, seriesDrawing.SeriesName, seriesDrawing.ImageMapExtraString);
+			}
+		}
+
+
+		#endregion
+
+		#region Create data helper functions
+		/// <summary>
+		/// areaPts must already hold the outline. Reset lets a caller's path be rebuilt from
+		/// scratch.
+		/// </summary>
+		private void CreateAreaPath(GraphicsPath areaPath)
+		{
+			if (null == areaPath)
+				return;
+			areaPath.Reset();
+			areaPath.StartFigure();
+			areaPath.AddPolygon(areaPts);
+			areaPath.CloseFigure();
+		}
+
+
+		#endregion
+	}
+}

@@ -1,0 +1,31 @@
+using System.Security.Cryptography;
+using MsgConnect;
+
+namespace MsgConnect
+{
+  internal class AESContext256
+  {
+    public uint[] ExpandedKey;
+    public byte[] Vector;
+    public byte[] Tail;
+    public uint TailLen;
+
+    public AESContext256()
+    {
+      Tail = new byte[16];
+      Vector = new byte[16];
+      ExpandedKey = new uint[16 * 4];
+      TailLen = 0;
+    }
+
+    public object Clone()
+    {
+      AESContext256 Result = new AESContext256();
+      Result.ExpandedKey = (uint[])(this.ExpandedKey.Clone());
+      Result.Vector = (byte[])(this.Vector.Clone());
+      Result.Tail = (byte[])(this.Tail.Clone());
+      Result.TailLen = this.TailLen;
+      return Result;
+    }
+  };
+}

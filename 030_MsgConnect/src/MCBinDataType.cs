@@ -1,0 +1,18 @@
+namespace MsgConnect
+{
+	/// <summary>
+	/// MCBinDataType
+	/// </summary>
+	public enum MCBinDataType
+	{		
+		/// <summary>
+		/// This enumeration is for a constant string stored in BinData
+		/// </summary>
+		bdtConst,
+
+		/// <summary>
+		/// This enumeration is for a string variable stored in BinData that the variable is preceded by its length.
+		/// </summary>
+		bdtVar
+	}
+}

@@ -1,0 +1,56 @@
+using System.Runtime.Remoting.Messaging;
+using System.Threading;
+using System.Diagnostics;
+
+namespace MsgConnect
+{
+	/// <summary>
+	/// Summary description for MCSemaphore.
+	/// </summary>
+	public class MCSemaphore
+	{
+		protected uint semValue;
+		protected System.Threading.AutoResetEvent semSignal = new System.Threading.AutoResetEvent(false);
+
+		public MCSemaphore(uint initial)
+		{
+			semValue = initial;
+		}
+
+		//returns false if timeout expires
+		public bool WaitOne(uint timeout)
+		{
+			System.Threading.Monitor.Enter(this);
+			if(semValue > 0)
+			{
+				semSignal.Reset();
+				semValue--;
+				System.Threading.Monitor.Exit(this);
+				System.Diagnostics.Debug.WriteLine("Return true from NotEmtpyObject:WaitOne");
+				return true;
+			}
+			System.Threading.Monitor.Exit(this);
+			bool result;
+			result = semSignal.WaitOne((int)timeout, false);
+
+			if(result)
+			{
+				lock(this) 
+				{
+					semValue--;
+				}
+			}
+			System.Diagnostics.Debug.WriteLine("Return " + result.ToString() + " from NotEmtpyObject:WaitOne");
+			return result;
+		}
+
+		public void Release()
+		{
+			System.Threading.Monitor.Enter(this);
+			semValue++;
+			semSignal.Set();
+			System.Threading.Monitor.Exit(this);
+		}
+
+	}
+}

@@ -1,0 +1,64 @@
+using System.Collections.Generic;
+using LimitsLib.Constraints;
+using Misc.TypeManipulation;
+
+namespace ParameterLib.RetroSpec
+{
+  public interface ICanDetachWarnings
+  {
+    bool WarningsDetached { get; }
+  }
+
+  /// <summary>
+  /// OnSerialization and OnPostDeserialization are hooks around saving and loading the providers.
+  /// </summary>
+  public interface IRetroSpecController
+  {
+    List<IRetroSpecProvider> RetroSpecProviders { get; }
+    int ProviderCount { get; }
+    IRetroSpecProvider Default { get; set; }
+    void OnSerialization();
+    void OnPostDeserialization();
+  }
+
+  /// <summary>
+  /// Range limits with reject and warning bounds on both sides; _LockWarningsToErrors ties the
+  /// warning bounds to the reject bounds.
+  /// </summary>
+  public interface IRetroSpecGenericRangeLimitsProvider : IHasNumericType, IRetroSpecProvider, IBasicIntervalConstrained<decimal>
+  {
+    decimal RejectMin { get; set; }
+    decimal RejectMax { get; set; }
+    decimal WarningMin { get; set; }
+    decimal WarningMax { get; set; }
+    bool _LockWarningsToErrors { get; set; }
+  }
+
+  /// <summary>
+  /// A plain min and max range; _LockWarningsToErrors ties warnings to errors.
+  /// </summary>
+  public interface IRetroSpecGenericRangeValueProvider : IHasNumericType, IRetroSpecProvider, IBasicIntervalConstrained<decimal>
+  {
+    decimal Min { get; set; }
+    decimal Max { get; set; }
+    bool _LockWarningsToErrors { get; set; }
+  }
+
+  /// <summary>
+  /// Single-sided limit with a reject value and a warning value.
+  /// </summary>
+  public interface IRetroSpecGenericScalarLimitsProvider : IHasNumericType, IRetroSpecProvider, IBasicIntervalConstrained<decimal>
+  {
+    decimal Reject { get; set; }
+    decimal Warning { get; set; }
+    bool _LockWarningsToErrors { get; set; }
+  }
+
+  /// <summary>
+  /// Provider holding a single decimal value.
+  /// </summary>
+  public interface IRetroSpecGenericScalarValueProvider : IHasNumericType, IRetroSpecProvider, IBasicIntervalConstrained<decimal>
+  {
+    decimal Value { get; set; }
+  }
+}

@@ -1,0 +1,53 @@
+using PSerialization.Attributes;
+using Selmerix.Localization;
+using ParameterLib;
+
+namespace ParameterLibrary
+{
+    /// <summary>
+    /// Describes the button that saves the calibration. All map entries share the single instance
+    /// key.
+    /// </summary>
+    public class PARCOMPANION_SaveCalibrateScale : Companion_SimpleValue<ButtonProperty>, Misc.Copying.ICopyable<PARCOMPANION_SaveCalibrateScale>
+    {
+        private const string s_name_INSTANCE = "";
+        protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps = new Misc.PropertyDescriptionCompanion.CompanionBase.Maps();
+
+        protected override Misc.PropertyDescriptionCompanion.CompanionBase.Maps _Maps { get { return s_maps; } }
+
+        public PARCOMPANION_SaveCalibrateScale(Misc.Reflection.PropertyItem prop, bool isRoot) : base(prop, isRoot) { }        
+        public PARCOMPANION_SaveCalibrateScale(PARCOMPANION_SaveCalibrateScale src) : base(src) {}
+        public PARCOMPANION_SaveCalibrateScale() { }
+        static PARCOMPANION_SaveCalibrateScale()
+        {
+            // Add throws on a duplicate key, so each key may be registered only once in this
+            // static constructor.
+            s_maps.referenceNameFromPropertyName.Add(s_name_INSTANCE, "INSTANCE");
+
+            s_maps.AddDefaultDisplayName(s_name_INSTANCE, (StrID)Str.Save_Calibration.Dflt);
+            s_maps.AddDefaultDescription(s_name_INSTANCE, (StrID)Str.Click_to_automatically_determine_the_scale_factor_which_converts_the_value_to_the_desired_units_.Dflt);
+            // The button is always shown, and pressing it triggers a visibility refresh of
+            // dependent parameters.
+            ParameterLib.DisplayableParameter.ShowStates visRule = ParameterLib.DisplayableParameter.ShowStates.ShowParameter;
+            s_maps.defaultVisibilityRuleFromName.Add(s_name_INSTANCE, visRule);
+            s_maps.requiresVisibilityRefreshOnModified.Add(s_name_INSTANCE);
+
+            // The reverse map must be built after every forward entry has been added, or the
+            // entries added later are missing from it.
+            foreach (var pair in s_maps.referenceNameFromPropertyName)
+            {
+                s_maps.propertyNameFromReferenceName.Add(pair.Value, pair.Key);
+            }
+        }
+
+        PARCOMPANION_SaveCalibrateScale Misc.Copying.ICopyable<PARCOMPANION_SaveCalibrateScale>.getCopy()
+        {
+            return new PARCOMPANION_SaveCalibrateScale(this);
+        }
+
+        object Misc.Copying.ICopyable.getCopy_()
+        {
+            return ((Misc.Copying.ICopyable<PARCOMPANION_SaveCalibrateScale>)this).getCopy();
+        }
+    }
+}

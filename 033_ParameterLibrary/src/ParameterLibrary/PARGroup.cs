@@ -1,0 +1,11 @@
+namespace ParameterLibrary
+{
+    /// <summary>
+    /// Base for parameter groups; other parameters name it as a container for inheritance and
+    /// saving.
+    /// </summary>
+    public abstract class PARGroup : PARLibraryElement
+    {
+        protected PARGroup() { }
+    }
+}

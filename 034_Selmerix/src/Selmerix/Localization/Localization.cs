@@ -1,0 +1,59 @@
+using System.Collections.Generic;
+using System.Resources;
+using System.Windows.Forms;
+using System.Runtime.CompilerServices;
+using StrLib;
+
+namespace Selmerix.Localization
+{
+    public struct MsgFormatting
+    {
+        private const float DefaultParagraphSkip_em = 1f;
+        private const float DefaultMinColumnSpacing_em = 1f;
+        /// <summary>
+        /// Null means never set, so the getter falls back to the 1 em default; assigning a value,
+        /// even 1, replaces it.
+        /// </summary>
+        private float? m_paragraphSkip_em;
+        private float? m_minColumnSpacing_em;
+ 
+        public float ParagraphSkip_em
+        {
+            get { return (m_paragraphSkip_em == null) ? DefaultParagraphSkip_em : m_paragraphSkip_em.GetValueOrDefault(); }
+            set { m_paragraphSkip_em = value; }
+        }
+        public float MinColumnSpacing_em
+        {
+            get { return (m_minColumnSpacing_em == null) ? DefaultMinColumnSpacing_em : m_minColumnSpacing_em.GetValueOrDefault(); }
+            set { m_minColumnSpacing_em = value; }
+        }
+    }
+
+    public class LineSeparatorMsg : IMsg
+    {
+        public enum EMode { ExtendFullWidth, ExtendToTextAbove, ExtendToTextBelow };
+        public readonly EMode Mode;
+        /// <summary>
+        /// The constructor is private, so only the three shared instances exist, and callers can
+        /// compare Mode or the references directly.
+        /// </summary>
+        private LineSeparatorMsg(EMode mode)
+            : base()
+        {
+            Mode = mode;
+        }
+        string IMsg.MakeHumanReadableString(Msg.Mode mode)
+        {
+            // The plain-text form ignores both the mode and Mode; every instance renders the same
+            // dashed line between blank lines.
+            return "\n-----\n";
+        }
+        string IMsg.MakeHumanReadableString(Msg.Mode mode, LanguageTarget ignored)
+        {
+            return ((IMsg)this).MakeHumanReadableString(mode);
+        }
+        public static LineSeparatorMsg FullWidth = new LineSeparatorMsg(EMode.ExtendFullWidth);
+        public static LineSeparatorMsg ExtendToTextBelow = new LineSeparatorMsg(EMode.ExtendToTextBelow);
+        public static LineSeparatorMsg ExtendToTextAbove = new LineSeparatorMsg(EMode.ExtendToTextAbove);
+    }
+}

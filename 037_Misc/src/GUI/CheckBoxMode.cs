@@ -1,0 +1,11 @@
+namespace Misc.GUI {
+	#region enum CheckBoxMode
+	/// <summary>
+	/// RadioButton makes the checkbox behave as part of an exclusive group.
+	/// </summary>
+	public enum CheckBoxMode {
+		CheckBox,
+		RadioButton,
+	}
+	#endregion
+}

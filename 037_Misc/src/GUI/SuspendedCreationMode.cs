@@ -1,0 +1,11 @@
+namespace Misc.GUI {
+	#region enum SuspendedCreationMode
+	/// <summary>
+	/// Chooses whether a control created suspended resumes by itself or waits for EndUpdate.
+	/// </summary>
+	public enum SuspendedCreationMode {
+		AutoResume,
+		ExplicitResume,
+	}
+	#endregion
+}

@@ -1,0 +1,14 @@
+namespace Misc.GUI {
+	#region enum TrackbarFenceColoring
+	/// <summary>
+	/// How the fences between trackbar pins are colored.
+	/// </summary>
+	public enum TrackbarFenceColoring {
+		Mono,
+		Normal,
+		Reversed,
+		LeftToRight,
+		RightToLeft
+	}
+	#endregion
+}

@@ -1,0 +1,10 @@
+using Misc.Logging;
+
+
+namespace Misc.Jalronex
+{
+    /// <summary>
+    /// Lane is the zero member, so it is the default value.
+    /// </summary>
+    public enum AlarmSourceType { Lane, Sensor, Rejector, MachinePart }
+}

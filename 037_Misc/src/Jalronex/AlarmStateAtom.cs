@@ -1,0 +1,7 @@
+namespace Misc.Jalronex
+{
+    /// <summary>
+    /// _undefined is zero, so an unset value reads as undefined rather than Disabled.
+    /// </summary>
+    public enum AlarmStateAtom { _undefined, Disabled, Cleared, Counted, Raised, Acknowledged }
+}

@@ -1,0 +1,9 @@
+using System.Runtime.Serialization.Formatters.Binary;
+
+namespace Misc.Jalronex
+{
+	/// <summary>
+	/// Separate is zero and so the default value of an unset field.
+	/// </summary>
+	public enum AlarmsWithIndividualSettingsMode{ Separate, Grouped, Excluded, Included }
+}

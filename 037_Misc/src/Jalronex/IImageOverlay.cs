@@ -1,0 +1,12 @@
+using System;
+
+namespace Misc.Jalronex
+{
+	public interface IImageOverlay
+	{
+		/// <summary>
+		/// Plain EventHandler, so the event arguments carry no details of the changed region.
+		/// </summary>
+		event EventHandler RegionChanged;
+	}
+}

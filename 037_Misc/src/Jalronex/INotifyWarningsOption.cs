@@ -1,0 +1,10 @@
+namespace Misc.Jalronex
+{
+	public interface INotifyWarningsOption
+	{
+		/// <summary>
+		/// Receives the new enabled state as a value, not as a toggle.
+		/// </summary>
+		void Notify(bool newEnabled);
+	}
+}

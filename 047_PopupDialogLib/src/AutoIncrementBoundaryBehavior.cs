@@ -1,0 +1,13 @@
+using Misc.GUI;
+
+namespace PopupDialogLib
+{
+    /// <summary>
+    /// What auto-increment does at MinValue or MaxValue: it stops there or wraps to the other end.
+    /// </summary>
+    public enum AutoIncrementBoundaryBehavior
+    {
+        Stop,
+        WrapAround
+    }
+}

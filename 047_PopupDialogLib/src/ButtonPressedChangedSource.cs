@@ -1,0 +1,17 @@
+using Misc;
+using Misc.GDIPlus;
+using Misc.GUI;
+
+namespace PopupDialogLib
+{
+    public enum ButtonPressedChangedSource
+    {
+        MouseDown,      // The BMID button has been pressed.
+        /// <summary>
+        /// MouseLeave is reported as a source, separate from MouseUp.
+        /// </summary>
+        MouseUp,
+        MouseLeave,
+        PropertySet         // The BMID's Pressed property has been set by some mechanism other than the user.
+    }
+}

@@ -1,0 +1,12 @@
+namespace PopupDialogLib
+{
+    /// <summary>
+    /// Small is 0 and the default.
+    /// </summary>
+    public enum ButtonSize
+    {
+        Small,
+        Medium,
+        Large
+    }
+}

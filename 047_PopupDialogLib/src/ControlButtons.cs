@@ -1,0 +1,52 @@
+using System;
+
+namespace PopupDialogLib
+{
+    /// <summary>
+    /// ControlButtons enumeration. This is a flag enumeration and is treated as such
+    /// by ControlButtonsPanel.
+    /// </summary>
+    [Flags]
+    public enum ControlButtons
+    {
+        None                                = 0x000,
+
+        /// <summary>
+        /// Each flag is 1 shifted left by its ControlButton value, so Cancel is 0x01 and OK is
+        /// 0x02. Changing ControlButton changes these bits.
+        /// </summary>
+        Cancel                              = 0x001 << (int)ControlButton.Cancel,
+        OK                                  = 0x001 << (int)ControlButton.OK,
+        Apply                               = 0x001 << (int)ControlButton.Apply,
+        Undo                                = 0x001 << (int)ControlButton.Undo,
+        Redo                                = 0x001 << (int)ControlButton.Redo,
+        Help                                = 0x001 << (int)ControlButton.Help,
+        Legend                              = 0x001 << (int)ControlButton.Legend,
+        World                               = 0x001 << (int)ControlButton.World,
+
+        /// <summary>
+        /// The combined values below are only named shortcuts. Order does not matter in OR, so
+        /// OKCancel equals Cancel | OK.
+        /// </summary>
+        OKCancel                            = OK                   | Cancel,
+        OKCancelUndo                        = OK                   | Cancel | Undo,
+        UndoRedo                            = Undo                 | Redo,
+        ApplyCancel                         = Apply                | Cancel,
+        ApplyCancelUndo                     = Apply                | Cancel | Undo,
+        ApplyOkCancel                       = Apply | OK           | Cancel,
+        OKCancelUndoRedo                    = OK                   | Cancel     | Undo | Redo,
+        OKHelp                              = OK                   | Help,
+        OKLegend                            = OK                   | Legend,
+        OKCancelHelp                        = OK                   | Cancel     | Help,
+        OKCancelLegend                      = OK                   | Cancel     | Legend,
+        UndoRedoHelp                        = Undo                 | Redo       | Help,
+        OKCancelUndoRedoHelp                = OK                   | Cancel     | Undo | Redo | Help,
+        OKCancelUndoHelp                    = OK                   | Cancel     | Undo | Help,
+        OKWorld                             = OK                   | World,
+        OKCancelUndoRedoHelpWorld           = OK                   | Cancel     | Undo | Redo | Help | World,
+        /// <summary>
+        /// All is 0xFF, every single-button bit set.
+        /// </summary>
+        All                                 = Cancel | OK | Apply | Undo | Redo | Help | Legend | World
+    }
+}
