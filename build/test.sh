@@ -1,0 +1,18 @@
+#!/bin/bash
+# Builds all that is in the build, then runs the tests under Mono and Xvfb.
+# Extra arguments go to xunit.console (e.g. -class Intellispec.Tests.ReadVersionTests).
+set -e
+cd "$(dirname "$0")/.."
+export MONO_IOMAP=all
+dotnet build build/All.proj -nologo -v:q -clp:ErrorsOnly
+runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe)
+set +e
+xvfb-run -a mono "$runner" out/tests/Intellispec.Tests.dll -parallel none -noshadow "$@" | tee /tmp/xunit-$$.log
+rc=${PIPESTATUS[0]}
+set -e
+line=$(grep -E "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+" /tmp/xunit-$$.log | tail -1)
+total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$line"); errors=$(sed -E 's/.*Errors: ([0-9]+).*/\1/' <<<"$line")
+failed=$(sed -E 's/.*Failed: ([0-9]+).*/\1/' <<<"$line"); skipped=$(sed -E 's/.*Skipped: ([0-9]+).*/\1/' <<<"$line")
+rm -f /tmp/xunit-$$.log
+echo "$((total - failed - skipped)) passed, $((failed + errors)) failed, $skipped skipped"
+exit $rc
