@@ -1,10 +1,11 @@
 #!/bin/bash
 # Builds all that is in the build, then runs the tests under Mono and Xvfb.
-# Extra arguments go to xunit.console (e.g. -class Intellispec.Tests.ReadVersionTests).
+# Extra arguments go to xunit.console (e.g. -class Intellispec.Tests.ReadVersionTests);
+# BUILD_ARGS=-p:WithWaiting=true also builds and tests the parts waiting in build/parts/waiting/.
 set -e
 cd "$(dirname "$0")/.."
 export MONO_IOMAP=all
-dotnet build build/All.proj -nologo -v:q -clp:ErrorsOnly
+dotnet build build/All.proj -nologo -v:q -clp:ErrorsOnly $BUILD_ARGS
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe)
 set +e
 xvfb-run -a mono "$runner" out/tests/Intellispec.Tests.dll -parallel none -noshadow "$@" | tee /tmp/xunit-$$.log
