@@ -5,7 +5,7 @@ using System.Linq;
 using Selmerix.Localization;
 
 namespace FormatPatterns {
-	using eMatchCategory = Selmerix.Localization.MatchInfo.Category;
+	using eMatchCategory = MatchInfo.Category;
 
 	/// <summary>
 	/// Compares one template pattern against every standard date/time pattern of a culture and

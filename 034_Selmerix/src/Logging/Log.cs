@@ -6,7 +6,6 @@ using System.Threading;
 using System.Runtime.CompilerServices;
 
 using WelsaRia;
-using StrLib;
 using WelsaRia.SingleLineXml;
 
 using TR = Selmerix.Localization.ResStr;

@@ -5,7 +5,6 @@ using System.Text;
 using System.Threading;
 using Logging;
 using Selmerix.Localization;
-using WelsaRia.Properties;
 
 namespace WelsaRia
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Logging;
 using Selmerix;
-using Logging.Log;
+using static Logging.Log;
 using Selmerix.Localization;
 
 namespace WelsaRia

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.IO;
 using Selmerix.Localization;
 
-using StrLib;
 using Logging;
 
 namespace WelsaRia

@@ -4,7 +4,6 @@ using System.IO;
 using System.Text;
 using Selmerix;
 using Selmerix.Localization;
-using Selmerix.FW;
 using Logging;
 using System.Threading;
 

@@ -4,7 +4,6 @@ using System.IO;
 using Logging;
 using System.Threading;
 using Selmerix;
-using Selmerix.FW;
 
 namespace WelsaRia
 {

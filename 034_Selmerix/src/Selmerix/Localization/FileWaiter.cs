@@ -76,7 +76,7 @@ namespace Selmerix.Localization
             /// Entries keep their order. Each LogEntry is converted with getMsgEntry before
             /// display.
             /// </summary>
-            public static DialogResult Show(IEnumerable<Logging.Log.LogEntry> entries)
+            public static DialogResult Show(IEnumerable<global::Logging.Log.LogEntry> entries)
             {
                 Msg.MsgList lst = new Msg.MsgList();
                 foreach (var item in entries)

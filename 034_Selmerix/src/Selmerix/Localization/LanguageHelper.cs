@@ -3,8 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Globalization;
 using System.Resources;
-using StrLib;
-using Msg;
+using static Selmerix.Localization.Msg;
 using Logging;
 using System.IO;
 

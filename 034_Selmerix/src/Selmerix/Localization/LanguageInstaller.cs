@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.IO;
-using Msg;
+using static Selmerix.Localization.Msg;
 
 namespace Selmerix.Localization
 {

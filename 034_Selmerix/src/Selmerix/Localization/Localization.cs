@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Resources;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
-using StrLib;
 
 namespace Selmerix.Localization
 {

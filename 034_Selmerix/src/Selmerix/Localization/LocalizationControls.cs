@@ -7,13 +7,13 @@ namespace Selmerix.Localization {
 public static class LocalizationControls {
 
     // Returns true iff ok.
-    public static bool initLanguageSelection(Logging.Log log, ComboBox cmb) {
+    public static bool initLanguageSelection(global::Logging.Log log, ComboBox cmb) {
         bool error;
         // Cultures are only added if the lookup reports no error; on error the combo box is left
         // untouched and false is returned.
         CachedCulture[] cults = Selmerix.Localization.Cultures.find(log, out error);
         if (error) {
-            Logging.Log.writeIntErr(log, (NonLocalizableMsg)Msg.L("@Error loading cultures"));
+            global::Logging.Log.writeIntErr(log, (NonLocalizableMsg)Msg.L("@Error loading cultures"));
             return false;
         }
         for (int i = 0; i < cults.Length; i++)

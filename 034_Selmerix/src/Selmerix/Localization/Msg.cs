@@ -1,11 +1,9 @@
 using System;
 using System.Text;
 using System.Collections.Generic;
-using Selmerix.WelsaRia.SingleLineXml;
+using WelsaRia.SingleLineXml;
 
-using Str = Selmerix.Localization.SystemTokens;
 using Loc = Selmerix.Localization.ResStr;
-using Strings = Selmerix.Strings.Strings;
 
 namespace Selmerix.Localization
 {
@@ -1045,7 +1043,7 @@ namespace Selmerix.Localization
       }
       catch (Exception ex)
       {
-        if (Selmerix.WelsaRia.CompilerSettings.IsDesignTime())
+        if (WelsaRia.CompilerSettings.IsDesignTime())
         {
           // The trace indent level is saved and restored in finally, because the loop indents once
           // per inner exception and would otherwise leave the trace indented.
@@ -1090,8 +1088,8 @@ namespace Selmerix.Localization
         {
           // Outside design time the failure is logged with the format string and each argument's
           // value and full type name; a null argument or null value is logged as "(null)".
-          List<Logging.Log.LogEntry> entries = new List<Logging.Log.LogEntry>();
-          entries.Add(new Logging.Log.LogEntry(Logging.Log.LogType.InternalError, 0,
+          List<global::Logging.Log.LogEntry> entries = new List<global::Logging.Log.LogEntry>();
+          entries.Add(new global::Logging.Log.LogEntry(global::Logging.Log.LogType.InternalError, 0,
             L("@Formatting failed for format string {0}", fmt)));
           //PWSB-615 add more details describing format args to log entry for error reporting
           for (int i = 0; i < this.FormatArgs.Length; i++)
@@ -1105,10 +1103,10 @@ namespace Selmerix.Localization
               value = obj.ToString();
               type = obj.GetType().FullName;
             }
-            entries.Add(new Logging.Log.LogEntry(Logging.Log.LogType.InternalError, 0,
+            entries.Add(new global::Logging.Log.LogEntry(global::Logging.Log.LogType.InternalError, 0,
               L("@Format arg #{0} = '{1}' of type {2}", i, value, type)));
           }
-          Logging.Log.writeException(entries, ex);
+          global::Logging.Log.writeException(entries, ex);
           return "FORMATTING ERROR";
         }
       }

@@ -54,7 +54,7 @@ namespace Selmerix.Localization
             if (sid == null)
             {
                 String s = String.Format("Unexpected: StrID.GetLocalized(int,int) returned null (id = {0},{1}; src = '{2}'", _ID, _ContextID, _SrcInfo ?? "(null)");
-                Logging.Log.writeIntErr(Msg.L(s));
+                global::Logging.Log.writeIntErr(Msg.L(s));
                 // When lookup fails, a temporary id sized to the argument count keeps formatting
                 // working after the error is logged.
                 return StrID._createTemporary(_ID, _Args.Length);

@@ -31,7 +31,7 @@ namespace Selmerix.Localization
             {
                 System.Diagnostics.Trace.WriteLine(string.Format("Error: duplicate string added: {0}", sKey));
                 var msg = Msg.L("@Error: duplicate string added: {0}", (Name)sKey);
-                Logging.Log.writeIntErr(msg);
+                global::Logging.Log.writeIntErr(msg);
             }
             catch (Exception ex)
             {

@@ -345,12 +345,12 @@ namespace Selmerix.Localization
             }
         }
 
-        public TemporaryIDs(Logging.Log log)
+        public TemporaryIDs(global::Logging.Log log)
         {
             this.log = log;
         }
 
-        private Logging.Log log;
+        private global::Logging.Log log;
 
         /// <summary>
         /// The second line must be "ID=" followed by exactly 32 hex digits, the form Guid "N"
@@ -523,10 +523,10 @@ namespace Selmerix.Localization
             if (lines.Count > 0)
             {
                 errorsInData = true;
-                Logging.Log.writeIntErr(log, Msg.L("@Errors occured processing file {0}:", Arg.UserString(fname)));
+                global::Logging.Log.writeIntErr(log, Msg.L("@Errors occured processing file {0}:", Arg.UserString(fname)));
                 for (int i = 0; i < lines.Count; i++)
                 {
-                    Logging.Log.writeIntErr(log, Msg.L(lines[i]));
+                    global::Logging.Log.writeIntErr(log, Msg.L(lines[i]));
                 }
 
                 try
@@ -551,8 +551,8 @@ namespace Selmerix.Localization
                 }
                 catch (System.Exception ex)
                 {
-                    Logging.Log.writeIntErr(log, Msg.L("@Unable to create error backup"));
-                    Logging.Log.writeException(ex);
+                    global::Logging.Log.writeIntErr(log, Msg.L("@Unable to create error backup"));
+                    global::Logging.Log.writeException(ex);
                 }
             }
             return res;

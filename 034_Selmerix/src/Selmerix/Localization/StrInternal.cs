@@ -34,7 +34,7 @@ namespace Selmerix.Localization
             if (!text.StartsWith('`'.ToString()))
             {
                 MsgL errMsg = Msg.L("@Require a string starting with a backquote, found: '" + text + "'");
-                Logging.Log.writeIntErr(null, errMsg);
+                global::Logging.Log.writeIntErr(null, errMsg);
                 throw new ArgumentException(errMsg.makeHumanReadableString(Msg.Mode.English));
             }
             List<String> paramsFound = new List<string>();
@@ -42,7 +42,7 @@ namespace Selmerix.Localization
             // A format syntax error is only logged; the string is still created with the
             // parameters that were found.
             if (syntaxError != null)
-                Logging.Log.writeIntErr(null, Msg.L(syntaxError));
+                global::Logging.Log.writeIntErr(null, Msg.L(syntaxError));
 
             // Repeated placeholders count once, so "{0} of {0}" yields a parameter count of 1.
             int paramCount = Strings.CountUniqueFormatParams(paramsFound);
@@ -100,12 +100,12 @@ namespace Selmerix.Localization
             StrID str = fromIDName_(s, paramCount, out err);
             return (null == str ? null : str);
         }
-        public static StrID _fromIDName(string s, int paramCount, Logging.Log log)
+        public static StrID _fromIDName(string s, int paramCount, global::Logging.Log log)
         {
             string err;
             StrID str = _fromIDName(s, paramCount, out err);
             if (null == str)
-                Logging.Log.writeIntErr(log, Msg.L(err));
+                global::Logging.Log.writeIntErr(log, Msg.L(err));
             return str;
         }
         public static StrID _temporaryFromIDName(string s, int paramCount, out string err)

@@ -4,7 +4,7 @@ namespace Selmerix.Localization
     using System.Globalization;
     using System.Text;
     using Logging;
-    using Environment.SeriesV.Localization;
+    using static Environment.SeriesV.Localization;
 
     public static class TextHelper
     {
