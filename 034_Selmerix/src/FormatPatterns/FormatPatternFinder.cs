@@ -11,6 +11,11 @@ namespace FormatPatterns {
 	/// Compares one template pattern against every standard date/time pattern of a culture and
 	/// picks the one whose groups fit it best.
 	/// </summary>
+	/// <summary>
+	/// Index of the separator lists in PatternString.SeparatorIndicesByKind.
+	/// </summary>
+	enum eFormatSeparatorKind { DateSeparator, TimeSeparator }
+
 	abstract class FormatPatternFinder {
 
 		public enum GroupSetType { DateTime,  }
@@ -400,7 +405,7 @@ namespace FormatPatterns {
 				foreach (var sPattern in templateFormat.GetAllDateTimePatterns()) {
 					var otherPattern = new DateTimePatternString(sPattern, culture);
 					var nCategory = PatternString.Match(this.TemplatePattern, otherPattern);
-					matchSet.Add(new Selmerix.Localization.MatchInfo(nCategory, otherPattern));
+					matchSet.Add(new MatchInfo(nCategory, otherPattern));
 				}
 
 				foreach (var data in matchSet.Infos) {

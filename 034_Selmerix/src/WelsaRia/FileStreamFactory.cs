@@ -271,10 +271,10 @@ namespace WelsaRia
                 {
                     if (Directory.Exists(fullFileName))
                     {
-                        PFileAccess.getMessage(fullFileName, info, PFileAccess.Result.ExpectedFileButFoundFolder);
+                        PFileAccess.getMessage(fullFileName, info, PFileAccess.Result.ExpectedFileButFoundFolder, null);
                         return false;
                     }
-                    PFileAccess.getMessage(fullFileName, info, PFileAccess.Result.FileDoesNotExist);
+                    PFileAccess.getMessage(fullFileName, info, PFileAccess.Result.FileDoesNotExist, null);
                     return false;
                 }
                 using (StreamReader stream = new StreamReader(fullFileName, true))

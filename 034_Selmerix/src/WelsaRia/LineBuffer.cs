@@ -88,7 +88,7 @@ namespace WelsaRia
 			if (fileName_base != null)
 			{
 				// writeNextLine is handed to the writer as its source of queued lines.
-				writer = new SplitFileWriter(fileName_base, this.writeNextLine, purgeOldFiles: purgeOldFiles, headerProvider: headerProvider);
+				writer = new SplitFileWriter(fileName_base, this.writeNextLine, maxLines: 100000, purgeOldFiles: purgeOldFiles, headerProvider: headerProvider);
                 modifier = new SplitFileModifier(fileName_base, purgeOldFiles: purgeOldFiles, headerProvider: headerProvider);
 			}
 			else
@@ -130,7 +130,7 @@ namespace WelsaRia
                 writer.waitOpen(waitOpenArgs, out msgs);
             bool isNewFile = writer.IsNewFile;
             writer.close();
-            if (rc != FileWaiter.WaitState.OK)
+            if (rc != FileWaiter.WaitState.Success)
                 return false;
             return isNewFile;
         }
@@ -143,7 +143,7 @@ namespace WelsaRia
         {
             FileWaiter.WaitState rc =
                 writer.waitOpen(waitOpenArgs, out msgs);
-            if (rc == FileWaiter.WaitState.OK)
+            if (rc == FileWaiter.WaitState.Success)
             {
                 writer.close();
                 return true;

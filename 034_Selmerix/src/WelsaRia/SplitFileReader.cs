@@ -87,7 +87,7 @@ namespace WelsaRia
         public FileWaiter.WaitState open(FileWaiter.WaitOpenArgs args, out Log.LogEntryList msgs)
         {
             FileWaiter.WaitState open_state = openAllFiles(args, FileAccess.Read, out msgs);
-            if (open_state != FileWaiter.WaitState.Signaled)
+            if (open_state != FileWaiter.WaitState.Success)
                 return open_state;
 
             findFileToUseFirst();

@@ -9,7 +9,7 @@ namespace WelsaRia
     {
         private static MsgL parseError(string line, int pos, MsgL nlMsg)
         {
-            return Msg.L("@Failed to parse '{0}' at position {1}, reason: {2}", line, pos, nlMsg.makeHumanReadableString());
+            return Msg.L("@Failed to parse '{0}' at position {1}, reason: {2}", line, pos, nlMsg.makeHumanReadableString(Msg.Mode.English));
         }
 
         public static string write(DateTime dt)

@@ -22,6 +22,25 @@ namespace WelsaRia
             return new string[0];
         }
 
+        /// <summary>
+        /// The names of the processes with these ids; a process that has ended meanwhile is left out.
+        /// </summary>
+        private static string[] GetProcessNames(int[] pids)
+        {
+            var names = new System.Collections.Generic.List<string>();
+            foreach (int pid in pids)
+            {
+                try
+                {
+                    names.Add(System.Diagnostics.Process.GetProcessById(pid).ProcessName);
+                }
+                catch (ArgumentException)
+                {
+                }
+            }
+            return names.ToArray();
+        }
+
         public static int[] GetProcessIDsHoldingFile(string sFileFullPath, out string sErrorInfo)
         {
             bool bSuccessState = true;

@@ -649,10 +649,10 @@ namespace Selmerix.Localization
 			if (errorsList.Count > 0)
 			{
 				MsgList errormsg = new MsgList();
-				errormsg.add(0, Msg.Msg.L("@Error parsing the selectable languages from file {0}.", (Name)sFilePath));
+				errormsg.add(0, Msg.L("@Error parsing the selectable languages from file {0}.", (Name)sFilePath));
 				foreach (string sError in errorsList)
 				{
-					errormsg.add(1, Msg.Msg.L(sError));
+					errormsg.add(1, Msg.L(sError));
 				}
 				Log.writeErrors(errormsg);
 			}

@@ -30,7 +30,7 @@ namespace Selmerix.Localization
 
     public class LineSeparatorMsg : IMsg
     {
-        public enum EMode { ExtendFullWidth, ExtendToTextAbove, ExtendToTextBelow };
+        public enum EMode { ExtendFullWidth, ExtendToTextAbove, ExtendToTextBelow, RunsThroughSelf = ExtendFullWidth };
         public readonly EMode Mode;
         /// <summary>
         /// The constructor is private, so only the three shared instances exist, and callers can

@@ -82,7 +82,7 @@ namespace Selmerix.Localization
 				aMsgs.Add(sMsg);
 			}
 
-			var list = TextHelper.CreateNameList(aMsgs, Style.nSpacesAfterSeparator, Quotes: Style.Quotes, mode: mode, target: target);
+			var list = TextHelper.CreateNameList(aMsgs, Style.nSpacesAfterSeparator, quotes: Style.Quotes, mode: mode, target: target);
 			return list;
 		}
 

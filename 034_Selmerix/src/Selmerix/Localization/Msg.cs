@@ -548,7 +548,8 @@ namespace Selmerix.Localization
     public enum Mode
     {
       English = 0,
-      Translated = 1
+      Translated = 1,
+      UnitTest = 2
     }
 
 

@@ -19,6 +19,38 @@ namespace Selmerix.Localization
 
         public int Count { get { return m_items.Count; } }
 
+        /// <summary>
+        /// Each line (up to a NewLine) becomes one row of the table; an empty line becomes a
+        /// paragraph skip. Nested lists continue the current line.
+        /// </summary>
+        public void AddToTableMsg(TableMsg table, MsgFormatting formatting, float maxWidth_em)
+        {
+            RecursiveMsgList line = new RecursiveMsgList();
+            AddLinesToTable(table, formatting, maxWidth_em, ref line);
+            if (line.Count > 0) table.AddRow(line, maxWidth_em, MsgAppearance.Default);
+        }
+
+        private void AddLinesToTable(TableMsg table, MsgFormatting formatting, float maxWidth_em, ref RecursiveMsgList line)
+        {
+            foreach (IMsg item in m_items)
+            {
+                if (item is RecursiveMsgList)
+                {
+                    ((RecursiveMsgList)item).AddLinesToTable(table, formatting, maxWidth_em, ref line);
+                }
+                else if (ReferenceEquals(item, SpacingMsg.NewLine))
+                {
+                    if (line.Count > 0) table.AddRow(line, maxWidth_em, MsgAppearance.Default);
+                    else table.AddRowSpacer(formatting.ParagraphSkip_em);
+                    line = new RecursiveMsgList();
+                }
+                else
+                {
+                    line.Add(item);
+                }
+            }
+        }
+
         public string MakeHumanReadableString(Msg.Mode mode)
         {
             return MakeHumanReadableString(mode, LanguageTarget.Display);

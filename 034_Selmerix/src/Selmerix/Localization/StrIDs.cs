@@ -413,7 +413,7 @@ namespace Selmerix.Localization
             entries = null;
             errorsInData = false;
             var fname = Path.Combine(Settings.TemporaryIDsDir, Settings.TemporaryIDsName);
-            var args = new FileWaiter.WaitOpenArgs(Encoding.UTF8);
+            var args = new FileWaiter.WaitOpenArgs(Encoding.UTF8, null, null, -1, 200);
             // A missing file is created with just the header and held open exclusively, so a first
             // user starts with no entries.
             if (!File.Exists(fname))
@@ -427,7 +427,8 @@ namespace Selmerix.Localization
                     args,
                     FileMode.Create,
                     FileAccess.Write,
-                    FileShare.None
+                    FileShare.None,
+                    4096, FileOptions.None
                     );
 				if (res1.WaitState != FileWaiter.WaitState.Success) 
 				{
@@ -449,7 +450,8 @@ namespace Selmerix.Localization
                 args,
                 FileMode.Open,
                 FileAccess.ReadWrite,
-                FileShare.Read
+                FileShare.Read,
+                4096, FileOptions.None
                 );
 
 			if (res.WaitState != FileWaiter.WaitState.Success) 

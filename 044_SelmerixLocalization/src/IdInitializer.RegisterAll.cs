@@ -1,0 +1,29 @@
+using System.Reflection;
+
+namespace Selmerix.Localization
+{
+    static partial class IdInitializer
+    {
+        /// <summary>
+        /// Registers every id that Str declares (each StrID field of its nested classes), so
+        /// StrID.GetLocalized finds them by number and context.
+        /// </summary>
+        internal static void RegisterAll()
+        {
+            RegisterFieldsOf(typeof(Str));
+        }
+
+        private static void RegisterFieldsOf(System.Type type)
+        {
+            foreach (FieldInfo field in type.GetFields(BindingFlags.Public | BindingFlags.Static))
+            {
+                StrID id = field.GetValue(null) as StrID;
+                if (id != null) Register(id);
+            }
+            foreach (System.Type nested in type.GetNestedTypes(BindingFlags.Public))
+            {
+                RegisterFieldsOf(nested);
+            }
+        }
+    }
+}
