@@ -139,13 +139,24 @@ namespace MemoryMonitor
       // The searcher and the total memory size are set up only on the first poll. Total size is
       // treated as fixed after that.
       bool flag = m_searcher == null;
-      if (flag)
+      if (System.Environment.OSVersion.Platform == PlatformID.Unix)
+      {
+        // No WMI under Mono: /proc/meminfo holds the same two figures in kB.
+        foreach (string line in System.IO.File.ReadAllLines("/proc/meminfo"))
+        {
+          string[] f = line.Split(new[] { ' ', ':' }, StringSplitOptions.RemoveEmptyEntries);
+          if (f[0] == "MemAvailable") m_lastPoll_freePhysicalMemory_kb = ulong.Parse(f[1]);
+          if (f[0] == "MemTotal") m_totalVisibleMemorySize_kb = ulong.Parse(f[1]);
+        }
+      }
+      else if (flag)
       {
         m_scope = new ManagementScope();
         m_scope.Options.EnablePrivileges = false;
         m_oQuery = new ObjectQuery(@"Select * From Win32_OperatingSystem");
         m_searcher = new ManagementObjectSearcher(m_scope, m_oQuery);
       }
+      if (m_searcher != null)
       using (ManagementObjectCollection managementObjectCollection = m_searcher.Get())
       {
         foreach (ManagementObject managementObject in managementObjectCollection)
