@@ -12,6 +12,8 @@ namespace HangDump
         [STAThread]
         static void Main(string [] args)
         {
+            // Exceptions that reach Misc.Exceptions.DefaultExceptionHandler go to this tool's log.
+            Misc.Exceptions.DefaultExceptionHandler.LogException = Log.WriteException;
             try
             {
                 Application.EnableVisualStyles();

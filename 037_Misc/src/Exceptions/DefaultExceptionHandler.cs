@@ -1,12 +1,12 @@
 using System;
 using System.Diagnostics;
 
-namespace HangDump
+namespace Misc.Exceptions
 {
     /// <summary>
     /// Logs exceptions and decides whether they are fatal.
     /// </summary>
-    class DefaultExceptionHandler
+    public static class DefaultExceptionHandler
     {
         public static bool IsFatalException(Exception ex)
         {
@@ -27,11 +27,17 @@ namespace HangDump
         static Action<string> DumpFullInfo = (s) => { Trace.WriteLine(s); };
 
         /// <summary>
+        /// Where Handle logs an exception: the program's log (a program with a log of its own,
+        /// such as HangDump, sets its writer here).
+        /// </summary>
+        public static Action<Exception> LogException = (e) => { Logging.Log.writeException(e); };
+
+        /// <summary>
         /// Log exception.
         /// Determine if process should exit.
         /// </summary>
         /// <param name="e"></param>
-        /// <returns>True if the exception is 'non-fatal'</returns>
+        /// <returns>True if the exception is fatal: the caller rethrows it</returns>
         public static bool Handle(Exception e)
         {
             lock (lockObj)
@@ -53,7 +59,7 @@ namespace HangDump
 
                 try
                 {
-                    Log.WriteException(e);
+                    LogException(e);
                 }
                 catch (System.Exception logException)
                 {
@@ -61,12 +67,30 @@ namespace HangDump
                     sLogException = " (Exception attempting to log: '" + logException.Message + "')";
                 }
 
-                // Always true, so every exception is treated as non-fatal whatever the scan found.
-                bool bHandled = true;
+                bool bFatal = (null != fatalException);
 
                 ExceptionHelper.DumpFullInfo(e, DumpFullInfo);
-                return bHandled;
+                if (null != sLogException) DumpFullInfo(sLogException);
+                return bFatal;
             }
+        }
+    
+        /// <summary>
+        /// Logs an exception thrown while painting. It is rethrown (true) when it is fatal or
+        /// when paint debugging is on; otherwise painting goes on.
+        /// </summary>
+        public static bool HandlePaintException(Exception e, bool bPaintDebugging)
+        {
+            return Handle(e) || bPaintDebugging;
+        }
+
+        /// <summary>
+        /// Logs a line without an exception.
+        /// </summary>
+        public static void LogOnly(string format, params object[] args)
+        {
+            string sLine = (null == args || 0 == args.Length) ? format : string.Format(format, args);
+            DumpFullInfo(sLine);
         }
     }
 }
