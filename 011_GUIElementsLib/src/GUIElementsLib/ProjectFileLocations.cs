@@ -21,13 +21,23 @@ namespace GUIElementsLib
     /// The drive is stored without a trailing backslash and builders insert one. With the defaults,
     /// "C:" + "\" + "Selmerix" gives C:\Selmerix.
     /// </summary>
-    public static string BaseDrive = "C:";
-    public static string BaseDirectory = "Selmerix";
+    public static string BaseDrive = DefaultOf("SELMERIX_BASEDRIVE", "C:");
+    public static string BaseDirectory = DefaultOf("SELMERIX_BASEDIRECTORY", "Selmerix");
 
     public static void ResetBaseDriveAndDirectory()
     {
-      BaseDrive = "C:";
-      BaseDirectory = "Selmerix";
+      BaseDrive = DefaultOf("SELMERIX_BASEDRIVE", "C:");
+      BaseDirectory = DefaultOf("SELMERIX_BASEDIRECTORY", "Selmerix");
+    }
+
+    /// <summary>
+    /// A machine other than the station's points the base at one of its own folders through these
+    /// environment variables (e.g. SELMERIX_BASEDRIVE=/srv/station under MONO_IOMAP=all).
+    /// </summary>
+    private static string DefaultOf(string variable, string stationDefault)
+    {
+      string value = System.Environment.GetEnvironmentVariable(variable);
+      return string.IsNullOrEmpty(value) ? stationDefault : value;
     }
 
     /// <summary>
