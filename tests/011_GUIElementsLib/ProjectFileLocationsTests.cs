@@ -31,7 +31,6 @@ namespace Intellispec.Tests
                 File.WriteAllText(changeLog, "x");
                 Assert.True(File.Exists(Native(changeLog)));
                 Assert.StartsWith(root + "/Lane 1/", Native(changeLog));
-
             }
             finally
             {
