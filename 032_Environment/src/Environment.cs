@@ -615,6 +615,8 @@ namespace Environment
         {
             private System m_parent;
             protected Group(System parent) : base(parent) { }
+            // A group registers itself under its system (Node<Group, Root>), not as an item.
+            internal static void registerSubNode(Type parentType, Group node) { Node<Group, Root>.registerSubNode(parentType, node); }
 
             internal System Parent { get { return m_parent; } set { m_parent = value; base.Parent = value; } }
 

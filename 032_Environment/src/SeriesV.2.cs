@@ -2,6 +2,7 @@ using System;
 
 namespace Environment
 {
+    using static global::Environment.Environment;
 	/// <summary>Environment options used in the series V family.</summary>
 	public partial class SeriesV : System
 	{
@@ -26,6 +27,7 @@ namespace Environment
 				/// Null until the static constructor below has run. A first read from outside this
 				/// type triggers that constructor before the getter returns.
 				/// </summary>
+				private static readonly Enable s_theInstance;
 				internal static Enable TheInstance { get { return s_theInstance; } }
 				public Enable(TimeLine parent) : base(parent)
 				{ }

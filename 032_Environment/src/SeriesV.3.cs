@@ -4,6 +4,7 @@ using System.Windows.Forms;
 
 namespace Environment
     {
+        using static global::Environment.Environment;
     #region SeriesV
     
     public partial class SeriesV : System

@@ -3,6 +3,7 @@ using System.Windows.Forms ;
 
 namespace Environment
 {
+    using static global::Environment.Environment;
     public partial class SeriesV : System
     {
         public partial class AllowDisable : Group

@@ -1,5 +1,6 @@
 namespace Environment
 {
+	using static global::Environment.Environment;
 	
 	/// <summary>
 	/// The configuration checking tool itself has a configuration of settings.

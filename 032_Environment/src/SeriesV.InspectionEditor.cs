@@ -4,6 +4,7 @@ using System.Windows.Forms;
 
 namespace Environment
 {
+    using static global::Environment.Environment;
     public partial class SeriesV
     {
         public partial class InspectionEditor : Group

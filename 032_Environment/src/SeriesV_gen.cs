@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 
 namespace Environment {
+using static global::Environment.Environment;
 public partial class SeriesV : System {
     #region Group
     public partial class ControlDesign : Group {

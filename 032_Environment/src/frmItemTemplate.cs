@@ -8,6 +8,7 @@ using Environment;
 
 namespace Environment
 {
+   using static global::Environment.Environment;
    /// <summary>Class used to prompt the user for information about a description of an Item.</summary>
    public partial class frmItemTemplate : Form
    {
