@@ -17,12 +17,8 @@ namespace Intellispec.Tests
 
         static void Clean()
         {
-            using (RegistryKey key = Registry.LocalMachine.OpenSubKey(Company, true))
-                if (key != null && Array.IndexOf(key.GetSubKeyNames(), "Jalronex") >= 0)
-                    key.DeleteSubKeyTree("Jalronex");
-            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(Company, true))
-                if (key != null && Array.IndexOf(key.GetSubKeyNames(), "Jalronex SeriesV") >= 0)
-                    key.DeleteSubKeyTree("Jalronex SeriesV");
+            Registry.LocalMachine.DeleteSubKeyTree(Company + @"\Jalronex", false);
+            Registry.CurrentUser.DeleteSubKeyTree(Company + @"\Jalronex SeriesV", false);
         }
 
         // Enables each key of a group and its item, as the tree keeps them, and returns the item's key.
