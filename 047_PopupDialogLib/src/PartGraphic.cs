@@ -1,0 +1,13 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace PopupDialogLib
+{
+	public class PartGraphic : Control
+	{
+		public bool _LockSelection { get; set; }
+		public short _PartType { get; set; }
+		public int _SelectedGroup { get; set; }
+	}
+}

@@ -1,0 +1,14 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace PopupDialogLib
+{
+	public class ucDateAndTime : UserControl
+	{
+		public enum DialogOpeningPosition
+		{
+			BelowControl
+		}
+	}
+}
