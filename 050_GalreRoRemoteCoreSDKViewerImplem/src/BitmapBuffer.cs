@@ -155,6 +155,63 @@ namespace GalreRo.RemoteCoreSDK.Viewer.Implementation
             Init(width, height, format);
         }
 
+        public void WritePixels(Rectangle rectangle, IntPtr sourceBuffer)
+        {
+            CheckDisposed();
+            lock (_lock)
+            {
+                CheckSize(rectangle);
+                unsafe
+                {
+                    // The source holds the rectangle's rows one after the other.
+                    int rowBytes = rectangle.Width * _bytesPerPixel;
+                    byte* source = (byte*)sourceBuffer.ToPointer();
+                    for (int row = 0; row < rectangle.Height; row++)
+                    {
+                        byte* dest = (byte*)_pointer + ((rectangle.Y + row) * _width + rectangle.X) * _bytesPerPixel;
+                        System.Buffer.MemoryCopy(source + row * rowBytes, dest, rowBytes, rowBytes);
+                    }
+                }
+                _changedRect = _isChanged ? Rectangle.Union(_changedRect, rectangle) : rectangle;
+                _isChanged = true;
+            }
+        }
+
+        /// <summary>
+        /// The destination is laid out as the whole buffer; only the rectangle is copied into it.
+        /// </summary>
+        public void CopyPixels(Rectangle rectangle, IntPtr destBuffer)
+        {
+            CheckDisposed();
+            lock (_lock)
+            {
+                CheckSize(rectangle);
+                unsafe
+                {
+                    int rowBytes = rectangle.Width * _bytesPerPixel;
+                    for (int row = 0; row < rectangle.Height; row++)
+                    {
+                        int offset = ((rectangle.Y + row) * _width + rectangle.X) * _bytesPerPixel;
+                        System.Buffer.MemoryCopy((byte*)_pointer + offset, (byte*)destBuffer.ToPointer() + offset, rowBytes, rowBytes);
+                    }
+                }
+            }
+        }
+
+        public Rectangle CopyPixels(IntPtr destBuffer)
+        {
+            lock (_lock)
+            {
+                if (!_isChanged)
+                {
+                    return Rectangle.Empty;
+                }
+                CopyPixels(_changedRect, destBuffer);
+                _isChanged = false;
+                return _changedRect;
+            }
+        }
+
         private void CheckDisposed()
         {
             if (_isDisposed)

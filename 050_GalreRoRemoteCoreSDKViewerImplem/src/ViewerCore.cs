@@ -68,11 +68,11 @@ namespace GalreRo.RemoteCoreSDK.Viewer.Implementation
             GC.SuppressFinalize(this);
         }
 
-        unsafe CppCoreEventsAdapter* m_cppCoreEventsAdapter;
+        CppCoreEventsAdapter m_cppCoreEventsAdapter;
         CoreEventsAdapter m_coreEventsAdapter;
         GateStream m_gateStream;
-        unsafe RemoteViewerCore* m_core;
-        unsafe CppSyncVncAuthHandler* m_authHandler;
-        unsafe CppLogger* m_logger;
+        RemoteViewerCore m_core;
+        CppSyncVncAuthHandler m_authHandler;
+        CppLogger m_logger;
     }
 }
