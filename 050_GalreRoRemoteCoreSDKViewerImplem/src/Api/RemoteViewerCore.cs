@@ -14,14 +14,13 @@ namespace GalreRo.RemoteCoreSDK.Viewer.Api
     /// The viewer core behind ViewerCore: one RFB session (RFC 6143) on its own thread. It reads
     /// the server's messages into the local 32-bit frame buffer and reports them through the
     /// events adapter; key, pointer and clipboard messages are sent from the caller's thread.
-    /// Decodes Raw, CopyRect and TightPng (fill, JPEG, PNG); security None, VNC authentication
-    /// and, when enabled, Tight security without tunnels.
+    /// Decodes Raw and CopyRect, so a preferred encoding other than Raw is not asked for;
+    /// security None, VNC authentication and, when enabled, Tight security without tunnels.
     /// </summary>
     public sealed class RemoteViewerCore
     {
         private const int EncodingRaw = 0;
         private const int EncodingCopyRect = 1;
-        private const int EncodingTightPng = -260;
         private const int EncodingDesktopSize = -223;
         private const int EncodingRichCursor = -239;
 
@@ -39,7 +38,7 @@ namespace GalreRo.RemoteCoreSDK.Viewer.Api
         private string m_protocol = string.Empty;
         private string m_desktopName = string.Empty;
 
-        private int m_preferredEncoding = EncodingRaw;
+        private EncodingTypes m_preferredEncoding = EncodingTypes.EncodingTypeRaw;
         private bool m_allowCopyRect = true;
         private int m_jpegQuality = -1;
         private int m_compressionLevel = -1;
@@ -118,7 +117,7 @@ namespace GalreRo.RemoteCoreSDK.Viewer.Api
 
         public void SetPreferredEncoding(EncodingTypes encodingType)
         {
-            m_preferredEncoding = (int)encodingType;
+            m_preferredEncoding = encodingType;
             SettingsChanged();
         }
 
@@ -285,18 +284,12 @@ namespace GalreRo.RemoteCoreSDK.Viewer.Api
 
         private void SendEncodings()
         {
+            if (m_preferredEncoding != EncodingTypes.EncodingTypeRaw)
+            {
+                m_logger.info("Preferred encoding " + m_preferredEncoding + " is not decoded here; Raw is asked for.");
+            }
             List<int> encodings = new List<int>();
-            if (m_preferredEncoding == EncodingRaw || m_preferredEncoding == EncodingTightPng)
-            {
-                encodings.Add(m_preferredEncoding);
-            }
-            foreach (int encoding in new int[] { EncodingTightPng, EncodingRaw })
-            {
-                if (!encodings.Contains(encoding))
-                {
-                    encodings.Add(encoding);
-                }
-            }
+            encodings.Add(EncodingRaw);
             if (m_allowCopyRect)
             {
                 encodings.Insert(0, EncodingCopyRect);
@@ -607,9 +600,6 @@ namespace GalreRo.RemoteCoreSDK.Viewer.Api
                         int sourceY = ReadU16();
                         WritePixels(rect, ReadLocalPixels(new Rectangle(sourceX, sourceY, rect.Width, rect.Height)));
                         break;
-                    case EncodingTightPng:
-                        ReadTightPng(rect);
-                        break;
                     case EncodingDesktopSize:
                         ResizeFrameBuffer(rect.Width, rect.Height);
                         continue;
@@ -640,66 +630,6 @@ namespace GalreRo.RemoteCoreSDK.Viewer.Api
                 }
                 SendUpdateRequest(!m_forceFullUpdates);
             }
-        }
-
-        /// <summary>
-        /// TightPng: a control byte, then a fill colour or a JPEG or PNG image of the rectangle.
-        /// </summary>
-        private void ReadTightPng(Rectangle rect)
-        {
-            int control = ReadByte() >> 4;
-            if (control == 8)
-            {
-                byte[] colour = m_bytesPerPixel == 4 ? ReadBytes(3) : ReadBytes(1);
-                int pixel = m_bytesPerPixel == 4 ? (colour[0] << 16) | (colour[1] << 8) | colour[2] : ToRgb(colour[0]);
-                int[] pixels = new int[rect.Width * rect.Height];
-                for (int i = 0; i < pixels.Length; i++)
-                {
-                    pixels[i] = pixel;
-                }
-                byte[] bytes = new byte[pixels.Length * 4];
-                Buffer.BlockCopy(pixels, 0, bytes, 0, bytes.Length);
-                WritePixels(rect, bytes);
-            }
-            else if (control == 9 || control == 10)
-            {
-                byte[] data = ReadBytes(ReadCompactLength());
-                using (Bitmap image = new Bitmap(new MemoryStream(data)))
-                using (Bitmap pixels = new Bitmap(rect.Width, rect.Height, PixelFormat.Format32bppRgb))
-                {
-                    using (Graphics g = Graphics.FromImage(pixels))
-                    {
-                        g.DrawImageUnscaled(image, 0, 0);
-                    }
-                    BitmapData bits = pixels.LockBits(new Rectangle(0, 0, rect.Width, rect.Height), ImageLockMode.ReadOnly, PixelFormat.Format32bppRgb);
-                    byte[] bytes = new byte[rect.Width * rect.Height * 4];
-                    for (int row = 0; row < rect.Height; row++)
-                    {
-                        Marshal.Copy(bits.Scan0 + row * bits.Stride, bytes, row * rect.Width * 4, rect.Width * 4);
-                    }
-                    pixels.UnlockBits(bits);
-                    WritePixels(rect, bytes);
-                }
-            }
-            else
-            {
-                throw new ViewerCoreException("Unsupported TightPng compression " + control + ".");
-            }
-        }
-
-        private int ReadCompactLength()
-        {
-            int length = 0;
-            for (int shift = 0; shift < 21; shift += 7)
-            {
-                int b = ReadByte();
-                length |= (b & 0x7F) << shift;
-                if ((b & 0x80) == 0 || shift == 14)
-                {
-                    break;
-                }
-            }
-            return length;
         }
 
         private byte[] ToLocalPixels(byte[] serverPixels)
