@@ -9,6 +9,7 @@ using System.ComponentModel.Design.Serialization;
 using System.Reflection;
 using System.Xml;
 using System.Web.UI;
+using SolvoTro.IxsaVex.Charting;
 
 namespace SolvoTro.GSNet.Charting
 {
@@ -26,7 +27,7 @@ namespace SolvoTro.GSNet.Charting
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         [Category("Coupling")]
         [Description("Indicates the object to which an annotation is coupled.")]
-        [DefaultValue(SolvoTro.GSNet.Charting.CoupleToObject.None)]
+        [DefaultValue(SolvoTro.IxsaVex.Charting.CoupleToObject.None)]
         public virtual CoupleToObject CoupleToObject
         {
             get
@@ -45,7 +46,7 @@ namespace SolvoTro.GSNet.Charting
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         [Category("Coupling")]
         [Description("Specifies the coupling edge when an annotation is coupled to an object.")]
-        [DefaultValue(SolvoTro.GSNet.Charting.CoupleToEdge.Bottom)]
+        [DefaultValue(SolvoTro.IxsaVex.Charting.CoupleToEdge.Bottom)]
         public virtual CoupleToEdge CoupleToEdge
         {
             get

@@ -2,9 +2,9 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.ComponentModel;
-using SolvoTro.GSNet.Serialization;
 using System.Web.UI;
 using System.Xml;
+using SolvoTro.IxsaVex.Charting;
 
 namespace SolvoTro.GSNet.Charting
 {

@@ -7,7 +7,8 @@ using System.Drawing.Text;
 using System.Xml;
 using System.ComponentModel;
 using System.ComponentModel.Design;
-using SolvoTro.GSNet.SeriesData;
+using SolvoTro.IxsaVex.SeriesData;
+using SolvoTro.IxsaVex.Charting;
 
 namespace SolvoTro.GSNet.Charting
 {
@@ -368,9 +369,9 @@ namespace SolvoTro.GSNet.Charting
 
 		#region AxisBase Overrides
 
-		public override SolvoTro.GSNet.SeriesData.SeriesComponent GetSeriesComponentType()
+		public override SolvoTro.IxsaVex.SeriesData.SeriesComponent GetSeriesComponentType()
 		{
-			return SolvoTro.GSNet.SeriesData.SeriesComponent.Angle;
+			return SolvoTro.IxsaVex.SeriesData.SeriesComponent.Angle;
 		}
 
 
@@ -890,7 +891,7 @@ namespace SolvoTro.GSNet.Charting
 			}
 		}
 
-		public override SolvoTro.GSNet.Charting.AxisTypes GetAxisType() 
+		public override SolvoTro.IxsaVex.Charting.AxisTypes GetAxisType() 
 		{
 			return AxisTypes.Angle;
 		}
@@ -916,7 +917,7 @@ namespace SolvoTro.GSNet.Charting
 		///<summary>
 		/// ReconcileAxisToData
 		///</summary>
-		public override void ReconcileAxisToData(SolvoTro.GSNet.SeriesData.SeriesDrawingCollection seriesDrawingList, ChartTypeBase chartTypeHelper, int startDataPoint, int endDataPoint)
+		public override void ReconcileAxisToData(SolvoTro.IxsaVex.Charting.SeriesDrawingCollection seriesDrawingList, ChartTypeBase chartTypeHelper, int startDataPoint, int endDataPoint)
 		{
 			try
 			{

@@ -5,7 +5,8 @@ using System.Xml;
 using System.Drawing;
 using System.Drawing.Design;
 using System.Web.UI;
-using SolvoTro.GSNet.SeriesData;
+using SolvoTro.IxsaVex.SeriesData;
+using SolvoTro.IxsaVex.Charting;
 
 namespace SolvoTro.GSNet.Charting
 {

@@ -1,4 +1,5 @@
 using System;
+using SolvoTro.IxsaVex.Charting;
 
 namespace SolvoTro.GSNet.Charting{
 	/// <summary>
@@ -7,7 +8,7 @@ namespace SolvoTro.GSNet.Charting{
 	[System.ComponentModel.DescriptionAttribute("Expand to see Axis properties"), 
 	System.ComponentModel.BrowsableAttribute(true), 
 	System.ComponentModel.TypeConverterAttribute(typeof(AxisConverter))]
-	public class AxisLinear : SolvoTro.GSNet.Charting.AxisBase
+	public class AxisLinear : SolvoTro.IxsaVex.Charting.AxisBase
 	{
 		/// <summary>
 		/// Specifies the type of the axis scale.

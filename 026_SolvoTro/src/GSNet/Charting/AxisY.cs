@@ -1,9 +1,10 @@
-using SolvoTro.GSNet.SeriesData;
+using SolvoTro.IxsaVex.SeriesData;
 using System;
 using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
 using System.Xml;
+using SolvoTro.IxsaVex.Charting;
 
 namespace SolvoTro.GSNet.Charting
 {

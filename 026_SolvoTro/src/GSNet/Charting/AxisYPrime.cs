@@ -1,8 +1,9 @@
-using SolvoTro.GSNet.SeriesData;
+using SolvoTro.IxsaVex.SeriesData;
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Xml;
+using SolvoTro.IxsaVex.Charting;
 
 namespace SolvoTro.GSNet.Charting
 {

@@ -10,6 +10,7 @@ namespace SolvoTro.GSNet.Charting
   using System.Windows.Forms;
   using System.Windows.Forms.Design;
   using System.Xml;
+  using SolvoTro.IxsaVex.Charting;
 
   /// <summary>
   /// Background attributes.
@@ -19,7 +20,7 @@ namespace SolvoTro.GSNet.Charting
   CLSCompliant(true), 
   DefaultProperty("Type"), 
   TypeConverter(typeof(SolvoTro.GSNet.Charting.BackgroundConverter))]
-  public partial class Background : SolvoTro.PropertyObject
+  public partial class Background : SolvoTro.IxsaVex.Charting.PropertyObject
   {
     /// <summary>Location of the area last filled</summary>
     internal PointF invalidateLocation;

@@ -7,6 +7,7 @@ using System.Windows.Forms.Design;
 using System.ComponentModel;
 using System.Drawing.Drawing2D;
 using System.Web.UI;
+using SolvoTro.IxsaVex.Charting;
 
 namespace SolvoTro.GSNet.Charting
 {

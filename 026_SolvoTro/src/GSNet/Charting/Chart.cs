@@ -10,10 +10,8 @@ using System.Windows.Forms;
 using Dart.PowerWEB.LiveControls;
 using System.Xml.Schema;
 using System.Reflection;
-using SolvoTro.GSNet.Charting.Serializing;
 using SolvoTro.GSNet;
-using SolvoTro.GSNet.DataSource;
-using SolvoTro.GSNet.Imaging;
+using SolvoTro.IxsaVex.Charting;
 
 namespace SolvoTro.GSNet.Charting
 {

@@ -4,7 +4,9 @@ using System.Collections;
 using System.Windows.Forms;
 
 using  SolvoTro.GSNet.Engine3D;
-using  SolvoTro.GSNet.SeriesData;
+using  SolvoTro.IxsaVex.SeriesData;
+using SolvoTro.IxsaVex.Charting;
+using SolvoTro.IxsaVex.Engine3D;
 
 //------------------------------------------------------------
 // This file contains the class to encapsulate the

@@ -3,7 +3,8 @@ using System.Windows.Forms;
 using System.Collections;
 using System.Drawing.Imaging;
 
-using SolvoTro.GSNet.SeriesData;
+using SolvoTro.IxsaVex.SeriesData;
+using SolvoTro.IxsaVex.Charting;
 
 namespace SolvoTro.GSNet.Charting {
 	///<summary>The Linear Cartesian 2D chart (ranging from Scatter to Bar in plug-in marker styles) base class</summary>

@@ -2,9 +2,9 @@ using System;
 using System.Collections;
 
 using SolvoTro.GSNet;
-using SolvoTro.GSNet.SeriesData;
+using SolvoTro.IxsaVex.SeriesData;
+using SolvoTro.IxsaVex.Charting;
 
-using SolvoTro.GSNet.MsChart;
 
 namespace SolvoTro.GSNet.Charting
 {

@@ -2,10 +2,10 @@ using System;
 using System.Collections;
 
 using SolvoTro.GSNet;
-using SolvoTro.GSNet.SeriesData;
+using SolvoTro.IxsaVex.SeriesData;
+using SolvoTro.IxsaVex.Charting;
 
 using Rect = System.Drawing.RectangleF;
-using SolvoTro.GSNet.MsChart;
 
 namespace SolvoTro.GSNet.Charting
 {

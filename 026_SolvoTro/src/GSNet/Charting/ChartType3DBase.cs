@@ -2,10 +2,10 @@ using System;
 using System.Collections;
 using System.Drawing;
 
-using SolvoTro.GSNet.SeriesData;
+using SolvoTro.IxsaVex.SeriesData;
 using SolvoTro.GSNet.Engine3D;
-using SolvoTro.GSNet.DataPointGrouper;
-using SolvoTro.GSNet.Util;
+using SolvoTro.IxsaVex.Charting;
+using SolvoTro.IxsaVex.Engine3D;
 
 namespace SolvoTro.GSNet.Charting
 {

@@ -1,6 +1,6 @@
-using SolvoTro.GSNet.DataPointGrouper;
 using SolvoTro.GSNet.Engine3D;
 using System.Collections;
+using SolvoTro.IxsaVex.Charting;
 
 namespace SolvoTro.GSNet.Charting
 {

@@ -1,4 +1,5 @@
-using SolvoTro.GSNet.SeriesData;
+using SolvoTro.IxsaVex.SeriesData;
+using SolvoTro.IxsaVex.Charting;
 
 namespace SolvoTro.GSNet.Charting
 {
@@ -26,7 +27,7 @@ namespace SolvoTro.GSNet.Charting
 		/// <summary>
 		/// Returns the type of the error bar in terms of X,Y or Z. Overriden from ErrorBar
 		/// </summary>
-		protected override SolvoTro.GSNet.SeriesData.SeriesComponent GetSeriesComponentType()
+		protected override SolvoTro.IxsaVex.SeriesData.SeriesComponent GetSeriesComponentType()
 		{
 			// Reporting X ties this bar to the series' X values, which is what makes it a
 			// horizontal bar; a different component would attach it to other data.
@@ -58,7 +59,7 @@ namespace SolvoTro.GSNet.Charting
 		/// <summary>
 		/// Returns the type of the error bar in terms of X,Y or Z. Overriden from ErrorBar
 		/// </summary>
-		protected override SolvoTro.GSNet.SeriesData.SeriesComponent GetSeriesComponentType()
+		protected override SolvoTro.IxsaVex.SeriesData.SeriesComponent GetSeriesComponentType()
 		{
 			// Reporting Y ties this bar to the series' Y values, giving a vertical bar; it must
 			// stay distinct from ErrorBarX's component.

@@ -15,6 +15,7 @@ using System.IO;
 using System.Text;
 using System.Web.UI.Design;
 using Microsoft.Win32;
+using SolvoTro.IxsaVex.Charting;
 
 namespace SolvoTro.GSNet.Charting
 {
@@ -220,7 +221,7 @@ namespace SolvoTro.GSNet.Charting
 
 		[
 		NotifyParentProperty(true),
-		Editor(typeof(SolvoTro.GSNet.Designer.PropertyGridUITypeEditor),  typeof(System.Drawing.Design.UITypeEditor)),
+		Editor(typeof(SolvoTro.GSNet.Charting.PropertyGridUITypeEditor),  typeof(System.Drawing.Design.UITypeEditor)),
 		TypeConverter(typeof(PropertyGridTypeConverter)),
 		PersistenceMode(PersistenceMode.InnerProperty),
 		DesignerSerializationVisibility(DesignerSerializationVisibility.Content),
@@ -1236,10 +1237,10 @@ namespace SolvoTro.GSNet.Charting
 				for (int i = 0; i < theChart.CustomDataList.Count; i++)
 				{
 					CustomData customData = (CustomData)theChart.CustomDataList[i];
-					SolvoTro.GSNet.SeriesData.Series newSeries = new SolvoTro.GSNet.SeriesData.Series();
+					SolvoTro.IxsaVex.SeriesData.Series newSeries = new SolvoTro.IxsaVex.SeriesData.Series();
 					for (int j = 0; j < customData.Count; j++)
 					{
-						newSeries.SetValue(SolvoTro.GSNet.SeriesData.SeriesComponent.Y, j, customData.GetCustomData(j));
+						newSeries.SetValue(SolvoTro.IxsaVex.SeriesData.SeriesComponent.Y, j, customData.GetCustomData(j));
 					}
 					//make sure chart's last custom data has a corresponding series drawing
 					if (i >= theChart.SeriesDrawingList.Count)

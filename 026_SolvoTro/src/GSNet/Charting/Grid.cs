@@ -8,6 +8,7 @@ namespace SolvoTro.GSNet.Charting {
 	using System.Xml;
 	using System.Web.UI;
 	using System.Collections;
+	using SolvoTro.IxsaVex.Charting;
 
 	/// <summary>
 	/// Summary description for Grid.
@@ -137,7 +138,7 @@ namespace SolvoTro.GSNet.Charting {
 		DesignerSerializationVisibility(DesignerSerializationVisibility.Content),
     Category("Appearance"),
     Description("Press the button to pop up the Border Label list dialog."),
-    Editor(typeof(SolvoTro.GSNet.Charting.BorderLabelListEditor), typeof(System.Drawing.Design.UITypeEditor)),
+    Editor(typeof(SolvoTro.IxsaVex.Charting.BorderLabelListEditor), typeof(System.Drawing.Design.UITypeEditor)),
     NotifyParentProperty(true), PersistenceMode(System.Web.UI.PersistenceMode.InnerProperty)]
     public BorderLabelList BorderLabelList
     {
@@ -421,7 +422,7 @@ namespace SolvoTro.GSNet.Charting {
     [Browsable(true),
      Category("Appearance"),
 		 DesignerSerializationVisibility(DesignerSerializationVisibility.Content),
-     Editor(typeof(SolvoTro.GSNet.Charting.AxisXListEditor), typeof(System.Drawing.Design.UITypeEditor)),
+     Editor(typeof(SolvoTro.IxsaVex.Charting.AxisXListEditor), typeof(System.Drawing.Design.UITypeEditor)),
      NotifyParentProperty(true),
 		 PersistenceMode(PersistenceMode.InnerProperty),
      ReadOnly(false),
@@ -1288,28 +1289,28 @@ namespace SolvoTro.GSNet.Charting {
         {
           foreach (SeriesDrawing seriesDraw in seriesDrawingList)
           {
-            seriesDraw.GenerateStandardError(SolvoTro.GSNet.SeriesData.SeriesComponent.X, chartTypeHelper, startDataPoint, endDataPoint);
+            seriesDraw.GenerateStandardError(SolvoTro.IxsaVex.SeriesData.SeriesComponent.X, chartTypeHelper, startDataPoint, endDataPoint);
           }
         }
         if (calculateYErrorValue)
         {
           foreach (SeriesDrawing seriesDraw in seriesDrawingList)
           {
-            seriesDraw.GenerateStandardError(SolvoTro.GSNet.SeriesData.SeriesComponent.Y, chartTypeHelper, startDataPoint, endDataPoint);
+            seriesDraw.GenerateStandardError(SolvoTro.IxsaVex.SeriesData.SeriesComponent.Y, chartTypeHelper, startDataPoint, endDataPoint);
           }
         }
         if (calculateYDeviationErrorValue)
         {
           foreach (SeriesDrawing seriesDraw in seriesDrawingList)
           {
-            seriesDraw.GenerateStandardDeviationError(SolvoTro.GSNet.SeriesData.SeriesComponent.Y, chartTypeHelper, startDataPoint, endDataPoint);
+            seriesDraw.GenerateStandardDeviationError(SolvoTro.IxsaVex.SeriesData.SeriesComponent.Y, chartTypeHelper, startDataPoint, endDataPoint);
           }
         }
         if (calculateXDeviationErrorValue)
         {
           foreach (SeriesDrawing seriesDraw in seriesDrawingList)
           {
-            seriesDraw.GenerateStandardDeviationError(SolvoTro.GSNet.SeriesData.SeriesComponent.X, chartTypeHelper, startDataPoint, endDataPoint);
+            seriesDraw.GenerateStandardDeviationError(SolvoTro.IxsaVex.SeriesData.SeriesComponent.X, chartTypeHelper, startDataPoint, endDataPoint);
           }
         }
 

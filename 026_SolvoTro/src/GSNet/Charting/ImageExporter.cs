@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using System.Drawing.Design;
 using System.Diagnostics;
 using SolvoTro.GSNet.Widgets;
+using SolvoTro.IxsaVex.Charting;
 
 namespace SolvoTro.GSNet.Charting
 {

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using SolvoTro.GSNet;
+using SolvoTro.IxsaVex.Charting;
 namespace SolvoTro.GSNet.Charting
 {
 	#region Line Class

@@ -7,11 +7,12 @@ using System.IO;
 using System.Web;
 using Dart.PowerWEB.LiveControls;
 using SolvoTro.GSNet;
-using SolvoTro.GSNet.SeriesData;
+using SolvoTro.IxsaVex.SeriesData;
 using System.Drawing.Imaging;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.Design;
+using SolvoTro.IxsaVex.Charting;
 
 namespace SolvoTro.GSNet.Charting
 {

@@ -1,5 +1,7 @@
 using SolvoTro.GSNet.Engine3D;
 using SolvoTro.GSNet.Charting;
+using SolvoTro.IxsaVex.Charting;
+using SolvoTro.IxsaVex.Engine3D;
 
 namespace SolvoTro.GSNet.Charting
 {

@@ -1,5 +1,6 @@
 using SolvoTro.GSNet.Engine3D;
 using SolvoTro.GSNet.Charting;
+using SolvoTro.IxsaVex.Engine3D;
 
 namespace SolvoTro.GSNet.Charting
 {

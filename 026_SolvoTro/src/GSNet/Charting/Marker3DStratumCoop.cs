@@ -3,6 +3,8 @@ using System.Drawing;
 
 using SolvoTro.GSNet.Engine3D;
 using SolvoTro.GSNet.Charting;
+using SolvoTro.IxsaVex.Charting;
+using SolvoTro.IxsaVex.Engine3D;
 
 namespace SolvoTro.GSNet.Charting
 {

@@ -4,6 +4,8 @@ using System.Drawing.Text;
 using SolvoTro.GSNet.Charting; // for Background class
 using SolvoTro.GSNet.Engine3D; // for Rect3D class
 using SolvoTro.GSNet;
+using SolvoTro.IxsaVex.Charting;
+using SolvoTro.IxsaVex.Engine3D;
 
 namespace SolvoTro.GSNet.Charting
 {

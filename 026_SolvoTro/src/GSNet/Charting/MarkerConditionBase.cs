@@ -1,5 +1,6 @@
 using System;
 using SolvoTro.GSNet;
+using SolvoTro.IxsaVex.Charting;
 
 namespace SolvoTro.GSNet.Charting
 {
@@ -78,7 +79,7 @@ namespace SolvoTro.GSNet.Charting
 		/// True if the fill should be changed, false if the fill
 		/// should not be changed.
 		/// </returns>
-		public virtual bool CheckCondition(SolvoTro.GSNet.SeriesData.Series series, int dataPoint, MarkerType markerType)
+		public virtual bool CheckCondition(SolvoTro.IxsaVex.SeriesData.Series series, int dataPoint, MarkerType markerType)
 		{
 			// The base condition never matches; subclasses override CheckCondition to decide when
 			// MarkerFill replaces the normal fill.
@@ -148,14 +149,14 @@ namespace SolvoTro.GSNet.Charting
 		/// True if the data point value is greater than or equal to the
 		/// specified value.
 		/// </returns>
-		public override bool CheckCondition(SolvoTro.GSNet.SeriesData.Series series, int dataPoint, MarkerType markerType)
+		public override bool CheckCondition(SolvoTro.IxsaVex.SeriesData.Series series, int dataPoint, MarkerType markerType)
 		{
 			bool result = false;
 			
 			try
 			{
 				// Series without a Y component never match.
-				if( series.HasComponent( SolvoTro.GSNet.SeriesData.SeriesComponent.Y ) )
+				if( series.HasComponent( SolvoTro.IxsaVex.SeriesData.SeriesComponent.Y ) )
 				{
 					// Only bar, pie, bubble and funnel markers are tested; every other marker type
 					// returns false.
@@ -166,7 +167,7 @@ namespace SolvoTro.GSNet.Charting
 						case MarkerType.Bubble:
 						case MarkerType.Funnel:
 							// A NaN y value fails every comparison, so it never matches.
-							if( series.GetValue( SolvoTro.GSNet.SeriesData.SeriesComponent.Y, dataPoint ) >= propGreaterThanValue )
+							if( series.GetValue( SolvoTro.IxsaVex.SeriesData.SeriesComponent.Y, dataPoint ) >= propGreaterThanValue )
 							{
 								result = true;
 							}
@@ -238,13 +239,13 @@ namespace SolvoTro.GSNet.Charting
 		/// True if the data point value is greater than the
 		/// specified value.
 		/// </returns>
-		public override bool CheckCondition(SolvoTro.GSNet.SeriesData.Series series, int dataPoint, MarkerType markerType)
+		public override bool CheckCondition(SolvoTro.IxsaVex.SeriesData.Series series, int dataPoint, MarkerType markerType)
 		{
 			bool result = false;
 			
 			try
 			{
-				if( series.HasComponent( SolvoTro.GSNet.SeriesData.SeriesComponent.Y ) )
+				if( series.HasComponent( SolvoTro.IxsaVex.SeriesData.SeriesComponent.Y ) )
 				{
 					switch( markerType )
 					{
@@ -254,7 +255,7 @@ namespace SolvoTro.GSNet.Charting
 						case MarkerType.Funnel:
 							// Equality does not count: with a threshold of 10, a y value of
 							// exactly 10 does not match.
-							if( series.GetValue( SolvoTro.GSNet.SeriesData.SeriesComponent.Y, dataPoint ) > propGreaterThanValue )
+							if( series.GetValue( SolvoTro.IxsaVex.SeriesData.SeriesComponent.Y, dataPoint ) > propGreaterThanValue )
 							{
 								result = true;
 							}
@@ -376,13 +377,13 @@ namespace SolvoTro.GSNet.Charting
 		/// <returns>
 		/// True if the data point value is inside the specified range.
 		/// </returns>
-		public override bool CheckCondition(SolvoTro.GSNet.SeriesData.Series series, int dataPoint, MarkerType markerType)
+		public override bool CheckCondition(SolvoTro.IxsaVex.SeriesData.Series series, int dataPoint, MarkerType markerType)
 		{
 			bool result = false;
 			
 			try
 			{
-				if( series.HasComponent( SolvoTro.GSNet.SeriesData.SeriesComponent.Y ) )
+				if( series.HasComponent( SolvoTro.IxsaVex.SeriesData.SeriesComponent.Y ) )
 				{
 					switch( markerType )
 					{
@@ -390,7 +391,7 @@ namespace SolvoTro.GSNet.Charting
 						case MarkerType.Pie:
 						case MarkerType.Bubble:
 						case MarkerType.Funnel:
-							double value = series.GetValue( SolvoTro.GSNet.SeriesData.SeriesComponent.Y, dataPoint );
+							double value = series.GetValue( SolvoTro.IxsaVex.SeriesData.SeriesComponent.Y, dataPoint );
 							if( Inclusive )
 							{
 								// Inclusive with range 5 to 10 matches 5 and 10, while the
@@ -476,13 +477,13 @@ namespace SolvoTro.GSNet.Charting
 		/// True if the data point value is less than or equal to the
 		/// specified value.
 		/// </returns>
-		public override bool CheckCondition(SolvoTro.GSNet.SeriesData.Series series, int dataPoint, MarkerType markerType)
+		public override bool CheckCondition(SolvoTro.IxsaVex.SeriesData.Series series, int dataPoint, MarkerType markerType)
 		{
 			bool result = false;
 			
 			try
 			{
-				if( series.HasComponent( SolvoTro.GSNet.SeriesData.SeriesComponent.Y ) )
+				if( series.HasComponent( SolvoTro.IxsaVex.SeriesData.SeriesComponent.Y ) )
 				{
 					switch( markerType )
 					{
@@ -492,7 +493,7 @@ namespace SolvoTro.GSNet.Charting
 						case MarkerType.Funnel:
 							// The threshold defaults to 0, so a parameterless check matches y
 							// values of 0 and below.
-							if( series.GetValue( SolvoTro.GSNet.SeriesData.SeriesComponent.Y, dataPoint ) <= propLessThanValue )
+							if( series.GetValue( SolvoTro.IxsaVex.SeriesData.SeriesComponent.Y, dataPoint ) <= propLessThanValue )
 							{
 								result = true;
 							}
@@ -563,13 +564,13 @@ namespace SolvoTro.GSNet.Charting
 		/// True if the data point value is less than the
 		/// specified value.
 		/// </returns>
-		public override bool CheckCondition(SolvoTro.GSNet.SeriesData.Series series, int dataPoint, MarkerType markerType)
+		public override bool CheckCondition(SolvoTro.IxsaVex.SeriesData.Series series, int dataPoint, MarkerType markerType)
 		{
 			bool result = false;
 			
 			try
 			{
-				if( series.HasComponent( SolvoTro.GSNet.SeriesData.SeriesComponent.Y ) )
+				if( series.HasComponent( SolvoTro.IxsaVex.SeriesData.SeriesComponent.Y ) )
 				{
 					switch( markerType )
 					{
@@ -579,7 +580,7 @@ namespace SolvoTro.GSNet.Charting
 						case MarkerType.Funnel:
 							// Equality does not count: with a threshold of 10, a y value of
 							// exactly 10 does not match.
-							if( series.GetValue( SolvoTro.GSNet.SeriesData.SeriesComponent.Y, dataPoint ) < propLessThanValue )
+							if( series.GetValue( SolvoTro.IxsaVex.SeriesData.SeriesComponent.Y, dataPoint ) < propLessThanValue )
 							{
 								result = true;
 							}

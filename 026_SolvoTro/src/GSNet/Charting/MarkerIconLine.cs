@@ -1,4 +1,5 @@
 using System.Drawing;
+using SolvoTro.IxsaVex.Charting;
 
 namespace SolvoTro.GSNet.Charting
 {

@@ -1,3 +1,4 @@
+using SolvoTro.IxsaVex.Charting;
 namespace SolvoTro.GSNet.Charting
 {
 	/// <summary>

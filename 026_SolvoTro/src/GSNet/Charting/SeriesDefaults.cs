@@ -9,6 +9,7 @@ using System.ComponentModel.Design.Serialization;
 using System.Security.Permissions;
 using System.Runtime.CompilerServices;
 using System.Web.UI;
+using SolvoTro.IxsaVex.Charting;
 
 namespace SolvoTro.GSNet.Charting
 {

@@ -8,8 +8,9 @@ namespace SolvoTro.GSNet.Charting
 	using System.Windows.Forms.Design;
 	using System.Web.UI;
 	using GSNetGif;
-	using SolvoTro.GSNet.SeriesData;
+	using SolvoTro.IxsaVex.SeriesData;
 	using System.Xml;
+	using SolvoTro.IxsaVex.Charting;
 
 
 	/// <summary>
@@ -1681,7 +1682,7 @@ namespace SolvoTro.GSNet.Charting
 		/// This method returns the series that holds the values
 		/// </summary>
 		/// <returns></returns>
-		public SolvoTro.GSNet.SeriesData.Series GetSeries()
+		public SolvoTro.IxsaVex.SeriesData.Series GetSeries()
 		{
 			return series;
 		}
@@ -1690,7 +1691,7 @@ namespace SolvoTro.GSNet.Charting
 		/// Internal use only.
 		/// </summary>
 		/// <param name="s"></param>
-		internal void ReplaceSeries(SolvoTro.GSNet.SeriesData.Series s)
+		internal void ReplaceSeries(SolvoTro.IxsaVex.SeriesData.Series s)
 		{
 			series = s;
 			// A new series invalidates any earlier reconciliation with the chart type.
@@ -1933,7 +1934,7 @@ namespace SolvoTro.GSNet.Charting
 		//--------------------------------------------------
 		// Used to set the symbol for a given data point
 		public void SetDataPointSymbol(int dataPoint, 
-			SolvoTro.GSNet.SymbolShape dpShape, 
+			SolvoTro.IxsaVex.Charting.SymbolShape dpShape, 
 			Color dpColor)
 		{
 			// Create a new symbol
@@ -1968,7 +1969,7 @@ namespace SolvoTro.GSNet.Charting
 		//--------------------------------------------------
 		// Used to set the symbol for a given data point
 		public void SetDataPointSymbol(int dataPoint, 
-			SolvoTro.GSNet.SymbolPattern dpPattern, 
+			SolvoTro.IxsaVex.Charting.SymbolPattern dpPattern, 
 			Color dpColor)
 		{
 			// Create a new symbol

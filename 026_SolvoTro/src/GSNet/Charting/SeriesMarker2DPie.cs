@@ -5,6 +5,7 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Web.UI.WebControls;
 using System.Drawing.Drawing2D;
+using SolvoTro.IxsaVex.Charting;
 
 namespace SolvoTro.GSNet.Charting
 {

@@ -2,6 +2,7 @@ using System.Collections;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
+using SolvoTro.IxsaVex.Charting;
 namespace SolvoTro.GSNet.Charting
 {
 	/// <summary>

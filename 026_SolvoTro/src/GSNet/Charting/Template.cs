@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using System.Windows.Forms.Design;
 using System.Drawing.Design;
+using SolvoTro.IxsaVex.Charting;
 namespace SolvoTro.GSNet.Charting
 {
 	/// <summary>

@@ -7,7 +7,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.ComponentModel;
 using System.Windows.Forms;
-using SolvoTro.GSNet.Wizard;
+using SolvoTro.IxsaVex.Charting;
 #endregion
 
 namespace SolvoTro.GSNet.Charting {

@@ -3,6 +3,8 @@ namespace SolvoTro.GSNet.Charting
     using System;
     using System.Collections;
     using System.ComponentModel;
+    using SolvoTro.IxsaVex.Charting;
+    using SeriesData = SolvoTro.IxsaVex.SeriesData;
 
     #region TrendLogarithmic
     /// <summary>

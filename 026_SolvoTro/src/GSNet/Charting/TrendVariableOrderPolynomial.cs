@@ -5,6 +5,8 @@ namespace SolvoTro.GSNet.Charting
     using System.Drawing.Drawing2D;
     using System.ComponentModel;
     using System.Xml;
+    using SolvoTro.IxsaVex.Charting;
+    using SeriesData = SolvoTro.IxsaVex.SeriesData;
 
     #region TrendVariableOrderPolynomial
     [CLSCompliant (true)]

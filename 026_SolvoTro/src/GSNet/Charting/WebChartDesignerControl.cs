@@ -23,9 +23,7 @@ using System.Collections;
 using Dart.PowerWEB.LiveControls;
 
 using SolvoTro.GSNet;
-using SolvoTro.GSNet.Axes;
-using SolvoTro.GSNet.Ids;
-using SolvoTro.GSNet.SeriesData;
+using SolvoTro.IxsaVex.SeriesData;
 
 #endregion
 

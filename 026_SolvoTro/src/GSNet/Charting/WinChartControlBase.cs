@@ -10,10 +10,9 @@ using System.Resources;
 using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using Microsoft.Win32;
-using SolvoTro.GSNet.Internal;
-using SolvoTro.GSNet.SeriesData;
-using SolvoTro.GSNet.SourceData;
+using SolvoTro.IxsaVex.SeriesData;
 using SolvoTro.GSNet.Designer;
+using SolvoTro.IxsaVex.Charting;
 
 
 namespace SolvoTro.GSNet.Charting

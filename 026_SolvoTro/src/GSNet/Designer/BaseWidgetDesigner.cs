@@ -8,7 +8,7 @@ namespace SolvoTro.GSNet.Designer
 	/// Base dialog for editing a widget; the widget may be null when the parameterless constructor
 	/// is used.
 	/// </summary>
-	public class BaseWidgetDesigner : SolvoTro.GSNet.Designer.BaseDesigner
+	public class BaseWidgetDesigner : SolvoTro.IxsaVex.Designer.BaseDesigner
 	{
 		private SolvoTro.GSNet.Widgets.Widget propWidget = null;
 

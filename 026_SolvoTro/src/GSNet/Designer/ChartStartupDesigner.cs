@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using SolvoTro.GSNet.Charting;
-using SolvoTro.GSNet.Charting.Designer;
+using SolvoTro.IxsaVex.Designer;
 
 
 namespace SolvoTro.GSNet.Designer {

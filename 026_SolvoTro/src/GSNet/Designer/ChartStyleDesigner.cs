@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
+using SolvoTro.IxsaVex.Designer;
 
 namespace SolvoTro.GSNet.Designer
 {
@@ -22,9 +23,9 @@ namespace SolvoTro.GSNet.Designer
 		protected System.Windows.Forms.CheckBox chkAxisBackground;
 		protected System.Windows.Forms.GroupBox grpStyle;
 		protected System.Windows.Forms.Label lblBackgroundStyle;
-		internal SolvoTro.GSNet.Designer.BackgroundStylePicker backgroundStylePicker1;
+		internal SolvoTro.IxsaVex.Designer.BackgroundStylePicker backgroundStylePicker1;
 		protected System.Windows.Forms.Label lblBorderStyle;
-		internal SolvoTro.GSNet.Designer.BorderStylePicker borderStylePicker1;
+		internal SolvoTro.IxsaVex.Designer.BorderStylePicker borderStylePicker1;
 		protected System.Windows.Forms.Label lblLineStyle;
 		internal SolvoTro.GSNet.Designer.LineStylePicker lineStylePicker1;
 		protected System.Windows.Forms.Label lblTextStyle;
@@ -516,7 +517,7 @@ namespace SolvoTro.GSNet.Designer
 			SaveStylePickersToXml(StylePickerConfigFilename);
 		}
 
-		protected override void Chart_ChartSelectionChanged(object sender, Charting.ChartSelectionChangedEventArgs e)
+		protected override void Chart_ChartSelectionChanged(object sender, SolvoTro.IxsaVex.Charting.ChartSelectionChangedEventArgs e)
 		{
 			base.Chart_ChartSelectionChanged (sender, e);
 		

@@ -8,9 +8,9 @@ namespace SolvoTro.GSNet.Designer
 	/// </summary>
 	public class StylePickerSelectionChangedEventArgs : EventArgs
 	{
-		private SolvoTro.GSNet.Charting.PropertyObject selectedObject;
+		private SolvoTro.IxsaVex.Charting.PropertyObject selectedObject;
 
-		public SolvoTro.GSNet.Charting.PropertyObject SelectedObject
+		public SolvoTro.IxsaVex.Charting.PropertyObject SelectedObject
 		{
 			get { return selectedObject; }
 			set { selectedObject = value; }

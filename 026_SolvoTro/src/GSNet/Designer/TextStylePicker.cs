@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
+using SolvoTro.IxsaVex.Designer;
 
 namespace SolvoTro.GSNet.Designer
 {
@@ -14,7 +15,7 @@ namespace SolvoTro.GSNet.Designer
       ButtonPaint += new SolvoTro.GSNet.Designer.StylePicker.StylePickerButtonPaintEventHandler(TextStylePicker_ButtonPaint);
     }
 
-    protected override SolvoTro.GSNet.Charting.PropertyObject CreatePropertyObject()
+    protected override SolvoTro.IxsaVex.Charting.PropertyObject CreatePropertyObject()
     {
       return new SolvoTro.GSNet.Charting.TextPainter();
     }

@@ -24,7 +24,7 @@ namespace SolvoTro.GSNet.Designer
         /// </summary>
         protected GalriRexWidget	designWidget = null;      // widget object to process design changes to
 
-		protected SolvoTro.GSNet.Charting.VisualChartObject		selectedItem;        // holds the selected chart object
+		protected SolvoTro.IxsaVex.Charting.VisualChartObject		selectedItem;        // holds the selected chart object
 
 		/// <summary>
 		/// Required designer variable.

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using SolvoTro.IxsaVex.Engine3D;
 
 namespace SolvoTro.GSNet.Engine3D
 {

@@ -1,3 +1,4 @@
+using SolvoTro.IxsaVex.Engine3D;
 namespace SolvoTro.GSNet.Engine3D
 {
 	/// <summary>

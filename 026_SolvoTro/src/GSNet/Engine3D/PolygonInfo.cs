@@ -1,4 +1,5 @@
 using System.Drawing;
+using SolvoTro.IxsaVex.Engine3D;
 
 namespace SolvoTro.GSNet.Engine3D
 {

@@ -9,6 +9,7 @@ namespace SolvoTro.GSNet.Widgets
 	using System.Xml;
 	using SolvoTro.GSNet;
 	using SolvoTro.GSNet.Charting;
+	using SolvoTro.IxsaVex.Widgets;
 	#endregion //Using Directives
 
 	/// <summary>

@@ -9,6 +9,8 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Web.UI;
 using SolvoTro.GSNet.Charting;
+using SolvoTro.IxsaVex.Charting;
+using SolvoTro.IxsaVex.Widgets;
 
 namespace SolvoTro.GSNet.Widgets
 {

@@ -7,6 +7,8 @@ using System.Drawing.Design;
 using System.Web.UI;
 using System.Xml;
 using SolvoTro.GSNet.Charting;
+using SolvoTro.IxsaVex.Charting;
+using SolvoTro.IxsaVex.Widgets;
 
 namespace SolvoTro.GSNet.Widgets
 {
@@ -19,7 +21,7 @@ namespace SolvoTro.GSNet.Widgets
 	///	</para>
 	/// </summary>
 	[CLSCompliant(true), Browsable(true)]
-	public abstract class DeviceBase : GSNet.Charting.VisualChartObject
+	public abstract class DeviceBase : SolvoTro.IxsaVex.Charting.VisualChartObject
 	{
 
 		#region -- Property variables --
@@ -218,7 +220,7 @@ namespace SolvoTro.GSNet.Widgets
 		DesignerSerializationVisibility(DesignerSerializationVisibility.Content),
 		NotifyParentProperty(true),
 		PersistenceMode(PersistenceMode.InnerProperty), 
-		Editor(typeof(GSNet.Widgets.WidgetBorderLabelListEditor), typeof(UITypeEditor)),
+		Editor(typeof(SolvoTro.IxsaVex.Widgets.WidgetBorderLabelListEditor), typeof(UITypeEditor)),
 		Browsable(true)]
 		public WidgetBorderLabelList BorderLabelList
 		{

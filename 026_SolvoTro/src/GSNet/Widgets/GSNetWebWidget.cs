@@ -13,7 +13,7 @@ using System.ComponentModel;
 using System.Drawing.Design;
 using System.Drawing.Imaging;
 using SolvoTro.GSNet.Charting;
-using Widget = SolvoTro.GSNet.Charting.Widget;
+using Widget = SolvoTro.GSNet.Widgets.Widget;
 using System.IO;
 using Microsoft.Win32;
 using System.Drawing.Drawing2D;
@@ -24,6 +24,7 @@ using System.Xml.XPath;
 using System.Xml.Xsl;
 using SolvoTro.GSNet.Designer;
 using SolvoTro.GSNet.Widgets;
+using SolvoTro.IxsaVex.Widgets;
 
 namespace SolvoTro.GSNet.Widgets
 {
@@ -35,10 +36,10 @@ namespace SolvoTro.GSNet.Widgets
 	[
 	ToolboxData("<{0}:GSNetWebWidget runat=server></{0}:GSNetWebWidget>"), 
 	DefaultProperty("Text"), 
-	LicenseProvider(typeof(SolvoTro.GSNet.Charting.AlsaBexProvider)), 
+	LicenseProvider(typeof(SolvoTro.IxsaVex.Charting.AlsaBexProvider)), 
 	Designer(typeof(WebWidgetControlDesigner)), 
 	ControlBuilderAttribute(typeof(WebWidgetControlBuilder)), 
-	ToolboxBitmapAttribute(typeof(SolvoTro.GSNet.Charting.GalriRexChart), "GSNetWebWidget.bmp")
+	ToolboxBitmapAttribute(typeof(SolvoTro.IxsaVex.Charting.GalriRexChart), "GSNetWebWidget.bmp")
 	]
 
 	public class GSNetWebWidget : System.Web.UI.WebControls.WebControl
@@ -264,9 +265,9 @@ namespace SolvoTro.GSNet.Widgets
 		Category("Image Files"),
 		Description("Defines where the RunTime Images Folder is located"),
 		Browsable(true),
-		DefaultValue(SolvoTro.GSNet.Charting.RunTimeImagesFolderLocation.UnderDefaultWebSite)
+		DefaultValue(SolvoTro.IxsaVex.Charting.RunTimeImagesFolderLocation.UnderDefaultWebSite)
 		]
-		public SolvoTro.GSNet.Charting.RunTimeImagesFolderLocation RunTimeImagesFolderLocation
+		public SolvoTro.IxsaVex.Charting.RunTimeImagesFolderLocation RunTimeImagesFolderLocation
 		{
 			get
 			{
@@ -278,7 +279,7 @@ namespace SolvoTro.GSNet.Widgets
 			}
 		}
 
-		SolvoTro.GSNet.Charting.RunTimeImagesFolderLocation propRunTimeImagesFolderLocation = SolvoTro.GSNet.Charting.RunTimeImagesFolderLocation.UnderDefaultWebSite;
+		SolvoTro.IxsaVex.Charting.RunTimeImagesFolderLocation propRunTimeImagesFolderLocation = SolvoTro.IxsaVex.Charting.RunTimeImagesFolderLocation.UnderDefaultWebSite;
 
 		[
 		Description("Defines the name of the Run Time Directory"),
@@ -367,14 +368,14 @@ namespace SolvoTro.GSNet.Widgets
 			}
 		}
 
-		internal SolvoTro.GSNet.Charting.DeleteASPNetTempFileMode propDeleteASPNetTempFileMode = SolvoTro.GSNet.Charting.DeleteASPNetTempFileMode.OnlyWebControlFiles;
+		internal SolvoTro.IxsaVex.Charting.DeleteASPNetTempFileMode propDeleteASPNetTempFileMode = SolvoTro.IxsaVex.Charting.DeleteASPNetTempFileMode.OnlyWebControlFiles;
 		[
 		Category("Image Files"),
 		Browsable(true),
 		Description("Sets whether to delete all files or just the ones created by the web control."),
-		DefaultValue(SolvoTro.GSNet.Charting.DeleteASPNetTempFileMode.OnlyWebControlFiles)
+		DefaultValue(SolvoTro.IxsaVex.Charting.DeleteASPNetTempFileMode.OnlyWebControlFiles)
 		]
-		public SolvoTro.GSNet.Charting.DeleteASPNetTempFileMode DeleteASPNetTempFileMode
+		public SolvoTro.IxsaVex.Charting.DeleteASPNetTempFileMode DeleteASPNetTempFileMode
 		{
 			get
 			{
@@ -423,15 +424,15 @@ namespace SolvoTro.GSNet.Widgets
 			}
 		}
 
-		private SolvoTro.GSNet.Charting.ImageFileMode propImageFileMode = SolvoTro.GSNet.Charting.ImageFileMode.WriteToDisk;
+		private SolvoTro.IxsaVex.Charting.ImageFileMode propImageFileMode = SolvoTro.IxsaVex.Charting.ImageFileMode.WriteToDisk;
 		[
 		Category("Image Files"),
 		DesignerSerializationVisibility(DesignerSerializationVisibility.Visible),
 		Browsable(true),
-		DefaultValue(SolvoTro.GSNet.Charting.ImageFileMode.WriteToDisk),
+		DefaultValue(SolvoTro.IxsaVex.Charting.ImageFileMode.WriteToDisk),
 		Description("Determines how the image file will get created.")
 		]
-		public SolvoTro.GSNet.Charting.ImageFileMode ImageFileMode
+		public SolvoTro.IxsaVex.Charting.ImageFileMode ImageFileMode
 		{
 			get
 			{
@@ -443,7 +444,7 @@ namespace SolvoTro.GSNet.Widgets
 			}
 		}
 
-		internal SolvoTro.GSNet.Charting.AlsaBex license = null;
+		internal SolvoTro.IxsaVex.Charting.AlsaBex license = null;
 
 		private string propImageHardDiskFolder = string.Empty;
 		[
@@ -505,15 +506,15 @@ namespace SolvoTro.GSNet.Widgets
 		}
 
 
-		internal SolvoTro.GSNet.Charting.ByteStreamPageMode propByteStreamPageMode = SolvoTro.GSNet.Charting.ByteStreamPageMode.RelativeUrl;
+		internal SolvoTro.IxsaVex.Charting.ByteStreamPageMode propByteStreamPageMode = SolvoTro.IxsaVex.Charting.ByteStreamPageMode.RelativeUrl;
 		[
 		Category("Image Files"),
 		DesignerSerializationVisibility(DesignerSerializationVisibility.Visible),
 		Browsable(true),
-		DefaultValue(SolvoTro.GSNet.Charting.ByteStreamPageMode.RelativeUrl),
+		DefaultValue(SolvoTro.IxsaVex.Charting.ByteStreamPageMode.RelativeUrl),
 		Description("Specifies how the image bytestream is requested and returned to the page.")
 		]
-		public SolvoTro.GSNet.Charting.ByteStreamPageMode ByteStreamPageMode
+		public SolvoTro.IxsaVex.Charting.ByteStreamPageMode ByteStreamPageMode
 		{
 			get
 			{

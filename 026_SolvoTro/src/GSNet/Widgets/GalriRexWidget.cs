@@ -11,13 +11,14 @@ using System.Drawing.Drawing2D;
 using Graphics = System.Drawing.Graphics;
 using Microsoft.Win32;
 using Dart.PowerWEB.LiveControls;
+using SolvoTro.IxsaVex.Widgets;
 
 namespace SolvoTro.GSNet.Widgets
 {
-    [LicenseProvider(typeof(SolvoTro.GSNet.Charting.AlsaBexProvider)),
+    [LicenseProvider(typeof(SolvoTro.IxsaVex.Charting.AlsaBexProvider)),
     Designer(typeof(WinWidgetDesigner)),
     DefaultProperty("Widget"),
-    ToolboxBitmap(typeof(SolvoTro.GSNet.Charting.GalriRexChart), "GalriRexWidget.bmp")]
+    ToolboxBitmap(typeof(SolvoTro.IxsaVex.Charting.GalriRexChart), "GalriRexWidget.bmp")]
     public class GalriRexWidget : WinWidgetControlBase
     {
         public GalriRexWidget()
@@ -167,7 +168,7 @@ namespace SolvoTro.GSNet.Widgets
             return ret;
         }
 
-        protected void HandleDesignTimeEvent(object sender, SolvoTro.GSNet.Charting.DesignTimeEventArgs e)
+        protected void HandleDesignTimeEvent(object sender, SolvoTro.IxsaVex.Charting.DesignTimeEventArgs e)
         {
             // Edits made on annotations or devices are forwarded as component changes of the
             // control. This lets the designer record undo information and save the new values.

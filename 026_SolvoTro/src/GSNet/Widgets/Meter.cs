@@ -12,6 +12,7 @@ namespace SolvoTro.GSNet.Widgets
 	using System.Drawing.Drawing2D;
 	using System.Windows.Forms;
 	using SolvoTro.GSNet.Charting;
+	using SolvoTro.IxsaVex.Widgets;
 	#endregion //Using Directives
 
 
@@ -58,7 +59,7 @@ namespace SolvoTro.GSNet.Widgets
 			get {return propNeedleList;}
 		}
 
-		internal SolvoTro.GSNet.Charting.BorderOutline propBorderOutline = 
+		internal SolvoTro.IxsaVex.Charting.BorderOutline propBorderOutline = 
          new SolvoTro.GSNet.Charting.BorderOutline();
 
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content),
@@ -67,7 +68,7 @@ namespace SolvoTro.GSNet.Widgets
 		 PersistenceMode(System.Web.UI.PersistenceMode.InnerProperty),
 		 Browsable(true),
 		 Category("Appearance")]
-		public SolvoTro.GSNet.Charting.BorderOutline BorderOutline
+		public SolvoTro.IxsaVex.Charting.BorderOutline BorderOutline
 		{
 			get {return propBorderOutline;}
 			set

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using System.Xml;
 using SolvoTro.GSNet.Charting;
 using System.Web.UI;
+using SolvoTro.IxsaVex.Widgets;
 namespace SolvoTro.GSNet.Widgets
 {
     /// <summary>

@@ -19,7 +19,9 @@ namespace SolvoTro.GSNet.Widgets {
     using System.Web.UI;
 
     using SolvoTro.GSNet.Charting;
-    using ButtonState = SolvoTro.GSNet.Charting.ButtonState;
+    using SolvoTro.IxsaVex.Charting;
+    using SolvoTro.IxsaVex.Widgets;
+    using ButtonState = SolvoTro.IxsaVex.Charting.ButtonState;
 
     [Browsable(true)]
     [TypeConverter(typeof(WidgetConverter))]

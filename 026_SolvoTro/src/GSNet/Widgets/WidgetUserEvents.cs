@@ -6,6 +6,8 @@ using System.Xml;
 using System.Drawing.Drawing2D ;
 
 using SolvoTro.GSNet.Charting ;
+using SolvoTro.IxsaVex.Charting;
+using SolvoTro.IxsaVex.Widgets;
 
 
 
@@ -122,7 +124,7 @@ namespace SolvoTro.GSNet.Widgets
 		/// Gets / Sets the mouse button pressed state.
 		/// UP,or DOWN.
 		/// </summary>
-		public SolvoTro.GSNet.Charting.ButtonState ButtonState
+		public SolvoTro.IxsaVex.Charting.ButtonState ButtonState
 		{
 			get
 			{
@@ -133,7 +135,7 @@ namespace SolvoTro.GSNet.Widgets
 				propButtonState = value;
 			}
 		}
-		private SolvoTro.GSNet.Charting.ButtonState propButtonState ;
+		private SolvoTro.IxsaVex.Charting.ButtonState propButtonState ;
 
 
 

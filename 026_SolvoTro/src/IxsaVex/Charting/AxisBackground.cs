@@ -3,6 +3,7 @@ namespace SolvoTro.IxsaVex.Charting {
   using System.Drawing;
   using System.Drawing.Drawing2D;
   using System.Windows.Forms;
+  using SolvoTro.GSNet.Charting;
 
   public class AxisBackgroundBase : VisualGridObject {
     protected Grid grid = null;

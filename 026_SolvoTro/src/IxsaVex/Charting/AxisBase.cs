@@ -7,6 +7,7 @@ using System.ComponentModel;
 using System.Drawing.Design;
 
 using SolvoTro.IxsaVex.SeriesData;
+using SolvoTro.GSNet.Charting;
 
 namespace SolvoTro.IxsaVex.Charting
 { 

@@ -5,6 +5,7 @@ using System.Collections;
 using System.ComponentModel;
 
 using SolvoTro.IxsaVex.SeriesData;
+using SolvoTro.GSNet.Charting;
 
 namespace SolvoTro.IxsaVex.Charting
 {

@@ -8,6 +8,7 @@ using System.Xml;
 
 using SolvoTro;
 using SolvoTro.IxsaVex.Charting;
+using SolvoTro.GSNet.Charting;
 
 namespace SolvoTro.IxsaVex.Charting
 {

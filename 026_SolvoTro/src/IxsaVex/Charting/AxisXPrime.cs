@@ -7,6 +7,7 @@ using System.Xml;
 
 using SolvoTro;
 using SolvoTro.IxsaVex.Charting;
+using SolvoTro.GSNet.Charting;
 
 namespace SolvoTro.IxsaVex.Charting
 {

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Xml;
 using System.Reflection;
 using System.Web.UI;
+using SolvoTro.GSNet.Charting;
 
 namespace SolvoTro.IxsaVex.Charting
 {

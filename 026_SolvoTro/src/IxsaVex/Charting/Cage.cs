@@ -12,6 +12,7 @@ using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;
 
 using SolvoTro.IxsaVex.Engine3D;
+using SolvoTro.GSNet.Charting;
 
 namespace SolvoTro.IxsaVex.Charting
 {

@@ -23,6 +23,7 @@ using System.Data;
 
 
 using SolvoTro.IxsaVex.SeriesData;
+using SolvoTro.GSNet.Charting;
 #endregion USING_DIRECTIVES
 
 namespace SolvoTro.IxsaVex.Charting

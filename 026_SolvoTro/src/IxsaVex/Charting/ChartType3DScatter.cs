@@ -6,6 +6,7 @@ namespace SolvoTro.IxsaVex.Charting
 	using SolvoTro.IxsaVex;
 	using SolvoTro.IxsaVex.Engine3D;
 	using SolvoTro.IxsaVex.SeriesData;
+	using SolvoTro.GSNet.Charting;
 
 
 	/// <summary>
@@ -282,7 +283,7 @@ namespace SolvoTro.IxsaVex.Charting
 		/// <param name="ctx">ChartGenerationContext instance.</param>
 		/// <param name="rectViewport">Drawing rectangle with values in pixels.</param>
 		/// <param name="ptScale">Resulting scaling factors for X, Y and Z.</param>
-		protected override void SetAxisScalingFactor (ref ChartGenerationContext ctx, ref RectangleF rectViewport, out SolvoTro.IxsaVex.Engine3D.Pt3D ptScale)
+		protected override void SetAxisScalingFactor (ref ChartGenerationContext ctx, ref RectangleF rectViewport, out SolvoTro.GSNet.Engine3D.Pt3D ptScale)
 		{
 			// Example: a 400x300 viewport with wall thickness 10 gives 390x290. With YExtent 100
 			// and XExtent 20, ScaleX = 390*100/(290*20) ≈ 6.72. Y stays 1. A zero XExtent or

@@ -6,6 +6,7 @@ namespace SolvoTro.IxsaVex.Charting
 	using SolvoTro.IxsaVex.Charting;
 	using SolvoTro.IxsaVex.Engine3D;
 	using SolvoTro.IxsaVex.SeriesData;
+	using SolvoTro.GSNet.Charting;
 
 
 	/// <summary>

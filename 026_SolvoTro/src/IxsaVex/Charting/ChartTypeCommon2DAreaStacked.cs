@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using SolvoTro.GSNet.Charting;
 
 
 namespace SolvoTro.IxsaVex.Charting
@@ -38,7 +39,7 @@ namespace SolvoTro.IxsaVex.Charting
 		/// Builds one marker per area series in list order. Each marker adds its own heights onto
 		/// the shared stackPixelValues, so the order of areaList sets the order of the stack.
 		/// </summary>
-		protected override bool HandleAreaSeriesList(SolvoTro.IxsaVex.Charting.Grid grid, ArrayList areaList, Hashtable axisMap, ArrayList visualGridObjList, int startDataPoint, int endDataPoint)
+		protected override bool HandleAreaSeriesList(SolvoTro.GSNet.Charting.Grid grid, ArrayList areaList, Hashtable axisMap, ArrayList visualGridObjList, int startDataPoint, int endDataPoint)
 		{
 			// find the max data points across each series to be plotted
 			int points=0;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using SolvoTro.GSNet.Charting;
 
 
 namespace SolvoTro.IxsaVex.Charting
@@ -44,7 +45,7 @@ namespace SolvoTro.IxsaVex.Charting
 		/// Stacks the bar series in list order. Each marker adds its heights onto the shared pixel
 		/// offsets.
 		/// </summary>
-		protected override bool HandleBarSeriesList(SolvoTro.IxsaVex.Charting.Grid grid, ArrayList barList, System.Collections.Hashtable axisMap, System.Collections.ArrayList visualGridObjList, int startDataPoint, int endDataPoint)
+		protected override bool HandleBarSeriesList(SolvoTro.GSNet.Charting.Grid grid, ArrayList barList, System.Collections.Hashtable axisMap, System.Collections.ArrayList visualGridObjList, int startDataPoint, int endDataPoint)
 		{
 			int points=0;
 			// find the max data points across each series to be plotted

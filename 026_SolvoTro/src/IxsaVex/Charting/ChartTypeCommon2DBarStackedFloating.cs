@@ -1,4 +1,5 @@
 using System.Collections;
+using SolvoTro.GSNet.Charting;
 
 
 namespace SolvoTro.IxsaVex.Charting
@@ -22,7 +23,7 @@ namespace SolvoTro.IxsaVex.Charting
 		/// added for drawing here.
 		/// </summary>
 		protected override SeriesMarker2DBarStacked AllocateStackedBarSeriesMarker(
-            SolvoTro.IxsaVex.Charting.Grid grid, SeriesDrawing seriesDrawing, Hashtable axisMap, int nthSeries, int totalSeries)
+            SolvoTro.GSNet.Charting.Grid grid, SeriesDrawing seriesDrawing, Hashtable axisMap, int nthSeries, int totalSeries)
 		{
             return new SeriesMarker2DBarStackedFloating(grid,
                 seriesDrawing, axisMap, nthSeries, totalSeries);

@@ -1,4 +1,5 @@
 using System.Collections;
+using SolvoTro.GSNet.Charting;
 
 
 namespace SolvoTro.IxsaVex.Charting
@@ -20,7 +21,7 @@ namespace SolvoTro.IxsaVex.Charting
         /// Inherits the horizontal axis layout and uses a floating horizontal marker.
         /// </summary>
         protected override SeriesMarker2DBarStacked AllocateStackedBarSeriesMarker(
-			SolvoTro.IxsaVex.Charting.Grid grid, SeriesDrawing seriesDrawing, Hashtable axisMap, int nthSeries, int totalSeries)
+			SolvoTro.GSNet.Charting.Grid grid, SeriesDrawing seriesDrawing, Hashtable axisMap, int nthSeries, int totalSeries)
 		{
             return new SeriesMarker2DBarStackedFloatingHorz(grid,
                 seriesDrawing, axisMap, nthSeries, totalSeries);

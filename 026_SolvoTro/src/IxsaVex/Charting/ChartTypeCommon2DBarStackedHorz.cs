@@ -1,4 +1,5 @@
 using System.Collections;
+using SolvoTro.GSNet.Charting;
 
 
 namespace SolvoTro.IxsaVex.Charting
@@ -75,7 +76,7 @@ namespace SolvoTro.IxsaVex.Charting
 		/// Uses the horizontal stacked marker, with the same stacking loop as the parent.
 		/// </summary>
 		protected override SeriesMarker2DBarStacked AllocateStackedBarSeriesMarker(
-            SolvoTro.IxsaVex.Charting.Grid grid, SeriesDrawing seriesDrawing, Hashtable axisMap, int nthSeries, int totalSeries)
+            SolvoTro.GSNet.Charting.Grid grid, SeriesDrawing seriesDrawing, Hashtable axisMap, int nthSeries, int totalSeries)
 		{
 			return new SeriesMarker2DBarStackedHorz(grid, 
                 seriesDrawing, axisMap, nthSeries, totalSeries);

@@ -1,3 +1,4 @@
+using SolvoTro.GSNet.Charting;
 namespace SolvoTro.IxsaVex.Charting
 {
 	/// <summary>
@@ -67,7 +68,7 @@ namespace SolvoTro.IxsaVex.Charting
         /// Supplies the horizontal marker, so the percent loop in the parent is reused unchanged.
         /// </summary>
         protected override SeriesMarker2DBarStackedPercent AllocatePercentBarSeriesMarker(
-            SolvoTro.IxsaVex.Charting.Grid grid, SeriesDrawing seriesDrawing, System.Collections.Hashtable axisMap, int nthSeries, int totalSeries)
+            SolvoTro.GSNet.Charting.Grid grid, SeriesDrawing seriesDrawing, System.Collections.Hashtable axisMap, int nthSeries, int totalSeries)
 		{
             return new SeriesMarker2DBarStackedPercentHorz(grid,
                 seriesDrawing, axisMap, nthSeries, totalSeries);

@@ -4,6 +4,7 @@ namespace SolvoTro.IxsaVex.Charting
 	using System.Collections;
 	using SolvoTro;
 	using SolvoTro.IxsaVex.SeriesData;
+	using SolvoTro.GSNet.Charting;
 
 
 	/// <summary>

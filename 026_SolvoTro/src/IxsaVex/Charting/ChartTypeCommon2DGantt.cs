@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using SolvoTro.GSNet.Charting;
 
 namespace SolvoTro.IxsaVex.Charting
 {
@@ -271,7 +272,7 @@ namespace SolvoTro.IxsaVex.Charting
 		/// The legend always shows a horizontal floating bar icon, whatever marker type is passed
 		/// in.
 		/// </summary>
-		public override	Charting.MarkerIconBase CreateMarkerIcon(LegendObject legendObjPtr, MarkerType seriesMarkerType)
+		public override	SolvoTro.IxsaVex.Charting.MarkerIconBase CreateMarkerIcon(LegendObject legendObjPtr, MarkerType seriesMarkerType)
 		{
 			MarkerIconBase result = new MarkerIconBarFloatingHoriz(legendObjPtr);
 

@@ -1,4 +1,5 @@
 using System;
+using SolvoTro.GSNet.Charting;
 
 
 namespace SolvoTro.IxsaVex.Charting

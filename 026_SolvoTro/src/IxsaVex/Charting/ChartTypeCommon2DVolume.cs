@@ -55,7 +55,7 @@ namespace SolvoTro.IxsaVex.Charting
 		/// <summary>
 		/// The legend always uses the volume icon, whatever marker type the series has.
 		/// </summary>
-		public override	Charting.MarkerIconBase CreateMarkerIcon(LegendObject legendObjPtr, MarkerType seriesMarkerType)
+		public override	SolvoTro.IxsaVex.Charting.MarkerIconBase CreateMarkerIcon(LegendObject legendObjPtr, MarkerType seriesMarkerType)
 		{
 			MarkerIconBase result = new MarkerIconVolume(legendObjPtr);
 

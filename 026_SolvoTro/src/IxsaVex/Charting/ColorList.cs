@@ -4,8 +4,8 @@ using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Collections;
 using System.Xml;
-using SolvoTro.IxsaVex.XmlStuff;
 using SolvoTro.IxsaVex.SeriesData;
+using SolvoTro.GSNet.Charting;
 
 
 namespace SolvoTro.IxsaVex.Charting
@@ -110,7 +110,7 @@ namespace SolvoTro.IxsaVex.Charting
 		/// </summary>
 		/// <param name="node">XmlNode to read from.</param>
 		/// <param name="flags">The TemplateFlags to use.</param>
-		public void ReadProperties(XmlNode node, SolvoTro.IxsaVex.XmlStuff.TemplateFlags flags) {
+		public void ReadProperties(XmlNode node, TemplateFlags flags) {
 			try {
 				XmlNodeList nodelist;
 				nodelist = node.SelectNodes("color");

@@ -13,6 +13,7 @@ using System.Windows.Forms.Design;
 using SolvoTro.IxsaVex;
 using SolvoTro.IxsaVex.Charting;
 using System.Data.OleDb;
+using SolvoTro.GSNet.Charting;
 
 namespace SolvoTro.IxsaVex.Charting 
 {
@@ -33,7 +34,7 @@ namespace SolvoTro.IxsaVex.Charting
 	Designer(typeof(SolvoTro.IxsaVex.Charting.WinChartDesigner)),
 	DesignerSerializer(typeof(SolvoTro.IxsaVex.Charting.WinChartSerializer), typeof(CodeDomSerializer))
 	]
-	public class GalriRexChart : SolvoTro.IxsaVex.Charting.WinChartControlBase
+	public class GalriRexChart : SolvoTro.GSNet.Charting.WinChartControlBase
 	{
 		/// <summary>
 		/// GalriRexChart constructor

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Timers;
 using Microsoft.Win32;
+using SolvoTro.GSNet.Engine3D;
 
 namespace SolvoTro.IxsaVex.Charting
 {
@@ -308,7 +309,7 @@ namespace SolvoTro.IxsaVex.Widgets
 			set;
 		}
 
-		SolvoTro.IxsaVex.Charting.Background BackgroundFill
+		SolvoTro.GSNet.Charting.Background BackgroundFill
 		{
 			get;
 			set;

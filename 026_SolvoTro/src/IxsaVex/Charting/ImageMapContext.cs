@@ -1,5 +1,6 @@
 using SolvoTro.IxsaVex.Charting;
 using System.Web.UI;
+using SolvoTro.GSNet.Charting;
 
 namespace SolvoTro.IxsaVex.Charting
 {

@@ -1,4 +1,5 @@
 using System.Drawing;
+using SolvoTro.GSNet.Charting;
 
 namespace SolvoTro.IxsaVex.Charting
 {

@@ -7,6 +7,7 @@ namespace SolvoTro.IxsaVex.Charting
 	using System.ComponentModel.Design;
 	using System.Xml;
     using System.Web.UI;
+    using SolvoTro.GSNet.Charting;
 
 	// --------------------------------------------------------
 	//	PUBLIC LimitLine CLASS

@@ -1,3 +1,4 @@
+using SolvoTro.GSNet.Charting;
 namespace SolvoTro.IxsaVex.Charting
 {
 	/// <summary>

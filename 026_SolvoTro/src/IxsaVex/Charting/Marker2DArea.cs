@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.Collections;
+using SolvoTro.GSNet.Charting;
 
 namespace SolvoTro.IxsaVex.Charting
 {

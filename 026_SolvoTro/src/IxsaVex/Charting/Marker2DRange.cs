@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Collections;
+using SolvoTro.GSNet.Charting;
 
 namespace SolvoTro.IxsaVex.Charting
 {

@@ -8,6 +8,8 @@ using System.Web.UI.WebControls;
 using System.Data.OleDb;
 
 using SolvoTro.IxsaVex.Engine3D;
+using SolvoTro.GSNet.Charting;
+using SolvoTro.GSNet.Engine3D;
 
 namespace SolvoTro.IxsaVex.Charting
 {

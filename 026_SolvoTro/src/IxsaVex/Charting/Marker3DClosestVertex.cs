@@ -1,4 +1,5 @@
 using SolvoTro.IxsaVex.Engine3D;
+using SolvoTro.GSNet.Engine3D;
 
 namespace SolvoTro.IxsaVex.Charting
 {

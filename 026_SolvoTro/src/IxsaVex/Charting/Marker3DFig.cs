@@ -1,7 +1,7 @@
 using System;
 using System.Drawing.Drawing2D;
 using SolvoTro.IxsaVex.SeriesData;
-using SolvoTro.IxsaVex.Collections;
+using SolvoTro.GSNet.Charting;
 
 namespace SolvoTro.IxsaVex.Charting
 {

@@ -2,6 +2,8 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 
 using SolvoTro.IxsaVex.Engine3D;
+using SolvoTro.GSNet.Charting;
+using SolvoTro.GSNet.Engine3D;
 
 namespace SolvoTro.IxsaVex.Charting 
 {

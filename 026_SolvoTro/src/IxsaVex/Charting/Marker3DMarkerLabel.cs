@@ -3,6 +3,7 @@ using System.Drawing;
 
 using SolvoTro.IxsaVex.Engine3D;
 using SolvoTro.IxsaVex.SeriesData;
+using SolvoTro.GSNet.Charting;
 
 namespace SolvoTro.IxsaVex.Charting
 {

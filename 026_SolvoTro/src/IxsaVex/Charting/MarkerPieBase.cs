@@ -1,9 +1,9 @@
 using System;
 using System.Drawing;
 
-using SolvoTro.IxsaVex.Utility;
 
 using System.Web.UI;
+using SolvoTro.GSNet.Charting;
 
 namespace SolvoTro.IxsaVex.Charting
 {

@@ -23,12 +23,12 @@ namespace SolvoTro.IxsaVex.Charting
 		/// designer compares against those attributes to decide whether a value is shown as changed
 		/// and whether it is persisted.
 		/// </summary>
-		internal Charting.ContextMenuItem					propContextMenuItems = Charting.ContextMenuItem.Both;
+		internal SolvoTro.IxsaVex.Charting.ContextMenuItem					propContextMenuItems = SolvoTro.IxsaVex.Charting.ContextMenuItem.Both;
 		/// <summary>
 		/// This is the page the wizard opens on. Whether that page is also enabled is not checked
 		/// here.
 		/// </summary>
-		internal Charting.PropertyPage						propStartingPropertyPage = Charting.PropertyPage.Series;
+		internal SolvoTro.IxsaVex.Charting.PropertyPage						propStartingPropertyPage = SolvoTro.IxsaVex.Charting.PropertyPage.Series;
 		/// <summary>
 		/// By default every wizard page is shown.
 		/// </summary>
@@ -51,8 +51,8 @@ namespace SolvoTro.IxsaVex.Charting
 		[System.ComponentModel.Browsable(true)]
 		[System.ComponentModel.Description("Specifies which context menu items to use at run time.")]
 		[System.ComponentModel.NotifyParentProperty(true)]
-		[System.ComponentModel.DefaultValue( Charting.ContextMenuItem.Both )]
-		public Charting.ContextMenuItem ContextMenuItems
+		[System.ComponentModel.DefaultValue( SolvoTro.IxsaVex.Charting.ContextMenuItem.Both )]
+		public SolvoTro.IxsaVex.Charting.ContextMenuItem ContextMenuItems
 		{
 			get
 			{
@@ -71,8 +71,8 @@ namespace SolvoTro.IxsaVex.Charting
 		[System.ComponentModel.Browsable(true)]
 		[System.ComponentModel.Description("Specifies the property page to display initially when used at run time.")]
 		[System.ComponentModel.NotifyParentProperty(true)]
-		[System.ComponentModel.DefaultValue( Charting.PropertyPage.Series )]
-		public Charting.PropertyPage StartingPropertyPage
+		[System.ComponentModel.DefaultValue( SolvoTro.IxsaVex.Charting.PropertyPage.Series )]
+		public SolvoTro.IxsaVex.Charting.PropertyPage StartingPropertyPage
 		{
 			get
 			{

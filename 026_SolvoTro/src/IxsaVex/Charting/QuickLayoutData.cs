@@ -35,9 +35,9 @@ namespace SolvoTro.IxsaVex.Charting
 		/// <summary>
 		/// All three anchors start at None. The predefined layouts set them explicitly.
 		/// </summary>
-		internal Charting.GSAnchorStyles			propGridAnchor = Charting.GSAnchorStyles.None;
-		internal Charting.GSAnchorStyles			propTitleAnchor = Charting.GSAnchorStyles.None;
-		internal Charting.GSAnchorStyles			propLegendAnchor = Charting.GSAnchorStyles.None;
+		internal SolvoTro.IxsaVex.Charting.GSAnchorStyles			propGridAnchor = SolvoTro.IxsaVex.Charting.GSAnchorStyles.None;
+		internal SolvoTro.IxsaVex.Charting.GSAnchorStyles			propTitleAnchor = SolvoTro.IxsaVex.Charting.GSAnchorStyles.None;
+		internal SolvoTro.IxsaVex.Charting.GSAnchorStyles			propLegendAnchor = SolvoTro.IxsaVex.Charting.GSAnchorStyles.None;
 		/// <summary>
 		/// Every coordinate starts at the sentinel, so a new instance describes no placement until
 		/// it is filled in, either by ReadProperties or GetQuickLayoutTypeData.
@@ -63,7 +63,7 @@ namespace SolvoTro.IxsaVex.Charting
 		[System.ComponentModel.Description("Anchor style for the Grid.")]
 		[System.ComponentModel.Category("Grid")]
 		[System.ComponentModel.DefaultValue( System.Windows.Forms.AnchorStyles.None )]
-		public Charting.GSAnchorStyles GridAnchor
+		public SolvoTro.IxsaVex.Charting.GSAnchorStyles GridAnchor
 		{
 			get
 			{
@@ -83,7 +83,7 @@ namespace SolvoTro.IxsaVex.Charting
 		[System.ComponentModel.Description("Anchor style for the Chart Title.")]
 		[System.ComponentModel.Category("Chart Title")]
 		[System.ComponentModel.DefaultValue( System.Windows.Forms.AnchorStyles.None )]
-		public Charting.GSAnchorStyles TitleAnchor
+		public SolvoTro.IxsaVex.Charting.GSAnchorStyles TitleAnchor
 		{
 			get
 			{
@@ -103,7 +103,7 @@ namespace SolvoTro.IxsaVex.Charting
 		[System.ComponentModel.Description("Anchor style for the Legend.")]
 		[System.ComponentModel.Category("Legend")]
 		[System.ComponentModel.DefaultValue( System.Windows.Forms.AnchorStyles.None )]
-		public Charting.GSAnchorStyles LegendAnchor
+		public SolvoTro.IxsaVex.Charting.GSAnchorStyles LegendAnchor
 		{
 			get
 			{
@@ -482,7 +482,7 @@ namespace SolvoTro.IxsaVex.Charting
 		/// <param name="quickLayoutType">One of the <see cref="SolvoTro.IxsaVex.Charting.QuickLayoutType"/>
 		/// enumeration members</param>
 		/// <returns>New instance containing the values corresponding to the specified QuickLayoutType</returns>
-		internal static QuickLayoutData GetQuickLayoutTypeData(Charting.QuickLayoutType quickLayoutType)
+		internal static QuickLayoutData GetQuickLayoutTypeData(SolvoTro.IxsaVex.Charting.QuickLayoutType quickLayoutType)
 		{
 			// The new instance starts with every coordinate at the sentinel and every anchor at
 			// None. An unrecognised layout type returns it in that state, with empty names.

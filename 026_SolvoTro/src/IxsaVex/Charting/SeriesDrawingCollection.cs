@@ -6,6 +6,7 @@ using System.Diagnostics;
 
 
 using System.ComponentModel;
+using SolvoTro.GSNet.Charting;
 
 namespace SolvoTro.IxsaVex.Charting
 {

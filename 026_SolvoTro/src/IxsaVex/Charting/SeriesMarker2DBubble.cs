@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
+using SolvoTro.GSNet.Charting;
 using SeriesComponent = SolvoTro.IxsaVex.SeriesData.SeriesComponent;
 
 namespace SolvoTro.IxsaVex.Charting

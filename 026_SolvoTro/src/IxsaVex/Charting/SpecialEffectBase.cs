@@ -6,6 +6,7 @@ using System.Xml;
 using System.Web;
 using System.Web.UI;
 using System.ComponentModel;
+using SolvoTro.GSNet.Charting;
 
 namespace SolvoTro.IxsaVex.Charting
 {

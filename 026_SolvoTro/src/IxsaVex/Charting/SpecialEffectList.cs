@@ -7,6 +7,7 @@ using System.Collections;
 using System.Reflection;
 using System.Xml;
 using SolvoTro;
+using SolvoTro.GSNet.Charting;
 
 namespace SolvoTro.IxsaVex.Charting
 {

@@ -4,6 +4,7 @@ using System.ComponentModel.Design;
 using System.Windows.Forms.Design;
 using System.Drawing.Design;
 using System.Collections;
+using SolvoTro.GSNet.Charting;
 
 namespace SolvoTro.IxsaVex.Charting
 {

@@ -7,6 +7,7 @@ using System.Web.UI;
 using System.Windows.Forms;
 using System.Xml;
 using SolvoTro.IxsaVex;
+using SolvoTro.GSNet.Charting;
 
 namespace SolvoTro.IxsaVex.Charting
 {

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms.Design;
 using System.Drawing;
 using System.Drawing.Design;
+using SolvoTro.GSNet.Charting;
 
 namespace SolvoTro.IxsaVex.Charting
 {	

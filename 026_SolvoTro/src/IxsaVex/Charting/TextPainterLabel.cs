@@ -8,7 +8,7 @@ namespace SolvoTro.IxsaVex.Charting
 	[CLSCompliant(true)]
 	[Browsable(true)]
 	[DescriptionAttribute("Expand to see Text Options")]
-	public class TextPainterLabel: SolvoTro.IxsaVex.Charting.TextPainter
+	public class TextPainterLabel: SolvoTro.GSNet.Charting.TextPainter
 	{
 		// Property Accessors
 		[Browsable(false),DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]

@@ -15,7 +15,7 @@ namespace SolvoTro.IxsaVex.Charting
 	[CLSCompliant(true)]
 	[DescriptionAttribute("Expand to see Text Options")]
 	[BrowsableAttribute(true)]
-    public class TextPainterMarkerLabel : SolvoTro.IxsaVex.Charting.TextPainter
+    public class TextPainterMarkerLabel : SolvoTro.GSNet.Charting.TextPainter
     {
 		#region Methods
 		[System.ComponentModel.DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]

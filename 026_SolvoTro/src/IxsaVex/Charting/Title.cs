@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Xml;
 using System.Web.UI;
+using SolvoTro.GSNet.Charting;
 
 namespace SolvoTro.IxsaVex.Charting
 {

@@ -4,6 +4,7 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;  
 using System.Web;
 using System.Web.UI;
+using SolvoTro.GSNet.Charting;
 
 namespace SolvoTro.IxsaVex.Charting 
 {

@@ -4,6 +4,7 @@ using System.IO;
 using System.Security;
 using System.Security.Permissions;
 using SolvoTro.IxsaVex.Widgets;
+using SolvoTro.GSNet.Widgets;
 
 namespace SolvoTro.IxsaVex.Charting
 {

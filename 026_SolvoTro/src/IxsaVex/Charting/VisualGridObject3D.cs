@@ -10,6 +10,7 @@ namespace SolvoTro.IxsaVex.Charting
 {
 	using SolvoTro.IxsaVex.Engine3D;
 	using System.Drawing.Drawing2D;
+	using SolvoTro.GSNet.Charting;
 
 	#region VisualGridObject3D
 	/// <SUMMARY>

@@ -7,6 +7,7 @@ namespace SolvoTro.IxsaVex.Charting {
   using System.Web.UI;
   using System.Windows.Forms;
   using System.Xml;
+  using SolvoTro.GSNet.Charting;
 
 
 

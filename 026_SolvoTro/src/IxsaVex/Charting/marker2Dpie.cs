@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Web;
 using System.Web.UI;
 using System.Runtime.CompilerServices;
+using SolvoTro.GSNet.Charting;
 
 namespace SolvoTro.IxsaVex.Charting
 {

@@ -5,6 +5,7 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Web;
 using System.Web.UI;
+using SolvoTro.GSNet.Charting;
 
 namespace SolvoTro.IxsaVex.Charting
 {

@@ -2,6 +2,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using SolvoTro.IxsaVex.Charting;
+using SolvoTro.GSNet.Designer;
 
 namespace SolvoTro.IxsaVex.Designer
 {

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 using System.IO;
-using SolvoTro.IxsaVex.Drawing;
 using SolvoTro.IxsaVex.Charting;
 using Microsoft.Win32;
 

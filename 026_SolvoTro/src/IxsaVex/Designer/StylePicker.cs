@@ -9,6 +9,7 @@ namespace SolvoTro.IxsaVex.Designer
 	using System.Xml;
 	
 	using SolvoTro.IxsaVex.Charting;
+	using SolvoTro.GSNet.Designer;
 
 	internal class StylePicker : System.Windows.Forms.UserControl
 	{

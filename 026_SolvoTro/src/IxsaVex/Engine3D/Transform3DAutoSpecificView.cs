@@ -1,6 +1,6 @@
 using System;
 using System.Drawing;
-using SolvoTro.IxsaVex.Geometry;
+using SolvoTro.GSNet.Engine3D;
 
 namespace SolvoTro.IxsaVex.Engine3D
 {

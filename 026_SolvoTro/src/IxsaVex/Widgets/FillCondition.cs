@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel.Design;
 using System.Drawing.Design;
 using SolvoTro.IxsaVex.Charting;
+using SolvoTro.GSNet.Charting;
 
 
 namespace SolvoTro.IxsaVex.Widgets

@@ -12,6 +12,8 @@ using System.Windows.Forms;
 using System.Xml;
 
 using SolvoTro.IxsaVex.Charting;
+using SolvoTro.GSNet.Charting;
+using SolvoTro.GSNet.Widgets;
 
 namespace SolvoTro.IxsaVex.Widgets
 {

@@ -14,6 +14,7 @@ using System.Windows.Forms;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Xml;
+using SolvoTro.GSNet.Widgets;
 
 namespace SolvoTro.IxsaVex.Widgets {
 	[TypeConverter(typeof(SolvoTro.IxsaVex.Widgets.LinearNeedleConverter))]

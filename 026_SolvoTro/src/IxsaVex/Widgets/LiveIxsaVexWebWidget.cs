@@ -15,6 +15,8 @@ using System.IO;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Windows.Forms;
+using SolvoTro.GSNet.Charting;
+using SolvoTro.GSNet.Widgets;
 
 namespace SolvoTro.IxsaVex.Widgets
 	{
@@ -175,7 +177,7 @@ namespace SolvoTro.IxsaVex.Widgets
 		DesignerSerializationVisibility(DesignerSerializationVisibility.Content),
 		NotifyParentProperty(true),
 		TypeConverterAttribute(typeof(PropertyGridTypeConverter)),
-		EditorAttribute(typeof(SolvoTro.IxsaVex.Charting.PropertyGridUITypeEditor),
+		EditorAttribute(typeof(SolvoTro.GSNet.Charting.PropertyGridUITypeEditor),
 		typeof(System.Drawing.Design.UITypeEditor))]
 		public Widget Widget
 			{
@@ -890,7 +892,7 @@ namespace SolvoTro.IxsaVex.Widgets
 	DescriptionAttribute("Expand to see the Annotation Options"),
 	CLSCompliant (true),
 	TypeConverterAttribute(typeof(WidgetAnnotationConverter))]
-	public class WidgetAnnotation : SolvoTro.IxsaVex.Charting.Annotation
+	public class WidgetAnnotation : SolvoTro.GSNet.Charting.Annotation
 		{
 		/// <summary>
 		/// Hides the CoupleToObject property from the PropertyGrid

@@ -9,6 +9,7 @@ using System.Drawing.Drawing2D;
 using System.Web.UI;
 using System.Xml;
 using SolvoTro.IxsaVex.Charting;
+using SolvoTro.GSNet.Widgets;
 
 namespace SolvoTro.IxsaVex.Widgets
 {

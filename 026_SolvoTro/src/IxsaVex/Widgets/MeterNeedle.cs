@@ -10,6 +10,8 @@ namespace SolvoTro.IxsaVex.Widgets
 	using System.Diagnostics;
 	using SolvoTro.IxsaVex.Charting;
 	using System.Web.UI;
+	using SolvoTro.GSNet.Charting;
+	using SolvoTro.GSNet.Widgets;
 
 	/// <summary>
 	/// A gauge needle drawn on an AngularScaleDevice in one of three shapes set by MeterNeedleType.

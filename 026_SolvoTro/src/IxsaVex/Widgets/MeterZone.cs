@@ -13,6 +13,8 @@ using System.Xml;
 using System.Web.UI;
 
 using SolvoTro.IxsaVex.Charting;
+using SolvoTro.GSNet.Charting;
+using SolvoTro.GSNet.Widgets;
 
 namespace SolvoTro.IxsaVex.Widgets
 {

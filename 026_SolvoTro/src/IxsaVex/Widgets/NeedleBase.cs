@@ -6,6 +6,8 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using SolvoTro.IxsaVex.Charting;
+using SolvoTro.GSNet.Charting;
+using SolvoTro.GSNet.Widgets;
 
 namespace SolvoTro.IxsaVex.Widgets
 {

@@ -13,6 +13,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Xml;
+using SolvoTro.GSNet.Widgets;
 namespace SolvoTro.IxsaVex.Widgets {
 	/// <summary>
 	/// A linear scale device drawn as a sunken bar with one needle. It can optionally fill the bar
@@ -31,10 +32,10 @@ namespace SolvoTro.IxsaVex.Widgets {
 		//////////////////////////////////////////////////////////////////
 		
 		/// <value>The <see cref="T:SolvoTro.IxsaVex.Charting.Background"/> settings for the bar.</value>
-		private SolvoTro.IxsaVex.Charting.Background propSliderBackground;
+		private SolvoTro.GSNet.Charting.Background propSliderBackground;
 		
 		/// <value>The <see cref="T:SolvoTro.IxsaVex.Charting.Background"/> settings for the needle fill.</value>
-		private SolvoTro.IxsaVex.Charting.Background propNeedleFill;
+		private SolvoTro.GSNet.Charting.Background propNeedleFill;
 		
 		/// <value>Whether to fill the area under the needle.</value>
 		private bool propNeedleFillEnabled;
@@ -58,7 +59,7 @@ namespace SolvoTro.IxsaVex.Widgets {
 		[Description("Expand to see background properties.")]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		[PersistenceMode(PersistenceMode.InnerProperty), ReadOnly(true)]
-        public virtual SolvoTro.IxsaVex.Charting.Background SliderBackground { 
+        public virtual SolvoTro.GSNet.Charting.Background SliderBackground { 
 			get { 
 				return propSliderBackground;
 			}
@@ -69,7 +70,7 @@ namespace SolvoTro.IxsaVex.Widgets {
 		[Description("Expand to see needle fill properties.")]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		[PersistenceMode(PersistenceMode.InnerProperty), ReadOnly(true)]
-        public virtual SolvoTro.IxsaVex.Charting.Background NeedleFill { 
+        public virtual SolvoTro.GSNet.Charting.Background NeedleFill { 
 			get { 
 				return propNeedleFill;
 			}

@@ -7,6 +7,8 @@ using System.ComponentModel;
 using System.Xml;
 using System.Web.UI;
 using System.Reflection;
+using SolvoTro.GSNet.Charting;
+using SolvoTro.GSNet.Widgets;
 
 namespace SolvoTro.IxsaVex.Widgets
 {

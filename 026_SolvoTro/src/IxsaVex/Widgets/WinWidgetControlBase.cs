@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using System.ComponentModel;
 
 using SolvoTro.IxsaVex.Widgets;
-using SolvoTro.IxsaVex.Widgets.Handlers;
+using SolvoTro.GSNet.Widgets;
 
 namespace SolvoTro.IxsaVex.Widgets
 {
