@@ -1,4 +1,5 @@
 using System.Collections;
+using SolvoTro.IxsaVex.Charting;
 
 namespace SolvoTro.GSNet.Charting
 {

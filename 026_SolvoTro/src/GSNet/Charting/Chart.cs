@@ -72,7 +72,7 @@ namespace SolvoTro.GSNet.Charting
 		private System.ComponentModel.Container components = null;
 		internal Chart chart = null;
 		internal int imageSize = 150;
-		internal GSNetPropertySheet propSheet;
+		internal IxsaVexPropertySheet propSheet;
 
 		public QuickLayoutPage()
 		{
@@ -83,7 +83,7 @@ namespace SolvoTro.GSNet.Charting
 		/// <summary>
 		/// initialize the quick layout anchor page with the chart we are editing and the sheet this page is in
 		/// </summary>
-		public void InitPage(Chart c, GSNetPropertySheet sheet)
+		public void InitPage(Chart c, IxsaVexPropertySheet sheet)
 		{
 			chart = c;
 			propSheet = sheet;

@@ -33,7 +33,7 @@ public class ChartStartupDesigner : ChartPreviewDesigner {
     private System.Windows.Forms.Label label2;
     private System.Windows.Forms.Label label3;
     private System.Windows.Forms.LinkLabel linkTemplateSelector;
-    private SolvoTro.GSNet.Charting.Designer.ChartTypeDropDown chartTypeDropDown1;
+    private SolvoTro.IxsaVex.Charting.Designer.ChartTypeDropDown chartTypeDropDown1;
 
     public  ChartStartupDesigner() : this((Chart)null) {
     }
@@ -73,7 +73,7 @@ public class ChartStartupDesigner : ChartPreviewDesigner {
         this.linkLayoutDesigner = new System.Windows.Forms.LinkLabel();
         this.label2 = new System.Windows.Forms.Label();
         this.label3 = new System.Windows.Forms.Label();
-        this.chartTypeDropDown1 = new SolvoTro.GSNet.Charting.Designer.ChartTypeDropDown();
+        this.chartTypeDropDown1 = new SolvoTro.IxsaVex.Charting.Designer.ChartTypeDropDown();
         this.groupBox1.SuspendLayout();
         this.SuspendLayout();
         // 

@@ -4,6 +4,7 @@ using System.Web.UI;
 using System.Drawing;
 using System.Xml;
 using SolvoTro.GSNet.Charting;
+using SolvoTro.IxsaVex.Charting;
 
 namespace SolvoTro.GSNet.Widgets
 {

@@ -5,6 +5,7 @@ using SolvoTro.GSNet.Charting;
 using System.Web;
 using System.ComponentModel;
 using System.ComponentModel.Design;
+using SolvoTro.IxsaVex.Charting;
 
 namespace SolvoTro.GSNet.Widgets
 {

@@ -180,7 +180,7 @@ namespace SolvoTro.IxsaVex.Charting
 
 
 
-		protected override void WriteToXmlNode(XmlDocument doc, IxsaVex.SeriesData.TemplateFlags flags, XmlElement element)
+		protected override void WriteToXmlNode(XmlDocument doc, SolvoTro.IxsaVex.Charting.TemplateFlags flags, XmlElement element)
 		{
 			try
 			{
@@ -204,7 +204,7 @@ namespace SolvoTro.IxsaVex.Charting
         
 	
 
-		protected override void ReadFromXmlNode(XmlNode node, IxsaVex.SeriesData.TemplateFlags flags)
+		protected override void ReadFromXmlNode(XmlNode node, SolvoTro.IxsaVex.Charting.TemplateFlags flags)
 		{
 			try
 			{

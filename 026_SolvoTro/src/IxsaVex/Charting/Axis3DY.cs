@@ -40,7 +40,7 @@ namespace SolvoTro.IxsaVex.Charting
 		/// Adds only the Ignore3DYAxis check around the base class XML output. This axis has no
 		/// extra settings of its own.
 		/// </summary>
-		protected override void WriteToXmlNode(XmlDocument doc, IxsaVex.SeriesData.TemplateFlags flags, XmlElement element)
+		protected override void WriteToXmlNode(XmlDocument doc, SolvoTro.IxsaVex.Charting.TemplateFlags flags, XmlElement element)
 		{
 			try
 			{
@@ -59,7 +59,7 @@ namespace SolvoTro.IxsaVex.Charting
 		/// Mirrors WriteToXmlNode. The same flag suppresses reading, so skipped settings keep their
 		/// current values.
 		/// </summary>
-		protected override void ReadFromXmlNode(XmlNode node, IxsaVex.SeriesData.TemplateFlags flags)
+		protected override void ReadFromXmlNode(XmlNode node, SolvoTro.IxsaVex.Charting.TemplateFlags flags)
 		{
 			try
 			{

@@ -154,7 +154,7 @@ namespace SolvoTro.IxsaVex.Charting
 		}
 
 
-		protected override void WriteToXmlNode(XmlDocument doc, IxsaVex.SeriesData.TemplateFlags flags, XmlElement element)
+		protected override void WriteToXmlNode(XmlDocument doc, SolvoTro.IxsaVex.Charting.TemplateFlags flags, XmlElement element)
 		{
 			try
 			{
@@ -176,7 +176,7 @@ namespace SolvoTro.IxsaVex.Charting
 
 
 
-		protected override void ReadFromXmlNode(XmlNode node, IxsaVex.SeriesData.TemplateFlags flags)
+		protected override void ReadFromXmlNode(XmlNode node, SolvoTro.IxsaVex.Charting.TemplateFlags flags)
 		{
 			try
 			{

@@ -7,6 +7,7 @@ using System.Diagnostics;
 
 using System.ComponentModel;
 using SolvoTro.GSNet.Charting;
+using SolvoTro.IxsaVex.SeriesData;
 
 namespace SolvoTro.IxsaVex.Charting
 {

@@ -11,6 +11,7 @@ namespace SolvoTro.IxsaVex.Charting
 	using SolvoTro.IxsaVex.Engine3D;
 	using System.Drawing.Drawing2D;
 	using SolvoTro.GSNet.Charting;
+	using SolvoTro.GSNet.Engine3D;
 
 	#region VisualGridObject3D
 	/// <SUMMARY>

@@ -1,0 +1,4 @@
+namespace SolvoTro.GSNet.Charting
+{
+	public class AxisRadial : SolvoTro.IxsaVex.Charting.AxisBase {}
+}

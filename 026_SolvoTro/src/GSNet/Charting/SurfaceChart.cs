@@ -1,0 +1,4 @@
+namespace SolvoTro.GSNet.Charting
+{
+	public class SurfaceChart : SolvoTro.IxsaVex.Charting.PropertyObject {}
+}

@@ -1,0 +1,4 @@
+namespace SolvoTro.IxsaVex.Charting
+{
+	public class ChartEventWrapper : PropertyObject {}
+}

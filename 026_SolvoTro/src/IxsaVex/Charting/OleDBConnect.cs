@@ -1,0 +1,4 @@
+namespace SolvoTro.IxsaVex.Charting
+{
+	public class OleDBConnect : PropertyObject { public OleDBConnect(Chart c){} }
+}

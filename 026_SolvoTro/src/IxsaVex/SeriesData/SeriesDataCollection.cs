@@ -1,0 +1,4 @@
+namespace SolvoTro.IxsaVex.SeriesData
+{
+	public class SeriesDataCollection : System.Collections.ArrayList {}
+}
