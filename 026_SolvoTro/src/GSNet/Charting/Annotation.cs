@@ -485,24 +485,24 @@ namespace SolvoTro.GSNet.Charting
                     int deltaY = 0;
                     switch (propCoupleToEdge)
                     {
-                        case SolvoTro.GSNet.Charting.CoupleToEdge.Left:
+                        case SolvoTro.IxsaVex.Charting.CoupleToEdge.Left:
                             deltaX = e.NewRect.X - e.OldRect.X;
                             // Height / 2 is integer division, so odd heights round down on both
                             // sides of the subtraction.
                             deltaY = (e.NewRect.Y + e.NewRect.Height / 2) - (e.OldRect.Y + e.OldRect.Height / 2);
                             break;
 
-                        case SolvoTro.GSNet.Charting.CoupleToEdge.Right:
+                        case SolvoTro.IxsaVex.Charting.CoupleToEdge.Right:
                             deltaX = e.NewRect.Right - e.OldRect.Right;
                             deltaY = (e.NewRect.Y + e.NewRect.Height / 2) - (e.OldRect.Y + e.OldRect.Height / 2);
                             break;
 
-                        case SolvoTro.GSNet.Charting.CoupleToEdge.Top:
+                        case SolvoTro.IxsaVex.Charting.CoupleToEdge.Top:
                             deltaY = e.NewRect.Y - e.OldRect.Y;
                             deltaX = (e.NewRect.X + e.NewRect.Width / 2) - (e.OldRect.X + e.OldRect.Width / 2);
                             break;
 
-                        case SolvoTro.GSNet.Charting.CoupleToEdge.Bottom:
+                        case SolvoTro.IxsaVex.Charting.CoupleToEdge.Bottom:
                             deltaY = e.NewRect.Bottom - e.OldRect.Bottom;
                             deltaX = (e.NewRect.X + e.NewRect.Width / 2) - (e.OldRect.X + e.OldRect.Width / 2);
                             break;
@@ -621,10 +621,10 @@ namespace SolvoTro.GSNet.Charting
                 base.ReadFromXmlNodeWithIgnore(node, flags, false, false);
 
                 if (XmlHelper.DoesElementExist(node, "coupleToObject"))
-                    this.CoupleToObject = (CoupleToObject)System.Enum.Parse(typeof(SolvoTro.GSNet.Charting.CoupleToObject), XmlHelper.ReadElementString(node, "coupleToObject"), true);
+                    this.CoupleToObject = (CoupleToObject)System.Enum.Parse(typeof(SolvoTro.IxsaVex.Charting.CoupleToObject), XmlHelper.ReadElementString(node, "coupleToObject"), true);
 
                 if (XmlHelper.DoesElementExist(node, "coupleToEdge"))
-                    this.CoupleToEdge = (CoupleToEdge)System.Enum.Parse(typeof(SolvoTro.GSNet.Charting.CoupleToEdge), XmlHelper.ReadElementString(node, "coupleToEdge"), true);
+                    this.CoupleToEdge = (CoupleToEdge)System.Enum.Parse(typeof(SolvoTro.IxsaVex.Charting.CoupleToEdge), XmlHelper.ReadElementString(node, "coupleToEdge"), true);
 
                 if (XmlHelper.DoesElementExist(node, "tooltipText"))
                     this.TooltipText = XmlHelper.ReadElementString(node, "tooltipText");

@@ -100,9 +100,9 @@ namespace SolvoTro.GSNet.Charting
 			propDateMinAxisValueUser = new DateTimeExt();
 			// Changes inside the date limits and the origin line are forwarded through this axis's
 			// change handler.
-			propDateMaxAxisValueUser.PropertyChangedEvent+=new Serialization.PropertyObject.PropertyChangedEventHandler(PropertyChangedHandler);
-			propDateMinAxisValueUser.PropertyChangedEvent+=new Serialization.PropertyObject.PropertyChangedEventHandler(PropertyChangedHandler);
-			propOriginLine.PropertyChangedEvent+=new Serialization.PropertyObject.PropertyChangedEventHandler(PropertyChangedHandler);
+			propDateMaxAxisValueUser.PropertyChangedEvent+=new PropertyObject.PropertyChangedEventHandler(PropertyChangedHandler);
+			propDateMinAxisValueUser.PropertyChangedEvent+=new PropertyObject.PropertyChangedEventHandler(PropertyChangedHandler);
+			propOriginLine.PropertyChangedEvent+=new PropertyObject.PropertyChangedEventHandler(PropertyChangedHandler);
 		}
 		
 			
@@ -113,9 +113,9 @@ namespace SolvoTro.GSNet.Charting
 		{		
 			// Each unsubscription removes an equal delegate built from the same handler, matching
 			// the subscriptions made in the constructor.
-			propDateMaxAxisValueUser.PropertyChangedEvent-=new Serialization.PropertyObject.PropertyChangedEventHandler(PropertyChangedHandler);
-			propDateMinAxisValueUser.PropertyChangedEvent-=new Serialization.PropertyObject.PropertyChangedEventHandler(PropertyChangedHandler);
-			propOriginLine.PropertyChangedEvent-=new Serialization.PropertyObject.PropertyChangedEventHandler(PropertyChangedHandler);				
+			propDateMaxAxisValueUser.PropertyChangedEvent-=new PropertyObject.PropertyChangedEventHandler(PropertyChangedHandler);
+			propDateMinAxisValueUser.PropertyChangedEvent-=new PropertyObject.PropertyChangedEventHandler(PropertyChangedHandler);
+			propOriginLine.PropertyChangedEvent-=new PropertyObject.PropertyChangedEventHandler(PropertyChangedHandler);				
 		}
 				
 		/// <summary>
@@ -201,7 +201,7 @@ namespace SolvoTro.GSNet.Charting
 					
 				switch(scaleType)
 				{
-					case Charting.AxisScaleType.ZeroOrigin:
+					case SolvoTro.IxsaVex.Charting.AxisScaleType.ZeroOrigin:
 						activeMaxValue=this.maxAxisValueCalculated;
 						// Zero origin forces zero into the range. All-negative data keeps its
 						// minimum and gets a max of 0, and all-positive data keeps its maximum and
@@ -220,7 +220,7 @@ namespace SolvoTro.GSNet.Charting
 						}
 						break;
 					
-					case Charting.AxisScaleType.UserDefined:
+					case SolvoTro.IxsaVex.Charting.AxisScaleType.UserDefined:
 						if( AxisMode.Date == this.AxisMode )
 						{
 							DateTime dtmin = new DateTime(this.DateMinAxisValueUser.Date.Ticks);
@@ -251,12 +251,12 @@ namespace SolvoTro.GSNet.Charting
 						}
 						break;
 
-					case Charting.AxisScaleType.BestFit:
+					case SolvoTro.IxsaVex.Charting.AxisScaleType.BestFit:
 						activeMaxValue=maxAxisValueCalculated;
 						activeMinValue=minAxisValueCalculated;
 						break;
 
-					case Charting.AxisScaleType.AutoRound:
+					case SolvoTro.IxsaVex.Charting.AxisScaleType.AutoRound:
 
 						// A positive major tick count takes precedence; otherwise the major tick
 						// interval drives the rounding.
@@ -278,7 +278,7 @@ namespace SolvoTro.GSNet.Charting
 						}						
 						break;
 
-					case Charting.AxisScaleType.SmartScaling:
+					case SolvoTro.IxsaVex.Charting.AxisScaleType.SmartScaling:
 						if(this.MajorTickCount > 0)
 						{							
 							this.SmartScalingValuesForTickCount(minAxisValueCalculated, 

@@ -79,7 +79,7 @@ namespace SolvoTro.GSNet.Charting
             out Marker3DSingleFile marker3DSingleFileCage)
         {
             // The cage runs along Z, and each series becomes its own section (ribbon) inside it.
-            marker3DSingleFileCage = CreateCage(ref ctx, Engine3D.AxisOrientation.zAxis);
+            marker3DSingleFileCage = CreateCage(ref ctx, SolvoTro.IxsaVex.Engine3D.AxisOrientation.zAxis);
 
             // iSection counts every series in SeriesDrawingList, but the section total passed in
             // is only the reconciled count.
@@ -111,7 +111,7 @@ namespace SolvoTro.GSNet.Charting
             // One subordinate section per series, split along the Z extent; each data-point
             // segment is added into it along Y.
             Marker3DSingleFileStratumCoop series3DSingleFileRibbonOpen =
-                singleFileCage.CreateSubordindateSection(iSection, (int)ctx.ZExtent, Engine3D.AxisOrientation.xAxis, 1);
+                singleFileCage.CreateSubordindateSection(iSection, (int)ctx.ZExtent, SolvoTro.IxsaVex.Engine3D.AxisOrientation.xAxis, 1);
 
             int iStartDP, iEndDP, iReconciledDP;
             seriesDrawing.CalcDataPointRange(ctx.StartDataPoint, ctx.EndDataPoint,
@@ -159,16 +159,16 @@ namespace SolvoTro.GSNet.Charting
 						bool	isRightCoalescable = ((i < (iEndDP - 1))? true : false);
 						isRightCoalescable = ((isRightCoalescable == true) && (seriesDrawing.IsDataPointVisible(i+2) == true))? true : false;
 
-						marker3DStratumStackCoopFocus.IncludeSurface(Engine3D.Surface.Left, ! isLeftCoalescable);
-						marker3DStratumStackCoopFocus.IncludeSurface(Engine3D.Surface.Right,  ! isRightCoalescable);
+						marker3DStratumStackCoopFocus.IncludeSurface(SolvoTro.IxsaVex.Engine3D.Surface.Left, ! isLeftCoalescable);
+						marker3DStratumStackCoopFocus.IncludeSurface(SolvoTro.IxsaVex.Engine3D.Surface.Right,  ! isRightCoalescable);
 
 						// NOTE: In this 3D Area chart, Right(-Left) means VISUALLY FORWARD(-BACKWARD)
-						marker3DStratumStackCoopFocus.SetSharedEdge(Engine3D.Edge.BottomRight, isRightCoalescable);
-						marker3DStratumStackCoopFocus.SetSharedEdge(Engine3D.Edge.BottomLeft,  isLeftCoalescable);
-						marker3DStratumStackCoopFocus.SetSharedEdge(Engine3D.Edge.BackLeft,   isLeftCoalescable);
-						marker3DStratumStackCoopFocus.SetSharedEdge(Engine3D.Edge.BackRight,  isRightCoalescable);
-						marker3DStratumStackCoopFocus.SetSharedEdge(Engine3D.Edge.FrontRight, isRightCoalescable);
-						marker3DStratumStackCoopFocus.SetSharedEdge(Engine3D.Edge.FrontLeft,  isLeftCoalescable);
+						marker3DStratumStackCoopFocus.SetSharedEdge(SolvoTro.IxsaVex.Engine3D.Edge.BottomRight, isRightCoalescable);
+						marker3DStratumStackCoopFocus.SetSharedEdge(SolvoTro.IxsaVex.Engine3D.Edge.BottomLeft,  isLeftCoalescable);
+						marker3DStratumStackCoopFocus.SetSharedEdge(SolvoTro.IxsaVex.Engine3D.Edge.BackLeft,   isLeftCoalescable);
+						marker3DStratumStackCoopFocus.SetSharedEdge(SolvoTro.IxsaVex.Engine3D.Edge.BackRight,  isRightCoalescable);
+						marker3DStratumStackCoopFocus.SetSharedEdge(SolvoTro.IxsaVex.Engine3D.Edge.FrontRight, isRightCoalescable);
+						marker3DStratumStackCoopFocus.SetSharedEdge(SolvoTro.IxsaVex.Engine3D.Edge.FrontLeft,  isLeftCoalescable);
 
 						// Y values come from sorted indices, so the ribbon follows the X axis sort
 						// order.
@@ -182,10 +182,10 @@ namespace SolvoTro.GSNet.Charting
 						// values are relative to the section base.
 						marker3DStratumStackCoopFocus.AddStratum(marker3DStratumCoop,
 							startValue - xSortedByYDataPoint, endValue - xSortedByYDataPoint,
-							Engine3D.AxisOrientation.xAxis, 0);
+							SolvoTro.IxsaVex.Engine3D.AxisOrientation.xAxis, 0);
 
 						series3DSingleFileRibbonOpen.AddRelative(marker3DStratumStackCoopFocus,
-							Engine3D.AxisOrientation.yAxis);
+							SolvoTro.IxsaVex.Engine3D.AxisOrientation.yAxis);
 					}
 				}
 			}

@@ -70,7 +70,7 @@ namespace SolvoTro.GSNet.Charting
         {
             // A single cooperative file holds one stack per X step, with one stratum slot per
             // reconciled series.
-            marker3DSingleFileCage = CreateCage(ref ctx, Engine3D.AxisOrientation.xAxis);
+            marker3DSingleFileCage = CreateCage(ref ctx, SolvoTro.IxsaVex.Engine3D.AxisOrientation.xAxis);
 
             SeriesDrawingCollection reconciledList = ctx.SeriesDrawingList.FetchAllReconciledSeriesDrawingObjects();
 
@@ -80,7 +80,7 @@ namespace SolvoTro.GSNet.Charting
                     marker3DSingleFileCage.Width,
                     marker3DSingleFileCage.Height,
                     marker3DSingleFileCage.Depth,
-                    Engine3D.AxisOrientation.xAxis,
+                    SolvoTro.IxsaVex.Engine3D.AxisOrientation.xAxis,
                     reconciledList.Count);
 
             marker3DSingleFileCage.Add(series3DSingleFileCoop);
@@ -106,22 +106,22 @@ namespace SolvoTro.GSNet.Charting
 					// dropped and its left edges are marked as shared.
 					bool isCoalescable = (prevMarkerStratumStackCoop == null ? false : true);
 
-					loopMarkerStratumStackCoopFocus.IncludeSurface(Engine3D.Surface.Left, !isCoalescable);
+					loopMarkerStratumStackCoopFocus.IncludeSurface(SolvoTro.IxsaVex.Engine3D.Surface.Left, !isCoalescable);
 
 					// Trim surfaces ...
-					loopMarkerStratumStackCoopFocus.SetSharedEdge(Engine3D.Edge.BottomLeft, isCoalescable);
-					loopMarkerStratumStackCoopFocus.SetSharedEdge(Engine3D.Edge.BackLeft, isCoalescable);
-					loopMarkerStratumStackCoopFocus.SetSharedEdge(Engine3D.Edge.FrontLeft, isCoalescable);
+					loopMarkerStratumStackCoopFocus.SetSharedEdge(SolvoTro.IxsaVex.Engine3D.Edge.BottomLeft, isCoalescable);
+					loopMarkerStratumStackCoopFocus.SetSharedEdge(SolvoTro.IxsaVex.Engine3D.Edge.BackLeft, isCoalescable);
+					loopMarkerStratumStackCoopFocus.SetSharedEdge(SolvoTro.IxsaVex.Engine3D.Edge.FrontLeft, isCoalescable);
 
 					if (prevMarkerStratumStackCoop != null)
 					{
 						// The previous slab loses its right face so that the two touching slabs
 						// show no wall between them.
-						prevMarkerStratumStackCoop.IncludeSurface(Engine3D.Surface.Right, false);
+						prevMarkerStratumStackCoop.IncludeSurface(SolvoTro.IxsaVex.Engine3D.Surface.Right, false);
 						// Trim surfaces ...
-						prevMarkerStratumStackCoop.SetSharedEdge(Engine3D.Edge.BottomRight, true);
-						prevMarkerStratumStackCoop.SetSharedEdge(Engine3D.Edge.BackRight, true);
-						prevMarkerStratumStackCoop.SetSharedEdge(Engine3D.Edge.FrontRight, true);
+						prevMarkerStratumStackCoop.SetSharedEdge(SolvoTro.IxsaVex.Engine3D.Edge.BottomRight, true);
+						prevMarkerStratumStackCoop.SetSharedEdge(SolvoTro.IxsaVex.Engine3D.Edge.BackRight, true);
+						prevMarkerStratumStackCoop.SetSharedEdge(SolvoTro.IxsaVex.Engine3D.Edge.FrontRight, true);
 					}
                 } // if (loopMarkerStratumStackCoopFocus != null)
 
@@ -185,7 +185,7 @@ namespace SolvoTro.GSNet.Charting
 					marker3DStratumCoop.drawMarkerLabelsAfterAllMarkers = true;
                     marker3DStratumStackCoopFocus.AddStratum(marker3DStratumCoop,
                         valueLeft, valueRight,
-                        Engine3D.AxisOrientation.xAxis, seriesCntr);
+                        SolvoTro.IxsaVex.Engine3D.AxisOrientation.xAxis, seriesCntr);
                 }
             } // for (int seriesCntr=0; seriesCntr < reconciledList.Count; seriesCntr++) {
 

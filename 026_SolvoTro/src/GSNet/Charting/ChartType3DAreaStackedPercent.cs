@@ -117,7 +117,7 @@ namespace SolvoTro.GSNet.Charting
             ref ChartGenerationContext ctx,
             out Marker3DSingleFile marker3DSingleFileCage)
         {
-            marker3DSingleFileCage = CreateCage(ref ctx, Engine3D.AxisOrientation.xAxis);
+            marker3DSingleFileCage = CreateCage(ref ctx, SolvoTro.IxsaVex.Engine3D.AxisOrientation.xAxis);
 
             SeriesDrawingCollection reconciledList = ctx.SeriesDrawingList.FetchAllReconciledSeriesDrawingObjects();
 
@@ -127,7 +127,7 @@ namespace SolvoTro.GSNet.Charting
                     marker3DSingleFileCage.Width, 
                     marker3DSingleFileCage.Height, 
                     marker3DSingleFileCage.Depth, 
-                    Engine3D.AxisOrientation.xAxis,
+                    SolvoTro.IxsaVex.Engine3D.AxisOrientation.xAxis,
                     reconciledList.Count);
             marker3DSingleFileCage.Add(series3DSingleFileCoop);
 
@@ -148,24 +148,24 @@ namespace SolvoTro.GSNet.Charting
 
 					bool isCoalescable = (prevMarkerStratumStackCoop == null ? false : true);
 
-					loopMarkerStratumStackCoopFocus.IncludeSurface(Engine3D.Surface.Left, !isCoalescable);
+					loopMarkerStratumStackCoopFocus.IncludeSurface(SolvoTro.IxsaVex.Engine3D.Surface.Left, !isCoalescable);
 
 					// Trim surfaces ...
-					loopMarkerStratumStackCoopFocus.SetSharedEdge(Engine3D.Edge.BottomLeft, isCoalescable);
+					loopMarkerStratumStackCoopFocus.SetSharedEdge(SolvoTro.IxsaVex.Engine3D.Edge.BottomLeft, isCoalescable);
 					// Unlike the plain stacked chart, TopLeft and TopRight are also shared, since
 					// every percent slab reaches the same top of 100.
-					loopMarkerStratumStackCoopFocus.SetSharedEdge(Engine3D.Edge.TopLeft, isCoalescable);
-					loopMarkerStratumStackCoopFocus.SetSharedEdge(Engine3D.Edge.BackLeft, isCoalescable);
-					loopMarkerStratumStackCoopFocus.SetSharedEdge(Engine3D.Edge.FrontLeft, isCoalescable);
+					loopMarkerStratumStackCoopFocus.SetSharedEdge(SolvoTro.IxsaVex.Engine3D.Edge.TopLeft, isCoalescable);
+					loopMarkerStratumStackCoopFocus.SetSharedEdge(SolvoTro.IxsaVex.Engine3D.Edge.BackLeft, isCoalescable);
+					loopMarkerStratumStackCoopFocus.SetSharedEdge(SolvoTro.IxsaVex.Engine3D.Edge.FrontLeft, isCoalescable);
 
 					if (prevMarkerStratumStackCoop != null)
 					{
-						prevMarkerStratumStackCoop.IncludeSurface(Engine3D.Surface.Right, false);
+						prevMarkerStratumStackCoop.IncludeSurface(SolvoTro.IxsaVex.Engine3D.Surface.Right, false);
 						// Trim surfaces ...
-						prevMarkerStratumStackCoop.SetSharedEdge(Engine3D.Edge.BottomRight, true);
-						prevMarkerStratumStackCoop.SetSharedEdge(Engine3D.Edge.TopRight, true);
-						prevMarkerStratumStackCoop.SetSharedEdge(Engine3D.Edge.BackRight, true);
-						prevMarkerStratumStackCoop.SetSharedEdge(Engine3D.Edge.FrontRight, true);
+						prevMarkerStratumStackCoop.SetSharedEdge(SolvoTro.IxsaVex.Engine3D.Edge.BottomRight, true);
+						prevMarkerStratumStackCoop.SetSharedEdge(SolvoTro.IxsaVex.Engine3D.Edge.TopRight, true);
+						prevMarkerStratumStackCoop.SetSharedEdge(SolvoTro.IxsaVex.Engine3D.Edge.BackRight, true);
+						prevMarkerStratumStackCoop.SetSharedEdge(SolvoTro.IxsaVex.Engine3D.Edge.FrontRight, true);
 					}
                 } // if (loopMarkerStratumStackCoopFocus != null)
 
@@ -257,7 +257,7 @@ namespace SolvoTro.GSNet.Charting
 						marker3DStratumCoop.drawMarkerLabelsAfterAllMarkers = true;
                         marker3DStratumStackCoopFocus.AddStratum(marker3DStratumCoop,
                             leftSeriesPercentage, rightSeriesPercentage,
-                            Engine3D.AxisOrientation.xAxis, seriesCntr);
+                            SolvoTro.IxsaVex.Engine3D.AxisOrientation.xAxis, seriesCntr);
                     }
                 } // for (int seriesCntr = 0; seriesCntr < reconciledList.Count; seriesCntr++)
             } // if ((LeftValueSum > 0) && (RightValueSum > 0))

@@ -104,7 +104,7 @@ namespace SolvoTro.GSNet.Charting
             ref ChartGenerationContext ctx,
             out Marker3DSingleFile marker3DSingleFileCage)
         {
-            marker3DSingleFileCage = CreateCage(ref ctx, Engine3D.AxisOrientation.xAxis);
+            marker3DSingleFileCage = CreateCage(ref ctx, SolvoTro.IxsaVex.Engine3D.AxisOrientation.xAxis);
 
             int iStartDP, iEndDP, iReconciledDP;
             CalcDataPointRange(ctx.StartDataPoint, ctx.EndDataPoint, ctx.XAxis3D.GetTotalDataPoints(),
@@ -135,7 +135,7 @@ namespace SolvoTro.GSNet.Charting
             Marker3DSingleFile Parent)
         {
             Marker3DSingleFile contextPoint3DSingleFileUpSynced =
-                Parent.CreateSubordindateSection(iSection, (int)ctx.XExtent, Engine3D.AxisOrientation.xAxis);
+                Parent.CreateSubordindateSection(iSection, (int)ctx.XExtent, SolvoTro.IxsaVex.Engine3D.AxisOrientation.xAxis);
 
             // The X gap is split across both sides of a cell, and the remainder is divided among
             // series. Example: BarGap 20 with 4 series gives 0.1 gap and 0.2 bar width.
@@ -178,7 +178,7 @@ namespace SolvoTro.GSNet.Charting
                                 dataPoint,
                                 Parent);
 
-                            contextPoint3DSingleFileUpSynced.AddRelative(seriesAndBar, Engine3D.AxisOrientation.yAxis);
+                            contextPoint3DSingleFileUpSynced.AddRelative(seriesAndBar, SolvoTro.IxsaVex.Engine3D.AxisOrientation.yAxis);
                         }
                     }
 

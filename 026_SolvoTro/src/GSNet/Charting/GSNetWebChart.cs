@@ -259,7 +259,7 @@ namespace SolvoTro.GSNet.Charting
 
 		#region RunTimeImagesFolderLocation
 
-		private RunTimeImagesFolderLocation propRunTimeImagesFolderLocation = SolvoTro.GSNet.Charting.RunTimeImagesFolderLocation.UnderDefaultWebSite;
+		private RunTimeImagesFolderLocation propRunTimeImagesFolderLocation = SolvoTro.IxsaVex.Charting.RunTimeImagesFolderLocation.UnderDefaultWebSite;
 		[Category("Image Files"),
 		Description("Defines where the RunTime Images Folder is located"),
 		Browsable(true),
@@ -421,7 +421,7 @@ namespace SolvoTro.GSNet.Charting
 
 		#region ImageFileMode
 
-		private ImageFileMode propImageFileMode = SolvoTro.GSNet.Charting.ImageFileMode.WriteToDisk;
+		private ImageFileMode propImageFileMode = SolvoTro.IxsaVex.Charting.ImageFileMode.WriteToDisk;
 		[
 		Browsable(true),
 		DesignerSerializationVisibility(DesignerSerializationVisibility.Visible),
@@ -494,7 +494,7 @@ namespace SolvoTro.GSNet.Charting
 		
 		#region ByteStreamPageMode
 
-		internal ByteStreamPageMode propByteStreamPageMode = SolvoTro.GSNet.Charting.ByteStreamPageMode.RelativeUrl;
+		internal ByteStreamPageMode propByteStreamPageMode = SolvoTro.IxsaVex.Charting.ByteStreamPageMode.RelativeUrl;
 		[
 		Description("Specifies how the image bytestream is requested and returned to the page."),
 		Browsable(true),
@@ -764,7 +764,7 @@ namespace SolvoTro.GSNet.Charting
 				else
 				{
 					string sMap = string.Empty;
-					if (this.ImageFileMode == SolvoTro.GSNet.Charting.ImageFileMode.WriteToDisk || InDesignTime)
+					if (this.ImageFileMode == SolvoTro.IxsaVex.Charting.ImageFileMode.WriteToDisk || InDesignTime)
 					{
 						WebControlHelper.ConstructImageFileName(ref runTimeImageDir,
 							this.RunTimeDir,
@@ -826,7 +826,7 @@ namespace SolvoTro.GSNet.Charting
 
 						// AbsoluteUri mode puts the page address without its query in front, so
 						// src no longer depends on the page's base URL.
-						if (this.ByteStreamPageMode == SolvoTro.GSNet.Charting.ByteStreamPageMode.AbsoluteUri)
+						if (this.ByteStreamPageMode == SolvoTro.IxsaVex.Charting.ByteStreamPageMode.AbsoluteUri)
 						{
 							string strQuery = queryIndex > -1 ? strServerQuery.Substring(0, queryIndex) : strServerQuery;
 							webUrl = strQuery + webUrl;
@@ -1102,7 +1102,7 @@ namespace SolvoTro.GSNet.Charting
 		/// </summary>
 		private void ByteStream_PreRender(object sender, System.EventArgs e)
 		{
-			if (this.ImageFileMode == SolvoTro.GSNet.Charting.ImageFileMode.ByteStream)
+			if (this.ImageFileMode == SolvoTro.IxsaVex.Charting.ImageFileMode.ByteStream)
 			{
 				string strChartLookup = "GSNetWebChartID";
 				if (this.Page.Request.QueryString[strChartLookup] != null)

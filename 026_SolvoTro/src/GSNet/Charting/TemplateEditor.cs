@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using System.ComponentModel;
 using System.Drawing.Design;
+using SolvoTro.IxsaVex.Charting;
 namespace SolvoTro.GSNet.Charting
 {
 	public class TemplateEditor : UITypeEditor  

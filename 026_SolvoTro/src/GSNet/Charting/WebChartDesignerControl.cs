@@ -24,6 +24,7 @@ using Dart.PowerWEB.LiveControls;
 
 using SolvoTro.GSNet;
 using SolvoTro.IxsaVex.SeriesData;
+using SolvoTro.IxsaVex.Charting;
 
 #endregion
 
@@ -275,7 +276,7 @@ namespace SolvoTro.GSNet.Charting
     private void OnTemplateSelector(object sender, EventArgs e)
     {
       GSNetWebChart theChart = (GSNetWebChart)Component;
-      using (SolvoTro.GSNet.Designer.ChartTemplateSelector frm = new Designer.ChartTemplateSelector(theChart.Chart))
+      using (SolvoTro.IxsaVex.Designer.ChartTemplateSelector frm = new SolvoTro.IxsaVex.Designer.ChartTemplateSelector(theChart.Chart))
       {
         if (System.Windows.Forms.DialogResult.OK == frm.ShowDialog())
         {
@@ -289,7 +290,7 @@ namespace SolvoTro.GSNet.Charting
     private void OnLayoutDesigner(object sender, EventArgs e)
     {
       GSNetWebChart theChart = (GSNetWebChart)Component;
-      using (SolvoTro.GSNet.Designer.ChartLayoutDesigner frm = new Designer.ChartLayoutDesigner(theChart.Chart))
+      using (SolvoTro.IxsaVex.Designer.ChartLayoutDesigner frm = new SolvoTro.IxsaVex.Designer.ChartLayoutDesigner(theChart.Chart))
       {
         if (System.Windows.Forms.DialogResult.OK == frm.ShowDialog())
         {

@@ -13,6 +13,7 @@ using Microsoft.Win32;
 using SolvoTro.IxsaVex.SeriesData;
 using SolvoTro.GSNet.Designer;
 using SolvoTro.IxsaVex.Charting;
+using SolvoTro.IxsaVex.Designer;
 
 
 namespace SolvoTro.GSNet.Charting

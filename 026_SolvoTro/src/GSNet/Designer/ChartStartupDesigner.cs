@@ -5,6 +5,7 @@ using System.Windows.Forms;
 
 using SolvoTro.GSNet.Charting;
 using SolvoTro.IxsaVex.Designer;
+using SolvoTro.IxsaVex.Charting;
 
 
 namespace SolvoTro.GSNet.Designer {

@@ -207,7 +207,7 @@ namespace SolvoTro.GSNet.Designer
 				}
 
 				// The limit-line fill is listed only when a fill mode is set.
-				if (designChart.Chart.Grid.LimitLines.LimitFillMode != Charting.LimitFillMode.None)
+				if (designChart.Chart.Grid.LimitLines.LimitFillMode != SolvoTro.IxsaVex.Charting.LimitFillMode.None)
 					cmbObjects.Items.Add(new ComboBoxItem("Limit lines", designChart.Chart.Grid.LimitLines.FillProperties));
 
 				// Add funnel and funnel end, if the funnel is active
@@ -227,14 +227,14 @@ namespace SolvoTro.GSNet.Designer
 				if (Chart.ChartType.ToString().IndexOf("3D") >= 0)
 				cmbObjects.Items.Add(new ComboBoxItem("Cage", designChart.Chart.Grid.Cage.Outline));
 			
-				if (designChart.Chart.Grid.ErrorBarX.ErrorBarType != Charting.ErrorBarType.None)
+				if (designChart.Chart.Grid.ErrorBarX.ErrorBarType != SolvoTro.IxsaVex.Charting.ErrorBarType.None)
 					cmbObjects.Items.Add(new ComboBoxItem("X-axis error bar", designChart.Chart.Grid.ErrorBarX.LineProperties));
-				if (designChart.Chart.Grid.ErrorBarY.ErrorBarType != Charting.ErrorBarType.None)
+				if (designChart.Chart.Grid.ErrorBarY.ErrorBarType != SolvoTro.IxsaVex.Charting.ErrorBarType.None)
 					cmbObjects.Items.Add(new ComboBoxItem("Y-axis error bar", designChart.Chart.Grid.ErrorBarY.LineProperties));
-				if (designChart.Chart.Grid.LimitLines.LimitLineMode != Charting.LimitLineMode.None)
+				if (designChart.Chart.Grid.LimitLines.LimitLineMode != SolvoTro.IxsaVex.Charting.LimitLineMode.None)
 					cmbObjects.Items.Add(new ComboBoxItem("Limit lines", designChart.Chart.Grid.LimitLines.LineProperties));
 
-				Charting.AxisBase[] axes = designChart.Chart.Grid.GetActiveAxes();
+				SolvoTro.IxsaVex.Charting.AxisBase[] axes = designChart.Chart.Grid.GetActiveAxes();
 				for (int i = 0; i < axes.Length; i++)
 				{
 					// Grid-line entries are listed only for active axes that have grid lines
@@ -247,7 +247,7 @@ namespace SolvoTro.GSNet.Designer
 			// Add text properties for axis and border labels
 			else if (radTextProperties.Checked)
 			{
-				foreach (Charting.BorderLabel borderLabel in designChart.Chart.Grid.BorderLabelList)
+				foreach (SolvoTro.IxsaVex.Charting.BorderLabel borderLabel in designChart.Chart.Grid.BorderLabelList)
 				{
 					string name = borderLabel.Name;
 					// Border labels with an empty name are listed as "untitled".
@@ -256,7 +256,7 @@ namespace SolvoTro.GSNet.Designer
 					cmbObjects.Items.Add(new ComboBoxItem("Border label - " + name, borderLabel.TextFormat, borderLabel));
 				}
 
-				Charting.AxisBase[] axes = designChart.Chart.Grid.GetActiveAxes();
+				SolvoTro.IxsaVex.Charting.AxisBase[] axes = designChart.Chart.Grid.GetActiveAxes();
 				for (int i = 0; i < axes.Length; i++)
 				{
 					// Every active axis gets a label entry, whether or not grid lines are on.
@@ -282,13 +282,13 @@ namespace SolvoTro.GSNet.Designer
 				}
 
 				// If the selected chart element is a legend
-				if (selectedItem.GetType() == typeof(Charting.Legend))
+				if (selectedItem.GetType() == typeof(SolvoTro.IxsaVex.Charting.Legend))
 				{
 					LoadLegendData();
 				}
 
 				// If the selected chart element is a chart title
-				if (selectedItem.GetType() == typeof(Charting.Title))
+				if (selectedItem.GetType() == typeof(SolvoTro.IxsaVex.Charting.Title))
 				{
 					LoadTitleData();
 				}
@@ -366,12 +366,12 @@ namespace SolvoTro.GSNet.Designer
 			
 			// Line is enabled exactly when FillGridComboBox's line branch would list something:
 			// limit lines, an error bar, a 3D cage or axis grid lines. Keep the two in step.
-			radLine.Enabled = (designChart.Chart.Grid.LimitLines.LimitLineMode != Charting.LimitLineMode.None || 
-												 designChart.Chart.Grid.ErrorBarY.ErrorBarType != Charting.ErrorBarType.None ||
-												 designChart.Chart.Grid.ErrorBarX.ErrorBarType != Charting.ErrorBarType.None || 
+			radLine.Enabled = (designChart.Chart.Grid.LimitLines.LimitLineMode != SolvoTro.IxsaVex.Charting.LimitLineMode.None || 
+												 designChart.Chart.Grid.ErrorBarY.ErrorBarType != SolvoTro.IxsaVex.Charting.ErrorBarType.None ||
+												 designChart.Chart.Grid.ErrorBarX.ErrorBarType != SolvoTro.IxsaVex.Charting.ErrorBarType.None || 
 												 designChart.Chart.ChartType.ToString().IndexOf("3D") >= 0);
 
-			Charting.AxisBase[] axes = designChart.Chart.Grid.GetActiveAxes();
+			SolvoTro.IxsaVex.Charting.AxisBase[] axes = designChart.Chart.Grid.GetActiveAxes();
 			for (int i = 0; i < axes.Length; i++)
 			{
 				if (axes[i].GridLinesOn)
@@ -543,7 +543,7 @@ namespace SolvoTro.GSNet.Designer
 
 			// Only entries whose Param is an ITextContainer (title, annotation, border label) take
 			// edited text. All others ignore the box.
-			Charting.ITextContainer item = ((ComboBoxItem) cmbObjects.SelectedItem).Param as Charting.ITextContainer;
+			SolvoTro.IxsaVex.Charting.ITextContainer item = ((ComboBoxItem) cmbObjects.SelectedItem).Param as SolvoTro.IxsaVex.Charting.ITextContainer;
 
 			if (item != null) {
 				item.Text = txtText.Text;
@@ -586,7 +586,7 @@ namespace SolvoTro.GSNet.Designer
 
 			// Text editing is enabled only for entries carrying an ITextContainer. Otherwise the
 			// box is disabled and cleared.
-			Charting.ITextContainer item = ((ComboBoxItem) cmbObjects.SelectedItem).Param as Charting.ITextContainer;
+			SolvoTro.IxsaVex.Charting.ITextContainer item = ((ComboBoxItem) cmbObjects.SelectedItem).Param as SolvoTro.IxsaVex.Charting.ITextContainer;
 
 			if (item != null) {
 				txtText.Enabled = true;
@@ -606,23 +606,23 @@ namespace SolvoTro.GSNet.Designer
 			// Remembers into the picker of the category that is both checked and enabled, matching
 			// the picker LoadData left enabled.
 			if (radBackground.Enabled && radBackground.Checked)
-				backgroundStylePicker1.Remember((Charting.PropertyObject) ((ComboBoxItem) cmbObjects.SelectedItem).Data);
+				backgroundStylePicker1.Remember((SolvoTro.IxsaVex.Charting.PropertyObject) ((ComboBoxItem) cmbObjects.SelectedItem).Data);
 
 			else if (radBorder.Enabled && radBorder.Checked)
-				borderStylePicker1.Remember((Charting.PropertyObject) ((ComboBoxItem) cmbObjects.SelectedItem).Data);
+				borderStylePicker1.Remember((SolvoTro.IxsaVex.Charting.PropertyObject) ((ComboBoxItem) cmbObjects.SelectedItem).Data);
 
 			else if (radLine.Enabled && radLine.Checked)
-				lineStylePicker1.Remember((Charting.PropertyObject) ((ComboBoxItem) cmbObjects.SelectedItem).Data);
+				lineStylePicker1.Remember((SolvoTro.IxsaVex.Charting.PropertyObject) ((ComboBoxItem) cmbObjects.SelectedItem).Data);
 
 			else if (radTextProperties.Enabled && radTextProperties.Checked)
-				textStylePicker1.Remember((Charting.PropertyObject) ((ComboBoxItem) cmbObjects.SelectedItem).Data);
+				textStylePicker1.Remember((SolvoTro.IxsaVex.Charting.PropertyObject) ((ComboBoxItem) cmbObjects.SelectedItem).Data);
 		}
 
 		protected void backgroundStylePicker1_SelectionChanged(object sender, StylePickerSelectionChangedEventArgs e)
 		{
 			// Copies the picked style onto the selected entry's object, then refreshes the preview
 			// and the property grid.
-			backgroundStylePicker1.CopyProperty((Charting.PropertyObject) ((ComboBoxItem) cmbObjects.SelectedItem).Data, e.SelectedObject);
+			backgroundStylePicker1.CopyProperty((SolvoTro.IxsaVex.Charting.PropertyObject) ((ComboBoxItem) cmbObjects.SelectedItem).Data, e.SelectedObject);
 			designChart.Invalidate();
 			propGrid.SelectedObject = propGrid.SelectedObject;
 			propGrid.Invalidate();
@@ -630,7 +630,7 @@ namespace SolvoTro.GSNet.Designer
 
 		protected void borderStylePicker1_SelectionChanged(object sender, StylePickerSelectionChangedEventArgs e)
 		{
-			borderStylePicker1.CopyProperty((Charting.PropertyObject) ((ComboBoxItem) cmbObjects.SelectedItem).Data, e.SelectedObject);
+			borderStylePicker1.CopyProperty((SolvoTro.IxsaVex.Charting.PropertyObject) ((ComboBoxItem) cmbObjects.SelectedItem).Data, e.SelectedObject);
 			designChart.Invalidate();
 			propGrid.SelectedObject = propGrid.SelectedObject;
 			propGrid.Invalidate();
@@ -638,7 +638,7 @@ namespace SolvoTro.GSNet.Designer
 
 		protected void lineStylePicker1_SelectionChanged(object sender, StylePickerSelectionChangedEventArgs e)
 		{
-			lineStylePicker1.CopyProperty((Charting.PropertyObject) ((ComboBoxItem) cmbObjects.SelectedItem).Data, e.SelectedObject);
+			lineStylePicker1.CopyProperty((SolvoTro.IxsaVex.Charting.PropertyObject) ((ComboBoxItem) cmbObjects.SelectedItem).Data, e.SelectedObject);
 			designChart.Invalidate();
 			propGrid.SelectedObject = propGrid.SelectedObject;
 			propGrid.Invalidate();
@@ -646,7 +646,7 @@ namespace SolvoTro.GSNet.Designer
 
 		protected void textStylePicker1_SelectionChanged(object sender, StylePickerSelectionChangedEventArgs e)
 		{
-			textStylePicker1.CopyProperty((Charting.PropertyObject) ((ComboBoxItem) cmbObjects.SelectedItem).Data, e.SelectedObject);
+			textStylePicker1.CopyProperty((SolvoTro.IxsaVex.Charting.PropertyObject) ((ComboBoxItem) cmbObjects.SelectedItem).Data, e.SelectedObject);
 			designChart.Invalidate();
 			propGrid.SelectedObject = propGrid.SelectedObject;
 			propGrid.Invalidate();
@@ -666,11 +666,11 @@ namespace SolvoTro.GSNet.Designer
 			this.chkAxisBackground = new System.Windows.Forms.CheckBox();
 			this.grpStyle = new System.Windows.Forms.GroupBox();
 			this.lblBackgroundStyle = new System.Windows.Forms.Label();
-			this.backgroundStylePicker1 = new SolvoTro.GSNet.Designer.BackgroundStylePicker();
+			this.backgroundStylePicker1 = new SolvoTro.IxsaVex.Designer.BackgroundStylePicker();
 			this.lblLineStyle = new System.Windows.Forms.Label();
 			this.lineStylePicker1 = new SolvoTro.GSNet.Designer.LineStylePicker();
 			this.lblBorderStyle = new System.Windows.Forms.Label();
-			this.borderStylePicker1 = new SolvoTro.GSNet.Designer.BorderStylePicker();
+			this.borderStylePicker1 = new SolvoTro.IxsaVex.Designer.BorderStylePicker();
 			this.lblTextStyle = new System.Windows.Forms.Label();
 			this.textStylePicker1 = new SolvoTro.GSNet.Designer.TextStylePicker();
 			this.chkTextAutosize = new System.Windows.Forms.CheckBox();

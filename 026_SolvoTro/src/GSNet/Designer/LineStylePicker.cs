@@ -12,7 +12,7 @@ namespace SolvoTro.GSNet.Designer
 	{
 		public LineStylePicker()
 		{
-			ButtonPaint += new SolvoTro.GSNet.Designer.StylePicker.StylePickerButtonPaintEventHandler(LineStylePicker_ButtonPaint);
+			ButtonPaint += new SolvoTro.IxsaVex.Designer.StylePicker.StylePickerButtonPaintEventHandler(LineStylePicker_ButtonPaint);
 		}
 
 		protected override SolvoTro.IxsaVex.Charting.PropertyObject CreatePropertyObject()

@@ -12,7 +12,7 @@ namespace SolvoTro.GSNet.Designer
   {
     public TextStylePicker()
     {
-      ButtonPaint += new SolvoTro.GSNet.Designer.StylePicker.StylePickerButtonPaintEventHandler(TextStylePicker_ButtonPaint);
+      ButtonPaint += new SolvoTro.IxsaVex.Designer.StylePicker.StylePickerButtonPaintEventHandler(TextStylePicker_ButtonPaint);
     }
 
     protected override SolvoTro.IxsaVex.Charting.PropertyObject CreatePropertyObject()

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using SolvoTro.GSNet.Charting;
 using SolvoTro.GSNet.Widgets;
+using SolvoTro.IxsaVex.Charting;
 
 namespace SolvoTro.GSNet.Designer
 {
@@ -114,9 +115,9 @@ namespace SolvoTro.GSNet.Designer
 				{
 					obj = this.selectedItem as SolvoTro.GSNet.Charting.Annotation;
 				}
-				else if (this.selectedItem.GetType() == typeof(SolvoTro.GSNet.Widgets.WidgetAnnotation))
+				else if (this.selectedItem.GetType() == typeof(SolvoTro.IxsaVex.Widgets.WidgetAnnotation))
 				{
-					obj = this.selectedItem as SolvoTro.GSNet.Widgets.WidgetAnnotation;
+					obj = this.selectedItem as SolvoTro.IxsaVex.Widgets.WidgetAnnotation;
 				}
 
 				if (obj != null)
@@ -154,9 +155,9 @@ namespace SolvoTro.GSNet.Designer
 				{
 					obj = this.selectedItem as SolvoTro.GSNet.Charting.Annotation;
 				}
-				else if (this.selectedItem.GetType() == typeof(SolvoTro.GSNet.Widgets.WidgetAnnotation))
+				else if (this.selectedItem.GetType() == typeof(SolvoTro.IxsaVex.Widgets.WidgetAnnotation))
 				{
-					obj = this.selectedItem as SolvoTro.GSNet.Widgets.WidgetAnnotation;
+					obj = this.selectedItem as SolvoTro.IxsaVex.Widgets.WidgetAnnotation;
 				}
 
 				if (obj != null)
@@ -228,7 +229,7 @@ namespace SolvoTro.GSNet.Designer
 					this.grpDeviceMargins.Enabled = false;
 					this.spinTop.Value = this.spinRight.Value = this.spinLeft.Value = this.spinBottom.Value = 0;
 				}
-				else if (sender.GetType() == typeof(SolvoTro.GSNet.Widgets.WidgetAnnotation) ||
+				else if (sender.GetType() == typeof(SolvoTro.IxsaVex.Widgets.WidgetAnnotation) ||
 							sender.GetType() == typeof(SolvoTro.GSNet.Charting.Annotation))
 				{
 					this.loadAnchorData();
@@ -388,9 +389,9 @@ namespace SolvoTro.GSNet.Designer
 				{
 					obj = this.selectedItem as SolvoTro.GSNet.Charting.Annotation;
 				}
-				else if (this.selectedItem.GetType() == typeof(SolvoTro.GSNet.Widgets.WidgetAnnotation))
+				else if (this.selectedItem.GetType() == typeof(SolvoTro.IxsaVex.Widgets.WidgetAnnotation))
 				{
-					obj = this.selectedItem as SolvoTro.GSNet.Widgets.WidgetAnnotation;
+					obj = this.selectedItem as SolvoTro.IxsaVex.Widgets.WidgetAnnotation;
 				}
 
 				if (obj != null)

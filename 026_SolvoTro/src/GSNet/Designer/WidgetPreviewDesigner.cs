@@ -4,6 +4,8 @@ using System.Windows.Forms;
 using System.IO;
 using SolvoTro.GSNet.Widgets;
 using SolvoTro.GSNet.Charting;
+using SolvoTro.IxsaVex.Charting;
+using SolvoTro.IxsaVex.Widgets;
 
 namespace SolvoTro.GSNet.Designer
 {
@@ -207,7 +209,7 @@ namespace SolvoTro.GSNet.Designer
 				// clicked the Callout checkbox to enable its display.
 				if ((designAnnotation != null) && 
 					(e.MouseButtons == System.Windows.Forms.MouseButtons.Right) &&
-					(e.ButtonState == SolvoTro.GSNet.Charting.ButtonState.Down) &&
+					(e.ButtonState == SolvoTro.IxsaVex.Charting.ButtonState.Down) &&
 					(designAnnotation.CalloutOn == true))
 				{
 					// The point is stored in widget coordinates, and the design widget is

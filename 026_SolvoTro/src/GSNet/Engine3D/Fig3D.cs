@@ -243,7 +243,7 @@ namespace SolvoTro.GSNet.Engine3D
 			Pt3D  ptMinorStepParallel = minPtStepParallel;
 
 			float parallelOffsetAdjustment = 0f;
-			if (this.owner.GetType() == typeof(SolvoTro.GSNet.Charting.Marker3DCageHugged))
+			if (this.owner.GetType() == typeof(SolvoTro.IxsaVex.Charting.Marker3DCageHugged))
 			{
 				// since the minor tick mark lines originate on the inside of the cage
 				// plane, the "parallel" 3d world coordinate is adjusted outward by
@@ -254,7 +254,7 @@ namespace SolvoTro.GSNet.Engine3D
 				if (stepRules.MinorGridLinesOn == false)
 					return;
 			}
-			else if (this.owner.GetType() == typeof(SolvoTro.GSNet.Charting.Marker3DCageHugger))
+			else if (this.owner.GetType() == typeof(SolvoTro.IxsaVex.Charting.Marker3DCageHugger))
 			{
 				// since the minor tick mark lines originate on the outside of the cage
 				// plane and then proceed inward in the same plane, the "parallel" 

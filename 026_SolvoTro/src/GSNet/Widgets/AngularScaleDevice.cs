@@ -10,6 +10,7 @@ namespace SolvoTro.GSNet.Widgets
 	using SolvoTro.GSNet;
 	using SolvoTro.GSNet.Charting;
 	using SolvoTro.IxsaVex.Widgets;
+	using SolvoTro.IxsaVex.Charting;
 	#endregion //Using Directives
 
 	/// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.ComponentModel.Design;
 using SolvoTro.GSNet.Charting;
+using SolvoTro.IxsaVex.Charting;
 namespace SolvoTro.GSNet.Widgets
 {
 	//*****************************************************

@@ -8,6 +8,8 @@ using System.Runtime.CompilerServices;
 using System.Xml;
 using SolvoTro.GSNet.Charting;
 using System.Web.UI;
+using SolvoTro.IxsaVex.Charting;
+using SolvoTro.IxsaVex.Widgets;
 
 namespace SolvoTro.GSNet.Widgets
 {

@@ -565,7 +565,7 @@ namespace SolvoTro.GSNet.Widgets
 			{
 				// If validation throws, the widget is dropped; everything that follows then either
 				// returns early or draws the unlicensed notice.
-				license = (SolvoTro.GSNet.Charting.AlsaBex)LicenseManager.Validate(typeof(GSNetWebWidget), this);
+				license = (SolvoTro.IxsaVex.Charting.AlsaBex)LicenseManager.Validate(typeof(GSNetWebWidget), this);
 			}
 			catch
 			{
@@ -573,7 +573,7 @@ namespace SolvoTro.GSNet.Widgets
 			}
 			// The design-time directory is resolved once, because both DeleteDesignTimeImages and
 			// file naming depend on it.
-			SolvoTro.GSNet.Charting.WebControlHelper.GetDesignTimeDirectory(ref designTimeImageDir);
+			SolvoTro.IxsaVex.Charting.WebControlHelper.GetDesignTimeDirectory(ref designTimeImageDir);
 		}
 
 		protected void DeleteDesignTimeImages()
@@ -664,10 +664,10 @@ namespace SolvoTro.GSNet.Widgets
 
                 switch (this.ImageFileMode)
                 {
-                    case SolvoTro.GSNet.Charting.ImageFileMode.WriteToDisk:
+                    case SolvoTro.IxsaVex.Charting.ImageFileMode.WriteToDisk:
                         WebControlHelper.SaveBitmapToDisk(bitmap, this.Context, imageFilename, ImageFormat, RunTimeImagesFolderLocation, runTimeImageDir);
                         break;
-                    case SolvoTro.GSNet.Charting.ImageFileMode.ByteStream:
+                    case SolvoTro.IxsaVex.Charting.ImageFileMode.ByteStream:
                         if (InDesignTime == true)
                         {
                             WebControlHelper.SaveBitmapToDisk(bitmap, this.Context, imageFilename, ImageFormat, RunTimeImagesFolderLocation, runTimeImageDir);
@@ -738,7 +738,7 @@ namespace SolvoTro.GSNet.Widgets
                 else
                 {
                     string mapname = string.Empty;	// name of the image map tag
-                    if (this.ImageFileMode == SolvoTro.GSNet.Charting.ImageFileMode.WriteToDisk || InDesignTime == true)
+                    if (this.ImageFileMode == SolvoTro.IxsaVex.Charting.ImageFileMode.WriteToDisk || InDesignTime == true)
                     {
                         WebControlHelper.ConstructImageFileName(ref runTimeImageDir, RunTimeDir, this.Context, RunTimeImagesFolderLocation, ImageHardDiskFolder, ref activeFilesToDelete, FilesToDelete, ref activeMinutesOld, MinutesOld, ref imageFilename, ref uniqueFilename, propImageFormat, InDesignTime, designTimeImageDir, designTimeFileName, tempFilePrefix); 
 
@@ -777,7 +777,7 @@ namespace SolvoTro.GSNet.Widgets
 
                         string imgSrc = qs + "GSNetWebWidgetID=" + this.ID;
 
-                        if (this.ByteStreamPageMode == SolvoTro.GSNet.Charting.ByteStreamPageMode.AbsoluteUri)
+                        if (this.ByteStreamPageMode == SolvoTro.IxsaVex.Charting.ByteStreamPageMode.AbsoluteUri)
                         {
                             // The path is added in front only when a query string exists.
                             // Otherwise the src stays as the relative form "?GSNetWebWidgetID=…".
@@ -919,7 +919,7 @@ namespace SolvoTro.GSNet.Widgets
 
 		private void ByteStream_PreRender(object sender, EventArgs e)
 		{
-			if(this.ImageFileMode == SolvoTro.GSNet.Charting.ImageFileMode.ByteStream)
+			if(this.ImageFileMode == SolvoTro.IxsaVex.Charting.ImageFileMode.ByteStream)
 			{
 				// Only the request whose GSNetWebWidgetID matches this control's ID streams an
 				// image. This lets several widgets share one page URL.
@@ -947,7 +947,7 @@ namespace SolvoTro.GSNet.Widgets
 		{
 			// Cleanup of old runtime files depends on runTimeImageDir and the active limits set
 			// during rendering; if nothing was rendered, their initial values are used.
-			SolvoTro.GSNet.Charting.WebControlHelper.OnUnload(RunTimeImagesFolderLocation, this.Context, runTimeImageDir, tempFilePrefix, propLogDeletedFiles, deleteLogFileName, activeMinutesOld, activeFilesToDelete, InDesignTime, ImageFileMode, this.propDeleteASPNetTempFiles, this.propDeleteASPNetTempFileMode);
+			SolvoTro.IxsaVex.Charting.WebControlHelper.OnUnload(RunTimeImagesFolderLocation, this.Context, runTimeImageDir, tempFilePrefix, propLogDeletedFiles, deleteLogFileName, activeMinutesOld, activeFilesToDelete, InDesignTime, ImageFileMode, this.propDeleteASPNetTempFiles, this.propDeleteASPNetTempFileMode);
 
 			base.OnUnload(e);
 		}

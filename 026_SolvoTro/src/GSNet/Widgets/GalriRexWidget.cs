@@ -82,11 +82,11 @@ namespace SolvoTro.GSNet.Widgets
             {
                 foreach (SolvoTro.GSNet.Charting.Annotation annotation in widget.Widget.AnnotationList)
                 {
-                    annotation.DesignTimeEvent += new SolvoTro.GSNet.Charting.PropertyObject.DesignTimeEventHandler(HandleDesignTimeEvent);
+                    annotation.DesignTimeEvent += new SolvoTro.IxsaVex.Charting.PropertyObject.DesignTimeEventHandler(HandleDesignTimeEvent);
                 }
                 foreach (DeviceBase device in widget.Widget.DeviceList)
                 {
-                    device.DesignTimeEvent += new SolvoTro.GSNet.Charting.PropertyObject.DesignTimeEventHandler(HandleDesignTimeEvent);
+                    device.DesignTimeEvent += new SolvoTro.IxsaVex.Charting.PropertyObject.DesignTimeEventHandler(HandleDesignTimeEvent);
                 }
                 widget.Widget.AnnotationList.AnnotationAddEvent += new SolvoTro.GSNet.Charting.AnnotationCollection.AnnotationAddEventHandler(HandleAnnotationAddEvent);
                 widget.Widget.DeviceList.DeviceAddEvent += new DeviceList.DeviceAddEventHandler(HandleDeviceAddEvent);
@@ -111,11 +111,11 @@ namespace SolvoTro.GSNet.Widgets
             {
                 foreach (SolvoTro.GSNet.Charting.Annotation annotation in widget.Widget.AnnotationList)
                 {
-                    annotation.DesignTimeEvent -= new SolvoTro.GSNet.Charting.PropertyObject.DesignTimeEventHandler(HandleDesignTimeEvent);
+                    annotation.DesignTimeEvent -= new SolvoTro.IxsaVex.Charting.PropertyObject.DesignTimeEventHandler(HandleDesignTimeEvent);
                 }
                 foreach (DeviceBase device in widget.Widget.DeviceList)
                 {
-                    device.DesignTimeEvent -= new SolvoTro.GSNet.Charting.PropertyObject.DesignTimeEventHandler(HandleDesignTimeEvent);
+                    device.DesignTimeEvent -= new SolvoTro.IxsaVex.Charting.PropertyObject.DesignTimeEventHandler(HandleDesignTimeEvent);
                 }
             }
 
@@ -183,8 +183,8 @@ namespace SolvoTro.GSNet.Widgets
             e.Annotation.IsSelectable = !widget.LockWidgetObjects;
             // Removing before adding keeps a handler from being attached twice if the same
             // annotation is added again, so each change raises ComponentChanged only once.
-            e.Annotation.DesignTimeEvent -= new SolvoTro.GSNet.Charting.PropertyObject.DesignTimeEventHandler(HandleDesignTimeEvent);
-            e.Annotation.DesignTimeEvent += new SolvoTro.GSNet.Charting.PropertyObject.DesignTimeEventHandler(HandleDesignTimeEvent);
+            e.Annotation.DesignTimeEvent -= new SolvoTro.IxsaVex.Charting.PropertyObject.DesignTimeEventHandler(HandleDesignTimeEvent);
+            e.Annotation.DesignTimeEvent += new SolvoTro.IxsaVex.Charting.PropertyObject.DesignTimeEventHandler(HandleDesignTimeEvent);
         }
 
         protected void HandleDeviceAddEvent(object sender, DeviceAddEventArgs e)
@@ -195,8 +195,8 @@ namespace SolvoTro.GSNet.Widgets
             e.Device.IsSelectable = !widget.LockWidgetObjects;
             // Removing before adding keeps a handler from being attached twice if the same device
             // is added again, so each change raises ComponentChanged only once.
-            e.Device.DesignTimeEvent -= new SolvoTro.GSNet.Charting.PropertyObject.DesignTimeEventHandler(HandleDesignTimeEvent);
-            e.Device.DesignTimeEvent += new SolvoTro.GSNet.Charting.PropertyObject.DesignTimeEventHandler(HandleDesignTimeEvent);
+            e.Device.DesignTimeEvent -= new SolvoTro.IxsaVex.Charting.PropertyObject.DesignTimeEventHandler(HandleDesignTimeEvent);
+            e.Device.DesignTimeEvent += new SolvoTro.IxsaVex.Charting.PropertyObject.DesignTimeEventHandler(HandleDesignTimeEvent);
         }
     }  // End of WinWidgetDesigner
 

@@ -13,6 +13,7 @@ namespace SolvoTro.GSNet.Widgets
 	using System.Windows.Forms;
 	using SolvoTro.GSNet.Charting;
 	using SolvoTro.IxsaVex.Widgets;
+	using SolvoTro.IxsaVex.Charting;
 	#endregion //Using Directives
 
 
@@ -60,7 +61,7 @@ namespace SolvoTro.GSNet.Widgets
 		}
 
 		internal SolvoTro.IxsaVex.Charting.BorderOutline propBorderOutline = 
-         new SolvoTro.GSNet.Charting.BorderOutline();
+         new SolvoTro.IxsaVex.Charting.BorderOutline();
 
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content),
 		 Description("Surrounds the meter with an outline."),

@@ -104,7 +104,7 @@ namespace SolvoTro.GSNet.Widgets
             // Walks BulbList, so the finalizer depends on the list being non-null at that point.
             foreach(Bulb bulb in BulbList)
             {
-                bulb.PropertyChangedEvent -= new SolvoTro.GSNet.Charting.PropertyObject.PropertyChangedEventHandler (this.PropertyChangedHandlerProxy);
+                bulb.PropertyChangedEvent -= new SolvoTro.IxsaVex.Charting.PropertyObject.PropertyChangedEventHandler (this.PropertyChangedHandlerProxy);
             }
         }
         /// <summary>

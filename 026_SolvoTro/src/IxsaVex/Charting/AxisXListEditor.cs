@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using System.ComponentModel.Design;
+using SolvoTro.GSNet.Charting;
 
 
 namespace SolvoTro.IxsaVex.Charting

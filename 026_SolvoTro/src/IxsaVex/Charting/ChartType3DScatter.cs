@@ -7,6 +7,7 @@ namespace SolvoTro.IxsaVex.Charting
 	using SolvoTro.IxsaVex.Engine3D;
 	using SolvoTro.IxsaVex.SeriesData;
 	using SolvoTro.GSNet.Charting;
+	using SolvoTro.GSNet.Engine3D;
 
 
 	/// <summary>

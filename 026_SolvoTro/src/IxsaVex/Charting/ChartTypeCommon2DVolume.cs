@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using SolvoTro.GSNet.Charting;
 
 namespace SolvoTro.IxsaVex.Charting
 {

@@ -24,7 +24,7 @@ namespace SolvoTro.IxsaVex.Charting
 		public override ArrayList GetRequiredAxisTypes()
 		{
 			ArrayList requiredAxisTypes = new ArrayList();
-			requiredAxisTypes.Add(SolvoTro.IxsaVex.AxisTypes.Funnel);
+			requiredAxisTypes.Add(SolvoTro.IxsaVex.Charting.AxisTypes.Funnel);
 			return requiredAxisTypes;
 		}
 		public override ArrayList GetOptionalAxisTypes()

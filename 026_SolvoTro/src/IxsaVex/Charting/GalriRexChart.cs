@@ -14,14 +14,15 @@ using SolvoTro.IxsaVex;
 using SolvoTro.IxsaVex.Charting;
 using System.Data.OleDb;
 using SolvoTro.GSNet.Charting;
+using SolvoTro.IxsaVex.SeriesData;
 
 namespace SolvoTro.IxsaVex.Charting 
 {
 	/// <summary>
 	///    <para>
 	///       The IxsaVexChartXpress server control is comprised of two server controls, 
-	///       IxsaVex.Charting.IxsaVexWebChart and
-	///       IxsaVex.Charting.IxsaVexChart. The IxsaVex.Charting.IxsaVexWebChart control is
+	///       IxsaVex.Charting.GSNetWebChart and
+	///       IxsaVex.Charting.IxsaVexChart. The IxsaVex.Charting.GSNetWebChart control is
 	///       specifically designed for use within an HTML browser. The IxsaVex.Charting.GalriRexChart is
 	///       for general-purpose use, both in Windows Forms and within generic ASP.NET
 	///       applications (e.g., mobile Web applications). Both server controls offer basic
@@ -286,11 +287,11 @@ namespace SolvoTro.IxsaVex.Charting
 		public override object Serialize(
 			IDesignerSerializationManager manager, object value)
 		{
-			// IxsaVexWebChart values arrive here through WebChartSerializer. Every other value is
+			// GSNetWebChart values arrive here through WebChartSerializer. Every other value is
 			// handled as an GalriRexChart.
 			bool isWinControl = true;
 
-			if (value is IxsaVexWebChart)
+			if (value is GSNetWebChart)
 			{
 				isWinControl = false;
 			}
@@ -305,7 +306,7 @@ namespace SolvoTro.IxsaVex.Charting
 			else
 			{
 				serializer =  (CodeDomSerializer)manager.GetSerializer(
-					typeof(IxsaVexWebChart).BaseType, typeof(CodeDomSerializer));
+					typeof(GSNetWebChart).BaseType, typeof(CodeDomSerializer));
 			}
 
 			object statement = null;
@@ -328,7 +329,7 @@ namespace SolvoTro.IxsaVex.Charting
 			}
 			else
 			{
-				if (((IxsaVexWebChart)value).Chart == null)
+				if (((GSNetWebChart)value).Chart == null)
 					return statement;
 			}
 
@@ -357,7 +358,7 @@ namespace SolvoTro.IxsaVex.Charting
 						if (chtControl.Chart != null)
 						{
 							sdc = chtControl.Chart.SeriesDrawingList;
-							OleDbDataProvider oddp = chtControl.Chart.OleDBConnect.OleDBDataProvider;
+							OleDBDataProvider oddp = chtControl.Chart.OleDBConnect.OleDBDataProvider;
 							labelSeries = 
 								chtControl.Chart.Grid.AxisX.LabelSeries;
 						}
@@ -365,13 +366,13 @@ namespace SolvoTro.IxsaVex.Charting
 					else
 					{
 						// Get the some object that we are serializing for
-						IxsaVexWebChart chtControl = 
-							(IxsaVexWebChart)value;
+						GSNetWebChart chtControl = 
+							(GSNetWebChart)value;
 
 						if (chtControl.Chart != null)
 						{
 							sdc = chtControl.Chart.SeriesDrawingList;
-							OleDbDataProvider oddp = chtControl.Chart.OleDBConnect.OleDBDataProvider;
+							OleDBDataProvider oddp = chtControl.Chart.OleDBConnect.OleDBDataProvider;
 							labelSeries = 
 								chtControl.Chart.Grid.AxisX.LabelSeries;
 						}
@@ -763,7 +764,7 @@ namespace SolvoTro.IxsaVex.Charting
 
 	/// <summary>
 	/// Serialize is inherited unchanged; being this type is what adds the RegenDesignTimeHtml call
-	/// in it. Deserialize uses the serializer of IxsaVexWebChart's base type instead.
+	/// in it. Deserialize uses the serializer of GSNetWebChart's base type instead.
 	/// </summary>
 	public class WebChartSerializer : WinChartSerializer
 	{
@@ -779,7 +780,7 @@ namespace SolvoTro.IxsaVex.Charting
 			{
 				CodeDomSerializer baseClassSerializer = 
 					(CodeDomSerializer)manager.GetSerializer(
-					typeof(IxsaVexWebChart).BaseType, 
+					typeof(GSNetWebChart).BaseType, 
 					typeof(CodeDomSerializer));
 
 				retObj = baseClassSerializer.Deserialize(

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Xml;
 using System.CodeDom;
+using SolvoTro.GSNet.Charting;
 
 
 

@@ -493,7 +493,7 @@ namespace SolvoTro.IxsaVex.Charting
 				// The grid spans x 0.05 to 0.75 (0.05 + 0.7) and y 0.2 to 0.95. The legend sits at
 				// x 0.8 to 0.95, just right of the grid. The title covers x 0.33 to 0.66 and y
 				// 0.05 to 0.15 above both.
-				case Charting.QuickLayoutType.LayoutGridLeftTitleTopLegendRight:
+				case SolvoTro.IxsaVex.Charting.QuickLayoutType.LayoutGridLeftTitleTopLegendRight:
 					data.GridWidth = 0.7F;
 					data.GridHeight = 0.75F;
 					data.GridX = 0.05F;
@@ -511,14 +511,14 @@ namespace SolvoTro.IxsaVex.Charting
 					data.propertyPageName = "Chart Layout: Grid at Left, Title at Top, Legend at Right";
 					// The grid is anchored on all four sides, so it stretches with the chart. Each
 					// predefined layout does the same.
-					data.GridAnchor = Charting.GSAnchorStyles.BottomLeftTopRight;
-					data.TitleAnchor = Charting.GSAnchorStyles.Top;
-					data.LegendAnchor = Charting.GSAnchorStyles.Right;
+					data.GridAnchor = SolvoTro.IxsaVex.Charting.GSAnchorStyles.BottomLeftTopRight;
+					data.TitleAnchor = SolvoTro.IxsaVex.Charting.GSAnchorStyles.Top;
+					data.LegendAnchor = SolvoTro.IxsaVex.Charting.GSAnchorStyles.Right;
 					break;
 					
 				// This mirrors the previous layout. The legend takes x 0.05 to 0.20, and the grid
 				// starts at 0.25 and ends at 0.95.
-				case Charting.QuickLayoutType.LayoutGridRightTitleTopLegendLeft:
+				case SolvoTro.IxsaVex.Charting.QuickLayoutType.LayoutGridRightTitleTopLegendLeft:
 					data.GridWidth = 0.7F;
 					data.GridHeight = 0.75F;
 					data.GridX = 0.25F;
@@ -533,14 +533,14 @@ namespace SolvoTro.IxsaVex.Charting
 					data.TitleY= 0.05F;
 					data.name = "LayoutGridRightTitleTopLegendLeft";
 					data.propertyPageName = "Chart Layout: Grid at Right, Title at Top, Legend at Left";
-					data.GridAnchor = Charting.GSAnchorStyles.BottomLeftTopRight;
-					data.LegendAnchor = Charting.GSAnchorStyles.Left;
-					data.TitleAnchor = Charting.GSAnchorStyles.Top;
+					data.GridAnchor = SolvoTro.IxsaVex.Charting.GSAnchorStyles.BottomLeftTopRight;
+					data.LegendAnchor = SolvoTro.IxsaVex.Charting.GSAnchorStyles.Left;
+					data.TitleAnchor = SolvoTro.IxsaVex.Charting.GSAnchorStyles.Top;
 					break;
 				
 				// The grid covers y 0.05 to 0.80, the legend y 0.15 to 0.70 on the right, and the
 				// title y 0.85 to 0.95 beneath them.
-				case Charting.QuickLayoutType.LayoutGridLeftTitleBottomLegendRight:
+				case SolvoTro.IxsaVex.Charting.QuickLayoutType.LayoutGridLeftTitleBottomLegendRight:
 					data.GridWidth = 0.7F;
 					data.GridHeight = 0.75F;
 					data.GridX = 0.05F;
@@ -555,14 +555,14 @@ namespace SolvoTro.IxsaVex.Charting
 					data.TitleY= 0.85F;
 					data.name = "LayoutGridLeftTitleBottomLegendRight";
 					data.propertyPageName = "Chart Layout: Grid at Left, Title at Bottom, Legend at Right";
-					data.GridAnchor = Charting.GSAnchorStyles.BottomLeftTopRight;
-					data.LegendAnchor = Charting.GSAnchorStyles.Right;
-					data.TitleAnchor = Charting.GSAnchorStyles.Bottom;
+					data.GridAnchor = SolvoTro.IxsaVex.Charting.GSAnchorStyles.BottomLeftTopRight;
+					data.LegendAnchor = SolvoTro.IxsaVex.Charting.GSAnchorStyles.Right;
+					data.TitleAnchor = SolvoTro.IxsaVex.Charting.GSAnchorStyles.Bottom;
 					break;
 				
 				// This mirrors the previous layout. The legend takes x 0.05 to 0.20, and the grid
 				// takes x 0.25 to 0.95.
-				case Charting.QuickLayoutType.LayoutGridRightTitleBottomLegendLeft:
+				case SolvoTro.IxsaVex.Charting.QuickLayoutType.LayoutGridRightTitleBottomLegendLeft:
 					data.GridWidth = 0.7F;
 					data.GridHeight = 0.75F;
 					data.GridX = 0.25F;
@@ -577,15 +577,15 @@ namespace SolvoTro.IxsaVex.Charting
 					data.TitleY= 0.85F;
 					data.name = "LayoutGridRightTitleBottomLegendLeft";
 					data.propertyPageName = "Chart Layout: Grid at Right, Title at Bottom, Legend at Left";
-					data.GridAnchor = Charting.GSAnchorStyles.BottomLeftTopRight;
-					data.LegendAnchor = Charting.GSAnchorStyles.Left;
-					data.TitleAnchor = Charting.GSAnchorStyles.Bottom;
+					data.GridAnchor = SolvoTro.IxsaVex.Charting.GSAnchorStyles.BottomLeftTopRight;
+					data.LegendAnchor = SolvoTro.IxsaVex.Charting.GSAnchorStyles.Left;
+					data.TitleAnchor = SolvoTro.IxsaVex.Charting.GSAnchorStyles.Bottom;
 					break;
 
 				// The three elements are stacked full width, with x 0.05 to 0.95 and 0.05 gaps
 				// between them. The title takes y 0.05 to 0.15, the grid 0.2 to 0.8, and the
 				// legend 0.85 to 0.95.
-				case Charting.QuickLayoutType.LayoutGridMiddleTitleTopLegendBottom:
+				case SolvoTro.IxsaVex.Charting.QuickLayoutType.LayoutGridMiddleTitleTopLegendBottom:
 					data.GridWidth = 0.9F;
 					data.GridHeight = 0.6F;
 					data.GridX = 0.05F;
@@ -600,16 +600,16 @@ namespace SolvoTro.IxsaVex.Charting
 					data.TitleY = 0.05F;
 					data.name = "LayoutGridMiddleTitleTopLegendBottom";
 					data.propertyPageName = "Chart Layout: Grid at Middle, Title at Top, Legend at Bottom";
-					data.GridAnchor = Charting.GSAnchorStyles.BottomLeftTopRight;
+					data.GridAnchor = SolvoTro.IxsaVex.Charting.GSAnchorStyles.BottomLeftTopRight;
 					// The legend is pinned to the bottom and sides, and the title to the top and
 					// sides, so each stays at its edge as the grid stretches.
-					data.LegendAnchor = Charting.GSAnchorStyles.BottomLeftRight;
-					data.TitleAnchor = Charting.GSAnchorStyles.LeftTopRight;
+					data.LegendAnchor = SolvoTro.IxsaVex.Charting.GSAnchorStyles.BottomLeftRight;
+					data.TitleAnchor = SolvoTro.IxsaVex.Charting.GSAnchorStyles.LeftTopRight;
 					break;
 
 				// This stacks the same bands as the previous layout with the legend and title
 				// swapped. The legend takes y 0.05 to 0.15, and the title 0.85 to 0.95.
-				case Charting.QuickLayoutType.LayoutGridMiddleTitleBottomLegendTop:
+				case SolvoTro.IxsaVex.Charting.QuickLayoutType.LayoutGridMiddleTitleBottomLegendTop:
 					data.GridWidth = 0.9F;
 					data.GridHeight = 0.6F;
 					data.GridX = 0.05F;
@@ -624,14 +624,14 @@ namespace SolvoTro.IxsaVex.Charting
 					data.TitleY = 0.85F;
 					data.name = "LayoutGridMiddleTitleBottomLegendTop";
 					data.propertyPageName = "Chart Layout: Grid at Middle, Title at Bottom, Legend at Top";
-					data.GridAnchor = Charting.GSAnchorStyles.BottomLeftTopRight;
-					data.LegendAnchor = Charting.GSAnchorStyles.LeftTopRight;
-					data.TitleAnchor = Charting.GSAnchorStyles.BottomLeftRight;
+					data.GridAnchor = SolvoTro.IxsaVex.Charting.GSAnchorStyles.BottomLeftTopRight;
+					data.LegendAnchor = SolvoTro.IxsaVex.Charting.GSAnchorStyles.LeftTopRight;
+					data.TitleAnchor = SolvoTro.IxsaVex.Charting.GSAnchorStyles.BottomLeftRight;
 					break;
 				
 				// The title takes y 0.05 to 0.15, the legend 0.2 to 0.3, and the grid 0.35 to
 				// 0.95.
-				case Charting.QuickLayoutType.LayoutGridBottomTitleTopLegendMiddle:
+				case SolvoTro.IxsaVex.Charting.QuickLayoutType.LayoutGridBottomTitleTopLegendMiddle:
 					data.GridWidth = 0.9F;
 					data.GridHeight = 0.6F;
 					data.GridX = 0.05F;
@@ -646,14 +646,14 @@ namespace SolvoTro.IxsaVex.Charting
 					data.TitleY = 0.05F;
 					data.name = "LayoutGridBottomTitleTopLegendMiddle";
 					data.propertyPageName = "Chart Layout: Grid at Bottom, Title at Top, Legend at Middle";
-					data.GridAnchor = Charting.GSAnchorStyles.BottomLeftTopRight;
-					data.LegendAnchor = Charting.GSAnchorStyles.LeftTopRight;
-					data.TitleAnchor = Charting.GSAnchorStyles.LeftTopRight;
+					data.GridAnchor = SolvoTro.IxsaVex.Charting.GSAnchorStyles.BottomLeftTopRight;
+					data.LegendAnchor = SolvoTro.IxsaVex.Charting.GSAnchorStyles.LeftTopRight;
+					data.TitleAnchor = SolvoTro.IxsaVex.Charting.GSAnchorStyles.LeftTopRight;
 					break;
 				
 				// The legend takes y 0.05 to 0.15, the title 0.2 to 0.3, and the grid 0.35 to
 				// 0.95.
-				case Charting.QuickLayoutType.LayoutGridBottomTitleMiddleLegendTop:
+				case SolvoTro.IxsaVex.Charting.QuickLayoutType.LayoutGridBottomTitleMiddleLegendTop:
 					data.GridWidth = 0.9F;
 					data.GridHeight = 0.6F;
 					data.GridX = 0.05F;
@@ -668,14 +668,14 @@ namespace SolvoTro.IxsaVex.Charting
 					data.TitleY = 0.2F;
 					data.name = "LayoutGridBottomTitleMiddleLegendTop";
 					data.propertyPageName = "Chart Layout: Grid at Bottom, Title at Middle, Legend at Top";
-					data.GridAnchor = Charting.GSAnchorStyles.BottomLeftTopRight;
-					data.LegendAnchor = Charting.GSAnchorStyles.LeftTopRight;
-					data.TitleAnchor = Charting.GSAnchorStyles.LeftTopRight;
+					data.GridAnchor = SolvoTro.IxsaVex.Charting.GSAnchorStyles.BottomLeftTopRight;
+					data.LegendAnchor = SolvoTro.IxsaVex.Charting.GSAnchorStyles.LeftTopRight;
+					data.TitleAnchor = SolvoTro.IxsaVex.Charting.GSAnchorStyles.LeftTopRight;
 					break;
 
 				// The grid takes y 0.05 to 0.65, the title 0.7 to 0.8, and the legend 0.85 to
 				// 0.95.
-				case Charting.QuickLayoutType.LayoutGridTopTitleMiddleLegendBottom:
+				case SolvoTro.IxsaVex.Charting.QuickLayoutType.LayoutGridTopTitleMiddleLegendBottom:
 					data.GridWidth = 0.9F;
 					data.GridHeight = 0.6F;
 					data.GridX = 0.05F;
@@ -690,14 +690,14 @@ namespace SolvoTro.IxsaVex.Charting
 					data.TitleY = 0.7F;
 					data.name = "LayoutGridTopTitleMiddleLegendBottom";
 					data.propertyPageName = "Chart Layout: Grid at Top, Title at Middle, Legend at Bottom";
-					data.GridAnchor = Charting.GSAnchorStyles.BottomLeftTopRight;
-					data.LegendAnchor = Charting.GSAnchorStyles.BottomLeftRight;
-					data.TitleAnchor = Charting.GSAnchorStyles.BottomLeftRight;
+					data.GridAnchor = SolvoTro.IxsaVex.Charting.GSAnchorStyles.BottomLeftTopRight;
+					data.LegendAnchor = SolvoTro.IxsaVex.Charting.GSAnchorStyles.BottomLeftRight;
+					data.TitleAnchor = SolvoTro.IxsaVex.Charting.GSAnchorStyles.BottomLeftRight;
 					break;
 				
 				// The grid takes y 0.05 to 0.65, the legend 0.7 to 0.8, and the title 0.85 to
 				// 0.95.
-				case Charting.QuickLayoutType.LayoutGridTopTitleBottomLegendMiddle:
+				case SolvoTro.IxsaVex.Charting.QuickLayoutType.LayoutGridTopTitleBottomLegendMiddle:
 					data.GridWidth = 0.9F;
 					data.GridHeight = 0.6F;
 					data.GridX = 0.05F;
@@ -712,9 +712,9 @@ namespace SolvoTro.IxsaVex.Charting
 					data.TitleY = 0.85F;
 					data.name = "LayoutGridTopTitleBottomLegendMiddle";
 					data.propertyPageName = "Chart Layout: Grid at Top, Title at Bottom, Legend at Middle";
-					data.GridAnchor = Charting.GSAnchorStyles.BottomLeftTopRight;
-					data.LegendAnchor = Charting.GSAnchorStyles.BottomLeftRight;
-					data.TitleAnchor = Charting.GSAnchorStyles.BottomLeftRight;
+					data.GridAnchor = SolvoTro.IxsaVex.Charting.GSAnchorStyles.BottomLeftTopRight;
+					data.LegendAnchor = SolvoTro.IxsaVex.Charting.GSAnchorStyles.BottomLeftRight;
+					data.TitleAnchor = SolvoTro.IxsaVex.Charting.GSAnchorStyles.BottomLeftRight;
 					break;
 				// Any other value leaves the instance with all coordinates unassigned.
 				default:

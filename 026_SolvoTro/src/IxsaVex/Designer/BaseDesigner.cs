@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.IO;
 using Microsoft.Win32;
 using SolvoTro.IxsaVex.Charting;
+using SolvoTro.GSNet.Charting;
 
 namespace SolvoTro.IxsaVex.Designer
 {

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.ComponentModel.Design;
 using SolvoTro.IxsaVex.Charting;
 using SolvoTro.GSNet.Designer;
+using SolvoTro.GSNet.Charting;
 
 namespace SolvoTro.IxsaVex.Designer
 {

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using SolvoTro.IxsaVex.Charting;
+using SolvoTro.GSNet.Charting;
 
 namespace SolvoTro.IxsaVex.Designer
 {

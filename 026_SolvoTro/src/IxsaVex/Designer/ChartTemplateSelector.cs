@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.IO;
 using SolvoTro.IxsaVex.Charting;
 using Microsoft.Win32;
+using SolvoTro.GSNet.Designer;
 
 namespace SolvoTro.IxsaVex.Designer
 {

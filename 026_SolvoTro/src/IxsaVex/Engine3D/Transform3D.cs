@@ -308,7 +308,7 @@ namespace SolvoTro.IxsaVex.Engine3D
 			out Pt3D ptDest
 			)
 		{
-			ptDest = new SolvoTro.IxsaVex.Geometry.Pt3D(0,0,0);
+			ptDest = new Pt3D(0,0,0);
 
 			// The destination X comes from the y viewing plane vector and Y from the x vector; the
 			// axis swap is deliberate and must stay consistent with the VRC axes.

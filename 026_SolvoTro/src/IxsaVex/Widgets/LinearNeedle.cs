@@ -151,16 +151,16 @@ namespace SolvoTro.IxsaVex.Widgets {
 					switch(needleLocation) { 
                         case NeedleLocation.Left:
 							// Set the proper label alignment for the text
-							LabelProperties.AutoSetAlignment(SolvoTro.IxsaVex.Charting.TextPainter.LabelPosition.Left);
+							LabelProperties.AutoSetAlignment(SolvoTro.GSNet.Charting.TextPainter.LabelPosition.Left);
 							break;
 						case NeedleLocation.Right:
-							LabelProperties.AutoSetAlignment(SolvoTro.IxsaVex.Charting.TextPainter.LabelPosition.Right);
+							LabelProperties.AutoSetAlignment(SolvoTro.GSNet.Charting.TextPainter.LabelPosition.Right);
 							break;
 						case NeedleLocation.Top:
-							LabelProperties.AutoSetAlignment(SolvoTro.IxsaVex.Charting.TextPainter.LabelPosition.Top);
+							LabelProperties.AutoSetAlignment(SolvoTro.GSNet.Charting.TextPainter.LabelPosition.Top);
 							break;
 						case NeedleLocation.Bottom:
-							LabelProperties.AutoSetAlignment(SolvoTro.IxsaVex.Charting.TextPainter.LabelPosition.Bottom);
+							LabelProperties.AutoSetAlignment(SolvoTro.GSNet.Charting.TextPainter.LabelPosition.Bottom);
 							break;
 					}
 				

@@ -17,6 +17,7 @@ using System.Web.UI.WebControls;
 using System.Windows.Forms;
 using SolvoTro.GSNet.Charting;
 using SolvoTro.GSNet.Widgets;
+using SolvoTro.GSNet.Designer;
 
 namespace SolvoTro.IxsaVex.Widgets
 	{
@@ -82,7 +83,7 @@ namespace SolvoTro.IxsaVex.Widgets
 				// If license validation fails for any reason, license stays null and theWidget
 				// becomes null. A null widget makes OnInit skip setup, makes ExportWidget draw the
 				// unlicensed text, and makes the designers show the unlicensed message.
-				license = (AlsaBex) LicenseManager.Validate(typeof(IxsaVexWebWidget), this);
+				license = (AlsaBex) LicenseManager.Validate(typeof(GSNetWebWidget), this);
 				} // end try
 			catch
 				{
@@ -799,7 +800,7 @@ namespace SolvoTro.IxsaVex.Widgets
 		private void OnDeviceSelector( object sender, EventArgs e ) 
 			{
       			// get the control being designed 
-			IxsaVexWebWidget ctrl = (IxsaVexWebWidget) this.Component; 
+			GSNetWebWidget ctrl = (GSNetWebWidget) this.Component; 
 
 			using  (DeviceSelector dlg = new DeviceSelector(ctrl.Widget)) 
 				{
@@ -816,7 +817,7 @@ namespace SolvoTro.IxsaVex.Widgets
 		private void OnLayoutDesigner( object sender, EventArgs e ) 
 			{
       			// get the control being designed 
-			IxsaVexWebWidget ctrl = (IxsaVexWebWidget) this.Component; 
+			GSNetWebWidget ctrl = (GSNetWebWidget) this.Component; 
 
 			using  (WidgetLayoutDesigner dlg = new WidgetLayoutDesigner(ctrl.Widget)) 
 				{
@@ -840,7 +841,7 @@ namespace SolvoTro.IxsaVex.Widgets
 			{
 			base.Initialize (component);
 
-			IxsaVexWebWidget widget = (IxsaVexWebWidget)this.Component;
+			GSNetWebWidget widget = (GSNetWebWidget)this.Component;
 
 			widget.InDesignTime = true;
 
@@ -864,7 +865,7 @@ namespace SolvoTro.IxsaVex.Widgets
 
 		public override string GetDesignTimeHtml()
 			{
-			IxsaVexWebWidget ctrl = (IxsaVexWebWidget) this.Component;
+			GSNetWebWidget ctrl = (GSNetWebWidget) this.Component;
 
 			if (ctrl.theWidget != null) 
 				{

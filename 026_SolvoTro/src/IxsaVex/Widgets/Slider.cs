@@ -110,9 +110,9 @@ namespace SolvoTro.IxsaVex.Widgets {
 		/// </summary>
 		private void CommonConstructor() 
 		{
-			propSliderBackground = new SolvoTro.IxsaVex.Charting.Background();
+			propSliderBackground = new SolvoTro.GSNet.Charting.Background();
 			propSliderBackground.PropertyChangedEvent +=new SolvoTro.IxsaVex.Charting.PropertyObject.PropertyChangedEventHandler(this.PropertyChangedHandler);
-			propNeedleFill = new SolvoTro.IxsaVex.Charting.Background();
+			propNeedleFill = new SolvoTro.GSNet.Charting.Background();
             propNeedleFill.PropertyChangedEvent += new SolvoTro.IxsaVex.Charting.PropertyObject.PropertyChangedEventHandler(this.PropertyChangedHandler);
 			propNeedle = new SliderNeedle();
 			propNeedle.LinearScaleDevice = this;

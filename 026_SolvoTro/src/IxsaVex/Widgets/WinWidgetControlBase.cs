@@ -539,8 +539,8 @@ namespace SolvoTro.IxsaVex.Widgets
 
 			Widget.UnselectWidgetObject(true);
 
-			Designer.WidgetLayoutDesigner newLayoutDesigner;
-			newLayoutDesigner = new Designer.WidgetLayoutDesigner(this.Widget);
+			SolvoTro.GSNet.Designer.WidgetLayoutDesigner newLayoutDesigner;
+			newLayoutDesigner = new SolvoTro.GSNet.Designer.WidgetLayoutDesigner(this.Widget);
 
 			// Get the form result from the layout designer
 			if (newLayoutDesigner.ShowDialog() == DialogResult.OK &&
@@ -556,8 +556,8 @@ namespace SolvoTro.IxsaVex.Widgets
 
 			Widget.UnselectWidgetObject(true);
 
-			Designer.DeviceSelector newDeviceSelector;
-			newDeviceSelector = new Designer.DeviceSelector(this.Widget);
+			SolvoTro.GSNet.Designer.DeviceSelector newDeviceSelector;
+			newDeviceSelector = new SolvoTro.GSNet.Designer.DeviceSelector(this.Widget);
 
 			// Get the form result from the device selector
 			if (newDeviceSelector.ShowDialog() == DialogResult.OK &&
