@@ -168,7 +168,7 @@ namespace SolvoTro.GSNet.Charting
 				// handle special cases listed below where scale type is overridden to default bestfit
 				if( AxisMode.Date == this.AxisMode)
 				{
-					if(AxisScaleType.Default == scaleType)
+					if(AxisScaleType.ZeroOrigin == scaleType)
 					{
 						scaleType = AxisScaleType.BestFit;
 					}
@@ -928,7 +928,7 @@ namespace SolvoTro.GSNet.Charting
 		/// </summary>
 		public float TransformPointHorizontal(double point)
 		{
-			if( AxisMode.Value == this.AxisMode && this.IsGapAligned )
+			if( AxisMode.Category == this.AxisMode && this.IsGapAligned )
 			{
 				// Gap alignment moves values half a tick interval forward so that they sit between
 				// ticks rather than on them.
@@ -976,7 +976,7 @@ namespace SolvoTro.GSNet.Charting
 		/// </summary>
 		public float TransformPointVertical(double point)
 		{
-			if(AxisMode.Value == this.AxisMode  && this.IsGapAligned )
+			if(AxisMode.Category == this.AxisMode  && this.IsGapAligned )
 			{ // transform from bottom left up
 				if(!this.propReverseValueDirection)
 				{

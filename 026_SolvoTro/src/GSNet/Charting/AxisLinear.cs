@@ -255,7 +255,7 @@ namespace SolvoTro.GSNet.Charting{
 
                 totalDataPoints = localTotalDataPoints;
 
-				if (AxisMode.Value == this.AxisMode)
+				if (AxisMode.Category == this.AxisMode)
 				{
 					int localMinDataPoint = 0;
 					int localMaxDataPoint = 0;
@@ -264,7 +264,7 @@ namespace SolvoTro.GSNet.Charting{
 					// values.
 					chartTypeHelper.CalcDataPointRange(startDataPoint, endDataPoint, totalDataPoints, out localMinDataPoint, out localMaxDataPoint, out localFirstDirty);
 					minAxisValueCalculated = localMinDataPoint;
-					if (IsGapAligned && (AxisMode.Value == this.AxisMode))
+					if (IsGapAligned && (AxisMode.Category == this.AxisMode))
 					{
 						// Gap alignment gives each point a full slot, so the max is one past the
 						// last index, e.g. indexes 0..9 give 0..10.
@@ -314,7 +314,7 @@ namespace SolvoTro.GSNet.Charting{
 
 			// Gap alignment of labels only applies in value mode, matching the label shift in
 			// GetDecorRules.
-			if (AxisMode.Value != this.AxisMode)
+			if (AxisMode.Category != this.AxisMode)
 			{
 				isGapAligned = false;
 			}
@@ -518,10 +518,10 @@ namespace SolvoTro.GSNet.Charting{
             AxisDecorRules axisDecorRules = new AxisDecorRules(false, false, 0, 0, 0, 0);
 			// Ticks and labels are suppressed when tick mode is OnNone; grid lines are checked
 			// separately below and do not depend on tick mode.
-			if ((DecorType.Tick == decorType) || (DecorType.Label == decorType))
+			if ((DecorType.MajorTick == decorType) || (DecorType.Label == decorType))
 			{
 				//If we are looking at label stuff and needs to be not on any tick
-				if ((TickMode.OnNone == TickMode))
+				if ((TickMode.Off == TickMode))
 				{
 					return axisDecorRules;
 				}
@@ -629,7 +629,7 @@ namespace SolvoTro.GSNet.Charting{
 			axisDecorRules.MinorGridLinesOn = this.MinorGridLinesOn;
 
 			//We have to fudge, since labeling isn't seamless...we start a bit later and use category type spacing in gap aligned
-			if ((DecorType.Label == decorType) && this.isGapAligned && (AxisMode.Value == this.AxisMode))
+			if ((DecorType.Label == decorType) && this.isGapAligned && (AxisMode.Category == this.AxisMode))
 			{
 				// Gap-aligned value labels are shifted by half an interval so they sit between
 				// ticks, e.g. first 0, interval 1 gives the first label at 0.5.

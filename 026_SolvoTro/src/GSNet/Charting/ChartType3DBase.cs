@@ -574,7 +574,7 @@ namespace SolvoTro.GSNet.Charting
       // series sets the order.
       Axis3DX axis = (Axis3DX) context.AxisMap[AxisTypes.X3D];
       if ( axis.IsPareto  
-        && axis.AxisMode == AxisMode.Value 
+        && axis.AxisMode == AxisMode.Category 
         && context.SeriesDrawingList.Count > 0
         && axis.IsSortedDataArrayNull()
         ) {

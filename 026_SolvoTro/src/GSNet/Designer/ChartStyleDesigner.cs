@@ -207,7 +207,7 @@ namespace SolvoTro.GSNet.Designer
 				}
 
 				// The limit-line fill is listed only when a fill mode is set.
-				if (designChart.Chart.Grid.LimitLines.LimitFillMode != SolvoTro.IxsaVex.Charting.LimitFillMode.None)
+				if (designChart.Chart.Grid.LimitLines.LimitFillMode != SolvoTro.IxsaVex.Charting.LimitFillMode.Off)
 					cmbObjects.Items.Add(new ComboBoxItem("Limit lines", designChart.Chart.Grid.LimitLines.FillProperties));
 
 				// Add funnel and funnel end, if the funnel is active
@@ -227,11 +227,11 @@ namespace SolvoTro.GSNet.Designer
 				if (Chart.ChartType.ToString().IndexOf("3D") >= 0)
 				cmbObjects.Items.Add(new ComboBoxItem("Cage", designChart.Chart.Grid.Cage.Outline));
 			
-				if (designChart.Chart.Grid.ErrorBarX.ErrorBarType != SolvoTro.IxsaVex.Charting.ErrorBarType.None)
+				if (designChart.Chart.Grid.ErrorBarX.ErrorBarType != SolvoTro.IxsaVex.Charting.ErrorBarType.Off)
 					cmbObjects.Items.Add(new ComboBoxItem("X-axis error bar", designChart.Chart.Grid.ErrorBarX.LineProperties));
-				if (designChart.Chart.Grid.ErrorBarY.ErrorBarType != SolvoTro.IxsaVex.Charting.ErrorBarType.None)
+				if (designChart.Chart.Grid.ErrorBarY.ErrorBarType != SolvoTro.IxsaVex.Charting.ErrorBarType.Off)
 					cmbObjects.Items.Add(new ComboBoxItem("Y-axis error bar", designChart.Chart.Grid.ErrorBarY.LineProperties));
-				if (designChart.Chart.Grid.LimitLines.LimitLineMode != SolvoTro.IxsaVex.Charting.LimitLineMode.None)
+				if (designChart.Chart.Grid.LimitLines.LimitLineMode != SolvoTro.IxsaVex.Charting.LimitLineMode.Off)
 					cmbObjects.Items.Add(new ComboBoxItem("Limit lines", designChart.Chart.Grid.LimitLines.LineProperties));
 
 				SolvoTro.IxsaVex.Charting.AxisBase[] axes = designChart.Chart.Grid.GetActiveAxes();
@@ -366,9 +366,9 @@ namespace SolvoTro.GSNet.Designer
 			
 			// Line is enabled exactly when FillGridComboBox's line branch would list something:
 			// limit lines, an error bar, a 3D cage or axis grid lines. Keep the two in step.
-			radLine.Enabled = (designChart.Chart.Grid.LimitLines.LimitLineMode != SolvoTro.IxsaVex.Charting.LimitLineMode.None || 
-												 designChart.Chart.Grid.ErrorBarY.ErrorBarType != SolvoTro.IxsaVex.Charting.ErrorBarType.None ||
-												 designChart.Chart.Grid.ErrorBarX.ErrorBarType != SolvoTro.IxsaVex.Charting.ErrorBarType.None || 
+			radLine.Enabled = (designChart.Chart.Grid.LimitLines.LimitLineMode != SolvoTro.IxsaVex.Charting.LimitLineMode.Off || 
+												 designChart.Chart.Grid.ErrorBarY.ErrorBarType != SolvoTro.IxsaVex.Charting.ErrorBarType.Off ||
+												 designChart.Chart.Grid.ErrorBarX.ErrorBarType != SolvoTro.IxsaVex.Charting.ErrorBarType.Off || 
 												 designChart.Chart.ChartType.ToString().IndexOf("3D") >= 0);
 
 			SolvoTro.IxsaVex.Charting.AxisBase[] axes = designChart.Chart.Grid.GetActiveAxes();

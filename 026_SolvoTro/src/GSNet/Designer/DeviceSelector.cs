@@ -9,6 +9,7 @@ using System.Drawing.Imaging;
 using Microsoft.Win32;
 using SolvoTro.GSNet.Charting;
 using SolvoTro.GSNet.Widgets;
+using SolvoTro.IxsaVex.Charting;
 
 namespace SolvoTro.GSNet.Designer
 {

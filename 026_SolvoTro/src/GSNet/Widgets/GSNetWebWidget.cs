@@ -25,6 +25,7 @@ using System.Xml.Xsl;
 using SolvoTro.GSNet.Designer;
 using SolvoTro.GSNet.Widgets;
 using SolvoTro.IxsaVex.Widgets;
+using SolvoTro.IxsaVex.Charting;
 
 namespace SolvoTro.GSNet.Widgets
 {

@@ -9,6 +9,7 @@ using System.Xml;
 using SolvoTro.GSNet.Charting;
 using System.Web.UI;
 using SolvoTro.IxsaVex.Widgets;
+using SolvoTro.IxsaVex.Charting;
 namespace SolvoTro.GSNet.Widgets
 {
     /// <summary>

@@ -519,7 +519,7 @@ namespace SolvoTro.IxsaVex.Charting
 			{
 				// Bar and stacked bar series are never mapped to an X axis while the main X axis
 				// is in Category mode, even if they have valid indexes.
-				if((serDraw.MarkerType == MarkerType.Bar || serDraw.MarkerType == MarkerType.StackedBar)
+				if((serDraw.MarkerType == MarkerType.Bar || serDraw.MarkerType == MarkerType.Bar)
 					&& grid.AxisX.AxisMode == AxisMode.Category)
 				{
 					bRet = false;

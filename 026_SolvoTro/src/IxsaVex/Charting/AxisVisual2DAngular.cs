@@ -25,7 +25,7 @@ namespace SolvoTro.IxsaVex.Charting
 				{
 					g.DrawEllipse(axisPen,this.axisRect);
 
-					if(((AxisAngular)this.axis).TickMode != TickMode.None)
+					if(((AxisAngular)this.axis).TickMode != TickMode.Off)
 					{
 						if(axis.MajorTickGenerator != null)
 							DrawTickMarksTickGenerator(e, axisPen);

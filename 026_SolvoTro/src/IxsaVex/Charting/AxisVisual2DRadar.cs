@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using SolvoTro.GSNet.Charting;
 
 namespace SolvoTro.IxsaVex.Charting
 {
@@ -27,7 +28,7 @@ namespace SolvoTro.IxsaVex.Charting
 				{
 
 					DrawSpokes(e, axisPen);
-					if(((AxisRadar)this.axis).TickMode != TickMode.None)
+					if(((AxisRadar)this.axis).TickMode != TickMode.Off)
 						DrawTickMarks(e, axisPen);
 
 				}//using axisPen

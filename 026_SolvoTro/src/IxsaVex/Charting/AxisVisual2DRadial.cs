@@ -35,7 +35,7 @@ namespace SolvoTro.IxsaVex.Charting
 				{
 					g.DrawLine(axisPen,startPoint,endPoint);
 
-					if(((AxisRadial)this.axis).TickMode != TickMode.None)
+					if(((AxisRadial)this.axis).TickMode != TickMode.Off)
 						DrawTickMarks(e, axisPen);
 				}//using
 			}

@@ -50,7 +50,7 @@ namespace SolvoTro.IxsaVex.Charting
 		{
 			try
 			{
-				if(AxisTickMode.None != ((Axis2DLinear) axis).TickMode)   // non-zero length axis required
+				if(TickMode.Off != ((Axis2DLinear) axis).TickMode)   // non-zero length axis required
 				{
 					// Ticks are skipped when both world extents are equal, since a zero-length
 					// axis has nowhere to place them.
@@ -255,7 +255,7 @@ namespace SolvoTro.IxsaVex.Charting
 						p1.X = tickCoord;
 						p2.X = tickCoord;
 						if((TickDrawStyle.InsideAxis == tickStyle) ||
-							(TickDrawStyle.Both == tickStyle))
+							(TickDrawStyle.ThroughAxis == tickStyle))
 						{
 							// On a horizontal axis, inside means above the axis (smaller Y). On a
 							// vertical axis, outside means to the left.
@@ -266,7 +266,7 @@ namespace SolvoTro.IxsaVex.Charting
 							p1.Y = startPoint.Y;
 						}
 						if((TickDrawStyle.OutsideAxis == tickStyle) ||
-							(TickDrawStyle.Both == tickStyle))
+							(TickDrawStyle.ThroughAxis == tickStyle))
 						{
 							p2.Y = startPoint.Y + tickSize;
 						}
@@ -276,7 +276,7 @@ namespace SolvoTro.IxsaVex.Charting
 						}
 
 						Axis2DLinear axis2D = axis as Axis2DLinear;
-						if(axis2D.IsGapAligned && (AxisMode.Value == axis.AxisMode))
+						if(axis2D.IsGapAligned && (AxisMode.Category == axis.AxisMode))
 						{
 							// Gap-aligned value axes anchor the label at the gap-aligned position,
 							// while the tick line itself uses the coordinate without gap
@@ -292,7 +292,7 @@ namespace SolvoTro.IxsaVex.Charting
 						{
 							pLabel.Y = p1.Y - axis.LabelOffset;
 						}
-						else if(AxisPositionType.Null == axis2D.AxisPosition)
+						else if(AxisPositionType.Variable == axis2D.AxisPosition)
 						{
 							// On an axis with no fixed position, the label goes on the other side
 							// when the dependent axis is entirely below zero.
@@ -316,7 +316,7 @@ namespace SolvoTro.IxsaVex.Charting
 						p1.Y = tickCoord;
 						p2.Y = tickCoord;
 						if((TickDrawStyle.OutsideAxis == tickStyle) ||
-							(TickDrawStyle.Both == tickStyle))
+							(TickDrawStyle.ThroughAxis == tickStyle))
 						{
 							p1.X = startPoint.X - tickSize;
 						}
@@ -325,7 +325,7 @@ namespace SolvoTro.IxsaVex.Charting
 							p1.X = startPoint.X;
 						}
 						if((TickDrawStyle.InsideAxis == tickStyle) ||
-							(TickDrawStyle.Both == tickStyle))
+							(TickDrawStyle.ThroughAxis == tickStyle))
 						{
 							p2.X = startPoint.X + tickSize;
 						}
@@ -335,7 +335,7 @@ namespace SolvoTro.IxsaVex.Charting
 						}
 
 						Axis2DLinear axis2D = axis as Axis2DLinear;
-						if(axis2D.IsGapAligned && (AxisMode.Value == axis.AxisMode))
+						if(axis2D.IsGapAligned && (AxisMode.Category == axis.AxisMode))
 						{
 							pLabel.Y = axis2D.TransformPoint(curTickValue);
 						}
@@ -348,7 +348,7 @@ namespace SolvoTro.IxsaVex.Charting
 						{
 							pLabel.X = p2.X + axis.LabelOffset;
 						}
-						else if(AxisPositionType.Null == axis2D.AxisPosition)
+						else if(AxisPositionType.Variable == axis2D.AxisPosition)
 						{
 							if((axis2D.axisDependant != null) && 
 								(axis2D.axisDependant.GetActiveMaxValue() < 0.0))
@@ -366,7 +366,7 @@ namespace SolvoTro.IxsaVex.Charting
 						}
 					}
 					string axisLabelString = "";
-					if((axis.GetAxisType() == AxisType.AxisX) && (AxisMode.Value == ((Axis2DLinear)axis).AxisMode))
+					if((axis.GetAxisType() == AxisType.AxisX) && (AxisMode.Category == ((Axis2DLinear)axis).AxisMode))
 					{
 						// On X value axes the tick value is truncated to an int index, and the
 						// label comes from that sorted data point.
@@ -380,7 +380,7 @@ namespace SolvoTro.IxsaVex.Charting
 					// The label anchor is rounded to two decimals and checked against the world
 					// extents; outside them the label is blanked. Log axes are exempt. An empty
 					// label is never drawn.
-					if(((Axis2DLinear)axis).IsGapAligned || (AxisMode.Value != axis.AxisMode))
+					if(((Axis2DLinear)axis).IsGapAligned || (AxisMode.Category != axis.AxisMode))
 					{
 						if(AxisMode.ValueLog != axis.AxisMode)
 						{
@@ -446,7 +446,7 @@ namespace SolvoTro.IxsaVex.Charting
 							if((p1.X >= minWorldExtent) && (p1.X <= maxWorldExtent))
 							{
 								if((TickDrawStyle.InsideAxis == tickStyle) ||
-									(TickDrawStyle.Both == tickStyle))
+									(TickDrawStyle.ThroughAxis == tickStyle))
 								{
 									p1.Y = startPoint.Y - minorTickSize;
 								}
@@ -455,7 +455,7 @@ namespace SolvoTro.IxsaVex.Charting
 									p1.Y = startPoint.Y;
 								}
 								if((TickDrawStyle.OutsideAxis == tickStyle) ||
-									(TickDrawStyle.Both == tickStyle))
+									(TickDrawStyle.ThroughAxis == tickStyle))
 								{
 									p2.Y = startPoint.Y + minorTickSize;
 								}
@@ -481,7 +481,7 @@ namespace SolvoTro.IxsaVex.Charting
 							if((p1.Y >= minWorldExtent) && (p1.Y <= maxWorldExtent))
 							{
 								if((TickDrawStyle.OutsideAxis == tickStyle) ||
-									(TickDrawStyle.Both == tickStyle))
+									(TickDrawStyle.ThroughAxis == tickStyle))
 								{
 									p1.X = startPoint.X - minorTickSize;
 								}
@@ -490,7 +490,7 @@ namespace SolvoTro.IxsaVex.Charting
 									p1.X = startPoint.X;
 								}
 								if((TickDrawStyle.InsideAxis == tickStyle) ||
-									(TickDrawStyle.Both == tickStyle))
+									(TickDrawStyle.ThroughAxis == tickStyle))
 								{
 									p2.X = startPoint.X + minorTickSize;
 								}

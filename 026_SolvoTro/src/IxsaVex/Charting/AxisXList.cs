@@ -62,7 +62,7 @@ namespace SolvoTro.IxsaVex.Charting
 			// 0, so every offset becomes 0.
 			AxisPositionType pos = grid.AxisX.AxisPosition;
 
-			if (pos == AxisPositionType.Bottom || pos == AxisPositionType.InBottom)
+			if (pos == AxisPositionType.Bottom || pos == AxisPositionType.Bottom)
 				iGap = grid.MarginAxisBottom;
 			else if (pos == AxisPositionType.Top)
 				iGap = grid.MarginAxisTop;

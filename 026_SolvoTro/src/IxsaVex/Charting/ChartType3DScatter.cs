@@ -145,7 +145,7 @@ namespace SolvoTro.IxsaVex.Charting
 			// on a chart to be in Z Value mode.  Therefore, determine the number of reconciled
 			// series drawings directly and use this as a point count and as a max value.
 
-			if ((AxisTypes.Z3D == axis.GetAxisType ()) && (AxisMode.Normal == axis.AxisMode))
+			if ((AxisTypes.Z3D == axis.GetAxisType ()) && (AxisMode.Category == axis.AxisMode))
 			{
 				// In Normal mode the Z range is 0 to the number of reconciled series. For example,
 				// 3 reconciled series out of 5 give min 0, max 3 and 3 points.
@@ -251,14 +251,14 @@ namespace SolvoTro.IxsaVex.Charting
 
 					// In Normal X mode the X coordinate is the position i. In any other mode it is
 					// the series' X value.
-					if (AxisMode.Normal != ctx.XAxis3D.AxisMode) // CategoryMode = Z Value
+					if (AxisMode.Category != ctx.XAxis3D.AxisMode) // CategoryMode = Z Value
 						fX = (float) seriesDrawing.GetSeries ().GetValue (SeriesComponent.X, iSorted);
 
 					// Z defaults to the series index and is replaced by the series' Z value
 					// outside Normal mode.
 					float fZ = (float) iSeries;
 
-					if (AxisMode.Normal != ctx.ZAxis3D.AxisMode) // ZValueMode = Z Value.
+					if (AxisMode.Category != ctx.ZAxis3D.AxisMode) // ZValueMode = Z Value.
 						fZ = (float) seriesDrawing.GetSeries ().GetValue (SeriesComponent.Z, iSorted);
 
 					float fY = (float) seriesDrawing.GetSeries ().GetValue (SeriesComponent.Y, iSorted);

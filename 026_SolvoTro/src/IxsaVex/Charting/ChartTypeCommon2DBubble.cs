@@ -85,7 +85,7 @@ namespace SolvoTro.IxsaVex.Charting
 			switch (seriesDrawing.MarkerType)
 			{
 				case MarkerType.Bubble:
-				case MarkerType.Auto:
+				case MarkerType.CurChartType:
 					SeriesData.Series seriesPtr = seriesDrawing.GetSeries();
 
 					if (seriesPtr.HasComponent(SeriesData.SeriesComponent.Y) && seriesPtr.HasComponent(SeriesData.SeriesComponent.Radius))
@@ -151,7 +151,7 @@ namespace SolvoTro.IxsaVex.Charting
 							switch (seriesDrawingPtr.MarkerType)
 							{
 								case MarkerType.Bubble:
-								case MarkerType.Auto:
+								case MarkerType.CurChartType:
 									if (AxisTypes.Y == axis.GetAxisType())
 									{
 										double minTemp, maxTemp;
@@ -224,7 +224,7 @@ namespace SolvoTro.IxsaVex.Charting
 
 						switch (markerType)
 						{
-							case MarkerType.Auto:
+							case MarkerType.CurChartType:
 							case MarkerType.Bubble:
 								bubbleOne = new SeriesMarker2DBubble(grid, seriesDrawingPtr, axisMap);
 

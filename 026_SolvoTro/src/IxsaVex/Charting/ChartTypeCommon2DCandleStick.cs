@@ -83,7 +83,7 @@ namespace SolvoTro.IxsaVex.Charting
 
 			switch (seriesDrawing.MarkerType)
 			{
-				case MarkerType.Auto:
+				case MarkerType.CurChartType:
 				case MarkerType.CandleStick:
 				{
 					SeriesData.Series seriesPtr = seriesDrawing.GetSeries();
@@ -157,7 +157,7 @@ namespace SolvoTro.IxsaVex.Charting
 
 							switch (seriesDrawingPtr.MarkerType)
 							{
-								case MarkerType.Auto:
+								case MarkerType.CurChartType:
 								case MarkerType.CandleStick:
 									// On the Y axis the range has to cover every price component,
 									// e.g. Low 5..9, High 7..12, Close 6..11, Open 5..10 gives
@@ -250,7 +250,7 @@ namespace SolvoTro.IxsaVex.Charting
 
 						switch (markerType)
 						{
-							case MarkerType.Auto:
+							case MarkerType.CurChartType:
 							case MarkerType.CandleStick:
 								// Each reconciled candle series gets its own marker object, added
 								// after whatever the base class has produced.

@@ -84,7 +84,7 @@ namespace SolvoTro.IxsaVex.Charting
 			// reuse it instead of sorting again.
 			if (axisX.IsPareto)
 			{
-				if (AxisMode.Normal == axisX.AxisMode && seriesDrawingList.Count > 0)
+				if (AxisMode.Category == axisX.AxisMode && seriesDrawingList.Count > 0)
 				{
 					if (axisX.IsSortedDataArrayNull())
 					{

@@ -106,7 +106,7 @@ namespace SolvoTro.IxsaVex.Charting
 
 			switch (seriesDrawing.MarkerType)
 			{
-				case MarkerType.Auto:
+				case MarkerType.CurChartType:
 				case MarkerType.Gantt:
 				{
 					SeriesData.Series seriesPtr = seriesDrawing.GetSeries();
@@ -170,7 +170,7 @@ namespace SolvoTro.IxsaVex.Charting
 
 							switch (seriesDrawingPtr.MarkerType)
 							{
-								case MarkerType.Auto:
+								case MarkerType.CurChartType:
 								case MarkerType.Gantt:
 									// On the value axis the range covers both ends of every bar,
 									// e.g. Low 2..5 and High 4..9 give 2..9.
@@ -252,7 +252,7 @@ namespace SolvoTro.IxsaVex.Charting
 
 						switch (markerType)
 						{
-							case MarkerType.Auto:
+							case MarkerType.CurChartType:
 							case MarkerType.Gantt:
 								ganttOne = new SeriesMarker2DGantt(grid, seriesDrawingPtr, axisMap, seriesIndex, seriesDrawingList.Count);
 								ganttOne.GenerateDrawingObjects(startDataPoint, endDataPoint);

@@ -83,7 +83,7 @@ namespace SolvoTro.IxsaVex.Charting
 
 			switch (seriesDrawing.MarkerType)
 			{
-				case MarkerType.Auto:
+				case MarkerType.CurChartType:
 				case MarkerType.HighLow:
 				{
 					SeriesData.Series seriesPtr = seriesDrawing.GetSeries();
@@ -166,7 +166,7 @@ namespace SolvoTro.IxsaVex.Charting
 
 							switch (seriesDrawingPtr.MarkerType)
 							{
-								case MarkerType.Auto:
+								case MarkerType.CurChartType:
 								case MarkerType.HighLow:
 									// The Y range always spans Low and High and widens for Close
 									// and Open only when the series has them, e.g. Low 3..8, High
@@ -265,7 +265,7 @@ namespace SolvoTro.IxsaVex.Charting
 
 						switch (markerType)
 						{
-							case MarkerType.Auto:
+							case MarkerType.CurChartType:
 							case MarkerType.HighLow:
 								highLowOne = new SeriesMarker2DHighLow(grid, seriesDrawingPtr, axisMap);
 								highLowOne.GenerateDrawingObjects(startDataPoint, endDataPoint);

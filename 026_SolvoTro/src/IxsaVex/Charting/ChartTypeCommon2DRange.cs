@@ -83,7 +83,7 @@ namespace SolvoTro.IxsaVex.Charting
 			switch (seriesDrawing.MarkerType)
 			{
 				case MarkerType.Range:
-				case MarkerType.Auto:
+				case MarkerType.CurChartType:
 					SeriesData.Series seriesPtr = seriesDrawing.GetSeries();
 
 					if (seriesPtr.HasComponent(SeriesData.SeriesComponent.High) && seriesPtr.HasComponent(SeriesData.SeriesComponent.Low))
@@ -145,7 +145,7 @@ namespace SolvoTro.IxsaVex.Charting
 							switch (seriesDrawingPtr.MarkerType)
 							{
 								case MarkerType.Range:
-								case MarkerType.Auto:
+								case MarkerType.CurChartType:
 									// On the Y axis the band runs from the lowest Low or High to
 									// the highest, e.g. Low 1..4 and High 3..7 give 1..7.
 									if (AxisTypes.Y == axis.GetAxisType())
@@ -222,7 +222,7 @@ namespace SolvoTro.IxsaVex.Charting
 
 						switch (markerType)
 						{
-							case MarkerType.Auto:
+							case MarkerType.CurChartType:
 							case MarkerType.Range:
 								rangeOne = new SeriesMarker2DRange(grid, seriesDrawingPtr, axisMap);
 								rangeOne.GenerateDrawingObjects(startDataPoint, endDataPoint);

@@ -9,6 +9,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Xml;
+using SolvoTro.GSNet.Charting;
 
 
 namespace SolvoTro.IxsaVex.Charting

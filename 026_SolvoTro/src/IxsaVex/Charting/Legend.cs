@@ -376,7 +376,7 @@ namespace SolvoTro.IxsaVex.Charting
 			// before this method has run.
 			legendObjects = new ArrayList();
 			// This must be set before InstantiateLegendObjects. Each LegendObject constructor
-			// reads chartMarkerType to replace MarkerType.Default.
+			// reads chartMarkerType to replace MarkerType.CurChartType.
 			chartMarkerType = chartTypeHelper.GetDefaultMarkerType();
 			// Use the chart's virtual method to create the LegendObjects, which
 			//  call the series appropriate method.

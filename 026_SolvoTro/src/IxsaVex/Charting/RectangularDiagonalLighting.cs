@@ -8,6 +8,7 @@ namespace SolvoTro.IxsaVex.Charting
     using System.Drawing.Drawing2D;
     using System.Web.UI;
     using System.Xml;
+    using SolvoTro.GSNet.Charting;
 
     /// <summary>
     /// Diagonal light band drawn over paintRect, which comes from the base class. Start and

@@ -10,6 +10,7 @@ namespace SolvoTro.IxsaVex.Charting
     using System.Reflection;
     using System.Web.UI;
     using System.Xml;
+    using SolvoTro.GSNet.Charting;
 
     /// <summary>
     /// A rectangular light patch placed and sized as percentages of paintRect.

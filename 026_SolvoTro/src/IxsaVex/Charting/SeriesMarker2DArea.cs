@@ -34,7 +34,7 @@ namespace SolvoTro.IxsaVex.Charting
 			dataPt = new PointF();
 			try
 			{
-				if (AxisMode.Linear == axisX.AxisMode)
+				if (AxisMode.Category == axisX.AxisMode)
 				{
 					dataPt.X = axisX.TransformPoint(ptIndex);
 				}

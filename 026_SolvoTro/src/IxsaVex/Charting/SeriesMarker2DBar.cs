@@ -75,7 +75,7 @@ namespace SolvoTro.IxsaVex.Charting
 				// fewer entries than totalPoints.
 				if (!(float.IsInfinity(ptDraw.Y) || float.IsNaN(ptDraw.Y) || float.IsInfinity(ptDraw.X) || float.IsNaN(ptDraw.X)))
 				{
-					if (AxisMode.Linear == axisX.AxisMode)
+					if (AxisMode.Category == axisX.AxisMode)
 					{
 						barRect.X = ptDraw.X + seriesOffset;
 					}
@@ -122,7 +122,7 @@ namespace SolvoTro.IxsaVex.Charting
 			dataPt = new PointF();
 			try
 			{
-				if (AxisMode.Linear == axisX.AxisMode)
+				if (AxisMode.Category == axisX.AxisMode)
 				{
 					dataPt.X = axisX.TransformPoint(ptIndex);
 				}
@@ -233,7 +233,7 @@ namespace SolvoTro.IxsaVex.Charting
 					ptDraw = GenerateDrawingPoint(startAt + i, markerLabelData);
 					if (!(float.IsInfinity(ptDraw.Y) || float.IsNaN(ptDraw.Y) || float.IsInfinity(ptDraw.X) || float.IsNaN(ptDraw.X)))
 					{
-						if (AxisMode.Linear == axisX.AxisMode)
+						if (AxisMode.Category == axisX.AxisMode)
 						{
 							barRect.Y = ptDraw.Y + seriesOffset;
 						}
@@ -272,7 +272,7 @@ namespace SolvoTro.IxsaVex.Charting
 			dataPt = new PointF();
 			try
 			{
-				if (AxisMode.Linear == axisX.AxisMode)
+				if (AxisMode.Category == axisX.AxisMode)
 				{
 					// The X axis value drives screen Y and the Y axis value drives screen X.
 					dataPt.Y = axisX.TransformPoint((float)ptIndex);

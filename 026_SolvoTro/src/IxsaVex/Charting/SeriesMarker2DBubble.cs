@@ -75,7 +75,7 @@ namespace SolvoTro.IxsaVex.Charting
 			try
 			{
 				// Interlaced axes place points by index. Other modes use the point's X value.
-				if(axisX.AxisMode == AxisMode.Interlaced)
+				if(axisX.AxisMode == AxisMode.Category)
 				{
 					drawingPoint.X = axisX.TransformPoint(ptIndex);
 				}

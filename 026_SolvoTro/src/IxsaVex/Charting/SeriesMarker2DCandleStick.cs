@@ -73,7 +73,7 @@ namespace SolvoTro.IxsaVex.Charting
 				// In interlaced mode the X is already a screen coordinate from the point index. In
 				// other modes it comes from the X component, shifted by the origin adjustment and
 				// then transformed.
-				if(this.axisX.AxisMode == AxisMode.Interlaced)
+				if(this.axisX.AxisMode == AxisMode.Category)
 				{
 					xVal = this.axisX.TransformPoint(ptIndex);
 					drawingXVal = xVal;

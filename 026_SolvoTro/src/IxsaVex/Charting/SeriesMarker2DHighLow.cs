@@ -78,7 +78,7 @@ namespace SolvoTro.IxsaVex.Charting
 			{
 				double xVal = 0;
 				double drawingXVal = 0;
-				if(this.axisX.AxisMode == AxisMode.Interlaced)
+				if(this.axisX.AxisMode == AxisMode.Category)
 				{
 					xVal = this.axisX.TransformPoint(ptIndex);
 					drawingXVal = xVal;

@@ -59,7 +59,7 @@ namespace SolvoTro.IxsaVex.Charting
 			PointF drawingPoint = new PointF();
 			try
 			{
-				if(axisX.AxisMode == AxisMode.Interlaced)
+				if(axisX.AxisMode == AxisMode.Category)
 				{
 					drawingPoint.X = axisX.TransformPoint((float)ptIndex);
 				}

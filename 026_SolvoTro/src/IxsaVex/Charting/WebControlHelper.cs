@@ -610,7 +610,7 @@ namespace SolvoTro.IxsaVex.Charting
 				// only do any server deletion if they are in server memory mode
 				// and not in design time
 
-				if (!inDesignTime && imageFileMode == ImageFileMode.ServerChartNames)
+				if (!inDesignTime && imageFileMode == ImageFileMode.WriteToDisk)
 				{
 					DeleteIxsaVexImages(runTimeImagesFolderLocation, context, runTimeImageDir, tempFilePrefix, propLogDeletedFiles, deleteLogFileName,
 						activeMinutesOld, activeFilesToDelete);

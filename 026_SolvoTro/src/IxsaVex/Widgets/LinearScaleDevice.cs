@@ -10,6 +10,7 @@ using System.Xml;
 
 using SolvoTro.IxsaVex.Charting;
 using SolvoTro.GSNet.Widgets;
+using SolvoTro.GSNet.Charting;
 
 namespace SolvoTro.IxsaVex.Widgets
 {
