@@ -13,7 +13,7 @@ using System.ComponentModel;
 using System.Drawing.Design;
 using System.Drawing.Imaging;
 using SolvoTro.GSNet.Charting;
-using Widget = SolvoTro.GSNet.Charting.Widget;
+using Widget = SolvoTro.GSNet.Widgets.Widget;
 using System.IO;
 using Microsoft.Win32;
 using System.Drawing.Drawing2D;
@@ -24,6 +24,8 @@ using System.Xml.XPath;
 using System.Xml.Xsl;
 using SolvoTro.GSNet.Designer;
 using SolvoTro.GSNet.Widgets;
+using SolvoTro.IxsaVex.Widgets;
+using SolvoTro.IxsaVex.Charting;
 
 namespace SolvoTro.GSNet.Widgets
 {
@@ -35,10 +37,10 @@ namespace SolvoTro.GSNet.Widgets
 	[
 	ToolboxData("<{0}:GSNetWebWidget runat=server></{0}:GSNetWebWidget>"), 
 	DefaultProperty("Text"), 
-	LicenseProvider(typeof(SolvoTro.GSNet.Charting.AlsaBexProvider)), 
+	LicenseProvider(typeof(SolvoTro.IxsaVex.Charting.AlsaBexProvider)), 
 	Designer(typeof(WebWidgetControlDesigner)), 
 	ControlBuilderAttribute(typeof(WebWidgetControlBuilder)), 
-	ToolboxBitmapAttribute(typeof(SolvoTro.GSNet.Charting.GalriRexChart), "GSNetWebWidget.bmp")
+	ToolboxBitmapAttribute(typeof(SolvoTro.IxsaVex.Charting.GalriRexChart), "GSNetWebWidget.bmp")
 	]
 
 	public class GSNetWebWidget : System.Web.UI.WebControls.WebControl
@@ -264,9 +266,9 @@ namespace SolvoTro.GSNet.Widgets
 		Category("Image Files"),
 		Description("Defines where the RunTime Images Folder is located"),
 		Browsable(true),
-		DefaultValue(SolvoTro.GSNet.Charting.RunTimeImagesFolderLocation.UnderDefaultWebSite)
+		DefaultValue(SolvoTro.IxsaVex.Charting.RunTimeImagesFolderLocation.UnderDefaultWebSite)
 		]
-		public SolvoTro.GSNet.Charting.RunTimeImagesFolderLocation RunTimeImagesFolderLocation
+		public SolvoTro.IxsaVex.Charting.RunTimeImagesFolderLocation RunTimeImagesFolderLocation
 		{
 			get
 			{
@@ -278,7 +280,7 @@ namespace SolvoTro.GSNet.Widgets
 			}
 		}
 
-		SolvoTro.GSNet.Charting.RunTimeImagesFolderLocation propRunTimeImagesFolderLocation = SolvoTro.GSNet.Charting.RunTimeImagesFolderLocation.UnderDefaultWebSite;
+		SolvoTro.IxsaVex.Charting.RunTimeImagesFolderLocation propRunTimeImagesFolderLocation = SolvoTro.IxsaVex.Charting.RunTimeImagesFolderLocation.UnderDefaultWebSite;
 
 		[
 		Description("Defines the name of the Run Time Directory"),
@@ -367,14 +369,14 @@ namespace SolvoTro.GSNet.Widgets
 			}
 		}
 
-		internal SolvoTro.GSNet.Charting.DeleteASPNetTempFileMode propDeleteASPNetTempFileMode = SolvoTro.GSNet.Charting.DeleteASPNetTempFileMode.OnlyWebControlFiles;
+		internal SolvoTro.IxsaVex.Charting.DeleteASPNetTempFileMode propDeleteASPNetTempFileMode = SolvoTro.IxsaVex.Charting.DeleteASPNetTempFileMode.OnlyWebControlFiles;
 		[
 		Category("Image Files"),
 		Browsable(true),
 		Description("Sets whether to delete all files or just the ones created by the web control."),
-		DefaultValue(SolvoTro.GSNet.Charting.DeleteASPNetTempFileMode.OnlyWebControlFiles)
+		DefaultValue(SolvoTro.IxsaVex.Charting.DeleteASPNetTempFileMode.OnlyWebControlFiles)
 		]
-		public SolvoTro.GSNet.Charting.DeleteASPNetTempFileMode DeleteASPNetTempFileMode
+		public SolvoTro.IxsaVex.Charting.DeleteASPNetTempFileMode DeleteASPNetTempFileMode
 		{
 			get
 			{
@@ -423,15 +425,15 @@ namespace SolvoTro.GSNet.Widgets
 			}
 		}
 
-		private SolvoTro.GSNet.Charting.ImageFileMode propImageFileMode = SolvoTro.GSNet.Charting.ImageFileMode.WriteToDisk;
+		private SolvoTro.IxsaVex.Charting.ImageFileMode propImageFileMode = SolvoTro.IxsaVex.Charting.ImageFileMode.WriteToDisk;
 		[
 		Category("Image Files"),
 		DesignerSerializationVisibility(DesignerSerializationVisibility.Visible),
 		Browsable(true),
-		DefaultValue(SolvoTro.GSNet.Charting.ImageFileMode.WriteToDisk),
+		DefaultValue(SolvoTro.IxsaVex.Charting.ImageFileMode.WriteToDisk),
 		Description("Determines how the image file will get created.")
 		]
-		public SolvoTro.GSNet.Charting.ImageFileMode ImageFileMode
+		public SolvoTro.IxsaVex.Charting.ImageFileMode ImageFileMode
 		{
 			get
 			{
@@ -443,7 +445,7 @@ namespace SolvoTro.GSNet.Widgets
 			}
 		}
 
-		internal SolvoTro.GSNet.Charting.AlsaBex license = null;
+		internal SolvoTro.IxsaVex.Charting.AlsaBex license = null;
 
 		private string propImageHardDiskFolder = string.Empty;
 		[
@@ -505,15 +507,15 @@ namespace SolvoTro.GSNet.Widgets
 		}
 
 
-		internal SolvoTro.GSNet.Charting.ByteStreamPageMode propByteStreamPageMode = SolvoTro.GSNet.Charting.ByteStreamPageMode.RelativeUrl;
+		internal SolvoTro.IxsaVex.Charting.ByteStreamPageMode propByteStreamPageMode = SolvoTro.IxsaVex.Charting.ByteStreamPageMode.RelativeUrl;
 		[
 		Category("Image Files"),
 		DesignerSerializationVisibility(DesignerSerializationVisibility.Visible),
 		Browsable(true),
-		DefaultValue(SolvoTro.GSNet.Charting.ByteStreamPageMode.RelativeUrl),
+		DefaultValue(SolvoTro.IxsaVex.Charting.ByteStreamPageMode.RelativeUrl),
 		Description("Specifies how the image bytestream is requested and returned to the page.")
 		]
-		public SolvoTro.GSNet.Charting.ByteStreamPageMode ByteStreamPageMode
+		public SolvoTro.IxsaVex.Charting.ByteStreamPageMode ByteStreamPageMode
 		{
 			get
 			{
@@ -564,7 +566,7 @@ namespace SolvoTro.GSNet.Widgets
 			{
 				// If validation throws, the widget is dropped; everything that follows then either
 				// returns early or draws the unlicensed notice.
-				license = (SolvoTro.GSNet.Charting.AlsaBex)LicenseManager.Validate(typeof(GSNetWebWidget), this);
+				license = (SolvoTro.IxsaVex.Charting.AlsaBex)LicenseManager.Validate(typeof(GSNetWebWidget), this);
 			}
 			catch
 			{
@@ -572,7 +574,7 @@ namespace SolvoTro.GSNet.Widgets
 			}
 			// The design-time directory is resolved once, because both DeleteDesignTimeImages and
 			// file naming depend on it.
-			SolvoTro.GSNet.Charting.WebControlHelper.GetDesignTimeDirectory(ref designTimeImageDir);
+			SolvoTro.IxsaVex.Charting.WebControlHelper.GetDesignTimeDirectory(ref designTimeImageDir);
 		}
 
 		protected void DeleteDesignTimeImages()
@@ -663,10 +665,10 @@ namespace SolvoTro.GSNet.Widgets
 
                 switch (this.ImageFileMode)
                 {
-                    case SolvoTro.GSNet.Charting.ImageFileMode.WriteToDisk:
+                    case SolvoTro.IxsaVex.Charting.ImageFileMode.WriteToDisk:
                         WebControlHelper.SaveBitmapToDisk(bitmap, this.Context, imageFilename, ImageFormat, RunTimeImagesFolderLocation, runTimeImageDir);
                         break;
-                    case SolvoTro.GSNet.Charting.ImageFileMode.ByteStream:
+                    case SolvoTro.IxsaVex.Charting.ImageFileMode.ByteStream:
                         if (InDesignTime == true)
                         {
                             WebControlHelper.SaveBitmapToDisk(bitmap, this.Context, imageFilename, ImageFormat, RunTimeImagesFolderLocation, runTimeImageDir);
@@ -737,7 +739,7 @@ namespace SolvoTro.GSNet.Widgets
                 else
                 {
                     string mapname = string.Empty;	// name of the image map tag
-                    if (this.ImageFileMode == SolvoTro.GSNet.Charting.ImageFileMode.WriteToDisk || InDesignTime == true)
+                    if (this.ImageFileMode == SolvoTro.IxsaVex.Charting.ImageFileMode.WriteToDisk || InDesignTime == true)
                     {
                         WebControlHelper.ConstructImageFileName(ref runTimeImageDir, RunTimeDir, this.Context, RunTimeImagesFolderLocation, ImageHardDiskFolder, ref activeFilesToDelete, FilesToDelete, ref activeMinutesOld, MinutesOld, ref imageFilename, ref uniqueFilename, propImageFormat, InDesignTime, designTimeImageDir, designTimeFileName, tempFilePrefix); 
 
@@ -776,7 +778,7 @@ namespace SolvoTro.GSNet.Widgets
 
                         string imgSrc = qs + "GSNetWebWidgetID=" + this.ID;
 
-                        if (this.ByteStreamPageMode == SolvoTro.GSNet.Charting.ByteStreamPageMode.AbsoluteUri)
+                        if (this.ByteStreamPageMode == SolvoTro.IxsaVex.Charting.ByteStreamPageMode.AbsoluteUri)
                         {
                             // The path is added in front only when a query string exists.
                             // Otherwise the src stays as the relative form "?GSNetWebWidgetID=…".
@@ -918,7 +920,7 @@ namespace SolvoTro.GSNet.Widgets
 
 		private void ByteStream_PreRender(object sender, EventArgs e)
 		{
-			if(this.ImageFileMode == SolvoTro.GSNet.Charting.ImageFileMode.ByteStream)
+			if(this.ImageFileMode == SolvoTro.IxsaVex.Charting.ImageFileMode.ByteStream)
 			{
 				// Only the request whose GSNetWebWidgetID matches this control's ID streams an
 				// image. This lets several widgets share one page URL.
@@ -946,7 +948,7 @@ namespace SolvoTro.GSNet.Widgets
 		{
 			// Cleanup of old runtime files depends on runTimeImageDir and the active limits set
 			// during rendering; if nothing was rendered, their initial values are used.
-			SolvoTro.GSNet.Charting.WebControlHelper.OnUnload(RunTimeImagesFolderLocation, this.Context, runTimeImageDir, tempFilePrefix, propLogDeletedFiles, deleteLogFileName, activeMinutesOld, activeFilesToDelete, InDesignTime, ImageFileMode, this.propDeleteASPNetTempFiles, this.propDeleteASPNetTempFileMode);
+			SolvoTro.IxsaVex.Charting.WebControlHelper.OnUnload(RunTimeImagesFolderLocation, this.Context, runTimeImageDir, tempFilePrefix, propLogDeletedFiles, deleteLogFileName, activeMinutesOld, activeFilesToDelete, InDesignTime, ImageFileMode, this.propDeleteASPNetTempFiles, this.propDeleteASPNetTempFileMode);
 
 			base.OnUnload(e);
 		}

@@ -11,13 +11,14 @@ using System.Drawing.Drawing2D;
 using Graphics = System.Drawing.Graphics;
 using Microsoft.Win32;
 using Dart.PowerWEB.LiveControls;
+using SolvoTro.IxsaVex.Widgets;
 
 namespace SolvoTro.GSNet.Widgets
 {
-    [LicenseProvider(typeof(SolvoTro.GSNet.Charting.AlsaBexProvider)),
+    [LicenseProvider(typeof(SolvoTro.IxsaVex.Charting.AlsaBexProvider)),
     Designer(typeof(WinWidgetDesigner)),
     DefaultProperty("Widget"),
-    ToolboxBitmap(typeof(SolvoTro.GSNet.Charting.GalriRexChart), "GalriRexWidget.bmp")]
+    ToolboxBitmap(typeof(SolvoTro.IxsaVex.Charting.GalriRexChart), "GalriRexWidget.bmp")]
     public class GalriRexWidget : WinWidgetControlBase
     {
         public GalriRexWidget()
@@ -81,11 +82,11 @@ namespace SolvoTro.GSNet.Widgets
             {
                 foreach (SolvoTro.GSNet.Charting.Annotation annotation in widget.Widget.AnnotationList)
                 {
-                    annotation.DesignTimeEvent += new SolvoTro.GSNet.Charting.PropertyObject.DesignTimeEventHandler(HandleDesignTimeEvent);
+                    annotation.DesignTimeEvent += new SolvoTro.IxsaVex.Charting.PropertyObject.DesignTimeEventHandler(HandleDesignTimeEvent);
                 }
                 foreach (DeviceBase device in widget.Widget.DeviceList)
                 {
-                    device.DesignTimeEvent += new SolvoTro.GSNet.Charting.PropertyObject.DesignTimeEventHandler(HandleDesignTimeEvent);
+                    device.DesignTimeEvent += new SolvoTro.IxsaVex.Charting.PropertyObject.DesignTimeEventHandler(HandleDesignTimeEvent);
                 }
                 widget.Widget.AnnotationList.AnnotationAddEvent += new SolvoTro.GSNet.Charting.AnnotationCollection.AnnotationAddEventHandler(HandleAnnotationAddEvent);
                 widget.Widget.DeviceList.DeviceAddEvent += new DeviceList.DeviceAddEventHandler(HandleDeviceAddEvent);
@@ -110,11 +111,11 @@ namespace SolvoTro.GSNet.Widgets
             {
                 foreach (SolvoTro.GSNet.Charting.Annotation annotation in widget.Widget.AnnotationList)
                 {
-                    annotation.DesignTimeEvent -= new SolvoTro.GSNet.Charting.PropertyObject.DesignTimeEventHandler(HandleDesignTimeEvent);
+                    annotation.DesignTimeEvent -= new SolvoTro.IxsaVex.Charting.PropertyObject.DesignTimeEventHandler(HandleDesignTimeEvent);
                 }
                 foreach (DeviceBase device in widget.Widget.DeviceList)
                 {
-                    device.DesignTimeEvent -= new SolvoTro.GSNet.Charting.PropertyObject.DesignTimeEventHandler(HandleDesignTimeEvent);
+                    device.DesignTimeEvent -= new SolvoTro.IxsaVex.Charting.PropertyObject.DesignTimeEventHandler(HandleDesignTimeEvent);
                 }
             }
 
@@ -167,7 +168,7 @@ namespace SolvoTro.GSNet.Widgets
             return ret;
         }
 
-        protected void HandleDesignTimeEvent(object sender, SolvoTro.GSNet.Charting.DesignTimeEventArgs e)
+        protected void HandleDesignTimeEvent(object sender, SolvoTro.IxsaVex.Charting.DesignTimeEventArgs e)
         {
             // Edits made on annotations or devices are forwarded as component changes of the
             // control. This lets the designer record undo information and save the new values.
@@ -182,8 +183,8 @@ namespace SolvoTro.GSNet.Widgets
             e.Annotation.IsSelectable = !widget.LockWidgetObjects;
             // Removing before adding keeps a handler from being attached twice if the same
             // annotation is added again, so each change raises ComponentChanged only once.
-            e.Annotation.DesignTimeEvent -= new SolvoTro.GSNet.Charting.PropertyObject.DesignTimeEventHandler(HandleDesignTimeEvent);
-            e.Annotation.DesignTimeEvent += new SolvoTro.GSNet.Charting.PropertyObject.DesignTimeEventHandler(HandleDesignTimeEvent);
+            e.Annotation.DesignTimeEvent -= new SolvoTro.IxsaVex.Charting.PropertyObject.DesignTimeEventHandler(HandleDesignTimeEvent);
+            e.Annotation.DesignTimeEvent += new SolvoTro.IxsaVex.Charting.PropertyObject.DesignTimeEventHandler(HandleDesignTimeEvent);
         }
 
         protected void HandleDeviceAddEvent(object sender, DeviceAddEventArgs e)
@@ -194,8 +195,8 @@ namespace SolvoTro.GSNet.Widgets
             e.Device.IsSelectable = !widget.LockWidgetObjects;
             // Removing before adding keeps a handler from being attached twice if the same device
             // is added again, so each change raises ComponentChanged only once.
-            e.Device.DesignTimeEvent -= new SolvoTro.GSNet.Charting.PropertyObject.DesignTimeEventHandler(HandleDesignTimeEvent);
-            e.Device.DesignTimeEvent += new SolvoTro.GSNet.Charting.PropertyObject.DesignTimeEventHandler(HandleDesignTimeEvent);
+            e.Device.DesignTimeEvent -= new SolvoTro.IxsaVex.Charting.PropertyObject.DesignTimeEventHandler(HandleDesignTimeEvent);
+            e.Device.DesignTimeEvent += new SolvoTro.IxsaVex.Charting.PropertyObject.DesignTimeEventHandler(HandleDesignTimeEvent);
         }
     }  // End of WinWidgetDesigner
 

@@ -8,6 +8,8 @@ using System.Windows.Forms;
 using System.Xml;
 using SolvoTro.GSNet.Charting;
 using System.Web.UI;
+using SolvoTro.IxsaVex.Widgets;
+using SolvoTro.IxsaVex.Charting;
 namespace SolvoTro.GSNet.Widgets
 {
     /// <summary>
@@ -103,7 +105,7 @@ namespace SolvoTro.GSNet.Widgets
             // Walks BulbList, so the finalizer depends on the list being non-null at that point.
             foreach(Bulb bulb in BulbList)
             {
-                bulb.PropertyChangedEvent -= new SolvoTro.GSNet.Charting.PropertyObject.PropertyChangedEventHandler (this.PropertyChangedHandlerProxy);
+                bulb.PropertyChangedEvent -= new SolvoTro.IxsaVex.Charting.PropertyObject.PropertyChangedEventHandler (this.PropertyChangedHandlerProxy);
             }
         }
         /// <summary>

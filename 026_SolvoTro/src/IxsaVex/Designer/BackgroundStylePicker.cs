@@ -2,6 +2,8 @@ using System.Drawing;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using SolvoTro.IxsaVex.Charting;
+using SolvoTro.GSNet.Designer;
+using SolvoTro.GSNet.Charting;
 
 namespace SolvoTro.IxsaVex.Designer
 {

@@ -9,6 +9,8 @@ using System.Drawing.Drawing2D;
 using System.Xml;
 
 using SolvoTro.IxsaVex.Charting;
+using SolvoTro.GSNet.Widgets;
+using SolvoTro.GSNet.Charting;
 
 namespace SolvoTro.IxsaVex.Widgets
 {
