@@ -10,10 +10,10 @@ using System.Resources;
 using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using Microsoft.Win32;
-using SolvoTro.GSNet.Internal;
-using SolvoTro.GSNet.SeriesData;
-using SolvoTro.GSNet.SourceData;
+using SolvoTro.IxsaVex.SeriesData;
 using SolvoTro.GSNet.Designer;
+using SolvoTro.IxsaVex.Charting;
+using SolvoTro.IxsaVex.Designer;
 
 
 namespace SolvoTro.GSNet.Charting

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using SolvoTro.GSNet.Charting;
 
 namespace SolvoTro.IxsaVex.Charting
 {
@@ -105,7 +106,7 @@ namespace SolvoTro.IxsaVex.Charting
 
 			switch (seriesDrawing.MarkerType)
 			{
-				case MarkerType.Auto:
+				case MarkerType.CurChartType:
 				case MarkerType.Gantt:
 				{
 					SeriesData.Series seriesPtr = seriesDrawing.GetSeries();
@@ -169,7 +170,7 @@ namespace SolvoTro.IxsaVex.Charting
 
 							switch (seriesDrawingPtr.MarkerType)
 							{
-								case MarkerType.Auto:
+								case MarkerType.CurChartType:
 								case MarkerType.Gantt:
 									// On the value axis the range covers both ends of every bar,
 									// e.g. Low 2..5 and High 4..9 give 2..9.
@@ -251,7 +252,7 @@ namespace SolvoTro.IxsaVex.Charting
 
 						switch (markerType)
 						{
-							case MarkerType.Auto:
+							case MarkerType.CurChartType:
 							case MarkerType.Gantt:
 								ganttOne = new SeriesMarker2DGantt(grid, seriesDrawingPtr, axisMap, seriesIndex, seriesDrawingList.Count);
 								ganttOne.GenerateDrawingObjects(startDataPoint, endDataPoint);
@@ -271,7 +272,7 @@ namespace SolvoTro.IxsaVex.Charting
 		/// The legend always shows a horizontal floating bar icon, whatever marker type is passed
 		/// in.
 		/// </summary>
-		public override	Charting.MarkerIconBase CreateMarkerIcon(LegendObject legendObjPtr, MarkerType seriesMarkerType)
+		public override	SolvoTro.IxsaVex.Charting.MarkerIconBase CreateMarkerIcon(LegendObject legendObjPtr, MarkerType seriesMarkerType)
 		{
 			MarkerIconBase result = new MarkerIconBarFloatingHoriz(legendObjPtr);
 
