@@ -811,6 +811,9 @@ namespace Selmerix.Localization
         }
         public static class ID
         {
+            public static readonly StrID_F Advanced_Settings = new StrID_F(4674, 0, 4);
+            public static readonly StrID_F Angle_Check = new StrID_F(4674, 0, 3);
+            public static readonly StrID_F Learn = new StrID_F(4674, 0, 2);
             public static readonly StrID_F Identifier = new StrID_F(4674, 0, 1);
         }
         public static class Network_Part_Program_Switching

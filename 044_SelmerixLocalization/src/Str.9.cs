@@ -312,6 +312,7 @@ namespace Selmerix.Localization
         /// </summary>
         public static class Standard_Settings
         {
+            public static readonly StrID_F Dflt = new StrID_F(6134, 0);
             /// <summary>
             /// This is the button-caption entry for id 6134, marked with third argument 1.
             /// </summary>
