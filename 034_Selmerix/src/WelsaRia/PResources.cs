@@ -218,8 +218,9 @@ namespace WelsaRia
                 {
                     // Create new private appdomain
                     System.Security.Policy.Evidence evidence = AppDomain.CurrentDomain.Evidence;
-                    // The private domain gets the same evidence as the current one.
-                    m_appDomain = AppDomain.CreateDomain("MyDomain", evidence);
+                    // The private domain gets the same evidence and set-up (application base) as the
+                    // current one, so it loads this assembly from the same folder.
+                    m_appDomain = AppDomain.CreateDomain("MyDomain", evidence, AppDomain.CurrentDomain.SetupInformation);
 
                     // Read resourceset via CrossDomainResourceSetAccessor
                     GetStringResourceSet(culture);

@@ -6,10 +6,10 @@ namespace WelsaRia {
   /// </summary>
   public static class PathValidator {
     /// <summary>
-    /// The backslash and ':' are not listed here, because separators and drive colons are checked
-    /// separately below.
+    /// The backslash, '/' (the separator under Mono) and ':' are not listed here, because
+    /// separators and drive colons are checked separately below.
     /// </summary>
-    private const string invalidChars = "/|\"<>?*";
+    private const string invalidChars = "|\"<>?*";
 
 		/// <summary>
 		/// Checks valid characters possible in a path.  This largely mirrors the normal characters
@@ -40,7 +40,7 @@ namespace WelsaRia {
 					return false;
 
 				// the path has to contain something other than ':', '\\', '.' and spaces
-				bool bIsSep = '\\' == chr || '.' == chr || ':' == chr;
+				bool bIsSep = '\\' == chr || '/' == chr || '.' == chr || ':' == chr;
 				if (!bIsSep && ' ' != chr)
 					bOnlyHadDots = false;
 				if (' ' == chr && bPrevWasSep)
@@ -77,7 +77,7 @@ namespace WelsaRia {
 			// This cannot fail on an empty string, because isValidWin32Path has already rejected
 			// null and "".
 			int n = fname.Length - 1;
-			if ('\\' == fname[n])
+			if ('\\' == fname[n] || '/' == fname[n])
 				return false;
 			if (':' == fname[n])
 				return false;

@@ -55,6 +55,7 @@ namespace Selmerix.Localization
         }
 
         private static CachedCulture[] s_found;
+        private static string s_foundIn;
 
         /// <summary>
         /// US English and each culture folder beside the resource assembly that holds its
@@ -64,22 +65,24 @@ namespace Selmerix.Localization
         public static CachedCulture[] find(global::Logging.Log log, out bool error)
         {
             error = false;
-            if (s_found != null) return s_found;
+            string path = WelsaRia.PResources.Accessor.ResourceAssemblyPath ?? "IntellispecResources.exe";
+            string dir = Path.GetDirectoryName(Path.GetFullPath(path));
+            // The same instances each time, so a culture found twice compares equal.
+            if (s_found != null && s_foundIn == dir) return s_found;
 
             var found = new List<CachedCulture>();
             found.Add(new CachedCulture("en-US"));
             try
             {
-                string path = WelsaRia.PResources.Accessor.ResourceAssemblyPath ?? "IntellispecResources.exe";
-                string dir = Path.GetDirectoryName(Path.GetFullPath(path));
                 string satellite = Path.GetFileNameWithoutExtension(path) + ".resources.dll";
                 foreach (string sub in Directory.GetDirectories(dir))
                 {
                     if (!File.Exists(Path.Combine(sub, satellite))) continue;
-                    string name = Path.GetFileName(sub);
                     try
                     {
-                        if (name != "en-US") found.Add(new CachedCulture(name));
+                        // A language folder ("de") stands for its specific culture (de-DE).
+                        string name = CultureInfo.CreateSpecificCulture(Path.GetFileName(sub)).Name;
+                        if (!found.Exists(c => c.Info.Name == name)) found.Add(new CachedCulture(name));
                     }
                     catch (CultureNotFoundException)
                     {
@@ -92,6 +95,7 @@ namespace Selmerix.Localization
                 error = true;
             }
             s_found = found.ToArray();
+            s_foundIn = dir;
             return s_found;
         }
     }

@@ -1,0 +1,111 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Reflection.Emit;
+using System.Resources;
+using Logging;
+using Selmerix.Localization;
+using Xunit;
+
+namespace Intellispec.Tests
+{
+    // The texts come from IntellispecResources.exe beside the program (Strings.resources, the default
+    // culture's table 044_SelmerixLocalization/res/Strings.restext) and from its culture folders
+    // (de\IntellispecResources.resources.dll). The tests build both in a folder of their own.
+    public class LocalizationTests
+    {
+        static readonly string Table = Path.GetFullPath(Path.Combine(Run.Bin, "..", "..", "044_SelmerixLocalization", "res", "Strings.restext"));
+
+        static Dictionary<string, string> ReadTable(string file)
+        {
+            return File.ReadAllLines(file).Where(l => l.Length > 0 && l[0] != ';')
+                .ToDictionary(l => l.Substring(0, l.IndexOf('=')), l => l.Substring(l.IndexOf('=') + 1).Replace("\\n", "\n"));
+        }
+
+        static void WriteResourceAssembly(string folder, string culture, Dictionary<string, string> texts)
+        {
+            var name = new AssemblyName(culture == null ? "IntellispecResources" : "IntellispecResources.resources");
+            if (culture != null) name.CultureInfo = new CultureInfo(culture);
+            string dir = culture == null ? folder : Path.Combine(folder, culture);
+            string file = culture == null ? "IntellispecResources.exe" : "IntellispecResources.resources.dll";
+            Directory.CreateDirectory(dir);
+            var assembly = AppDomain.CurrentDomain.DefineDynamicAssembly(name, AssemblyBuilderAccess.Save, dir);
+            var module = assembly.DefineDynamicModule(file, file);
+            var writer = module.DefineResource(culture == null ? "Strings.resources" : "Strings." + culture + ".resources", "", ResourceAttributes.Public);
+            foreach (var pair in texts) writer.AddResource(pair.Key, pair.Value);
+            assembly.Save(file);
+        }
+
+        static string s_texts;
+
+        // Runs body in the folder that holds the resource assemblies, with the tables read from there.
+        static void WithTexts(Action body)
+        {
+            if (s_texts == null)
+            {
+                s_texts = Run.TempFolder();
+                WriteResourceAssembly(s_texts, null, ReadTable(Table));
+                WriteResourceAssembly(s_texts, "de", new Dictionary<string, string> { { Str.Alarm_level_R0_percent_.Dflt.IDName, "Alarmstufe {0} %" } });
+            }
+            string cwd = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(s_texts);
+            try
+            {
+                StrID.Initialize();
+                ResStr.Recreate(s_texts);
+                body();
+            }
+            finally
+            {
+                ResStr.TheInstance.SetLanguage(CultureInfo.GetCultureInfo("en-US"));
+                Directory.SetCurrentDirectory(cwd);
+            }
+        }
+
+        [Fact]
+        public void TextIsLookedUpByIdAndFormattedWithItsArgumentsInTheChosenCulture()
+        {
+            WithTexts(() =>
+            {
+                Assert.Equal("Alarm level 12.5 %", Msg.F(Str.Alarm_level_R0_percent_.Dflt, 12.5).ToTranslatedString());
+                Assert.Equal("Setting default printer to Lab failed.",
+                    Msg.S(Str.Setting_default_printer_to_R0_failed_.Dflt, (Name)"Lab").ToTranslatedString());
+
+                Assert.True(ResStr.TheInstance.SetLanguage(CultureInfo.GetCultureInfo("de-DE")));
+                Assert.Equal("Alarmstufe 12,5 %", Msg.F(Str.Alarm_level_R0_percent_.Dflt, 12.5).ToTranslatedString());
+                // A text the culture lacks falls back to the default culture's.
+                Assert.Equal("Setting default printer to Lab failed.",
+                    Msg.S(Str.Setting_default_printer_to_R0_failed_.Dflt, (Name)"Lab").ToTranslatedString());
+                // The log keeps English whatever the language.
+                Assert.Equal("Alarm level 12.5 %", Msg.F(Str.Alarm_level_R0_percent_.Dflt, 12.5).ToEnglishString());
+            });
+        }
+
+        [Fact]
+        public void LogLinesAreWrittenToTheLogFileAndReadBack()
+        {
+            WithTexts(() =>
+            {
+                string folder = Run.TempFolder();
+                var log = new Log("Test", new Log.LogFileName(Path.Combine(folder, "ISpecV.log"), 1));
+                Log.writeWarning(log, Msg.F(Str.Alarm_level_R0_percent_.Dflt, 12.5));
+                Log.writeIntErr(log, Msg.L("@Camera {0} lost {1} frames", 2, 17));
+                log.Dispose();
+
+                var lines = Directory.GetFiles(folder).SelectMany(File.ReadAllLines).Where(l => l.Contains("[Test,")).ToList();
+                Assert.Equal(2, lines.Count);
+                var read = lines.Select(l =>
+                {
+                    string err;
+                    Msg msg = Msg.fromXmlString(l.Substring(l.IndexOf("] ", l.IndexOf("[Test,")) + 2), out err);
+                    Assert.Null(err);
+                    return Log.parseLogType(l[0]) + ": " + msg.ToEnglishString();
+                }).ToList();
+                Assert.Equal(new[] { "Warning: Alarm level 12.5 %", "InternalError: Camera 2 lost 17 frames" }, read);
+            });
+        }
+    }
+}
