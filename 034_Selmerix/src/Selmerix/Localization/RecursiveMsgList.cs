@@ -19,6 +19,8 @@ namespace Selmerix.Localization
 
         public int Count { get { return m_items.Count; } }
 
+        protected List<IMsg> Items { get { return m_items; } }
+
         /// <summary>
         /// Each line (up to a NewLine) becomes one row of the table; an empty line becomes a
         /// paragraph skip. Nested lists continue the current line.
