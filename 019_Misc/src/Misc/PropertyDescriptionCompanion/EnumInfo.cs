@@ -6,7 +6,7 @@ using Misc.Collections;
 using Misc.Enumerations;
 using Selmerix.Localization;
 using Misc.Intellispec;
-using Environment.SeriesV.Localization;
+using static Environment.SeriesV.Localization;
 
 namespace Misc.PropertyDescriptionCompanion
 {
