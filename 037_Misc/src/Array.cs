@@ -4,18 +4,11 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Reflection;
 using Misc.Text;
-using Misc.Text.XmlUtils;
 using Misc.Diagnostics;
-using Selmerix.Localization.Msg;
-using Misc.Text.Messages;
-using Misc.DataStructures;
-using Misc.ErrorResultDataTypes;
+using static Selmerix.Localization.Msg;
 using System.Numerics;
 using Misc.Exceptions;
 using Misc.Copying;
-using Misc.Exceptions.PostconditionCheck;
-using Misc.Collections.ComparerTools.Items;
-using Misc.Collections.ComparerTools.Array;
 using Misc.Arrays;
 
 namespace Misc

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using Misc.Strings;
 using Misc.Text;
 using Misc.Copying;
 using System.Collections;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Misc.Utility;
 
 namespace Misc.Collections
 {

@@ -1,6 +1,6 @@
 using Misc.Exceptions;
 
-using Selmerix.Localization.Msg;
+using static Selmerix.Localization.Msg;
 
 namespace Misc.Copying
 {

@@ -1,10 +1,8 @@
 using System;
 using Misc.TypeManipulation;
 using Misc.UtilityClasses;
-using Misc.Strings;
 using Selmerix.Localization;
 using Misc.Intellispec;
-using Misc.Serialization2;
 using Misc.Text;
 
 namespace Misc.Diagnostics

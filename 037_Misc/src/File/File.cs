@@ -6,7 +6,7 @@ using IO_f= System.IO.File;
 using Selmerix.Localization;
 using Misc.Exceptions;
 using Misc.Text;
-using Misc.Text.Message;
+using static Misc.Text.Message;
 using Str_ = Selmerix.Localization.Str;
 namespace Misc.File {
 public static class Path {

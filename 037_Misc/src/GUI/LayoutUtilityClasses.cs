@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using Misc.Graphics;
 using Misc.Delegates;
 
 namespace Misc.GUI {

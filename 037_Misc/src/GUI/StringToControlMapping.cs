@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using Selmerix.Localization;
 using Misc.Collections;
 using Misc.Diagnostics;
-using Misc.AppSettings;
 
 namespace Misc.GUI
 {

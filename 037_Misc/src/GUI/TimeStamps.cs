@@ -2,9 +2,10 @@ using System;
 using System.Linq;
 
 using Misc.Timing;
-using Misc.Jalronex;
+using Misc.Intellispec;
 
 using Environment;
+using Misc.Intellispec;
 
 
 namespace Misc.GUI

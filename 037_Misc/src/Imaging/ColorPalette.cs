@@ -2,9 +2,6 @@ using System;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 
-using Misc.Files;
-using Misc.Logging;
-using Misc.SpecializedTypes;
 
 using U8  = System.Byte;
 using U32 = System.UInt32;

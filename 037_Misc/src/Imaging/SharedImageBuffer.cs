@@ -1,6 +1,6 @@
 using System;
 
-using Misc.Jalronex;
+using Misc.Intellispec;
 
 using I32 = System.Int32;
 

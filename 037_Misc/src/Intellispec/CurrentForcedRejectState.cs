@@ -1,5 +1,6 @@
 using System;
 using Misc.EventHandling;
+using Misc.Intellispec;
 
 namespace Misc.Intellispec
 {

@@ -2,6 +2,7 @@ using System;
 using Selmerix.Localization;
 using System.Collections.Generic;
 using System.Globalization;
+using Misc.Intellispec;
 
 namespace Misc.Intellispec
 {

@@ -1,9 +1,7 @@
 using System;
-using Misc.MessageStrings;
 using Misc.Enumerations;
-using IntelliView.Data;
-using IntelliView.Localization;
 using Selmerix.Localization;
+using Misc.Intellispec;
 
 namespace Misc.Intellispec
 {

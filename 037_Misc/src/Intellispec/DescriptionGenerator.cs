@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Misc.Exceptions;
 using Selmerix.Localization;
+using Misc.Intellispec;
 
 namespace Misc.Intellispec {
 	/// <summary>

@@ -1,3 +1,4 @@
+using Misc.Intellispec;
 namespace Misc.Intellispec
 {
     public static class DisplayImageTransformUtils

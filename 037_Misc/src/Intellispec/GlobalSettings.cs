@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Misc.EventHandling;
-using Misc.Jalronex;
+using Misc.Intellispec;
 
 namespace Misc.Intellispec
 {
@@ -65,22 +65,5 @@ namespace Misc.Intellispec
         {
             s_isOnLineListeners.Add(listener);
         }
-    }
-
-    /// <summary>
-    /// How an image that is not valid is shown: its background color, and whether the background
-    /// and the text are drawn (from the system configuration).
-    /// </summary>
-    public class InvalidImageDisplaySettings
-    {
-        public InvalidImageDisplaySettings(bool isBackgroundDisplayed, bool isTextDisplayed, Color backgroundColor)
-        {
-            IsBackgroundDisplayed = isBackgroundDisplayed;
-            IsTextDisplayed = isTextDisplayed;
-            BackgroundColor = backgroundColor;
-        }
-        public bool IsBackgroundDisplayed { get; private set; }
-        public bool IsTextDisplayed { get; private set; }
-        public Color BackgroundColor { get; private set; }
     }
 }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Text;
-using Misc.Jalronex;
+using Misc.Intellispec;
 
 namespace Misc.Intellispec
 {

@@ -1,6 +1,7 @@
 using System;
 using Misc.Timing;
 using Selmerix.Localization;
+using Misc.Intellispec;
 
 namespace Misc.Intellispec {
 	/// <summary>

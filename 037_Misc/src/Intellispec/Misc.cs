@@ -5,7 +5,7 @@ namespace Misc.Intellispec
 	using System.Drawing;
 	using System.Reflection;
 
-	using Misc.Version;
+	using Version = Misc.Version.Version;
 
 	/// <summary>
 	/// Static class that determines the Intellispec series version properties

@@ -1,7 +1,6 @@
 using System;
 using System.Text.RegularExpressions;
 
-using Misc.Gui.Utils;
 
 namespace Misc.Intellispec
 {

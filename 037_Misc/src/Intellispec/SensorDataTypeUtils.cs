@@ -1,6 +1,5 @@
 using Selmerix.Localization;
 using Misc.Enumerations;
-using Misc.Errors;
 
 namespace Misc.Intellispec
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Misc.Enumerations;
 using Selmerix.Localization;
+using Misc.Intellispec;
 
 namespace Misc.Intellispec
 {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Misc.Intellispec;
 
 namespace Misc.Intellispec {
 	/// <summary>

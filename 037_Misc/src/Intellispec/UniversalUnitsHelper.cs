@@ -1,4 +1,5 @@
 using Selmerix.Localization;
+using Misc.Intellispec;
 
 namespace Misc.Intellispec {
   /// <summary>

@@ -1,7 +1,6 @@
-using Misc.Logging;
 
 
-namespace Misc.Jalronex
+namespace Misc.Intellispec
 {
     /// <summary>
     /// Lane is the zero member, so it is the default value.

@@ -1,4 +1,4 @@
-namespace Misc.Jalronex
+namespace Misc.Intellispec
 {
     /// <summary>
     /// _undefined is zero, so an unset value reads as undefined rather than Disabled.

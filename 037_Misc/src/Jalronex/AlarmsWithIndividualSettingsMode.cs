@@ -1,6 +1,6 @@
 using System.Runtime.Serialization.Formatters.Binary;
 
-namespace Misc.Jalronex
+namespace Misc.Intellispec
 {
 	/// <summary>
 	/// Separate is zero and so the default value of an unset field.

@@ -1,6 +1,6 @@
 using I32 = System.Int32;
 
-namespace Misc.Jalronex
+namespace Misc.Intellispec
 {
 	public unsafe struct AlternatePartProcessingField
 	{

@@ -1,6 +1,5 @@
-using Misc.Jalronex.InspectionData.DefectDescriptions;
 
-namespace Misc.Jalronex
+namespace Misc.Intellispec
 {
     public enum AvailableDescriptions
     {

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 using U32 = System.UInt32;
 using I32 = System.Int32;
 
-namespace Misc.Jalronex
+namespace Misc.Intellispec
 {
 	/// <summary>
 	/// Sequential layout with Pack 8 fixes field order and offsets; keep both.

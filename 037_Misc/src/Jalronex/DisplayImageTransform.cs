@@ -1,10 +1,7 @@
 using System;
 
-using Misc.Jalronex;
+using Misc.Intellispec;
 using Misc.Imaging;
-using Misc.Files;
-using Misc.Logging;
-using Misc.SpecializedTypes;
 
 using U8  = System.Byte;
 using U16 = System.UInt16;
@@ -12,7 +9,7 @@ using U32 = System.UInt32;
 using I32 = System.Int32;
 using I64 = System.Int64;
 
-namespace Misc.Jalronex
+namespace Misc.Intellispec
 {
     public enum DisplayImageTransform { Unity = 0,
                                         /// <summary>

@@ -1,9 +1,6 @@
 using Misc.Timing;
-using Misc.Files;
-using Misc.Logging;
-using Misc.Ftp;
 
-namespace Misc.Jalronex
+namespace Misc.Intellispec
 {
 	/// <summary>
 	/// Not is zero, so the default value is Not.

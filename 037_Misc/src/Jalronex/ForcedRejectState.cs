@@ -1,4 +1,4 @@
-namespace Misc.Jalronex
+namespace Misc.Intellispec
 {
     /// <summary>
     /// Active is zero, so a default-initialised value reads Active, not NotActive.

@@ -2,7 +2,7 @@ using System;
 
 using I32 = System.Int32;
 
-namespace Misc.Jalronex
+namespace Misc.Intellispec
 {
 	public struct FreezeOnDefectField
 	{

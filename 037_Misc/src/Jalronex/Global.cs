@@ -1,4 +1,4 @@
-namespace Misc.Jalronex
+namespace Misc.Intellispec
 {
     ///================================================================================
     public enum OnlineState

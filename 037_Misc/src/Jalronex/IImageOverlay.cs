@@ -1,6 +1,6 @@
 using System;
 
-namespace Misc.Jalronex
+namespace Misc.Intellispec
 {
 	public interface IImageOverlay
 	{

@@ -1,9 +1,7 @@
-using Misc.Jalronex.InspectionData.MetricEnhanced;
 using Misc.Timing;
-using Misc.Jalronex.InspectionPoints;
 using Misc.Imaging;
 
-namespace Misc.Jalronex
+namespace Misc.Intellispec
 {
 	public interface ILaneGUI
 	{

@@ -1,4 +1,5 @@
-namespace Misc.Jalronex
+using Misc.Intellispec;
+namespace Misc.Intellispec
 {
 	public interface INameProvider
 	{

@@ -1,13 +1,12 @@
 #region Using directives
 
-using Misc.Interfaces;
 using Misc.Attributes;
 using System;
 using Misc;
 
 #endregion
 
-namespace Misc.Jalronex
+namespace Misc.Intellispec
 {
     #region CLASS InspectionCategoryAttribute
 

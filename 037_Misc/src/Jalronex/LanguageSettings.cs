@@ -1,7 +1,7 @@
 using System;
 using System.Globalization;
 
-namespace Misc.Jalronex
+namespace Misc.Intellispec
 {
     /// <summary>
     /// Culture settings.

@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
-namespace Misc.Jalronex
+namespace Misc.Intellispec
 {
     /// <summary>
     /// Indices of special machine parts filling roles like cavity, spindle, filler, and capper.
@@ -19,7 +19,7 @@ namespace Misc.Jalronex
             get
             {
                 StandardMPIndices ret = new StandardMPIndices();
-                ret.SizeOf = Marshal.SizeOf(typeof(Misc.Jalronex.StandardMPIndices));
+                ret.SizeOf = Marshal.SizeOf(typeof(Misc.Intellispec.StandardMPIndices));
                 ret.CavityIndex = DEFAULT_CAVITY_INDEX;
                 ret.SpindleIndex = DEFAULT_SPINDLE_INDEX;
                 ret.InfeedIndex = DEFAULT_INFEED_INDEX;

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Misc.Rth;
 
 namespace Misc.Math
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Misc.Parsing.Expressions;
 
 namespace Misc.Parsing {
    public class ParseException : Exception {

@@ -11,7 +11,7 @@ using System.Text;
 
 using Misc.Diagnostics;
 using Misc.Exceptions;
-using Misc.Text.Message;
+using static Misc.Text.Message;
 using Misc.Text;
 using logging = Logging;
 using Selmerix.Localization;

@@ -1,7 +1,6 @@
 using System;
 using Misc.Diagnostics;
 using System.Reflection;
-using Misc.Common;
 
 namespace Misc.Reflection
 {

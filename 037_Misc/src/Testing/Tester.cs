@@ -6,8 +6,7 @@ using Misc.Exceptions;
 using Misc.Reflection;
 
 using Selmerix.Localization;
-using Selmerix.Localization.Localized;
-using Selmerix.Localization.WinForms;
+using static Selmerix.Localization.Localized;
 
 using Msg = Selmerix.Localization.Msg;
 

@@ -2,13 +2,9 @@ using System;
 using System.Drawing;
 using System.Text;
 using Misc.Collections;
-using Misc.Input;
 using Misc.Math;
-using Misc.Reflection.Attributes;
-using Misc.Script;
-using Misc.Strings;
 using Misc.Text;
-using Misc.Text.Parsing;
+using static Misc.Text.Parsing;
 using Misc.TypeManipulation;
 using Selmerix.Localization;
 

@@ -4,14 +4,12 @@ using System.Windows.Forms;
 
 using Misc.Exceptions;
 using Misc.Text;
-using Misc.Text.Logging;
 
 using Selmerix.Localization;
 using MsgList = Selmerix.Localization.Msg.MsgList;
 using LogEntry = Misc.Text.Logging.Log.LogEntry;
 using LogType = Misc.Text.Logging.Log.LogType;
 
-using Laserfiche.Util;
 
 namespace Misc.Text
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Reflection;
 
-using Misc.UserInteraction;
 
 namespace Misc.Text {
 	/// <summary>

@@ -41,9 +41,9 @@ namespace Misc.Threads {
                         } catch(ThreadInterruptedException) {
                             //Do not log.
                         } catch(ThreadAbortException) {
-                            Misc.Jalronex.DebugOut.TraceLine("WaitAllHandledThread (delegate) ABORTED!");
+                            Misc.Intellispec.DebugOut.TraceLine("WaitAllHandledThread (delegate) ABORTED!");
                         } catch(Exception ex) {
-                            Misc.Jalronex.DebugOut.TraceLine("WaitAllHandledThread (delegate) ERROR: " + ex.Message);                            
+                            Misc.Intellispec.DebugOut.TraceLine("WaitAllHandledThread (delegate) ERROR: " + ex.Message);                            
                             if(Misc.Exceptions.DefaultExceptionHandler.Handle(ex)) {
                                 throw;
                             }
@@ -102,9 +102,9 @@ namespace Misc.Threads {
                         } catch(ThreadInterruptedException) {
                             //Do not log.
                         } catch(ThreadAbortException) {
-                            Misc.Jalronex.DebugOut.TraceLine("WaitAnyHandledThread (delegate) ABORTED!");
+                            Misc.Intellispec.DebugOut.TraceLine("WaitAnyHandledThread (delegate) ABORTED!");
                         } catch(Exception ex) {
-                            Misc.Jalronex.DebugOut.TraceLine("WaitAnyHandledThread (delegate) ERROR: " + ex.Message);                            
+                            Misc.Intellispec.DebugOut.TraceLine("WaitAnyHandledThread (delegate) ERROR: " + ex.Message);                            
                             if(Misc.Exceptions.DefaultExceptionHandler.Handle(ex)) {
                                 throw;
                             }

@@ -7,7 +7,6 @@ using Microsoft.Win32;
 
 using Misc.Diagnostics;
 using Misc.Exceptions;
-using Misc.Forms;
 using Misc.Intellispec;
 
 using Selmerix.Localization;

@@ -2,7 +2,6 @@ using System;
 using Misc;
 using System.Collections.Generic;
 using Misc.Exceptions;
-using Misc.Text.Formatters;
 using Misc.Arrays;
 using Misc.Copying;
 

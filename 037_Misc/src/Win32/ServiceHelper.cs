@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.ServiceProcess;
-using Misc.Rth;
 using Misc.Math;
 using Microsoft.Win32;
 

@@ -1,5 +1,6 @@
 using System;
-using Misc.Jalronex;
+using Misc.Intellispec;
+using Misc.Intellispec;
 
 namespace Misc.Win32
 {

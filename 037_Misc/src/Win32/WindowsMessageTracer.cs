@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using Misc.Jalronex;
+using Misc.Intellispec;
 
 namespace Misc.Win32
 {

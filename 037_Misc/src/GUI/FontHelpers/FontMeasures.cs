@@ -1,5 +1,4 @@
 using Misc.Imaging;
-using Misc.GUI.Drawing;
 using System.Windows.Forms;
 
 namespace Misc.GUI.FontHelpers

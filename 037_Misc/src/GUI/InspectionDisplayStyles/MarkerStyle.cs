@@ -1,12 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-using Misc.GUI.Drawing;
-using Misc.GUI.InspectionDisplayEvents;
-using Misc.Jalronex;
-using Misc.Jalronex.InspectionData.DefectDescriptions;
-using Misc.Jalronex.InspectionData.MetricEnhanced;
-using Misc.Jalronex.InspectionPoints;
+using Misc.Intellispec;
 
 using U8  = System.Byte;
 using U16 = System.UInt16;

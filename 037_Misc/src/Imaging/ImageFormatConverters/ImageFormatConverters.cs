@@ -111,8 +111,8 @@ namespace Misc.Imaging.ImageFormatConverters
         }
 
         public static void Convert(
-            Misc.Jalronex.SensorDataType srcDataType,
-            Misc.Jalronex.PixelEncodingTypes srcEncodingType,
+            Misc.Intellispec.SensorDataType srcDataType,
+            Misc.Intellispec.PixelEncodingTypes srcEncodingType,
             Bitmap bmpSrc, Bitmap bmpTarget)
         {
             // Scan0 is valid only while the bits are locked, so the conversion must finish before
@@ -126,8 +126,8 @@ namespace Misc.Imaging.ImageFormatConverters
 
 
         public static unsafe void Convert(
-            Misc.Jalronex.SensorDataType srcDataType,
-            Misc.Jalronex.PixelEncodingTypes pixelEncodingType,
+            Misc.Intellispec.SensorDataType srcDataType,
+            Misc.Intellispec.PixelEncodingTypes pixelEncodingType,
             IntPtr pSrcImageData, 
             Bitmap bmpTarget)
         {
@@ -143,12 +143,12 @@ namespace Misc.Imaging.ImageFormatConverters
 
             switch (srcDataType)
             {
-                case Misc.Jalronex.SensorDataType.eGrayscale:
+                case Misc.Intellispec.SensorDataType.eGrayscale:
                     {
                         GrayscaleConverter.Convert8bitGrayscaleTo32bpp(pSrcImageData, bmpTarget);
                         break;
                     }
-                case Misc.Jalronex.SensorDataType.eColorBayer:
+                case Misc.Intellispec.SensorDataType.eColorBayer:
                     {
                         BitmapData bmdTarget = bmpTarget.LockBits(
                             new Rectangle(0, 0, bmpTarget.Width, bmpTarget.Height),
@@ -159,7 +159,7 @@ namespace Misc.Imaging.ImageFormatConverters
                         BayerConverter.ConvertLargeBayer32(
                             (byte*)(pSrcImageData.ToPointer()),
                             (uint*)bmdTarget.Scan0,
-                            bmpTarget.Width, bmpTarget.Height, pixelEncodingType == Misc.Jalronex.PixelEncodingTypes.BGGR);
+                            bmpTarget.Width, bmpTarget.Height, pixelEncodingType == Misc.Intellispec.PixelEncodingTypes.BGGR);
 
                         // Forces opaque alpha over whatever the Bayer step left in each top byte.
                         MergeAlphaField(bmdTarget, 255);

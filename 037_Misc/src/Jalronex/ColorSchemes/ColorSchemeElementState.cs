@@ -1,4 +1,4 @@
-namespace Misc.Jalronex.ColorSchemes
+namespace Misc.Intellispec.ColorSchemes
 {
     ///================================================================================
     public enum ColorSchemeElementState

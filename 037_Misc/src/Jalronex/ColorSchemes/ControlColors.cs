@@ -2,7 +2,7 @@
  * The value returned will be null if no value is defined by the scheme for the associative element.
  * */
 
-namespace Misc.Jalronex.ColorSchemes
+namespace Misc.Intellispec.ColorSchemes
 {
 	/// <summary>
 	/// Gives the color each scheme sets for one element; null means the scheme defines no value,

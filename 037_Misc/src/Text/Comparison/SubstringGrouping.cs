@@ -302,7 +302,7 @@ namespace Misc.Text.Comparison
         public DigitGroupedStringComparer(CultureInfo language)
         {
             // A null language falls back to the application's current culture setting.
-            m_cultureInfo = language ?? Misc.Jalronex.CurrentLanguageSettings._LanguageSettings._Culture;
+            m_cultureInfo = language ?? Misc.Intellispec.CurrentLanguageSettings._LanguageSettings._Culture;
             m_numberInfo = m_cultureInfo.NumberFormat;
         }
 
