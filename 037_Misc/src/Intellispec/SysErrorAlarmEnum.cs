@@ -36,8 +36,8 @@ namespace Misc.Intellispec {
 			return ( checkAlarm & alarms ) == checkAlarm;
 		}
 		public static AlarmSourceTypes ConvertFrom( AlarmSourceType alarm ) {
-			// Sets bit (Int32)alarm - 1. For example, alarm 3 gives mask 4.
-			return (AlarmSourceTypes)( 1 << ( (Int32)alarm - 1 ) );
+			// Sets bit (Int32)alarm, the bit HasAlarm tests. For example, alarm 3 gives mask 8.
+			return (AlarmSourceTypes)( 1 << (Int32)alarm );
 		}
 		/// <summary>
 		/// Lists every enum value that HasAlarm reports as set in the mask, in Enum.GetValues

@@ -1,0 +1,169 @@
+using System;
+
+namespace Misc.Intellispec
+{
+    /// <summary>
+    /// The kinds of sensor of a lane (SensorTypeUtils classifies them).
+    /// </summary>
+    public enum SensorTypes
+    {
+        Unspecified = 0,
+        [IsProperSensor, SensorTypeInfo(SensorTypeNode.Camera)]
+        SIM,
+        [IsProperSensor, SensorTypeInfo(SensorTypeNode.Scalar)]
+        FHCPHF,
+        [IsProperSensor, SensorTypeInfo(SensorTypeNode.Camera)]
+        FHXRay,
+        [IsProperSensor, SensorTypeInfo(SensorTypeNode.Camera)]
+        GrayscaleCamera,
+        [IsProperSensor, SensorTypeInfo(SensorTypeNode.Camera)]
+        ColorCamera,
+        [IsProperSensor, SensorTypeInfo(SensorTypeNode.Scalar)]
+        MassSensor,
+        [IsProperSensor, SensorTypeInfo(SensorTypeNode.Scalar)]
+        GateLeakDetector,
+    }
+
+    /// <summary>A set of sensor kinds (SensorTypeUtils.ConvertToSet).</summary>
+    [Flags]
+    public enum SensorTypeSet
+    {
+        None = 0,
+        SIM = 1 << 0,
+        FHCPHF = 1 << 1,
+        FHXRay = 1 << 2,
+        GrayscaleCamera = 1 << 3,
+        ColorCamera = 1 << 4,
+        MassSensor = 1 << 5,
+        GateLeakDetector = 1 << 6,
+    }
+
+    /// <summary>The applications an inspection system serves (ApplicationTypeUtils).</summary>
+    public enum ApplicationType
+    {
+        eNotSpecified = 0,
+    }
+
+    /// <summary>The kinds of image a camera delivers (CameraImageTypeUtils).</summary>
+    public enum CameraImageType
+    {
+        ImageType_Unspecified = 0,
+        Undefined = ImageType_Unspecified,
+        [IsProperImageType]
+        BayerPattern,
+    }
+
+    /// <summary>The kinds of data a sensor delivers.</summary>
+    public enum SensorDataType
+    {
+        eSDNoData = 0,
+        eGrayscale,
+        eColorBayer,
+        RGB,
+        Line16K_RGB,
+        eSDMass,
+        eSDTallelix,
+    }
+
+    /// <summary>The machine parts that have a standard role (StandardMPIndices).</summary>
+    public enum StandardMachinePart
+    {
+        Cavity = 0,
+        Spindle,
+        Infeed,
+        Outfeed,
+        Filler,
+        Capper,
+    }
+
+    /// <summary>The statistics data set a value belongs to (SPCDataSetHelper).</summary>
+    public enum SPCDataSet
+    {
+        undefined_ = 0,
+        Continuous,
+        LastN,
+        LastSetup,
+    }
+
+    /// <summary>A set of statistics data sets.</summary>
+    [Flags]
+    public enum SPCDataSets
+    {
+        None = 0,
+        Continuous = 1 << 0,
+        LastN = 1 << 1,
+    }
+
+    /// <summary>The kinds of node of the inspection tree.</summary>
+    public enum InspectionNodeType
+    {
+        Root = 0,
+        Group,
+        InspectionCategory,
+        Standard,
+        StandardWithPicture,
+        StandardWithPictureAndEnable,
+        Deprecated_StandardWithEnable,
+        Region,
+        Registration,
+        Measurement,
+        Logical,
+        Mass,
+        PlugInspection,
+        GeneralSPC,
+        Enhancements,
+        Enhancement_Standard,
+        TriggerSector,
+        AccumulatorSector,
+        Setup_CallMasterAlgorithm,
+        Setup_AlgorithmListController,
+    }
+
+    /// <summary>A set of alarm sources (AlarmSourceTypeHelpers: bit n for AlarmSourceType n).</summary>
+    [Flags]
+    public enum AlarmSourceTypes
+    {
+        None = 0,
+        Lane = 1 << (int)AlarmSourceType.Lane,
+        SourceAll = ~0,
+    }
+
+    /// <summary>The units of a value (UniversalUnitsHelper).</summary>
+    public enum Units
+    {
+        _undefined = 0,
+        Unity,
+        AngularDegrees,
+        DegreesCelsius,
+        DegreesFahrenheit,
+        ArbitraryUnits,
+        Inches,
+        Millimeters,
+        Meters,
+        Centimeters,
+        Feet,
+        MetersPerMinute,
+        MetersPerSecond,
+        FeetPerMinute,
+        Pixels,
+        Percent,
+        Months,
+        Weeks,
+        Days,
+        Hours,
+        Minutes,
+        Seconds,
+        Milliseconds,
+        Microseconds,
+        Hertz,
+        EncoderTicks,
+        Volts,
+        VoltsDC,
+        MilliAmperes,
+        Custom,
+        Grams,
+        CalUnits,
+        NT,
+        Megabytes,
+    }
+}
