@@ -88,7 +88,7 @@ namespace Misc.Comparing
 		/// <param name="arr0">The first array to compare.</param>
 		/// <param name="arr1">The second array to compare.</param>
 		/// <returns>True if the arrays are equal; false otherwise.</returns>
-		public static bool arraysEqual<itemT>(Array arr0, Array arr1) where itemT : IComparable<itemT>
+		public static bool arraysEqual<itemT>(System.Array arr0, System.Array arr1) where itemT : IComparable<itemT>
 		{
 			if (arr0 == null)
 				return (null == arr1);

@@ -3,6 +3,7 @@ using Misc.Reflection;
 using Misc.Text;
 using System;
 using System.Windows.Forms;
+using LineWriter = Misc.Delegates.LineWriter;
 
 
 namespace Misc.Diagnostics {

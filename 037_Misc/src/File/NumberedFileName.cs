@@ -353,7 +353,7 @@ namespace Misc.File
         /// </summary>
         private class SortInfo : IComparable<SortInfo>
         {
-            public FileInfo File;
+            public System.IO.FileInfo File;
             public long PatternValue;
 
 

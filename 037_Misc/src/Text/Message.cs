@@ -7,8 +7,8 @@ using Misc.Text;
 
 using Selmerix.Localization;
 using MsgList = Selmerix.Localization.Msg.MsgList;
-using LogEntry = Misc.Text.Logging.Log.LogEntry;
-using LogType = Misc.Text.Logging.Log.LogType;
+using LogEntry = global::Logging.Log.LogEntry;
+using LogType = global::Logging.Log.LogType;
 
 
 namespace Misc.Text
@@ -598,7 +598,7 @@ namespace Misc.Text
                 }
                 this.msgs = newList;
             }
-            public void writeToLog(Misc.Text.Logging.Log log)
+            public void writeToLog(global::Logging.Log log)
             {
                 if (this.Count > 0)
                 {
