@@ -300,7 +300,7 @@ namespace Misc.GUI
 			switch (placement._ComponentToPlace)
 			{
 				case DialogComponent.TopLeftCorner: xForm = xLoc; yForm = yLoc; break;
-				case DialogComponent.TopRightCorner: xForm = xLoc; yForm = yLoc - wForm; break;
+				case DialogComponent.TopRightCorner: xForm = xLoc - wForm; yForm = yLoc; break;
 				case DialogComponent.BottomRightCorner: xForm = xLoc - wForm; yForm = yLoc - hForm; break;
 				case DialogComponent.Center: xForm = xLoc - (wForm / 2); yForm = yLoc - (hForm / 2); break;
 				case DialogComponent.HorizontalCenter: xForm = xLoc - (wForm / 2); yForm = yLoc; break;

@@ -129,8 +129,8 @@ namespace Misc.Reflection {
 			var abst = Type.IsAbstract ? "abstract " : "";
 
 			// Omits the base clause when the base is object or the type is object itself.
-			var baseName = Type == typeof( object ) || Type.BaseType == typeof( object ) ? "" : " : " + Misc.Reflection.Name.get( Type.BaseType );
-			var typeName = Misc.Reflection.Name.get( Type );
+			var baseName = Type == typeof( object ) || Type.BaseType == typeof( object ) ? "" : " : " + Misc.Reflection.Reflection.Name.get( Type.BaseType );
+			var typeName = Misc.Reflection.Reflection.Name.get( Type );
 
 			// GetInterfaces also returns interfaces inherited from base types.
 			var interfaces = Type.GetInterfaces();
@@ -142,7 +142,7 @@ namespace Misc.Reflection {
 			string memberIndent = indent + new string( ' ', indentSize );
 			// Interfaces go one per line under the header, with a comma after all but the last.
 			for( var i = 0; i < interfaces.Length; i++ ) {
-				var tmp = Misc.Reflection.Name.get( interfaces[ i ] );
+				var tmp = Misc.Reflection.Reflection.Name.get( interfaces[ i ] );
 				if( i != interfaces.Length - 1 ) {
 					tmp += ",";
 				}
