@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using U8  = System.Byte;
 using U32 = System.UInt32;
 
-using ARGB = Misc.SpecializedTypes.PixelARGB;
 
 namespace Misc.Imaging
 {

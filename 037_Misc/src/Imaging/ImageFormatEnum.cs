@@ -1,4 +1,3 @@
-using ARGB = Misc.SpecializedTypes.PixelARGB;
 
 namespace Misc.Imaging
 {

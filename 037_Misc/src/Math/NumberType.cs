@@ -114,6 +114,11 @@ namespace Misc.Math
             return Convert.ChangeType(d, t);
         }
 
+        public static T convertTo<T>(object value)
+        {
+            return (T)convertTo(typeof(T), value);
+        }
+
         /// <summary>Self test: ranges and conversions.</summary>
         public static bool test(Msg.MsgList results)
         {

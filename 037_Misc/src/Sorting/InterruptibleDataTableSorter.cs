@@ -45,3 +45,30 @@ namespace Misc.Sorting
         }
     }
 }
+
+namespace Misc.Sorting
+{
+    /// <summary>
+    /// Sorts a table on one of its columns (the derived class's Sort); the sort may be cut short
+    /// by aborting its thread, which the progress then tells.
+    /// </summary>
+    public abstract class InterruptibleDataTableSorter<T1> where T1 : DataTable, new()
+    {
+        protected InterruptibleDataTableSorter(T1 inputTable, int ndxSortingColumn, bool ascending)
+        {
+            _InputTable = inputTable;
+            _NdxSortingColumn = ndxSortingColumn;
+            _Ascending = ascending;
+        }
+
+        protected T1 _InputTable { get; private set; }
+        protected int _NdxSortingColumn { get; private set; }
+        protected bool _Ascending { get; private set; }
+
+        /// <summary>The sorted table, once the sort succeeded.</summary>
+        public T1 _SortedTable { get; protected set; }
+        public ActionProgress _ActionProgress { get; protected set; }
+
+        protected abstract void Sort();
+    }
+}

@@ -9,7 +9,6 @@ using System.ServiceProcess;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using static MiscLib.Exceptions.StreamErrorSource;
 using Misc.Exceptions;
 
 namespace T4K
@@ -39,6 +38,11 @@ namespace T4K
         /// Every command header is 16 bytes, with the zero-sum checksum in byte 15.
         /// </summary>
         private const int COMMAND_SIZE = 16;
+        /// <summary>
+        /// Length in bytes of the controller's general text field (GeneralTextField holds it less
+        /// its 32-byte header, as Int32s).
+        /// </summary>
+        private const int EEP_TEXT_FIELD_LEN = 160;
 
         /// <summary>
         /// Stream-control codes written into the A word of each channel in DataWaveAlarmStreaming.

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using Misc.Exceptions;
+using Misc.GarbageCollection;
 
 namespace Misc.Tagging
 {

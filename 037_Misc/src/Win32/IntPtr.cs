@@ -87,3 +87,23 @@ namespace Misc.Win32
         WM_WINDOWPOSCHANGING = 0x0046
     }
 }
+
+namespace Misc.Win32
+{
+    /// <summary>The SWP_ flags of WINDOWPOS and SetWindowPos.</summary>
+    [Flags]
+    public enum WindwPosFlags : uint
+    {
+        SWP_NOSIZE = 0x0001,
+        SWP_NOMOVE = 0x0002,
+        SWP_NOZORDER = 0x0004,
+        SWP_NOREDRAW = 0x0008,
+        SWP_NOACTIVATE = 0x0010,
+        SWP_FRAMECHANGED = 0x0020,
+        SWP_SHOWWINDOW = 0x0040,
+        SWP_HIDEWINDOW = 0x0080,
+        SWP_NOCOPYBITS = 0x0100,
+        SWP_NOOWNERZORDER = 0x0200,
+        SWP_NOSENDCHANGING = 0x0400,
+    }
+}
