@@ -6,7 +6,7 @@ using System.Drawing.Imaging;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using Environment.SeriesV;
+using static Environment.SeriesV;
 using GUIElementsLib;
 using Misc.Exceptions;
 using Misc.GUI;
@@ -683,7 +683,7 @@ namespace OverviewControlsLib
             base.OnResize(e);
         }
 
-        [DllImport("msvcrt.dll", EntryPoint="_localtime64")]
+        [DllImport("msvcrt.dll", EntryPoint="localtime")]
         private static extern IntPtr _localtime64(IntPtr timer);
 
         /// <summary>

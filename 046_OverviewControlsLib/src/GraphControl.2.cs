@@ -3,15 +3,11 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
 
-using StrLib;
 using ImageLib;
-using ImageLib.Icons;
-using ImageLib.Forms;
 
 using IntellispecResources;
 using PopupDialogLib;
 using GUIElementsLib;
-using WindowsServices;
 using Misc;
 using PermissionsLib;
 using Selmerix.Localization;
@@ -21,7 +17,6 @@ using SolvoTro.GSNet.Charting;
 using SolvoTro.GSNet.Series;
 using SolvoTro.GSNet.SeriesData;
 using SolvoTro.GSNet.Text;
-using WindowsServices.Events;
 using WelsaRia;
 using InspectionManagerLib;
 using Misc.Drawing;

@@ -5,9 +5,6 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.Linq;
 using SolvoTro.GSNet.Charting;
-using Gui;
-using Log;
-using Miscellaneous;
 using Selmerix.Localization;
 
 namespace OverviewControlsLib

@@ -2,25 +2,18 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Collections.Generic;
-using IntellispecGUIElementsLib;
 using GUIElementsLib;
-using ColorLib;
-using StrLib;
-using Utility.FormattedLabel;
 using System.Diagnostics;
 
-using Selmerix.Utility;
 
 using System.Drawing.Drawing2D;
 
-using GSNet.Charting.RWWin;
 using SolvoTro.GSNet.Charting;
 using PopupDialogLib;
 using Selmerix.Localization;
 using ImageLib;
 
 using Misc.GUI;
-using Misc.DataStructures;
 using Misc.Text;
 using Misc.Exceptions;
 using Misc.Intellispec;

@@ -10,6 +10,7 @@ namespace OverviewControlsLib
 	{
 		#region Event related classes
 
+#if false	// Another version of ContextMenuEventArgs and ContextMenuChangedEventArgs; GraphControl.cs holds the fuller one that it raises.
 		public class ContextMenuEventArgs : EventArgs
 		{
 			public readonly ContextMenuStrip Menu;
@@ -34,6 +35,7 @@ namespace OverviewControlsLib
 			}
 		}
 
+#endif
 		public class BarClickEventArgs : EventArgs
 		{
 			public ChartBarTagBase _BarTag;

@@ -29,6 +29,7 @@ namespace OverviewControlsLib
 		
 		#endregion
 		
+#if false	// Another version of GraphDisplayed, GraphTypes and HorizontalAxisTypes; the code uses those in GraphControl.6.cs.
 		public enum GraphDisplayed
 		{
 			SystemOverview,
@@ -71,6 +72,7 @@ namespace OverviewControlsLib
 			Time
 		}
 		
+#endif
 		#region Controlled Field Values
 		
 		private int m_GraphDisplayCount = 8;

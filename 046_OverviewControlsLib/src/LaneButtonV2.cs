@@ -3,13 +3,11 @@ namespace OverviewControlsLib {
     using System.Windows.Forms;
     using System.ComponentModel;
     using Misc.GUI;
-    using Misc.GUI.Nifty;
     using System.Drawing;
     using ImageLib;
     using GUIElementsLib;
     using Misc.Exceptions;
     using IntellispecResources;
-    using IntellispecLogging;
 
     using System.Drawing.Drawing2D;
     using PopupDialogLib;

@@ -46,6 +46,12 @@ namespace OverviewControlsLib
         public static Bitmap ImageTab_MD2;
         public static Bitmap ImageTab_MD2_lit;
         public static Bitmap ImageTab_MD2_pressed;
+        public static Bitmap LaneButton_LG;
+        public static Bitmap LaneButton_LG_pressed;
+        public static Bitmap LaneButton_MD;
+        public static Bitmap LaneButton_MD_pressed;
+        public static Bitmap LaneButton_SM;
+        public static Bitmap LaneButton_SM_pressed;
         public static Bitmap Login;
         public static Bitmap Login_pressed;
         public static Bitmap LoginBottomItem;
@@ -186,6 +192,12 @@ namespace OverviewControlsLib
             ImageTab_MD2 = Resources.ImageTab_MD2;
             ImageTab_MD2_lit = Resources.ImageTab_MD2_lit;
             ImageTab_MD2_pressed = Resources.ImageTab_MD2_pressed;
+            LaneButton_LG = Resources.LaneButton_Large;
+            LaneButton_LG_pressed = Resources.laneButton_pressed_Large;
+            LaneButton_MD = Resources.LaneButton_Medium;
+            LaneButton_MD_pressed = Resources.laneButton_pressed_Medium;
+            LaneButton_SM = Resources.LaneButton_Small;
+            LaneButton_SM_pressed = Resources.laneButton_pressed_Small;
             Login = Resources.Login;
             Login_pressed = Resources.Login_pressed;
             LoginBottomItem = Resources.LoginBottomItem;

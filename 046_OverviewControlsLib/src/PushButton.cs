@@ -4,7 +4,6 @@ namespace OverviewControlsLib {
     using System.ComponentModel;
     using System.Windows.Forms;
     using Misc.GUI;
-    using Misc.GUI.Nifty;
     using Misc.Exceptions;
     using Timer = System.Windows.Forms.Timer;
     using ImageLib;

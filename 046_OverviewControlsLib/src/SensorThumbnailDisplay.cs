@@ -15,7 +15,6 @@ using Misc.Diagnostics;
 using Misc.Exceptions;
 using Misc.Timing;
 using Misc.Intellispec;
-using Selmerix.Msrs;
 
 namespace OverviewControlsLib
 {

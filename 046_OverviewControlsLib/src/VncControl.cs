@@ -7,6 +7,7 @@ using System.Windows.Forms;
 
 using GalreRo.RemoteCoreSDK;
 using GalreRo.RemoteCoreSDK.Viewer;
+using GalreRo.RemoteCoreSDK.Viewer.Implementation;
 using GalreRo.RemoteCoreSDK.Viewer.Input.Keyboard;
 
 using Misc.Intellispec;
