@@ -1,5 +1,6 @@
 using Misc.Math;
 using Misc.Intellispec;
+using Misc.Jalronex;
 using System.Drawing;
 
 namespace OverviewControlsLib

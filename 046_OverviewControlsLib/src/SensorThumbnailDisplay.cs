@@ -10,6 +10,7 @@ using LidorSystems.IntegralUI.Lists;
 using RemoteClassLib;
 using Misc.GUI;
 using Misc;
+using Enumerations = Misc.Enumerations;
 using Misc.Drawing;
 using Misc.Diagnostics;
 using Misc.Exceptions;
