@@ -10,7 +10,7 @@ namespace Intellispec.Tests
     // 640x480 whose root window shows the black and white weave (-retro). Needs the packages
     // xvfb and x11vnc.
     // The weave: pixel (x, y) is white where x % 4 == WeaveColumn[y % 4], else black.
-    public sealed class VncServer : IDisposable
+    public class VncServer : IDisposable
     {
         public const string Password = "secret12";
         public const int Width = 640, Height = 480;
@@ -19,14 +19,23 @@ namespace Intellispec.Tests
         public readonly string Display;
         private readonly Process _xvfb, _x11vnc;
 
-        public VncServer()
+        public VncServer() : this(0)
+        {
+        }
+
+        // port 0: any free port.
+        public VncServer(int port)
         {
             _xvfb = Start("Xvfb", "-displayfd 1 -retro -nolisten tcp -screen 0 " + Width + "x" + Height + "x24");
             Display = ":" + _xvfb.StandardOutput.ReadLine().Trim();
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            Port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
+            Port = port;
+            if (Port == 0)
+            {
+                var listener = new TcpListener(IPAddress.Loopback, 0);
+                listener.Start();
+                Port = ((IPEndPoint)listener.LocalEndpoint).Port;
+                listener.Stop();
+            }
             _x11vnc = Start("x11vnc", "-display " + Display + " -rfbport " + Port + " -localhost -passwd " + Password
                 + " -forever -shared -noxdamage -nocursor -quiet");
             for (int i = 0; i < 100; i++)
