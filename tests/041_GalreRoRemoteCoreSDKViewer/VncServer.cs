@@ -24,7 +24,7 @@ namespace Intellispec.Tests
         }
 
         // port 0: any free port.
-        public VncServer(int port)
+        protected VncServer(int port)
         {
             _xvfb = Start("Xvfb", "-displayfd 1 -retro -nolisten tcp -screen 0 " + Width + "x" + Height + "x24");
             Display = ":" + _xvfb.StandardOutput.ReadLine().Trim();
