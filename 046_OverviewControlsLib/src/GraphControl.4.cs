@@ -644,12 +644,12 @@ namespace OverviewControlsLib
                             int bar = GetSelectedBar(e);
                             // The double-click event fires only for bars that have a tag in
                             // _dictBarTags.
-                            if (_dictBarTags.ContainsKey(bar) && ae != null)
-                                ae.Invoke(this, new BarClickEventArgs(_dictBarTags[bar]));
+                            if (_dictBarTags.ContainsKey(bar) && BarDoubleClick != null)
+                                BarDoubleClick.Invoke(this, new BarClickEventArgs(_dictBarTags[bar]));
                         }
 
                         // Tracking starts on a release inside the alarm band and ends on the next
-                        // push, which raises z. A release that starts tracking does not change
+                        // push, which raises AlarmLevelChanged. A release that starts tracking does not change
                         // _SelectedBar.
                         if (e.ButtonState == ButtonState.Release)
                         {
@@ -678,9 +678,9 @@ namespace OverviewControlsLib
                             if (!_IsTracking)
                             {
                                 _SelectedBar = GetSelectedBar(e);
-                                if (ab != null)
+                                if (GridClick != null)
                                 {
-                                    ab(this, new EventArgs());
+                                    GridClick(this, new EventArgs());
                                 }
                             }
                         }
@@ -691,9 +691,9 @@ namespace OverviewControlsLib
                             if (_IsTracking)
                             {
                                 _IsTracking = false;
-                                if (z != null)
+                                if (AlarmLevelChanged != null)
                                 {
-                                    z(this, new EventArgs());
+                                    AlarmLevelChanged(this, new EventArgs());
                                 }
                             }
                         }
