@@ -184,8 +184,6 @@ namespace OverviewControlsLib
 
 		#region Colours, legend, alarm level, bar selection
 
-		private bool _AllowMovingLimits;
-
 		private static readonly Color[] SeriesColors =
 		{
 			Color.RoyalBlue, Color.Firebrick, Color.ForestGreen, Color.DarkOrange, Color.MediumOrchid,
