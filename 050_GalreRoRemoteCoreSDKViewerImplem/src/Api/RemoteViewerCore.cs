@@ -358,7 +358,7 @@ namespace GalreRo.RemoteCoreSDK.Viewer.Api
             }
             catch (Exception ex)
             {
-                reason = ex.Message;
+                reason = m_stopped ? "The viewer stopped the session." : ex.Message;
                 if (!m_stopped)
                 {
                     m_logger.error(ex.ToString());
