@@ -4,8 +4,6 @@ using System;
 using Misc;
 
 using PSerialization;
-using PSerialization.Graph.Tree;
-using PSerialization.Naming;
 
 namespace PSerialization
 {

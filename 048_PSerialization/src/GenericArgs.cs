@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Misc.GeneralCollections;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Text;
@@ -9,7 +8,6 @@ using Misc.Graph.Tree;
 using Misc.Text;
 using Misc.Parsing;
 using Misc.Exceptions;
-using Misc.Algorithms.TreeSearch;
 
 
 namespace PSerialization

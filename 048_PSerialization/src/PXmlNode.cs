@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using Misc.Diagnostics;
-using Misc.Graph.Recognizer;
 using Misc.Graph.Tree;
-using Misc.Patterns;
 using Misc.Xml;
 
 namespace PSerialization

@@ -14,7 +14,7 @@ using Selmerix.Localization;
 using Misc.Diagnostics;
 using Misc.Exceptions;
 using Misc.Text;
-using Misc.Text.Message;
+using static Misc.Text.Message;
 using Misc.Xml;
 
 namespace PSerialization {

@@ -1,5 +1,4 @@
 using Misc.Diagnostics;
-using Logging = Misc.Diagnostics.Logging;
 
 namespace PSerialization
 {

@@ -7,7 +7,7 @@ using Misc.Exceptions;
 using Misc.Diagnostics;
 using Misc.Reflection;
 using Misc.Collections.Generic;
-using Misc.Text.Message;
+using static Misc.Text.Message;
 using Misc.UtilityClasses;
 
 using Selmerix.Localization;

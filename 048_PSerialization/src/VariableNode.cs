@@ -12,6 +12,13 @@ namespace PSerialization
       : BidirectionalTreeNode<VariableNode<T> >
       where T : VariableNode<T>
    {
+      /// <summary>
+      /// Marks the node type a VariableTree starts from.
+      /// </summary>
+      public interface IRootNode
+      {
+      }
+
       #region [  < ITreeNode Goodies >  ]
       private readonly Tree<VariableNode<T>> m_tree;
       public override Tree<VariableNode<T> > Tree

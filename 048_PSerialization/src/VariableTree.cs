@@ -8,7 +8,7 @@ using Misc.Graph.Tree;
 using Misc.Exceptions;
 using Misc.Diagnostics;
 using Misc.Reflection;
-using Misc.Text.Message;
+using static Misc.Text.Message;
 using Misc.Intellispec;
 
 using Selmerix.Localization;

@@ -1,7 +1,7 @@
 using System;
 using System.Text;
 using Misc.Exceptions;
-using Misc.Text.Message;
+using static Misc.Text.Message;
 using Misc.Text;
 using Misc.Parsing;
 using Misc.Reflection;

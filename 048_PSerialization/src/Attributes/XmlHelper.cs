@@ -1,8 +1,5 @@
 using System;
-using Misc.GeneralCollections;
 using System.Linq.Expressions;
-using Misc.Extensions;
-using M=Misc.Graph.Attributed.Memory;
 using Misc.Reflection;
 
 namespace PSerialization.Attributes

@@ -4,7 +4,7 @@ using PSerialization.Attributes;
 
 using Misc.Intellispec;
 using Selmerix.Localization;
-using Misc.Text.Message;
+using static Misc.Text.Message;
 
 namespace PSerialization.FileElements
 {
