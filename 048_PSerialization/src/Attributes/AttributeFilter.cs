@@ -28,6 +28,9 @@ namespace PSerialization.Attributes
            if(attr is PXmlFormattingAttribute){
             return true;
            }
+           if(attr is DefaultValueOnErrorProvidedByAttribute){
+            return true;
+           }
            return false;
        }
    }
