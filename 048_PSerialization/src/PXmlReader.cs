@@ -828,6 +828,13 @@ namespace PSerialization {
    public class PXmlRoot : PXmlNode {
       public PXmlRoot(PXmlTree tree, string name, IEnumerable<XmlAttribute> attrs) : base(tree, name, attrs) { }
 
+      /// <summary>
+      /// A root has no parent: the copy is a root of the same tree.
+      /// </summary>
+      protected override PXmlNode copyNode(PXmlNode newParent) {
+         return new PXmlRoot(_Tree, Name, XmlAttributes);
+      }
+
       public override bool IsRoot { get { return true; } }
    }
 }
