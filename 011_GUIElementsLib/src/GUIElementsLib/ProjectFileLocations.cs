@@ -545,7 +545,7 @@ namespace GUIElementsLib
     public static FileName BuildPartArchivesDirectory(FileName partProgramFileName)
     {
       string partArchivesRootDirectory = ProjectFileLocations.BuildPartArchivesPath();
-      return System.IO.Path.Combine(partArchivesRootDirectory, partProgramFileName);
+      return (FileName)System.IO.Path.Combine(partArchivesRootDirectory, partProgramFileName);
     }
 
     /// <summary>
