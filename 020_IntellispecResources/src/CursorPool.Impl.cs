@@ -10,7 +10,6 @@ using Misc;
 using Misc.Intellispec;
 using Misc.Enumerations;
 using Misc.GUI;
-using StrLib;
 using Logging;
 using GUIElementsLib;
 
@@ -68,7 +67,7 @@ namespace IntellispecResources
         }
 
         /// <summary>
-        /// Load cursors from the executing-assembly manifest.
+        /// Load cursors from the resource assembly's manifest.
         /// </summary>
         public static void Load()
         {
@@ -105,7 +104,7 @@ namespace IntellispecResources
             List<string> resourceNames = new List<string>();
             // Only manifest resources whose names end in ".cur" are considered; the check is
             // case-sensitive.
-            foreach (string resourceName in Assembly.GetExecutingAssembly().GetManifestResourceNames())
+            foreach (string resourceName in ResourcesAssembly.Get().GetManifestResourceNames())
             {
                 if (resourceName.EndsWith(".cur"))
                     resourceNames.Add(resourceName);
@@ -119,7 +118,7 @@ namespace IntellispecResources
                 {
                     // A bad cursor resource is logged and skipped, so one broken file does not
                     // stop the other cursors from loading.
-                    using (Stream s = Assembly.GetExecutingAssembly().GetManifestResourceStream(resourceName))
+                    using (Stream s = ResourcesAssembly.Get().GetManifestResourceStream(resourceName))
                         cursor = new Cursor(s);
                 }
                 catch (Exception e)

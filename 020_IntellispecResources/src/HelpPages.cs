@@ -9,7 +9,6 @@ using System.Windows.Forms;
 
 using Selmerix.Localization;
 
-using StrLib;
 
 using Misc;
 using Misc.Exceptions;

@@ -11,7 +11,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Selmerix.Localization;
 using Misc.Enumerations;
-using Misc.Text.Message;
+using static Misc.Text.Message;
 
 namespace IntellispecResources {
 	public class LocalizedDocumentFinder {

@@ -5,7 +5,8 @@ using IntellispecResources.Themes;
 namespace IntellispecResources
 {
     /// <summary>
-    /// Running this assembly directly loads all resources once, which checks that they load.
+    /// Running this assembly directly loads all resources once, which checks that they load, and
+    /// extracts the theme images and icons to the themes folder.
     /// </summary>
     static class Program
     {
@@ -16,6 +17,7 @@ namespace IntellispecResources
         static void Main(string[] args)
         {
             ThemesManagerV2.Instance().Initialize();
+            ThemesManagerV2.ExtractResourcesToThemesDirectory();
             CursorPool.Load();
         }
     }

@@ -328,7 +328,7 @@ namespace IntellispecResources.Themes
                 return;
             }
 
-            Assembly a = Assembly.GetExecutingAssembly();
+            Assembly a = ResourcesAssembly.Get();
             string[] names = a.GetManifestResourceNames();
             foreach (string name in names)
             {
@@ -374,7 +374,7 @@ namespace IntellispecResources.Themes
         {
             m_imageResourceByPoolIcon.Clear();
 
-            Assembly asm = Assembly.GetExecutingAssembly();
+            Assembly asm = ResourcesAssembly.Get();
             string[] names = asm.GetManifestResourceNames();
             foreach (string sResourceFileName in names)
             {
@@ -515,7 +515,7 @@ namespace IntellispecResources.Themes
 
         internal static void ExtractResourcesToThemesDirectory()
         {
-            Assembly a = Assembly.GetExecutingAssembly();
+            Assembly a = ResourcesAssembly.Get();
             string[] names = a.GetManifestResourceNames();
             for (int i = 0; i < names.Length; i++)
             {
