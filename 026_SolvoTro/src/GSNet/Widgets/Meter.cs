@@ -12,6 +12,8 @@ namespace SolvoTro.GSNet.Widgets
 	using System.Drawing.Drawing2D;
 	using System.Windows.Forms;
 	using SolvoTro.GSNet.Charting;
+	using SolvoTro.IxsaVex.Widgets;
+	using SolvoTro.IxsaVex.Charting;
 	#endregion //Using Directives
 
 
@@ -58,8 +60,8 @@ namespace SolvoTro.GSNet.Widgets
 			get {return propNeedleList;}
 		}
 
-		internal SolvoTro.GSNet.Charting.BorderOutline propBorderOutline = 
-         new SolvoTro.GSNet.Charting.BorderOutline();
+		internal SolvoTro.IxsaVex.Charting.BorderOutline propBorderOutline = 
+         new SolvoTro.IxsaVex.Charting.BorderOutline();
 
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content),
 		 Description("Surrounds the meter with an outline."),
@@ -67,7 +69,7 @@ namespace SolvoTro.GSNet.Widgets
 		 PersistenceMode(System.Web.UI.PersistenceMode.InnerProperty),
 		 Browsable(true),
 		 Category("Appearance")]
-		public SolvoTro.GSNet.Charting.BorderOutline BorderOutline
+		public SolvoTro.IxsaVex.Charting.BorderOutline BorderOutline
 		{
 			get {return propBorderOutline;}
 			set

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using SolvoTro.GSNet.Charting;
 
 namespace SolvoTro.IxsaVex.Charting
 {
@@ -24,7 +25,7 @@ namespace SolvoTro.IxsaVex.Charting
 				{
 					g.DrawEllipse(axisPen,this.axisRect);
 
-					if(((AxisAngular)this.axis).TickMode != TickMode.None)
+					if(((AxisAngular)this.axis).TickMode != TickMode.Off)
 					{
 						if(axis.MajorTickGenerator != null)
 							DrawTickMarksTickGenerator(e, axisPen);

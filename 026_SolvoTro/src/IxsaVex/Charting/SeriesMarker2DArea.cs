@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Collections;
 using System.Windows.Forms;
+using SolvoTro.GSNet.Charting;
 
 namespace SolvoTro.IxsaVex.Charting
 {
@@ -33,7 +34,7 @@ namespace SolvoTro.IxsaVex.Charting
 			dataPt = new PointF();
 			try
 			{
-				if (AxisMode.Linear == axisX.AxisMode)
+				if (AxisMode.Category == axisX.AxisMode)
 				{
 					dataPt.X = axisX.TransformPoint(ptIndex);
 				}

@@ -4,9 +4,9 @@ using System.ComponentModel;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 using System.IO;
-using SolvoTro.IxsaVex.Drawing;
 using SolvoTro.IxsaVex.Charting;
 using Microsoft.Win32;
+using SolvoTro.GSNet.Designer;
 
 namespace SolvoTro.IxsaVex.Designer
 {
