@@ -193,8 +193,8 @@ namespace ImageLib
             _config = (Bitmap)manager.GetImage(is1080p ? PoolIcon.configuration_1080 : PoolIcon.configuration, _config);
             _config_pressed = (Bitmap)manager.GetImage(is1080p ? PoolIcon.configuration_pressed_1080 : PoolIcon.configuration_pressed, _config_pressed);
 
-            _favorites = (Bitmap)manager.GetImage(is1080p ? PoolIcon.favorites : PoolIcon.favorites_1080, _favorites);
-            _favorites_pressed = (Bitmap)manager.GetImage(is1080p ? PoolIcon.favorites_pressed : PoolIcon.favorites_pressed_1080, _favorites_pressed);
+            _favorites = (Bitmap)manager.GetImage(is1080p ? PoolIcon.favorites_1080 : PoolIcon.favorites, _favorites);
+            _favorites_pressed = (Bitmap)manager.GetImage(is1080p ? PoolIcon.favorites_pressed_1080 : PoolIcon.favorites_pressed, _favorites_pressed);
 
             _help = (Bitmap)manager.GetImage(is1080p ? PoolIcon.help_1080 : PoolIcon.help, _help);
             _help_pressed = (Bitmap)manager.GetImage(is1080p ? PoolIcon.help_pressed_1080 : PoolIcon.help_pressed, _help_pressed);
