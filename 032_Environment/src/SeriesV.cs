@@ -818,6 +818,7 @@ namespace Environment
       protected Compatibility CompatibilityInstance = Compatibility.TheInstance;
       protected OPC OPCInstance = OPC.TheInstance;
       protected PartProgramChangeLog PartProgramChangeLogInstance = PartProgramChangeLog.TheInstance;
+      protected RemoteUpgrade RemoteUpgradeInstance = RemoteUpgrade.TheInstance;
       #endregion
 
       #region System Description

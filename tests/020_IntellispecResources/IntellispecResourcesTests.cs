@@ -14,11 +14,6 @@ namespace Intellispec.Tests
     // every program reads its texts, images, icons and cursors from (through WelsaRia.PResources).
     public class IntellispecResourcesTests
     {
-        static string Native(string built)
-        {
-            return Path.GetFullPath(built.Replace('\\', '/'));
-        }
-
         [Fact]
         public void TheProgramExtractsTheThemesIntoTheThemesFolderAndEndsWithZero()
         {
