@@ -31,9 +31,9 @@ namespace IntellispecResources {
 		}
 
 		static Color GetNumPadColor_DefaultStyle(ThemedColor color, ControlState state) {
-			// Only NumPadButton has per-theme colors. Default_3DP and Default_Pelbezo override
+			// Only NumPadButton has per-theme colors. Default_Selmerix and Default_Pelbezo override
 			// fore and back colors; other kinds fall through to the defaults.
-			if (CurrentTheme == Theme.Default_3DP) {
+			if (CurrentTheme == Theme.Default_Selmerix) {
 				switch (color) {
 					case ThemedColor.ForeColor:
 						return Color.White;
