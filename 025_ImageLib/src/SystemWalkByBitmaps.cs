@@ -1,7 +1,7 @@
 using System.Drawing;
 
 using Misc;
-using Misc.Jalronex;
+using Misc.Intellispec;
 
 namespace ImageLib
 {
