@@ -10,8 +10,7 @@ using Misc.GUI;
 using IntellispecResources;
 using IntellispecResources.Themes;
 
-using Environment = Environment;
-using Screens = Screens;
+using GUI = Misc.GUI;
 
 namespace ImageLib
 {

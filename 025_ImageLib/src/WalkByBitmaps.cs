@@ -7,6 +7,7 @@ using System.Xml;
 using Misc;
 using Misc.Intellispec;
 using Misc.GUI;
+using GUI = Misc.GUI;
 using GUIElementsLib;
 
 using Selmerix.Localization;

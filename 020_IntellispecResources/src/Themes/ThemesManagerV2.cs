@@ -16,6 +16,9 @@ using Misc.Intellispec.ColorSchemes;
 
 namespace IntellispecResources.Themes
 {
+    using ImageFormatEnum = Misc.Imaging.ImageFormatEnum;
+    using ImageFormatEnumHelper = Misc.Imaging.ImageFormatEnumHelper;
+
     /// <summary>
     /// Process-wide singleton that maps built-in images and icons to theme resources and swaps them
     /// for on-disk versions when a theme is selected.
