@@ -8,6 +8,19 @@ namespace PopupDialogLib
     public enum AutoIncrementBoundaryBehavior
     {
         Stop,
-        WrapAround
+        WrapAround,
+        // Names the callers use.
+        Undefined,
+        None,
+        Wrap,
+        Limit,
+        LimitAtBoundary,
+        ClamptoBounds,
+        ObeyMinAndMax,
+        StopAtLimit,
+        Clamp,
+        MinAndMax,
+        STOP,
+
     }
 }

@@ -39,6 +39,50 @@ namespace PopupDialogLib
         Transparent,
         UseParentImage,
         Opaque,
+        // Names the callers use.
+        AlphaBackground = Opaque,
+        WhiteOpaque = Opaque,
+        ucTransPopup = Opaque,
+        Form = Opaque,
+        FollowsParentBackcolor = Transparent,
+        Bitmap = UseParentImage,
+        Parent = Transparent,
+        Automatic = Opaque,
+        Gradient = Opaque,
+        OwnerDraw = Opaque,
+        Image = UseParentImage,
+        TransparentPane = Transparent,
+        ParentSolidColor = Opaque,
+        ShadeImage = UseParentImage,
+        Standard = Opaque,
+        Rainbow = Opaque,
+        BackgroundImage = UseParentImage,
+        TransparentBar = Transparent,
+        Transparent29 = Transparent,
+        Transparent0 = Transparent,
+        Solid = Opaque,
+        OpaqueItem = Opaque,
+        ParentsHighestLevel = Transparent,
+        Gray = Opaque,
+        ParentBackColor = Transparent,
+        STANDARD = Opaque,
+        ParentImage = UseParentImage,
+        StretchToFit = Transparent,
+        TransparentGradientFilled = Opaque,
+        White = Opaque,
+        Images = UseParentImage,
+        OPAQUE = Opaque,
+        Default = Opaque,
+        LightColor = Opaque,
+        TransBackgroundColors = Transparent,
+        TransBackgroundImages = UseParentImage,
+        Blended = Opaque,
+        Color3D = Opaque,
+        Panel = Opaque,
+        Flat = Opaque,
+        Shaded = Opaque,
+        ImageStretched = UseParentImage,
+
     }
 
     public enum BackgroundStyle
@@ -47,6 +91,9 @@ namespace PopupDialogLib
         /// SelmerixTransparent is 0 and the default.
         /// </summary>
         SelmerixTransparent,
-        Windows3D
+        Windows3D,
+        // Names the callers use.
+        Panel,
+
     }
 }

@@ -15,6 +15,12 @@ namespace PopupDialogLib
         FixedBits       = 0x01 << 0,
         SingleBit       = 0x01 << 1,
         Maskable        = 0x01 << 2,
-        NotEditable     = 0x01 << 3
+        NotEditable     = 0x01 << 3,
+        // Names the callers use.
+        ChangeableWhenEmLearnEnabled,
+        AllowChanges,
+        Visible,
+        FixedBitMask,
+
     }
 }

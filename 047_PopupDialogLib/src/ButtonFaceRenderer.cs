@@ -5,7 +5,6 @@ namespace PopupDialogLib {
     using IntellispecResources;
     using Misc.GUI;
     using Misc.Intellispec;
-    using Misc.Intellispec.ColorSchemes;
     using PopupDialogLib.PCommonControls;
     using IntellispecResources.Themes;
 

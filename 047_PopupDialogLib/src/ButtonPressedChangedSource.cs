@@ -1,5 +1,4 @@
 using Misc;
-using Misc.GDIPlus;
 using Misc.GUI;
 
 namespace PopupDialogLib
@@ -12,6 +11,9 @@ namespace PopupDialogLib
         /// </summary>
         MouseUp,
         MouseLeave,
-        PropertySet         // The BMID's Pressed property has been set by some mechanism other than the user.
+        PropertySet,         // The BMID's Pressed property has been set by some mechanism other than the user.
+        // Names the callers use.
+        AsSymbol,
+
     }
 }

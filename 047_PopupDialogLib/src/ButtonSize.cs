@@ -7,6 +7,9 @@ namespace PopupDialogLib
     {
         Small,
         Medium,
-        Large
+        Large,
+        // Names the callers use.
+        XSmall,
+
     }
 }

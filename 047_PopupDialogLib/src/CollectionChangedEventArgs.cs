@@ -2,15 +2,9 @@ using System;
 using System.Windows.Forms;
 using System.Media;
 using Misc.Collections;
-using Misc.Database;
 using Misc.Exceptions;
 using Misc.Enumerations;
-using Misc.Extensions;
-using Misc.GenericData;
 using Misc.GUI;
-using Templates_v2;
-using Templates_v2.Tree;
-using Misc.TreeView;
 using Misc;
 
 

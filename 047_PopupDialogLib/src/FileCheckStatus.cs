@@ -12,6 +12,11 @@ namespace PopupDialogLib
         NotChecked,
         Passed,
         Failed,
-        Warning
+        Warning,
+        // Names the callers use.
+        Invalid,
+        Valid,
+        Normal,
+
     }
 }

@@ -7,6 +7,11 @@ namespace PopupDialogLib
         /// </summary>
         FSM_NoSelection,
         FSM_SelectOne,
-        FSM_SelectMultiple
+        FSM_SelectMultiple,
+        // Names the callers use.
+        FSM_OnlyAllowDirectories,
+        OnlyFiles,
+        FilesAndFolders,
+
     }
 }

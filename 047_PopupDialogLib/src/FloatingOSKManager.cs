@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Drawing;
 using Misc.Computer;
-using Misc.GUI.Shadows;
 using Misc.Exceptions;
 using Misc.GUI;
 

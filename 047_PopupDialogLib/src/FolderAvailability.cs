@@ -10,6 +10,13 @@ namespace PopupDialogLib
         /// </summary>
         NoneSelected,
         DoesNotExist,
-        Exists
+        Exists,
+        // Names the callers use.
+        None,
+        Missing,
+        Ok,
+        Available,
+        NotPresent,
+
     }
 }

@@ -15,6 +15,18 @@ namespace PopupDialogLib
         FT_LaneImages,
         FT_SensorImages,
         FT_Generic,
-        FT_ZipFiles
+        FT_ZipFiles,
+        // Names the callers use.
+        Auto,
+        LogFiles,
+        LanguagePack__Path,
+        Lane,
+        Camera,
+        FileExportOrImport,
+        Data,
+        Bitmaps,
+        TimingLogs,
+        Timing,
+
     }
 }

@@ -6,9 +6,7 @@ using System.Drawing.Drawing2D;
 
 using Misc;
 using Misc.Exceptions;
-using Misc.GeomShapes;
 using Misc.GUI;
-using Misc.MiscEx;
 using Selmerix.Localization;
 
 

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 
-using GUIControls;
 using Misc;
 using Misc.Exceptions;
 using Misc.GUI;

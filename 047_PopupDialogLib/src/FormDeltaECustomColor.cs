@@ -4,18 +4,12 @@ using System.Drawing;
 using System.ComponentModel;
 
 using Misc.Exceptions;
-using Misc.OS;
 using Misc.GUI;
-using Misc.Types;
 using LidorSystems.IntegralUI;
-using Defaults;
 using Selmerix.Localization;
 using Environment.SeriesV.Colors;
 using Environment.SeriesV.Debugging;
 
-using SeriesIII.CoreV;
-using SeriesIII.Colors;
-using SeriesIII.Colors.DialogHelpers;
 
 
 namespace PopupDialogLib

@@ -1,4 +1,3 @@
-using GUIControls;
 namespace PopupDialogLib
 {
     partial class FormEditYear

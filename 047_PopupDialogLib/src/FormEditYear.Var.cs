@@ -6,7 +6,6 @@ using Misc;
 using Misc.Exceptions;
 using Misc.GUI;
 using Misc.Drawing;
-using GUIControls;
 using C = System.Drawing.Color;
 using Selmerix.Localization;
 

@@ -4,14 +4,12 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 
-using GSNet;
 
 using LidorSystems.IntegralUI.Lists.ListView;
 using LidorSystems.IntegralUI.Lists.TreeView;
 using LidorSystems.IntegralUI.Style;
 
 using Misc.Collections;
-using Misc.GL_Stuff;
 
 using Selmerix.Localization;
 

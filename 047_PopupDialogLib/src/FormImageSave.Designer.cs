@@ -1,6 +1,5 @@
 using GUIElementsLib;
 using Misc.GUI;
-using Misc.Logging;
 using Selmerix.Localization;
 using System;
 using System.ComponentModel;

@@ -1,6 +1,5 @@
 using GUIElementsLib;
 using Misc.GUI;
-using Misc.Logging;
 using Misc.Text;
 using Selmerix.Localization;
 using System;

@@ -10,7 +10,6 @@ using System.Diagnostics;
 using Misc.GUI;
 using Misc.Delegates;
 using Misc.Exceptions;
-using Misc.WMI;
 
 using GUIElementsLib;
 

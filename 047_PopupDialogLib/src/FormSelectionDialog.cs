@@ -7,7 +7,6 @@ using System.Xml.Serialization;
 using Misc;
 using Misc.Enumerations;
 using Misc.Exceptions;
-using Misc.Graphics;
 using Misc.GUI;
 
 

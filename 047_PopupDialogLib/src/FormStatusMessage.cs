@@ -8,7 +8,6 @@ using Misc;
 using Misc.Exceptions;
 using Misc.GUI;
 using Selmerix.Localization;
-using Intellispec.Services.StatusMessage;
 
 
 namespace PopupDialogLib

@@ -3,7 +3,6 @@ namespace PopupDialogLib {
 
     using SolvoTro.GSNet;
     using SolvoTro.GSNet.Charting;
-    using SolvoTro.GSNet.SeriesData;
 
     using System.Drawing.Drawing2D;
     using GDIMatrix = System.Drawing.Drawing2D.Matrix;

@@ -20,6 +20,10 @@ namespace PopupDialogLib
         UniformHeight = 2,
 
         [Description("All items in the group have the same width and height.")]
-        UniformWidthAndHeight = UniformWidth + UniformHeight
+        UniformWidthAndHeight = UniformWidth + UniformHeight,
+        // Names the callers use.
+        Fixed,
+        Prefferred,
+
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Misc;
-using Misc.GDIPlus;
 using Misc.Colors;
 using Misc.GUI;
 

@@ -5,7 +5,6 @@ using System.Drawing.Imaging;
 using System.Windows.Forms;
 using Misc.GUI;
 using Misc.EventHandling;
-using PopupDialogLib.Properties;
 using GUIElementsLib;
 
 namespace PopupDialogLib

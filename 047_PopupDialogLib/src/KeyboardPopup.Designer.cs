@@ -5,18 +5,11 @@ using System.Windows.Forms.Design;
 using System.Drawing;
 using System.ComponentModel;
 
-using Misc.Controls;
 using Misc.GUI;
 using Misc.Exceptions;
 using System.Windows.Forms.Resizer;
 using Misc;
 using Screens;
-using Misc.DllIO;
-using KB;
-using Misc.DataStructures;
-using Misc.DataModel.IO;
-using Misc.PropertyGrid;
-using GUIELEMENTS;
 
 namespace PopupDialogLib
 {

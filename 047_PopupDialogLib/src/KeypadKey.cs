@@ -23,6 +23,11 @@ namespace PopupDialogLib
         Point,
         PlusMinus,
         Dash,
-        Comma
+        Comma,
+        // Names the callers use.
+        _0,
+        _9,
+        CLR,
+
     }
 }

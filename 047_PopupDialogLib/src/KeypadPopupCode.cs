@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Misc.GUI;
-using Misc.Utility;
 using Misc.Text;
 using Misc.Exceptions;
 

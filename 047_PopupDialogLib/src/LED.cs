@@ -1,9 +1,8 @@
 using System.Windows.Forms;
 using System.Drawing;
-using JalronexResources;
-using PopupDialogLib.Properties;
-using JalronexResources.Themes;
 using System.ComponentModel;
+
+using IntellispecResources;
 
 namespace PopupDialogLib
 	{
@@ -17,6 +16,11 @@ namespace PopupDialogLib
 			Red = 0,
 			Green = 1,
 			Yellow = 2,
+			    // Names the callers use.
+			    Blinking,
+			    LowIsOnLED,
+			    Orange,
+
 			}
 
 		private LayoutVisibility m_layoutVisibility = LayoutVisibility.Normal;

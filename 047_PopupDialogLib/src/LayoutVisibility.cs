@@ -7,6 +7,21 @@ namespace PopupDialogLib
         /// </summary>
         Normal,
         NormalEnabled,
-        PlaceHolder
+        PlaceHolder,
+        // Names the callers use.
+        Show,
+        Auto,
+        TextAndSlider,
+        NotWhenEmpty,
+        Hide,
+        Hidden,
+        Visible,
+        LabelFill,
+        Compact,
+        Default,
+        Invisible,
+        All,
+        Collapsed,
+
     }
 }

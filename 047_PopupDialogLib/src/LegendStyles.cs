@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using MiscLib;
 using Misc.Colors;
 using Misc.File;
 using Misc.Copying;

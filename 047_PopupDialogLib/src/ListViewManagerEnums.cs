@@ -37,7 +37,9 @@ namespace PopupDialogLib
             /// <summary>
             /// MoveAndDeleteManually is 0x0F, every manual bit set.
             /// </summary>
-            MoveAndDeleteManually = MoveManually + DeleteManually
+            MoveAndDeleteManually = MoveManually + DeleteManually,
+            // Names the callers use.
+
         }
     }
 }

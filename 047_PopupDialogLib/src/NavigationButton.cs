@@ -5,7 +5,11 @@ namespace PopupDialogLib
     public enum NavigationButton
     {
         Prev,
-        Next
+        Next,
+        // Names the callers use.
+        PageUp,
+        PageDown,
+
     }
 
     [Flags]

@@ -11,7 +11,6 @@ using Misc.GUI;
 using Misc.Diagnostics;
 using Misc.UtilityClasses;
 using Selmerix.Localization;
-using PopupDialogLib.Utility;
 
 namespace PopupDialogLib
 {

@@ -3,7 +3,6 @@ using System.Drawing;
 using Selmerix.Localization;
 using Misc.Exceptions;
 using Logging;
-using JalronexResources;
 using System.Drawing.Drawing2D;
 using Misc.GUI;
 using GUIElementsLib;

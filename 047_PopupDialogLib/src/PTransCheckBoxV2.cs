@@ -1,26 +1,46 @@
 using System;
-using System.Drawing;
-using System.Windows.Forms;
+using System.ComponentModel;
+using IntellispecResources;
+using Misc.GUI;
 
 namespace PopupDialogLib
 {
+	/// <summary>
+	/// The themed check box of the screens: PCheckBox under the names the designers set.
+	/// </summary>
 	public class PTransCheckBoxV2 : PCommonControls.PCheckBox
 	{
-		public System.Windows.Forms.AutoSizeMode AutoSizeMode { get; set; }
-		public bool Checked { get; set; }
-		public event System.EventHandler CheckedChanged;
-		public void GetLength() { } // TODO 0)
-		public int _BoxToTextGap { get; set; }
-		public Misc.GUI.CheckBoxMode _CheckBoxMode { get; set; }
-		public int _CheckboxSize { get; set; }
-		public PopupDialogLib.PCommonControls.PCheckBox.State _DesignDisplayState { get; set; }
-		public object _FontSpecs { get; set; }
-		public IntellispecResources.PoolIcon _ImageCheckedDisabled { get; set; }
-		public IntellispecResources.PoolIcon _ImageCheckedEnabled { get; set; }
-		public IntellispecResources.PoolIcon _ImageUncheckedDisabled { get; set; }
-		public IntellispecResources.PoolIcon _ImageUncheckedEnabled { get; set; }
-		public string _Text { get; set; }
-		public bool _UserPaint { get; set; }
+		public virtual CheckBoxMode _CheckBoxMode
+		{
+			get { return _Mode; }
+			set { _Mode = value; }
+		}
+
+		public virtual PoolIcon _ImageCheckedEnabled
+		{
+			get { return _BackgroundImage_CheckedEnabled; }
+			set { _BackgroundImage_CheckedEnabled = value; Invalidate(); }
+		}
+
+		public virtual PoolIcon _ImageCheckedDisabled
+		{
+			get { return _BackgroundImage_CheckedDisabled; }
+			set { _BackgroundImage_CheckedDisabled = value; Invalidate(); }
+		}
+
+		public virtual PoolIcon _ImageUncheckedEnabled
+		{
+			get { return _BackgroundImage_UncheckedEnabled; }
+			set { _BackgroundImage_UncheckedEnabled = value; Invalidate(); }
+		}
+
+		public virtual PoolIcon _ImageUncheckedDisabled
+		{
+			get { return _BackgroundImage_UncheckedDisabled; }
+			set { _BackgroundImage_UncheckedDisabled = value; Invalidate(); }
+		}
+
+		[DefaultValue(false)]
 		public bool _WordWrapWorksLikeHTML { get; set; }
 	}
 }

@@ -5,7 +5,6 @@ using System.Drawing;
 
 using Misc;
 using Misc.GUI;
-using Misc.GUI.GDI;
 
 
 using System.Diagnostics.CodeAnalysis;

@@ -1,3 +1,5 @@
+using IntellispecResources;
+
 namespace PopupDialogLib
 {
     using System.Windows.Forms;
@@ -7,11 +9,9 @@ namespace PopupDialogLib
 
     using Misc.Exceptions;
     using Misc.Enumerations;
-    using Jalronex.Logging;
     using ImageLib;
     using GUIElementsLib;
 
-    using JalronexResources;
     using Misc.GUI;
 
     /// <summary>

@@ -1,11 +1,9 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using GUIElements;
 using Misc;
-using Strng;
-using GUIElementsLib.Wizard;
-using JalronexResources;
+
+using IntellispecResources;
 
 namespace PopupDialogLib
 {

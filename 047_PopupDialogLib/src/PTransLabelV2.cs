@@ -1501,6 +1501,21 @@ namespace PopupDialogLib
 			this.UpdateTextLayout();
 		}
 
+		/// <summary>Adds texts whose layouts are kept, beside those already registered.</summary>
+		public void JoinLayoutText(params string[] texts)
+		{
+			m_layoutInfos.Join(false, texts);
+			this.UpdateTextLayout();
+		}
+
+		/// <summary>Drops the registered texts; only the current text is laid out.</summary>
+		public void ClearLayoutTexts()
+		{
+			m_layoutInfos.Clear();
+			m_layoutInfos.Join(isVolatile: true, texts: this.Text);
+			this.UpdateTextLayout();
+		}
+
 		/// <summary>
 		/// Sizes the label with AutoSize, then fixes it to the parent width and, unless a reduction
 		/// is allowed, to no less than its previous height.
@@ -1870,6 +1885,10 @@ namespace PopupDialogLib
 		#region Paint Handling
 		[DefaultValue( false )]
 		public bool UserPaint { get; set; }
+
+		/// <summary>The designers' name for UserPaint.</summary>
+		[DefaultValue( false )]
+		public bool _UserPaint { get { return UserPaint; } set { UserPaint = value; } }
 
 		public bool IsShowing(ShowMode mode)
 		{

@@ -5,7 +5,6 @@ using System.Drawing.Design;
 using Misc;
 using Misc.Diagnostics;
 using Misc.GUI;
-using Misc.GUI.Bitmaps;
 using System.Windows.Forms;
 using System.Drawing;
 

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using Misc.GUI;
 using System.Drawing;
-using StrLib;
 using System.Drawing.Design;
 using System.Drawing.Text;
 using System.Windows.Forms.Design;

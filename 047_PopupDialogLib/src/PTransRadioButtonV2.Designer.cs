@@ -6,15 +6,14 @@ using System.Drawing;
 
 using Misc;
 using Misc.GUI;
-using JalronexResources;
 
 using GUIElementsLib;
 using ImageLib;
 
-using Application.Note;
-using Application.Label.TargetedLearning;
 
 #endregion
+
+using IntellispecResources;
 
 namespace PopupDialogLib
 {

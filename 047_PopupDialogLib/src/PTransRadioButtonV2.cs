@@ -1,16 +1,14 @@
 #region Imports
 
 using System;
+using IntellispecResources;
 
 using GUIElementsLib;
-using JalronexResources;
 
 using ImageLib;
 using Misc;
 using Misc.GUI;
 
-using Application.Label.TargetedLearning;
-using Application.Note;
 
 #endregion
 

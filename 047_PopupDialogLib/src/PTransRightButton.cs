@@ -1,5 +1,4 @@
 using System.Drawing;
-using PopupDialogLib.Properties;
 using Misc.GUI;
 
 namespace PopupDialogLib

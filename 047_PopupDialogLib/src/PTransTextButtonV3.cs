@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using WelsaRia;
-using JalronexResources;
-using PopupDialogLib.Properties;
+
+using IntellispecResources;
 
 namespace PopupDialogLib
 {

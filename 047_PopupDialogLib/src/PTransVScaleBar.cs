@@ -8,11 +8,8 @@ namespace PopupDialogLib
 
     using Misc.Exceptions;
     using GUIElementsLib;
-    using Jalronex.Logging;
-    using PopupDialogLib.Properties;
     using Misc.GUI;
     using Misc.Text;
-    using EnvironmentLib;
 
     /// <summary>
     /// A vertical scrollbar whose value determines the visible range (scale)

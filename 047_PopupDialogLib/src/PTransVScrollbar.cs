@@ -1,3 +1,5 @@
+using IntellispecResources;
+
 namespace PopupDialogLib
 {
     using System;
@@ -9,11 +11,9 @@ namespace PopupDialogLib
     using Misc.Exceptions;
     using Misc.Text;
     using Misc.Enumerations;
-    using Jalronex.Logging;
     using ImageLib;
     using GUIElementsLib;
     using Misc.GUI;
-    using JalronexResources;
 
     /// <summary>
     /// Vertical variant of the base scrollbar. It shows top and bottom image buttons and a caption

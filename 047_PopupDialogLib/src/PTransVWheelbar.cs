@@ -3,13 +3,14 @@ using System.Windows.Forms;
 
 
 using Misc;
-using JalronexResources;
 
 /* ReSharper disable ConvertPropertyToExpressionBody */
 /* ReSharper disable SuggestBaseTypeForParameter */
 /* ReSharper disable ConvertToAutoProperty */
 /* ReSharper disable ConvertToAutoPropertyWhenPossible */
 /* ReSharper disable ConvertPropertyToExpressionBody */
+
+using IntellispecResources;
 
 namespace PopupDialogLib
 {

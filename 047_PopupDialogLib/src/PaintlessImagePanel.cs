@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing;
-using MiscDialogsAndMessageBoxes;
-using MiGraphics;
 
 namespace PopupDialogLib
 {

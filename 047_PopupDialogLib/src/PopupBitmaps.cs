@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using PopupDialogLib.Properties;
 
 namespace PopupDialogLib
 	{

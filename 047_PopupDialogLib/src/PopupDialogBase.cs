@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using GSPrinterLib;
 using System.Drawing.Text;
 using System.Runtime.InteropServices;
 using Misc.GUI;

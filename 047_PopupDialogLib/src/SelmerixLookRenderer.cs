@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Selmerix.Localization;
 using Misc.Exceptions;
 using Logging;
-using JalronexResources;
 using System.Drawing.Drawing2D;
 using System.Runtime.InteropServices;
 using Misc.GUI;

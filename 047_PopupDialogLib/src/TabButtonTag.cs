@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using Misc;
 using Misc.Collections;
-using Misc.GenericData;
 using Misc.GUI;
 
 

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using DialogsLib;
 using GUIElementsLib;
 
 namespace PopupDialogLib

@@ -11,6 +11,8 @@ namespace PopupDialogLib
         Selected,
         Hover,
         HoverSelected,
-        Disabled
+        Disabled,
+        // Names the callers use.
+
     }
 }

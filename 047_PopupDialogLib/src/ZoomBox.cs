@@ -7,13 +7,10 @@ using System.Drawing.Drawing2D;
 using Selmerix.Localization;
 using Misc.Diagnostics;
 using Misc.Exceptions;
-using Misc.GUI.Icon;
 using Misc.GUI;
 using Misc.Intellispec;
 
-using DialogsLib;
 using GUIElementsLib;
-using PopupDialogLib.Properties;
 
 namespace PopupDialogLib
 {

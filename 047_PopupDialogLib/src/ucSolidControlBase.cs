@@ -10,24 +10,14 @@ using System.Drawing.Text;
 using Misc.Diagnostics;
 using Misc.Exceptions;
 using Misc.Colors;
-using Misc.Images;
-using Misc.Fonts;
-using Misc.Win32.DLLs;
 using Misc.Jalronex;
 using Misc.GUI;
-using Misc.Logical;
 using Misc.UtilityClasses;
-using Misc.Strings;
 using Misc.Jalronex.ColorSchemes;
 
-using JalronexResources.Themes;
 
 using GUIElementsLib;
 
-using Environment.Comparers;
-using Environment.Standards;
-using Environment.Options;
-using Environment.Products;
 using Environment.SeriesV.Components.Modes;
 using Environment.SeriesV.Debugging;
 using Environment.SeriesV.SelectionLists;
