@@ -9,6 +9,14 @@ namespace PopupDialogLib
 	// Cab:427 - use ControlButtonsHelper instead of extension methods
 	public static class ControlButtonsHelper
 	{
+		/// <summary>
+		/// The buttons that have a bit in ControlButtons, once each (the enum also holds other
+		/// names for them).
+		/// </summary>
+		private static readonly ControlButton[] s_buttons = {
+			ControlButton.Cancel, ControlButton.OK, ControlButton.Apply, ControlButton.Undo,
+			ControlButton.Redo, ControlButton.Help, ControlButton.Legend, ControlButton.World };
+
 		#region Public Methods
 		/// <summary>
 		/// Collect ControlButtons into List.
@@ -22,7 +30,7 @@ namespace PopupDialogLib
 			var ret = new List<ControlButton>();
 			// Bits in the set that match no ControlButton value are ignored, and an empty set
 			// gives an empty list.
-			foreach (ControlButton btn in System.Enum.GetValues(typeof(ControlButton)))
+			foreach (ControlButton btn in s_buttons)
 			{
 				// A button whose value is 3 maps to flag 8, so a set of 9 (8 | 1) yields buttons 0
 				// and 3.
@@ -55,7 +63,7 @@ namespace PopupDialogLib
 			int counter = 0;
 			var buttonValue = (int)buttons;
 
-			foreach (ControlButton btn in System.Enum.GetValues(typeof(ControlButton)))
+			foreach (ControlButton btn in s_buttons)
 			{
 				int bitwiseValue = (1 << (int)btn);
 

@@ -1,14 +1,97 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
 namespace PopupDialogLib
 {
+	/// <summary>
+	/// A label over its parent's background (Transparent) or its own BackColor (Opaque). With
+	/// _AutoAdjustFontSize the font shrinks until the text fits; _LineSkip_em adds space between
+	/// lines, in ems.
+	/// </summary>
 	public class PTransLabel : Label
 	{
-		public void CreateComponent() { } // TODO typeof(Panel)) | typeof(PTransPanel))
-		public bool _AutoAdjustFontSize { get; set; }
-		public BackgroundMode _BackgroundMode { get; set; }
-		public float _LineSkip_em { get; set; }
+		private BackgroundMode m_backgroundMode = BackgroundMode.Transparent;
+		private bool m_autoAdjustFontSize;
+		private float m_lineSkip_em;
+
+		public PTransLabel()
+		{
+			SetStyle(ControlStyles.SupportsTransparentBackColor | ControlStyles.OptimizedDoubleBuffer, true);
+			BackColor = Color.Transparent;
+		}
+
+		[DefaultValue(BackgroundMode.Transparent)]
+		public BackgroundMode _BackgroundMode
+		{
+			get { return m_backgroundMode; }
+			set
+			{
+				m_backgroundMode = value;
+				if (value == BackgroundMode.Transparent || value == BackgroundMode.UseParentImage)
+					BackColor = Color.Transparent;
+				else if (BackColor == Color.Transparent)
+					BackColor = Parent != null ? Parent.BackColor : SystemColors.Control;
+			}
+		}
+
+		[DefaultValue(false)]
+		public bool _AutoAdjustFontSize
+		{
+			get { return m_autoAdjustFontSize; }
+			set { m_autoAdjustFontSize = value; Invalidate(); }
+		}
+
+		[DefaultValue(0F)]
+		public float _LineSkip_em
+		{
+			get { return m_lineSkip_em; }
+			set { m_lineSkip_em = value; Invalidate(); }
+		}
+
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			if (!m_autoAdjustFontSize && m_lineSkip_em == 0F)
+			{
+				base.OnPaint(e);
+				return;
+			}
+			Font font = Font;
+			Rectangle bounds = new Rectangle(Padding.Left, Padding.Top,
+				Width - Padding.Horizontal, Height - Padding.Vertical);
+			TextFormatFlags flags = PTransTextButton.LabelTextFlags(TextAlign) | TextFormatFlags.WordBreak;
+			if (m_autoAdjustFontSize)
+			{
+				// Steps down half a point at a time, to no less than 6 points.
+				while (font.SizeInPoints > 6F &&
+					TextRenderer.MeasureText(e.Graphics, Text, font, bounds.Size, flags).Height > bounds.Height)
+				{
+					Font smaller = new Font(font.FontFamily, font.SizeInPoints - 0.5F, font.Style);
+					if (font != Font)
+						font.Dispose();
+					font = smaller;
+				}
+			}
+			Color color = Enabled ? ForeColor : SystemColors.GrayText;
+			if (m_lineSkip_em == 0F)
+			{
+				TextRenderer.DrawText(e.Graphics, Text, font, bounds, color, flags);
+			}
+			else
+			{
+				// Lines one by one, each font height plus the skip apart.
+				int lineHeight = (int)Math.Ceiling(font.GetHeight(e.Graphics) * (1F + m_lineSkip_em));
+				int y = bounds.Top;
+				foreach (string line in Text.Split('\n'))
+				{
+					TextRenderer.DrawText(e.Graphics, line.TrimEnd('\r'), font,
+						new Rectangle(bounds.Left, y, bounds.Width, lineHeight), color, flags & ~TextFormatFlags.WordBreak);
+					y += lineHeight;
+				}
+			}
+			if (font != Font)
+				font.Dispose();
+		}
 	}
 }
