@@ -12,7 +12,7 @@ namespace PopupDialogLib
         // Names the callers use.
         Undefined,
         None,
-        Wrap,
+        Wrap = WrapAround,
         Limit,
         LimitAtBoundary,
         ClamptoBounds,

@@ -6,11 +6,11 @@ namespace PopupDialogLib
     /// </summary>
     public class PNumericUpDownCommand : ICommand
     {
-        private PNumericUpDown _obj;
+        private PNumericUpDownV2 _obj;
         private decimal _value;
         private decimal _prevValue;
 
-        public PNumericUpDownCommand(PNumericUpDown obj, decimal value, decimal prevValue)
+        public PNumericUpDownCommand(PNumericUpDownV2 obj, decimal value, decimal prevValue)
         {
             _obj = obj;
             _value = value;
