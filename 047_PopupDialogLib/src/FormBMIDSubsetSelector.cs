@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using GUIElementsLib;
-using LidorSystems.IntegralUI.TextOutput;
 using Misc.Exceptions;
 using Misc.GUI;
 using Misc.Text.Comparison;
@@ -283,7 +282,7 @@ namespace PopupDialogLib
         private void InitializeComponent()
         {
             this.ucControlButtons = new GUIElementsLib.ucTransControlButtonStrip();
-            this.lblTitle = new UsefulControlsLib_WinForms.PTransLabelV2();
+            this.lblTitle = new PTransLabelV2();
             this.ucLeftRightSetManager = new PopupDialogLib.ListViewHandling.ucLeftRightSetManager();
             ((System.ComponentModel.ISupportInitialize)(this.lblTitle)).BeginInit();
             this.SuspendLayout();

@@ -28,8 +28,8 @@ namespace PopupDialogLib
         /// </summary>
         private void InitializeComponent()
         {
-            this.lblTitle = new GUIControls.PTransLabelV2();
-            this.ucControlButtons = new GUIControls.ucTransControlButtonStrip();
+            this.lblTitle = new PTransLabelV2();
+            this.ucControlButtons = new ucTransControlButtonStrip();
             this.ucDateInput = new PopupDialogLib.ucDateInput();
             ((System.ComponentModel.ISupportInitialize)(this.lblTitle)).BeginInit();
             this.SuspendLayout();
@@ -37,14 +37,14 @@ namespace PopupDialogLib
             // lblTitle
             // 
             this.lblTitle._AutoAdjustFontSize = false;
-            this.lblTitle._BackgroundMode = GUIControls.BackgroundMode.UseParentImage;
+            this.lblTitle._BackgroundMode = BackgroundMode.UseParentImage;
             this.lblTitle._FontSizeAtWhichToUseRegularStyle_points = 8F;
             this.lblTitle._LineSkip_em = 0.1F;
             this.lblTitle._MinFontSize_points = 8F;
             this.lblTitle._PinTextLayout = false;
-            this.lblTitle._ShowBorderOutline = GUIControls.ShowMode.DontShow;
-            this.lblTitle._ShowText = GUIControls.ShowMode.DesignerAndRuntime;
-            this.lblTitle._ShowTextOutline = GUIControls.ShowMode.DontShow;
+            this.lblTitle._ShowBorderOutline = ShowMode.DontShow;
+            this.lblTitle._ShowText = ShowMode.DesignerAndRuntime;
+            this.lblTitle._ShowTextOutline = ShowMode.DontShow;
             this.lblTitle._TextRenderingHint = System.Drawing.Text.TextRenderingHint.SystemDefault;
             this.lblTitle._UseEqualVerticalSpacing = false;
             this.lblTitle.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
@@ -61,11 +61,11 @@ namespace PopupDialogLib
             // 
             // ucControlButtons
             // 
-            this.ucControlButtons._BackgroundMode = GUIControls.BackgroundMode.Transparent;
+            this.ucControlButtons._BackgroundMode = BackgroundMode.Transparent;
             this.ucControlButtons._ButtonGap = 10;
             this.ucControlButtons._ButtonSize = 70;
-            this.ucControlButtons._EnableButtons = PCommon.ucControlButtonStrip.ControlButtons.OKCancelUndoRedoHelp;
-            this.ucControlButtons._ShowButtons = PCommon.ucControlButtonStrip.ControlButtons.OKCancel;
+            this.ucControlButtons._EnableButtons = ControlButtons.OKCancelUndoRedoHelp;
+            this.ucControlButtons._ShowButtons = ControlButtons.OKCancel;
             this.ucControlButtons._TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
             this.ucControlButtons._UserPaint = false;
             this.ucControlButtons.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
@@ -77,7 +77,7 @@ namespace PopupDialogLib
             this.ucControlButtons.Name = "ucControlButtons";
             this.ucControlButtons.Size = new System.Drawing.Size(164, 73);
             this.ucControlButtons.TabIndex = 1;
-            this.ucControlButtons.ButtonClicked += new System.EventHandler<PCommon.ucControlButtonStrip.ControlButtonClickedEventArgs>(this.Event_ucControlButtons_ButtonClicked);
+            this.ucControlButtons.ButtonClicked += new System.EventHandler<ControlButtonClickedEventArgs>(this.Event_ucControlButtons_ButtonClicked);
             // 
             // ucDateInput
             // 
@@ -114,8 +114,8 @@ namespace PopupDialogLib
 
         #endregion
 
-        private GUIControls.PTransLabelV2 lblTitle;
-        private GUIControls.ucTransControlButtonStrip ucControlButtons;
+        private PTransLabelV2 lblTitle;
+        private ucTransControlButtonStrip ucControlButtons;
         private ucDateInput ucDateInput;
 
     }

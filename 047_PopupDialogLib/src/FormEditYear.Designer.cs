@@ -15,9 +15,9 @@ namespace PopupDialogLib
         /// </summary>
         void InitializeComponent()
         {
-            this.lblYear = new GUIControls.PTransLabelV2();
-            this.ucControlButtons = new GUIControls.ucTransControlButtonStrip();
-            this.udYear = new GUIControls.PNumericUpDownV2();
+            this.lblYear = new PTransLabelV2();
+            this.ucControlButtons = new ucTransControlButtonStrip();
+            this.udYear = new PNumericUpDownV2();
             ((System.ComponentModel.ISupportInitialize)(this.lblYear)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.udYear)).BeginInit();
             this.SuspendLayout();
@@ -25,14 +25,14 @@ namespace PopupDialogLib
             // lblYear
             // 
             this.lblYear._AutoAdjustFontSize = false;
-            this.lblYear._BackgroundMode = GUIControls.BackgroundMode.Transparent;
+            this.lblYear._BackgroundMode = BackgroundMode.Transparent;
             this.lblYear._FontSizeAtWhichToUseRegularStyle_points = 8F;
             this.lblYear._LineSkip_em = 0.1F;
             this.lblYear._MinFontSize_points = 8F;
             this.lblYear._PinTextLayout = false;
-            this.lblYear._ShowBorderOutline = GUIControls.ShowMode.DontShow;
-            this.lblYear._ShowText = GUIControls.ShowMode.DesignerAndRuntime;
-            this.lblYear._ShowTextOutline = GUIControls.ShowMode.DontShow;
+            this.lblYear._ShowBorderOutline = ShowMode.DontShow;
+            this.lblYear._ShowText = ShowMode.DesignerAndRuntime;
+            this.lblYear._ShowTextOutline = ShowMode.DontShow;
             this.lblYear._TextRenderingHint = System.Drawing.Text.TextRenderingHint.SystemDefault;
             this.lblYear._UseEqualVerticalSpacing = false;
             this.lblYear.Location = new System.Drawing.Point(12, 8);
@@ -46,11 +46,11 @@ namespace PopupDialogLib
             // 
             // ucControlButtons
             // 
-            this.ucControlButtons._BackgroundMode = GUIControls.BackgroundMode.Transparent;
+            this.ucControlButtons._BackgroundMode = BackgroundMode.Transparent;
             this.ucControlButtons._ButtonGap = 10;
             this.ucControlButtons._ButtonSize = 80;
-            this.ucControlButtons._EnableButtons = PCommon.ucControlButtonStrip.ControlButtons.OKCancelUndoRedoHelpWorld;
-            this.ucControlButtons._ShowButtons = PCommon.ucControlButtonStrip.ControlButtons.OKCancel;
+            this.ucControlButtons._EnableButtons = ControlButtons.OKCancelUndoRedoHelpWorld;
+            this.ucControlButtons._ShowButtons = ControlButtons.OKCancel;
             this.ucControlButtons.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.ucControlButtons.AutoSize = true;
             this.ucControlButtons.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
@@ -59,12 +59,12 @@ namespace PopupDialogLib
             this.ucControlButtons.Name = "ucControlButtons";
             this.ucControlButtons.Size = new System.Drawing.Size(184, 83);
             this.ucControlButtons.TabIndex = 1;
-            this.ucControlButtons.ButtonClicked += new System.EventHandler<PCommon.ucControlButtonStrip.ControlButtonClickedEventArgs>(this.Event_ucControlButtons_ButtonClicked);
+            this.ucControlButtons.ButtonClicked += new System.EventHandler<ControlButtonClickedEventArgs>(this.Event_ucControlButtons_ButtonClicked);
             // 
             // udYear
             // 
             this.udYear._AllowKeypad = true;
-            this.udYear._BoundaryBehavior = GUIControls.AutoIncrementBoundaryBehavior.Stop;
+            this.udYear._BoundaryBehavior = AutoIncrementBoundaryBehavior.Stop;
             this.udYear._DesignShowValidatedNumberEntry = false;
             this.udYear._FastStep = new decimal(new int[] {
             1,
@@ -123,8 +123,8 @@ namespace PopupDialogLib
 
         #endregion
 
-        private GUIControls.PTransLabelV2 lblYear;
-        private GUIControls.ucTransControlButtonStrip ucControlButtons;
-        private GUIControls.PNumericUpDownV2 udYear;
+        private PTransLabelV2 lblYear;
+        private ucTransControlButtonStrip ucControlButtons;
+        private PNumericUpDownV2 udYear;
     }
 }

@@ -111,7 +111,7 @@ namespace PopupDialogLib
         }
 
         void Event_ucControlButtons_ButtonClicked(object sender,
-            PCommon.ucControlButtonStrip.ControlButtonClickedEventArgs e)
+            ControlButtonClickedEventArgs e)
         {
             try
             {

@@ -5,8 +5,8 @@ using System.IO;
 using System.Windows.Forms;
 
 
-using LidorSystems.IntegralUI.Lists.ListView;
-using LidorSystems.IntegralUI.Lists.TreeView;
+using static LidorSystems.IntegralUI.Lists.ListView;
+using static LidorSystems.IntegralUI.Lists.TreeView;
 using LidorSystems.IntegralUI.Style;
 
 using Misc.Collections;

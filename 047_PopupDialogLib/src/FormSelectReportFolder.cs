@@ -15,7 +15,6 @@ using GUIElementsLib;
 
 using LidorSystems.IntegralUI;
 using LidorSystems.IntegralUI.Lists;
-using LidorSystems.IntegralUI.Lists.ImageList;
 using LidorSystems.IntegralUI.Lists.Style;
 using LidorSystems.IntegralUI.Style;
 
