@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using SolvoTro.GSNet.Charting;
 
 namespace SolvoTro.IxsaVex.Charting
 {
@@ -34,7 +35,7 @@ namespace SolvoTro.IxsaVex.Charting
 				{
 					g.DrawLine(axisPen,startPoint,endPoint);
 
-					if(((AxisRadial)this.axis).TickMode != TickMode.None)
+					if(((AxisRadial)this.axis).TickMode != TickMode.Off)
 						DrawTickMarks(e, axisPen);
 				}//using
 			}

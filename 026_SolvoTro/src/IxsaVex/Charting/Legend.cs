@@ -6,6 +6,7 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.Web.UI;
 using System.ComponentModel;
+using SolvoTro.GSNet.Charting;
 
 namespace SolvoTro.IxsaVex.Charting
 {
@@ -375,7 +376,7 @@ namespace SolvoTro.IxsaVex.Charting
 			// before this method has run.
 			legendObjects = new ArrayList();
 			// This must be set before InstantiateLegendObjects. Each LegendObject constructor
-			// reads chartMarkerType to replace MarkerType.Default.
+			// reads chartMarkerType to replace MarkerType.CurChartType.
 			chartMarkerType = chartTypeHelper.GetDefaultMarkerType();
 			// Use the chart's virtual method to create the LegendObjects, which
 			//  call the series appropriate method.

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
+using SolvoTro.GSNet.Charting;
 using SeriesComponent = SolvoTro.IxsaVex.SeriesData.SeriesComponent;
 
 namespace SolvoTro.IxsaVex.Charting
@@ -77,7 +78,7 @@ namespace SolvoTro.IxsaVex.Charting
 			{
 				double xVal = 0;
 				double drawingXVal = 0;
-				if(this.axisX.AxisMode == AxisMode.Interlaced)
+				if(this.axisX.AxisMode == AxisMode.Category)
 				{
 					xVal = this.axisX.TransformPoint(ptIndex);
 					drawingXVal = xVal;

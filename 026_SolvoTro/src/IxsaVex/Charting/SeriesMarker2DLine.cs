@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
+using SolvoTro.GSNet.Charting;
 using SeriesComponent = SolvoTro.IxsaVex.SeriesData.SeriesComponent;
 
 namespace SolvoTro.IxsaVex.Charting
@@ -58,7 +59,7 @@ namespace SolvoTro.IxsaVex.Charting
 			PointF drawingPoint = new PointF();
 			try
 			{
-				if(axisX.AxisMode == AxisMode.Interlaced)
+				if(axisX.AxisMode == AxisMode.Category)
 				{
 					drawingPoint.X = axisX.TransformPoint((float)ptIndex);
 				}
