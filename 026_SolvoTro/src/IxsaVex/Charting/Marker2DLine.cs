@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Collections;
 using SolvoTro.GSNet.Charting;
 
 namespace SolvoTro.IxsaVex.Charting
@@ -9,6 +10,19 @@ namespace SolvoTro.IxsaVex.Charting
       private Marker2DLine previousMarker;
       private PointF startPoint;
       internal PointF pointXAxisZero;
+
+      /// <summary>
+      /// A line marker at p. The connecting line runs from the previous marker's point (from p
+      /// itself when there is none), the stick from p down to xAxisZero (the Y of the zero plane).
+      /// </summary>
+      public Marker2DLine(Grid grid, SeriesDrawing wrapper, int dataPointIndex, PointF p,
+         Marker2DLine prev, float xAxisZero, TextPainter.LabelPosition pos, ArrayList markerLabelData)
+         : base(grid, wrapper, dataPointIndex, p, pos, markerLabelData)
+      {
+         startPoint = p;
+         pointXAxisZero = new PointF(p.X, xAxisZero);
+         SetPreviousMarker(prev);
+      }
 
       /// <summary>
       /// A null previous marker leaves startPoint unchanged.

@@ -18,6 +18,27 @@ namespace SolvoTro.IxsaVex.Charting
       
       internal Symbol dpSymbol;
 
+      /// <summary>
+      /// A marker of one data point of a series at point p (chart coordinates). Its symbol is the
+      /// series' symbol for that data point, and its hit rectangle is the symbol's square around p.
+      /// </summary>
+      public MarkerBase(Grid grid, SeriesDrawing wrapper, int dataPointIndex, PointF p,
+         TextPainter.LabelPosition pos, ArrayList markerLabelData)
+      {
+         this.grid = grid;
+         seriesDrawing = wrapper;
+         dataPoint = dataPointIndex;
+         point = p;
+         labelPos = pos;
+         labelData = markerLabelData;
+         if (wrapper != null)
+         {
+            dpSymbol = wrapper.GetDataPointSymbol(dataPointIndex);
+            float size = dpSymbol == null ? 0f : dpSymbol.Size;
+            rectMarker = new RectangleF(p.X - size / 2f, p.Y - size / 2f, size, size);
+         }
+      }
+
       #region Properties
 		[System.ComponentModel.ReadOnly(true)]
 		public int DataPoint 
