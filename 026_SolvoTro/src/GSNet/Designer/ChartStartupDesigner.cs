@@ -39,6 +39,10 @@ public class ChartStartupDesigner : ChartPreviewDesigner {
     public  ChartStartupDesigner() : this((Chart)null) {
     }
 
+    public ChartStartupDesigner(Chart c) : base(c) {
+      InitializeComponent();
+    }
+
     protected  override String GetRegistrySectionName() {
       return "ChartStartup";
     }

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
 using SolvoTro.IxsaVex.Designer;
+using SolvoTro.IxsaVex.Charting;
 
 namespace SolvoTro.GSNet.Designer
 {
@@ -39,6 +40,11 @@ namespace SolvoTro.GSNet.Designer
     /// </summary>
     public ChartStyleDesigner() : this(null) 
 		{
+		}
+
+		public ChartStyleDesigner(Chart c) : base(c)
+		{
+			InitializeComponent();
 		}
 
 

@@ -34,6 +34,11 @@ namespace SolvoTro.GSNet.Designer
 
 		public WidgetLayoutDesigner() : this( null ) {}
 
+		public WidgetLayoutDesigner(SolvoTro.GSNet.Widgets.Widget w) : base(w)
+		{
+			InitializeComponent();
+		}
+
 		#region Common
 		protected override string GetRegistrySectionName()
 		{

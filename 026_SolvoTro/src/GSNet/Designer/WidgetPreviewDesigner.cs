@@ -42,6 +42,11 @@ namespace SolvoTro.GSNet.Designer
 		{
 		}
 
+		public WidgetPreviewDesigner(SolvoTro.GSNet.Widgets.Widget w) : base(w)
+		{
+			InitializeComponent();
+		}
+
 		//-----------------------------------------------------------------------------
 
 		/// <summary>

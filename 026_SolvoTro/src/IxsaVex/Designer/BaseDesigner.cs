@@ -269,6 +269,11 @@ namespace SolvoTro.IxsaVex.Designer
 		public ChartPreviewDesigner() : this(null)
 		{
 		}
+
+		public ChartPreviewDesigner(Chart c) : base(c)
+		{
+			InitializeComponent();
+		}
 		
 		/// <summary>
 		/// Clean up any resources being used.

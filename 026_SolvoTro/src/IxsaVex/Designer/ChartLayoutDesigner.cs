@@ -37,6 +37,11 @@ namespace SolvoTro.IxsaVex.Designer
 
         public ChartLayoutDesigner() : this(null) { }
 
+        public ChartLayoutDesigner(Chart c) : base(c)
+        {
+            InitializeComponent();
+        }
+
         protected override String GetRegistrySectionName()
         {
             return "ChartLayout";
