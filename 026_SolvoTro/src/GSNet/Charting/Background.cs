@@ -682,6 +682,16 @@ namespace SolvoTro.GSNet.Charting
       FillRect(g, rectToFill.Location, rectToFill.Size);
     }
 
+    public void FillRect(Graphics g, PointF location, SizeF size)
+    {
+      drawShaded = false;
+      invalidateLocation = location;
+      invalidateSize = size;
+      fillShape = FillShape.Rect;
+      boundingRect = new RectangleF(location, size);
+      PaintBackground(g);
+    }
+
     public void FillEllipse(PaintEventArgs e, RectangleF rectToFill)
     {
       FillEllipse(e.Graphics, rectToFill);

@@ -4,6 +4,7 @@ using System.Xml.Serialization;
 using System.Drawing.Design;
 using System.Windows.Forms.Design;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Windows.Forms;

@@ -6,6 +6,7 @@ using System.Drawing;
 using SolvoTro.GSNet.Engine3D;
 using SolvoTro.GSNet.Charting;
 using SolvoTro.IxsaVex.Charting;
+using SeriesData = SolvoTro.IxsaVex.SeriesData;
 using SolvoTro.IxsaVex.Engine3D;
 
 namespace SolvoTro.GSNet.Charting

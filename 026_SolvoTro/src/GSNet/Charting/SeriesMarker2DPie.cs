@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.Web.UI.WebControls;
 using System.Drawing.Drawing2D;
 using SolvoTro.IxsaVex.Charting;
+using SeriesData = SolvoTro.IxsaVex.SeriesData;
 
 namespace SolvoTro.GSNet.Charting
 {

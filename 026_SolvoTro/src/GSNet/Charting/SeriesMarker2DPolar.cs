@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Collections;
 using System.Windows.Forms;
 using SolvoTro.IxsaVex.Charting;
+using SeriesData = SolvoTro.IxsaVex.SeriesData;
 
 namespace SolvoTro.GSNet.Charting
 {

@@ -4,6 +4,7 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using SolvoTro.IxsaVex.Charting;
+using SeriesData = SolvoTro.IxsaVex.SeriesData;
 
 namespace SolvoTro.GSNet.Charting
 {
@@ -108,7 +109,7 @@ namespace SolvoTro.GSNet.Charting
 
                 // On a non-time-series axis the point index is the X position and no X label is
                 // made; otherwise the stored X value is used.
-                if (axisX.AxisMode == Axis.ItemAxisMode.NonTimeSeries)
+                if (axisX.AxisMode == AxisMode.Category)
                 {
                     ptHigh.X = axisX.TransformPoint(ptIndex);
                 }

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Collections;
 using System.Windows.Forms;
 using SolvoTro.IxsaVex.Charting;
+using SeriesData = SolvoTro.IxsaVex.SeriesData;
 
 namespace SolvoTro.GSNet.Charting
 {
@@ -88,7 +89,7 @@ namespace SolvoTro.GSNet.Charting
                 // taken care of previously.
                 double dX;
 
-                if (axisX.AxisMode == Axis.ItemAxisMode.NonTimeSeries)
+                if (axisX.AxisMode == AxisMode.Category)
                 {
                     // The X label is made only for a time-series axis, so the label list then
                     // holds X before Y.

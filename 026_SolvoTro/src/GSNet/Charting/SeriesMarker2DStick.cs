@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Collections;
 using System.Windows.Forms;
 using SolvoTro.IxsaVex.Charting;
+using SeriesData = SolvoTro.IxsaVex.SeriesData;
 
 namespace SolvoTro.GSNet.Charting
 {
@@ -99,7 +100,7 @@ namespace SolvoTro.GSNet.Charting
 
                 double dX;
 
-                if (axisX.AxisMode == Axis.ItemAxisMode.NonTimeSeries)
+                if (axisX.AxisMode == AxisMode.Category)
                 {
                     // Non-time-series axes place the point by its index and add no X label.
                     ptDrawing.X = axisX.TransformPoint(ptIndex);

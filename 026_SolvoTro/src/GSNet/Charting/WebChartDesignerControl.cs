@@ -91,7 +91,7 @@ namespace SolvoTro.GSNet.Charting
           if (theLiveWebChart.Chart != null)
           {
             theCharts = theLiveWebChart.Chart.SeriesDrawingList;
-            string oleDBDataProvider = theLiveWebChart.Chart.OleDBConnect.OleDBDataProvider;
+            OleDBDataProvider oleDBDataProvider = theLiveWebChart.Chart.OleDBConnect.OleDBDataProvider;
           }
 
           for(int i=0; i<theCharts.Count; i++)
