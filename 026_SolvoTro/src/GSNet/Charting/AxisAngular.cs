@@ -63,6 +63,35 @@ namespace SolvoTro.GSNet.Charting
 
 		#endregion
 
+		/// <summary>
+		/// An angular axis with the defaults of its properties. With a radial axis, marker
+		/// points are placed by the radial axis' values.
+		/// </summary>
+		public AxisAngular()
+		{
+			propAxisScale = AxisScaleType.ZeroOrigin;
+			propAxisStartLocation = PolarAxisPositionType.Right;
+			propRotationDirection = RotationDirection.CounterClockwise;
+			propAngularUnits = AngularUnits.Degrees;
+			propDegreesPerRevolution = 360f;
+			propUserMinValue = 0d;
+			propUserMaxValue = 0d;
+			propMajorTickInterval = 0d;
+			propTickDrawStyle = TickDrawStyle.ThroughAxis;
+			propTickMode = TickMode.OnStartAtMinValue;
+			propMinorTicks = 0;
+			propTickSize = 4;
+			propLabelUnitsOn = true;
+			propStartAngle = 0;
+			propGridLineStartRadius = -1f;
+			propGridLineEndRadius = -1f;
+		}
+
+		public AxisAngular(AxisRadial axisRadial) : this()
+		{
+			axisRadialHelper = axisRadial;
+		}
+
 		#region Properties
 
 		[Browsable(true), 

@@ -14,6 +14,17 @@ namespace SolvoTro.IxsaVex.Charting
 		internal Rectangle axisRect;
 		internal Point centerPoint;		
 
+		/// <summary>
+		/// The angular axis drawn as the ellipse in axisRect around its centre. The caller disposes
+		/// its region, so the hit test keeps a copy.
+		/// </summary>
+		public AxisVisual2DAngular(AxisBase axis, Rectangle axisRect, Region hitTestRegion) : base(axis)
+		{
+			this.axisRect = axisRect;
+			this.centerPoint = new Point(axisRect.X + axisRect.Width / 2, axisRect.Y + axisRect.Height / 2);
+			this.hitTestRegion = hitTestRegion.Clone();
+		}
+
 		public override void Paint(PaintEventArgs e)
 		{
 			try

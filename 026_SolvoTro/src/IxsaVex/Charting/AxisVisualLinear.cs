@@ -58,6 +58,30 @@ namespace SolvoTro.IxsaVex.Charting
 			AdjustOffset();
 		}
 
+		/// <summary>
+		/// Moves the axis line and its hit rectangle offset pixels away from the grid, outward on
+		/// the axis' side: down for a bottom axis, up for a top one, left for a left axis and
+		/// right for a right one. A variable position stays where it is.
+		/// </summary>
+		private void AdjustOffset()
+		{
+			if (offset == 0)
+				return;
+
+			float dx = 0f;
+			float dy = 0f;
+			switch (((Axis2DLinear)axis).AxisPosition)
+			{
+				case AxisPositionType.Bottom: dy = offset; break;
+				case AxisPositionType.Top: dy = -offset; break;
+				case AxisPositionType.Left: dx = -offset; break;
+				case AxisPositionType.Right: dx = offset; break;
+			}
+			startPoint = new PointF(startPoint.X + dx, startPoint.Y + dy);
+			endPoint = new PointF(endPoint.X + dx, endPoint.Y + dy);
+			hitTestRect.Offset(dx, dy);
+		}
+
 		public void DisplayOriginLine (PointF startPoint, PointF endPoint)
 		{
 			originLineOn = true;

@@ -44,6 +44,18 @@ namespace SolvoTro.IxsaVex.Charting
 		protected double curTickValue;
 
 		/// <summary>
+		/// Ticks of the axis along the line from startPoint to endPoint, drawn with line.
+		/// </summary>
+		public AxisVisualTicks(AxisBase axis, PointF startPoint, PointF endPoint, PaintEventArgs e, Line line)
+		{
+			this.axis = axis;
+			this.startPoint = startPoint;
+			this.endPoint = endPoint;
+			this.e = e;
+			this.line = line;
+		}
+
+		/// <summary>
 		/// method to drive tick mark generation and drawing
 		/// </summary>
 		public virtual void DrawTickMarks()
@@ -366,7 +378,7 @@ namespace SolvoTro.IxsaVex.Charting
 						}
 					}
 					string axisLabelString = "";
-					if((axis.GetAxisType() == AxisType.AxisX) && (AxisMode.Category == ((Axis2DLinear)axis).AxisMode))
+					if((axis.GetAxisType() == AxisTypes.X) && (AxisMode.Category == ((Axis2DLinear)axis).AxisMode))
 					{
 						// On X value axes the tick value is truncated to an int index, and the
 						// label comes from that sorted data point.
