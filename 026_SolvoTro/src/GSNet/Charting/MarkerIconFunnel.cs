@@ -55,7 +55,7 @@ namespace SolvoTro.GSNet.Charting
 					// This branch is also reached when the legend object is not a
 					// LegendObjectFunnel; then funnel is null and the call throws, which the catch
 					// below absorbs.
-					Background	back = new Background(BackType.InsetSquare, funnel.GetColor());
+					Background	back = new Background(0, funnel.GetColor());
 					back.FillRect(e, iconLocation, iconSize);
 				}
 				//

@@ -40,7 +40,7 @@ namespace SolvoTro.GSNet.Charting
 					// seriesDefaults color list, which is indexed by dpIndex.
 					defaultMarkerColor = DefaultColors.GetNextColor(dpIndex-1);
 				}
-				sliceFill = new Background(BackType.InsetSquare, defaultMarkerColor);
+				sliceFill = new Background(0, defaultMarkerColor);
 			}
 		}
 
