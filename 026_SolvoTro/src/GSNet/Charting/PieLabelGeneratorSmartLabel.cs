@@ -41,6 +41,54 @@ namespace SolvoTro.GSNet.Charting
 
         private bool reverseCompareOrder;
 
+        public PieLabelGeneratorSmartLabel(ArrayList markerList, RectangleF maxBoundingRect, Grid grid,
+            SeriesDrawing seriesDrawing, TextPainter labelPainter)
+            : base(markerList, maxBoundingRect, grid, seriesDrawing)
+        {
+            pieLabelPainter = labelPainter;
+        }
+
+        /// <summary>
+        /// The label columns left and right of the pie: PieSmartLabelOffset away from the
+        /// largest exploded pie, out to the grid's edges, as tall as the pie.
+        /// </summary>
+        private void CalculateLabelBoundingBoxes()
+        {
+            float offset = m_seriesDrawing.PieSmartLabelOffset;
+            float leftEdge = Math.Max(0f, m_maxBoundingRect.Left - offset);
+            float rightStart = m_maxBoundingRect.Right + offset;
+            float rightEdge = Math.Max(rightStart, m_grid.Size.Width);
+
+            m_leftRectWid = leftEdge;
+            m_leftRectHt = m_maxBoundingRect.Height;
+            m_rightRectWid = rightEdge - rightStart;
+            m_rightRectHt = m_maxBoundingRect.Height;
+            rectLeftBoundingBox = new RectangleF(0f, m_maxBoundingRect.Top, m_leftRectWid, m_leftRectHt);
+            rectRightBoundingBox = new RectangleF(rightStart, m_maxBoundingRect.Top, m_rightRectWid, m_rightRectHt);
+        }
+
+        /// <summary>
+        /// For each slice, where its leader line starts: on the rim of the slice (m_onRectPt) and
+        /// on the rim of the largest exploded pie (m_maxRectPt), both at the slice's centre angle.
+        /// </summary>
+        private void DetermineMaxExplodeBoundaryLines()
+        {
+            m_maxRectPt = new PointF[m_markerList.Count];
+            m_onRectPt = new PointF[m_markerList.Count];
+            for (int index = 0; index < m_markerList.Count; index++)
+            {
+                MarkerPieBase markerPie = m_markerList[index] as MarkerPieBase;
+                if (markerPie == null)
+                    continue;
+                RectangleF maxRect = markerPie.PieRectMaxExplode;
+                RectangleF pieRect = markerPie.PieRect;
+                m_maxRectPt[index] = markerPie.PeripheralPoint(maxRect.X + maxRect.Width / 2f, maxRect.Y + maxRect.Height / 2f,
+                    maxRect.Width / 2f, maxRect.Height / 2f, markerPie.CenterAngle);
+                m_onRectPt[index] = markerPie.PeripheralPoint(pieRect.X + pieRect.Width / 2f, pieRect.Y + pieRect.Height / 2f,
+                    pieRect.Width / 2f, pieRect.Height / 2f, markerPie.CenterAngle);
+            }
+        }
+
         /// <summary>
         /// Order matters: the boxes must exist before sorting uses them, and the quadrant lists
         /// from SortLabels feed the font sizing.

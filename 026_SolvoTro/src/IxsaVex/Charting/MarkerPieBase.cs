@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Collections;
 
 
 using System.Web.UI;
@@ -23,6 +24,35 @@ namespace SolvoTro.IxsaVex.Charting
 		protected float m_centerAngle;
 		protected float m_pieRatio;
 		protected float m_explodeDistance;
+
+		/// <summary>
+		/// A slice of a pie of the given radius around center, from startAngle over angleSpan
+		/// degrees (clockwise on screen). The slice moves out along its centre angle by its
+		/// explode percent of the radius; maxExplodeDistance is the largest explode of the pie, so
+		/// PieRectMaxExplode is the same for every slice. The label is drawn with labelPainter.
+		/// </summary>
+		public MarkerPieBase(Grid grid, SeriesDrawing wrapper, int dataPointIndex, PointF center, float radius,
+			float startAngle, float angleSpan, ArrayList markerLabelData, float slicePercent,
+			float maxExplodeDistance, TextPainter labelPainter)
+			: base(grid, wrapper, dataPointIndex, center, TextPainter.LabelPosition.Center, markerLabelData)
+		{
+			m_pieCenter = center;
+			m_pieRadius = radius;
+			m_startAngle = startAngle;
+			m_angleSpan = angleSpan;
+			m_centerAngle = startAngle + angleSpan / 2f;
+			m_centerAngleCircle = m_centerAngle;
+			m_pieRatio = 1f;
+			propSlicePercent = slicePercent;
+			m_explodeDistance = radius * wrapper.GetDataPointExplode(dataPointIndex) / 100f;
+			float maxExplode = radius * maxExplodeDistance / 100f;
+			m_pieRectMaxExplode = new RectangleF(center.X - radius - maxExplode, center.Y - radius - maxExplode,
+				2f * (radius + maxExplode), 2f * (radius + maxExplode));
+			m_pieRect = new RectangleF(center.X - radius, center.Y - radius, 2f * radius, 2f * radius);
+			propPieLabel = new PieLabel();
+			propPieLabel.PieLabelPainter = labelPainter;
+			propPieLabel.LinePoint = new PointF[0];
+		}
 
 		internal RectangleF PieRectMaxExplode 
 		{

@@ -82,6 +82,23 @@ namespace SolvoTro.IxsaVex.Charting
 		/// Largest explode distance over the inclusive point range. Returns 0 when the range is
 		/// empty.
 		/// </summary>
+		/// <summary>
+		/// The rectangle that holds every slice at its largest explode: the union of the slices'
+		/// PieRectMaxExplode. The labels are placed around it.
+		/// </summary>
+		protected void GetMaxBoundingRect()
+		{
+			m_maxBoundingRect = RectangleF.Empty;
+			foreach (object marker in markerList)
+			{
+				MarkerPieBase markerPie = marker as MarkerPieBase;
+				if (markerPie == null)
+					continue;
+				m_maxBoundingRect = m_maxBoundingRect.IsEmpty ? markerPie.PieRectMaxExplode
+					: RectangleF.Union(m_maxBoundingRect, markerPie.PieRectMaxExplode);
+			}
+		}
+
 		protected float GetMaxExplodeDistance(int startDataPoint, int endDataPoint)
 		{
 			float distance = 0.0f;

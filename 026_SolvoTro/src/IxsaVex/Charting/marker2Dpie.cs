@@ -6,6 +6,7 @@ using System.Web;
 using System.Web.UI;
 using System.Runtime.CompilerServices;
 using SolvoTro.GSNet.Charting;
+using System.Collections;
 
 namespace SolvoTro.IxsaVex.Charting
 {
@@ -18,6 +19,28 @@ namespace SolvoTro.IxsaVex.Charting
 		private					float		doughnutThickness;
 		private					Background	sliceFill;
 		
+		/// <summary>
+		/// A flat slice. Its fill is the data point's fill when one is set, otherwise the colour
+		/// its legend icon shows (MarkerIconPie); a doughnut thickness under 100% leaves a hole.
+		/// </summary>
+		public Marker2DPie(Grid grid, SeriesDrawing wrapper, int dataPointIndex, PointF center, float radius,
+			float startAngle, float angleSpan, ArrayList markerLabelData, float value, float slicePercent,
+			float maxExplodeDistance, TextPainter labelPainter)
+			: base(grid, wrapper, dataPointIndex, center, radius, startAngle, angleSpan, markerLabelData,
+				slicePercent, maxExplodeDistance, labelPainter)
+		{
+			markerValue = value;
+			doughnutThickness = radius * wrapper.DoughnutThickness / 100f;
+			if (wrapper.GetDataPointMarkerFillSpecified(dataPointIndex))
+				sliceFill = wrapper.GetDataPointMarkerFill(dataPointIndex);
+			else if (wrapper.seriesDefaults != null)
+				sliceFill = new Background(0, wrapper.seriesDefaults.propMarkerColorList.GetColor(dataPointIndex));
+			else
+				sliceFill = new Background(0, DefaultColors.GetNextColor(dataPointIndex - 1));
+			ExplodeRect(ref m_pieRect, m_explodeDistance);
+			GeneratePeripheralLabelPoint();
+		}
+
 		protected void GeneratePeripheralLabelPoint()
 		{
 			float		pieDistance;
