@@ -902,7 +902,7 @@ namespace SolvoTro.GSNet.Charting {
     /// Returns a new list on each call. The order follows the hashtable, so it is not the order the
     /// axes were added in.
     /// </summary>
-    internal ArrayList GetActiveAxes()
+    internal AxisBase[] GetActiveAxes()
     {
       ArrayList axes = new ArrayList();
 
@@ -914,7 +914,7 @@ namespace SolvoTro.GSNet.Charting {
         }
       }
 
-      return axes;
+      return (AxisBase[])axes.ToArray(typeof(AxisBase));
     }
 
     internal void DeactivateAllAxis()

@@ -23,6 +23,62 @@ namespace SolvoTro.IxsaVex.Charting
 		}
 		#endregion
 
+		/// <summary>
+		/// One marker per drawable point, and the area polygon from the zero line up through the
+		/// points and back down to the zero line.
+		/// </summary>
+		public override void GenerateDrawingObjects(int startDataPoint, int endDataPoint)
+		{
+			try
+			{
+				int startAt, endAt, totalPoints;
+				CalcDataPointRange(startDataPoint, endDataPoint, out startAt, out endAt, out totalPoints);
+				float yZeroPoint = GenerateYZeroValue();
+				ArrayList points = new ArrayList();
+				for (int i = 0; i < totalPoints; i++)
+				{
+					ArrayList markerLabelData = new ArrayList();
+					PointF pt = GenerateDrawingPoint(startAt + i, markerLabelData);
+					if (float.IsInfinity(pt.Y) || float.IsNaN(pt.Y) || float.IsInfinity(pt.X) || float.IsNaN(pt.X))
+						continue;
+					points.Add(pt);
+					markerList.Add(new Marker2DArea(grid, seriesDrawing, axisX.GetSortedDataPoint(startAt + i), pt,
+						TextPainter.LabelPosition.Top, markerLabelData, (pt.Y + yZeroPoint) / 2f));
+				}
+				SetAreaPoints(points, null, yZeroPoint);
+			}
+			catch (Exception)
+			{
+			}
+		}
+
+		/// <summary>
+		/// The polygon along the top points and back along the bottom points (the zero line when
+		/// there are none).
+		/// </summary>
+		internal void SetAreaPoints(ArrayList topPoints, ArrayList bottomPoints, float yZeroPoint)
+		{
+			if (topPoints.Count == 0)
+			{
+				areaPts = null;
+				return;
+			}
+			ArrayList polygon = new ArrayList(topPoints);
+			if (bottomPoints == null)
+			{
+				PointF last = (PointF)topPoints[topPoints.Count - 1];
+				PointF first = (PointF)topPoints[0];
+				polygon.Add(new PointF(last.X, yZeroPoint));
+				polygon.Add(new PointF(first.X, yZeroPoint));
+			}
+			else
+			{
+				for (int i = bottomPoints.Count - 1; i >= 0; i--)
+					polygon.Add(bottomPoints[i]);
+			}
+			areaPts = (PointF[])polygon.ToArray(typeof(PointF));
+		}
+
 		#region Pure virtual overrides
 		/// <summary>
 		/// On a linear X axis, X comes from the point index and no X label is added. Otherwise X

@@ -26,6 +26,45 @@ namespace SolvoTro.IxsaVex.Charting
 		}
         #endregion
 
+        /// <summary>
+        /// Stacks this series on the ones before it: each point sits stackPixelValues[i] pixels
+        /// above the zero line, the area lies between the previous top and this one, and the
+        /// point's height is added to stackPixelValues for the next series.
+        /// </summary>
+        internal void GenerateStackedDrawingObjects(float[] stackPixelValues, int startDataPoint, int endDataPoint)
+        {
+            try
+            {
+                int startAt, endAt, totalPoints;
+                CalcDataPointRange(startDataPoint, endDataPoint, out startAt, out endAt, out totalPoints);
+                float yZeroPoint = GenerateYZeroValue();
+                ArrayList topPoints = new ArrayList();
+                ArrayList bottomPoints = new ArrayList();
+                for (int i = 0; i < totalPoints && i < stackPixelValues.Length; i++)
+                {
+                    ArrayList markerLabelData = new ArrayList();
+                    float yHeight;
+                    PointF pt = GenerateDrawingPoint(startAt + i, markerLabelData, stackPixelValues[i], out yHeight);
+                    AddStackedPoint(pt, yZeroPoint - stackPixelValues[i], yHeight, startAt + i, markerLabelData, topPoints, bottomPoints);
+                    stackPixelValues[i] += yHeight;
+                }
+                SetAreaPoints(topPoints, bottomPoints, yZeroPoint);
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        /// <summary>The stacked point, its base on the stack below and its marker.</summary>
+        protected void AddStackedPoint(PointF pt, float yBase, float yHeight, int ptIndex, ArrayList markerLabelData,
+            ArrayList topPoints, ArrayList bottomPoints)
+        {
+            topPoints.Add(pt);
+            bottomPoints.Add(new PointF(pt.X, yBase));
+            markerList.Add(new Marker2DArea(grid, seriesDrawing, axisX.GetSortedDataPoint(ptIndex), pt,
+                TextPainter.LabelPosition.Top, markerLabelData, pt.Y + yHeight / 2f));
+        }
+
         #region Pure virtual overrides
         /// <summary>
         /// Empty override, so no markers are built here.
@@ -142,6 +181,35 @@ namespace SolvoTro.IxsaVex.Charting
         #region Interface Methods
         public override void GenerateDrawingObjects(int startDataPoint, int endDataPoint)
         {
+        }
+
+        /// <summary>
+        /// Stacks this series' share of each data point (percentRow, 0 to 100) on the shares of the
+        /// series before it, in pixels of the Y axis.
+        /// </summary>
+        internal void GeneratePercentAreaMarker(double[] percentRow, float[] stackPixelValues, int startDataPoint, int endDataPoint)
+        {
+            try
+            {
+                int startAt, endAt, totalPoints;
+                CalcDataPointRange(startDataPoint, endDataPoint, out startAt, out endAt, out totalPoints);
+                float yZeroPoint = GenerateYZeroValue();
+                ArrayList topPoints = new ArrayList();
+                ArrayList bottomPoints = new ArrayList();
+                for (int i = 0; i < totalPoints && i < stackPixelValues.Length && i < percentRow.Length; i++)
+                {
+                    ArrayList markerLabelData = new ArrayList();
+                    CreateMarkerLabel(percentRow[i], seriesDrawing, axisY, markerLabelData);
+                    float yHeight = yZeroPoint - axisY.TransformPoint(percentRow[i] - axisY.drawingOriginAdjustment);
+                    PointF pt = new PointF(axisX.TransformPoint(startAt + i), yZeroPoint - stackPixelValues[i] - yHeight);
+                    AddStackedPoint(pt, yZeroPoint - stackPixelValues[i], yHeight, startAt + i, markerLabelData, topPoints, bottomPoints);
+                    stackPixelValues[i] += yHeight;
+                }
+                SetAreaPoints(topPoints, bottomPoints, yZeroPoint);
+            }
+            catch (Exception)
+            {
+            }
         }
 
 

@@ -20,6 +20,37 @@ namespace SolvoTro.IxsaVex.Charting
 		public override void GenerateDrawingObjects(int startDataPoint, int endDataPoint)
 		{
 		}
+
+		/// <summary>
+		/// Stacks this series' bars on the bars of the series before it: one bar per point, as
+		/// wide as the usable gap, from the top of the stack below up by the point's height,
+		/// which is then added to stackPixelValues.
+		/// </summary>
+		internal void GenerateStackedDrawingObjects(float[] stackPixelValues, int startDataPoint, int endDataPoint)
+		{
+			try
+			{
+				int startAt, endAt, totalPoints;
+				CalcDataPointRange(startDataPoint, endDataPoint, out startAt, out endAt, out totalPoints);
+				float usableGapWidth = CalculateUsableGapWidth();
+				for (int i = 0; i < totalPoints && i < stackPixelValues.Length; i++)
+				{
+					ArrayList markerLabelData = new ArrayList();
+					float yHeight;
+					PointF ptDraw = GenerateDrawingPoint(startAt + i, markerLabelData, stackPixelValues[i], out yHeight);
+					if (yHeight > 0)
+					{
+						RectangleF barRect = new RectangleF(ptDraw.X - usableGapWidth / 2f, ptDraw.Y, usableGapWidth, yHeight);
+						markerList.Add(new Marker2DBar(grid, seriesDrawing, axisX.GetSortedDataPoint(startAt + i), ptDraw,
+							barRect, TextPainter.LabelPosition.Top, markerLabelData));
+					}
+					stackPixelValues[i] += yHeight;
+				}
+			}
+			catch (Exception)
+			{
+			}
+		}
 		
 		/// <summary>
 		/// Returns the screen point at the top of this series' segment in a vertical stack and sets
