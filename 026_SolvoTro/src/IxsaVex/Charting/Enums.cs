@@ -42,7 +42,12 @@ namespace SolvoTro.IxsaVex.Charting
 		/// <summary>
 		/// Value axis divided logarithmically
 		/// </summary>
-		ValueLog
+		ValueLog,
+
+		/// <summary>
+		/// No mode: the axis does not take part (error bars are not drawn against it)
+		/// </summary>
+		None
 	}
 
     /// <summary>

@@ -15,6 +15,36 @@ namespace SolvoTro.IxsaVex.Charting
 		{
 			centerPoint = center;
 		}
+		/// <summary>
+		/// One ring per major tick value from the active minimum to the maximum: a circle, or the
+		/// polygon through the spokes when GridLineType is Polygon.
+		/// </summary>
+		protected void DrawGridLines(PaintEventArgs e)
+		{
+			AxisRadar radar = (AxisRadar)axis;
+			double tickInterval = radar.MajorTickInterval;
+			if (0.0 >= tickInterval)
+				return;
+			double minValue = radar.GetActiveMinValue();
+			double maxValue = radar.GetActiveMaxValue();
+			Line line = radar.GridLineProperties;
+			for (double value = minValue; value <= maxValue; value += tickInterval)
+			{
+				if (GridLineType.Polygon == radar.GridLineType && radar.spokeTotal > 2)
+				{
+					PointF[] points = new PointF[radar.spokeTotal];
+					for (int spoke = 0; spoke < radar.spokeTotal; spoke++)
+						points[spoke] = radar.TransformRadialPoint(spoke, value);
+					line.PaintPolygon(e.Graphics, points);
+				}
+				else
+				{
+					float radius = Math.Abs(radar.TransformPoint(value));
+					line.PaintCircle(e, new RectangleF(centerPoint.X - radius, centerPoint.Y - radius, 2f * radius, 2f * radius));
+				}
+			}
+		}
+
 		public override void Paint(PaintEventArgs e)
 		{
 			try

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Web.UI;
+using SolvoTro.GSNet.Charting;
 
 namespace SolvoTro.IxsaVex.Charting
 {
@@ -9,6 +10,15 @@ namespace SolvoTro.IxsaVex.Charting
 	{
       private RectangleF bubbleRect;
       private float bubbleRadius;
+
+      /// <summary>A bubble of the given radius (pixels) centred on p.</summary>
+      public Marker2DBubble(Grid grid, SeriesDrawing wrapper, int dataPointIndex, PointF p, float radius,
+         TextPainter.LabelPosition pos, System.Collections.ArrayList markerLabelData)
+         : base(grid, wrapper, dataPointIndex, p, pos, markerLabelData)
+      {
+         bubbleRadius = radius;
+         bubbleRect = new RectangleF(p.X - radius, p.Y - radius, 2f * radius, 2f * radius);
+      }
 
 
 	 public override void  Paint(System.Windows.Forms.PaintEventArgs e)

@@ -44,6 +44,79 @@ namespace SolvoTro.IxsaVex.Charting
 		private ArrayList       listSegmentRects;
 		#endregion // Members
 
+		/// <summary>The funnel of a series, drawn against the grid's funnel axis.</summary>
+		public SeriesMarkerFunnel(Grid grid, SeriesDrawing wrapper, Hashtable axisMap) : base(grid, wrapper)
+		{
+			axisFunnel = (AxisFunnel)axisMap[AxisTypes.Funnel];
+		}
+
+		/// <summary>
+		/// Lays the funnel out inside the grid's margins, from the large end on the left to the
+		/// small end (SmallEndSizePercent of the large one) on the right, and cuts it into one
+		/// segment per data point. Each segment is filled by its value's share of the largest
+		/// value (or of MaxAxisValueUser when that is set).
+		/// </summary>
+		public override void GenerateDrawingObjects(int startDataPoint, int endDataPoint)
+		{
+			listSegmentRects = new ArrayList();
+			try
+			{
+				if (!DoesGridAreaSupportFunnel())
+					return;
+
+				int startAt, endAt, totalPoints;
+				CalcDataPointRange(startDataPoint, endDataPoint, out startAt, out endAt, out totalPoints);
+				if (totalPoints <= 0)
+					return;
+
+				RectangleF area = new RectangleF(grid.MarginAxisLeft, grid.MarginAxisTop,
+					grid.Size.Width - grid.MarginAxisLeft - grid.MarginAxisRight,
+					grid.Size.Height - grid.MarginAxisTop - grid.MarginAxisBottom);
+				float arcWidth = Math.Min(axisFunnel.ArcWidth, area.Width / 2f);
+				float largeHeight = area.Height;
+				float smallHeight = largeHeight * axisFunnel.SmallEndSizePercent / 100f;
+				float drop = (largeHeight - smallHeight) / 2f;
+
+				leftTopCone = new PointF(area.Left + arcWidth / 2f, area.Top);
+				leftBottomCone = new PointF(leftTopCone.X, area.Bottom);
+				rightTopCone = new PointF(area.Right - arcWidth / 2f, area.Top + drop);
+				rightBottomCone = new PointF(rightTopCone.X, area.Bottom - drop);
+				leftEndCapRect = new RectangleF(area.Left, area.Top, arcWidth, largeHeight);
+
+				float segmentInterval = (rightTopCone.X - leftTopCone.X) / totalPoints;
+				rightEndCapRect = CreateArcRect(totalPoints, segmentInterval, leftEndCapRect);
+
+				double maxValue = axisFunnel.MaxAxisValueUser;
+				if (maxValue <= 0)
+				{
+					for (int i = 0; i < totalPoints; i++)
+						maxValue = Math.Max(maxValue, seriesDrawing.GetSeries().GetValue(SolvoTro.IxsaVex.SeriesData.SeriesComponent.Y, startAt + i));
+				}
+
+				for (int i = 0; i < totalPoints; i++)
+				{
+					RectangleF rectLeft = CreateArcRect(i, segmentInterval, leftEndCapRect);
+					RectangleF rectRight = CreateArcRect(i + 1, segmentInterval, leftEndCapRect);
+					listSegmentRects.Add(rectLeft);
+
+					double value = seriesDrawing.GetSeries().GetValue(SolvoTro.IxsaVex.SeriesData.SeriesComponent.Y, startAt + i);
+					float percentFill = maxValue > 0 ? (float)(value / maxValue) : 0f;
+					ArrayList markerLabelData = new ArrayList();
+					CreateMarkerLabel(value, seriesDrawing, axisFunnel, markerLabelData);
+
+					float centerX = (rectLeft.X + rectLeft.Width / 2f + rectRight.X + rectRight.Width / 2f) / 2f;
+					PointF point = new PointF(centerX, area.Top + largeHeight / 2f);
+					PointF axisLabel = new PointF(rectLeft.X + rectLeft.Width / 2f, area.Bottom);
+					markerList.Add(new MarkerFunnel(grid, seriesDrawing, startAt + i, point, rectLeft, rectRight,
+						percentFill, axisLabel, markerLabelData));
+				}
+				listSegmentRects.Add(rightEndCapRect);
+			}
+			catch (Exception)
+			{
+			}
+		}
+
 		#region Static Methods
 		/// <SUMMARY>
 		/// Create a new path for the given graphics and set of coordinates.

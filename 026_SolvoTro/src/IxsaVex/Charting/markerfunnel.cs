@@ -18,6 +18,20 @@ namespace SolvoTro.IxsaVex.Charting
 		internal	RectangleF	rectLeft;
 		internal	float			percentFill;
 
+		/// <summary>
+		/// The funnel segment between the arcs rectLeft and rectRight, filled for percentFill (0
+		/// to 1) of its height; the axis label is drawn at axisLabel.
+		/// </summary>
+		public MarkerFunnel(Grid grid, SeriesDrawing wrapper, int dataPointIndex, PointF p, RectangleF rectLeft,
+			RectangleF rectRight, float percentFill, PointF axisLabel, System.Collections.ArrayList markerLabelData)
+			: base(grid, wrapper, dataPointIndex, p, TextPainter.LabelPosition.Top, markerLabelData)
+		{
+			this.rectLeft = rectLeft;
+			this.rectRight = rectRight;
+			this.percentFill = percentFill;
+			this.axisLabelPoint = axisLabel;
+		}
+
 		public override PointF GetSymbolPoint()
 		{
 			return GetMarkerLabelPoint();
