@@ -6,6 +6,7 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Drawing.Design;
 using System.Diagnostics;
+using GSNetGif;
 using SolvoTro.GSNet.Widgets;
 using SolvoTro.IxsaVex.Charting;
 

@@ -7,6 +7,7 @@ namespace SolvoTro.GSNet.Charting
 	using System.Design;
 	using System.Windows.Forms.Design;
 	using System.Web.UI;
+	using GSNetGif;
 	using SolvoTro.IxsaVex.SeriesData;
 	using System.Xml;
 	using SolvoTro.IxsaVex.Charting;
