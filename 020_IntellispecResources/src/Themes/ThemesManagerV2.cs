@@ -16,6 +16,9 @@ using Misc.Intellispec.ColorSchemes;
 
 namespace IntellispecResources.Themes
 {
+    using ImageFormatEnum = Misc.Imaging.ImageFormatEnum;
+    using ImageFormatEnumHelper = Misc.Imaging.ImageFormatEnumHelper;
+
     /// <summary>
     /// Process-wide singleton that maps built-in images and icons to theme resources and swaps them
     /// for on-disk versions when a theme is selected.
@@ -328,7 +331,7 @@ namespace IntellispecResources.Themes
                 return;
             }
 
-            Assembly a = Assembly.GetExecutingAssembly();
+            Assembly a = ResourcesAssembly.Get();
             string[] names = a.GetManifestResourceNames();
             foreach (string name in names)
             {
@@ -374,7 +377,7 @@ namespace IntellispecResources.Themes
         {
             m_imageResourceByPoolIcon.Clear();
 
-            Assembly asm = Assembly.GetExecutingAssembly();
+            Assembly asm = ResourcesAssembly.Get();
             string[] names = asm.GetManifestResourceNames();
             foreach (string sResourceFileName in names)
             {
@@ -515,7 +518,7 @@ namespace IntellispecResources.Themes
 
         internal static void ExtractResourcesToThemesDirectory()
         {
-            Assembly a = Assembly.GetExecutingAssembly();
+            Assembly a = ResourcesAssembly.Get();
             string[] names = a.GetManifestResourceNames();
             for (int i = 0; i < names.Length; i++)
             {
