@@ -10,13 +10,11 @@ using System.Diagnostics;
 using Misc.GUI;
 using Misc.Delegates;
 using Misc.Exceptions;
-using Misc.WMI;
 
 using GUIElementsLib;
 
 using LidorSystems.IntegralUI;
 using LidorSystems.IntegralUI.Lists;
-using LidorSystems.IntegralUI.Lists.ImageList;
 using LidorSystems.IntegralUI.Lists.Style;
 using LidorSystems.IntegralUI.Style;
 

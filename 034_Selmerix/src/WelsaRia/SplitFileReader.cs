@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.IO;
 using Selmerix.Localization;
 
-using StrLib;
 using Logging;
 
 namespace WelsaRia
@@ -88,7 +87,7 @@ namespace WelsaRia
         public FileWaiter.WaitState open(FileWaiter.WaitOpenArgs args, out Log.LogEntryList msgs)
         {
             FileWaiter.WaitState open_state = openAllFiles(args, FileAccess.Read, out msgs);
-            if (open_state != FileWaiter.WaitState.Signaled)
+            if (open_state != FileWaiter.WaitState.Success)
                 return open_state;
 
             findFileToUseFirst();

@@ -23,9 +23,8 @@ using System.Collections;
 using Dart.PowerWEB.LiveControls;
 
 using SolvoTro.GSNet;
-using SolvoTro.GSNet.Axes;
-using SolvoTro.GSNet.Ids;
-using SolvoTro.GSNet.SeriesData;
+using SolvoTro.IxsaVex.SeriesData;
+using SolvoTro.IxsaVex.Charting;
 
 #endregion
 
@@ -92,7 +91,7 @@ namespace SolvoTro.GSNet.Charting
           if (theLiveWebChart.Chart != null)
           {
             theCharts = theLiveWebChart.Chart.SeriesDrawingList;
-            string oleDBDataProvider = theLiveWebChart.Chart.OleDBConnect.OleDBDataProvider;
+            OleDBDataProvider oleDBDataProvider = theLiveWebChart.Chart.OleDBConnect.OleDBDataProvider;
           }
 
           for(int i=0; i<theCharts.Count; i++)
@@ -277,7 +276,7 @@ namespace SolvoTro.GSNet.Charting
     private void OnTemplateSelector(object sender, EventArgs e)
     {
       GSNetWebChart theChart = (GSNetWebChart)Component;
-      using (SolvoTro.GSNet.Designer.ChartTemplateSelector frm = new Designer.ChartTemplateSelector(theChart.Chart))
+      using (SolvoTro.IxsaVex.Designer.ChartTemplateSelector frm = new SolvoTro.IxsaVex.Designer.ChartTemplateSelector(theChart.Chart))
       {
         if (System.Windows.Forms.DialogResult.OK == frm.ShowDialog())
         {
@@ -291,7 +290,7 @@ namespace SolvoTro.GSNet.Charting
     private void OnLayoutDesigner(object sender, EventArgs e)
     {
       GSNetWebChart theChart = (GSNetWebChart)Component;
-      using (SolvoTro.GSNet.Designer.ChartLayoutDesigner frm = new Designer.ChartLayoutDesigner(theChart.Chart))
+      using (SolvoTro.IxsaVex.Designer.ChartLayoutDesigner frm = new SolvoTro.IxsaVex.Designer.ChartLayoutDesigner(theChart.Chart))
       {
         if (System.Windows.Forms.DialogResult.OK == frm.ShowDialog())
         {

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using SolvoTro.GSNet.Charting;
 
 namespace SolvoTro.IxsaVex.Charting
 {
@@ -13,6 +14,17 @@ namespace SolvoTro.IxsaVex.Charting
 		internal Rectangle axisRect;
 		internal Point centerPoint;		
 
+		/// <summary>
+		/// The angular axis drawn as the ellipse in axisRect around its centre. The caller disposes
+		/// its region, so the hit test keeps a copy.
+		/// </summary>
+		public AxisVisual2DAngular(AxisBase axis, Rectangle axisRect, Region hitTestRegion) : base(axis)
+		{
+			this.axisRect = axisRect;
+			this.centerPoint = new Point(axisRect.X + axisRect.Width / 2, axisRect.Y + axisRect.Height / 2);
+			this.hitTestRegion = hitTestRegion.Clone();
+		}
+
 		public override void Paint(PaintEventArgs e)
 		{
 			try
@@ -24,7 +36,7 @@ namespace SolvoTro.IxsaVex.Charting
 				{
 					g.DrawEllipse(axisPen,this.axisRect);
 
-					if(((AxisAngular)this.axis).TickMode != TickMode.None)
+					if(((AxisAngular)this.axis).TickMode != TickMode.Off)
 					{
 						if(axis.MajorTickGenerator != null)
 							DrawTickMarksTickGenerator(e, axisPen);

@@ -13,14 +13,16 @@ using System.Windows.Forms.Design;
 using SolvoTro.IxsaVex;
 using SolvoTro.IxsaVex.Charting;
 using System.Data.OleDb;
+using SolvoTro.GSNet.Charting;
+using SolvoTro.IxsaVex.SeriesData;
 
 namespace SolvoTro.IxsaVex.Charting 
 {
 	/// <summary>
 	///    <para>
 	///       The IxsaVexChartXpress server control is comprised of two server controls, 
-	///       IxsaVex.Charting.IxsaVexWebChart and
-	///       IxsaVex.Charting.IxsaVexChart. The IxsaVex.Charting.IxsaVexWebChart control is
+	///       IxsaVex.Charting.GSNetWebChart and
+	///       IxsaVex.Charting.IxsaVexChart. The IxsaVex.Charting.GSNetWebChart control is
 	///       specifically designed for use within an HTML browser. The IxsaVex.Charting.GalriRexChart is
 	///       for general-purpose use, both in Windows Forms and within generic ASP.NET
 	///       applications (e.g., mobile Web applications). Both server controls offer basic
@@ -33,7 +35,7 @@ namespace SolvoTro.IxsaVex.Charting
 	Designer(typeof(SolvoTro.IxsaVex.Charting.WinChartDesigner)),
 	DesignerSerializer(typeof(SolvoTro.IxsaVex.Charting.WinChartSerializer), typeof(CodeDomSerializer))
 	]
-	public class GalriRexChart : SolvoTro.IxsaVex.Charting.WinChartControlBase
+	public class GalriRexChart : SolvoTro.GSNet.Charting.WinChartControlBase
 	{
 		/// <summary>
 		/// GalriRexChart constructor
@@ -285,11 +287,11 @@ namespace SolvoTro.IxsaVex.Charting
 		public override object Serialize(
 			IDesignerSerializationManager manager, object value)
 		{
-			// IxsaVexWebChart values arrive here through WebChartSerializer. Every other value is
+			// GSNetWebChart values arrive here through WebChartSerializer. Every other value is
 			// handled as an GalriRexChart.
 			bool isWinControl = true;
 
-			if (value is IxsaVexWebChart)
+			if (value is GSNetWebChart)
 			{
 				isWinControl = false;
 			}
@@ -304,7 +306,7 @@ namespace SolvoTro.IxsaVex.Charting
 			else
 			{
 				serializer =  (CodeDomSerializer)manager.GetSerializer(
-					typeof(IxsaVexWebChart).BaseType, typeof(CodeDomSerializer));
+					typeof(GSNetWebChart).BaseType, typeof(CodeDomSerializer));
 			}
 
 			object statement = null;
@@ -327,7 +329,7 @@ namespace SolvoTro.IxsaVex.Charting
 			}
 			else
 			{
-				if (((IxsaVexWebChart)value).Chart == null)
+				if (((GSNetWebChart)value).Chart == null)
 					return statement;
 			}
 
@@ -356,7 +358,7 @@ namespace SolvoTro.IxsaVex.Charting
 						if (chtControl.Chart != null)
 						{
 							sdc = chtControl.Chart.SeriesDrawingList;
-							OleDbDataProvider oddp = chtControl.Chart.OleDBConnect.OleDBDataProvider;
+							OleDBDataProvider oddp = chtControl.Chart.OleDBConnect.OleDBDataProvider;
 							labelSeries = 
 								chtControl.Chart.Grid.AxisX.LabelSeries;
 						}
@@ -364,13 +366,13 @@ namespace SolvoTro.IxsaVex.Charting
 					else
 					{
 						// Get the some object that we are serializing for
-						IxsaVexWebChart chtControl = 
-							(IxsaVexWebChart)value;
+						GSNetWebChart chtControl = 
+							(GSNetWebChart)value;
 
 						if (chtControl.Chart != null)
 						{
 							sdc = chtControl.Chart.SeriesDrawingList;
-							OleDbDataProvider oddp = chtControl.Chart.OleDBConnect.OleDBDataProvider;
+							OleDBDataProvider oddp = chtControl.Chart.OleDBConnect.OleDBDataProvider;
 							labelSeries = 
 								chtControl.Chart.Grid.AxisX.LabelSeries;
 						}
@@ -762,7 +764,7 @@ namespace SolvoTro.IxsaVex.Charting
 
 	/// <summary>
 	/// Serialize is inherited unchanged; being this type is what adds the RegenDesignTimeHtml call
-	/// in it. Deserialize uses the serializer of IxsaVexWebChart's base type instead.
+	/// in it. Deserialize uses the serializer of GSNetWebChart's base type instead.
 	/// </summary>
 	public class WebChartSerializer : WinChartSerializer
 	{
@@ -778,7 +780,7 @@ namespace SolvoTro.IxsaVex.Charting
 			{
 				CodeDomSerializer baseClassSerializer = 
 					(CodeDomSerializer)manager.GetSerializer(
-					typeof(IxsaVexWebChart).BaseType, 
+					typeof(GSNetWebChart).BaseType, 
 					typeof(CodeDomSerializer));
 
 				retObj = baseClassSerializer.Deserialize(

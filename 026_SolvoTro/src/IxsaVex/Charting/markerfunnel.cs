@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.Web.UI;
+using SolvoTro.GSNet.Charting;
 
 namespace SolvoTro.IxsaVex.Charting
 {
@@ -16,6 +17,20 @@ namespace SolvoTro.IxsaVex.Charting
 		internal	RectangleF	rectRight;
 		internal	RectangleF	rectLeft;
 		internal	float			percentFill;
+
+		/// <summary>
+		/// The funnel segment between the arcs rectLeft and rectRight, filled for percentFill (0
+		/// to 1) of its height; the axis label is drawn at axisLabel.
+		/// </summary>
+		public MarkerFunnel(Grid grid, SeriesDrawing wrapper, int dataPointIndex, PointF p, RectangleF rectLeft,
+			RectangleF rectRight, float percentFill, PointF axisLabel, System.Collections.ArrayList markerLabelData)
+			: base(grid, wrapper, dataPointIndex, p, TextPainter.LabelPosition.Top, markerLabelData)
+		{
+			this.rectLeft = rectLeft;
+			this.rectRight = rectRight;
+			this.percentFill = percentFill;
+			this.axisLabelPoint = axisLabel;
+		}
 
 		public override PointF GetSymbolPoint()
 		{

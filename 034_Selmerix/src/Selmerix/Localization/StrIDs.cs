@@ -345,12 +345,12 @@ namespace Selmerix.Localization
             }
         }
 
-        public TemporaryIDs(Logging.Log log)
+        public TemporaryIDs(global::Logging.Log log)
         {
             this.log = log;
         }
 
-        private Logging.Log log;
+        private global::Logging.Log log;
 
         /// <summary>
         /// The second line must be "ID=" followed by exactly 32 hex digits, the form Guid "N"
@@ -413,7 +413,7 @@ namespace Selmerix.Localization
             entries = null;
             errorsInData = false;
             var fname = Path.Combine(Settings.TemporaryIDsDir, Settings.TemporaryIDsName);
-            var args = new FileWaiter.WaitOpenArgs(Encoding.UTF8);
+            var args = new FileWaiter.WaitOpenArgs(Encoding.UTF8, null, null, -1, 200);
             // A missing file is created with just the header and held open exclusively, so a first
             // user starts with no entries.
             if (!File.Exists(fname))
@@ -427,7 +427,8 @@ namespace Selmerix.Localization
                     args,
                     FileMode.Create,
                     FileAccess.Write,
-                    FileShare.None
+                    FileShare.None,
+                    4096, FileOptions.None
                     );
 				if (res1.WaitState != FileWaiter.WaitState.Success) 
 				{
@@ -449,7 +450,8 @@ namespace Selmerix.Localization
                 args,
                 FileMode.Open,
                 FileAccess.ReadWrite,
-                FileShare.Read
+                FileShare.Read,
+                4096, FileOptions.None
                 );
 
 			if (res.WaitState != FileWaiter.WaitState.Success) 
@@ -523,10 +525,10 @@ namespace Selmerix.Localization
             if (lines.Count > 0)
             {
                 errorsInData = true;
-                Logging.Log.writeIntErr(log, Msg.L("@Errors occured processing file {0}:", Arg.UserString(fname)));
+                global::Logging.Log.writeIntErr(log, Msg.L("@Errors occured processing file {0}:", Arg.UserString(fname)));
                 for (int i = 0; i < lines.Count; i++)
                 {
-                    Logging.Log.writeIntErr(log, Msg.L(lines[i]));
+                    global::Logging.Log.writeIntErr(log, Msg.L(lines[i]));
                 }
 
                 try
@@ -551,8 +553,8 @@ namespace Selmerix.Localization
                 }
                 catch (System.Exception ex)
                 {
-                    Logging.Log.writeIntErr(log, Msg.L("@Unable to create error backup"));
-                    Logging.Log.writeException(ex);
+                    global::Logging.Log.writeIntErr(log, Msg.L("@Unable to create error backup"));
+                    global::Logging.Log.writeException(ex);
                 }
             }
             return res;
