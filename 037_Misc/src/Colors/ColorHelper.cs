@@ -140,9 +140,9 @@ namespace Misc.Colors {
                 // linearisation.
                 R /= 255; G /= 255; B /= 255;
                 if( use_gamma ) {
-                    R = R <= 0.04045 ? R / 12.92F : (float)Math.Pow( ( R + 0.055 ) / 1.055, 2.4 );
-                    G = G <= 0.04045 ? G / 12.92F : (float)Math.Pow( ( G + 0.055 ) / 1.055, 2.4 );
-                    B = B <= 0.04045 ? B / 12.92F : (float)Math.Pow( ( B + 0.055 ) / 1.055, 2.4 );
+                    R = R <= 0.04045 ? R / 12.92F : (float)System.Math.Pow( ( R + 0.055 ) / 1.055, 2.4 );
+                    G = G <= 0.04045 ? G / 12.92F : (float)System.Math.Pow( ( G + 0.055 ) / 1.055, 2.4 );
+                    B = B <= 0.04045 ? B / 12.92F : (float)System.Math.Pow( ( B + 0.055 ) / 1.055, 2.4 );
                 }
                 // XYZ is scaled so that white (1,1,1) gives Y = 100, matching ref_Y in XYZ2Lab.
                 x = 41.24F * R + 35.76F * G + 18.05F * B;
@@ -159,9 +159,9 @@ namespace Misc.Colors {
                 if( use_gamma ) {
                     // Log of a value above 0.00313 is always defined, so the power branch cannot
                     // receive zero or negatives.
-                    temp_R = temp_R <= 0.00313 ? 12.92 * temp_R : Math.Exp( Math.Log( temp_R ) / 2.4 ) * 1.055 - 0.055;
-                    temp_G = temp_G <= 0.00313 ? 12.92 * temp_G : Math.Exp( Math.Log( temp_G ) / 2.4 ) * 1.055 - 0.055;
-                    temp_B = temp_B <= 0.00313 ? 12.92 * temp_B : Math.Exp( Math.Log( temp_B ) / 2.4 ) * 1.055 - 0.055;
+                    temp_R = temp_R <= 0.00313 ? 12.92 * temp_R : System.Math.Exp( System.Math.Log( temp_R ) / 2.4 ) * 1.055 - 0.055;
+                    temp_G = temp_G <= 0.00313 ? 12.92 * temp_G : System.Math.Exp( System.Math.Log( temp_G ) / 2.4 ) * 1.055 - 0.055;
+                    temp_B = temp_B <= 0.00313 ? 12.92 * temp_B : System.Math.Exp( System.Math.Log( temp_B ) / 2.4 ) * 1.055 - 0.055;
                 }
                 // Results can fall outside [0,255] for Lab colours outside the RGB gamut;
                 // Lab2Color handles that.
@@ -185,15 +185,15 @@ namespace Misc.Colors {
                 float var_X3;
                 // Below the 0.008856 threshold a linear segment replaces the cube root; 0.13793103
                 // is 4/29, the cube root at the threshold.
-                if( var_X > 0.008856 ) var_X3 = (float)Math.Pow( var_X, 1.0F / 3.0F );
+                if( var_X > 0.008856 ) var_X3 = (float)System.Math.Pow( var_X, 1.0F / 3.0F );
                 else var_X3 = 7.787F * var_X + 0.13793103F; //t/(3 x square(6/3))+4/29
 
                 float var_Y3;
-                if( var_Y > 0.008856 ) var_Y3 = (float)Math.Pow( var_Y, 1.0F / 3.0F );
+                if( var_Y > 0.008856 ) var_Y3 = (float)System.Math.Pow( var_Y, 1.0F / 3.0F );
                 else var_Y3 = 7.787F * var_Y + 0.13793103F;
 
                 float var_Z3;
-                if( var_Z > 0.008856 ) var_Z3 = (float)Math.Pow( var_Z, 1.0F / 3.0F );
+                if( var_Z > 0.008856 ) var_Z3 = (float)System.Math.Pow( var_Z, 1.0F / 3.0F );
                 else var_Z3 = 7.787F * var_Z + 0.13793103F;
 
                 // For white var_Y3 is 1, giving L = 116 - 16 = 100.
@@ -259,17 +259,17 @@ namespace Misc.Colors {
                     if( var_X <= 0.2069 )
                         x = ( var_X - 0.13793103F ) / 7.787F * ref_X;
                     else
-                        x = (float)Math.Pow( var_X, 3 ) * ref_X;
+                        x = (float)System.Math.Pow( var_X, 3 ) * ref_X;
 
                     if( var_Y <= 0.2069 )
                         y = ( var_Y - 0.13793103F ) / 7.787F * ref_Y;
                     else
-                        y = (float)Math.Pow( var_Y, 3 ) * ref_Y;
+                        y = (float)System.Math.Pow( var_Y, 3 ) * ref_Y;
 
                     if( var_Z <= 0.2069 )
                         z = ( var_Z - 0.13793103F ) / 7.787F * ref_Z;
                     else
-                        z = (float)Math.Pow( var_Z, 3 ) * ref_Z;
+                        z = (float)System.Math.Pow( var_Z, 3 ) * ref_Z;
                 }
             }
         }

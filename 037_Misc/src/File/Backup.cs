@@ -12,8 +12,8 @@ namespace Misc.File
         /// </summary>
         public static bool perform(FileName fname, Misc.Text.Message.Recorder msgs)
         {
-            string baseDirectory = Path.GetDirectoryName((string)fname);
-            string filename = Path.GetFileName((string)fname);
+            string baseDirectory = System.IO.Path.GetDirectoryName((string)fname);
+            string filename = System.IO.Path.GetFileName((string)fname);
 
             string sPatternForBackupFiles = filename + ".####.bak";
             // Length of the fixed prefix, which is the file name itself. For example, "a.txt"
@@ -25,7 +25,7 @@ namespace Misc.File
                 msgs.add(Msg.L("@Numbers of backup digits are exhausted for pattern '{0}'", sPatternForBackupFiles));
                 return false;
             }
-            string backup_path = Path.Combine(baseDirectory, backupnm);
+            string backup_path = System.IO.Path.Combine(baseDirectory, backupnm);
 
             try
             {

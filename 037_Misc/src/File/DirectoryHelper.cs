@@ -28,7 +28,7 @@ namespace Misc.File
             // Path.GetExtension keeps the dot, so length 4 means a three-letter extension such as
             // ".log". Windows also matches such a pattern against longer extensions like ".logx",
             // so results not ending in the exact extension are dropped, ignoring case.
-            string extension = Path.GetExtension(filterPattern);
+            string extension = System.IO.Path.GetExtension(filterPattern);
                 
             // get rid if F:\Jalronex\Program\VFD.Log
             if (extension.Length == 4)
@@ -159,8 +159,8 @@ namespace Misc.File
             // first copy all the files in this directory
             foreach (string f in files)
             {
-                string fileName = Path.GetFileName(f);
-                string trgFileName = Path.Combine(trgParent, fileName);
+                string fileName = System.IO.Path.GetFileName(f);
+                string trgFileName = System.IO.Path.Combine(trgParent, fileName);
                 try
                 {
                     System.IO.File.Copy(f, trgFileName);
@@ -174,8 +174,8 @@ namespace Misc.File
             // now deal with the child directories recursively
             foreach (string d in childDirs)
             {
-                string dirName = Path.GetFileName(d);
-                string trgDirName = Path.Combine(trgParent, dirName);
+                string dirName = System.IO.Path.GetFileName(d);
+                string trgDirName = System.IO.Path.Combine(trgParent, dirName);
 
                 Copy(d, trgDirName, errorMessages);
             }

@@ -36,7 +36,7 @@ namespace Misc.File
 
         private TreeNode processFile(string sFile)
         {            
-            string s = Path.GetFileName(sFile);
+            string s = System.IO.Path.GetFileName(sFile);
             return new TreeNode(s);
         }
 
@@ -94,7 +94,7 @@ namespace Misc.File
 
         private TreeNode processFolders(string sParent, int level)
         {
-            string s = Path.GetFileName(sParent);
+            string s = System.IO.Path.GetFileName(sParent);
             // Passes level + 1 because the children sit one level below sParent.
             TreeNode[] rgti = getChildren(sParent, level + 1);
             if (rgti == null)

@@ -191,7 +191,7 @@ namespace Misc.File
 
             foreach (var str in list)
             {
-                string name = Path.GetFileName(str);
+                string name = System.IO.Path.GetFileName(str);
                 // The number is read from the same position in the file name as the '#' run in the
                 // pattern. Names too short to hold it, or with text there that does not parse, are
                 // skipped.
@@ -300,7 +300,7 @@ namespace Misc.File
             List<SortInfo> potentialFiles = new List<SortInfo>(list.Length);
             foreach (var str in list)
             {
-                string name = Path.GetFileName(str);
+                string name = System.IO.Path.GetFileName(str);
                 if (macroNdxBeginsAt + numDigits <= name.Length)
                 {
                     String matchVal = name.Substring(macroNdxBeginsAt, numDigits);

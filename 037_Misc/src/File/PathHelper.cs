@@ -240,7 +240,7 @@ namespace Misc.File
 
     public static void validate(string sPath)
     {
-      if (sPath.IndexOfAny(Path.GetInvalidPathChars()) >= 0)
+      if (sPath.IndexOfAny(System.IO.Path.GetInvalidPathChars()) >= 0)
       {
         throw new System.Exception("Path contains invalid chars.");
       }
@@ -306,9 +306,9 @@ namespace Misc.File
       string sFileName, sFileExtension;
       string sDirPath;
 
-      sFileName = Path.GetFileNameWithoutExtension(sFullPath);
-      sFileExtension = Path.GetExtension(sFullPath);
-      sDirPath = Path.GetDirectoryName(sFullPath);
+      sFileName = System.IO.Path.GetFileNameWithoutExtension(sFullPath);
+      sFileExtension = System.IO.Path.GetExtension(sFullPath);
+      sDirPath = System.IO.Path.GetDirectoryName(sFullPath);
 
       string sResult = sFileName;
       if (sResult.Length > nMaxChars)

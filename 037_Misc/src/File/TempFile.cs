@@ -16,7 +16,7 @@ namespace Misc.File
 		public TempFile ()
 		{
 			// GetTempFileName creates an empty file on disk, so Dispose has a real file to delete.
-			FullPath = Path.GetTempFileName ();
+			FullPath = System.IO.Path.GetTempFileName ();
 		}
 
 		public void Dispose ()

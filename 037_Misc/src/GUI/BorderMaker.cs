@@ -431,13 +431,13 @@ namespace Misc.GUI
                         // Blend fraction across the ring. Example: r 8 and bw 4 give inner radius
                         // 6 and outer radius 10. A pixel at distance 7 gets f2 = (1 + 7 - 6) / 4 =
                         // 0.5, halfway between inner and outer colour.
-                        Double f2 = (1 + Math.Sqrt(dsq) - r_) / bw;
+                        Double f2 = (1 + System.Math.Sqrt(dsq) - r_) / bw;
                         Double r3 = r1 + f2 * (r2 - r1);
                         Double g3 = g1 + f2 * (g2 - g1);
                         Double b3 = b1 + f2 * (b2 - b1);
                         Double a3 = a1 + f2 * (a2 - a1);
 
-                        bmp.SetPixel(x, y, Color.FromArgb((byte)Math.Round(a3), (byte)Math.Round(r3), (byte)Math.Round(g3), (byte)Math.Round(b3)));
+                        bmp.SetPixel(x, y, Color.FromArgb((byte)System.Math.Round(a3), (byte)System.Math.Round(r3), (byte)System.Math.Round(g3), (byte)System.Math.Round(b3)));
                     }
                 }
             return bmp;
@@ -510,12 +510,12 @@ namespace Misc.GUI
                         bmp.SetPixel(x, y, cExterior);
                     else
                     {
-                        Double fInnerOuter = (1 + Math.Sqrt(dsq) - r_) / bw;
+                        Double fInnerOuter = (1 + System.Math.Sqrt(dsq) - r_) / bw;
                         // x and y are never negative, so the angle is 0 to π/2. fOuterOuter
                         // therefore runs from 0 on the x axis to 1 on the y axis, and at 45
                         // degrees the two extremes mix evenly.
-                        Double angle = Math.Atan2(y, x);
-                        Double fOuterOuter = angle / (Math.PI / 2);
+                        Double angle = System.Math.Atan2(y, x);
+                        Double fOuterOuter = angle / (System.Math.PI / 2);
 
                         Double 
                             rInner_Extreme1 =  rInner +  fInnerOuter * (rExtreme1 - rInner),
@@ -537,7 +537,7 @@ namespace Misc.GUI
                             b3 = bInner_Extreme1 + fOuterOuter * (bInner_Extreme2 - bInner_Extreme1),
                             a3 = aInner_Extreme1 + fOuterOuter * (aInner_Extreme2 - aInner_Extreme1);
 
-                        bmp.SetPixel(x, y, Color.FromArgb((byte)Math.Round(a3), (byte)Math.Round(r3), (byte)Math.Round(g3), (byte)Math.Round(b3)));
+                        bmp.SetPixel(x, y, Color.FromArgb((byte)System.Math.Round(a3), (byte)System.Math.Round(r3), (byte)System.Math.Round(g3), (byte)System.Math.Round(b3)));
                     }
                 }
             return bmp;

@@ -40,7 +40,7 @@ namespace Misc.Imaging
             byte[] buffer = null;
             try
             {
-                buffer = File.ReadAllBytes(sFileName);
+                buffer = System.IO.File.ReadAllBytes(sFileName);
             }
             catch (Exception e)
             {

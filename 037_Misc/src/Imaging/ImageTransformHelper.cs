@@ -57,9 +57,9 @@ namespace Misc.Imaging
             if (bppSrc != bppTrg)
                 throw new ArgumentException("Bytes per pixel must match.");
 
-            double alpha = alpha_deg * Math.PI / 180.0;
-            double cos = Math.Cos(alpha);
-            double sin = Math.Sin(alpha);
+            double alpha = alpha_deg * System.Math.PI / 180.0;
+            double cos = System.Math.Cos(alpha);
+            double sin = System.Math.Sin(alpha);
 
             // Pixels are read and written as 32-bit ints, so each step moves four bytes whatever
             // the format reports.

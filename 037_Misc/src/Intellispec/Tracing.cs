@@ -208,7 +208,7 @@ namespace Misc.Intellispec
                     TracingFlags flagsV1 = s_verbosityBit1;
                     int sensorsSilenced = s_sensorsSilenced;
 
-                    using (RegistryKey key = Registry.LocalMachine.OpenSubKey(regpath))
+                    using (RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(regpath))
                     {
                         if (key != null)
                         {

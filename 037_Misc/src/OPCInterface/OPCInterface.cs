@@ -147,7 +147,7 @@ namespace Misc.OPCInterface
 
                 // CreateSubKey opens the key or creates it. Write access to HKLM is needed, and
                 // without it the write is silently dropped.
-                RegistryKey RegKey = Registry.LocalMachine.CreateSubKey(RegKey32);
+                RegistryKey RegKey = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(RegKey32);
                 RegKey.SetValue(ItemID,ItemValue);
                 RegKey.Close();
             }
@@ -168,7 +168,7 @@ namespace Misc.OPCInterface
                 }
                 RegKey32 += @"SelmerixTechnology\Intellispec\OPC Server";
 
-                RegistryKey RegKey = Registry.LocalMachine.OpenSubKey(RegKey32);
+                RegistryKey RegKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(RegKey32);
                 if (RegKey != null)
                 {
                     RetVal = RegKey.GetValue(OptionName);
@@ -224,7 +224,7 @@ namespace Misc.OPCInterface
                 }
                 RegKey32 += @"SelmerixTechnology\Intellispec\OPC Server";
 
-                RegistryKey RegKey = Registry.LocalMachine.OpenSubKey(RegKey32);
+                RegistryKey RegKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(RegKey32);
                 if (RegKey != null)
                 {
                     RetVal = RegKey.GetValue(OptionName);
@@ -256,7 +256,7 @@ namespace Misc.OPCInterface
                 }
                 RegKey32 += @"SelmerixTechnology\Intellispec\OPC Server";
 
-                RegistryKey RegKey = Registry.LocalMachine.CreateSubKey(RegKey32);
+                RegistryKey RegKey = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(RegKey32);
                 // The value is always stored as REG_SZ, so a value of another kind under the same
                 // name is replaced.
                 RegKey.SetValue(OptionName, OptionValue, RegistryValueKind.String);
@@ -278,7 +278,7 @@ namespace Misc.OPCInterface
                 }
                 RegKey32 += @"SelmerixTechnology\Intellispec\OPC Server";
 
-                RegistryKey RegKey = Registry.LocalMachine.CreateSubKey(RegKey32);
+                RegistryKey RegKey = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(RegKey32);
                 // A uint stored as DWord keeps all 32 bits. GetOption reads it back through the
                 // negative-int branch when the high bit is set.
                 RegKey.SetValue(OptionName, OptionValue, RegistryValueKind.DWord);
@@ -312,7 +312,7 @@ namespace Misc.OPCInterface
                     RegKey += @"CLSID\{031BBBE9-A552-4175-9135-FB217604378C}";
                     // OPC counts as enabled only if this CLSID key exists under HKCR. The values
                     // in the key are not read.
-                    RegistryKey TestKey = Registry.ClassesRoot.OpenSubKey(RegKey);
+                    RegistryKey TestKey = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(RegKey);
                     if (TestKey != null)
                     {
                         TestKey.Close();

@@ -144,7 +144,7 @@ namespace Misc.Text {
             int endOfInt = 1 + trimmed.IndexOf(decSep);
             // Math.Max keeps the length at 0 when the separator follows the sign directly. For
             // example, "-.5" gives endOfInt 2 and length 2 - 1 - 1 = 0.
-            string intPart = endOfInt > 0 ? trimmed.Substring(firstValidChar, Math.Max(0, endOfInt - 1 - firstValidChar)) : trimmed.Substring(firstValidChar);
+            string intPart = endOfInt > 0 ? trimmed.Substring(firstValidChar, System.Math.Max(0, endOfInt - 1 - firstValidChar)) : trimmed.Substring(firstValidChar);
             string frctPart = endOfInt > 0 ? trimmed.Substring(endOfInt) : "";
 
             // Rejects input that is only a sign or only a separator, such as "-", "." or "-.".

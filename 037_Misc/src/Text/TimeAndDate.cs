@@ -75,7 +75,7 @@ namespace Misc.Text {
             // ':'.
             string format = "{0:d2}#{1:d2}#{2:d2}".Replace("#", timeSeparator);
             return string.Format(format,
-                                 (int)Math.Floor(timeSpan.TotalHours),
+                                 (int)System.Math.Floor(timeSpan.TotalHours),
                                  timeSpan.Minutes,
                                  timeSpan.Seconds);
         }
@@ -84,7 +84,7 @@ namespace Misc.Text {
             string timeSeparator = LanguageHelper.GetLanguage(Msg.Mode.EXCEPT, target).DateTimeFormat.TimeSeparator;
             string format = "{0:d2}#{1:d2}".Replace("#", timeSeparator);
             return string.Format(format,
-                                 (int)Math.Floor(timeSpan.TotalMinutes),
+                                 (int)System.Math.Floor(timeSpan.TotalMinutes),
                                  timeSpan.Seconds);
         }
         public static string FormatMMSS(TimeSpan timeSpan) { return FormatMMSS(timeSpan, LanguageTarget.Env); }

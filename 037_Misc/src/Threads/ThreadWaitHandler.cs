@@ -27,7 +27,7 @@ namespace Misc.Threads {
                 
                 WaitHandle.WaitAll(waitHandles);
             } else {
-                int numberOfThreadsNeeded = (int)Math.Ceiling((double)waitHandles.Length / Limit);
+                int numberOfThreadsNeeded = (int)System.Math.Ceiling((double)waitHandles.Length / Limit);
                 List<Thread > threads = new List<Thread>(numberOfThreadsNeeded);
                 for (int i = 0; i < numberOfThreadsNeeded; i++) {
                     int localI = i;
@@ -83,7 +83,7 @@ namespace Misc.Threads {
                 
                 // One event per slice; a slice thread sets its event once one of its handles is
                 // signalled.
-                var resetEvents = new ManualResetEvent[(int)(Math.Ceiling((double)waitHandles.Length / 64))];
+                var resetEvents = new ManualResetEvent[(int)(System.Math.Ceiling((double)waitHandles.Length / 64))];
                 for (int j = 0; j < resetEvents.Length; j++) {
                     resetEvents[j] = new ManualResetEvent(false);
                 }
@@ -154,7 +154,7 @@ namespace Misc.Threads {
         /// with 150 handles slice 2 takes 150 - 128 = 22.
         /// </summary>
         private static int GetNumberOfTakenElements(int skip, WaitHandle[] waitHandles) {
-            return (((int)Math.Ceiling((double)waitHandles.Length / 64)) - skip == 1) ? waitHandles.Length - (skip * Limit) : Limit;   
+            return (((int)System.Math.Ceiling((double)waitHandles.Length / 64)) - skip == 1) ? waitHandles.Length - (skip * Limit) : Limit;   
         }
 	}
 

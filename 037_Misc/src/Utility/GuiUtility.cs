@@ -167,7 +167,7 @@ namespace Utility
     /// </summary>
     public static bool IsWinXP()
     {
-      OperatingSystem os = Environment.OSVersion;
+      OperatingSystem os = System.Environment.OSVersion;
       // Major*10+Minor, e.g. 5.1 gives 51 and 6.1 gives 61.
       int nOSVer = os.Version.Major * 10 + os.Version.Minor;
       return nOSVer == 51; // WinXP
@@ -178,7 +178,7 @@ namespace Utility
     /// </summary>
     public static bool IsWin7()
     {
-      OperatingSystem os = Environment.OSVersion;
+      OperatingSystem os = System.Environment.OSVersion;
       int nOSVer = os.Version.Major * 10 + os.Version.Minor;
       return nOSVer == 61; // Win7
     }

@@ -106,7 +106,7 @@ namespace Misc.UtilityClasses
             ServiceController service = new ServiceController(serviceName);
 			try
 			{
-                int millisec1 = Environment.TickCount;
+                int millisec1 = System.Environment.TickCount;
                 TimeSpan timeout = TimeSpan.FromMilliseconds(timeoutMilliseconds);
 
 				try {
@@ -114,7 +114,7 @@ namespace Misc.UtilityClasses
 				    service.WaitForStatus(ServiceControllerStatus.Stopped, timeout);
 				} catch {} // service might be stopped already
 
-                int millisec2 = Environment.TickCount;
+                int millisec2 = System.Environment.TickCount;
 				// The start wait gets only the time left over from the stop phase.
 				timeout = TimeSpan.FromMilliseconds(timeoutMilliseconds - (millisec2 - millisec1));
 

@@ -27,20 +27,20 @@ namespace Misc.Win32
 		/// </summary>
 		public static bool IsXP()
 		{
-			OperatingSystem os = Environment.OSVersion;
+			OperatingSystem os = System.Environment.OSVersion;
 			return os.Version.Major == 5 && os.Version.Minor == 1;
 		}
 
     	
 		public static bool IsWindows7()
 		{
-			OperatingSystem os = Environment.OSVersion;
+			OperatingSystem os = System.Environment.OSVersion;
 			return os.Version.Major == 6 && os.Version.Minor == 1;
 		}
 
 		public static bool IsWindows7OrLater()
 		{
-			OperatingSystem os = Environment.OSVersion;
+			OperatingSystem os = System.Environment.OSVersion;
 			// Within major version 6 only minor 1 and up counts, so Vista (6.0) is excluded while
 			// 6.2 is included.
 			if(os.Version.Major == 6)
@@ -50,19 +50,19 @@ namespace Misc.Win32
 
 		public static bool IsVista()
 		{
-			OperatingSystem os = Environment.OSVersion;
+			OperatingSystem os = System.Environment.OSVersion;
 			return os.Version.Major == 6 && os.Version.Minor == 0;
 		}
 
 		public static bool IsVistaOrLater()
 		{
-			OperatingSystem os = Environment.OSVersion;
+			OperatingSystem os = System.Environment.OSVersion;
 			return os.Version.Major >= 6;
 		}
 
 		public static int GetServicePackNumber()
 		{
-			OperatingSystem os = Environment.OSVersion;
+			OperatingSystem os = System.Environment.OSVersion;
 			string s = os.ServicePack;
 
 			//sp string might be "service pack 3", ex.

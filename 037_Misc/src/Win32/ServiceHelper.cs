@@ -56,7 +56,7 @@ namespace Misc.Win32
             // Removing duplicates first keeps startTypes.Add from throwing on a repeated name.
             HashSet<string> serviceNames = new HashSet<string>(sServiceNames);
             var startTypes = new Dictionary<string, Advapi32Dll.ServiceStartType?>(serviceNames.Count);
-            using (var servicesKey = Registry.LocalMachine.OpenSubKey(@"SYSTEM\CurrentControlSet\Services"))
+            using (var servicesKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SYSTEM\CurrentControlSet\Services"))
             {
                 foreach (var serviceName in serviceNames)
                 {

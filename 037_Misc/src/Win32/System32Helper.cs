@@ -15,7 +15,7 @@ namespace Misc.Win32
             // request is not rejected here.
             if(32 == osBitCount)
             {
-                return Environment.SystemDirectory;
+                return System.Environment.SystemDirectory;
             }
             else if(64 == osBitCount)
             {
@@ -23,11 +23,11 @@ namespace Misc.Win32
                 {
                     // A 32-bit library on a 64-bit OS lives in the SysWOW64 folder beside the
                     // system directory, found by swapping the last path segment.
-                    return Path.Combine(Path.GetDirectoryName(Environment.SystemDirectory), "SysWOW64");
+                    return Path.Combine(Path.GetDirectoryName(System.Environment.SystemDirectory), "SysWOW64");
                 }
                 else if(64 == dllBitCount)
                 {
-                    return Environment.SystemDirectory;
+                    return System.Environment.SystemDirectory;
                 }
                 else
                 {
@@ -162,7 +162,7 @@ namespace Misc.Win32
             // different files on 32- and 64-bit systems.
             var sys32Dir = GetSystem32Directory(OperatingSystemInfo.BitCount, dllBitCount);
             String sDLLFullPath = Path.Combine(sys32Dir, sDLLFileName);
-            if(!File.Exists(sDLLFullPath))
+            if(!System.IO.File.Exists(sDLLFullPath))
             {
                 return "File does not exist " + sDLLFullPath;
             }

@@ -55,7 +55,7 @@ namespace Misc.Win32
 
 		public static void SetIsDaylightAdjustedAutomatically(bool autoAdjust)
 		{
-			RegistryKey adjustmentKey = Registry.LocalMachine.OpenSubKey(
+			RegistryKey adjustmentKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(
 				"SYSTEM\\CurrentControlSet\\Control"
 			);
 			// The subkey is reopened writable because the value may be deleted or set below.

@@ -27,7 +27,7 @@ namespace Misc.Win32
 				// again.
 				long nVal = disabled ? 1 : 0;
 				using(RegistryKey key =
-						 Registry.CurrentUser.CreateSubKey(
+						 Microsoft.Win32.Registry.CurrentUser.CreateSubKey(
 							 @"Software\Microsoft\Windows\CurrentVersion\Policies\System"))
 				{
 					key.SetValue("DisableLockWorkstation", nVal, RegistryValueKind.DWord);
@@ -38,14 +38,14 @@ namespace Misc.Win32
 				// Writing under LocalMachine needs administrative rights; a failure here lands in
 				// the catch after the CurrentUser values were already written.
 				using(RegistryKey key =
-						 Registry.LocalMachine.CreateSubKey(
+						 Microsoft.Win32.Registry.LocalMachine.CreateSubKey(
 							 @"SOFTWARE\Microsoft\Windows\CurrentVersion\Policies\System"))
 				{
 					key.SetValue("HideFastUserSwitching", nVal, RegistryValueKind.DWord);
 				}
 
 				using(RegistryKey key =
-						 Registry.CurrentUser.CreateSubKey(
+						 Microsoft.Win32.Registry.CurrentUser.CreateSubKey(
 							@"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer"))
 				{
 					key.SetValue("NoLogoff", nVal, RegistryValueKind.DWord);

@@ -134,8 +134,8 @@ namespace Misc.Diagnostics.BinarySequenceRecorder
             // Without a known length no estimate is possible, so the list grows as items are read.
             if (!rd.BaseStream.CanSeek)
                 return 0;
-            long remaining = Math.Max(0L, rd.BaseStream.Length - rd.BaseStream.Position);
-            return (int)Math.Min((long)count, remaining / minItemSize);
+            long remaining = System.Math.Max(0L, rd.BaseStream.Length - rd.BaseStream.Position);
+            return (int)System.Math.Min((long)count, remaining / minItemSize);
         }
 
         public void DumpTrace(StringBuilder sb, Func<SequenceItem, bool> dumpItemCallBack)

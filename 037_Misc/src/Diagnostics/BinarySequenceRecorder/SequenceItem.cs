@@ -65,7 +65,7 @@ namespace Misc.Diagnostics.BinarySequenceRecorder
                 // A damaged length is clamped to the bytes left, so a truncated file yields a
                 // short item instead of an oversized read; negative lengths make ReadBytes throw.
                 if (datalen > 0 && rd.BaseStream.CanSeek)
-                    datalen = (int)Math.Min((long)datalen, Math.Max(0L, rd.BaseStream.Length - rd.BaseStream.Position));
+                    datalen = (int)System.Math.Min((long)datalen, System.Math.Max(0L, rd.BaseStream.Length - rd.BaseStream.Position));
                 var data = rd.ReadBytes(datalen);
                 ret = new SequenceItem(type, index, ticks, data);
             }

@@ -228,8 +228,8 @@ namespace Misc.Imaging.ImageFormatConverters
             BitmapData bmd32 = bmd32BitImage_src;
             BitmapData bmd8 = bmd8BitImage_trg;
 
-            int minHeight = Math.Min(bmd32.Height, bmd8.Height);
-            int minWidth = Math.Min(bmd32.Width, bmd8.Width);
+            int minHeight = System.Math.Min(bmd32.Height, bmd8.Height);
+            int minWidth = System.Math.Min(bmd32.Width, bmd8.Width);
             for (int y = 0; y < minHeight; y++)
             {
                 UInt32* pi32Bit = (UInt32*)((byte*)bmd32.Scan0 + y * bmd32.Stride);

@@ -109,7 +109,7 @@ namespace Misc.Intellispec.Startup
         /// </summary>
         public static int UpdateStartupSession()
         {
-            using( RegistryKey InteliSpec = Registry.LocalMachine.CreateSubKey( "SOFTWARE\\Selmerix Technology Inc.\\Intellispec", RegistryKeyPermissionCheck.ReadWriteSubTree ) )
+            using( RegistryKey InteliSpec = Microsoft.Win32.Registry.LocalMachine.CreateSubKey( "SOFTWARE\\Selmerix Technology Inc.\\Intellispec", RegistryKeyPermissionCheck.ReadWriteSubTree ) )
             {
                 DateTime now = DateTime.UtcNow;
                 // The session number counts 10-second steps since 2019-01-01; for example 25
@@ -130,7 +130,7 @@ namespace Misc.Intellispec.Startup
         /// </summary>
         public static int GetStartupSession()
         {
-            using( RegistryKey InteliSpec = Registry.LocalMachine.OpenSubKey( "SOFTWARE\\Selmerix Technology Inc.\\Intellispec" ) )
+            using( RegistryKey InteliSpec = Microsoft.Win32.Registry.LocalMachine.OpenSubKey( "SOFTWARE\\Selmerix Technology Inc.\\Intellispec" ) )
             {
                 // A missing key means UpdateStartupSession has never run on this machine, so 0
                 // stands for no session.
