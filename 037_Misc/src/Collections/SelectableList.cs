@@ -219,7 +219,7 @@ namespace Misc.Collections {
             }
             // Sorting indices instead of items keeps the old-to-new mapping needed to move the
             // selection.
-            Array.Sort( sorterIndices, ( ndxLhs, ndxRhs ) => { return comparison( this._Items[ ndxLhs ], this._Items[ ndxRhs ] ); } );
+            System.Array.Sort( sorterIndices, ( ndxLhs, ndxRhs ) => { return comparison( this._Items[ ndxLhs ], this._Items[ ndxRhs ] ); } );
 
             bool itemsMoved = false;
             for( int ndx = 0; ndx < sorterIndices.Length; ++ndx ) {
@@ -241,7 +241,7 @@ namespace Misc.Collections {
                 if( this._SelectedIndex >= 0 ) {
                     // The selected item's old index is searched in the permutation to find its new
                     // position.
-                    this._SelectedIndex = Array.IndexOf( sorterIndices, this._SelectedIndex );
+                    this._SelectedIndex = System.Array.IndexOf( sorterIndices, this._SelectedIndex );
                 }
                 Report( CollectionChangeState.Reordered );
             }

@@ -22,7 +22,7 @@ namespace Misc.Diagnostics {
         }
         public static void dump(Control ctrl, LineWriter writeLine, Indent indent) {
             writeLine(String.Format("{0}{1} '{2}'",
-                indent.Space, Misc.Reflection.Reflection.Name(ctrl.GetType()), ctrl.Name));
+                indent.Space, Misc.Reflection.Reflection.Name.get(ctrl.GetType()), ctrl.Name));
             // Recurses without limit, so a very deep control tree grows the call stack
             // accordingly.
             foreach (Control child in ctrl.Controls) {

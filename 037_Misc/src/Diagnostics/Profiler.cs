@@ -97,7 +97,7 @@ namespace Misc.Diagnostics
 		public Profiler (Enum regions)
 			: this (Enum.GetValues (regions.GetType ()).Length, false)
 		{
-			Array values = Enum.GetValues (regions.GetType ());
+			System.Array values = Enum.GetValues (regions.GetType ());
 			regionNames = new string[sw.Length];
 			// Index k follows Enum.GetValues order, which is sorted by value; casting an enum
 			// member to int gives its region index only when values run 0, 1, 2, ...

@@ -93,7 +93,7 @@ namespace Misc.Diagnostics
       string sFileName = File.FileName.Condition_WhiteSpace(sVersion);
       sFileName = sFileName.Replace('.', '_');
       sFileName = File.FileName.Condition_Encode(sFileName, '_');
-      return Path.ChangeExtension(Path.Combine(m_sLogsDir, m_sMapBaseFileName + "_" + sFileName), m_sExtension);
+      return System.IO.Path.ChangeExtension(System.IO.Path.Combine(m_sLogsDir, m_sMapBaseFileName + "_" + sFileName), m_sExtension);
     }
 
     Dictionary<string, StackTraceMapperForVersion> m_mapperByVersion = new Dictionary<string,StackTraceMapperForVersion>();
@@ -110,7 +110,7 @@ namespace Misc.Diagnostics
           // this method would otherwise throw on a duplicate key.
           m_mapperByVersion.Clear();
         }
-        string sNamePattern = Path.ChangeExtension(m_sMapBaseFileName + "*", m_sExtension);
+        string sNamePattern = System.IO.Path.ChangeExtension(m_sMapBaseFileName + "*", m_sExtension);
         string[] rgsMapFileNames = DirectoryHelper.GetDirectoryFiles(m_sLogsDir, sNamePattern);
         List<string> rgsMapFilesForVersion = new List<string>();
         foreach (string sMapFileName in rgsMapFileNames)
@@ -330,7 +330,7 @@ namespace Misc.Diagnostics
             // have symbols.
             if (nLine > 0)
             {
-              string sFileName = Path.GetFileName(fr[j].GetFileName());
+              string sFileName = System.IO.Path.GetFileName(fr[j].GetFileName());
 
               string sMethodName;
               MethodBase mb = fr[j].GetMethod();
@@ -396,7 +396,7 @@ namespace Misc.Diagnostics
       m_disabledCode = DisabledCode.NotDisabled;
       try
       {
-        string sDisabledFile = Path.ChangeExtension(Path.Combine(sLogsDir, "Disabled"), m_sExtension);
+        string sDisabledFile = System.IO.Path.ChangeExtension(System.IO.Path.Combine(sLogsDir, "Disabled"), m_sExtension);
         if (System.IO.File.Exists(sDisabledFile))
         {
           m_disabledCode = DisabledCode.DisabledFileFound;

@@ -359,7 +359,7 @@ namespace Misc.File
 
             public SortInfo(String sFullPath, long patternValue)
             {
-                File = new FileInfo(sFullPath);
+                File = new System.IO.FileInfo(sFullPath);
                 PatternValue = patternValue;
             }
 

@@ -45,7 +45,7 @@ namespace Misc.File
             Dictionary<string, string> stored = ReadAll(filePath);
             foreach (var kvp in values)
                 stored[FullKey(userName, kvp.Key)] = ToText(kvp.Value);
-            string sDir = Path.GetDirectoryName(filePath);
+            string sDir = System.IO.Path.GetDirectoryName(filePath);
             if (!string.IsNullOrEmpty(sDir)) Directory.CreateDirectory(sDir);
             var lines = new List<string>();
             foreach (var kvp in stored) lines.Add(kvp.Key + "=" + Escape(kvp.Value));

@@ -7,27 +7,27 @@ namespace Misc.GUI {
     /// alignments; e.g. TopLeft|MiddleRight is both left and right.
     /// </summary>
     public static class ContentAlignmentHelper {
-        public static bool IsLeft(ContentAlignment alignment) {
+        public static bool IsLeft(this ContentAlignment alignment) {
             return (alignment & ContentAlignment.TopLeft) == ContentAlignment.TopLeft
                 || (alignment & ContentAlignment.MiddleLeft) == ContentAlignment.MiddleLeft
                 || (alignment & ContentAlignment.BottomLeft) == ContentAlignment.BottomLeft;
         }
-        public static bool IsRight(ContentAlignment alignment) {
+        public static bool IsRight(this ContentAlignment alignment) {
             return (alignment & ContentAlignment.TopRight) == ContentAlignment.TopRight
                 || (alignment & ContentAlignment.MiddleRight) == ContentAlignment.MiddleRight
                 || (alignment & ContentAlignment.BottomRight) == ContentAlignment.BottomRight;
         }
-        public static bool IsHCenter(ContentAlignment alignment) {
+        public static bool IsHCenter(this ContentAlignment alignment) {
             return (alignment & ContentAlignment.TopCenter) == ContentAlignment.TopCenter
                 || (alignment & ContentAlignment.MiddleCenter) == ContentAlignment.MiddleCenter
                 || (alignment & ContentAlignment.BottomCenter) == ContentAlignment.BottomCenter;
         }
-        public static bool IsTop(ContentAlignment alignment) {
+        public static bool IsTop(this ContentAlignment alignment) {
             return (alignment & ContentAlignment.TopLeft) == ContentAlignment.TopLeft
                 || (alignment & ContentAlignment.TopCenter) == ContentAlignment.TopCenter
                 || (alignment & ContentAlignment.TopRight) == ContentAlignment.TopRight;
         }
-        public static bool IsVCenter(ContentAlignment alignment) {
+        public static bool IsVCenter(this ContentAlignment alignment) {
             return (alignment & ContentAlignment.MiddleLeft) == ContentAlignment.MiddleLeft
                 || (alignment & ContentAlignment.MiddleCenter) == ContentAlignment.MiddleCenter
                 || (alignment & ContentAlignment.MiddleRight) == ContentAlignment.MiddleRight;
@@ -46,7 +46,7 @@ namespace Misc.GUI {
         public static bool IsFullyCentered(ContentAlignment alignment) {
             return (alignment & ContentAlignment.MiddleCenter) == ContentAlignment.MiddleCenter;
         }
-        public static bool IsBottom(ContentAlignment alignment) {
+        public static bool IsBottom(this ContentAlignment alignment) {
             return (alignment & ContentAlignment.BottomLeft) == ContentAlignment.BottomLeft
                 || (alignment & ContentAlignment.BottomCenter) == ContentAlignment.BottomCenter
                 || (alignment & ContentAlignment.BottomRight) == ContentAlignment.BottomRight;

@@ -280,7 +280,7 @@ namespace Misc.GUI
             {
                 bool bWorkaroundApplies = false;
                 double doubleResult;
-                if ((this._NumberType == SelectableNumberType.Double) &&
+                if ((this._NumberType == SelectableNumberType.DoubleT) &&
                     Misc.Text.Number.TryParse(text, out doubleResult))
                 {
                     // Values outside the decimal range are clamped instead of rejected. They then

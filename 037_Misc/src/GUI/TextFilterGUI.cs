@@ -398,7 +398,7 @@ namespace Misc.GUI
                     // A decimal point right after the optional sign gets a zero in front, so "-.2"
                     // becomes "-0.2". Integer styles skip this and pass ".2" through as is.
                     if (iLeadingSpacesChars < sIn.Length
-                      && Strings.SubstringBeginsWith(sIn, iLeadingSpacesChars, sDecimalPoint))
+                      && Misc.Text.Strings.SubstringBeginsWith(sIn, iLeadingSpacesChars, sDecimalPoint))
                     {
                         AppendZero(nf, sbOut);
                         bAddedTrailingZero = true;

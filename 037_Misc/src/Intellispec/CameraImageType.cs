@@ -60,7 +60,7 @@ namespace Misc.Intellispec
         /// </summary>
         public static List<CameraImageType> ToList(bool properImageTypesOnly)
         {
-            Array values = Enum.GetValues(typeof(CameraImageType));
+            System.Array values = Enum.GetValues(typeof(CameraImageType));
             List<CameraImageType> list = new List<CameraImageType>(values.Length);
             foreach (CameraImageType ct in Enum.GetValues(typeof(CameraImageType))) {
                 bool isProper = (null != EnumGUITools.EnumGetItemAttribute<IsProperImageTypeAttribute>(ct));

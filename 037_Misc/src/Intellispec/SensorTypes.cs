@@ -89,7 +89,7 @@ namespace Misc.Intellispec
         /// </summary>
         public static List<SensorTypes> ToList(bool properSensorsOnly)
         {
-            Array values = Enum.GetValues(typeof(SensorTypes));
+            System.Array values = Enum.GetValues(typeof(SensorTypes));
             List<SensorTypes> list = new List<SensorTypes>(values.Length);
 
             foreach (Object o in Enum.GetValues(typeof(SensorTypes))) {

@@ -13,10 +13,10 @@ namespace Misc.Intellispec  {
         /// R2 takes sampleSize, the number of most recent parts the rate covers, e.g. 100.
         /// </summary>
         public static LocalizableMsg GetExcessiveDefectsDescription(double percentDefects, double limitPercentDefects, int sampleSize) {
-            return Msg.S(Str.The_defect_rate_of_R0_percent_exceeded_the_limit_of_R1_percent_within_the_R2_most_recent_parts_, percentDefects, limitPercentDefects, sampleSize);
+            return Msg.S(Str.The_defect_rate_of_R0_percent_exceeded_the_limit_of_R1_percent_within_the_R2_most_recent_parts_.Dflt, percentDefects, limitPercentDefects, sampleSize);
         }
         public static LocalizableMsg GetExcessiveWarningsDescription(double percentDefects, double limitPercentDefects, int sampleSize) {
-            return Msg.S(Str.The_defect_rate_of_R0_percent_exceeded_the_limit_of_R1_percent_within_the_R2_most_recent_parts_, percentDefects, limitPercentDefects, sampleSize);
+            return Msg.S(Str.The_defect_rate_of_R0_percent_exceeded_the_limit_of_R1_percent_within_the_R2_most_recent_parts_.Dflt, percentDefects, limitPercentDefects, sampleSize);
         }
     }
 }

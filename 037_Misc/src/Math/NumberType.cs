@@ -92,7 +92,7 @@ namespace Misc.Math
 
         public static decimal[] ToDecimal<T>(T[] values)
         {
-            return Array.ConvertAll(values, (v) => ToDecimal((object)v));
+            return System.Array.ConvertAll(values, (v) => ToDecimal((object)v));
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.IO.MemoryMappedFiles;
+using System.Threading;
 
 namespace Misc.MemorySharing
 {
@@ -26,7 +27,7 @@ namespace Misc.MemorySharing
     /// On Windows a named mapping; elsewhere a file of that name in the shared-memory folder
     /// (/dev/shm or the temp folder), mapped by each process.
     /// </summary>
-    public class MemoryMap
+    public class MemoryMap : IDisposable
     {
         private readonly string m_name;
         private readonly ulong m_size;
@@ -98,6 +99,23 @@ namespace Misc.MemorySharing
             m_view.Dispose();
             m_view = null;
             m_base = null;
+        }
+
+        private Mutex m_mutex;
+
+        /// <summary>The named mutex that guards the memory (null without CreationFlags.HasMutex).</summary>
+        public Mutex getMutex()
+        {
+            if ((m_flags & CreationFlags.HasMutex) == 0) return null;
+            if (m_mutex == null) m_mutex = new Mutex(false, m_name.Replace('\\', '_') + ".mutex");
+            return m_mutex;
+        }
+
+        public void Dispose()
+        {
+            close();
+            if (m_mutex != null) { m_mutex.Dispose(); m_mutex = null; }
+            if (m_file != null) { m_file.Dispose(); m_file = null; }
         }
 
         /// <summary>False: the whole block is mapped when opened, not as it is referenced.</summary>

@@ -193,14 +193,14 @@ namespace Misc.Reflection {
 			var access = getTypeAccessString();
 			var name = Type.Name;
 			writeLine( string.Format( "{0}{1}{2}{3}", indent, access, KeyWord, name ) );
-			Array valuesArray = Enum.GetValues( Type );
+			System.Array valuesArray = Enum.GetValues( Type );
 			int[] values = new int[valuesArray.Length];
 			for( int i = 0; i < valuesArray.Length; ++i ) {
 				// Assumes an Int32 underlying type; enums with other underlying types fail this
 				// unboxing cast.
 				values[i] = (int)valuesArray.GetValue( i );
 			}
-			Array namesArray = Enum.GetNames( Type );
+			System.Array namesArray = Enum.GetNames( Type );
 			string[] names = new string[namesArray.Length];
 			for( int i = 0; i < namesArray.Length; ++i ) {
 				names[i] = (string)namesArray.GetValue( i );

@@ -15,7 +15,7 @@ namespace Misc.Sorting {
 			// Slots are recorded in list order, so the i-th matching slot receives the i-th subset
 			// item.
 			for( Int32 i = 0; i < allUniqueItems.Count; i++ ) {
-				Boolean containsItem = Array.IndexOf( subsetItemsInDesiredOrder, allUniqueItems[ i ] ) >= 0;
+				Boolean containsItem = System.Array.IndexOf( subsetItemsInDesiredOrder, allUniqueItems[ i ] ) >= 0;
 				if( containsItem ) {
 					allIndices[ cnt++ ] = i;
 				}
@@ -39,7 +39,7 @@ namespace Misc.Sorting {
 				toReturn[ i ] = i;
 			}
 
-			Array.Sort<Int32>( toReturn, ( ndxLhs, ndxRhs ) => toSort[ ndxLhs ].CompareTo( toSort[ ndxRhs ] ) );
+			System.Array.Sort<Int32>( toReturn, ( ndxLhs, ndxRhs ) => toSort[ ndxLhs ].CompareTo( toSort[ ndxRhs ] ) );
 
 			return toReturn;
 		}

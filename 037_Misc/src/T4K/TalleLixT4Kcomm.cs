@@ -44,6 +44,13 @@ namespace T4K
         /// </summary>
         private const int EEP_TEXT_FIELD_LEN = 160;
 
+        /// <summary>The first count bytes as hex pairs ("0A 1F ..."), for the diagnostic output.</summary>
+        private static string GetHexStringOfByteArray(byte[] bytes, int count)
+        {
+            int n = Math.Min(count, bytes.Length);
+            return BitConverter.ToString(bytes, 0, n).Replace('-', ' ');
+        }
+
         /// <summary>
         /// Stream-control codes written into the A word of each channel in DataWaveAlarmStreaming.
         /// </summary>

@@ -185,7 +185,7 @@ namespace Utility
 
     public static bool is1080p()
     {
-      return Misc.Intellispec.Screens.WindowSizes.Is1080pMonitor();
+      return global::Screens.WindowSizes.Is1080pMonitor();
     } // Is1080p()
 
     /// <summary>

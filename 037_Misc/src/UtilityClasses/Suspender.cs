@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using Misc.Exceptions;
 using Misc.Arrays;
 using Misc.Copying;
+using Misc.Text.Formatters;
 
 namespace Misc.UtilityClasses
 {

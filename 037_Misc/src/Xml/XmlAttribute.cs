@@ -55,7 +55,7 @@ namespace Misc.Xml
             int len = ndxEnd;
             // Skips leading whitespace; an all-whitespace range returns null and records no
             // message.
-            i = Parsing.skipAnyOf(xml, " \t\r\n", ndxStart, ndxEnd);
+            i = Misc.Text.Parsing.skipAnyOf(xml, " \t\r\n", ndxStart, ndxEnd);
 
             if (i == len) return null;
 
@@ -88,7 +88,7 @@ namespace Misc.Xml
             }
 
             // Whitespace is allowed between '=' and the opening quote.
-            l = Parsing.skipAnyOf(xml, " \t\r\n", k + 1, ndxEnd);
+            l = Misc.Text.Parsing.skipAnyOf(xml, " \t\r\n", k + 1, ndxEnd);
             if (l >= ndxEnd)
             {
                 msgs.add(Msg.L(fmtErrAttributeFormat, ndxStart, ndxEnd));

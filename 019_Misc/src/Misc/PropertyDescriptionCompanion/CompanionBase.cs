@@ -213,7 +213,7 @@ namespace Misc.PropertyDescriptionCompanion
                     if (!defaultDescription.ContainsKey(key(kvp.Key))) defaultDescription.Add(key(kvp.Key), new StringInfo(kvp.Value));
                 foreach (var kvp in (IEnumerable<KeyValuePair<string, StringInfo[]>>)src.defaultBoolValueLabels)
                     if (!defaultBoolValueLabels.ContainsKey(key(kvp.Key)))
-                        defaultBoolValueLabels.Add(key(kvp.Key), Array.ConvertAll(kvp.Value, (s) => new StringInfo(s)));
+                        defaultBoolValueLabels.Add(key(kvp.Key), System.Array.ConvertAll(kvp.Value, (s) => new StringInfo(s)));
                 foreach (var kvp in (IEnumerable<KeyValuePair<string, EnumInfo>>)src.enumDefaults)
                     if (!enumDefaults.ContainsKey(key(kvp.Key))) enumDefaults.Add(key(kvp.Key), new EnumInfo(kvp.Value));
             }
@@ -675,7 +675,7 @@ namespace Misc.PropertyDescriptionCompanion
             public EnumMsgInfos(EnumInfo info) { m_info = info; }
             public MsgInfo[] this[Enum key]
             {
-                get { return Array.ConvertAll(m_info.GetInfo(key), (s) => s.ToMsgInfo()); }
+                get { return System.Array.ConvertAll(m_info.GetInfo(key), (s) => s.ToMsgInfo()); }
                 set { throw new NotSupportedException(); }
             }
             public IEnumerable<Enum> Keys { get { return m_info.Keys; } }

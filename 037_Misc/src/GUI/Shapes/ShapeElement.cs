@@ -19,6 +19,16 @@ namespace Misc.GUI.Shapes
 
         public abstract void ScaleLineThickness(float scale);
 
+        /// <summary>Moves and scales points as ShiftAndScale moves the element.</summary>
+        protected static void ShiftAndScale(PointF ptOrigin_target, PointF ptOrigin_shape, SizeF scale, PointF[] points)
+        {
+            for (int i = 0; i < points.Length; i++)
+            {
+                points[i] = new PointF(ptOrigin_target.X + scale.Width * (points[i].X - ptOrigin_shape.X),
+                                       ptOrigin_target.Y + scale.Height * (points[i].Y - ptOrigin_shape.Y));
+            }
+        }
+
         /// <summary>Applies a rotation matrix to the element's points.</summary>
         protected abstract void ApplyRotation(Matrix mRotation);
 
