@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Globalization;
 using System.Reflection;
 
@@ -7,8 +8,9 @@ using PSerialization.Attributes;
 namespace PSerialization
 {
   /// <summary>
-  /// Values written as one text: strings, primitives, enums, decimals, dates, and types with a
-  /// static TryParse(string, out T) (their ToString gives the text); a member marked with
+  /// Values written as one text: strings, primitives, enums, decimals, dates, structs whose
+  /// TypeConverter reads them from a string (Color, Size …), and types with a static
+  /// TryParse(string, out T) (their ToString gives the text); a member marked with
   /// PSerializableLeafAttribute uses the format and parse routines the attribute names.
   /// </summary>
   public static class LeafValue
@@ -24,13 +26,21 @@ namespace PSerialization
       return t.GetMethod( "TryParse", _binding, null, new Type[] { typeof( string ), t.MakeByRefType() }, null );
     }
 
+    private static TypeConverter structConverter( Type t )
+    {
+      if( !t.IsValueType || t.IsPrimitive || t.IsEnum )
+        return null;
+      TypeConverter _converter = TypeDescriptor.GetConverter( t );
+      return _converter.CanConvertFrom( typeof( string ) ) && _converter.CanConvertTo( typeof( string ) ) ? _converter : null;
+    }
+
     public static bool isLeaf( Type t, PSerializableLeafAttribute leaf )
     {
       if( leaf != null )
         return true;
       t = unwrap( t );
       return t == typeof( string ) || t.IsPrimitive || t.IsEnum || t == typeof( decimal )
-          || t == typeof( DateTime ) || t == typeof( TimeSpan ) || t == typeof( Guid )
+          || t == typeof( DateTime ) || t == typeof( TimeSpan ) || t == typeof( Guid ) || structConverter( t ) != null
           || ( !t.IsInterface && !t.IsAbstract && findTryParse( t ) != null );
     }
 
@@ -46,6 +56,9 @@ namespace PSerialization
         return ( (double)value ).ToString( "R", CultureInfo.InvariantCulture );
       if( value is float )
         return ( (float)value ).ToString( "R", CultureInfo.InvariantCulture );
+      TypeConverter _converter = structConverter( value.GetType() );
+      if( _converter != null )
+        return _converter.ConvertToInvariantString( value );
       IFormattable _formattable = value as IFormattable;
       if( _formattable != null && !( value is Enum ) )
         return _formattable.ToString( null, CultureInfo.InvariantCulture );
@@ -78,6 +91,9 @@ namespace PSerialization
         return new Guid( text );
       if( t.IsPrimitive || t == typeof( decimal ) )
         return Convert.ChangeType( text.Trim(), t, CultureInfo.InvariantCulture );
+      TypeConverter _converter = structConverter( t );
+      if( _converter != null )
+        return _converter.ConvertFromInvariantString( text );
       MethodInfo _tryParse = findTryParse( t );
       object[] _args = new object[] { text, null };
       if( _tryParse == null || !(bool)_tryParse.Invoke( null, _args ) )

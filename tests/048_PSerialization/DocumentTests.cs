@@ -33,6 +33,7 @@ namespace Intellispec.Tests
             [PSerializable, PSerializedAs("Parts")] public List<Part> m_parts = new List<Part>();
             [PSerializable] public int[,] Grid = new int[2, 3];
             [PSerializable] public System.DayOfWeek Day;
+            [PSerializable] public System.Drawing.Color Tint = System.Drawing.Color.Empty;
             [PSerializable] public string Note = "default";
         }
 
@@ -80,7 +81,8 @@ namespace Intellispec.Tests
         [Fact]
         public void AMarkedObjectWithNestedObjectsAndAListComesBackEqual()
         {
-            var station = new Station { Ratio = 1.25, Day = System.DayOfWeek.Friday, Note = null };
+            var station = new Station { Ratio = 1.25, Day = System.DayOfWeek.Friday, Note = null,
+                                        Tint = System.Drawing.Color.FromArgb(10, 20, 30) };
             station.Main.Count = 3;
             station.Main.Label = "a<b";
             station.Main.NotMarked = 8;
@@ -106,6 +108,7 @@ namespace Intellispec.Tests
             var back = (Station)read;
             Assert.Equal(1.25, back.Ratio);
             Assert.Equal(System.DayOfWeek.Friday, back.Day);
+            Assert.Equal(System.Drawing.Color.FromArgb(10, 20, 30), back.Tint);
             Assert.Null(back.Note);
             Assert.Equal(3, back.Main.Count);
             Assert.Equal("a<b", back.Main.Label);
