@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
 using System.IO;
@@ -9,7 +10,6 @@ using System.Windows.Forms;
 
 using Selmerix.Localization;
 
-using StrLib;
 
 using Misc;
 using Misc.Exceptions;

@@ -4,14 +4,12 @@ using System.Windows.Forms;
 
 using Misc.Exceptions;
 using Misc.Text;
-using Misc.Text.Logging;
 
 using Selmerix.Localization;
 using MsgList = Selmerix.Localization.Msg.MsgList;
-using LogEntry = Misc.Text.Logging.Log.LogEntry;
-using LogType = Misc.Text.Logging.Log.LogType;
+using LogEntry = global::Logging.Log.LogEntry;
+using LogType = global::Logging.Log.LogType;
 
-using Laserfiche.Util;
 
 namespace Misc.Text
 {
@@ -600,7 +598,7 @@ namespace Misc.Text
                 }
                 this.msgs = newList;
             }
-            public void writeToLog(Misc.Text.Logging.Log log)
+            public void writeToLog(global::Logging.Log log)
             {
                 if (this.Count > 0)
                 {

@@ -7,7 +7,8 @@ using System.Drawing.Text;
 using System.Xml;
 using System.ComponentModel;
 using System.ComponentModel.Design;
-using SolvoTro.GSNet.SeriesData;
+using SolvoTro.IxsaVex.SeriesData;
+using SolvoTro.IxsaVex.Charting;
 
 namespace SolvoTro.GSNet.Charting
 {
@@ -61,6 +62,35 @@ namespace SolvoTro.GSNet.Charting
 		internal AxisRadial axisRadialHelper = null;
 
 		#endregion
+
+		/// <summary>
+		/// An angular axis with the defaults of its properties. With a radial axis, marker
+		/// points are placed by the radial axis' values.
+		/// </summary>
+		public AxisAngular()
+		{
+			propAxisScale = AxisScaleType.ZeroOrigin;
+			propAxisStartLocation = PolarAxisPositionType.Right;
+			propRotationDirection = RotationDirection.CounterClockwise;
+			propAngularUnits = AngularUnits.Degrees;
+			propDegreesPerRevolution = 360f;
+			propUserMinValue = 0d;
+			propUserMaxValue = 0d;
+			propMajorTickInterval = 0d;
+			propTickDrawStyle = TickDrawStyle.ThroughAxis;
+			propTickMode = TickMode.OnStartAtMinValue;
+			propMinorTicks = 0;
+			propTickSize = 4;
+			propLabelUnitsOn = true;
+			propStartAngle = 0;
+			propGridLineStartRadius = -1f;
+			propGridLineEndRadius = -1f;
+		}
+
+		public AxisAngular(AxisRadial axisRadial) : this()
+		{
+			axisRadialHelper = axisRadial;
+		}
 
 		#region Properties
 
@@ -368,9 +398,9 @@ namespace SolvoTro.GSNet.Charting
 
 		#region AxisBase Overrides
 
-		public override SolvoTro.GSNet.SeriesData.SeriesComponent GetSeriesComponentType()
+		public override SolvoTro.IxsaVex.SeriesData.SeriesComponent GetSeriesComponentType()
 		{
-			return SolvoTro.GSNet.SeriesData.SeriesComponent.Angle;
+			return SolvoTro.IxsaVex.SeriesData.SeriesComponent.Angle;
 		}
 
 
@@ -890,7 +920,7 @@ namespace SolvoTro.GSNet.Charting
 			}
 		}
 
-		public override SolvoTro.GSNet.Charting.AxisTypes GetAxisType() 
+		public override SolvoTro.IxsaVex.Charting.AxisTypes GetAxisType() 
 		{
 			return AxisTypes.Angle;
 		}
@@ -916,7 +946,7 @@ namespace SolvoTro.GSNet.Charting
 		///<summary>
 		/// ReconcileAxisToData
 		///</summary>
-		public override void ReconcileAxisToData(SolvoTro.GSNet.SeriesData.SeriesDrawingCollection seriesDrawingList, ChartTypeBase chartTypeHelper, int startDataPoint, int endDataPoint)
+		public override void ReconcileAxisToData(SolvoTro.IxsaVex.Charting.SeriesDrawingCollection seriesDrawingList, ChartTypeBase chartTypeHelper, int startDataPoint, int endDataPoint)
 		{
 			try
 			{

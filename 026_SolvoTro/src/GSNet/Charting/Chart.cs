@@ -4,16 +4,15 @@ using System.Xml.Serialization;
 using System.Drawing.Design;
 using System.Windows.Forms.Design;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Windows.Forms;
 using Dart.PowerWEB.LiveControls;
 using System.Xml.Schema;
 using System.Reflection;
-using SolvoTro.GSNet.Charting.Serializing;
 using SolvoTro.GSNet;
-using SolvoTro.GSNet.DataSource;
-using SolvoTro.GSNet.Imaging;
+using SolvoTro.IxsaVex.Charting;
 
 namespace SolvoTro.GSNet.Charting
 {
@@ -74,7 +73,7 @@ namespace SolvoTro.GSNet.Charting
 		private System.ComponentModel.Container components = null;
 		internal Chart chart = null;
 		internal int imageSize = 150;
-		internal GSNetPropertySheet propSheet;
+		internal IxsaVexPropertySheet propSheet;
 
 		public QuickLayoutPage()
 		{
@@ -85,7 +84,7 @@ namespace SolvoTro.GSNet.Charting
 		/// <summary>
 		/// initialize the quick layout anchor page with the chart we are editing and the sheet this page is in
 		/// </summary>
-		public void InitPage(Chart c, GSNetPropertySheet sheet)
+		public void InitPage(Chart c, IxsaVexPropertySheet sheet)
 		{
 			chart = c;
 			propSheet = sheet;

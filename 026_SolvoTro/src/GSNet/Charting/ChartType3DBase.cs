@@ -2,10 +2,10 @@ using System;
 using System.Collections;
 using System.Drawing;
 
-using SolvoTro.GSNet.SeriesData;
+using SolvoTro.IxsaVex.SeriesData;
 using SolvoTro.GSNet.Engine3D;
-using SolvoTro.GSNet.DataPointGrouper;
-using SolvoTro.GSNet.Util;
+using SolvoTro.IxsaVex.Charting;
+using SolvoTro.IxsaVex.Engine3D;
 
 namespace SolvoTro.GSNet.Charting
 {
@@ -574,7 +574,7 @@ namespace SolvoTro.GSNet.Charting
       // series sets the order.
       Axis3DX axis = (Axis3DX) context.AxisMap[AxisTypes.X3D];
       if ( axis.IsPareto  
-        && axis.AxisMode == AxisMode.Value 
+        && axis.AxisMode == AxisMode.Category 
         && context.SeriesDrawingList.Count > 0
         && axis.IsSortedDataArrayNull()
         ) {

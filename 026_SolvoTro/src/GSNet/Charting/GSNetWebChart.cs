@@ -15,6 +15,7 @@ using System.IO;
 using System.Text;
 using System.Web.UI.Design;
 using Microsoft.Win32;
+using SolvoTro.IxsaVex.Charting;
 
 namespace SolvoTro.GSNet.Charting
 {
@@ -220,7 +221,7 @@ namespace SolvoTro.GSNet.Charting
 
 		[
 		NotifyParentProperty(true),
-		Editor(typeof(SolvoTro.GSNet.Designer.PropertyGridUITypeEditor),  typeof(System.Drawing.Design.UITypeEditor)),
+		Editor(typeof(SolvoTro.GSNet.Charting.PropertyGridUITypeEditor),  typeof(System.Drawing.Design.UITypeEditor)),
 		TypeConverter(typeof(PropertyGridTypeConverter)),
 		PersistenceMode(PersistenceMode.InnerProperty),
 		DesignerSerializationVisibility(DesignerSerializationVisibility.Content),
@@ -258,7 +259,7 @@ namespace SolvoTro.GSNet.Charting
 
 		#region RunTimeImagesFolderLocation
 
-		private RunTimeImagesFolderLocation propRunTimeImagesFolderLocation = SolvoTro.GSNet.Charting.RunTimeImagesFolderLocation.UnderDefaultWebSite;
+		private RunTimeImagesFolderLocation propRunTimeImagesFolderLocation = SolvoTro.IxsaVex.Charting.RunTimeImagesFolderLocation.UnderDefaultWebSite;
 		[Category("Image Files"),
 		Description("Defines where the RunTime Images Folder is located"),
 		Browsable(true),
@@ -420,7 +421,7 @@ namespace SolvoTro.GSNet.Charting
 
 		#region ImageFileMode
 
-		private ImageFileMode propImageFileMode = SolvoTro.GSNet.Charting.ImageFileMode.WriteToDisk;
+		private ImageFileMode propImageFileMode = SolvoTro.IxsaVex.Charting.ImageFileMode.WriteToDisk;
 		[
 		Browsable(true),
 		DesignerSerializationVisibility(DesignerSerializationVisibility.Visible),
@@ -493,7 +494,7 @@ namespace SolvoTro.GSNet.Charting
 		
 		#region ByteStreamPageMode
 
-		internal ByteStreamPageMode propByteStreamPageMode = SolvoTro.GSNet.Charting.ByteStreamPageMode.RelativeUrl;
+		internal ByteStreamPageMode propByteStreamPageMode = SolvoTro.IxsaVex.Charting.ByteStreamPageMode.RelativeUrl;
 		[
 		Description("Specifies how the image bytestream is requested and returned to the page."),
 		Browsable(true),
@@ -763,7 +764,7 @@ namespace SolvoTro.GSNet.Charting
 				else
 				{
 					string sMap = string.Empty;
-					if (this.ImageFileMode == SolvoTro.GSNet.Charting.ImageFileMode.WriteToDisk || InDesignTime)
+					if (this.ImageFileMode == SolvoTro.IxsaVex.Charting.ImageFileMode.WriteToDisk || InDesignTime)
 					{
 						WebControlHelper.ConstructImageFileName(ref runTimeImageDir,
 							this.RunTimeDir,
@@ -825,7 +826,7 @@ namespace SolvoTro.GSNet.Charting
 
 						// AbsoluteUri mode puts the page address without its query in front, so
 						// src no longer depends on the page's base URL.
-						if (this.ByteStreamPageMode == SolvoTro.GSNet.Charting.ByteStreamPageMode.AbsoluteUri)
+						if (this.ByteStreamPageMode == SolvoTro.IxsaVex.Charting.ByteStreamPageMode.AbsoluteUri)
 						{
 							string strQuery = queryIndex > -1 ? strServerQuery.Substring(0, queryIndex) : strServerQuery;
 							webUrl = strQuery + webUrl;
@@ -1101,7 +1102,7 @@ namespace SolvoTro.GSNet.Charting
 		/// </summary>
 		private void ByteStream_PreRender(object sender, System.EventArgs e)
 		{
-			if (this.ImageFileMode == SolvoTro.GSNet.Charting.ImageFileMode.ByteStream)
+			if (this.ImageFileMode == SolvoTro.IxsaVex.Charting.ImageFileMode.ByteStream)
 			{
 				string strChartLookup = "GSNetWebChartID";
 				if (this.Page.Request.QueryString[strChartLookup] != null)
@@ -1236,10 +1237,10 @@ namespace SolvoTro.GSNet.Charting
 				for (int i = 0; i < theChart.CustomDataList.Count; i++)
 				{
 					CustomData customData = (CustomData)theChart.CustomDataList[i];
-					SolvoTro.GSNet.SeriesData.Series newSeries = new SolvoTro.GSNet.SeriesData.Series();
+					SolvoTro.IxsaVex.SeriesData.Series newSeries = new SolvoTro.IxsaVex.SeriesData.Series();
 					for (int j = 0; j < customData.Count; j++)
 					{
-						newSeries.SetValue(SolvoTro.GSNet.SeriesData.SeriesComponent.Y, j, customData.GetCustomData(j));
+						newSeries.SetValue(SolvoTro.IxsaVex.SeriesData.SeriesComponent.Y, j, customData.GetCustomData(j));
 					}
 					//make sure chart's last custom data has a corresponding series drawing
 					if (i >= theChart.SeriesDrawingList.Count)

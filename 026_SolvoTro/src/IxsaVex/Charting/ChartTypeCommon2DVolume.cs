@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using SolvoTro.GSNet.Charting;
 
 namespace SolvoTro.IxsaVex.Charting
 {
@@ -55,7 +56,7 @@ namespace SolvoTro.IxsaVex.Charting
 		/// <summary>
 		/// The legend always uses the volume icon, whatever marker type the series has.
 		/// </summary>
-		public override	Charting.MarkerIconBase CreateMarkerIcon(LegendObject legendObjPtr, MarkerType seriesMarkerType)
+		public override	SolvoTro.IxsaVex.Charting.MarkerIconBase CreateMarkerIcon(LegendObject legendObjPtr, MarkerType seriesMarkerType)
 		{
 			MarkerIconBase result = new MarkerIconVolume(legendObjPtr);
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
+using SolvoTro.GSNet.Charting;
 using SeriesComponent = SolvoTro.IxsaVex.SeriesData.SeriesComponent;
 
 namespace SolvoTro.IxsaVex.Charting
@@ -74,7 +75,7 @@ namespace SolvoTro.IxsaVex.Charting
 			try
 			{
 				// Interlaced axes place points by index. Other modes use the point's X value.
-				if(axisX.AxisMode == AxisMode.Interlaced)
+				if(axisX.AxisMode == AxisMode.Category)
 				{
 					drawingPoint.X = axisX.TransformPoint(ptIndex);
 				}

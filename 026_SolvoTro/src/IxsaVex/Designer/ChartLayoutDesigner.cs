@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using SolvoTro.IxsaVex.Charting;
+using SolvoTro.GSNet.Charting;
 
 namespace SolvoTro.IxsaVex.Designer
 {
@@ -35,6 +36,11 @@ namespace SolvoTro.IxsaVex.Designer
         protected NumericUpDown spinBottom;
 
         public ChartLayoutDesigner() : this(null) { }
+
+        public ChartLayoutDesigner(Chart c) : base(c)
+        {
+            InitializeComponent();
+        }
 
         protected override String GetRegistrySectionName()
         {

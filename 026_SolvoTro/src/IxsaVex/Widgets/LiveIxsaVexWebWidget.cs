@@ -15,6 +15,9 @@ using System.IO;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Windows.Forms;
+using SolvoTro.GSNet.Charting;
+using SolvoTro.GSNet.Widgets;
+using SolvoTro.GSNet.Designer;
 
 namespace SolvoTro.IxsaVex.Widgets
 	{
@@ -80,7 +83,7 @@ namespace SolvoTro.IxsaVex.Widgets
 				// If license validation fails for any reason, license stays null and theWidget
 				// becomes null. A null widget makes OnInit skip setup, makes ExportWidget draw the
 				// unlicensed text, and makes the designers show the unlicensed message.
-				license = (AlsaBex) LicenseManager.Validate(typeof(IxsaVexWebWidget), this);
+				license = (AlsaBex) LicenseManager.Validate(typeof(GSNetWebWidget), this);
 				} // end try
 			catch
 				{
@@ -175,7 +178,7 @@ namespace SolvoTro.IxsaVex.Widgets
 		DesignerSerializationVisibility(DesignerSerializationVisibility.Content),
 		NotifyParentProperty(true),
 		TypeConverterAttribute(typeof(PropertyGridTypeConverter)),
-		EditorAttribute(typeof(SolvoTro.IxsaVex.Charting.PropertyGridUITypeEditor),
+		EditorAttribute(typeof(SolvoTro.GSNet.Charting.PropertyGridUITypeEditor),
 		typeof(System.Drawing.Design.UITypeEditor))]
 		public Widget Widget
 			{
@@ -797,7 +800,7 @@ namespace SolvoTro.IxsaVex.Widgets
 		private void OnDeviceSelector( object sender, EventArgs e ) 
 			{
       			// get the control being designed 
-			IxsaVexWebWidget ctrl = (IxsaVexWebWidget) this.Component; 
+			GSNetWebWidget ctrl = (GSNetWebWidget) this.Component; 
 
 			using  (DeviceSelector dlg = new DeviceSelector(ctrl.Widget)) 
 				{
@@ -814,7 +817,7 @@ namespace SolvoTro.IxsaVex.Widgets
 		private void OnLayoutDesigner( object sender, EventArgs e ) 
 			{
       			// get the control being designed 
-			IxsaVexWebWidget ctrl = (IxsaVexWebWidget) this.Component; 
+			GSNetWebWidget ctrl = (GSNetWebWidget) this.Component; 
 
 			using  (WidgetLayoutDesigner dlg = new WidgetLayoutDesigner(ctrl.Widget)) 
 				{
@@ -838,7 +841,7 @@ namespace SolvoTro.IxsaVex.Widgets
 			{
 			base.Initialize (component);
 
-			IxsaVexWebWidget widget = (IxsaVexWebWidget)this.Component;
+			GSNetWebWidget widget = (GSNetWebWidget)this.Component;
 
 			widget.InDesignTime = true;
 
@@ -862,7 +865,7 @@ namespace SolvoTro.IxsaVex.Widgets
 
 		public override string GetDesignTimeHtml()
 			{
-			IxsaVexWebWidget ctrl = (IxsaVexWebWidget) this.Component;
+			GSNetWebWidget ctrl = (GSNetWebWidget) this.Component;
 
 			if (ctrl.theWidget != null) 
 				{
@@ -890,7 +893,7 @@ namespace SolvoTro.IxsaVex.Widgets
 	DescriptionAttribute("Expand to see the Annotation Options"),
 	CLSCompliant (true),
 	TypeConverterAttribute(typeof(WidgetAnnotationConverter))]
-	public class WidgetAnnotation : SolvoTro.IxsaVex.Charting.Annotation
+	public class WidgetAnnotation : SolvoTro.GSNet.Charting.Annotation
 		{
 		/// <summary>
 		/// Hides the CoupleToObject property from the PropertyGrid

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Resources;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
-using StrLib;
 
 namespace Selmerix.Localization
 {
@@ -31,7 +30,7 @@ namespace Selmerix.Localization
 
     public class LineSeparatorMsg : IMsg
     {
-        public enum EMode { ExtendFullWidth, ExtendToTextAbove, ExtendToTextBelow };
+        public enum EMode { ExtendFullWidth, ExtendToTextAbove, ExtendToTextBelow, RunsThroughSelf = ExtendFullWidth };
         public readonly EMode Mode;
         /// <summary>
         /// The constructor is private, so only the three shared instances exist, and callers can
