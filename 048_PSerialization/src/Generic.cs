@@ -36,7 +36,7 @@ namespace PSerialization
             var scoper = new ScopeTree(root);
             var gaTree = new GenericArgs.Tree(t, scoper);
             var gaWalker = new Misc.Graph.Tree.TreeWalker<GenericArgs.Node>(gaTree);
-            gaWalker.walk_dumpXml();
+            gaWalker.walk_dumpXml(node => node.Name);
 
             GenericArgs.Tree.fromNameString(n, scoper);
             return;

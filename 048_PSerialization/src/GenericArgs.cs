@@ -338,10 +338,10 @@ public class GenericArgs
 		/// </summary>
 		public static Tree fromNameString( string s, ScopeTree scopeTree )
 		{
-			NamedListParser p = new NamedListParser( listStart: '[', listEnd: ']',
-													 argSeparator: ',',
-													 whiteSpace: " \t\r\n",
-													 nameTerminatingTokens: NamedListParser.DefaultNameTokens.Instance );
+			NamedListParser p = new NamedListParser( openList: '[', closeList: ']',
+													 separator: ',',
+													 ignoredChars: " \t\r\n",
+													 nameTokens: NamedListParser.DefaultNameTokens.Instance );
 			Tree tree = createPreTree( scopeTree );
 			int index = 0;
 			List<Node> genTypes = new List<Node>();
