@@ -430,6 +430,7 @@ namespace PSerialization.FileElements
 
         object _value = node.Value;
         ISerializationHandler _handler = null;
+        bool _created = false;
         if( !( node.Variable is VariableMember.ProxyMember ) )
         {
           bool _fits = _value != null && ( _typeName != null ? _value.GetType() == _type : _type.IsInstanceOfType( _value ) );
@@ -437,6 +438,7 @@ namespace PSerialization.FileElements
           {
             _value = createInstance( _type );
             node.Variable.setValue( _value );
+            _created = true;
           }
           _handler = _value as ISerializationHandler;
         }
@@ -484,6 +486,9 @@ namespace PSerialization.FileElements
         }
         if( _handler != null )
           _handler.OnPostDeSerialization();
+        // A property's setter takes the new object again, now that it is filled.
+        if( _created && node.Variable is VariableMember.PropertyVariable )
+          node.Variable.setValue( _value );
       }
 
       private static object createInstance( Type type )
