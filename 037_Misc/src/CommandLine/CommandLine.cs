@@ -117,9 +117,9 @@ namespace Misc.CommandLine
     public virtual CommandLineResult ProcessArgumentList(string[] args)
     {
       CommandLineResult result = new CommandLineResult(0, "OK");
-      // The options are reset here but the flag set is not, so flags from an earlier call remain
-      // present.
+      // Options and flags are reset, so each call reflects only its own arguments.
       m_optionByKey.Clear();
+      m_flagByKey.Clear();
 
       HashSet<string> recognizedOptions = ToLowerInvariant(_RecognizedOptions);
       HashSet<string> requiredOptions = ToLowerInvariant(_RequiredOptions);
@@ -162,9 +162,9 @@ namespace Misc.CommandLine
                   }
                 }
 
-                // A third, differing value is silently dropped because the list already holds two
-                // values. A repeated identical value is ignored.
-                if (bDifferent && rgExisting.Count == 1)
+                // A repeated identical value is ignored; each new value is kept when the option
+                // allows several.
+                if (bDifferent && !rgExisting.Contains(sArgValue))
                 {
                   if (!AllowMultiple(s))
                   {
