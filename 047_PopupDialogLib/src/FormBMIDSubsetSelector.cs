@@ -289,11 +289,11 @@ namespace PopupDialogLib
             // 
             // ucControlButtons
             // 
-            this.ucControlButtons._BackgroundMode = GUIElementsLib.BackgroundMode.UseParentImage;
+            this.ucControlButtons._BackgroundMode = BackgroundMode.UseParentImage;
             this.ucControlButtons._ButtonGap = 10;
             this.ucControlButtons._ButtonSize = 85;
-            this.ucControlButtons._EnableButtons = GUIElementsLib.ControlButtons.OKCancelUndoRedoHelpWorld;
-            this.ucControlButtons._ShowButtons = GUIElementsLib.ControlButtons.OKCancel;
+            this.ucControlButtons._EnableButtons = ControlButtons.OKCancelUndoRedoHelpWorld;
+            this.ucControlButtons._ShowButtons = ControlButtons.OKCancel;
             this.ucControlButtons._TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
             this.ucControlButtons._UserPaint = false;
             this.ucControlButtons.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
@@ -310,14 +310,14 @@ namespace PopupDialogLib
             // lblTitle
             // 
             this.lblTitle._AutoAdjustFontSize = false;
-            this.lblTitle._BackgroundMode = GUIElementsLib.BackgroundMode.UseParentImage;
+            this.lblTitle._BackgroundMode = BackgroundMode.UseParentImage;
             this.lblTitle._FontSizeAtWhichToUseRegularStyle_points = 8F;
             this.lblTitle._LineSkip_em = 0.1F;
             this.lblTitle._MinFontSize_points = 8F;
             this.lblTitle._PinTextLayout = false;
-            this.lblTitle._ShowBorderOutline = LidorSystems.IntegralUI.ShowMode.DontShow;
-            this.lblTitle._ShowText = LidorSystems.IntegralUI.ShowMode.DesignerAndRuntime;
-            this.lblTitle._ShowTextOutline = LidorSystems.IntegralUI.ShowMode.DontShow;
+            this.lblTitle._ShowBorderOutline = ShowMode.DontShow;
+            this.lblTitle._ShowText = ShowMode.DesignerAndRuntime;
+            this.lblTitle._ShowTextOutline = ShowMode.DontShow;
             this.lblTitle._TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
             this.lblTitle._UseEqualVerticalSpacing = false;
             this.lblTitle.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
@@ -337,7 +337,7 @@ namespace PopupDialogLib
             this.ucLeftRightSetManager._AskEnableDeleteButton = null;
             this.ucLeftRightSetManager._AskEnableMoveButton = null;
             this.ucLeftRightSetManager._AutoAdjustTitleFontSize = true;
-            this.ucLeftRightSetManager._BackgroundMode = GUIElementsLib.BackgroundMode.UseParentImage;
+            this.ucLeftRightSetManager._BackgroundMode = BackgroundMode.UseParentImage;
             this.ucLeftRightSetManager._ClickCursor = System.Windows.Forms.Cursors.Hand;
             this.ucLeftRightSetManager._Gap_ListToButton = 0;
             this.ucLeftRightSetManager._IsItemTextUnique_Left = false;

@@ -8,7 +8,7 @@ using Misc.GUI;
 using LidorSystems.IntegralUI;
 using Selmerix.Localization;
 using Environment.SeriesV.Colors;
-using Environment.SeriesV.Debugging;
+using static Environment.SeriesV.Debugging;
 
 
 
@@ -19,7 +19,7 @@ namespace PopupDialogLib
 	/// and the calibration and gold standard L*a*b* color space coordinates the bin maps to.
 	///</para>
 	///</summary>
-	public class FormDeltaECustomColor : Misc.GUI.PShadowForm
+	public class FormDeltaECustomColor : PShadowForm
 	{
 		///<summary>Unmodified copy of the color data passed to the dialog</summary>
 		readonly CustomColorInfo m_originalColorInfo;
@@ -71,7 +71,7 @@ namespace PopupDialogLib
 		private PNumericUpDownV2 numBinAvg_a;
 		private PNumericUpDownV2 numBinAvg_b;
 		private PTransLabelV2 lblBinAvg_b;
-		private Misc.GUI.PSeparator pSeparator2;
+		private PSeparator pSeparator2;
 		private PTransLabelV2 lblWarning;
 		private PTransPanel panelEditGroup;
 
@@ -438,7 +438,7 @@ namespace PopupDialogLib
 			this.numBinAvg_a = new PNumericUpDownV2();
 			this.numBinAvg_b = new PNumericUpDownV2();
 			this.lblBinAvg_b = new PTransLabelV2();
-			this.pSeparator2 = new Misc.GUI.PSeparator();
+			this.pSeparator2 = new PSeparator();
 			this.lblWarning = new PTransLabelV2();
 			this.panelEditGroup = new PTransPanel();
 			((ISupportInitialize)(this.lblHistogramBin)).BeginInit();

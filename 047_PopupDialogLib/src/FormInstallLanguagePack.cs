@@ -10,7 +10,7 @@ using System.Text;
 using GUIElementsLib;
 using Selmerix.Localization;
 using Misc.GUI;
-using Misc.Text.Message;
+using static Misc.Text.Message;
 using Misc.Exceptions;
 using Misc.Text;
 using Misc.ErrorReporting;

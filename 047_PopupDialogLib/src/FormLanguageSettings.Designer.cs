@@ -54,14 +54,14 @@ namespace PopupDialogLib
             // lblTitle
             // 
             this.lblTitle._AutoAdjustFontSize = false;
-            this.lblTitle._BackgroundMode = Misc.GUI.BackgroundMode.UseParentImage;
+            this.lblTitle._BackgroundMode = BackgroundMode.UseParentImage;
             this.lblTitle._FontSizeAtWhichToUseRegularStyle_points = 8F;
             this.lblTitle._LineSkip_em = 0.1F;
             this.lblTitle._MinFontSize_points = 8F;
             this.lblTitle._PinTextLayout = false;
-            this.lblTitle._ShowBorderOutline = Misc.GUI.ShowMode.DontShow;
-            this.lblTitle._ShowText = Misc.GUI.ShowMode.DesignerAndRuntime;
-            this.lblTitle._ShowTextOutline = Misc.GUI.ShowMode.DontShow;
+            this.lblTitle._ShowBorderOutline = ShowMode.DontShow;
+            this.lblTitle._ShowText = ShowMode.DesignerAndRuntime;
+            this.lblTitle._ShowTextOutline = ShowMode.DontShow;
             this.lblTitle._TextRenderingHint = System.Drawing.Text.TextRenderingHint.SystemDefault;
             this.lblTitle._UseEqualVerticalSpacing = false;
             this.lblTitle.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
@@ -77,7 +77,7 @@ namespace PopupDialogLib
             // 
             // ucControlButtons
             // 
-            this.ucControlButtons._BackgroundMode = Misc.GUI.BackgroundMode.UseParentImage;
+            this.ucControlButtons._BackgroundMode = BackgroundMode.UseParentImage;
             this.ucControlButtons._ButtonGap = 10;
             this.ucControlButtons._ButtonSize = 70;
             this.ucControlButtons._EnableButtons = PopupDialogLib.ControlButtons.OKCancelUndoRedoHelp;
@@ -96,7 +96,7 @@ namespace PopupDialogLib
             // 
             // grabPanel
             // 
-            this.grabPanel._BackgroundMode = Misc.GUI.BackgroundMode.UseParentImage;
+            this.grabPanel._BackgroundMode = BackgroundMode.UseParentImage;
             this.grabPanel._Mode = PTransGrabPanel.Mode.BottomLeft;
             this.grabPanel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
             this.grabPanel.Location = new System.Drawing.Point(15, 426);
@@ -106,9 +106,9 @@ namespace PopupDialogLib
             // 
             // cmbLanguage
             // 
-            this.cmbLanguage._AutoSizeMode = Misc.GUI.ComboBoxSizeMode.None;
-            this.cmbLanguage._BackgroundMode = Misc.GUI.BackgroundMode.UseParentImage;
-            this.cmbLanguage._ShowText = Misc.GUI.ShowMode.DesignerOnly;
+            this.cmbLanguage._AutoSizeMode = ComboBoxSizeMode.None;
+            this.cmbLanguage._BackgroundMode = BackgroundMode.UseParentImage;
+            this.cmbLanguage._ShowText = ShowMode.DesignerOnly;
             this.cmbLanguage.Font = new System.Drawing.Font("Arial Unicode MS", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.cmbLanguage.Location = new System.Drawing.Point(3, 23);
             this.cmbLanguage.MinimumSize = new System.Drawing.Size(270, 41);
@@ -124,14 +124,14 @@ namespace PopupDialogLib
             // lblSelectLanguage
             // 
             this.lblSelectLanguage._AutoAdjustFontSize = false;
-            this.lblSelectLanguage._BackgroundMode = Misc.GUI.BackgroundMode.UseParentImage;
+            this.lblSelectLanguage._BackgroundMode = BackgroundMode.UseParentImage;
             this.lblSelectLanguage._FontSizeAtWhichToUseRegularStyle_points = 8F;
             this.lblSelectLanguage._LineSkip_em = 0.1F;
             this.lblSelectLanguage._MinFontSize_points = 8F;
             this.lblSelectLanguage._PinTextLayout = false;
-            this.lblSelectLanguage._ShowBorderOutline = Misc.GUI.ShowMode.DontShow;
-            this.lblSelectLanguage._ShowText = Misc.GUI.ShowMode.DesignerAndRuntime;
-            this.lblSelectLanguage._ShowTextOutline = Misc.GUI.ShowMode.DontShow;
+            this.lblSelectLanguage._ShowBorderOutline = ShowMode.DontShow;
+            this.lblSelectLanguage._ShowText = ShowMode.DesignerAndRuntime;
+            this.lblSelectLanguage._ShowTextOutline = ShowMode.DontShow;
             this.lblSelectLanguage._TextRenderingHint = System.Drawing.Text.TextRenderingHint.SystemDefault;
             this.lblSelectLanguage._UseEqualVerticalSpacing = false;
             this.lblSelectLanguage.AutoSize = true;
@@ -149,7 +149,7 @@ namespace PopupDialogLib
             this.chkUseEnglishNames._BackgroundImage_CheckedEnabled = IntellispecResources.PoolIcon.rdoChkBoxChecked;
             this.chkUseEnglishNames._BackgroundImage_UncheckedDisabled = IntellispecResources.PoolIcon.dsblUncheckedChkBox;
             this.chkUseEnglishNames._BackgroundImage_UncheckedEnabled = IntellispecResources.PoolIcon.rdoChkBoxUnchecked;
-            this.chkUseEnglishNames._BackgroundMode = Misc.GUI.BackgroundMode.UseParentImage;
+            this.chkUseEnglishNames._BackgroundMode = BackgroundMode.UseParentImage;
             this.chkUseEnglishNames._ButtonState = PopupDialogLib.PCommonControls.PCheckBox.State.UncheckedEnabled;
             this.chkUseEnglishNames._DesignDisplayState = PopupDialogLib.PCommonControls.PCheckBox.State.CheckedEnabled;
             this.chkUseEnglishNames._Mode = Misc.GUI.CheckBoxMode.CheckMark;
@@ -165,14 +165,14 @@ namespace PopupDialogLib
             // lblUseEnglishNames
             // 
             this.lblUseEnglishNames._AutoAdjustFontSize = false;
-            this.lblUseEnglishNames._BackgroundMode = Misc.GUI.BackgroundMode.UseParentImage;
+            this.lblUseEnglishNames._BackgroundMode = BackgroundMode.UseParentImage;
             this.lblUseEnglishNames._FontSizeAtWhichToUseRegularStyle_points = 8F;
             this.lblUseEnglishNames._LineSkip_em = 0.1F;
             this.lblUseEnglishNames._MinFontSize_points = 8F;
             this.lblUseEnglishNames._PinTextLayout = false;
-            this.lblUseEnglishNames._ShowBorderOutline = Misc.GUI.ShowMode.DontShow;
-            this.lblUseEnglishNames._ShowText = Misc.GUI.ShowMode.DesignerAndRuntime;
-            this.lblUseEnglishNames._ShowTextOutline = Misc.GUI.ShowMode.DontShow;
+            this.lblUseEnglishNames._ShowBorderOutline = ShowMode.DontShow;
+            this.lblUseEnglishNames._ShowText = ShowMode.DesignerAndRuntime;
+            this.lblUseEnglishNames._ShowTextOutline = ShowMode.DontShow;
             this.lblUseEnglishNames._TextRenderingHint = System.Drawing.Text.TextRenderingHint.SystemDefault;
             this.lblUseEnglishNames._UseEqualVerticalSpacing = false;
             this.lblUseEnglishNames.AutoSize = true;
@@ -187,14 +187,14 @@ namespace PopupDialogLib
             // lblSelectReportLanguage
             // 
             this.lblSelectReportLanguage._AutoAdjustFontSize = false;
-            this.lblSelectReportLanguage._BackgroundMode = Misc.GUI.BackgroundMode.UseParentImage;
+            this.lblSelectReportLanguage._BackgroundMode = BackgroundMode.UseParentImage;
             this.lblSelectReportLanguage._FontSizeAtWhichToUseRegularStyle_points = 8F;
             this.lblSelectReportLanguage._LineSkip_em = 0.1F;
             this.lblSelectReportLanguage._MinFontSize_points = 8F;
             this.lblSelectReportLanguage._PinTextLayout = false;
-            this.lblSelectReportLanguage._ShowBorderOutline = Misc.GUI.ShowMode.DontShow;
-            this.lblSelectReportLanguage._ShowText = Misc.GUI.ShowMode.DesignerAndRuntime;
-            this.lblSelectReportLanguage._ShowTextOutline = Misc.GUI.ShowMode.DontShow;
+            this.lblSelectReportLanguage._ShowBorderOutline = ShowMode.DontShow;
+            this.lblSelectReportLanguage._ShowText = ShowMode.DesignerAndRuntime;
+            this.lblSelectReportLanguage._ShowTextOutline = ShowMode.DontShow;
             this.lblSelectReportLanguage._TextRenderingHint = System.Drawing.Text.TextRenderingHint.SystemDefault;
             this.lblSelectReportLanguage._UseEqualVerticalSpacing = false;
             this.lblSelectReportLanguage.AutoSize = true;
@@ -208,9 +208,9 @@ namespace PopupDialogLib
             // 
             // cmbReportLanguage
             // 
-            this.cmbReportLanguage._AutoSizeMode = Misc.GUI.ComboBoxSizeMode.AllItems;
-            this.cmbReportLanguage._BackgroundMode = Misc.GUI.BackgroundMode.UseParentImage;
-            this.cmbReportLanguage._ShowText = Misc.GUI.ShowMode.DesignerOnly;
+            this.cmbReportLanguage._AutoSizeMode = ComboBoxSizeMode.AllItems;
+            this.cmbReportLanguage._BackgroundMode = BackgroundMode.UseParentImage;
+            this.cmbReportLanguage._ShowText = ShowMode.DesignerOnly;
             this.cmbReportLanguage.Font = new System.Drawing.Font("Arial Unicode MS", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.cmbReportLanguage.Location = new System.Drawing.Point(3, 115);
             this.cmbReportLanguage.MinimumSize = new System.Drawing.Size(270, 41);
@@ -225,8 +225,8 @@ namespace PopupDialogLib
             // 
             // tlMain
             // 
-            this.tlMain._BackgroundMode = Misc.GUI.BackgroundMode.UseParentImage;
-            this.tlMain._ShowBorder = Misc.GUI.ShowMode.DontShow;
+            this.tlMain._BackgroundMode = BackgroundMode.UseParentImage;
+            this.tlMain._ShowBorder = ShowMode.DontShow;
             this.tlMain.AutoSize = true;
             this.tlMain.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.tlMain.ColumnCount = 1;
@@ -252,11 +252,11 @@ namespace PopupDialogLib
             // 
             // btnInstallLanguagePack
             // 
-            this.btnInstallLanguagePack._BackgroundMode = Misc.GUI.BackgroundMode.UseParentImage;
+            this.btnInstallLanguagePack._BackgroundMode = BackgroundMode.UseParentImage;
             this.btnInstallLanguagePack._Behavior = ButtonBehavior.Click;
             this.btnInstallLanguagePack._CreateSuspended = Misc.GUI.SuspendedCreationMode.False;
             this.btnInstallLanguagePack._IsPressed = false;
-            this.btnInstallLanguagePack._ShowButton = Misc.GUI.ShowMode.DesignerAndRuntime;
+            this.btnInstallLanguagePack._ShowButton = ShowMode.DesignerAndRuntime;
             this.btnInstallLanguagePack._TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
             this.btnInstallLanguagePack._UnpressedText = "btnInstallLanguagePack";
             this.btnInstallLanguagePack._UserPaint = false;
@@ -273,7 +273,7 @@ namespace PopupDialogLib
             // 
             // panelButtonInstallLanguagePack
             // 
-            this.panelButtonInstallLanguagePack._BackgroundMode = Misc.GUI.BackgroundMode.Transparent;
+            this.panelButtonInstallLanguagePack._BackgroundMode = BackgroundMode.Transparent;
             this.panelButtonInstallLanguagePack.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
             this.panelButtonInstallLanguagePack.AutoSize = true;

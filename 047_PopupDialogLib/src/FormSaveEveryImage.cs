@@ -52,18 +52,18 @@ namespace PopupDialogLib
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormSaveEveryImage));
-            this.lblTitle = new IntellispecResources.PTransLabelV2();
+            this.lblTitle = new PTransLabelV2();
             this.chkEnabled = new IntellispecResources.PTransCheckBoxV2();
-            this.lblLine = new IntellispecResources.PTransLabelV2();
+            this.lblLine = new PTransLabelV2();
             this.cmbLine = new IntellispecResources.PTransComboBox();
-            this.lblShift = new IntellispecResources.PTransLabelV2();
+            this.lblShift = new PTransLabelV2();
             this.cmbShift = new IntellispecResources.PTransComboBox();
-            this.lblErrorLimit = new IntellispecResources.PTransLabelV2();
+            this.lblErrorLimit = new PTransLabelV2();
             this.txtErrorLimit = new IntellispecResources.PNumericUpDownV2();
-            this.lblSaveWhere = new IntellispecResources.PTransLabelV2();
+            this.lblSaveWhere = new PTransLabelV2();
             this.cmbPathSelection = new IntellispecResources.PTransComboBox();
             this.btnBrowse = new PopupDialogLib.PCommonControls.PButton();
-            this.lblFolderNotFound = new IntellispecResources.PTransLabelV2();
+            this.lblFolderNotFound = new PTransLabelV2();
             this.btnAttachDrive = new IntellispecResources.PTransTextButtonV2();
             this.btnDetachDrive = new IntellispecResources.PTransTextButtonV2();
             this.btnEraseDrive = new IntellispecResources.PTransTextButtonV2();
@@ -92,7 +92,7 @@ namespace PopupDialogLib
             // 
             this.lblTitle._AutoAdjustFontSize = true;
             this.lblTitle._LineSkip_em = 0.3F;
-            this.lblTitle._ShowBorderOutline = IntellispecResources.ShowMode.DesignerOnly;
+            this.lblTitle._ShowBorderOutline = ShowMode.DesignerOnly;
             this.lblTitle.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
             this.lblTitle.Font = new System.Drawing.Font("Arial Unicode MS", 26.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -128,7 +128,7 @@ namespace PopupDialogLib
             // 
             this.lblLine._AutoAdjustFontSize = false;
             this.lblLine._LineSkip_em = 0.1F;
-            this.lblLine._ShowBorderOutline = IntellispecResources.ShowMode.DesignerOnly;
+            this.lblLine._ShowBorderOutline = ShowMode.DesignerOnly;
             this.lblLine._UseEqualVerticalSpacing = true;
             this.lblLine.AutoSize = true;
             this.lblLine.Font = new System.Drawing.Font("Arial Unicode MS", 15.75F, System.Drawing.FontStyle.Bold);
@@ -145,9 +145,9 @@ namespace PopupDialogLib
             // 
             // cmbLine
             // 
-            this.cmbLine._AutoSizeMode = IntellispecResources.ComboBoxSizeMode.AllItems;
-            this.cmbLine._BackgroundMode = IntellispecResources.BackgroundMode.UseParentImage;
-            this.cmbLine._ShowText = IntellispecResources.ShowMode.DesignerOnly;
+            this.cmbLine._AutoSizeMode = ComboBoxSizeMode.AllItems;
+            this.cmbLine._BackgroundMode = BackgroundMode.UseParentImage;
+            this.cmbLine._ShowText = ShowMode.DesignerOnly;
             this.cmbLine.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
@@ -168,7 +168,7 @@ namespace PopupDialogLib
             // 
             this.lblShift._AutoAdjustFontSize = false;
             this.lblShift._LineSkip_em = 0.1F;
-            this.lblShift._ShowBorderOutline = IntellispecResources.ShowMode.DesignerOnly;
+            this.lblShift._ShowBorderOutline = ShowMode.DesignerOnly;
             this.lblShift._UseEqualVerticalSpacing = true;
             this.lblShift.AutoSize = true;
             this.lblShift.Font = new System.Drawing.Font("Arial Unicode MS", 15.75F, System.Drawing.FontStyle.Bold);
@@ -184,9 +184,9 @@ namespace PopupDialogLib
             // 
             // cmbShift
             // 
-            this.cmbShift._AutoSizeMode = IntellispecResources.ComboBoxSizeMode.AllItems;
-            this.cmbShift._BackgroundMode = IntellispecResources.BackgroundMode.UseParentImage;
-            this.cmbShift._ShowText = IntellispecResources.ShowMode.DesignerOnly;
+            this.cmbShift._AutoSizeMode = ComboBoxSizeMode.AllItems;
+            this.cmbShift._BackgroundMode = BackgroundMode.UseParentImage;
+            this.cmbShift._ShowText = ShowMode.DesignerOnly;
             this.cmbShift.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
@@ -207,7 +207,7 @@ namespace PopupDialogLib
             // 
             this.lblErrorLimit._AutoAdjustFontSize = false;
             this.lblErrorLimit._LineSkip_em = 0.1F;
-            this.lblErrorLimit._ShowBorderOutline = IntellispecResources.ShowMode.DesignerOnly;
+            this.lblErrorLimit._ShowBorderOutline = ShowMode.DesignerOnly;
             this.lblErrorLimit._UseEqualVerticalSpacing = true;
             this.lblErrorLimit.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.lblErrorLimit.AutoSize = true;
@@ -225,7 +225,7 @@ namespace PopupDialogLib
             // txtErrorLimit
             // 
             this.txtErrorLimit._AllowKeypad = true;
-            this.txtErrorLimit._BoundaryBehavior = IntellispecResources.AutoIncrementBoundaryBehavior.Stop;
+            this.txtErrorLimit._BoundaryBehavior = AutoIncrementBoundaryBehavior.Stop;
             this.txtErrorLimit._DesignShowValidatedNumberEntry = false;
             this.txtErrorLimit._FastStep = new decimal(new int[] {
             1,
@@ -282,9 +282,9 @@ namespace PopupDialogLib
             // 
             // cmbPathSelection
             // 
-            this.cmbPathSelection._AutoSizeMode = IntellispecResources.ComboBoxSizeMode.None;
-            this.cmbPathSelection._BackgroundMode = IntellispecResources.BackgroundMode.UseParentImage;
-            this.cmbPathSelection._ShowText = IntellispecResources.ShowMode.DesignerOnly;
+            this.cmbPathSelection._AutoSizeMode = ComboBoxSizeMode.None;
+            this.cmbPathSelection._BackgroundMode = BackgroundMode.UseParentImage;
+            this.cmbPathSelection._ShowText = ShowMode.DesignerOnly;
             this.tlMain.SetColumnSpan(this.cmbPathSelection, 2);
             this.cmbPathSelection.Font = new System.Drawing.Font("Arial Unicode MS", 15.75F, System.Drawing.FontStyle.Bold);
             this.cmbPathSelection.Location = new System.Drawing.Point(7, 194);
@@ -319,7 +319,7 @@ namespace PopupDialogLib
             // 
             this.lblFolderNotFound._AutoAdjustFontSize = false;
             this.lblFolderNotFound._LineSkip_em = 0.1F;
-            this.lblFolderNotFound._ShowText = IntellispecResources.ShowMode.DesignerOnly;
+            this.lblFolderNotFound._ShowText = ShowMode.DesignerOnly;
             this.lblFolderNotFound.AutoSize = true;
             this.tlMain.SetColumnSpan(this.lblFolderNotFound, 3);
             this.lblFolderNotFound.Font = new System.Drawing.Font("Arial Unicode MS", 15.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -400,7 +400,7 @@ namespace PopupDialogLib
             // 
             this.tlLineAndShift._BorderColor = System.Drawing.Color.Blue;
             this.tlLineAndShift._BorderThickness = 2F;
-            this.tlLineAndShift._ShowBorder = IntellispecResources.ShowMode.DesignerOnly;
+            this.tlLineAndShift._ShowBorder = ShowMode.DesignerOnly;
             this.tlLineAndShift.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.tlLineAndShift.AutoSize = true;
             this.tlLineAndShift.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
@@ -428,7 +428,7 @@ namespace PopupDialogLib
             // 
             this.tlDriveButtons._BorderColor = System.Drawing.Color.ForestGreen;
             this.tlDriveButtons._BorderThickness = 2F;
-            this.tlDriveButtons._ShowBorder = IntellispecResources.ShowMode.DesignerOnly;
+            this.tlDriveButtons._ShowBorder = ShowMode.DesignerOnly;
             this.tlDriveButtons.AutoSize = true;
             this.tlDriveButtons.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.tlDriveButtons.ColumnCount = 3;
@@ -452,7 +452,7 @@ namespace PopupDialogLib
             // 
             this.tlErrorLimit._BorderColor = System.Drawing.Color.Blue;
             this.tlErrorLimit._BorderThickness = 2F;
-            this.tlErrorLimit._ShowBorder = IntellispecResources.ShowMode.DesignerOnly;
+            this.tlErrorLimit._ShowBorder = ShowMode.DesignerOnly;
             this.tlErrorLimit.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.tlErrorLimit.AutoSize = true;
             this.tlErrorLimit.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
@@ -475,7 +475,7 @@ namespace PopupDialogLib
             // 
             this.tlMain._BorderColor = System.Drawing.Color.Blue;
             this.tlMain._BorderThickness = 2F;
-            this.tlMain._ShowBorder = IntellispecResources.ShowMode.DesignerOnly;
+            this.tlMain._ShowBorder = ShowMode.DesignerOnly;
             this.tlMain.AutoSize = true;
             this.tlMain.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.tlMain.ColumnCount = 3;

@@ -1,3 +1,6 @@
+using SolvoTro.IxsaVex.Charting;
+using SolvoTro.IxsaVex.SeriesData;
+
 namespace PopupDialogLib {
     using System;
 

@@ -1,6 +1,8 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using System.Drawing.Text;
+using Misc.GUI;
 
 namespace PopupDialogLib
 {

@@ -496,7 +496,7 @@ namespace PopupDialogLib
                             graphics.Dispose();
                         }
 
-                        if (PostText)
+                        if (PostText && IsKeyEnabled(_KeyValue))
                         {
                             // With a target, KeyPressed is raised only for Enter. Without one, the
                             // else branch raises it for every posted key; that branch is reached
@@ -549,6 +549,14 @@ namespace PopupDialogLib
                         throw;
                 }
             }
+        }
+
+        /// <summary>
+        /// Whether a press of the key types; every key does here.
+        /// </summary>
+        protected virtual bool IsKeyEnabled(int keyValue)
+        {
+            return true;
         }
 
         /// <summary>

@@ -7,7 +7,6 @@ using System.ComponentModel;
 
 using Misc.GUI;
 using Misc.Exceptions;
-using System.Windows.Forms.Resizer;
 using Misc;
 using Screens;
 

@@ -4,7 +4,6 @@ using System.Drawing;
 using Selmerix;
 using Selmerix.Localization;
 using PopupDialogLib;
-using ShowMode = Misc.GUI.BorderOutlineStringsMixin.ShowMode;
 
 namespace PopupDialogLib
 {

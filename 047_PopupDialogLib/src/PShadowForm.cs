@@ -15,7 +15,7 @@ using Selmerix.Localization;
 namespace PopupDialogLib
 {
     [DefaultEvent(null)]
-    public class PShadowForm : Form, GUIElementsLib.IBackground
+    public class PShadowForm : Form, IBackground
     {
         #region Member Variables
 
@@ -382,7 +382,7 @@ namespace PopupDialogLib
         /// Other code gets the same bitmap handle the form owns; it stays valid only until the next
         /// size change or Dispose.
         /// </summary>
-        IntPtr GUIElementsLib.IBackground.GetBackgroundBitmap()
+        IntPtr IBackground.GetBackgroundBitmap()
         {
             EnsureCorrectSizeBackgroundCreated();
             return m_hBackgroundBitmap;

@@ -8,7 +8,7 @@ namespace PopupDialogLib {
     using Misc.Colors;
     using Misc.UtilityClasses;
     using Environment;
-    using Environment.SeriesV.Debugging;
+    using static Environment.SeriesV.Debugging;
     using GUIElementsLib;
     using System.ComponentModel;
     using Misc.Intellispec;

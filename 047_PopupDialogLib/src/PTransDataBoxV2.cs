@@ -5,7 +5,6 @@ namespace PopupDialogLib {
     using System.Net.Sockets;
 using System.Drawing.Design;
 using System.Drawing.Imaging;
-using BackgroundPainter = PopupDialogLib.ucTransControlBase.BackgroundPainter;
 using System.ComponentModel;
 
 

@@ -10,7 +10,7 @@ namespace PopupDialogLib
     using System.Drawing.Imaging;
     using System.IO;
     using System.Windows.Forms;
-    using Environment.SeriesV.UserInterface;
+    using static Environment.SeriesV.UserInterface;
 
     public class ScreenCapture
     {
@@ -48,7 +48,7 @@ namespace PopupDialogLib
                 return false;
             }
 
-            Misc.GUI.ScreenCapture capture = new Misc.GUI.ScreenCapture();
+            ScreenCapture capture = new ScreenCapture();
             bool flag = false;
             switch (Misc.Computer.Computer.RequestedPrintScreenType())
             {

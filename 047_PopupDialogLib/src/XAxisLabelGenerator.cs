@@ -1,6 +1,8 @@
 using Misc.Text;
 using SolvoTro.GSNet.Charting;
 
+using SolvoTro.IxsaVex.Charting;
+
 namespace PopupDialogLib
 {
     class XAxisLabelGenerator : IAxisLabelGenerator

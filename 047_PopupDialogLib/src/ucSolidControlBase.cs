@@ -19,8 +19,10 @@ using Misc.Jalronex.ColorSchemes;
 using GUIElementsLib;
 
 using Environment.SeriesV.Components.Modes;
-using Environment.SeriesV.Debugging;
+using static Environment.SeriesV.Debugging;
 using Environment.SeriesV.SelectionLists;
+
+using IntellispecResources.Themes;
 
 namespace PopupDialogLib
 {

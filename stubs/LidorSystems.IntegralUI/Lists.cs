@@ -157,7 +157,7 @@ namespace LidorSystems.IntegralUI.Lists
 		public string Text { get { return Native.Text; } set { Native.Text = value ?? string.Empty; } }
 		public object Tag { get; set; }
 		public bool Checked { get { return Native.Checked; } set { Native.Checked = value; } }
-		public bool Selected { get { return Native.Selected; } set { Native.Selected = value; } }
+		public virtual bool Selected { get { return Native.Selected; } set { Native.Selected = value; } }
 		public int Index { get { return Native.Index; } }
 		public ListView ListView { get { return Native.ListView as ListView; } }
 		public Rectangle Bounds { get { return Native.ListView != null ? Native.Bounds : Rectangle.Empty; } }

@@ -6,8 +6,6 @@ using System.Drawing.Text;
 
 namespace LidorSystems.IntegralUI
 {
-	public enum ShowMode { DontShow, DesignerOnly, RuntimeOnly, DesignerAndRuntime }
-
 	public enum DragDropMode { None, ItemMove, Both, SourceAndTargetListView }
 
 	public delegate void ObjectEventHandler(object sender, ObjectEventArgs e);

@@ -1,5 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
+using System.Drawing.Text;
+using Misc.GUI;
 using IntellispecResources;
 
 namespace PopupDialogLib.PCommonControls
