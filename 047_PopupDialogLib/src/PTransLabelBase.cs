@@ -15,7 +15,7 @@ namespace PopupDialogLib
 		public object _FontSpecs { get; set; }
 		public bool _OffsetFillBorders { get; set; }
 		public bool _OffsetOutLine { get; set; }
-		public PopupDialogLib.AreaColors.Touchscreen _ShadowColor { get; set; }
+		public System.Drawing.Color _ShadowColor { get; set; }
 		public object _ShadowOffset { get; set; }
 		public System.Drawing.ContentAlignment _TextAlign { get; set; }
 		public PopupDialogLib.TransparencyMode _TransparentMode { get; set; }

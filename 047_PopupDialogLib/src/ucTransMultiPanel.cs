@@ -1,26 +1,96 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
-using System.Windows.Forms;
 using System.Drawing.Text;
-using Misc.GUI;
+using System.Windows.Forms;
 
 namespace PopupDialogLib
 {
+	/// <summary>
+	/// A stack of panels of which one is shown at a time (the steps of a wizard): _Panels are its
+	/// child controls in order, _SelectedPanel the index of the one shown.
+	/// </summary>
+	[Designer(typeof(DesignUcMultiPanel))]
 	public class ucTransMultiPanel : UserControl
 	{
-		public object Component { get; set; }
-		public object Control { get; set; }
-		public void GetSelectedPanel() { } // TODO )
-		public void RaiseComponentChanged() { } // TODO (PropertyDescriptor)TypeDescriptor.GetProperties(ctl)["_Pane | (PropertyDescriptor)TypeDescriptor.GetProperties(ctl)["_Sele
-		public void RaiseComponentChanging() { } // TODO (PropertyDescriptor)TypeDescriptor.GetProperties(ctl)["_Pane | (PropertyDescriptor)TypeDescriptor.GetProperties(ctl)["_Sele
-		public void SelectNextPanel() { } // TODO )
-		public void SelectPanel() { } // TODO panelColumns) | panelReader)
+		private int m_selectedPanel = -1;
+		private BackgroundMode m_backgroundMode = BackgroundMode.Transparent;
+
 		public event EventHandler SelectedPanelChanged;
-		public BackgroundMode _BackgroundMode { get; set; }
-		public System.Drawing.Color _DefaultPanelColor { get; set; }
-		public object _Panels { get; set; }
-		public int _SelectedPanel { get; set; }
+
+		public ucTransMultiPanel()
+		{
+			SetStyle(ControlStyles.SupportsTransparentBackColor | ControlStyles.OptimizedDoubleBuffer, true);
+			BackColor = Color.Transparent;
+		}
+
+		[Browsable(false)]
+		public Control.ControlCollection _Panels
+		{
+			get { return Controls; }
+		}
+
+		public int _SelectedPanel
+		{
+			get { return m_selectedPanel; }
+			set
+			{
+				if (value < -1 || value >= Controls.Count)
+					throw new ArgumentOutOfRangeException("value");
+				bool changed = m_selectedPanel != value;
+				m_selectedPanel = value;
+				ShowSelected();
+				if (changed && SelectedPanelChanged != null)
+					SelectedPanelChanged(this, EventArgs.Empty);
+			}
+		}
+
+		public Color _DefaultPanelColor { get; set; } = Color.Transparent;
+
+		public BackgroundMode _BackgroundMode
+		{
+			get { return m_backgroundMode; }
+			set
+			{
+				m_backgroundMode = value;
+				if (value == BackgroundMode.Transparent || value == BackgroundMode.UseParentImage)
+					BackColor = Color.Transparent;
+			}
+		}
+
 		public TextRenderingHint _TextRenderingHint { get; set; }
+
 		public bool _UserPaint { get; set; }
+
+		public Control GetSelectedPanel()
+		{
+			return m_selectedPanel >= 0 && m_selectedPanel < Controls.Count ? Controls[m_selectedPanel] : null;
+		}
+
+		public void SelectPanel(Control panel)
+		{
+			_SelectedPanel = Controls.IndexOf(panel);
+		}
+
+		/// <summary>Shows the next panel, if there is one.</summary>
+		public void SelectNextPanel()
+		{
+			if (m_selectedPanel + 1 < Controls.Count)
+				_SelectedPanel = m_selectedPanel + 1;
+		}
+
+		private void ShowSelected()
+		{
+			for (int i = 0; i < Controls.Count; i++)
+				Controls[i].Visible = i == m_selectedPanel;
+		}
+
+		protected override void OnControlAdded(ControlEventArgs e)
+		{
+			base.OnControlAdded(e);
+			if (m_selectedPanel < 0)
+				m_selectedPanel = 0;
+			ShowSelected();
+		}
 	}
 }

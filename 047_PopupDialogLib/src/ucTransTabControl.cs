@@ -1,15 +1,132 @@
 using System;
+using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Drawing.Text;
-using Misc.GUI;
 
 namespace PopupDialogLib
 {
+	/// <summary>
+	/// Tabs as a row of text buttons along the top, one per ucTransTabPage child (in
+	/// InternalPageIndex order); the page of the pressed button is shown, the others hidden.
+	/// </summary>
+	[Designer(typeof(DesignUcTransTabControl))]
 	public class ucTransTabControl : UserControl
 	{
-		public object BehaviorService { get; set; }
-		public object Component { get; set; }
-		public void UpdateVerbStatus() { } // TODO )
+		private readonly List<PTransTextButtonV2> m_buttons = new List<PTransTextButtonV2>();
+		private ucTransTabPage m_selectedTab;
+		private Size m_buttonMinimumSize = new Size(170, 47);
+
+		public event EventHandler SelectedTabChanged;
+
+		public ucTransTabControl()
+		{
+			SetStyle(ControlStyles.SupportsTransparentBackColor | ControlStyles.OptimizedDoubleBuffer, true);
+			BackColor = Color.Transparent;
+		}
+
+		public BackgroundMode _BackgroundMode { get; set; }
+		public Color _OutlineColor { get; set; }
+		public bool UserPaint { get; set; }
+
+		public Size _ButtonMinimumSize
+		{
+			get { return m_buttonMinimumSize; }
+			set { m_buttonMinimumSize = value; UpdateTabs(); }
+		}
+
+		/// <summary>The pages, in tab order.</summary>
+		public List<ucTransTabPage> TabPages
+		{
+			get
+			{
+				List<ucTransTabPage> pages = new List<ucTransTabPage>();
+				foreach (Control c in Controls)
+				{
+					if (c is ucTransTabPage)
+						pages.Add((ucTransTabPage)c);
+				}
+				pages.Sort((a, b) => a.InternalPageIndex.CompareTo(b.InternalPageIndex));
+				return pages;
+			}
+		}
+
+		public ucTransTabPage SelectedTab
+		{
+			get { return m_selectedTab; }
+			set
+			{
+				if (m_selectedTab == value)
+					return;
+				m_selectedTab = value;
+				ShowSelected();
+				if (SelectedTabChanged != null)
+					SelectedTabChanged(this, EventArgs.Empty);
+			}
+		}
+
+		public int SelectedIndex
+		{
+			get { return TabPages.IndexOf(m_selectedTab); }
+			set { SelectedTab = TabPages[value]; }
+		}
+
+		protected override void OnControlAdded(ControlEventArgs e)
+		{
+			base.OnControlAdded(e);
+			if (e.Control is ucTransTabPage)
+			{
+				if (m_selectedTab == null)
+					m_selectedTab = (ucTransTabPage)e.Control;
+				UpdateTabs();
+			}
+		}
+
+		protected override void OnControlRemoved(ControlEventArgs e)
+		{
+			base.OnControlRemoved(e);
+			if (e.Control == m_selectedTab)
+				m_selectedTab = null;
+			if (e.Control is ucTransTabPage)
+				UpdateTabs();
+		}
+
+		/// <summary>Makes one button per page, left to right.</summary>
+		internal void UpdateTabs()
+		{
+			foreach (PTransTextButtonV2 b in m_buttons)
+			{
+				Controls.Remove(b);
+				b.Dispose();
+			}
+			m_buttons.Clear();
+			int x = 0;
+			foreach (ucTransTabPage page in TabPages)
+			{
+				PTransTextButtonV2 btn = new PTransTextButtonV2();
+				btn.AutoSize = false;
+				btn.Text = page.Text;
+				btn.Tag = page;
+				btn.Bounds = new Rectangle(x, 0, m_buttonMinimumSize.Width, m_buttonMinimumSize.Height);
+				btn.Click += Event_TabButton_Click;
+				x += m_buttonMinimumSize.Width;
+				m_buttons.Add(btn);
+				Controls.Add(btn);
+			}
+			ShowSelected();
+		}
+
+		private void ShowSelected()
+		{
+			foreach (ucTransTabPage page in TabPages)
+				page.Visible = page == m_selectedTab;
+			foreach (PTransTextButtonV2 b in m_buttons)
+				b._IsPressed = b.Tag == m_selectedTab;
+		}
+
+		private void Event_TabButton_Click(object sender, EventArgs e)
+		{
+			SelectedTab = (ucTransTabPage)((Control)sender).Tag;
+		}
 	}
 }

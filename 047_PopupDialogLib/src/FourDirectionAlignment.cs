@@ -1,0 +1,13 @@
+namespace PopupDialogLib
+{
+    /// <summary>
+    /// The side text is aligned to.
+    /// </summary>
+    public enum FourDirectionAlignment
+    {
+        Left,
+        Top,
+        Right,
+        Bottom
+    }
+}

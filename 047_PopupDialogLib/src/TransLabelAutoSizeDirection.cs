@@ -1,0 +1,11 @@
+namespace PopupDialogLib
+{
+    /// <summary>
+    /// Which dimensions an auto-sized label may change.
+    /// </summary>
+    public enum TransLabelAutoSizeDirection
+    {
+        Both,
+        HeightOnly
+    }
+}
