@@ -14,9 +14,9 @@ namespace PopupDialogLib
         Failed,
         Warning,
         // Names the callers use.
-        Invalid,
-        Valid,
-        Normal,
+        Invalid = Failed,
+        Valid = Passed,
+        Normal = NotChecked,
 
     }
 }

@@ -12,11 +12,11 @@ namespace PopupDialogLib
         DoesNotExist,
         Exists,
         // Names the callers use.
-        None,
-        Missing,
-        Ok,
-        Available,
-        NotPresent,
+        None = NoneSelected,
+        Missing = DoesNotExist,
+        Ok = Exists,
+        Available = Exists,
+        NotPresent = DoesNotExist,
 
     }
 }
