@@ -1,28 +1,234 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Drawing.Text;
-using Misc.GUI;
 
 namespace PopupDialogLib
 {
+	/// <summary>
+	/// Base of the wizards: the wizard's name and functional area at the top, the list of steps on
+	/// the left (the current one highlighted), the step's panel in the middle and Back, Next, OK and
+	/// Cancel at the bottom. A derived wizard adds its panels with AddStep and reacts in OnNext,
+	/// OnBack, OnStepSelected, OnOK and OnCancel.
+	/// </summary>
 	public class ResizableWizardBase : PShadowForm
 	{
 		public enum DisplayMode
 		{
-			FunctionalAreaUnavailableAndNavigationDisplayed,
+			STANDARD,
+			Normal,
 			Info,
 			Modal,
 			RunTime,
-			TransAndroid
+			TransAndroid,
+			Standalone,
+			PrintLayout,
+			StepsAccessed,
+			ResizableDialog,
+			Resizable_Is_Modeless,
+			NoCaption_NoClientBorder,
+			FunctionalAreaUnavailableAndNavigationDisplayed
 		}
+
 		public enum PanelMode
 		{
-			FrontPanelVisible
+			MULTIPLE,
+			FrontPanelVisible,
+			Modeless_Child
 		}
+
 		public enum NavigationMode
 		{
-			WizardManagesStepSelection
+			WizardManagesStepSelection,
+			CUSTOM,
+			Unlocked
+		}
+
+		private const int NavigationWidth = 220;
+		private const int ButtonSize = 70;
+
+		private readonly PTransLabelV2 lblWizardName = new PTransLabelV2();
+		private readonly PTransLabelV2 lblFunctionalArea = new PTransLabelV2();
+		private readonly Panel panelNavigation = new Panel();
+		private readonly Panel panelContent = new Panel();
+		private readonly PTransTextButtonV2 btnBack = new PTransTextButtonV2();
+		private readonly PTransTextButtonV2 btnNext = new PTransTextButtonV2();
+		private readonly PTransOKButton btnOK = new PTransOKButton();
+		private readonly PTransCancelButton btnCancel = new PTransCancelButton();
+		private readonly List<Control> m_steps = new List<Control>();
+		private readonly List<Label> m_stepLabels = new List<Label>();
+		private readonly DisplayMode m_displayMode;
+		private readonly NavigationMode m_navigationMode;
+		private int m_currentStep = -1;
+
+		public ResizableWizardBase()
+			: this(DisplayMode.STANDARD)
+		{
+		}
+
+		public ResizableWizardBase(DisplayMode _DisplayMode, PanelMode _PanelMode = PanelMode.MULTIPLE,
+			NavigationMode _NavigationMode = NavigationMode.WizardManagesStepSelection)
+		{
+			m_displayMode = _DisplayMode;
+			m_navigationMode = _NavigationMode;
+			_EchoCurrentStepInNavigationBar = true;
+			SuspendLayout();
+			ClientSize = new Size(1100, 800);
+			lblWizardName.Bounds = new Rectangle(12, 9, 800, 45);
+			lblWizardName.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+			lblWizardName.Font = new Font(Font.FontFamily, 20.25F, FontStyle.Bold);
+			lblFunctionalArea.Bounds = new Rectangle(820, 9, 268, 45);
+			lblFunctionalArea.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+			lblFunctionalArea.TextAlign = ContentAlignment.MiddleRight;
+			panelNavigation.Bounds = new Rectangle(12, 60, NavigationWidth, 640);
+			panelNavigation.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left;
+			panelNavigation.Visible = _DisplayMode != DisplayMode.Info;
+			panelContent.Bounds = new Rectangle(24 + NavigationWidth, 60, 1076 - 24 - NavigationWidth, 640);
+			panelContent.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+			panelContent.BackColor = Color.Transparent;
+			btnBack.AutoSize = false;
+			btnBack.Text = "<";
+			btnNext.AutoSize = false;
+			btnNext.Text = ">";
+			int x = 1088;
+			foreach (Control b in new Control[] { btnOK, btnCancel, btnNext, btnBack })
+			{
+				x -= ButtonSize + 10;
+				b.Bounds = new Rectangle(x, 710, ButtonSize, ButtonSize);
+				b.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+			}
+			btnBack.Click += (s, e) => OnBack();
+			btnNext.Click += (s, e) => OnNext();
+			btnOK.Click += (s, e) => OnOK(s, e);
+			btnCancel.Click += (s, e) => OnCancel(s, e);
+			Controls.AddRange(new Control[] { lblWizardName, lblFunctionalArea, panelNavigation, panelContent, btnBack, btnNext, btnOK, btnCancel });
+			ResumeLayout(false);
+		}
+
+		/// <summary>Whether the navigation bar marks the current step.</summary>
+		public bool _EchoCurrentStepInNavigationBar { get; set; }
+
+		public int CurrentStep
+		{
+			get { return m_currentStep; }
+			set
+			{
+				if (value < 0 || value >= m_steps.Count)
+					return;
+				m_currentStep = value;
+				for (int i = 0; i < m_steps.Count; i++)
+				{
+					m_steps[i].Visible = i == value;
+					m_stepLabels[i].Font = new Font(m_stepLabels[i].Font, i == value && _EchoCurrentStepInNavigationBar ? FontStyle.Bold : FontStyle.Regular);
+				}
+				btnBack.Enabled = value > 0;
+				btnNext.Enabled = value < m_steps.Count - 1;
+				OnStepSelected(value);
+			}
+		}
+
+		public int StepCount
+		{
+			get { return m_steps.Count; }
+		}
+
+		/// <summary>Adds a step: its panel fills the middle, its name goes in the navigation bar.</summary>
+		public void AddStep(Control panel, string name)
+		{
+			panel.Dock = DockStyle.Fill;
+			panel.Visible = false;
+			panelContent.Controls.Add(panel);
+			Label lbl = new Label();
+			lbl.Text = name;
+			lbl.AutoSize = false;
+			lbl.Bounds = new Rectangle(0, m_stepLabels.Count * 40, NavigationWidth, 36);
+			int index = m_steps.Count;
+			lbl.Click += (s, e) =>
+			{
+				if (m_navigationMode != NavigationMode.CUSTOM && lbl.Enabled)
+					CurrentStep = index;
+			};
+			panelNavigation.Controls.Add(lbl);
+			m_steps.Add(panel);
+			m_stepLabels.Add(lbl);
+			if (m_currentStep < 0)
+				CurrentStep = 0;
+		}
+
+		public void SetStepName(int index, string name)
+		{
+			m_stepLabels[index].Text = name;
+		}
+
+		public void DisableStep(int index)
+		{
+			m_stepLabels[index].Enabled = false;
+		}
+
+		public void SetWizardName(string name)
+		{
+			lblWizardName.Text = name;
+			Text = name;
+		}
+
+		/// <summary>The label with the wizard's name (the form is dragged by it).</summary>
+		public Control GetWizardName()
+		{
+			return lblWizardName;
+		}
+
+		public void SetFunctionalArea(string name)
+		{
+			lblFunctionalArea.Text = name;
+		}
+
+		public void SetFunctionalAreaVisibility(bool visible)
+		{
+			lblFunctionalArea.Visible = visible;
+		}
+
+		public void EnableNext(bool enable)
+		{
+			btnNext.Enabled = enable;
+		}
+
+		public void EnableBack(bool enable)
+		{
+			btnBack.Enabled = enable;
+		}
+
+		/// <summary>Whether the wizard may be closed with OK and with Cancel.</summary>
+		public void AllowClose(bool allowOK, bool allowCancel)
+		{
+			btnOK.Enabled = allowOK;
+			btnCancel.Enabled = allowCancel;
+		}
+
+		protected virtual void OnNext()
+		{
+			CurrentStep = m_currentStep + 1;
+		}
+
+		protected virtual void OnBack()
+		{
+			CurrentStep = m_currentStep - 1;
+		}
+
+		protected virtual void OnStepSelected(int iStep)
+		{
+		}
+
+		protected virtual void OnOK(object sender, EventArgs e)
+		{
+			DialogResult = DialogResult.OK;
+			if (m_displayMode != DisplayMode.Resizable_Is_Modeless || Modal)
+				Close();
+		}
+
+		protected virtual void OnCancel(object sender, EventArgs e)
+		{
+			DialogResult = DialogResult.Cancel;
+			Close();
 		}
 	}
 }
