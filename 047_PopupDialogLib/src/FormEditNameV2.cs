@@ -1,31 +1,102 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
-using System.Drawing.Text;
 using Misc.GUI;
 
 namespace PopupDialogLib
 {
+	/// <summary>
+	/// FormEditName with a validator: OK is taken only when the text validates, otherwise the
+	/// validator's message is shown and the dialog stays open. Characters can be barred from the
+	/// name (_DisabledCharacters) and the length limited.
+	/// </summary>
 	public class FormEditNameV2 : FormEditName
 	{
-		public void AddAllowedCharacters() { } // TODO ",")
-		public object EditedSettings { get; set; }
-		public event FormClosedEventHandler FormClosed;
-		public object InspectIndex { get; set; }
-		public object LaneIndex { get; set; }
-		public void ShowDialog() { } // TODO m_TreeControl) | this)
-		public bool TopMost { get; set; }
-		public event EventHandler UpdateTree;
-		public bool _AllowCancel { get; set; }
-		public bool _AllowLeadingSpace { get; set; }
-		public string _DisabledCharacters { get; set; }
-		public int _MaxLength { get; set; }
-		public object _Name { get; set; }
-		public object _PresetNumber { get; set; }
-		public object _Preview { get; set; }
-		public object _SelectedItem { get; set; }
-		public object _Settings { get; set; }
-		public object _SettingsForReports { get; set; }
-		public object _Text { get; set; }
+		private readonly TextValidator m_validator;
+		private string m_disabledCharacters = KeyboardPopup.DefaultDisabledCharacters;
+
+		public FormEditNameV2(string title, string initialValue)
+			: this(title, initialValue, null)
+		{
+		}
+
+		public FormEditNameV2(string title, string initialValue, TextValidator validator)
+			: base(title, initialValue)
+		{
+			m_validator = validator;
+			textBoxName.TextChanged += Event_textBoxName_TextChanged;
+		}
+
+		/// <summary>The text as edited (the name once OK was pressed).</summary>
+		public string _Text
+		{
+			get { return DialogResult == DialogResult.OK ? _Name : textBoxName.Text; }
+		}
+
+		public string _DisabledCharacters
+		{
+			get { return m_disabledCharacters; }
+			set { m_disabledCharacters = value ?? string.Empty; RemoveDisabled(); }
+		}
+
+		public int _MaxLength
+		{
+			get { return textBoxName.MaxLength; }
+			set { textBoxName.MaxLength = value; }
+		}
+
+		public bool _AllowLeadingSpace { get; set; } = true;
+
+		/// <summary>Whether Cancel closes the dialog.</summary>
+		public bool _AllowCancel { get; set; } = true;
+
+		public void AddAllowedCharacters(string allowed)
+		{
+			foreach (char c in allowed ?? string.Empty)
+				m_disabledCharacters = m_disabledCharacters.Replace(c.ToString(), string.Empty);
+		}
+
+		private void RemoveDisabled()
+		{
+			string text = textBoxName.Text;
+			string kept = string.Empty;
+			foreach (char c in text)
+			{
+				if (m_disabledCharacters.IndexOf(c) < 0)
+					kept += c;
+			}
+			if (!_AllowLeadingSpace)
+				kept = kept.TrimStart(' ');
+			if (kept != text)
+			{
+				int pos = Math.Max(0, textBoxName.SelectionStart - (text.Length - kept.Length));
+				textBoxName.Text = kept;
+				textBoxName.Select(Math.Min(pos, kept.Length), 0);
+			}
+		}
+
+		private void Event_textBoxName_TextChanged(object sender, EventArgs e)
+		{
+			RemoveDisabled();
+		}
+
+		protected override void OnCancel(object sender, EventArgs e)
+		{
+			if (_AllowCancel)
+				base.OnCancel(sender, e);
+		}
+
+		protected override void OnOK(object sender, EventArgs e)
+		{
+			if (m_validator != null)
+			{
+				ValidationResult result = m_validator(textBoxName.Text);
+				if (result != null && result.IsError())
+				{
+					PMessageBox.Show(result._Text, Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+					return;
+				}
+			}
+			base.OnOK(sender, e);
+		}
 	}
 }

@@ -389,7 +389,7 @@ namespace PopupDialogLib
 
         #endregion
 
-        private PopupDialogLib.KeyboardControl keyboardControl1;
-        private System.Windows.Forms.TextBox textBoxName;
+        protected PopupDialogLib.KeyboardControl keyboardControl1;
+        protected System.Windows.Forms.TextBox textBoxName;
         }
     }

@@ -25,9 +25,9 @@ namespace PopupDialogLib
         Dash,
         Comma,
         // Names the callers use.
-        _0,
-        _9,
-        CLR,
+        _0 = Digit0,
+        _9 = Digit9,
+        CLR = Clear,
 
     }
 }

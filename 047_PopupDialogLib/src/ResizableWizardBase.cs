@@ -221,8 +221,7 @@ namespace PopupDialogLib
 		protected virtual void OnOK(object sender, EventArgs e)
 		{
 			DialogResult = DialogResult.OK;
-			if (m_displayMode != DisplayMode.Resizable_Is_Modeless || Modal)
-				Close();
+			Close();
 		}
 
 		protected virtual void OnCancel(object sender, EventArgs e)
