@@ -11,8 +11,8 @@ namespace PopupDialogLib
 		public event EventHandler IsGroupedChanged;
 		public event EventHandler IsTrackingChanged;
 		public event EventHandler ValueChanged;
-		public object _IsTracking { get; set; }
-		public object _ShowSelected { get; set; }
-		public object _Value { get; set; }
+		public bool _IsTracking { get; set; }
+		public bool _ShowSelected { get; set; }
+		public int _Value { get; set; }
 	}
 }

@@ -8,6 +8,5 @@ namespace PopupDialogLib
 {
 	public class FormCantDoThat : PShadowForm
 	{
-		public void ShowDialog() { } // TODO )
 	}
 }

@@ -8,9 +8,24 @@ namespace PopupDialogLib
 {
 	public class ImageBox : PictureBox
 	{
-		public void ConfigureForTemplateROIEdit() { } // TODO )
+		private ZoomBox m_zoomBox;
+
+		/// <summary>Shows the whole image stretched, as the template ROI editor needs it.</summary>
+		public void ConfigureForTemplateROIEdit()
+		{
+			SizeMode = PictureBoxSizeMode.StretchImage;
+			EnableZoom = false;
+		}
 		public bool EnableZoom { get; set; }
-		public void SetZoomBox() { } // TODO this.zoomBox)
-		public void SetZoomImage() { } // TODO )
+		public void SetZoomBox(ZoomBox zoomBox)
+		{
+			m_zoomBox = zoomBox;
+		}
+		/// <summary>Hands the shown image to the zoom box.</summary>
+		public void SetZoomImage()
+		{
+			if (m_zoomBox != null)
+				m_zoomBox.SetImageBitmap(Image);
+		}
 	}
 }

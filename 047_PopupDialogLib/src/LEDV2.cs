@@ -8,8 +8,14 @@ namespace PopupDialogLib
 {
 	public class LEDV2 : LED
 	{
-		public void ApplyAsControlTemplate() { } // TODO theLED)
-		public void GetLength() { } // TODO 0)
+		/// <summary>Takes the look of the template LED.</summary>
+		public void ApplyAsControlTemplate(LED template)
+		{
+			Size = template.Size;
+			BackColor = template.BackColor;
+			ForeColor = template.ForeColor;
+			Font = template.Font;
+		}
 		public System.Drawing.ContentAlignment TextAlign { get; set; }
 		public bool _AutoAdjustFontSize { get; set; }
 		public System.Drawing.Color _Color { get; set; }

@@ -16,7 +16,7 @@ namespace PopupDialogLib
 		public bool _OffsetFillBorders { get; set; }
 		public bool _OffsetOutLine { get; set; }
 		public System.Drawing.Color _ShadowColor { get; set; }
-		public object _ShadowOffset { get; set; }
+		public System.Drawing.Size _ShadowOffset { get; set; }
 		public System.Drawing.ContentAlignment _TextAlign { get; set; }
 		public PopupDialogLib.TransparencyMode _TransparentMode { get; set; }
 		public bool _UseWordWrap { get; set; }

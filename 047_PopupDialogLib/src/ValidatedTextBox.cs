@@ -9,8 +9,8 @@ namespace PopupDialogLib
 	public class ValidatedTextBox : TextBox
 	{
 		public event System.EventHandler ValidationResultChanged;
-		public object _LastValidationResult { get; set; }
+		public ValidationResult _LastValidationResult { get; set; }
 		public bool _ShowInfoToolTip { get; set; }
-		public object _Validator { get; set; }
+		public TextValidator _Validator { get; set; }
 	}
 }

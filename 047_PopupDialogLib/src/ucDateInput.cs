@@ -8,7 +8,7 @@ namespace PopupDialogLib
 {
 	public class ucDateInput : UserControl
 	{
-		public object _EditedDate { get; set; }
+		public DateTime _EditedDate { get; set; }
 		public bool _LongFormat { get; set; }
 	}
 }

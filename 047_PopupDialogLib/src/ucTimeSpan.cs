@@ -8,8 +8,8 @@ namespace PopupDialogLib
 {
 	public class ucTimeSpan : UserControl
 	{
-		public object _EditedDateAndTimeFrom { get; set; }
-		public object _EditedDateAndTimeTo { get; set; }
+		public DateTime _EditedDateAndTimeFrom { get; set; }
+		public DateTime _EditedDateAndTimeTo { get; set; }
 		public enum LayoutType
 		{
 			DateAndTimeStackedVeritically
