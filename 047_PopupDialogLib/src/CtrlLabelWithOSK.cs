@@ -30,7 +30,7 @@ namespace PopupDialogLib
 		private string m_allowedCharacters = string.Empty;
 
 		public event EventHandler<UserStringChangingEventArgs> UserStringChanging;
-		public event EventHandler UserStringChanged;
+		public event Action<CtrlLabelWithOSK, string> UserStringChanged;
 
 		public CtrlLabelWithOSK()
 		{
@@ -88,7 +88,7 @@ namespace PopupDialogLib
 			m_txtUser.Text = args._ModifiedInputString ?? string.Empty;
 			TriggerValidation();
 			if (changed && UserStringChanged != null)
-				UserStringChanged(this, EventArgs.Empty);
+				UserStringChanged(this, m_txtUser.Text);
 		}
 
 		private void Event_txtUser_Click(object sender, EventArgs e)

@@ -40,7 +40,7 @@ namespace PopupDialogLib
 			m_lblFileSelection = lblFileSelection;
 			m_checker = checker;
 			m_folderSelector.SelectedFolderChanged += Event_FolderChanged;
-			m_folderSelector.SelectedFolderAvailableChanged += Event_FolderChanged;
+			m_folderSelector.SelectedFolderAvailableChanged += Event_FolderAvailableChanged;
 			m_fileSelector.SelectedFileChanged += Event_FileChanged;
 			Update(false);
 		}
@@ -91,7 +91,12 @@ namespace PopupDialogLib
 				IsValidOrSelectionChanged(this, new ValidOrSelectionEventArgs(lastIsValid));
 		}
 
-		private void Event_FolderChanged(object sender, EventArgs e)
+		private void Event_FolderChanged(ucFolderSelector sender, string folder)
+		{
+			Update(false);
+		}
+
+		private void Event_FolderAvailableChanged(ucFolderSelector sender)
 		{
 			Update(false);
 		}
@@ -104,7 +109,7 @@ namespace PopupDialogLib
 		public void Dispose()
 		{
 			m_folderSelector.SelectedFolderChanged -= Event_FolderChanged;
-			m_folderSelector.SelectedFolderAvailableChanged -= Event_FolderChanged;
+			m_folderSelector.SelectedFolderAvailableChanged -= Event_FolderAvailableChanged;
 			m_fileSelector.SelectedFileChanged -= Event_FileChanged;
 		}
 	}

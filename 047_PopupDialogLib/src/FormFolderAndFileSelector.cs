@@ -98,7 +98,7 @@ namespace PopupDialogLib
 			ucControlButtons.EnableButton(ControlButton.OK, _SelectedFileFullPath != null);
 		}
 
-		private void Event_FolderChanged(object sender, EventArgs e)
+		private void Event_FolderChanged(ucFolderSelector sender, string folder)
 		{
 			ucFileSelector._Folder = ucFolderSelector._CurrentDirectory;
 			UpdateOK();

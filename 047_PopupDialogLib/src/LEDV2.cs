@@ -12,18 +12,37 @@ namespace PopupDialogLib
 		public void ApplyAsControlTemplate(LED template)
 		{
 			Size = template.Size;
+			LedColor = template.LedColor;
 			BackColor = template.BackColor;
 			ForeColor = template.ForeColor;
 			Font = template.Font;
 		}
 		public System.Drawing.ContentAlignment TextAlign { get; set; }
 		public bool _AutoAdjustFontSize { get; set; }
-		public System.Drawing.Color _Color { get; set; }
-		public System.Windows.Forms.Cursors _LEDCursor { get; set; }
+		public LEDColor _Color
+		{
+			get { return LedColor; }
+			set { LedColor = value; }
+		}
+
+		public System.Windows.Forms.Cursor _LEDCursor
+		{
+			get { return Cursor; }
+			set { Cursor = value; }
+		}
 		public int _LEDToTextHGap { get; set; }
 		public int _LEDToTextVGap { get; set; }
-		public bool _Lit { get; set; }
-		public bool _Selected { get; set; }
+		public bool _Lit
+		{
+			get { return IsOn; }
+			set { IsOn = value; }
+		}
+
+		public bool _Selected
+		{
+			get { return IsSelected; }
+			set { IsSelected = value; }
+		}
 		public PopupDialogLib.ShowMode _ShowBounds { get; set; }
 		public System.Windows.Forms.Padding _TextPadding { get; set; }
 		public System.Drawing.ContentAlignment _TextPosition { get; set; }

@@ -19,6 +19,9 @@ namespace PopupDialogLib
 		private bool m_isPressed;
 		private bool m_mouseDown;
 
+		/// <summary>Raised when the button is clicked.</summary>
+		public event EventHandler ButtonPressed;
+
 		public PTransPictureButton()
 		{
 			SetStyle(ControlStyles.SupportsTransparentBackColor | ControlStyles.OptimizedDoubleBuffer |
@@ -95,6 +98,13 @@ namespace PopupDialogLib
 			base.OnMouseLeave(e);
 			m_mouseDown = false;
 			Invalidate();
+		}
+
+		protected override void OnClick(EventArgs e)
+		{
+			base.OnClick(e);
+			if (ButtonPressed != null)
+				ButtonPressed(this, e);
 		}
 
 		protected override void OnEnabledChanged(EventArgs e)

@@ -13,7 +13,7 @@ namespace PopupDialogLib
 	/// can be given through RequestRangeLabelText. The derived bars say their direction (_Mode)
 	/// and draw their buttons and caption.
 	/// </summary>
-	public abstract class PTransScrollbarBase : Control
+	public abstract class PTransScrollbarBase : UserControl
 	{
 		public enum Mode { Vertical, Horizontal }
 

@@ -18,8 +18,6 @@ namespace PopupDialogLib
 		private string m_unpressedText;
 		private ContentAlignment m_textAlign = ContentAlignment.MiddleCenter;
 
-		public event EventHandler ButtonPressed;
-
 		public PTransTextButton()
 		{
 			ForeColor = Color.White;
@@ -52,8 +50,6 @@ namespace PopupDialogLib
 			if (_Behavior == ButtonBehavior.PressAndUnpress)
 				IsPressed = !IsPressed;
 			base.OnClick(e);
-			if (ButtonPressed != null)
-				ButtonPressed(this, e);
 		}
 
 		protected override void OnTextChanged(EventArgs e)

@@ -47,8 +47,8 @@ namespace PopupDialogLib
 		private string[] m_usbDrives = new string[0];
 		private bool m_filling;
 
-		public event EventHandler SelectedFolderChanged;
-		public event EventHandler SelectedFolderAvailableChanged;
+		public event Action<ucFolderSelector, string> SelectedFolderChanged;
+		public event Action<ucFolderSelector> SelectedFolderAvailableChanged;
 
 		public ucFolderSelector()
 		{
@@ -224,7 +224,7 @@ namespace PopupDialogLib
 					key.SetValue("LastFolder", folder);
 			}
 			if (SelectedFolderChanged != null)
-				SelectedFolderChanged(this, EventArgs.Empty);
+				SelectedFolderChanged(this, folder);
 			UpdateAvailability();
 		}
 
@@ -237,7 +237,7 @@ namespace PopupDialogLib
 				return;
 			m_availability = availability;
 			if (SelectedFolderAvailableChanged != null)
-				SelectedFolderAvailableChanged(this, EventArgs.Empty);
+				SelectedFolderAvailableChanged(this);
 		}
 
 		public void StartWatchingForUSBStick(int interval_ms)
