@@ -44,6 +44,30 @@ namespace PopupDialogLib
 			Unlocked
 		}
 
+		/// <summary>The Back and Next buttons of the wizard.</summary>
+		public class NavigationBar : Panel
+		{
+			internal readonly PTransTextButtonV2 btnBack = new PTransTextButtonV2();
+			internal readonly PTransTextButtonV2 btnNext = new PTransTextButtonV2();
+
+			public NavigationBar()
+			{
+				BackColor = Color.Transparent;
+				Size = new Size(2 * ButtonSize + 10, ButtonSize);
+				btnBack.AutoSize = false;
+				btnBack.Text = "<";
+				btnBack.Bounds = new Rectangle(0, 0, ButtonSize, ButtonSize);
+				btnNext.AutoSize = false;
+				btnNext.Text = ">";
+				btnNext.Bounds = new Rectangle(ButtonSize + 10, 0, ButtonSize, ButtonSize);
+				Controls.Add(btnBack);
+				Controls.Add(btnNext);
+			}
+
+			public bool _EnableNext { get { return btnNext.Enabled; } set { btnNext.Enabled = value; } }
+			public bool _EnableBack { get { return btnBack.Enabled; } set { btnBack.Enabled = value; } }
+		}
+
 		private const int NavigationWidth = 220;
 		private const int ButtonSize = 70;
 
@@ -51,8 +75,7 @@ namespace PopupDialogLib
 		private readonly PTransLabelV2 lblFunctionalArea = new PTransLabelV2();
 		private readonly Panel panelNavigation = new Panel();
 		private readonly Panel panelContent = new Panel();
-		private readonly PTransTextButtonV2 btnBack = new PTransTextButtonV2();
-		private readonly PTransTextButtonV2 btnNext = new PTransTextButtonV2();
+		protected readonly NavigationBar _pTransNavigationBar = new NavigationBar();
 		private readonly PTransOKButton btnOK = new PTransOKButton();
 		private readonly PTransCancelButton btnCancel = new PTransCancelButton();
 		private readonly List<Control> m_steps = new List<Control>();
@@ -86,22 +109,18 @@ namespace PopupDialogLib
 			panelContent.Bounds = new Rectangle(24 + NavigationWidth, 60, 1076 - 24 - NavigationWidth, 640);
 			panelContent.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 			panelContent.BackColor = Color.Transparent;
-			btnBack.AutoSize = false;
-			btnBack.Text = "<";
-			btnNext.AutoSize = false;
-			btnNext.Text = ">";
 			int x = 1088;
-			foreach (Control b in new Control[] { btnOK, btnCancel, btnNext, btnBack })
+			foreach (Control b in new Control[] { btnOK, btnCancel, _pTransNavigationBar })
 			{
-				x -= ButtonSize + 10;
-				b.Bounds = new Rectangle(x, 710, ButtonSize, ButtonSize);
+				x -= b.Width + 10;
+				b.Location = new Point(x, 710);
 				b.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
 			}
-			btnBack.Click += (s, e) => OnBack();
-			btnNext.Click += (s, e) => OnNext();
+			_pTransNavigationBar.btnBack.Click += (s, e) => OnBack();
+			_pTransNavigationBar.btnNext.Click += (s, e) => OnNext();
 			btnOK.Click += (s, e) => OnOK(s, e);
 			btnCancel.Click += (s, e) => OnCancel(s, e);
-			Controls.AddRange(new Control[] { lblWizardName, lblFunctionalArea, panelNavigation, panelContent, btnBack, btnNext, btnOK, btnCancel });
+			Controls.AddRange(new Control[] { lblWizardName, lblFunctionalArea, panelNavigation, panelContent, _pTransNavigationBar, btnOK, btnCancel });
 			ResumeLayout(false);
 		}
 
@@ -121,8 +140,8 @@ namespace PopupDialogLib
 					m_steps[i].Visible = i == value;
 					m_stepLabels[i].Font = new Font(m_stepLabels[i].Font, i == value && _EchoCurrentStepInNavigationBar ? FontStyle.Bold : FontStyle.Regular);
 				}
-				btnBack.Enabled = value > 0;
-				btnNext.Enabled = value < m_steps.Count - 1;
+				_pTransNavigationBar._EnableBack = value > 0;
+				_pTransNavigationBar._EnableNext = value < m_steps.Count - 1;
 				OnStepSelected(value);
 			}
 		}
@@ -189,12 +208,18 @@ namespace PopupDialogLib
 
 		public void EnableNext(bool enable)
 		{
-			btnNext.Enabled = enable;
+			_pTransNavigationBar._EnableNext = enable;
 		}
 
 		public void EnableBack(bool enable)
 		{
-			btnBack.Enabled = enable;
+			_pTransNavigationBar._EnableBack = enable;
+		}
+
+		/// <summary>Lets the step be chosen in the navigation bar, or not.</summary>
+		public void EnableStep(Enum step, bool enable)
+		{
+			m_stepLabels[Convert.ToInt32(step)].Enabled = enable;
 		}
 
 		/// <summary>Whether the wizard may be closed with OK and with Cancel.</summary>

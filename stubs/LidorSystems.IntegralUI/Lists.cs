@@ -170,6 +170,7 @@ namespace LidorSystems.IntegralUI.Lists
 		public ListItemColorStyle SelectedStyle { get; set; } = new ListItemColorStyle();
 		public ListItemColorStyle HoverStyle { get; set; } = new ListItemColorStyle();
 		public ListItemColorStyle FocusedStyle { get; set; } = new ListItemColorStyle();
+		public ListItemColorStyle DisabledStyle { get; set; } = new ListItemColorStyle();
 
 		public ListItemColorStyle NormalStyle
 		{
