@@ -10,17 +10,17 @@ namespace PopupDialogLib
         Stop,
         WrapAround,
         // Names the callers use.
-        Undefined,
-        None,
+        Undefined = 100,
+        None = 101,
         Wrap = WrapAround,
-        Limit,
-        LimitAtBoundary,
-        ClamptoBounds,
-        ObeyMinAndMax,
-        StopAtLimit,
-        Clamp,
-        MinAndMax,
-        STOP,
+        Limit = 102,
+        LimitAtBoundary = 103,
+        ClamptoBounds = 104,
+        ObeyMinAndMax = 105,
+        StopAtLimit = 106,
+        Clamp = 107,
+        MinAndMax = 108,
+        STOP = 109,
 
     }
 }

@@ -10,6 +10,8 @@ using Misc.Exceptions;
 using GUIElementsLib;
 using Misc.Enumerations;
 
+using PopupDialogLib.Properties;
+
 namespace PopupDialogLib
 {
     /// <summary>

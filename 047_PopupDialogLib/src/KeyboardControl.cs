@@ -7,6 +7,8 @@ using Misc.GUI;
 using Misc.EventHandling;
 using GUIElementsLib;
 
+using PopupDialogLib.Properties;
+
 namespace PopupDialogLib
 {
 	[System.ComponentModel.DefaultEvent("KeyPressed")]

@@ -4,6 +4,8 @@ using System.ComponentModel;
 
 using IntellispecResources;
 
+using PopupDialogLib.Properties;
+
 namespace PopupDialogLib
 	{
 	/// <summary>

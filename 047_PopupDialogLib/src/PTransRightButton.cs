@@ -1,6 +1,8 @@
 using System.Drawing;
 using Misc.GUI;
 
+using PopupDialogLib.Properties;
+
 namespace PopupDialogLib
 {
     /// <summary>

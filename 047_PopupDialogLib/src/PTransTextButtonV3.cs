@@ -3,6 +3,8 @@ using WelsaRia;
 
 using IntellispecResources;
 
+using PopupDialogLib.Properties;
+
 namespace PopupDialogLib
 {
 	public class PTransTextButtonV3 : PTransTextButtonV2

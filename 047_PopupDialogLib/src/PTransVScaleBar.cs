@@ -1,3 +1,5 @@
+using PopupDialogLib.Properties;
+
 namespace PopupDialogLib
 {
     using System;

@@ -1,5 +1,7 @@
 using System.Windows.Forms;
 
+using PopupDialogLib.Properties;
+
 namespace PopupDialogLib
 	{
 	/// <summary>

@@ -12,6 +12,8 @@ using Misc.Intellispec;
 
 using GUIElementsLib;
 
+using PopupDialogLib.Properties;
+
 namespace PopupDialogLib
 {
 	/// <summary>

@@ -100,6 +100,9 @@ namespace PopupDialogLib
 
 		public void EnableButton(ControlButton button, bool enable)
 		{
+			// Only the buttons of the strip have a bit.
+			if ((int)button > (int)ControlButton.World)
+				return;
 			EnableButtons(ControlButtonsHelper.ButtonsFromButton(button), enable);
 		}
 
@@ -110,6 +113,8 @@ namespace PopupDialogLib
 
 		public bool ButtonEnabled(ControlButton button)
 		{
+			if ((int)button > (int)ControlButton.World)
+				return false;
 			ControlButtons flag = ControlButtonsHelper.ButtonsFromButton(button);
 			return (m_enableButtons & flag) == flag;
 		}

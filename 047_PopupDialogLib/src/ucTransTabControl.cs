@@ -35,12 +35,25 @@ namespace PopupDialogLib
 			set { m_buttonMinimumSize = value; UpdateTabs(); }
 		}
 
-		/// <summary>The pages, in tab order.</summary>
-		public List<ucTransTabPage> TabPages
+		/// <summary>The pages in tab order, and which of them is selected.</summary>
+		public class TabPageCollection : List<ucTransTabPage>
+		{
+			private readonly ucTransTabControl m_owner;
+
+			internal TabPageCollection(ucTransTabControl owner) { m_owner = owner; }
+
+			public int SelectedIndex
+			{
+				get { return IndexOf(m_owner.m_selectedTab); }
+				set { m_owner.SelectedTab = this[value]; }
+			}
+		}
+
+		public TabPageCollection TabPages
 		{
 			get
 			{
-				List<ucTransTabPage> pages = new List<ucTransTabPage>();
+				TabPageCollection pages = new TabPageCollection(this);
 				foreach (Control c in Controls)
 				{
 					if (c is ucTransTabPage)
@@ -49,6 +62,23 @@ namespace PopupDialogLib
 				pages.Sort((a, b) => a.InternalPageIndex.CompareTo(b.InternalPageIndex));
 				return pages;
 			}
+		}
+
+		/// <summary>Height of the row of tab buttons.</summary>
+		public int TabFieldHeight
+		{
+			get { return m_buttonMinimumSize.Height; }
+		}
+
+		/// <summary>The index of the tab button at the point, or -1.</summary>
+		public int TabButtonForPoint(Point pt)
+		{
+			for (int i = 0; i < m_buttons.Count; i++)
+			{
+				if (m_buttons[i].Bounds.Contains(pt))
+					return i;
+			}
+			return -1;
 		}
 
 		public ucTransTabPage SelectedTab

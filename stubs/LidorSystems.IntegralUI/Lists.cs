@@ -416,8 +416,13 @@ namespace LidorSystems.IntegralUI.Lists
 		public void SuspendUpdate() { if (m_updateLevel++ == 0) BeginUpdate(); }
 		public void ResumeUpdate() { if (m_updateLevel > 0 && --m_updateLevel == 0) EndUpdate(); }
 
-		public int GetScrollPos() { return TopNode != null ? TopNode.Index : 0; }
-		public void SetScrollPos(int pos) { if (pos >= 0 && pos < base.Nodes.Count) TopNode = base.Nodes[pos]; }
+		/// <summary>The scroll position: the top node's place in the flat list (Y); X is 0.</summary>
+		public Point GetScrollPos() { return new Point(0, TopNode != null ? FlatNodes.IndexOf(TopNode as TreeNode) : 0); }
+		public void SetScrollPos(Point pos)
+		{
+			List<TreeNode> flat = FlatNodes;
+			if (pos.Y >= 0 && pos.Y < flat.Count) TopNode = flat[pos.Y];
+		}
 
 		public bool AllowDrag { get; set; }
 		public DragDropMode DragDropMode { get; set; }

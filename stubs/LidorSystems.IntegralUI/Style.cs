@@ -43,8 +43,11 @@ namespace LidorSystems.IntegralUI.Style
 	}
 
 	/// <summary>Colours of a list part: its back colour (fading to BackFadeColor), text and border.</summary>
-	public class ColorStyle : ICloneable
+	public class ColorStyle : ICloneable, IDisposable
 	{
+		/// <summary>The style holds no drawing resources of its own.</summary>
+		public void Dispose() { }
+
 		public Color BackColor { get; set; } = Color.Empty;
 		public Color BackFadeColor { get; set; } = Color.Empty;
 		public Color TextColor { get; set; } = Color.Empty;

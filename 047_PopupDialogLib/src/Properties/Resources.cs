@@ -28,9 +28,15 @@ namespace PopupDialogLib.Properties
 		internal static Bitmap Back { get { return Placeholder("Back"); } }
 		internal static Bitmap Back_grayed { get { return Placeholder("Back_grayed"); } }
 		internal static Bitmap Back_pressed { get { return Placeholder("Back_pressed"); } }
+		internal static Bitmap CPSliderButton { get { return Placeholder("CPSliderButton"); } }
+		internal static Bitmap CPSliderDown { get { return Placeholder("CPSliderDown"); } }
+		internal static Bitmap CPSliderDown_pressed { get { return Placeholder("CPSliderDown_pressed"); } }
+		internal static Bitmap CPSliderUp { get { return Placeholder("CPSliderUp"); } }
+		internal static Bitmap CPSliderUp_pressed { get { return Placeholder("CPSliderUp_pressed"); } }
 		internal static Bitmap Cancel { get { return Placeholder("Cancel"); } }
 		internal static Bitmap CancelDisabled { get { return Placeholder("CancelDisabled"); } }
 		internal static Bitmap CancelPressed { get { return Placeholder("CancelPressed"); } }
+		internal static Bitmap Cancel_SM { get { return Placeholder("Cancel_SM"); } }
 		internal static Bitmap ComboBoxMenuItem_LG { get { return Placeholder("ComboBoxMenuItem_LG"); } }
 		internal static Bitmap ComboBoxMenuItem_XL { get { return Placeholder("ComboBoxMenuItem_XL"); } }
 		internal static Bitmap KeyboardBackgroundBitmap { get { return Placeholder("KeyboardBackgroundBitmap"); } }
@@ -46,13 +52,31 @@ namespace PopupDialogLib.Properties
 		internal static Bitmap RadioButton_disabled { get { return Placeholder("RadioButton_disabled"); } }
 		internal static Bitmap RadioButton_selected { get { return Placeholder("RadioButton_selected"); } }
 		internal static Bitmap RadioButton_unselected { get { return Placeholder("RadioButton_unselected"); } }
+		internal static Bitmap SliderLeftButton { get { return Placeholder("SliderLeftButton"); } }
+		internal static Bitmap SliderLeftButton_pressed { get { return Placeholder("SliderLeftButton_pressed"); } }
+		internal static Bitmap SliderRightButton { get { return Placeholder("SliderRightButton"); } }
+		internal static Bitmap SliderRightButton_pressed { get { return Placeholder("SliderRightButton_pressed"); } }
 		internal static Bitmap UndoDisabled { get { return Placeholder("UndoDisabled"); } }
 		internal static Bitmap UndoPressed { get { return Placeholder("UndoPressed"); } }
+		internal static Bitmap backspc_64 { get { return Placeholder("backspc_64"); } }
+		internal static Bitmap backspc_pressed_64 { get { return Placeholder("backspc_pressed_64"); } }
 		internal static Bitmap ckbox_faded_selected { get { return Placeholder("ckbox_faded_selected"); } }
 		internal static Bitmap ckbox_faded_unselected { get { return Placeholder("ckbox_faded_unselected"); } }
 		internal static Bitmap ckbox_selected { get { return Placeholder("ckbox_selected"); } }
 		internal static Bitmap ckbox_unselected { get { return Placeholder("ckbox_unselected"); } }
+		internal static Bitmap enter_64 { get { return Placeholder("enter_64"); } }
+		internal static Bitmap enter_pressed_64 { get { return Placeholder("enter_pressed_64"); } }
+		internal static Bitmap key_64 { get { return Placeholder("key_64"); } }
+		internal static Bitmap key_pressed_64 { get { return Placeholder("key_pressed_64"); } }
 		internal static Bitmap red_on_64 { get { return Placeholder("red_on_64"); } }
+		internal static Bitmap shiftLock_pressed_64 { get { return Placeholder("shiftLock_pressed_64"); } }
+		internal static Bitmap shift_64 { get { return Placeholder("shift_64"); } }
+		internal static Bitmap shift_pressed_64 { get { return Placeholder("shift_pressed_64"); } }
+		internal static Bitmap shiftlock_64 { get { return Placeholder("shiftlock_64"); } }
+		internal static Bitmap spacebar_64 { get { return Placeholder("spacebar_64"); } }
+		internal static Bitmap spacebar_pressed_64 { get { return Placeholder("spacebar_pressed_64"); } }
+		internal static Bitmap tab_64 { get { return Placeholder("tab_64"); } }
+		internal static Bitmap tab_pressed_64 { get { return Placeholder("tab_pressed_64"); } }
 		internal static Bitmap undo { get { return Placeholder("undo"); } }
 	}
 }
