@@ -23,6 +23,11 @@ namespace PopupDialogLib
 			: base(title, initialValue)
 		{
 			m_validator = validator;
+			m_preview.SizeMode = PictureBoxSizeMode.Zoom;
+			m_preview.Dock = DockStyle.Bottom;
+			m_preview.Height = 200;
+			m_preview.Visible = false;
+			Controls.Add(m_preview);
 			textBoxName.TextChanged += Event_textBoxName_TextChanged;
 		}
 
@@ -45,6 +50,19 @@ namespace PopupDialogLib
 		}
 
 		public bool _AllowLeadingSpace { get; set; } = true;
+
+		/// <summary>A picture shown under the name (a screen shot being named).</summary>
+		public System.Drawing.Image _Preview
+		{
+			get { return m_preview.Image; }
+			set
+			{
+				m_preview.Image = value;
+				m_preview.Visible = value != null;
+			}
+		}
+
+		private readonly PictureBox m_preview = new PictureBox();
 
 		/// <summary>Whether Cancel closes the dialog.</summary>
 		public bool _AllowCancel { get; set; } = true;

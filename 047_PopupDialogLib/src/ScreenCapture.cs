@@ -48,7 +48,7 @@ namespace PopupDialogLib
                 return false;
             }
 
-            ScreenCapture capture = new ScreenCapture();
+            Misc.GUI.ScreenCapture capture = new Misc.GUI.ScreenCapture();
             bool flag = false;
             switch (Misc.Computer.Computer.RequestedPrintScreenType())
             {

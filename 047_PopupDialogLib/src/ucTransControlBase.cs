@@ -56,6 +56,9 @@ namespace PopupDialogLib
 		[DefaultValue(false)]
 		public bool UserPaint { get; set; }
 
+		/// <summary>Corner size of the rounded background, in pixels (0: square).</summary>
+		public int _RoundedBackgroundRectangleCornerSize_pix { get; set; }
+
 		protected virtual void OnTextRenderingHintChanged()
 		{
 			Invalidate();
