@@ -62,14 +62,20 @@ namespace PopupDialogLib
 
 		public bool _UserPaint { get; set; }
 
-		public Control GetSelectedPanel()
+		public Panel GetSelectedPanel()
 		{
-			return m_selectedPanel >= 0 && m_selectedPanel < Controls.Count ? Controls[m_selectedPanel] : null;
+			return m_selectedPanel >= 0 && m_selectedPanel < Controls.Count ? Controls[m_selectedPanel] as Panel : null;
 		}
 
 		public void SelectPanel(Control panel)
 		{
 			_SelectedPanel = Controls.IndexOf(panel);
+		}
+
+		/// <summary>Shows the panel of that name.</summary>
+		public void SelectPanel(string name)
+		{
+			_SelectedPanel = Controls.IndexOfKey(name);
 		}
 
 		/// <summary>Shows the next panel, if there is one.</summary>
