@@ -86,12 +86,16 @@ namespace PopupDialogLib
         public const int DialogWidth = 1155;
         public const int DialogHeight = 1050;
 
-        [DllImport("user32.dll", CharSet = CharSet.Auto)]
-        private static extern IntPtr SendMessage(IntPtr hWnd, uint Msg, int wParam, int lParam);
-        [DllImport("user32.dll", CharSet = CharSet.Auto)]
-        private static extern bool ReleaseCapture();
-        private const int WM_NCLBUTTONDOWN = 161;
-        private const int HTCAPTION = 2;
+        // user32 (ReleaseCapture, SendMessage WM_NCLBUTTONDOWN) is not there under Mono: the header drag
+        // moves the form by the distance the mouse went since the last move.
+        private Point m_lastDragPoint = Point.Empty;
+        private void DragWindow(bool buttonDown)
+        {
+            Point now = Cursor.Position;
+            if (buttonDown && m_lastDragPoint != Point.Empty)
+                Location = new Point(Location.X + now.X - m_lastDragPoint.X, Location.Y + now.Y - m_lastDragPoint.Y);
+            m_lastDragPoint = buttonDown ? now : Point.Empty;
+        }
 
         /// <summary>
         /// Initializes a new instance of the <see cref="PopupDialogBase"/> class.
@@ -289,14 +293,8 @@ namespace PopupDialogLib
         /// <param name="e">The <see cref="System.Windows.Forms.MouseEventArgs"/> instance containing the event data.</param>
         private void transLabelHeader_MouseMove(object sender, MouseEventArgs e)
         {
-            if (e.Button == MouseButtons.Left && _AllowWindowMove)
-            {
-                ReleaseCapture();
-                // Releasing the label's mouse capture and then sending a caption hit-test press
-                // makes Windows run its own window-move drag. Without ReleaseCapture the label
-                // keeps the mouse and no move starts.
-                SendMessage(this.Handle, WM_NCLBUTTONDOWN, HTCAPTION, 0);
-            }
+            // While the left button is held the form follows the mouse; otherwise the drag ends.
+            DragWindow(e.Button == MouseButtons.Left && _AllowWindowMove);
         }
 
         private void PopupDialogBase_ClientSizeChanged(object sender, EventArgs e)

@@ -31,17 +31,23 @@ namespace PopupDialogLib
         public Mode _Mode { get; set; }
 
         /// <summary>
-        /// Returns a GDI region handle. The caller deletes it with DeleteObject.
+        /// The rounded rectangle region (gdi32's CreateRoundRectRgn is not there under Mono): corners
+        /// are quarter ellipses of x3 by y3.
         /// </summary>
-        [DllImport("GDI32.DLL")]
-        protected static extern IntPtr CreateRoundRectRgn(
-            int x1,    // x-coordinate of the region's upper-left corner
-            int y1,    // y-coordinate of the region's upper-left corner
-            int x2,    // x-coordinate of the region's lower-right corner
-            int y2,    // y-coordinate of the region's lower-right corner
-            int x3,    // height of ellipse for rounded corners
-            int y3     // width of ellipse for rounded corners
-        );
+        protected static Region CreateRoundRectRgn(int x1, int y1, int x2, int y2, int x3, int y3)
+        {
+            if (x3 <= 0 || y3 <= 0)
+                return new Region(new Rectangle(x1, y1, x2 - x1, y2 - y1));
+            using (GraphicsPath path = new GraphicsPath())
+            {
+                path.AddArc(x1, y1, x3, y3, 180, 90);
+                path.AddArc(x2 - x3, y1, x3, y3, 270, 90);
+                path.AddArc(x2 - x3, y2 - y3, x3, y3, 0, 90);
+                path.AddArc(x1, y2 - y3, x3, y3, 90, 90);
+                path.CloseFigure();
+                return new Region(path);
+            }
+        }
 
         /// <summary>
         /// Override del metodo que genera el tipo de borde external del contorl.
@@ -64,26 +70,17 @@ namespace PopupDialogLib
                     dark = Color.FromArgb(175, 196, 230);
                 }
                 
-                IntPtr region;
                 switch (_Mode)
                 {
                     case Mode.Default:
                     {
                         // The ellipse size scales with the strip. For bounds of 150x300 the corner
                         // ellipse is 10x20.
-                        region = CreateRoundRectRgn(0, 0,
+                        e.ToolStrip.Region = CreateRoundRectRgn(0, 0,
                             e.AffectedBounds.Right,
                             e.AffectedBounds.Bottom,
                             e.AffectedBounds.Width / 15,
                             e.AffectedBounds.Height / 15);
-                        if (region != IntPtr.Zero)
-                        {
-                            // Region.FromHrgn copies the GDI region, so the handle is deleted
-                            // right away to avoid leaking it.
-                            e.ToolStrip.Region = Region.FromHrgn(region);
-                            GDI.DeleteObject(region);
-                            region = IntPtr.Zero;
-                        }
                         break;
                     }
                     case Mode.PopupMenuAsComboBoxDropDown:

@@ -22,17 +22,16 @@ namespace PopupDialogLib
 		private ImageBox pbTemplateImage;
 		private ZoomBox zoomBox;
 
-		/// <summary>
-		/// Sending WM_NCLBUTTONDOWN with HTCAPTION makes Windows treat a drag on the header as a
-		/// title-bar drag. ReleaseCapture runs first because the label holds the mouse capture.
-		/// </summary>
-		private const int WM_NCLBUTTONDOWN = 0xA1;
-		private const int HTCAPTION = 0x2;
-		[DllImport("user32.dll", CharSet=CharSet.Auto)]
-		static extern IntPtr SendMessage(IntPtr hWnd, uint Msg, int wParam, int lParam);
-		[DllImport("user32.dll", CharSet=CharSet.Auto)]
-		static extern bool ReleaseCapture();
-
+		// user32 (ReleaseCapture, SendMessage WM_NCLBUTTONDOWN) is not there under Mono: the header drag
+		// moves the form by the distance the mouse went since the last move.
+		private Point m_lastDragPoint = Point.Empty;
+		private void DragWindow(bool buttonDown)
+		{
+		    Point now = Cursor.Position;
+		    if (buttonDown && m_lastDragPoint != Point.Empty)
+		        Location = new Point(Location.X + now.X - m_lastDragPoint.X, Location.Y + now.Y - m_lastDragPoint.Y);
+		    m_lastDragPoint = buttonDown ? now : Point.Empty;
+		}
 		int m_defaultImageWidth = 640;
 		int m_defaultImageHeight = 480;
 		int m_defaultControlWidth = 800;
@@ -162,11 +161,8 @@ namespace PopupDialogLib
 
 		private void transLabelHeader_MouseMove(object sender, MouseEventArgs e)
 		{
-			if (e.Button == MouseButtons.Left && this._AllowWindowMove)
-			{
-				ReleaseCapture();
-				SendMessage(this.Handle, WM_NCLBUTTONDOWN, HTCAPTION, 0);
-			}
+			DragWindow(e.Button == MouseButtons.Left && this._AllowWindowMove);
+		}
 		}
 
 		/// <summary>
