@@ -1,0 +1,130 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+using PopupDialogLib;
+using Selmerix.Localization;
+using Xunit;
+
+namespace Intellispec.Tests
+{
+    public class PMessageBoxTests
+    {
+        // Shows a box and answers it with a key press once it is up, as the user's keyboard would.
+        static DialogResult ShowAndAnswer(Func<DialogResult> show, char key)
+        {
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms)
+                    {
+                        if (f is PMessageBoxDlg && f.Visible)
+                        {
+                            timer.Stop();
+                            typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance)
+                                .Invoke(f, new object[] { new KeyPressEventArgs(key) });
+                            return;
+                        }
+                    }
+                };
+                timer.Start();
+                return show();
+            }
+        }
+
+        [Fact]
+        public void AQuestionReturnsTheButtonPressed()
+        {
+            Func<DialogResult> ask = () => PMessageBox.Show(Msg.S("`Delete the part program?"), Msg.F("`Confirm"),
+                MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+            Assert.Equal(DialogResult.Yes, ShowAndAnswer(ask, 'y'));
+            Assert.Equal(DialogResult.No, ShowAndAnswer(ask, 'n'));
+            // Escape on a Yes/No question answers No; on OK/Cancel it cancels, Enter confirms.
+            Assert.Equal(DialogResult.No, ShowAndAnswer(ask, (char)27));
+            Func<DialogResult> okCancel = () => PMessageBox.Show(Msg.S("`Save?"), Msg.F("`Confirm"),
+                MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
+            Assert.Equal(DialogResult.Cancel, ShowAndAnswer(okCancel, (char)27));
+            Assert.Equal(DialogResult.OK, ShowAndAnswer(okCancel, '\r'));
+        }
+
+        [Fact]
+        public void DiscardChangesAsksYesOrNo()
+        {
+            Assert.Equal(DialogResult.Yes, ShowAndAnswer(PMessageBox.DiscardChanges, 'y'));
+            Assert.Equal(DialogResult.No, ShowAndAnswer(PMessageBox.DiscardChanges, 'n'));
+        }
+    }
+
+    public class OnScreenKeyboardTests
+    {
+        // The keyboard as the user touches it: a press and a release at a point of the keys.
+        class TouchedKeyboard : KeyboardControlV2
+        {
+            public void Touch(int x, int y)
+            {
+                OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+                OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+            }
+
+            // Key centres of the layout: rows are 72 px apart from y 25; the letter rows start
+            // right of a 104 px control key.
+            public void Letter(int row, int col)
+            {
+                int[] rowStart = { 101, 29, 65, 101 };
+                Touch(rowStart[row] + (row == 0 ? 0 : 104) + col * 72 + 36, 25 + row * 72 + 36);
+            }
+        }
+
+        [Fact]
+        public void TouchedKeysTypeIntoTheTextBox()
+        {
+            using (var form = new Form())
+            using (var keyboard = new TouchedKeyboard())
+            {
+                var box = new TextBox();
+                form.Controls.Add(box);
+                form.Controls.Add(keyboard);
+                keyboard.TargetControl = box;
+
+                keyboard.Letter(2, 5);          // h
+                keyboard.Letter(1, 7);          // i
+                keyboard.Touch(101 + 50, 277);  // Shift, for the next key only
+                keyboard.Letter(2, 0);          // A
+                keyboard.Letter(2, 0);          // a
+                Assert.Equal("hiAa", box.Text);
+
+                keyboard.Touch(101 + 720 + 48, 61);  // Backspace
+                keyboard.Touch(317 + 100, 25 + 4 * 72 + 36);  // Space
+                keyboard.Letter(0, 0);          // 1
+                Assert.Equal("hiA 1", box.Text);
+            }
+        }
+
+        [Fact]
+        public void DisabledCharactersAreNotTypedAndEnterIsReported()
+        {
+            using (var form = new Form())
+            using (var keyboard = new TouchedKeyboard())
+            {
+                var box = new TextBox();
+                form.Controls.Add(box);
+                form.Controls.Add(keyboard);
+                keyboard.TargetControl = box;
+                keyboard._DisabledCharacters = KeyboardPopup.DefaultDisabledCharacters + "h";
+                int enters = 0;
+                keyboard.EnterPressed += (s, e) => enters++;
+
+                keyboard.Letter(2, 5);          // h: barred
+                keyboard.Letter(1, 7);          // i
+                keyboard.Letter(3, 7);          // .
+                keyboard.Touch(65 + 104 + 9 * 72 + 20, 25 + 2 * 72 + 36);  // Enter
+                Assert.Equal("i.", box.Text);
+                Assert.Equal(1, enters);
+
+                keyboard.AddAllowedCharacters("h");
+                keyboard.Letter(2, 5);
+                Assert.Equal("i.h", box.Text);
+            }
+        }
+    }
+}
