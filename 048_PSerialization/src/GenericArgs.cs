@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Misc.GeneralCollections;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Text;
@@ -9,7 +8,6 @@ using Misc.Graph.Tree;
 using Misc.Text;
 using Misc.Parsing;
 using Misc.Exceptions;
-using Misc.Algorithms.TreeSearch;
 
 
 namespace PSerialization
@@ -340,10 +338,10 @@ public class GenericArgs
 		/// </summary>
 		public static Tree fromNameString( string s, ScopeTree scopeTree )
 		{
-			NamedListParser p = new NamedListParser( listStart: '[', listEnd: ']',
-													 argSeparator: ',',
-													 whiteSpace: " \t\r\n",
-													 nameTerminatingTokens: NamedListParser.DefaultNameTokens.Instance );
+			NamedListParser p = new NamedListParser( openList: '[', closeList: ']',
+													 separator: ',',
+													 ignoredChars: " \t\r\n",
+													 nameTokens: NamedListParser.DefaultNameTokens.Instance );
 			Tree tree = createPreTree( scopeTree );
 			int index = 0;
 			List<Node> genTypes = new List<Node>();
