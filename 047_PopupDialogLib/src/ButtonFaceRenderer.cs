@@ -1,6 +1,8 @@
 using System.Drawing;
 using System.Windows.Forms;
 
+using Misc.Intellispec.ColorSchemes;
+
 namespace PopupDialogLib {
     using IntellispecResources;
     using Misc.GUI;

@@ -163,7 +163,6 @@ namespace PopupDialogLib
 		{
 			DragWindow(e.Button == MouseButtons.Left && this._AllowWindowMove);
 		}
-		}
 
 		/// <summary>
 		/// Each axis is clamped on its own. For example, a 2000x1200 image with the default margins
