@@ -6,6 +6,8 @@ using IntellispecResources;
 
 using PopupDialogLib.Properties;
 
+using IntellispecResources.Themes;
+
 namespace PopupDialogLib
 	{
 	/// <summary>

@@ -7,6 +7,8 @@ using System.Drawing.Drawing2D;
 using Misc.GUI;
 using GUIElementsLib;
 
+using IntellispecResources;
+
 namespace PopupDialogLib
 {
     /// <summary>

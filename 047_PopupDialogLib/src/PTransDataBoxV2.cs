@@ -303,7 +303,7 @@ using System.ComponentModel;
         //////////////////////////////////////////////////////////////////////
         #region Utility Methods
         void TraceLine(string fmt, params object[] args) {
-            Misc.Jalronex.DebugOut.TraceLine(this.GetType().Name, fmt, args);
+            Misc.Intellispec.DebugOut.TraceLine(this.GetType().Name, fmt, args);
         }
         #endregion Utility Methods
         //////////////////////////////////////////////////////////////////////

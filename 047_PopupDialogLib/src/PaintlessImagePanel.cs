@@ -48,10 +48,10 @@ namespace PopupDialogLib
                 // The global colour replaces the stored one only when both this panel opts in and
                 // the global setting displays a background; otherwise the stored value is
                 // returned.
-                if ((_UseInvalidImageDisplay == false) || (Misc.Jalronex.GlobalSettings.InvalidImageDisplaySettings.IsBackgroundDisplayed == false))
+                if ((_UseInvalidImageDisplay == false) || (Misc.Intellispec.GlobalSettings.InvalidImageDisplaySettings.IsBackgroundDisplayed == false))
                     return base.BackColor;
 
-                return Misc.Jalronex.GlobalSettings.InvalidImageDisplaySettings.BackgroundColor;
+                return Misc.Intellispec.GlobalSettings.InvalidImageDisplaySettings.BackgroundColor;
             }
 
             set

@@ -9,6 +9,8 @@ using System.Runtime.InteropServices;
 using Misc.GUI;
 using GUIElementsLib;
 
+using IntellispecResources;
+
 namespace PopupDialogLib
 {
     /// <summary>

@@ -13,7 +13,7 @@ using Misc.Colors;
 using Misc.Jalronex;
 using Misc.GUI;
 using Misc.UtilityClasses;
-using Misc.Jalronex.ColorSchemes;
+using Misc.Intellispec.ColorSchemes;
 
 
 using GUIElementsLib;
@@ -23,6 +23,8 @@ using static Environment.SeriesV.Debugging;
 using Environment.SeriesV.SelectionLists;
 
 using IntellispecResources.Themes;
+
+using Misc.Intellispec;
 
 namespace PopupDialogLib
 {

@@ -326,6 +326,10 @@ namespace LidorSystems.IntegralUI.Lists
 		public bool Visible { get; set; } = true;
 		public bool StyleFromParent { get; set; } = true;
 		public string TagString { get; set; }
+
+		/// <summary>Collapses the node and every node under it.</summary>
+		public void CollapseAll() { Collapse(false); }
+
 		public ListItemFormatStyle FormatStyle { get; set; } = new ListItemFormatStyle();
 		public ListItemColorStyle SelectedStyle { get; set; } = new ListItemColorStyle();
 		public ListItemColorStyle HoverStyle { get; set; } = new ListItemColorStyle();
