@@ -281,7 +281,7 @@ namespace PopupDialogLib
 
         private void InitializeComponent()
         {
-            this.ucControlButtons = new GUIElementsLib.ucTransControlButtonStrip();
+            this.ucControlButtons = new ucTransControlButtonStrip();
             this.lblTitle = new PTransLabelV2();
             this.ucLeftRightSetManager = new PopupDialogLib.ListViewHandling.ucLeftRightSetManager();
             ((System.ComponentModel.ISupportInitialize)(this.lblTitle)).BeginInit();

@@ -10,7 +10,6 @@ using System.Drawing.Text;
 using Misc.Diagnostics;
 using Misc.Exceptions;
 using Misc.Colors;
-using Misc.Jalronex;
 using Misc.GUI;
 using Misc.UtilityClasses;
 using Misc.Intellispec.ColorSchemes;
