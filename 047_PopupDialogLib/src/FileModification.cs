@@ -50,7 +50,10 @@ namespace PopupDialogLib
         Delete = 4,
 
         [Description("Import a file into the designated working directory.")]
-        Import = 5
+        Import = 5,
+
+        // The name a caller uses for New.
+        Create = New
     }
 
     /// <summary>

@@ -16,13 +16,10 @@ namespace PopupDialogLib
 		{
 			public Settings(string name) : base(name) { }
 
-			public string _Title;
-			public string[] _FilterPatterns = new string[] { "*" };
 			public string[] _DefaultSelection;
 			public bool _AllowSelectFolder;
 			public bool _ShowOKButton = true;
 			public bool _ShowFilter;
-			public bool _HideExtensions;
 			public Size _MinimumSize;
 			public FileModifications _AllowedFileModifications;
 			public FileModificationCallback _FileModificationCallback;

@@ -1,13 +1,10 @@
-using System;
-using System.Drawing;
-using System.Windows.Forms;
-using System.Drawing.Text;
-using Misc.GUI;
-
 namespace PopupDialogLib
 {
-	public class InspectionResultsGrid : DataGridView
+	/// <summary>
+	/// The lane screen's grid of inspection results: the statistics grid of the overview controls
+	/// (the same control under the name the lane screen uses).
+	/// </summary>
+	public class InspectionResultsGrid : OverviewControlsLib.StatisticsDataGrid
 	{
-
 	}
 }

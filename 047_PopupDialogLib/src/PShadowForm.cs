@@ -423,7 +423,7 @@ namespace PopupDialogLib
             }
         }
 
-        bool disposed;
+        protected bool disposed;
 
         protected override void Dispose(bool disposing)
         {

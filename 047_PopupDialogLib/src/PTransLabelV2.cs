@@ -591,6 +591,17 @@ namespace PopupDialogLib
 		{
 			this.EndUpdate();
 		}
+
+		/// <summary>The callers' names for ISupportInitialize's methods.</summary>
+		public void BeginInit()
+		{
+			((ISupportInitialize)this).BeginInit();
+		}
+
+		public void EndInit()
+		{
+			((ISupportInitialize)this).EndInit();
+		}
 		#endregion Additional ISupportInitialize Implementation
 
 		#region Public Methods

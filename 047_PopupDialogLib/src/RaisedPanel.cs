@@ -20,6 +20,8 @@ namespace PopupDialogLib
 			YellowBorder	= 2,
 			GreenBorder		= 3,
 			BlueBorder		= 4,
+			// The name a caller uses for the plain border.
+			Low				= BackColorBorder,
 		};
 
 		private BorderColor m_BorderColor;

@@ -36,6 +36,9 @@ namespace PopupDialogLib
 			public int _SensorIndex = -1;
 			public GetDisplayNameForFile _DisplayNameProvider;
 			public List<string> _ExtraSuggestedFolders;
+			public string _Title;
+			public string[] _FilterPatterns = new string[] { "*" };
+			public bool _HideExtensions;
 		}
 
 		private readonly PTransComboBox m_cmbFolder = new PTransComboBox();
