@@ -91,7 +91,11 @@ namespace PopupDialogLib
 		decimal INumericInput.MinValue { get { return ExternalMin; } set { ExternalMin = value; } }
 		decimal INumericInput.MaxValue { get { return ExternalMax; } set { ExternalMax = value; } }
 		decimal INumericInput._SlowStep { get { return ExternalIncrement; } set { ExternalIncrement = value; } }
-		decimal INumericInput._FastStep { get { return ExternalIncrement * 10; } set { } }
+		decimal INumericInput._FastStep
+		{
+			get { return m_track.LargeChange / Scale; }
+			set { m_track.LargeChange = Math.Max(1, (int)Math.Round(value * Scale)); Raise(m_fastStepChanged); }
+		}
 		uint INumericInput._NumberOfDecimals { get { return (uint)FixedPoint; } set { FixedPoint = (int)value; } }
 		BasicNumberStyle INumericInput._NumberStyle
 		{
