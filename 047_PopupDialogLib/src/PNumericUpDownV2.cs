@@ -150,7 +150,7 @@ namespace PopupDialogLib
 		public bool _DesignShowValidatedNumberEntry { get; set; }
 
 		/// <summary>Maps the shown number to another scale (null: none).</summary>
-		public object ScaleMapping { get; set; }
+		public Misc.Math.ScaleMapping.IScaleMapping ScaleMapping { get; set; }
 
 		public bool ReadOnly
 		{
