@@ -10,7 +10,26 @@ namespace Intellispec.Tests
     public class PMessageBoxTests
     {
         // Shows a box and answers it with a key press once it is up, as the user's keyboard would.
+        // An exception while the box is up (painting it, say) fails the test instead of opening
+        // WinForms' error dialog.
         static DialogResult ShowAndAnswer(Func<DialogResult> show, char key)
+        {
+            Exception failure = null;
+            System.Threading.ThreadExceptionEventHandler onError = (s, e) => failure = failure ?? e.Exception;
+            Application.ThreadException += onError;
+            try
+            {
+                DialogResult result = ShowAndAnswerOnce(show, key);
+                Assert.Null(failure);
+                return result;
+            }
+            finally
+            {
+                Application.ThreadException -= onError;
+            }
+        }
+
+        static DialogResult ShowAndAnswerOnce(Func<DialogResult> show, char key)
         {
             using (var timer = new Timer { Interval = 100 })
             {
