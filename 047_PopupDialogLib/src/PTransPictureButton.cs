@@ -2,6 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using System.Drawing.Text;
+using Misc.GUI;
 
 namespace PopupDialogLib
 {
@@ -16,6 +18,9 @@ namespace PopupDialogLib
 		private Image m_disabledImage;
 		private bool m_isPressed;
 		private bool m_mouseDown;
+
+		/// <summary>Raised when the button is clicked.</summary>
+		public event EventHandler ButtonPressed;
 
 		public PTransPictureButton()
 		{
@@ -93,6 +98,13 @@ namespace PopupDialogLib
 			base.OnMouseLeave(e);
 			m_mouseDown = false;
 			Invalidate();
+		}
+
+		protected override void OnClick(EventArgs e)
+		{
+			base.OnClick(e);
+			if (ButtonPressed != null)
+				ButtonPressed(this, e);
 		}
 
 		protected override void OnEnabledChanged(EventArgs e)

@@ -1,12 +1,14 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using System.Drawing.Text;
+using Misc.GUI;
 
 namespace PopupDialogLib
 {
 	public class ucDateInput : UserControl
 	{
-		public object _EditedDate { get; set; }
+		public DateTime _EditedDate { get; set; }
 		public bool _LongFormat { get; set; }
 	}
 }

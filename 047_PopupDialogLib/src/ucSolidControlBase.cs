@@ -10,17 +10,20 @@ using System.Drawing.Text;
 using Misc.Diagnostics;
 using Misc.Exceptions;
 using Misc.Colors;
-using Misc.Jalronex;
 using Misc.GUI;
 using Misc.UtilityClasses;
-using Misc.Jalronex.ColorSchemes;
+using Misc.Intellispec.ColorSchemes;
 
 
 using GUIElementsLib;
 
 using Environment.SeriesV.Components.Modes;
-using Environment.SeriesV.Debugging;
+using static Environment.SeriesV.Debugging;
 using Environment.SeriesV.SelectionLists;
+
+using IntellispecResources.Themes;
+
+using Misc.Intellispec;
 
 namespace PopupDialogLib
 {
