@@ -37,6 +37,19 @@ namespace SolvoTro.GSNet.Widgets
 
 		#endregion
 
+		/// <summary>A device named deviceName, with the defaults of its properties.</summary>
+		protected DeviceBase(string deviceName)
+		{
+			propTooltipText = "";
+			propDeviceName = deviceName;
+			propMarginLeft = 40;
+			propMarginRight = 40;
+			propMarginTop = 40;
+			propMarginBottom = 40;
+			propAutoSize = false;
+			propBorderLabelList = new WidgetBorderLabelList();
+		}
+
 		#region -- Data Members --
 
 		#region -- [ Methods ] Trivially driven member methods (properties) --

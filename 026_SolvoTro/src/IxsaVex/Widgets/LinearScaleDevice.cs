@@ -202,9 +202,38 @@ namespace SolvoTro.IxsaVex.Widgets
             }
         }
         /// <summary>
+        /// The scale bar, ScaleThickness wide, centred across the device inside its margins and
+        /// running along it; the world extents are its ends (top to bottom when vertical).
+        /// </summary>
+        protected void CalculateScaleRect()
+        {
+            RectangleF inner = new RectangleF(MarginLeft, MarginTop,
+                Size.Width - MarginLeft - MarginRight, Size.Height - MarginTop - MarginBottom);
+            if (IsVertical())
+            {
+                scaleRect = new RectangleF(inner.X + (inner.Width - propScaleThickness) / 2f, inner.Y, propScaleThickness, inner.Height);
+                minWorldExtent = scaleRect.Top;
+                maxWorldExtent = scaleRect.Bottom;
+            }
+            else
+            {
+                scaleRect = new RectangleF(inner.X, inner.Y + (inner.Height - propScaleThickness) / 2f, inner.Width, propScaleThickness);
+                minWorldExtent = scaleRect.Left;
+                maxWorldExtent = scaleRect.Right;
+            }
+            scaleRectInt = Rectangle.Round(scaleRect);
+        }
+
+        /// <summary>With AutoSize the scale follows the device's current size.</summary>
+        protected void AutoReSize()
+        {
+            OriginalReSizing();
+        }
+
+        /// <summary>
         /// Original resizing for code for the gauge scale
         /// </summary>
-        private void OriginalReSizing()
+        protected void OriginalReSizing()
         {
 
             // The scale rectangle has to be computed first, because the zero-size check and the

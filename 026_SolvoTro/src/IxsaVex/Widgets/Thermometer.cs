@@ -210,7 +210,7 @@ namespace SolvoTro.IxsaVex.Widgets
 
 				if (AutoSize)
 				{
-					AutoReSizing();
+					AutoReSize();
 				}
 				else
 				{
