@@ -317,6 +317,16 @@ namespace SolvoTro.GSNet.Widgets
 		// Paint Methods
 		//
 		//*****************************************
+		/// <summary>The bulb's image-map area along its outline, where it was last painted.</summary>
+		public void WriteImageMapInfo(System.Web.UI.HtmlTextWriter output, Point deviceOffset)
+		{
+			using (GraphicsPath bulbPath = new GraphicsPath())
+			{
+				GenerateBulbPath(bulbRect, bulbPath);
+				SolvoTro.IxsaVex.Widgets.ImageMapArea.WritePoly(output, deviceOffset, bulbPath, propImageMapUrl, propTooltipText, propImageMapExtraString);
+			}
+		}
+
 		public bool IsPointInBulb(Point p, WidgetMouseEventArgs widgetArgs)
 		{
 			// Hit testing uses the rectangle from the last PaintBulb call, so a bulb never painted

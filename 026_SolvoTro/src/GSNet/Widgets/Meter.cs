@@ -229,7 +229,7 @@ namespace SolvoTro.GSNet.Widgets
 			try
 			{
 			#endregion
-				if (this == null || this.BorderOutline.BorderType == BorderStyleSpec.None)
+				if (this == null || this.BorderOutline.BorderType == BorderType.NoBorder)
 				{//nothing to draw
 				}
 				else
@@ -341,6 +341,28 @@ namespace SolvoTro.GSNet.Widgets
 #pragma warning restore 1058
 			#endregion
 		}
+		/// <summary>
+		/// The outer arc of the outline when labels are on: outside the scale by the label offset,
+		/// the largest label and the padding. curTickRad is moved along every major tick.
+		/// </summary>
+		private void CreatArcPath(GraphicsPath outlinePath, int padding, Graphics g, float angleIncPerMajorInRad,
+			double incrementPerMajor, ref float curTickRad)
+		{
+			float labelExtent = 0f;
+			double tickValue = this.propScaleValueMin;
+			for (int i = 0; i < this.propMajorTicks; i++)
+			{
+				SizeF size = g.MeasureString(GetScaleLabel(tickValue), this.propScaleLabelProperties.Font);
+				labelExtent = Math.Max(labelExtent, Math.Max(size.Width, size.Height));
+				tickValue += incrementPerMajor;
+				curTickRad += angleIncPerMajorInRad;
+			}
+			float outerRadius = this.Radius + Math.Max(0, this.propScaleLabelOffset) + labelExtent + padding;
+			RectangleF outerPerimeter = new RectangleF(this.originWorldPoint.X - outerRadius, this.originWorldPoint.Y - outerRadius,
+				outerRadius * 2, outerRadius * 2);
+			outlinePath.AddArc(outerPerimeter, this.propStartAngle, this.propSweepAngle);
+		}
+
 		private void CreateNeedleArcPath(GraphicsPath outlinePath, int padding)
 		{
 			// determine greatest width from center for needle base (may have multiple needles)

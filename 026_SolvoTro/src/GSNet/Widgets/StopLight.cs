@@ -40,6 +40,38 @@ namespace SolvoTro.GSNet.Widgets
         protected float bulbRectWidth;
         protected float bulbRectHeight;
         protected Rectangle scaleRectInt;
+        protected RectangleF marginRect;
+
+        /// <summary>The area inside the device's margins that the bulbs share.</summary>
+        protected void CalculateMarginRect()
+        {
+            marginRect = new RectangleF(MarginLeft, MarginTop,
+                Math.Max(0, Size.Width - MarginLeft - MarginRight), Math.Max(0, Size.Height - MarginTop - MarginBottom));
+            scaleRectInt = Rectangle.Round(marginRect);
+        }
+
+        /// <summary>Each bulb gets an equal slot along the stop light (down it when vertical).</summary>
+        protected void CalculateLayout()
+        {
+            int numBulbs = Math.Max(1, BulbList.Count);
+            if (IsVertical)
+            {
+                bulbRectWidth = marginRect.Width;
+                bulbRectHeight = marginRect.Height / numBulbs;
+            }
+            else
+            {
+                bulbRectWidth = marginRect.Width / numBulbs;
+                bulbRectHeight = marginRect.Height;
+            }
+        }
+
+        /// <summary>With AutoSize the bulbs follow the device's current size.</summary>
+        protected void AutoReSize()
+        {
+            CalculateMarginRect();
+            CalculateLayout();
+        }
         
         [NotifyParentProperty(true),
         Category("Layout"),
@@ -112,6 +144,16 @@ namespace SolvoTro.GSNet.Widgets
         /// Gives the bulb list a pointer back to this device. Every constructor is expected to call
         /// this after propBulbList exists.
         /// </summary>
+        public StopLight() : base("StopLight")
+        {
+        	CommonConstructor();
+        }
+
+        public StopLight(string deviceName) : base(deviceName)
+        {
+        	CommonConstructor();
+        }
+
         private void CommonConstructor()
         {
             //----------------------------------------------

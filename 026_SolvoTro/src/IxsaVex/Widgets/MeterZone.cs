@@ -277,6 +277,16 @@ namespace SolvoTro.IxsaVex.Widgets
 		/// </remarks>
 		/// <param name="p">the point to test</param>
 		/// <param name="widgetArgs">the event arguments to fill in if this point is inside</param>
+		/// <summary>The zone's image-map area along its outline.</summary>
+		public void WriteImageMapInfo(System.Web.UI.HtmlTextWriter output, Point deviceOffset)
+		{
+			using (GraphicsPath zonePath = new GraphicsPath())
+			{
+				GenerateZonePath(zonePath);
+				ImageMapArea.WritePoly(output, deviceOffset, zonePath, propImageMapUrl, propTooltipText, propImageMapExtraString);
+			}
+		}
+
 		public bool IsPointInZone(Point p, WidgetMouseEventArgs widgetArgs) 
 		{
 			// When no device has been seen yet the path stays empty and the point is reported as

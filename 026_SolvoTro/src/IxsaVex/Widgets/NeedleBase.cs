@@ -451,6 +451,17 @@ namespace SolvoTro.IxsaVex.Widgets
 		/// </summary>
 		/// <param name="output">The output stream to which the image map entry would be written.</param>
 		/// <param name="deviceOffset">The number of pixels by which its own coordinate has been offseted.</param>
+		/// <summary>
+		/// The needle's area along its outline; without a tooltip of its own, the area shows
+		/// label (the scale's text for the needle's value).
+		/// </summary>
+		protected void WriteImageMapInfoHelper(HtmlTextWriter output, System.Drawing.Point deviceOffset,
+			System.Drawing.Drawing2D.GraphicsPath path, string label)
+		{
+			string tooltip = (TooltipText != null && TooltipText.Length > 0) ? TooltipText : label;
+			ImageMapArea.WritePoly(output, deviceOffset, path, ImageMapUrl, tooltip, ImageMapExtraString);
+		}
+
 		public virtual void WriteImageMapInfo(HtmlTextWriter output, System.Drawing.Point deviceOffset)
 		{   // virtual to be overriden by application-specific derived class
 		}

@@ -108,6 +108,16 @@ namespace SolvoTro.IxsaVex.Widgets {
 		/// reaches the device's change handler. The needle is given its scale before it is
 		/// subscribed.
 		/// </summary>
+		public Slider() : base("Slider")
+		{
+			CommonConstructor();
+		}
+
+		public Slider(string deviceName) : base(deviceName)
+		{
+			CommonConstructor();
+		}
+
 		private void CommonConstructor() 
 		{
 			propSliderBackground = new SolvoTro.GSNet.Charting.Background();

@@ -159,6 +159,16 @@ namespace SolvoTro.IxsaVex.Widgets
 		/// Both Background objects forward their changes to PropertyChangedHandler, so editing a
 		/// nested fill or background notifies like a direct property change.
 		/// </summary>
+		public Thermometer() : base("Thermometer")
+		{
+			CommonConstructor();
+		}
+
+		public Thermometer(string deviceName) : base(deviceName)
+		{
+			CommonConstructor();
+		}
+
 		private void CommonConstructor()
 		{
 			propThermometerBackground = new Background();
