@@ -37,6 +37,12 @@ namespace SolvoTro.GSNet.Widgets
       {
       }
 
+      /// <summary>The devices of a widget; each device added is wired to it.</summary>
+      public DeviceList(Widget owner) : base()
+      {
+         widget = owner;
+      }
+
       public DeviceList(ICollection c)
                 : base (c)
       {

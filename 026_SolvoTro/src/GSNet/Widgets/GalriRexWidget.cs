@@ -356,6 +356,12 @@ namespace SolvoTro.GSNet.Widgets
     Description("Save a template or Apply a template.")]
     public class TemplateWidget
     {
+        /// <summary>Width of the box drawn around a selected widget object.</summary>
+        internal const int WidgetSelectionWidth = SolvoTro.IxsaVex.Charting.VisualObject.iSelectionWidth;
+        /// <summary>The size of a new widget.</summary>
+        internal const int DefaultWidgetWidth = 300;
+        internal const int DefaultWidgetHeight = 300;
+
         public SolvoTro.GSNet.Widgets.Widget Widget
         {
             get { return this.propWidget; }

@@ -1493,7 +1493,7 @@ namespace SolvoTro.GSNet.Widgets {
                     if ((anno != null)
                         && (annoEventArgs != null)
                         && (anno.IsPointInObject(p, annoEventArgs) == true)) {
-                        anEventArg.Sender = anno as Object;
+                        anEventArg.Sender = anno;
                         anEventArg.SenderType = anno.GetType();
                         if (anno.TooltipText != String.Empty)
                             anEventArg.ToolTipText = anno.TooltipText;

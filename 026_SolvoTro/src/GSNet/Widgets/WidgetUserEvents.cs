@@ -18,6 +18,22 @@ namespace SolvoTro.GSNet.Widgets
 	/// </summary>
 	public class WidgetMouseEventArgs : System.EventArgs
 	{
+		public WidgetMouseEventArgs()
+		{
+		}
+
+		/// <summary>A mouse event at widgetPoint (widget coordinates).</summary>
+		public WidgetMouseEventArgs(EventType eventType, SolvoTro.IxsaVex.Charting.ButtonState buttonState, System.Drawing.Point widgetPoint,
+			System.Windows.Forms.MouseButtons mouseButtons, int buttonClicks, int wheelDetents)
+		{
+			propEventType = eventType;
+			propButtonState = buttonState;
+			propWidgetPt = widgetPoint;
+			propMouseButtons = mouseButtons;
+			propButtonClicks = buttonClicks;
+			propWheelDetents = wheelDetents;
+		}
+
 		/// <summary>
 		/// Gets / Sets the event type of the user event.
 		/// DOWN,MOVE,HOVER,WHEEL, or UP.

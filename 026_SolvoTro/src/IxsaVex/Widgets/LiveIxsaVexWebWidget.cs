@@ -1014,6 +1014,12 @@ namespace SolvoTro.IxsaVex.Widgets
 			{
 			} // end WidgetAnnotationCollection
 
+		/// <summary>The annotations of a widget.</summary>
+		public WidgetAnnotationCollection(SolvoTro.GSNet.Widgets.Widget owner)
+			{
+			SetAnnotationListConsumer(owner);
+			}
+
 		public WidgetAnnotationCollection(System.Collections.ICollection c) : base(c)
 			{
 			} // end WidgetAnnotationCollection
