@@ -95,7 +95,7 @@ namespace SolvoTro.IxsaVex.Charting
 
 				// Antialiasing is turned off for solid fills so adjacent faces of a bar meet
 				// without a faint seam; the caller's mode is restored afterwards.
-				if ( Background.BackgroundTypes.Solid == backgr.BackgroundType )
+				if ( BackgroundType.Simple == backgr.BackgroundType )
 					g.SmoothingMode = SmoothingMode.None;
 
 				// Only the front face counts as interior; every other face is drawn with the
@@ -122,7 +122,7 @@ namespace SolvoTro.IxsaVex.Charting
 					else
 					{
 						Background backgr = this.SeriesDrawing.GetDataPointMarkerFill( this.DataPoint );
-						if ( Background.BackgroundTypes.Solid == backgr.BackgroundType )
+						if ( BackgroundType.Simple == backgr.BackgroundType )
 						{
 							bool bExterior = Surface.Front == surface ? false : true;
 							Color clr = this.SeriesDrawing.GetDataPointColor( this.DataPoint, bExterior );
