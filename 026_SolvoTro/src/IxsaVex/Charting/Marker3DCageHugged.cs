@@ -80,13 +80,13 @@ namespace SolvoTro.IxsaVex.Charting
 					{
 						stepRules[i].AxisOrientationStep = AxisOrientation.xAxis;
 						stepRules[i].ValFirst = axisDecorRulesX.FirstDataPoint;
-						stepRules[i].FirstPoint = new Pt3D( axisDecorRulesX.First, rect3D.GetOrigin().Y, rect3D.GetOrigin().Z );
+						stepRules[i].FirstPoint = new Pt3D( (float)axisDecorRulesX.First, rect3D.GetOrigin().Y, rect3D.GetOrigin().Z );
 						Pt3D ptCutoff = new Pt3D( stepRules[i].FirstPoint );
-						ptCutoff.X = axisDecorRulesX.Cutoff;
+						ptCutoff.X = (float)axisDecorRulesX.Cutoff;
 						stepRules[i].CutoffPoint = ptCutoff;
-						stepRules[i].Interval = axisDecorRulesX.Interval;
+						stepRules[i].Interval = (float)axisDecorRulesX.Interval;
 						stepRules[i].AxisOrientationParallel = Surface.Front == surface ? AxisOrientation.zAxis : AxisOrientation.yAxis;
-						stepRules[i].MinorInterval = axisDecorRulesX.MinorInterval;
+						stepRules[i].MinorInterval = (float)axisDecorRulesX.MinorInterval;
 						stepRules[i].MinorTicks = axisDecorRulesX.MinorTicks;
 						stepRules[i].MinorGridLinesOn = axisDecorRulesX.MinorGridLinesOn;
 						// The gridline runs from the step point across the wall for this distance,
@@ -104,17 +104,17 @@ namespace SolvoTro.IxsaVex.Charting
 						// both shifted back by the cutoff. For example, First 10 and Cutoff 50
 						// become 10 - 50 = -40 and 50 - 50 = 0.
 						if( ctx.IsFlipXYWithXDown )
-							minor = axisDecorRulesY.Cutoff;
-						float firstY = axisDecorRulesY.First - minor;
+							minor = (float)axisDecorRulesY.Cutoff;
+						float firstY = (float)axisDecorRulesY.First - minor;
 						stepRules[i].FirstPoint = new Pt3D( rect3D.GetOrigin().X, firstY, rect3D.GetOrigin().Z );
 						Pt3D ptCutoff = new Pt3D( stepRules[i].FirstPoint );
-						ptCutoff.Y = axisDecorRulesY.Cutoff;
+						ptCutoff.Y = (float)axisDecorRulesY.Cutoff;
 						if( ctx.IsFlipXYWithXDown && minor != 0.0f )
 							ptCutoff.Y -= minor;
 						stepRules[i].CutoffPoint = ptCutoff;
-						stepRules[i].Interval = axisDecorRulesY.Interval;
+						stepRules[i].Interval = (float)axisDecorRulesY.Interval;
 						stepRules[i].AxisOrientationParallel = Surface.Left == surface ? AxisOrientation.zAxis : AxisOrientation.xAxis;
-						stepRules[i].MinorInterval = axisDecorRulesY.MinorInterval;
+						stepRules[i].MinorInterval = (float)axisDecorRulesY.MinorInterval;
 						stepRules[i].MinorTicks = axisDecorRulesY.MinorTicks;
 						stepRules[i].MinorGridLinesOn = axisDecorRulesY.MinorGridLinesOn;
 						stepRules[i++].ParallelOffset = (Surface.Left == surface ? rect3D.GetDepth() : rect3D.GetWidth() );	// render along oppositve cage surface
@@ -125,13 +125,13 @@ namespace SolvoTro.IxsaVex.Charting
 					{
 						stepRules[i].AxisOrientationStep = AxisOrientation.zAxis;
 						stepRules[i].ValFirst = axisDecorRulesZ.FirstDataPoint;
-						stepRules[i].FirstPoint = new Pt3D( rect3D.GetOrigin().X, rect3D.GetOrigin().Y, axisDecorRulesZ.First );
+						stepRules[i].FirstPoint = new Pt3D( rect3D.GetOrigin().X, rect3D.GetOrigin().Y, (float)axisDecorRulesZ.First );
 						Pt3D ptCutoff = new Pt3D( stepRules[i].FirstPoint );
-						ptCutoff.Z = axisDecorRulesZ.Cutoff;
+						ptCutoff.Z = (float)axisDecorRulesZ.Cutoff;
 						stepRules[i].CutoffPoint = ptCutoff;
-						stepRules[i].Interval = axisDecorRulesZ.Interval;
+						stepRules[i].Interval = (float)axisDecorRulesZ.Interval;
 						stepRules[i].AxisOrientationParallel = Surface.Left == surface ? AxisOrientation.yAxis : AxisOrientation.xAxis;
-						stepRules[i].MinorInterval = axisDecorRulesZ.MinorInterval;
+						stepRules[i].MinorInterval = (float)axisDecorRulesZ.MinorInterval;
 						stepRules[i].MinorTicks = axisDecorRulesZ.MinorTicks;
 						stepRules[i].MinorGridLinesOn = axisDecorRulesZ.MinorGridLinesOn;
 						stepRules[i++].ParallelOffset = (Surface.Left == surface ? rect3D.GetHeight() : rect3D.GetWidth() );	// render along oppositve cage surface

@@ -69,18 +69,18 @@ namespace SolvoTro.IxsaVex.Charting
 					stepRules[0].ValFirst = axisDecorRules.FirstDataPoint;
 					// The X ticks sit on the near (front) face of the inner box, at origin Z plus
 					// depth.
-					stepRules[0].FirstPoint = new Pt3D( axisDecorRules.First, rect3DInner.GetOrigin().Y, rect3DInner.GetOrigin().Z + rect3DInner.GetDepth() );
+					stepRules[0].FirstPoint = new Pt3D( (float)axisDecorRules.First, rect3DInner.GetOrigin().Y, rect3DInner.GetOrigin().Z + rect3DInner.GetDepth() );
 					Pt3D ptCutoff = new Pt3D( stepRules[0].FirstPoint );
-					ptCutoff.X = axisDecorRules.Cutoff;
+					ptCutoff.X = (float)axisDecorRules.Cutoff;
 					stepRules[0].CutoffPoint = ptCutoff;
 					Pt3D ptThickness;
 					((Rect3DHugger)rect3D).GetThickness( out ptThickness );
-					stepRules[0].Interval = axisDecorRules.Interval;
+					stepRules[0].Interval = (float)axisDecorRules.Interval;
 					stepRules[0].AxisOrientationParallel = AxisOrientation.yAxis;
 					// The negative offset makes the tick point outward through the shell wall by
 					// its thickness, away from the plot area.
 					stepRules[0].ParallelOffset = -ptThickness.Y;
-					stepRules[0].MinorInterval = axisDecorRules.MinorInterval;
+					stepRules[0].MinorInterval = (float)axisDecorRules.MinorInterval;
 					stepRules[0].MinorTicks = axisDecorRules.MinorTicks;
 					stepRules[0].MinorGridLinesOn = axisDecorRules.MinorGridLinesOn;
 				}
@@ -93,17 +93,17 @@ namespace SolvoTro.IxsaVex.Charting
 					stepRules = new StepRules[1];
 					stepRules[0].AxisOrientationStep = AxisOrientation.yAxis;
 					stepRules[0].ValFirst = axisDecorRules.FirstDataPoint;
-					stepRules[0].FirstPoint = new Pt3D( rect3DInner.GetOrigin().X, axisDecorRules.First, rect3DInner.GetOrigin().Z + rect3DInner.GetDepth() );
+					stepRules[0].FirstPoint = new Pt3D( rect3DInner.GetOrigin().X, (float)axisDecorRules.First, rect3DInner.GetOrigin().Z + rect3DInner.GetDepth() );
 					Pt3D ptCutoff = new Pt3D( stepRules[0].FirstPoint );
-					ptCutoff.Y = axisDecorRules.Cutoff;
+					ptCutoff.Y = (float)axisDecorRules.Cutoff;
 					stepRules[0].CutoffPoint = ptCutoff;
 					Pt3D ptThickness;
 					((Rect3DHugger)rect3D).GetThickness( out ptThickness );
-					stepRules[0].Interval = axisDecorRules.Interval;
+					stepRules[0].Interval = (float)axisDecorRules.Interval;
 					stepRules[0].AxisOrientationParallel = AxisOrientation.xAxis;
 					// Y ticks extend left, outward along X, by the shell's X thickness.
 					stepRules[0].ParallelOffset = -ptThickness.X;
-					stepRules[0].MinorInterval = axisDecorRules.MinorInterval;
+					stepRules[0].MinorInterval = (float)axisDecorRules.MinorInterval;
 					stepRules[0].MinorTicks = axisDecorRules.MinorTicks;
 					stepRules[0].MinorGridLinesOn = axisDecorRules.MinorGridLinesOn;
 				}
@@ -117,16 +117,16 @@ namespace SolvoTro.IxsaVex.Charting
 					stepRules[0].AxisOrientationStep = AxisOrientation.zAxis;
 					stepRules[0].ValFirst = axisDecorRules.FirstDataPoint;
 					// Z ticks run along the right face of the inner box, at origin X plus width.
-					stepRules[0].FirstPoint = new Pt3D( rect3DInner.GetOrigin().X + rect3DInner.GetWidth(), rect3DInner.GetOrigin().Y, axisDecorRules.First );
+					stepRules[0].FirstPoint = new Pt3D( rect3DInner.GetOrigin().X + rect3DInner.GetWidth(), rect3DInner.GetOrigin().Y, (float)axisDecorRules.First );
 					Pt3D ptCutoff = new Pt3D( stepRules[0].FirstPoint );
-					ptCutoff.Z = axisDecorRules.Cutoff;
+					ptCutoff.Z = (float)axisDecorRules.Cutoff;
 					stepRules[0].CutoffPoint = ptCutoff;
 					Pt3D ptThickness;
 					((Rect3DHugger)rect3D).GetThickness( out ptThickness );
-					stepRules[0].Interval = axisDecorRules.Interval;
+					stepRules[0].Interval = (float)axisDecorRules.Interval;
 					stepRules[0].AxisOrientationParallel = AxisOrientation.yAxis;
 					stepRules[0].ParallelOffset = -ptThickness.Y;
-					stepRules[0].MinorInterval = axisDecorRules.MinorInterval;
+					stepRules[0].MinorInterval = (float)axisDecorRules.MinorInterval;
 					stepRules[0].MinorTicks = axisDecorRules.MinorTicks;
 					stepRules[0].MinorGridLinesOn = axisDecorRules.MinorGridLinesOn;
 				}

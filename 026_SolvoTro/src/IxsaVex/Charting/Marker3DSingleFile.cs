@@ -100,6 +100,14 @@ namespace SolvoTro.IxsaVex.Charting
 		{
 			((Rect3DSingleFile)rect3D).Add( (Rect3D)child );
 		}
+		public void Add( Marker3DStratumStackCoop child )
+		{
+			((Rect3DSingleFile)rect3D).Add( (Rect3D)child );
+		}
+		public void AddRelative( Marker3DStratumStackCoop child, AxisOrientation axisIgnore )
+		{
+			((Rect3DSingleFile)rect3D).AddRelative( (Rect3D)child, axisIgnore );
+		}
 		public void AddRelative( Rect3D child, AxisOrientation axisIgnore )
 		{
 			((Rect3DSingleFile)rect3D).AddRelative( child, axisIgnore );

@@ -39,6 +39,14 @@ namespace SolvoTro.IxsaVex.Charting
          }
       }
 
+      /// <summary>Moves the marker (and its hit rectangle) to a point worked out later, as a 3D spot's.</summary>
+      internal void UpdateHitTestingForPoint(PointF p)
+      {
+         point = p;
+         float size = dpSymbol == null ? 0f : dpSymbol.Size;
+         rectMarker = new RectangleF(p.X - size / 2f, p.Y - size / 2f, size, size);
+      }
+
       #region Properties
 		[System.ComponentModel.ReadOnly(true)]
 		public int DataPoint 

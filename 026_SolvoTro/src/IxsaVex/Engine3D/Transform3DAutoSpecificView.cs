@@ -32,6 +32,50 @@ namespace SolvoTro.IxsaVex.Engine3D
 		/// </summary>
 		/// <param name="ptSrc">Input VRP 3d point.</param>
 		/// <param name="ptDest">Output VRP 2d point.</param>
+		/// <summary>
+		/// A view of the figure rect3D from the angles given (degrees), with the axes scaled by
+		/// pointScale, rotated about the figure's centre and fitted into rectViewport. The
+		/// perspective eye is three times the figure's size away.
+		/// </summary>
+		public Transform3DAutoSpecificView(float theta, float phi, float alpha, Charting.Projection projection,
+			Rect3D rect3D, RectangleF rectViewport, Pt3D pointScale)
+			: base(theta, phi, alpha, 0f, 3f * ScaledDiagonal(rect3D, pointScale), projection)
+		{
+			this.rectViewport = rectViewport;
+			Pt3D origin = rect3D.GetOrigin();
+			this.preTransMatrix = new Pt3D(-(origin.X + rect3D.GetWidth() / 2f), -(origin.Y + rect3D.GetHeight() / 2f),
+				-(origin.Z + rect3D.GetDepth() / 2f));
+			this.scalePoint = pointScale;
+			this.transMatrix = new Pt3D(0f, 0f, 0f);
+
+			// The fitting window is the projection of the figure's corners.
+			float minX = float.MaxValue, minY = float.MaxValue, maxX = float.MinValue, maxY = float.MinValue;
+			for (int i = 0; i < 8; i++)
+			{
+				Pt3D corner = new Pt3D(origin.X + ((i & 1) != 0 ? rect3D.GetWidth() : 0f),
+					origin.Y + ((i & 2) != 0 ? rect3D.GetHeight() : 0f),
+					origin.Z + ((i & 4) != 0 ? rect3D.GetDepth() : 0f));
+				Pt3D vrc;
+				TransformWC3DToVRC3D(ref corner, out vrc);
+				PointF projected;
+				if (projectionType == Charting.Projection.Perspective)
+					TransformToVRC2dPerspective(ref vrc, out projected);
+				else
+					TransformToVRC2dAxonometric(ref vrc, out projected);
+				minX = Math.Min(minX, projected.X); minY = Math.Min(minY, projected.Y);
+				maxX = Math.Max(maxX, projected.X); maxY = Math.Max(maxY, projected.Y);
+			}
+			this.boundingProjection = RectangleF.FromLTRB(minX, minY, maxX, maxY);
+		}
+
+		private static float ScaledDiagonal(Rect3D rect3D, Pt3D pointScale)
+		{
+			float w = rect3D.GetWidth() * pointScale.X;
+			float h = rect3D.GetHeight() * pointScale.Y;
+			float d = rect3D.GetDepth() * pointScale.Z;
+			return Math.Max(1f, (float)Math.Sqrt(w * w + h * h + d * d));
+		}
+
 		public override void TransformVRC3DToVRC2d(ref Pt3D ptSrc, out PointF ptDest)
 		{
 			PointF ptVRC;
