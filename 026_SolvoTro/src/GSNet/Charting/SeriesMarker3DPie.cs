@@ -4,6 +4,7 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using SolvoTro.IxsaVex.Charting;
+using SeriesData = SolvoTro.IxsaVex.SeriesData;
 
 namespace SolvoTro.GSNet.Charting
 {

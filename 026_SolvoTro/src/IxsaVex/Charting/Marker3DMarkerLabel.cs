@@ -109,6 +109,42 @@ namespace SolvoTro.IxsaVex.Charting
             return labelPt;
         }
 
+        /// <summary>
+        /// The two corners of a projected surface that are furthest along a direction (the top
+        /// edge is the two with the least Y on screen, the right edge the two with the most X).
+        /// </summary>
+        private static void GetEdge(PointF[] points, bool byX, bool highest, out PointF firstPt, out PointF secondPt)
+        {
+            PointF[] sorted = (PointF[])points.Clone();
+            Array.Sort(sorted, delegate (PointF a, PointF b)
+            {
+                float va = byX ? a.X : a.Y, vb = byX ? b.X : b.Y;
+                return highest ? vb.CompareTo(va) : va.CompareTo(vb);
+            });
+            firstPt = sorted.Length > 0 ? sorted[0] : PointF.Empty;
+            secondPt = sorted.Length > 1 ? sorted[1] : firstPt;
+        }
+
+        protected static void GetBarTopEdge(PointF[] points, out PointF firstPt, out PointF secondPt)
+        {
+            GetEdge(points, false, false, out firstPt, out secondPt);
+        }
+
+        protected static void GetBarRightEdge(PointF[] points, out PointF firstPt, out PointF secondPt)
+        {
+            GetEdge(points, true, true, out firstPt, out secondPt);
+        }
+
+        protected static void GetAreaLeftEdge(PointF[] points, out PointF backPt, out PointF frontPt)
+        {
+            GetEdge(points, true, false, out backPt, out frontPt);
+        }
+
+        protected static void GetAreaRightEdge(PointF[] points, out PointF backPt, out PointF frontPt)
+        {
+            GetEdge(points, true, true, out backPt, out frontPt);
+        }
+
         protected virtual PointF GetLabelPoint(Graphics g, PointF[] points)
         {
             PointF retPt = new PointF(0, 0);

@@ -29,6 +29,51 @@ namespace SolvoTro.IxsaVex.Charting
 		private		PointF		m_pointEnd;
 		private		PointF		m_pointEndBelow;
 
+		/// <summary>
+		/// A slice of a tilted pie: the pie is flattened to pieRatio of its height and is
+		/// pieThickness pixels thick. The slice's fill is as the flat slice's; its sides use a
+		/// darker shade of it.
+		/// </summary>
+		public Marker3DPie(Grid grid, SeriesDrawing wrapper, int dataPointIndex, PointF center, float radius,
+			float startAngle, float angleSpan, ArrayList markerLabelData, float value, float slicePercent,
+			bool lastSlice, float pieRatio, int pieThickness, float maxExplodeDistance, TextPainter labelPainter)
+			: base(grid, wrapper, dataPointIndex, center, radius, startAngle, angleSpan, markerLabelData,
+				slicePercent, maxExplodeDistance, labelPainter)
+		{
+			m_markerValue = value;
+			m_pieRatio = pieRatio;
+			m_pieThickness = pieThickness;
+
+			float flatRadius = radius * pieRatio;
+			float maxExplode = radius * maxExplodeDistance / 100f;
+			m_pieRect = new RectangleF(center.X - radius, center.Y - flatRadius, 2f * radius, 2f * flatRadius);
+			m_pieRectMaxExplode = new RectangleF(center.X - radius - maxExplode, center.Y - (radius + maxExplode) * pieRatio,
+				2f * (radius + maxExplode), 2f * (radius + maxExplode) * pieRatio);
+			ExplodeRect(ref m_pieRect, m_explodeDistance);
+			m_pieCenter = new PointF(m_pieRect.X + m_pieRect.Width / 2f, m_pieRect.Y + m_pieRect.Height / 2f);
+
+			Color color;
+			if (wrapper.GetDataPointMarkerFillSpecified(dataPointIndex))
+			{
+				m_sliceFill = wrapper.GetDataPointMarkerFill(dataPointIndex);
+				color = m_sliceFill.Color;
+			}
+			else
+			{
+				color = wrapper.seriesDefaults != null ? wrapper.seriesDefaults.propMarkerColorList.GetColor(dataPointIndex)
+					: DefaultColors.GetNextColor(dataPointIndex - 1);
+				m_sliceFill = new Background(0, color);
+			}
+			m_shadedFill = new Background(0, ControlPaint.Dark(color));
+
+			m_centerBelow = new PointF(m_pieCenter.X, m_pieCenter.Y + pieThickness);
+			m_pointStart = PeripheralPoint(startAngle);
+			m_pointStartBelow = new PointF(m_pointStart.X, m_pointStart.Y + pieThickness);
+			m_pointEnd = PeripheralPoint(startAngle + angleSpan);
+			m_pointEndBelow = new PointF(m_pointEnd.X, m_pointEnd.Y + pieThickness);
+			GeneratePeripheralLabelPoint();
+		}
+
 		protected void GeneratePeripheralLabelPoint()
 		{
 			// The label point lies on the rim at the centre angle in circle terms, not the angle
