@@ -607,6 +607,34 @@ namespace SolvoTro.IxsaVex.Charting
 		#region CONSTRUCTOR
 
 		/// <summary>
+		/// A 600 x 400 line chart with the defaults of its properties. The objects that the
+		/// construction below wires up and does not make itself are made first.
+		/// </summary>
+		public Chart()
+		{
+			propTemplate = new Template();
+			propGridTitles = new GridTitles();
+			propSeriesDefaults = new SeriesDefaults();
+			propChartEventsToEnable = new ChartEventWrapper();
+			propWizardDesigner = new AccessWizardDesigner();
+			propRunTimeProperties = new PropertyPageEnabler();
+			propAnimatedGif = new AnimatedGif();
+			dataCustomList = new CustomDataList(this);
+			customXLabelList = new CustomXLabelDataList(this);
+			propImageMapUrl = "";
+			propTooltipText = "";
+			propImageMapExtraString = "";
+			propEnableWebHotSpots = true;
+			propAutoSizeText = true;
+			propSmoothingMode = SmoothingMode.AntiAlias;
+			propAutoInvalidate = true;
+			propSize = new Size(600, 400);
+			selectionWidth = VisualObject.iSelectionWidth;
+			reconcileRecalcEnabled = true;
+			ChartConstruction();
+		}
+
+		/// <summary>
 		/// Builds the contained objects and wires their change events to this chart. Grid, legend,
 		/// title, background and border must exist before the annotation and series lists, and
 		/// before ChartType is set. Setting ChartType runs ChartTypeChanged, which needs Grid and
