@@ -13,6 +13,16 @@ namespace MsgConnect
 		/// <summary>
 		/// This enumeration is for a string variable stored in BinData that the variable is preceded by its length.
 		/// </summary>
-		bdtVar
+		bdtVar,
+
+		/// <summary>
+		/// A structure or class in its binary form; the reply brings it back changed.
+		/// </summary>
+		MCDT_STRUCT_CLASS,
+
+		/// <summary>
+		/// An array in its binary form; the reply brings it back changed.
+		/// </summary>
+		MCDT_ARRAY
 	}
 }

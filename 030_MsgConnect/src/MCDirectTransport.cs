@@ -246,7 +246,7 @@ namespace MsgConnect
 				// TickCount is stored in an int but compared with uint StartTime, so the elapsed
 				// time handles wrap-around. For example, StartTime 4294967000 and CurrentTime 100
 				// give 295 + 100 = 395 ms.
-				CurrentTime = Environment.TickCount;
+				CurrentTime = System.Environment.TickCount;
 				while(i < OutgoingQueue.Count)
 				{
 					TempMessageInfo = (MCMessageInfo) OutgoingQueue[i];

@@ -59,7 +59,7 @@ namespace MsgConnect
 			if (base.InitializeConnection())
 			{
 				this.FSendingStage = HttpSendingStage.ssHeader;
-				this.FLastRequestTime = (uint) Environment.TickCount;
+				this.FLastRequestTime = (uint) System.Environment.TickCount;
 				this.FServerRequestTime = 1000;
 				return true;
 			}
@@ -111,7 +111,7 @@ namespace MsgConnect
 			if (this.FTransporter.Direction == MCSocketDir.isdIncoming)
 				return false;
 
-			uint now = (uint) Environment.TickCount;
+			uint now = (uint) System.Environment.TickCount;
 			long sinceReceive, sinceRequest;
 
 			// This branch handles a tick counter that has wrapped. For example, last=0xFFFFFF00
@@ -155,7 +155,7 @@ namespace MsgConnect
 		{
 			if (state != MCMessageState.imsEmptyRequest && state != MCMessageState.imsEmptyReply)
 			{
-				this.FActivityTime = Environment.TickCount;
+				this.FActivityTime = System.Environment.TickCount;
 				this.FLastMsgSendTime = this.FActivityTime;
 				return;
 			}
@@ -166,7 +166,7 @@ namespace MsgConnect
 		{
 			if (state != MCMessageState.imsEmptyRequest && state != MCMessageState.imsEmptyReply)
 			{
-				this.FActivityTime = Environment.TickCount;
+				this.FActivityTime = System.Environment.TickCount;
 				this.FLastMsgRecvTime = this.FActivityTime;
 				return;
 			}

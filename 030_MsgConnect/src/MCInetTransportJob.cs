@@ -394,13 +394,13 @@ namespace MsgConnect
 
 		protected virtual void ChangeLastSendTime(MCMessageState state)
 		{
-			FActivityTime = Environment.TickCount;
+			FActivityTime = System.Environment.TickCount;
 			FLastMsgSendTime=FActivityTime;
 		}
 
 		protected virtual void ChangeLastRecvTime(MCMessageState state)
 		{
-			FActivityTime = Environment.TickCount;
+			FActivityTime = System.Environment.TickCount;
 			FLastMsgRecvTime=FActivityTime;
 		}
 
@@ -709,7 +709,7 @@ namespace MsgConnect
 			AInfo.SMessenger  = SMessenger;
 			AInfo.MCError     = Error;
 			AInfo.State       = MCMessageState.imsFailed;
-			AInfo.StartTime   = (uint)Environment.TickCount;
+			AInfo.StartTime   = (uint)System.Environment.TickCount;
 			AInfo.Timeout     = (uint)FOwner.MsgTimeout;
 			AInfo.OrigID      = MsgID;
 			AInfo.RecvPath    = RecvPath;
@@ -1136,7 +1136,7 @@ namespace MsgConnect
 			// split across reads keeps its rate window.
 			if(FEntry.FIncomingStream==null || FEntry.FIncomingStream.Position==0)
 			{
-				FblInMsgStartTime = Environment.TickCount;
+				FblInMsgStartTime = System.Environment.TickCount;
 				FblInMsgTransferred = 0;
 			}
 			if (ReceiveData())
@@ -1155,7 +1155,7 @@ namespace MsgConnect
 		{
 			if(FEntry.FOutgoingStream==null || FEntry.FOutgoingStream.Position == 0)
 			{
-				FblOutMsgStartTime = Environment.TickCount;
+				FblOutMsgStartTime = System.Environment.TickCount;
 				FblOutMsgTransferred = 0;
 			}
 			if (SendData())
@@ -1183,7 +1183,7 @@ namespace MsgConnect
 			bool AvailToRecv;
 			bool AvailToSend;
 
-			AStartTime=Environment.TickCount;
+			AStartTime=System.Environment.TickCount;
 			FblInMsgStartTime=(int)AStartTime;
 			FblOutMsgStartTime=(int)AStartTime;
 
@@ -1222,7 +1222,7 @@ namespace MsgConnect
 					// The budget is computed one second ahead so a freshly started session or
 					// message may read or write one second's allowance at once instead of waiting
 					// for the clock to advance.
-					AStartTime=Environment.TickCount+1000;
+					AStartTime=System.Environment.TickCount+1000;
 
 					// read from socket
 					AvailToRecv=true;
@@ -1445,7 +1445,7 @@ namespace MsgConnect
 							{
 								if (FOwner.InactivityTime>0)
 								{
-									timeout = Environment.TickCount - FActivityTime > FOwner.InactivityTime;
+									timeout = System.Environment.TickCount - FActivityTime > FOwner.InactivityTime;
 								}
 								else
 								{
@@ -1484,7 +1484,7 @@ namespace MsgConnect
 			Result.DMessenger		= FEntry.RemoteAddress;
 			Result.MCError		= 0;
 			Result.State		= state;
-			Result.StartTime	= (uint)Environment.TickCount;
+			Result.StartTime	= (uint)System.Environment.TickCount;
 			Result.Timeout		= (uint)Owner.MsgTimeout;
 			return Result;
 		}
@@ -1938,7 +1938,7 @@ namespace MsgConnect
 		/// </summary>
 		protected internal virtual bool InitializeConnection()
 		{
-			FActivityTime=Environment.TickCount;
+			FActivityTime=System.Environment.TickCount;
 			FLastMsgSendTime=FActivityTime;
 			FLastMsgRecvTime=FActivityTime;
 			FblInSessionStartTime=FActivityTime;

@@ -221,12 +221,12 @@ namespace MsgConnect
                     if (IsSending)
                     {
                         outList.Add(Transporter.Socket);
-                        Socket.Select(inList, outList, null, timeout);
+                        System.Net.Sockets.Socket.Select(inList, outList, null, timeout);
                         res = inList.Count + outList.Count;
                     }
                     else
                     {
-                        Socket.Select(inList, null, null, timeout);
+                        System.Net.Sockets.Socket.Select(inList, null, null, timeout);
                         res = inList.Count;
                     }
 

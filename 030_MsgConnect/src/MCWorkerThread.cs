@@ -33,8 +33,10 @@ namespace MsgConnect
 			{
 				try
 				{
-					FJobQueue.Lock();
+					// The job is taken before the queue is locked: GetJob waits for a job, and
+					// holding the lock meanwhile would keep Clear and PostJob out.
 					FJob = FJobQueue.GetJob();
+					FJobQueue.Lock();
 					if(FJob != null)
 					{
 						FJobQueue.IncrementBusy();

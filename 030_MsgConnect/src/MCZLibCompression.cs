@@ -10,20 +10,21 @@ namespace MsgConnect
     {
         private int FCompressionLevel;
 
-        [DllImport("ZLib.dll", EntryPoint="compress2")]
+        // Debian's zlib, whose lengths (uLong) are 64-bit here.
+        [DllImport("libz.so.1", EntryPoint="compress2")]
         static extern int compress2
-              ([In,Out,MarshalAs(UnmanagedType.LPArray,SizeParamIndex=1)]
-               byte[] dest, ref uint destLen, byte[] source, 
-               uint sourceLen, int level);
-        [DllImport("ZLib.dll", EntryPoint = "uncompress")]
+              ([In,Out]
+               byte[] dest, ref ulong destLen, byte[] source, 
+               ulong sourceLen, int level);
+        [DllImport("libz.so.1", EntryPoint = "uncompress")]
         static extern int uncompress
-              ([In, Out, MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 1)]
-               byte[] dest, ref uint destLen, byte[] source, uint sourceLen);
+              ([In, Out]
+               byte[] dest, ref ulong destLen, byte[] source, ulong sourceLen);
 
         public void Compress(string Remote, byte[] InData, int InDataSize,
             out byte[] OutData, out int OutDataSize, out bool Success)
         {
-            uint OutDataSizeAsUInt32;
+            ulong OutDataSizeAsUInt32;
             byte[] TmpOutData;
             if ((InDataSize == 0) || (InData == null))
             {
@@ -69,7 +70,7 @@ namespace MsgConnect
             }
             byte[] TmpOutData;
             int TmpSize = 1;
-            uint TmpOutDataSizeAsUInt32;
+            ulong TmpOutDataSizeAsUInt32;
             do
             {
                 TmpOutData = null;

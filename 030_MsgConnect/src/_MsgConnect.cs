@@ -930,7 +930,7 @@ namespace MsgConnect
 			lock(this) 
 			{
 				i = 0;
-				TimeTick = Environment.TickCount;
+				TimeTick = System.Environment.TickCount;
 
 				while(i < OutgoingQueue.Count) 
 				{
