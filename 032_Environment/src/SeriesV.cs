@@ -4,6 +4,7 @@ using System.Windows.Forms;
 
 namespace Environment
 {
+    using static global::Environment.Environment;
    /// <summary>
    /// Settings which apply to all SeriesV systems
    /// </summary>
@@ -817,6 +818,7 @@ namespace Environment
       protected Compatibility CompatibilityInstance = Compatibility.TheInstance;
       protected OPC OPCInstance = OPC.TheInstance;
       protected PartProgramChangeLog PartProgramChangeLogInstance = PartProgramChangeLog.TheInstance;
+      protected RemoteUpgrade RemoteUpgradeInstance = RemoteUpgrade.TheInstance;
       #endregion
 
       #region System Description

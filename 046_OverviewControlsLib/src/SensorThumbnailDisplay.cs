@@ -10,12 +10,12 @@ using LidorSystems.IntegralUI.Lists;
 using RemoteClassLib;
 using Misc.GUI;
 using Misc;
+using Enumerations = Misc.Enumerations;
 using Misc.Drawing;
 using Misc.Diagnostics;
 using Misc.Exceptions;
 using Misc.Timing;
 using Misc.Intellispec;
-using Selmerix.Msrs;
 
 namespace OverviewControlsLib
 {

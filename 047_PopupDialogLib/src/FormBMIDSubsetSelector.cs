@@ -4,14 +4,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using GUIElementsLib;
-using LidorSystems.IntegralUI.TextOutput;
-using Misc.Event.EventManager;
-using Misc.Event.EventManager.EventManagers;
 using Misc.Exceptions;
-using Misc.Extensions;
-using Misc.GlobalStorage;
 using Misc.GUI;
-using Misc.ListView;
 using Misc.Text.Comparison;
 using Selmerix.Localization;
 using PopupDialogLib.ListViewHandling;
@@ -288,7 +282,7 @@ namespace PopupDialogLib
         private void InitializeComponent()
         {
             this.ucControlButtons = new GUIElementsLib.ucTransControlButtonStrip();
-            this.lblTitle = new UsefulControlsLib_WinForms.PTransLabelV2();
+            this.lblTitle = new PTransLabelV2();
             this.ucLeftRightSetManager = new PopupDialogLib.ListViewHandling.ucLeftRightSetManager();
             ((System.ComponentModel.ISupportInitialize)(this.lblTitle)).BeginInit();
             this.SuspendLayout();

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 
-using GUIControls;
 using Misc;
 using Misc.Exceptions;
 using Misc.GUI;
@@ -83,7 +82,7 @@ namespace PopupDialogLib
         }
 
         void Event_ucControlButtons_ButtonClicked(object sender,
-            PCommon.ucControlButtonStrip.ControlButtonClickedEventArgs e)
+            ControlButtonClickedEventArgs e)
         {
             switch (e.ButtonClicked)
             {

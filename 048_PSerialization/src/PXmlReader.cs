@@ -14,7 +14,7 @@ using Selmerix.Localization;
 using Misc.Diagnostics;
 using Misc.Exceptions;
 using Misc.Text;
-using Misc.Text.Message;
+using static Misc.Text.Message;
 using Misc.Xml;
 
 namespace PSerialization {
@@ -827,6 +827,13 @@ namespace PSerialization {
    /// </summary>
    public class PXmlRoot : PXmlNode {
       public PXmlRoot(PXmlTree tree, string name, IEnumerable<XmlAttribute> attrs) : base(tree, name, attrs) { }
+
+      /// <summary>
+      /// A root has no parent: the copy is a root of the same tree.
+      /// </summary>
+      protected override PXmlNode copyNode(PXmlNode newParent) {
+         return new PXmlRoot(_Tree, Name, XmlAttributes);
+      }
 
       public override bool IsRoot { get { return true; } }
    }

@@ -6,7 +6,9 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Drawing.Design;
 using System.Diagnostics;
+using GSNetGif;
 using SolvoTro.GSNet.Widgets;
+using SolvoTro.IxsaVex.Charting;
 
 namespace SolvoTro.GSNet.Charting
 {

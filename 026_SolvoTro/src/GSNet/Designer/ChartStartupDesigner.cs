@@ -4,7 +4,8 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using SolvoTro.GSNet.Charting;
-using SolvoTro.GSNet.Charting.Designer;
+using SolvoTro.IxsaVex.Designer;
+using SolvoTro.IxsaVex.Charting;
 
 
 namespace SolvoTro.GSNet.Designer {
@@ -33,9 +34,13 @@ public class ChartStartupDesigner : ChartPreviewDesigner {
     private System.Windows.Forms.Label label2;
     private System.Windows.Forms.Label label3;
     private System.Windows.Forms.LinkLabel linkTemplateSelector;
-    private SolvoTro.GSNet.Charting.Designer.ChartTypeDropDown chartTypeDropDown1;
+    private SolvoTro.IxsaVex.Charting.Designer.ChartTypeDropDown chartTypeDropDown1;
 
     public  ChartStartupDesigner() : this((Chart)null) {
+    }
+
+    public ChartStartupDesigner(Chart c) : base(c) {
+      InitializeComponent();
     }
 
     protected  override String GetRegistrySectionName() {
@@ -73,7 +78,7 @@ public class ChartStartupDesigner : ChartPreviewDesigner {
         this.linkLayoutDesigner = new System.Windows.Forms.LinkLabel();
         this.label2 = new System.Windows.Forms.Label();
         this.label3 = new System.Windows.Forms.Label();
-        this.chartTypeDropDown1 = new SolvoTro.GSNet.Charting.Designer.ChartTypeDropDown();
+        this.chartTypeDropDown1 = new SolvoTro.IxsaVex.Charting.Designer.ChartTypeDropDown();
         this.groupBox1.SuspendLayout();
         this.SuspendLayout();
         // 

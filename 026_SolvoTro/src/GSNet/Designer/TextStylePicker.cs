@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
+using SolvoTro.IxsaVex.Designer;
 
 namespace SolvoTro.GSNet.Designer
 {
@@ -11,10 +12,10 @@ namespace SolvoTro.GSNet.Designer
   {
     public TextStylePicker()
     {
-      ButtonPaint += new SolvoTro.GSNet.Designer.StylePicker.StylePickerButtonPaintEventHandler(TextStylePicker_ButtonPaint);
+      ButtonPaint += new SolvoTro.IxsaVex.Designer.StylePicker.StylePickerButtonPaintEventHandler(TextStylePicker_ButtonPaint);
     }
 
-    protected override SolvoTro.GSNet.Charting.PropertyObject CreatePropertyObject()
+    protected override SolvoTro.IxsaVex.Charting.PropertyObject CreatePropertyObject()
     {
       return new SolvoTro.GSNet.Charting.TextPainter();
     }

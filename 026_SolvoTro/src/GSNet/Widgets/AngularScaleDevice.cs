@@ -9,6 +9,8 @@ namespace SolvoTro.GSNet.Widgets
 	using System.Xml;
 	using SolvoTro.GSNet;
 	using SolvoTro.GSNet.Charting;
+	using SolvoTro.IxsaVex.Widgets;
+	using SolvoTro.IxsaVex.Charting;
 	#endregion //Using Directives
 
 	/// <summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using SolvoTro.GSNet.Charting;
 
 namespace SolvoTro.IxsaVex.Charting
 {
@@ -23,7 +24,7 @@ namespace SolvoTro.IxsaVex.Charting
 		public override ArrayList GetRequiredAxisTypes()
 		{
 			ArrayList requiredAxisTypes = new ArrayList();
-			requiredAxisTypes.Add(SolvoTro.IxsaVex.AxisTypes.Funnel);
+			requiredAxisTypes.Add(SolvoTro.IxsaVex.Charting.AxisTypes.Funnel);
 			return requiredAxisTypes;
 		}
 		public override ArrayList GetOptionalAxisTypes()

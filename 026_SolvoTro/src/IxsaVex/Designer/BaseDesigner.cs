@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.IO;
 using Microsoft.Win32;
 using SolvoTro.IxsaVex.Charting;
+using SolvoTro.GSNet.Charting;
 
 namespace SolvoTro.IxsaVex.Designer
 {
@@ -267,6 +268,11 @@ namespace SolvoTro.IxsaVex.Designer
 
 		public ChartPreviewDesigner() : this(null)
 		{
+		}
+
+		public ChartPreviewDesigner(Chart c) : base(c)
+		{
+			InitializeComponent();
 		}
 		
 		/// <summary>

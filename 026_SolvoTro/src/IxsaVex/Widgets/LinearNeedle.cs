@@ -14,6 +14,7 @@ using System.Windows.Forms;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Xml;
+using SolvoTro.GSNet.Widgets;
 
 namespace SolvoTro.IxsaVex.Widgets {
 	[TypeConverter(typeof(SolvoTro.IxsaVex.Widgets.LinearNeedleConverter))]
@@ -150,16 +151,16 @@ namespace SolvoTro.IxsaVex.Widgets {
 					switch(needleLocation) { 
                         case NeedleLocation.Left:
 							// Set the proper label alignment for the text
-							LabelProperties.AutoSetAlignment(SolvoTro.IxsaVex.Charting.TextPainter.LabelPosition.Left);
+							LabelProperties.AutoSetAlignment(SolvoTro.GSNet.Charting.TextPainter.LabelPosition.Left);
 							break;
 						case NeedleLocation.Right:
-							LabelProperties.AutoSetAlignment(SolvoTro.IxsaVex.Charting.TextPainter.LabelPosition.Right);
+							LabelProperties.AutoSetAlignment(SolvoTro.GSNet.Charting.TextPainter.LabelPosition.Right);
 							break;
 						case NeedleLocation.Top:
-							LabelProperties.AutoSetAlignment(SolvoTro.IxsaVex.Charting.TextPainter.LabelPosition.Top);
+							LabelProperties.AutoSetAlignment(SolvoTro.GSNet.Charting.TextPainter.LabelPosition.Top);
 							break;
 						case NeedleLocation.Bottom:
-							LabelProperties.AutoSetAlignment(SolvoTro.IxsaVex.Charting.TextPainter.LabelPosition.Bottom);
+							LabelProperties.AutoSetAlignment(SolvoTro.GSNet.Charting.TextPainter.LabelPosition.Bottom);
 							break;
 					}
 				

@@ -1,0 +1,69 @@
+using System.Collections.Generic;
+using System.Text;
+
+namespace Selmerix.Localization
+{
+    /// <summary>
+    /// Messages, spacing and other lists rendered one after the other, in the order added.
+    /// </summary>
+    public class RecursiveMsgList : IMsg
+    {
+        private readonly List<IMsg> m_items = new List<IMsg>();
+
+        public static readonly SpacingMsg NewLine = SpacingMsg.NewLine;
+
+        public void Add(IMsg msg)
+        {
+            m_items.Add(msg);
+        }
+
+        public int Count { get { return m_items.Count; } }
+
+        /// <summary>
+        /// Each line (up to a NewLine) becomes one row of the table; an empty line becomes a
+        /// paragraph skip. Nested lists continue the current line.
+        /// </summary>
+        public void AddToTableMsg(TableMsg table, MsgFormatting formatting, float maxWidth_em)
+        {
+            RecursiveMsgList line = new RecursiveMsgList();
+            AddLinesToTable(table, formatting, maxWidth_em, ref line);
+            if (line.Count > 0) table.AddRow(line, maxWidth_em, MsgAppearance.Default);
+        }
+
+        private void AddLinesToTable(TableMsg table, MsgFormatting formatting, float maxWidth_em, ref RecursiveMsgList line)
+        {
+            foreach (IMsg item in m_items)
+            {
+                if (item is RecursiveMsgList)
+                {
+                    ((RecursiveMsgList)item).AddLinesToTable(table, formatting, maxWidth_em, ref line);
+                }
+                else if (ReferenceEquals(item, SpacingMsg.NewLine))
+                {
+                    if (line.Count > 0) table.AddRow(line, maxWidth_em, MsgAppearance.Default);
+                    else table.AddRowSpacer(formatting.ParagraphSkip_em);
+                    line = new RecursiveMsgList();
+                }
+                else
+                {
+                    line.Add(item);
+                }
+            }
+        }
+
+        public string MakeHumanReadableString(Msg.Mode mode)
+        {
+            return MakeHumanReadableString(mode, LanguageTarget.Display);
+        }
+
+        public string MakeHumanReadableString(Msg.Mode mode, LanguageTarget target)
+        {
+            StringBuilder sb = new StringBuilder();
+            foreach (IMsg item in m_items)
+            {
+                if (item != null) sb.Append(item.MakeHumanReadableString(mode, target));
+            }
+            return sb.ToString();
+        }
+    }
+}
