@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using Logging.StateParam;
+using static Logging.StateParam;
 using Selmerix.Localization;
 
 namespace LogReading

@@ -691,7 +691,7 @@ namespace LogReading
 			bool isSupportLevel = ViewConfiguration.Instance()._IsSupportLevel;
 			if (isSupportLevel)
 			{
-				ReaderConfiguration.DetailsLevel detailsLevel = ViewConfiguration.Instance()._DetailsLevel;
+				DetailsLevel detailsLevel = ViewConfiguration.Instance()._DetailsLevel;
 			}
 
 			bool collapseInternalError   = ViewConfiguration.Instance()._CollapseInternalErrors;

@@ -13,7 +13,6 @@ using PopupDialogLib.ListViewHandling;
 using Selmerix.Localization;
 using Selmerix.Tables;
 using GUIElementsLib;
-using LidorSystems.IntegralUI.Controls;
 using LidorSystems.IntegralUI.Lists;
 namespace LogReading
 {
@@ -641,7 +640,7 @@ namespace LogReading
         }
         void SetText()
         {
-            ViewConfiguration.MsgMode msgMode = ViewConfiguration.Instance()._MsgMode;
+            Msg.Mode msgMode = ViewConfiguration.Instance()._MsgMode;
 
             
             // String table

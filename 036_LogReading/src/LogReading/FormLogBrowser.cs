@@ -11,10 +11,7 @@ using Logging;
 using Misc;
 using Misc.File;
 using Misc.GUI;
-using Misc.Settings;
-using Misc.Threading;
 using PopupDialogLib;
-using PopupDialogLib.TransTables;
 using Selmerix.Localization;
 
 namespace LogReading

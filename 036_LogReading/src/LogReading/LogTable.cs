@@ -1,15 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using GUIElements;
 using Selmerix;
 using Misc;
-using Misc.MyMath;
 using Misc.Enumerations;
 using Misc.Diagnostics;
 using Selmerix.Localization;
 using Selmerix.Tables;
-using Selmerix.ColorGUI;
 using Logging;
 
 namespace LogReading

@@ -1,7 +1,6 @@
 using System.Data;
 using System;
 using Selmerix.Localization;
-using Selmerix.Std;
 using Misc.Reflection;
 
 namespace Selmerix.Tables
