@@ -5,7 +5,8 @@ namespace LogReading
 {
     /// <summary>
     /// The columns of a LogTable, by position: bit k of LogColumns stands for the column of value
-    /// k, which is why 10 (bit 0x400, left unused) is taken by a column that is never shown.
+    /// k. No column has the value 10 (bit 0x400 is left unused): the table holds a filler column
+    /// there (DataColumnEx).
     /// </summary>
     public enum LogColumn
     {
@@ -29,8 +30,6 @@ namespace LogReading
         Time = 8,
         [ColumnCaption("@Type"), DetailsLevel(DetailsLevel.User), ColumnType(typeof(LogTypeHolder)), ColumnSettings(_DefaultWidth_pix = 90, _Sortable = true)]
         LogType = 9,
-        [ColumnCaption("@Unused"), DetailsLevel(DetailsLevel.Debug), ColumnType(typeof(object))]
-        Unused = 10,
         [ColumnCaption("@Lane"), DetailsLevel(DetailsLevel.User), ColumnType(typeof(LaneDescriptor)), ColumnSettings(_DefaultWidth_pix = 80, _Sortable = true)]
         Lane = 11,
         [ColumnCaption("@Message"), DetailsLevel(DetailsLevel.User), ColumnType(typeof(MsgHolder)), ColumnSettings(_DefaultWidth_pix = 600)]
