@@ -1,0 +1,69 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using LogReading;
+using Selmerix.Logging;
+using Xunit;
+
+namespace Intellispec.Tests
+{
+    // A log in the form Log writes, read as LogReader reads it.
+    public class LogReaderTests
+    {
+        static string WriteLog()
+        {
+            string file = Path.Combine(Run.TempFolder(), "ISpec.log");
+            File.WriteAllLines(file, new[]
+            {
+                "I[2026-12-13 08:00:00:000][01][Camera,I][0] Camera ready",
+                "E[2026-12-13 14:00:00:000][02][Lane,E][1] Reject gate jammed",
+            });
+            return file;
+        }
+
+        [Fact]
+        public void LogIsParsedIntoEntries()
+        {
+            LogParser.Entry entry = LogParser.parseLine(7, "E[2026-12-13 14:00:00:000][02][Lane,E][1] Reject gate jammed");
+            Assert.Null(entry.ParseError);
+            Assert.Equal(new DateTime(2026, 12, 13, 14, 0, 0), entry.TimeStamp);
+            Assert.Equal(2, entry.AtomicID);
+            Assert.Equal("Lane", entry.Subsystem);
+            Assert.Equal("Reject gate jammed", entry.Message);
+            Assert.NotNull(LogParser.parseLine(8, "no header here").ParseError);
+
+            var form = new FormLogReader(WriteLog());
+            Assert.Equal(2, form._Table.Rows.Count);
+            Assert.Contains("Reject gate jammed", form._Table.Rows[1][(int)LogColumn.Message].ToString());
+            form.Dispose();
+        }
+
+        [Fact]
+        public void DailyTimeSpanFilterHidesTheEntriesOutsideIt()
+        {
+            DateTime today = DateTime.Today;
+            var view = ViewConfiguration.Instance();
+            view._UseDailyTimeSpanFilter = true;
+            view._DailyTimeSpanFrom = today.AddHours(12);
+            view._DailyTimeSpanTo = today.AddHours(16);
+            try
+            {
+                var form = new FormLogReader(WriteLog());
+                var grid = (DataGridView)form.Controls[0];
+                Assert.Equal(1, grid.Rows.Count);
+                form.Dispose();
+            }
+            finally
+            {
+                view.RestoreDefaults();
+            }
+        }
+
+        [Fact]
+        public void MissingLogHasItsMessage()
+        {
+            Assert.Null(LogFileReader.CheckLogFile(WriteLog()));
+            Assert.NotNull(LogFileReader.CheckLogFile(Path.Combine(Run.TempFolder(), "missing.log")));
+        }
+    }
+}
