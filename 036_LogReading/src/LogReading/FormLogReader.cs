@@ -13,7 +13,7 @@ namespace LogReading
     /// highlights the text it finds, the tools (to open another log) and the configuration of the
     /// view.
     /// </summary>
-    class FormLogReader : Form
+    public class FormLogReader : Form
     {
         readonly DataGridView m_dgv = new DataGridView();
         readonly DataGridLogView m_view = new DataGridLogView();
@@ -45,7 +45,7 @@ namespace LogReading
             LoadLog(logFile);
         }
 
-        public LogTable _Table { get { return m_table; } }
+        public System.Data.DataTable _Table { get { return m_table; } }
 
         public void LoadLog(string logFile)
         {

@@ -11,7 +11,7 @@ namespace LogReading
     /// <summary>
     /// Reads a log file that Log wrote into a LogTable, one row a line.
     /// </summary>
-    static class LogFileReader
+    public static class LogFileReader
     {
         /// <summary>
         /// The message for a log that cannot be read; null when it can.
@@ -23,7 +23,7 @@ namespace LogReading
             return Msg.S(Str.The_following_files_can_not_be_opened_for_reading_.Dflt);
         }
 
-        public static LogTable Read(string path)
+        internal static LogTable Read(string path)
         {
             var table = new LogTable(Path.GetFileName(path));
             foreach (LogColumn lc in Enum.GetValues(typeof(LogColumn)))
