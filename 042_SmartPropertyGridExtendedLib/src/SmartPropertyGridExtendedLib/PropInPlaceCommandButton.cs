@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using VisualHint.SmartPropertyGrid;
-using VisualHint.SmartPropertyGrid.PropertyValue;
+using static VisualHint.SmartPropertyGrid.PropertyValue;
 using Misc.Exceptions;
 
 namespace SmartPropertyGridExtendedLib

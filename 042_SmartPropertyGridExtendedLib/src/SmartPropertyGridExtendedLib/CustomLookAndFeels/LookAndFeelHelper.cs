@@ -2,9 +2,7 @@ using System;
 using SmartPropertyGridExtendedLib.Attributes;
 using IR = IntellispecResources;
 using VisualHint.SmartPropertyGrid;
-using VisualHint.SmartPropertyGrid.PropertyDescription;
-using VisualHint.SmartPropertyGrid.PropertyFactory;
-using VisualHint.SmartPropertyGrid.PropertyValue;
+using static VisualHint.SmartPropertyGrid.PropertyValue;
 
 namespace SmartPropertyGridExtendedLib.CustomLookAndFeels
 {

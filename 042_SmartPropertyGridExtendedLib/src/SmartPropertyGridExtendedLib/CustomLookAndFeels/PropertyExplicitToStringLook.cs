@@ -5,7 +5,6 @@ using Misc.Diagnostics;
 using Misc.Reflection;
 using SmartPropertyGridExtendedLib.Attributes;
 using VisualHint.SmartPropertyGrid;
-using VisualHint.SmartPropertyGrid.BasicProperties;
 
 namespace SmartPropertyGridExtendedLib.CustomLookAndFeels
 	{

@@ -1,5 +1,4 @@
 using VisualHint.SmartPropertyGrid;
-using VisualHint.SmartPropertyGrid.LookAndFeel;
 using Misc.GUI;
 
 using System.Drawing;
