@@ -1,6 +1,5 @@
 using System;
 using System.Xml.Schema;
-using MiscLib;
 using PSerialization;
 using PSerialization.Attributes;
 

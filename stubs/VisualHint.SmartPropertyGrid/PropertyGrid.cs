@@ -11,7 +11,7 @@ using System.Windows.Forms;
 
 namespace VisualHint.SmartPropertyGrid
 {
-    public class PropertyGrid : Control
+    public class PropertyGrid : ScrollableControl
     {
         public enum DrawManagers { DefaultDrawManager, DotnetDrawManager, LightColorDrawManager, CustomDrawManager }
         public enum ValueNotValidBehaviorModes { IgnoreAndRestore, RestoreValue = IgnoreAndRestore, RevertToPrevious = IgnoreAndRestore, KeepEditMode }
@@ -65,6 +65,7 @@ namespace VisualHint.SmartPropertyGrid
             EllipsisMode = EllipsisModes.EllipsisOnValues;
             m_scroll.Parent = this;
             m_scroll.ValueChanged += delegate { HideInPlaceControl(); Invalidate(); };
+            m_scroll.Scroll += (s, e) => OnScroll(e);
             m_textFeel = new PropertyBuiltInFeel(this, () => new PropInPlaceTextbox(true));
             m_listFeel = new PropertyBuiltInFeel(this, () => new PropInPlaceList());
             DefaultFeel = m_textFeel;

@@ -4,9 +4,7 @@ using System.Xml.Serialization;
 using Misc.Attributes;
 using Misc.Math;
 using Misc.GUI;
-using Misc.Logging;
 using Misc.TypeManipulation;
-using Misc.UITypeEditing;
 using Misc.StateManagement;
 
 using PSerialization.Attributes;

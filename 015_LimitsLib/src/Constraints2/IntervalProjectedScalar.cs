@@ -6,14 +6,11 @@ using System.Drawing.Design;
 using Misc.GUI;
 using Misc.StateManagement;
 using Misc.TypeManipulation;
-using Misc.UITypeEditing;
 using Misc.Reflection;
-using Misc.Serialize;
 using Misc.Math;
 
 using PSerialization.Attributes;
 
-using Misc.Data; // ReadOnlyDictionary
 
 namespace LimitsLib.Constraints2
 {

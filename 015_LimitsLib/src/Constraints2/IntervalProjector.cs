@@ -10,7 +10,6 @@ using Misc;
 using Misc.StateManagement;
 using Misc.Undo;
 using Misc.Math;
-using Misc.LINQ;
 using Misc.Attributes;
 
 

@@ -1,12 +1,8 @@
 namespace LimitsLib.Constraints2
 {
     using Misc.Exceptions;
-    using Misc.Logging.LogSources;
-    using Misc.Logging;
     using Misc.Math;
     using Misc.Reflection;
-    using Misc.ExtensionMethods;
-    using Misc.ExtensionMethods.Numeric;
     using Misc.StateManagement;
     using Misc.Text;
     using System;

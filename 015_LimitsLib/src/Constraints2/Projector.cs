@@ -5,7 +5,6 @@ using Misc.Undo;
 using Misc.StateManagement;
 using Misc.Math;
 using Misc.Reflection;
-using Misc.Xml.Schemas;
 
 
 namespace LimitsLib.Constraints2

@@ -4,7 +4,6 @@ using System.Text;
 
 using Selmerix.Localization;
 
-using ATO = Misc.Enumerations.EnumHelper;
 
 namespace LimitsLib.Constraints2
 {

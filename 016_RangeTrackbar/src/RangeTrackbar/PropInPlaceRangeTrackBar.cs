@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using VisualHint.SmartPropertyGrid;
 using Misc.GUI;
-using Misc.Fwk;
 using PropertyGrid = VisualHint.SmartPropertyGrid.PropertyGrid;
 using PropertyChangedEventArgs = VisualHint.SmartPropertyGrid.PropertyChangedEventArgs;
 

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Misc.GUI;
 using VisualHint.SmartPropertyGrid;
+using PropertyGrid = VisualHint.SmartPropertyGrid.PropertyGrid;
 #if !PRO_EDITION					  
 using System.Security.Permissions;
 #endif

@@ -4,7 +4,7 @@ using VisualHint.SmartPropertyGrid;
 using Selmerix.Localization;
 using System.Collections;
 using PropertyGridDescriptionCompanion;
-using PropertyTree;
+using static SmartPropertyGridExtendedLib.PropertyTree;
 using Misc.Exceptions;
 using Misc.Reflection;
 

@@ -1,4 +1,3 @@
-using JalronexResources;
 
 namespace SmartPropertyGridExtendedLib
     {

@@ -17,6 +17,6 @@ namespace SmartPropertyGridExtendedLib
         ///     }
         /// </summary>
         void NotifyTextBoxHidden(TextBox textBox, PropertyEnumerator propE, bool isRightValue);
-        PropertyGrid.PropertyGrid _MasterGrid { get; }
+        PropertyGrid _MasterGrid { get; }
         }
     }

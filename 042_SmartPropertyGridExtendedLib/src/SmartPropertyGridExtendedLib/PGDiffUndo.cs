@@ -1,6 +1,6 @@
 using System;
 using VisualHint.SmartPropertyGrid;
-using PropertyTree;
+using static SmartPropertyGridExtendedLib.PropertyTree;
 using Misc.Reflection;
 using Misc.Undo;
 using Misc.Text;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Selmerix.Localization;
 using Misc.Reflection;
 using SmartPropertyGridExtendedLib.Interfaces;
-using Misc.Perspectives.Attributes;
 
 namespace SmartPropertyGridExtendedLib
 {

@@ -23,7 +23,6 @@ using Logging;
 using SmartPropertyGridExtendedLib.CustomLookAndFeels;
 using SmartPropertyGridExtendedLib.Interfaces;
 using SmartPropertyGridExtendedLib.Utilities;
-using SmartPropertyGridImageBasedTypeConverter;
 using VisualHint.SmartPropertyGrid;
 using System.Runtime.CompilerServices;
 

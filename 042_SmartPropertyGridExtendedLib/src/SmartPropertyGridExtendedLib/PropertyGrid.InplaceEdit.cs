@@ -4,9 +4,8 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.ComponentModel;
 using VisualHint.SmartPropertyGrid;
-using Misc.Editors;
-using PDC_PR=PropertyDescriptionCompanion.PropR;
-using PropertyTree;
+using PropertyChangedEventArgs = VisualHint.SmartPropertyGrid.PropertyChangedEventArgs;
+using static SmartPropertyGridExtendedLib.PropertyTree;
 using SmartPropertyGridExtendedLib.Utilities;
 
 

@@ -18,7 +18,7 @@ using Selmerix.Localization;
 
 using SmartPropertyGridExtendedLib.Attributes;
 using SmartPropertyGridExtendedLib.CustomLookAndFeels;
-using SmartPropertyGridExtendedLib.Diagnostics.DiagnosticComments;
+using static SmartPropertyGridExtendedLib.Diagnostics.DiagnosticComments;
 using SmartPropertyGridExtendedLib.Tagging;
 using SmartPropertyGridExtendedLib.Utilities;
 

@@ -1,13 +1,10 @@
 using System.ComponentModel;
 using Misc.Exceptions;
-using Misc.ReflectionX;
-using PDC_PR = PropertyDescriptionCompanion.PropR;
-using PropertyTreePropR = PropertyTree.PropertyTreePropR;
 using Selmerix.Localization;
 using PropertyDescriptionCompanion;
 using Misc.Collections;
 using Misc.Enumerations;
-using PropertyTree;
+using static SmartPropertyGridExtendedLib.PropertyTree;
 
 namespace SmartPropertyGridExtendedLib
 {

@@ -3,20 +3,11 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Misc;
-using Misc.Controls.Controls;
-using Misc.Jalronex;
-using PropertyTreeLib;
-using PropertyTreeLib.Comparers;
-using PropertyTreeLib.Companions;
-using PropertyTreeLib.Companions.Comparers;
 using VisualHint.SmartPropertyGrid;
 using System.Drawing.Printing;
-using Misc.Jalronex.WaveformExporting;
 using SmartPropertyGridExtendedLib.CustomLookAndFeels;
 using PropertyDescriptionCompanion;
-using StrLib;
 
-using SmartPropertyGridExtendedLib.PropertyGridView;
 using SmartPropertyGridExtendedLib.Drawing;
 using SmartPropertyGridExtendedLib.Utilities;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Collections.Generic;
-using Misc.Environment;
 using Misc.Diagnostics;
 using Selmerix.Localization;
 using Misc.Collections.Generic;

@@ -4,7 +4,7 @@ using VisualHint.SmartPropertyGrid;
 
 using Misc.GUI;
 using Misc.TypeManipulation;
-using Misc.Reflection.Reflection;
+using static Misc.Reflection.Reflection;
 using Misc.Attributes.AttributeHandling;
 using Misc.Text;
 using Misc.Exceptions;

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using PSerialization.Attributes;
 
 using Misc.Copying;
-using Misc.Copying.Generic;
 using Misc.StateManagement;
 
 

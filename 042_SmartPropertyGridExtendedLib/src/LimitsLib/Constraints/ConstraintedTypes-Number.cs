@@ -1,13 +1,10 @@
 using Misc.Copying;
-using Misc.Copying.Generic;
 using Misc.Math;
-using Misc.SubscribeValueChanged;
 using Misc.Tagging;
 using Misc.ValueManagement;
 using PSerialization.Attributes;
 using System;
 using Misc.Attributes;
-using Misc.Properties.CrossLanguage;
 using Misc.StateManagement;
 using Misc.Diagnostics;
 using Misc.Exceptions;

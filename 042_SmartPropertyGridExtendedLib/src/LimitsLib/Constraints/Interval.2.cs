@@ -7,7 +7,6 @@ using Selmerix.Localization;
 using PSerialization.Attributes;
 
 using Misc.Copying;
-using Misc.Copying.Generic;
 using Misc.Exceptions;
 using Misc.Math;
 using S = System.Globalization.NumberStyles;

@@ -1,6 +1,5 @@
 using System;
 using IntellispecResources;
-using StringLib;
 
 namespace SmartPropertyGridExtendedLib.Attributes
 {

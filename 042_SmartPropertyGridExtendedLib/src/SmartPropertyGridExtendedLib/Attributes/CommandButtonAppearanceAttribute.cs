@@ -2,16 +2,12 @@ using System;
 
 
 using System.Drawing;
-using IntellispecResources.EmbeddedResources;
 using Selmerix.Localization;
-using Record=PropertyTree.Record;
-using PropertyTreePropR=PropertyTree.PropertyTreePropR;
 
 using PropertyDescriptionCompanion;
-using PDC_PR=PropertyDescriptionCompanion.PropR;
 using SmartPropertyGridExtendedLib.Drawing;
 using IntellispecResources;
-using PropertyTree;
+using static SmartPropertyGridExtendedLib.PropertyTree;
 using Misc.Collections;
 
 namespace SmartPropertyGridExtendedLib.Attributes

@@ -1,5 +1,5 @@
 using System.Drawing;
-using PropertyGrid;
+using static SmartPropertyGridExtendedLib.PropertyGrid;
 
 namespace SmartPropertyGridExtendedLib.Drawing
     {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Linq;
 using VisualHint.SmartPropertyGrid;
-using PropertyGrid;
+using static SmartPropertyGridExtendedLib.PropertyGrid;
 using Misc.Diagnostics;
 using Misc.Exceptions;
 using Misc.Collections.Generic;

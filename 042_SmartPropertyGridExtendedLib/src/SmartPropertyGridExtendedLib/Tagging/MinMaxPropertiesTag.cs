@@ -1,6 +1,5 @@
 using LimitsLib.Constraints;
 using Misc.Tagging;
-using PropertyDescriptionCompanionLib;
 using VisualHint.SmartPropertyGrid;
 using Misc.Diagnostics;
 

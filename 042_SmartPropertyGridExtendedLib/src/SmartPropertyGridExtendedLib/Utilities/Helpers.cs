@@ -6,9 +6,8 @@ using System.Reflection;
 using System.ComponentModel;
 
 using VisualHint.SmartPropertyGrid;
-using Environment.Properties;
 
-using ExampleClass;
+using static SmartPropertyGridExtendedLib.ExampleClass;
 
 using Misc.Reflection;
 using Misc.Attributes;
