@@ -27,9 +27,9 @@ namespace LimitsLib.Constraints2
         /// Exposes the raw lower value to serialization under the name "Min". Only the decimal is
         /// written, so projectors on the scalar are not saved here.
         /// </summary>
-        [Misc.PSerialization.PXmlFormatting(SingleLine = true)]
-        [Misc.PSerialization.Attributes.PSerializable]
-        [Misc.PSerialization.Attributes.PSerializedAs("Min")]
+        [PSerialization.PXmlFormatting(SingleLine = true)]
+        [PSerialization.Attributes.PSerializable]
+        [PSerialization.Attributes.PSerializedAs("Min")]
         private decimal _SerializedMin
         {
             get { return _Min._Value; }
@@ -39,9 +39,9 @@ namespace LimitsLib.Constraints2
         /// <summary>
         /// Serialized counterpart of the upper bound, stored as "Max".
         /// </summary>
-        [Misc.PSerialization.Attributes.PSerializedAs("Max")]
-        [Misc.PSerialization.Attributes.PSerializable]
-        [Misc.PSerialization.PXmlFormatting(SingleLine = true)]
+        [PSerialization.Attributes.PSerializedAs("Max")]
+        [PSerialization.Attributes.PSerializable]
+        [PSerialization.PXmlFormatting(SingleLine = true)]
         private decimal _SerializedMax
         {
             get { return _Max._Value; }

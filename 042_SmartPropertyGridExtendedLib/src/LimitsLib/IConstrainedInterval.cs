@@ -12,4 +12,15 @@ namespace LimitsLib
         {
         IIntervalConstraint Constraint_ { get; }
         }
+
+    /// <summary>
+    /// The typed form: an interval of TBound that is kept inside its typed constraint.
+    /// </summary>
+    interface IConstrainedInterval<TBound>
+        : IConstrainedInterval,
+          IInterval<TBound>,
+          IIntervalConstrained<TBound>
+        where TBound : System.IComparable<TBound>
+        {
+        }
     }

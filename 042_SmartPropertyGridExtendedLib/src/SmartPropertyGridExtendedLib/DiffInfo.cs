@@ -32,7 +32,7 @@ namespace SmartPropertyGridExtendedLib {
             m_newValue = newValue;
         }
 
-        public virtual void Show(Indent indent, Delegates.RecursiveLineWriterEx wr) {
+        public virtual void Show(Indent indent, Misc.Delegates.RecursiveLineWriterEx wr) {
             wr(indent, "<--- {0}", m_oldValue);
             wr(indent, "---> {0}", m_newValue);
         }
@@ -52,7 +52,7 @@ namespace SmartPropertyGridExtendedLib {
 
         public PropertyTree.Node _Node { get { return m_node; } }
 
-        public override void Show(Indent indent, Delegates.RecursiveLineWriterEx wr) {
+        public override void Show(Indent indent, Misc.Delegates.RecursiveLineWriterEx wr) {
             wr(indent, "{0}", m_node);
             wr(indent, "Diff value (old) = {0}", _Node.DiffValueStore);
             string valueCurrent;

@@ -5,6 +5,13 @@ using Misc.StateManagement;
 namespace LimitsLib.Constraints
     {
     /// <summary>
+    /// An element that an interval can constrain, whatever its bound type.
+    /// </summary>
+    interface IIntervalConstrainable
+        {
+        }
+
+    /// <summary>
     /// Implemented by an element that can be constrained by an interval -
     /// exists in the form: 
     /// [min, min+... max...+, max] for numeric/comparable types or
