@@ -25,6 +25,7 @@ namespace LimitsLib.Constraints
         ICanSaveState,
         ICopyable<Constrainable<T>>,
         IHasValue,
+        IComparable<T>,
         IHasInstanceID
         where T : System.IComparable<T>
     {
