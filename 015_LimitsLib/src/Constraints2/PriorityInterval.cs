@@ -72,7 +72,7 @@ namespace LimitsLib.Constraints2
 
             base.RestoreState(savedState._InheritedState, baseCallLevel + 1);
         }
-        protected override void AddSignature(int level, Misc.StateManagement.SignatureBuilder sigBuild)
+        protected override void AddSignature(int level, StateManagement.SignatureBuilder sigBuild)
         {
             base.AddSignature(level, sigBuild);
 

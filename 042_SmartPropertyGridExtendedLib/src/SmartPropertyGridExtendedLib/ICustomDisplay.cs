@@ -1,3 +1,4 @@
+using IntellispecResources;
 
 namespace SmartPropertyGridExtendedLib
     {
