@@ -7,29 +7,30 @@ namespace VisualHint.SmartPropertyGrid
 {
     /// <summary>Names the registered feel (in-place editor) of a property.</summary>
     [AttributeUsage(AttributeTargets.Property | AttributeTargets.Field, AllowMultiple = true)]
-    public class PropertyFeelAttribute : Attribute
+    public class PropertyFeelAttribute : PropertyAndChildrenAttribute
     {
-        public PropertyFeelAttribute(string feelName) { FeelName = feelName; }
-        public string FeelName { get; private set; }
+        public PropertyFeelAttribute(string feelName) { PropertyFeelName = feelName; }
+        public string PropertyFeelName { get; private set; }
     }
 
     /// <summary>Names the look (PropertyLook type) that draws a property's value.</summary>
     [AttributeUsage(AttributeTargets.Property | AttributeTargets.Field, AllowMultiple = true)]
-    public class PropertyLookAttribute : Attribute
+    public class PropertyLookAttribute : PropertyAndChildrenAttribute
     {
-        public PropertyLookAttribute(Type lookType, params object[] args) { LookType = lookType; Args = args; }
+        public PropertyLookAttribute(Type lookType, params object[] parameters) { LookType = lookType; Parameters = parameters; }
         public Type LookType { get; private set; }
-        public object[] Args { get; private set; }
+        public object[] Parameters { get; private set; }
     }
 
     /// <summary>The strings shown (and accepted) for a value, in the order of its possible values (enum, bool).</summary>
     [AttributeUsage(AttributeTargets.Property | AttributeTargets.Field, AllowMultiple = true)]
     public class PropertyValueDisplayedAsAttribute : Attribute
     {
-        public PropertyValueDisplayedAsAttribute(ICollection displayedStrings) { DisplayedStrings = new ArrayList(displayedStrings); }
-        public PropertyValueDisplayedAsAttribute(params string[] displayedStrings) : this((ICollection)displayedStrings) { }
-        public PropertyValueDisplayedAsAttribute(bool useToString) { DisplayedStrings = new ArrayList(); }
-        public ArrayList DisplayedStrings { get; private set; }
+        public PropertyValueDisplayedAsAttribute(ICollection displayedValues) { DisplayedValues = new ArrayList(displayedValues).ToArray(); }
+        public PropertyValueDisplayedAsAttribute(params string[] displayedValues) : this((ICollection)displayedValues) { }
+        /// <summary>True: each value is shown by its own ToString.</summary>
+        public PropertyValueDisplayedAsAttribute(bool useToString) { }
+        public object[] DisplayedValues { get; private set; }
     }
 
     /// <summary>The validator (a PropertyValidatorBase type and its constructor's arguments) of a value.</summary>
@@ -68,8 +69,8 @@ namespace VisualHint.SmartPropertyGrid
     [AttributeUsage(AttributeTargets.Property | AttributeTargets.Field | AttributeTargets.Class)]
     public class ShowChildPropertiesAttribute : Attribute
     {
-        public ShowChildPropertiesAttribute(bool show) { Show = show; }
-        public bool Show { get; private set; }
+        public ShowChildPropertiesAttribute(bool show) { ShowChildProperties = show; }
+        public bool ShowChildProperties { get; private set; }
     }
 
     /// <summary>A row that is this many times the normal row height.</summary>
@@ -78,6 +79,15 @@ namespace VisualHint.SmartPropertyGrid
     {
         public PropertyHeightMultiplierAttribute(int multiplier) { Multiplier = multiplier; }
         public int Multiplier { get; private set; }
+    }
+
+    /// <summary>The look of a command button cell; its values go where a caption's context id goes.</summary>
+    public static class Button
+    {
+        public static class AppearanceEnum
+        {
+            public const int CaptionOnly = 0;
+        }
     }
 
     /// <summary>Decides whether a value is accepted; Message tells why the last one was not.</summary>

@@ -8,7 +8,7 @@ namespace VisualHint.SmartPropertyGrid
 {
     public class PropertyEnumerator : ICloneable
     {
-        internal readonly List<Property> m_items;
+        internal List<Property> m_items;
         internal int m_index;
         internal readonly PropertyGrid m_grid;
 
@@ -30,6 +30,26 @@ namespace VisualHint.SmartPropertyGrid
 
         public PropertyEnumerator MoveNext() { if (m_index < m_items.Count) m_index++; return this; }
         public PropertyEnumerator MovePrev() { if (m_index >= 0) m_index--; return this; }
+        public PropertyEnumerator MoveFirst() { m_index = 0; return this; }
+        public PropertyEnumerator MoveToRightBound() { m_index = m_items.Count; return this; }
+
+        public bool HasParent { get { return Property != null && Property.ParentProperty != null; } }
+
+        /// <summary>Moves onto the parent row, among the parent's siblings.</summary>
+        public PropertyEnumerator MoveParent()
+        {
+            Property parent = Property == null ? null : Property.ParentProperty;
+            if (parent != null)
+            {
+                PropertyEnumerator e = parent.Siblings();
+                m_items = e.m_items;
+                m_index = e.m_index;
+            }
+            return this;
+        }
+
+        /// <summary>The same row in the categorized layout (the only layout here).</summary>
+        public PropertyEnumerator CategorizedPropertyEnumerator { get { return (PropertyEnumerator)Clone(); } }
 
         /// <summary>The parent row; its Property is null for a root row.</summary>
         public PropertyEnumerator Parent
@@ -75,10 +95,19 @@ namespace VisualHint.SmartPropertyGrid
             return new PropertyVisibleDeepEnumerator(m_grid, list, 0);
         }
 
-        public PropertyEnumerator GetSiblingEnumerator()
+        public PropertySiblingEnumerator GetSiblingEnumerator()
         {
-            Property p = Property;
-            return p == null ? this : p.Siblings();
+            return new PropertySiblingEnumerator(m_grid, m_items, m_index);
+        }
+
+        /// <summary>The visible rows among this row's siblings, from this row on.</summary>
+        public PropertySiblingEnumerator GetVisibleSiblingEnumerator()
+        {
+            List<Property> list = new List<Property>();
+            for (int i = Math.Max(0, m_index); i < m_items.Count; i++)
+                if (m_items[i].Visible)
+                    list.Add(m_items[i]);
+            return new PropertySiblingEnumerator(m_grid, list, 0);
         }
 
         public object Clone() { return MemberwiseClone(); }

@@ -112,9 +112,12 @@ namespace VisualHint.SmartPropertyGrid
         public bool OnParentKeyDown(KeyEventArgs e) { return false; }
         public void RepositionChildren() { }
         public bool GoToNextPropertyOnTab(bool forward) { return true; }
+        /// <summary>True: a double click on the row does not step to the next item.</summary>
+        public bool ForbidScrollValueOnDoubleClick { get; set; }
+
         public bool ScrollValueOnDoubleClick(bool forward, ScrollValueOnDoubleClickSource source)
         {
-            if (Items.Count == 0)
+            if (Items.Count == 0 || ForbidScrollValueOnDoubleClick)
                 return false;
             SelectedIndex = (SelectedIndex + (forward ? 1 : Items.Count - 1)) % Items.Count;
             return true;

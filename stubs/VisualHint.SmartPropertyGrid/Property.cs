@@ -85,7 +85,7 @@ namespace VisualHint.SmartPropertyGrid
             return new Rectangle(x, itemRect.Y + (itemRect.Height - size) / 2, size, size);
         }
 
-        internal PropertyEnumerator Siblings()
+        internal PropertySiblingEnumerator Siblings()
         {
             List<Property> list = ParentProperty == null ? ParentGrid.m_roots : ParentProperty.m_children;
             return new PropertySiblingEnumerator(ParentGrid, list, list.IndexOf(this));

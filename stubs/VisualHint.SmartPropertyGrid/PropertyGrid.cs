@@ -19,6 +19,9 @@ namespace VisualHint.SmartPropertyGrid
         [Flags] public enum EllipsisModes { None = 0, EllipsisOnLabels = 1, EllipsisOnValues = 2 }
         public enum DisplayModes { Categorized, Flat }
         /// <summary>What is under a point: the label (htName), the value (htCells), the +/- sign (CollapsedImage) ...</summary>
+        public enum NavigationKeyModes { ArrowKeys, TAB }
+        [Flags] public enum TabKeyNavigationModes { None = 0, AutoExpandBetweenFieldsModeTabs = 1 }
+        public enum DisableModes { Simple, Full }
         public enum HitTests { None, htName, htCells, htIcon, htButton, htToggleButton, CollapsedImage, Description, VSplitter }
 
         public delegate void PropertyChangedEventHandler(object sender, PropertyChangedEventArgs e);
@@ -61,6 +64,7 @@ namespace VisualHint.SmartPropertyGrid
             SelectedBackColor = SystemColors.Highlight;
             DisabledForeColor = SystemColors.GrayText;
             GlobalTextMargin = 3;
+            PropertyVerticalMargin = 2;
             LabelColumnWidth = 150;
             EllipsisMode = EllipsisModes.EllipsisOnValues;
             m_scroll.Parent = this;
@@ -88,7 +92,38 @@ namespace VisualHint.SmartPropertyGrid
         public DisplayModes DisplayMode { get; set; }
         public ValueNotValidBehaviorModes ValueNotValidBehaviorMode { get; set; }
         public ImageList ImageList { get; set; }
-        public int RowHeight { get { return Font.Height + 4; } }
+        public int RowHeight { get { return BasicPropertyHeight; } }
+        public int BasicPropertyHeight { get { return Font.Height + 2 * PropertyVerticalMargin; } }
+        public int PropertyVerticalMargin { get; set; }
+        /// <summary>Width of the indentation column left of the labels.</summary>
+        public int LeftColumnWidth { get { return IndentWidth; } }
+        public double LabelColumnWidthRatio { get; set; }
+        public NavigationKeyModes NavigationKeyMode { get; set; }
+        public TabKeyNavigationModes TabKeyNavigationMode { get; set; }
+        public BorderStyle BorderStyle { get; set; }
+
+        // Settings the slave grids copy from their master; this grid keeps one layout and draws through its
+        // draw manager, so they are kept only.
+        public int AutoCompletionTimerDuration { get; set; }
+        public bool ColumnsLock { get; set; }
+        public Color CommentsBackColor { get; set; }
+        public Color CommentsForeColor { get; set; }
+        public int CommentsHeight { get; set; }
+        public bool CommentsLock { get; set; }
+        public bool CommentsVisibility { get; set; }
+        public DisableModes DisableMode { get; set; }
+        public bool DisableModeGrayedOut { get; set; }
+        public int ExpandAllMaxLevels { get; set; }
+        public Color GridBackColor { get; set; }
+        public Color GridColor { get; set; }
+        public bool HideRemainingCategory { get; set; }
+        public Color HighlightedTextColor { get; set; }
+        public Color PropertyLabelBackColor { get; set; }
+        public Color PropertyValueBackColor { get; set; }
+        public Color ReadOnlyForeColor { get; set; }
+        public Color SelectedNotFocusedBackColor { get; set; }
+        public bool ShowAdditionalIndentation { get; set; }
+        public bool ShowDefaultValues { get; set; }
 
         public DrawManagers DrawingManager
         {

@@ -63,7 +63,7 @@ namespace VisualHint.SmartPropertyGrid
                 Validator = va.Validator;
             PropertyLookAttribute la = (PropertyLookAttribute)GetAttribute(typeof(PropertyLookAttribute));
             if (la != null)
-                Look = (PropertyLook)Activator.CreateInstance(la.LookType, la.Args ?? new object[0]);
+                Look = (PropertyLook)Activator.CreateInstance(la.LookType, la.Parameters ?? new object[0]);
         }
 
         public Property Property { get { return m_property; } }
@@ -105,7 +105,7 @@ namespace VisualHint.SmartPropertyGrid
                 if (m_feel != null)
                     return m_feel;
                 PropertyFeelAttribute fa = (PropertyFeelAttribute)GetAttribute(typeof(PropertyFeelAttribute));
-                PropertyFeel feel = fa != null ? Grid.GetRegisteredFeel(fa.FeelName) : null;
+                PropertyFeel feel = fa != null ? Grid.GetRegisteredFeel(fa.PropertyFeelName) : null;
                 return feel ?? Grid.DefaultFeelFor(this);
             }
             set { m_feel = value; }
@@ -168,7 +168,7 @@ namespace VisualHint.SmartPropertyGrid
         string[] DisplayedStrings()
         {
             PropertyValueDisplayedAsAttribute da = (PropertyValueDisplayedAsAttribute)GetAttribute(typeof(PropertyValueDisplayedAsAttribute));
-            return da == null || da.DisplayedStrings.Count == 0 ? null : da.DisplayedStrings.Cast<object>().Select(o => Convert.ToString(o)).ToArray();
+            return da == null || da.DisplayedValues == null || da.DisplayedValues.Length == 0 ? null : da.DisplayedValues.Select(o => Convert.ToString(o)).ToArray();
         }
 
         /// <summary>The values the user picks from (enum, bool or a converter's standard values); null for free text.</summary>
