@@ -65,6 +65,7 @@ namespace VisualHint.SmartPropertyGrid
             DisabledForeColor = SystemColors.GrayText;
             GlobalTextMargin = 3;
             PropertyVerticalMargin = 2;
+            HighlightedTextColor = Color.FromArgb(SystemColors.HighlightText.ToArgb());
             LabelColumnWidth = 150;
             EllipsisMode = EllipsisModes.EllipsisOnValues;
             m_scroll.Parent = this;
@@ -588,7 +589,7 @@ namespace VisualHint.SmartPropertyGrid
                 PropertyVisibleDeepEnumerator pe = new PropertyVisibleDeepEnumerator(this, rows, i);
                 Rectangle item = RowRect(p);
                 Rectangle label = new Rectangle(item.X, item.Y, p.IsCategory ? item.Width : LabelColumnWidth, item.Height);
-                Color textColor = !p.Enabled ? DisabledForeColor : p == m_selected ? SystemColors.HighlightText : p.ForeColor;
+                Color textColor = !p.Enabled ? DisabledForeColor : p == m_selected ? HighlightedTextColor : p.ForeColor;
                 if (p.IsCategory)
                 {
                     DrawManager.DrawCategoryLabelBackground(g, item, pe);

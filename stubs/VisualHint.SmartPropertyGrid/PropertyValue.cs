@@ -203,9 +203,10 @@ namespace VisualHint.SmartPropertyGrid
             }
         }
 
+        /// <summary>The value as text (what an in-place text box edits); a look may draw another string.</summary>
         public string DisplayString
         {
-            get { return m_look != null ? m_look.DisplayString : GetDisplayString(GetValue()); }
+            get { return GetDisplayString(GetValue()); }
         }
 
         /// <summary>The value that a shown string stands for; throws when the string is none.</summary>

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using VisualHint.SmartPropertyGrid;
+using PropertyGrid = VisualHint.SmartPropertyGrid.PropertyGrid;
 
 namespace RangeTrackbar
 {
