@@ -61,7 +61,7 @@ namespace HangDump
                     }
                     catch (Exception) 
                     {
-                        Debug.WriteLine("Can't get module name for: " + proc.ToString());
+                        Debug.WriteLine("Can't get module name for: " + proc.Id);
                     }
 
                     // Matches Lane_GUI.exe, System_Overview.exe, anything starting with DefectDB,

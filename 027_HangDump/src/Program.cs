@@ -12,6 +12,7 @@ namespace HangDump
         [STAThread]
         static void Main(string [] args)
         {
+            Log.Initialize(ProjectFileLocations.SystemLogDirectory + @"\CreateHangDump.log");
             // Exceptions that reach Misc.Exceptions.DefaultExceptionHandler go to this tool's log.
             Misc.Exceptions.DefaultExceptionHandler.LogException = Log.WriteException;
             try

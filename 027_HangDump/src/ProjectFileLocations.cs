@@ -14,8 +14,18 @@ namespace HangDump
         /// Drive with no trailing backslash. Builders insert the separator themselves, so a value
         /// ending in "\" would give a doubled separator.
         /// </summary>
-        public static string BaseDrive = @"C:";
-        public static string BaseDirectory = @"Selmerix";
+        public static string BaseDrive = DefaultOf("SELMERIX_BASEDRIVE", @"C:");
+        public static string BaseDirectory = DefaultOf("SELMERIX_BASEDIRECTORY", @"Selmerix");
+
+        /// <summary>
+        /// A machine other than the station's points the base at one of its own folders through
+        /// these environment variables (as GUIElementsLib.ProjectFileLocations does).
+        /// </summary>
+        private static string DefaultOf(string variable, string stationDefault)
+        {
+            string value = System.Environment.GetEnvironmentVariable(variable);
+            return string.IsNullOrEmpty(value) ? stationDefault : value;
+        }
 
         /// <summary>
         /// Restores the defaults after BaseDrive or BaseDirectory has been redirected. Paths
@@ -23,8 +33,8 @@ namespace HangDump
         /// </summary>
         public static void ResetBaseDriveAndDirectory()
         {
-            BaseDrive = @"C:";
-            BaseDirectory = @"Selmerix";
+            BaseDrive = DefaultOf("SELMERIX_BASEDRIVE", @"C:");
+            BaseDirectory = DefaultOf("SELMERIX_BASEDIRECTORY", @"Selmerix");
         }
         /// <summary>
         /// The trailing space matters: lane folders are "Lane 1", "Lane 2", and so on.
