@@ -163,6 +163,9 @@ namespace CrashNotificationDialog
 				try
 				{
 					sMainWindowTitle = procMainForm.MainWindowTitle ?? "";
+					// Mono gives no window titles: the lane then comes from the process name
+					// (Lane1_RT reads as "Lane 1_RT").
+					if( sMainWindowTitle.IndexOf("Lane ") < 0 ) sMainWindowTitle = procMainForm.ProcessName.Replace("Lane", "Lane ");
 				}
 				catch( Exception)
 				{
