@@ -391,7 +391,7 @@ namespace CrashNotificationDialog
 			lblCaptStatus.Text = GetText( "@Process Status");
 			lblCaptTime.Text = GetText( "@Crash Recorded");
 
-			lblInfo.Text = Environment.MachineName + "    "
+			lblInfo.Text = System.Environment.MachineName + "    "
 				+Program._Version + "    "
 				+TimeAndDate.writeNormal( Program._DtStarted);
 		}

@@ -106,7 +106,7 @@ namespace TouchScreenCleaning
 
             TopMost = true;
 			SetText();
-			this.Cursor = JalronexResources.CursorPool.GetCursor(JalronexResources.PoolCursor.Empty);
+			this.Cursor = IntellispecResources.CursorPool.GetCursor(IntellispecResources.PoolCursor.Empty);
 
 			m_dispatchGlobalEventsThread =
 				new Thread(new ThreadStart(this.DispatchGlobalEventsThread));

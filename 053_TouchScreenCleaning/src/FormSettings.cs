@@ -6,7 +6,7 @@ using Misc.Exceptions;
 using Misc.GUI;
 using Selmerix.Localization;
 using Misc.Text;
-using Misc.Jalronex;
+using Misc.Intellispec;
 
 namespace TouchScreenCleaning
 {

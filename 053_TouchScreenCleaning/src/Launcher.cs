@@ -70,9 +70,10 @@ namespace TouchScreenCleaning
 
             Log.writeInfo(Msg.S(Str.Cleaning_the_touch_screen_input_is_temporarily_disabled_.Dflt));
 
-            // The helper starts this same assembly again, so the child takes the argument branch
-            // of Main instead of showing the dialog.
-            string program = System.Reflection.Assembly.GetExecutingAssembly().Location;
+            // The helper starts TouchScreenCleaning.exe (beside the library that holds this code)
+            // again, so the child takes the argument branch of Main instead of showing the dialog.
+            string program = System.IO.Path.Combine(
+                System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "TouchScreenCleaning.exe");
             string languageCode = LanguageHelper.GetSelectedLanguage().Name;
 
             Process process = null;
