@@ -163,6 +163,9 @@ namespace CrashNotificationDialog
 				try
 				{
 					sMainWindowTitle = procMainForm.MainWindowTitle ?? "";
+					// Mono gives no window titles: the lane then comes from the process name
+					// (Lane1_RT reads as "Lane 1_RT").
+					if( sMainWindowTitle.IndexOf("Lane ") < 0 ) sMainWindowTitle = procMainForm.ProcessName.Replace("Lane", "Lane ");
 				}
 				catch( Exception)
 				{
@@ -388,7 +391,7 @@ namespace CrashNotificationDialog
 			lblCaptStatus.Text = GetText( "@Process Status");
 			lblCaptTime.Text = GetText( "@Crash Recorded");
 
-			lblInfo.Text = Environment.MachineName + "    "
+			lblInfo.Text = System.Environment.MachineName + "    "
 				+Program._Version + "    "
 				+TimeAndDate.writeNormal( Program._DtStarted);
 		}
