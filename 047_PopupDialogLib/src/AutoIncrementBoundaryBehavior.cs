@@ -8,6 +8,19 @@ namespace PopupDialogLib
     public enum AutoIncrementBoundaryBehavior
     {
         Stop,
-        WrapAround
+        WrapAround,
+        // Names the callers use.
+        Undefined = 100,
+        None = 101,
+        Wrap = WrapAround,
+        Limit = 102,
+        LimitAtBoundary = 103,
+        ClamptoBounds = 104,
+        ObeyMinAndMax = 105,
+        StopAtLimit = 106,
+        Clamp = 107,
+        MinAndMax = 108,
+        STOP = 109,
+
     }
 }

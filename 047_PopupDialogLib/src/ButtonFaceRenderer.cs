@@ -1,11 +1,12 @@
 using System.Drawing;
 using System.Windows.Forms;
 
+using Misc.Intellispec.ColorSchemes;
+
 namespace PopupDialogLib {
     using IntellispecResources;
     using Misc.GUI;
     using Misc.Intellispec;
-    using Misc.Intellispec.ColorSchemes;
     using PopupDialogLib.PCommonControls;
     using IntellispecResources.Themes;
 

@@ -4,13 +4,13 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Collections;
 using System.ComponentModel;
-using PopupDialogLib.Properties;
 using Misc.Computer;
 using Misc.GUI;
-using Misc.GUI.Screens;
 using Misc.Exceptions;
 using GUIElementsLib;
 using Misc.Enumerations;
+
+using PopupDialogLib.Properties;
 
 namespace PopupDialogLib
 {

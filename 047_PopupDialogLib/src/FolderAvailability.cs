@@ -10,6 +10,13 @@ namespace PopupDialogLib
         /// </summary>
         NoneSelected,
         DoesNotExist,
-        Exists
+        Exists,
+        // Names the callers use.
+        None = NoneSelected,
+        Missing = DoesNotExist,
+        Ok = Exists,
+        Available = Exists,
+        NotPresent = DoesNotExist,
+
     }
 }

@@ -6,7 +6,6 @@ using Misc;
 using Misc.Exceptions;
 using Misc.GUI;
 using Misc.Drawing;
-using GUIControls;
 using C = System.Drawing.Color;
 using Selmerix.Localization;
 
@@ -112,7 +111,7 @@ namespace PopupDialogLib
         }
 
         void Event_ucControlButtons_ButtonClicked(object sender,
-            PCommon.ucControlButtonStrip.ControlButtonClickedEventArgs e)
+            ControlButtonClickedEventArgs e)
         {
             try
             {

@@ -4,14 +4,12 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 
-using GSNet;
 
-using LidorSystems.IntegralUI.Lists.ListView;
-using LidorSystems.IntegralUI.Lists.TreeView;
+using static LidorSystems.IntegralUI.Lists.ListView;
+using static LidorSystems.IntegralUI.Lists.TreeView;
 using LidorSystems.IntegralUI.Style;
 
 using Misc.Collections;
-using Misc.GL_Stuff;
 
 using Selmerix.Localization;
 
@@ -391,7 +389,7 @@ namespace PopupDialogLib
 
         #endregion
 
-        private PopupDialogLib.KeyboardControl keyboardControl1;
-        private System.Windows.Forms.TextBox textBoxName;
+        protected PopupDialogLib.KeyboardControl keyboardControl1;
+        protected System.Windows.Forms.TextBox textBoxName;
         }
     }

@@ -1,9 +1,11 @@
+using SolvoTro.IxsaVex.Charting;
+using SolvoTro.IxsaVex.SeriesData;
+
 namespace PopupDialogLib {
     using System;
 
     using SolvoTro.GSNet;
     using SolvoTro.GSNet.Charting;
-    using SolvoTro.GSNet.SeriesData;
 
     using System.Drawing.Drawing2D;
     using GDIMatrix = System.Drawing.Drawing2D.Matrix;

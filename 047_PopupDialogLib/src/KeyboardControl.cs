@@ -5,8 +5,9 @@ using System.Drawing.Imaging;
 using System.Windows.Forms;
 using Misc.GUI;
 using Misc.EventHandling;
-using PopupDialogLib.Properties;
 using GUIElementsLib;
+
+using PopupDialogLib.Properties;
 
 namespace PopupDialogLib
 {
@@ -497,7 +498,7 @@ namespace PopupDialogLib
                             graphics.Dispose();
                         }
 
-                        if (PostText)
+                        if (PostText && IsKeyEnabled(_KeyValue))
                         {
                             // With a target, KeyPressed is raised only for Enter. Without one, the
                             // else branch raises it for every posted key; that branch is reached
@@ -550,6 +551,14 @@ namespace PopupDialogLib
                         throw;
                 }
             }
+        }
+
+        /// <summary>
+        /// Whether a press of the key types; every key does here.
+        /// </summary>
+        protected virtual bool IsKeyEnabled(int keyValue)
+        {
+            return true;
         }
 
         /// <summary>

@@ -1,9 +1,12 @@
 using System.Windows.Forms;
 using System.Drawing;
-using JalronexResources;
-using PopupDialogLib.Properties;
-using JalronexResources.Themes;
 using System.ComponentModel;
+
+using IntellispecResources;
+
+using PopupDialogLib.Properties;
+
+using IntellispecResources.Themes;
 
 namespace PopupDialogLib
 	{
@@ -17,6 +20,11 @@ namespace PopupDialogLib
 			Red = 0,
 			Green = 1,
 			Yellow = 2,
+			    // Names the callers use.
+			    Blinking,
+			    LowIsOnLED,
+			    Orange,
+
 			}
 
 		private LayoutVisibility m_layoutVisibility = LayoutVisibility.Normal;

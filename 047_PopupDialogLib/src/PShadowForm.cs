@@ -11,12 +11,11 @@ using Misc.GUI;
 using Misc.Diagnostics;
 using Misc.UtilityClasses;
 using Selmerix.Localization;
-using PopupDialogLib.Utility;
 
 namespace PopupDialogLib
 {
     [DefaultEvent(null)]
-    public class PShadowForm : Form, GUIElementsLib.IBackground
+    public class PShadowForm : Form, IBackground
     {
         #region Member Variables
 
@@ -383,7 +382,7 @@ namespace PopupDialogLib
         /// Other code gets the same bitmap handle the form owns; it stays valid only until the next
         /// size change or Dispose.
         /// </summary>
-        IntPtr GUIElementsLib.IBackground.GetBackgroundBitmap()
+        IntPtr IBackground.GetBackgroundBitmap()
         {
             EnsureCorrectSizeBackgroundCreated();
             return m_hBackgroundBitmap;
@@ -424,7 +423,7 @@ namespace PopupDialogLib
             }
         }
 
-        bool disposed;
+        protected bool disposed;
 
         protected override void Dispose(bool disposing)
         {

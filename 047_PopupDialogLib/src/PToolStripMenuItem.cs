@@ -3,10 +3,11 @@ using System.Drawing;
 using Selmerix.Localization;
 using Misc.Exceptions;
 using Logging;
-using JalronexResources;
 using System.Drawing.Drawing2D;
 using Misc.GUI;
 using GUIElementsLib;
+
+using IntellispecResources;
 
 namespace PopupDialogLib
 {

@@ -1,6 +1,8 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using System.Drawing.Text;
+using Misc.GUI;
 
 namespace PopupDialogLib
 {
@@ -13,8 +15,8 @@ namespace PopupDialogLib
 		public object _FontSpecs { get; set; }
 		public bool _OffsetFillBorders { get; set; }
 		public bool _OffsetOutLine { get; set; }
-		public PopupDialogLib.AreaColors.Touchscreen _ShadowColor { get; set; }
-		public object _ShadowOffset { get; set; }
+		public System.Drawing.Color _ShadowColor { get; set; }
+		public System.Drawing.Size _ShadowOffset { get; set; }
 		public System.Drawing.ContentAlignment _TextAlign { get; set; }
 		public PopupDialogLib.TransparencyMode _TransparentMode { get; set; }
 		public bool _UseWordWrap { get; set; }

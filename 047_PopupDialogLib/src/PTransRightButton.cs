@@ -1,6 +1,7 @@
 using System.Drawing;
-using PopupDialogLib.Properties;
 using Misc.GUI;
+
+using PopupDialogLib.Properties;
 
 namespace PopupDialogLib
 {

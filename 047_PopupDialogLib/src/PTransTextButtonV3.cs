@@ -1,6 +1,8 @@
 using System.Windows.Forms;
 using WelsaRia;
-using JalronexResources;
+
+using IntellispecResources;
+
 using PopupDialogLib.Properties;
 
 namespace PopupDialogLib

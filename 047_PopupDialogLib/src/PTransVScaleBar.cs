@@ -1,3 +1,5 @@
+using PopupDialogLib.Properties;
+
 namespace PopupDialogLib
 {
     using System;
@@ -8,11 +10,8 @@ namespace PopupDialogLib
 
     using Misc.Exceptions;
     using GUIElementsLib;
-    using Jalronex.Logging;
-    using PopupDialogLib.Properties;
     using Misc.GUI;
     using Misc.Text;
-    using EnvironmentLib;
 
     /// <summary>
     /// A vertical scrollbar whose value determines the visible range (scale)

@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+
 using PopupDialogLib.Properties;
 
 namespace PopupDialogLib

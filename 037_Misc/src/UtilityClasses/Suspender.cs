@@ -2,9 +2,9 @@ using System;
 using Misc;
 using System.Collections.Generic;
 using Misc.Exceptions;
-using Misc.Text.Formatters;
 using Misc.Arrays;
 using Misc.Copying;
+using Misc.Text.Formatters;
 
 namespace Misc.UtilityClasses
 {
