@@ -60,6 +60,11 @@ public class ResStr {
 
     public static event Action TemporaryIDsChanged;
 
+    /// <summary>
+    /// Raised after the display language has changed and its strings are loaded.
+    /// </summary>
+    public event Action LanguageSelectionChanged;
+
         public static void createTheInstance(Log log) {
             ResStr.theInstance = new ResStr(log);
             ResStr.theInstance.load();
@@ -362,6 +367,7 @@ public class ResStr {
                 }
             }
         }
+        if (!isAltLanguage && LanguageSelectionChanged != null) LanguageSelectionChanged();
         return ok;
     }
 } // class ResStr
