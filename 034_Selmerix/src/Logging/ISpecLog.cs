@@ -18,9 +18,22 @@ namespace Logging
         public const int LogID_SnapshotReportsDialog = 90;
         
 		/// <summary>
+		/// The station's folder, C:\Selmerix; on another machine the environment variables
+		/// SELMERIX_BASEDRIVE and SELMERIX_BASEDIRECTORY point it elsewhere, as they do for
+		/// GUIElementsLib.ProjectFileLocations.
+		/// </summary>
+		internal static readonly string BaseFolder = DefaultOf("SELMERIX_BASEDRIVE", "C:") + "\\" + DefaultOf("SELMERIX_BASEDIRECTORY", "Selmerix");
+
+		private static string DefaultOf(string variable, string stationDefault)
+		{
+			string value = System.Environment.GetEnvironmentVariable(variable);
+			return string.IsNullOrEmpty(value) ? stationDefault : value;
+		}
+
+		/// <summary>
 		/// Fixed path; LogReaderLauncher passes the same path to the log viewer.
 		/// </summary>
-		private static readonly string logPath = @"C:\Selmerix\Logs\ISpecV.log";
+		private static readonly string logPath = BaseFolder + @"\Logs\ISpecV.log";
 		public static string LogPath { get { return ISpecLog.logPath; } }
 		public static Log Main { get; private set; }
 		public static readonly string SystemName = "Intellispec V";

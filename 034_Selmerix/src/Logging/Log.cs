@@ -199,7 +199,7 @@ namespace Logging
 			String file = "(null)";
 			try
 			{
-				string father = @"C:\Selmerix\Logs\";
+				string father = ISpecLog.BaseFolder + @"\Logs\";
 				file = Path.Combine(father, "dumplog.log");
 
 				if (!Directory.Exists(father)) Directory.CreateDirectory(father);

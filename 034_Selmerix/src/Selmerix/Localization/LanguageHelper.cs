@@ -523,10 +523,11 @@ namespace Selmerix.Localization
 			defaultDict.Add("zh-CN", new SelectableLanguage(CultureInfo.GetCultureInfo("zh-CN")));
 
 			// Make sure the folder exists.
-			if (!Directory.Exists("C:\\Selmerix\\System\\Languages"))
-				Directory.CreateDirectory("C:\\Selmerix\\System\\Languages");
+			string sLanguagesDir = global::Logging.ISpecLog.BaseFolder + "\\System\\Languages";
+			if (!Directory.Exists(sLanguagesDir))
+				Directory.CreateDirectory(sLanguagesDir);
 
-			string sFilePath = "C:\\Selmerix\\System\\Languages\\SelectableLanguages.txt";
+			string sFilePath = sLanguagesDir + "\\SelectableLanguages.txt";
 			CultureInfo[] specificCultures = CultureInfo.GetCultures(CultureTypes.SpecificCultures);
 
 			// If the file exists and comprises only the default manifests, then get rid of the file.

@@ -5,7 +5,7 @@ namespace Selmerix.Localization
 	/// </summary>
 	public static class Settings
 	{
-	    private static readonly string default_temporaryIDsDir = @"C:\Selmerix\Logs\";
+	    private static readonly string default_temporaryIDsDir = global::Logging.ISpecLog.BaseFolder + @"\Logs\";
 	    private static string temporaryIDsDir = default_temporaryIDsDir;
 	    private static string temporaryIDsName = "temporaryIDs.txt";
 	    public static string TemporaryIDsDir { get { return temporaryIDsDir; } }
