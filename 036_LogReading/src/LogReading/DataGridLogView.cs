@@ -40,21 +40,21 @@ namespace LogReading
 			// Each Suspender wraps the method it defers, so a call that was blocked during
 			// BeginUpdate can be run on Resume.
 			m_suspender_UpdateRowVisibility = new Suspender(
-                delegate
+                delegate()
                 {
 					UpdateRowVisibility();
                 }
 			);
 
 			m_suspender_UpdateColumnVisibility = new Suspender(
-                delegate
+                delegate()
                 {
 					UpdateColumnVisibility();
                 }
 			);
 
 			m_suspender_Populate = new Suspender(
-                delegate
+                delegate()
                 {
                     Populate();
                 }
