@@ -14,9 +14,7 @@ using Selmerix.Localization;
 
 using SolvoTro.GSNet;
 using SolvoTro.GSNet.Charting;
-using SolvoTro.GSNet.Series;
-using SolvoTro.GSNet.SeriesData;
-using SolvoTro.GSNet.Text;
+using SolvoTro.IxsaVex.SeriesData;
 using WelsaRia;
 using InspectionManagerLib;
 using Misc.Drawing;

@@ -6,11 +6,8 @@ namespace OverviewControlsLib
     using System.Windows.Forms;
 
     using SolvoTro.GSNet.Charting;
-    using SolvoTro.GSNet.CoordinateSystem;
-    using SolvoTro.GSNet.Data;
-    using SolvoTro.GSNet.Data.Axis;
-    using SolvoTro.GSNet.Images;
-    using SolvoTro.GSNet.SeriesData;
+    using SolvoTro.IxsaVex.SeriesData;
+    using SolvoTro.IxsaVex.Charting;
 	using Misc.Exceptions;
 	using PopupDialogLib;
 	using Selmerix.Localization;

@@ -190,7 +190,7 @@ namespace OverviewControlsLib
 
     }
 
-    class MarkerColorLimis : SolvoTro.GSNet.Charting.IMarkerCondition
+    class MarkerColorLimis : SolvoTro.IxsaVex.Charting.IMarkerCondition
 	{
 		#region properties color limit and threshhold
 		private Color m_goodColor;
@@ -308,12 +308,12 @@ namespace OverviewControlsLib
 		/// only when WarningsOption._Enabled. Example: with upper 10 and upper warning 8, 9 is a
 		/// warning and 11 an error.
 		/// </summary>
-		public bool CheckCondition( SolvoTro.GSNet.SeriesData.Series DataSeries, int DataPoint, SolvoTro.GSNet.Charting.MarkerType markerType )
+		public bool CheckCondition( SolvoTro.IxsaVex.SeriesData.Series DataSeries, int DataPoint, SolvoTro.IxsaVex.Charting.MarkerType markerType )
 		{
 			bool result = true;
 			bool err = false;
 			bool warning = false;
-			double testValue = DataSeries.GetValue( SolvoTro.GSNet.SeriesData.SeriesComponent.Y, DataPoint );
+			double testValue = DataSeries.GetValue( SolvoTro.IxsaVex.SeriesData.SeriesComponent.Y, DataPoint );
 
 			if( _UpperLimit > 0 )
 			{
@@ -404,7 +404,7 @@ namespace OverviewControlsLib
 		}
 	}
 
-	class BarLabelGenerator : SolvoTro.GSNet.Charting.IAxisLabelGenerator
+	class BarLabelGenerator : SolvoTro.IxsaVex.Charting.IAxisLabelGenerator
 	{
 		private const int MaxBars = 512;
 
@@ -554,7 +554,7 @@ namespace OverviewControlsLib
 		}
 	}
 
-	class XAxisLabelGenerator : SolvoTro.GSNet.Charting.IAxisLabelGenerator
+	class XAxisLabelGenerator : SolvoTro.IxsaVex.Charting.IAxisLabelGenerator
 	{
 		private string _Format;
 		private int _NumberOfPoints;
@@ -725,7 +725,7 @@ namespace OverviewControlsLib
 		}
 	}
 
-	class TrendXAxisLabelGenerator : SolvoTro.GSNet.Charting.IAxisLabelGenerator
+	class TrendXAxisLabelGenerator : SolvoTro.IxsaVex.Charting.IAxisLabelGenerator
 	{
 		private DateTime _LastDataResetTime = DateTime.Now;
 
@@ -921,7 +921,7 @@ namespace OverviewControlsLib
 		}
 	}
 
-	class YAxisLabelGenerator : SolvoTro.GSNet.Charting.IAxisLabelGenerator
+	class YAxisLabelGenerator : SolvoTro.IxsaVex.Charting.IAxisLabelGenerator
 	{
 		private double _AxisMaximum;
 		private string _AxisLabel;

@@ -115,7 +115,7 @@ namespace OverviewControlsLib
 		private readonly bool[] _SeriesEmptyEnable = new bool[MaxSeriesPlus];
 		private readonly bool[] _SeriesIsAxisPrime = new bool[MaxSeriesPlus];
 		
-		private SolvoTro.GSNet.SeriesData.Series[] _DataSeries = new SolvoTro.GSNet.SeriesData.Series[MaxSeriesPlus];
+		private SolvoTro.IxsaVex.SeriesData.Series[] _DataSeries = new SolvoTro.IxsaVex.SeriesData.Series[MaxSeriesPlus];
 		
 		private int _PointCount;
 		
@@ -139,12 +139,12 @@ namespace OverviewControlsLib
 		private float _CP;
 		private float _CPK;
 		
-		private readonly SolvoTro.GSNet.Charting.GalriRexChart _GSChart;
+		private readonly SolvoTro.IxsaVex.Charting.GalriRexChart _GSChart;
 		
 		private System.Windows.Forms.ContextMenuStrip m_contextMenuStrip;
 		
-		private SolvoTro.GSNet.Charting.BorderLabel _XAxisLabel;
-		private SolvoTro.GSNet.Charting.BorderLabel _YAxisLabel;
+		private SolvoTro.IxsaVex.Charting.BorderLabel _XAxisLabel;
+		private SolvoTro.IxsaVex.Charting.BorderLabel _YAxisLabel;
 		
 		private BarLabelGenerator _BarLabelGenerator;
 		
@@ -553,7 +553,7 @@ namespace OverviewControlsLib
 				_TrendAxisIncrement[i] = 1000.0f;
 				_SeriesDataValues[i]  = new double[PointSize];
 				_SeriesAxisValues[i]  = new double[PointSize];
-				_DataSeries[i] = new SolvoTro.GSNet.SeriesData.Series();
+				_DataSeries[i] = new SolvoTro.IxsaVex.SeriesData.Series();
 			}
 			
 			for (int Series = 0; Series < MaxSeriesPlus; Series++)
@@ -624,7 +624,7 @@ namespace OverviewControlsLib
 			_UseBestFitOnYaxis = false;
 			
 			//Create a WinChart
-			_GSChart = new SolvoTro.GSNet.Charting.GalriRexChart();
+			_GSChart = new SolvoTro.IxsaVex.Charting.GalriRexChart();
 			
 			// Do not use default menu items
 			_GSChart.Chart.RunTimeProperties.ContextMenuItems = SolvoTro.GSNet.Charting.ContextMenuItem.emNone;
@@ -675,7 +675,7 @@ namespace OverviewControlsLib
 			_GSChart.Chart.Grid.Background.Transparency = Misc.GUI.ThemesHelper.Is6i ? 0 : 100;
 			_GSChart.Chart.Grid.Background.TransparentColor = System.Drawing.Color.Salmon;
 			
-			_XAxisLabel = new SolvoTro.GSNet.Charting.BorderLabel("_XAxisLabel");
+			_XAxisLabel = new SolvoTro.IxsaVex.Charting.BorderLabel("_XAxisLabel");
 			_XAxisLabel.Text = String.Empty;
 			_XAxisLabel.TextFormat.Font = GUIElementsLib.ProjectFonts.SelmerixDefaultFont10;
 			_XAxisLabel.TextFormat.DrawShadow = false;
@@ -684,7 +684,7 @@ namespace OverviewControlsLib
 			_XAxisLabel.OffsetTopBottom = 0;
 			_GSChart.Chart.Grid.BorderLabelList.Add(_XAxisLabel);
 			
-			_YAxisLabel = new SolvoTro.GSNet.Charting.BorderLabel("_YAxisLabel");
+			_YAxisLabel = new SolvoTro.IxsaVex.Charting.BorderLabel("_YAxisLabel");
 			_YAxisLabel.Text = @"@@TEST@@";
 			_YAxisLabel.TextFormat.Font = GUIElementsLib.ProjectFonts.SelmerixDefaultFont10;
 			_YAxisLabel.TextFormat.DrawShadow = false;
