@@ -6,8 +6,19 @@ using Misc.GUI;
 
 namespace PopupDialogLib
 {
-	public class ChromaPulseVSlider : UserControl
+	public class ChromaPulseVSlider : UserControl, ICanApplyAsControlTemplate
 	{
+		/// <summary>Gives the target this slider's size, font and colours.</summary>
+		public void ApplyAsControlTemplate(Control target)
+		{
+			target.Size = Size;
+			target.Font = Font;
+			target.ForeColor = ForeColor;
+			target.BackColor = BackColor;
+			target.Anchor = Anchor;
+			target.Margin = Margin;
+		}
+
 		public event EventHandler IsGroupedChanged;
 		public event EventHandler IsTrackingChanged;
 		public event EventHandler ValueChanged;

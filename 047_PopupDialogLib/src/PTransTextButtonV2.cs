@@ -32,7 +32,20 @@ namespace PopupDialogLib
 			Cursor = Cursors.Hand;
 		}
 
-		/// <summary>1 for this version; a later version tells its own.</summary>
+		/// <summary>Gives the buttons of a column one width, that of the widest.</summary>
+		public static void LayoutVerticalGroup(params PTransTextButtonV2[] buttons)
+		{
+			int width = 0;
+			foreach (PTransTextButtonV2 b in buttons)
+				width = Math.Max(width, b.GetPreferredSize(Size.Empty).Width);
+			foreach (PTransTextButtonV2 b in buttons)
+			{
+				b.AutoSize = false;
+				b.Width = width;
+			}
+		}
+
+		/// <summary>2 for this version; a later version tells its own.</summary>
 		protected virtual int _Version
 		{
 			get { return 2; }
