@@ -103,7 +103,12 @@ namespace LidorSystems.IntegralUI.Lists.Style
 
 	public class ListItemColorStyle : ColorStyle { }
 	public class ListColumnColorStyle : ColorStyle { }
-	public class TreeViewColorStyle : ColorStyle { }
+	public class TreeViewColorStyle : ColorStyle
+	{
+		public Color FrameBorderColor { get; set; } = Color.Empty;
+		public Color FocusFrameColor { get; set; } = Color.Empty;
+		public Color FixedBorderColor { get; set; } = Color.Empty;
+	}
 	public class ListItemFormatStyle : ControlFormatStyle { }
 	public class ListColumnFormatStyle : ControlFormatStyle { }
 }
