@@ -92,7 +92,7 @@ namespace Misc.Math
 
         public static decimal[] ToDecimal<T>(T[] values)
         {
-            return Array.ConvertAll(values, (v) => ToDecimal((object)v));
+            return System.Array.ConvertAll(values, (v) => ToDecimal((object)v));
         }
 
         /// <summary>
@@ -112,6 +112,11 @@ namespace Misc.Math
                 if (d > max) d = max;
             }
             return Convert.ChangeType(d, t);
+        }
+
+        public static T convertTo<T>(object value)
+        {
+            return (T)convertTo(typeof(T), value);
         }
 
         /// <summary>Self test: ranges and conversions.</summary>

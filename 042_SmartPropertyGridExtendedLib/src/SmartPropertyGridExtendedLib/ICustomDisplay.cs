@@ -1,4 +1,4 @@
-using JalronexResources;
+using IntellispecResources;
 
 namespace SmartPropertyGridExtendedLib
     {
