@@ -499,7 +499,7 @@ namespace PopupDialogLib
 		#region Additional ISupportInitialize Implementation
 		#region ICanCreateSuspended Implementation
 
-		[DefaultValue(SuspendedCreationMode.ResumeOnActivation)]
+		[DefaultValue(SuspendedCreationMode.AutoResume)]
 		[Description("When set to true, the label will be created with a pending EndUpdate(), which then needs to be called by the owner after the control handle was created.")]
 		public SuspendedCreationMode _CreateSuspended { get; set; }
 

@@ -61,7 +61,7 @@ namespace PopupDialogLib
         #region Design Properties
 
         /// <inheritdoc cref="CheckBoxV2._CheckBoxMode" />
-        [DefaultValue(CheckBoxMode.ImageV3Mode)]
+        [DefaultValue(CheckBoxMode.RadioButton)]
         [Browsable(false)]
         public override CheckBoxMode _CheckBoxMode
         {

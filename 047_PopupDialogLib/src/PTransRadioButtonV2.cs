@@ -31,7 +31,7 @@ namespace PopupDialogLib
             _ImageUncheckedDisabled = PoolIcon.PoolRadioUncheckedHover;
 
             // The mode is hidden from the property grid, so this sets it for every instance.
-            _CheckBoxMode = CheckBoxMode.ImageV3Mode;
+            _CheckBoxMode = CheckBoxMode.RadioButton;
         }
 
         #endregion
