@@ -119,7 +119,7 @@ namespace PopupDialogLib
                     throw new PropagatedException(ae, "The key already exists: {0}", key);
                 }
             }
-            Settings.WriteValuesForUser(settingsFullPath, userName, dictToWrite);
+            Misc.File.Settings.WriteValuesForUser(settingsFullPath, userName, dictToWrite);
         }
 
         public void ReadValuesOrDefault(string settingsFullPath, string userName)
@@ -137,7 +137,7 @@ namespace PopupDialogLib
                 dictToRead.Add(key + ".ForeColor", entry.ForeColor ?? Color.Empty);
                 dictToRead.Add(key + ".FontStyle", entry.FontStyle);
             }
-            Settings.ReadValuesOrDefaultForUser(settingsFullPath, userName, dictToRead);
+            Misc.File.Settings.ReadValuesOrDefaultForUser(settingsFullPath, userName, dictToRead);
 
             foreach (LegendEntry entry in _Entries)
             {

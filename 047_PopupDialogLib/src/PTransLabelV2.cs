@@ -1106,12 +1106,12 @@ namespace PopupDialogLib
 		}
 		
 		/// <summary>
-		/// In ResumeOnActivation mode, or in the designer, this ends the BeginUpdate left open by
+		/// In AutoResume mode, or in the designer, this ends the BeginUpdate left open by
 		/// the constructor. In the other mode the owner has to call EndUpdate itself.
 		/// </summary>
 		public void CheckResumeSuspendedCreation()
 		{
-			if (this._CreateSuspended == SuspendedCreationMode.ResumeOnActivation || m_isDesignTime)
+			if (this._CreateSuspended == SuspendedCreationMode.AutoResume || m_isDesignTime)
 			{
 				if (this._CreateSuspended_EndUpdatePending)
 				{
