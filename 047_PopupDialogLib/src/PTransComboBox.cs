@@ -31,6 +31,12 @@ namespace PopupDialogLib
 
 		public BackgroundMode _BackgroundMode { get; set; }
 
+		public AutoSizeMode AutoSizeMode
+		{
+			get { return GetAutoSizeMode(); }
+			set { SetAutoSizeMode(value); }
+		}
+
 		[DefaultValue(ShowMode.DesignerAndRuntime)]
 		public ShowMode _ShowText
 		{

@@ -57,6 +57,22 @@ namespace PopupDialogLib
 			get { return m_lastValidationResult; }
 		}
 
+		/// <summary>Whether the text is a number (in or out of the limits).</summary>
+		public bool _IsNumeric
+		{
+			get
+			{
+				decimal value;
+				return decimal.TryParse(m_textBox.Text.Trim(), NumberStyles.Number, CultureInfo.CurrentCulture, out value);
+			}
+		}
+
+		/// <summary>The number as an int while it is valid, otherwise defaultValue.</summary>
+		public int GetValidInputAsInt(int defaultValue)
+		{
+			return m_lastValidationResult.IsOK() ? (int)m_inputValue : defaultValue;
+		}
+
 		public decimal _Min
 		{
 			get { return m_min; }
