@@ -1,18 +1,33 @@
-using System;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Drawing.Text;
-using Misc.GUI;
 
 namespace PopupDialogLib
 {
+	/// <summary>A text box whose back colour is the normal window colour or its parent's.</summary>
 	public class PTextBox : TextBox
 	{
-		public PTextBox.BackColors BackGroundColor { get; set; }
 		public enum BackColors
 		{
 			Normal,
 			Transparent
+		}
+
+		private BackColors m_backGroundColor = BackColors.Normal;
+
+		public BackColors BackGroundColor
+		{
+			get { return m_backGroundColor; }
+			set
+			{
+				m_backGroundColor = value;
+				BackColor = value == BackColors.Transparent && Parent != null ? Parent.BackColor : SystemColors.Window;
+			}
+		}
+
+		protected override void OnParentChanged(System.EventArgs e)
+		{
+			base.OnParentChanged(e);
+			BackGroundColor = m_backGroundColor;
 		}
 	}
 }
