@@ -20,7 +20,9 @@ namespace PopupDialogLib
 			set
 			{
 				m_backGroundColor = value;
-				BackColor = value == BackColors.Transparent && Parent != null ? Parent.BackColor : SystemColors.Window;
+				// A text box takes no see-through colour, so a see-through parent leaves the window colour.
+				Color parentColor = Parent != null ? Parent.BackColor : SystemColors.Window;
+				BackColor = value == BackColors.Transparent && parentColor.A == 255 ? parentColor : SystemColors.Window;
 			}
 		}
 
