@@ -16,7 +16,6 @@ using SolvoTro.GSNet;
 using SolvoTro.GSNet.Charting;
 using SolvoTro.IxsaVex.SeriesData;
 using WelsaRia;
-using InspectionManagerLib;
 using Misc.Drawing;
 
 namespace OverviewControlsLib

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using SolvoTro.IxsaVex.Charting;
 
 namespace OverviewControlsLib
 {

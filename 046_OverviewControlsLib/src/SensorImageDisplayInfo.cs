@@ -1,6 +1,6 @@
 using Misc.Math;
 using Misc.Intellispec;
-using Misc.Jalronex;
+using Misc.Intellispec;
 using System.Drawing;
 
 namespace OverviewControlsLib

@@ -5,13 +5,10 @@ using System.Runtime;
 using System.Timers;
 using Microsoft.Win32;
 using IntellispecResources;
-using LidorSystems.IntegralUI.Containers;
 using LidorSystems.IntegralUI;
-using LidorSystems.IntegralUI.Interfaces;
 using LidorSystems.IntegralUI.Lists;
 using PopupDialogLib;
 using Misc.GUI;
-using InspectionManagerLib;
 
 namespace OverviewControlsLib
 {
