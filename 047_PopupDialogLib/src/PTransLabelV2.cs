@@ -499,7 +499,7 @@ namespace PopupDialogLib
 		#region Additional ISupportInitialize Implementation
 		#region ICanCreateSuspended Implementation
 
-		[DefaultValue(SuspendedCreationMode.ResumeOnActivation)]
+		[DefaultValue(SuspendedCreationMode.AutoResume)]
 		[Description("When set to true, the label will be created with a pending EndUpdate(), which then needs to be called by the owner after the control handle was created.")]
 		public SuspendedCreationMode _CreateSuspended { get; set; }
 
@@ -1106,12 +1106,12 @@ namespace PopupDialogLib
 		}
 		
 		/// <summary>
-		/// In ResumeOnActivation mode, or in the designer, this ends the BeginUpdate left open by
+		/// In AutoResume mode, or in the designer, this ends the BeginUpdate left open by
 		/// the constructor. In the other mode the owner has to call EndUpdate itself.
 		/// </summary>
 		public void CheckResumeSuspendedCreation()
 		{
-			if (this._CreateSuspended == SuspendedCreationMode.ResumeOnActivation || m_isDesignTime)
+			if (this._CreateSuspended == SuspendedCreationMode.AutoResume || m_isDesignTime)
 			{
 				if (this._CreateSuspended_EndUpdatePending)
 				{
