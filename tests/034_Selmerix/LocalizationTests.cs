@@ -107,5 +107,26 @@ namespace Intellispec.Tests
                 Assert.Equal(new[] { "Warning: Alarm level 12.5 %", "InternalError: Camera 2 lost 17 frames" }, read);
             });
         }
+
+        // Two loggers of one log file, written at once from two threads: a writer waits while the
+        // other holds the file, so no line is lost.
+        [Fact]
+        public void TwoLoggersWritingOneLogFileAtOnceLoseNoLine()
+        {
+            WithTexts(() =>
+            {
+                string folder = Run.TempFolder();
+                var a = new Log("A", new Log.LogFileName(Path.Combine(folder, "ISpecV.log"), 1));
+                var b = new Log("B", new Log.LogFileName(Path.Combine(folder, "ISpecV.log"), 1));
+                var ta = new System.Threading.Thread(() => { for (int i = 0; i < 200; i++) Log.writeIntErr(a, Msg.L("@a {0}", i)); });
+                var tb = new System.Threading.Thread(() => { for (int i = 0; i < 200; i++) Log.writeIntErr(b, Msg.L("@b {0}", i)); });
+                ta.Start(); tb.Start(); ta.Join(); tb.Join();
+                a.Dispose(); b.Dispose();
+
+                var lines = Directory.GetFiles(folder).SelectMany(File.ReadAllLines).ToList();
+                Assert.Equal(200, lines.Count(l => l.Contains("[A,e]")));
+                Assert.Equal(200, lines.Count(l => l.Contains("[B,e]")));
+            });
+        }
     }
 }

@@ -55,10 +55,10 @@ namespace WelsaRia
 
                 catch (IOException e)
                 {
-                    // Only an IOException whose message begins with this text is retried. Every
-                    // other IOException ends the loop with Error, carrying the exception and no
-                    // log messages.
-                    if (!e.Message.StartsWith("The process cannot access"))
+                    // Only an IOException from a sharing violation is retried. Every other
+                    // IOException ends the loop with Error, carrying the exception and no log
+                    // messages.
+                    if (!IsSharingViolation(e))
                     {
                         return new WaitModifyResult(WaitState.Error, ModifyMode.Delete, null, e);
                     }
@@ -152,7 +152,7 @@ namespace WelsaRia
 
                 catch (IOException e)
                 {
-                    if (!e.Message.StartsWith("The process cannot access"))
+                    if (!IsSharingViolation(e))
                     {
                         return new WaitModifyResult(WaitState.Error, ModifyMode.Rename, null, e);
                     }
@@ -212,6 +212,15 @@ namespace WelsaRia
         /// <param name="bufferSize">Specifies the file stream's buffer size.</param>
         /// <param name="opts">Specifies the value to be used for the file options parameter.</param>
         /// <returns>An object that reports one of four possible results from this function, and the file stream if the result is 'Success'.</returns>
+        /// <summary>
+        /// The file is held by another stream: Windows' message, or Mono's ("Sharing violation on
+        /// path ...").
+        /// </summary>
+        private static bool IsSharingViolation(Exception e)
+        {
+            return e.Message.StartsWith("The process cannot access") || e.Message.StartsWith("Sharing violation");
+        }
+
         public static WaitOpenFileResult waitOpenStream(
             string fname, WaitOpenArgs args, FileMode mode, FileAccess access, FileShare share, int bufferSize,
             FileOptions opts)
@@ -268,7 +277,7 @@ namespace WelsaRia
 
                     return new WaitOpenFileResult(null, WaitState.Error, msgs, exception);
                 }
-                else if (!exception.Message.StartsWith("The process cannot access"))
+                else if (!IsSharingViolation(exception))
                 {
                     // If the exception we threw was not due to a permission error, report it back and abort.
 
