@@ -100,9 +100,9 @@ namespace VisualHint.SmartPropertyGrid
     /// <summary>Accepts a value between Min and Max (both included).</summary>
     public class PropertyValidatorMinMax : PropertyValidatorBase
     {
-        public PropertyValidatorMinMax(object min, object max) { Min = min; Max = max; }
-        public object Min { get; set; }
-        public object Max { get; set; }
+        public PropertyValidatorMinMax(IComparable min, IComparable max) { Min = min; Max = max; }
+        public IComparable Min { get; set; }
+        public IComparable Max { get; set; }
 
         public override bool Check(object value, bool modify)
         {

@@ -71,6 +71,9 @@ namespace VisualHint.SmartPropertyGrid
             }
         }
 
+        /// <summary>Number of rows in the sequence it walks.</summary>
+        public int Count { get { return m_items.Count; } }
+
         public bool HasChildren { get { return Property != null && Property.m_children.Count > 0; } }
 
         public int Depth { get { int d = 0; for (Property p = Property; p != null && p.ParentProperty != null; p = p.ParentProperty) d++; return d; } }

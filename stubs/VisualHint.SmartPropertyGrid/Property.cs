@@ -19,7 +19,6 @@ namespace VisualHint.SmartPropertyGrid
         {
             ParentGrid = grid; ParentProperty = parent; Id = id; DisplayName = displayName; IsCategory = isCategory;
             Name = displayName; Visible = true; Enabled = true; Expanded = true; ImageIndex = -1; HeightMultiplier = 1;
-            CanBeDisabledManually = true;
         }
 
         public PropertyGrid ParentGrid { get; private set; }
@@ -35,7 +34,10 @@ namespace VisualHint.SmartPropertyGrid
         public bool Expanded { get; internal set; }
         public int ImageIndex { get; set; }
         public int HeightMultiplier { get; set; }
-        public bool CanBeDisabledManually { get; set; }
+        /// <summary>True: the user may enable and disable the row (see PropertyGrid.SetManuallyDisabled).</summary>
+        public bool CanBeDisabledManually { get; internal set; }
+        /// <summary>Place among the displayed rows, as a caller last numbered them.</summary>
+        public int DisplayedAtPosition { get; set; }
 
         public Font Font { get { return m_font ?? ParentGrid.Font; } set { m_font = value; ParentGrid.Invalidate(); } }
         public Color ForeColor { get { return m_foreColor.IsEmpty ? ParentGrid.ForeColor : m_foreColor; } set { m_foreColor = value; ParentGrid.Invalidate(); } }
@@ -49,7 +51,7 @@ namespace VisualHint.SmartPropertyGrid
             return key == null ? Value : m_values.TryGetValue(key, out v) ? v : null;
         }
 
-        public ICollection<object> GetValueKeys() { return m_values.Keys; }
+        public object[] GetValueKeys() { return new List<object>(m_values.Keys).ToArray(); }
 
         /// <summary>Adds a further value, read from the property propertyName of owner.</summary>
         public PropertyValue AddValue(object key, object owner, string propertyName, Attribute[] attributes)

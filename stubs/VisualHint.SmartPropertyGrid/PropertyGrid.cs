@@ -102,6 +102,8 @@ namespace VisualHint.SmartPropertyGrid
         public NavigationKeyModes NavigationKeyMode { get; set; }
         public TabKeyNavigationModes TabKeyNavigationMode { get; set; }
         public BorderStyle BorderStyle { get; set; }
+        /// <summary>The grid's tool bar; this grid shows none.</summary>
+        public ToolStrip Toolbar { get { return null; } }
 
         // Settings the slave grids copy from their master; this grid keeps one layout and draws through its
         // draw manager, so they are kept only.
@@ -310,6 +312,13 @@ namespace VisualHint.SmartPropertyGrid
         }
 
         public bool IsPropertyEnabled(PropertyEnumerator propEnum) { return propEnum.Property.Enabled; }
+
+        /// <summary>Puts a row's enabled state under the user's control (or takes it back).</summary>
+        public void SetManuallyDisabled(PropertyEnumerator propEnum, bool canBeDisabledManually)
+        {
+            propEnum.Property.CanBeDisabledManually = canBeDisabledManually;
+            Invalidate();
+        }
 
         public void RegisterFeel(string name, PropertyFeel feel)
         {

@@ -76,16 +76,37 @@ namespace VisualHint.SmartPropertyGrid
         public Exception LastExceptionByClient { get; private set; }
         public bool HasMultipleValues { get { return false; } }
         public int EditboxLeftMargin { get; set; }
-        public Font Font { get { return m_property.Font; } }
-        public Color ForeColor { get { return m_property.ForeColor; } }
-        public System.Windows.Forms.ImageList ImageList { get { return Grid.ImageList; } }
 
+        Font m_font;
+        public Font Font { get { return m_font ?? m_property.Font; } set { m_font = value; Grid.Invalidate(); } }
+        Color m_foreColor = Color.Empty;
+        public Color ForeColor { get { return m_foreColor.IsEmpty ? m_property.ForeColor : m_foreColor; } set { m_foreColor = value; Grid.Invalidate(); } }
+        System.Windows.Forms.ImageList m_imageList;
+        public System.Windows.Forms.ImageList ImageList { get { return m_imageList ?? Grid.ImageList; } set { m_imageList = value; } }
+
+        bool? m_readOnly;
+        /// <summary>Read-only by its descriptor or ReadOnlyAttribute, unless set here.</summary>
         public bool ReadOnly
         {
             get
             {
+                if (m_readOnly.HasValue)
+                    return m_readOnly.Value;
                 ReadOnlyAttribute ro = (ReadOnlyAttribute)m_attributes[typeof(ReadOnlyAttribute)];
                 return (m_descriptor != null && m_descriptor.IsReadOnly) || (ro != null && ro.IsReadOnly);
+            }
+            set { m_readOnly = value; Grid.Invalidate(); }
+        }
+
+        /// <summary>The value's attributes by their type.</summary>
+        public Hashtable CustomAttributes
+        {
+            get
+            {
+                Hashtable table = new Hashtable();
+                foreach (Attribute a in m_attributes)
+                    table[a.GetType()] = a;
+                return table;
             }
         }
 

@@ -312,7 +312,7 @@ namespace LimitsLib.Constraints2
         {
             IValueRestorable iv = this._ImageInterval;
             // A negative span is clamped to an empty substring instead of throwing.
-            return iv.TryParseValue(s.Substring(ndxStart, Math.Max(0, ndxEnd - ndxStart)));
+            return iv.TryParseValue(s.Substring(ndxStart, System.Math.Max(0, ndxEnd - ndxStart)));
         }
 
         protected override Misc.StateManagement.SavedState SaveState(Misc.StateManagement.SavedState.Mode mode, int baseCallLevel)

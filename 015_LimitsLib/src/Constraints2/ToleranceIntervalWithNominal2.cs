@@ -4,6 +4,7 @@ using System.Text;
 
 using Selmerix.Localization;
 
+using ATO = Misc.Enumerations.EnumHelper;
 
 namespace LimitsLib.Constraints2
 {

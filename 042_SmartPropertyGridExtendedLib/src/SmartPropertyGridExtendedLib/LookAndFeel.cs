@@ -389,7 +389,7 @@ namespace SmartPropertyGridExtendedLib
                             }
                             else
                             {
-                                var itemNames = DisplayInfo.getEnumItemDescription((string)contextKey, ssItem);
+                                var itemNames = DisplayInfo.getEnumItemDescription((string)contextKey, ssItem, "");
 
                                 Msg name = itemNames.DisplayName;
 

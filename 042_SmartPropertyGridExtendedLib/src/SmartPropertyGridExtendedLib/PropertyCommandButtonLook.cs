@@ -68,7 +68,7 @@ namespace SmartPropertyGridExtendedLib
                 }
             //-------------------------------------------------------------------------------------
             //Now draw depending on the current state
-            PropertyGrid.PropertyGrid       masterGrid = Value.Grid as PropertyGrid.PropertyGrid;
+            PropertyGrid                    masterGrid = Value.Grid as PropertyGrid;
             // This assumes the grid is a PropertyGrid.PropertyGrid, otherwise masterGrid is null
             // and this line throws. Without the custom DrawManager, the default renderer is used
             // and the attribute is ignored.

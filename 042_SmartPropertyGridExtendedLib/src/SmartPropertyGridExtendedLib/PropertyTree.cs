@@ -4225,7 +4225,7 @@ namespace SmartPropertyGridExtendedLib {
 				node.AssociatedGridProperty.DisplayName = tag.Node.UsedDescription.getDisplayName();
 			}
 			/// <summary>
-			/// Only unmanaged value stores are tracked. When the stored string differs from the
+			/// Only restorable value stores are tracked. When the stored string differs from the
 			/// current one, the change is recorded in the current diff context, and the cached
 			/// string then moves forward. A BeginDiffContext must be open, because CurrentContext
 			/// is used.
@@ -4233,7 +4233,7 @@ namespace SmartPropertyGridExtendedLib {
 			private void refreshCacheCurrentDiffStore(PreNode node) {
 				string acp;
 				PGDiffUndo.ValueStoreType vs = PGDiffUndo.GetValueStore(node, out acp);
-				if (vs != PGDiffUndo.ValueStoreType.Unmanaged)
+				if (vs != PGDiffUndo.ValueStoreType.Restorable)
 					return;
 
 				string dp = node.DiffValueStore;

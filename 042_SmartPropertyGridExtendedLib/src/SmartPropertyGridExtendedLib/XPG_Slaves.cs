@@ -103,7 +103,7 @@ namespace SmartPropertyGridExtendedLib
 			slave.DisableMode = _Master.DisableMode;
 			slave.DisableModeGrayedOut = _Master.DisableModeGrayedOut;
 			slave.DisplayMode = _Master.DisplayMode;
-			slave.DrawingManager = _Master.DrawingManager;
+			slave.DrawingManager = (VisualHint.SmartPropertyGrid.PropertyGrid.DrawManagers)_Master.DrawingManager;
 			slave.EllipsisMode = _Master.EllipsisMode;
 			slave.Enabled = _Master.Enabled;
 			slave.ExpandAllMaxLevels = _Master.ExpandAllMaxLevels;
@@ -535,7 +535,7 @@ namespace SmartPropertyGridExtendedLib
 			XPG_SlaveGrid slave = new XPG_SlaveGrid(_Master, _DrawInfo);
 			ApplySlaveGridAppearance(slave);
 			slave.DrawManager = m_pgMaster.DrawManager;
-			slave.DrawingManager = PropertyGrid.DrawManagers.CustomDrawManager;
+			slave.DrawingManager = VisualHint.SmartPropertyGrid.PropertyGrid.DrawManagers.CustomDrawManager;
 			LookAndFeelHelper.RegisterFeels<XPG_SlaveGrid>(slave);
 			_Slaves.Add(slave);
 			// Subscribers receive the slave after it is already in the list, so it shows up in

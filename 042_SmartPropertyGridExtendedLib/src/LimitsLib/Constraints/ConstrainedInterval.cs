@@ -4,6 +4,7 @@ using System.ComponentModel;
 using PSerialization.Attributes;
 
 using Misc.Copying;
+using Misc.Copying.Generic;
 using Misc.StateManagement;
 
 

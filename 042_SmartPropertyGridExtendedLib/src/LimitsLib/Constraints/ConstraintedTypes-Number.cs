@@ -1,4 +1,5 @@
 using Misc.Copying;
+using Misc.Copying.Generic;
 using Misc.Math;
 using Misc.Tagging;
 using Misc.ValueManagement;
@@ -310,7 +311,7 @@ namespace LimitsLib.Constraints
             register(this);
         }
         Constrained(Constrained<TBound> src, IntervalConstraint<TBound> constraint)
-            : base(src)
+            : base((Constrainable<TBound>)src)
         {
             m_constraint = constraint;
             register(this);

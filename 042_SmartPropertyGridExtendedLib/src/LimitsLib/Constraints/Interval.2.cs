@@ -7,6 +7,7 @@ using Selmerix.Localization;
 using PSerialization.Attributes;
 
 using Misc.Copying;
+using Misc.Copying.Generic;
 using Misc.Exceptions;
 using Misc.Math;
 using S = System.Globalization.NumberStyles;

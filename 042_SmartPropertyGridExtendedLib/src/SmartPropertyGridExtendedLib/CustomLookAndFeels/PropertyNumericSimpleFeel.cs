@@ -10,10 +10,10 @@ namespace SmartPropertyGridExtendedLib.CustomLookAndFeels
     public class PropertyNumericSimpleFeel : PropertyFeel
     {
         public const string FeelSimpleNumeric = "FeelSimpleNumeric";
-        readonly PropertyGrid m_spg;
+        readonly VisualHint.SmartPropertyGrid.PropertyGrid m_spg;
         readonly bool m_editable;
 
-        public PropertyNumericSimpleFeel(PropertyGrid xpg, bool editable)
+        public PropertyNumericSimpleFeel(VisualHint.SmartPropertyGrid.PropertyGrid xpg, bool editable)
             : base(xpg)
         {
             m_spg = xpg;

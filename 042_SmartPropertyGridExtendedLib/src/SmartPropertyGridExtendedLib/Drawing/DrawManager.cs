@@ -245,9 +245,7 @@ namespace SmartPropertyGridExtendedLib.Drawing
 			Color separationMarginBackColor,
 			      separationLineColor = m_pg._SeparationLineColor;
 
-			// The enum values are compared as ints because _LineMode and PropertyGrid.LineMode can
-			// be different enum types.
-			if ( (int)m_pg._LineMode == (int)PropertyGrid.LineMode.Alternating )
+			if ( m_pg._BackGroundMode == PropertyGrid.BackGroundMode.Alternating )
 			{
 				int idx = this.FindPropertyPosition(propEnum);
 				if ( isSelected )
@@ -583,7 +581,7 @@ namespace SmartPropertyGridExtendedLib.Drawing
 				
 				text = appearanceAttr.TransformTextInfo(text);
 
-				Rectangle ret = DefaultRenderers.drawCommandButton(g, valueRect, text, backIcon, aspPresent: 0.60, heightPresent: 0.95);
+				Rectangle ret = DefaultRenderers.drawCommandButton(g, valueRect, text, backIcon, hScale: 0.60, vScale: 0.95);
 				return ret;
 			}
 			text.Color = foreCol;

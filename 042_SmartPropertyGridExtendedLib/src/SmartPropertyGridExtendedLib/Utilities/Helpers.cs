@@ -80,7 +80,7 @@ namespace SmartPropertyGridExtendedLib.Utilities
       return ni.getPath();
     }
 
-    public static bool isFocused(VisualHint.SmartPropertyGrid.PropertyEnumerator p)
+    public static bool isFocused(this VisualHint.SmartPropertyGrid.PropertyEnumerator p)
     {
       // safety check... a category has no value which leads to a nullref exception
 
@@ -226,7 +226,7 @@ namespace SmartPropertyGridExtendedLib.Utilities
       return false;
     }
 
-    public static bool hasValue(PropertyEnumerator p)
+    public static bool hasValue(this PropertyEnumerator p)
     {
       return
            (null != p)
