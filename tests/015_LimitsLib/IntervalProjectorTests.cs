@@ -1,0 +1,46 @@
+using System;
+using LimitsLib.Constraints2;
+using Xunit;
+
+namespace Intellispec.Tests
+{
+    public class IntervalProjectorTests
+    {
+        // A projector's image interval (1..5 here) tells whether a value lies in it, and projects a
+        // value outside it onto the nearer limit.
+        [Theory]
+        [InlineData(3, true, 3)]
+        [InlineData(1, true, 1)]
+        [InlineData(5, true, 5)]
+        [InlineData(0, false, 1)]
+        [InlineData(7.5, false, 5)]
+        public void IntervalProjector_ChecksAndClipsAValue(double value, bool inside, double projected)
+        {
+            var projector = new IntervalProjector(typeof(decimal), 1m, 5m, false);
+
+            Assert.Equal(inside, projector.ImageContains((decimal)value));
+            Assert.Equal((decimal)projected, projector.GetProjectedValue((decimal)value));
+        }
+
+        // A new range for the image interval moves the checks with it.
+        [Fact]
+        public void IntervalProjector_ChecksAgainstItsNewRange()
+        {
+            var projector = new IntervalProjector(typeof(decimal), 1m, 5m, false);
+
+            projector.SetProjectedRange(10m, 20m);
+
+            Assert.False(projector.ImageContains(5m));
+            Assert.True(projector.ImageContains(15m));
+            Assert.Equal(10m, projector.GetProjectedValue(5m));
+        }
+
+        // Both limits of an interval must have one numeric type.
+        [Fact]
+        public void Interval3_RefusesLimitsOfDifferentTypes()
+        {
+            Assert.Throws<ArgumentException>(() =>
+                new Interval3(new Scalar(typeof(int), 0m), new Scalar(typeof(decimal), 1m)));
+        }
+    }
+}
