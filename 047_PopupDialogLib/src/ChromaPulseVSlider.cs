@@ -1,16 +1,29 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using System.Drawing.Text;
+using Misc.GUI;
 
 namespace PopupDialogLib
 {
-	public class ChromaPulseVSlider : UserControl
+	public class ChromaPulseVSlider : UserControl, ICanApplyAsControlTemplate
 	{
+		/// <summary>Gives the target this slider's size, font and colours.</summary>
+		public void ApplyAsControlTemplate(Control target)
+		{
+			target.Size = Size;
+			target.Font = Font;
+			target.ForeColor = ForeColor;
+			target.BackColor = BackColor;
+			target.Anchor = Anchor;
+			target.Margin = Margin;
+		}
+
 		public event EventHandler IsGroupedChanged;
 		public event EventHandler IsTrackingChanged;
 		public event EventHandler ValueChanged;
-		public object _IsTracking { get; set; }
-		public object _ShowSelected { get; set; }
-		public object _Value { get; set; }
+		public bool _IsTracking { get; set; }
+		public bool _ShowSelected { get; set; }
+		public int _Value { get; set; }
 	}
 }

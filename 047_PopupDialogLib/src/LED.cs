@@ -4,6 +4,10 @@ using System.ComponentModel;
 
 using IntellispecResources;
 
+using PopupDialogLib.Properties;
+
+using IntellispecResources.Themes;
+
 namespace PopupDialogLib
 	{
 	/// <summary>

@@ -2,6 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using System.Drawing.Text;
+using Misc.GUI;
 
 namespace PopupDialogLib
 {
@@ -15,8 +17,6 @@ namespace PopupDialogLib
 		private string m_pressedText;
 		private string m_unpressedText;
 		private ContentAlignment m_textAlign = ContentAlignment.MiddleCenter;
-
-		public event EventHandler ButtonPressed;
 
 		public PTransTextButton()
 		{
@@ -50,8 +50,6 @@ namespace PopupDialogLib
 			if (_Behavior == ButtonBehavior.PressAndUnpress)
 				IsPressed = !IsPressed;
 			base.OnClick(e);
-			if (ButtonPressed != null)
-				ButtonPressed(this, e);
 		}
 
 		protected override void OnTextChanged(EventArgs e)

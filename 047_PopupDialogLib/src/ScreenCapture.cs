@@ -10,7 +10,7 @@ namespace PopupDialogLib
     using System.Drawing.Imaging;
     using System.IO;
     using System.Windows.Forms;
-    using Environment.SeriesV.UserInterface;
+    using static Environment.SeriesV.UserInterface;
 
     public class ScreenCapture
     {

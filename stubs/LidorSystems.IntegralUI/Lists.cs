@@ -157,7 +157,7 @@ namespace LidorSystems.IntegralUI.Lists
 		public string Text { get { return Native.Text; } set { Native.Text = value ?? string.Empty; } }
 		public object Tag { get; set; }
 		public bool Checked { get { return Native.Checked; } set { Native.Checked = value; } }
-		public bool Selected { get { return Native.Selected; } set { Native.Selected = value; } }
+		public virtual bool Selected { get { return Native.Selected; } set { Native.Selected = value; } }
 		public int Index { get { return Native.Index; } }
 		public ListView ListView { get { return Native.ListView as ListView; } }
 		public Rectangle Bounds { get { return Native.ListView != null ? Native.Bounds : Rectangle.Empty; } }
@@ -170,6 +170,7 @@ namespace LidorSystems.IntegralUI.Lists
 		public ListItemColorStyle SelectedStyle { get; set; } = new ListItemColorStyle();
 		public ListItemColorStyle HoverStyle { get; set; } = new ListItemColorStyle();
 		public ListItemColorStyle FocusedStyle { get; set; } = new ListItemColorStyle();
+		public ListItemColorStyle DisabledStyle { get; set; } = new ListItemColorStyle();
 
 		public ListItemColorStyle NormalStyle
 		{
@@ -325,6 +326,10 @@ namespace LidorSystems.IntegralUI.Lists
 		public bool Visible { get; set; } = true;
 		public bool StyleFromParent { get; set; } = true;
 		public string TagString { get; set; }
+
+		/// <summary>Collapses the node and every node under it.</summary>
+		public void CollapseAll() { Collapse(false); }
+
 		public ListItemFormatStyle FormatStyle { get; set; } = new ListItemFormatStyle();
 		public ListItemColorStyle SelectedStyle { get; set; } = new ListItemColorStyle();
 		public ListItemColorStyle HoverStyle { get; set; } = new ListItemColorStyle();
@@ -415,8 +420,13 @@ namespace LidorSystems.IntegralUI.Lists
 		public void SuspendUpdate() { if (m_updateLevel++ == 0) BeginUpdate(); }
 		public void ResumeUpdate() { if (m_updateLevel > 0 && --m_updateLevel == 0) EndUpdate(); }
 
-		public int GetScrollPos() { return TopNode != null ? TopNode.Index : 0; }
-		public void SetScrollPos(int pos) { if (pos >= 0 && pos < base.Nodes.Count) TopNode = base.Nodes[pos]; }
+		/// <summary>The scroll position: the top node's place in the flat list (Y); X is 0.</summary>
+		public Point GetScrollPos() { return new Point(0, TopNode != null ? FlatNodes.IndexOf(TopNode as TreeNode) : 0); }
+		public void SetScrollPos(Point pos)
+		{
+			List<TreeNode> flat = FlatNodes;
+			if (pos.Y >= 0 && pos.Y < flat.Count) TopNode = flat[pos.Y];
+		}
 
 		public bool AllowDrag { get; set; }
 		public DragDropMode DragDropMode { get; set; }

@@ -6,8 +6,6 @@ using System.Drawing.Text;
 
 namespace LidorSystems.IntegralUI
 {
-	public enum ShowMode { DontShow, DesignerOnly, RuntimeOnly, DesignerAndRuntime }
-
 	public enum DragDropMode { None, ItemMove, Both, SourceAndTargetListView }
 
 	public delegate void ObjectEventHandler(object sender, ObjectEventArgs e);
@@ -45,8 +43,11 @@ namespace LidorSystems.IntegralUI.Style
 	}
 
 	/// <summary>Colours of a list part: its back colour (fading to BackFadeColor), text and border.</summary>
-	public class ColorStyle : ICloneable
+	public class ColorStyle : ICloneable, IDisposable
 	{
+		/// <summary>The style holds no drawing resources of its own.</summary>
+		public void Dispose() { }
+
 		public Color BackColor { get; set; } = Color.Empty;
 		public Color BackFadeColor { get; set; } = Color.Empty;
 		public Color TextColor { get; set; } = Color.Empty;
@@ -102,7 +103,12 @@ namespace LidorSystems.IntegralUI.Lists.Style
 
 	public class ListItemColorStyle : ColorStyle { }
 	public class ListColumnColorStyle : ColorStyle { }
-	public class TreeViewColorStyle : ColorStyle { }
+	public class TreeViewColorStyle : ColorStyle
+	{
+		public Color FrameBorderColor { get; set; } = Color.Empty;
+		public Color FocusFrameColor { get; set; } = Color.Empty;
+		public Color FixedBorderColor { get; set; } = Color.Empty;
+	}
 	public class ListItemFormatStyle : ControlFormatStyle { }
 	public class ListColumnFormatStyle : ControlFormatStyle { }
 }
