@@ -30,10 +30,11 @@ namespace Intellispec.Tests
             return o.GetType().GetField(name, Private).GetValue(o);
         }
 
+        // Calls a method of the form on its thread, without waiting (it may open a modal question).
         static void Call(Form form, string method, params object[] args)
         {
             MethodInfo m = form.GetType().GetMethods(Private).First(x => x.Name == method && x.GetParameters().Length == args.Length);
-            form.Invoke(new Action(() => m.Invoke(form, args)));
+            form.BeginInvoke(new Action(() => m.Invoke(form, args)));
         }
 
         // Answers the question that the mask screen asks (a message box over it).
@@ -76,7 +77,7 @@ namespace Intellispec.Tests
 
             // The next dialog starts from the saved time.
             var again = new FormSettings(new Settings());
-            var ui = new Thread(() => Application.Run(again));
+            var ui = new Thread(() => again.ShowDialog());
             ui.Start();
             WaitForForm<FormSettings>(f => f == again);
             Assert.Equal(600m, (decimal)again.Invoke(new Func<decimal>(() => ((PopupDialogLib.ucHSlider)Field(again, "sliderSeconds")).Value)));
@@ -93,14 +94,14 @@ namespace Intellispec.Tests
             GUIElementsLib.ProjectFileLocations.BaseDrive = Run.TempFolder();
             var settings = new Settings();
             var dialog = new FormSettings(settings);
-            var ui = new Thread(() => Application.Run(dialog));
+            var ui = new Thread(() => dialog.ShowDialog());
             ui.Start();
             WaitForForm<FormSettings>(f => f == dialog);
             var slider = (PopupDialogLib.ucHSlider)Field(dialog, "sliderSeconds");
             dialog.Invoke(new Action(() => { try { slider.Value = seconds; } catch (ArgumentException) { } }));
             Call(dialog, "OnOK");
-            Assert.InRange(settings.InitialTime_seconds, 30, 1200);
             Assert.True(ui.Join(10000));
+            Assert.InRange(settings.InitialTime_seconds, 30, 1200);
         }
 
         static FormMaskScreen StartMask(int t1, int t2, out Thread ui)
@@ -126,7 +127,8 @@ namespace Intellispec.Tests
             Assert.Contains(Countdown(mask), new[] { "00:02", "00:01" });
 
             Answer(DialogResult.OK);                 // "continue cleaning for another 2 minutes?"
-            Thread.Sleep(300);
+            for (int i = 0; i < 30 && Countdown(mask) != "02:00" && Countdown(mask) != "01:59"; i++)
+                Thread.Sleep(100);
             Assert.False(ui.Join(0));
             Assert.Contains(Countdown(mask), new[] { "02:00", "01:59" });
 
