@@ -14,6 +14,9 @@ namespace Intellispec.Tests
     {
         const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
 
+        // The last-settings file's path is fixed once per process, so all tests share one base.
+        static readonly string Base = Run.TempFolder();
+
         static T WaitForForm<T>(Func<T, bool> match = null) where T : Form
         {
             for (int i = 0; i < 100; i++)
@@ -54,7 +57,7 @@ namespace Intellispec.Tests
         [Fact]
         public void TheChosenTimeIsSavedAndTheProgramStartsAgainWithIt()
         {
-            GUIElementsLib.ProjectFileLocations.BaseDrive = Run.TempFolder();
+            GUIElementsLib.ProjectFileLocations.BaseDrive = Base;
             var before = Process.GetProcessesByName("TouchScreenCleaning").Select(p => p.Id).ToList();
             var launch = new Thread(() => Launcher.Launch(null, false));
             launch.Start();
@@ -91,7 +94,7 @@ namespace Intellispec.Tests
         [InlineData(1201)]
         public void ATimeOutsideThirtyToTwelveHundredSecondsIsRefused(int seconds)
         {
-            GUIElementsLib.ProjectFileLocations.BaseDrive = Run.TempFolder();
+            GUIElementsLib.ProjectFileLocations.BaseDrive = Base;
             var settings = new Settings();
             var dialog = new FormSettings(settings);
             var ui = new Thread(() => dialog.ShowDialog());
