@@ -10,12 +10,16 @@ using Xunit;
 
 namespace Intellispec.Tests
 {
-    public class TouchScreenCleaningTests
+    public class TouchScreenCleaningTests : IDisposable
     {
         const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
 
         // The last-settings file's path is fixed once per process, so all tests share one base.
         static readonly string Base = Run.TempFolder();
+
+        public TouchScreenCleaningTests() { GUIElementsLib.ProjectFileLocations.BaseDrive = Base; }
+
+        public void Dispose() { GUIElementsLib.ProjectFileLocations.ResetBaseDriveAndDirectory(); }
 
         static T WaitForForm<T>(Func<T, bool> match = null) where T : Form
         {
@@ -57,7 +61,6 @@ namespace Intellispec.Tests
         [Fact]
         public void TheChosenTimeIsSavedAndTheProgramStartsAgainWithIt()
         {
-            GUIElementsLib.ProjectFileLocations.BaseDrive = Base;
             var before = Process.GetProcessesByName("TouchScreenCleaning").Select(p => p.Id).ToList();
             var launch = new Thread(() => Launcher.Launch(null, false));
             launch.Start();
@@ -94,7 +97,6 @@ namespace Intellispec.Tests
         [InlineData(1201)]
         public void ATimeOutsideThirtyToTwelveHundredSecondsIsRefused(int seconds)
         {
-            GUIElementsLib.ProjectFileLocations.BaseDrive = Base;
             var settings = new Settings();
             var dialog = new FormSettings(settings);
             var ui = new Thread(() => dialog.ShowDialog());
