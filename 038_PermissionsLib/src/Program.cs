@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using Misc.Text.Message;
-using Misc.Jalronex;
+using static Misc.Text.Message;
+using Misc.Intellispec;
 
 
 
