@@ -14,10 +14,6 @@ using Misc.Intellispec;
 using Selmerix.Localization;
 using Str = Selmerix.Localization.Str;
 using StrID = Selmerix.Localization.StrID;
-using MsgBox = PopupDialogLib.MsgBoxV2;
-using MsgBoxIcon = PopupDialogLib.EnumMsgBoxIcon;
-using MsgBoxResult = Misc.Intellispec.EnumMsgBoxResult;
-using MsgBoxButton = PopupDialogLib.EnumMsgBoxButtons;
 using Timer = System.Timers.Timer;
 using PopupDialogLib;
 

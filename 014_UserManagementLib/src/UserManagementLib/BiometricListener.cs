@@ -10,7 +10,6 @@ using Misc.Threads;
 using Misc.Intellispec;
 using Selmerix.Localization;
 using MiscLib;
-using MessageBoxIconType = PopupDialogLib.PMessageBox.MessageBoxIconType;
 
 namespace UserManagementLib
 {

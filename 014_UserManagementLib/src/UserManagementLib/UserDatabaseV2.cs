@@ -18,7 +18,7 @@ using Misc.Diagnostics;
 
 using Misc.File;
 using Misc.Text;
-using Misc.Text.Message;
+using static Misc.Text.Message;
 
 namespace UserManagementLib
 {

@@ -3,9 +3,10 @@ using System.Collections.Generic;
 using System.IO;
 using System.Runtime.InteropServices;
 using PermissionsLib;
-using Misc.Text.Message;
+using static Misc.Text.Message;
 
 using WelsaRia;
+using MiscLib;
 using Selmerix.Localization;
 using Misc.File;
 

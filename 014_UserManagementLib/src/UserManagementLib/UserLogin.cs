@@ -8,14 +8,14 @@ using PermissionsLib;
 using System_Overview;
 using OverviewControlsLib;
 using Selmerix.Localization;
-using Environment.SeriesV;
+using static Environment.SeriesV;
 using UserManagementLib;
 
 using System.Threading;
 using Misc.OPCInterface;
 using Misc.Text;
 using Misc.Computer;
-using Misc.Text.Message;
+using static Misc.Text.Message;
 using Misc;
 using Misc.Exceptions;
 using Misc.UtilityClasses;
