@@ -18,6 +18,11 @@ namespace Selmerix.Localization
 
 			public static _Context Dflt = new _Context(0);
 		}
+		// Texts of ids that attributes name as constants (FormBMIDImageSorter's modes).
+		public const string M_Sort_Images_4143 = "Sort Images";
+		public const string M_Review_Images_4144 = "Review Images";
+		public const string M_Review_Seeds_4145 = "Review Seeds";
+
 		private int paramCount;
 		private int id = 0;
 		public int ParamCount { get { return paramCount; } }
