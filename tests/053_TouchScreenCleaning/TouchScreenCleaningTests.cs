@@ -10,9 +10,16 @@ using Xunit;
 
 namespace Intellispec.Tests
 {
-    public class TouchScreenCleaningTests
+    public class TouchScreenCleaningTests : IDisposable
     {
         const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
+
+        // The last-settings file's path is fixed once per process, so all tests share one base.
+        static readonly string Base = Run.TempFolder();
+
+        public TouchScreenCleaningTests() { GUIElementsLib.ProjectFileLocations.BaseDrive = Base; }
+
+        public void Dispose() { GUIElementsLib.ProjectFileLocations.ResetBaseDriveAndDirectory(); }
 
         static T WaitForForm<T>(Func<T, bool> match = null) where T : Form
         {
@@ -30,10 +37,11 @@ namespace Intellispec.Tests
             return o.GetType().GetField(name, Private).GetValue(o);
         }
 
+        // Calls a method of the form on its thread, without waiting (it may open a modal question).
         static void Call(Form form, string method, params object[] args)
         {
             MethodInfo m = form.GetType().GetMethods(Private).First(x => x.Name == method && x.GetParameters().Length == args.Length);
-            form.Invoke(new Action(() => m.Invoke(form, args)));
+            form.BeginInvoke(new Action(() => m.Invoke(form, args)));
         }
 
         // Answers the question that the mask screen asks (a message box over it).
@@ -53,7 +61,6 @@ namespace Intellispec.Tests
         [Fact]
         public void TheChosenTimeIsSavedAndTheProgramStartsAgainWithIt()
         {
-            GUIElementsLib.ProjectFileLocations.BaseDrive = Run.TempFolder();
             var before = Process.GetProcessesByName("TouchScreenCleaning").Select(p => p.Id).ToList();
             var launch = new Thread(() => Launcher.Launch(null, false));
             launch.Start();
@@ -76,7 +83,7 @@ namespace Intellispec.Tests
 
             // The next dialog starts from the saved time.
             var again = new FormSettings(new Settings());
-            var ui = new Thread(() => Application.Run(again));
+            var ui = new Thread(() => again.ShowDialog());
             ui.Start();
             WaitForForm<FormSettings>(f => f == again);
             Assert.Equal(600m, (decimal)again.Invoke(new Func<decimal>(() => ((PopupDialogLib.ucHSlider)Field(again, "sliderSeconds")).Value)));
@@ -90,17 +97,16 @@ namespace Intellispec.Tests
         [InlineData(1201)]
         public void ATimeOutsideThirtyToTwelveHundredSecondsIsRefused(int seconds)
         {
-            GUIElementsLib.ProjectFileLocations.BaseDrive = Run.TempFolder();
             var settings = new Settings();
             var dialog = new FormSettings(settings);
-            var ui = new Thread(() => Application.Run(dialog));
+            var ui = new Thread(() => dialog.ShowDialog());
             ui.Start();
             WaitForForm<FormSettings>(f => f == dialog);
             var slider = (PopupDialogLib.ucHSlider)Field(dialog, "sliderSeconds");
             dialog.Invoke(new Action(() => { try { slider.Value = seconds; } catch (ArgumentException) { } }));
             Call(dialog, "OnOK");
-            Assert.InRange(settings.InitialTime_seconds, 30, 1200);
             Assert.True(ui.Join(10000));
+            Assert.InRange(settings.InitialTime_seconds, 30, 1200);
         }
 
         static FormMaskScreen StartMask(int t1, int t2, out Thread ui)
@@ -126,7 +132,8 @@ namespace Intellispec.Tests
             Assert.Contains(Countdown(mask), new[] { "00:02", "00:01" });
 
             Answer(DialogResult.OK);                 // "continue cleaning for another 2 minutes?"
-            Thread.Sleep(300);
+            for (int i = 0; i < 30 && Countdown(mask) != "02:00" && Countdown(mask) != "01:59"; i++)
+                Thread.Sleep(100);
             Assert.False(ui.Join(0));
             Assert.Contains(Countdown(mask), new[] { "02:00", "01:59" });
 
