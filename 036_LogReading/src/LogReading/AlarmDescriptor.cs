@@ -302,7 +302,7 @@ namespace LogReading
             var acknowledgedStates = (ulong[])null;
             // Raise and acknowledge edit copies of the current bits; missing descriptors start as
             // zeros sized for the general slot plus each camera.
-            if (newState != Logging.StateParam.AlarmState.State.Reset)
+            if (newState != Logging.StateParam.AlarmState.State.Cleared)
             {
                 raisedStates = m_currentRaisedStates != null ? m_currentRaisedStates._StateBits : new ulong[1 + m_nCameras];
                 acknowledgedStates = m_currentAcknowledgedStates != null ? m_currentAcknowledgedStates._StateBits : new ulong[1 + m_nCameras];
@@ -310,7 +310,7 @@ namespace LogReading
 
             switch (newState)
             {
-                case Logging.StateParam.AlarmState.State.Reset:
+                case Logging.StateParam.AlarmState.State.Cleared:
                     //Some alamrs states do not get generated for some cameras. For those cases the VERy first RSET will have nothing at all..
                     if (m_currentRaisedStates != null)
                     {

@@ -480,7 +480,7 @@ namespace LogReading
 			Log.LogType logType = (Log.LogType)(LogTypeHolder)data;
 			switch (logType)
 			{
-                case Log.LogType.SystemStartup:
+                case Log.LogType.Markup:
                     if (LogMarkupHelper.HasMarkup(markups, LogMarkup.SystemHasBeenRestored))
                     {
                         e.CellStyle.BackColor = LogViewerColors.VersionInfoBackColor;
@@ -513,7 +513,7 @@ namespace LogReading
                     }
                     break;
 
-                case Log.LogType.RestartSoftware:
+                case Log.LogType.MarkLaneStart:
 					if (LogMarkupHelper.HasMarkup(markups, LogMarkup.SystemHasBeenRestored))
 					{
 						e.CellStyle.BackColor = LogViewerColors.VersionInfoBackColor;
@@ -527,23 +527,22 @@ namespace LogReading
 					}
 					break;
 
-				case Log.LogType.SystemStarted:
+				case Log.LogType.MarkSystemStart:
                     e.CellStyle.BackColor = LogViewerColors.SystemStartBackColor;
                     e.CellStyle.ForeColor = LogViewerColors.SystemStartForeColor;
                     break;
 
-                case Log.LogType.UserError:
+                case Log.LogType.Error:
                     e.CellStyle.BackColor = LogViewerColors.UserErrorBackColor;
                     e.CellStyle.ForeColor = LogViewerColors.UserErrorForeColor;
                     break;
 
-                case Log.LogType.UserWarning:
+                case Log.LogType.Warning:
                     e.CellStyle.BackColor = LogViewerColors.UserWarningBackColor;
                     e.CellStyle.ForeColor = LogViewerColors.UserWarningForeColor;
                     break;
 
                 case Log.LogType.InternalError:
-                case Log.LogType.InternalHardError:
                     e.CellStyle.BackColor = LogViewerColors.InternalErrorBackColor;
                     e.CellStyle.ForeColor = LogViewerColors.InternalErrorForeColor;
                     break;
@@ -553,7 +552,7 @@ namespace LogReading
                     e.CellStyle.ForeColor = LogViewerColors.InternalWarningForeColor;
                     break;
 
-				case Log.LogType.LogTypeUndefined:
+				case Log.LogType._Undefined:
 					e.CellStyle.BackColor = LogViewerColors.LogTypeUndefinedBackColor;
 					e.CellStyle.ForeColor = LogViewerColors.LogTypeUndefinedForeColor;
 					break;
@@ -650,7 +649,7 @@ namespace LogReading
             LogTypeHolder holder =row[ColIndex_LogType] as LogTypeHolder;
             // A missing or foreign value counts as an undefined type.
             if (holder == null)
-                return Log.LogType.LogTypeUndefined;
+                return Log.LogType._Undefined;
             return holder._LogType;
 		}
 
@@ -726,7 +725,7 @@ namespace LogReading
 				// Item 020: Hide state changes independently of filter options
 				if (hide)
 				{
-					if (hideStateChanges && type == Log.LogType.LaneStateChanged)
+					if (hideStateChanges && type == Log.LogType.ChangeState)
 					{
 						hide = false;
 					}
@@ -778,7 +777,7 @@ namespace LogReading
 				{
 					if (hideInternalDetails)
 					{
-						if (type == Log.LogType.StateChanged)
+						if (type == Log.LogType.ChangeState)
 						{
 						    object tag = m_table.GetTag(row);
                             // A state change is dropped only when it carries no tag.
@@ -786,7 +785,7 @@ namespace LogReading
 							    hide = false;
 						}
 
-						if (type == Log.LogType.LogTypeUndefined)
+						if (type == Log.LogType._Undefined)
 						{
 							hide = false;
 						}
@@ -835,8 +834,8 @@ namespace LogReading
                     // Start and restart entries are put back to the pending state here, so only
                     // the part program, time, lane and age steps can still decide whether they
                     // stay.
-                    if (type == Log.LogType.SystemStarted ||
-                        type == Log.LogType.SystemHasBeenRestarted)
+                    if (type == Log.LogType.MarkSystemStart ||
+                        type == Log.LogType.MarkLaneStart)
                     {
                         hide = true;
                     }
@@ -1111,7 +1110,7 @@ namespace LogReading
 		private DataGridView m_dgv;
         private LogTable m_table;
         private CultureInfo m_currentCulture;
-        private Msg.Mode m_msgMode = Msg.Mode.SourceCode;
+        private Msg.Mode m_msgMode = Msg.Mode.English;
         private readonly Highlights m_highlights = new Highlights();
         #endregion // Data members
 

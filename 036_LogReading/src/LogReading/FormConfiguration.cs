@@ -448,7 +448,7 @@ namespace LogReading
             // 
             this.btnColumns._BackgroundMode = BackgroundMode.Transparent;
             this.btnColumns._Behavior = ButtonBehavior.Radio;
-            this.btnColumns._CreateSuspended = SuspendedCreationMode.None;
+            this.btnColumns._CreateSuspended = SuspendedCreationMode.AutoResume;
             this.btnColumns._IsPressed = true;
             this.btnColumns._ShowButton = ShowMode.Always;
             this.btnColumns._TextRenderingHint = TextRenderingHint.ClearTypeGridFit;
@@ -469,7 +469,7 @@ namespace LogReading
             // 
             this.btnDiagnostics._BackgroundMode = BackgroundMode.Transparent;
             this.btnDiagnostics._Behavior = ButtonBehavior.Radio;
-            this.btnDiagnostics._CreateSuspended = SuspendedCreationMode.None;
+            this.btnDiagnostics._CreateSuspended = SuspendedCreationMode.AutoResume;
             this.btnDiagnostics._IsPressed = false;
             this.btnDiagnostics._ShowButton = ShowMode.Always;
             this.btnDiagnostics._TextRenderingHint = TextRenderingHint.ClearTypeGridFit;
@@ -490,7 +490,7 @@ namespace LogReading
             // 
             this.btnReader._BackgroundMode = BackgroundMode.Transparent;
             this.btnReader._Behavior = ButtonBehavior.Radio;
-            this.btnReader._CreateSuspended = SuspendedCreationMode.None;
+            this.btnReader._CreateSuspended = SuspendedCreationMode.AutoResume;
             this.btnReader._IsPressed = false;
             this.btnReader._ShowButton = ShowMode.Always;
             this.btnReader._TextRenderingHint = TextRenderingHint.ClearTypeGridFit;
@@ -531,7 +531,7 @@ namespace LogReading
             // 
             this.btnRestoreDefaults._BackgroundMode = BackgroundMode.Transparent;
             this.btnRestoreDefaults._Behavior = ButtonBehavior.Push;
-            this.btnRestoreDefaults._CreateSuspended = SuspendedCreationMode.None;
+            this.btnRestoreDefaults._CreateSuspended = SuspendedCreationMode.AutoResume;
             this.btnRestoreDefaults._IsPressed = false;
             this.btnRestoreDefaults._ShowButton = ShowMode.Always;
             this.btnRestoreDefaults._TextRenderingHint = TextRenderingHint.ClearTypeGridFit;
@@ -671,7 +671,7 @@ namespace LogReading
           
           lblDays.Text = GetText("@Days");
           lblExplainDays.Text = GetText("@The reader reads all entries not more than {0} days older than the last entry. A smaller number leads to faster reading.", (StrID)Str.Days.Unit);
-          lblExplainReadAll.Text = GetText("@The reader reads all available entries. For faster reading use the '{0}' option instead.", ReadAmount.Default.GetDisplayName());
+          lblExplainReadAll.Text = GetText("@The reader reads all available entries. For faster reading use the '{0}' option instead.", Misc.Enumerations.EnumGUITools.GetDisplayName(ReadAmount.Default));
           lblReadAmount.Text = GetText("@Read Amount:");
           
           lblDisplayLevel.Text = GetText("@Display Level");
@@ -725,7 +725,6 @@ namespace LogReading
                     case ControlButton.Ok:
                         OnOK();
                         break;
-                    case ControlButton.Back:
                     case ControlButton.Help:
                     case ControlButton.Options:
                     default:

@@ -85,7 +85,7 @@ namespace LogReading
             //STEP 1: Get list of filenames.
             for (int i = 0; i < files.Length; i++)
             {
-                files[i] = Path.GetFileName(files[i]);
+                files[i] = System.IO.Path.GetFileName(files[i]);
             }
 
             //STEP 1: Remove lane suffix to revert to "BaseName". (Must have lane in name to be considered correct.)
@@ -139,7 +139,7 @@ namespace LogReading
                 //Open the file to make sure this is a valid log file. Check for "Version", "Time" and "TemporaryID" strings at beginning of file.
                 List<string> lines = new List<string>();
                 //NOTE: Cannot use "File.ReadLines" because UnSyncedLog still has it locked open.
-                using (FileStream fs = new FileStream(Path.Combine(_SelectedFolder, file), FileMode.Open, FileAccess.Read,
+                using (System.IO.FileStream fs = new System.IO.FileStream(System.IO.Path.Combine(_SelectedFolder, file), FileMode.Open, FileAccess.Read,
                     FileShare.ReadWrite))
                 using (StreamReader file_sr = new StreamReader(fs))
                 {//use use the shared mode otherwise the log file that still be using will throw the Exception.
@@ -231,7 +231,7 @@ namespace LogReading
 
             // The list holds base names, so the selected log is rebuilt from the current folder
             // and that base name rather than from a lane file.
-            this._SelectedFile = new Log.LogFileName(Path.Combine(ucFolderSelector._CurrentDirectory, file), 0);
+            this._SelectedFile = new Log.LogFileName(System.IO.Path.Combine(ucFolderSelector._CurrentDirectory, file), 0);
         }
 
         void Event_ucControlButtons_ButtonClicked(object sender, ControlButtonClickedEventArgs e)
@@ -248,7 +248,7 @@ namespace LogReading
                     this.DialogResult = DialogResult.OK;
 					break;
 				default:
-					throw new Exceptions.IllegalDefaultCase(e.ButtonClicked);
+					throw new Misc.Exceptions.IllegalDefaultCase(e.ButtonClicked);
 			}
         }
 

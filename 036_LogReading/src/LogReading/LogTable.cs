@@ -47,7 +47,7 @@ namespace LogReading
         {
             // The not-logged-in text has to exist before CompleteMissingEntries creates
             // placeholder users with it.
-            RecreateTranslatedStrings(Msg.Mode.Short);
+            RecreateTranslatedStrings(Msg.Mode.Translated);
             foreach (LogColumn logColumn in System.Enum.GetValues(typeof(LogColumn)))
             {
                 ColumnSettingsAttribute settings = logColumn.EnumGetItemAttribute<ColumnSettingsAttribute>();
@@ -109,14 +109,14 @@ namespace LogReading
         {
             var logTypeHolder = row[GetColumnIndex(LogColumn.LogType)] as LogTypeHolder;
             if (logTypeHolder == null)
-                return Log.LogType.Invalid; 
+                return Log.LogType._Undefined; 
             return logTypeHolder._LogType;
         }
 
         public Log.LogType GetLogType(int ndxRow)
         {
             if (!IsValidRow(ndxRow))
-                return Log.LogType.Invalid;
+                return Log.LogType._Undefined;
             return GetLogType(Rows[ndxRow]);
         }
 
@@ -420,7 +420,7 @@ namespace LogReading
                 {
                     if (isInternalError)
                         msg.SetStandInText(msgInternalErrorStandIn);
-                    else if (type == Log.LogType.Internal_Warning)
+                    else if (type == Log.LogType.InternalWarning)
                         msg.SetStandInText(msgInternalWarningStandIn);
                     else
                         msg.SetStandInText(null);
@@ -465,16 +465,16 @@ namespace LogReading
                 if (row[iColumnDateTime] == DBNull.Value)
                     row[iColumnDateTime] = ExtendedDateTime.MinValue;
                 if (row[iColumnLogType] == DBNull.Value)
-                    row[iColumnLogType] = LogTypeHolder.For(Log.LogType.Invalid);
+                    row[iColumnLogType] = LogTypeHolder.For(Log.LogType._Undefined);
                 // LogTypeHolder is converted to Log.LogType here, so every row needs a
                 // LogTypeHolder, which the Invalid default above supplies.
                 Log.LogType type = (LogTypeHolder)row[iColumnLogType];
 
                 // Start rows always have their message overwritten, even when the log provided
                 // one, so they show a fixed start text.
-                if (type == Log.LogType.Log_start)
+                if (type == Log.LogType.MarkSystemStart)
                     row[iColumnMessage] = msgLogStart;
-                else if (type == Log.LogType.Lane_start)
+                else if (type == Log.LogType.MarkLaneStart)
                     row[iColumnMessage] = msgLaneStart;
 
                 if (row[iColumnLane] == DBNull.Value)

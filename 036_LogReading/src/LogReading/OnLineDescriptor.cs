@@ -4,8 +4,8 @@ namespace LogReading
     {
         private readonly Logging.StateParam.OnLineState.State m_onOffLine;
 
-        static private readonly OnLineDescriptor s_onLine = new OnLineDescriptor(Logging.StateParam.OnLineState.State.OnLine);
-        static private readonly OnLineDescriptor s_offLine = new OnLineDescriptor(Logging.StateParam.OnLineState.State.OffLine);
+        static private readonly OnLineDescriptor s_onLine = new OnLineDescriptor(Logging.StateParam.OnLineState.State.Online);
+        static private readonly OnLineDescriptor s_offLine = new OnLineDescriptor(Logging.StateParam.OnLineState.State.Offline);
 
         /// <summary>
         /// This is indexed by the numeric State value: index 0 must be OnLine and index 1 OffLine,

@@ -10,6 +10,7 @@ namespace Misc.GUI {
         public enum Mode {
             Left, Right, Top, Bottom,
             TopLeft, TopRight, BottomLeft, BottomRight,
+            Move,
         }
 
         readonly private Control m_grabHandle;
@@ -189,6 +190,14 @@ namespace Misc.GUI {
                         m_formBoundsOnMouseDown.Width + screenDelta.X,
                         m_formBoundsOnMouseDown.Height + screenDelta.Y
                     );
+                    break;
+
+                case Mode.Move:
+                    location = new Point(
+                        m_formBoundsOnMouseDown.X + screenDelta.X,
+                        m_formBoundsOnMouseDown.Y + screenDelta.Y
+                    );
+                    size = m_formBoundsOnMouseDown.Size;
                     break;
 
                 default:
