@@ -29,9 +29,9 @@ namespace Misc.Enumerations
         }
 
         /// <summary>The items of the enum, in Enum.GetValues order.</summary>
-        public static List<T> getItems<T>() where T : struct
+        public static T[] getItems<T>() where T : struct
         {
-            return Enum.GetValues(typeof(T)).Cast<T>().ToList();
+            return (T[])Enum.GetValues(typeof(T));
         }
 
         /// <summary>The items or-ed into one value of the enum type (null when they are not all of it).</summary>

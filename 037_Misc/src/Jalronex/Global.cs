@@ -216,8 +216,32 @@ namespace Misc.Intellispec
         GenericRegion_37,
         GenericRegion_38,
         GenericRegion_39,
+        Analysis_DoLayout,
+        C_EVENT_PROC_NOTIFY_PROP_CHANGED,
+        ConfigSingleSensorRejectImages,
+        ConfigureSingleSensorView,
+        Erc_SmpCloned,
+        Event_SensorButtonMouseClick,
+        Event_SingleSensorView_SelectionChanged,
+        Lane_UpdateLaneDisplayData,
+        Lane_UpdateSensorDisplayData,
+        OPEN_SENSORVIEW,
+        Op_ktg0,
+        PG_Mod_Appearance,
+        PG_Paint_Prop_Changed,
+        PG_Prop_Chg_Hand,
+        RRRFCCI,
+        RRRFCM,
+        SaveData,
+        Timing_Frm_GUI_ReturnFromSensorView,
+        UPDATING_VIEW,
+        editInspectionTemplateCreationAndOpening,
+        editInspectionTemplateNewInspectionEditorDialog,
+        editInspectionTemplateShowDialog,
+        op_nsw0,
+        op_tt0,
         /// <summary>
-        /// _count must stay last: its value equals the number of members before it (here 201), so
+        /// _count must stay last: its value equals the number of members before it (here 187), so
         /// it can size per-region arrays indexed by the enum value, and any member added after it
         /// would fall outside such an array.
         /// </summary>

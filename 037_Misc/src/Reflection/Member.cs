@@ -106,6 +106,7 @@ namespace Misc.Reflection
         {
             public Field(FieldInfo info) : base(info) { }
             public FieldInfo Info { get { return (FieldInfo)MemInfo; } }
+            public FieldInfo FieldInfo { get { return Info; } }
             public override bool IsSpecialName { get { return Info.IsSpecialName; } }
             public override Type ValueType { get { return Info.FieldType; } }
         }
@@ -114,6 +115,7 @@ namespace Misc.Reflection
         {
             public Property(PropertyInfo info) : base(info) { }
             public PropertyInfo Info { get { return (PropertyInfo)MemInfo; } }
+            public PropertyInfo PropertyInfo { get { return Info; } }
             public override bool IsSpecialName { get { return Info.IsSpecialName; } }
             public override Type ValueType { get { return Info.PropertyType; } }
 

@@ -1651,7 +1651,11 @@ namespace Misc.Reflection
             public enum Mode
             {
                 Short,
-                Verbose
+                Verbose,
+                // The names below give the full name, as Verbose does.
+                FullName = Verbose,
+                Compile,
+                Logic
             }
 
             public static string getGeneric( Type t, Mode mode )

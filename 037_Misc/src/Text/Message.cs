@@ -64,8 +64,8 @@ namespace Misc.Text
             tDiag = new MsgTypeDiagnostics();
 
             // The array order must follow the MsgType values, since getType indexes it by (int)t.
-            // A type with no slot here, such as InternalWarning, has no entry in the map.
-            map = new MsgTypeBase[] { tInfo, tWrn, tErr, tIntErr, tDiag };
+            // InternalWarning and DetailedErr have no type object, so their slots are null.
+            map = new MsgTypeBase[] { tInfo, tWrn, tErr, tIntErr, null, tDiag, null };
         }
         static MsgTypeBase[] map;
 
@@ -356,6 +356,7 @@ namespace Misc.Text
                     case MsgType.Error: throw new System.Exception();
                     case MsgType.InternalError: throw new System.Exception();
                     case MsgType.Diagnostics: break;
+                    case MsgType.DetailedErr: break;
                     // Any MsgType with no case here is rejected.
                     default: throw new IllegalDefaultCase(t);
                 }
@@ -499,6 +500,7 @@ namespace Misc.Text
                     case MsgType.InternalError: lt = LogType.InternalError; break;
                     case MsgType.InternalWarning: lt = LogType.InternalWarning; break;
                     case MsgType.Diagnostics: lt = LogType.DiagError; break;
+                    case MsgType.DetailedErr: lt = LogType.DiagError; break;
                     default: throw new Misc.Exceptions.IllegalDefaultCase(type);
                 }
                 LogEntry entry = new LogEntry(lt, indentLevel, msg);

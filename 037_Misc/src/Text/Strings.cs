@@ -87,6 +87,39 @@ namespace Misc.Text
             return sb.ToString();
         }
 
+        /// <summary>True when every line ends in "\r\n" (no lone '\r' or '\n').</summary>
+        public static bool isNormalizedNL(string s)
+        {
+            for (int i = 0; i < s.Length; i++)
+            {
+                if (s[i] == '\r' && (i + 1 >= s.Length || s[i + 1] != '\n')) return false;
+                if (s[i] == '\n' && (i == 0 || s[i - 1] != '\r')) return false;
+            }
+            return true;
+        }
+
+        /// <summary>The text with each line ending ("\r\n", "\n" or "\r") made "\r\n".</summary>
+        public static string normalizeNL(string s)
+        {
+            return s.Replace("\r\n", "\n").Replace('\r', '\n').Replace("\n", "\r\n");
+        }
+
+        /// <summary>The line and column (both from 1) of index p, lines ending in '\n'.</summary>
+        public static void getLineAndColumn(string s, int p, out int line, out int col)
+        {
+            line = 1;
+            int lineStart = 0;
+            for (int i = 0; i < p && i < s.Length; i++)
+            {
+                if (s[i] == '\n')
+                {
+                    line++;
+                    lineStart = i + 1;
+                }
+            }
+            col = p - lineStart + 1;
+        }
+
         /// <summary>Appends each element as a line.</summary>
         public static void ElementsToLines<T>(IEnumerable<T> elements, StringBuilder sb)
         {

@@ -14,7 +14,7 @@ namespace Misc.Text
 
     public enum MsgType
     {
-        Info, Warning, Error, InternalError, InternalWarning, Diagnostics
+        Info, Warning, Error, InternalError, InternalWarning, Diagnostics, DetailedErr
     }
 
     /// <summary>
