@@ -1,11 +1,7 @@
 using Misc;
-using Misc.Files;
-using Misc.Flags;
 using System.Windows.Forms;
-using ModelView.Misc;
 using Misc.Math;
 
-using ModelView;
 
 namespace RemoteClassLib
 {

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Misc.Jalronex;
+using Misc.Intellispec;
 
 namespace RemoteClassLib
 {

@@ -1,5 +1,4 @@
-using InspectionEditCommands;
-using Misc.Jalronex;
+using static RemoteClassLib.InspectionEditCommands;
 
 namespace RemoteClassLib
 {

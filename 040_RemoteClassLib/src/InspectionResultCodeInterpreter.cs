@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 
-using Selmerix.Test;
 using Selmerix.Localization;
 
 using Misc;
-using Misc.StandardIcons;
 using Misc.Intellispec;
 using Text = Misc.Text;
 

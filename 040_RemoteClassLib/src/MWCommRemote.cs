@@ -1,12 +1,6 @@
 using System.Runtime.Remoting;
-using JalronexLogging;
-using MsgConnectNET;
 using ModelViewLib;
-using Jalronex.Resources;
-using Misc.StringExtensions;
-using Misc.GeneralExt;
 using Misc;
-using Misc.Jalronex;
 namespace RemoteClassLib
 {
     // Once you check in these changes to source control

@@ -11,10 +11,9 @@ namespace RemoteClassLib
 	using Logging;
 	using Misc.Diagnostics;
 	using Misc.Imaging;
-	using Misc.Threading;
 	using MsgConnect;
+	using ModelViewLib;
 
-	using Selmerix.Intellispec;
 	using Selmerix.Localization;
 
 	using Misc.Exceptions;
@@ -69,6 +68,44 @@ namespace RemoteClassLib
 		public RemoteClassBase(int laneNum)
 		{
 			DESTINATION = string.Format("Socket:127.0.0.1:{0}|", 6000 + 2*laneNum);
+
+			// The real-time process posts its callbacks to the queue named after the class.
+			_messageQueue.QueueName = GetType().Name;
+			_messageQueue.Messenger = _messenger;
+			MCMessageHandler handler = new MCMessageHandler();
+			handler.OnMessage += CallbackMessageHandler;
+			_messageQueue.Handlers.Add(handler);
+		}
+
+		/// <summary>
+		/// The views that CallbackMessageHandler hands the unpacked callback data to.
+		/// </summary>
+		private event UpdateEventHandler _views;
+
+		public void Attach(IView view)
+		{
+			_views += view.Update;
+		}
+
+		public void Detach(IView view)
+		{
+			_views -= view.Update;
+		}
+
+		protected void NotifyViews(object data)
+		{
+			UpdateEventHandler views = _views;
+			if (views != null) views(data);
+		}
+
+		/// <summary>
+		/// At shutdown: every view should have detached by now.
+		/// </summary>
+		public void Cleanup()
+		{
+			UpdateEventHandler views = _views;
+			CheckViewsAttached(views != null ? views.GetInvocationList() : null);
+			Dispose();
 		}
 
 		public int ObjectID

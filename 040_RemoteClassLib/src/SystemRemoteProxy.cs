@@ -3,8 +3,6 @@ using System.Runtime.Remoting;
 using System.Runtime.Remoting.Messaging;
 using DefectDB;
 using Misc.Intellispec;
-using SysOverview;
-using SysSettings;
 
 namespace RemoteClassLib
 {

@@ -1,0 +1,60 @@
+using System;
+using System.Runtime.InteropServices;
+using Misc.Intellispec;
+using MsgConnect;
+
+namespace RemoteClassLib
+{
+	/// <summary>
+	/// The alarms the real-time process raises for the lane.
+	/// One object a Lane_GUI process; the real-time process of its lane creates the remote
+	/// counterpart and answers each command.
+	/// </summary>
+	public class AlarmCommands : RemoteClassBase
+	{
+		private static readonly object s_lockInstance = new object();
+		private static AlarmCommands s_instance;
+
+		public static AlarmCommands Instance()
+		{
+			lock (s_lockInstance)
+			{
+				if (s_instance == null) s_instance = new AlarmCommands(GlobalSettings.LaneID);
+				return s_instance;
+			}
+		}
+
+		private AlarmCommands(int laneNum) : base(laneNum)
+		{
+			CreateRemoteObject(REMOTE_FACTORY_MSGS.ALARMCOMMANDS_CLASS_NEW);
+		}
+
+		/// <summary>
+		/// The message codes of the commands; the real-time process tells them apart by these.
+		/// </summary>
+		public enum Commands
+		{
+			GetAlarms=1
+		}
+
+		public override void CallbackMessageHandler(object Sender, MCHandleMessageEventArgs Args)
+		{
+			NotifyViews(Args.Message);
+			Args.Handled = true;
+		}
+
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct LaneAlarmInfo
+		{
+			public int AlarmCount;
+		}
+
+		public LaneAlarmInfo GetAlarms()
+		{
+			LaneAlarmInfo info;
+			SendMessage(_objectID, (int) Commands.GetAlarms, 0, out info);
+			return info;
+		}
+
+	}
+}

@@ -1,0 +1,79 @@
+using System;
+using System.Runtime.InteropServices;
+using Misc.Intellispec;
+using MsgConnect;
+
+namespace RemoteClassLib
+{
+	/// <summary>
+	/// The editing of the inspections in the real-time process, under the edit session lock.
+	/// One object a Lane_GUI process; the real-time process of its lane creates the remote
+	/// counterpart and answers each command.
+	/// </summary>
+	public partial class InspectionEditCommands : RemoteClassBase
+	{
+		private static readonly object s_lockInstance = new object();
+		private static InspectionEditCommands s_instance;
+
+		public static InspectionEditCommands Instance()
+		{
+			lock (s_lockInstance)
+			{
+				if (s_instance == null) s_instance = new InspectionEditCommands(GlobalSettings.LaneID);
+				return s_instance;
+			}
+		}
+
+		private InspectionEditCommands(int laneNum) : base(laneNum)
+		{
+			CreateRemoteObject(REMOTE_FACTORY_MSGS.INSPECTIONEDITCOMMANDS_CLASS_NEW);
+		}
+
+		/// <summary>
+		/// The message codes of the commands; the real-time process tells them apart by these.
+		/// </summary>
+		public enum Commands
+		{
+			UpdateRetroSpecID=1,
+			ClearMassData
+		}
+
+		public override void CallbackMessageHandler(object Sender, MCHandleMessageEventArgs Args)
+		{
+			NotifyViews(Args.Message);
+			Args.Handled = true;
+		}
+
+		public enum InspectionResult
+		{
+			IR_InspectionGood,
+			IR_InspectionWarning,
+			IR_InspectionBad,
+			IR_InspectionNotComplete,
+			IR_InspectionSetupProblem
+		}
+
+		public enum ExecutionCode
+		{
+			EC_Completed,
+			EC_Failed
+		}
+
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct CommonResults
+		{
+			public InspectionResult Result;
+		}
+
+		public int UpdateRetroSpecID(int retroSpecID)
+		{
+			return SendMessage(_objectID, (int) Commands.UpdateRetroSpecID, retroSpecID);
+		}
+
+		public void ClearMassData()
+		{
+			SendMessage(_objectID, (int) Commands.ClearMassData, 0);
+		}
+
+	}
+}

@@ -1,0 +1,73 @@
+using System;
+using System.Runtime.InteropServices;
+using Misc.Intellispec;
+using MsgConnect;
+
+namespace RemoteClassLib
+{
+	/// <summary>
+	/// The reject statistics of the lane, its sensors and inspections.
+	/// One object a Lane_GUI process; the real-time process of its lane creates the remote
+	/// counterpart and answers each command.
+	/// </summary>
+	public class StatisticsCommands : RemoteClassBase
+	{
+		private static readonly object s_lockInstance = new object();
+		private static StatisticsCommands s_instance;
+
+		public static StatisticsCommands Instance()
+		{
+			lock (s_lockInstance)
+			{
+				if (s_instance == null) s_instance = new StatisticsCommands(GlobalSettings.LaneID);
+				return s_instance;
+			}
+		}
+
+		private StatisticsCommands(int laneNum) : base(laneNum)
+		{
+			CreateRemoteObject(REMOTE_FACTORY_MSGS.STATISTICSCOMMANDS_CLASS_NEW);
+		}
+
+		/// <summary>
+		/// The message codes of the commands; the real-time process tells them apart by these.
+		/// </summary>
+		public enum Commands
+		{
+			GetLaneRejectRate=1,
+			GetSensorRejectRate
+		}
+
+		public override void CallbackMessageHandler(object Sender, MCHandleMessageEventArgs Args)
+		{
+			NotifyViews(Args.Message);
+			Args.Handled = true;
+		}
+
+		/// <summary>
+		/// Part counts as the real-time process keeps them; Warnings -333 marks no data.
+		/// </summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct RejectData
+		{
+			public int Total;
+			public int Rejected;
+			public int LastNRejected;
+			public int Warnings;
+		}
+
+		public int GetLaneRejectRate(out RejectData rejectData)
+		{
+			return SendMessage(_objectID, (int) Commands.GetLaneRejectRate, 0, out rejectData);
+		}
+
+		/// <summary>
+		/// inspectionID -1: the whole sensor.
+		/// </summary>
+		public int GetSensorRejectRate(int sensorIndex, int inspectionID, out RejectData rejectData)
+		{
+			return SendMessage(_objectID, (int) Commands.GetSensorRejectRate, sensorIndex, inspectionID, out rejectData);
+		}
+
+	}
+}
