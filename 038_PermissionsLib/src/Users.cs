@@ -216,7 +216,7 @@ namespace PermissionsLib {
             var toRemove = new List<User>();
             Boolean found;
             foreach (var item in m_users) {
-                if (!item.IsBuiltIn()) {
+                if (!IsBuiltIn(item)) {
                     found = false;
                     foreach (var user in usersToCheck) {
                         if ((Int32)user.ID == (Int32)item.ID) {

@@ -115,6 +115,27 @@ namespace UserManagementLib
         public const int ABS_STATUS_CANCELED = -5012; // A process has been cancelled by the user or the system
         public const int ABS_STATUS_NO_SUCH_OPERATION = -5013; // The operation requested to cancel does not exist.
 
+        // The names BiometricListener uses for the values above.
+        public const int ABS_OK = ABS_STATUS_OK;
+        public const int ABS_TIMEOUT = ABS_STATUS_TIMEOUT;
+        public const int ABS_CANCELED = ABS_STATUS_CANCELED;
+        public const int WAIT_TIMEOUT = System.Threading.WaitHandle.WaitTimeout;
+        public const uint ABS_FLAG_DETECT_TOUCH = ABS_DETECT_PURPOSE_TOUCH;
+        public const uint ABS_FLAG_DETECT_LIFT = ABS_DETECT_PURPOSE_LIFT;
+        public const uint ABS_FLAG_PARTIAL_NONE = 0;
+        public const uint ABS_IMAGE_WIDTH = SensorImageWidth;
+        public const uint ABS_IMAGE_HEIGHT = SensorImageHeight;
+        // Callback messages: the message kind with the process it is about.
+        public const uint ABS_GRABIMAGE_SUCCESSFUL = ABS_MSG_PROCESS_SUCCESS | ABS_PROCESS_GRAB;
+        public const uint ABS_GRABIMAGE_FAILED = ABS_MSG_PROCESS_FAILURE | ABS_PROCESS_GRAB;
+        public const uint ABS_GRAB_PREVIEW = ABS_MSG_PROCESS_PROGRESS | ABS_PROCESS_GRAB;
+        public const uint ABS_DETECTFINGER_SUCCESS = ABS_MSG_PROCESS_SUCCESS | ABS_PROCESS_DETECT_FINGER;
+        public const uint ABS_VERIFY_SUCCESSFUL = ABS_MSG_PROCESS_SUCCESS | ABS_PROCESS_VERIFY;
+        public const uint ABS_VERIFY_RESULT = ABS_MSG_PROCESS_END | ABS_PROCESS_VERIFY;
+        public const uint ABS_SWIPEFINGER = ABS_MSG_PROMPT_SCAN;
+        public const uint ABS_KEEPFINGER = ABS_MSG_PROMPT_KEEP;
+        public const uint ABS_CLEANSENSOR = ABS_MSG_PROMPT_CLEAN;
+
         public uint m_conn;     // Handle to the device connection 
         public uint m_code;	    // Error code of the last error condition
 

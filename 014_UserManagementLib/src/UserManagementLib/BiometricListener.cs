@@ -323,9 +323,9 @@ namespace UserManagementLib
                 short retcode = m_Authentec.SetAsyncEventNotification(m_asyncP4000CallBackProc, new IntPtr(1));
                 if (retcode != 0)
                 {
-                    PopupDialogLib.PMessageBox.Show(Selmerix.Localization.Msg.F(Str.R0, "ERR: ATSetAsyncEventNotification") +
+                    PopupDialogLib.PMessageBox.Show(Selmerix.Localization.Msg.F(Str.R0.Dflt, (Literal)"ERR: ATSetAsyncEventNotification") +
                         SpacingMsg.NewLine + 
-                        Selmerix.Localization.Msg.F(Str.Error_Code_eq_0xR0 ,retcode), Str.Error);
+                        Selmerix.Localization.Msg.F(Str.Error_Code_eq_0xR0 ,retcode), Msg.F(Str.Error.Dflt));
                 }
             }
             else if (IsP5200FingerReader())

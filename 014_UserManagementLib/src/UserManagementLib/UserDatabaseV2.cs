@@ -717,7 +717,7 @@ namespace UserManagementLib
         {
             try
             {
-                FileStream fs = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.Read);
+                System.IO.FileStream fs = new System.IO.FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.Read);
                 using (BinaryReader adfAdd = new BinaryReader(fs))
                 {
                     UserDatabaseRecord tmp = new UserDatabaseRecord();
@@ -757,7 +757,7 @@ namespace UserManagementLib
         }
         private static String MakeFileName(String folder, UserID userID)
         {
-            return Path.Combine(folder, "User#" + String.Format("{0:###}", userID) + STORAGE_EXT);
+            return System.IO.Path.Combine(folder, "User#" + String.Format("{0:###}", userID) + STORAGE_EXT);
         }
         private void DeleteUserRecord(String folder, UserID userID)
         {
@@ -785,7 +785,7 @@ namespace UserManagementLib
             {
                 String filename = MakeFileName(folder, _UserRecords[UserIndex].UserID);
 
-                FileStream fs = new FileStream(filename, FileMode.Create, FileAccess.Write, FileShare.Write);
+                System.IO.FileStream fs = new System.IO.FileStream(filename, FileMode.Create, FileAccess.Write, FileShare.Write);
                 using (BinaryWriter adfAdd = new BinaryWriter(fs))
                 {
                     adfAdd.Write(_UserRecords[UserIndex].FingerIndex);

@@ -218,7 +218,7 @@ namespace UserManagementLib
         {
             try
             {
-                FileStream userFile = new System.IO.FileStream(
+                System.IO.FileStream userFile = new System.IO.FileStream(
                     filePath, System.IO.FileMode.Open, FileAccess.Read, FileShare.Read);
 
                 System.IO.BinaryReader userFileReader = new System.IO.BinaryReader(userFile);
@@ -296,7 +296,7 @@ namespace UserManagementLib
 
                 if (File.Exists(filePath))
                 {
-                    FileStream f = new System.IO.FileStream(
+                    System.IO.FileStream f = new System.IO.FileStream(
                         filePath, System.IO.FileMode.Open, FileAccess.Read, FileShare.Read);
                     BinaryReader fReader = new System.IO.BinaryReader(f);
 

@@ -8,7 +8,6 @@ using PermissionsLib;
 using System_Overview;
 using OverviewControlsLib;
 using Selmerix.Localization;
-using static Environment.SeriesV;
 using UserManagementLib;
 
 using System.Threading;
