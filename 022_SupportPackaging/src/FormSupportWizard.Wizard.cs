@@ -11,7 +11,6 @@ using PopupDialogLib;
 
 using Misc.Intellispec;
 using Misc.GUI;
-using Misc.Storage;
 using Misc.Exceptions;
 using Misc.Computer;
 using PopupDialogLib.PCommonControls;

@@ -1,4 +1,3 @@
-using Misc.IO;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -24,7 +23,7 @@ public class MSPackagePackager : ZipPackager
                 string fileRelativePath = ToUriPath(packageInfo._ArchiveRelativePath);
                 string filePath = Path.Combine(rootInputPath, fileRelativePath);
                 // StoreAlways entries are stored uncompressed; all others get maximum compression.
-                CompressionOption compression = (packageInfo._Storage == ArchiveMethod.StoreAlways) ? 
+                CompressionOption compression = (packageInfo._Storage == FilePackageInfo.Storage.Stored) ? 
                     CompressionOption.NotCompressed : CompressionOption.Maximum;
                 Uri partUri = RelativeFilePathToURI(fileRelativePath);
                 ZipPackagePart part = (ZipPackagePart)package.CreatePart(partUri, System.Net.Mime.MediaTypeNames.Application.Zip, compression);

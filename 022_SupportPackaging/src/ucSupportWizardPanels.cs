@@ -11,14 +11,10 @@ using System.Windows.Forms;
 using GUIElementsLib;
 using Ionic.Zip;
 using Misc;
-using Misc.Devices.Computer;
 using Misc.Exceptions;
 using Misc.GUI;
 using Misc.Threads;
-using Selmerix.Controls;
 using Selmerix.Localization;
-using Selmerix.Localization.FileDesc._2_2;
-using Selmerix.PolicyEngine;
 using PopupDialogLib;
 using Misc.Intellispec;
 

@@ -1,11 +1,6 @@
 using System.IO.Compression;
 using System.Windows.Forms;
 
-using JalroNexLogger;
-using StringHelper;
-using GUIElements;
-using PrimaryLogFile;
-using PopupDialog;
 namespace RestoreSupportPackage
 {
     /// <summary>

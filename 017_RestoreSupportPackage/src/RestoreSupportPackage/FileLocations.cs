@@ -7,12 +7,8 @@ using System.IO;
 using Misc;
 using Misc.File;
 using Misc.Exceptions;
-using Misc.DeviceDrivers;
 using Selmerix;
-using Selmerix.DataAccessTools;
-using Selmerix.KeyboardTools;
 
-using ProcUtilsLib;
 
 using GUIElementsLib;
 

@@ -10,13 +10,9 @@ using Ionic.Zip;
 
 using PopupDialogLib;
 using DiscoveryLib;
-using Packaging;
-using StateNob;
 using Environment;
-using StringLib;
 using System.IO;
 using Microsoft.Win32;
-using RestoreSupportPackage.UserPrefs;
 
 namespace RestoreSupportPackage
 {

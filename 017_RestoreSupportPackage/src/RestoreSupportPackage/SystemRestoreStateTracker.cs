@@ -7,7 +7,6 @@ using Selmerix.Localization;
 using Misc.Intellispec;
 using Microsoft.Win32;
 using Misc.Exceptions;
-using StateNob;
 using System.Diagnostics;
 using System.IO;
 using Misc.Enumerations;

@@ -17,11 +17,9 @@ using PopupDialogLib;
 using System.Drawing.Imaging;
 using Misc;
 using Misc.GUI;
-using Misc.Microsoft;
 using Misc.Computer;
 using Misc.File;
 using Misc.Intellispec;
-using Misc.DeviceDrivers;
 using Selmerix.Localization;
 using SupportPackaging;
 
