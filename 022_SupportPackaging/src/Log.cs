@@ -4,7 +4,7 @@ using System.IO;
 
 namespace SupportPackaging {
 	internal static class Log {
-		private static readonly string _LogPath = "C:\\Selmerix\\Support\\supportlog.log";
+		private static readonly string _LogPath = GUIElementsLib.ProjectFileLocations.SupportDirectory + "\\supportlog.log";
 
 		public static StreamWriter Open() {
 			return Misc.File.FileHelper.WaitStreamWriter(_LogPath, true, 100);

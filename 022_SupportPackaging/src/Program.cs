@@ -111,7 +111,7 @@ namespace SupportPackaging
 
         static void ExitOnException(string caller, object exceptionObject)
         {
-            string postMortemLogFile = @"C:\Selmerix\Logs\post_mortem-support-packaging-" + DateTime.Now.ToFileTime() + ".log";
+            string postMortemLogFile = GUIElementsLib.ProjectFileLocations.SystemLogDirectory + @"\post_mortem-support-packaging-" + DateTime.Now.ToFileTime() + ".log";
             using (System.IO.StreamWriter sw = new System.IO.StreamWriter(postMortemLogFile))
             {
                 sw.WriteLine("Fatal crash in SupportPacking, Time = " + DateTime.Now);

@@ -62,7 +62,7 @@ namespace SupportPackaging {
         }
 
         readonly string _ZipFileBaseName = "Support";
-        readonly string _ZipFileDirectory = "C:\\Selmerix\\Support\\";
+        readonly string _ZipFileDirectory = ProjectFileLocations.SupportDirectory + "\\";
 
         string _ZipFileFullPath {
             get { return Path.Combine(_ZipFileDirectory, _ZipFileName); }
@@ -137,7 +137,7 @@ namespace SupportPackaging {
             ucFolderSelector.Create(
                "Intellispec",
                "SupportPackaging",
-               "C:\\Selmerix\\DataExport",
+               ProjectFileLocations.BuildDataExportPath(),
                FolderType.Auto,
                true
             );
@@ -146,7 +146,7 @@ namespace SupportPackaging {
             ucConfigFolderSelector.Create(
                "Intellispec",
                "SupportPackagingConfig",
-               "C:\\Selmerix\\Support",
+               ProjectFileLocations.SupportDirectory,
                FolderType.Auto,
                true
             );
@@ -210,7 +210,7 @@ namespace SupportPackaging {
             // With no serial number the machine name is used as is, without the nominal tag
             // prefix.
             if (serialNo == "")
-                serialNo = Environment.MachineName;
+                serialNo = System.Environment.MachineName;
             else
                 serialNo = ProjectFileLocations.nominalTag + "-" + serialNo;
 
@@ -706,7 +706,7 @@ namespace SupportPackaging {
 
             // Opened in append mode, so each pack adds a dated block to the history kept in this
             // file.
-            using (var sw = new StreamWriter("C:\\Selmerix\\Support\\ConfigurationUsed.txt", true)) {
+            using (var sw = new StreamWriter(Path.Combine(ProjectFileLocations.SupportDirectory, "ConfigurationUsed.txt"), true)) {
                 var now = DateTime.Now;
                 sw.WriteLine("BEGIN CONFIGURATION USED");
                 sw.WriteLine("TimeStamp = " + DateTime.Now.ToString("s").Replace('T', ' ') + ":" + string.Format("{0:000}", now.Millisecond));
@@ -724,7 +724,7 @@ namespace SupportPackaging {
 
             // The trimmed description is appended. If it is empty, a placeholder line is written
             // instead.
-            using (var sw = new StreamWriter("C:\\Selmerix\\Support\\IssueDescription.txt", true)) {
+            using (var sw = new StreamWriter(Path.Combine(ProjectFileLocations.SupportDirectory, "IssueDescription.txt"), true)) {
                 var now = DateTime.Now;
                 sw.WriteLine("TimeStamp = " + DateTime.Now.ToString("s").Replace('T', ' ') + ":" + string.Format("{0:000}", now.Millisecond));
                 string description = txtUserInfo.Text.Trim();
@@ -874,7 +874,7 @@ namespace SupportPackaging {
                         fail = true;
                         var colorRedLeft = new MsgAppearance { Color = Color.Red };
                         tbl.AddRowSpacer(2f);
-                        tbl.AddRemainingRow(Msg.F("`Failed to copy files:"), appearance: colorRedLeft);
+                        tbl.AddRemainingRow(Msg.F("`Failed to copy files:"), 0, colorRedLeft);
                         tbl.AddColumnSpacer(2f);
                         for(int i = 0; i < fileNamesModified.Count; ++i ) {
                             string nm = fileNamesModified[i];

@@ -189,7 +189,7 @@ namespace RestoreSupportPackage
         /// </summary>
         static private void ExitOnException(String caller, object exceptionObject)
         {
-            String sFullFileName = @"C:\Selmerix\Logs\post_mortem-support-packaging-" + DateTime.Now.ToFileTime() + ".log";
+            String sFullFileName = GUIElementsLib.ProjectFileLocations.SystemLogDirectory + @"\post_mortem-support-packaging-" + DateTime.Now.ToFileTime() + ".log";
 
             using (StreamWriter sw = new StreamWriter(sFullFileName))
             {

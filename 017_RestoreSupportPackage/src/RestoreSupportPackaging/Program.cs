@@ -145,7 +145,7 @@ namespace RestoreSupportPackaging
         private static void ExitOnException(string caller, object exceptionObject)
         {
             // ToFileTime gives each crash log its own name, so earlier logs are not overwritten.
-            string sFilename = @"C:\Selmerix\Logs\post_mortem-support-packaging-" + DateTime.Now.ToFileTime() + ".log";
+            string sFilename = GUIElementsLib.ProjectFileLocations.SystemLogDirectory + @"\post_mortem-support-packaging-" + DateTime.Now.ToFileTime() + ".log";
             using (StreamWriter writer = new StreamWriter(sFilename))
             {
                 writer.WriteLine("Fatal crash in SupportPacking, Time = " + DateTime.Now);

@@ -12,7 +12,6 @@ using Misc.Computer;
 using Misc.Exceptions;
 using Misc.GUI;
 using Misc.Intellispec;
-using Misc.WMI;
 
 using Screens;
 
@@ -21,6 +20,8 @@ using Selmerix.Localization;
 using PopupDialogLib;
 
 using SupportPackaging;
+using RestoreSupportPackage;
+using SupportWizardStep = RestoreSupportPackage.SupportWizardStep;
 
 namespace RestoreSupportPackaging
 {
@@ -408,7 +409,7 @@ namespace RestoreSupportPackaging
         {
             // The system overview program is started with the argument "0" only if the file
             // exists; the wizard closes either way.
-            string strSysOvExe = "C:\\Selmerix\\bin\\SystemOverview\\System_Overview.exe";
+            string strSysOvExe = GUIElementsLib.ProjectFileLocations.SystemOverviewApp;
             if (System.IO.File.Exists(strSysOvExe))
             {
                 ProcessStartInfo psi = new ProcessStartInfo(strSysOvExe, "0");
