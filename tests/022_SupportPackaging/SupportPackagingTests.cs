@@ -1,0 +1,190 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using GUIElementsLib;
+using Ionic.Zip;
+using Microsoft.Win32;
+using Xunit;
+
+namespace Intellispec.Tests
+{
+    // SupportPackaging.exe's wizard, started by its own Main, packs the files put under the base
+    // folder (ProjectFileLocations) into Support\Support.<serial>.<version>.<date>.zip and copies
+    // it to the export folder last chosen (the folder selector's registry setting).
+    public class SupportPackagingTests
+    {
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+        // One base folder for the class: the optional file sets keep the base path of their first use.
+        static readonly string BaseFolder = Run.TempFolder();
+
+        static string Root { get { return Path.Combine(BaseFolder, "Selmerix"); } }
+
+        static void Put(string relativePath, string content)
+        {
+            string path = Path.Combine(Root, relativePath);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllText(path, content);
+        }
+
+        static object Field(object o, string name)
+        {
+            return o.GetType().GetField(name, Any).GetValue(o);
+        }
+
+        static object Call(object o, string name, params object[] args)
+        {
+            return o.GetType().GetMethod(name, Any).Invoke(o, args);
+        }
+
+        static T WaitFor<T>(Func<T> get, int timeoutMs = 60000) where T : class
+        {
+            for (int waited = 0; waited < timeoutMs; waited += 100)
+            {
+                T value = get();
+                if (value != null)
+                    return value;
+                Thread.Sleep(100);
+            }
+            throw new TimeoutException();
+        }
+
+        // Runs SupportPackaging.Program.Main on a thread of its own and hands its wizard to the test.
+        static void WithWizard(string exportFolder, Action<Form, Control> test)
+        {
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Intellispec\FolderSelector\SupportPackaging"))
+                key.SetValue("LastFolder", exportFolder);
+            ProjectFileLocations.BaseDrive = BaseFolder;
+            ProjectFileLocations.BaseDirectory = "Selmerix";
+            string oldDirectory = System.Environment.CurrentDirectory;
+            System.Environment.CurrentDirectory = Run.Bin;   // where IntellispecResources.exe is found
+            Type wizardType = typeof(SupportPackaging.FormSupportWizard);
+            MethodInfo main = wizardType.Assembly.GetType("SupportPackaging.Program", true).GetMethod("Main", Any);
+            int exitCode = -2;
+            var program = new Thread(() => exitCode = (int)main.Invoke(null, new object[] { new[] { "/language:en-US" } }));
+            program.SetApartmentState(ApartmentState.STA);
+            program.Start();
+            try
+            {
+                Form form = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f_ => f_.GetType() == wizardType), 30000);
+                Control panels = (Control)Field(form, "ucSupportWizardPanels");
+                test(form, panels);
+                form.Invoke(new Action(form.Close));
+                Assert.True(program.Join(10000));
+                Assert.Equal(0, exitCode);
+            }
+            finally
+            {
+                System.Environment.CurrentDirectory = oldDirectory;
+                ProjectFileLocations.ResetBaseDriveAndDirectory();
+            }
+        }
+
+        // Next from Configure goes to Gather Information, which packs; returns the main zip once packed.
+        static string Pack(Form form)
+        {
+            string supportFolder = Path.Combine(Root, "Support");
+            var before = Directory.Exists(supportFolder) ? Directory.GetFiles(supportFolder, "*.zip") : new string[0];
+            form.Invoke(new Action(() => Call(form, "OnNext")));
+            WaitFor(() => { object state = form.Invoke(new Func<object>(() => Field(form, "m_packingState"))); return state.ToString() == "PackedOk" || state.ToString() == "Failed" ? state : null; });
+            Assert.Equal("PackedOk", Field(form, "m_packingState").ToString());
+            return Directory.GetFiles(supportFolder, "Support.*.zip").Except(before).Single(f_ => !Path.GetFileName(f_).StartsWith("Support.IMAGES.") && !Path.GetFileName(f_).StartsWith("Support.BMID."));
+        }
+
+        static List<string> Entries(string zip)
+        {
+            using (ZipFile z = ZipFile.Read(zip))
+                return z.Entries.Where(e_ => !e_.IsDirectory).Select(e_ => e_.FileName).ToList();
+        }
+
+        [Fact]
+        public void ThePackageHoldsTheGatheredFilesAndTheIssueDescription()
+        {
+            Put(@"Logs/Lane_GUI.log", "log line");
+            Put(@"System/SystemConfiguration.SC", "system");
+            Put(@"Discovery/Configuration.xml", "<number_of_lanes>1</number_of_lanes>");
+            Put(@"Lane 1/Configuration/Configuration.SC", "lane");
+            Put(@"Lane 1/Images/Sensor 1/not-selected.bmp", "image");
+            WithWizard(Run.TempFolder(), (form, panels) =>
+            {
+                form.Invoke(new Action(() => ((Control)Field(panels, "txtUserInfo")).Text = "Lane 1 rejects every part"));
+                string zip = Pack(form);
+
+                string name = Path.GetFileName(zip);
+                Assert.Matches(@"^Support\.[^.]+\.[0-9.]+\.\d{4}-\d\d-\d\dT\d\d-\d\d-\d\d\.zip$", name);
+                List<string> entries = Entries(zip);
+                foreach (string expected in new[] { "Logs/Lane_GUI.log", "System/SystemConfiguration.SC", "Discovery/Configuration.xml",
+                    "Lane 1/Configuration/Configuration.SC", "Support/IssueDescription.txt", "Support/ConfigurationUsed.txt",
+                    "Support/versions.txt", "Support/registry-values.txt" })
+                    Assert.Contains(expected, entries);
+                Assert.DoesNotContain(entries, e_ => e_.EndsWith(".bmp"));
+                using (ZipFile z = ZipFile.Read(zip))
+                using (var reader = new StreamReader(z["Support/IssueDescription.txt"].OpenReader()))
+                    Assert.Contains("Lane 1 rejects every part", reader.ReadToEnd());
+                Assert.Contains("No files were skipped.", File.ReadAllText(Path.Combine(Root, "Support", "skipped-files.log")));
+            });
+        }
+
+        [Fact]
+        public void AnOptionalSetWithASeparateZipGoesIntoItsOwnZipAndTheExportCopiesBoth()
+        {
+            Put(@"Lane 1/Images/Sensor 1/part-17.bmp", "image");
+            Put(@"Lane 1/BMID/model.bin", "bmid");
+            string exportFolder = Run.TempFolder();
+            WithWizard(exportFolder, (form, panels) =>
+            {
+                // Checking "Add images" opens the set dialog: images in a zip of their own, BMID in the package.
+                form.BeginInvoke(new Action(() => ((CheckBox)Field(panels, "chkAddImagesOrTemplates")).Checked = true));
+                Form sets = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f_ => f_.GetType().Name == "frmImageFileConfig"), 10000);
+                sets.Invoke(new Action(() =>
+                {
+                    var selected = (CheckBox[])Field(sets, "m_chkSelected");
+                    var separate = (CheckBox[])Field(sets, "m_chkSeparate");
+                    selected[0].Checked = true;   // Images
+                    separate[0].Checked = true;
+                    selected[1].Checked = true;   // BMID
+                    ((Button)sets.AcceptButton).PerformClick();
+                }));
+                string zip = Pack(form);
+
+                Assert.Contains("Lane 1/BMID/model.bin", Entries(zip));
+                Assert.DoesNotContain(Entries(zip), e_ => e_.EndsWith(".bmp"));
+                string imagesZip = Path.Combine(Path.GetDirectoryName(zip), "Support.IMAGES." + Path.GetFileName(zip).Substring("Support.".Length));
+                Assert.Equal(new List<string> { "Lane 1/Images/Sensor 1/part-17.bmp" }, Entries(imagesZip));
+
+                // Copy: both zips land in the export folder; the message box that reports it is closed.
+                form.BeginInvoke(new Action(() => Call(panels, "Event_btnCopy_Click", null, EventArgs.Empty)));
+                Form message = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f_ => f_ != form && f_.Visible), 10000);
+                message.Invoke(new Action(message.Close));
+                Assert.True(File.Exists(Path.Combine(exportFolder, Path.GetFileName(zip))));
+                Assert.True(File.Exists(Path.Combine(exportFolder, Path.GetFileName(imagesZip))));
+            });
+        }
+
+        [Fact]
+        public void ACustomConfigurationWithAnUnknownLineIsNotValid()
+        {
+            Put(@"Support/bad.pcf", "folder Logs\ninclude *.log\ncopy everything\n");
+            Put(@"Support/good.pcf", "folder Logs\ninclude *.log\n");
+            WithWizard(Run.TempFolder(), (form, panels) =>
+            {
+                Func<string, bool> valid = file => (bool)form.Invoke(new Func<bool>(() =>
+                {
+                    object folderSelector = Field(panels, "ucConfigFolderSelector");
+                    folderSelector.GetType().GetProperty("_CurrentDirectory").SetValue(folderSelector, Path.Combine(Root, "Support"));
+                    ((CheckBox)Field(panels, "chkLoadCustomConfiguration")).Checked = true;
+                    var list = (ListControl)Field(Field(panels, "ucConfigFileSelector"), "m_list");
+                    var items = (System.Collections.IList)list.GetType().GetProperty("Items").GetValue(list);
+                    list.GetType().GetProperty("SelectedItem").SetValue(list, items.Cast<object>().First(i_ => i_.ToString() == file));
+                    return (bool)panels.GetType().GetProperty("_ConfigurationValid").GetValue(panels);
+                }));
+                Assert.False(valid("bad.pcf"));
+                Assert.True(valid("good.pcf"));
+            });
+        }
+    }
+}
