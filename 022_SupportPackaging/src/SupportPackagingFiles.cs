@@ -360,6 +360,8 @@ namespace SupportPackaging
 
         void OnSecondaryProgress(int current, int expected)
         {
+            if (Selmerix.Controls.ProgressBarManager._IsAnyTaskAlive)
+                Selmerix.Controls.ProgressBarManager.Report();
             if (SecondaryProgressReport != null)
                 SecondaryProgressReport(current, expected);
         }

@@ -14,6 +14,7 @@ using Misc;
 using Misc.Exceptions;
 using Misc.GUI;
 using Misc.Threads;
+using Selmerix.Controls;
 using Selmerix.Localization;
 using PopupDialogLib;
 using Misc.Intellispec;

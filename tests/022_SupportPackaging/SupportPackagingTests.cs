@@ -36,6 +36,11 @@ namespace Intellispec.Tests
             return o.GetType().GetField(name, Any).GetValue(o);
         }
 
+        static void Set(object o, string property, object value)
+        {
+            o.GetType().GetProperty(property, Any).SetValue(o, value);
+        }
+
         static object Call(object o, string name, params object[] args)
         {
             return o.GetType().GetMethod(name, Any).Invoke(o, args);
@@ -138,7 +143,7 @@ namespace Intellispec.Tests
             WithWizard(exportFolder, (form, panels) =>
             {
                 // Checking "Add images" opens the set dialog: images in a zip of their own, BMID in the package.
-                form.BeginInvoke(new Action(() => ((CheckBox)Field(panels, "chkAddImagesOrTemplates")).Checked = true));
+                form.BeginInvoke(new Action(() => Set(Field(panels, "chkAddImagesOrTemplates"), "Checked", true)));
                 Form sets = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f_ => f_.GetType().Name == "frmImageFileConfig"), 10000);
                 sets.Invoke(new Action(() =>
                 {
@@ -176,7 +181,7 @@ namespace Intellispec.Tests
                 {
                     object folderSelector = Field(panels, "ucConfigFolderSelector");
                     folderSelector.GetType().GetProperty("_CurrentDirectory").SetValue(folderSelector, Path.Combine(Root, "Support"));
-                    ((CheckBox)Field(panels, "chkLoadCustomConfiguration")).Checked = true;
+                    Set(Field(panels, "chkLoadCustomConfiguration"), "Checked", true);
                     var list = (ListControl)Field(Field(panels, "ucConfigFileSelector"), "m_list");
                     var items = (System.Collections.IList)list.GetType().GetProperty("Items").GetValue(list);
                     list.GetType().GetProperty("SelectedItem").SetValue(list, items.Cast<object>().First(i_ => i_.ToString() == file));
