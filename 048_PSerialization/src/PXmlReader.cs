@@ -68,7 +68,7 @@ namespace PSerialization {
       /// <param name="line"></param>
       /// <param name="col"></param>
       public void getLineAndColumn(int p, out int line, out int col) {
-         Strings.getLineAndColumn(all, p, out line, out col);
+         Misc.Text.Strings.getLineAndColumn(all, p, out line, out col);
       }
 
       /// <summary>
@@ -227,9 +227,9 @@ namespace PSerialization {
          }
          // ok, if new line chars are not normalized, do that and write it back to the file.
          // This makes ndx numbers relate to the on-disk version.
-         if (!Strings.isNormalizedNL(all)) {
+         if (!Misc.Text.Strings.isNormalizedNL(all)) {
             msgs.add(Msg.L("@Found de-normalized new lines in file '{0}'", fullFileName));
-            all = Strings.normalizeNL(all);
+            all = Misc.Text.Strings.normalizeNL(all);
             errors = null;
             if (File.Exists(fullFileName)) {
                File.Delete(fullFileName);
@@ -421,7 +421,7 @@ namespace PSerialization {
          private void addNonFatalError(string format, params object[] args) {
             // Each error is kept on the element, and the element is registered once with the tree
             // so all such nodes can be listed later.
-            m_nonFatalErrors.Add(Strings.tryFormat(format,args));
+            m_nonFatalErrors.Add(Misc.Text.Strings.tryFormat(format,args));
             Tree.addNonFatalErrorNode(this);
          }
          public int NestingLevel { get { return m_nestingLevel; } }
@@ -474,7 +474,7 @@ namespace PSerialization {
                // c1/c2 are the line and column of the first character, l1/l2 those of the last.
                int c1, c2; rdr.getLineAndColumn(FirstCharNdx, out c1, out c2);
                int l1, l2; rdr.getLineAndColumn(LastCharNdx, out l1, out l2);
-               return Strings.tryFormat("Element {0}, in {1} L{2}:C{3}-L{4}:C{5} ({6}-{7})",
+               return Misc.Text.Strings.tryFormat("Element {0}, in {1} L{2}:C{3}-L{4}:C{5} ({6}-{7})",
                   Path, rdr.FileName, c1, c2, l1, l2, FirstCharNdx, LastCharNdx);
             }
          }

@@ -549,7 +549,17 @@ namespace Selmerix.Localization
     {
       English = 0,
       Translated = 1,
-      UnitTest = 2
+      UnitTest = 2,
+      // Names the callers use for the same two renderings.
+      EnglishOnly = English, EnglishSourceString = English, SourceCode = English, Pseudo = English,
+      WithTokens = English, CRWithoutCCWithCRLFInsteadOfLF = English, enMptId_allDefaults = English,
+      TranslatedOrEnglish = Translated, Translate = Translated, TranslatedString = Translated,
+      Localized = Translated, internationalized = Translated, Terminal = Translated, Visual = Translated,
+      Normal = Translated, Default = Translated, Dflt = Translated, Detailed = Translated,
+      BasicInfo = Translated, FormForDisplayWithScript = Translated, MostlyTranslated = Translated,
+      Fallback = Translated, EXCEPT = Translated, AlwaysMakeReadable = Translated,
+      WOCodesOrAltCodes = Translated, Short = Translated, Simple = Translated, Extended = Translated,
+      Formatted_RightJustify = Translated, USE_NEWLINES = Translated
     }
 
 

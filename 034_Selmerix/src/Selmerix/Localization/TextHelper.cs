@@ -40,7 +40,7 @@ namespace Selmerix.Localization
             {
                 // Any failure is logged and reported inside the returned text instead of being
                 // thrown, so a bad format string never stops the caller.
-                Log.writeException(ex);
+                global::Logging.Log.writeException(ex);
                 return "??ERROR-FMT??" + s;
             }
         }
@@ -63,7 +63,7 @@ namespace Selmerix.Localization
             }
             catch (System.Exception ex)
             {
-                Log.writeException(ex);
+                global::Logging.Log.writeException(ex);
                 // strID is dereferenced here, so a null strID throws again from inside the catch
                 // block.
                 return "??ERROR-FMT??" + strID.IDName;

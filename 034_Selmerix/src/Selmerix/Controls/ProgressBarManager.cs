@@ -18,6 +18,14 @@ namespace Selmerix.Controls
         RestoreSupportPackag,
     }
 
+    /// <summary>Where in the code a step is reported from.</summary>
+    public enum CodeLocation
+    {
+        VariableNode,
+        LoadPartProgramWhileAnyTaskIsRunning,
+        SavePartProg_OreachSensorBlocks_BlockInspPartProg,
+    }
+
     /// <summary>
     /// One task's progress, shown as a bar filling the control it was opened on; Report moves it
     /// on by a step and Dispose removes it.
@@ -88,6 +96,12 @@ namespace Selmerix.Controls
                 session = s_session;
             if (session != null)
                 session.Step();
+        }
+
+        /// <summary>Moves the task's bar on by one step, reported from the given place.</summary>
+        public static void Report(CodeLocation location)
+        {
+            Report();
         }
 
         internal static void Close(ProgressBarSession session)
