@@ -6,6 +6,7 @@ using System.IO;
 
 using Misc;
 using Misc.File;
+using Path = System.IO.Path;
 using Misc.Exceptions;
 using Selmerix;
 

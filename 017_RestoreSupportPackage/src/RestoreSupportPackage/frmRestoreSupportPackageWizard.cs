@@ -20,6 +20,7 @@ using Misc.GUI;
 using Misc.Computer;
 using Misc.File;
 using Misc.Intellispec;
+using GUIElementsLib;
 using Selmerix.Localization;
 using SupportPackaging;
 

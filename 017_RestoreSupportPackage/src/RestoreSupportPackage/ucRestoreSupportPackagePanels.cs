@@ -636,6 +636,9 @@ namespace RestoreSupportPackage
             get { return m_folderAndFileSelector != null && m_folderAndFileSelector._IsValid; }
         }
 
+        /// <summary>Set by the RestoreSupportPackaging wizard once the files have been unpacked.</summary>
+        internal bool _FileHasBeenUnpacked { get; set; }
+
         /// <summary>
         /// Before the constructor fills m_panels, panels are looked up through the wizard. After
         /// that, the lookup uses the step stored in each panel's Tag.

@@ -110,7 +110,7 @@ namespace RestoreSupportPackaging
 
 
             ucRestoreSupportPackagePanels.CreateSupportPackageSelected += new EventHandler(Event_CreateSupportPackageSelected);
-            ucRestoreSupportPackagePanels.Restart += new EventHandler(Event_Restart);
+            ucRestoreSupportPackagePanels.Restart += Event_Restart;
             ucRestoreSupportPackagePanels.FileSelected += new EventHandler(Event_FileSelected);
             ucRestoreSupportPackagePanels.UnzipStarted += new EventHandler(Event_UnzipStarted);
             ucRestoreSupportPackagePanels.UnzipComplete += new EventHandler(Event_UnzipComplete);
@@ -277,7 +277,7 @@ namespace RestoreSupportPackaging
         private void OnStepChanged()
         {
             Trace.WriteLine(string.Format("=====  OnStepChanged() _CurrentStep = {0}", _CurrentStep));
-            ucRestoreSupportPackagePanels.Notify_StepChanged(_CurrentStep);
+            ucRestoreSupportPackagePanels.Notify_StepChanged((RestoreSupportPackage.WizardStep?)(int?)_CurrentStep);
             SetupAccess();
 
         }
@@ -299,7 +299,7 @@ namespace RestoreSupportPackaging
 
             else if (_CurrentStep == WizardStep.StopApplication)
             {
-                ucRestoreSupportPackagePanels.SetProcessText();
+                ucRestoreSupportPackagePanels.ShowIntellspecStillRunningText();
                 EnableSteps(true, true, false, !bAnyRunning, false, !bAnyRunning);
                 // If nothing is running there is nothing to stop, so the wizard moves straight on
                 // to Unpack.
@@ -323,7 +323,7 @@ namespace RestoreSupportPackaging
             base.OnStepSelected(iStep);
             Trace.WriteLine(string.Format("=====  OnStepSelected() _CurrentStep = {0}", _CurrentStep));
 
-            ucRestoreSupportPackagePanels.SetlblProgressInfoText("", Color.Black);
+            ucRestoreSupportPackagePanels.ClearProgressText();
             OnStepChanged();
         }
 
@@ -399,7 +399,6 @@ namespace RestoreSupportPackaging
             EnableSteps(true, true, true, !bAnyRunning, wasUnpacked, true);
             // Choosing a new file makes any earlier unpack out of date, so the unpacked flag is
             // cleared before access is worked out again.
-            ucRestoreSupportPackagePanels._FileHasBeenSelected = true;
             ucRestoreSupportPackagePanels._FileHasBeenUnpacked = false;
             SetupAccess();
         }
