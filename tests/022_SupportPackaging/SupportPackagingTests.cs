@@ -24,7 +24,7 @@ namespace Intellispec.Tests
 
         static string Root { get { return Path.Combine(BaseFolder, "Selmerix"); } }
 
-        static void Put(string relativePath, string content)
+        internal static void Put(string relativePath, string content)
         {
             string path = Path.Combine(Root, relativePath);
             Directory.CreateDirectory(Path.GetDirectoryName(path));
@@ -104,6 +104,17 @@ namespace Intellispec.Tests
         {
             using (ZipFile z = ZipFile.Read(zip))
                 return z.Entries.Where(e_ => !e_.IsDirectory).Select(e_ => e_.FileName).ToList();
+        }
+
+        // A package of files put under this class's base folder (017's restore test reads it).
+        internal static string MakePackage()
+        {
+            Put(@"Logs/Lane_GUI.log", "log line");
+            Put(@"Discovery/Configuration.xml", "<number_of_lanes>1</number_of_lanes>");
+            Put(@"Lane 1/Configuration/Configuration.SC", "lane");
+            string zip = null;
+            WithWizard(Run.TempFolder(), (form, panels) => zip = Pack(form));
+            return zip;
         }
 
         [Fact]

@@ -1,0 +1,122 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using GUIElementsLib;
+using Microsoft.Win32;
+using Xunit;
+
+namespace Intellispec.Tests
+{
+    // RestoreSupportPackage's wizard restores a package that SupportPackaging made into the base
+    // folder of its own (ProjectFileLocations) and records the restore in the registry.
+    public class RestoreSupportPackageTests
+    {
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+        const string RestoreStateKey = @"SOFTWARE\Selmerix Technology Inc.\Intellispec\RestoreFromSupportPackage\RestoreState";
+
+        static object Field(object o, string name)
+        {
+            return o.GetType().GetField(name, Any).GetValue(o);
+        }
+
+        static object Get(object o, string property)
+        {
+            return o.GetType().GetProperty(property, Any).GetValue(o);
+        }
+
+        static object Call(object o, string name, params object[] args)
+        {
+            return o.GetType().GetMethod(name, Any, null, args.Select(a_ => a_ == null ? typeof(object) : a_.GetType()).ToArray(), null).Invoke(o, args);
+        }
+
+        static T WaitFor<T>(Func<T> get, int timeoutMs) where T : class
+        {
+            for (int waited = 0; waited < timeoutMs; waited += 100)
+            {
+                T value = get();
+                if (value != null)
+                    return value;
+                Thread.Sleep(100);
+            }
+            throw new TimeoutException();
+        }
+
+        [Fact]
+        public void APackageIsRestoredIntoTheBaseFolderAndTheRestoreIsRecorded()
+        {
+            string zip = SupportPackagingTests.MakePackage();
+            string restoreBase = Run.TempFolder();
+            string root = Path.Combine(restoreBase, "Selmerix");
+            Directory.CreateDirectory(Path.Combine(root, "Logs"));
+            File.WriteAllText(Path.Combine(root, "Logs", "old.log"), "before the restore");
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Intellispec\FolderSelector\RestoreSupportPackage"))
+                key.SetValue("LastFolder", Path.GetDirectoryName(zip));
+            ProjectFileLocations.BaseDrive = restoreBase;
+            ProjectFileLocations.BaseDirectory = "Selmerix";
+            Type wizardType = typeof(RestoreSupportPackage.SystemRestoreStateTracker).Assembly.GetType("RestoreSupportPackage.frmRestoreSupportPackageWizard", true);
+            var program = new Thread(() => Application.Run((Form)Activator.CreateInstance(wizardType, true)));
+            program.SetApartmentState(ApartmentState.STA);
+            program.Start();
+            try
+            {
+                Form form = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f_ => f_.GetType() == wizardType), 30000);
+                object panels = Field(form, "ucRestoreSupportPackagePanels");
+
+                // Select Support Package: the package made by SupportPackaging is listed and chosen.
+                form.Invoke(new Action(() =>
+                {
+                    form.GetType().GetProperty("CurrentStep").SetValue(form, 1);
+                    var list = (ListBox)Field(Field(panels, "ucZipFileSelector"), "m_list");
+                    list.SelectedItem = list.Items.Cast<object>().First(i_ => i_.ToString() == Path.GetFileName(zip));
+                }));
+                Assert.True((bool)form.Invoke(new Func<object>(() => Get(panels, "_FileHasBeenSelected"))));
+
+                // Unpack Files: confirmed with Yes, then unpacked on the wizard's thread.
+                form.Invoke(new Action(() => form.GetType().GetProperty("CurrentStep").SetValue(form, 3)));
+                form.BeginInvoke(new Action(() => Call(panels, "Event_btnUnpack_Click", null, EventArgs.Empty)));
+                Form confirm = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f_ => f_ != form && f_.Visible), 10000);
+                confirm.Invoke(new Action(() => confirm.DialogResult = DialogResult.Yes));
+                WaitFor(() => { object status = form.Invoke(new Func<object>(() => Get(panels, "ConsistencyStatus"))); return status.ToString() == "AllFilesUnpacked" ? status : null; }, 60000);
+
+                Assert.Equal("log line", File.ReadAllText(Path.Combine(root, "Logs", "Lane_GUI.log")));
+                Assert.True(File.Exists(Path.Combine(root, "Lane 1", "Configuration", "Configuration.SC")));
+                Assert.False(File.Exists(Path.Combine(root, "Logs", "old.log")));                        // the folder was replaced
+                Assert.False(File.Exists(Path.Combine(root, "Support", "IssueDescription.txt")));        // Support is not restored
+                using (RegistryKey state = Registry.LocalMachine.OpenSubKey(RestoreStateKey))
+                {
+                    Assert.Equal(zip, (string)state.GetValue("RestoredFrom"));
+                    Assert.Equal(1, (int)state.GetValue("RestoredPartsCompleted") & 1);               // ContentTypes.Main
+                }
+                form.Invoke(new Action(form.Close));
+                Assert.True(program.Join(10000));
+            }
+            finally
+            {
+                ProjectFileLocations.ResetBaseDriveAndDirectory();
+            }
+        }
+
+        [Fact]
+        public void ProcessKillerStopsTheRunningProgramsOfTheSystem()
+        {
+            string exe = Path.Combine(Run.TempFolder(), "Lane_RT");
+            File.Copy("/bin/sleep", exe);
+            Process.Start(new ProcessStartInfo("chmod", "+x \"" + exe + "\"") { UseShellExecute = false }).WaitForExit();
+            using (Process laneRT = Process.Start(new ProcessStartInfo(exe, "120") { UseShellExecute = false }))
+            {
+                Thread.Sleep(300);
+                Process[] running;
+                Assert.True(ProcessKillTool.ProcessKiller.CheckForAnyProcessesRunning(out running));
+                Assert.Contains(laneRT.Id, running.Select(p_ => p_.Id));
+
+                ProcessKillTool.ProcessKiller.EnsureNoSeriesVProcessesAlive();
+                Assert.True(laneRT.WaitForExit(5000));
+                Assert.False(ProcessKillTool.ProcessKiller.CheckForAnyProcessesRunning(out running) && running.Any(p_ => p_.Id == laneRT.Id));
+            }
+        }
+    }
+}
