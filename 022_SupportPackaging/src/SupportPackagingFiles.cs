@@ -111,7 +111,7 @@ namespace SupportPackaging
         /// </summary>
         public void AddSpecialSpecs()
         {
-            string support = ProjectFileLocations.RemoveBasePath(ProjectFileLocations.SupportDirectory);
+            string support = RelativeToRoot(ProjectFileLocations.SupportDirectory);
             FolderPackageInfo supportFolder = m_folders.Find(f_ => f_._ArchiveFolderRelativeToPackageRoot == support);
             if (supportFolder == null)
                 m_folders.Add(supportFolder = new FolderPackageInfo { _ArchiveFolderRelativeToPackageRoot = support });
@@ -120,12 +120,17 @@ namespace SupportPackaging
                 if (!supportFolder.IncludePatternsContains(file))
                     supportFolder.Add(file, FilePackageInfo.Storage.Compressed);
             }
-            string discovery = ProjectFileLocations.RemoveBasePath(ProjectFileLocations.BuildDiscoveryPath());
+            string discovery = RelativeToRoot(ProjectFileLocations.BuildDiscoveryPath());
             FolderPackageInfo discoveryFolder = m_folders.Find(f_ => f_._ArchiveFolderRelativeToPackageRoot == discovery);
             if (discoveryFolder == null)
                 m_folders.Add(discoveryFolder = new FolderPackageInfo { _ArchiveFolderRelativeToPackageRoot = discovery });
             if (!discoveryFolder.IncludePatternsContains(ProjectFileLocations.DiscoveryConfigurationFile))
                 discoveryFolder.Add(ProjectFileLocations.DiscoveryConfigurationFile, FilePackageInfo.Storage.Compressed);
+        }
+
+        static string RelativeToRoot(string path)
+        {
+            return path.Substring(_RootFolder.Length + 1);
         }
 
         public void DumpSpecs(TextWriter wr)
