@@ -100,6 +100,38 @@ namespace Intellispec.Tests
             }
         }
 
+        // Both programs open their wizard and keep running until it is closed; RestoreSupportPackage.exe
+        // logs to Logs2\RestoreISpecV.Log under the base folder.
+        [Theory]
+        [InlineData("RestoreSupportPackage.exe", "Logs2/RestoreISpecV.Log")]
+        [InlineData("RestoreSupportPackaging.exe", null)]
+        public void TheProgramStartsWithItsWizard(string exe, string log)
+        {
+            string baseFolder = Run.TempFolder();
+            var info = new ProcessStartInfo("mono", "\"" + Path.Combine(Run.Bin, exe) + "\" /language:en-US")
+            {
+                WorkingDirectory = Run.Bin,
+                UseShellExecute = false,
+            };
+            info.EnvironmentVariables["SELMERIX_BASEDRIVE"] = baseFolder;
+            info.EnvironmentVariables["MONO_IOMAP"] = "all";
+            using (Process program = Process.Start(info))
+            {
+                try
+                {
+                    Thread.Sleep(15000);
+                    Assert.False(program.HasExited);
+                    if (log != null)
+                        Assert.True(File.Exists(Path.Combine(baseFolder, "Selmerix", log)));
+                }
+                finally
+                {
+                    if (!program.HasExited)
+                        program.Kill();
+                }
+            }
+        }
+
         [Fact]
         public void ProcessKillerStopsTheRunningProgramsOfTheSystem()
         {
