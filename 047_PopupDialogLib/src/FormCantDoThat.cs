@@ -1,11 +1,12 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using System.Drawing.Text;
+using Misc.GUI;
 
 namespace PopupDialogLib
 {
 	public class FormCantDoThat : PShadowForm
 	{
-		public void ShowDialog() { } // TODO )
 	}
 }

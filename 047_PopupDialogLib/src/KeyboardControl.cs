@@ -7,6 +7,8 @@ using Misc.GUI;
 using Misc.EventHandling;
 using GUIElementsLib;
 
+using PopupDialogLib.Properties;
+
 namespace PopupDialogLib
 {
 	[System.ComponentModel.DefaultEvent("KeyPressed")]
@@ -496,7 +498,7 @@ namespace PopupDialogLib
                             graphics.Dispose();
                         }
 
-                        if (PostText)
+                        if (PostText && IsKeyEnabled(_KeyValue))
                         {
                             // With a target, KeyPressed is raised only for Enter. Without one, the
                             // else branch raises it for every posted key; that branch is reached
@@ -549,6 +551,14 @@ namespace PopupDialogLib
                         throw;
                 }
             }
+        }
+
+        /// <summary>
+        /// Whether a press of the key types; every key does here.
+        /// </summary>
+        protected virtual bool IsKeyEnabled(int keyValue)
+        {
+            return true;
         }
 
         /// <summary>

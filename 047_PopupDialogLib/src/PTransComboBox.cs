@@ -2,6 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using System.Drawing.Text;
+using Misc.GUI;
 
 namespace PopupDialogLib
 {
@@ -28,6 +30,12 @@ namespace PopupDialogLib
 		}
 
 		public BackgroundMode _BackgroundMode { get; set; }
+
+		public AutoSizeMode AutoSizeMode
+		{
+			get { return GetAutoSizeMode(); }
+			set { SetAutoSizeMode(value); }
+		}
 
 		[DefaultValue(ShowMode.DesignerAndRuntime)]
 		public ShowMode _ShowText

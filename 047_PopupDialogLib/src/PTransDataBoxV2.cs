@@ -5,7 +5,6 @@ namespace PopupDialogLib {
     using System.Net.Sockets;
 using System.Drawing.Design;
 using System.Drawing.Imaging;
-using BackgroundPainter = PopupDialogLib.ucTransControlBase.BackgroundPainter;
 using System.ComponentModel;
 
 
@@ -304,7 +303,7 @@ using System.ComponentModel;
         //////////////////////////////////////////////////////////////////////
         #region Utility Methods
         void TraceLine(string fmt, params object[] args) {
-            Misc.Jalronex.DebugOut.TraceLine(this.GetType().Name, fmt, args);
+            Misc.Intellispec.DebugOut.TraceLine(this.GetType().Name, fmt, args);
         }
         #endregion Utility Methods
         //////////////////////////////////////////////////////////////////////

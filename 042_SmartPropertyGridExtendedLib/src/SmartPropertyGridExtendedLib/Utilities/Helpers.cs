@@ -6,9 +6,8 @@ using System.Reflection;
 using System.ComponentModel;
 
 using VisualHint.SmartPropertyGrid;
-using Environment.Properties;
 
-using ExampleClass;
+using static SmartPropertyGridExtendedLib.ExampleClass;
 
 using Misc.Reflection;
 using Misc.Attributes;
@@ -81,7 +80,7 @@ namespace SmartPropertyGridExtendedLib.Utilities
       return ni.getPath();
     }
 
-    public static bool isFocused(VisualHint.SmartPropertyGrid.PropertyEnumerator p)
+    public static bool isFocused(this VisualHint.SmartPropertyGrid.PropertyEnumerator p)
     {
       // safety check... a category has no value which leads to a nullref exception
 
@@ -227,7 +226,7 @@ namespace SmartPropertyGridExtendedLib.Utilities
       return false;
     }
 
-    public static bool hasValue(PropertyEnumerator p)
+    public static bool hasValue(this PropertyEnumerator p)
     {
       return
            (null != p)
