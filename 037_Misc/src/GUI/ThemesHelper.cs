@@ -56,6 +56,21 @@ namespace Misc.GUI
             }
         }
 
+        /// <summary>
+        /// A list sub item gets its own style: the font, and under 6i the 6i text color.
+        /// </summary>
+        public static void ColorLidorSubItemText(ref LidorSystems.IntegralUI.Lists.ListViewSubItem subItem, Font font)
+        {
+            subItem.StyleFromParent = false;
+            subItem.FormatStyle.Font = font;
+            if (Is6i)
+            {
+                var style = subItem.NormalStyle;
+                style.TextColor = PelbezoBlueText;
+                subItem.NormalStyle = style;
+            }
+        }
+
         static readonly Dictionary<string, Image> s_images = new Dictionary<string, Image>(StringComparer.OrdinalIgnoreCase);
 
         static Image Find6iImage(string sName)
