@@ -37,7 +37,8 @@ namespace IntellispecResources.Themes
             {
                 try
                 {
-                    var img = Image.FromFile(FullPath);
+                    // Read through a stream: a path that GDI+ opens itself is not mapped under Mono.
+                    var img = Image.FromStream(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(FullPath)));
                     m_Image = img;
                     IsThemeStale = false;
                 }

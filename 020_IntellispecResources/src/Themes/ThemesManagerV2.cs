@@ -494,7 +494,12 @@ namespace IntellispecResources.Themes
             string sPath = Path.Combine(sFullPath, name + "." + info.Extension);
             if (!File.Exists(sPath))
             {
-                image.Save(sPath, info.ImageFormat);
+                // Through a file stream, as the icons below: a path that GDI+ opens itself is not
+                // mapped under Mono (backslashes, drive letters).
+                using (var filestr = new FileStream(sPath, FileMode.Create, FileAccess.Write, FileShare.Read))
+                {
+                    image.Save(filestr, info.ImageFormat);
+                }
             }
         }
 
