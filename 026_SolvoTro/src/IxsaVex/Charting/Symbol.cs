@@ -151,6 +151,23 @@ namespace SolvoTro.IxsaVex.Charting
 			get { return propCenterLocation; }
 		}
 
+		/// <summary>An 8-pixel outlined square with the defaults of its properties.</summary>
+		public Symbol()
+		{
+			propOutline = new Line();
+			propOutlineEnabled = true;
+			propBackground = new Background();
+			propSymbolType = SymbolType.Shape;
+			propSymbolShape = SymbolShape.Square;
+			propSymbolPattern = SymbolPattern.PlusSign;
+			propSymbolSize = 8;
+			propPatternLineThickness = 1;
+			propPatternLineColor = Color.Black;
+			RecalcBoundingRect();
+			propBackground.PropertyChangedEvent += new PropertyChangedEventHandler(this.PropertyChanged);
+			propOutline.PropertyChangedEvent += new PropertyChangedEventHandler(this.PropertyChangedHandler);
+		}
+
 		~Symbol()
 		{
 			if (propBackground != null)

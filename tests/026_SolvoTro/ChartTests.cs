@@ -1,0 +1,118 @@
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using SolvoTro.IxsaVex.Charting;
+using SolvoTro.IxsaVex.SeriesData;
+using Xunit;
+
+namespace Intellispec.Tests
+{
+    public class ChartTests
+    {
+        private static Chart TwoSeriesChart()
+        {
+            Chart chart = new Chart();
+            Series rising = new Series("rising");
+            rising.BindComponent(SeriesComponent.Y, new ArrayDataProvider(new double[] { 1, 2, 3, 4, 5 }), "");
+            Series falling = new Series("falling");
+            falling.BindComponent(SeriesComponent.Y, new ArrayDataProvider(new double[] { 5, 4, 3, 2, 1 }), "");
+            chart.AddSeries(rising);
+            chart.AddSeries(falling);
+            chart.GetSeriesDrawing(0).MarkerLine.Color = Color.Red;
+            chart.GetSeriesDrawing(1).MarkerLine.Color = Color.Blue;
+            return chart;
+        }
+
+        // The mean height (pixel row) of the pixels of a colour in a band of columns.
+        private static double MeanRow(Bitmap bitmap, int fromX, int toX, bool red)
+        {
+            double sum = 0;
+            int count = 0;
+            for (int x = fromX; x < toX; x++)
+                for (int y = 0; y < bitmap.Height; y++)
+                {
+                    Color p = bitmap.GetPixel(x, y);
+                    bool match = red ? (p.R > 200 && p.G < 80 && p.B < 80) : (p.B > 200 && p.R < 80 && p.G < 80);
+                    if (match) { sum += y; count++; }
+                }
+            Assert.True(count > 0, "no pixels of the series colour in columns " + fromX + "-" + toX);
+            return sum / count;
+        }
+
+        [Fact]
+        public void DrawsTwoSeriesIntoABitmapWhereTheDataPutsThem()
+        {
+            Chart chart = TwoSeriesChart();
+            using (Bitmap bitmap = new Bitmap(chart.Size.Width, chart.Size.Height))
+            {
+                using (Graphics g = Graphics.FromImage(bitmap))
+                {
+                    g.Clear(Color.White);
+                    chart.Paint(new PaintEventArgs(g, new Rectangle(Point.Empty, chart.Size)), false);
+                }
+
+                // Inside the plot, left of the legend: the rising series is high on the right and
+                // low on the left, the falling one the other way round.
+                int left = chart.Grid.Location.X + 50, right = chart.Legend.Location.X - 20;
+                Assert.True(MeanRow(bitmap, left, left + 50, true) > MeanRow(bitmap, right - 50, right, true));
+                Assert.True(MeanRow(bitmap, left, left + 50, false) < MeanRow(bitmap, right - 50, right, false));
+            }
+        }
+
+        [Fact]
+        public void TemplateWrittenToXmlReadsBackIntoANewChart()
+        {
+            Chart chart = TwoSeriesChart();
+            chart.ChartType = ChartType.Bar2D;
+            chart.ChartTitle.Text = "Rejects per hour";
+            chart.Grid.Location = new Point(33, 44);
+            chart.Legend.BoxSize = new Size(15, 11);
+            chart.Grid.AxisY.GridLinesOn = !new Chart().Grid.AxisY.GridLinesOn;
+
+            MemoryStream stream = new MemoryStream();
+            chart.WriteAllChartProperties(stream);
+            Chart copy = new Chart();
+            copy.ReadAllChartProperties(new MemoryStream(stream.ToArray()));
+
+            Assert.Equal(ChartType.Bar2D, copy.ChartType);
+            Assert.Equal("Rejects per hour", copy.ChartTitle.Text);
+            Assert.Equal(new Point(33, 44), copy.Grid.Location);
+            Assert.Equal(new Size(15, 11), copy.Legend.BoxSize);
+            Assert.Equal(chart.Grid.AxisY.GridLinesOn, copy.Grid.AxisY.GridLinesOn);
+        }
+
+        [Fact]
+        public void TemplateFlagsKeepIgnoredGroupsOfTheChartReadingTheTemplate()
+        {
+            Chart chart = new Chart();
+            chart.ChartType = ChartType.Bar2D;
+            chart.ChartTitle.Text = "From the template";
+            MemoryStream stream = new MemoryStream();
+            chart.WriteAllChartProperties(stream);
+
+            TemplateFlags flags = Chart.GetAllChartPropertyFlags();
+            flags.IgnoreChartType = true;
+            flags.IgnoreChartTitle = true;
+            Chart copy = new Chart();
+            copy.ReadChartProperties(new MemoryStream(stream.ToArray()), flags);
+
+            Assert.Equal(ChartType.Line2D, copy.ChartType);
+            Assert.NotEqual("From the template", copy.ChartTitle.Text);
+        }
+
+        [Fact]
+        public void TemplateFlagsThemselvesRoundTripThroughXml()
+        {
+            TemplateFlags flags = new TemplateFlags();
+            flags.IgnoreLegend = true;
+            flags.IgnoreCage = false;
+            System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+            System.Xml.XmlElement node = flags.WriteProperties(doc, "flags");
+
+            TemplateFlags read = new TemplateFlags();
+            read.ReadProperties(node);
+            Assert.True(read.IgnoreLegend);
+            Assert.False(read.IgnoreCage);
+        }
+    }
+}
