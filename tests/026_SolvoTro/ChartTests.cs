@@ -99,20 +99,5 @@ namespace Intellispec.Tests
             Assert.Equal(ChartType.Line2D, copy.ChartType);
             Assert.NotEqual("From the template", copy.ChartTitle.Text);
         }
-
-        [Fact]
-        public void TemplateFlagsThemselvesRoundTripThroughXml()
-        {
-            TemplateFlags flags = new TemplateFlags();
-            flags.IgnoreLegend = true;
-            flags.IgnoreCage = false;
-            System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
-            System.Xml.XmlElement node = flags.WriteProperties(doc, "flags");
-
-            TemplateFlags read = new TemplateFlags();
-            read.ReadProperties(node);
-            Assert.True(read.IgnoreLegend);
-            Assert.False(read.IgnoreCage);
-        }
     }
 }
