@@ -65,6 +65,20 @@ namespace RemoteClassLib
 			public InspectionResult Result;
 		}
 
+		/// <summary>
+		/// The results of an if/else logical operation.
+		/// </summary>
+		public struct IfElseResults
+		{
+			[Flags]
+			public enum ResultCodes
+			{
+				Success = 0,
+				InputNotFound = 1 << 0,
+				InputIsAfter = 1 << 1
+			}
+		}
+
 		public int UpdateRetroSpecID(int retroSpecID)
 		{
 			return SendMessage(_objectID, (int) Commands.UpdateRetroSpecID, retroSpecID);
