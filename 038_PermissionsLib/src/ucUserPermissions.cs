@@ -197,7 +197,7 @@ namespace PermissionsLib
                 }
             }
             m_permissions.SetRoles(m_user, roles);
-            BeginInvokeIfCreated(FillPermissions);
+            FillPermissions();
         }
 
         private void FillPermissions()
@@ -225,18 +225,6 @@ namespace PermissionsLib
             }
             Permission permission = ((PermissionItem)clbPermissions.Items[e.Index]).Permission;
             m_permissions.SetPermission(m_user, permission, e.NewValue == CheckState.Checked);
-        }
-
-        private void BeginInvokeIfCreated(Action action)
-        {
-            if (IsHandleCreated)
-            {
-                BeginInvoke(action);
-            }
-            else
-            {
-                action();
-            }
         }
 
         /// <summary>A permission with its display name.</summary>
