@@ -108,6 +108,12 @@ namespace PermissionsLib
                         }
                         break;
                 }
+                // Shown by Application.Run (the program) rather than ShowDialog, the form closes
+                // itself.
+                if (DialogResult != DialogResult.None && !Modal)
+                {
+                    Close();
+                }
             }
             catch (Exception ex)
             {
