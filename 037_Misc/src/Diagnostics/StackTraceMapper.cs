@@ -170,7 +170,7 @@ namespace Misc.Diagnostics
             }
 
             // Log the chosen map file name.
-            Log.LogEntryList logEntries = new Log.LogEntryList(Log.LogType.Diagnostic);
+            Log.LogEntryList logEntries = new Log.LogEntryList(Log.LogType.Diagnostics);
             logEntries.add(0, Msg.L("@Multiple trace mapping files found for version " + sVersion + " for file filter " + sNamePattern));
             logEntries.add(1, Msg.L("@Using newest file (" + sFileToLoad + ")"));
             Log.write(logEntries);

@@ -169,7 +169,7 @@ namespace Misc.Text
                     LogType lt = msgs[i].LT;
                     if (lt == LogType.Error) { return true; }
                     if (lt == LogType.InternalError) { return true; }
-                    if (lt == LogType.LogCritical) { return true; }
+                    if (lt == LogType.Exception) { return true; }
                 }
                 return false;
             }
@@ -191,11 +191,11 @@ namespace Misc.Text
                         case LogType.Warning: msgTypes |= MsgTypes.Warning; break;
                         case LogType.Error: msgTypes |=  MsgTypes.Error; break;
                         case LogType.InternalError: 
-                        // LogCritical is reported as InternalError because MsgTypes has no flag of
+                        // Exception entries are reported as InternalError because MsgTypes has no flag of
                         // its own for it.
-                        case LogType.LogCritical: msgTypes |= MsgTypes.InternalError; break;
+                        case LogType.Exception: msgTypes |= MsgTypes.InternalError; break;
                         case LogType.InternalWarning: msgTypes |= MsgTypes.InternalWarning; break;
-                        case LogType.DiagError: msgTypes |= MsgTypes.Diagnostics; break;
+                        case LogType.Diagnostics: msgTypes |= MsgTypes.Diagnostics; break;
                     }
                 }
 
@@ -296,7 +296,7 @@ namespace Misc.Text
                     {
                         case LogType.Error:
                         case LogType.InternalError:
-                        case LogType.LogCritical:
+                        case LogType.Exception:
                             if (!recoverable) { return true; }
                             break;
 
@@ -375,11 +375,8 @@ namespace Misc.Text
                     case LogType.Warning: break;
                     case LogType.InternalError: throw new System.Exception();
                     case LogType.InternalWarning: break;
-                    case LogType.DiagError: break;
-                    case LogType.LogCritical: throw new System.Exception();
-                    case LogType.LogCritical_DIAGERR_combo: throw new System.Exception(); 
-                    case LogType.LogError: throw new System.Exception();
-                    case LogType.LogInfo: break;
+                    case LogType.Diagnostics: break;
+                    case LogType.Exception: throw new System.Exception();
                 }
             }
 
@@ -499,8 +496,8 @@ namespace Misc.Text
                     case MsgType.Error: lt = LogType.Error; break;
                     case MsgType.InternalError: lt = LogType.InternalError; break;
                     case MsgType.InternalWarning: lt = LogType.InternalWarning; break;
-                    case MsgType.Diagnostics: lt = LogType.DiagError; break;
-                    case MsgType.DetailedErr: lt = LogType.DiagError; break;
+                    case MsgType.Diagnostics: lt = LogType.Diagnostics; break;
+                    case MsgType.DetailedErr: lt = LogType.Diagnostics; break;
                     default: throw new Misc.Exceptions.IllegalDefaultCase(type);
                 }
                 LogEntry entry = new LogEntry(lt, indentLevel, msg);
