@@ -285,7 +285,6 @@ namespace OverviewControlsLib
                 massPics[Index].failLimitHigh = uReject;
                 massPics[Index].failLimitLow = lReject;
                 massPics[Index].value = massValue;
-                massPics[Index].showWarning = WarningsOption._Enabled;
                 massPics[Index].ArrowState = MassPictureBox.arrowState.linear;
                 massPics[Index].units = units;
                 massPics[Index].DataFormat = format;
@@ -1234,11 +1233,11 @@ namespace OverviewControlsLib
                                     // For weighing sensors the pass state overrides the caller's
                                     // colour, and the override stays in m_HighlightColor after
                                     // this call.
-                                    if(massPics[index].GetPassState() == MassPictureBox.passState.fail)
+                                    if(massPics[index].GetPassState(WarningsOption._Enabled) == MassPictureBox.passState.fail)
                                     {
                                         m_HighlightColor = HighlightColor.HighlightRed; 
                                     }
-                                    else if(massPics[index].GetPassState() == MassPictureBox.passState.warning)
+                                    else if(massPics[index].GetPassState(WarningsOption._Enabled) == MassPictureBox.passState.warning)
                                     {
                                         m_HighlightColor = HighlightColor.HighlightYellow; 
                                     }

@@ -14,6 +14,7 @@ using Selmerix.Localization;
 
 using SolvoTro.GSNet;
 using SolvoTro.GSNet.Charting;
+using SolvoTro.IxsaVex.Charting;
 using SolvoTro.IxsaVex.SeriesData;
 using WelsaRia;
 using Misc.Drawing;
@@ -103,6 +104,11 @@ namespace OverviewControlsLib
         private string GetText(string sKeyFormat, params ArgBase[] args)
         {
             return m_text.GetText(sKeyFormat, args);
+        }
+
+        private string GetText(string sKeyFormat, string arg0, string arg1)
+        {
+            return GetText(sKeyFormat, (Literal)arg0, (Literal)arg1);
         }
 
         private void ReSetText()
@@ -220,8 +226,8 @@ namespace OverviewControlsLib
                     ArrayDataProvider lArrayDataProvider = new ArrayDataProvider(_SeriesDataValues[SeriesIndex]);
                     ArrayDataProvider lArrayDataProviderDate = new ArrayDataProvider(_SeriesAxisValues[SeriesIndex]);
 
-                    _DataSeries[SeriesIndex].BindComponent(SeriesComponent.YValue, lArrayDataProvider, string.Empty);
-                    _DataSeries[SeriesIndex].BindComponent(SeriesComponent.XValue, lArrayDataProviderDate, string.Empty);
+                    _DataSeries[SeriesIndex].BindComponent(SeriesComponent.Y, lArrayDataProvider, string.Empty);
+                    _DataSeries[SeriesIndex].BindComponent(SeriesComponent.X, lArrayDataProviderDate, string.Empty);
 
                     if (_HorizontalAxisType == HorizontalAxisTypes.Time)
                     {
@@ -313,8 +319,8 @@ namespace OverviewControlsLib
                 ArrayDataProvider lArrayDataProvider = new ArrayDataProvider(_SeriesDataValues[SeriesIndex]);
                 ArrayDataProvider lArrayDataProviderDate = new ArrayDataProvider(_SeriesAxisValues[SeriesIndex]);
 
-                _DataSeries[SeriesIndex].BindComponent(SeriesComponent.YValue, lArrayDataProvider, string.Empty);
-                _DataSeries[SeriesIndex].BindComponent(SeriesComponent.XValue, lArrayDataProviderDate, string.Empty);
+                _DataSeries[SeriesIndex].BindComponent(SeriesComponent.Y, lArrayDataProvider, string.Empty);
+                _DataSeries[SeriesIndex].BindComponent(SeriesComponent.X, lArrayDataProviderDate, string.Empty);
 
                 // A reused array of the same size still holds the previous values, so every entry
                 // is reset to zero.
@@ -353,14 +359,14 @@ namespace OverviewControlsLib
                 // The exception is rethrown only when the handler asks for it. Otherwise it is
                 // swallowed, so a failed permission check leaves the previous _AllowMovingLimits
                 // value in place.
-                if (Exceptions.DefaultExceptionHandler.Handle(ex)) throw;
+                if (Misc.Exceptions.DefaultExceptionHandler.Handle(ex)) throw;
             }
         }
 
         private void UpdatePermissions()
         {
             // This is re-evaluated for the current user on every permissions change.
-            _AllowMovingLimits = Permissions.Instance().HasPermission(Intellispec.CurrentUser._User, Permission.Moving_Control_Limits);
+            _AllowMovingLimits = Permissions.Instance().HasPermission(Misc.Intellispec.CurrentUser._User, Permission.Moving_Control_Limits);
         }
 
         #endregion
@@ -507,7 +513,7 @@ namespace OverviewControlsLib
         {
             // The comparison is strict, so V5_3 itself still uses the minutes caption and the "0"
             // format.
-            return Intellispec.SeriesVersion.Version > Intellispec.SeriesVersion.V5_3;
+            return Misc.Intellispec.SeriesVersion.Version > Misc.Intellispec.SeriesVersion.V5_3;
         }
 
         private string GetXAxisTimeBasedText()

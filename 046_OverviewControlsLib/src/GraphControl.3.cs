@@ -5,6 +5,7 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.Linq;
 using SolvoTro.GSNet.Charting;
+using SolvoTro.IxsaVex.Charting;
 using Selmerix.Localization;
 
 namespace OverviewControlsLib
@@ -38,7 +39,7 @@ namespace OverviewControlsLib
 
                     // In count mode the X labels are read in thousands of parts. Any other
                     // horizontal axis type falls back to a time-based caption.
-                    if (_HorizontalAxisType == HorizontalAxisTypes.Count)
+                    if (_HorizontalAxisType == HorizontalAxisTypes.Parts)
                         _XAxisLabel.Text = GetText("@Part Count (x1000)");
                     else
                     {
@@ -75,7 +76,7 @@ namespace OverviewControlsLib
                     _GSChart.Chart.ChartType = ChartType.LineVertical;
                     _GSChart.Chart.Grid.LimitLines.LimitLineMode = LimitLineMode.None;
 
-                    if (_HorizontalAxisType == HorizontalAxisTypes.Count)
+                    if (_HorizontalAxisType == HorizontalAxisTypes.Parts)
                         _XAxisLabel.Text = GetText("@Part Count (x1000)");
                     else
                     {
@@ -149,7 +150,7 @@ namespace OverviewControlsLib
                     // UpdateFormat_SetDefaults.
                     if (_GraphType == GraphTypes.TrendValue)
                     {
-                        if (_HorizontalAxisType == HorizontalAxisTypes.Count)
+                        if (_HorizontalAxisType == HorizontalAxisTypes.Parts)
                             _XAxisLabel.Text = GetText("@Part Count (x1000)");
                         else
                         {
@@ -201,7 +202,7 @@ namespace OverviewControlsLib
                     _GSChart.Chart.ChartType = ChartType.LineVertical;
                     _GSChart.Chart.Grid.LimitLines.LimitLineMode = LimitLineMode.None;
 
-                    if (_HorizontalAxisType == HorizontalAxisTypes.Count)
+                    if (_HorizontalAxisType == HorizontalAxisTypes.Parts)
                         _XAxisLabel.Text = GetText("@Part Count (x1000)");
                     else
                     {
@@ -233,7 +234,7 @@ namespace OverviewControlsLib
                     _GSChart.Chart.ChartType = ChartType.LineVertical;
                     _GSChart.Chart.Grid.LimitLines.LimitLineMode = LimitLineMode.None;
 
-                    if (_HorizontalAxisType == HorizontalAxisTypes.Count)
+                    if (_HorizontalAxisType == HorizontalAxisTypes.Parts)
                         _XAxisLabel.Text = GetText("@Part Count (x1000)");
                     else
                     {
@@ -265,7 +266,7 @@ namespace OverviewControlsLib
                     _GSChart.Chart.ChartType = ChartType.LineVertical;
                     _GSChart.Chart.Grid.LimitLines.LimitLineMode = LimitLineMode.None;
 
-                    if (_HorizontalAxisType == HorizontalAxisTypes.Count)
+                    if (_HorizontalAxisType == HorizontalAxisTypes.Parts)
                         _XAxisLabel.Text = GetText("@Part Count (x1000)");
                     else
                     {

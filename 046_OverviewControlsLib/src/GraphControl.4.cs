@@ -446,7 +446,7 @@ namespace OverviewControlsLib
 				// printer-error message box.
 				if (DefaultExceptionHandler.Handle(ex))
 					throw;
-				PMessageBox.Show(Msg.F(Str.Message_R0_.Dflt, ex.Message),
+				PMessageBox.Show(Msg.F(Str.Message_R0_.Dflt, (Literal)ex.Message),
 					Msg.F(Str.Printer_Error.Dflt),
 					MessageBoxIcon.Error);
 			}
@@ -518,7 +518,7 @@ namespace OverviewControlsLib
                 case GraphTypes.SensorTrend:
                     if (SeriesIndex <= 8)
                     {
-                        sd.MarkerType = MarkerType.Connect;
+                        sd.MarkerType = MarkerType.Line;
                         sd.MarkerLine.Color = GetSeriesColor(SeriesIndex);
                         sd.MarkerLine.Thickness = 2;
                         sd.SymbolsOn = true;
@@ -557,7 +557,7 @@ namespace OverviewControlsLib
                             // scale without a visible line.
                             case 8:
                                 sd.Symbol.Shape = SymbolShape.Circle;
-                                sd.MarkerType = MarkerType.Connect;
+                                sd.MarkerType = MarkerType.Line;
                                 sd.MarkerLine.Color = Color.Black;
                                 sd.MarkerLine.Transparency = 100;
                                 sd.MarkerFill.Color = Color.Black;
@@ -569,7 +569,7 @@ namespace OverviewControlsLib
                     }
                     else
                     {
-                        sd.MarkerType = MarkerType.FillY;
+                        sd.MarkerType = MarkerType.Area;
                         sd.MarkerFill.Color = GetSeriesColor(SeriesIndex);
                         sd.SymbolsOn = false;
                         sd.MarkerOutlineEnabled = false;
@@ -580,7 +580,7 @@ namespace OverviewControlsLib
                     break;
                 case GraphTypes.HorizontalBarPercent:
                 case GraphTypes.HorizontalBarCount:
-                    sd.MarkerType = MarkerType.FillY;
+                    sd.MarkerType = MarkerType.Area;
                     sd.MarkerFill.Color = GetSeriesColor(SeriesIndex, true);
                     sd.SymbolsOn = false;
                     sd.MarkerOutlineEnabled = false;
@@ -591,19 +591,19 @@ namespace OverviewControlsLib
                 case GraphTypes.VerticalBarCPK:
                 case GraphTypes.VerticalBarCount:
                 case GraphTypes.Distribution:
-                    sd.MarkerType = MarkerType.FillY;
+                    sd.MarkerType = MarkerType.Area;
                     sd.MarkerFill.Color = GetSeriesColor(SeriesIndex, true);
                     sd.SymbolsOn = false;
                     sd.MarkerOutlineEnabled = false;
                     break;
                 case GraphTypes.SensorCorrelation:
-                    sd.MarkerType = MarkerType.FillY;
+                    sd.MarkerType = MarkerType.Area;
                     sd.MarkerFill.Color = GetSeriesColor(SeriesIndex);
                     sd.SymbolsOn = false;
                     sd.MarkerOutlineEnabled = false;
                     break;
                 case GraphTypes.SensorCorrelationValue:
-                    sd.MarkerType = MarkerType.FillY;
+                    sd.MarkerType = MarkerType.Area;
                     sd.MarkerFill.Color = GetSeriesColor(SeriesIndex);
                     sd.SymbolsOn = false;
                     sd.MarkerOutlineEnabled = false;
@@ -648,7 +648,7 @@ namespace OverviewControlsLib
                         // Tracking starts on a release inside the alarm band and ends on the next
                         // push, which raises AlarmLevelChanged. A release that starts tracking does not change
                         // _SelectedBar.
-                        if (e.ButtonState == ButtonState.Release)
+                        if (e.ButtonState == SolvoTro.IxsaVex.Charting.ButtonState.Release)
                         {
                             // Check if the user selected one of the alarm levels
                             if (_ShowAlarmLevel)
@@ -681,7 +681,7 @@ namespace OverviewControlsLib
                                 }
                             }
                         }
-                        else if (e.ButtonState == ButtonState.Push)
+                        else if (e.ButtonState == SolvoTro.IxsaVex.Charting.ButtonState.Push)
                         {
                             // A push while not tracking does nothing here. Selection only ever
                             // changes on release.
@@ -697,10 +697,10 @@ namespace OverviewControlsLib
                     }
                     else if (e.MouseButtons == MouseButtons.Right)
                     {
-                        // A right click raises aa wherever it lands on the chart.
-                        if (aa != null)
+                        // A right click raises RightClick wherever it lands on the chart.
+                        if (RightClick != null)
                         {
-                            aa(this, new EventArgs());
+                            RightClick(this, new EventArgs());
                         }
                     }
                 }

@@ -1346,7 +1346,7 @@ namespace OverviewControlsLib
 						}
 						break;
 
-					case OnlineState.GoingOffline:
+					case OnlineState.TransitionToOffline:
 						switch( _ImageSize )
 						{
 							case ImageSizes.Small:

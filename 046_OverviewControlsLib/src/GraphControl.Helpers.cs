@@ -1,5 +1,7 @@
 using System;
 using System.Drawing;
+using System.Drawing.Printing;
+using System.Windows.Forms;
 using SolvoTro.IxsaVex.Charting;
 
 namespace OverviewControlsLib
@@ -264,6 +266,60 @@ namespace OverviewControlsLib
 				return -1;
 			}
 			return offset * _PointCount / length;
+		}
+
+		/// <summary>
+		/// Nothing is drawn under the series; the overlays are drawn in Event_PostPaint.
+		/// </summary>
+		private void Event_PrePaint(PaintEventArgs e)
+		{
+		}
+
+		/// <summary>
+		/// While the alarm line is tracked it follows the mouse; otherwise, with data values shown,
+		/// the value of the bar under the mouse is kept for ShowValue.
+		/// </summary>
+		private void Event_MouseMoveChartEvent(object sender, ChartMouseEventArgs e)
+		{
+			if (_IsTracking)
+			{
+				double max = _GSChart.Chart.Grid.AxisY.MaxAxisValueUser;
+				double min = _GSChart.Chart.Grid.AxisY.MinAxisValueUser;
+				double level = max - (double)(e.ChartPoint.Y - _GridY) / _GridHeight * (max - min);
+				_AlarmLevel = (float)System.Math.Max(min, System.Math.Min(max, level));
+				_GSChart.Invalidate();
+				return;
+			}
+			if (!_ShowDataValues)
+			{
+				return;
+			}
+			int bar = GetSelectedBar(e);
+			if (bar == _MouseOverDataView.lastBarOver)
+			{
+				return;
+			}
+			double[] values = _SeriesDataValues[0];
+			_MouseOverDataView.lastBarOver = bar;
+			_MouseOverDataView.valueOfBar = (bar >= 0 && values != null && bar < values.Length) ? values[bar] : -1;
+			_MouseOverDataView.lastMouseLocation = e.ChartPoint;
+			_MouseOverDataView.lastChange = DateTime.Now;
+			_GSChart.Invalidate();
+		}
+
+		/// <summary>
+		/// The graph as shown, scaled into the page's margins.
+		/// </summary>
+		private void Event_PrintPage(object sender, PrintPageEventArgs e)
+		{
+			using (Bitmap image = new Bitmap(Width, Height))
+			{
+				DrawToBitmap(image, new Rectangle(0, 0, Width, Height));
+				Rectangle area = e.MarginBounds;
+				float scale = System.Math.Min((float)area.Width / Width, (float)area.Height / Height);
+				e.Graphics.DrawImage(image, area.X, area.Y, Width * scale, Height * scale);
+			}
+			e.HasMorePages = false;
 		}
 
 		#endregion

@@ -627,7 +627,7 @@ namespace OverviewControlsLib
 			_GSChart = new SolvoTro.IxsaVex.Charting.GalriRexChart();
 			
 			// Do not use default menu items
-			_GSChart.Chart.RunTimeProperties.ContextMenuItems = SolvoTro.GSNet.Charting.ContextMenuItem.emNone;
+			_GSChart.Chart.RunTimeProperties.ContextMenuItems = SolvoTro.IxsaVex.Charting.ContextMenuItem.emNone;
 			
 			_GSChart.Location = new System.Drawing.Point(0, 0);
 			
@@ -680,7 +680,7 @@ namespace OverviewControlsLib
 			_XAxisLabel.TextFormat.Font = GUIElementsLib.ProjectFonts.SelmerixDefaultFont10;
 			_XAxisLabel.TextFormat.DrawShadow = false;
 			_XAxisLabel.TextFormat.TextRenderingMode = System.Drawing.Text.TextRenderingHint.SystemDefault;
-			_XAxisLabel.RelativeLocation = SolvoTro.GSNet.Charting.RelativeLocation.emLowerCenter;
+			_XAxisLabel.RelativeLocation = SolvoTro.IxsaVex.Charting.RelativeLocation.emLowerCenter;
 			_XAxisLabel.OffsetTopBottom = 0;
 			_GSChart.Chart.Grid.BorderLabelList.Add(_XAxisLabel);
 			
@@ -689,7 +689,7 @@ namespace OverviewControlsLib
 			_YAxisLabel.TextFormat.Font = GUIElementsLib.ProjectFonts.SelmerixDefaultFont10;
 			_YAxisLabel.TextFormat.DrawShadow = false;
 			_YAxisLabel.TextFormat.TextRenderingMode = System.Drawing.Text.TextRenderingHint.SystemDefault;
-			_YAxisLabel.RelativeLocation = SolvoTro.GSNet.Charting.RelativeLocation.emUpperLeft;
+			_YAxisLabel.RelativeLocation = SolvoTro.IxsaVex.Charting.RelativeLocation.emUpperLeft;
 			_YAxisLabel.OffsetTopBottom = 0;
 			_YAxisLabel.OffsetLeftRight = 150;
 			_GSChart.Chart.Grid.BorderLabelList.Add(_YAxisLabel);
@@ -819,8 +819,8 @@ namespace OverviewControlsLib
 				if (disposing)
 				{
 					this._GSChart.Chart.RunTimeProperties.ContextMenuItems =
-						SolvoTro.GSNet.Charting.ContextMenuItem.emCopyChart |
-						SolvoTro.GSNet.Charting.ContextMenuItem.emRectSelect;
+						SolvoTro.IxsaVex.Charting.ContextMenuItem.emCopyChart |
+						SolvoTro.IxsaVex.Charting.ContextMenuItem.emRectSelect;
 				}
 				
 				this.disposed = true;

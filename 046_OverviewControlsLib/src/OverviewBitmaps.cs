@@ -127,27 +127,27 @@ namespace OverviewControlsLib
         /// </summary>
         private static void LoadThemedBitmaps()
         {
-            JalronexResources.Themes.ThemesManagerV2 theme_mgr = JalronexResources.Themes.ThemesManagerV2.Instance();
+            IntellispecResources.Themes.ThemesManagerV2 theme_mgr = IntellispecResources.Themes.ThemesManagerV2.Instance();
 
             // The explicit cast throws InvalidCastException if the theme returns an Image that is
             // not a Bitmap. A null result passes the cast and leaves the field null.
-            Offline_LG = (Bitmap)theme_mgr.GetImage(JalronexResources.PoolIcon.OfflineLG, Offline_LG);
-            Offline_LG_pressed = (Bitmap)theme_mgr.GetImage(JalronexResources.PoolIcon.OfflinePressedLG, Offline_LG_pressed);
-            Offline_SM = (Bitmap)theme_mgr.GetImage(JalronexResources.PoolIcon.OfflineSM, Offline_SM);
-            Offline_SM_pressed = (Bitmap)theme_mgr.GetImage(JalronexResources.PoolIcon.OfflinePressedSM, Offline_SM_pressed);
-            Offline_XL = (Bitmap)theme_mgr.GetImage(JalronexResources.PoolIcon.OfflineXL, Offline_XL);
-            Offline_XL_pressed = (Bitmap)theme_mgr.GetImage(JalronexResources.PoolIcon.OfflinePressedXL, Offline_XL_pressed);
+            Offline_LG = (Bitmap)theme_mgr.GetImage(IntellispecResources.PoolIcon.OfflineLG, Offline_LG);
+            Offline_LG_pressed = (Bitmap)theme_mgr.GetImage(IntellispecResources.PoolIcon.OfflinePressedLG, Offline_LG_pressed);
+            Offline_SM = (Bitmap)theme_mgr.GetImage(IntellispecResources.PoolIcon.OfflineSM, Offline_SM);
+            Offline_SM_pressed = (Bitmap)theme_mgr.GetImage(IntellispecResources.PoolIcon.OfflinePressedSM, Offline_SM_pressed);
+            Offline_XL = (Bitmap)theme_mgr.GetImage(IntellispecResources.PoolIcon.OfflineXL, Offline_XL);
+            Offline_XL_pressed = (Bitmap)theme_mgr.GetImage(IntellispecResources.PoolIcon.OfflinePressedXL, Offline_XL_pressed);
 
-            Online_LG = (Bitmap)theme_mgr.GetImage(JalronexResources.PoolIcon.OnlineLG, Online_LG);
-            Online_LG_pressed = (Bitmap)theme_mgr.GetImage(JalronexResources.PoolIcon.OnlinePressedLG, Online_LG_pressed);
-            Online_SM = (Bitmap)theme_mgr.GetImage(JalronexResources.PoolIcon.OnlineSM, Online_SM);
-            Online_SM_pressed = (Bitmap)theme_mgr.GetImage(JalronexResources.PoolIcon.OnlinePressedSM, Online_SM_pressed);
-            Online_XL = (Bitmap)theme_mgr.GetImage(JalronexResources.PoolIcon.OnlineXL, Online_XL);
-            Online_XL_pressed = (Bitmap)theme_mgr.GetImage(JalronexResources.PoolIcon.OnlinePressedXL, Online_XL_pressed);
+            Online_LG = (Bitmap)theme_mgr.GetImage(IntellispecResources.PoolIcon.OnlineLG, Online_LG);
+            Online_LG_pressed = (Bitmap)theme_mgr.GetImage(IntellispecResources.PoolIcon.OnlinePressedLG, Online_LG_pressed);
+            Online_SM = (Bitmap)theme_mgr.GetImage(IntellispecResources.PoolIcon.OnlineSM, Online_SM);
+            Online_SM_pressed = (Bitmap)theme_mgr.GetImage(IntellispecResources.PoolIcon.OnlinePressedSM, Online_SM_pressed);
+            Online_XL = (Bitmap)theme_mgr.GetImage(IntellispecResources.PoolIcon.OnlineXL, Online_XL);
+            Online_XL_pressed = (Bitmap)theme_mgr.GetImage(IntellispecResources.PoolIcon.OnlinePressedXL, Online_XL_pressed);
         
-            GoingOffline_LG = (Bitmap)theme_mgr.GetImage(JalronexResources.PoolIcon.GoingOfflineLG, GoingOffline_LG);
-            GoingOffline_SM = (Bitmap)theme_mgr.GetImage(JalronexResources.PoolIcon.GoingOfflineSM, GoingOffline_SM);
-            GoingOffline_XL = (Bitmap)theme_mgr.GetImage(JalronexResources.PoolIcon.GoingOfflineXL, GoingOffline_XL);
+            GoingOffline_LG = (Bitmap)theme_mgr.GetImage(IntellispecResources.PoolIcon.GoingOfflineLG, GoingOffline_LG);
+            GoingOffline_SM = (Bitmap)theme_mgr.GetImage(IntellispecResources.PoolIcon.GoingOfflineSM, GoingOffline_SM);
+            GoingOffline_XL = (Bitmap)theme_mgr.GetImage(IntellispecResources.PoolIcon.GoingOfflineXL, GoingOffline_XL);
 
             // This one is looked up by a string key rather than a PoolIcon value.
             SensorButton = (Bitmap)theme_mgr.GetImage("SensorButton", SensorButton);

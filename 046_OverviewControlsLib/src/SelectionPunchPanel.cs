@@ -269,16 +269,16 @@ namespace OverviewControlsLib
             int offsetY = Index * (Height / NumberOfSelections);
             if (IsPressed)
             {
-                if (ImageLib.OverviewBitmaps.SelectionButton_pressed != null)
+                if (OverviewBitmaps.SelectionButton_pressed != null)
                 {
-                    graphics.DrawImage(ImageLib.OverviewBitmaps.SelectionButton_pressed, new Rectangle(0, offsetY, BITMAP_WIDTH, BUTTON_HEIGHT));
+                    graphics.DrawImage(OverviewBitmaps.SelectionButton_pressed, new Rectangle(0, offsetY, BITMAP_WIDTH, BUTTON_HEIGHT));
                 }
             }
             else
             {
-                if (ImageLib.OverviewBitmaps.SelectionButton != null)
+                if (OverviewBitmaps.SelectionButton != null)
                 {
-                    graphics.DrawImage(ImageLib.OverviewBitmaps.SelectionButton, new Rectangle(0, offsetY, BITMAP_WIDTH, BUTTON_HEIGHT));
+                    graphics.DrawImage(OverviewBitmaps.SelectionButton, new Rectangle(0, offsetY, BITMAP_WIDTH, BUTTON_HEIGHT));
                 }
             }
         }

@@ -132,7 +132,7 @@ namespace OverviewControlsLib
 
 		private PaintlessPanel _ThumbnailBorderPanel;
 
-		private PaintlessImagePanel _ThumbnailImagePictureBox;
+		private PopupDialogLib.PaintlessImagePanel _ThumbnailImagePictureBox;
 
 		private MassPictureBox _MassDisplay;
 
@@ -348,7 +348,7 @@ namespace OverviewControlsLib
 			_ThumbnailBorderPanel.Location = new Point(8, 45);
 			_ThumbnailBorderPanel.Size = new Size(124, 94);
 			_ThumbnailBorderPanel.MouseClick += Child_MouseClick;
-			_ThumbnailImagePictureBox = new PaintlessImagePanel();
+			_ThumbnailImagePictureBox = new PopupDialogLib.PaintlessImagePanel();
 			_MassDisplay = new MassPictureBox();
 			_MassDisplay.drawBackground = true;
 			_ThumbnailImagePictureBox.Location = new Point(2, 2);

@@ -16,16 +16,16 @@ namespace OverviewControlsLib
         public SensorTypes SensorType;
         public int SensorIndex;
 
-        public bool WasDrawnByRT { get { return (this.SensorType != SensorTypes.Undefined); } }
+        public bool WasDrawnByRT { get { return (this.SensorType != SensorTypes.Unspecified); } }
 
         /// <summary>
         /// SensorIndex is left as it is. Only the drawn state is reset.
         /// </summary>
         public void Invalidate()
         {
-            this.Transform = DisplayImageTransform.NoTransform;
+            this.Transform = DisplayImageTransform.Unity;
             this.SensorImageSize_pix = Size.Empty;
-            this.SensorType = SensorTypes.Undefined;
+            this.SensorType = SensorTypes.Unspecified;
         }
 
         public override string ToString()
@@ -51,7 +51,7 @@ namespace OverviewControlsLib
             {
                 switch (info.Transform)
                 {
-                    case DisplayImageTransform.NoTransform:
+                    case DisplayImageTransform.Unity:
                     case DisplayImageTransform.Rotate180:
                         infoSize = info.SensorImageSize_pix;
                         break;
@@ -62,7 +62,6 @@ namespace OverviewControlsLib
                         infoSize = new Size(info.SensorImageSize_pix.Height, info.SensorImageSize_pix.Width);
                         break;
 
-                    case DisplayImageTransform.ProportionalFill:
                     default: // Not implemented
                         infoSize = imageSize;
                         break;

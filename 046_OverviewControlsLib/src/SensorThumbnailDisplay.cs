@@ -513,7 +513,7 @@ namespace OverviewControlsLib
                 string initialPath = "";
                 // Grayscale save: the dialog saves images, not graphics, and the event reports
                 // SaveColor = false.
-                using (PopupDialogLib.FormImageSave frm = new PopupDialogLib.FormImageSave( GetText("@Save Defect Images"),SelectedSensor, initialPath, true, true))
+                using (PopupDialogLib.FormImageSave frm = new PopupDialogLib.FormImageSave( GetText("@Save Defect Images"),SelectedSensor, initialPath, true))
                 {
                     frm._SaveImage = true;
                     frm._SaveGraphics = false;
@@ -542,7 +542,7 @@ namespace OverviewControlsLib
                 string initialPath = "";
                 // Colour save: the dialog flags are the reverse of the grayscale item, and the
                 // event reports SaveColor = true.
-                using (PopupDialogLib.FormImageSave frm = new PopupDialogLib.FormImageSave(GetText("@Save Defect Images"), SelectedSensor, initialPath, true, true))
+                using (PopupDialogLib.FormImageSave frm = new PopupDialogLib.FormImageSave(GetText("@Save Defect Images"), SelectedSensor, initialPath, true))
                 {
                     frm._SaveImage = false;
                     frm._SaveGraphics = true;

@@ -60,7 +60,7 @@ namespace OverviewControlsLib
         public GroupPartTypeID LaneWalkbyType
         {
             get { return GroupPartTypeID.FromIndex(LanePartType); }
-            set { LanePartType = value.ToIndex(); }
+            set { LanePartType = value.Index; }
         }
 
         /// <summary>
@@ -105,7 +105,7 @@ namespace OverviewControlsLib
 						imageFile = imageFiles[0];
 					}
 
-					m_Image = ThemesHelper.GetSixiImage(imageFile);
+					m_Image = ThemesHelper.GetSixiImage(imageFile, (Image)null);
 
 					// A null image is logged only when ThemesHelper.Is6i is set; otherwise the
 					// control just draws the background.

@@ -42,7 +42,7 @@ namespace OverviewControlsLib
     public event EventHandler DisplaySelectionChange;
 
     public PaintlessPanel _ThumbnailBorder;
-    public PaintlessImagePanel _ThumbnailImage;
+    public PopupDialogLib.PaintlessImagePanel _ThumbnailImage;
     public SystemImageControl.ControlSizes _ControlSize;
     private int _NumberOfSensors;
     private int _ActiveTab;
@@ -155,7 +155,7 @@ namespace OverviewControlsLib
       _ThumbnailBorder.Visible = true;
       Controls.Add(_ThumbnailBorder);
 
-      _ThumbnailImage = new PaintlessImagePanel();
+      _ThumbnailImage = new PopupDialogLib.PaintlessImagePanel();
       _ThumbnailImage.Visible = true;
       _ThumbnailBorder.Controls.Add(_ThumbnailImage);
 

@@ -67,14 +67,14 @@ namespace OverviewControlsLib
 		{
 			switch (Status)
 			{
-				case GroupStatusType.Done:
+				case GroupStatusType.Green:
 					_GreenImage = ImageBitmap;
 					break;
-				case GroupStatusType.InProcess:
+				case GroupStatusType.Yellow:
 					if ((GroupIndex >= 0) && (GroupIndex < 16))
 						_YellowGroupImage[GroupIndex] = ImageBitmap;
 					break;
-				case GroupStatusType.NotDone:
+				case GroupStatusType.Red:
 					if ((GroupIndex >= 0) && (GroupIndex < 16))
 						_RedGroupImage[GroupIndex] = ImageBitmap;
 					break;
@@ -108,7 +108,7 @@ namespace OverviewControlsLib
 		{
 			if ((GroupIndex >= 0) && (GroupIndex < _NumberOfGroups))
 				return (_GroupStatus[GroupIndex]);
-			return (GroupStatusType.Done);
+			return (GroupStatusType.Green);
 		}
 
 		public void SetGroupName(int GroupIndex, string Name)
@@ -162,7 +162,7 @@ namespace OverviewControlsLib
 			for (int x = 0; x < 16; x++)
 			{
 				_GroupPercent[x] = 0.0F;
-				_GroupStatus[x] = GroupStatusType.Done;
+				_GroupStatus[x] = GroupStatusType.Green;
 			}
 			for (int x = 0; x < 16; x++)
 			{
@@ -268,10 +268,10 @@ namespace OverviewControlsLib
 			{
 				switch (_GroupStatus[x])
 				{
-					case GroupStatusType.InProcess:
+					case GroupStatusType.Yellow:
 						if (_YellowGroupImage[x] != null) e.Graphics.DrawImage(_YellowGroupImage[x], 0, 0);
 						break;
-					case GroupStatusType.NotDone:
+					case GroupStatusType.Red:
 						if (_RedGroupImage[x] != null) e.Graphics.DrawImage(_RedGroupImage[x], 0, 0);
 						break;
 					default:

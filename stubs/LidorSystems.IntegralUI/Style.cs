@@ -66,7 +66,7 @@ namespace LidorSystems.IntegralUI.Style
 
 		public Font Font { get; set; }
 		public Font HeaderFont { get; set; }
-		public ContentAlignment ContentAlign { get; set; } = ContentAlignment.MiddleLeft;
+		public System.Windows.Forms.HorizontalAlignment ContentAlign { get; set; } = System.Windows.Forms.HorizontalAlignment.Left;
 		public TextRenderingHint TextRendering { get; set; }
 		public BorderVisibility BorderVisibility { get; set; }
 		public CornerShapeSettings BorderCornerShape { get { return m_cornerShape; } }
