@@ -108,7 +108,7 @@ namespace OverviewControlsLib
 
         private string GetText(string sKeyFormat, string arg0, string arg1)
         {
-            return GetText(sKeyFormat, (Literal)arg0, (Literal)arg1);
+            return m_text.GetText(sKeyFormat, (ArgBase)(Literal)arg0, (ArgBase)(Literal)arg1);
         }
 
         private void ReSetText()

@@ -62,7 +62,7 @@ namespace PopupDialogLib {
         public void SwitchToStyle(AppearanceSyle style, ColorScheme scheme, Control control) {
             ForeColor = ThemesManagerV2.Instance()
                 .GetForeColor_(ColorSchemeElement.EditButton,
-                    ColorSchemeElementState.Enabled) ?? Color.White;
+                    ColorSchemeElementState.Normal) ?? Color.White;
         }
 
         /// <summary>

@@ -21,6 +21,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Globalization;
 using Screens;
+using Path = System.IO.Path;
+using FileStream = System.IO.FileStream;
+using Array = System.Array;
 
 namespace PopupDialogLib
 {
@@ -238,7 +241,7 @@ namespace PopupDialogLib
 			// 
 			// btnCreateNewID
 			// 
-			this.btnCreateNewID._CreateSuspended = SuspendedCreationMode.On;
+			this.btnCreateNewID._CreateSuspended = SuspendedCreationMode.ExplicitResume;
 			this.btnCreateNewID._UnpressedText = "btnCreateNewID";
 			this.btnCreateNewID.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
 			this.btnCreateNewID.AutoSize = true;
@@ -255,7 +258,7 @@ namespace PopupDialogLib
 			// 
 			// btnDeleteImage
 			// 
-			this.btnDeleteImage._CreateSuspended = SuspendedCreationMode.On;
+			this.btnDeleteImage._CreateSuspended = SuspendedCreationMode.ExplicitResume;
 			this.btnDeleteImage._UnpressedText = "btnDeleteImage";
 			this.btnDeleteImage.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
 			this.btnDeleteImage.AutoSize = true;
@@ -272,7 +275,7 @@ namespace PopupDialogLib
 			// 
 			// btnAssignAsSeed
 			// 
-			this.btnAssignAsSeed._CreateSuspended = SuspendedCreationMode.On;
+			this.btnAssignAsSeed._CreateSuspended = SuspendedCreationMode.ExplicitResume;
 			this.btnAssignAsSeed._UnpressedText = "btnAssignAsSeed";
 			this.btnAssignAsSeed.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
 			this.btnAssignAsSeed.AutoSize = true;
@@ -289,7 +292,7 @@ namespace PopupDialogLib
 			// 
 			// btnDisableID
 			// 
-			this.btnDisableID._CreateSuspended = SuspendedCreationMode.On;
+			this.btnDisableID._CreateSuspended = SuspendedCreationMode.ExplicitResume;
 			this.btnDisableID._UnpressedText = "btnDisableID";
 			this.btnDisableID.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
 			this.btnDisableID.AutoSize = true;
@@ -307,7 +310,7 @@ namespace PopupDialogLib
 			// btnRejectID
 			// 
 			this.btnRejectID._Behavior = ButtonBehavior.PressAndUnpress;
-			this.btnRejectID._CreateSuspended = SuspendedCreationMode.On;
+			this.btnRejectID._CreateSuspended = SuspendedCreationMode.ExplicitResume;
 			this.btnRejectID._UnpressedText = "btnRejectID";
 			this.btnRejectID.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
 			this.btnRejectID.AutoSize = true;
@@ -324,7 +327,7 @@ namespace PopupDialogLib
 			// 
 			// btnRemoveID
 			// 
-			this.btnRemoveID._CreateSuspended = SuspendedCreationMode.On;
+			this.btnRemoveID._CreateSuspended = SuspendedCreationMode.ExplicitResume;
 			this.btnRemoveID._UnpressedText = "btnRemoveID";
 			this.btnRemoveID.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
 			this.btnRemoveID.AutoSize = true;
@@ -341,7 +344,7 @@ namespace PopupDialogLib
 			// 
 			// btnDeleteAll
 			// 
-			this.btnDeleteAll._CreateSuspended = SuspendedCreationMode.On;
+			this.btnDeleteAll._CreateSuspended = SuspendedCreationMode.ExplicitResume;
 			this.btnDeleteAll._UnpressedText = "btnDeleteAll";
 			this.btnDeleteAll.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
 			this.btnDeleteAll.AutoSize = true;
@@ -430,7 +433,7 @@ namespace PopupDialogLib
 			this.udNewID._DesignShowValidatedNumberEntry = false;
 			this.udNewID._FastStep     = new System.Decimal(new int[] { 1, 0, 0, 0 });
 			this.udNewID._NumberOfDecimals = 0u;
-			this.udNewID._NumberStyle  = BasicNumberStyle.Fixed;
+			this.udNewID._NumberStyle  = BasicNumberStyle.UnsignedInteger;
 			this.udNewID._SlowStep     = new System.Decimal(new int[] { 1, 0, 0, 0 });
 			this.udNewID.Anchor        = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
 			this.udNewID.AutoSizeMode  = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
@@ -449,7 +452,7 @@ namespace PopupDialogLib
 			// 
 			// btnUnsortImage
 			// 
-			this.btnUnsortImage._CreateSuspended = SuspendedCreationMode.On;
+			this.btnUnsortImage._CreateSuspended = SuspendedCreationMode.ExplicitResume;
 			this.btnUnsortImage._UnpressedText = "btnUnsortImage";
 			this.btnUnsortImage.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
 			this.btnUnsortImage.AutoSize = true;
@@ -467,7 +470,7 @@ namespace PopupDialogLib
 			// btnID0
 			// 
 			this.btnID0._Behavior = ButtonBehavior.Press;
-			this.btnID0._CreateSuspended = SuspendedCreationMode.On;
+			this.btnID0._CreateSuspended = SuspendedCreationMode.ExplicitResume;
 			this.btnID0._InteractiveDisabled = false;
 			this.btnID0._IsPressed           = false;
 			this.btnID0.AutoSize        = true;
@@ -483,7 +486,7 @@ namespace PopupDialogLib
 			// chkMirrorImage
 			// 
 			this.chkMirrorImage._AutoAdjustFontSize = false;
-			this.chkMirrorImage._CreateSuspended = SuspendedCreationMode.On;
+			this.chkMirrorImage._CreateSuspended = SuspendedCreationMode.ExplicitResume;
 			this.tlButtons.SetColumnSpan (this.chkMirrorImage, 3);
 			this.chkMirrorImage.Font = new System.Drawing.Font("Arial Unicode MS", 12F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
 			this.chkMirrorImage.Location = new System.Drawing.Point(0, 462);
@@ -626,7 +629,7 @@ namespace PopupDialogLib
 			// 
 			// btnChangeLabel
 			// 
-			this.btnChangeLabel._CreateSuspended = SuspendedCreationMode.On;
+			this.btnChangeLabel._CreateSuspended = SuspendedCreationMode.ExplicitResume;
 			this.btnChangeLabel._UnpressedText = "btnChangeLabel";
 			this.btnChangeLabel.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
 			this.btnChangeLabel.AutoSize = true;
@@ -860,7 +863,7 @@ namespace PopupDialogLib
                 ICanCreateSuspended suspendableCtrl = ctrl as ICanCreateSuspended;
                 if (suspendableCtrl != null)
                 {
-                    if (suspendableCtrl._CreateSuspended == SuspendedCreationMode.On)
+                    if (suspendableCtrl._CreateSuspended == SuspendedCreationMode.ExplicitResume)
                     {
                         // check we don't have a suspended parent
                         bool hasSuspendedParent = false;
@@ -870,7 +873,7 @@ namespace PopupDialogLib
                             ICanCreateSuspended suspendableParent = parent as ICanCreateSuspended;
                             if (suspendableParent != null)
                             {
-                                if (suspendableParent._CreateSuspended == SuspendedCreationMode.On)
+                                if (suspendableParent._CreateSuspended == SuspendedCreationMode.ExplicitResume)
                                 {
                                     hasSuspendedParent = true;
                                     break;
@@ -3392,19 +3395,19 @@ namespace PopupDialogLib
                 {
                     if (sNewLabel.Length > m_outer._MaxLabelLength_chars)
                     {
-                        return new ValidationResult(ValidationResult.Value.Invalid, m_outer.GetText("@The name is too long (max. {0} characters, found {1} characters).", m_outer._MaxLabelLength_chars, sNewLabel.Length));
+                        return new ValidationResult(ValidationResult.Value.Error, m_outer.GetText("@The name is too long (max. {0} characters, found {1} characters).", m_outer._MaxLabelLength_chars, sNewLabel.Length));
                     }
 
                     // check for collision with in-use names
                     if (m_outer.m_groupDisplayNameByNumericID.ContainsValue(sNewLabel) && (!m_outer.m_deletedLabels.Contains(sNewLabel)))
                     {
-                        return new ValidationResult(ValidationResult.Value.Invalid, m_outer.GetText("@The name already exists."));
+                        return new ValidationResult(ValidationResult.Value.Error, m_outer.GetText("@The name already exists."));
                     }
 
                     // check for collision with internal-placeholder's
                     if (sNewLabel.StartsWith("internal-placeholder"))
                     {
-                        return new ValidationResult(ValidationResult.Value.Invalid, m_outer.GetText("@This name is reserved."));
+                        return new ValidationResult(ValidationResult.Value.Error, m_outer.GetText("@This name is reserved."));
                     }
                 }
 

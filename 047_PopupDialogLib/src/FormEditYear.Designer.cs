@@ -72,7 +72,7 @@ namespace PopupDialogLib
             0,
             0});
             this.udYear._NumberOfDecimals = ((uint)(0u));
-            this.udYear._NumberStyle = Misc.GUI.BasicNumberStyle.NoDecimal;
+            this.udYear._NumberStyle = Misc.GUI.BasicNumberStyle.UnsignedInteger;
             this.udYear._SlowStep = new decimal(new int[] {
             1,
             0,

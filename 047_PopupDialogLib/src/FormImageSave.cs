@@ -339,19 +339,19 @@ namespace PopupDialogLib {
                 if (string.IsNullOrEmpty(name)) {
                     var sMsg0 = Msg.S(Str.The_name_must_not_be_empty_.Dflt);
                     var sReasonForInvalid0 = sMsg0.ToTranslatedString();
-                    return new ValidationResult(ValidationResult.Value.Invalid, sReasonForInvalid0);
+                    return new ValidationResult(ValidationResult.Value.Error, sReasonForInvalid0);
                 }
                 if (name.IsNullOrOnlyWhiteSpace()) {
                     var sMsg1 = Msg.S(Str.The_name_must_not_consist_only_of_spaces_.Dflt);
                     var sReasonForInvalid1 = sMsg1.ToTranslatedString();
-                    return new ValidationResult(ValidationResult.Value.Invalid, sReasonForInvalid1);
+                    return new ValidationResult(ValidationResult.Value.Error, sReasonForInvalid1);
                 }
                 ArgBase[] aInvalidCharacters;
                 var eNameTestResult = TextValidation.ValidateAsFileName(name, out aInvalidCharacters);
                 if (eNameTestResult != NameValidationValue.OK) {
                     var sMsg2 = NameValidationValueHelper.MakeMsg(eNameTestResult, aInvalidCharacters);
                     var sReasonForInvalid2 = sMsg2.ToTranslatedString();
-                    return new ValidationResult(ValidationResult.Value.Invalid, sReasonForInvalid2);
+                    return new ValidationResult(ValidationResult.Value.Error, sReasonForInvalid2);
                 }
 
                 var blnCreatingImage = _SaveImage;

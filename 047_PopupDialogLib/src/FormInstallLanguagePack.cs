@@ -203,9 +203,9 @@ namespace PopupDialogLib
 
                     Recorder            r       =   new Recorder();
 
-                    Lang.It   str_languagesHve  =   Lang.Str.Languages_have_been_added_or_updated_  .Human;
-                    Lang.It   str_NoLangsAddUpd =   Lang.Str.No_language_was_added_or_updated_      .Human;
-                    Lang.It   str_ItemFormat    =   Lang.Str.R0.Dflt;
+                    Lang.StrID str_languagesHve  =   Lang.Str.Languages_have_been_added_or_updated_  .Human;
+                    Lang.StrID str_NoLangsAddUpd =   Lang.Str.No_language_was_added_or_updated_      .Human;
+                    Lang.StrID str_ItemFormat    =   Lang.Str.R0.Dflt;
                     if (installedLanguages.Count > 0)
                     {
                         r.add( MsgType.Info, Msg.S  (str_languagesHve ) );

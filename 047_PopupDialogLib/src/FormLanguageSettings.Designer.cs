@@ -152,7 +152,7 @@ namespace PopupDialogLib
             this.chkUseEnglishNames._BackgroundMode = BackgroundMode.UseParentImage;
             this.chkUseEnglishNames._ButtonState = PopupDialogLib.PCommonControls.PCheckBox.State.UncheckedEnabled;
             this.chkUseEnglishNames._DesignDisplayState = PopupDialogLib.PCommonControls.PCheckBox.State.CheckedEnabled;
-            this.chkUseEnglishNames._Mode = Misc.GUI.CheckBoxMode.CheckMark;
+            this.chkUseEnglishNames._Mode = Misc.GUI.CheckBoxMode.CheckBox;
             this.chkUseEnglishNames.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("chkUseEnglishNames.BackgroundImage")));
             this.chkUseEnglishNames.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.chkUseEnglishNames.Checked = false;
@@ -254,7 +254,7 @@ namespace PopupDialogLib
             // 
             this.btnInstallLanguagePack._BackgroundMode = BackgroundMode.UseParentImage;
             this.btnInstallLanguagePack._Behavior = ButtonBehavior.Click;
-            this.btnInstallLanguagePack._CreateSuspended = Misc.GUI.SuspendedCreationMode.False;
+            this.btnInstallLanguagePack._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
             this.btnInstallLanguagePack._IsPressed = false;
             this.btnInstallLanguagePack._ShowButton = ShowMode.DesignerAndRuntime;
             this.btnInstallLanguagePack._TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;

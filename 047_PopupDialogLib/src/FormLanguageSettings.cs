@@ -51,7 +51,7 @@ namespace PopupDialogLib
             // Captures the designer size before DoLayout can enlarge the form, so the form can
             // never be shrunk below its design size.
             MinimumSize = this.Size;
-            new ResizeHandle(grabPanel, Color.Blue, ResizeHandle.Mode.Move);
+            new ResizeHandle(grabPanel, Color.Blue, ResizeHandle.Mode.BottomLeft);
 
             PopulateLanguageSelection();
 

@@ -233,7 +233,7 @@ namespace PopupDialogLib
             0,
             0});
             this.txtErrorLimit._NumberOfDecimals = 0U;
-            this.txtErrorLimit._NumberStyle = Misc.GUI.BasicNumberStyle.Number;
+            this.txtErrorLimit._NumberStyle = Misc.GUI.BasicNumberStyle.UnsignedInteger;
             this.txtErrorLimit._SlowStep = new decimal(new int[] {
             1,
             0,

@@ -324,7 +324,7 @@ namespace PopupDialogLib {
             // 
             btnCreateDirectory._BackgroundMode = BackgroundMode.UseParentImage;
             btnCreateDirectory._Behavior = ButtonBehavior.Click;
-            btnCreateDirectory._CreateSuspended = Misc.GUI.SuspendedCreationMode.None;
+            btnCreateDirectory._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
             btnCreateDirectory._IsPressed = false;
             btnCreateDirectory._ShowButton = ShowMode.DesignerAndRuntime;
             btnCreateDirectory._TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
@@ -1375,7 +1375,7 @@ namespace PopupDialogLib {
                             } catch (UnauthorizedAccessException exc) {
                                 safeToRewriteRootNode = false;
 
-                                Log.LogEntryList log = new Log.LogEntryList(Log.LogType.Maintenance);
+                                Log.LogEntryList log = new Log.LogEntryList(Log.LogType.Error);
 
                                 log.add(0, Msg.L("@Creating folder failed: '" + DirectoryPath + "'"));
                                 log.add(1, Msg.L("@Message: " + exc.Message));

@@ -230,7 +230,7 @@ namespace PopupDialogLib
         {
             // Caption must not be null. It is rendered only here, so changing Settings.Caption
             // after construction has no effect.
-            lblStatus.Text = m_settings.Caption.MakeHumanReadableString(Msg.Mode.WOCodesOrAltCodes);
+            lblStatus.Text = m_settings.Caption.MakeHumanReadableString(Msg.Mode.Translated);
         }
 
 

@@ -113,15 +113,15 @@ namespace PopupDialogLib {
                 // back to the sentinel instead of throwing.
                 default:
                     return UseDefaultColor;
-                case AppearanceValue.Good:
+                case AppearanceValue.GoodResult:
                     return GoodResultForeColor;
-                case AppearanceValue.Warning:
+                case AppearanceValue.WarningResult:
                     return WarningResultForeColor;
-                case AppearanceValue.Fail:
+                case AppearanceValue.FailResult:
                     return FailResultForeColor;
-                case AppearanceValue.Undefined:
+                case AppearanceValue.UndefinedResult:
                     return UndefinedResultForeColor;
-                case AppearanceValue.Cancelled:
+                case AppearanceValue.OperationCancelled:
                     return OperationCancelledForeColor;
                 case AppearanceValue.OperationFailed:
                     return OperationFailedForeColor;
@@ -149,15 +149,15 @@ namespace PopupDialogLib {
             switch (indication) {
                 default:
                     return UseDefaultColor;
-                case AppearanceValue.Good:
+                case AppearanceValue.GoodResult:
                     return GoodResultBackColor;
-                case AppearanceValue.Warning:
+                case AppearanceValue.WarningResult:
                     return WarningResultBackColor;
-                case AppearanceValue.Fail:
+                case AppearanceValue.FailResult:
                     return FailResultBackColor;
-                case AppearanceValue.Undefined:
+                case AppearanceValue.UndefinedResult:
                     return UndefinedResultBackColor;
-                case AppearanceValue.Cancelled:
+                case AppearanceValue.OperationCancelled:
                     return OperationCancelledBackColor;
                 case AppearanceValue.OperationFailed:
                     return OperationFailedBackColor;

@@ -53,7 +53,7 @@ namespace PopupDialogLib
             // 
             this.kpdEntry._BackColor = PTransGroupBox.BackColors.LightBlue;
             this.kpdEntry._ClearKeyIsCancel = true;
-            this.kpdEntry._NumberStyle = BasicNumberStyle.Style3;
+            this.kpdEntry._NumberStyle = BasicNumberStyle.FloatingPoint;
             this.kpdEntry._OffsetX = 14;
             this.kpdEntry._OffsetY = 33;
             this.kpdEntry.Anchor = ((AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Left) | AnchorStyles.Right));
@@ -82,8 +82,8 @@ namespace PopupDialogLib
             0,
             0,
             0});
-            this.txtEnteredNumber._NumberStyle = BasicNumberStyle.Style4;
-            this.txtEnteredNumber._NumberType = SelectableNumberType.Integer;
+            this.txtEnteredNumber._NumberStyle = BasicNumberStyle.SignedInteger;
+            this.txtEnteredNumber._NumberType = SelectableNumberType.Int32T;
             this.txtEnteredNumber._SelectAllOnNextClick = true;
             this.txtEnteredNumber._ShowInfoToolTip = true;
             this.txtEnteredNumber.Font = new Font("Arial Unicode MS", 15.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));

@@ -147,7 +147,7 @@ namespace PopupDialogLib
             txtEnteredNumber._Min = Minimum;
             txtEnteredNumber._Max = Maximum;
             txtEnteredNumber._NumberStyle = NumberStyle;
-            txtEnteredNumber._NumberType = SelectableNumberType.Editor;
+            txtEnteredNumber._NumberType = SelectableNumberType.DecimalT;
             txtEnteredNumber._InputText = Number.Format(Current);
         }
 
@@ -400,7 +400,7 @@ namespace PopupDialogLib
                     this.NumberStyle = numberStyle;
                 }
                 public KeypadSettings()
-                    : this(BasicNumberStyle.Style1) { }
+                    : this(BasicNumberStyle.FloatingPoint) { }
                 public override OSKPopupSettings Copy()
                 {
                     // MemberwiseClone gives a shallow copy of the fields.

@@ -180,21 +180,21 @@ namespace PopupDialogLib
                     {
                         if (open)
                         {
-                            Intellispec.Logging.Log.writeDiagnostic((NonLocalizableMsg)Msg.L("@Modal dialog opens: {0}", type));
+                            Logging.Log.writeDiagnostic((NonLocalizableMsg)Msg.L("@Modal dialog opens: {0}", type));
                             m_sCtrModalInstances++;
                         }
                         else
                         {
-                            Intellispec.Logging.Log.writeDiagnostic((NonLocalizableMsg)Msg.L("@Modal dialog returns: {0}", type));
+                            Logging.Log.writeDiagnostic((NonLocalizableMsg)Msg.L("@Modal dialog returns: {0}", type));
                             m_sCtrModalInstances--;
                         }
                     }
                     else
                     {
                         if (open)
-                            Intellispec.Logging.Log.writeDiagnostic((NonLocalizableMsg)Msg.L("@Dialog opens: {0}", type));
+                            Logging.Log.writeDiagnostic((NonLocalizableMsg)Msg.L("@Dialog opens: {0}", type));
                         else
-                            Intellispec.Logging.Log.writeDiagnostic((NonLocalizableMsg)Msg.L("@Dialog returns: {0}", type));
+                            Logging.Log.writeDiagnostic((NonLocalizableMsg)Msg.L("@Dialog returns: {0}", type));
                     }
                 }
             }

@@ -181,7 +181,7 @@ namespace PopupDialogLib {
 				borderMaker.DrawBackground(e.Graphics, ClientRectangle);
 			} catch (Exception x) {
 				// Paint errors go to the handler and are rethrown only when it returns true.
-				if (Exceptions.DefaultExceptionHandler.HandlePaintException(x, PaintDebugging.On)) {
+				if (Misc.Exceptions.DefaultExceptionHandler.HandlePaintException(x, PaintDebugging.On)) {
 					throw;
 				}
 			}
@@ -194,7 +194,7 @@ namespace PopupDialogLib {
 				}
 				base.OnPaint(e);	
 			} catch (Exception x) {
-				if (Exceptions.DefaultExceptionHandler.HandlePaintException(x, PaintDebugging.On)) {
+				if (Misc.Exceptions.DefaultExceptionHandler.HandlePaintException(x, PaintDebugging.On)) {
 					throw;
 				}
 
@@ -204,7 +204,7 @@ namespace PopupDialogLib {
 
 		#region Tracing
 		protected static void TraceLine(string fmt, params object[] args) {
-			TraceLine(Tracing.Groups.UserControls, fmt, args);
+			TraceLine(TracingFlags.Gui, fmt, args);
 		}
 		protected static void TraceLine_Forced(string fmt, params object[] args) {
 			TraceLine(TracingFlags.ForceOn, fmt, args);

@@ -657,7 +657,7 @@ namespace PopupDialogLib
 
 				// Text bounds are measured unrotated. At 90 or 270 degrees the width and height
 				// are swapped before the control is sized.
-				if (this._TextRotation == Misc.Enumerations.CardinalRotation.Rotation90CW || this._TextRotation == Misc.Enumerations.CardinalRotation.Rotation270CW)
+				if (this._TextRotation == Misc.Enumerations.CardinalRotation.R90 || this._TextRotation == Misc.Enumerations.CardinalRotation.R270)
 				{
 					int temp = textWidth;
 					textWidth = textHeight;
@@ -880,7 +880,7 @@ namespace PopupDialogLib
 			if (this.DesignMode)
 			{
 				if (this._TextRotation == Misc.Enumerations.CardinalRotation.None ||
-					this._TextRotation == Misc.Enumerations.CardinalRotation.Rotation180CW)
+					this._TextRotation == Misc.Enumerations.CardinalRotation.R180)
 				{
 					this._TextRenderingHint = TextRenderingHint.ClearTypeGridFit;
 				}
@@ -1364,8 +1364,8 @@ namespace PopupDialogLib
 			int paddingShrinkage = 0;
 			switch (_TextRotation)
 			{
-			case Misc.Enumerations.CardinalRotation.Rotation90CW:
-			case Misc.Enumerations.CardinalRotation.Rotation270CW:
+			case Misc.Enumerations.CardinalRotation.R90:
+			case Misc.Enumerations.CardinalRotation.R270:
 				// For 90 or 270 degree rotation the layout is done in the unrotated frame and
 				// shifted by half the width/height difference. Example: Width 100 and Height 40
 				// give a shrinkage of 30.
@@ -1621,7 +1621,7 @@ namespace PopupDialogLib
 			bool oldAutoSize = this.AutoSize;
 			this.m_textRotation = rotation;
 			this.Padding = padding;
-			this.m_textRenderingHint = rotation == Misc.Enumerations.CardinalRotation.None || rotation == Misc.Enumerations.CardinalRotation.Rotation180CW ?
+			this.m_textRenderingHint = rotation == Misc.Enumerations.CardinalRotation.None || rotation == Misc.Enumerations.CardinalRotation.R180 ?
 				TextRenderingHint.ClearTypeGridFit : TextRenderingHint.AntiAliasGridFit;
 			this.AutoSize = true;
 			PerformLayout();

@@ -52,11 +52,11 @@ namespace PopupDialogLib
             bool flag = false;
             switch (Misc.Computer.Computer.RequestedPrintScreenType())
             {
-                case Misc.Computer.Computer.PrintScreenType.UnderMouseCursor:
+                case Misc.Computer.Computer.PrintScreenType.WindowUnderCursor:
                     flag = capture.CaptureWindowUnderMousePosition();
                     break;
 
-                case Misc.Computer.Computer.PrintScreenType.Entire:
+                case Misc.Computer.Computer.PrintScreenType.FullScreen:
                 default:
                     // Captures the screen the mouse pointer is on, not always the primary screen.
                     flag = capture.Capture(Screen.FromPoint(Cursor.Position));

@@ -36,7 +36,7 @@ namespace PopupDialogLib {
 				TraceLine("DialogThread returns.");
 			} catch (Exception x) {
 				TraceLine("DialogThread ERROR: " + x.Message);
-				if (Exceptions.DefaultExceptionHandler.Handle(x)) {
+				if (Misc.Exceptions.DefaultExceptionHandler.Handle(x)) {
 					throw;
 				}
 			}
@@ -106,7 +106,7 @@ namespace PopupDialogLib {
 
 		#region Tracing
 		private void TraceLine(string fmt, params object[] args) {
-			TraceLine(Tracing.Groups.UserControls, fmt, args);
+			TraceLine(TracingFlags.Gui, fmt, args);
 		}
 		private void TraceLine_Forced(string fmt, params object[] args) {
 			TraceLine(TracingFlags.ForceOn, fmt, args);
