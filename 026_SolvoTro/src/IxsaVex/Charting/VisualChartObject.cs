@@ -560,9 +560,9 @@ namespace SolvoTro.IxsaVex.Charting
 					{
 						// When the last break ends the text, the search resumes at the text
 						// length. IndexOf then returns -1 and the loop ends.
-						if (text.Length >= (foundPos + Environment.NewLine.Length))
+						if (text.Length >= (foundPos + System.Environment.NewLine.Length))
 						{
-							foundPos = text.IndexOf(System.Environment.NewLine, foundPos + Environment.NewLine.Length);
+							foundPos = text.IndexOf(System.Environment.NewLine, foundPos + System.Environment.NewLine.Length);
 							if (foundPos > 0)
 							{
 								linecount += 1;
