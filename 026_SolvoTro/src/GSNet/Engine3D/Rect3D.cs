@@ -494,9 +494,11 @@ namespace SolvoTro.GSNet.Engine3D
 		{
 		}
 
+		/// <summary>Puts this inside the cage walls, which draw it after themselves.</summary>
 		public void SetHugger(Rect3DHugger rectHugger)
 		{
 			hugger = rectHugger;
+			rectHugger.Add(this);
 		}
 	}
 
@@ -519,6 +521,9 @@ namespace SolvoTro.GSNet.Engine3D
 			width += 2f * ptThickness.X;
 			height += 2f * ptThickness.Y;
 			depth += 2f * ptThickness.Z;
+			// The walls are seen from inside: the far walls show, the near ones are open.
+			IncludeSurfaces(Side.Exterior, false);
+			EnableInteriors(true);
 		}
 
 		public void GetThickness(out Pt3D ptThickness)
