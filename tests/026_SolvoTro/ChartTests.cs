@@ -99,5 +99,19 @@ namespace Intellispec.Tests
             Assert.Equal(ChartType.Line2D, copy.ChartType);
             Assert.NotEqual("From the template", copy.ChartTitle.Text);
         }
+
+        [Fact]
+        public void ChartControlWithoutItsLicenceFileHasNoChart()
+        {
+            // The control's licence check stays in force: with no licence file beside the
+            // assembly it keeps no chart and paints only its unlicensed notice.
+            using (GalriRexChart control = new GalriRexChart())
+            using (Bitmap bitmap = new Bitmap(200, 100))
+            {
+                control.Size = new Size(200, 100);
+                Assert.Null(control.Chart);
+                control.DrawToBitmap(bitmap, new Rectangle(0, 0, 200, 100));
+            }
+        }
     }
 }
