@@ -456,7 +456,7 @@ namespace OverviewControlsLib
                 ((AxisLinear)_GSChart.Chart.Grid.AxisX).MaxAxisValueUser = m_GraphDisplayCount;
                 PointCount = m_GraphDisplayCount;
                 _GSChart.Chart.Grid.AxisX.BarGap = 50;
-                _GSChart.Chart.ChartType = ChartType.HorizontalBar;
+                _GSChart.Chart.ChartType = ChartType.Bar2DHorizontal;
             }
 
             _GSChart.Chart.Grid.MarginAxisBottom = 50;

@@ -34,8 +34,8 @@ namespace OverviewControlsLib
             switch (_GraphType)
             {
                 case GraphTypes.TrendDefectPercent:
-                    _GSChart.Chart.ChartType = ChartType.LineVertical;
-                    _GSChart.Chart.Grid.LimitLines.LimitLineMode = LimitLineMode.None;
+                    _GSChart.Chart.ChartType = ChartType.Line2D;
+                    _GSChart.Chart.Grid.LimitLines.LimitLineMode = LimitLineMode.Off;
 
                     // In count mode the X labels are read in thousands of parts. Any other
                     // horizontal axis type falls back to a time-based caption.
@@ -50,8 +50,8 @@ namespace OverviewControlsLib
                     // give 11 ticks. This assumes _PointCount is at least 1.
                     _GSChart.Chart.Grid.AxisX.MajorTickCount = _PointCount - 1;
                     _GSChart.Chart.Grid.AxisX.GridLinesOn = true;
-                    _GSChart.Chart.Grid.AxisX.AxisMode = AxisMode.CenteredOnCategories;
-                    _GSChart.Chart.Grid.AxisX.AxisScale = AxisScaleType.Auto;
+                    _GSChart.Chart.Grid.AxisX.AxisMode = AxisMode.Category;
+                    _GSChart.Chart.Grid.AxisX.AxisScale = AxisScaleType.AutoRound;
                     _TrendXAxisLabelGenerator.Format = GetXAxisFormat();
                     _GSChart.Chart.Grid.AxisX.TickSize = 0;
                     _TrendXAxisLabelGenerator.Maximum = _Maximum;
@@ -65,16 +65,16 @@ namespace OverviewControlsLib
                     VerticalAxisLabel = GetText("@Defect %");
                     _GSChart.Chart.Grid.AxisY.MajorTickCount = 5;
                     _GSChart.Chart.Grid.AxisY.GridLinesOn = true;
-                    _GSChart.Chart.Grid.AxisY.AxisMode = AxisMode.CenteredOnCategories;
-                    _GSChart.Chart.Grid.AxisY.AxisScale = AxisScaleType.Auto;
+                    _GSChart.Chart.Grid.AxisY.AxisMode = AxisMode.Category;
+                    _GSChart.Chart.Grid.AxisY.AxisScale = AxisScaleType.AutoRound;
                     
                     _YAxisLabelGenerator.Format = "0.00";
                     _GSChart.Chart.Grid.AxisY.AxisLabelGenerator = _YAxisLabelGenerator;
                     break;
 
                 case GraphTypes.TrendDefectCount:
-                    _GSChart.Chart.ChartType = ChartType.LineVertical;
-                    _GSChart.Chart.Grid.LimitLines.LimitLineMode = LimitLineMode.None;
+                    _GSChart.Chart.ChartType = ChartType.Line2D;
+                    _GSChart.Chart.Grid.LimitLines.LimitLineMode = LimitLineMode.Off;
 
                     if (_HorizontalAxisType == HorizontalAxisTypes.Parts)
                         _XAxisLabel.Text = GetText("@Part Count (x1000)");
@@ -85,8 +85,8 @@ namespace OverviewControlsLib
 
                     _GSChart.Chart.Grid.AxisX.MajorTickCount = _PointCount - 1;
                     _GSChart.Chart.Grid.AxisX.GridLinesOn = true;
-                    _GSChart.Chart.Grid.AxisX.AxisMode = AxisMode.CenteredOnCategories;
-                    _GSChart.Chart.Grid.AxisX.AxisScale = AxisScaleType.Auto;
+                    _GSChart.Chart.Grid.AxisX.AxisMode = AxisMode.Category;
+                    _GSChart.Chart.Grid.AxisX.AxisScale = AxisScaleType.AutoRound;
                     _TrendXAxisLabelGenerator.Format = GetXAxisFormat();
                     _GSChart.Chart.Grid.AxisX.TickSize = 0;
                     _TrendXAxisLabelGenerator.Maximum = _Maximum;
@@ -98,8 +98,8 @@ namespace OverviewControlsLib
                     VerticalAxisLabel = GetText("@Defects");
                     _GSChart.Chart.Grid.AxisY.MajorTickCount = 5;
                     _GSChart.Chart.Grid.AxisY.GridLinesOn = true;                    
-                    _GSChart.Chart.Grid.AxisY.AxisMode = AxisMode.CenteredOnCategories;
-                    _GSChart.Chart.Grid.AxisY.AxisScale = AxisScaleType.Auto;
+                    _GSChart.Chart.Grid.AxisY.AxisMode = AxisMode.Category;
+                    _GSChart.Chart.Grid.AxisY.AxisScale = AxisScaleType.AutoRound;
                     _YAxisLabelGenerator.Format = "0";
                     _GSChart.Chart.Grid.AxisY.AxisLabelGenerator = _YAxisLabelGenerator;
                     break;
@@ -107,16 +107,16 @@ namespace OverviewControlsLib
                 // Unlike the other trends, this type always uses the time-based caption, with no
                 // count branch.
                 case GraphTypes.TrendDualAxis: // just like trend defect %
-                    _GSChart.Chart.ChartType = ChartType.LineVertical;
-                    _GSChart.Chart.Grid.LimitLines.LimitLineMode = LimitLineMode.None;
+                    _GSChart.Chart.ChartType = ChartType.Line2D;
+                    _GSChart.Chart.Grid.LimitLines.LimitLineMode = LimitLineMode.Off;
 
                     // Time-based caption only; this type has no part count mode.
                     _XAxisLabel.Text = GetXAxisTimeBasedText();
 
                     _GSChart.Chart.Grid.AxisX.MajorTickCount = _PointCount - 1;
                     _GSChart.Chart.Grid.AxisX.GridLinesOn = true;
-                    _GSChart.Chart.Grid.AxisX.AxisMode = AxisMode.CenteredOnCategories;
-                    _GSChart.Chart.Grid.AxisX.AxisScale = AxisScaleType.Auto;
+                    _GSChart.Chart.Grid.AxisX.AxisMode = AxisMode.Category;
+                    _GSChart.Chart.Grid.AxisX.AxisScale = AxisScaleType.AutoRound;
                     _TrendXAxisLabelGenerator.Format = GetXAxisFormat();
                     // No gap between categories on the X axis; among the trend cases only this one
                     // sets BarGap.
@@ -131,8 +131,8 @@ namespace OverviewControlsLib
                     VerticalAxisLabel = GetText("@Defect %");
                     _GSChart.Chart.Grid.AxisY.MajorTickCount = 5;
                     _GSChart.Chart.Grid.AxisY.GridLinesOn = true;                    
-                    _GSChart.Chart.Grid.AxisY.AxisMode = AxisMode.CenteredOnCategories;
-                    _GSChart.Chart.Grid.AxisY.AxisScale = AxisScaleType.Auto;
+                    _GSChart.Chart.Grid.AxisY.AxisMode = AxisMode.Category;
+                    _GSChart.Chart.Grid.AxisY.AxisScale = AxisScaleType.AutoRound;
                     _YAxisLabelGenerator.Format = "0.00";
                     _GSChart.Chart.Grid.AxisY.AxisLabelGenerator = _YAxisLabelGenerator;
 
@@ -143,8 +143,8 @@ namespace OverviewControlsLib
 
                 case GraphTypes.TrendDefectCost:
                 case GraphTypes.TrendValue:
-                    _GSChart.Chart.ChartType = ChartType.LineVertical;
-                    _GSChart.Chart.Grid.LimitLines.LimitLineMode = LimitLineMode.None;
+                    _GSChart.Chart.ChartType = ChartType.Line2D;
+                    _GSChart.Chart.Grid.LimitLines.LimitLineMode = LimitLineMode.Off;
 
                     // Only TrendValue sets an X caption. TrendDefectCost keeps the caption left by
                     // UpdateFormat_SetDefaults.
@@ -160,8 +160,8 @@ namespace OverviewControlsLib
 
                     _GSChart.Chart.Grid.AxisX.MajorTickCount = _PointCount - 1;
                     _GSChart.Chart.Grid.AxisX.GridLinesOn = true;                    
-                    _GSChart.Chart.Grid.AxisX.AxisMode = AxisMode.CenteredOnCategories;
-                    _GSChart.Chart.Grid.AxisX.AxisScale = AxisScaleType.Auto;
+                    _GSChart.Chart.Grid.AxisX.AxisMode = AxisMode.Category;
+                    _GSChart.Chart.Grid.AxisX.AxisScale = AxisScaleType.AutoRound;
                     _TrendXAxisLabelGenerator.Format = GetXAxisFormat();
                     // The value and cost trends draw ticks of size 2, while the other trend types
                     // use 0.
@@ -192,15 +192,15 @@ namespace OverviewControlsLib
                     _GSChart.Chart.Grid.AxisY.MajorTickCount = 5;
                     _GSChart.Chart.Grid.AxisY.GridLinesOn = true;
                     
-                    _GSChart.Chart.Grid.AxisY.AxisMode = AxisMode.CenteredOnCategories;
-                    _GSChart.Chart.Grid.AxisY.AxisScale = AxisScaleType.Auto;
+                    _GSChart.Chart.Grid.AxisY.AxisMode = AxisMode.Category;
+                    _GSChart.Chart.Grid.AxisY.AxisScale = AxisScaleType.AutoRound;
                     _YAxisLabelGenerator.Format = "0.00";
                     _GSChart.Chart.Grid.AxisY.AxisLabelGenerator = _YAxisLabelGenerator;                    
                     break;
 
                 case GraphTypes.TrendMean:
-                    _GSChart.Chart.ChartType = ChartType.LineVertical;
-                    _GSChart.Chart.Grid.LimitLines.LimitLineMode = LimitLineMode.None;
+                    _GSChart.Chart.ChartType = ChartType.Line2D;
+                    _GSChart.Chart.Grid.LimitLines.LimitLineMode = LimitLineMode.Off;
 
                     if (_HorizontalAxisType == HorizontalAxisTypes.Parts)
                         _XAxisLabel.Text = GetText("@Part Count (x1000)");
@@ -211,8 +211,8 @@ namespace OverviewControlsLib
 
                     _GSChart.Chart.Grid.AxisX.MajorTickCount = _PointCount - 1;
                     _GSChart.Chart.Grid.AxisX.GridLinesOn = true;                    
-                    _GSChart.Chart.Grid.AxisX.AxisMode = AxisMode.CenteredOnCategories;
-                    _GSChart.Chart.Grid.AxisX.AxisScale = AxisScaleType.Auto;
+                    _GSChart.Chart.Grid.AxisX.AxisMode = AxisMode.Category;
+                    _GSChart.Chart.Grid.AxisX.AxisScale = AxisScaleType.AutoRound;
                     _TrendXAxisLabelGenerator.Format = GetXAxisFormat();
                     _GSChart.Chart.Grid.AxisX.TickSize = 0;
                     _TrendXAxisLabelGenerator.Maximum = _Maximum;
@@ -224,15 +224,15 @@ namespace OverviewControlsLib
                     VerticalAxisLabel = GetText("@Inspection Mean");
                     _GSChart.Chart.Grid.AxisY.MajorTickCount = 5;
                     _GSChart.Chart.Grid.AxisY.GridLinesOn = true;
-                    _GSChart.Chart.Grid.AxisY.AxisMode = AxisMode.CenteredOnCategories;
-                    _GSChart.Chart.Grid.AxisY.AxisScale = AxisScaleType.Auto;
+                    _GSChart.Chart.Grid.AxisY.AxisMode = AxisMode.Category;
+                    _GSChart.Chart.Grid.AxisY.AxisScale = AxisScaleType.AutoRound;
                     _YAxisLabelGenerator.Format = "0.00";
                     _GSChart.Chart.Grid.AxisY.AxisLabelGenerator = _YAxisLabelGenerator;                    
                     break;                
 
                 case GraphTypes.TrendSTD:
-                    _GSChart.Chart.ChartType = ChartType.LineVertical;
-                    _GSChart.Chart.Grid.LimitLines.LimitLineMode = LimitLineMode.None;
+                    _GSChart.Chart.ChartType = ChartType.Line2D;
+                    _GSChart.Chart.Grid.LimitLines.LimitLineMode = LimitLineMode.Off;
 
                     if (_HorizontalAxisType == HorizontalAxisTypes.Parts)
                         _XAxisLabel.Text = GetText("@Part Count (x1000)");
@@ -243,8 +243,8 @@ namespace OverviewControlsLib
 
                     _GSChart.Chart.Grid.AxisX.MajorTickCount = _PointCount - 1;
                     _GSChart.Chart.Grid.AxisX.GridLinesOn = true;                    
-                    _GSChart.Chart.Grid.AxisX.AxisMode = AxisMode.CenteredOnCategories;
-                    _GSChart.Chart.Grid.AxisX.AxisScale = AxisScaleType.Auto;
+                    _GSChart.Chart.Grid.AxisX.AxisMode = AxisMode.Category;
+                    _GSChart.Chart.Grid.AxisX.AxisScale = AxisScaleType.AutoRound;
                     _TrendXAxisLabelGenerator.Format = GetXAxisFormat();
                     _GSChart.Chart.Grid.AxisX.TickSize = 0;
                     _TrendXAxisLabelGenerator.Maximum = _Maximum;
@@ -256,15 +256,15 @@ namespace OverviewControlsLib
                     VerticalAxisLabel = GetText("@Inspection STD");
                     _GSChart.Chart.Grid.AxisY.MajorTickCount = 5;
                     _GSChart.Chart.Grid.AxisY.GridLinesOn = true;
-                    _GSChart.Chart.Grid.AxisY.AxisMode = AxisMode.CenteredOnCategories;
-                    _GSChart.Chart.Grid.AxisY.AxisScale = AxisScaleType.Auto;
+                    _GSChart.Chart.Grid.AxisY.AxisMode = AxisMode.Category;
+                    _GSChart.Chart.Grid.AxisY.AxisScale = AxisScaleType.AutoRound;
                     _YAxisLabelGenerator.Format = "0.00";
                     _GSChart.Chart.Grid.AxisY.AxisLabelGenerator = _YAxisLabelGenerator;                                    
                     break;
 
                 case GraphTypes.TrendCPK:
-                    _GSChart.Chart.ChartType = ChartType.LineVertical;
-                    _GSChart.Chart.Grid.LimitLines.LimitLineMode = LimitLineMode.None;
+                    _GSChart.Chart.ChartType = ChartType.Line2D;
+                    _GSChart.Chart.Grid.LimitLines.LimitLineMode = LimitLineMode.Off;
 
                     if (_HorizontalAxisType == HorizontalAxisTypes.Parts)
                         _XAxisLabel.Text = GetText("@Part Count (x1000)");
@@ -275,8 +275,8 @@ namespace OverviewControlsLib
 
                     _GSChart.Chart.Grid.AxisX.MajorTickCount = _PointCount - 1;
                     _GSChart.Chart.Grid.AxisX.GridLinesOn = true;
-                    _GSChart.Chart.Grid.AxisX.AxisMode = AxisMode.CenteredOnCategories;
-                    _GSChart.Chart.Grid.AxisX.AxisScale = AxisScaleType.Auto;
+                    _GSChart.Chart.Grid.AxisX.AxisMode = AxisMode.Category;
+                    _GSChart.Chart.Grid.AxisX.AxisScale = AxisScaleType.AutoRound;
                     _TrendXAxisLabelGenerator.Format = GetXAxisFormat();
                     _GSChart.Chart.Grid.AxisX.TickSize = 0;
                     _TrendXAxisLabelGenerator.Maximum = _Maximum;
@@ -288,8 +288,8 @@ namespace OverviewControlsLib
                     VerticalAxisLabel = GetText("@Inspection CPK");
                     _GSChart.Chart.Grid.AxisY.MajorTickCount = 5;
                     _GSChart.Chart.Grid.AxisY.GridLinesOn = true;
-                    _GSChart.Chart.Grid.AxisY.AxisMode = AxisMode.CenteredOnCategories;
-                    _GSChart.Chart.Grid.AxisY.AxisScale = AxisScaleType.Auto;
+                    _GSChart.Chart.Grid.AxisY.AxisMode = AxisMode.Category;
+                    _GSChart.Chart.Grid.AxisY.AxisScale = AxisScaleType.AutoRound;
                     _YAxisLabelGenerator.Format = "0.00";
                     _GSChart.Chart.Grid.AxisY.AxisLabelGenerator = _YAxisLabelGenerator;                                    
                     break;
@@ -309,10 +309,10 @@ namespace OverviewControlsLib
                     break;
 
                 case GraphTypes.VerticalBarMean:
-                    _GSChart.Chart.ChartType = ChartType.VerticalBarSimple;
-                    _GSChart.Chart.Grid.LimitLines.LimitLineMode = LimitLineMode.None;
+                    _GSChart.Chart.ChartType = ChartType.Bar2D;
+                    _GSChart.Chart.Grid.LimitLines.LimitLineMode = LimitLineMode.Off;
                     _GSChart.Chart.Grid.AxisX.GridLinesOn = false;
-                    _GSChart.Chart.Grid.AxisX.AxisScale = AxisScaleType.Auto;
+                    _GSChart.Chart.Grid.AxisX.AxisScale = AxisScaleType.AutoRound;
                     // default(AxisMode) is the enum's zero member, whichever that is. It replaces
                     // the CenteredOnCategories mode the trend cases use.
                     _GSChart.Chart.Grid.AxisX.AxisMode = default(AxisMode);
@@ -329,19 +329,19 @@ namespace OverviewControlsLib
                     VerticalAxisLabel = GetText("@Inspection Mean");
                     _GSChart.Chart.Grid.AxisY.MajorTickCount = 8;
                     _GSChart.Chart.Grid.AxisY.GridLinesOn = true;
-                    _GSChart.Chart.Grid.AxisY.AxisMode = AxisMode.CenteredOnCategories;
+                    _GSChart.Chart.Grid.AxisY.AxisMode = AxisMode.Category;
                     // Of the bar types, only the mean bars can switch the Y scale to a best fit of
                     // the data.
-                    _GSChart.Chart.Grid.AxisY.AxisScale = (_UseBestFitOnYaxis) ? AxisScaleType.OptimumMinMax : AxisScaleType.Auto;
+                    _GSChart.Chart.Grid.AxisY.AxisScale = (_UseBestFitOnYaxis) ? AxisScaleType.BestFit : AxisScaleType.AutoRound;
                     _YAxisLabelGenerator.Format = "0.00";
                     _GSChart.Chart.Grid.AxisY.AxisLabelGenerator = _YAxisLabelGenerator;
                     break;
 
                 case GraphTypes.VerticalBarSTD:
-                    _GSChart.Chart.ChartType = ChartType.VerticalBarSimple;
-                    _GSChart.Chart.Grid.LimitLines.LimitLineMode = LimitLineMode.None;
+                    _GSChart.Chart.ChartType = ChartType.Bar2D;
+                    _GSChart.Chart.Grid.LimitLines.LimitLineMode = LimitLineMode.Off;
                     _GSChart.Chart.Grid.AxisX.GridLinesOn = false;
-                    _GSChart.Chart.Grid.AxisX.AxisScale = AxisScaleType.Auto;                    
+                    _GSChart.Chart.Grid.AxisX.AxisScale = AxisScaleType.AutoRound;                    
                     _GSChart.Chart.Grid.AxisX.AxisMode = default(AxisMode);
                     _GSChart.Chart.Grid.AxisX.TickSize = 0;
                     _GSChart.Chart.Grid.AxisX.MajorTickCount = m_GraphDisplayCount;
@@ -354,17 +354,17 @@ namespace OverviewControlsLib
                     VerticalAxisLabel = GetText("@Inspection STD");
                     _GSChart.Chart.Grid.AxisY.MajorTickCount = 8;
                     _GSChart.Chart.Grid.AxisY.GridLinesOn = true;
-                    _GSChart.Chart.Grid.AxisY.AxisMode = AxisMode.CenteredOnCategories;
-                    _GSChart.Chart.Grid.AxisY.AxisScale = AxisScaleType.Auto;
+                    _GSChart.Chart.Grid.AxisY.AxisMode = AxisMode.Category;
+                    _GSChart.Chart.Grid.AxisY.AxisScale = AxisScaleType.AutoRound;
                     _YAxisLabelGenerator.Format = "0.00";
                     _GSChart.Chart.Grid.AxisY.AxisLabelGenerator = _YAxisLabelGenerator;
                     break;
 
                 case GraphTypes.VerticalBarCPK:
-                    _GSChart.Chart.ChartType = ChartType.VerticalBarSimple;
-                    _GSChart.Chart.Grid.LimitLines.LimitLineMode = LimitLineMode.None;
+                    _GSChart.Chart.ChartType = ChartType.Bar2D;
+                    _GSChart.Chart.Grid.LimitLines.LimitLineMode = LimitLineMode.Off;
                     _GSChart.Chart.Grid.AxisX.GridLinesOn = false;
-                    _GSChart.Chart.Grid.AxisX.AxisScale = AxisScaleType.Auto;
+                    _GSChart.Chart.Grid.AxisX.AxisScale = AxisScaleType.AutoRound;
                     _GSChart.Chart.Grid.AxisX.AxisMode = default(AxisMode);
                     _GSChart.Chart.Grid.AxisX.TickSize = 0;
                     _GSChart.Chart.Grid.AxisX.MajorTickCount = m_GraphDisplayCount;
@@ -377,17 +377,17 @@ namespace OverviewControlsLib
                     VerticalAxisLabel = GetText("@Inspection CPK");
                     _GSChart.Chart.Grid.AxisY.MajorTickCount = 8;
                     _GSChart.Chart.Grid.AxisY.GridLinesOn = true;
-                    _GSChart.Chart.Grid.AxisY.AxisMode = AxisMode.CenteredOnCategories;
-                    _GSChart.Chart.Grid.AxisY.AxisScale = AxisScaleType.Auto;
+                    _GSChart.Chart.Grid.AxisY.AxisMode = AxisMode.Category;
+                    _GSChart.Chart.Grid.AxisY.AxisScale = AxisScaleType.AutoRound;
                     _YAxisLabelGenerator.Format = "0.00";
                     _GSChart.Chart.Grid.AxisY.AxisLabelGenerator = _YAxisLabelGenerator;
                     break;
 
                 case GraphTypes.VerticalBarPercent:
-                    _GSChart.Chart.ChartType = ChartType.VerticalBarSimple;
-                    _GSChart.Chart.Grid.LimitLines.LimitLineMode = LimitLineMode.None;
+                    _GSChart.Chart.ChartType = ChartType.Bar2D;
+                    _GSChart.Chart.Grid.LimitLines.LimitLineMode = LimitLineMode.Off;
                     _GSChart.Chart.Grid.AxisX.GridLinesOn = false;
-                    _GSChart.Chart.Grid.AxisX.AxisScale = AxisScaleType.Auto;
+                    _GSChart.Chart.Grid.AxisX.AxisScale = AxisScaleType.AutoRound;
                     _GSChart.Chart.Grid.AxisX.AxisMode = default(AxisMode);
                     _GSChart.Chart.Grid.AxisX.TickSize = 0;
                     _GSChart.Chart.Grid.AxisX.MajorTickCount = m_GraphDisplayCount;
@@ -403,8 +403,8 @@ namespace OverviewControlsLib
                     VerticalAxisLabel = GetText("@Defect %");
                     _GSChart.Chart.Grid.AxisY.MajorTickCount = 5;
                     _GSChart.Chart.Grid.AxisY.GridLinesOn = true;
-                    _GSChart.Chart.Grid.AxisY.AxisMode = AxisMode.CenteredOnCategories;
-                    _GSChart.Chart.Grid.AxisY.AxisScale = AxisScaleType.Auto;
+                    _GSChart.Chart.Grid.AxisY.AxisMode = AxisMode.Category;
+                    _GSChart.Chart.Grid.AxisY.AxisScale = AxisScaleType.AutoRound;
                     // The format comes from the AxisMaximum the Y generator holds at this moment.
                     // That is the scale from the last drawn content, because UpdateContent only
                     // runs at the end of this method.
@@ -413,10 +413,10 @@ namespace OverviewControlsLib
                     break;
 
                 case GraphTypes.VerticalBarCount:
-                    _GSChart.Chart.ChartType = ChartType.VerticalBarSimple;
-                    _GSChart.Chart.Grid.LimitLines.LimitLineMode = LimitLineMode.None;
+                    _GSChart.Chart.ChartType = ChartType.Bar2D;
+                    _GSChart.Chart.Grid.LimitLines.LimitLineMode = LimitLineMode.Off;
                     _GSChart.Chart.Grid.AxisX.GridLinesOn = false;
-                    _GSChart.Chart.Grid.AxisX.AxisScale = AxisScaleType.Auto;
+                    _GSChart.Chart.Grid.AxisX.AxisScale = AxisScaleType.AutoRound;
                     _GSChart.Chart.Grid.AxisX.AxisMode = default(AxisMode);
                     _GSChart.Chart.Grid.AxisX.MajorTickCount = m_GraphDisplayCount;
                     _GSChart.Chart.Grid.AxisX.MinAxisValueUser = 0;
@@ -430,14 +430,14 @@ namespace OverviewControlsLib
                     VerticalAxisLabel = GetText("@Defects");
                     _GSChart.Chart.Grid.AxisY.MajorTickCount = 8;
                     _GSChart.Chart.Grid.AxisY.GridLinesOn = true;                    
-                    _GSChart.Chart.Grid.AxisY.AxisMode = AxisMode.CenteredOnCategories;
-                    _GSChart.Chart.Grid.AxisY.AxisScale = AxisScaleType.Auto;
+                    _GSChart.Chart.Grid.AxisY.AxisMode = AxisMode.Category;
+                    _GSChart.Chart.Grid.AxisY.AxisScale = AxisScaleType.AutoRound;
                     _YAxisLabelGenerator.Format = "0";
                     _GSChart.Chart.Grid.AxisY.AxisLabelGenerator = _YAxisLabelGenerator;
                     break;
 
                 case GraphTypes.SensorXBar:
-                    _GSChart.Chart.ChartType = ChartType.LineVertical;
+                    _GSChart.Chart.ChartType = ChartType.Line2D;
                     // The sensor XBar, R and trend charts draw limit lines at axis values. XBar
                     // and R use blue, SensorTrend uses red, and SensorS draws none.
                     _GSChart.Chart.Grid.LimitLines.LimitLineMode = LimitLineMode.AtAxisValues;
@@ -449,8 +449,8 @@ namespace OverviewControlsLib
 
                     _GSChart.Chart.Grid.AxisX.MajorTickCount = _PointCount - 1;
                     _GSChart.Chart.Grid.AxisX.GridLinesOn = true;                    
-                    _GSChart.Chart.Grid.AxisX.AxisMode = AxisMode.CenteredOnCategories;
-                    _GSChart.Chart.Grid.AxisX.AxisScale = AxisScaleType.Auto;
+                    _GSChart.Chart.Grid.AxisX.AxisMode = AxisMode.Category;
+                    _GSChart.Chart.Grid.AxisX.AxisScale = AxisScaleType.AutoRound;
                     _GSChart.Chart.Grid.AxisX.AxisPosition = AxisPositionType.AtMinimumValue;
                     // Sample numbers are whole, so X labels show no decimals.
                     _XAxisLabelGenerator.Format = "0";
@@ -465,8 +465,8 @@ namespace OverviewControlsLib
 
                     _GSChart.Chart.Grid.AxisY.MajorTickCount = 5;
                     _GSChart.Chart.Grid.AxisY.GridLinesOn = true;                    
-                    _GSChart.Chart.Grid.AxisY.AxisMode = AxisMode.CenteredOnCategories;
-                    _GSChart.Chart.Grid.AxisY.AxisScale = AxisScaleType.Auto;
+                    _GSChart.Chart.Grid.AxisY.AxisMode = AxisMode.Category;
+                    _GSChart.Chart.Grid.AxisY.AxisScale = AxisScaleType.AutoRound;
                     // With a single limit the Y labels are whole numbers, otherwise they show
                     // three decimals.
                     _YAxisLabelGenerator.Format = (_SingleLimit) ? "0" : "0.000";
@@ -474,7 +474,7 @@ namespace OverviewControlsLib
                     break;
 
                 case GraphTypes.SensorR:
-                    _GSChart.Chart.ChartType = ChartType.LineVertical;
+                    _GSChart.Chart.ChartType = ChartType.Line2D;
                     _GSChart.Chart.Grid.LimitLines.LimitLineMode = LimitLineMode.AtAxisValues;
 
                     _GSChart.Chart.Grid.LimitLines.LineProperties.Color = Color.Blue;
@@ -484,8 +484,8 @@ namespace OverviewControlsLib
 
                     _GSChart.Chart.Grid.AxisX.MajorTickCount = _PointCount - 1;
                     _GSChart.Chart.Grid.AxisX.GridLinesOn = true;
-                    _GSChart.Chart.Grid.AxisX.AxisMode = AxisMode.CenteredOnCategories;
-                    _GSChart.Chart.Grid.AxisX.AxisScale = AxisScaleType.Auto;
+                    _GSChart.Chart.Grid.AxisX.AxisMode = AxisMode.Category;
+                    _GSChart.Chart.Grid.AxisX.AxisScale = AxisScaleType.AutoRound;
                     _GSChart.Chart.Grid.AxisX.AxisPosition = AxisPositionType.AtMinimumValue;
                     _XAxisLabelGenerator.Format = "0";
                     _GSChart.Chart.Grid.AxisX.TickSize = 0;
@@ -497,8 +497,8 @@ namespace OverviewControlsLib
 
                     _GSChart.Chart.Grid.AxisY.MajorTickCount = 5;
                     _GSChart.Chart.Grid.AxisY.GridLinesOn = true;
-                    _GSChart.Chart.Grid.AxisY.AxisMode = AxisMode.CenteredOnCategories;
-                    _GSChart.Chart.Grid.AxisY.AxisScale = AxisScaleType.Auto;
+                    _GSChart.Chart.Grid.AxisY.AxisMode = AxisMode.Category;
+                    _GSChart.Chart.Grid.AxisY.AxisScale = AxisScaleType.AutoRound;
                     // Range values are always labelled with three decimals here, whatever
                     // _SingleLimit is.
                     _YAxisLabelGenerator.Format = "0.000";
@@ -506,14 +506,14 @@ namespace OverviewControlsLib
                     break;
 
                 case GraphTypes.SensorS:
-                    _GSChart.Chart.ChartType = ChartType.LineVertical;
-                    _GSChart.Chart.Grid.LimitLines.LimitLineMode = LimitLineMode.None;
+                    _GSChart.Chart.ChartType = ChartType.Line2D;
+                    _GSChart.Chart.Grid.LimitLines.LimitLineMode = LimitLineMode.Off;
                     _XAxisLabel.Text = GetText("@Samples");
 
                     _GSChart.Chart.Grid.AxisX.MajorTickCount = _PointCount - 1;
                     _GSChart.Chart.Grid.AxisX.GridLinesOn = true;                    
-                    _GSChart.Chart.Grid.AxisX.AxisMode = AxisMode.CenteredOnCategories;
-                    _GSChart.Chart.Grid.AxisX.AxisScale = AxisScaleType.Auto;
+                    _GSChart.Chart.Grid.AxisX.AxisMode = AxisMode.Category;
+                    _GSChart.Chart.Grid.AxisX.AxisScale = AxisScaleType.AutoRound;
                     _GSChart.Chart.Grid.AxisX.AxisPosition = AxisPositionType.AtMinimumValue;
                     _XAxisLabelGenerator.Format = "0";
                     _GSChart.Chart.Grid.AxisX.TickSize = 0;
@@ -525,14 +525,14 @@ namespace OverviewControlsLib
 
                     _GSChart.Chart.Grid.AxisY.MajorTickCount = 5;
                     _GSChart.Chart.Grid.AxisY.GridLinesOn = true;
-                    _GSChart.Chart.Grid.AxisY.AxisMode = AxisMode.CenteredOnCategories;
-                    _GSChart.Chart.Grid.AxisY.AxisScale = AxisScaleType.Auto;
+                    _GSChart.Chart.Grid.AxisY.AxisMode = AxisMode.Category;
+                    _GSChart.Chart.Grid.AxisY.AxisScale = AxisScaleType.AutoRound;
                     _YAxisLabelGenerator.Format = "0.000";
                     _GSChart.Chart.Grid.AxisY.AxisLabelGenerator = _YAxisLabelGenerator;
                     break;
 
                 case GraphTypes.SensorTrend:
-                    _GSChart.Chart.ChartType = ChartType.LineVertical;
+                    _GSChart.Chart.ChartType = ChartType.Line2D;
                     _GSChart.Chart.Grid.LimitLines.LimitLineMode = LimitLineMode.AtAxisValues;
 
                     _GSChart.Chart.Grid.LimitLines.LineProperties.Color = Color.Red;
@@ -542,8 +542,8 @@ namespace OverviewControlsLib
 
                     _GSChart.Chart.Grid.AxisX.MajorTickCount = _PointCount - 1;
                     _GSChart.Chart.Grid.AxisX.GridLinesOn = true;
-                    _GSChart.Chart.Grid.AxisX.AxisMode = AxisMode.CenteredOnCategories;
-                    _GSChart.Chart.Grid.AxisX.AxisScale = AxisScaleType.Auto;
+                    _GSChart.Chart.Grid.AxisX.AxisMode = AxisMode.Category;
+                    _GSChart.Chart.Grid.AxisX.AxisScale = AxisScaleType.AutoRound;
                     _GSChart.Chart.Grid.AxisX.AxisPosition = AxisPositionType.AtMinimumValue;
                     _XAxisLabelGenerator.Format = "0";
                     _GSChart.Chart.Grid.AxisX.TickSize = 0;
@@ -555,17 +555,17 @@ namespace OverviewControlsLib
 
                     _GSChart.Chart.Grid.AxisY.MajorTickCount = 5;
                     _GSChart.Chart.Grid.AxisY.GridLinesOn = true;
-                    _GSChart.Chart.Grid.AxisY.AxisMode = AxisMode.CenteredOnCategories;
-                    _GSChart.Chart.Grid.AxisY.AxisScale = AxisScaleType.Auto;
+                    _GSChart.Chart.Grid.AxisY.AxisMode = AxisMode.Category;
+                    _GSChart.Chart.Grid.AxisY.AxisScale = AxisScaleType.AutoRound;
                     _YAxisLabelGenerator.Format = (_SingleLimit) ? "0" : "0.000";
                     _GSChart.Chart.Grid.AxisY.AxisLabelGenerator = _YAxisLabelGenerator;
                     break;
 
                 case GraphTypes.Distribution:
-                    _GSChart.Chart.ChartType = ChartType.VerticalBarSimple;
-                    _GSChart.Chart.Grid.LimitLines.LimitLineMode = LimitLineMode.None;
+                    _GSChart.Chart.ChartType = ChartType.Bar2D;
+                    _GSChart.Chart.Grid.LimitLines.LimitLineMode = LimitLineMode.Off;
                     _GSChart.Chart.Grid.AxisX.GridLinesOn = false;
-                    _GSChart.Chart.Grid.AxisX.AxisScale  = AxisScaleType.Auto;
+                    _GSChart.Chart.Grid.AxisX.AxisScale  = AxisScaleType.AutoRound;
                     _GSChart.Chart.Grid.AxisX.AxisMode = default(AxisMode);
                     _GSChart.Chart.Grid.AxisX.AxisPosition = AxisPositionType.AtMinimumValue;
                     // The distribution always has 22 categories over 0..22, whatever _PointCount
@@ -588,8 +588,8 @@ namespace OverviewControlsLib
 
                     _GSChart.Chart.Grid.AxisY.MajorTickCount = 5;
                     _GSChart.Chart.Grid.AxisY.GridLinesOn = true;
-                    _GSChart.Chart.Grid.AxisY.AxisMode = AxisMode.CenteredOnCategories;
-                    _GSChart.Chart.Grid.AxisY.AxisScale = AxisScaleType.Auto;
+                    _GSChart.Chart.Grid.AxisY.AxisMode = AxisMode.Category;
+                    _GSChart.Chart.Grid.AxisY.AxisScale = AxisScaleType.AutoRound;
                     _GSChart.Chart.Grid.AxisY.AxisLabelGenerator = _YAxisLabelGenerator;
                     // This is the same generator object that was attached on the line above, so
                     // setting its format after attaching still takes effect.
@@ -601,10 +601,10 @@ namespace OverviewControlsLib
                 // previous values.
                 case GraphTypes.SensorCorrelation:
                 case GraphTypes.SensorCorrelationValue:
-                    _GSChart.Chart.ChartType = ChartType.VerticalBarStacked;
-                    _GSChart.Chart.Grid.LimitLines.LimitLineMode = LimitLineMode.None;
+                    _GSChart.Chart.ChartType = ChartType.BarStacked2D;
+                    _GSChart.Chart.Grid.LimitLines.LimitLineMode = LimitLineMode.Off;
                     _GSChart.Chart.Grid.AxisX.GridLinesOn = false;
-                    _GSChart.Chart.Grid.AxisX.AxisScale  = AxisScaleType.Auto;
+                    _GSChart.Chart.Grid.AxisX.AxisScale  = AxisScaleType.AutoRound;
                     _GSChart.Chart.Grid.AxisX.AxisMode = default(AxisMode);
                     _GSChart.Chart.Grid.AxisX.MajorTickCount = _PointCount;
                     _GSChart.Chart.Grid.AxisX.MinAxisValueUser = 0;
@@ -616,8 +616,8 @@ namespace OverviewControlsLib
 
                     _GSChart.Chart.Grid.AxisY.MajorTickCount = 5;
                     _GSChart.Chart.Grid.AxisY.GridLinesOn = true;
-                    _GSChart.Chart.Grid.AxisY.AxisMode = AxisMode.CenteredOnCategories;
-                    _GSChart.Chart.Grid.AxisY.AxisScale = AxisScaleType.Auto;
+                    _GSChart.Chart.Grid.AxisY.AxisMode = AxisMode.Category;
+                    _GSChart.Chart.Grid.AxisY.AxisScale = AxisScaleType.AutoRound;
                     _GSChart.Chart.Grid.AxisY.AxisLabelGenerator = _YAxisLabelGenerator;
                     break;
             }

@@ -648,7 +648,7 @@ namespace OverviewControlsLib
                         // Tracking starts on a release inside the alarm band and ends on the next
                         // push, which raises AlarmLevelChanged. A release that starts tracking does not change
                         // _SelectedBar.
-                        if (e.ButtonState == SolvoTro.IxsaVex.Charting.ButtonState.Release)
+                        if (e.ButtonState == SolvoTro.IxsaVex.Charting.ButtonState.Up)
                         {
                             // Check if the user selected one of the alarm levels
                             if (_ShowAlarmLevel)
@@ -681,7 +681,7 @@ namespace OverviewControlsLib
                                 }
                             }
                         }
-                        else if (e.ButtonState == SolvoTro.IxsaVex.Charting.ButtonState.Push)
+                        else if (e.ButtonState == SolvoTro.IxsaVex.Charting.ButtonState.Down)
                         {
                             // A push while not tracking does nothing here. Selection only ever
                             // changes on release.

@@ -627,7 +627,7 @@ namespace OverviewControlsLib
 			_GSChart = new SolvoTro.IxsaVex.Charting.GalriRexChart();
 			
 			// Do not use default menu items
-			_GSChart.Chart.RunTimeProperties.ContextMenuItems = SolvoTro.IxsaVex.Charting.ContextMenuItem.emNone;
+			_GSChart.Chart.RunTimeProperties.ContextMenuItems = SolvoTro.IxsaVex.Charting.ContextMenuItem.None;
 			
 			_GSChart.Location = new System.Drawing.Point(0, 0);
 			
@@ -680,7 +680,7 @@ namespace OverviewControlsLib
 			_XAxisLabel.TextFormat.Font = GUIElementsLib.ProjectFonts.SelmerixDefaultFont10;
 			_XAxisLabel.TextFormat.DrawShadow = false;
 			_XAxisLabel.TextFormat.TextRenderingMode = System.Drawing.Text.TextRenderingHint.SystemDefault;
-			_XAxisLabel.RelativeLocation = SolvoTro.IxsaVex.Charting.RelativeLocation.emLowerCenter;
+			_XAxisLabel.RelativeLocation = SolvoTro.IxsaVex.Charting.RelativeLocation.BottomMiddle;
 			_XAxisLabel.OffsetTopBottom = 0;
 			_GSChart.Chart.Grid.BorderLabelList.Add(_XAxisLabel);
 			
@@ -689,7 +689,7 @@ namespace OverviewControlsLib
 			_YAxisLabel.TextFormat.Font = GUIElementsLib.ProjectFonts.SelmerixDefaultFont10;
 			_YAxisLabel.TextFormat.DrawShadow = false;
 			_YAxisLabel.TextFormat.TextRenderingMode = System.Drawing.Text.TextRenderingHint.SystemDefault;
-			_YAxisLabel.RelativeLocation = SolvoTro.IxsaVex.Charting.RelativeLocation.emUpperLeft;
+			_YAxisLabel.RelativeLocation = SolvoTro.IxsaVex.Charting.RelativeLocation.TopLeft;
 			_YAxisLabel.OffsetTopBottom = 0;
 			_YAxisLabel.OffsetLeftRight = 150;
 			_GSChart.Chart.Grid.BorderLabelList.Add(_YAxisLabel);

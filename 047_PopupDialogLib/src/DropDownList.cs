@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Collections;
 using System.ComponentModel;
 using Misc.Computer;
+using Screens;
 using Misc.GUI;
 using Misc.Exceptions;
 using GUIElementsLib;

@@ -1978,6 +1978,29 @@ namespace PopupDialogLib
             }
         }
 
+        /// <summary>
+        /// Writes the seed image, as primed by PrimeSeedImage, turned clockwise by angle_deg about
+        /// its centre, to FilePath; corners turned out of the frame are dropped.
+        /// </summary>
+        private void RotateImage(string FilePath, int angle_deg)
+        {
+            if (m_unrotatedSeedBitmap == null)
+            {
+                return;
+            }
+            using (Bitmap rotated = new Bitmap(m_unrotatedSeedBitmap.Width, m_unrotatedSeedBitmap.Height))
+            {
+                using (Graphics g = Graphics.FromImage(rotated))
+                {
+                    g.TranslateTransform(rotated.Width / 2f, rotated.Height / 2f);
+                    g.RotateTransform(angle_deg);
+                    g.TranslateTransform(-rotated.Width / 2f, -rotated.Height / 2f);
+                    g.DrawImage(m_unrotatedSeedBitmap, 0, 0, rotated.Width, rotated.Height);
+                }
+                rotated.Save(FilePath, ImageFormat.Bmp);
+            }
+        }
+
         private void SetIcons()
         {
             switch(_SortDialogMode)
@@ -2108,7 +2131,7 @@ namespace PopupDialogLib
 
                 case SortDialogMode.SDM_ReviewSeeds:
                     {
-                        string strAngleUnits = UniversalUnitsHelper.GetUnits (Units.AngleUnits, UnitsDisplay.ShortText);
+                        string strAngleUnits = UniversalUnitsHelper.GetUnits (Units.AngularDegrees, UnitsDisplay.Symbol);
                         m_toolTips.SetToolTipText(btnLeftLargeStep,     GetText("@Rotate Counterclockwise") + " [" + LARGE_ANGLE_INCREMENT_deg + strAngleUnits     + "]");
                         m_toolTips.SetToolTipText(btnRightLargeStep,    GetText("@Rotate Clockwise") +  " [" + LARGE_ANGLE_INCREMENT_deg + strAngleUnits            + "]");
                         m_toolTips.SetToolTipText(btnLeft,              GetText("@Rotate Counterclockwise") +  " [" + 1 + strAngleUnits                             + "]");

@@ -341,7 +341,7 @@ namespace PopupDialogLib {
                     var sReasonForInvalid0 = sMsg0.ToTranslatedString();
                     return new ValidationResult(ValidationResult.Value.Error, sReasonForInvalid0);
                 }
-                if (name.IsNullOrOnlyWhiteSpace()) {
+                if (string.IsNullOrWhiteSpace(name)) {
                     var sMsg1 = Msg.S(Str.The_name_must_not_consist_only_of_spaces_.Dflt);
                     var sReasonForInvalid1 = sMsg1.ToTranslatedString();
                     return new ValidationResult(ValidationResult.Value.Error, sReasonForInvalid1);
