@@ -7,8 +7,7 @@ using System.Threading;
 using System.Timers;
 using System.Xml.Serialization;
 using Misc.Exceptions;
-using Misc.Jalronex;
-using Misc.RemoteClass;
+using Misc.Intellispec;
 
 namespace ChromaPulseLib
 {

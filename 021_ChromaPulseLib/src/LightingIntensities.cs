@@ -3,7 +3,7 @@ using System.Xml.Serialization;
 using PSerialization;
 using Misc.Diagnostics;
 using Misc.Arrays;
-using Misc.Text.Message;
+using static Misc.Text.Message;
 
 namespace ChromaPulseLib
 {

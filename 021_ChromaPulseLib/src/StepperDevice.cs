@@ -11,7 +11,6 @@ using Misc.Diagnostics;
 using Misc.Exceptions;
 using Misc.Intellispec;
 using Misc.Threads;
-using Mnemonics;
 using Misc.Text;
 using Selmerix.Localization;
 using Utility;
