@@ -18,7 +18,6 @@ using Selmerix;
 using Selmerix.Localization;
 
 using PopupDialogLib;
-using ProgressBarLib;
 
 
 namespace SnapshotSampling

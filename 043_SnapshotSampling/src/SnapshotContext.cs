@@ -1,4 +1,4 @@
-using Misc.Jalronex;    // for standard types, const, etc.
+using Misc.Intellispec;    // for standard types, const, etc.
 
 namespace SnapshotSampling
 {
