@@ -102,7 +102,7 @@ namespace SnapshotSampling
             {
                 if (What == WhatChanged.GroupPartTypeID)
                 {
-                    groupPartTypeID = new KeyValuePair<FullyUniquePartID, GroupPartTypeID>(PartID, (GroupPartTypeID)Value);
+                    groupPartTypeID = new KeyValuePair<FullyUniquePartID, GroupPartTypeID>(PartID, GroupPartTypeID.FromIndex((int)Value));
                     return true;
                 }
                 else

@@ -340,7 +340,7 @@ namespace SnapshotSampling
                 str = str + target.Spaces(2) + TimeAndDate.Format(lastTime, FormatPatterns.DateTimeFormatTemplate.DefaultDateAndTime, culture);
                 target.WriteLine(str);
 
-                Selmerix.Localization.Name programName = this.Data.Context.PartProgram;
+                Selmerix.Localization.Name programName = this.NameTable.GetPartProgramName(this.Data.Context.PartProgram);
 
                 str = target.Translate(Msg.F((StrID)Str.Part_Program.ColumnCaption))
                     + target.Spaces(1) + target.Translate(Msg.F((StrID)Str._R0.OrdinalPound, this.Context.PartProgram.Value))
@@ -429,7 +429,7 @@ namespace SnapshotSampling
                     {
                         str = target.Translate(Msg.F((StrID)Str.R0_.Colon, (StrID)Str.Part_Type.Dflt))
                             + target.Spaces(1) + result.GroupPartTypeID + target.Spaces(1) + (String)GetWalkByPartTypeName(target, result.GroupPartTypeID);
-                        if (currentPartTypeID.ID != -1) //Not first part, so put a seperator betweem items.
+                        if (currentPartTypeID.Index != -1) //Not first part, so put a seperator betweem items.
                         {
                             string startTime = target.Translate(Msg.F((StrID)Str.From_.TimeSpan)) + target.Spaces(2) + TimeAndDate.Format(result.TimeStamp, FormatPatterns.DateTimeFormatTemplate.DefaultDateAndTime, culture);
                             str += target.ListSeparator() + target.Spaces(2)
@@ -624,7 +624,7 @@ namespace SnapshotSampling
                             Logging.Log.writeIntWrn(
                                 Msg.L(
                                   "@Can't copy walk-by graphics for type {0} group {1}: source file does not exist: {2}",
-                                    sensorsByGroup.Key.ID,
+                                    sensorsByGroup.Key.Index,
                                     groupIndex + 1,
                                     source)
                                 );

@@ -302,10 +302,10 @@ namespace SnapshotSampling {
             // When no name table entry or translation produced a name, a numbered default part
             // type name is used instead.
             if (s == "") {
-                s = GetPathText(select, "@Part Type {0}", id.ID);
+                s = GetPathText(select, "@Part Type {0}", id.Index);
                 s = Misc.File.FileName.Condition_ReplaceReservedChars(s, '_', "");
                 if (s == "") {
-                    var sDebugPartTypeNameTemplate = m_text.GetText(LanguageTarget2.Invariant, "@Part Type {0}", id.ID);
+                    var sDebugPartTypeNameTemplate = m_text.GetText(LanguageTarget2.Invariant, "@Part Type {0}", id.Index);
                     s = Misc.File.FileName.Condition_ReplaceReservedChars(sDebugPartTypeNameTemplate, '_');
                 }
             }
