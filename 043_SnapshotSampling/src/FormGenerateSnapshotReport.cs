@@ -267,13 +267,7 @@ namespace SnapshotSampling
                 text = Msg.F("`The snapshot was saved to {0}.", (Name)downloader.OutputDir).ToTranslatedString();
             }
             lblStatus.Text = text;
-            if (SaveDone != null) SaveDone(this, EventArgs.Empty);
         }
-
-        /// <summary>
-        /// Raised on the form's thread when a Save As has ended (its outcome is in the status line).
-        /// </summary>
-        public event EventHandler SaveDone;
 
         private void DeleteSnapshot(SnapshotLocation snapshot)
         {

@@ -1,0 +1,241 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using GUIElementsLib;
+using Misc.Intellispec;
+using SnapshotSampling;
+using Xunit;
+
+namespace Intellispec.Tests
+{
+    // The snapshot sampling reports on a snapshot folder made here as the lane's real-time process
+    // writes it: <DataExport>\SnapshotSampling\Snapshot_L1_#001 with the part results, the
+    // image-to-part map, the change history, the name table and the saved images.
+    public class SnapshotSamplingTests : IDisposable
+    {
+        readonly string m_base = Run.TempFolder();
+        readonly string m_snapshot;
+
+        public SnapshotSamplingTests()
+        {
+            ProjectFileLocations.BaseDrive = m_base;
+            ProjectFileLocations.BaseDirectory = "Selmerix";
+            m_snapshot = Path.Combine(m_base, "Selmerix", "DataExport", "SnapshotSampling", "Snapshot_L1_#001");
+        }
+
+        public void Dispose()
+        {
+            ProjectFileLocations.ResetBaseDriveAndDirectory();
+        }
+
+        static void WritePartID(BinaryWriter w, uint partID, long ticks)
+        {
+            w.Write(1);             // session
+            w.Write(partID);
+            w.Write(ticks);
+        }
+
+        // ChangeHistory.Item (packed): part ID, value, what changed.
+        static void WriteChange(BinaryWriter w, uint partID, long ticks, long value, byte what)
+        {
+            WritePartID(w, partID, ticks);
+            w.Write(value);
+            w.Write(what);
+        }
+
+        // ResultsCollectionEx: part ID, part result, sensor masks, group masks, marker.
+        static void WriteResults(BinaryWriter w, uint partID, InspectionResult2 result, byte sensorGood, byte sensorBad, ushort groupGood, ushort groupBad)
+        {
+            WritePartID(w, partID, 1000 * partID);
+            w.Write((byte)result);
+            w.Write((byte)0x3);     // enabled
+            w.Write((byte)0x3);     // acquired
+            w.Write((byte)0x3);     // not empty pocket
+            w.Write(sensorBad);
+            w.Write(sensorGood);
+            w.Write(groupBad);
+            w.Write(groupGood);
+            w.Write((ushort)0xBEAF);
+        }
+
+        // SavedDataBufferInfo (packed): part, acquisition ticks, buffer index, copy status, part program, sensor, result.
+        static void WriteBuffer(BinaryWriter w, uint partID, int savedIndex, byte sensorIndex, InspectionResult2 result)
+        {
+            w.Write(1);
+            w.Write(partID);
+            w.Write(1000L * partID);
+            w.Write(savedIndex);
+            w.Write((int)DataCopyStatus.Full);
+            w.Write((ushort)3);
+            w.Write(sensorIndex);
+            w.Write((byte)result);
+        }
+
+        // Three parts of part program 3 on two sensors and two groups (group 1 holds sensor 1,
+        // group 2 sensor 2): parts 1 and 3 good, part 2 bad on sensor 2 and group 2. Part 1's
+        // sensor 1 image and part 2's sensor 2 image were saved.
+        void MakeSnapshot()
+        {
+            Directory.CreateDirectory(m_snapshot);
+            using (var w = new BinaryWriter(File.Create(Path.Combine(m_snapshot, "ChangeHistory.dat"))))
+            {
+                WriteChange(w, 1, 0, Misc.DateAndTime.UnixTime.Now(), 8);       // sync time
+                WriteChange(w, 1, 0, 1000, 9);                                  // high-res frequency
+                WriteChange(w, 1, 0, 3, 1);                                     // part program 3
+                WriteChange(w, 1, 0, (2L << 32) | 5, 2);                         // version 2.5
+                WriteChange(w, 1, 0, 0x0201, 4);                                // groups 1-8 contain sensors
+                WriteChange(w, 1, 0, 1, 6);                                     // part type 1
+            }
+            using (var w = new BinaryWriter(File.Create(Path.Combine(m_snapshot, "SnapshotResults.dat"))))
+            {
+                WriteResults(w, 1, InspectionResult2.INSPECTION_GOOD, 0x3, 0x0, 0x3, 0x0);
+                WriteResults(w, 2, InspectionResult2.INSPECTION_NO_GOOD, 0x1, 0x2, 0x1, 0x2);
+                WriteResults(w, 3, InspectionResult2.INSPECTION_GOOD, 0x3, 0x0, 0x3, 0x0);
+            }
+            using (var w = new BinaryWriter(File.Create(Path.Combine(m_snapshot, "ImageToPartMap.dat"))))
+            {
+                WriteBuffer(w, 1, 1, 0, InspectionResult2.Good);
+                WriteBuffer(w, 2, 2, 1, InspectionResult2.INSPECTION_NO_GOOD);
+            }
+            File.WriteAllText(Path.Combine(m_snapshot, "NameTable.txt"),
+                "[" + System.Environment.MachineName + " Lane 1]\nLane=Line A\nSensor 1=Top\nSensor 2=Side\nPartProgram 3=Bottles\n");
+            Directory.CreateDirectory(Path.Combine(m_snapshot, "Images", "Good"));
+            Directory.CreateDirectory(Path.Combine(m_snapshot, "Images", "Bad"));
+            File.WriteAllText(Path.Combine(m_snapshot, "Images", "Good", "Snapshot_L1_#001_ppID0003_S1_#0001.bmp"), "BM good");
+            File.WriteAllText(Path.Combine(m_snapshot, "Images", "Bad", "Snapshot_L1_#001_ppID0003_S2_#0002.bmp"), "BM bad");
+        }
+
+        static T Find<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true).Single();
+        }
+
+        static void Click(Control button)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(button, new object[] { EventArgs.Empty });
+        }
+
+        static FormGenerateSnapshotReport Open()
+        {
+            var form = new FormGenerateSnapshotReport(-1, true, false, SnapshotPermissions.All);
+            Assert.True(form._StartupOK);
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        // Save As as the button does once a folder is chosen, then waits for the download thread.
+        static string SaveAs(FormGenerateSnapshotReport form, string folder)
+        {
+            var snapshot = (SnapshotLocation)typeof(FormGenerateSnapshotReport).GetProperty("SelectedSnapshot", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            typeof(FormGenerateSnapshotReport).GetMethod("SaveAs", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { snapshot, folder });
+            var status = Find<Control>(form, "lblStatus");
+            var deadline = DateTime.Now.AddSeconds(30);
+            while (!Find<Control>(form, "btnSaveAs").Enabled && DateTime.Now < deadline)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            return status.Text;
+        }
+
+        [Fact]
+        public void TheReportShowsTheLaneSensorsAndGroupsOfTheSnapshot()
+        {
+            MakeSnapshot();
+            using (var form = Open())
+            {
+                var list = Find<ListBox>(form, "lstSnapshots");
+                Assert.Single(list.Items);
+                Assert.StartsWith("L1, #001", (string)list.Items[0]);
+                string report = Find<TextBox>(form, "txtReport").Text;
+                // Lane, 2 sensors and 2 groups each count the 3 parts.
+                Assert.Equal(5, report.Split('\n').Count(l => l.Contains("Total Parts = 3")));
+                Assert.Contains("Sensor 2", report);
+                Assert.Contains("Group 2", report);
+                // The lane, sensor 2 and group 2 have the one bad part.
+                Assert.Equal(3, report.Split('\n').Count(l => l.StartsWith("Bad = 1")));
+                Assert.Contains("2 images", Find<Control>(form, "lblStatus").Text);
+            }
+        }
+
+        [Fact]
+        public void SaveAsWritesTheReportAndImagesAndMarksTheSnapshot()
+        {
+            MakeSnapshot();
+            string target = Path.Combine(m_base, "USB");
+            Directory.CreateDirectory(target);
+            using (var form = Open())
+            {
+                string status = SaveAs(form, target);
+                Assert.Contains("saved to " + target, status);
+            }
+            string report = Directory.GetFiles(target, "*.txt", SearchOption.AllDirectories).Single();
+            Assert.Contains("Total Parts = 3", File.ReadAllText(report));
+            var images = Directory.GetFiles(target, "*.bmp", SearchOption.AllDirectories).Select(Path.GetFileName).ToList();
+            Assert.Contains("Snapshot_L1_#001_ppID0003_S1_#0001.bmp", images);
+            Assert.Contains("Snapshot_L1_#001_ppID0003_S2_#0002.bmp", images);
+            // The snapshot remembers where it was saved to.
+            Assert.Contains(target, File.ReadAllText(Path.Combine(m_snapshot, "Extracted.txt")));
+        }
+
+        [Fact]
+        public void SaveAsToADriveThatIsGoneSaysSo()
+        {
+            MakeSnapshot();
+            string cwd = System.Environment.CurrentDirectory;
+            System.Environment.CurrentDirectory = m_base;
+            try
+            {
+                using (var form = Open())
+                {
+                    Assert.Contains("disconnected", SaveAs(form, @"Q:\Export"));
+                }
+            }
+            finally
+            {
+                System.Environment.CurrentDirectory = cwd;
+            }
+        }
+
+        [Fact]
+        public void DeleteRemovesTheSnapshotOnceConfirmed()
+        {
+            MakeSnapshot();
+            using (var form = Open())
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms)
+                    {
+                        if (f is PopupDialogLib.PMessageBoxDlg && f.Visible)
+                        {
+                            timer.Stop();
+                            typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance)
+                                .Invoke(f, new object[] { new KeyPressEventArgs('y') });
+                            return;
+                        }
+                    }
+                };
+                timer.Start();
+                Click(Find<Control>(form, "btnDelete"));
+                Assert.False(Directory.Exists(m_snapshot));
+                Assert.Empty(Find<ListBox>(form, "lstSnapshots").Items);
+            }
+        }
+
+        [Fact]
+        public void WithNoSnapshotsItSaysNoneWereFound()
+        {
+            using (var form = Open())
+            {
+                Assert.Equal("No Snapshots Found", Find<Control>(form, "lblStatus").Text.TrimStart('`'));
+                Assert.False(Find<Control>(form, "btnSaveAs").Enabled);
+                Assert.False(Find<Control>(form, "btnDelete").Enabled);
+            }
+        }
+    }
+}
