@@ -100,7 +100,7 @@ namespace Intellispec.Tests
                 WriteBuffer(w, 2, 2, 1, InspectionResult2.INSPECTION_NO_GOOD);
             }
             File.WriteAllText(Path.Combine(m_snapshot, "NameTable.txt"),
-                "[" + System.Environment.MachineName + " Lane 1]\nLane=Line A\nSensor 1=Top\nSensor 2=Side\nPartProgram 3=Bottles\n");
+                "[" + System.Environment.MachineName + " Lane 1]\nLane=Line A\nSensor 1=Top\nSensor 2=Side\nPartProgram 3=Bottles\nPartType 1=Round\n");
             Directory.CreateDirectory(Path.Combine(m_snapshot, "Images", "Good"));
             Directory.CreateDirectory(Path.Combine(m_snapshot, "Images", "Bad"));
             File.WriteAllText(Path.Combine(m_snapshot, "Images", "Good", "Snapshot_L1_#001_ppID0003_S1_#0001.bmp"), "BM good");
