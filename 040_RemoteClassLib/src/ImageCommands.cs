@@ -34,8 +34,24 @@ namespace RemoteClassLib
 		/// </summary>
 		public enum Commands
 		{
-			ClearLast100Images=1,
-			ClearAllDefectImages
+			ClearLast100Images = 1,
+			ClearAllDefectImages,
+			StopLaneFreezeOnDefect,
+			StopSensorFreezeOnDefect,
+			SuspendLaneThumbnails,
+			RefreshLaneFreezeOnDefect,
+			FreezeOnDefectManualLock,
+			FreezeOnDefectManualUnlock,
+			RefreshSensorFreezeOnDefect,
+			PauseLaneFreezeOnDefect,
+			PauseSensorFreezeOnDefect,
+			SetDefectThumbnailOrientationEnable,
+			SetFreezeOnDefectOrientationEnable,
+			SetHeartbeatThumbnailOrientationEnable,
+			SetImageOrientationInspectionID,
+			SetRotationAngle,
+			SetHeartbeatInterval,
+			SetShowCorrelationValuesInImages
 		}
 
 		public override void CallbackMessageHandler(object Sender, MCHandleMessageEventArgs Args)
@@ -54,5 +70,85 @@ namespace RemoteClassLib
 			SendMessage(_objectID, (int) Commands.ClearAllDefectImages, 0);
 		}
 
+
+		public int StopLaneFreezeOnDefect()
+		{
+			return SendMessage(_objectID, (int) Commands.StopLaneFreezeOnDefect, 0);
+		}
+
+		public int StopSensorFreezeOnDefect()
+		{
+			return SendMessage(_objectID, (int) Commands.StopSensorFreezeOnDefect, 0);
+		}
+
+		public int SuspendLaneThumbnails()
+		{
+			return SendMessage(_objectID, (int) Commands.SuspendLaneThumbnails, 0);
+		}
+
+		public int RefreshLaneFreezeOnDefect()
+		{
+			return SendMessage(_objectID, (int) Commands.RefreshLaneFreezeOnDefect, 0);
+		}
+
+		public int FreezeOnDefectManualLock(int sensorIndex)
+		{
+			return SendMessage(_objectID, (int) Commands.FreezeOnDefectManualLock, sensorIndex);
+		}
+
+		public int FreezeOnDefectManualUnlock(int sensorIndex)
+		{
+			return SendMessage(_objectID, (int) Commands.FreezeOnDefectManualUnlock, sensorIndex);
+		}
+
+		public int RefreshSensorFreezeOnDefect(int sensorIndex)
+		{
+			return SendMessage(_objectID, (int) Commands.RefreshSensorFreezeOnDefect, sensorIndex);
+		}
+
+		public int PauseLaneFreezeOnDefect(bool pause)
+		{
+			return SendMessage(_objectID, (int) Commands.PauseLaneFreezeOnDefect, pause);
+		}
+
+		public int PauseSensorFreezeOnDefect(int sensorIndex, bool pause)
+		{
+			return SendMessage(_objectID, (int) Commands.PauseSensorFreezeOnDefect, sensorIndex, pause ? 1 : 0);
+		}
+
+		public int SetDefectThumbnailOrientationEnable(int sensorIndex, bool useOrientation)
+		{
+			return SendMessage(_objectID, (int) Commands.SetDefectThumbnailOrientationEnable, sensorIndex, useOrientation ? 1 : 0);
+		}
+
+		public int SetFreezeOnDefectOrientationEnable(int sensorIndex, bool useOrientation)
+		{
+			return SendMessage(_objectID, (int) Commands.SetFreezeOnDefectOrientationEnable, sensorIndex, useOrientation ? 1 : 0);
+		}
+
+		public int SetHeartbeatThumbnailOrientationEnable(int sensorIndex, bool useOrientation)
+		{
+			return SendMessage(_objectID, (int) Commands.SetHeartbeatThumbnailOrientationEnable, sensorIndex, useOrientation ? 1 : 0);
+		}
+
+		public int SetImageOrientationInspectionID(int sensorIndex, int inspectionID)
+		{
+			return SendMessage(_objectID, (int) Commands.SetImageOrientationInspectionID, sensorIndex, inspectionID);
+		}
+
+		public int SetRotationAngle(int sensorIndex, double angle_deg)
+		{
+			return SendMessage(_objectID, (int) Commands.SetRotationAngle, BitConverter.GetBytes(angle_deg), sensorIndex, 0);
+		}
+
+		public int SetHeartbeatInterval(int interval)
+		{
+			return SendMessage(_objectID, (int) Commands.SetHeartbeatInterval, interval);
+		}
+
+		public int SetShowCorrelationValuesInImages(bool show)
+		{
+			return SendMessage(_objectID, (int) Commands.SetShowCorrelationValuesInImages, show);
+		}
 	}
 }

@@ -34,8 +34,11 @@ namespace RemoteClassLib
 		/// </summary>
 		public enum Commands
 		{
-			UpdateRetroSpecID=1,
-			ClearMassData
+			UpdateRetroSpecID = 1,
+			ClearMassData,
+			ClearGenericSensorData,
+			UpdateWarningsEnabled,
+			SetDisplayStyle
 		}
 
 		public override void CallbackMessageHandler(object Sender, MCHandleMessageEventArgs Args)
@@ -77,6 +80,67 @@ namespace RemoteClassLib
 				InputNotFound = 1 << 0,
 				InputIsAfter = 1 << 1
 			}
+		}
+
+		public enum FailureMode
+		{
+			CI,
+			CO,
+			Excluded,
+			ExcludeFromStatistics
+		}
+
+		/// <summary>
+		/// Heads every inspection edit message: what in which inspection it targets, and the size
+		/// of the whole message it heads.
+		/// </summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct InspectionTargetBaseData
+		{
+			public enum Types
+			{
+				Inspection,
+				Par,
+				Registration,
+				GraphicalRepresentation,
+				RemoteInspectionID,
+				PaintStyle,
+				DISPLAY_STYLE
+			}
+
+			public Types Type;
+			public int InspectionID;
+			public int SubID;
+			public int Size;
+
+			public void Initialize(Types type, int inspectionID, int subID, int size)
+			{
+				Type = type;
+				InspectionID = inspectionID;
+				SubID = subID;
+				Size = size;
+			}
+		}
+
+		/// <summary>
+		/// Sends the whole message that routingData heads (routingData->Size bytes).
+		/// </summary>
+		public unsafe int SetDisplayStyle(InspectionTargetBaseData* routingData)
+		{
+			return SendSizedMessage(_objectID, (int) Commands.SetDisplayStyle, (IntPtr) routingData, routingData->Size, routingData->InspectionID);
+		}
+
+		public void ClearGenericSensorData()
+		{
+			SendMessage(_objectID, (int) Commands.ClearGenericSensorData, 0);
+		}
+
+		/// <summary>
+		/// Hands the real-time process the warnings option as it stands now.
+		/// </summary>
+		public void UpdateWarningsEnabled()
+		{
+			SendMessage(_objectID, (int) Commands.UpdateWarningsEnabled, WarningsOption._Enabled);
 		}
 
 		public int UpdateRetroSpecID(int retroSpecID)

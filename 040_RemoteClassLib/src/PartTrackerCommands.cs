@@ -34,8 +34,12 @@ namespace RemoteClassLib
 		/// </summary>
 		public enum Commands
 		{
-			StartPartWidthCalibration=1,
-			CorrelationPacket
+			StartPartWidthCalibration = 1,
+			CorrelationPacket,
+			ResetBurstRate,
+			StartMassCavityDump,
+			StopMassCavityDump,
+			GetMassCavityDumpStatus
 		}
 
 		public override void CallbackMessageHandler(object Sender, MCHandleMessageEventArgs Args)
@@ -61,5 +65,25 @@ namespace RemoteClassLib
 			return SendMessage(_objectID, (int) Commands.StartPartWidthCalibration, start);
 		}
 
+
+		public int ResetBurstRate()
+		{
+			return SendMessage(_objectID, (int) Commands.ResetBurstRate, 0);
+		}
+
+		public int StartMassCavityDump()
+		{
+			return SendMessage(_objectID, (int) Commands.StartMassCavityDump, 0);
+		}
+
+		public int StopMassCavityDump()
+		{
+			return SendMessage(_objectID, (int) Commands.StopMassCavityDump, 0);
+		}
+
+		public bool GetMassCavityDumpStatus()
+		{
+			return SendMessage(_objectID, (int) Commands.GetMassCavityDumpStatus, 0) != 0;
+		}
 	}
 }

@@ -34,10 +34,51 @@ namespace RemoteClassLib
 		/// </summary>
 		public enum Commands
 		{
-			GoOffline=1,
-			CompleteAllParts,
+			CompleteAllParts = 1,
+			GoOffline,
+			GoOnline,
+			NotifyPartProgramChanged,
+			NotifyPreparingSupportPackage,
+			PrepareForShutdown,
+			StartOPCServices,
+			StopForcedReject,
+			StopRejectConfirmCalibration,
+			UnloadPart,
+			ClearLightMeter,
+			ClearSensorDataFiles,
+			ClearStockChangeFlag,
+			StartMassCalibrationMode,
+			StartOfflineImaging,
+			StopOfflineImaging,
+			StartOfflineTriggerCalibration,
+			StopOfflineTriggerCalibration,
+			StartRejectConfirmCalibration,
+			WhiteBalance,
 			SetCameraGain,
-			StopOfflineImaging
+			SetCameraOffset,
+			SetMuxCamera,
+			SetCameraExposure,
+			EnableCameraGainForDualSnap,
+			SetSensorFileMode,
+			SimulateMissedAcquisitions,
+			SetRejectorDisable,
+			SetRejectMissedAcquisitions,
+			SetDefectDBEnabled,
+			SetExtIOGenericOutputs,
+			SetLogonData,
+			SetPartProgramID,
+			SetCavityDumpEnabled,
+			SetPPCalibrationEnabled,
+			SetDefectDBEnabled_async,
+			SetRandomDefectsEnabled,
+			SetSaveDefectImagesEnabled,
+			SetDefectDBPath,
+			SetDefectDataFile,
+			SetPartProgramName,
+			SetMachinePartName,
+			SetPartProgramInfo,
+			GetSimulationMode,
+			GetCameraConnectionSpeed_MBitPerSecond
 		}
 
 		public override void CallbackMessageHandler(object Sender, MCHandleMessageEventArgs Args)
@@ -46,14 +87,104 @@ namespace RemoteClassLib
 			Args.Handled = true;
 		}
 
-		public void GoOffline()
+		public int CompleteAllParts()
 		{
-			SendMessage(_objectID, (int) Commands.GoOffline, 0);
+			return SendMessage(_objectID, (int) Commands.CompleteAllParts, 0);
 		}
 
-		public void CompleteAllParts()
+		public int GoOffline()
 		{
-			SendMessage(_objectID, (int) Commands.CompleteAllParts, 0);
+			return SendMessage(_objectID, (int) Commands.GoOffline, 0);
+		}
+
+		public int GoOnline()
+		{
+			return SendMessage(_objectID, (int) Commands.GoOnline, 0);
+		}
+
+		public int NotifyPartProgramChanged()
+		{
+			return SendMessage(_objectID, (int) Commands.NotifyPartProgramChanged, 0);
+		}
+
+		public int NotifyPreparingSupportPackage()
+		{
+			return SendMessage(_objectID, (int) Commands.NotifyPreparingSupportPackage, 0);
+		}
+
+		public int PrepareForShutdown()
+		{
+			return SendMessage(_objectID, (int) Commands.PrepareForShutdown, 0);
+		}
+
+		public int StartOPCServices()
+		{
+			return SendMessage(_objectID, (int) Commands.StartOPCServices, 0);
+		}
+
+		public int StopForcedReject()
+		{
+			return SendMessage(_objectID, (int) Commands.StopForcedReject, 0);
+		}
+
+		public int StopRejectConfirmCalibration()
+		{
+			return SendMessage(_objectID, (int) Commands.StopRejectConfirmCalibration, 0);
+		}
+
+		public int UnloadPart()
+		{
+			return SendMessage(_objectID, (int) Commands.UnloadPart, 0);
+		}
+
+		public int ClearLightMeter(int sensorIndex)
+		{
+			return SendMessage(_objectID, (int) Commands.ClearLightMeter, sensorIndex);
+		}
+
+		public int ClearSensorDataFiles(int sensorIndex)
+		{
+			return SendMessage(_objectID, (int) Commands.ClearSensorDataFiles, sensorIndex);
+		}
+
+		public int ClearStockChangeFlag(int sensorIndex)
+		{
+			return SendMessage(_objectID, (int) Commands.ClearStockChangeFlag, sensorIndex);
+		}
+
+		public int StartMassCalibrationMode(int sensorIndex)
+		{
+			return SendMessage(_objectID, (int) Commands.StartMassCalibrationMode, sensorIndex);
+		}
+
+		public int StartOfflineImaging(int sensorIndex)
+		{
+			return SendMessage(_objectID, (int) Commands.StartOfflineImaging, sensorIndex);
+		}
+
+		public int StopOfflineImaging(int sensorIndex)
+		{
+			return SendMessage(_objectID, (int) Commands.StopOfflineImaging, sensorIndex);
+		}
+
+		public int StartOfflineTriggerCalibration(int sensorIndex)
+		{
+			return SendMessage(_objectID, (int) Commands.StartOfflineTriggerCalibration, sensorIndex);
+		}
+
+		public int StopOfflineTriggerCalibration(int sensorIndex)
+		{
+			return SendMessage(_objectID, (int) Commands.StopOfflineTriggerCalibration, sensorIndex);
+		}
+
+		public int StartRejectConfirmCalibration(int sensorIndex)
+		{
+			return SendMessage(_objectID, (int) Commands.StartRejectConfirmCalibration, sensorIndex);
+		}
+
+		public int WhiteBalance(int sensorIndex)
+		{
+			return SendMessage(_objectID, (int) Commands.WhiteBalance, sensorIndex);
 		}
 
 		public int SetCameraGain(int sensorIndex, int gain)
@@ -61,10 +192,130 @@ namespace RemoteClassLib
 			return SendMessage(_objectID, (int) Commands.SetCameraGain, sensorIndex, gain);
 		}
 
-		public void StopOfflineImaging()
+		public int SetCameraOffset(int sensorIndex, int offset)
 		{
-			SendMessage(_objectID, (int) Commands.StopOfflineImaging, 0);
+			return SendMessage(_objectID, (int) Commands.SetCameraOffset, sensorIndex, offset);
 		}
 
+		public int SetMuxCamera(int sensorIndex, int mux)
+		{
+			return SendMessage(_objectID, (int) Commands.SetMuxCamera, sensorIndex, mux);
+		}
+
+		public int SetCameraExposure(int sensorIndex, int exposure)
+		{
+			return SendMessage(_objectID, (int) Commands.SetCameraExposure, sensorIndex, exposure);
+		}
+
+		public int EnableCameraGainForDualSnap(int sensorIndex, int gain)
+		{
+			return SendMessage(_objectID, (int) Commands.EnableCameraGainForDualSnap, sensorIndex, gain);
+		}
+
+		public int SetSensorFileMode(int sensorIndex, int mode)
+		{
+			return SendMessage(_objectID, (int) Commands.SetSensorFileMode, sensorIndex, mode);
+		}
+
+		public int SimulateMissedAcquisitions(int sensorIndex, int count)
+		{
+			return SendMessage(_objectID, (int) Commands.SimulateMissedAcquisitions, sensorIndex, count);
+		}
+
+		public int SetRejectorDisable(int sensorIndex, bool disable)
+		{
+			return SendMessage(_objectID, (int) Commands.SetRejectorDisable, sensorIndex, disable ? 1 : 0);
+		}
+
+		public int SetRejectMissedAcquisitions(int sensorIndex, bool reject)
+		{
+			return SendMessage(_objectID, (int) Commands.SetRejectMissedAcquisitions, sensorIndex, reject ? 1 : 0);
+		}
+
+		public int SetDefectDBEnabled(int enabled)
+		{
+			return SendMessage(_objectID, (int) Commands.SetDefectDBEnabled, enabled);
+		}
+
+		public int SetExtIOGenericOutputs(int outputs)
+		{
+			return SendMessage(_objectID, (int) Commands.SetExtIOGenericOutputs, outputs);
+		}
+
+		public int SetLogonData(int userID)
+		{
+			return SendMessage(_objectID, (int) Commands.SetLogonData, userID);
+		}
+
+		public int SetPartProgramID(int programID)
+		{
+			return SendMessage(_objectID, (int) Commands.SetPartProgramID, programID);
+		}
+
+		public int SetCavityDumpEnabled(bool enabled)
+		{
+			return SendMessage(_objectID, (int) Commands.SetCavityDumpEnabled, enabled);
+		}
+
+		public int SetPPCalibrationEnabled(bool enabled)
+		{
+			return SendMessage(_objectID, (int) Commands.SetPPCalibrationEnabled, enabled);
+		}
+
+		public int SetDefectDBEnabled_async(bool enabled)
+		{
+			return SendMessage(_objectID, (int) Commands.SetDefectDBEnabled_async, enabled);
+		}
+
+		public int SetRandomDefectsEnabled(bool enabled)
+		{
+			return SendMessage(_objectID, (int) Commands.SetRandomDefectsEnabled, enabled);
+		}
+
+		public int SetSaveDefectImagesEnabled(bool enabled)
+		{
+			return SendMessage(_objectID, (int) Commands.SetSaveDefectImagesEnabled, enabled);
+		}
+
+		public int SetDefectDBPath(string path)
+		{
+			return SendMessage(_objectID, (int) Commands.SetDefectDBPath, path);
+		}
+
+		public int SetDefectDataFile(string path)
+		{
+			return SendMessage(_objectID, (int) Commands.SetDefectDataFile, path);
+		}
+
+		public int SetPartProgramName(string name)
+		{
+			return SendMessage(_objectID, (int) Commands.SetPartProgramName, name);
+		}
+
+		public int SetMachinePartName(int ndxMachinePart, string name)
+		{
+			return SendMessage(_objectID, (int) Commands.SetMachinePartName, name, ndxMachinePart, 0);
+		}
+
+		/// <summary>
+		/// The revision travels as major in the high and minor in the low 16 bits of Param2.
+		/// </summary>
+		public int SetPartProgramInfo(int programID, int revisionMajor, int revisionMinor)
+		{
+			return SendMessage(_objectID, (int) Commands.SetPartProgramInfo, programID, (revisionMajor << 16) | (revisionMinor & 0xFFFF));
+		}
+
+		/// <summary>
+		/// A bit for each simulated sensor; 0: none is simulated.
+		/// </summary>
+		public int GetSimulationMode()
+		{
+			return SendMessage(_objectID, (int) Commands.GetSimulationMode, 0);
+		}
+
+		public int GetCameraConnectionSpeed_MBitPerSecond(int sensorIndex)
+		{
+			return SendMessage(_objectID, (int) Commands.GetCameraConnectionSpeed_MBitPerSecond, sensorIndex);
+		}
 	}
 }

@@ -34,8 +34,23 @@ namespace RemoteClassLib
 		/// </summary>
 		public enum Commands
 		{
-			GetLaneRejectRate=1,
-			GetSensorRejectRate
+			GetLaneRejectRate = 1,
+			GetSensorRejectRate,
+			ClearLastNStatistics,
+			ResetMachinePartStatistics,
+			ResetMissedPartsMissedResults,
+			ResetPrivateStatistics,
+			ResetSPCReportContinuousStatistics,
+			ResetSPCReportLastNStatistics,
+			ResetSPCStatistics,
+			ResetStatistics,
+			SelectGraphSensorAndInspection,
+			SetPartsPerUpdate,
+			SetTimePerUpdate,
+			SetSampleEveryNthPart,
+			SetSamplesPerPoint,
+			SetCostPerPart,
+			GetGroupRejectRate
 		}
 
 		public override void CallbackMessageHandler(object Sender, MCHandleMessageEventArgs Args)
@@ -69,5 +84,80 @@ namespace RemoteClassLib
 			return SendMessage(_objectID, (int) Commands.GetSensorRejectRate, sensorIndex, inspectionID, out rejectData);
 		}
 
+
+		public int ClearLastNStatistics()
+		{
+			return SendMessage(_objectID, (int) Commands.ClearLastNStatistics, 0);
+		}
+
+		public int ResetMachinePartStatistics()
+		{
+			return SendMessage(_objectID, (int) Commands.ResetMachinePartStatistics, 0);
+		}
+
+		public int ResetMissedPartsMissedResults()
+		{
+			return SendMessage(_objectID, (int) Commands.ResetMissedPartsMissedResults, 0);
+		}
+
+		public int ResetPrivateStatistics()
+		{
+			return SendMessage(_objectID, (int) Commands.ResetPrivateStatistics, 0);
+		}
+
+		public int ResetSPCReportContinuousStatistics()
+		{
+			return SendMessage(_objectID, (int) Commands.ResetSPCReportContinuousStatistics, 0);
+		}
+
+		public int ResetSPCReportLastNStatistics()
+		{
+			return SendMessage(_objectID, (int) Commands.ResetSPCReportLastNStatistics, 0);
+		}
+
+		public int ResetSPCStatistics()
+		{
+			return SendMessage(_objectID, (int) Commands.ResetSPCStatistics, 0);
+		}
+
+		public int ResetStatistics()
+		{
+			return SendMessage(_objectID, (int) Commands.ResetStatistics, 0);
+		}
+
+		public int SelectGraphSensorAndInspection(int sensorIndex, int inspectionID)
+		{
+			return SendMessage(_objectID, (int) Commands.SelectGraphSensorAndInspection, sensorIndex, inspectionID);
+		}
+
+		public int SetPartsPerUpdate(int partsPerUpdate)
+		{
+			return SendMessage(_objectID, (int) Commands.SetPartsPerUpdate, partsPerUpdate);
+		}
+
+		public int SetTimePerUpdate(int timePerUpdate_s)
+		{
+			return SendMessage(_objectID, (int) Commands.SetTimePerUpdate, timePerUpdate_s);
+		}
+
+		public int SetSampleEveryNthPart(int n)
+		{
+			return SendMessage(_objectID, (int) Commands.SetSampleEveryNthPart, n);
+		}
+
+		public int SetSamplesPerPoint(int samples)
+		{
+			return SendMessage(_objectID, (int) Commands.SetSamplesPerPoint, samples);
+		}
+
+		public int SetCostPerPart(float costPerPart)
+		{
+			return SendMessage(_objectID, (int) Commands.SetCostPerPart, BitConverter.GetBytes(costPerPart), 0, 0);
+		}
+
+		public int GetGroupRejectRate(int groupIndex, int inspectionID, out RejectData rejectData)
+		{
+			return SendMessage(_objectID, (int) Commands.GetGroupRejectRate, groupIndex, inspectionID, out rejectData);
+		}
 	}
 }
