@@ -43,6 +43,17 @@ namespace RemoteClassLib
 			Args.Handled = true;
 		}
 
+		/// <summary>
+		/// Who raised or cleared an alarm, besides the signed-in users.
+		/// </summary>
+		public const int AlarmUserNoUser = 0;
+		public const int AlarmUserSystemStartup = -1;
+		public const int AlarmUserNormalOperationRestored = -2;
+		public const int AlarmUserPartProgramChange = -3;
+		public const int AlarmUserPpdCalibration = -4;
+		public const int AlarmUserStatisticsCleared = -5;
+		public const int AlarmUserExtendedIO = -6;
+
 		[StructLayout(LayoutKind.Sequential, Pack = 1)]
 		public struct LaneAlarmInfo
 		{

@@ -54,6 +54,47 @@ namespace RemoteClassLib
 			SetShowCorrelationValuesInImages
 		}
 
+		public enum FOD_FreezeMode
+		{
+			Timed,
+			Combo,
+			kHoldAnyMachinePart_ClickOnInspection,
+			kHoldUntilMachinePartIsFaulty,
+			kHoldInspection,
+			kOff,
+			kHoldAnyMachinePart,
+			Reset_OnInspection,
+			Reset_OnDefectLoad,
+			FS_DefectOnSensor_Pause,
+			FS_DefectOnSensor_Unlock
+		}
+
+		public enum FOD_LaneOrSensor
+		{
+			FOD_Lane,
+			Sensor,
+			kLane,
+			kSensor,
+			Lane
+		}
+
+		public enum FOD_PartOrSensorMode
+		{
+			PartMode,
+			kSensor,
+			Part
+		}
+
+		public enum SaveSet
+		{
+			Last100,
+			LatestDefects
+		}
+
+		public enum FOD_GraphicsMode
+		{
+		}
+
 		public override void CallbackMessageHandler(object Sender, MCHandleMessageEventArgs Args)
 		{
 			NotifyViews(Args.Message);

@@ -42,6 +42,34 @@ namespace RemoteClassLib
 			GetMassCavityDumpStatus
 		}
 
+		public enum PartTrackerHWSimulationTypes
+		{
+			NO_SIMULATION,
+			PartTrackerPartAndEncoderSimulation,
+			PartTrackerNoSimulation,
+			OldPartTrackerEncoderSimulation,
+			NoSimulation,
+			UseSimulatedPartsAndEncoder,
+			None,
+			PARTTRACKER_SIMTYPE_NONE,
+			NONE
+		}
+
+		public enum GenericXIOUser
+		{
+			AI_SYSTEM_PC,
+			None,
+			AutoLearning,
+			AlternatePartProcessing,
+			RemoteProgramSelect,
+			AsynchronousCorrelationInput,
+			EmergencyStop,
+			HighSpeedDiverterFault,
+			RejectorAirPressureFault,
+			AutoLearn,
+			Unused
+		}
+
 		public override void CallbackMessageHandler(object Sender, MCHandleMessageEventArgs Args)
 		{
 			// The tracker's correlation packets go to the attached views.

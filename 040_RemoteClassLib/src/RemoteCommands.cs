@@ -81,6 +81,28 @@ namespace RemoteClassLib
 			GetCameraConnectionSpeed_MBitPerSecond
 		}
 
+		public enum AutoSaveFilenameMode
+		{
+			FilenameIncludesDateTime,
+			DefaultName
+		}
+
+		public enum AutoSaveRegisterMode
+		{
+			Disabled,
+			SensorRegister
+		}
+
+		public enum QueuedLogs
+		{
+			DISPLAY_AND_WRITE_TO_FILE
+		}
+
+		public enum SimulatedDataValue
+		{
+			MASS_SENSOR_DATA
+		}
+
 		public override void CallbackMessageHandler(object Sender, MCHandleMessageEventArgs Args)
 		{
 			NotifyViews(Args.Message);

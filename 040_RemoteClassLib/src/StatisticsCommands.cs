@@ -53,6 +53,32 @@ namespace RemoteClassLib
 			GetGroupRejectRate
 		}
 
+		public enum CorrelationSortMethod
+		{
+			ByCorrelationIndex,
+			ParetoDescending,
+			ParetoAscending,
+			ParetoMaximumError,
+			Sequential
+		}
+
+		public enum TrendGraphType
+		{
+			TimeBasedCount,
+			PartCountBasedCost,
+			TimeBasedPercent,
+			TimeBasedCost,
+			PartCountBasedCount,
+			PartCountBasedPercent
+		}
+
+		[Flags]
+		public enum SPCRequestFlags
+		{
+			None = 0,
+			FilterByTimeCleared = 1 << 0
+		}
+
 		public override void CallbackMessageHandler(object Sender, MCHandleMessageEventArgs Args)
 		{
 			NotifyViews(Args.Message);
