@@ -78,7 +78,10 @@ namespace RemoteClassLib
 			SetMachinePartName,
 			SetPartProgramInfo,
 			GetSimulationMode,
-			GetCameraConnectionSpeed_MBitPerSecond
+			GetCameraConnectionSpeed_MBitPerSecond,
+			GetCameraExposure,
+			SetCameraRGBGain,
+			GetCameraRGBGain
 		}
 
 		public enum AutoSaveFilenameMode
@@ -101,6 +104,35 @@ namespace RemoteClassLib
 		public enum SimulatedDataValue
 		{
 			MASS_SENSOR_DATA
+		}
+
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct GainRGB
+		{
+			public int GainRed;
+			public int GainGreen;
+			public int GainBlue;
+		}
+
+		/// <summary>
+		/// An integer feature of a camera (the exposure): its value, its range and how reading it
+		/// went.
+		/// </summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct CameraIntFeatureInfo
+		{
+			public enum ResultCode
+			{
+				OK,
+				NotSupported,
+				OutOfRange,
+				Failed
+			}
+
+			public ResultCode Result;
+			public int Value;
+			public int Min;
+			public int Max;
 		}
 
 		public override void CallbackMessageHandler(object Sender, MCHandleMessageEventArgs Args)
@@ -224,9 +256,9 @@ namespace RemoteClassLib
 			return SendMessage(_objectID, (int) Commands.SetMuxCamera, sensorIndex, mux);
 		}
 
-		public int SetCameraExposure(int sensorIndex, int exposure)
+		public CameraIntFeatureInfo.ResultCode SetCameraExposure(int sensorIndex, int exposure)
 		{
-			return SendMessage(_objectID, (int) Commands.SetCameraExposure, sensorIndex, exposure);
+			return (CameraIntFeatureInfo.ResultCode) SendMessage(_objectID, (int) Commands.SetCameraExposure, sensorIndex, exposure);
 		}
 
 		public int EnableCameraGainForDualSnap(int sensorIndex, int gain)
@@ -338,6 +370,21 @@ namespace RemoteClassLib
 		public int GetCameraConnectionSpeed_MBitPerSecond(int sensorIndex)
 		{
 			return SendMessage(_objectID, (int) Commands.GetCameraConnectionSpeed_MBitPerSecond, sensorIndex);
+		}
+
+		public int GetCameraExposure(int sensorIndex, out CameraIntFeatureInfo info)
+		{
+			return SendMessage(_objectID, (int) Commands.GetCameraExposure, sensorIndex, out info);
+		}
+
+		public unsafe int SetCameraRGBGain(int sensorIndex, GainRGB gain)
+		{
+			return SendMessage(_objectID, (int) Commands.SetCameraRGBGain, (IntPtr) (&gain), typeof (GainRGB), sensorIndex);
+		}
+
+		public int GetCameraRGBGain(int sensorIndex, out GainRGB gain)
+		{
+			return SendMessage(_objectID, (int) Commands.GetCameraRGBGain, sensorIndex, out gain);
 		}
 	}
 }

@@ -90,6 +90,10 @@ namespace Intellispec.Tests
             var r = Last(REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW);
             Assert.Equal(new[] { (int)RemoteCommands.Commands.SetCameraGain, 2, 250 }, new[] { r.MsgCode, r.Param1, r.Param2 });
 
+            RemoteCommands.Instance().SetCameraRGBGain(1, new RemoteCommands.GainRGB { GainRed = 10, GainGreen = 20, GainBlue = 30 });
+            r = Last(REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW);
+            Assert.Equal(new[] { 10, 20, 30 }, Enumerable.Range(0, 3).Select(i => BitConverter.ToInt32(r.Data, 4 * i)));
+
             StatisticsCommands.RejectData data;
             StatisticsCommands.Instance().GetSensorRejectRate(3, -1, out data);
             r = Last(REMOTE_FACTORY_MSGS.STATISTICSCOMMANDS_CLASS_NEW);
