@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Net;
+using System.Windows.Forms;
 using ChromaPulseBoard;
 using ChromaPulseLib;
 using Misc.Exceptions;
@@ -102,6 +104,25 @@ namespace Intellispec.Tests
                 LastIntensities.GetLastDwells(BoardAddress, dwells);
                 Assert.Equal(new[] { 100, 50 }, new[] { dwells[3], dwells[4] });
                 Assert.Empty(m_logged);
+            }
+        }
+
+        // The edit lighting screen's picture of an array: each zone in its colour at its
+        // intensity, the array's band masked with the background (light yellow when selected).
+        [Fact]
+        public void AnArraysZonesAreDrawnInTheirColourAndIntensity()
+        {
+            CameraLightingModule lighting = Lighting(0, 1);
+            lighting.Arrays[0].ZoneColor[1] = LightingConstants.LightColorBlue;
+            var intensities = new LightingIntensities();
+            intensities[0, 0] = 100;
+            using (var box = new PictureBox { Width = 800, Height = 200, Image = new Bitmap(800, 200) })
+            {
+                new LightArrayGraphics(lighting, false).DrawArrayGraphic(box, 0, intensities, true);
+                var bitmap = (Bitmap)box.Image;
+                Assert.Equal(DisplayColors.GetFillColor(100, LightingConstants.LightColorRed).ToArgb(), bitmap.GetPixel(400, 50).ToArgb());
+                Assert.Equal(Color.Black.ToArgb(), bitmap.GetPixel(400, 150).ToArgb());
+                Assert.Equal(DisplayColors.LightYellow.ToArgb(), bitmap.GetPixel(5, 100).ToArgb());
             }
         }
 
