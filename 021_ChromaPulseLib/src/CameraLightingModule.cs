@@ -45,6 +45,18 @@ namespace ChromaPulseLib
             Calibration = new LightingCalibration();
         }
 
+        /// <summary>Marks in each array the colours that its active zones use.</summary>
+        public void FindActiveColors()
+        {
+            foreach (LightArray array in Arrays)
+            {
+                for (int color = 0; color < array.ActiveColor.Length; color++)
+                    array.ActiveColor[color] = false;
+                for (int zone = 0; zone < array.NumberOfActiveZones; zone++)
+                    array.ActiveColor[array.ZoneColor[zone]] = true;
+            }
+        }
+
         // ---------------------------------------------------------------------------
         public bool Save(XmlTextWriter LS_Writer)
         {
@@ -129,6 +141,10 @@ namespace ChromaPulseLib
         public int[] ZoneBoardNumber = new int[LightingConstants.MaximumZones];
         public int[] ZoneStrobeNumber = new int[LightingConstants.MaximumZones];
         public int[] ZoneOutputNumber = new int[LightingConstants.MaximumZones];
+        /// <summary>By colour, whether an active zone uses it (set by CameraLightingModule.FindActiveColors).</summary>
+        public bool[] ActiveColor = new bool[LightingConstants.MaximumColors];
+
+        public bool IsPanel { get { return LightType == (int)LightTypes.PANEL; } }
 
         public LightArray()
         {
@@ -146,6 +162,7 @@ namespace ChromaPulseLib
             ZoneBoardNumber = (int[])src.ZoneBoardNumber.Clone();
             ZoneStrobeNumber = (int[])src.ZoneStrobeNumber.Clone();
             ZoneOutputNumber = (int[])src.ZoneOutputNumber.Clone();
+            ActiveColor = (bool[])src.ActiveColor.Clone();
         }
 
         /// <summary>Back to an array of no type with no zones and no outputs assigned.</summary>
