@@ -8,7 +8,7 @@
 //   "SndCmd32": one stepper command ("X"/"Y"/"B" select, "<n>S" slew, "0=" zero, "<n>G" go to,
 //              "-1?" position, "4!" reset, "I" idle, "<n>T", "<n>H", "<n>!"); each answer ends "\r\n*".
 // A board made with Answers = false takes the frames and never answers.
-// Run alone: mono ChromaPulseBoard.exe [address] (until Enter).
+// Run alone: mono ChromaPulseBoard.exe [address ...] (one board an address, until Enter).
 using System;
 using System.Collections.Generic;
 using System.Net;
@@ -176,14 +176,18 @@ namespace ChromaPulseBoard
             }
         }
 
+        // One board on each address given (a lane's LCB1 to LCB4), 127.0.0.1 when none is.
         static void Main(string[] args)
         {
-            IPAddress address = IPAddress.Parse(args.Length > 0 ? args[0] : "127.0.0.1");
-            using (new Board(address))
+            var boards = new List<Board>();
+            foreach (string arg in args.Length > 0 ? args : new[] { "127.0.0.1" })
             {
-                Console.WriteLine("Lighting control board on {0}:{1}; Enter ends it.", address, Port);
-                Console.ReadLine();
+                boards.Add(new Board(IPAddress.Parse(arg)));
+                Console.WriteLine("Lighting control board on {0}:{1}", arg, Port);
             }
+            Console.WriteLine("Enter ends them.");
+            Console.ReadLine();
+            foreach (Board board in boards) board.Dispose();
         }
     }
 }
