@@ -8,7 +8,8 @@ export MONO_IOMAP=all
 dotnet build build/All.proj -nologo -v:q -clp:ErrorsOnly $BUILD_ARGS
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe)
 set +e
-xvfb-run -a mono "$runner" out/tests/Intellispec.Tests.dll -parallel none -noshadow "$@" | tee /tmp/xunit-$$.log
+# The programs read their texts from IntellispecResources.exe in the working folder: run there.
+(cd out/bin && timeout 2400 xvfb-run -a mono "$runner" ../tests/Intellispec.Tests.dll -parallel none -noshadow "$@") | tee /tmp/xunit-$$.log
 rc=${PIPESTATUS[0]}
 set -e
 line=$(grep -E "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+" /tmp/xunit-$$.log | tail -1)
