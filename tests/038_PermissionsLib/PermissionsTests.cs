@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using GUIElementsLib;
-using Misc.Enumerations;
 using Misc.Intellispec;
 using PermissionsLib;
 using Xunit;
@@ -34,12 +33,11 @@ namespace Intellispec.Tests
             throw new ArgumentException(role.ToString());
         }
 
+        // The editor lists the permissions in their declaration order.
         static int IndexOfPermission(CheckedListBox permissions, Permission permission)
         {
-            string name = EnumGUITools.EnumGetItemDisplayName(permission);
-            for (int i = 0; i < permissions.Items.Count; i++)
-                if (permissions.Items[i].ToString() == name) return i;
-            throw new ArgumentException(name);
+            Assert.Equal(Enum.GetValues(typeof(Permission)).Length, permissions.Items.Count);
+            return Array.IndexOf(Enum.GetValues(typeof(Permission)), permission);
         }
 
         // The PermissionsEditor job: a user's role and permissions are edited, saved, and shown
