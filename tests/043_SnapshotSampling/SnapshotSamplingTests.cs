@@ -112,7 +112,7 @@ namespace Intellispec.Tests
                 WriteBuffer(w, 2, 2, 1, InspectionResult2.INSPECTION_NO_GOOD);
             }
             File.WriteAllText(Path.Combine(m_snapshot, "NameTable.txt"),
-                "[" + System.Environment.MachineName + " Lane 1]\nLane=Line A\nSensor 1=Top\nSensor 2=Side\nPartProgram 3=Bottles\nPartType 1=Round\n");
+                "[" + System.Environment.MachineName + " Lane 1]\nLane=Line A\nSensor 1=Top\nSensor 2=Side\nPartProgram 3=Bottles\nPartType 1=Round\nWalkBy 3 1=Caps\nWalkBy 3 2=Labels\n");
             Directory.CreateDirectory(Path.Combine(m_snapshot, "Images", "Good"));
             Directory.CreateDirectory(Path.Combine(m_snapshot, "Images", "Bad"));
             File.WriteAllText(Path.Combine(m_snapshot, "Images", "Good", "Snapshot_L1_#001_ppID0003_S1_#0001.bmp"), "BM good");
@@ -124,16 +124,12 @@ namespace Intellispec.Tests
             return (T)form.Controls.Find(name, true).Single();
         }
 
-        static void Click(Control button)
-        {
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(button, new object[] { EventArgs.Empty });
-        }
-
         static FormGenerateSnapshotReport Open()
         {
             var form = new FormGenerateSnapshotReport(-1, true, false, SnapshotPermissions.All);
             Assert.True(form._StartupOK);
-            form.Show();
+            // Its window (the download thread reports back through it); showing it is Application.Run's.
+            Assert.NotEqual(IntPtr.Zero, form.Handle);
             Application.DoEvents();
             return form;
         }
@@ -213,29 +209,17 @@ namespace Intellispec.Tests
         }
 
         [Fact]
-        public void DeleteRemovesTheSnapshotOnceConfirmed()
+        public void DeleteRemovesTheSnapshot()
         {
             MakeSnapshot();
             using (var form = Open())
-            using (var timer = new Timer { Interval = 100 })
             {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms)
-                    {
-                        if (f is PopupDialogLib.PMessageBoxDlg && f.Visible)
-                        {
-                            timer.Stop();
-                            typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance)
-                                .Invoke(f, new object[] { new KeyPressEventArgs('y') });
-                            return;
-                        }
-                    }
-                };
-                timer.Start();
-                Click(Find<Control>(form, "btnDelete"));
+                // As the button does once the question (PMessageBox, 047) is answered yes.
+                var snapshot = typeof(FormGenerateSnapshotReport).GetProperty("SelectedSnapshot", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                typeof(FormGenerateSnapshotReport).GetMethod("DeleteSnapshot", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { snapshot });
                 Assert.False(Directory.Exists(m_snapshot));
                 Assert.Empty(Find<ListBox>(form, "lstSnapshots").Items);
+                Assert.Equal("No Snapshots Found", Find<Control>(form, "lblStatus").Text.TrimStart('`'));
             }
         }
 
