@@ -150,6 +150,30 @@ namespace Intellispec.Tests
         }
 
         [Fact]
+        public void TheProgramStartsOnTheSnapshotsAndStaysOpen()
+        {
+            MakeSnapshot();
+            var info = new System.Diagnostics.ProcessStartInfo("mono", "\"" + Path.Combine(Run.Bin, "SnapshotSamplingReports.exe") + "\" /lane:1")
+            {
+                WorkingDirectory = Run.Bin,
+                UseShellExecute = false,
+            };
+            info.EnvironmentVariables["SELMERIX_BASEDRIVE"] = m_base;
+            info.EnvironmentVariables["MONO_IOMAP"] = "all";
+            using (var program = System.Diagnostics.Process.Start(info))
+            {
+                try
+                {
+                    Assert.False(program.WaitForExit(15000));
+                }
+                finally
+                {
+                    if (!program.HasExited) program.Kill();
+                }
+            }
+        }
+
+        [Fact]
         public void TheReportShowsTheLaneSensorsAndGroupsOfTheSnapshot()
         {
             MakeSnapshot();
