@@ -39,7 +39,9 @@ namespace RemoteClassLib
 			ResetBurstRate,
 			StartMassCavityDump,
 			StopMassCavityDump,
-			GetMassCavityDumpStatus
+			GetMassCavityDumpStatus,
+			AsyncCorrelationSetup,
+			GetAsyncCorrelationConfig
 		}
 
 		public enum PartTrackerHWSimulationTypes
@@ -68,6 +70,18 @@ namespace RemoteClassLib
 			RejectorAirPressureFault,
 			AutoLearn,
 			Unused
+		}
+
+		/// <summary>
+		/// The asynchronous correlation of the tracker: its mode bits, the delay of part detect
+		/// entrance 1 in pockets and the count after which it resets by itself.
+		/// </summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct AsyncCorrelationParameters
+		{
+			public UInt16 Mode;
+			public UInt16 PDE1Delay_pockets;
+			public UInt32 calibratedAutoResetCount;
 		}
 
 		public override void CallbackMessageHandler(object Sender, MCHandleMessageEventArgs Args)
@@ -112,6 +126,16 @@ namespace RemoteClassLib
 		public bool GetMassCavityDumpStatus()
 		{
 			return SendMessage(_objectID, (int) Commands.GetMassCavityDumpStatus, 0) != 0;
+		}
+
+		public unsafe int AsyncCorrelationSetup(AsyncCorrelationParameters parameters)
+		{
+			return SendMessage(_objectID, (int) Commands.AsyncCorrelationSetup, (IntPtr) (&parameters), typeof (AsyncCorrelationParameters), 0);
+		}
+
+		public int GetAsyncCorrelationConfig(out AsyncCorrelationParameters parameters)
+		{
+			return SendMessage(_objectID, (int) Commands.GetAsyncCorrelationConfig, 0, out parameters);
 		}
 	}
 }
