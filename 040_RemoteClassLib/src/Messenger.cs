@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using MsgConnect;
 
 namespace RemoteClassLib
@@ -14,6 +15,8 @@ namespace RemoteClassLib
 
 		public readonly MCMessenger _messenger;
 		private readonly MCSocketTransport _transport;
+		private readonly Thread _dispatcher;
+		private volatile bool _stopping;
 
 		public static Messenger Instance()
 		{
@@ -32,12 +35,30 @@ namespace RemoteClassLib
 			_transport.TransportMode = MCInetTransportMode.stmClient;
 			_transport.Messenger = _messenger;
 			_transport.Active = true;
+
+			// The callbacks that the real-time process posts to the command objects' queues are
+			// handed to their views from this thread.
+			_dispatcher = new Thread(DispatchIncoming);
+			_dispatcher.Name = "Messenger";
+			_dispatcher.IsBackground = true;
+			_dispatcher.Start();
+		}
+
+		private void DispatchIncoming()
+		{
+			while (!_stopping)
+			{
+				_messenger.IncomingEvent.WaitOne(100);
+				_messenger.DispatchMessages();
+			}
 		}
 
 		public void Dispose()
 		{
 			lock (s_lock)
 			{
+				_stopping = true;
+				_dispatcher.Join();
 				_transport.Active = false;
 				_messenger.Dispose();
 				if (s_instance == this) s_instance = null;
