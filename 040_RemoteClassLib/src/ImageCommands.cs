@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using System.Threading;
 using Misc.Intellispec;
 using MsgConnect;
 
@@ -36,6 +37,11 @@ namespace RemoteClassLib
 		{
 			ClearLast100Images = 1,
 			ClearAllDefectImages,
+			SetOfflineImageWindow,
+			SingleSnapOfflineImage,
+			ImmediateSnapOfflineImage,
+			OfflineImageArrived,
+			WhiteBalanceComplete,
 			StopLaneFreezeOnDefect,
 			StopSensorFreezeOnDefect,
 			SuspendLaneThumbnails,
@@ -95,8 +101,84 @@ namespace RemoteClassLib
 		{
 		}
 
+		/// <summary>
+		/// A form's use of the offline images of a sensor, from Open to Close. The images and the
+		/// end of a white balance that the real-time process reports set its events.
+		/// </summary>
+		public class OfflineImagingSession
+		{
+			public enum Caller
+			{
+				FormAdjustServoSetpoints,
+				FormCameraGainAndOffset,
+				frmFocusAperture,
+				frmPPD
+			}
+
+			internal static OfflineImagingSession s_current;
+
+			public readonly Caller _Caller;
+			public readonly int _SensorCount;
+			public int _ActiveSensorIndex { get; private set; }
+
+			private readonly EventWaitHandle m_imageArrived = new EventWaitHandle(false, EventResetMode.ManualReset);
+			private readonly EventWaitHandle m_whiteBalanceComplete = new EventWaitHandle(false, EventResetMode.AutoReset);
+
+			private OfflineImagingSession(int sensorCount, int sensorIndex, Caller caller)
+			{
+				_SensorCount = sensorCount;
+				_ActiveSensorIndex = sensorIndex;
+				_Caller = caller;
+			}
+
+			public static OfflineImagingSession Open(int sensorCount, int sensorIndex, Caller caller)
+			{
+				return s_current = new OfflineImagingSession(sensorCount, sensorIndex, caller);
+			}
+
+			public EventWaitHandle GetImageArrivedEvent()
+			{
+				return m_imageArrived;
+			}
+
+			public EventWaitHandle GetWhiteBalanceCompleteEvent()
+			{
+				return m_whiteBalanceComplete;
+			}
+
+			internal void Signal(Commands code)
+			{
+				if (code == Commands.OfflineImageArrived) m_imageArrived.Set();
+				else if (code == Commands.WhiteBalanceComplete) m_whiteBalanceComplete.Set();
+			}
+
+			public void Close()
+			{
+				Interlocked.CompareExchange(ref s_current, null, this);
+			}
+		}
+
+		public int SetOfflineImageWindow(OfflineImagingSession session, int sensorIndex, IntPtr hWnd)
+		{
+			return SendMessage(_objectID, (int) Commands.SetOfflineImageWindow, sensorIndex, hWnd.ToInt32());
+		}
+
+		public int SingleSnapOfflineImage(OfflineImagingSession session)
+		{
+			session.GetImageArrivedEvent().Reset();
+			return SendMessage(_objectID, (int) Commands.SingleSnapOfflineImage, session._ActiveSensorIndex);
+		}
+
+		public int ImmediateSnapOfflineImage(OfflineImagingSession session)
+		{
+			session.GetImageArrivedEvent().Reset();
+			return SendMessage(_objectID, (int) Commands.ImmediateSnapOfflineImage, session._ActiveSensorIndex);
+		}
+
 		public override void CallbackMessageHandler(object Sender, MCHandleMessageEventArgs Args)
 		{
+			OfflineImagingSession session = OfflineImagingSession.s_current;
+			if (session != null) session.Signal((Commands) Args.Message.MsgCode);
 			NotifyViews(Args.Message);
 			Args.Handled = true;
 		}
