@@ -6,13 +6,10 @@ using System.IO;
 
 using Misc;
 using Misc.File;
+using Path = System.IO.Path;
 using Misc.Exceptions;
-using Misc.DeviceDrivers;
 using Selmerix;
-using Selmerix.DataAccessTools;
-using Selmerix.KeyboardTools;
 
-using ProcUtilsLib;
 
 using GUIElementsLib;
 

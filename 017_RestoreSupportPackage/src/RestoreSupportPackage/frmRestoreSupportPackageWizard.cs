@@ -17,11 +17,10 @@ using PopupDialogLib;
 using System.Drawing.Imaging;
 using Misc;
 using Misc.GUI;
-using Misc.Microsoft;
 using Misc.Computer;
 using Misc.File;
 using Misc.Intellispec;
-using Misc.DeviceDrivers;
+using GUIElementsLib;
 using Selmerix.Localization;
 using SupportPackaging;
 
