@@ -33,7 +33,6 @@ namespace Intellispec.Tests
 
             public RealTimeSide()
             {
-                GlobalSettings.LaneID = Lane;
                 Queue("RemoteFactory", e => e.Message.Result = e.Message.MsgCode);
                 foreach (REMOTE_FACTORY_MSGS id in Enum.GetValues(typeof(REMOTE_FACTORY_MSGS)))
                 {
@@ -58,6 +57,13 @@ namespace Intellispec.Tests
                 server.Active = true;
                 dispatcher = new Thread(() => { while (!stop) { rt.IncomingEvent.WaitOne(100); rt.DispatchMessages(); } });
                 dispatcher.Start();
+
+                // Lane_GUI's objects, created for this lane as the program creates them at start.
+                int laneID = GlobalSettings.LaneID;
+                GlobalSettings.LaneID = Lane;
+                RemoteCommands.Instance(); StatisticsCommands.Instance(); ImageCommands.Instance();
+                PartTrackerCommands.Instance(); InspectionEditCommands.Instance(); AlarmCommands.Instance();
+                GlobalSettings.LaneID = laneID;
             }
 
             void Queue(string name, Action<MCHandleMessageEventArgs> answer)
@@ -165,14 +171,23 @@ namespace Intellispec.Tests
             // The lane's own TcpChannel is its client side (Lane_GUI registers one at start).
             ChannelServices.RegisterChannel(new TcpClientChannel("lane client", null), false);
             SystemRemoteService.StartService(typeof(SystemConsole));
+            int laneID = GlobalSettings.LaneID;
+            bool laneOnly = GlobalSettings.IsLaneOnly;
             GlobalSettings.IsLaneOnly = false;
             GlobalSettings.LaneID = 3;
-
-            Assert.Equal("Lane 2 in process " + System.Diagnostics.Process.GetCurrentProcess().Id, SystemRemoteProxy.GetLaneName(1));
-            Assert.Equal(4, SystemRemoteProxy.GetLaneCount());
-            Assert.True(SystemRemoteProxy.IsLaneOnline(1));
-            // No lane reported running: the lane counts itself (LaneID 3 -> bit 2).
-            Assert.Equal(4, SystemRemoteProxy.GetLanesRunning());
+            try
+            {
+                Assert.Equal("Lane 2 in process " + System.Diagnostics.Process.GetCurrentProcess().Id, SystemRemoteProxy.GetLaneName(1));
+                Assert.Equal(4, SystemRemoteProxy.GetLaneCount());
+                Assert.True(SystemRemoteProxy.IsLaneOnline(1));
+                // No lane reported running: the lane counts itself (LaneID 3 -> bit 2).
+                Assert.Equal(4, SystemRemoteProxy.GetLanesRunning());
+            }
+            finally
+            {
+                GlobalSettings.LaneID = laneID;
+                GlobalSettings.IsLaneOnly = laneOnly;
+            }
         }
     }
 }
