@@ -81,7 +81,8 @@ namespace RemoteClassLib
 			GetCameraConnectionSpeed_MBitPerSecond,
 			GetCameraExposure,
 			SetCameraRGBGain,
-			GetCameraRGBGain
+			GetCameraRGBGain,
+			ThreadTimingV2Command
 		}
 
 		public enum AutoSaveFilenameMode
@@ -385,6 +386,19 @@ namespace RemoteClassLib
 		public int GetCameraRGBGain(int sensorIndex, out GainRGB gain)
 		{
 			return SendMessage(_objectID, (int) Commands.GetCameraRGBGain, sensorIndex, out gain);
+		}
+
+		/// <summary>
+		/// A thread timing request to the real-time kernel; its answer comes back into the request.
+		/// </summary>
+		public int SendThreadTimingV2Command(IntPtr pRequest, Type requestType)
+		{
+			return SendMessageInOut(_objectID, (int) Commands.ThreadTimingV2Command, pRequest, requestType, 0, 0);
+		}
+
+		public void PostThreadTimingV2Command(IntPtr pRequest, Type requestType)
+		{
+			PostMessage(_objectID, (int) Commands.ThreadTimingV2Command, pRequest, requestType, 0, 0);
 		}
 	}
 }
