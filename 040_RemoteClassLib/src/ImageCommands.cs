@@ -42,6 +42,8 @@ namespace RemoteClassLib
 			ImmediateSnapOfflineImage,
 			OfflineImageArrived,
 			WhiteBalanceComplete,
+			SuspendSystemThumbnails,
+			SetEnableWarnings,
 			StopLaneFreezeOnDefect,
 			StopSensorFreezeOnDefect,
 			SuspendLaneThumbnails,
@@ -272,6 +274,19 @@ namespace RemoteClassLib
 		public int SetShowCorrelationValuesInImages(bool show)
 		{
 			return SendMessage(_objectID, (int) Commands.SetShowCorrelationValuesInImages, show);
+		}
+
+		/// <summary>
+		/// A bit for each sensor whose system thumbnail stops updating.
+		/// </summary>
+		public int SuspendSystemThumbnails(int flagsSensorsToSuspend)
+		{
+			return SendMessage(_objectID, (int) Commands.SuspendSystemThumbnails, flagsSensorsToSuspend);
+		}
+
+		public int SetEnableWarnings(bool enabled)
+		{
+			return SendMessage(_objectID, (int) Commands.SetEnableWarnings, enabled);
 		}
 	}
 }
