@@ -82,7 +82,11 @@ namespace RemoteClassLib
 			GetCameraExposure,
 			SetCameraRGBGain,
 			GetCameraRGBGain,
-			ThreadTimingV2Command
+			ThreadTimingV2Command,
+			SetSaveDefectRateInfo,
+			SimulateRTCrash,
+			SetupLogFunction,
+			AddSensorFilePath
 		}
 
 		public enum AutoSaveFilenameMode
@@ -399,6 +403,32 @@ namespace RemoteClassLib
 		public void PostThreadTimingV2Command(IntPtr pRequest, Type requestType)
 		{
 			PostMessage(_objectID, (int) Commands.ThreadTimingV2Command, pRequest, requestType, 0, 0);
+		}
+
+		public int SetSaveDefectRateInfo(Int32 minWriteTimePerPart_ms, Int32 minDelayAfterWrite_ms)
+		{
+			return SendMessage(_objectID, (int) Commands.SetSaveDefectRateInfo, minWriteTimePerPart_ms, minDelayAfterWrite_ms);
+		}
+
+		public int SimulateRTCrash(int mode)
+		{
+			return SendMessage(_objectID, (int) Commands.SimulateRTCrash, mode);
+		}
+
+		/// <summary>
+		/// Logs count readings of the sensor to log file number lognum.
+		/// </summary>
+		public int SetupLogFunction(int count, int lognum, int sensorIndex)
+		{
+			return SendMessage(_objectID, (int) Commands.SetupLogFunction, BitConverter.GetBytes(sensorIndex), count, lognum);
+		}
+
+		/// <summary>
+		/// The files (path and filter, "*.bmp") that a sensor reads its images from offline.
+		/// </summary>
+		public int AddSensorFilePath(int sensorIndex, string path, string filter)
+		{
+			return SendMessage(_objectID, (int) Commands.AddSensorFilePath, new[] { path, filter }, System.Text.Encoding.Unicode, sensorIndex);
 		}
 	}
 }
