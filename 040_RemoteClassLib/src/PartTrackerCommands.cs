@@ -41,7 +41,10 @@ namespace RemoteClassLib
 			StopMassCavityDump,
 			GetMassCavityDumpStatus,
 			AsyncCorrelationSetup,
-			GetAsyncCorrelationConfig
+			GetAsyncCorrelationConfig,
+			SetPartPresentDelays,
+			SetRejecterDelays,
+			SetSensorsTypes
 		}
 
 		public enum PartTrackerHWSimulationTypes
@@ -82,6 +85,39 @@ namespace RemoteClassLib
 			public UInt16 Mode;
 			public UInt16 PDE1Delay_pockets;
 			public UInt32 calibratedAutoResetCount;
+		}
+
+		/// <summary>
+		/// Eight delays in encoder counts, one a sensor (part present) or one a rejecter and its
+		/// confirmation (Delay1..4, Delay5..8).
+		/// </summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct EncoderDelays
+		{
+			public int Delay1;
+			public int Delay2;
+			public int Delay3;
+			public int Delay4;
+			public int Delay5;
+			public int Delay6;
+			public int Delay7;
+			public int Delay8;
+
+			public void SetDelay(int index, int delay)
+			{
+				switch (index)
+				{
+					case 0: Delay1 = delay; break;
+					case 1: Delay2 = delay; break;
+					case 2: Delay3 = delay; break;
+					case 3: Delay4 = delay; break;
+					case 4: Delay5 = delay; break;
+					case 5: Delay6 = delay; break;
+					case 6: Delay7 = delay; break;
+					case 7: Delay8 = delay; break;
+					default: throw new ArgumentOutOfRangeException("index", index, null);
+				}
+			}
 		}
 
 		public override void CallbackMessageHandler(object Sender, MCHandleMessageEventArgs Args)
@@ -136,6 +172,24 @@ namespace RemoteClassLib
 		public int GetAsyncCorrelationConfig(out AsyncCorrelationParameters parameters)
 		{
 			return SendMessage(_objectID, (int) Commands.GetAsyncCorrelationConfig, 0, out parameters);
+		}
+
+		public unsafe int SetPartPresentDelays(EncoderDelays delays)
+		{
+			return SendMessage(_objectID, (int) Commands.SetPartPresentDelays, (IntPtr) (&delays), typeof (EncoderDelays), 0);
+		}
+
+		public unsafe int SetRejecterDelays(EncoderDelays delays)
+		{
+			return SendMessage(_objectID, (int) Commands.SetRejecterDelays, (IntPtr) (&delays), typeof (EncoderDelays), 0);
+		}
+
+		/// <summary>
+		/// A bit for each sensor of the other type.
+		/// </summary>
+		public int SetSensorsTypes(int sensorTypeBits)
+		{
+			return SendMessage(_objectID, (int) Commands.SetSensorsTypes, sensorTypeBits);
 		}
 	}
 }
