@@ -115,7 +115,7 @@ namespace RemoteClassLib
 					case 5: Delay6 = delay; break;
 					case 6: Delay7 = delay; break;
 					case 7: Delay8 = delay; break;
-					default: throw new ArgumentOutOfRangeException("index", index, null);
+					default: throw new Misc.Exceptions.IllegalDefaultCase("Delay index {0}", index);
 				}
 			}
 		}
