@@ -50,7 +50,11 @@ namespace RemoteClassLib
 			SetSampleEveryNthPart,
 			SetSamplesPerPoint,
 			SetCostPerPart,
-			GetGroupRejectRate
+			GetGroupRejectRate,
+			Normalize,
+			SelectSPCSensorAndSource,
+			SetInspectionMeanSamplesPerPoint,
+			GetTimeLastReset
 		}
 
 		public enum CorrelationSortMethod
@@ -184,6 +188,31 @@ namespace RemoteClassLib
 		public int GetGroupRejectRate(int groupIndex, int inspectionID, out RejectData rejectData)
 		{
 			return SendMessage(_objectID, (int) Commands.GetGroupRejectRate, groupIndex, inspectionID, out rejectData);
+		}
+
+		public int Normalize()
+		{
+			return SendMessage(_objectID, (int) Commands.Normalize, 0);
+		}
+
+		public int SelectSPCSensorAndSource(int sensorIndex, int sourceIndex)
+		{
+			return SendMessage(_objectID, (int) Commands.SelectSPCSensorAndSource, sensorIndex, sourceIndex);
+		}
+
+		public int SetInspectionMeanSamplesPerPoint(bool useSamplesPerPoint, int samplesPerPoint)
+		{
+			return SendMessage(_objectID, (int) Commands.SetInspectionMeanSamplesPerPoint, useSamplesPerPoint ? 1 : 0, samplesPerPoint);
+		}
+
+		/// <summary>
+		/// When the statistics were last reset; the real-time process answers with a file time.
+		/// </summary>
+		public DateTime GetTimeLastReset()
+		{
+			long fileTime;
+			SendMessage(_objectID, (int) Commands.GetTimeLastReset, 0, out fileTime);
+			return DateTime.FromFileTime(fileTime);
 		}
 	}
 }
