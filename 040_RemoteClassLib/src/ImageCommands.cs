@@ -44,6 +44,11 @@ namespace RemoteClassLib
 			WhiteBalanceComplete,
 			SuspendSystemThumbnails,
 			SetEnableWarnings,
+			SetSystemThumbnailWindow,
+			ChangeSystemThumbnailSensor,
+			RefreshSystemThumbnail,
+			RefreshLaneThumbnail,
+			RestartLaneThumbnails,
 			StopLaneFreezeOnDefect,
 			StopSensorFreezeOnDefect,
 			SuspendLaneThumbnails,
@@ -177,6 +182,48 @@ namespace RemoteClassLib
 			return SendMessage(_objectID, (int) Commands.ImmediateSnapOfflineImage, session._ActiveSensorIndex);
 		}
 
+		/// <summary>
+		/// How a thumbnail is cleared before an image is drawn in it.
+		/// </summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct EraseInfo
+		{
+			[Flags]
+			public enum Flag
+			{
+				None = 0,
+				DrawBackground = 1
+			}
+
+			public int EraseColorARGB;
+			public int EraseFlags;
+		}
+
+		/// <summary>
+		/// The erase info of each of the (at most 8) sensors of a lane.
+		/// </summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct EraseInfoSensorSet
+		{
+			public EraseInfo Sensor0, Sensor1, Sensor2, Sensor3, Sensor4, Sensor5, Sensor6, Sensor7;
+
+			public void Set(int sensorIndex, EraseInfo info)
+			{
+				switch (sensorIndex)
+				{
+					case 0: Sensor0 = info; break;
+					case 1: Sensor1 = info; break;
+					case 2: Sensor2 = info; break;
+					case 3: Sensor3 = info; break;
+					case 4: Sensor4 = info; break;
+					case 5: Sensor5 = info; break;
+					case 6: Sensor6 = info; break;
+					case 7: Sensor7 = info; break;
+					default: throw new Misc.Exceptions.IllegalDefaultCase("Sensor index {0}", sensorIndex);
+				}
+			}
+		}
+
 		public override void CallbackMessageHandler(object Sender, MCHandleMessageEventArgs Args)
 		{
 			OfflineImagingSession session = OfflineImagingSession.s_current;
@@ -287,6 +334,34 @@ namespace RemoteClassLib
 		public int SetEnableWarnings(bool enabled)
 		{
 			return SendMessage(_objectID, (int) Commands.SetEnableWarnings, enabled);
+		}
+
+		/// <summary>
+		/// The windows that the real-time process draws a sensor's system thumbnail in.
+		/// </summary>
+		public int SetSystemThumbnailWindow(int sensorIndex, IntPtr hBorder, IntPtr hImage)
+		{
+			return SendMessage(_objectID, (int) Commands.SetSystemThumbnailWindow, BitConverter.GetBytes(hImage.ToInt32()), sensorIndex, hBorder.ToInt32());
+		}
+
+		public unsafe void ChangeSystemThumbnailSensorAsync(int sensorIndex, EraseInfo eraseInfo)
+		{
+			PostMessage(_objectID, (int) Commands.ChangeSystemThumbnailSensor, (IntPtr) (&eraseInfo), typeof (EraseInfo), sensorIndex, 0);
+		}
+
+		public unsafe void RefreshSystemThumbnailAsync(int sensorIndex, EraseInfo eraseInfo)
+		{
+			PostMessage(_objectID, (int) Commands.RefreshSystemThumbnail, (IntPtr) (&eraseInfo), typeof (EraseInfo), sensorIndex, 0);
+		}
+
+		public unsafe void RefreshLaneThumbnailAsync(int sensorIndex, EraseInfo eraseInfo)
+		{
+			PostMessage(_objectID, (int) Commands.RefreshLaneThumbnail, (IntPtr) (&eraseInfo), typeof (EraseInfo), sensorIndex, 0);
+		}
+
+		public unsafe void RestartLaneThumbnailsAsync(EraseInfoSensorSet eraseInfos)
+		{
+			PostMessage(_objectID, (int) Commands.RestartLaneThumbnails, (IntPtr) (&eraseInfos), typeof (EraseInfoSensorSet), 0, 0);
 		}
 	}
 }
