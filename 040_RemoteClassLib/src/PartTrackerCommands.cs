@@ -44,7 +44,8 @@ namespace RemoteClassLib
 			GetAsyncCorrelationConfig,
 			SetPartPresentDelays,
 			SetRejecterDelays,
-			SetSensorsTypes
+			SetSensorsTypes,
+			GetSyncTimesAsBeforePTStartup
 		}
 
 		public enum PartTrackerHWSimulationTypes
@@ -120,6 +121,16 @@ namespace RemoteClassLib
 			}
 		}
 
+		/// <summary>
+		/// The high resolution counter time that the part tracker synchronized to; 0 after the
+		/// tracker was reset.
+		/// </summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct SyncTimeReference
+		{
+			public Int64 RefTime_highResTicks;
+		}
+
 		public override void CallbackMessageHandler(object Sender, MCHandleMessageEventArgs Args)
 		{
 			// The tracker's correlation packets go to the attached views.
@@ -190,6 +201,13 @@ namespace RemoteClassLib
 		public int SetSensorsTypes(int sensorTypeBits)
 		{
 			return SendMessage(_objectID, (int) Commands.SetSensorsTypes, sensorTypeBits);
+		}
+
+		public SyncTimeReference GetSyncTimesAsBeforePTStartup()
+		{
+			SyncTimeReference syncTimes;
+			SendMessage(_objectID, (int) Commands.GetSyncTimesAsBeforePTStartup, 0, out syncTimes);
+			return syncTimes;
 		}
 	}
 }
