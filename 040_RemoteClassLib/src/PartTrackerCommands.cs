@@ -39,7 +39,13 @@ namespace RemoteClassLib
 			ResetBurstRate,
 			StartMassCavityDump,
 			StopMassCavityDump,
-			GetMassCavityDumpStatus
+			GetMassCavityDumpStatus,
+			AsyncCorrelationSetup,
+			GetAsyncCorrelationConfig,
+			SetPartPresentDelays,
+			SetRejecterDelays,
+			SetSensorsTypes,
+			GetSyncTimesAsBeforePTStartup
 		}
 
 		public enum PartTrackerHWSimulationTypes
@@ -68,6 +74,61 @@ namespace RemoteClassLib
 			RejectorAirPressureFault,
 			AutoLearn,
 			Unused
+		}
+
+		/// <summary>
+		/// The asynchronous correlation of the tracker: its mode bits, the delay of part detect
+		/// entrance 1 in pockets and the count after which it resets by itself.
+		/// </summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct AsyncCorrelationParameters
+		{
+			public UInt16 Mode;
+			public UInt16 PDE1Delay_pockets;
+			public UInt32 calibratedAutoResetCount;
+		}
+
+		/// <summary>
+		/// Eight delays in encoder counts, one a sensor (part present) or one a rejecter and its
+		/// confirmation (Delay1..4, Delay5..8).
+		/// </summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct EncoderDelays
+		{
+			public int Delay1;
+			public int Delay2;
+			public int Delay3;
+			public int Delay4;
+			public int Delay5;
+			public int Delay6;
+			public int Delay7;
+			public int Delay8;
+
+			public void SetDelay(int index, int delay)
+			{
+				switch (index)
+				{
+					case 0: Delay1 = delay; break;
+					case 1: Delay2 = delay; break;
+					case 2: Delay3 = delay; break;
+					case 3: Delay4 = delay; break;
+					case 4: Delay5 = delay; break;
+					case 5: Delay6 = delay; break;
+					case 6: Delay7 = delay; break;
+					case 7: Delay8 = delay; break;
+					default: throw new Misc.Exceptions.IllegalDefaultCase("Delay index {0}", index);
+				}
+			}
+		}
+
+		/// <summary>
+		/// The high resolution counter time that the part tracker synchronized to; 0 after the
+		/// tracker was reset.
+		/// </summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct SyncTimeReference
+		{
+			public Int64 RefTime_highResTicks;
 		}
 
 		public override void CallbackMessageHandler(object Sender, MCHandleMessageEventArgs Args)
@@ -112,6 +173,41 @@ namespace RemoteClassLib
 		public bool GetMassCavityDumpStatus()
 		{
 			return SendMessage(_objectID, (int) Commands.GetMassCavityDumpStatus, 0) != 0;
+		}
+
+		public unsafe int AsyncCorrelationSetup(AsyncCorrelationParameters parameters)
+		{
+			return SendMessage(_objectID, (int) Commands.AsyncCorrelationSetup, (IntPtr) (&parameters), typeof (AsyncCorrelationParameters), 0);
+		}
+
+		public int GetAsyncCorrelationConfig(out AsyncCorrelationParameters parameters)
+		{
+			return SendMessage(_objectID, (int) Commands.GetAsyncCorrelationConfig, 0, out parameters);
+		}
+
+		public unsafe int SetPartPresentDelays(EncoderDelays delays)
+		{
+			return SendMessage(_objectID, (int) Commands.SetPartPresentDelays, (IntPtr) (&delays), typeof (EncoderDelays), 0);
+		}
+
+		public unsafe int SetRejecterDelays(EncoderDelays delays)
+		{
+			return SendMessage(_objectID, (int) Commands.SetRejecterDelays, (IntPtr) (&delays), typeof (EncoderDelays), 0);
+		}
+
+		/// <summary>
+		/// A bit for each sensor of the other type.
+		/// </summary>
+		public int SetSensorsTypes(int sensorTypeBits)
+		{
+			return SendMessage(_objectID, (int) Commands.SetSensorsTypes, sensorTypeBits);
+		}
+
+		public SyncTimeReference GetSyncTimesAsBeforePTStartup()
+		{
+			SyncTimeReference syncTimes;
+			SendMessage(_objectID, (int) Commands.GetSyncTimesAsBeforePTStartup, 0, out syncTimes);
+			return syncTimes;
 		}
 	}
 }
