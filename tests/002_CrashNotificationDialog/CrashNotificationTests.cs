@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -9,25 +10,11 @@ using Xunit;
 namespace Intellispec.Tests
 {
     // The crash notification follows the lanes' named events RTCrashDumpInProgressEvent<n>.
-    // Mono shares named events only inside one process, so the dialog runs in the test's process
-    // (as CrashNotificationDialog.exe's Main opens it), and a small program named as a lane's
-    // real-time process (Lane1_RT.exe) stands for lane 1's process.
+    // Mono shares named events only inside one process, so CrashNotificationDialog.exe runs in an
+    // application domain of the test's process (ProgramInDomain), and a small program named as a
+    // lane's real-time process (Lane1_RT.exe) stands for lane 1's process.
     public class CrashNotificationTests
     {
-        static string Status(Form form, int lane)
-        {
-            var labels = (Control[])typeof(CrashNotificationDialog.FormCrashNotification)
-                .GetField("m_statusLabels", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-            return (string)form.Invoke(new Func<string>(() => labels[lane].Text));
-        }
-
-        static void WaitFor(Form form, int lane, string status)
-        {
-            for (int i = 0; i < 50 && !Status(form, lane).Contains(status); i++)
-                Thread.Sleep(100);
-            Assert.Contains(status, Status(form, lane));
-        }
-
         [Fact]
         public void TheDialogFollowsEachLanesCrashDump()
         {
@@ -36,39 +23,137 @@ namespace Intellispec.Tests
             Process.Start(new ProcessStartInfo("cp", "/bin/sleep \"" + rt + "\"") { UseShellExecute = false }).WaitForExit();
             Process lane1 = Process.Start(new ProcessStartInfo(rt, "120") { UseShellExecute = false });
             var crashDump = new EventWaitHandle(false, EventResetMode.ManualReset, "RTCrashDumpInProgressEvent1");
-            Form form = null;
-            var ui = new Thread(() =>
+            using (var program = new ProgramInDomain("CrashNotificationDialog.exe", "/LaneCount:2"))
             {
-                form = new CrashNotificationDialog.FormCrashNotification(2, null);
-                Application.Run(form);
-            });
-            ui.Start();
-            try
-            {
-                for (int i = 0; i < 100 && (form == null || !form.IsHandleCreated); i++)
-                    Thread.Sleep(100);
-                WaitFor(form, 0, "Running");
-                WaitFor(form, 1, "Not Alive - No Crash Dump");
+                try
+                {
+                    Func<int, string> status = lane => program.Probe.Field("CrashNotificationDialog.FormCrashNotification", "m_statusLabels", lane);
+                    program.WaitFor(() => status(0), "Running");
+                    program.WaitFor(() => status(1), "Not Alive - No Crash Dump");
 
-                crashDump.Set();
-                WaitFor(form, 0, "Recording Crash Info");
-                Assert.NotEqual("Never", (string)form.Invoke(new Func<string>(() =>
-                    ((Control[])typeof(CrashNotificationDialog.FormCrashNotification)
-                        .GetField("m_timeLabels", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form))[0].Text)));
+                    crashDump.Set();
+                    program.WaitFor(() => status(0), "Recording Crash Info");
+                    Assert.NotEqual("Never", program.Probe.Field("CrashNotificationDialog.FormCrashNotification", "m_timeLabels", 0));
 
-                lane1.Kill();
-                lane1.WaitForExit();
-                WaitFor(form, 0, "Exited");
+                    lane1.Kill();
+                    lane1.WaitForExit();
+                    program.WaitFor(() => status(0), "Exited");
 
-                crashDump.Reset();
-                WaitFor(form, 0, "Not Alive - No Crash Dump");
+                    crashDump.Reset();
+                    program.WaitFor(() => status(0), "Not Alive - No Crash Dump");
+                }
+                finally
+                {
+                    if (!lane1.HasExited) lane1.Kill();
+                    crashDump.Reset();
+                }
             }
-            finally
+        }
+
+        // Runs a program of out/bin in an application domain of the test's process (its Main, as
+        // from its exe), and reaches its open forms through a probe in that domain.
+        sealed class ProgramInDomain : IDisposable
+        {
+            readonly string m_cwd = Directory.GetCurrentDirectory();
+            readonly AppDomain m_domain;
+            readonly Thread m_main;
+            public readonly Probe Probe;
+
+            public ProgramInDomain(string exe, params string[] args)
             {
-                if (!lane1.HasExited) lane1.Kill();
-                crashDump.Reset();
-                if (form != null) form.Invoke(new Action(form.Close));
-                Assert.True(ui.Join(10000));
+                Directory.SetCurrentDirectory(Run.Bin);
+                m_domain = AppDomain.CreateDomain(exe, null, new AppDomainSetup { ApplicationBase = Run.Bin });
+                m_main = new Thread(() => m_domain.ExecuteAssembly(Path.Combine(Run.Bin, exe), args));
+                m_main.Start();
+                Probe = (Probe)m_domain.CreateInstanceFromAndUnwrap(typeof(Probe).Assembly.Location, typeof(Probe).FullName);
+            }
+
+            public bool Ended(int timeoutMs) { return m_main.Join(timeoutMs); }
+
+            public void WaitFor(Func<string> actual, string expected)
+            {
+                string text = null;
+                for (int i = 0; i < 100 && !((text = actual()) ?? "").Contains(expected); i++)
+                    Thread.Sleep(100);
+                Assert.Contains(expected, text);
+            }
+
+            public void Dispose()
+            {
+                Probe.CloseAll();
+                m_main.Join(10000);
+                Directory.SetCurrentDirectory(m_cwd);
+            }
+        }
+
+        // Lives in the program's domain: reads and drives its open forms on their own thread.
+        public sealed class Probe : MarshalByRefObject
+        {
+            const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
+
+            static Form Find(string formType)
+            {
+                for (int i = 0; i < 150; i++)
+                {
+                    Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().FullName == formType && f.IsHandleCreated);
+                    if (form != null) return form;
+                    Thread.Sleep(100);
+                }
+                throw new TimeoutException(formType);
+            }
+
+            static object Member(Form form, string field, int index)
+            {
+                object value = field == "this" ? form : form.GetType().GetField(field, Private).GetValue(form);
+                return index < 0 ? value : ((Array)value).GetValue(index);
+            }
+
+            public string Field(string formType, string field, int index = -1)
+            {
+                Form form = Find(formType);
+                return (string)form.Invoke(new Func<string>(() => ((Control)Member(form, field, index)).Text));
+            }
+
+            public void Set(string formType, string field, string property, object value)
+            {
+                Form form = Find(formType);
+                form.Invoke(new Action(() => { object o = Member(form, field, -1); o.GetType().GetProperty(property).SetValue(o, value); }));
+            }
+
+            public object Get(string formType, string field, string property)
+            {
+                Form form = Find(formType);
+                return form.Invoke(new Func<object>(() => { object o = Member(form, field, -1); return o.GetType().GetProperty(property).GetValue(o); }));
+            }
+
+            // Calls a method of the form on its thread without waiting (it may open a modal question);
+            // a key, if given, is passed as its KeyEventArgs.
+            public void Call(string formType, string method, int key = -1)
+            {
+                Form form = Find(formType);
+                MethodInfo m = form.GetType().GetMethods(Private).First(x => x.Name == method && x.GetParameters().Length == (key < 0 ? 0 : 1));
+                form.BeginInvoke(new Action(() => m.Invoke(form, key < 0 ? null : new object[] { new KeyEventArgs((Keys)key) })));
+            }
+
+            // Answers the question (a message box) that a form of the program asks.
+            public void Answer(string overFormType, DialogResult answer)
+            {
+                Form box = null;
+                for (int i = 0; i < 150 && box == null; i++, Thread.Sleep(100))
+                    box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().FullName != overFormType && f.Modal && f.IsHandleCreated);
+                if (box == null) throw new TimeoutException("question");
+                box.Invoke(new Action(() => box.DialogResult = answer));
+            }
+
+            public bool IsOpen(string formType)
+            {
+                return Application.OpenForms.Cast<Form>().Any(f => f.GetType().FullName == formType);
+            }
+
+            public void CloseAll()
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                    try { form.BeginInvoke(new Action(form.Close)); } catch (Exception) { }
             }
         }
     }

@@ -3,143 +3,98 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
-using TouchScreenCleaning;
 using Xunit;
 
 namespace Intellispec.Tests
 {
-    public class TouchScreenCleaningTests : IDisposable
+    // TouchScreenCleaning.exe runs in an application domain of the test's process (ProgramInDomain),
+    // so that the test can answer its questions and set the fingerprint reader's named event, which
+    // Mono shares only inside one process.
+    public class TouchScreenCleaningTests
     {
-        const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
+        const string Settings = "TouchScreenCleaning.FormSettings";
+        const string Mask = "TouchScreenCleaning.FormMaskScreen";
 
-        // The last-settings file's path is fixed once per process, so all tests share one base.
-        static readonly string Base = Run.TempFolder();
-
-        public TouchScreenCleaningTests() { GUIElementsLib.ProjectFileLocations.BaseDrive = Base; }
-
-        public void Dispose() { GUIElementsLib.ProjectFileLocations.ResetBaseDriveAndDirectory(); }
-
-        static T WaitForForm<T>(Func<T, bool> match = null) where T : Form
+        // Chooses a time in the settings dialog and confirms it; returns the program that the dialog
+        // started again (its command line) after ending it.
+        static string ChooseTime(string baseFolder, decimal seconds)
         {
-            for (int i = 0; i < 100; i++)
-            {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.IsHandleCreated && (match == null || match(f)));
-                if (form != null) return form;
-                Thread.Sleep(100);
-            }
-            throw new TimeoutException(typeof(T).Name);
-        }
-
-        static object Field(object o, string name)
-        {
-            return o.GetType().GetField(name, Private).GetValue(o);
-        }
-
-        // Calls a method of the form on its thread, without waiting (it may open a modal question).
-        static void Call(Form form, string method, params object[] args)
-        {
-            MethodInfo m = form.GetType().GetMethods(Private).First(x => x.Name == method && x.GetParameters().Length == args.Length);
-            form.BeginInvoke(new Action(() => m.Invoke(form, args)));
-        }
-
-        // Answers the question that the mask screen asks (a message box over it).
-        static void Answer(DialogResult answer)
-        {
-            Form box = WaitForForm<Form>(f => !(f is FormMaskScreen));
-            box.Invoke(new Action(() => box.DialogResult = answer));
-        }
-
-        static string CommandLine(Process p)
-        {
-            return File.ReadAllText("/proc/" + p.Id + "/cmdline").Replace('\0', ' ');
-        }
-
-        // The start without arguments: the settings dialog saves the chosen time for the user and
-        // starts the program again with /T1 /T2, which opens the mask screen.
-        [Fact]
-        public void TheChosenTimeIsSavedAndTheProgramStartsAgainWithIt()
-        {
+            System.Environment.SetEnvironmentVariable("SELMERIX_BASEDRIVE", baseFolder);
             var before = Process.GetProcessesByName("TouchScreenCleaning").Select(p => p.Id).ToList();
-            var launch = new Thread(() => Launcher.Launch(null, false));
-            launch.Start();
-            FormSettings dialog = WaitForForm<FormSettings>();
-            var slider = (PopupDialogLib.ucHSlider)Field(dialog, "sliderSeconds");
-            dialog.Invoke(new Action(() => slider.Value = 600));
-            Call(dialog, "OnOK");
-            Assert.True(launch.Join(20000));
-
-            Process child = Process.GetProcessesByName("TouchScreenCleaning").First(p => !before.Contains(p.Id));
             try
             {
-                Assert.Contains("/T1:600 /T2:120 --standalone", CommandLine(child));
+                using (var program = new ProgramInDomain("TouchScreenCleaning.exe"))
+                {
+                    try { program.Probe.Set(Settings, "sliderSeconds", "Value", seconds); }
+                    catch (Exception) { }   // a refused value may throw
+                    program.Probe.Call(Settings, "OnOK");
+                    Assert.True(program.Ended(20000));
+                }
             }
             finally
             {
-                child.Kill();
+                System.Environment.SetEnvironmentVariable("SELMERIX_BASEDRIVE", null);
             }
-            Assert.True(File.Exists(Path.Combine(GUIElementsLib.ProjectFileLocations.BuildLastSettingPath(), "TouchScreenCleaning.last-settings")));
-
-            // The next dialog starts from the saved time.
-            var again = new FormSettings(new Settings());
-            var ui = new Thread(() => again.ShowDialog());
-            ui.Start();
-            WaitForForm<FormSettings>(f => f == again);
-            Assert.Equal(600m, (decimal)again.Invoke(new Func<decimal>(() => ((PopupDialogLib.ucHSlider)Field(again, "sliderSeconds")).Value)));
-            again.Invoke(new Action(again.Close));
-            Assert.True(ui.Join(10000));
+            Process child = Process.GetProcessesByName("TouchScreenCleaning").First(p => !before.Contains(p.Id));
+            string commandLine = File.ReadAllText("/proc/" + child.Id + "/cmdline").Replace('\0', ' ');
+            child.Kill();
+            return commandLine;
         }
 
-        // The dialog takes 30 to 1200 seconds; a time outside is refused and never saved.
+        // The start without arguments: the settings dialog saves the chosen time for the user and
+        // starts the program again with /T1 /T2 (the mask screen); the next dialog starts from it.
+        [Fact]
+        public void TheChosenTimeIsSavedAndTheProgramStartsAgainWithIt()
+        {
+            string baseFolder = Run.TempFolder();
+            Assert.Contains("/T1:600 /T2:120 --standalone", ChooseTime(baseFolder, 600m));
+            Assert.True(File.Exists(Path.Combine(baseFolder, "Selmerix", "LastSettings", "TouchScreenCleaning.last-settings")));
+
+            System.Environment.SetEnvironmentVariable("SELMERIX_BASEDRIVE", baseFolder);
+            try
+            {
+                using (var program = new ProgramInDomain("TouchScreenCleaning.exe"))
+                    Assert.Equal(600m, (decimal)program.Probe.Get(Settings, "sliderSeconds", "Value"));
+            }
+            finally
+            {
+                System.Environment.SetEnvironmentVariable("SELMERIX_BASEDRIVE", null);
+            }
+        }
+
+        // The dialog takes 30 to 1200 seconds; a time outside is refused and never used.
         [Theory]
         [InlineData(29)]
         [InlineData(1201)]
         public void ATimeOutsideThirtyToTwelveHundredSecondsIsRefused(int seconds)
         {
-            var settings = new Settings();
-            var dialog = new FormSettings(settings);
-            var ui = new Thread(() => dialog.ShowDialog());
-            ui.Start();
-            WaitForForm<FormSettings>(f => f == dialog);
-            var slider = (PopupDialogLib.ucHSlider)Field(dialog, "sliderSeconds");
-            dialog.Invoke(new Action(() => { try { slider.Value = seconds; } catch (ArgumentException) { } }));
-            Call(dialog, "OnOK");
-            Assert.True(ui.Join(10000));
-            Assert.InRange(settings.InitialTime_seconds, 30, 1200);
-        }
-
-        static FormMaskScreen StartMask(int t1, int t2, out Thread ui)
-        {
-            var mask = new FormMaskScreen(new Settings() { InitialTime_seconds = t1, ContinueTime_seconds = t2 });
-            ui = new Thread(() => Application.Run(mask));
-            ui.Start();
-            return WaitForForm<FormMaskScreen>(f => f == mask);
-        }
-
-        static string Countdown(FormMaskScreen mask)
-        {
-            return (string)mask.Invoke(new Func<string>(() => ((Control)Field(mask, "lblTime")).Text));
+            int used = int.Parse(Regex.Match(ChooseTime(Run.TempFolder(), seconds), "/T1:([0-9]+)").Groups[1].Value);
+            Assert.InRange(used, 30, 1200);
         }
 
         // The mask counts down; at the end it offers T2 more seconds; Esc asks to stop and ends it.
         [Fact]
         public void TheMaskCountsDownOffersMoreTimeAndEndsOnEscape()
         {
-            Thread ui;
-            FormMaskScreen mask = StartMask(2, 120, out ui);
-            Assert.True(mask.TopMost);
-            Assert.Contains(Countdown(mask), new[] { "00:02", "00:01" });
+            using (var program = new ProgramInDomain("TouchScreenCleaning.exe", "/T1:2", "/T2:120"))
+            {
+                Assert.Contains(program.Probe.Field(Mask, "lblTime"), new[] { "00:02", "00:01", "00:00" });
+                Assert.True((bool)program.Probe.Get(Mask, "this", "TopMost"));
 
-            Answer(DialogResult.OK);                 // "continue cleaning for another 2 minutes?"
-            for (int i = 0; i < 30 && Countdown(mask) != "02:00" && Countdown(mask) != "01:59"; i++)
-                Thread.Sleep(100);
-            Assert.False(ui.Join(0));
-            Assert.Contains(Countdown(mask), new[] { "02:00", "01:59" });
+                program.Probe.Answer(Mask, DialogResult.OK);     // "continue cleaning for another 2 minutes?"
+                string time = null;
+                for (int i = 0; i < 30 && (time = program.Probe.Field(Mask, "lblTime")) != "02:00" && time != "01:59"; i++)
+                    Thread.Sleep(100);
+                Assert.Contains(time, new[] { "02:00", "01:59" });
+                Assert.False(program.Ended(0));
 
-            Call(mask, "OnKeyUp", new KeyEventArgs(Keys.Escape));
-            Answer(DialogResult.OK);                 // "stop cleaning?"
-            Assert.True(ui.Join(10000));
+                program.Probe.Call(Mask, "OnKeyUp", (int)Keys.Escape);
+                program.Probe.Answer(Mask, DialogResult.OK);     // "stop cleaning?"
+                Assert.True(program.Ended(10000));
+            }
         }
 
         // A touch of the fingerprint reader (the named event its listener sets) ends the mask
@@ -147,11 +102,120 @@ namespace Intellispec.Tests
         [Fact]
         public void ATouchOfTheBiometricReaderEndsTheMask()
         {
-            Thread ui;
-            StartMask(300, 120, out ui);
-            using (var touch = new EventWaitHandle(false, EventResetMode.AutoReset, "BiometricTouch"))
-                touch.Set();
-            Assert.True(ui.Join(10000));
+            using (var program = new ProgramInDomain("TouchScreenCleaning.exe", "/T1:300", "/T2:120"))
+            {
+                program.Probe.Field(Mask, "lblTime");
+                using (var touch = new EventWaitHandle(false, EventResetMode.AutoReset, "BiometricTouch"))
+                    touch.Set();
+                Assert.True(program.Ended(10000));
+            }
+        }
+
+        // Runs a program of out/bin in an application domain of the test's process (its Main, as
+        // from its exe), and reaches its open forms through a probe in that domain.
+        sealed class ProgramInDomain : IDisposable
+        {
+            readonly string m_cwd = Directory.GetCurrentDirectory();
+            readonly AppDomain m_domain;
+            readonly Thread m_main;
+            public readonly Probe Probe;
+
+            public ProgramInDomain(string exe, params string[] args)
+            {
+                Directory.SetCurrentDirectory(Run.Bin);
+                m_domain = AppDomain.CreateDomain(exe, null, new AppDomainSetup { ApplicationBase = Run.Bin });
+                m_main = new Thread(() => m_domain.ExecuteAssembly(Path.Combine(Run.Bin, exe), args));
+                m_main.Start();
+                Probe = (Probe)m_domain.CreateInstanceFromAndUnwrap(typeof(Probe).Assembly.Location, typeof(Probe).FullName);
+            }
+
+            public bool Ended(int timeoutMs) { return m_main.Join(timeoutMs); }
+
+            public void WaitFor(Func<string> actual, string expected)
+            {
+                string text = null;
+                for (int i = 0; i < 100 && !((text = actual()) ?? "").Contains(expected); i++)
+                    Thread.Sleep(100);
+                Assert.Contains(expected, text);
+            }
+
+            public void Dispose()
+            {
+                Probe.CloseAll();
+                m_main.Join(10000);
+                Directory.SetCurrentDirectory(m_cwd);
+            }
+        }
+
+        // Lives in the program's domain: reads and drives its open forms on their own thread.
+        public sealed class Probe : MarshalByRefObject
+        {
+            const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
+
+            static Form Find(string formType)
+            {
+                for (int i = 0; i < 150; i++)
+                {
+                    Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().FullName == formType && f.IsHandleCreated);
+                    if (form != null) return form;
+                    Thread.Sleep(100);
+                }
+                throw new TimeoutException(formType);
+            }
+
+            static object Member(Form form, string field, int index)
+            {
+                object value = field == "this" ? form : form.GetType().GetField(field, Private).GetValue(form);
+                return index < 0 ? value : ((Array)value).GetValue(index);
+            }
+
+            public string Field(string formType, string field, int index = -1)
+            {
+                Form form = Find(formType);
+                return (string)form.Invoke(new Func<string>(() => ((Control)Member(form, field, index)).Text));
+            }
+
+            public void Set(string formType, string field, string property, object value)
+            {
+                Form form = Find(formType);
+                form.Invoke(new Action(() => { object o = Member(form, field, -1); o.GetType().GetProperty(property).SetValue(o, value); }));
+            }
+
+            public object Get(string formType, string field, string property)
+            {
+                Form form = Find(formType);
+                return form.Invoke(new Func<object>(() => { object o = Member(form, field, -1); return o.GetType().GetProperty(property).GetValue(o); }));
+            }
+
+            // Calls a method of the form on its thread without waiting (it may open a modal question);
+            // a key, if given, is passed as its KeyEventArgs.
+            public void Call(string formType, string method, int key = -1)
+            {
+                Form form = Find(formType);
+                MethodInfo m = form.GetType().GetMethods(Private).First(x => x.Name == method && x.GetParameters().Length == (key < 0 ? 0 : 1));
+                form.BeginInvoke(new Action(() => m.Invoke(form, key < 0 ? null : new object[] { new KeyEventArgs((Keys)key) })));
+            }
+
+            // Answers the question (a message box) that a form of the program asks.
+            public void Answer(string overFormType, DialogResult answer)
+            {
+                Form box = null;
+                for (int i = 0; i < 150 && box == null; i++, Thread.Sleep(100))
+                    box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().FullName != overFormType && f.Modal && f.IsHandleCreated);
+                if (box == null) throw new TimeoutException("question");
+                box.Invoke(new Action(() => box.DialogResult = answer));
+            }
+
+            public bool IsOpen(string formType)
+            {
+                return Application.OpenForms.Cast<Form>().Any(f => f.GetType().FullName == formType);
+            }
+
+            public void CloseAll()
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                    try { form.BeginInvoke(new Action(form.Close)); } catch (Exception) { }
+            }
         }
     }
 }
