@@ -34,8 +34,40 @@ namespace RemoteClassLib
 		/// </summary>
 		public enum Commands
 		{
-			StartPartWidthCalibration=1,
-			CorrelationPacket
+			StartPartWidthCalibration = 1,
+			CorrelationPacket,
+			ResetBurstRate,
+			StartMassCavityDump,
+			StopMassCavityDump,
+			GetMassCavityDumpStatus
+		}
+
+		public enum PartTrackerHWSimulationTypes
+		{
+			NO_SIMULATION,
+			PartTrackerPartAndEncoderSimulation,
+			PartTrackerNoSimulation,
+			OldPartTrackerEncoderSimulation,
+			NoSimulation,
+			UseSimulatedPartsAndEncoder,
+			None,
+			PARTTRACKER_SIMTYPE_NONE,
+			NONE
+		}
+
+		public enum GenericXIOUser
+		{
+			AI_SYSTEM_PC,
+			None,
+			AutoLearning,
+			AlternatePartProcessing,
+			RemoteProgramSelect,
+			AsynchronousCorrelationInput,
+			EmergencyStop,
+			HighSpeedDiverterFault,
+			RejectorAirPressureFault,
+			AutoLearn,
+			Unused
 		}
 
 		public override void CallbackMessageHandler(object Sender, MCHandleMessageEventArgs Args)
@@ -61,5 +93,25 @@ namespace RemoteClassLib
 			return SendMessage(_objectID, (int) Commands.StartPartWidthCalibration, start);
 		}
 
+
+		public int ResetBurstRate()
+		{
+			return SendMessage(_objectID, (int) Commands.ResetBurstRate, 0);
+		}
+
+		public int StartMassCavityDump()
+		{
+			return SendMessage(_objectID, (int) Commands.StartMassCavityDump, 0);
+		}
+
+		public int StopMassCavityDump()
+		{
+			return SendMessage(_objectID, (int) Commands.StopMassCavityDump, 0);
+		}
+
+		public bool GetMassCavityDumpStatus()
+		{
+			return SendMessage(_objectID, (int) Commands.GetMassCavityDumpStatus, 0) != 0;
+		}
 	}
 }
