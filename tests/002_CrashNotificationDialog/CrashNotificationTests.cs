@@ -55,12 +55,17 @@ namespace Intellispec.Tests
         sealed class ProgramInDomain : IDisposable
         {
             readonly string m_cwd = Directory.GetCurrentDirectory();
+            readonly string m_base = System.Environment.GetEnvironmentVariable("SELMERIX_BASEDRIVE");
             readonly AppDomain m_domain;
             readonly Thread m_main;
             public readonly Probe Probe;
 
             public ProgramInDomain(string exe, params string[] args)
             {
+                // The station's folders (its logs first) under a base folder of the test's.
+                string baseFolder = m_base ?? Run.TempFolder();
+                Directory.CreateDirectory(Path.Combine(baseFolder, "Selmerix", "Logs"));
+                System.Environment.SetEnvironmentVariable("SELMERIX_BASEDRIVE", baseFolder);
                 Directory.SetCurrentDirectory(Run.Bin);
                 m_domain = AppDomain.CreateDomain(exe, null, new AppDomainSetup { ApplicationBase = Run.Bin });
                 m_main = new Thread(() => m_domain.ExecuteAssembly(Path.Combine(Run.Bin, exe), args));
@@ -83,6 +88,7 @@ namespace Intellispec.Tests
                 Probe.CloseAll();
                 m_main.Join(10000);
                 Directory.SetCurrentDirectory(m_cwd);
+                System.Environment.SetEnvironmentVariable("SELMERIX_BASEDRIVE", m_base);
             }
         }
 
