@@ -4,11 +4,9 @@ using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
-using Environment.SeriesV.Debugging;
-using WelsaRia.LogEvents;
+using static Environment.SeriesV.Debugging;
 using Misc.Exceptions;
-using Misc.Jalronex;
-using Misc.ModuleNames;
+using Misc.Intellispec;
 
 namespace RegionOfInterestLib
 {
