@@ -1,0 +1,95 @@
+using System.Drawing;
+using System.Windows.Forms;
+using RegionOfInterestLib;
+using Xunit;
+
+namespace Intellispec.Tests
+{
+    // A press, a drag and a release on the image box the overlay is attached to, as the mouse gives
+    // them; the box is as large as the image, so screen and image pixels are the same.
+    public class ImageBox : Panel
+    {
+        public ImageBox() { Size = new Size(200, 200); }
+        public void Drag(Point from, Point to)
+        {
+            OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, from.X, from.Y, 0));
+            OnMouseMove(new MouseEventArgs(MouseButtons.Left, 0, to.X, to.Y, 0));
+            OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, to.X, to.Y, 0));
+        }
+    }
+
+    public class RegionOverlayTests
+    {
+        static readonly Size Image = new Size(200, 200);
+
+        [Fact]
+        public void RectangularRing_HoldsItsOuterFrame_AndMovesWithBothFrames()
+        {
+            using (var box = new ImageBox())
+            {
+                var ring = new RectangularRingRegionOverlay(box, new Rectangle(40, 40, 100, 80), new Rectangle(70, 60, 40, 30), Image);
+                int changes = 0;
+                ring.RegionChanged += (s, e) => changes++;
+
+                // Inside the outer frame, between the frames: both move by the drag.
+                box.Drag(new Point(50, 100), new Point(60, 115));
+                Assert.Equal(new Rectangle(50, 55, 100, 80), ring.OuterRect);
+                Assert.Equal(new Rectangle(80, 75, 40, 30), ring.InnerRect);
+                Assert.Equal(1, changes);
+
+                // Outside the outer frame (and its half-node margin): nothing moves.
+                box.Drag(new Point(160, 145), new Point(180, 165));
+                Assert.Equal(new Rectangle(50, 55, 100, 80), ring.OuterRect);
+                Assert.Equal(1, changes);
+            }
+        }
+
+        [Fact]
+        public void Cylinder_HoldsItsBand_AndMovesBothEnds()
+        {
+            using (var box = new ImageBox())
+            {
+                // A horizontal band from (40,100) to (160,100), 30 wide.
+                var region = new _RibbonRectangleData { _EndPoint1X = 40, _EndPoint1Y = 100, _EndPoint2X = 160, _EndPoint2Y = 100, _Width = 30 };
+                var cylinder = new CylindricalRegionOverlay(box, region, Image);
+                int changes = 0;
+                cylinder.RegionChanged += (s, e) => changes++;
+
+                box.Drag(new Point(100, 30), new Point(110, 40));
+                Assert.Equal(40, cylinder._Region._EndPoint1X);
+                Assert.Equal(100, cylinder._Region._EndPoint1Y);
+                Assert.Equal(0, changes);
+
+                box.Drag(new Point(100, 105), new Point(90, 125));
+                Assert.Equal(30, cylinder._Region._EndPoint1X);
+                Assert.Equal(120, cylinder._Region._EndPoint1Y);
+                Assert.Equal(150, cylinder._Region._EndPoint2X);
+                Assert.Equal(120, cylinder._Region._EndPoint2Y);
+                Assert.Equal(30, cylinder._Region._Width);
+                Assert.Equal(1, changes);
+            }
+        }
+
+        [Fact]
+        public void Polygon_HoldsItsOutline_AndMovesItsNodes()
+        {
+            using (var box = new ImageBox())
+            {
+                var polygon = new PolygonRegionOverlay(box, new[] { new Point(60, 60), new Point(140, 60), new Point(140, 120), new Point(60, 120) }, Image);
+                int changes = 0;
+                polygon.RegionChanged += (s, e) => changes++;
+
+                box.Drag(new Point(100, 90), new Point(115, 80));
+                Assert.Equal(new Point(75, 50), polygon.GetNode(0));
+                Assert.Equal(new Point(155, 110), polygon.GetNode(2));
+                Assert.Equal(4, polygon.NodeCount);
+                Assert.Equal(1, changes);
+
+                // Outside the outline: nothing moves.
+                box.Drag(new Point(10, 180), new Point(20, 190));
+                Assert.Equal(new Point(75, 50), polygon.GetNode(0));
+                Assert.Equal(1, changes);
+            }
+        }
+    }
+}
