@@ -22,6 +22,12 @@ namespace Intellispec.Tests
     {
         static readonly Size Image = new Size(200, 200);
 
+        static void AssertNear(Point expected, Point actual)
+        {
+            Assert.InRange(actual.X, expected.X - 1, expected.X + 1);
+            Assert.InRange(actual.Y, expected.Y - 1, expected.Y + 1);
+        }
+
         [Fact]
         public void RectangularRing_HoldsItsOuterFrame_AndMovesWithBothFrames()
         {
@@ -79,15 +85,18 @@ namespace Intellispec.Tests
                 int changes = 0;
                 polygon.RegionChanged += (s, e) => changes++;
 
+                // Inside the outline: every node moves by the drag (to a pixel: the nodes are kept as
+                // angle and radius about the center).
                 box.Drag(new Point(100, 90), new Point(115, 80));
-                Assert.Equal(new Point(75, 50), polygon.GetNode(0));
-                Assert.Equal(new Point(155, 110), polygon.GetNode(2));
+                Point moved = polygon.GetNode(0);
+                AssertNear(new Point(75, 50), moved);
+                AssertNear(new Point(155, 110), polygon.GetNode(2));
                 Assert.Equal(4, polygon.NodeCount);
                 Assert.Equal(1, changes);
 
                 // Outside the outline: nothing moves.
                 box.Drag(new Point(10, 180), new Point(20, 190));
-                Assert.Equal(new Point(75, 50), polygon.GetNode(0));
+                Assert.Equal(moved, polygon.GetNode(0));
                 Assert.Equal(1, changes);
             }
         }
