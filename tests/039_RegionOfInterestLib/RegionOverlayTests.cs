@@ -22,12 +22,6 @@ namespace Intellispec.Tests
     {
         static readonly Size Image = new Size(200, 200);
 
-        static void AssertNear(Point expected, Point actual)
-        {
-            Assert.InRange(actual.X, expected.X - 1, expected.X + 1);
-            Assert.InRange(actual.Y, expected.Y - 1, expected.Y + 1);
-        }
-
         [Fact]
         public void RectangularRing_HoldsItsOuterFrame_AndMovesWithBothFrames()
         {
@@ -77,27 +71,28 @@ namespace Intellispec.Tests
         }
 
         [Fact]
-        public void Polygon_HoldsItsOutline_AndMovesItsNodes()
+        public void Polygon_HoldsItsNodes_AndMovesWhole()
         {
             using (var box = new ImageBox())
             {
                 var polygon = new PolygonRegionOverlay(box, new[] { new Point(60, 60), new Point(140, 60), new Point(140, 120), new Point(60, 120) }, Image);
+                // A body drag turns the polygon about the image center unless the host asks for moves.
+                polygon._EnableRotateAroundCenter = false;
                 int changes = 0;
                 polygon.RegionChanged += (s, e) => changes++;
 
-                // Inside the outline: every node moves by the drag (to a pixel: the nodes are kept as
-                // angle and radius about the center).
-                box.Drag(new Point(100, 90), new Point(115, 80));
-                Point moved = polygon.GetNode(0);
-                AssertNear(new Point(75, 50), moved);
-                AssertNear(new Point(155, 110), polygon.GetNode(2));
-                Assert.Equal(4, polygon.NodeCount);
+                // A press within a node's reach drags that node alone.
+                box.Drag(new Point(143, 122), new Point(153, 127));
+                Assert.Equal(new Point(150, 125), polygon.GetNode(2));
+                Assert.Equal(new Point(60, 60), polygon.GetNode(0));
                 Assert.Equal(1, changes);
 
-                // Outside the outline: nothing moves.
-                box.Drag(new Point(10, 180), new Point(20, 190));
-                Assert.Equal(moved, polygon.GetNode(0));
-                Assert.Equal(1, changes);
+                // A press away from the nodes moves them all by the drag.
+                box.Drag(new Point(100, 90), new Point(115, 80));
+                Assert.Equal(new Point(75, 50), polygon.GetNode(0));
+                Assert.Equal(new Point(165, 115), polygon.GetNode(2));
+                Assert.Equal(4, polygon.NodeCount);
+                Assert.Equal(2, changes);
             }
         }
     }
