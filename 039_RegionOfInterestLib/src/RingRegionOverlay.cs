@@ -1115,7 +1115,7 @@ namespace RegionOfInterestLib
 			{
 				//Determine if the user has clicked the inner radius or the outer.
 				int xPos = this.UnScaleX(e.X) - this.AdaptiveModeOffset;
-				int yPos = this.UnScaleX(e.Y) - this.AdaptiveModeOffset;
+				int yPos = this.UnScaleY(e.Y) - this.AdaptiveModeOffset;
 
 				Rectangle nRect = new Rectangle(_InnerRect.X,_InnerRect.Y,_InnerRect.Width,_InnerRect.Height);
 				nRect.Inflate(RegionOverlay._NodeSize / 2, RegionOverlay._NodeSize / 2);
@@ -1132,7 +1132,7 @@ namespace RegionOfInterestLib
 				}
 
 
-				SelectRegion(this.UnScaleX(e.X), this.UnScaleX(e.Y));
+				SelectRegion(this.UnScaleX(e.X), this.UnScaleY(e.Y));
 				UpdateNodes(false);
 			}
 		}
@@ -1164,7 +1164,7 @@ namespace RegionOfInterestLib
 		protected override void ChangeCursor(MouseEventArgs e)
 		{	//Overridden to account for the more complex ROI overlay
 			int xPos = this.UnScaleX(e.X);
-			int yPos = this.UnScaleX(e.Y);
+			int yPos = this.UnScaleY(e.Y);
 			bool FoundIt = false;
 
 			//If it's on the ring...change the cursor to Cross
