@@ -14,7 +14,7 @@ namespace Intellispec.Tests
         [Fact]
         public void Rectangle_HoldsItsOuterFrame_AndMovesTheCorner()
         {
-            using (var box = new ImageBox())
+            using (var box = new OverlayImageBox())
             {
                 Scalar x = Value(40), y = Value(40);
                 var rectangle = new RectangleRegionOverlay(box, x, y, Value(100), Value(80), Value(40), Value(30), box.Size);
@@ -39,7 +39,7 @@ namespace Intellispec.Tests
         [Fact]
         public void Ring_HoldsItsBox_AndMovesTheCenter()
         {
-            using (var box = new ImageBox())
+            using (var box = new OverlayImageBox())
             {
                 // Center (100,100), inner radius 20, 20 thick: the ring reaches 60..140.
                 Scalar x = Value(100), y = Value(100);
@@ -65,7 +65,7 @@ namespace Intellispec.Tests
         public void Ring_OnAScaledImage_PressInTheHoleSizesTheInnerRadius()
         {
             // The box shows the 200x200 image at half its height.
-            using (var box = new ImageBox { Size = new Size(200, 100) })
+            using (var box = new OverlayImageBox { Size = new Size(200, 100) })
             {
                 var ring = new RingRegionOverlay(box, Value(100), Value(100), Value(20), Value(20), Value(0), Value(360), new Size(200, 200));
 

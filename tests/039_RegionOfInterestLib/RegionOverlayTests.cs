@@ -7,9 +7,9 @@ namespace Intellispec.Tests
 {
     // A press, a drag and a release on the image box the overlay is attached to, as the mouse gives
     // them; the box is as large as the image, so screen and image pixels are the same.
-    public class ImageBox : Panel
+    public class OverlayImageBox : Panel
     {
-        public ImageBox() { Size = new Size(200, 200); }
+        public OverlayImageBox() { Size = new Size(200, 200); }
         public void Drag(Point from, Point to)
         {
             OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, from.X, from.Y, 0));
@@ -25,7 +25,7 @@ namespace Intellispec.Tests
         [Fact]
         public void RectangularRing_HoldsItsOuterFrame_AndMovesWithBothFrames()
         {
-            using (var box = new ImageBox())
+            using (var box = new OverlayImageBox())
             {
                 var ring = new RectangularRingRegionOverlay(box, new Rectangle(40, 40, 100, 80), new Rectangle(70, 60, 40, 30), Image);
                 int changes = 0;
@@ -47,7 +47,7 @@ namespace Intellispec.Tests
         [Fact]
         public void Cylinder_HoldsItsBand_AndMovesBothEnds()
         {
-            using (var box = new ImageBox())
+            using (var box = new OverlayImageBox())
             {
                 // A horizontal band from (40,100) to (160,100), 30 wide.
                 var region = new _RibbonRectangleData { _EndPoint1X = 40, _EndPoint1Y = 100, _EndPoint2X = 160, _EndPoint2Y = 100, _Width = 30 };
@@ -73,7 +73,7 @@ namespace Intellispec.Tests
         [Fact]
         public void Polygon_HoldsItsNodes_AndMovesWhole()
         {
-            using (var box = new ImageBox())
+            using (var box = new OverlayImageBox())
             {
                 var polygon = new PolygonRegionOverlay(box, new[] { new Point(60, 60), new Point(140, 60), new Point(140, 120), new Point(60, 120) }, Image);
                 // A body drag turns the polygon about the image center unless the host asks for moves.
