@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.IO;
+using System.Text;
 using Misc.Intellispec;
 using Misc.Diagnostics;
 using Misc.DateAndTime;
@@ -518,6 +519,239 @@ namespace RTThreadTiming
                 }
             };
         }
+
+        /// <summary>
+        /// Fills the table from the loaded file, or from a ReadOut of the RT side. The data holds
+        /// the thread queues back to back, then the event queue, the command table, the event info
+        /// list, the sensor info list, the rejector info list and the adaptive reject configuration.
+        /// </summary>
+        public unsafe bool GetTimingTable(TimingTable table)
+        {
+            if (m_loadInfo != null) {
+                fixed (byte* p = m_loadInfo.Data) {
+                    ThreadTimingFileHeader hdr = m_loadInfo.Header;
+                    return FillTimingTable(table, p, m_loadInfo.Data.Length, hdr.Frequency_ticksPerSecond,
+                        hdr.ReadOutTime_ticks, UnixTime.ToDateTime(hdr.ReadOutTime_tm), hdr.Status);
+                }
+            }
+            void* pData;
+            int nData;
+            long frequency, readOut_ticks;
+            DateTime readOut_dt;
+            DataStatus status;
+            if (!_IsConnected || !GetData(out pData, out nData, out frequency, out readOut_ticks, out readOut_dt, out status)) {
+                return false;
+            }
+            return FillTimingTable(table, (byte*)pData, nData, frequency, readOut_ticks, readOut_dt, status);
+        }
+
+        unsafe bool FillTimingTable(TimingTable table, byte* pData, int nData, long frequency, long readOut_ticks, DateTime readOut_dt, DataStatus status)
+        {
+            table.Version = 2;
+            table.DataStatus = status;
+            table.HighResFrequency = frequency;
+            table.ReadOutTime_ticks = readOut_ticks;
+            table.ReadOutTime_dt = readOut_dt;
+            table.OldestTime_ticks = long.MaxValue;
+            table.NewestTime_ticks = long.MinValue;
+
+            // 1. the thread queues, each a ring of MaxItemsPerQueue elements
+            int nElement = Marshal.SizeOf(typeof(ThreadTimingElementV2));
+            int nQueueHeader = Marshal.SizeOf(typeof(ThreadTimingQueueHeader));
+            table.SetRowCount(QueueCount);
+            for (int q = 0; q < QueueCount; ++q) {
+                ThreadTimingQueueHeader hdr;
+                TimedThread thread = table.TimedThreads[q];
+                if (!GetQueueHeader(pData, nData, q, out hdr) || hdr.Magic != ThreadTimingQueueHeader.MAGIC) {
+                    thread.IsValid = false;
+                    thread.SetElementCount(0, 0);
+                    continue;
+                }
+                thread.IsValid = true;
+                thread.Name = Encoding.ASCII.GetString(hdr.Name, ThreadTimingQueueHeader.NAME_LENGTH).TrimEnd('\0');
+                thread.ThreadType = hdr.ThreadType;
+                thread.SensorIndex = hdr.SensorIndex;
+                int n = Math.Max(0, Math.Min(hdr.ElementCount, Math.Min(hdr.Capacity, MaxItemsPerQueue)));
+                thread.SetElementCount(n, n);
+                byte* pElements = pData + q * GetBytesPerQueue() + nQueueHeader;
+                // oldest first: the oldest element follows the newest one in the ring
+                int first = n < hdr.Capacity ? 0 : hdr.FirstElement;
+                for (int i = 0; i < n; ++i) {
+                    int ndx = (first + i) % Math.Max(1, Math.Min(hdr.Capacity, MaxItemsPerQueue));
+                    if ((pElements - pData) + (ndx + 1) * nElement > nData) {
+                        thread.SetElementCount(i, i);
+                        break;
+                    }
+                    thread.Elements[i] = *(ThreadTimingElementV2*)(pElements + ndx * nElement);
+                    UpdateTimeRange(table, thread.Elements[i].HighResTicks);
+                }
+            }
+
+            // 2. the event queue
+            byte* p = pData + QueueCount * GetBytesPerQueue();
+            EventTimingQueueHeader evHdr = new EventTimingQueueHeader();
+            if (p - pData + EventQueueSize_bytes <= nData) {
+                evHdr = *(EventTimingQueueHeader*)p;
+            }
+            int nEvents = evHdr.Magic == EventTimingQueueHeader.MAGIC ? Math.Max(0, Math.Min(evHdr.ElementCount, Math.Min(evHdr.Capacity, MaxEvents))) : 0;
+            table.EventList.Elements = new EventTimingElement[nEvents];
+            byte* pEvents = p + Marshal.SizeOf(typeof(EventTimingQueueHeader));
+            int firstEvent = nEvents < evHdr.Capacity ? 0 : evHdr.FirstElement;
+            for (int i = 0; i < nEvents; ++i) {
+                int ndx = (firstEvent + i) % Math.Min(evHdr.Capacity, MaxEvents);
+                table.EventList.Elements[i] = *(EventTimingElement*)(pEvents + ndx * Marshal.SizeOf(typeof(EventTimingElement)));
+                UpdateTimeRange(table, table.EventList.Elements[i].HighResTicks);
+            }
+            p += EventQueueSize_bytes;
+
+            // 3. the lists
+            ReadList(pData, nData, table, new CommandListProvider(), p);
+            p += CommandTableSize_bytes;
+            ReadList(pData, nData, table, new EventListProvider(), p);
+            p += EventInfoListSize_bytes;
+            ReadList(pData, nData, table, new SensorListProvider(), p);
+            p += SensorInfoListSize_bytes;
+            ReadList(pData, nData, table, new RejectorListProvider(), p);
+            p += RejectorInfoListSize_bytes;
+            if (AdaptiveRejectConfigDataSize_bytes >= Marshal.SizeOf(typeof(AdaptiveRejectConfigData)) &&
+                p - pData + Marshal.SizeOf(typeof(AdaptiveRejectConfigData)) <= nData) {
+                table.AdaptiveRejectConfig = *(AdaptiveRejectConfigData*)p;
+            }
+
+            if (table.NewestTime_ticks < table.OldestTime_ticks) {
+                table.OldestTime_ticks = table.NewestTime_ticks = readOut_ticks;
+            }
+            return true;
+        }
+
+        static void UpdateTimeRange(TimingTable table, long ticks)
+        {
+            table.OldestTime_ticks = Math.Min(table.OldestTime_ticks, ticks);
+            table.NewestTime_ticks = Math.Max(table.NewestTime_ticks, ticks);
+        }
+
+        /// <summary>
+        /// The text of an entry: ASCII up to the first null or the entry's end.
+        /// </summary>
+        static unsafe string ReadText(byte* p, int n)
+        {
+            int len = 0;
+            while (len < n && p[len] != 0) {
+                ++len;
+            }
+            return Encoding.ASCII.GetString(p, len);
+        }
+
+        /// <summary>
+        /// Entries "nCommand:nnn:iCommand:nn:Command": the command index and its name; every thread
+        /// names its commands by this table.
+        /// </summary>
+        class CommandListProvider : IListProvider
+        {
+            public uint ListMagic { get { return CommandTableConfigData.LIST_MAGIC; } }
+            public uint EntryMagic { get { return CommandTableConfigData.ITEM_MAGIC; } }
+            public uint LastEntryMagic { get { return CommandTableConfigData.LAST_ITEM_MAGIC; } }
+            public unsafe void ReadEntry(byte* pStruct, int nStruct_bytes, TimingTable table, int ndxEntry)
+            {
+                string[] parts = ReadText(pStruct, nStruct_bytes).Split(new char[] { ':' }, 5);
+                int id;
+                if (parts.Length == 5 && int.TryParse(parts[3], out id)) {
+                    foreach (TimedThread thread in table.TimedThreads) {
+                        thread.CommandNameByID[id] = parts[4];
+                    }
+                }
+            }
+            public void ClearList(TimingTable table)
+            {
+                foreach (TimedThread thread in table.TimedThreads) {
+                    thread.CommandNameByID.Clear();
+                }
+            }
+            public void ShowList(TimingTable table, Action<String> writeLine)
+            {
+                if (table.TimedThreads.Length > 0) {
+                    foreach (KeyValuePair<int, string> kv in table.TimedThreads[0].CommandNameByID) {
+                        writeLine(kv.Key + ": " + kv.Value);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Entries "id:Name".
+        /// </summary>
+        class EventListProvider : IListProvider
+        {
+            public uint ListMagic { get { return EventConfigData.LIST_MAGIC; } }
+            public uint EntryMagic { get { return EventConfigData.ITEM_MAGIC; } }
+            public uint LastEntryMagic { get { return EventConfigData.LAST_ITEM_MAGIC; } }
+            public unsafe void ReadEntry(byte* pStruct, int nStruct_bytes, TimingTable table, int ndxEntry)
+            {
+                string[] parts = ReadText(pStruct, nStruct_bytes).Split(new char[] { ':' }, 2);
+                int id;
+                if (parts.Length == 2 && int.TryParse(parts[0], out id)) {
+                    table.EventList.EventNameByID[id] = parts[1];
+                }
+            }
+            public void ClearList(TimingTable table) { table.EventList.EventNameByID.Clear(); }
+            public void ShowList(TimingTable table, Action<String> writeLine)
+            {
+                foreach (KeyValuePair<int, string> kv in table.EventList.EventNameByID) {
+                    writeLine(kv.Key + ": " + kv.Value);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Entries: the three delays, then the sensor's name from Name0 on.
+        /// </summary>
+        class SensorListProvider : IListProvider
+        {
+            public uint ListMagic { get { return SensorConfigData.LIST_MAGIC; } }
+            public uint EntryMagic { get { return SensorConfigData.ITEM_MAGIC; } }
+            public uint LastEntryMagic { get { return SensorConfigData.LAST_ITEM_MAGIC; } }
+            public unsafe void ReadEntry(byte* pStruct, int nStruct_bytes, TimingTable table, int ndxEntry)
+            {
+                int nInts = (int)Marshal.OffsetOf(typeof(SensorConfigData), "Name0");
+                if (nStruct_bytes < nInts) {
+                    return;
+                }
+                SensorConfigData data = new SensorConfigData();
+                data.PartPresentDelay_ecticks = ((int*)pStruct)[0];
+                data.StrobeDelay_10us = ((int*)pStruct)[1];
+                data.TriggerDelay_10us = ((int*)pStruct)[2];
+                table.SensorConfigs.Add(data);
+                table.SensorNames.Add(ReadText(pStruct + nInts, nStruct_bytes - nInts));
+            }
+            public void ClearList(TimingTable table) { table.SensorConfigs.Clear(); table.SensorNames.Clear(); }
+            public void ShowList(TimingTable table, Action<String> writeLine)
+            {
+                for (int i = 0; i < table.SensorNames.Count; ++i) {
+                    writeLine(table.SensorNames[i] + ": " + table.SensorConfigs[i].PartPresentDelay_ecticks);
+                }
+            }
+        }
+
+        class RejectorListProvider : IListProvider
+        {
+            public uint ListMagic { get { return RejectorConfigData.LIST_MAGIC; } }
+            public uint EntryMagic { get { return RejectorConfigData.ITEM_MAGIC; } }
+            public uint LastEntryMagic { get { return RejectorConfigData.LAST_ITEM_MAGIC; } }
+            public unsafe void ReadEntry(byte* pStruct, int nStruct_bytes, TimingTable table, int ndxEntry)
+            {
+                if (nStruct_bytes >= sizeof(RejectorConfigData)) {
+                    table.RejectorConfigs.Add(*(RejectorConfigData*)pStruct);
+                }
+            }
+            public void ClearList(TimingTable table) { table.RejectorConfigs.Clear(); }
+            public void ShowList(TimingTable table, Action<String> writeLine)
+            {
+                foreach (RejectorConfigData r in table.RejectorConfigs) {
+                    writeLine(r.RejectDelay_ecticks + " " + r.RejectorEnabled);
+                }
+            }
+        }
+
         #endregion
 
         #region private helpers

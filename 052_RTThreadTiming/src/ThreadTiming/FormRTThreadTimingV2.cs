@@ -10,7 +10,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using ThreadTiming.Resources;
-using static GUI_Lib.Screens;
+using Screens;
 
 #pragma warning disable IDE1006 // Naming Styles
 namespace ThreadTiming

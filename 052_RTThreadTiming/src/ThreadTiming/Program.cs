@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 using Misc.Exceptions;
 using Logging;
-using Environment.SeriesV.UserInterface;
+using static Environment.SeriesV.UserInterface;
 using IntellispecResources;
 
 namespace ThreadTiming
