@@ -46,10 +46,19 @@ namespace RTThreadTiming
         public int GetBurstRate() { return Value2; }
     }
 
-    [StructLayoutAttribute(LayoutKind.Sequential, Pack = 1)]
-    public struct ThreadTimingElementV2
+    /// <summary>
+    /// What thread and event elements share: the time they were taken at.
+    /// </summary>
+    public interface TimedElement
     {
-        public Int64 HighResTicks;
+        long HighResTicks { get; }
+    }
+
+    [StructLayoutAttribute(LayoutKind.Sequential, Pack = 1)]
+    public struct ThreadTimingElementV2 : TimedElement
+    {
+        Int64 m_highResTicks;
+        public long HighResTicks { get { return m_highResTicks; } set { m_highResTicks = value; } }
         public Int32 CodePoint;
         public Int32 PartID;        // 0: no part
         public Int32 SensorIndex;   // -1: no sensor
@@ -107,9 +116,10 @@ namespace RTThreadTiming
     }
 
     [StructLayoutAttribute(LayoutKind.Sequential, Pack = 1)]
-    public struct EventTimingElement
+    public struct EventTimingElement : TimedElement
     {
-        public Int64 HighResTicks;
+        Int64 m_highResTicks;
+        public long HighResTicks { get { return m_highResTicks; } set { m_highResTicks = value; } }
         public Int32 EventID;
         public Int32 PartID;        // 0: no part
         public Int32 SensorIndex;   // -1: no sensor
@@ -148,6 +158,11 @@ namespace RTThreadTiming
         public ThreadTimingElementV2[] Elements = new ThreadTimingElementV2[0];
         public int ElementCount;
         public Dictionary<int, string> CommandNameByID = new Dictionary<int, string>();
+
+        /// <summary>
+        /// Whether a code point precedes the first element; null until the graph first works it out.
+        /// </summary>
+        public bool? HasPreceedingCodePoint0_;
 
         /// <summary>
         /// An acquisition thread bound to a sensor sees the parts arrive.

@@ -2044,7 +2044,7 @@ namespace ThreadTiming
 		{
 			if (RTThreadTiming.Globals.ShowTrace)
 			{
-				Misc.Jalronex.DebugOut.TraceLine("TT2", fmt, args);
+				Misc.Intellispec.DebugOut.TraceLine("TT2", fmt, args);
 			}
 		}
 
