@@ -172,6 +172,11 @@ namespace RTThreadTiming
             get { return IsValid && SensorIndex >= 0 && ((int)ThreadType & 0xFFFF) == (int)TimedThreadType.eTTT_Acquisition; }
         }
 
+        public override string ToString()
+        {
+            return Name;
+        }
+
         public void SetElementCount(int n, int capacity)
         {
             Elements = new ThreadTimingElementV2[Math.Max(n, capacity)];
