@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
+using System.Reflection.Emit;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
@@ -177,6 +178,23 @@ namespace Intellispec.Tests
     {
         const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
 
+        // The forms ask for the program that runs them (PShadowForm logs dialogs of some
+        // programs only); in the test's domain that is the viewer's exe, here an empty one.
+        static RTThreadTimingTests()
+        {
+            if (Assembly.GetEntryAssembly() != null) return;
+            string dir = Run.TempFolder();
+            AssemblyBuilder ab = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("ThreadTiming"), AssemblyBuilderAccess.Save, dir);
+            ModuleBuilder mb = ab.DefineDynamicModule("ThreadTiming.exe", "ThreadTiming.exe");
+            TypeBuilder tb = mb.DefineType("Entry", TypeAttributes.Public | TypeAttributes.Class);
+            MethodBuilder main = tb.DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(void), Type.EmptyTypes);
+            main.GetILGenerator().Emit(OpCodes.Ret);
+            tb.CreateType();
+            ab.SetEntryPoint(main);
+            ab.Save("ThreadTiming.exe");
+            AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(dir, "ThreadTiming.exe"));
+        }
+
         static object Get(object o, string name)
         {
             FieldInfo f = o.GetType().GetField(name, Any);
@@ -187,11 +205,15 @@ namespace Intellispec.Tests
         static void Click(Form form, string handler, string button) { Call(form, handler, Get(form, button), EventArgs.Empty); }
 
         // Runs show() while a timer answers the dialog of type T once it is up; an exception in
-        // the GUI fails the test instead of opening WinForms' error dialog.
+        // the viewer's code fails the test instead of opening WinForms' error dialog (those of
+        // PopupDialogLib's gdi32 painting under Mono are that library's).
         static void WithDialog<T>(Action show, Action<T> answer) where T : Form
         {
             Exception failure = null;
-            System.Threading.ThreadExceptionEventHandler onError = (s, e) => failure = failure ?? e.Exception;
+            System.Threading.ThreadExceptionEventHandler onError = (s, e) =>
+            {
+                if (("" + e.Exception.StackTrace).Contains("ThreadTiming.")) failure = failure ?? e.Exception;
+            };
             Application.ThreadException += onError;
             try
             {
