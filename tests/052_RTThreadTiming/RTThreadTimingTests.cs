@@ -107,14 +107,14 @@ namespace Intellispec.Tests
             long t = Newest;
             var acquisition = new[]
             {
-                Element(t - 900000, 1, 11, 0, TTElementExtensionType.eTTEXT_CodePoint, 7),
-                Element(t - 800000, 2, 11, 0, TTElementExtensionType.eTTEXT_EPAndBurstRate, 100, 300),
-                Element(t - 500000, 3, 12, 0, TTElementExtensionType.eTTEXT_Command, 5),
-                Element(t - 400000, 4, 12, 0),
+                Element(t - 90000, 1, 11, 0, TTElementExtensionType.eTTEXT_CodePoint, 7),
+                Element(t - 80000, 2, 11, 0, TTElementExtensionType.eTTEXT_EPAndBurstRate, 100, 300),
+                Element(t - 50000, 3, 12, 0, TTElementExtensionType.eTTEXT_Command, 5),
+                Element(t - 40000, 4, 12, 0),
             };
             var collator = new[]
             {
-                Element(t - 700000, 1, 11, -1),
+                Element(t - 70000, 1, 11, -1),
                 Element(t, 2, 12, -1),
             };
             var old = new[] { Element(t - 20 * 60 * Frequency, 1, 0, -1) };
@@ -130,7 +130,7 @@ namespace Intellispec.Tests
             for (int i = 0; i < MaxEvents; i++)
             {
                 EventTimingElement ev = new EventTimingElement { EventID = 3, PartID = i == 0 ? 12 : 0, SensorIndex = 0 };
-                ev.HighResTicks = i == 0 ? t - 600000 : 0;
+                ev.HighResTicks = i == 0 ? t - 60000 : 0;
                 b = Bytes(ev);
                 body.Write(b, 0, b.Length);
             }
@@ -265,11 +265,11 @@ namespace Intellispec.Tests
                 TimingTable table = (TimingTable)Get(form, "m_timingTable");
                 Assert.Equal(new[] { "Acquisition", "Collator", "Old" }, Array.ConvertAll(table.TimedThreads, t => t.Name));
                 Assert.Equal(4, table.TimedThreads[0].ElementCount);
-                Assert.Equal(TimingDump.Newest - 900000, table.TimedThreads[0].Elements[0].HighResTicks);
+                Assert.Equal(TimingDump.Newest - 90000, table.TimedThreads[0].Elements[0].HighResTicks);
                 Assert.Equal("Top", table.SensorNames[0]);
                 Assert.Equal("Part Detected", table.EventList.GetEventName(0));
                 Assert.Equal(TimingDump.Newest, table.NewestTime_ticks);
-                Assert.Equal("lane1.ttd", ((Control)Get(form, "lblDataSource")).Text);
+                Assert.Equal(path, ((Control)Get(form, "lblDataSource")).Text);
                 using (Bitmap bmp = new Bitmap(form.Width, form.Height))
                     form.DrawToBitmap(bmp, new Rectangle(Point.Empty, form.Size));
             }
@@ -301,6 +301,15 @@ namespace Intellispec.Tests
                 object scale = Get(form, "m_timingScale");
                 Func<long, double> pixel = ticks => (double)Call(scale, "TicksToPixel", ticks);
 
+                // zoom out: the widest scale keeps the fixed point (the newest data) where it is
+                long fixedTicks = (long)Get(form, "m_fixedPoint_ticks");
+                int fixedPixel = (int)Get(form, "m_fixedPoint_pixel");
+                HorizontalNumericSlider zoom = (HorizontalNumericSlider)Get(form, "sliderScale");
+                double msPerPixel = (double)Get(scale, "MillisecondsPerPixel");
+                zoom.ExternalValue = zoom.ExternalMax;
+                Assert.True((double)Get(scale, "MillisecondsPerPixel") > msPerPixel);
+                Assert.Equal(fixedPixel, pixel(fixedTicks), 0);
+
                 // click the acquisition's second element
                 long ticks1 = table.TimedThreads[0].Elements[1].HighResTicks;
                 object layout = Get(form, "m_verticalLayout");
@@ -316,18 +325,11 @@ namespace Intellispec.Tests
                 Click(form, "Event_btnFixedPoint_Click", "btnFixedPoint");
                 Assert.Equal(ticks2, Get(form, "m_fixedPoint_ticks"));
                 Click(form, "Event_btnCenter_Click", "btnCenter");
-                int fixedPixel = (int)Get(form, "m_fixedPoint_pixel");
+                fixedPixel = (int)Get(form, "m_fixedPoint_pixel");
                 Assert.Equal(fixedPixel, pixel(ticks2), 0);
                 Click(form, "Event_btnCodeAsRefTime_Click", "btnCodeAsRefTime");
                 Assert.Equal(ticks2, Get(form, "m_manualRefTime_ticks"));
                 Assert.Equal(0.0, (double)Call(scale, "SecondsFromManualRefTimeAtPixel", pixel(ticks2)), 6);
-
-                // zoom: another scale keeps the fixed point where it is
-                HorizontalNumericSlider zoom = (HorizontalNumericSlider)Get(form, "sliderScale");
-                double msPerPixel = (double)Get(scale, "MillisecondsPerPixel");
-                zoom.ExternalValue = zoom.ExternalValue == zoom.ExternalMin ? zoom.ExternalMax : zoom.ExternalMin;
-                Assert.NotEqual(msPerPixel, (double)Get(scale, "MillisecondsPerPixel"));
-                Assert.Equal(fixedPixel, pixel(ticks2), 0);
 
                 // move: the offset shifts the timeline under the fixed point
                 HorizontalNumericSlider offset = (HorizontalNumericSlider)Get(form, "sliderTimeOffset");
