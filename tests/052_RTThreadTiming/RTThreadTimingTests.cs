@@ -107,14 +107,14 @@ namespace Intellispec.Tests
             long t = Newest;
             var acquisition = new[]
             {
-                Element(t - 90000, 1, 11, 0, TTElementExtensionType.eTTEXT_CodePoint, 7),
-                Element(t - 80000, 2, 11, 0, TTElementExtensionType.eTTEXT_EPAndBurstRate, 100, 300),
-                Element(t - 50000, 3, 12, 0, TTElementExtensionType.eTTEXT_Command, 5),
-                Element(t - 40000, 4, 12, 0),
+                Element(t - 900000, 1, 11, 0, TTElementExtensionType.eTTEXT_CodePoint, 7),
+                Element(t - 800000, 2, 11, 0, TTElementExtensionType.eTTEXT_EPAndBurstRate, 100, 300),
+                Element(t - 500000, 3, 12, 0, TTElementExtensionType.eTTEXT_Command, 5),
+                Element(t - 400000, 4, 12, 0),
             };
             var collator = new[]
             {
-                Element(t - 70000, 1, 11, -1),
+                Element(t - 700000, 1, 11, -1),
                 Element(t, 2, 12, -1),
             };
             var old = new[] { Element(t - 20 * 60 * Frequency, 1, 0, -1) };
@@ -130,7 +130,7 @@ namespace Intellispec.Tests
             for (int i = 0; i < MaxEvents; i++)
             {
                 EventTimingElement ev = new EventTimingElement { EventID = 3, PartID = i == 0 ? 12 : 0, SensorIndex = 0 };
-                ev.HighResTicks = i == 0 ? t - 60000 : 0;
+                ev.HighResTicks = i == 0 ? t - 600000 : 0;
                 b = Bytes(ev);
                 body.Write(b, 0, b.Length);
             }
@@ -265,7 +265,7 @@ namespace Intellispec.Tests
                 TimingTable table = (TimingTable)Get(form, "m_timingTable");
                 Assert.Equal(new[] { "Acquisition", "Collator", "Old" }, Array.ConvertAll(table.TimedThreads, t => t.Name));
                 Assert.Equal(4, table.TimedThreads[0].ElementCount);
-                Assert.Equal(TimingDump.Newest - 90000, table.TimedThreads[0].Elements[0].HighResTicks);
+                Assert.Equal(TimingDump.Newest - 900000, table.TimedThreads[0].Elements[0].HighResTicks);
                 Assert.Equal("Top", table.SensorNames[0]);
                 Assert.Equal("Part Detected", table.EventList.GetEventName(0));
                 Assert.Equal(TimingDump.Newest, table.NewestTime_ticks);
@@ -310,11 +310,11 @@ namespace Intellispec.Tests
                 Assert.True((double)Get(scale, "MillisecondsPerPixel") > msPerPixel);
                 Assert.Equal(fixedPixel, pixel(fixedTicks), 0);
 
-                // click the acquisition's second element
+                // click the acquisition's second element (a click picks the first element at or after its time)
                 long ticks1 = table.TimedThreads[0].Elements[1].HighResTicks;
                 object layout = Get(form, "m_verticalLayout");
                 int y = (int)Get(layout, "TimingTop_pix") + (int)Get(layout, "RowHeight_pix") / 2;
-                Call(form, "Event_panelGraph_MouseClick", Get(form, "panelGraph"), new MouseEventArgs(MouseButtons.Left, 1, (int)Math.Round(pixel(ticks1)), y, 0));
+                Call(form, "Event_panelGraph_MouseClick", Get(form, "panelGraph"), new MouseEventArgs(MouseButtons.Left, 1, (int)Math.Floor(pixel(ticks1)), y, 0));
                 Assert.Equal(0, Get(form, "m_ndxSelectedThread"));
                 Assert.Equal(1, Get(form, "m_ndxSelectedElement"));
 
