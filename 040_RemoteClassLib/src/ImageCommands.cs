@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using System.Threading;
 using Misc.Intellispec;
 using MsgConnect;
 
@@ -36,6 +37,18 @@ namespace RemoteClassLib
 		{
 			ClearLast100Images = 1,
 			ClearAllDefectImages,
+			SetOfflineImageWindow,
+			SingleSnapOfflineImage,
+			ImmediateSnapOfflineImage,
+			OfflineImageArrived,
+			WhiteBalanceComplete,
+			SuspendSystemThumbnails,
+			SetEnableWarnings,
+			SetSystemThumbnailWindow,
+			ChangeSystemThumbnailSensor,
+			RefreshSystemThumbnail,
+			RefreshLaneThumbnail,
+			RestartLaneThumbnails,
 			StopLaneFreezeOnDefect,
 			StopSensorFreezeOnDefect,
 			SuspendLaneThumbnails,
@@ -95,8 +108,126 @@ namespace RemoteClassLib
 		{
 		}
 
+		/// <summary>
+		/// A form's use of the offline images of a sensor, from Open to Close. The images and the
+		/// end of a white balance that the real-time process reports set its events.
+		/// </summary>
+		public class OfflineImagingSession
+		{
+			public enum Caller
+			{
+				FormAdjustServoSetpoints,
+				FormCameraGainAndOffset,
+				frmFocusAperture,
+				frmPPD
+			}
+
+			internal static OfflineImagingSession s_current;
+
+			public readonly Caller _Caller;
+			public readonly int _SensorCount;
+			public int _ActiveSensorIndex { get; private set; }
+
+			private readonly EventWaitHandle m_imageArrived = new EventWaitHandle(false, EventResetMode.ManualReset);
+			private readonly EventWaitHandle m_whiteBalanceComplete = new EventWaitHandle(false, EventResetMode.AutoReset);
+
+			private OfflineImagingSession(int sensorCount, int sensorIndex, Caller caller)
+			{
+				_SensorCount = sensorCount;
+				_ActiveSensorIndex = sensorIndex;
+				_Caller = caller;
+			}
+
+			public static OfflineImagingSession Open(int sensorCount, int sensorIndex, Caller caller)
+			{
+				return s_current = new OfflineImagingSession(sensorCount, sensorIndex, caller);
+			}
+
+			public EventWaitHandle GetImageArrivedEvent()
+			{
+				return m_imageArrived;
+			}
+
+			public EventWaitHandle GetWhiteBalanceCompleteEvent()
+			{
+				return m_whiteBalanceComplete;
+			}
+
+			internal void Signal(Commands code)
+			{
+				if (code == Commands.OfflineImageArrived) m_imageArrived.Set();
+				else if (code == Commands.WhiteBalanceComplete) m_whiteBalanceComplete.Set();
+			}
+
+			public void Close()
+			{
+				Interlocked.CompareExchange(ref s_current, null, this);
+			}
+		}
+
+		public int SetOfflineImageWindow(OfflineImagingSession session, int sensorIndex, IntPtr hWnd)
+		{
+			return SendMessage(_objectID, (int) Commands.SetOfflineImageWindow, sensorIndex, hWnd.ToInt32());
+		}
+
+		public int SingleSnapOfflineImage(OfflineImagingSession session)
+		{
+			session.GetImageArrivedEvent().Reset();
+			return SendMessage(_objectID, (int) Commands.SingleSnapOfflineImage, session._ActiveSensorIndex);
+		}
+
+		public int ImmediateSnapOfflineImage(OfflineImagingSession session)
+		{
+			session.GetImageArrivedEvent().Reset();
+			return SendMessage(_objectID, (int) Commands.ImmediateSnapOfflineImage, session._ActiveSensorIndex);
+		}
+
+		/// <summary>
+		/// How a thumbnail is cleared before an image is drawn in it.
+		/// </summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct EraseInfo
+		{
+			[Flags]
+			public enum Flag
+			{
+				None = 0,
+				DrawBackground = 1
+			}
+
+			public int EraseColorARGB;
+			public int EraseFlags;
+		}
+
+		/// <summary>
+		/// The erase info of each of the (at most 8) sensors of a lane.
+		/// </summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct EraseInfoSensorSet
+		{
+			public EraseInfo Sensor0, Sensor1, Sensor2, Sensor3, Sensor4, Sensor5, Sensor6, Sensor7;
+
+			public void Set(int sensorIndex, EraseInfo info)
+			{
+				switch (sensorIndex)
+				{
+					case 0: Sensor0 = info; break;
+					case 1: Sensor1 = info; break;
+					case 2: Sensor2 = info; break;
+					case 3: Sensor3 = info; break;
+					case 4: Sensor4 = info; break;
+					case 5: Sensor5 = info; break;
+					case 6: Sensor6 = info; break;
+					case 7: Sensor7 = info; break;
+					default: throw new Misc.Exceptions.IllegalDefaultCase("Sensor index {0}", sensorIndex);
+				}
+			}
+		}
+
 		public override void CallbackMessageHandler(object Sender, MCHandleMessageEventArgs Args)
 		{
+			OfflineImagingSession session = OfflineImagingSession.s_current;
+			if (session != null) session.Signal((Commands) Args.Message.MsgCode);
 			NotifyViews(Args.Message);
 			Args.Handled = true;
 		}
@@ -190,6 +321,47 @@ namespace RemoteClassLib
 		public int SetShowCorrelationValuesInImages(bool show)
 		{
 			return SendMessage(_objectID, (int) Commands.SetShowCorrelationValuesInImages, show);
+		}
+
+		/// <summary>
+		/// A bit for each sensor whose system thumbnail stops updating.
+		/// </summary>
+		public int SuspendSystemThumbnails(int flagsSensorsToSuspend)
+		{
+			return SendMessage(_objectID, (int) Commands.SuspendSystemThumbnails, flagsSensorsToSuspend);
+		}
+
+		public int SetEnableWarnings(bool enabled)
+		{
+			return SendMessage(_objectID, (int) Commands.SetEnableWarnings, enabled);
+		}
+
+		/// <summary>
+		/// The windows that the real-time process draws a sensor's system thumbnail in.
+		/// </summary>
+		public int SetSystemThumbnailWindow(int sensorIndex, IntPtr hBorder, IntPtr hImage)
+		{
+			return SendMessage(_objectID, (int) Commands.SetSystemThumbnailWindow, BitConverter.GetBytes(hImage.ToInt32()), sensorIndex, hBorder.ToInt32());
+		}
+
+		public unsafe void ChangeSystemThumbnailSensorAsync(int sensorIndex, EraseInfo eraseInfo)
+		{
+			PostMessage(_objectID, (int) Commands.ChangeSystemThumbnailSensor, (IntPtr) (&eraseInfo), typeof (EraseInfo), sensorIndex, 0);
+		}
+
+		public unsafe void RefreshSystemThumbnailAsync(int sensorIndex, EraseInfo eraseInfo)
+		{
+			PostMessage(_objectID, (int) Commands.RefreshSystemThumbnail, (IntPtr) (&eraseInfo), typeof (EraseInfo), sensorIndex, 0);
+		}
+
+		public unsafe void RefreshLaneThumbnailAsync(int sensorIndex, EraseInfo eraseInfo)
+		{
+			PostMessage(_objectID, (int) Commands.RefreshLaneThumbnail, (IntPtr) (&eraseInfo), typeof (EraseInfo), sensorIndex, 0);
+		}
+
+		public unsafe void RestartLaneThumbnailsAsync(EraseInfoSensorSet eraseInfos)
+		{
+			PostMessage(_objectID, (int) Commands.RestartLaneThumbnails, (IntPtr) (&eraseInfos), typeof (EraseInfoSensorSet), 0, 0);
 		}
 	}
 }

@@ -81,7 +81,12 @@ namespace RemoteClassLib
 			GetCameraConnectionSpeed_MBitPerSecond,
 			GetCameraExposure,
 			SetCameraRGBGain,
-			GetCameraRGBGain
+			GetCameraRGBGain,
+			ThreadTimingV2Command,
+			SetSaveDefectRateInfo,
+			SimulateRTCrash,
+			SetupLogFunction,
+			AddSensorFilePath
 		}
 
 		public enum AutoSaveFilenameMode
@@ -385,6 +390,45 @@ namespace RemoteClassLib
 		public int GetCameraRGBGain(int sensorIndex, out GainRGB gain)
 		{
 			return SendMessage(_objectID, (int) Commands.GetCameraRGBGain, sensorIndex, out gain);
+		}
+
+		/// <summary>
+		/// A thread timing request to the real-time kernel; its answer comes back into the request.
+		/// </summary>
+		public int SendThreadTimingV2Command(IntPtr pRequest, Type requestType)
+		{
+			return SendMessageInOut(_objectID, (int) Commands.ThreadTimingV2Command, pRequest, requestType, 0, 0);
+		}
+
+		public void PostThreadTimingV2Command(IntPtr pRequest, Type requestType)
+		{
+			PostMessage(_objectID, (int) Commands.ThreadTimingV2Command, pRequest, requestType, 0, 0);
+		}
+
+		public int SetSaveDefectRateInfo(Int32 minWriteTimePerPart_ms, Int32 minDelayAfterWrite_ms)
+		{
+			return SendMessage(_objectID, (int) Commands.SetSaveDefectRateInfo, minWriteTimePerPart_ms, minDelayAfterWrite_ms);
+		}
+
+		public int SimulateRTCrash(int mode)
+		{
+			return SendMessage(_objectID, (int) Commands.SimulateRTCrash, mode);
+		}
+
+		/// <summary>
+		/// Logs count readings of the sensor to log file number lognum.
+		/// </summary>
+		public int SetupLogFunction(int count, int lognum, int sensorIndex)
+		{
+			return SendMessage(_objectID, (int) Commands.SetupLogFunction, BitConverter.GetBytes(sensorIndex), count, lognum);
+		}
+
+		/// <summary>
+		/// The files (path and filter, "*.bmp") that a sensor reads its images from offline.
+		/// </summary>
+		public int AddSensorFilePath(int sensorIndex, string path, string filter)
+		{
+			return SendMessage(_objectID, (int) Commands.AddSensorFilePath, new[] { path, filter }, System.Text.Encoding.Unicode, sensorIndex);
 		}
 	}
 }
