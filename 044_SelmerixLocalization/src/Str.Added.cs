@@ -521,6 +521,10 @@ namespace Selmerix.Localization
         {
             public static readonly StrID_F Dflt = new StrID_F(1555, 0);
         }
+        public static class Rename
+        {
+            public static readonly StrID_F Dflt = new StrID_F(2923, 0);
+        }
         public static class Rename_Camera
         {
             public static readonly StrID_F Dflt = new StrID_F(1556, 0);

@@ -448,7 +448,7 @@ namespace OverviewControlsLib
                 ((AxisLinear)_GSChart.Chart.Grid.AxisX).MaxAxisValueUser = m_GraphDisplayCount;
                 PointCount = m_GraphDisplayCount;
                 _GSChart.Chart.Grid.AxisX.BarGap = 25;
-                _GSChart.Chart.ChartType = ChartType.HorizontalBarClustered;
+                _GSChart.Chart.ChartType = ChartType.Bar2DHorizontal;
             }
             else
             {
@@ -462,26 +462,26 @@ namespace OverviewControlsLib
             _GSChart.Chart.Grid.MarginAxisBottom = 50;
             _GSChart.Font = GUIElementsLib.ProjectFonts.SelmerixDefaultFont12;
 
-            _GSChart.Chart.Grid.LimitLines.LimitLineMode = LimitLineMode.ValueZeroOnly;
+            _GSChart.Chart.Grid.LimitLines.LimitLineMode = LimitLineMode.LowLine;
 
             //settings for horizontal axis
             ((AxisLinear)_GSChart.Chart.Grid.AxisX).MinAxisValueUser = 0;
             _GSChart.Chart.Grid.AxisX.GridLinesOn = false;
             //if you set this it will force axis to draw in between values ; automatically drawm on values provided
-            ((AxisLinear)_GSChart.Chart.Grid.AxisX).AxisScale = AxisScaleType.Linear; 
+            ((AxisLinear)_GSChart.Chart.Grid.AxisX).AxisScale = AxisScaleType.ZeroOrigin; 
             //set the axis position; order and could be force at value = 0
-            _GSChart.Chart.Grid.AxisX.AxisMode = AxisMode.Left; 
+            _GSChart.Chart.Grid.AxisX.AxisMode = AxisMode.Category; 
             ((AxisLinear)_GSChart.Chart.Grid.AxisX).TickSize = 0;
             //bar names come from the bar label generator
             _GSChart.Chart.Grid.AxisX.AxisLabelGenerator = _BarLabelGenerator;
             _GSChart.Chart.Grid.AxisX.MaxDisplayedLabelChars = 0;
-            ((AxisLinear)_GSChart.Chart.Grid.AxisX).TickMode = _CategoryLabelsOnTopOfBar ? TickMode.Normal : TickMode.Custom;
+            ((AxisLinear)_GSChart.Chart.Grid.AxisX).TickMode = _CategoryLabelsOnTopOfBar ? TickMode.OnStartAtZero : TickMode.Off;
 
             //settings for vertical axis
             ((AxisLinear)_GSChart.Chart.Grid.AxisY).MajorTickCount = PointSize;
             _GSChart.Chart.Grid.AxisY.GridLinesOn = true;
-            _GSChart.Chart.Grid.AxisY.AxisMode = AxisMode.Bottom;
-            ((AxisLinear)_GSChart.Chart.Grid.AxisY).AxisScale = AxisScaleType.Linear; 
+            _GSChart.Chart.Grid.AxisY.AxisMode = AxisMode.ValueLinear;
+            ((AxisLinear)_GSChart.Chart.Grid.AxisY).AxisScale = AxisScaleType.ZeroOrigin; 
             //sets a custom label generator for the axis values
             _GSChart.Chart.Grid.AxisY.AxisLabelGenerator = xLabelGenerator;
             _GSChart.Chart.Grid.AxisY.MaxDisplayedLabelChars = 0;

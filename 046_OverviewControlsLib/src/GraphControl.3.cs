@@ -397,7 +397,7 @@ namespace OverviewControlsLib
                     _GSChart.Chart.Grid.AxisX.AxisLabelGenerator = _BarLabelGenerator;
                     // TickMode is set only for the percent and count bars. The other bar types
                     // keep whatever mode was already in place.
-                    _GSChart.Chart.Grid.AxisX.TickMode = (_CategoryLabelsOnTopOfBar) ? TickMode.Inside : TickMode.Outside;
+                    _GSChart.Chart.Grid.AxisX.TickMode = (_CategoryLabelsOnTopOfBar) ? TickMode.OnStartAtZero : TickMode.Off;
                     _BarLabelGenerator.SetSkip(m_GraphDisplayCount);
                     
                     VerticalAxisLabel = GetText("@Defect %");
@@ -424,7 +424,7 @@ namespace OverviewControlsLib
                     _GSChart.Chart.Grid.AxisX.BarGap = 50;
                     _GSChart.Chart.Grid.AxisX.TickSize = 0;
                     _GSChart.Chart.Grid.AxisX.AxisLabelGenerator = _BarLabelGenerator;
-                    _GSChart.Chart.Grid.AxisX.TickMode = (_CategoryLabelsOnTopOfBar) ? TickMode.Inside : TickMode.Outside;
+                    _GSChart.Chart.Grid.AxisX.TickMode = (_CategoryLabelsOnTopOfBar) ? TickMode.OnStartAtZero : TickMode.Off;
                     _BarLabelGenerator.SetSkip(m_GraphDisplayCount);
                     
                     VerticalAxisLabel = GetText("@Defects");
@@ -440,7 +440,7 @@ namespace OverviewControlsLib
                     _GSChart.Chart.ChartType = ChartType.Line2D;
                     // The sensor XBar, R and trend charts draw limit lines at axis values. XBar
                     // and R use blue, SensorTrend uses red, and SensorS draws none.
-                    _GSChart.Chart.Grid.LimitLines.LimitLineMode = LimitLineMode.AtAxisValues;
+                    _GSChart.Chart.Grid.LimitLines.LimitLineMode = LimitLineMode.Both;
 
                     _GSChart.Chart.Grid.LimitLines.LineProperties.Color = Color.Blue;
                     _GSChart.Chart.Grid.LimitLines.LineProperties.Thickness = 2;
@@ -451,7 +451,7 @@ namespace OverviewControlsLib
                     _GSChart.Chart.Grid.AxisX.GridLinesOn = true;                    
                     _GSChart.Chart.Grid.AxisX.AxisMode = AxisMode.Category;
                     _GSChart.Chart.Grid.AxisX.AxisScale = AxisScaleType.AutoRound;
-                    _GSChart.Chart.Grid.AxisX.AxisPosition = AxisPositionType.AtMinimumValue;
+                    _GSChart.Chart.Grid.AxisX.AxisPosition = AxisPositionType.Left;
                     // Sample numbers are whole, so X labels show no decimals.
                     _XAxisLabelGenerator.Format = "0";
                     _GSChart.Chart.Grid.AxisX.TickSize = 0;
@@ -475,7 +475,7 @@ namespace OverviewControlsLib
 
                 case GraphTypes.SensorR:
                     _GSChart.Chart.ChartType = ChartType.Line2D;
-                    _GSChart.Chart.Grid.LimitLines.LimitLineMode = LimitLineMode.AtAxisValues;
+                    _GSChart.Chart.Grid.LimitLines.LimitLineMode = LimitLineMode.Both;
 
                     _GSChart.Chart.Grid.LimitLines.LineProperties.Color = Color.Blue;
                     _GSChart.Chart.Grid.LimitLines.LineProperties.Thickness = 2;
@@ -486,7 +486,7 @@ namespace OverviewControlsLib
                     _GSChart.Chart.Grid.AxisX.GridLinesOn = true;
                     _GSChart.Chart.Grid.AxisX.AxisMode = AxisMode.Category;
                     _GSChart.Chart.Grid.AxisX.AxisScale = AxisScaleType.AutoRound;
-                    _GSChart.Chart.Grid.AxisX.AxisPosition = AxisPositionType.AtMinimumValue;
+                    _GSChart.Chart.Grid.AxisX.AxisPosition = AxisPositionType.Left;
                     _XAxisLabelGenerator.Format = "0";
                     _GSChart.Chart.Grid.AxisX.TickSize = 0;
                     _GSChart.Chart.Grid.AxisX.AxisLabelGenerator = _XAxisLabelGenerator;
@@ -514,7 +514,7 @@ namespace OverviewControlsLib
                     _GSChart.Chart.Grid.AxisX.GridLinesOn = true;                    
                     _GSChart.Chart.Grid.AxisX.AxisMode = AxisMode.Category;
                     _GSChart.Chart.Grid.AxisX.AxisScale = AxisScaleType.AutoRound;
-                    _GSChart.Chart.Grid.AxisX.AxisPosition = AxisPositionType.AtMinimumValue;
+                    _GSChart.Chart.Grid.AxisX.AxisPosition = AxisPositionType.Left;
                     _XAxisLabelGenerator.Format = "0";
                     _GSChart.Chart.Grid.AxisX.TickSize = 0;
                     _GSChart.Chart.Grid.AxisX.AxisLabelGenerator = _XAxisLabelGenerator;
@@ -533,7 +533,7 @@ namespace OverviewControlsLib
 
                 case GraphTypes.SensorTrend:
                     _GSChart.Chart.ChartType = ChartType.Line2D;
-                    _GSChart.Chart.Grid.LimitLines.LimitLineMode = LimitLineMode.AtAxisValues;
+                    _GSChart.Chart.Grid.LimitLines.LimitLineMode = LimitLineMode.Both;
 
                     _GSChart.Chart.Grid.LimitLines.LineProperties.Color = Color.Red;
                     _GSChart.Chart.Grid.LimitLines.LineProperties.Thickness = 2;
@@ -544,7 +544,7 @@ namespace OverviewControlsLib
                     _GSChart.Chart.Grid.AxisX.GridLinesOn = true;
                     _GSChart.Chart.Grid.AxisX.AxisMode = AxisMode.Category;
                     _GSChart.Chart.Grid.AxisX.AxisScale = AxisScaleType.AutoRound;
-                    _GSChart.Chart.Grid.AxisX.AxisPosition = AxisPositionType.AtMinimumValue;
+                    _GSChart.Chart.Grid.AxisX.AxisPosition = AxisPositionType.Left;
                     _XAxisLabelGenerator.Format = "0";
                     _GSChart.Chart.Grid.AxisX.TickSize = 0;
                     _GSChart.Chart.Grid.AxisX.AxisLabelGenerator = _XAxisLabelGenerator;
@@ -567,7 +567,7 @@ namespace OverviewControlsLib
                     _GSChart.Chart.Grid.AxisX.GridLinesOn = false;
                     _GSChart.Chart.Grid.AxisX.AxisScale  = AxisScaleType.AutoRound;
                     _GSChart.Chart.Grid.AxisX.AxisMode = default(AxisMode);
-                    _GSChart.Chart.Grid.AxisX.AxisPosition = AxisPositionType.AtMinimumValue;
+                    _GSChart.Chart.Grid.AxisX.AxisPosition = AxisPositionType.Left;
                     // The distribution always has 22 categories over 0..22, whatever _PointCount
                     // is. The generator gets _Minimum and _Maximum so it can label those
                     // categories with measured values.

@@ -172,15 +172,15 @@ namespace OverviewControlsLib
                     // Otherwise MinusInf is used.
                     if(true == _UseBestFitOnYaxis)
                     {
-                        _GSChart.Chart.Grid.AxisX.AxisPosition = AxisPositionType.ValueExactMin;
+                        _GSChart.Chart.Grid.AxisX.AxisPosition = AxisPositionType.Left;
                     }
                     else if (dAxisMin < 0)
                     {
-                        _GSChart.Chart.Grid.AxisX.AxisPosition = AxisPositionType.ValueExactMin;
+                        _GSChart.Chart.Grid.AxisX.AxisPosition = AxisPositionType.Left;
                     }
                     else
                     {
-                        _GSChart.Chart.Grid.AxisX.AxisPosition = AxisPositionType.MinusInf;
+                        _GSChart.Chart.Grid.AxisX.AxisPosition = AxisPositionType.Variable;
                     }
                     _GSChart.Chart.Grid.AxisY.MinAxisValueUser = dAxisMin;
                     _GSChart.Chart.Grid.AxisY.MaxAxisValueUser = dAxisMax;

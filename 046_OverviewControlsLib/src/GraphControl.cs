@@ -819,8 +819,7 @@ namespace OverviewControlsLib
 				if (disposing)
 				{
 					this._GSChart.Chart.RunTimeProperties.ContextMenuItems =
-						SolvoTro.IxsaVex.Charting.ContextMenuItem.emCopyChart |
-						SolvoTro.IxsaVex.Charting.ContextMenuItem.emRectSelect;
+						SolvoTro.IxsaVex.Charting.ContextMenuItem.None;
 				}
 				
 				this.disposed = true;

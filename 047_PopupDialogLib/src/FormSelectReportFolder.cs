@@ -8,6 +8,7 @@ using System.IO;
 using System.Diagnostics;
 
 using Misc.GUI;
+using Misc.Computer;
 using Misc.Delegates;
 using Misc.Exceptions;
 

@@ -164,8 +164,8 @@ using System.Windows.Forms;
 
 
         public static GDIRectangle CalculateVerticalBarBox(Chart chart, Series series, int itemIndex, bool calculateFilledRectangle) {
-            // Any chart type other than DoubleBarVert throws.
-            if (chart.ChartType != ChartType.DoubleBarVert) {
+            // Any chart type other than Bar2D throws.
+            if (chart.ChartType != ChartType.Bar2D) {
                 throw new InvalidOperationException("This method can only be used with a vertical bar chart; chart type attempted:" + chart.ChartType);
             }
             // An index outside the Y values gives an empty rectangle rather than an exception.
@@ -211,8 +211,8 @@ using System.Windows.Forms;
         }
 
         public static GDIRectangle CalculateHorizontalBarBox(Chart chart, Series series, int itemIndex, bool calculateFilledRectangle) {
-            // Any chart type other than DoubleBarHoriz throws.
-            if (chart.ChartType != ChartType.DoubleBarHoriz) {
+            // Any chart type other than Bar2DHorizontal throws.
+            if (chart.ChartType != ChartType.Bar2DHorizontal) {
                 throw new InvalidOperationException("This method can only be used with a vertical bar chart; chart type attempted:" + chart.ChartType);
             }
             if (itemIndex < 0 || itemIndex >= series.DataPointCount(SeriesComponent.Y)) {

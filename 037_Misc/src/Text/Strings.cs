@@ -30,6 +30,19 @@ namespace Misc.Text
         }
 
         /// <summary>The string repeated n times.</summary>
+        /// <summary>
+        /// Finds the first run of digits in s[start .. start+count); false when there is none.
+        /// </summary>
+        public static bool ExtractDigitRange(string s, int start, int count, out int begin, out int length)
+        {
+            begin = start;
+            length = 0;
+            int end = start + count;
+            while (begin < end && !char.IsDigit(s[begin])) begin++;
+            while (begin + length < end && char.IsDigit(s[begin + length])) length++;
+            return length > 0;
+        }
+
         public static string mkStr(string s, int n)
         {
             if (n <= 0 || string.IsNullOrEmpty(s)) return "";

@@ -55,4 +55,33 @@ namespace Selmerix.Localization
         public static LineSeparatorMsg ExtendToTextBelow = new LineSeparatorMsg(EMode.ExtendToTextBelow);
         public static LineSeparatorMsg ExtendToTextAbove = new LineSeparatorMsg(EMode.ExtendToTextAbove);
     }
+    /// <summary>
+    /// A separator set between the parts of a message: a bullet, a colon, or the number of an item
+    /// of a numbered list ("1 -").
+    /// </summary>
+    public class SeparatorMsg : IMsg
+    {
+        private readonly string m_text;
+
+        private SeparatorMsg(string text)
+        {
+            m_text = text;
+        }
+        string IMsg.MakeHumanReadableString(Msg.Mode mode)
+        {
+            return m_text;
+        }
+        string IMsg.MakeHumanReadableString(Msg.Mode mode, LanguageTarget ignored)
+        {
+            return m_text;
+        }
+        public static readonly SeparatorMsg BulletPoint = new SeparatorMsg("\u2022 ");
+        public static readonly SeparatorMsg Colon = new SeparatorMsg(": ");
+
+        /// <summary>The number of item <paramref name="number"/> of <paramref name="count"/>, padded to the widest.</summary>
+        public static SeparatorMsg NumberWithHyphen(int number, int count)
+        {
+            return new SeparatorMsg(number.ToString().PadLeft(count.ToString().Length) + " -");
+        }
+    }
 }

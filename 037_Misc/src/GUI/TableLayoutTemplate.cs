@@ -1,0 +1,67 @@
+using System.Windows.Forms;
+
+namespace Misc.GUI
+{
+	/// <summary>
+	/// Grows a TableLayoutPanel by copies of one of its rows or columns: each new cell gets the
+	/// control the factory makes from the template row's (or column's) control.
+	/// </summary>
+	public class TableLayoutTemplate
+	{
+		/// <summary>
+		/// Adds rowsToAdd rows after the template row; returns the controls of the template row and
+		/// the new rows, [row, column].
+		/// </summary>
+		public Control[,] ExtendTableRows(TableLayoutPanel table, int rowsToAdd, int templateRow, ITemplateControlFactory factory, RowStyle rowStyle = null)
+		{
+			table.SuspendLayout();
+			Control[,] cells = new Control[rowsToAdd + 1, table.ColumnCount];
+			for (int column = 0; column < table.ColumnCount; column++)
+				cells[0, column] = table.GetControlFromPosition(column, templateRow);
+			for (int r = 1; r <= rowsToAdd; r++)
+			{
+				int row = templateRow + r;
+				table.RowCount++;
+				table.RowStyles.Insert(row, rowStyle != null ? new RowStyle(rowStyle.SizeType, rowStyle.Height) : new RowStyle(table.RowStyles[templateRow].SizeType, table.RowStyles[templateRow].Height));
+				for (int column = 0; column < table.ColumnCount; column++)
+				{
+					Control template = cells[0, column];
+					Control ctrl = template == null ? null : factory.NewControl(r, column, template);
+					if (ctrl != null)
+						table.Controls.Add(ctrl, column, row);
+					cells[r, column] = ctrl;
+				}
+			}
+			table.ResumeLayout();
+			return cells;
+		}
+
+		/// <summary>
+		/// Adds columnsToAdd columns after the template column; returns the controls of the template
+		/// column and the new columns, [row, column].
+		/// </summary>
+		public Control[,] ExtendTableColumns(TableLayoutPanel table, int columnsToAdd, int templateColumn, ITemplateControlFactory factory, ColumnStyle columnStyle = null)
+		{
+			table.SuspendLayout();
+			Control[,] cells = new Control[table.RowCount, columnsToAdd + 1];
+			for (int row = 0; row < table.RowCount; row++)
+				cells[row, 0] = table.GetControlFromPosition(templateColumn, row);
+			for (int c = 1; c <= columnsToAdd; c++)
+			{
+				int column = templateColumn + c;
+				table.ColumnCount++;
+				table.ColumnStyles.Insert(column, columnStyle != null ? new ColumnStyle(columnStyle.SizeType, columnStyle.Width) : new ColumnStyle(table.ColumnStyles[templateColumn].SizeType, table.ColumnStyles[templateColumn].Width));
+				for (int row = 0; row < table.RowCount; row++)
+				{
+					Control template = cells[row, 0];
+					Control ctrl = template == null ? null : factory.NewControl(row, c, template);
+					if (ctrl != null)
+						table.Controls.Add(ctrl, column, row);
+					cells[row, c] = ctrl;
+				}
+			}
+			table.ResumeLayout();
+			return cells;
+		}
+	}
+}
