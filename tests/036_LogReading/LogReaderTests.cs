@@ -8,8 +8,14 @@ using Xunit;
 namespace Intellispec.Tests
 {
     // A log in the form Log writes, read as LogReader reads it.
-    public class LogReaderTests
+    public class LogReaderTests : IDisposable
     {
+        // The reader's texts come from IntellispecResources.exe in the working folder, as in the
+        // program (xunit works in out/tests).
+        readonly string m_cwd = Directory.GetCurrentDirectory();
+        public LogReaderTests() { Directory.SetCurrentDirectory(Run.Bin); }
+        public void Dispose() { Directory.SetCurrentDirectory(m_cwd); }
+
         static string WriteLog()
         {
             string file = Path.Combine(Run.TempFolder(), "ISpec.log");

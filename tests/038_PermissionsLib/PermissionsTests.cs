@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using GUIElementsLib;
@@ -11,15 +12,25 @@ using static Misc.Text.Message;
 namespace Intellispec.Tests
 {
     // The user accounts and permissions files lie in BuildUserAccountsPath(), under a fresh base
-    // folder per test.
+    // folder per test. The editor's texts come from IntellispecResources.exe in the working
+    // folder, as in the programs (xunit works in out/tests).
     public class PermissionsTests : IDisposable
     {
         static readonly User Alice = new User("Alice", (UserID)1);
         static readonly User Bob = new User("Bob", (UserID)2);
+        readonly string m_cwd = Directory.GetCurrentDirectory();
 
-        public PermissionsTests() { ProjectFileLocations.BaseDrive = Run.TempFolder(); }
+        public PermissionsTests()
+        {
+            ProjectFileLocations.BaseDrive = Run.TempFolder();
+            Directory.SetCurrentDirectory(Run.Bin);
+        }
 
-        public void Dispose() { ProjectFileLocations.ResetBaseDriveAndDirectory(); }
+        public void Dispose()
+        {
+            ProjectFileLocations.ResetBaseDriveAndDirectory();
+            Directory.SetCurrentDirectory(m_cwd);
+        }
 
         static T Find<T>(Control parent, string name) where T : Control
         {

@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Reflection;
+using System.Reflection.Emit;
 using System.Windows.Forms;
 using PopupDialogLib;
 using Selmerix.Localization;
@@ -7,8 +9,31 @@ using Xunit;
 
 namespace Intellispec.Tests
 {
-    public class PMessageBoxTests
+    public class PMessageBoxTests : IDisposable
     {
+        // The box's texts come from IntellispecResources.exe in the working folder, as in the
+        // programs (xunit works in out/tests); a failed load there stops at a plain message box.
+        readonly string m_cwd = Directory.GetCurrentDirectory();
+        public PMessageBoxTests() { Directory.SetCurrentDirectory(Run.Bin); }
+        public void Dispose() { Directory.SetCurrentDirectory(m_cwd); }
+
+        // PShadowForm asks for the program that shows it (it logs the dialogs of some programs
+        // only); in the test's domain that is an empty exe.
+        static PMessageBoxTests()
+        {
+            if (Assembly.GetEntryAssembly() != null) return;
+            string dir = Run.TempFolder();
+            AssemblyBuilder ab = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("PopupDialogTests"), AssemblyBuilderAccess.Save, dir);
+            ModuleBuilder mb = ab.DefineDynamicModule("PopupDialogTests.exe", "PopupDialogTests.exe");
+            TypeBuilder tb = mb.DefineType("Entry", TypeAttributes.Public | TypeAttributes.Class);
+            MethodBuilder main = tb.DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(void), Type.EmptyTypes);
+            main.GetILGenerator().Emit(OpCodes.Ret);
+            tb.CreateType();
+            ab.SetEntryPoint(main);
+            ab.Save("PopupDialogTests.exe");
+            AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(dir, "PopupDialogTests.exe"));
+        }
+
         // Shows a box and answers it with a key press once it is up, as the user's keyboard would.
         // An exception while the box is up (painting it, say) fails the test instead of opening
         // WinForms' error dialog.
