@@ -40,8 +40,7 @@ namespace Intellispec.Tests
         [Fact]
         public void AnImageAndAnIconAreReadFromTheResourceAssembly()
         {
-            if (PResources.Accessor.ResourceAssemblyPath == null)
-                PResources.Accessor.setResourceAssemblyPath(Path.Combine(Run.Bin, "IntellispecResources.exe"));
+            LocalizationTests.Texts.ToString();
             ProjectFileLocations.BaseDrive = Run.TempFolder();
             try
             {

@@ -17,14 +17,6 @@ namespace Intellispec.Tests
     // (de\IntellispecResources.resources.dll). The tests build both in a folder of their own.
     public class LocalizationTests
     {
-        static readonly string Table = Path.GetFullPath(Path.Combine(Run.Bin, "..", "..", "044_SelmerixLocalization", "res", "Strings.restext"));
-
-        static Dictionary<string, string> ReadTable(string file)
-        {
-            return File.ReadAllLines(file).Where(l => l.Length > 0 && l[0] != ';')
-                .ToDictionary(l => l.Substring(0, l.IndexOf('=')), l => l.Substring(l.IndexOf('=') + 1).Replace("\\n", "\n"));
-        }
-
         static void WriteResourceAssembly(string folder, string culture, Dictionary<string, string> texts)
         {
             var name = new AssemblyName(culture == null ? "IntellispecResources" : "IntellispecResources.resources");
@@ -41,15 +33,28 @@ namespace Intellispec.Tests
 
         static string s_texts;
 
+        // The folder of the resource assemblies for every test of the run (the accessor takes its
+        // path once per process): the built IntellispecResources.exe and a test-made German table.
+        internal static string Texts
+        {
+            get
+            {
+                if (s_texts == null)
+                {
+                    s_texts = Run.TempFolder();
+                    File.Copy(Path.Combine(Run.Bin, "IntellispecResources.exe"), Path.Combine(s_texts, "IntellispecResources.exe"));
+                    WriteResourceAssembly(s_texts, "de", new Dictionary<string, string> { { Str.Alarm_level_R0_percent_.Dflt.IDName, "Alarmstufe {0} %" } });
+                    if (WelsaRia.PResources.Accessor.ResourceAssemblyPath == null)
+                        WelsaRia.PResources.Accessor.setResourceAssemblyPath(Path.Combine(s_texts, "IntellispecResources.exe"));
+                }
+                return s_texts;
+            }
+        }
+
         // Runs body in the folder that holds the resource assemblies, with the tables read from there.
         static void WithTexts(Action body)
         {
-            if (s_texts == null)
-            {
-                s_texts = Run.TempFolder();
-                WriteResourceAssembly(s_texts, null, ReadTable(Table));
-                WriteResourceAssembly(s_texts, "de", new Dictionary<string, string> { { Str.Alarm_level_R0_percent_.Dflt.IDName, "Alarmstufe {0} %" } });
-            }
+            string s_texts = Texts;
             string cwd = Directory.GetCurrentDirectory();
             Directory.SetCurrentDirectory(s_texts);
             try

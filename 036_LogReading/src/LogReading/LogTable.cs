@@ -71,7 +71,9 @@ namespace LogReading
 
         public ColumnSettingsAttribute GetSettings(LogColumn column)
         {
-            return m_settingsByColumn[column];
+            // The filler columns DataColumnEx adds between LogColumn values have no settings.
+            ColumnSettingsAttribute settings;
+            return m_settingsByColumn.TryGetValue(column, out settings) ? settings : null;
         }
 
         public bool IsSortable(int ndxColumn)
