@@ -66,7 +66,7 @@ namespace Intellispec.Tests
                 string baseFolder = m_base ?? Run.TempFolder();
                 Directory.CreateDirectory(Path.Combine(baseFolder, "Selmerix", "Logs"));
                 System.Environment.SetEnvironmentVariable("SELMERIX_BASEDRIVE", baseFolder);
-                Directory.SetCurrentDirectory(Run.Bin);
+                Directory.SetCurrentDirectory(LocalizationTests.Texts);
                 m_domain = AppDomain.CreateDomain(exe, null, new AppDomainSetup { ApplicationBase = Run.Bin });
                 m_main = new Thread(() => m_domain.ExecuteAssembly(Path.Combine(Run.Bin, exe), args));
                 m_main.Start();

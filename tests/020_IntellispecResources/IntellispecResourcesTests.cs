@@ -58,7 +58,7 @@ namespace Intellispec.Tests
         public void ATextIsReadByItsIDFromTheResourceAssembly()
         {
             string folder = Directory.GetCurrentDirectory();
-            Directory.SetCurrentDirectory(Run.Bin);
+            Directory.SetCurrentDirectory(LocalizationTests.Texts);
             try
             {
                 using (var texts = PResources.Accessor.GetStringResourceSet(CultureInfo.GetCultureInfo("en")))

@@ -13,7 +13,7 @@ namespace Intellispec.Tests
         // The reader's texts come from IntellispecResources.exe in the working folder, as in the
         // program (xunit works in out/tests).
         readonly string m_cwd = Directory.GetCurrentDirectory();
-        public LogReaderTests() { Directory.SetCurrentDirectory(Run.Bin); }
+        public LogReaderTests() { Directory.SetCurrentDirectory(LocalizationTests.Texts); }
         public void Dispose() { Directory.SetCurrentDirectory(m_cwd); }
 
         static string WriteLog()

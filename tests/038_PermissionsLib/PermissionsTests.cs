@@ -23,7 +23,7 @@ namespace Intellispec.Tests
         public PermissionsTests()
         {
             ProjectFileLocations.BaseDrive = Run.TempFolder();
-            Directory.SetCurrentDirectory(Run.Bin);
+            Directory.SetCurrentDirectory(LocalizationTests.Texts);
         }
 
         public void Dispose()

@@ -22,7 +22,7 @@ namespace Intellispec.Tests
         {
             // As the program's start does: the texts of IntellispecResources.exe beside the programs.
             string cwd = Directory.GetCurrentDirectory();
-            Directory.SetCurrentDirectory(Run.Bin);
+            Directory.SetCurrentDirectory(LocalizationTests.Texts);
             try
             {
                 Selmerix.Localization.StrID.Initialize();

@@ -14,7 +14,7 @@ namespace Intellispec.Tests
         // The box's texts come from IntellispecResources.exe in the working folder, as in the
         // programs (xunit works in out/tests); a failed load there stops at a plain message box.
         readonly string m_cwd = Directory.GetCurrentDirectory();
-        public PMessageBoxTests() { Directory.SetCurrentDirectory(Run.Bin); }
+        public PMessageBoxTests() { Directory.SetCurrentDirectory(LocalizationTests.Texts); }
         public void Dispose() { Directory.SetCurrentDirectory(m_cwd); }
 
         // PShadowForm asks for the program that shows it (it logs the dialogs of some programs
