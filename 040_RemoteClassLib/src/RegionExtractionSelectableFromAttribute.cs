@@ -29,7 +29,7 @@ namespace RemoteClassLib
     #region constructor and interface
 
     public RegionExtractionSelectableFromAttribute(RegionExtraction firstSelectable, params RegionExtraction[] otherSelectables)
-      : base(Misc.Attributes.EnumMode.SelectAll, convert<RegionExtraction>(firstSelectable, otherSelectables))
+      : base(Misc.Attributes.EnumMode.Default, convert<RegionExtraction>(firstSelectable, otherSelectables))
     {
       // Every value is checked, not just the first, so one bad entry anywhere rejects the
       // attribute.

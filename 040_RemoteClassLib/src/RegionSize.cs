@@ -8,7 +8,7 @@ namespace RemoteClassLib
 	/// <summary>
 	/// Describes the size of region
 	/// </summary>
-	[DefaultEnumMode(EnumMode.DisplayedAsCaptions)]
+	[DefaultEnumMode(EnumMode.Default)]
 	[Flags]
 	public enum RegionSize
 	{

@@ -11,8 +11,12 @@ namespace PopupDialogLib
 	/// A list of check boxes, one per item (its text is the item's ToString), laid out in rows.
 	/// ItemCheckedChanged names the item whose box changed.
 	/// </summary>
-	public class ucCheckedList : UserControl
+	public class ucCheckedList : UserControl, System.ComponentModel.ISupportInitialize
 	{
+		// The designer brackets its settings with BeginInit/EndInit; nothing waits for them.
+		public void BeginInit() { }
+		public void EndInit() { }
+
 		public class ItemCheckedEventArgs : EventArgs
 		{
 			public ItemCheckedEventArgs(object item, bool isChecked) { Item = item; Checked = isChecked; }

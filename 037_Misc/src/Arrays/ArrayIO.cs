@@ -48,6 +48,39 @@ namespace Misc.Arrays
             sb.Append(')');
         }
 
+        /// <summary>
+        /// The array in format's nested form "((a, b), (c, d))", each element of the first
+        /// dimension on a line of its own and each value written by formatValue.
+        /// </summary>
+        public static void FormatMultiLine(System.IO.TextWriter wr, System.Array a, Func<object, string> formatValue)
+        {
+            var ndx = new int[a.Rank];
+            wr.Write('(');
+            for (int i = 0; i < a.GetLength(0); i++)
+            {
+                if (i > 0) wr.Write("," + System.Environment.NewLine + " ");
+                ndx[0] = a.GetLowerBound(0) + i;
+                var sb = new StringBuilder();
+                if (a.Rank > 1) FormatDim(a, 1, ndx, sb, formatValue);
+                else sb.Append(formatValue(a.GetValue(ndx)));
+                wr.Write(sb.ToString());
+            }
+            wr.Write(')');
+        }
+
+        static void FormatDim(System.Array a, int dim, int[] ndx, StringBuilder sb, Func<object, string> formatValue)
+        {
+            sb.Append('(');
+            for (int i = 0; i < a.GetLength(dim); i++)
+            {
+                if (i > 0) sb.Append(", ");
+                ndx[dim] = a.GetLowerBound(dim) + i;
+                if (dim + 1 < a.Rank) FormatDim(a, dim + 1, ndx, sb, formatValue);
+                else sb.Append(formatValue(a.GetValue(ndx)));
+            }
+            sb.Append(')');
+        }
+
         /// <summary>The strings as a list "(a, b)", each transformed; one a line when multiLine.</summary>
         public static string FormatStringArray(IEnumerable<string> items, StringTransform transform, bool multiLine)
         {

@@ -270,7 +270,10 @@ namespace Misc.Intellispec
         Inclusive = 0,
         Exclusive,
         AboveLimitGood,
-        BelowLimitGood
+        BelowLimitGood,
+        // The modes the result interpreter checks for, where a failure enters the detection zone.
+        IgnoreLimits_IgnoreLocation,
+        MinMaxOnly_IgnoreLocation
     }
 
     ///================================================================================

@@ -251,7 +251,7 @@ namespace ThreadTiming
             // 
             this.btnMissedAcq._BackgroundMode = PopupDialogLib.BackgroundMode.Transparent;
             this.btnMissedAcq._Behavior = PopupDialogLib.ButtonBehavior.PushButton;
-            this.btnMissedAcq._CreateSuspended = Misc.GUI.SuspendedCreationMode.None;
+            this.btnMissedAcq._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
             this.btnMissedAcq._IsPressed = false;
             this.btnMissedAcq._ShowButton = PopupDialogLib.ShowMode.Always;
             this.btnMissedAcq._TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
@@ -286,7 +286,7 @@ namespace ThreadTiming
             // 
             this.btnDumpFaultQueue._BackgroundMode = PopupDialogLib.BackgroundMode.Transparent;
             this.btnDumpFaultQueue._Behavior = PopupDialogLib.ButtonBehavior.PushButton;
-            this.btnDumpFaultQueue._CreateSuspended = Misc.GUI.SuspendedCreationMode.None;
+            this.btnDumpFaultQueue._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
             this.btnDumpFaultQueue._IsPressed = false;
             this.btnDumpFaultQueue._ShowButton = PopupDialogLib.ShowMode.Always;
             this.btnDumpFaultQueue._TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
