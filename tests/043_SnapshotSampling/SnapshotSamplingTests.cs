@@ -112,7 +112,7 @@ namespace Intellispec.Tests
                 WriteBuffer(w, 2, 2, 1, InspectionResult2.INSPECTION_NO_GOOD);
             }
             File.WriteAllText(Path.Combine(m_snapshot, "NameTable.txt"),
-                "[" + System.Environment.MachineName + " Lane 1]\nLane=Line A\nSensor 1=Top\nSensor 2=Side\nPartProgram 3=Bottles\nPartType 1=Round\nWalkBy 3 1=Caps\nWalkBy 3 2=Labels\n");
+                "[" + System.Environment.MachineName + " Lane 1]\nLane=Line A\nSensor 1=Top\nSensor 2=Side\nPartProgram 3=Bottles\nPartType 1=Round\nWalkBy 3 0=Caps\nWalkBy 3 1=Labels\n");
             Directory.CreateDirectory(Path.Combine(m_snapshot, "Images", "Good"));
             Directory.CreateDirectory(Path.Combine(m_snapshot, "Images", "Bad"));
             File.WriteAllText(Path.Combine(m_snapshot, "Images", "Good", "Snapshot_L1_#001_ppID0003_S1_#0001.bmp"), "BM good");
@@ -187,6 +187,10 @@ namespace Intellispec.Tests
                 Assert.Equal(5, report.Split('\n').Count(l => l.Contains("Total Parts = 3")));
                 Assert.Contains("Sensor 2", report);
                 Assert.Contains("Group 2", report);
+                // The names are the snapshot's name table's: lane, sensor 2, group 2 of part program 3.
+                Assert.Contains("Line A", report);
+                Assert.Contains("Side", report);
+                Assert.Contains("Labels", report);
                 // The lane, sensor 2 and group 2 have the one bad part.
                 Assert.Equal(3, report.Split('\n').Count(l => l.StartsWith("Bad = 1")));
                 Assert.Contains("2 images", Find<Control>(form, "lblStatus").Text);
