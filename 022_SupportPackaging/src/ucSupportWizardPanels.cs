@@ -1486,9 +1486,9 @@ namespace SupportPackaging {
             // 
             this.chkLoadCustomConfiguration._AutoAdjustFontSize = false;
             this.chkLoadCustomConfiguration._BoxToTextGap = 5;
-            this.chkLoadCustomConfiguration._CheckBoxMode = Misc.GUI.CheckBoxMode.Normal;
+            this.chkLoadCustomConfiguration._CheckBoxMode = Misc.GUI.CheckBoxMode.CheckBox;
             this.chkLoadCustomConfiguration._CheckboxSize = 41;
-            this.chkLoadCustomConfiguration._CreateSuspended = Misc.GUI.SuspendedCreationMode.None;
+            this.chkLoadCustomConfiguration._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
             this.chkLoadCustomConfiguration._DesignDisplayState = PopupDialogLib.PCommonControls.PCheckBox.State.Unchecked;
             this.chkLoadCustomConfiguration._FontSizeAtWhichToUseRegularStyle_points = 8F;
             this.chkLoadCustomConfiguration._ImageCheckedDisabled = IntellispecResources.PoolIcon.CheckBox_Checked_Disabled;
@@ -1513,9 +1513,9 @@ namespace SupportPackaging {
             // 
             this.chkAddImagesOrTemplates._AutoAdjustFontSize = false;
             this.chkAddImagesOrTemplates._BoxToTextGap = 5;
-            this.chkAddImagesOrTemplates._CheckBoxMode = Misc.GUI.CheckBoxMode.Normal;
+            this.chkAddImagesOrTemplates._CheckBoxMode = Misc.GUI.CheckBoxMode.CheckBox;
             this.chkAddImagesOrTemplates._CheckboxSize = 41;
-            this.chkAddImagesOrTemplates._CreateSuspended = Misc.GUI.SuspendedCreationMode.None;
+            this.chkAddImagesOrTemplates._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
             this.chkAddImagesOrTemplates._DesignDisplayState = PopupDialogLib.PCommonControls.PCheckBox.State.Unchecked;
             this.chkAddImagesOrTemplates._FontSizeAtWhichToUseRegularStyle_points = 8F;
             this.chkAddImagesOrTemplates._ImageCheckedDisabled = IntellispecResources.PoolIcon.CheckBox_Checked_Disabled;
@@ -1658,7 +1658,7 @@ namespace SupportPackaging {
             // btnPack
             // 
             this.btnPack._Behavior = ButtonBehavior.Click;
-            this.btnPack._CreateSuspended = Misc.GUI.SuspendedCreationMode.None;
+            this.btnPack._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
             this.btnPack._IsPressed = false;
             this.btnPack._ShowButton = ShowMode.Always;
             this.btnPack._UnpressedText = "`Pack";
@@ -1830,7 +1830,7 @@ namespace SupportPackaging {
             // btnExport
             // 
             this.btnExport._Behavior = ButtonBehavior.Click;
-            this.btnExport._CreateSuspended = Misc.GUI.SuspendedCreationMode.None;
+            this.btnExport._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
             this.btnExport._IsPressed = false;
             this.btnExport._ShowButton = ShowMode.Always;
             this.btnExport._UnpressedText = "btnExport";

@@ -76,8 +76,8 @@ namespace PopupDialogLib
 		private readonly Panel panelNavigation = new Panel();
 		private readonly Panel panelContent = new Panel();
 		protected readonly NavigationBar _pTransNavigationBar = new NavigationBar();
-		private readonly PTransOKButton btnOK = new PTransOKButton();
-		private readonly PTransCancelButton btnCancel = new PTransCancelButton();
+		protected readonly PTransOKButton transButtonOK = new PTransOKButton();
+		protected readonly PTransCancelButton transButtonCancel = new PTransCancelButton();
 		private readonly List<Control> m_steps = new List<Control>();
 		private readonly List<Label> m_stepLabels = new List<Label>();
 		private readonly DisplayMode m_displayMode;
@@ -109,19 +109,25 @@ namespace PopupDialogLib
 			panelContent.Bounds = new Rectangle(24 + NavigationWidth, 60, 1076 - 24 - NavigationWidth, 640);
 			panelContent.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 			panelContent.BackColor = Color.Transparent;
-			int x = 1088;
-			foreach (Control b in new Control[] { btnOK, btnCancel, _pTransNavigationBar })
-			{
-				x -= b.Width + 10;
-				b.Location = new Point(x, 710);
-				b.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-			}
+			ReSetDisplayParameters();
 			_pTransNavigationBar.btnBack.Click += (s, e) => OnBack();
 			_pTransNavigationBar.btnNext.Click += (s, e) => OnNext();
-			btnOK.Click += (s, e) => OnOK(s, e);
-			btnCancel.Click += (s, e) => OnCancel(s, e);
-			Controls.AddRange(new Control[] { lblWizardName, lblFunctionalArea, panelNavigation, panelContent, _pTransNavigationBar, btnOK, btnCancel });
+			transButtonOK.Click += (s, e) => OnOK(s, e);
+			transButtonCancel.Click += (s, e) => OnCancel(s, e);
+			Controls.AddRange(new Control[] { lblWizardName, lblFunctionalArea, panelNavigation, panelContent, _pTransNavigationBar, transButtonOK, transButtonCancel });
 			ResumeLayout(false);
+		}
+
+		/// <summary>Places Back/Next, OK and Cancel in the bottom right corner of the form as it is sized now.</summary>
+		protected void ReSetDisplayParameters()
+		{
+			int x = ClientSize.Width - 12;
+			foreach (Control b in new Control[] { transButtonOK, transButtonCancel, _pTransNavigationBar })
+			{
+				x -= b.Width + 10;
+				b.Location = new Point(x, ClientSize.Height - 90);
+				b.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+			}
 		}
 
 		/// <summary>Whether the navigation bar marks the current step.</summary>
@@ -174,9 +180,11 @@ namespace PopupDialogLib
 				CurrentStep = 0;
 		}
 
+		/// <summary>A step not added yet keeps the name AddStep gives it.</summary>
 		public void SetStepName(int index, string name)
 		{
-			m_stepLabels[index].Text = name;
+			if (index < m_stepLabels.Count)
+				m_stepLabels[index].Text = name;
 		}
 
 		public void DisableStep(int index)
@@ -188,6 +196,18 @@ namespace PopupDialogLib
 		{
 			lblWizardName.Text = name;
 			Text = name;
+		}
+
+		/// <summary>Sets the wizard's name at the top; BaseReSetText carries it to the caption.</summary>
+		public void SetWizardName2(string name)
+		{
+			lblWizardName.Text = name;
+		}
+
+		/// <summary>Re-sets the texts the base shows itself after a language change.</summary>
+		protected void BaseReSetText()
+		{
+			Text = lblWizardName.Text;
 		}
 
 		/// <summary>The label with the wizard's name (the form is dragged by it).</summary>
@@ -222,11 +242,16 @@ namespace PopupDialogLib
 			m_stepLabels[Convert.ToInt32(step)].Enabled = enable;
 		}
 
+		public void EnableStep(int index, bool enable = true)
+		{
+			m_stepLabels[index].Enabled = enable;
+		}
+
 		/// <summary>Whether the wizard may be closed with OK and with Cancel.</summary>
 		public void AllowClose(bool allowOK, bool allowCancel)
 		{
-			btnOK.Enabled = allowOK;
-			btnCancel.Enabled = allowCancel;
+			transButtonOK.Enabled = allowOK;
+			transButtonCancel.Enabled = allowCancel;
 		}
 
 		protected virtual void OnNext()

@@ -1,0 +1,26 @@
+using System;
+using System.IO;
+using System.Threading;
+
+namespace Misc.File {
+	public static class FileHelper {
+		/// <summary>
+		/// Opens a writer on the file, trying again while another writer holds it, for at most
+		/// timeout_ms milliseconds; null when the file could not be opened in that time.
+		/// </summary>
+		public static StreamWriter WaitStreamWriter(string path, bool append, int timeout_ms) {
+			DateTime end = DateTime.Now.AddMilliseconds(timeout_ms);
+			while (true) {
+				try {
+					return new StreamWriter(path, append);
+				}
+				catch (IOException) {
+					if (DateTime.Now >= end) {
+						return null;
+					}
+					Thread.Sleep(10);
+				}
+			}
+		}
+	}
+}
