@@ -22,6 +22,22 @@ namespace Intellispec.Tests
         // One base folder for the class: the optional file sets keep the base path of their first use.
         static readonly string BaseFolder = Run.TempFolder();
 
+        // PShadowForm asks for the program that shows it (it logs the dialogs of some programs
+        // only); in the test's domain that is an empty exe.
+        static SupportPackagingTests()
+        {
+            if (Assembly.GetEntryAssembly() != null) return;
+            string dir = Run.TempFolder();
+            var ab = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("SupportPackagingTests"), System.Reflection.Emit.AssemblyBuilderAccess.Save, dir);
+            var tb = ab.DefineDynamicModule("SupportPackagingTests.exe", "SupportPackagingTests.exe").DefineType("Entry", TypeAttributes.Public | TypeAttributes.Class);
+            var main = tb.DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(void), Type.EmptyTypes);
+            main.GetILGenerator().Emit(System.Reflection.Emit.OpCodes.Ret);
+            tb.CreateType();
+            ab.SetEntryPoint(main);
+            ab.Save("SupportPackagingTests.exe");
+            AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(dir, "SupportPackagingTests.exe"));
+        }
+
         static string Root { get { return Path.Combine(BaseFolder, "Selmerix"); } }
 
         internal static void Put(string relativePath, string content)
