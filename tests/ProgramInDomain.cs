@@ -1,0 +1,126 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Intellispec.Tests
+{
+    // Runs a program of out/bin in an application domain of the test's process (its Main, as
+    // from its exe), and reaches its open forms through a probe in that domain.
+    sealed class ProgramInDomain : IDisposable
+    {
+        readonly string m_cwd = Directory.GetCurrentDirectory();
+        readonly string m_base = System.Environment.GetEnvironmentVariable("SELMERIX_BASEDRIVE");
+        readonly AppDomain m_domain;
+        readonly Thread m_main;
+        public readonly Probe Probe;
+
+        public ProgramInDomain(string exe, params string[] args)
+        {
+            // The station's folders (its logs first) under a base folder of the test's.
+            string baseFolder = m_base ?? Run.TempFolder();
+            Directory.CreateDirectory(Path.Combine(baseFolder, "Selmerix", "Logs"));
+            System.Environment.SetEnvironmentVariable("SELMERIX_BASEDRIVE", baseFolder);
+            Directory.SetCurrentDirectory(LocalizationTests.Texts);
+            m_domain = AppDomain.CreateDomain(exe, null, new AppDomainSetup { ApplicationBase = Run.Bin });
+            // The library from out/bin, as the exe loads it, before the probe's assembly (out/tests) could bring its own.
+            m_domain.Load(AssemblyName.GetAssemblyName(Path.Combine(Run.Bin, "Intellispec.dll")));
+            m_main = new Thread(() => m_domain.ExecuteAssembly(Path.Combine(Run.Bin, exe), args));
+            m_main.Start();
+            Probe = (Probe)m_domain.CreateInstanceFromAndUnwrap(typeof(Probe).Assembly.Location, typeof(Probe).FullName);
+        }
+
+        public bool Ended(int timeoutMs) { return m_main.Join(timeoutMs); }
+
+        public void WaitFor(Func<string> actual, string expected)
+        {
+            string text = null;
+            for (int i = 0; i < 100 && !((text = actual()) ?? "").Contains(expected); i++)
+                Thread.Sleep(100);
+            Assert.Contains(expected, text);
+        }
+
+        public void Dispose()
+        {
+            Probe.CloseAll();
+            m_main.Join(10000);
+            AppDomain.Unload(m_domain);   // with its threads, which wait on the named events
+            Directory.SetCurrentDirectory(m_cwd);
+            System.Environment.SetEnvironmentVariable("SELMERIX_BASEDRIVE", m_base);
+        }
+    }
+
+    // Lives in the program's domain: reads and drives its open forms on their own thread.
+    public sealed class Probe : MarshalByRefObject
+    {
+        const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
+
+        static Form Find(string formType)
+        {
+            for (int i = 0; i < 150; i++)
+            {
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().FullName == formType && f.IsHandleCreated);
+                if (form != null) return form;
+                Thread.Sleep(100);
+            }
+            throw new TimeoutException(formType);
+        }
+
+        static object Member(Form form, string field, int index)
+        {
+            object value = field == "this" ? form : form.GetType().GetField(field, Private).GetValue(form);
+            return index < 0 ? value : ((Array)value).GetValue(index);
+        }
+
+        public string Field(string formType, string field, int index = -1)
+        {
+            Form form = Find(formType);
+            return (string)form.Invoke(new Func<string>(() => ((Control)Member(form, field, index)).Text));
+        }
+
+        public void Set(string formType, string field, string property, object value)
+        {
+            Form form = Find(formType);
+            form.Invoke(new Action(() => { object o = Member(form, field, -1); o.GetType().GetProperty(property).SetValue(o, value); }));
+        }
+
+        public object Get(string formType, string field, string property)
+        {
+            Form form = Find(formType);
+            return form.Invoke(new Func<object>(() => { object o = Member(form, field, -1); return o.GetType().GetProperty(property).GetValue(o); }));
+        }
+
+        // Calls a method of the form on its thread without waiting (it may open a modal question);
+        // a key, if given, is passed as its KeyEventArgs.
+        public void Call(string formType, string method, int key = -1)
+        {
+            Form form = Find(formType);
+            MethodInfo m = form.GetType().GetMethods(Private).First(x => x.Name == method && x.GetParameters().Length == (key < 0 ? 0 : 1));
+            form.BeginInvoke(new Action(() => m.Invoke(form, key < 0 ? null : new object[] { new KeyEventArgs((Keys)key) })));
+        }
+
+        // Answers the question (a message box) that a form of the program asks.
+        public void Answer(string overFormType, DialogResult answer)
+        {
+            Form box = null;
+            for (int i = 0; i < 150 && box == null; i++, Thread.Sleep(100))
+                box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().FullName != overFormType && f.Modal && f.IsHandleCreated);
+            if (box == null) throw new TimeoutException("question");
+            box.Invoke(new Action(() => box.DialogResult = answer));
+        }
+
+        public bool IsOpen(string formType)
+        {
+            return Application.OpenForms.Cast<Form>().Any(f => f.GetType().FullName == formType);
+        }
+
+        public void CloseAll()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                try { form.BeginInvoke(new Action(form.Close)); } catch (Exception) { }
+        }
+    }
+}
