@@ -22,4 +22,13 @@ namespace LimitsLib.Constraints2
 		Min,
 		Max
 	}
+
+	/// <summary>string.Format called on its format string, as the constraints write it.</summary>
+	internal static class StringFormatExtension
+	{
+		public static string format(this string format, params object[] args)
+		{
+			return string.Format(format, args);
+		}
+	}
 }

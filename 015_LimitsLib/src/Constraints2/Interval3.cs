@@ -244,7 +244,7 @@ namespace LimitsLib.Constraints2
             int ndxOpenStart;
             int ndxCloseStart;
 
-            if (!Strings.FindBracketPair(s, ndxStart, ndxEnd, '[', ']', 0, out ndxOpenStart, out ndxCloseStart))
+            if (!Misc.Text.Strings.FindBracketPair(s, ndxStart, ndxEnd, '[', ']', 0, out ndxOpenStart, out ndxCloseStart))
             {
                 return false;
             }
@@ -257,7 +257,7 @@ namespace LimitsLib.Constraints2
 
             // Searching resumes after the first closing bracket so that the second pair is found.
             ndxStart = ndxCloseStart + 1;
-            if (!Strings.FindBracketPair(s, ndxStart, ndxEnd, '[', ']', 0, out ndxOpenStart, out ndxCloseStart))
+            if (!Misc.Text.Strings.FindBracketPair(s, ndxStart, ndxEnd, '[', ']', 0, out ndxOpenStart, out ndxCloseStart))
             {
                 return false;
             }
@@ -308,15 +308,15 @@ namespace LimitsLib.Constraints2
                     val_bar && m_selectedPin == TrackBarPin.__LEFT__PIN__
                     ))
                 {
-                    return Msg.F(Str._R0_R1.LeftHighlightRange, min, max).ToTranslatedString();
+                    return Msg.F(Str._R0_R1.LeftHighlightRange, (Literal)min, (Literal)max).ToTranslatedString();
                 }
                 else if (val_bar && m_selectedPin == TrackBarPin.__RIGHT__PIN__)
                 {
-                    return Msg.F(Str.R0_R1_.RightHighlightRange, min, max).ToTranslatedString();
+                    return Msg.F(Str.R0_R1_.RightHighlightRange, (Literal)min, (Literal)max).ToTranslatedString();
                 }
                 else
                 {
-                    return Msg.F(Str.R0_R1.WideRange, min, max).ToTranslatedString();
+                    return Msg.F(Str.R0_R1.WideRange, (Literal)min, (Literal)max).ToTranslatedString();
                 }
             }
             else if (_ShowLeftPin)

@@ -14,7 +14,17 @@ namespace Misc.GUI {
 		LeftInner,
 		Middle,
 		RightInner,
-		RightOuter
+		RightOuter,
+		// The names the trackbars and limits call the same pins by
+		Invalid = _undefined, __INVALID_PIN__ = _undefined, lowerLimit = _undefined,
+		__ALL__NONE__INVALID__ON_SELECTION__ = None,
+		PinLower = LeftOuter, PinLowerOuter = LeftOuter, enLeftOuterPin = LeftOuter, lowerOuter = LeftOuter, OuterMin = LeftOuter, Left = LeftOuter, __LEFT__PIN__ = LeftOuter,
+		PinInnerLower = LeftInner, enLeftInnerPin = LeftInner, lowerInner = LeftInner, InnerMin = LeftInner,
+		PinCenter = Middle, enMiddlePin = Middle, center = Middle, Nominal = Middle, __OPTIMUM__PIN__ = Middle,
+		PinInnerUpper = RightInner, enRightInnerPin = RightInner, upperInner = RightInner, InnerMax = RightInner,
+		PinUpper = RightOuter, PinUpperOuter = RightOuter, enRightOuterPin = RightOuter, upperOuter = RightOuter, OuterMax = RightOuter, Right = RightOuter, __RIGHT__PIN__ = RightOuter,
+		// Pins an interval names without holding them
+		__MAX__PIN__, __REVERSE__OPTIMUM__PIN__, __RANGE_ONLY__
 	}
 	#endregion
 
@@ -31,7 +41,13 @@ namespace Misc.GUI {
 		RightOuter = 1 << ((int)TrackBarPin.RightOuter - 1),
 		Outer = LeftOuter | RightOuter,
 		Inner = LeftInner | RightInner,
-		All = LeftOuter | LeftInner | Middle | RightInner | RightOuter
+		All = LeftOuter | LeftInner | Middle | RightInner | RightOuter,
+		// The names the trackbars and limits call the same pins by
+		PinLower = LeftOuter, OuterMin = LeftOuter, PIN__LEFT = LeftOuter,
+		PinInnerLower = LeftInner, InnerMin = LeftInner,
+		PinCenter = Middle, PIN__OPTIMUM = Middle, Move = Middle,
+		PinInnerUpper = RightInner, InnerMax = RightInner,
+		PinUpper = RightOuter, OuterMax = RightOuter, PIN__RIGHT = RightOuter
 	}
 	#endregion
 }

@@ -7,7 +7,12 @@ namespace Misc.GUI {
 		PinsMoveSymmetricallyAroundCenter,
 		PinsMoveNonSymmetricallyAroundCenter,
 		PinsMoveOnOneSideOfCenter,
-		NotSupported
+		NotSupported,
+		Symmetric = PinsMoveSymmetricallyAroundCenter, DISABLE__ASYMMETRIC_RESPONSE_MODE = PinsMoveSymmetricallyAroundCenter,
+		Asymmetric = PinsMoveNonSymmetricallyAroundCenter, NoSymmetry = PinsMoveNonSymmetricallyAroundCenter,
+		ENABLE__ASYMMETRIC_RESPONSE_MODE__ON__PIN_COLLISION = PinsMoveNonSymmetricallyAroundCenter,
+		/// <summary>The user may switch symmetry on.</summary>
+		User = NotSupported + 1
 	}
 	#endregion
 }

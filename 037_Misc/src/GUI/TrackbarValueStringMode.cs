@@ -11,6 +11,7 @@ namespace Misc.GUI {
 		AllDisplayedPins,
 		/// <summary>The same as 'AllDisplayedPins' but the selected pin gets "&gt;&gt;" and "&lt;&lt;"</summary>
 		AllDisplayedPinsAndMarkSelected,
+		VB = NormalAndMarkSelected, PinValues = NormalAndMarkSelected,
 	}
 	#endregion
 }
