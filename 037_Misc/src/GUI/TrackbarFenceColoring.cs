@@ -8,7 +8,8 @@ namespace Misc.GUI {
 		Normal,
 		Reversed,
 		LeftToRight,
-		RightToLeft
+		RightToLeft,
+		Symmetrical = Normal, SymmetricalReversed = Reversed, LinearLeftToRight = LeftToRight, LinearRightToLeft = RightToLeft
 	}
 	#endregion
 }

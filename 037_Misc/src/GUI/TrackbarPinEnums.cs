@@ -18,13 +18,15 @@ namespace Misc.GUI {
 		// The names the trackbars and limits call the same pins by
 		Invalid = _undefined, __INVALID_PIN__ = _undefined, lowerLimit = _undefined,
 		__ALL__NONE__INVALID__ON_SELECTION__ = None,
-		PinLower = LeftOuter, PinLowerOuter = LeftOuter, enLeftOuterPin = LeftOuter, lowerOuter = LeftOuter, OuterMin = LeftOuter, Left = LeftOuter, __LEFT__PIN__ = LeftOuter,
+		PinLower = LeftOuter, enLeftOuterPin = LeftOuter, lowerOuter = LeftOuter, OuterMin = LeftOuter, Left = LeftOuter, __LEFT__PIN__ = LeftOuter,
 		PinInnerLower = LeftInner, enLeftInnerPin = LeftInner, lowerInner = LeftInner, InnerMin = LeftInner,
 		PinCenter = Middle, enMiddlePin = Middle, center = Middle, Nominal = Middle, __OPTIMUM__PIN__ = Middle,
 		PinInnerUpper = RightInner, enRightInnerPin = RightInner, upperInner = RightInner, InnerMax = RightInner,
-		PinUpper = RightOuter, PinUpperOuter = RightOuter, enRightOuterPin = RightOuter, upperOuter = RightOuter, OuterMax = RightOuter, Right = RightOuter, __RIGHT__PIN__ = RightOuter,
+		PinUpper = RightOuter, enRightOuterPin = RightOuter, upperOuter = RightOuter, OuterMax = RightOuter, Right = RightOuter, __RIGHT__PIN__ = RightOuter,
 		// Pins an interval names without holding them
-		__MAX__PIN__, __REVERSE__OPTIMUM__PIN__, __RANGE_ONLY__
+		__MAX__PIN__, __REVERSE__OPTIMUM__PIN__, __RANGE_ONLY__,
+		// The trackbar's ends beyond its outer pins (they carry no value)
+		PinLowerOuter, PinUpperOuter
 	}
 	#endregion
 
