@@ -95,5 +95,36 @@ namespace Intellispec.Tests
                 Assert.Equal(2, changes);
             }
         }
+        [Fact]
+        public void DualRectangles_EachHoldsItsBand_AndMovesAlone()
+        {
+            using (var box = new OverlayImageBox())
+            {
+                // Two horizontal bands, 20 wide: (20,50)-(100,50) and (120,150)-(200,150).
+                var first = new _RibbonRectangleData { _EndPoint1X = 20, _EndPoint1Y = 50, _EndPoint2X = 100, _EndPoint2Y = 50, _Width = 20 };
+                var second = new _RibbonRectangleData { _EndPoint1X = 120, _EndPoint1Y = 150, _EndPoint2X = 200, _EndPoint2Y = 150, _Width = 20 };
+                var dual = new DualRectanglesRegionOverlay(box, first, second, Image);
+                var selected = new System.Collections.Generic.List<int>();
+                dual.RegionSelected = i => selected.Add(i);
+                int changes = 0;
+                dual.RegionChanged += (s, e) => changes++;
+
+                box.Drag(new Point(40, 52), new Point(50, 62));
+                Assert.Equal(new[] { 30, 60, 110, 60 }, Ends(dual._Region1));
+                Assert.Equal(new[] { 120, 150, 200, 150 }, Ends(dual._Region2));
+
+                box.Drag(new Point(140, 152), new Point(130, 142));
+                Assert.Equal(new[] { 110, 140, 190, 140 }, Ends(dual._Region2));
+                Assert.Equal(new[] { 30, 60, 110, 60 }, Ends(dual._Region1));
+
+                // Between the bands: nothing is picked and nothing moves.
+                box.Drag(new Point(100, 100), new Point(110, 110));
+                Assert.Equal(new[] { 110, 140, 190, 140 }, Ends(dual._Region2));
+                Assert.Equal(new[] { 0, 1 }, selected.ToArray());
+                Assert.Equal(2, changes);
+            }
+        }
+
+        static int[] Ends(_RibbonRectangleData r) { return new[] { r._EndPoint1X, r._EndPoint1Y, r._EndPoint2X, r._EndPoint2Y }; }
     }
 }
