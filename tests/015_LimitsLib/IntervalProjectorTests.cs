@@ -42,5 +42,25 @@ namespace Intellispec.Tests
             Assert.Throws<ArgumentException>(() =>
                 new Interval3(new Scalar(typeof(int), 0m), new Scalar(typeof(decimal), 1m)));
         }
+
+        // A value typed for one end of an interval with a projector may go from the projector's
+        // range up to the other end (while that end is shown).
+        [Fact]
+        public void Interval3_TypedEndIsBoundedByTheOtherEnd()
+        {
+            var interval = new Interval3(new Scalar(typeof(decimal), 20m), new Scalar(typeof(decimal), 80m));
+            interval._Projector = new IntervalProjector(typeof(decimal), 0m, 100m, false);
+            Misc.GUI.IHasTrackbarSupport trackbar = interval;
+            decimal min, max;
+
+            trackbar.GetDirectEntryRange(Misc.GUI.TrackBarPin.Left, out min, out max);
+            Assert.Equal(new[] { 0m, 80m }, new[] { min, max });
+            trackbar.GetDirectEntryRange(Misc.GUI.TrackBarPin.Right, out min, out max);
+            Assert.Equal(new[] { 20m, 100m }, new[] { min, max });
+
+            interval._HideRightPin = true;
+            trackbar.GetDirectEntryRange(Misc.GUI.TrackBarPin.Left, out min, out max);
+            Assert.Equal(new[] { 0m, 100m }, new[] { min, max });
+        }
     }
 }
