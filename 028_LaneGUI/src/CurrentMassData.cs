@@ -2,9 +2,8 @@ using System.Collections.Generic;
 using Misc;
 using MassTrace = Misc.Trace2;
 using RemoteClassLib;
-using RemoteClassLib.InspectionEditCommands;
+using static RemoteClassLib.InspectionEditCommands;
 
-using Misc.DataValidation;
 using InspectionManagerLib;
 using InspectionManagerLib.Algorithms;
 using LaneConfigurationLib;

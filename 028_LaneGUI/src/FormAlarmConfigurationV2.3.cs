@@ -8,25 +8,20 @@ using System.Windows.Forms.DataVisualization.Charting;
 using Misc;
 using Misc.Collections;
 using Misc.Exceptions;
-using Misc.Exceptions.ExceptionHandlers;
 using Misc.GUI;
 using Misc.Intellispec;
 using Misc.Intellispec.ColorSchemes;
-using Misc.Mathematics;
 using Misc.Math;
 using Misc.UtilityClasses;
 
-using Environment.SeriesV.Debugging;
-using Environment.SysResources.Debugging;
+using static Environment.SeriesV.Debugging;
 using Environment.SeriesV.Baggage;
 using Environment.SeriesV.GUI;
 
-using SysConfigLib;
 using IntellispecResources.Themes;
 using PopupDialogLib;
 
 using LaneConfigurationLib;
-using LaneConfigurationLib.AlarmSettings;
 
 using IntellispecResources;
 using ThreadTiming;

@@ -4,11 +4,9 @@ namespace Lane_GUI
 	using System.Collections.Generic;
 	using System.Drawing;
 	using System.Windows.Forms;
-	using Credentials;
 	using Lane_GUI.Alarms;
 	using LaneConfigurationLib;
 	using Selmerix.Localization;
-	using Misc.CollectionsExtensions;
 	using Misc.Exceptions;
 	using Misc.GUI;
 	using Misc.Intellispec;

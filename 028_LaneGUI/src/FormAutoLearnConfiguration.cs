@@ -5,11 +5,8 @@ using System.Windows.Forms;
 
 using Misc;
 using Misc.Exceptions;
-using Misc.Extensions.StringExtensions;
-using Misc.Extensions.ControlExtensions;
 using Misc.GUI;
 
-using GUIImages;
 using PopupDialogLib;
 using LaneConfigurationLib;
 

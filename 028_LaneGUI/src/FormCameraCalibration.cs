@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using InspectionManagerLib;
 using PopupDialogLib;
 using Misc.Intellispec;
-using Misc.Geometry;
 using Misc.Text;
 using Misc.GUI;
 using Selmerix.Localization;

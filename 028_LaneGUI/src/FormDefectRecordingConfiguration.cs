@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Misc.Attributes;
 using Misc.Enumerations;
 using Misc.Intellispec;
-using Misc.Text.Message;
+using static Misc.Text.Message;
 using PopupDialogLib;
 using Selmerix.Localization;
 using Misc.UtilityClasses;

@@ -2,8 +2,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using PopupDialogLib;
 using MiscLib;
-using SharedDialogs;
-using ISpecSharedMemory;
 using Misc.GUI;
 
 namespace Lane_GUI

@@ -5,23 +5,19 @@ using System.Timers;
 using Misc;
 
 using static Misc.RemoteClasses;
-using static Misc.GUI;
+using Misc.GUI;
 using static Misc.Safety;
 using static Misc.Types;
 using static Misc.GUI_Gadgets;
 using static Misc.Messaging;
 using static Misc.Time;
 
-using ListsTreeView;
 using PopupDialogLib;
 using ChromaPulseLib;
-using InspectionManager;
 using ImageLib;
 using SystemConfiguration;
-using DefectDataViewer;
 using OverviewControlsLib;
 using GUIElementsLib;
-using Safety;
 using static Misc.ParadoxSupport;
 using static Misc.Constants;
 using static Misc.StringLib;
@@ -31,16 +27,11 @@ using static Misc.StatusMessage;
 using static GUIElementsLib.RemoteServicesPing;
 using static DefectDataPreparation.Utils;
 
-using InspectionAutoLearn;
-using MachineLimits;
 using SupportPackaging;
 using static InspectionAutoLearn.AutoLearnMain;
 using static ActiveLearnGUI.ActiveLearnMain;
 using static DefectDataManipulations.DefectHooks;
-using AsyncTimers;
 using DiscoveryLib;
-using Misc.Win32Security;
-using State;
 
 using Color = System.Drawing.Color;
 

@@ -1,4 +1,3 @@
-using Intellispec.GUIElements;
 using Misc;
 
 namespace Lane_GUI

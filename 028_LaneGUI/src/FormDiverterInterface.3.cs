@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using Lane_GUI.Properties;
 using MiscLib;
 using ModelViewLib;
-using StrLib;
-using StrLibrary;
 using GUIElementsLib;
 using InspectionManagerLib;
 

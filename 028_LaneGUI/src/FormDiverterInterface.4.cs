@@ -8,7 +8,6 @@ using RemoteClassLib;
 using GemBox.Spreadsheet;
 using SupportPackaging;
 using System.Drawing.Drawing2D;
-using StrLib;
 
 namespace Lane_GUI
 {

@@ -10,7 +10,6 @@ using InspectionManagerLib ;
 using DefectDB ;
 
 using GUIElementsLib ;
-using StrLib ;
 
 namespace Lane_GUI
 {

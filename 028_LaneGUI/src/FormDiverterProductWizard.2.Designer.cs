@@ -3,7 +3,6 @@ namespace Lane_GUI
     using System.Drawing;
     using System.Windows.Forms;
     using System.ComponentModel;
-    using JalronexResources;
     using Misc.GUI;
     using Misc.Enumerations;
     using PopupDialogLib;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using Misc.Jalronex;
 using Misc.Exceptions;
 using Misc;
 using PopupDialogLib;

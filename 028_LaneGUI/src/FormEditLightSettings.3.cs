@@ -4,12 +4,10 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Misc;
 using Misc.GUI;
-using Misc.IO;
 using Misc.Exceptions;
 using LaneConfigurationLib;
 using PopupDialogLib;
 using RemoteClassLib;
-using InspectionAutoLearnLib;
 using ChromaPulseLib;
 
 namespace Lane_GUI

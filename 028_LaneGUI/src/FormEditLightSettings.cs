@@ -15,13 +15,8 @@ using SmartPropertyGridExtendedLib;
 using Misc;
 using Misc.Exceptions;
 using Misc.Intellispec;
-using Miscellaneous.GUI;
-using Miscellaneous.Collections.Generic.BaseClasses;
 using Misc.Enumerations;
-using Misc.Graphics;
-using Misc.Rendering.Charts;
 using Misc.GUI;
-using Misc.Controls;
 using Misc.Text;
 
 namespace Lane_GUI

@@ -12,7 +12,7 @@ using Misc.File;
 using Misc.Text;
 using Misc;
 using Misc.Exceptions;
-using Misc.Text.Message;
+using static Misc.Text.Message;
 using Misc.Intellispec;
 using GUIElementsLib;
 using InspectionManagerLib;

@@ -4,51 +4,30 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using LaneConfigurationLib;
-using LaneConfigurationLib.Extensions;
-using LaneConfigurationLib.Alarms;
 using SystemConfigurationLib;
 using SystemConfigurationLib.Alarms;
 using PermissionsLib;
 using Environment;
 using RemoteClassLib;
-using RemoteClassLib.Backups;
-using RemoteClassLib.MultiZone;
-using DefectDBViewerV2;
 using DiscoveryLib;
-using ModelForm;
 using ImageLib;
-using DataGridViewLib;
 using TreeViewLib;
 using PopupDialogLib;
 using PopupDialogLib.PCommonControls;
-using PopupDialogLib.PExceptions;
 
-using DefectDBLib;
-using SnapshotSamplingReports;
 using Misc;
 using Misc.Collections;
 using Misc.Exceptions;
 using Misc.GUI;
-using Misc.GUI.Validation;
 using Misc.Intellispec;
-using Misc.IO;
 using Misc.Text;
-using Misc.Text.Message;
-using Misc.Processes;
-using Misc.Threading;
+using static Misc.Text.Message;
 using Selmerix;
 using Selmerix.Localization;
 
-using ImageLib.Save;
 using SaveResult = ImageLib.Save.SaveResult;
 
-using Lane_GUI.DefectLearner;
-using Lane_GUI.FormRSynch;
-using Toolbars_Library;
-using Lane_GUI.Reports;
-using Lane_GUI.Recording;
 
-using WeldDownload;
 
 namespace Lane_GUI
 {

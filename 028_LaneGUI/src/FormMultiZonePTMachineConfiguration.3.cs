@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using InspectionAutoLearn;
 
 using InspectionManagerLib;
 
@@ -13,26 +12,19 @@ using LidorSystems.IntegralUI.Controls;
 using LidorSystems.IntegralUI.Lists;
 using LidorSystems.IntegralUI.Lists.ComboBox;
 using LidorSystems.IntegralUI.Lists.ListBox;
-using LidorSystems.IntegralUI.Lists.TreeView;
+using static LidorSystems.IntegralUI.Lists.TreeView;
 using LidorSystems.IntegralUI.Primitives;
 
-using Misc.Engineering;
 using Misc.Exceptions;
-using Misc.Graphics;
 using Misc.GUI;
 using Misc.Intellispec;
-using Misc.Intellispec.SystemPriority;
 using Misc.Sorting;
 using Misc.Text;
 using Misc.UtilityClasses;
 
 using PopupDialogLib;
-using PopupDialogLib.Extenders;
-using PopupDialogLib.FormCorrelationSequence;
-using PopupDialogLib.Layout;
 
 using RemoteClassLib;
-using RemoteClassLib.MultiZone;
 using PartTrackerCommands = RemoteClassLib.PartTrackerCommands;
 
 using Selmerix.Localization;

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Misc.Intellispec;
-using RemoteClassLib.PartTrackerTesting;
 using PopupDialogLib;
 using LaneConfigurationLib;
 using GUIElementsLib;

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Threading;
 using System.Windows.Forms;
-using Misc.Jalronex;
 using Misc.Exceptions;
 using PopupDialogLib;
 using Misc.File;

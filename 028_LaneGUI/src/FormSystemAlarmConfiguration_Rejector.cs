@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Misc;
 using Misc.Intellispec;
 using LaneConfigurationLib;
-using Lane.Config;
 
 
 

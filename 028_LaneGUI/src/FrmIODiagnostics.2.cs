@@ -3,8 +3,6 @@ using System.Windows.Forms;
 
 using Misc;
 
-using ISpecSharedMemory;
-using Permissions;
 using GUIElementsLib;
 using SystemConfigurationLib;
 using RemoteClassLib;

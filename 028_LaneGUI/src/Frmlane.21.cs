@@ -3,40 +3,27 @@
 using System;
 using System.Windows.Forms;
 using ModelViewLib;
-using WindowsExtensionLib;
 using MiscLib;
 using SupportPackaging;
 using SystemConfigurationLib;
 using System.Drawing;
-using DefectDBControls;
 using InspectionManagerLib;
 using System.Xml.Serialization;
 using GUIElementsLib;
-using StrLib;
 using DefectDB;
 using PopupDialogLib;
 using ChromaPulseLib;
 using OverviewControlsLib;
 using ImageLib;
-using EnvironmentLib;
 using BackgroundProgressHandling;
-using RemoteControlLib;
-using SnapshotSamplingReports;
 using DefectDataPreparation;
-using ISpecSharedMemoryGUI;
 using SmartPropertyGridExtendedLib;
-using SmartPropertyGrid;
 using System.Security.Permissions;
-using TimeLineControl;
 using halcon;
 using LimitsLib;
-using InspectionAutoLearn;
-using ModelReadableText;
 using System.Runtime.Remoting;
-using Lane_GUI.DefectImageViewerNamespace;
 using PermissionsLib;
 using RestoreSupportPackage;
-using JalronexResources;
 
 
 

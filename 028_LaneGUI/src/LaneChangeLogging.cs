@@ -4,7 +4,7 @@ using LaneConfigurationLib;
 using InspectionManagerLib;
 using Selmerix.Localization;
 using Misc.Text;
-using Misc.Text.Message;
+using static Misc.Text.Message;
 using Misc.Exceptions;
 using Misc.Diagnostics;
 

@@ -9,7 +9,6 @@ using Selmerix.Localization;
 
 using DiscoveryLib ;
 using ImageLib;
-using TimeLine;
 using GUIElementsLib;
 using LaneConfigurationLib;
 using PopupDialogLib;

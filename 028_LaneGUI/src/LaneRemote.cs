@@ -5,7 +5,6 @@ using Misc.Exceptions;
 using Misc.GUI;
 using Misc.Win32;
 using Misc.Computer;
-using Misc.Time;
 using Misc.EventHandling; 
 using Misc.Intellispec;
 using Misc.Intellispec.Startup;

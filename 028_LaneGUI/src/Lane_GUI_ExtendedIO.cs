@@ -4,7 +4,7 @@ using Misc.Enumerations;
 using Misc.Text;
 using RemoteClassLib;
 using LaneConfigurationLib;
-using Misc.Text.Message;
+using static Misc.Text.Message;
 using Misc.Intellispec;
 using Selmerix.Localization;
 using ChromaPulseLib;

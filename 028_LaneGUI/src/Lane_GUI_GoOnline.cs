@@ -6,7 +6,7 @@ using Logging;
 using Misc.Exceptions;
 using Misc.Intellispec;
 using Misc.Text;
-using Misc.Text.Message;
+using static Misc.Text.Message;
 using Misc.EventHandling;
 using PermissionsLib;
 using PopupDialogLib;

@@ -5,8 +5,6 @@ using Lane_GUI;
 
 using GUIElementsLib;
 using Misc.Exceptions;
-using Misc.Threading;
-using Misc.Threading.Diagnostics;
 
 namespace Lane_GUI
 {

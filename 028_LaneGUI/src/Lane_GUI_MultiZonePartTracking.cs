@@ -1,12 +1,10 @@
 using System.Windows.Forms;
 
 using Misc;
-using Misc.Jalronex;
-using Misc.Text.Message;
+using static Misc.Text.Message;
 using LaneConfigurationLib;
 using RemoteClassLib;
 using InspectionManagerLib;
-using RemoteClassLib.MultiZone;
 using static LaneConfigurationLib.MultiZonePartTrackingConfiguration;
 using Misc.Text;
 

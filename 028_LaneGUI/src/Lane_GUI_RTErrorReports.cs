@@ -1,10 +1,10 @@
 using System;
 using Misc.Text;
-using Misc.Text.Message;
+using static Misc.Text.Message;
 using Selmerix.Localization;
 using Misc.EventHandling;
 using Misc.Exceptions;
-using RemoteClassLib.RemoteCommands;
+using static RemoteClassLib.RemoteCommands;
 
 namespace Lane_GUI
 {

@@ -9,17 +9,16 @@ using Misc.Exceptions;
 using Misc.Intellispec;
 using Misc.Enumerations;
 using Misc.Text;
-using Misc.Text.Message;
+using static Misc.Text.Message;
 
 using RemoteClassLib;
-using RemoteClassLib.PartTrackerCommands;
+using static RemoteClassLib.PartTrackerCommands;
 
 using PermissionsLib;
 
 using GUIElementsLib;
 
 using LaneConfigurationLib;
-using InspectionCommonGUI;
 using InspectionManagerLib;
 
 namespace Lane_GUI

@@ -7,8 +7,8 @@ using PopupDialogLib;
 using PermissionsLib;
 
 using Selmerix.Localization;
-using Misc.Text.Message;
-using RemoteClassLib.PartTrackerCommands;
+using static Misc.Text.Message;
+using static RemoteClassLib.PartTrackerCommands;
 using Misc.EventHandling;
 
 

@@ -4,16 +4,13 @@ using LaneConfigurationLib;
 using InspectionManagerLib;
 using Misc.Enumerations;
 using RemoteClassLib;
-using Misc.Schedule;
 using System.Globalization;
 using System.Windows.Forms;
 using System.IO;
 using GUIElementsLib;
 using Misc.Exceptions;
 using Misc.Text;
-using ProgressBar;
 using PopupDialogLib;
-using Misc.Buffers;
 using Misc.Intellispec;
 using Selmerix.Localization;
 

@@ -8,7 +8,6 @@ using System.Text;
 using Misc;
 using Misc.Exceptions;
 using Misc.DateAndTime;
-using Misc.Language;
 using Selmerix.Localization;
 using InspectionManagerLib;
 using RemoteClassLib;

@@ -4,16 +4,11 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 
-using Usings;
 
 using System.Drawing;
 
-using Snapshot_Misc.Message_Watchdog;
-using Misc.Sound;
 
-using PerformanceCnt;
 using DefectDataPreparation;
-using IntelliSense.SenseSystemUI;
 using InspectionManagerLib;
 
 namespace Lane_GUI

@@ -7,21 +7,17 @@ using Misc.Delegates;
 using Misc.Exceptions;
 
 using Misc.Text;
-using Misc.Text.Message;
+using static Misc.Text.Message;
 using Misc.File;
 
 using Misc.Intellispec;
-using Misc.Intellispec.GraphStructuresExt;
 
 using Selmerix.Localization;
 
-using ISpecDiscovery;
 
 using LaneConfigurationLib;
 using GUIElementsLib;
 using InspectionManagerLib;
-using Source;
-using Source.Lane;
 
 
 

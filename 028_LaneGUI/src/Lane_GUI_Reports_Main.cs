@@ -6,7 +6,6 @@ using System.IO;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using GUI_Tools;
 using InspectionManagerLib;
 using LaneConfigurationLib;
 using Logging;
@@ -17,12 +16,11 @@ using Misc.Exceptions;
 using Misc.Intellispec;
 using Misc.Serialization;
 using Misc.Text;
-using Misc.Text.Message;
+using static Misc.Text.Message;
 using Misc.Xml;
 using Selmerix.Localization;
 using PopupDialogLib;
 using RemoteClassLib;
-using Statistics;
 using GUIElementsLib;
 
 namespace Lane_GUI

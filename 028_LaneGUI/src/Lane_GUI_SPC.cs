@@ -1,4 +1,3 @@
-using GUIElements;
 using InspectionManagerLib;
 using LaneConfigurationLib;
 using Misc.Intellispec;

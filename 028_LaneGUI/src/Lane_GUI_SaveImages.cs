@@ -4,7 +4,6 @@ using ImageLib;
 using Misc.Intellispec;
 using RemoteClassLib;
 using Misc.File;
-using Dialogs;
 using PopupDialogLib;
 using Misc;
 using Selmerix.Localization;

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using Misc;
 using System.IO;
-using Alarms;
 using Misc.Exceptions;
 using System.Net;
 using Misc.Intellispec;

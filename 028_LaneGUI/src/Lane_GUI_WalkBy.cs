@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Misc.Jalronex;
 using InspectionManagerLib;
 using ImageLib;
 using RemoteClassLib;

@@ -1,20 +1,8 @@
-using Core.Inspection.Results;
-using Core.Mass;
 
 using Misc;
-using Misc.Base;
 using Misc.Intellispec;
-using Misc.DAE;
 using Misc.Serialization;
-using Misc.DAE.Math;
 using Misc.Brinorel;
-using Misc.Inspection;
-using Misc.Inspection.Mass;
-using Misc.MassAirflow;
-using Misc.Mass;
-using Misc.MassDM;
-using Misc.Scanners;
-using Misc.Inspection.Results; 
 using RemoteClassLib;
 
 namespace Lane_GUI

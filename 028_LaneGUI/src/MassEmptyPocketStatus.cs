@@ -1,22 +1,11 @@
-using Core.Inspection;
-using InspectionAutoLearn;
 using InspectionManagerLib;
 using LaneConfigurationLib;
 using Misc;
-using Misc.Base;
-using Misc.DAE;
-using Misc.DAE.Math;
 using Misc.Exceptions;
 using Misc.Brinorel;
-using Misc.Inspection;
-using Misc.Inspection.Mass;
-using Misc.Inspection.Results;
 using Misc.Intellispec;
 using RemoteClassLib;
 using SystemConfigurationLib;
-using Misc.Mass;
-using Misc.MassDM;
-using Misc.Results;
 
 namespace Lane_GUI
 {

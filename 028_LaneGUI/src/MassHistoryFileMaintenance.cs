@@ -6,11 +6,6 @@ using System.Windows.Forms;
 using Misc;
 using Misc.Exceptions;
 using Misc.Intellispec;
-using Core.Inspection.Results;
-using Core.Inspection;
-using Misc.Inspection;
-using Misc.Mass;
-using Core.Lane.Configuration;
 using LaneConfigurationLib;
 using GUIElementsLib;
 

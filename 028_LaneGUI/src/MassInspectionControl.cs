@@ -2,13 +2,12 @@ using System;
 using Misc;
 using MassTrace = Misc.Trace2;
 using Misc.File;
-using Misc.DataValidation;
 using Misc.Exceptions;
 using Misc.Intellispec;
 using InspectionManagerLib.Algorithms;
 using InspectionManagerLib;
 using RemoteClassLib;
-using RemoteClassLib.InspectionEditCommands;
+using static RemoteClassLib.InspectionEditCommands;
 using Misc.Math;
 using LaneConfigurationLib;
 

@@ -1,10 +1,7 @@
 using System.Windows.Forms;
 using Misc;
-using Misc.Base;
 using Misc.Exceptions;
 using Misc.Intellispec;
-using Misc.Resources;
-using Misc.SupportPackaging;
 using Logging;
 using Selmerix.Localization;
 

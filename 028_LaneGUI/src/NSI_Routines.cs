@@ -3,7 +3,6 @@ using LaneConfigurationLib;
 
 using Selmerix.Localization;
 using Logging;
-using Misc.BackgroundTask;
 using Misc.Exceptions;
 
 namespace Lane_GUI

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Misc.Intellispec;
-using Misc.Text.Message;
+using static Misc.Text.Message;
 using Misc.Enumerations;
 using LaneConfigurationLib;
 

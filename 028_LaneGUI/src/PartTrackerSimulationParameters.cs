@@ -1,5 +1,4 @@
-using RemoteClassLib.PartTrackerCommands;
-using Snapshots;
+using static RemoteClassLib.PartTrackerCommands;
 using LaneConfigurationLib;
 
 namespace Lane_GUI

@@ -11,7 +11,7 @@ using System.Runtime.Serialization.Formatters;
 using System.IO;
 using Misc.Intellispec;
 
-using Environment.SeriesV;
+using static Environment.SeriesV;
 
 
 using GUIElementsLib;
@@ -25,7 +25,7 @@ using IntellispecResources;
 using IntellispecResources.Themes;
 using Misc.CommandLine;
 using ImageLib;
-using Environment.SeriesV.UserInterface;
+using static Environment.SeriesV.UserInterface;
 
 
 namespace Lane_GUI

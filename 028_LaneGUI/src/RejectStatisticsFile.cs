@@ -3,10 +3,8 @@ using System.IO;
 using System.Linq;
 
 using Misc;
-using Misc.BitHandling;
 using Misc.Exceptions;
 using Misc.Intellispec;
-using Misc.Signals;
 using Misc.Timing;
 using DiscoveryLib;
 using System.Runtime.InteropServices;

@@ -10,7 +10,7 @@ using InspectionManagerLib;
 using Misc.Intellispec;
 using Misc.Text;
 using Selmerix.Localization;
-using RemoteClassLib.StatisticsCommands;
+using static RemoteClassLib.StatisticsCommands;
 
 namespace Lane_GUI
 {

@@ -1,5 +1,4 @@
 using System;
-using Misc.File.Paths;
 using Misc;
 using System.Windows.Forms;
 using PopupDialogLib;
@@ -7,7 +6,6 @@ using Misc.Intellispec;
 using Misc.Exceptions;
 using RemoteClassLib;
 using Environment = Misc.Intellispec.Environment;
-using RemoteClassLib.Helpers;
 
 namespace Lane_GUI
 {

@@ -5,12 +5,11 @@ using InspectionManagerLib;
 using Logging;
 using Misc.GUI;
 using Misc.Intellispec;
-using Misc.Localization;
 using Misc.Testing;
 using Misc.Exceptions;
 using Environment;
 using Selmerix.Localization;
-using Selmerix.Localization.Localized;
+using static Selmerix.Localization.Localized;
 
 using Misc;
 using Misc.Arrays;

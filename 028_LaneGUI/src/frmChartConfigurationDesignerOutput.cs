@@ -5,13 +5,10 @@ using System.Windows.Forms;
 using Selmerix;
 using RemoteClassLib;
 using Reflection = System.Reflection;
-using Misc.Extensions;
 using Misc.GUI;
 using PopupDialogLib;
 using GUIElementsLib;
 using LaneConfigurationLib;
-using DefectDBLib.Database.StructTables;
-using Misc.Graphics;
 using Selmerix.Localization;
 
 namespace Lane_GUI

@@ -34,7 +34,6 @@ using System.Drawing.Imaging;
 using RemoteClassLib;
 using System.Diagnostics;
 using Kp = RemoteClassLib.Private.KnownProcesses;
-using Misc.POSA;
 using Thr = System.Threading.Thread;
 using Gs = GUIElementsLib.Settings;
 

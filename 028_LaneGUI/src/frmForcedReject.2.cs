@@ -8,15 +8,12 @@ using SystemConfigurationLib;
 using ModelViewLib;
 
 using InspectionManagerLib;
-using StrLib;
 using ImageLib;
 using LimitsLib;
 
 using GUIElementsLib;
-using OverviewControlsLib.InnerDefectList;
 using BackgroundProgressHandling;
 using ISpecSharedMemory_GUI;
-using SnapshotSamplingReports;
 using Selmerix.Localization;
 using Misc.UtilityClasses;
 using Misc.GUI;
@@ -26,7 +23,7 @@ using PopupDialogLib;
 using IntellispecResources.Themes;
 
 using System.Linq;
-using LidorSystems.IntegralUI.Lists.TreeView;
+using static LidorSystems.IntegralUI.Lists.TreeView;
 using LaneConfigurationLib;
 
 namespace Lane_GUI

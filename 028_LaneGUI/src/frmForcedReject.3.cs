@@ -10,8 +10,6 @@ using Misc.GUI;
 using Misc.Intellispec;
 using Misc.Collections;
 using InspectionManagerLib;
-using InspectionManagerLib.Correlations;
-using InspectionManagerLib.InspectionSampling;
 using LaneConfigurationLib;
 using Selmerix.Localization;
 

@@ -9,7 +9,6 @@ using GUIElementsLib;
 
 using GemBox.Spreadsheet;
 
-using Intellispec;
 
 using InspectionManagerLib;
 
@@ -20,10 +19,8 @@ using Logging;
 using Misc;
 using Misc.Exceptions;
 using Misc.GUI;
-using Misc.Hardware;
 using Misc.Intellispec;
 using Misc.Math;
-using Misc.Path;
 using Misc.Text;
 using Misc.Text.Comparison;
 
@@ -33,7 +30,6 @@ using RemoteClassLib;
 
 using SmartPropertyGridExtendedLib;
 
-using StrLib;
 
 namespace Lane_GUI
 {

@@ -14,7 +14,6 @@ namespace Lane_GUI
 	using DictStr_CheckBox = System.Collections.Generic.Dictionary<string, System.Windows.Forms.CheckBox>;
 	using DictKey_RejectDelay = System.Collections.Generic.Dictionary<int, int>;
 	using InspectionList = System.Collections.Generic.IList<InspectionManagerLib.InspectionBase>;
-	using InspectionArray = InspectionManagerLib.InspectionBase[];
 	using RemoteClassLib;
 	using LaneConfigurationLib;
 	using InspectionManagerLib;

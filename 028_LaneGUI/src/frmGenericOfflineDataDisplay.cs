@@ -20,8 +20,6 @@ using T4K;
 using Misc.File;
 using Misc.Intellispec;
 using Logging;
-using Misc.Hardware;
-using Misc.HardwareStates;
 
 namespace Lane_GUI
 {

@@ -13,10 +13,9 @@ namespace Lane_GUI
     using PopupDialogLib;
     using PopupDialogLib.PCommonControls;
     using Selmerix.Localization;
-    using SelmeRixntrols;
     using RemoteClassLib;
-    using RemoteClassLib.ImageCommands;
-    using RemoteClassLib.InspectionUpdateCommands;
+    using static RemoteClassLib.ImageCommands;
+    using static RemoteClassLib.InspectionUpdateCommands;
 
     #endregion usings
 

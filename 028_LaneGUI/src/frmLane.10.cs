@@ -5,33 +5,17 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Collections.Generic;
 
-using Communications;
-using ControlSupport;
-using DefectDisplay;
 using GUIElementsLib;
-using InspectionAutoLearn;
-using InspectionAutoLearn.AlgorithmSelector;
 using InspectionManagerLib;
-using IntelliSpecGraphics;
 using LaneConfigurationLib;
-using LaneProjection;
 using Lane_GUI;
-using Lane_GUI.Graphs.GraphSet;
-using Lane_GUI.Graphs.Shared;
-using Lane_GUI.Graphs.Verification;
 using LimitsLib;
 using Misc.Intellispec;
 using ModelViewLib;
-using OpcSupport;
-using OpcSupport.Events;
-using OpcSupport.Synch;
 using OverviewControlsLib;
-using PartTracker;
 using Selmerix.Localization;
-using Selmerix.Rejecter;
 using PopupDialogLib;
 using RemoteClassLib;
-using SensorCalibration;
 using SnapshotSampling;
 
 namespace Lane_GUI

@@ -1,8 +1,8 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Environment.SeriesV;
-using Environment.SeriesV.Debugging;
+using static Environment.SeriesV;
+using static Environment.SeriesV.Debugging;
 
 using ChromaPulseLib;
 
@@ -13,10 +13,8 @@ using Misc.Intellispec;
 using Misc.Enumerations;
 using Misc.Collections;
 using Misc.GUI;
-using Misc.GUI.Reflection;
 using Misc.GUI.Shapes;
 using Misc.Exceptions;
-using Misc.DataStructures;
 using Misc.Timing;
 
 using Selmerix.Localization;
@@ -28,45 +26,28 @@ using TreeViewLib;
 using ModelViewLib;
 using ImageLib;
 using GUIElementsLib;
-using StrLib;
 
 using LaneConfigurationLib;
 
 using InspectionManagerLib;
 
-using Database.ImageArchive.Remote;
-using Database.ReportBuilder.RemotePart;
 
-using SensorGraphs;
-using SensorGraphs.GraphPainters;
-using SensorGraphs.DataAcquisition;
-using SensorGraphs.GraphSeries;
-using SensorGraphs.LabelElements;
 
-using Discovery_GUI;
 
 using DefectDB;
-using DataSetCollections;
-using ControlsToDisplayDefectDataBaseLib;
 
-using DiagnosticsLib;
 
-using DefectDBLib;
 
 using DefectDataPreparation;
 
-using Lane_GUI.Inspections;
 
 using OverviewControlsLib;
 
-using CamViewLib;
 
-using DefectDataViewer;
 
 
 using System.Runtime.Remoting;
 
-using Misc.Runtime;
 using BackgroundProgressHandling;
 using System.Runtime.Remoting.Channels;
 

@@ -7,29 +7,19 @@ using System.IO.Ports;
 using Misc;
 using Misc.Collections;
 using Misc.Exceptions;
-using Misc.Globalization;
 using Misc.Intellispec;
-using Misc.Logging;
 using Misc.Timing;
-using Misc.WinFormsTools;
 
 using ModelViewLib;
 
 using PopupDialogLib;
 using PopupDialogLib.PCommonControls;
-using PopupDialogLib.POverviewTouchCommands;
-using PopupDialogLib.PPanelParameters;
-using PopupDialogLib.PTimerActions;
-using PopupDialogLib.PPopupMenuParameters;
 
 using OverviewControlsLib;
-using OverviewControlsLib.TPopupMenuParameters;
 
 using ImageLib;
 using GUIElementsLib;
-using StrLib;
 
-using IntellispecLogger;
 using InspectionManagerLib;
 using LaneConfigurationLib;
 using RemoteClassLib;

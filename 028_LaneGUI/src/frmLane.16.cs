@@ -3,7 +3,6 @@ using System.Drawing.Printing;
 using System.IO;
 using System.Windows.Forms;
 
-using GeometryLib;
 using GUIElementsLib;
 using LaneConfigurationLib;
 using Lane_GUI.Properties;
@@ -14,26 +13,13 @@ using System.Windows.Forms.DataVisualization.Charting;
 using ImageLib;
 using GemBox.Spreadsheet;
 using DefectDB;
-using DefectDataViewer;
-using DefensiveTimingLib;
 using SystemConfigurationLib;
-using JalronexConstants;
-using Diagnostics;
 using BackgroundProgressHandling;
 using DiscoveryLib;
-using ImageGrabberLib;
-using DefectDBTransfer;
-using VersionControlServerAccess;
 using File = System.IO.File;
-using LaneManagementLib;
-using InspectionAutoLearn;
-using DefectDBViewerV2;
-using PopupDialogWinFormsUI;
 using Environment = System.Environment;
 using IImage = ImageGrabberLib.IImage;
-using ConverterLib;
 using ThreadTiming;
-using ChromaPulseLib.GUI;
 
 namespace Lane_GUI
 {

@@ -4,20 +4,14 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 using RemoteClassLib;
 using ModelViewLib;
-using DataViewer;
 using Misc.Statistics;
 using MiscLib;
 using PopupDialogLib;
 
 using PermissionsLib;
 using Selmerix.Localization;
-using MsgLoop.PLC;
-using Misc.Logging;
 using Misc.Intellispec;
 using IGraphAlarmAdjust = GUIElementsLib.IGraphAlarmChanged;
-using Logging.Exc;
-using DefectDBViewerV2.DefectDataViewer;
-using DefectDBViewerV2.SupportPackage;
 
 using Misc.Exceptions;
 

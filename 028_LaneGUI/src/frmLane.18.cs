@@ -6,33 +6,13 @@ using System.Diagnostics;
 using System.Threading;
 using Misc.Intellispec;
 using ImageLib;
-using Remoting;
-using InspectionMonitor;                // 2.25.06
-using InspectionMonitorRemoting;
-using LaneConfiguration;
-using ErrorDetail;                      // 1.15.07
-using InspectionManager;                // 1.15.07
-using StatisticsManager;
-using UserGraphics;
-using UserGraphicsRemoting;             // 1.15.07
-using Preferences;
 using PopupDialogLib;
-using PopupMenus;
 using ModelViewLib;
-using ExceptionReporting;
-using Debug;                            // 3.23.07
 using DefectDB;
-using ImageProcessingRemoting;
-using ReportsViewers;                   // Added for Correlation Setup
 using SystemConfiguration;              // Sensor configuration. added 08/07/06
-using PermissionsManagement;            // Hide Configurations for view only. Added 12/04/06.
-using MSAlgorithmLib;
 using SystemEvents;
-using Snapshot;
-using DefectReporting;
 using LidorSystems.IntegralUI;
 using LidorSystems.IntegralUI.Containers;
-using PrepareData;
 using OverviewControlsLib;
 using LidorSystems.IntegralUI.Lists;
 using LidorSystems.IntegralUI.ColumnListView;
@@ -41,10 +21,8 @@ using LidorSystems.IntegralUI.Primitives;
 using LidorSystems.IntegralUI.Reporting;
 using LidorSystems.IntegralUI.Ribbon;
 using LidorSystems.IntegralUI.Win32;
-using InspectionControllerRemoting;
 
 using Misc;
-using Misc.VNC;
 
 using DiscoveryLib;
 

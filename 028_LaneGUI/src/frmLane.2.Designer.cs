@@ -1,14 +1,10 @@
 using System;
 using System.ComponentModel;
 
-using Env.Gateway.OPC.DA;
-using LidorSystems.IntegralUI.Lists.TreeView;
-using JalronexResources;
-using Misc.Jalronex;
+using static LidorSystems.IntegralUI.Lists.TreeView;
 
 using PopupDialogLib;
 using PopupDialogLib.PCommonControls;
-using DefectDBControls;
 using OverviewControlsLib;
 namespace Lane_GUI
 {

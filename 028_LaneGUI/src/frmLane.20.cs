@@ -4,18 +4,13 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Runtime.Remoting;
 
-using DefectDBControls;
-using DefectDBViewerV2;
-using DefectDataViewer;
 using ImageLib;
 using Misc;
-using Misc.Jalronex;
 using ModelViewLib;
 using OverviewControlsLib;
-using OverviewControlsLib.GraphControl;
+using static OverviewControlsLib.GraphControl;
 using PopupDialogLib;
 using PermissionsLib;
-using SnapshotSamplingReports;
 using ThreadTiming;
 
 

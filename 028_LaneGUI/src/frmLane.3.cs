@@ -2,17 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
-using Selmerix.LocalizationLib;   // <--- localization
 using Selmerix.Localization;      // <--- localization (core)
 using Misc;
 using Misc.Text;
 
 using ModelViewLib;
-using DefectDBControls;
-using InspectionManager;
 using InspectionManagerLib;
 using DefectDB;
-using DefectDBViewer;
 
 using SmartPropertyGridExtendedLib;
 using GemBox.Spreadsheet;
@@ -22,7 +18,6 @@ using OverviewControlsLib;
 using LaneConfigurationLib;
 using PopupDialogLib;
 using Misc.Intellispec;
-using RemoteClassLib.Controls;
 using Misc.GUI;
 using GUIElementsLib;
 

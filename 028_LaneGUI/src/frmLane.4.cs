@@ -3,32 +3,21 @@ using System.Diagnostics;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using ISpecSharedMemoryObject;
 using LaneConfigurationLib;
-using LaneInterfaceFIFOLib;
-using Lane_GUI_DefectImageViewer;
 using Logging;
 using ModelViewLib;
 using Misc.Intellispec;
-using MissedPartLib;
-using PartProgramLib;
-using PartTrackerMgrLib;
 using Permissions = PermissionsLib.Permissions;
 using PermissionsLib;
 using PopupDialogLib;
-using PressLib;
-using RemoteClassLib.ImageCommands;
-using RemoteClassLib.PartTrackerCommands;
-using RemoteClassLib.RemoteCommands;
-using IntelliSpec_Technologies;
+using static RemoteClassLib.ImageCommands;
+using static RemoteClassLib.PartTrackerCommands;
+using static RemoteClassLib.RemoteCommands;
 using ImageLib;
 using Misc;
 using Selmerix.Localization;
 using RestoreSupportPackage;
-using InspectionManager;
 using System.Diagnostics.CodeAnalysis;
-using ClosureSensorImageModelView;
-using IntelliSpec2.Tcp;
 
 namespace Lane_GUI
 {

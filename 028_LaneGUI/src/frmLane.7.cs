@@ -9,18 +9,12 @@ using RemoteClassLib;
 using InspectionManagerLib;
 using Misc;
 using Misc.Collections;
-using DiagnosticsMonitoringLib;
 using LaneConfigurationLib;
 using Misc.Intellispec;
 using Selmerix.Localization;
-using HystogramChartLib;
 using PermissionsLib;
 using Misc.Exceptions;
-using DefectDataViewer;
-using PartProgramEdit;
-using Misc.Collections.ReadOnly;
 using BackgroundProgressHandling;
-using UnmanagedMemHelpers;
 using SupportPackaging;
 using Defect = LaneConfigurationLib.Defect;
 

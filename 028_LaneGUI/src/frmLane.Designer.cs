@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Drawing;
-using IntellispecLogging;
 using PopupDialogLib;
 using PopupDialogLib.PCommonControls;
 using Misc.Serialization;
@@ -16,27 +15,18 @@ using Binding = System.Windows.Forms.Binding;
 using Label = System.Windows.Forms.Label;
 using TextBox = System.Windows.Forms.TextBox;
 using ThreadTiming;
-using SerializationServices;
 using RemoteClassLib;
 using ushort_Type = System.UInt16;
 using SharedMemory_OperationGroupsSource = System.Boolean;
-using Misc_Intellispec;
 using ImageLib;
 using InspectionManagerLib;
-using InspectionManagerLib.InspectionManager_Reference;
-using InspectionManagerLib.InspectionCenter_Reference;
-using InspectionAutoLearn;
 using Misc;
 using Misc.Text;
 using PKCHART = PopupDialogLib.ChartSettingsDialog;
 using String = System.String;
-using OperatorFocusHelper;
-using TimeLineControlLib;
 using Selmerix.Localization;
 using Microsoft.Win32;
 using ChromaPulseLib;
-using IntelliSpec.OPC;
-using SnapshotSamplingReports;
 
 namespace Lane_GUI
 {

@@ -4,8 +4,6 @@ using System.Resources;
 
 using PopupDialogLib;
 
-using Lane_GUI.Classes;
-using Lane_GUI.UserControls;
 using ModelViewLib;
 
 using Misc.Intellispec;

@@ -9,9 +9,7 @@ namespace Lane_GUI
     using ModelViewLib;
     using PopupDialogLib;
     using PopupDialogLib.PCommonControls;
-    using Lane_GUI.LaneProxy;
     using System.Drawing.Imaging;
-    using Misc.Intellispec.Remote;
     using System;
 
     /// <summary>

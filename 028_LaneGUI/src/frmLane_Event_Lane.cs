@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Misc;
 using Misc.Exceptions;
-using Misc.Strings;
 using Misc.Timing;
 using ImageLib;
 using ModelViewLib;
@@ -12,7 +11,6 @@ using MiscLib;
 using LaneConfigurationLib;
 using Misc.Intellispec;
 using InspectionManagerLib;
-using DefectDBLib;
 using TreeViewLib;
 
 namespace Lane_GUI

@@ -3,18 +3,15 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Misc;
 using Misc.Exceptions;
-using Misc.Strings;
 using ImageLib;
 using ModelViewLib;
 using MiscLib;
 using LaneConfigurationLib;
 using Misc.Intellispec;
 using InspectionManagerLib;
-using DefectDBLib;
 using TreeViewLib;
 using OverviewControlsLib;
 
-using GUIElementsLib.SensorControls;
 
 namespace Lane_GUI
 {

@@ -5,7 +5,6 @@ using System.Resources;
 using Microsoft.Win32;
 using Selmerix.Localization;
 
-using InspectionAutoLearn;
 using InspectionManagerLib;
 using PopupDialogLib;
 using PopupDialogLib.PCommonControls;

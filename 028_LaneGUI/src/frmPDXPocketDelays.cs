@@ -8,7 +8,7 @@ using Misc.Text;
 using Misc.Exceptions;
 using Selmerix.Localization;
 using PopupDialogLib;
-using Environment.SeriesV.Debugging;
+using static Environment.SeriesV.Debugging;
 
 namespace Lane_GUI
 {

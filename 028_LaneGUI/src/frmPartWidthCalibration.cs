@@ -13,7 +13,6 @@ using Misc.Text;
 using InspectionManagerLib;
 using LaneConfigurationLib;
 using PopupDialogLib;
-using Misc.DataStructures;
 using Misc.Threads;
 
 namespace Lane_GUI

@@ -8,7 +8,6 @@ using Misc.Exceptions;
 using Misc.GUI;
 using Misc.Intellispec.ColorSchemes;
 
-using IntellispecResources.Icons;
 using IntellispecResources.Themes;
 
 using PopupDialogLib;

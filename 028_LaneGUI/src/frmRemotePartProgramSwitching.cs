@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using LaneConfigurationLib;
-using Logging.Log;
+using static Logging.Log;
 using Misc.Exceptions;
 using Misc.GUI;
 using Misc.Intellispec;

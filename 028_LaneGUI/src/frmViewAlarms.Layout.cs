@@ -10,7 +10,6 @@ using Misc.Exceptions;
 using System.Drawing;
 using PermissionsLib;
 using RemoteClassLib;
-using Misc.Utilities.Intellispec;
 using Misc.Enumerations;
 using Utility;
 using DebugOut = Misc.Intellispec.DebugOut;

@@ -5,13 +5,11 @@ using PopupDialogLib;
 using Selmerix.Localization;
 using Misc.Enumerations;
 using Misc.Intellispec;
-using Misc.Utilities.Intellispec;
 using Misc.Exceptions;
 using Misc.GUI;
 using PermissionsLib;
 using Misc.UtilityClasses;
 using Misc.Text;
-using Misc.Tips;
 using RemoteClassLib;
 using System.Linq;
 

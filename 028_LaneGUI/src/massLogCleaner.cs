@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Misc.Enumerations;
 using Misc.GUI;
 using Misc.File;
-using Misc.Admin;
 using PopupDialogLib;
 using Misc.Intellispec;
 using Environment = Misc.Intellispec.Environment;

@@ -1,5 +1,4 @@
 using Misc.GUI;
-using Selmerix.Data;
 using Selmerix.Localization;
 using System;
 using System.Linq;
