@@ -734,12 +734,6 @@ namespace Lane_GUI
         }
 
 
-        public class ReportPreview
-        {
-            public List<ReportStatus> Preview;
-            public ScheduleConfiguration Schedules;
-            public DateTime GenerationStart;
-        }
         #region SPC
         private class SPCValueSet
         {

@@ -14,7 +14,7 @@ using Selmerix.Localization;
 namespace Lane_GUI
 {
 	#pragma warning disable 108
-	public partial class frmChartConfiguration
+	public partial class frmChartConfiguration : PopupDialogBase
 	{
 		#pragma warning restore 108
 

@@ -321,25 +321,6 @@ namespace Lane_GUI
 			}
 		}
 
-		protected override void Dispose(bool disposing)
-		{
-			if (!this.disposed)
-			{
-				if (disposing)
-				{
-					if (components != null)
-					{
-						components.Dispose();
-					}
-					// Detaches from remote commands so no more notifications reach a disposed
-					// form.
-					RemoteCommands.Instance().Detach(this);
-				}
-				this.disposed = true;
-			}
-			base.Dispose(disposing);
-		}
-
 		protected virtual void OnOK() 
 		{
 			// A diverter left enabled with no forced reject running is switched off when the

@@ -319,6 +319,10 @@ namespace Lane_GUI
                             m_suspendUpdateSamplingRejectableStatus,
                             m_suspendRedisplayStatus })
                         suspender.Unregister();
+
+                    // Detaches from remote commands so no more notifications reach a disposed
+                    // form.
+                    RemoteCommands.Instance().Detach(this);
                 }
 
                 disposed = true;
