@@ -93,7 +93,7 @@ namespace Lane_GUI
         /// notes block and CSV table. One CSV row is added per weight tag, using the most recent
         /// sensor, cavity and value seen before it.
         /// </summary>
-        private void ProcessHistoryFile(FileInfo file, MassScalingPersistence msp)
+        private void ProcessHistoryFile(System.IO.FileInfo file, MassScalingPersistence msp)
         {
             try
             {

@@ -27,7 +27,7 @@ namespace Lane_GUI {
         /// false; returns true without touching the controls when the camera is not muxed.
         /// sensorNumber is 1-based, so sensor 1 reads SensorConfiguration[0].
         /// </summary>
-        private static bool NotMuxedCamera(int sensorNumber,FullyPaintlessPanel panel_FOD,PaintlessImagePanel pb_FOD, PTransLabelV2 lbl_FOD) {
+        private static bool NotMuxedCamera(int sensorNumber,FullyPaintlessPanel panel_FOD,PopupDialogLib.PaintlessImagePanel pb_FOD, PTransLabelV2 lbl_FOD) {
             // Width over height of the sensor data. For example, 1000 by 500 gives 2.0, which
             // counts as landscape; 500 by 1000 gives 0.5, which counts as portrait.
             float AspectRatio = (float)LaneConfigurationLib.LaneConfiguration.Instance().SensorConfiguration[sensorNumber - 1].DataWidth / (float)LaneConfigurationLib.LaneConfiguration.Instance().SensorConfiguration[sensorNumber - 1].DataHeight;
@@ -230,7 +230,7 @@ namespace Lane_GUI {
         /// <summary>
         /// Identifies which setup dialog the save came from.
         /// </summary>
-        private enum FODFrom { FODF_Sensor, FODF_Lane }
+        internal enum FODFrom { FODF_Sensor, FODF_Lane }
         /// <summary>
         /// Writes the form's freeze-on-defect fields to the lane configuration and saves it.
         /// </summary>

@@ -1,0 +1,81 @@
+// Stand-in for Lane_RT.exe / LaneN_RT.exe, the lane's real-time process that drives the cameras, part
+// tracker, scales, I/O and X-ray (native, not in the tree). Lane_GUI starts it as
+// "N/Count -p<pid> [NODEBUG] [OPCServer] [Equinox]". Under Mono the named events and shared memory
+// of the real link don't cross processes, so it answers over 030's socket transport only: a server
+// at 127.0.0.1:6000+2*N where 040's command objects (RemoteClassBase) send. Its RemoteFactory
+// gives each command class its object ID; each object answers every command with 0 and hands a
+// request structure back as it came. It commands nothing, and ends when Lane_GUI asks it to shut
+// down (RemoteCommands.PrepareForShutdown) or when the process -p<pid> is gone.
+using System;
+using System.Diagnostics;
+using System.Threading;
+using MsgConnect;
+using RemoteClassLib;
+
+namespace LaneRT
+{
+    static class Program
+    {
+        const int PrepareForShutdown = 6;   // RemoteCommands.Commands.PrepareForShutdown
+
+        static int Main(string[] args)
+        {
+            int lane = 1, guiProcess = 0;
+            int n;
+            foreach (string arg in args)
+            {
+                if (arg.StartsWith("-p") && int.TryParse(arg.Substring(2), out n)) guiProcess = n;
+                else if (int.TryParse(arg.Split('/')[0], out n)) lane = n;
+            }
+
+            var stop = new ManualResetEvent(false);
+            var messenger = new MCMessenger();
+            Queue(messenger, "RemoteFactory", e => e.Message.Result = e.Message.MsgCode);
+            foreach (REMOTE_FACTORY_MSGS id in Enum.GetValues(typeof(REMOTE_FACTORY_MSGS)))
+            {
+                bool remoteCommands = id == REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW;
+                Queue(messenger, ((int)id).ToString(), e =>
+                {
+                    e.Message.Result = 0;
+                    if (e.Message.DataType == MCBinDataType.MCDT_STRUCT_CLASS && e.Message.Data == null)
+                        e.Message.Data = new byte[0];
+                    if (remoteCommands && e.Message.MsgCode == PrepareForShutdown) stop.Set();
+                });
+            }
+            var server = new MCSocketTransport
+            {
+                MessengerAddress = "127.0.0.1",
+                MessengerPort = 6000 + 2 * lane,
+                TransportMode = MCInetTransportMode.stmServer
+            };
+            server.Messenger = messenger;
+            server.Active = true;
+            Console.WriteLine("Lane_RT stand-in: lane {0}, 127.0.0.1:{1}", lane, server.MessengerPort);
+
+            while (!stop.WaitOne(0))
+            {
+                messenger.IncomingEvent.WaitOne(100);
+                messenger.DispatchMessages();
+                if (guiProcess != 0 && !Alive(guiProcess)) break;
+            }
+            Thread.Sleep(200);   // the answer to the last command goes out first
+            server.Active = false;
+            messenger.Dispose();
+            return 0;
+        }
+
+        static void Queue(MCMessenger messenger, string name, Action<MCHandleMessageEventArgs> answer)
+        {
+            var queue = new MCQueue { QueueName = name, Messenger = messenger };
+            var handler = new MCMessageHandler();
+            handler.OnMessage += (sender, e) => { answer(e); e.Handled = true; };
+            queue.Handlers.Add(handler);
+        }
+
+        static bool Alive(int pid)
+        {
+            try { return !Process.GetProcessById(pid).HasExited; }
+            catch (ArgumentException) { return false; }
+        }
+    }
+}
