@@ -31,7 +31,7 @@ using RestoreSupportPackage;
 
 namespace Lane_GUI
 {
-    public partial class frmLane : System.Windows.Forms.Form, IView, IBackground, ISharedCaller, Misc.Jalronex.ILaneGUI
+    public partial class frmLane : System.Windows.Forms.Form, IView, IBackground, ISharedCaller, Misc.Intellispec.ILaneGUI
     {
         #region InitializeComponent
 

@@ -23,7 +23,7 @@ using ThreadTiming;
 
 namespace Lane_GUI
 {
-	partial class frmLane : ModelViewLib.IView, PopupDialogLib.IBackground, ISharedCaller, Misc.Jalronex.ILaneGUI
+	partial class frmLane : ModelViewLib.IView, PopupDialogLib.IBackground, ISharedCaller, Misc.Intellispec.ILaneGUI
 	{
         /// <summary>
         /// Eight sets of fields, one per sensor; adding a sensor needs a new set here and a new

@@ -15,7 +15,6 @@ using ThreadTiming;
 
 
 
-using IspecGlobals              = Misc.Jalronex.Globals;
 using MsgConnectNetCtrl         = DDSShared.MsgConnectNet.MsgConnectNetCtrl;
 using SSOEM                     = SystemStateOverviewLib.ucSystemStateOverviewEditModeLaneSensor;
 using SystemConfigurationLib;

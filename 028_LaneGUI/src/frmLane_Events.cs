@@ -9,7 +9,7 @@ namespace Lane_GUI
   /// Lane GUI Form class, Events.
   /// </summary>
 
-  public partial class frmLane : Form, ModelViewLib.IView, PopupDialogLib.IBackground, ISharedCaller, Misc.Jalronex.ILaneGUI
+  public partial class frmLane : Form, ModelViewLib.IView, PopupDialogLib.IBackground, ISharedCaller, Misc.Intellispec.ILaneGUI
   {
     #region LaneDetailsTop Chart Menu Events
 
@@ -516,8 +516,8 @@ namespace Lane_GUI
 
       // The enter and exit calls must pair up; the early return above comes before enterRegion so
       // no region is left open.
-      if (Misc.Jalronex.ISpecProfiler.IsTiming)
-          Misc.Jalronex.ISpecProfiler.enterRegion(Misc.Jalronex.ProfRegion.UPDATING_VIEW);
+      if (Misc.Intellispec.ISpecProfiler.IsTiming)
+          Misc.Intellispec.ISpecProfiler.enterRegion(Misc.Intellispec.ProfRegion.UPDATING_VIEW);
 
       // Display data is reloaded only when the main view changes; a sub-view change alone does not
       // reload it.
@@ -534,8 +534,8 @@ namespace Lane_GUI
         }
       }
       UpdateSelectViewMenu(true);
-      if (Misc.Jalronex.ISpecProfiler.IsTiming)
-        Misc.Jalronex.ISpecProfiler.exitRegion(Misc.Jalronex.ProfRegion.UPDATING_VIEW);
+      if (Misc.Intellispec.ISpecProfiler.IsTiming)
+        Misc.Intellispec.ISpecProfiler.exitRegion(Misc.Intellispec.ProfRegion.UPDATING_VIEW);
     }
 
     private void ShowViewStates()
@@ -640,8 +640,8 @@ namespace Lane_GUI
     /// </summary>
     internal void OpenSensorView(int NewSensorIndex)
     {
-      if (Misc.Jalronex.ISpecProfiler.IsTiming)
-          Misc.Jalronex.ISpecProfiler.enterRegion(Misc.Jalronex.ProfRegion.OPEN_SENSORVIEW);
+      if (Misc.Intellispec.ISpecProfiler.IsTiming)
+          Misc.Intellispec.ISpecProfiler.enterRegion(Misc.Intellispec.ProfRegion.OPEN_SENSORVIEW);
 
       try
       {
@@ -758,8 +758,8 @@ namespace Lane_GUI
       }
       // This exit also runs after a swallowed exception, so the profiler region is closed either
       // way.
-      if (Misc.Jalronex.ISpecProfiler.IsTiming)
-          Misc.Jalronex.ISpecProfiler.exitRegion(Misc.Jalronex.ProfRegion.OPEN_SENSORVIEW);
+      if (Misc.Intellispec.ISpecProfiler.IsTiming)
+          Misc.Intellispec.ISpecProfiler.exitRegion(Misc.Intellispec.ProfRegion.OPEN_SENSORVIEW);
 
     }
 

@@ -41,6 +41,7 @@ namespace Misc.Intellispec
         public BurstRateField BurstRate;
         // Five Int32s (20 bytes) a CorrelationSequenceField.
         private fixed byte m_correlationSequences[MaxSensors * 20];
+        public AlternatePartProcessingField AlternatePartProcessing;
 
         /// <summary>The correlation sequence record of a sensor.</summary>
         public static CorrelationSequenceField* GetField(GenericSharedStructure* p, int ndxSensor)
