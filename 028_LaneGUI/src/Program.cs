@@ -769,7 +769,11 @@ namespace Lane_GUI
             procRT.StartInfo.CreateNoWindow = true;
             procRT.Start();
 
-            bool ok = whRTProcessStarted.WaitOne(60 * 1000, false);
+            // Under Mono the named event is not shared between processes: the RT process has
+            // started once its messenger (RemoteClassBase's 127.0.0.1:6000+2*lane) accepts a connection.
+            bool ok = false;
+            for (int i = 0; i < 600 && !ok && !procRT.HasExited; i++)
+                ok = whRTProcessStarted.WaitOne(100, false) || RTMessengerListening(laneNum);
 
             if (ok)
             {
@@ -780,6 +784,21 @@ namespace Lane_GUI
             }
 
             return ok;
+        }
+        private static bool RTMessengerListening(int laneNum)
+        {
+            try
+            {
+                using (var client = new System.Net.Sockets.TcpClient())
+                {
+                    client.Connect("127.0.0.1", 6000 + 2 * laneNum);
+                    return true;
+                }
+            }
+            catch (System.Net.Sockets.SocketException)
+            {
+                return false;
+            }
         }
         private static bool IsRunningFromIDE()
         {
