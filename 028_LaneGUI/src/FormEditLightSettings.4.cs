@@ -1,3 +1,4 @@
+using Misc.Intellispec;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

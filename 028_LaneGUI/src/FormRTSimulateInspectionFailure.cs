@@ -1,3 +1,4 @@
+using Misc.Intellispec;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -21,9 +21,9 @@ namespace Lane_GUI
 		/// are assigned. The alarm list follows the dictionary's key order, and a null dictionary
 		/// throws here.
 		/// </summary>
-		private static List<Enum> GetAlarms( Dictionary<Intellispec.RejectorAlarmType,AlarmSettings> alarmSettings )
+		private static List<Enum> GetAlarms( Dictionary<Misc.Intellispec.RejectorAlarmType,AlarmSettings> alarmSettings )
         {
-            List<Intellispec.RejectorAlarmType> alarmSettingsKeys = new List<Intellispec.RejectorAlarmType>( alarmSettings.Keys );
+            List<Misc.Intellispec.RejectorAlarmType> alarmSettingsKeys = new List<Misc.Intellispec.RejectorAlarmType>( alarmSettings.Keys );
 
             List<Enum> enums = new List<Enum>( alarmSettingsKeys.Count );
             
@@ -38,12 +38,12 @@ namespace Lane_GUI
         /// <summary>
         /// Until the constructor body runs, this holds the empty dictionary from the initializer.
         /// </summary>
-        private readonly Dictionary<Intellispec.RejectorAlarmType,AlarmSettings> _AlarmSettings = new Dictionary<Intellispec.RejectorAlarmType,AlarmSettings>();
+        private readonly Dictionary<Misc.Intellispec.RejectorAlarmType,AlarmSettings> _AlarmSettings = new Dictionary<Misc.Intellispec.RejectorAlarmType,AlarmSettings>();
 
         /// <summary>
         /// Initializes a new instance of the FormSystemAlarmConfiguration_Rejector class.
         /// </summary>
-        public FormSystemAlarmConfiguration_Rejector( Dictionary<Intellispec.RejectorAlarmType, AlarmSettings> alarmSettings )
+        public FormSystemAlarmConfiguration_Rejector( Dictionary<Misc.Intellispec.RejectorAlarmType, AlarmSettings> alarmSettings )
             : base( GetAlarms( alarmSettings ) )
         {
             // Keeps the caller's dictionary itself, so trigger mode edits land in the shared
@@ -55,7 +55,7 @@ namespace Lane_GUI
         {
             // Only RejectorAlarmType values are accepted; any other enum throws
             // InvalidCastException.
-            Intellispec.RejectorAlarmType alarm = (Intellispec.RejectorAlarmType)oAlarm;
+            Misc.Intellispec.RejectorAlarmType alarm = (Misc.Intellispec.RejectorAlarmType)oAlarm;
             if( _AlarmSettings.ContainsKey( alarm ) )
             {
                 return _AlarmSettings[ alarm ].TriggerMode;
@@ -66,7 +66,7 @@ namespace Lane_GUI
 
         protected override void SetTriggerModeForAlarm( Enum oAlarm, AlarmSettings.eTriggerMode mode )
         {
-            Intellispec.RejectorAlarmType alarm = (Intellispec.RejectorAlarmType)oAlarm;
+            Misc.Intellispec.RejectorAlarmType alarm = (Misc.Intellispec.RejectorAlarmType)oAlarm;
             if( _AlarmSettings.ContainsKey( alarm ) )
             {
                 _AlarmSettings[ alarm ].TriggerMode = mode;                

@@ -1,3 +1,4 @@
+using Misc.Intellispec;
 using System.Windows.Forms;
 
 using Misc;

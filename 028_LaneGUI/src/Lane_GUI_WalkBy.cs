@@ -1,3 +1,4 @@
+using Misc.Intellispec;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using InspectionManagerLib;

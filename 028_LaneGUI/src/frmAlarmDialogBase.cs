@@ -1,3 +1,4 @@
+using Misc.Bool;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -19,7 +19,6 @@ using RemoteClassLib;
 using static RemoteClassLib.PartTrackerCommands;
 using Utility;
 using System.Timers;
-using SwitchCaseConstants = Status.SwitchCaseConstants;
 
 namespace Lane_GUI
 {

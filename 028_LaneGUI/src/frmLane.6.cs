@@ -1,3 +1,4 @@
+using ModelViewLib;
 using System;
 using System.Collections.Generic;
 using System.Data;
