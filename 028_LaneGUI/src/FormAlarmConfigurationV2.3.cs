@@ -15,8 +15,6 @@ using Misc.Math;
 using Misc.UtilityClasses;
 
 using static Environment.SeriesV.Debugging;
-using Environment.SeriesV.Baggage;
-using Environment.SeriesV.GUI;
 
 using IntellispecResources.Themes;
 using PopupDialogLib;

@@ -54,6 +54,20 @@ namespace RemoteClassLib
 		public const int AlarmUserStatisticsCleared = -5;
 		public const int AlarmUserExtendedIO = -6;
 
+		/// <summary>
+		/// An alarm's trigger record as the real-time process keeps it: the times as Windows file
+		/// times, the count, and who cleared it (a user ID or one of the AlarmUser* values).
+		/// </summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct AlarmTriggerInfo
+		{
+			public long _TimeCleared;
+			public long _TimeFirstTriggered;
+			public long _TimeLastTriggered;
+			public int _TimesTriggered;
+			public int _ClearedBy_userID;
+		}
+
 		[StructLayout(LayoutKind.Sequential, Pack = 1)]
 		public struct LaneAlarmInfo
 		{

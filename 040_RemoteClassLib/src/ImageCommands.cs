@@ -224,6 +224,47 @@ namespace RemoteClassLib
 			}
 		}
 
+		/// <summary>
+		/// What freeze on defect holds (the lane or one sensor's images) and when it lets go, as the
+		/// lane's view sets it.
+		/// </summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct FreezeOnDefectSetup
+		{
+			public FOD_FreezeMode FreezeMode;
+			/// <summary>Seconds until a lock is released; -1 when no timed release mode is set.</summary>
+			public int TimedRelease;
+			public FOD_GraphicsMode GraphicsMode;
+			public FOD_LaneOrSensor LaneOrSensor;
+			/// <summary>The sensor (-1 for the lane).</summary>
+			public int SensorIndex;
+			/// <summary>The inspection that holds (-1 for any).</summary>
+			public int InspectionID;
+			public FOD_PartOrSensorMode PartOrSensorView;
+			public int SelectedMPIndex;
+			public int SelectedMPValue;
+			public EraseInfoSensorSet EraseInfos;
+			[MarshalAs(UnmanagedType.U1)] public bool HideEmptyPockets;
+			[MarshalAs(UnmanagedType.U1)] public bool LockOnEmptyPockets;
+		}
+
+		/// <summary>
+		/// The lock state of freeze on defect that the real-time process reports for the lane or a
+		/// sensor.
+		/// </summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct FreezeOnDefectLockMessage
+		{
+			public FOD_LaneOrSensor LaneOrSensor;
+			/// <summary>The sensor (-1 for the lane).</summary>
+			public int SensorIndex;
+			[MarshalAs(UnmanagedType.U1)] public bool ImageLocked;
+			[MarshalAs(UnmanagedType.U1)] public bool ImageManuallyLocked;
+			[MarshalAs(UnmanagedType.U1)] public bool ProcessingManualLockUnlock;
+			/// <summary>Seconds until the lock is released; -1 when it is not timed.</summary>
+			public int AutoReleaseTime;
+		}
+
 		public override void CallbackMessageHandler(object Sender, MCHandleMessageEventArgs Args)
 		{
 			OfflineImagingSession session = OfflineImagingSession.s_current;
