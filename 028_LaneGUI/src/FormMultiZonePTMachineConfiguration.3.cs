@@ -7,13 +7,8 @@ using InspectionManagerLib;
 
 using LaneConfigurationLib;
 using LidorSystems.IntegralUI;
-using LidorSystems.IntegralUI.Containers;
-using LidorSystems.IntegralUI.Controls;
 using LidorSystems.IntegralUI.Lists;
-using LidorSystems.IntegralUI.Lists.ComboBox;
-using LidorSystems.IntegralUI.Lists.ListBox;
 using static LidorSystems.IntegralUI.Lists.TreeView;
-using LidorSystems.IntegralUI.Primitives;
 
 using Misc.Exceptions;
 using Misc.GUI;

@@ -12,15 +12,8 @@ using DefectDB;
 using SystemConfiguration;              // Sensor configuration. added 08/07/06
 using SystemEvents;
 using LidorSystems.IntegralUI;
-using LidorSystems.IntegralUI.Containers;
 using OverviewControlsLib;
 using LidorSystems.IntegralUI.Lists;
-using LidorSystems.IntegralUI.ColumnListView;
-using LidorSystems.IntegralUI.SmartPropertyGrid;
-using LidorSystems.IntegralUI.Primitives;
-using LidorSystems.IntegralUI.Reporting;
-using LidorSystems.IntegralUI.Ribbon;
-using LidorSystems.IntegralUI.Win32;
 
 using Misc;
 
