@@ -19,7 +19,6 @@ using BackgroundProgressHandling;
 using DefectDataPreparation;
 using SmartPropertyGridExtendedLib;
 using System.Security.Permissions;
-using halcon;
 using LimitsLib;
 using System.Runtime.Remoting;
 using PermissionsLib;

@@ -29,7 +29,6 @@ using ChromaPulseLib;
 using static LaneConfigurationLib.LaneConfiguration;
 using static InspectionManagerLib.Algorithms.FillHeightXRay;
 using static LaneConfigurationLib.LaneConfiguration.InspectionInformation;
-using static Lane_GUI.SerialPortLib.SerialPort;
 using Lane_GUI;
 
 

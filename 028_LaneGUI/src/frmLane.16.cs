@@ -18,7 +18,6 @@ using BackgroundProgressHandling;
 using DiscoveryLib;
 using File = System.IO.File;
 using Environment = System.Environment;
-using IImage = ImageGrabberLib.IImage;
 using ThreadTiming;
 
 namespace Lane_GUI

@@ -11,7 +11,6 @@ using PopupDialogLib;
 using PermissionsLib;
 using Selmerix.Localization;
 using Misc.Intellispec;
-using IGraphAlarmAdjust = GUIElementsLib.IGraphAlarmChanged;
 
 using Misc.Exceptions;
 

@@ -10,7 +10,6 @@ using PopupDialogLib;
 using ModelViewLib;
 using DefectDB;
 using SystemConfiguration;              // Sensor configuration. added 08/07/06
-using SystemEvents;
 using LidorSystems.IntegralUI;
 using OverviewControlsLib;
 using LidorSystems.IntegralUI.Lists;

@@ -16,8 +16,6 @@ using ThreadTiming;
 
 
 
-using MsgConnectNetCtrl         = DDSShared.MsgConnectNet.MsgConnectNetCtrl;
-using SSOEM                     = SystemStateOverviewLib.ucSystemStateOverviewEditModeLaneSensor;
 using SystemConfigurationLib;
 
 namespace Lane_GUI

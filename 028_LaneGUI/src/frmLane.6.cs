@@ -9,7 +9,6 @@ using PopupDialogLib;
 using PermissionsLib;
 using Misc;
 using Misc.Intellispec;
-using reports=Misc.Intellispec.NameConstants;
 using Selmerix.Localization;
 using Misc.GUI;
 using Misc.Collections;
@@ -29,12 +28,9 @@ using GemBox.Spreadsheet;
 using SupportPackaging;
 using ISpecSharedMemory_GUI;
 using MsgConnect;
-using Interop.OPCAutomation;
 using Misc.Exceptions;
 
 namespace Lane_GUI {
-    using TrendView_INSPECTION = frmTrendGraphsView_TimeBasedChartStyle.TrendView_INSPECTION;
-    using TrendView_SORT = frmTrendGraphsView_TimeBasedChartStyle.TrendView_SORT;
     //
     public partial class frmLane : Form, IView, Misc.Intellispec.ILaneGUI, IBackground, ISharedCaller {
 

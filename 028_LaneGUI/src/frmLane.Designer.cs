@@ -22,7 +22,6 @@ using ImageLib;
 using InspectionManagerLib;
 using Misc;
 using Misc.Text;
-using PKCHART = PopupDialogLib.ChartSettingsDialog;
 using String = System.String;
 using Selmerix.Localization;
 using Microsoft.Win32;
