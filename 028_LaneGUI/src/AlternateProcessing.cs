@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 
-using DialogLib = PopupDialogLib.PopupDialog;
 using MBox = System.Windows.Forms.MessageBox;
 using MBoxBtns = System.Windows.Forms.MessageBoxButtons;
 using MBoxIcon = System.Windows.Forms.MessageBoxIcon;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Misc;
-using MassTrace = Misc.Trace2;
 using RemoteClassLib;
 using static RemoteClassLib.InspectionEditCommands;
 

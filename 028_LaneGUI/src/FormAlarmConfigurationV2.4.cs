@@ -6,7 +6,6 @@ using Misc.Intellispec;
 using PopupDialogLib;
 using RemoteClassLib;
 using Lane_GUI.Alarms;
-using Environment = Misc.Intellispec.Environment;
 using LaneConfigurationLib;
 using Misc.Exceptions;
 using System.ComponentModel;

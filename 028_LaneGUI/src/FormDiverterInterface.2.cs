@@ -4,13 +4,7 @@ using System.Drawing;
 using System.Timers;
 using Misc;
 
-using static Misc.RemoteClasses;
 using Misc.GUI;
-using static Misc.Safety;
-using static Misc.Types;
-using static Misc.GUI_Gadgets;
-using static Misc.Messaging;
-using static Misc.Time;
 
 using PopupDialogLib;
 using ChromaPulseLib;
@@ -18,13 +12,6 @@ using ImageLib;
 using SystemConfiguration;
 using OverviewControlsLib;
 using GUIElementsLib;
-using static Misc.ParadoxSupport;
-using static Misc.Constants;
-using static Misc.StringLib;
-using static Misc.ProgramTiming;
-using static Misc.GUIRemoting;
-using static Misc.StatusMessage;
-using static GUIElementsLib.RemoteServicesPing;
 using static DefectDataPreparation.Utils;
 
 using SupportPackaging;

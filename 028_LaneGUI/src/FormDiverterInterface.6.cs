@@ -8,7 +8,6 @@ using Misc.Text;
 using Selmerix.Localization;
 using GUIElementsLib;
 using PopupDialogLib;
-using UserFavoriteList = Misc.UserList.UserFavoriteList;
 using OPCAutomation;
 
 namespace Lane_GUI

@@ -25,7 +25,6 @@ using static Misc.Text.Message;
 using Selmerix;
 using Selmerix.Localization;
 
-using SaveResult = ImageLib.Save.SaveResult;
 
 
 

@@ -1,6 +1,5 @@
 using System;
 using Misc;
-using MassTrace = Misc.Trace2;
 using Misc.File;
 using Misc.Exceptions;
 using Misc.Intellispec;

@@ -7,7 +7,6 @@ using Misc.Intellispec;
 using Misc.Exceptions;
 using LaneConfigurationLib;
 using RemoteClassLib;
-using Environment = Misc.Intellispec.Environment;
 using GUIElementsLib;
 
 namespace Lane_GUI

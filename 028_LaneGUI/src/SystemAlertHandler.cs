@@ -5,7 +5,6 @@ using PopupDialogLib;
 using Misc.Intellispec;
 using Misc.Exceptions;
 using RemoteClassLib;
-using Environment = Misc.Intellispec.Environment;
 
 namespace Lane_GUI
 {

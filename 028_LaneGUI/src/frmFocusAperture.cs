@@ -7,9 +7,6 @@ using Localize = Selmerix.Localization;
 using PIns = InspectionManagerLib.PartInspectionSetup;
 using PMsg = PopupDialogLib.PMessageBox;
 using PMsgBoxIcon = System.Windows.Forms.MessageBoxIcon;
-using Pt = Selmerix.Localization.Text;
-using Ut = Misc.Utils;
-using Util = Misc.Utils;
 
 using System;
 using System.Drawing;
@@ -33,9 +30,7 @@ using System.Threading;
 using System.Drawing.Imaging;
 using RemoteClassLib;
 using System.Diagnostics;
-using Kp = RemoteClassLib.Private.KnownProcesses;
 using Thr = System.Threading.Thread;
-using Gs = GUIElementsLib.Settings;
 
 #pragma warning disable 618
 

@@ -6,7 +6,6 @@ using Misc.GUI;
 using Misc.File;
 using PopupDialogLib;
 using Misc.Intellispec;
-using Environment = Misc.Intellispec.Environment;
 
 namespace Lane_GUI
 {

@@ -7,7 +7,6 @@ using SensorAlarmConfiguration = LaneConfigurationLib.SensorAlarmConfiguration;
 using Selmerix.Localization;
 using Str = Selmerix.Localization.Str;
 using Dflt = Selmerix.Localization.Strings;
-using Label = Selmerix.Localization.Label;
 using LocalizableMsg = Selmerix.Localization.LocalizableMsg;
 using Msg = Selmerix.Localization.Msg;
 using Misc.Exceptions;
