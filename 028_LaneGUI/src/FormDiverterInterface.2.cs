@@ -9,7 +9,6 @@ using Misc.GUI;
 using PopupDialogLib;
 using ChromaPulseLib;
 using ImageLib;
-using SystemConfiguration;
 using OverviewControlsLib;
 using GUIElementsLib;
 using static DefectDataPreparation.Utils;

@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using LaneConfigurationLib;
-using SystemConfigurationLib;
-using SystemConfigurationLib.Alarms;
 using PermissionsLib;
 using Environment;
 using RemoteClassLib;

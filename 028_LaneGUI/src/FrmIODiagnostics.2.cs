@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Misc;
 
 using GUIElementsLib;
-using SystemConfigurationLib;
 using RemoteClassLib;
 using PopupDialogLib;
 using System.Threading;

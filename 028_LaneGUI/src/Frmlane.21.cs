@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using ModelViewLib;
 using MiscLib;
 using SupportPackaging;
-using SystemConfigurationLib;
 using System.Drawing;
 using InspectionManagerLib;
 using System.Xml.Serialization;

@@ -5,7 +5,6 @@ using Misc.Exceptions;
 using Misc.Brinorel;
 using Misc.Intellispec;
 using RemoteClassLib;
-using SystemConfigurationLib;
 
 namespace Lane_GUI
 {

@@ -9,7 +9,6 @@ using GUIElementsLib;
 using PermissionsLib;
 using Inspection;
 using LaneConfigurationLib;
-using SystemConfigurationLib;
 
 namespace Lane_GUI
 {

@@ -13,7 +13,6 @@ using System.Windows.Forms.DataVisualization.Charting;
 using ImageLib;
 using GemBox.Spreadsheet;
 using DefectDB;
-using SystemConfigurationLib;
 using BackgroundProgressHandling;
 using DiscoveryLib;
 using File = System.IO.File;

@@ -9,7 +9,6 @@ using ImageLib;
 using PopupDialogLib;
 using ModelViewLib;
 using DefectDB;
-using SystemConfiguration;              // Sensor configuration. added 08/07/06
 using LidorSystems.IntegralUI;
 using OverviewControlsLib;
 using LidorSystems.IntegralUI.Lists;

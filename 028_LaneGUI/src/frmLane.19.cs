@@ -9,7 +9,6 @@ using ModelViewLib;
 using PopupDialogLib;
 using MiscLib;
 using ImageLib;
-using SystemConfigurationLib;
 using OverviewControlsLib;
 using Inspection;
 using TreeViewLib;

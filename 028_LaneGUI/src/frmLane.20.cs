@@ -16,7 +16,6 @@ using ThreadTiming;
 
 
 
-using SystemConfigurationLib;
 
 namespace Lane_GUI
 {

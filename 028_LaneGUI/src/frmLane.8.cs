@@ -19,7 +19,6 @@ using PopupDialogLib;
 using PermissionsLib;
 using Selmerix.Localization;
 using RemoteClassLib;
-using SystemConfigurationLib;
 using BackgroundProgressHandling;
 using InspectionManagerLib;
 using SupportPackaging;

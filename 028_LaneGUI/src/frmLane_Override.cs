@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
-using SystemConfigurationLib;
 using LaneConfigurationLib;
 using Misc;
 using Misc.GUI;
