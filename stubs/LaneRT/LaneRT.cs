@@ -3,8 +3,8 @@
 // "N/Count -p<pid> [NODEBUG] [OPCServer] [Equinox]". Under Mono the named events and shared memory
 // of the real link don't cross processes, so it answers over 030's socket transport only: a server
 // at 127.0.0.1:6000+2*N where 040's command objects (RemoteClassBase) send. Its RemoteFactory
-// gives each command class its object ID; each object answers every command with 0 and hands a
-// request structure back as it came. It commands nothing, and ends when Lane_GUI asks it to shut
+// gives each command class its object ID; each object answers every command with 0, hands a
+// request structure back as it came and answers a getter with its structure (Reply). It commands nothing, and ends when Lane_GUI asks it to shut
 // down (RemoteCommands.PrepareForShutdown) or when the process -p<pid> is gone.
 using System;
 using System.Diagnostics;
@@ -33,13 +33,16 @@ namespace LaneRT
             Queue(messenger, "RemoteFactory", e => e.Message.Result = e.Message.MsgCode);
             foreach (REMOTE_FACTORY_MSGS id in Enum.GetValues(typeof(REMOTE_FACTORY_MSGS)))
             {
-                bool remoteCommands = id == REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW;
+                REMOTE_FACTORY_MSGS remoteObject = id;
                 Queue(messenger, ((int)id).ToString(), e =>
                 {
                     e.Message.Result = 0;
                     if (e.Message.DataType == MCBinDataType.MCDT_STRUCT_CLASS && e.Message.Data == null)
-                        e.Message.Data = new byte[0];
-                    if (remoteCommands && e.Message.MsgCode == PrepareForShutdown) stop.Set();
+                    {
+                        e.Message.Data = Reply(remoteObject, e.Message.MsgCode);
+                        e.Message.DataSize = e.Message.Data.Length;
+                    }
+                    if (remoteObject == REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW && e.Message.MsgCode == PrepareForShutdown) stop.Set();
                 });
             }
             var server = new MCSocketTransport
@@ -62,6 +65,46 @@ namespace LaneRT
             server.Active = false;
             messenger.Dispose();
             return 0;
+        }
+
+        static readonly DateTime started = DateTime.Now;
+
+        /// <summary>
+        /// The structure that a getter of 040's command objects reads back (its exact size): the
+        /// lane has no parts counted, no alarms, no camera features; other getters get no data.
+        /// </summary>
+        static byte[] Reply(REMOTE_FACTORY_MSGS remoteObject, int msgCode)
+        {
+            switch (remoteObject)
+            {
+                case REMOTE_FACTORY_MSGS.STATISTICSCOMMANDS_CLASS_NEW:
+                    switch (msgCode)
+                    {
+                        case 1: case 2: case 17:   // GetLaneRejectRate, GetSensorRejectRate, GetGroupRejectRate: RejectData
+                            return Ints(0, 0, 0, -333);   // Warnings -333: no data
+                        case 21:                   // GetTimeLastReset: a file time
+                            return BitConverter.GetBytes(started.ToFileTime());
+                    }
+                    break;
+                case REMOTE_FACTORY_MSGS.ALARMCOMMANDS_CLASS_NEW:
+                    if (msgCode == 1) return Ints(0);   // GetAlarms: LaneAlarmInfo
+                    break;
+                case REMOTE_FACTORY_MSGS.PARTTRACKERCOMMANDS_CLASS_NEW:
+                    if (msgCode == 8 || msgCode == 12) return new byte[8];   // AsyncCorrelationParameters, SyncTimeReference
+                    break;
+                case REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW:
+                    if (msgCode == 46) return Ints(1, 0, 0, 0);   // GetCameraExposure: CameraIntFeatureInfo, NotSupported
+                    if (msgCode == 48) return Ints(0, 0, 0);      // GetCameraRGBGain: GainRGB
+                    break;
+            }
+            return new byte[0];
+        }
+
+        static byte[] Ints(params int[] values)
+        {
+            byte[] bytes = new byte[4 * values.Length];
+            for (int i = 0; i < values.Length; i++) BitConverter.GetBytes(values[i]).CopyTo(bytes, 4 * i);
+            return bytes;
         }
 
         static void Queue(MCMessenger messenger, string name, Action<MCHandleMessageEventArgs> answer)
