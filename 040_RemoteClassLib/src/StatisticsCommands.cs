@@ -54,7 +54,11 @@ namespace RemoteClassLib
 			Normalize,
 			SelectSPCSensorAndSource,
 			SetInspectionMeanSamplesPerPoint,
-			GetTimeLastReset
+			GetTimeLastReset,
+			GetSensorSPCData,
+			GetSensorSPCTrendData,
+			GetSensorDistributionData,
+			GetSPCSensorCorrelationData
 		}
 
 		public enum CorrelationSortMethod
@@ -99,6 +103,96 @@ namespace RemoteClassLib
 			public int Rejected;
 			public int LastNRejected;
 			public int Warnings;
+		}
+
+		public enum SPCGraphType
+		{
+			XBar,
+			RBar,
+			SBar
+		}
+
+		/// <summary>What a machine part correlation graph plots of each correlation position.</summary>
+		public enum CorrelationType
+		{
+			Value,
+			Sigma,
+			Defects
+		}
+
+		/// <summary>Which SPC graph of a sensor's measurement (inspection or RetroSpec ID) is asked for.</summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct SPCGraphSettings
+		{
+			public int SensorIndex;
+			public int InspectionIDToPlot;
+			public int RetroSpecIDToPlot;
+			public SPCGraphType SPCGraph;
+			public CorrelationType CorrelationGraph;
+			public int MachinePartIndex;
+			/// <summary>-1: every correlation position of the machine part.</summary>
+			public int CorrelationIndex;
+			public CorrelationSortMethod SortMethod;
+		}
+
+		/// <summary>The points of a graph (at most MaxPoints).</summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public unsafe struct SPCGraphSeriesData
+		{
+			public const int MaxPoints = 500;
+			public int DataSize;
+			public fixed float DataValue[MaxPoints];
+			public fixed float AxisValue[MaxPoints];
+		}
+
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct SPCGraphData
+		{
+			public SPCGraphSeriesData Data;
+			public float LowerControlLimit, UpperControlLimit, XDoubleBar, Sigma, Minimum, Maximum, CP, CPK;
+		}
+
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct SPCTrendGraphData
+		{
+			public SPCGraphSeriesData Data;
+			public float Slope, Intercept;
+		}
+
+		/// <summary>The distribution of a measurement in its 22 bins.</summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public unsafe struct DistributionGraphData
+		{
+			public const int Bins = 22;
+			public float XDoubleBar, Sigma, Minimum, Maximum, CP, CPK;
+			public fixed float BinValue[Bins];
+			public fixed float BinCount[Bins];
+		}
+
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct CorrelationGraphData
+		{
+			public SPCGraphSeriesData Data;
+		}
+
+		public unsafe int GetSensorSPCData(out SPCGraphData graphData, SPCGraphSettings settings)
+		{
+			return SendMessage<SPCGraphSettings, SPCGraphData>(_objectID, (int) Commands.GetSensorSPCData, (IntPtr) (&settings), 0, 0, out graphData);
+		}
+
+		public unsafe int GetSensorSPCTrendData(out SPCTrendGraphData graphData, SPCGraphSettings settings)
+		{
+			return SendMessage<SPCGraphSettings, SPCTrendGraphData>(_objectID, (int) Commands.GetSensorSPCTrendData, (IntPtr) (&settings), 0, 0, out graphData);
+		}
+
+		public unsafe int GetSensorDistributionData(out DistributionGraphData graphData, SPCGraphSettings settings)
+		{
+			return SendMessage<SPCGraphSettings, DistributionGraphData>(_objectID, (int) Commands.GetSensorDistributionData, (IntPtr) (&settings), 0, 0, out graphData);
+		}
+
+		public unsafe int GetSPCSensorCorrelationData(out CorrelationGraphData graphData, SPCGraphSettings settings)
+		{
+			return SendMessage<SPCGraphSettings, CorrelationGraphData>(_objectID, (int) Commands.GetSPCSensorCorrelationData, (IntPtr) (&settings), 0, 0, out graphData);
 		}
 
 		public int GetLaneRejectRate(out RejectData rejectData)

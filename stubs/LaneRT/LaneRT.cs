@@ -37,9 +37,10 @@ namespace LaneRT
                 Queue(messenger, ((int)id).ToString(), e =>
                 {
                     e.Message.Result = 0;
-                    if (e.Message.DataType == MCBinDataType.MCDT_STRUCT_CLASS && e.Message.Data == null)
+                    byte[] reply = e.Message.DataType == MCBinDataType.MCDT_STRUCT_CLASS ? Reply(remoteObject, e.Message.MsgCode) : null;
+                    if (reply != null || (e.Message.DataType == MCBinDataType.MCDT_STRUCT_CLASS && e.Message.Data == null))
                     {
-                        e.Message.Data = Reply(remoteObject, e.Message.MsgCode);
+                        e.Message.Data = reply ?? new byte[0];
                         e.Message.DataSize = e.Message.Data.Length;
                     }
                     if (remoteObject == REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW && e.Message.MsgCode == PrepareForShutdown) stop.Set();
@@ -71,7 +72,8 @@ namespace LaneRT
 
         /// <summary>
         /// The structure that a getter of 040's command objects reads back (its exact size): the
-        /// lane has no parts counted, no alarms, no camera features; other getters get no data.
+        /// lane has no parts counted, no alarms, no camera features, no SPC points; null for the
+        /// other messages (a request structure goes back as it came, a getter of no data gets none).
         /// </summary>
         static byte[] Reply(REMOTE_FACTORY_MSGS remoteObject, int msgCode)
         {
@@ -84,6 +86,14 @@ namespace LaneRT
                             return Ints(0, 0, 0, -333);   // Warnings -333: no data
                         case 21:                   // GetTimeLastReset: a file time
                             return BitConverter.GetBytes(started.ToFileTime());
+                        case 22:                   // GetSensorSPCData: SPCGraphData, no points
+                            return new byte[4004 + 8 * 4];
+                        case 23:                   // GetSensorSPCTrendData: SPCTrendGraphData
+                            return new byte[4004 + 2 * 4];
+                        case 24:                   // GetSensorDistributionData: DistributionGraphData
+                            return new byte[6 * 4 + 2 * 22 * 4];
+                        case 25:                   // GetSPCSensorCorrelationData: CorrelationGraphData
+                            return new byte[4004];
                     }
                     break;
                 case REMOTE_FACTORY_MSGS.ALARMCOMMANDS_CLASS_NEW:
@@ -97,7 +107,7 @@ namespace LaneRT
                     if (msgCode == 48) return Ints(0, 0, 0);      // GetCameraRGBGain: GainRGB
                     break;
             }
-            return new byte[0];
+            return null;
         }
 
         static byte[] Ints(params int[] values)
