@@ -61,6 +61,37 @@ namespace RemoteClassLib
 			NONE
 		}
 
+		/// <summary>
+		/// The exceptions the part tracker reports: the high word names the kind, the low word the
+		/// exception within it (frmLane's CheckException needs a bit of each in common). The
+		/// tracker's firmware codes are not in the tree; these keep 0x80000001, the informational
+		/// exception that the alarm simulation sends.
+		/// </summary>
+		public enum PartTrackerExceptions : uint
+		{
+			CommunicationTemporarilyLost = 0x00010001,
+			CommunicationPortClosed = 0x00010002,
+			CommunicationBufferOverflow = 0x00010004,
+			UdpZeroLengthPacket = 0x00010008,
+			PartProcessingAfterTriggerException = 0x00020001,
+			TimingErrors = 0x00020002,
+			TrackerReset = 0x00020004,
+			ExtendedIO_ClearAlarms = 0x00040001,
+			ExtendedIO_ResetStatistics = 0x00040002,
+			ExtendedIO_Input3 = 0x00040004,
+			ExtendedIO_Input4 = 0x00040008,
+			PartTracker_Exception_Remote_Part_Program_Switch_User_0 = 0x00080001,
+			PartTracker_Exception_Remote_Part_Program_Switch_User_1 = 0x00080002,
+			Informational_1 = 0x80000001,
+			Informational_2 = 0x80000002,
+			Informational_3 = 0x80000004,
+			Informational_4 = 0x80000008,
+			Informational_5 = 0x80000010,
+			Informational_6 = 0x80000020,
+			Informational_7 = 0x80000040,
+			Informational_8 = 0x80000080
+		}
+
 		public enum GenericXIOUser
 		{
 			AI_SYSTEM_PC,
