@@ -13,7 +13,9 @@ namespace Misc.Attributes {
 		/// Default, only identifier-style names are written to the xml.
 		/// </summary>
 		Exclusive,
-		Default
+		Default,
+		// The names the property grid reads the modes by
+		All = Default, Built = Exclusive
 	}
 	#endregion
 }

@@ -24,6 +24,9 @@ namespace Misc.GUI {
 	/// </summary>
 	public enum TrackbarPins {
 		None = 0,
+		// The pin sets of a trackbar with one to five pins
+		Single = Middle, DoubleL_R = LeftOuter | RightOuter, TripleL_M_R = DoubleL_R | Middle,
+		QuadrupleL_ML_MR_R = DoubleL_R | LeftInner | RightInner, QuintupleL_ML_M_MR_R = QuadrupleL_ML_MR_R | Middle,
 		LeftOuter = 1 << ((int)TrackBarPin.LeftOuter - 1),
 		LeftInner = 1 << ((int)TrackBarPin.LeftInner - 1),
 		Middle = 1 << ((int)TrackBarPin.Middle - 1),

@@ -18,7 +18,8 @@ namespace Misc.StateManagement
             /// inherited or child states.</summary>
             SelfOnly = 0,
             /// <summary>Store/Restore also saves/restores the state of derived and inherited states.</summary>
-            IncludeDependents = 1
+            IncludeDependents = 1,
+            Full = IncludeDependents
         }
 
         private readonly Mode m_mode;

@@ -746,7 +746,7 @@ namespace SmartPropertyGridExtendedLib
             Type type = originalProperty.Descriptor.PropertyType;
             // Wrapped types are judged by the type they wrap, so a wrapped bool or enum gets the
             // same editor as the bare type.
-            Type tWrapped = type.getWrappedType();
+            Type tWrapped = Misc.TypeManipulation.TypeWrapping.getWrappedType(type);
             if (tWrapped != null)
                 type = tWrapped;
 

@@ -640,8 +640,8 @@ namespace SmartPropertyGridExtendedLib
                 Log.LogEntryList list = new Log.LogEntryList(Log.LogType.Error);
                 list.add(0, titleM);
 
-                ISpecLog.Main.write(list);
-                ISpecLog.Main.writeException(list, ex);
+                Log.write(list);
+                Log.writeException(list, ex);
                 list.addException(1, ex, titleM);
                 var lb = new LineBuffer();
                 list.makeHumanReadable(lb, Msg.Mode.BasicInfo);

@@ -3664,7 +3664,7 @@ namespace SmartPropertyGridExtendedLib {
 						all.add(0, Msg.L("@The extended smart property grid does not support aliased objects"));
 						showAliased(0, all);
 
-						Logging.Log.LogEntryList l = new Logging.Log.LogEntryList(Logging.Log.LogType.Intellispec_Error);
+						Logging.Log.LogEntryList l = new Logging.Log.LogEntryList(Logging.Log.LogType.InternalError);
 						l.add(0, all);
 						Logging.Log.writeIntErr(Logging.ISpecLog.Main, l.Entries);
 						ScrollableMessageBox.Show(Msg.F(Str.Error.Dflt), all.Entries);

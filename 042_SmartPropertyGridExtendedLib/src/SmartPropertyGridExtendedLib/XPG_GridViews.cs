@@ -225,7 +225,7 @@ namespace SmartPropertyGridExtendedLib
                     {
                         igr = rootCategoryTag._RootObjects[0];
                         string elementName = _Master._DisplayNameAnswer(igr, null);
-                        dynamicDescription = Msg.F(Str.R0.Dflt, elementName);
+                        dynamicDescription = Msg.F(Str.R0.Dflt, (Selmerix.Localization.Name)elementName);
                     }
                     if (dynamicDescription == null)
                     {

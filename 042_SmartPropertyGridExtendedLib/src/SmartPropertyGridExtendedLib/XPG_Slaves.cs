@@ -10,6 +10,7 @@ using PropertyDescriptionCompanion;
 
 using SmartPropertyGridExtendedLib.Drawing;
 using SmartPropertyGridExtendedLib.Utilities;
+using Misc.Intellispec;
 
 namespace SmartPropertyGridExtendedLib
 {

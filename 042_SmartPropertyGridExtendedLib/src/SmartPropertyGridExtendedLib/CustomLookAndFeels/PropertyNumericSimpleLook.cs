@@ -55,7 +55,7 @@ namespace SmartPropertyGridExtendedLib.CustomLookAndFeels
                     if(hexAttr != null){
                         string fmt = hexAttr.Width > 1 && hexAttr.Width < 50 ? "x" + hexAttr.Width : "x";
                         return Selmerix.Localization.Msg.F(Str._0xR0.HexNumber,
-                            Misc.Text.Number.Format(oVal, fmt)).ToTranslatedString();
+                            (Literal)Misc.Text.Number.Format(oVal, fmt)).ToTranslatedString();
                     }
                 }
             }
@@ -75,7 +75,7 @@ namespace SmartPropertyGridExtendedLib.CustomLookAndFeels
             string strVal0 = GetScalarDisplayString(m_intervalObject.Min_);
             string strVal1 = GetScalarDisplayString(m_intervalObject.Max_);
 
-            return Selmerix.Localization.Msg.F(Str.R0_R1.WideRange, strVal0, strVal1).ToTranslatedString();
+            return Selmerix.Localization.Msg.F(Str.R0_R1.WideRange, (Literal)strVal0, (Literal)strVal1).ToTranslatedString();
         }
 
         /// <summary>
@@ -87,12 +87,12 @@ namespace SmartPropertyGridExtendedLib.CustomLookAndFeels
             string strVal1 = GetScalarDisplayString(m_intervalObject.Max_);
             TrackBarPin pin = m_xpg._TrackbarInfo._SelectedPin;
             if(pin == TrackBarPin.Left){
-                return Selmerix.Localization.Msg.F(Str._R0_R1.LeftHighlightRange, strVal0, strVal1).ToTranslatedString();
+                return Selmerix.Localization.Msg.F(Str._R0_R1.LeftHighlightRange, (Literal)strVal0, (Literal)strVal1).ToTranslatedString();
             }
             else if(pin == TrackBarPin.Right){
-                return Selmerix.Localization.Msg.F(Str.R0_R1_.RightHighlightRange, strVal0, strVal1).ToTranslatedString();
+                return Selmerix.Localization.Msg.F(Str.R0_R1_.RightHighlightRange, (Literal)strVal0, (Literal)strVal1).ToTranslatedString();
             }
-           return Selmerix.Localization.Msg.F(Str.R0_R1.WideRange, strVal0, strVal1).ToTranslatedString();
+           return Selmerix.Localization.Msg.F(Str.R0_R1.WideRange, (Literal)strVal0, (Literal)strVal1).ToTranslatedString();
         }
 
         public override string DisplayString
