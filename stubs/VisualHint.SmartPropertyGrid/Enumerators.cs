@@ -78,13 +78,14 @@ namespace VisualHint.SmartPropertyGrid
 
         public int Depth { get { int d = 0; for (Property p = Property; p != null && p.ParentProperty != null; p = p.ParentProperty) d++; return d; } }
 
-        /// <summary>This row and all rows under it, depth first.</summary>
+        /// <summary>This row, the rows after it among its siblings, and all rows under them, depth first.</summary>
         public PropertyEnumerator GetDeepEnumerator()
         {
             List<Property> list = new List<Property>();
+            PropertyEnumerator s = GetSiblingEnumerator();
             if (Property != null)
-                for (int i = m_index; i < m_items.Count; i++)
-                    m_items[i].AddDeep(list, false);
+                for (int i = s.m_index; i < s.m_items.Count; i++)
+                    s.m_items[i].AddDeep(list, false);
             return new PropertyDeepEnumerator(m_grid, list, 0);
         }
 
@@ -92,24 +93,27 @@ namespace VisualHint.SmartPropertyGrid
         public PropertyVisibleDeepEnumerator GetVisibleDeepEnumerator()
         {
             List<Property> list = new List<Property>();
+            PropertyEnumerator s = GetSiblingEnumerator();
             if (Property != null)
-                for (int i = m_index; i < m_items.Count; i++)
-                    m_items[i].AddDeep(list, true);
+                for (int i = s.m_index; i < s.m_items.Count; i++)
+                    s.m_items[i].AddDeep(list, true);
             return new PropertyVisibleDeepEnumerator(m_grid, list, 0);
         }
 
+        /// <summary>This row among its siblings (whatever sequence this enumerator walks).</summary>
         public PropertySiblingEnumerator GetSiblingEnumerator()
         {
-            return new PropertySiblingEnumerator(m_grid, m_items, m_index);
+            return Property != null ? Property.Siblings() : new PropertySiblingEnumerator(m_grid, m_items, m_index);
         }
 
         /// <summary>The visible rows among this row's siblings, from this row on.</summary>
         public PropertySiblingEnumerator GetVisibleSiblingEnumerator()
         {
             List<Property> list = new List<Property>();
-            for (int i = Math.Max(0, m_index); i < m_items.Count; i++)
-                if (m_items[i].Visible)
-                    list.Add(m_items[i]);
+            PropertyEnumerator s = GetSiblingEnumerator();
+            for (int i = Math.Max(0, s.m_index); i < s.m_items.Count; i++)
+                if (s.m_items[i].Visible)
+                    list.Add(s.m_items[i]);
             return new PropertySiblingEnumerator(m_grid, list, 0);
         }
 

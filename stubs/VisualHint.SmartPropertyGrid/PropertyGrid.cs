@@ -59,7 +59,7 @@ namespace VisualHint.SmartPropertyGrid
         public PropertyGrid()
         {
             SetStyle(ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint | ControlStyles.ResizeRedraw | ControlStyles.Selectable, true);
-            BackColor = SystemColors.Window;
+            base.BackColor = SystemColors.Window; // not the overridable setter: a derived grid sets its own colours up after this
             GridForeColor = SystemColors.ControlText;
             SelectedBackColor = SystemColors.Highlight;
             DisabledForeColor = SystemColors.GrayText;
@@ -191,9 +191,10 @@ namespace VisualHint.SmartPropertyGrid
             Invalidate();
         }
 
+        /// <summary>Walks every row, depth first (GetSiblingEnumerator walks the root rows).</summary>
         public PropertyEnumerator FirstProperty
         {
-            get { return new PropertySiblingEnumerator(this, m_roots, 0); }
+            get { return new PropertySiblingEnumerator(this, m_roots, 0).GetDeepEnumerator(); }
         }
 
         public PropertyEnumerator FirstDisplayedProperty

@@ -38,12 +38,18 @@ namespace Intellispec.Tests
         [Fact]
         public void SettingsGrid_EditsAValueWithinItsLimits()
         {
+            string cwd = System.IO.Directory.GetCurrentDirectory();
+            System.IO.Directory.SetCurrentDirectory(LocalizationTests.Texts);
+            GUIElementsLib.ProjectFileLocations.BaseDrive = Run.TempFolder();
+            IntellispecResources.IconPool.EnsureLoaded();
+            try
+            {
             using (var form = new Form())
             {
                 var grid = new Grid { Dock = DockStyle.Fill };
                 form.Controls.Add(grid);
                 form.Show();
-                grid.create((owner, prop) => true, (owner, prop) => prop.DisplayName, (owner, prop) => prop.Description, Grid.NumericLook.TextOnly);
+                grid.create((owner, prop) => true, (owner, prop) => prop == null ? null : prop.DisplayName, (owner, prop) => prop == null ? null : prop.Description, Grid.NumericLook.TextOnly);
                 var station = new Station();
                 grid.SetObjects(new[] { new GridRootObjectInfo(station) }, null, null);
                 grid.endSetup();
@@ -68,6 +74,12 @@ namespace Intellispec.Tests
                 editor.CommitChanges(true);
                 Assert.Equal(7, station.Speed);
                 Assert.Contains("10", refused.Message);
+            }
+            }
+            finally
+            {
+                GUIElementsLib.ProjectFileLocations.ResetBaseDriveAndDirectory();
+                System.IO.Directory.SetCurrentDirectory(cwd);
             }
         }
     }
