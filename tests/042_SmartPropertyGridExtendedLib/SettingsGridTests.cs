@@ -49,7 +49,7 @@ namespace Intellispec.Tests
                 var grid = new Grid { Dock = DockStyle.Fill };
                 form.Controls.Add(grid);
                 form.Show();
-                grid.create((owner, prop) => true, (owner, prop) => prop == null ? null : prop.DisplayName, (owner, prop) => prop == null ? null : prop.Description, Grid.NumericLook.TextOnly);
+                grid.create((owner, prop) => true, (owner, prop) => prop == null ? null : prop.DisplayName, (owner, prop) => prop == null ? null : prop.Description, Grid.NumericLook.InPlaceTrackbars);
                 var station = new Station();
                 grid.SetObjects(new[] { new GridRootObjectInfo(station) }, null, null);
                 grid.endSetup();
