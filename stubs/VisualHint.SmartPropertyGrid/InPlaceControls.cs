@@ -75,16 +75,20 @@ namespace VisualHint.SmartPropertyGrid
         }
     }
 
-    /// <summary>A drop-down list of the value's standard values (shown by their display strings).</summary>
-    public class PropInPlaceList : ComboBox, IInPlaceControl
+    /// <summary>A list: a read-only text box with the value; a click or F4 drops down the standard values (by their display strings) and the one picked is set.</summary>
+    public class PropInPlaceList : Control, IInPlaceControl
     {
         PropertyEnumerator m_owner;
         bool m_filling;
+        readonly TextBox m_textBox = new TextBox { ReadOnly = true, BorderStyle = BorderStyle.None, Dock = DockStyle.Fill };
+        readonly ListBox m_listBox = new ListBox { Visible = false, IntegralHeight = true };
 
         public PropInPlaceList()
         {
-            DropDownStyle = ComboBoxStyle.DropDownList;
-            FlatStyle = FlatStyle.Flat;
+            m_textBox.Parent = this;
+            m_textBox.Click += delegate { OnF4(); };
+            m_textBox.MouseUp += (s, e) => OnMouseUp(e);
+            m_listBox.SelectedIndexChanged += delegate { if (!m_filling) { m_listBox.Visible = false; CommitChanges(true); } };
         }
 
         public PropertyEnumerator OwnerPropertyEnumerator
@@ -94,21 +98,37 @@ namespace VisualHint.SmartPropertyGrid
             {
                 m_owner = (PropertyEnumerator)value.Clone();
                 m_filling = true;
-                Items.Clear();
+                m_listBox.Items.Clear();
                 PropertyValue pv = m_owner.Property.Value;
                 ICollection values = pv.GetStandardValues();
                 if (values != null)
                     foreach (object v in values)
-                        Items.Add(pv.GetDisplayString(v));
-                SelectedItem = pv.DisplayString;
+                        m_listBox.Items.Add(pv.GetDisplayString(v));
+                m_listBox.SelectedItem = m_textBox.Text = pv.DisplayString;
                 Enabled = !pv.IsReadOnly(m_owner);
                 m_filling = false;
             }
         }
 
         public bool RealtimeChange { get; set; }
-        public TextBox TextBox { get { return null; } }
-        public void OnF4() { DroppedDown = !DroppedDown; }
+        /// <summary>The text box that shows the value.</summary>
+        public TextBox TextBox { get { return m_textBox; } }
+
+        /// <summary>Drops the values down under the value cell (or folds them up).</summary>
+        public void OnF4()
+        {
+            if (m_listBox.Visible || Parent == null)
+            {
+                m_listBox.Visible = false;
+                return;
+            }
+            m_listBox.Parent = Parent;
+            m_listBox.Bounds = new Rectangle(Left, Bottom, Width, m_listBox.ItemHeight * Math.Min(8, Math.Max(1, m_listBox.Items.Count)) + 4);
+            m_listBox.Visible = true;
+            m_listBox.BringToFront();
+            m_listBox.Focus();
+        }
+
         public bool OnParentKeyDown(KeyEventArgs e) { return false; }
         public void RepositionChildren() { }
         public bool GoToNextPropertyOnTab(bool forward) { return true; }
@@ -117,25 +137,30 @@ namespace VisualHint.SmartPropertyGrid
 
         public bool ScrollValueOnDoubleClick(bool forward, ScrollValueOnDoubleClickSource source)
         {
-            if (Items.Count == 0 || ForbidScrollValueOnDoubleClick)
+            int n = m_listBox.Items.Count;
+            if (n == 0 || ForbidScrollValueOnDoubleClick)
                 return false;
-            SelectedIndex = (SelectedIndex + (forward ? 1 : Items.Count - 1)) % Items.Count;
+            m_listBox.SelectedIndex = (m_listBox.SelectedIndex + (forward ? 1 : n - 1)) % n;
             return true;
         }
-        public Control GetDropDownContainer() { return null; }
+
+        /// <summary>The list of values that drops down.</summary>
+        public Control GetDropDownContainer() { return m_listBox; }
 
         public PropertyValue.ValueValidationResult CommitChanges(bool final)
         {
-            if (m_owner == null || SelectedItem == null)
+            if (m_owner == null || m_listBox.SelectedItem == null)
                 return PropertyValue.ValueValidationResult.Valid;
-            return m_owner.Property.ParentGrid.CommitValue(m_owner, m_owner.Property.Value, (string)SelectedItem, true);
+            PropertyValue.ValueValidationResult r = m_owner.Property.ParentGrid.CommitValue(m_owner, m_owner.Property.Value, (string)m_listBox.SelectedItem, true);
+            m_textBox.Text = m_owner.Property.Value.DisplayString;
+            return r;
         }
 
-        protected override void OnSelectedIndexChanged(EventArgs e)
+        protected override void OnVisibleChanged(EventArgs e)
         {
-            base.OnSelectedIndexChanged(e);
-            if (!m_filling)
-                CommitChanges(true);
+            base.OnVisibleChanged(e);
+            if (!Visible)
+                m_listBox.Visible = false;
         }
     }
 

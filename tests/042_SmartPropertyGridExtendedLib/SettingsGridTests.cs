@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Windows.Forms;
 using Misc.GUI;
 using PropertyDescriptionCompanion;
@@ -13,13 +15,24 @@ namespace Intellispec.Tests
 {
     public class SettingsGridTests
     {
-        // A settings object as the grid takes it: one root object with a limited value.
-        public class Station : IGridRootObject
+        public enum BeltMode { Stopped, Slow, Fast }
+
+        // Settings as the program shows them: a root object holding a described settings object
+        // with a limited value and a choice.
+        public class Conveyor
         {
-            [Category("Conveyor")]
             [Description("Belt speed")]
             [PropertyValidator(typeof(PropertyValidatorMinMax), 0, 10)]
             public int Speed { get; set; } = 5;
+
+            [Description("Belt mode")]
+            public BeltMode Mode { get; set; } = BeltMode.Slow;
+        }
+
+        public class Station : IGridRootObject
+        {
+            [Category("Conveyor")]
+            public Conveyor Belt { get; } = new Conveyor();
 
             MsgF IGridRootObject.GridRootObjectCategoryTitle { get { return Msg.F("`Station"); } }
             string IGridRootObject.ObjectDisplayName { get { return "Station"; } }
@@ -32,11 +45,17 @@ namespace Intellispec.Tests
             MsgF ICanGetViewRootTitle.GetViewRootTitle(string candidateKey) { return null; }
         }
 
-        // The grid shows the object's value in a row; a value typed into the row's in-place
-        // control within the limits is set, one outside them is refused with a message and the
-        // value stays.
-        [Fact]
-        public void SettingsGrid_EditsAValueWithinItsLimits()
+        // The conveyor's description companion, as every object the program shows has one.
+        public class StationCompanion : Misc.PropertyDescriptionCompanion.CompanionBase
+        {
+            static readonly Maps s_maps = new Maps();
+            protected override Maps _Maps { get { return s_maps; } }
+            public override Type DescribesType { get { return typeof(Conveyor); } }
+            public StationCompanion(Misc.Reflection.PropertyItem prop, bool isRoot) : base(prop, isRoot) { }
+        }
+
+        // Shows the station in a grid on a form (with the program's resources loaded) and runs body.
+        static void WithGrid(Action<Grid, Station> body)
         {
             string cwd = System.IO.Directory.GetCurrentDirectory();
             System.IO.Directory.SetCurrentDirectory(LocalizationTests.Texts);
@@ -44,43 +63,82 @@ namespace Intellispec.Tests
             IntellispecResources.IconPool.EnsureLoaded();
             try
             {
-            using (var form = new Form())
-            {
-                var grid = new Grid { Dock = DockStyle.Fill };
-                form.Controls.Add(grid);
-                form.Show();
-                grid.create((owner, prop) => true, (owner, prop) => prop == null ? null : prop.DisplayName, (owner, prop) => prop == null ? null : prop.Description, Grid.NumericLook.InPlaceTrackbars);
-                var station = new Station();
-                grid.SetObjects(new[] { new GridRootObjectInfo(station) }, null, null);
-                grid.endSetup();
-                ValueValidationEventArgs refused = null;
-                grid.ValueValidation += (s, e) => { if (PropertyValue.IsErrorCode(e.ValueValidationResult)) refused = e; };
-
-                PropertyEnumerator row = grid.FirstProperty.GetDeepEnumerator();
-                while (row != row.RightBound && !(row.Property.Value != null && row.Property.Name == "Speed"))
-                    row.MoveNext();
-                Assert.NotEqual(row.RightBound, row);
-                Assert.Equal("5", row.Property.Value.DisplayString);
-
-                grid.SelectAndFocusProperty(row, true);
-                var editor = (IInPlaceControl)grid.InPlaceControl;
-
-                editor.TextBox.Text = "7";
-                editor.CommitChanges(true);
-                Assert.Equal(7, station.Speed);
-                Assert.Null(refused);
-
-                editor.TextBox.Text = "70";
-                editor.CommitChanges(true);
-                Assert.Equal(7, station.Speed);
-                Assert.Contains("10", refused.Message);
-            }
+                using (var form = new Form())
+                {
+                    var grid = new Grid { Dock = DockStyle.Fill };
+                    form.Controls.Add(grid);
+                    form.Show();
+                    grid.create((owner, prop) => true, (owner, prop) => prop == null ? null : prop.DisplayName, (owner, prop) => prop == null ? null : prop.Description, Grid.NumericLook.InPlaceTrackbars);
+                    Misc.PropertyDescriptionCompanion.CompanionBase.Provider.RegisterDescribedType(typeof(Conveyor), typeof(StationCompanion), true);
+                    grid.RegisterDescriptionCompanion(new[] { typeof(Conveyor) }, Misc.PropertyDescriptionCompanion.CompanionBase.Provider.Factory, new CompanionEditor(grid), null);
+                    var station = new Station();
+                    grid.SetObjects(new[] { new GridRootObjectInfo(station) }, null, null);
+                    grid.endSetup();
+                    body(grid, station);
+                }
             }
             finally
             {
                 GUIElementsLib.ProjectFileLocations.ResetBaseDriveAndDirectory();
                 System.IO.Directory.SetCurrentDirectory(cwd);
             }
+        }
+
+        // Selects the row of a property and returns its in-place control.
+        static Control Edit(Grid grid, string name)
+        {
+            PropertyEnumerator row = grid.FirstProperty;
+            while (row != row.RightBound && !(row.Property.Value != null && row.Property.Name == name))
+                row.MoveNext();
+            Assert.NotEqual(row.RightBound, row);
+            grid.SelectAndFocusProperty(row, true);
+            return grid.InPlaceControl;
+        }
+
+        // The grid shows the object's value in a row; a value typed into the row's in-place
+        // control within the limits is set, one outside them is refused with a message and the
+        // value stays.
+        [Fact]
+        public void SettingsGrid_EditsAValueWithinItsLimits()
+        {
+            WithGrid((grid, station) =>
+            {
+                ValueValidationEventArgs refused = null;
+                grid.ValueValidation += (s, e) => { if (PropertyValue.IsErrorCode(e.ValueValidationResult)) refused = e; };
+                var editor = (IInPlaceControl)Edit(grid, "Speed");
+                Assert.Equal("5", editor.OwnerPropertyEnumerator.Property.Value.DisplayString);
+
+                editor.TextBox.Text = "7";
+                editor.CommitChanges(true);
+                Assert.Equal(7, station.Belt.Speed);
+                Assert.Null(refused);
+
+                editor.TextBox.Text = "70";
+                editor.CommitChanges(true);
+                Assert.Equal(7, station.Belt.Speed);
+                Assert.Contains("10", refused.Message);
+            });
+        }
+
+        // A choice is picked from the row's list of its values; undo puts the previous value back.
+        [Fact]
+        public void SettingsGrid_PicksAChoiceAndUndoesIt()
+        {
+            WithGrid((grid, station) =>
+            {
+                var list = (PropInPlaceList)Edit(grid, "Mode");
+                Assert.Equal("Slow", list.TextBox.Text);
+                list.OnF4();
+                var values = (ListBox)list.GetDropDownContainer();
+                Assert.Equal(3, values.Items.Count);
+
+                values.SelectedIndex = 2;
+                Assert.Equal(BeltMode.Fast, station.Belt.Mode);
+                Assert.Equal("Fast", list.TextBox.Text);
+
+                grid.invokeUndo();
+                Assert.Equal(BeltMode.Slow, station.Belt.Mode);
+            });
         }
     }
 }
