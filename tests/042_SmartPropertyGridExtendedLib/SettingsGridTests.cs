@@ -27,12 +27,27 @@ namespace Intellispec.Tests
 
             [Description("Belt mode")]
             public BeltMode Mode { get; set; } = BeltMode.Slow;
+
+            [Description("Clean the belt")]
+            public CleanCommand Clean { get; set; } = new CleanCommand();
+        }
+
+        // A command shown as a button; it counts its clicks.
+        public class CleanCommand : SmartPropertyGridExtendedLib.Interfaces.IDisplayedAsButton
+        {
+            public int Clicks;
+            public void ButtonClicked(Control clickedButton, Misc.Editing.IEditContext context) { Clicks++; }
+            public void StateChanged() { }
+            public SmartPropertyGridExtendedLib.Interfaces.ButtonBehavior _Behavior { get { return SmartPropertyGridExtendedLib.Interfaces.ButtonBehavior.CommandButton; } }
+            public bool _UnpressWhenUnselected { get { return true; } }
+            public bool _IsPressed { get; set; }
+            public string _CaptionText { get; set; } = "Clean";
         }
 
         public class Station : IGridRootObject
         {
             [Category("Conveyor")]
-            public Conveyor Belt { get; } = new Conveyor();
+            public Conveyor Belt { get; set; } = new Conveyor();
 
             MsgF IGridRootObject.GridRootObjectCategoryTitle { get { return Msg.F("`Station"); } }
             string IGridRootObject.ObjectDisplayName { get { return "Station"; } }
@@ -46,12 +61,12 @@ namespace Intellispec.Tests
         }
 
         // The conveyor's description companion, as every object the program shows has one.
-        public class StationCompanion : Misc.PropertyDescriptionCompanion.CompanionBase
+        public class ConveyorCompanion : Misc.PropertyDescriptionCompanion.CompanionBase
         {
             static readonly Maps s_maps = new Maps();
             protected override Maps _Maps { get { return s_maps; } }
             public override Type DescribesType { get { return typeof(Conveyor); } }
-            public StationCompanion(Misc.Reflection.PropertyItem prop, bool isRoot) : base(prop, isRoot) { }
+            public ConveyorCompanion(Misc.Reflection.PropertyItem prop, bool isRoot) : base(prop, isRoot) { }
         }
 
         // Shows the station in a grid on a form (with the program's resources loaded) and runs body.
@@ -60,6 +75,7 @@ namespace Intellispec.Tests
             string cwd = System.IO.Directory.GetCurrentDirectory();
             System.IO.Directory.SetCurrentDirectory(LocalizationTests.Texts);
             GUIElementsLib.ProjectFileLocations.BaseDrive = Run.TempFolder();
+            StrID.Initialize();
             IntellispecResources.IconPool.EnsureLoaded();
             try
             {
@@ -69,7 +85,7 @@ namespace Intellispec.Tests
                     form.Controls.Add(grid);
                     form.Show();
                     grid.create((owner, prop) => true, (owner, prop) => prop == null ? null : prop.DisplayName, (owner, prop) => prop == null ? null : prop.Description, Grid.NumericLook.InPlaceTrackbars);
-                    Misc.PropertyDescriptionCompanion.CompanionBase.Provider.RegisterDescribedType(typeof(Conveyor), typeof(StationCompanion), true);
+                    Misc.PropertyDescriptionCompanion.CompanionBase.Provider.RegisterDescribedType(typeof(Conveyor), typeof(ConveyorCompanion), true);
                     grid.RegisterDescriptionCompanion(new[] { typeof(Conveyor) }, Misc.PropertyDescriptionCompanion.CompanionBase.Provider.Factory, new CompanionEditor(grid), null);
                     var station = new Station();
                     grid.SetObjects(new[] { new GridRootObjectInfo(station) }, null, null);
@@ -138,6 +154,20 @@ namespace Intellispec.Tests
 
                 grid.invokeUndo();
                 Assert.Equal(BeltMode.Slow, station.Belt.Mode);
+            });
+        }
+
+        // A command shows as a button in its row; a click on it runs the command.
+        [Fact]
+        public void SettingsGrid_RunsACommandFromItsButton()
+        {
+            WithGrid((grid, station) =>
+            {
+                var button = Edit(grid, "Clean");
+                button.Refresh();
+                typeof(Control).GetMethod("OnMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(button, new object[] { new MouseEventArgs(MouseButtons.Left, 1, button.Width / 2, button.Height / 2, 0) });
+                Assert.Equal(1, station.Belt.Clean.Clicks);
             });
         }
     }
