@@ -28,6 +28,9 @@ namespace Intellispec.Tests
             [Description("Belt mode")]
             public BeltMode Mode { get; set; } = BeltMode.Slow;
 
+            [Description("Belt running")]
+            public bool Running { get; set; }
+
             [Description("Clean the belt")]
             public CleanCommand Clean { get; set; } = new CleanCommand();
         }
@@ -136,7 +139,8 @@ namespace Intellispec.Tests
             });
         }
 
-        // A choice is picked from the row's list of its values; undo puts the previous value back.
+        // A choice is picked from the row's list of its values; undo puts the previous value back. A
+        // switch is set from its check box.
         [Fact]
         public void SettingsGrid_PicksAChoiceAndUndoesIt()
         {
@@ -154,6 +158,10 @@ namespace Intellispec.Tests
 
                 grid.invokeUndo();
                 Assert.Equal(BeltMode.Slow, station.Belt.Mode);
+
+                var check = (CheckBox)Edit(grid, "Running");
+                check.Checked = true;
+                Assert.True(station.Belt.Running);
             });
         }
 
