@@ -1,4 +1,4 @@
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 
 namespace InspectionManagerLib
 {

@@ -11,7 +11,6 @@ using PSerialization.Attributes;
 using Misc;
 using Misc.Reflection;
 using Misc.GUI;
-using Misc.Files;
 using Misc.Intellispec;
 using Misc.Copying;
 using Units = MiscLib.Units.UnitUtility;
@@ -19,10 +18,6 @@ using SPD = System.ComponentModel;
 
 using InspectionManagerLib.Limits;
 using InspectionManagerLib.LogicalOperations;
-using InspectionManagerLib.ThresholdDecisionStuff;
-using InspectionManagerLib.ExtremesDecisionStuff;
-using InspectionManagerLib.PixelCountDecisionStuff;
-using InspectionManagerLib.Spc;
 using Colors = Misc.GUI.IGuiColors;
 
 

@@ -1,5 +1,3 @@
-using MiscLib;
-using PartProgramDetails;
 using System.Windows.Forms;
 
 namespace InspectionManagerLib

@@ -8,17 +8,13 @@ using RemoteClassLib;
 using PSerialization;
 using Misc.File;
 using Misc.Text;
-using Misc.Text.Message;
-using Misc.String;
-using Misc.Probability;
-using Misc.Graphics;
+using static Misc.Text.Message;
 using Misc.Version;
 using Misc.ErrorReporting;
 using Misc.Serialization;
 using Misc.Exceptions;
 using Misc.Intellispec;
 using RemoteClassLib;
-using Misc.Files;
 using GUIElementsLib;
 
 
@@ -27,11 +23,10 @@ using LaneConfigurationLib;
 using LimitsLib;
 
 using Environment;
-using Environment.SeriesV;
+using static Environment.SeriesV;
 using ChromaPulseLib;
 using PopupDialogLib;
 using Selmerix.Localization;
-using ProgressBar;
 
 using ISpecSharedMemory_GUI;
 using System.IO.Ports;

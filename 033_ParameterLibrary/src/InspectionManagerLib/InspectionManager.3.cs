@@ -4,31 +4,23 @@ using System.Text;
 using System.Windows.Forms;
 using LimitsLib;
 using PSerialization;
-using Resources;
 
 using Selmerix.Controls;
 using Selmerix.Localization;
 
-using Misc.Array;
-using Misc.Control_;
+using static Misc.Array;
 using Misc.Delegates;
 using Misc.Intellispec;
 using Misc.Collections;
-using Misc.Control;
 using Misc.Collections.Generic;
 using Misc.Enumerations;
 using Misc.Exceptions;
 using Misc.File;
-using Misc.Object_;
-using Misc.PressFitControl;
-using Misc.String;
 using Misc.Version;
 
 using PopupDialogLib;
 using RemoteClassLib;
 
-using InspectionConfiguration;
-using InspectionManagerLib.AutoDefinition;
 using InspectionManagerLib.Lighting;
 using GUIElementsLib;
 

@@ -4,7 +4,6 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using ISpecSharedMemory_GUI;
-using InspectionManagerLib.Correlations;
 
 using Misc;
 using Misc.Collections;
@@ -13,7 +12,6 @@ using Misc.File;
 using Misc.Intellispec;
 using Misc.Text;
 
-using MiscLib;
 
 using ModelViewLib;
 
@@ -22,7 +20,7 @@ using Selmerix.Localization;
 using PopupDialogLib;
 
 using RemoteClassLib;
-using RemoteClassLib.InspectionEditCommands;
+using static RemoteClassLib.InspectionEditCommands;
 
 namespace InspectionManagerLib
 {

@@ -13,27 +13,19 @@ using System.Drawing;
 using System.Drawing.Design;
 
 using Selmerix.Controls;
-using SmartPropertyGrids;
 
 using Selmerix.Localization;
 
-using InspectionManagerLib.Correlations;
-using InspectionManagerLib.State;
 
 using Logging;
 using Log = Logging.Log;
 using ISpecLog = Logging.ISpecLog;
 
-using InspectionManagerLib.ConfirmationCam.ParameterController;
 
 using Misc.File;
 using Misc.Text;
 using Misc.Exceptions;
-using Misc.Generics;
-using Misc.ISpecSharedMemoryGUI;
 
-using SystemConfigurationLib;
-using InspectionManagerLib.OCRInspection;
 using Misc.Version;
 using ParameterChangeLogging;
 using GUIElementsLib;

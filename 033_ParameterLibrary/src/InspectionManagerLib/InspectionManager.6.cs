@@ -3,26 +3,16 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Drawing;
 using Misc;
-using MiscLib.Networking;
-using InspectionResources;
 using LaneConfigurationLib;
 using InspectionManagerLib;
 using RemoteClassLib;
 using ParameterLibrary;
 using PropertyDescriptionCompanion;
 using ParameterLib;
-using SelmeRixntrolLib;
 using Misc.Reflection;
-using Misc.Memory;
 using Misc.Attributes;
 using Logging;
 using Misc.Copying;
-using BMIDCenter;
-using Misc.Threading;
-using InspectionManagerLib.Serialization;
-using InspectionManagerLib.Selecting;
-using MiscLib.Graphics;
-using MemoryStreamPool;
 
 #region.Aliases
 

@@ -6,15 +6,13 @@ using System.Linq;
 
 using Misc;
 using Misc.Text;
-using Misc.Text.Message;
-using Misc.ValueDescriptor;
+using static Misc.Text.Message;
 using Misc.File;
-using Misc.Transforms;
 using Misc.Intellispec;
 using Misc.Intellispec.Startup;
 
 using Environment;
-using Environment.SeriesV;
+using static Environment.SeriesV;
 
 using GUIElementsLib;
 
@@ -28,7 +26,6 @@ using ModelViewLib;
 using ChromaPulseLib;
 
 using Logging;
-using InspectionManagerLib.Collections;
 using InspectionManagerLib.Lighting;
 
 

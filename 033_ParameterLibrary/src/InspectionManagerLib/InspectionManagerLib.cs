@@ -2,9 +2,7 @@ using System;
 using PSerialization;
 using PSerialization.Attributes;
 using Misc;
-using Misc.Graphics;
 using Misc.Intellispec;
-using ModelView;
 
 namespace InspectionManagerLib
 {

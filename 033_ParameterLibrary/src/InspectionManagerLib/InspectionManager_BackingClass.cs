@@ -12,12 +12,6 @@ using PSerialization;
 using Misc;
 using Misc.Intellispec;
 using Misc.File;
-using Misc.Units;
-using Misc.Convert;
-using Misc.Shortcut;
-using Misc.AppUser;
-using Misc.DoubleBuffered;
-using Misc.Json;
 
 using Selmerix;
 using Selmerix.Localization;
@@ -26,8 +20,7 @@ using Loc = Selmerix.Localization;
 using Str = Selmerix.Localization.Str;
 using Id = Selmerix.Localization.StrID;
 
-using Misc.DevelopmentTools;
-using Misc.Text.Message;
+using static Misc.Text.Message;
 
 using GUIElementsLib;
 using PopupDialogLib;
@@ -35,18 +28,10 @@ using PopupDialogLib;
 using Logging;
 using ParameterChangeLogging;
 
-using InspectionLib;
-using Limits18PLib;
-using ProgressBar;
-using ISS_ImageMgrLib;
 using LimitsLib;
 using LaneConfigurationLib;
-using SystemConfigurationLib;
-using PartiallySerializableBitmap;
-using RegionsOfInterestLib;
 
 using PropertyDescriptionCompanion;
-using SmartPropertyGridExtended;
 
 namespace InspectionManagerLib
 {

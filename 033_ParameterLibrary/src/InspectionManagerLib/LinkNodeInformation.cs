@@ -2,26 +2,17 @@ using System.Runtime.CompilerServices;
 
 using System.Collections.Concurrent;
 
-using PushButtonStateLib;
 using Drawing = System.Drawing;
 using Forms = System.Windows.Forms;
 using Misc;
 using ColorFilterTypes = MiscLib.ColorFilterTypes;
-using ToleranceIntervalWithNominalLib;
 using IoImage = CS_IoImage.IoImage;
 using System.IO.Pipes;
-using System.Windows.Media;
 using System.Windows.Forms;
 using System.Diagnostics.PerformanceData;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
-using DASImageLib;
-using BasicBlobLib;
 using ColorMapTypes = DASImageLib.ColorMapDelegates2;
-using MiscLib.Memory;
-using Misc.Memory;
-using Misc.Env;
-using InspectionResources;
 using Misc.Registry;
 
 namespace InspectionManagerLib

@@ -1,9 +1,5 @@
 using System.Drawing;
-using CirculationClassBaseLib;
-using SelmerixMutableStringsLib;
 using RemoteClassLib;
-using UtilityClassesLib;
-using DataExchangerLib;
 
 namespace InspectionManagerLib
 {

@@ -1,6 +1,6 @@
 using PSerialization.Attributes;
 using Misc.Intellispec;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using System.Collections.Generic;
 using System;
 

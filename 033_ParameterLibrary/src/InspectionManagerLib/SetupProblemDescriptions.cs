@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Selmerix.Localization;
-using SelmerixMutableStringsLib;
 using RemoteClassLib;
-using UtilityClassesLib;
 
 namespace InspectionManagerLib
 {

@@ -1,6 +1,6 @@
 using Misc.Intellispec;
 using Selmerix.Localization;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 
 namespace InspectionManagerLib
 {

@@ -8,8 +8,7 @@ using StringBuilder = System.Text.StringBuilder;
 using IIMem = ISpecSharedMemory_GUI.ISMemory;
 using ParameterLib;
 using Etch = InspectionManagerLib.SensorMessageDll.Etch;
-using InspectionManagerLib.Inspect7.UPErrors;
-using InspectionManagerLib.ArchiveFile;
+using static InspectionManagerLib.ArchiveFile;
 
 using Misc.Enumerations;
 using Misc.Intellispec;

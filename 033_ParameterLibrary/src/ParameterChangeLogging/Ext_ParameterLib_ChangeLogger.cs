@@ -1,7 +1,6 @@
 using System;
 using ParameterLib;
 using LimitsLib.Constraints;
-using LimitsLib.ValueTypes;
 
 using String = System.String;
 using LimitsLib.Constraints2;

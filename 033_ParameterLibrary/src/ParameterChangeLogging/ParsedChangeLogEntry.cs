@@ -8,12 +8,11 @@ using ParameterLib;
 using InspectionManagerLib;
 using ChangeLogger = ParameterChangeLogging.ChangeLogger;
 using CreateSource = ParameterChangeLogging.ChangeLogger.CreateSource;
-using InspectionManagerLib.ArchiveFile;
+using static InspectionManagerLib.ArchiveFile;
 using System.Data;
 using Misc.Enumerations;
 using Misc.Version;
 using Selmerix.Localization;
-using ParameterChangeLogging.PropertyArchive;
 
 namespace ParameterChangeLogging
 {

@@ -1,16 +1,13 @@
 using System.Collections.Generic; 
 using Misc.Collections; 
 using Misc.Exceptions; 
-using Misc.Extensions; 
 using Misc.GUI; 
 using Misc.Serialization; 
 using Misc.StateManagement; 
-using Misc.Utility; 
 using PSerialization; 
 using PSerialization.Attributes; 
 using Selmerix.Localization; 
 using RemoteClassLib; 
-using SmartPropertyGrid; 
 using SmartPropertyGridExtendedLib; 
 using SmartPropertyGridExtendedLib.Attributes; 
 using InspectionManagerLib; 

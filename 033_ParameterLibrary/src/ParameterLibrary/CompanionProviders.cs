@@ -1,7 +1,7 @@
 using Misc.Copying;
 using Misc.PropertyDescriptionCompanion;
 using PSerialization;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 
 using Selmerix.Localization;
 

@@ -2,12 +2,11 @@ using System;
 using System.Reflection;
 using System.Collections.Generic;
 
-using ProcessFramework;
 
 using Selmerix.Localization;
 
 using Misc.PropertyDescriptionCompanion;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 
 namespace ParameterLibrary {
 

@@ -3,7 +3,6 @@ using InspectionManagerLib.Algorithms;
 using InspectionManagerLib.Limits;
 using Misc.Copying;
 using Misc.PropertyDescriptionCompanion;
-using Misc.TypeBaseSystem;
 using ParameterLib;
 using Selmerix.Localization;
 using System;

@@ -3,10 +3,8 @@ using Misc.PropertyDescriptionCompanion;
 
 namespace ParameterLibrary
 {
-    using Infrastructure;
     using Misc.Reflection;
     using Selmerix.Localization;
-    using StrLib;
 
     /// <summary>
     /// Base class for any selectable list that supports batch management with retrospec.

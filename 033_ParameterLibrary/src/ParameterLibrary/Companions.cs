@@ -6,14 +6,9 @@ using Misc.PropertyDescriptionCompanion;
 using ParameterLib;
 using Misc.Reflection;
 using Misc.Copying;
-using Misc.GUI.PropertyGrid.Editors._List2_Dependencies;
 using RemoteClassLib;
-using RemoteClassLib.CommonSettings;
 using InspectionManagerLib;
 using InspectionManagerLib.Limits;
-using SystemConfigurationLib;
-using PerformanceSync;
-using InspectionManagerLib.PeripheralToolSettings;
 
 namespace ParameterLibrary
 {

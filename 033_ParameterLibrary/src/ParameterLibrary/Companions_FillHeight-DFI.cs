@@ -4,7 +4,7 @@ using Misc.PropertyDescriptionCompanion;
 using Misc.Reflection;
 using Selmerix.Localization;
 using RemoteClassLib;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using ParameterLib;
 
 

@@ -7,17 +7,13 @@ using LimitsLib.Constraints2;
 using InspectionManagerLib.Interfaces;
 using Misc.StateManagement;
 using Misc.PropertyDescriptionCompanion;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using InspectionManagerLib.Limits;
 using ParameterLib.RetroSpec;
-using ParameterLib.UpdateManagement;
 using Misc.Attributes;
 using Misc;
-using PopupDialogLib.PopupDialog;
 using Selmerix.Localization;
-using RemoteClassLib.RetroSpec;
 using Misc.Exceptions;
-using Misc.PropertyDescriptionCompanion.DCFactory;
 using Misc.Copying;
 
 namespace ParameterLibrary

@@ -5,7 +5,6 @@ using Misc.Copying;
 using Misc.PropertyDescriptionCompanion;
 using Misc.Reflection;
 using SmartPropertyGridExtendedLib;
-using SmartPropertyGridExtendedLib.Enums;
 
 namespace ParameterLibrary
 {

@@ -9,7 +9,7 @@ using Misc.Reflection;
 using Selmerix;
 using Selmerix.Localization;
 
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using ParameterLib;
 
  

@@ -9,11 +9,9 @@ using Misc.Reflection;
 using Misc.PropertyDescriptionCompanion;
 using ParameterLib;
 using InspectionManagerLib.Limits;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using PopupDialogLib;
 using LimitsLib;
-using LimitsLib.Shapes;
-using Misc.UnitSystems;
 using GUIElementsLib;
 
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using InspectionResources;
 using Selmerix.Localization;
 using ParameterLib;
 using PSerialization.Attributes;
@@ -12,7 +11,6 @@ using InspectionManagerLib;
 using InspectionManagerLib.Limits;
 using RemoteClassLib;
 using SmartPropertyGridExtendedLib.Attributes;
-using ParameterLib.Attributes;
 using Misc.Copying;
 using Misc.Reflection;
 

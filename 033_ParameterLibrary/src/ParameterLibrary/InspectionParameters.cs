@@ -7,7 +7,6 @@ using LimitsLib;
 using RegionOfInterestLib;
 
 using RemoteClassLib;
-using StrLib;
 
 using PopupDialogLib;
 using GUIElementsLib;
@@ -17,20 +16,11 @@ using System.Windows.Forms;
 
 using PSerialization.Attributes;
 
-using StrLib.Attributes;
 
-using MiscLib;
-using PSerialization.Utility;
 using PSerialization;
-using PropertyDescriptionCompanionLib;
-using PropertyDescriptionCompanionLib.Attributes;
-using PSerialization.Framework;
 using Misc.Reflection;
 using Misc.Attributes;
 using Misc.Copying;
-using ParameterLib.GUI;
-using ParameterLib.Filters;
-using SmartPropertyGrid.Visibility;
 using SmartPropertyGridExtendedLib.Attributes;
 
 using HOS_ShowEllipseOptions = RemoteClassLib.InspectionUpdateCommands.HOS_ShowEllipseOptions;

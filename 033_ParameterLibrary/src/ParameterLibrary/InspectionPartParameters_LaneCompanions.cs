@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Misc.Copying;
 using Misc.Reflection;
-using Misc.Validation;
 
 using Misc.PropertyDescriptionCompanion;
 
@@ -10,9 +9,8 @@ using Selmerix.Localization;
 
 using ISpecSharedMemory_GUI;
 
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 
-using InspectionManagerLib.Inspections_GUI;
 using InspectionManagerLib.Limits;
 using Regions = InspectionManagerLib.Regions;
 

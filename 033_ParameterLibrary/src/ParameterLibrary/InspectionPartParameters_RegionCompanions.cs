@@ -6,7 +6,6 @@ using System.Linq;
 
 using Misc.Copying;
 using Misc.Reflection;
-using Misc.Validation;
 
 using Misc.PropertyDescriptionCompanion;
 

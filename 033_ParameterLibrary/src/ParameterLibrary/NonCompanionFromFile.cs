@@ -11,7 +11,7 @@ namespace ParameterLibrary
     using Selmerix.Localization;
     using PropertyDescriptionCompanion;
     using RemoteClassLib;
-    using RemoteClassLib.InspectionUpdateCommands;
+    using static RemoteClassLib.InspectionUpdateCommands;
     using ShowStates = ParameterLib.DisplayableParameter.ShowStates;
 
     /// <summary>

@@ -6,13 +6,9 @@ using System.Text;
 using Misc;
 using Misc.Copying;
 using Misc.Exceptions;
-using Misc.NumberSequences;
 using Misc.PropertyDescriptionCompanion;
 using Misc.Serialization;
 using Misc.StateManagement;
-using Misc.TestSupport;
-using Misc.Validation;
-using Misc.WeakEvent;
 
 using Selmerix.Localization;
 

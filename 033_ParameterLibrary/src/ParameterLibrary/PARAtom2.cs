@@ -5,12 +5,8 @@ using System.Globalization;
 using Misc;
 using Misc.Copying;
 using Misc.Exceptions;
-using Misc.NumberSequences;
 using Misc.Serialization;
 using Misc.StateManagement;
-using Misc.TestSupport;
-using Misc.Validation;
-using Misc.WeakEvent;
 
 using Selmerix;
 using Selmerix.Localization;

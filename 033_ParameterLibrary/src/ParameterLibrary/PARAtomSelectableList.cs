@@ -3,9 +3,7 @@ using Misc;
 using Misc.Collections;
 using Misc.StateManagement;
 using Misc.Serialization;
-using Misc.Serialization.Collections;
 using System.Drawing.Design;
-using Misc.Serialization.PropertyGrid_TypeConverters;
 using Misc.Drawing;
 using PSerialization;
 

@@ -1,15 +1,10 @@
 using System;
-using LocalizationLib;
 using Misc;
 using Misc.Attributes;
 using Misc.Collections;
 using Misc.Copying;
 using Misc.Serialization;
 using Misc.StateManagement;
-using Misc.StateManagement.TransactionProcessing;
-using Misc.StateManagement.TransactionProcessing.StandardGroups;
-using Misc.Localization;
-using Misc.Localization.DbLocalization;
 using ParameterLib.RetroSpec;
 using PropertyDescriptionCompanion;
 using PSerialization.Attributes;

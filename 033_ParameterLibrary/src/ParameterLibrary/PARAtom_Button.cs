@@ -1,30 +1,17 @@
-using Selmerix_LocalizationPlugin.Attributes;
 using PSerialization.Attributes;
 using PSerialization;
-using ParameterLibrary.Customized;
 using Misc.Attributes;
 using System.Windows.Forms;
 using Selmerix;
 using InspectionManagerLib;
 /** MISC*/
 /**MISC*/
-using RemoteClassLib.InspectionUpdateCommands;
-using ParameterLibrary.Exceptions;
-using RemoteClassLib.Visitors;
-using ProgressBar;
-using StrLib;
+using static RemoteClassLib.InspectionUpdateCommands;
 /**PSERIALIZATION*/
 using Misc.Serialization;
 /**SharedMemoryClient*/
-using SharedMemoryClient;
 /**PARCOMPANIONS*/
-using ParameterLibrary.Companions;
-using Systems;
-using Misc.Logging;
-using ParameterDescriptions;
 using Misc.StateManagement;
-using CrumpLib;
-using PARInterfaces;
 using SmartPropertyGridExtendedLib.Attributes;
 using Selmerix.Localization;
 namespace ParameterLibrary

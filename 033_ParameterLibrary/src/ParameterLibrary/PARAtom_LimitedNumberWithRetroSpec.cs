@@ -8,7 +8,6 @@ using PSerialization.Attributes;
 using Misc.Serialization;
 using Misc.Exceptions;
 using Misc.Attributes;
-using SmartPropertyGridLib;
 using Misc.Copying;
 using InspectionManagerLib.Limits;
 

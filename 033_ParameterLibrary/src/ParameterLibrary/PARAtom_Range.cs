@@ -1,7 +1,5 @@
 using System;
 using System.ComponentModel;
-using Misc.Logging;
-using ModelViewLib.Core.ModelElements;
 using LimitsLib.Constraints;
 using StateManagement;
 using Misc.Attributes;
@@ -9,11 +7,10 @@ using Misc.Copying;
 using Misc.StateManagement;
 using InspectionManagerLib.Limits;
 using Misc.Math;
-using Remote.InspectionResultsCommands.Factory;
 using RemoteClassLib;
 using Logging;
 using Misc.Text;
-using Misc.Text.Message;
+using static Misc.Text.Message;
 using Selmerix.Localization;
 
 namespace ParameterLibrary

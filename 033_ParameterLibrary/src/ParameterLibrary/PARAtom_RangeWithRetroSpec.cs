@@ -10,7 +10,7 @@ using Selmerix.Localization;
 using InspectionManagerLib.Limits;
 using Misc.Serialization;
 using Misc.Text;
-using Misc.Text.Message;
+using static Misc.Text.Message;
 using LimitsLib.Constraints2;
 using PSerialization.Attributes;
 using System.IO;

@@ -4,14 +4,12 @@ using InspectionManagerLib.Limits;
 using Misc;
 using Misc.Copying;
 using Misc.Editing;
-using Misc.Img;
 using ParameterLib;
 using ParameterLibrary;
 using Selmerix.Localization;
 using PSerialization.Attributes;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using Misc.StateManagement;
-using InspectionManagerLib.Regions.Elements;
 
 namespace ParameterLibrary
 {

@@ -11,7 +11,7 @@ using Misc.Copying;
 
 using Misc.Reflection;
 
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 
 using Misc.PropertyDescriptionCompanion;
 using System.Windows.Forms.Design;

@@ -1,6 +1,6 @@
 using System;
 
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 
 using Selmerix.Localization;
 
@@ -11,7 +11,6 @@ using Misc.Copying;
 using Misc.PropertyDescriptionCompanion;
 using ParameterLib;
 
-using RemoteClassLib.InspectionResults._Base;
 
 
 

@@ -2,15 +2,11 @@ using System;
 using System.Collections.Generic;
 using Misc;
 using Selmerix.Localization;
-using PropertyDescriptorLib;
-using PropertyDescriptorLib.DefaultProperty;
 using Misc.PropertyDescriptionCompanion;
 using InspectionManagerLib;
-using InspectionManagerLib.DefaultProperty;
-using Misc.ComponentModel ;
 using Misc.Reflection;
 using ParameterLib;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using Misc.Copying ;
 
 namespace ParameterLibrary

@@ -9,7 +9,6 @@ namespace ParameterLibrary
     using Misc.PropertyDescriptionCompanion;
     using Misc.Reflection;
     using ParameterLib;
-    using PropertyGridSupport;
     using SmartPropertyGridExtendedLib.Attributes;
 
     /// <summary>

@@ -6,10 +6,9 @@ using Misc.Attributes;
 using Misc.PropertyDescriptionCompanion;
 using Selmerix.Localization;
 using RemoteClassLib;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using ParameterLib;
 using PopupDialogLib;
-using ProgramInfoLib;
 
 namespace ParameterLibrary
 {

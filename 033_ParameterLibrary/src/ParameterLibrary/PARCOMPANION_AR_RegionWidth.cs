@@ -5,15 +5,13 @@ using Misc;
 using Misc.PropertyDescriptionCompanion;
 using Misc.Reflection;
 using Misc.Serialization;
-using Misc.Text.Message;
+using static Misc.Text.Message;
 using Misc.Text;
 
 using Logging;
 using Selmerix.Localization;
-using RemoteClassLib.InspectionUpdateCommands;
-using ParameterMgr.Catalogs;
+using static RemoteClassLib.InspectionUpdateCommands;
 using ParameterLib;
-using LaserMarkingLib.Cams;
 
 namespace ParameterLibrary
 {

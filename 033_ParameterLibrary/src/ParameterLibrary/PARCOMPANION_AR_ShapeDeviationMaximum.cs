@@ -1,8 +1,5 @@
-using InspectionManagerLib.General;
 using InspectionManagerLib.Limits; 
 using Selmerix.Localization;
-using SystemConfigurationLib.Globals;
-using InspectionManagerLib.Plotting;
 using System.Diagnostics.Contracts;
 using Misc;
 using Misc.PropertyDescriptionCompanion;

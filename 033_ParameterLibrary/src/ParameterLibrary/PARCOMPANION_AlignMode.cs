@@ -6,8 +6,6 @@ using RemoteClassLib;
 using Misc.PropertyDescriptionCompanion;
 using Misc;
 using Misc.Exceptions;
-using Misc.IO;
-using Misc.PropertyDescriptionCompanion.EventExhibitor;
 using Misc.Reflection;
 using Selmerix.Localization;
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Misc.PropertyDescriptionCompanion;
 using ParameterLibrary;
-using ParameterLibrary.Attributes;
 using Selmerix.Localization;
 using Misc.Copying;
 

@@ -1,35 +1,18 @@
 using System;
 using System.Windows.Forms;
 
-using ElementEditorControlLib;
 
-using LibResources;
 
 using Misc;
 using Misc.Copying;
-using Misc.Extensions.Collections.Generic;
-using Misc.Extensions.System;
-using Misc.Extensions.System.Windows.Forms;
-using Misc.Logging;
-using Misc.Logging.ObjectString;
-using Misc.Logging.StreamLogger;
 using Misc.PropertyDescriptionCompanion;
 using Misc.Reflection;
-using Misc.Test;
-using Misc.Threading;
-using Misc.UI;
 
-using ModelView;
-using ModelView.Exceptions;
-using ModelView.Models;
 
-using ParameterLibrary.Factory;
 
 using PSerialization;
 
-using SmartPropertyGridExtended.TypeEditors;
 
-using StrLib;
 
 namespace ParameterLibrary {
     public class PARCOMPANION_AmbientTechnique: ParameterCompanionBase, ICopyable<PARCOMPANION_AmbientTechnique>, ICopyable {

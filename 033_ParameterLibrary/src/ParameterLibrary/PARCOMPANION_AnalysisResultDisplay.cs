@@ -4,7 +4,7 @@ using Misc.PropertyDescriptionCompanion;
 using ParameterLib;
 using Misc.Reflection;
 using Selmerix.Localization;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 
 namespace ParameterLibrary {
 

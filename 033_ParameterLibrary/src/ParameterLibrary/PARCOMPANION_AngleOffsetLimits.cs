@@ -5,8 +5,6 @@ using Misc;
 using Misc.PropertyDescriptionCompanion;
 using InspectionManagerLib.Limits;
 using Selmerix.Localization;
-using SmartPropertyGrid;
-using SmartPropertyGrid.Interfaces;
 
 namespace ParameterLibrary
 {

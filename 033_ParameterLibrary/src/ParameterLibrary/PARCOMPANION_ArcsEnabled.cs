@@ -3,8 +3,6 @@ using System.Windows;
 using Misc;
 using Misc.PropertyDescriptionCompanion;
 using Selmerix.Localization;
-using SmartPropertyGrid;
-using SmartPropertyGrid.Interfaces;
 
 namespace ParameterLibrary
 {

@@ -2,7 +2,6 @@ using System.Security;
 
 using Misc;
 using Misc.GUI;
-using Misc.Graphics;
 using Misc.Reflection;
 using Misc.Copying;
 using Misc.PropertyDescriptionCompanion;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Misc.PropertyDescriptionCompanion;
 using Selmerix.Localization;
-using Selmerix.StrLib;
 using ParameterLib;
 using Misc.Copying;
 

@@ -4,7 +4,6 @@ using System.Drawing.Design;
 using Misc.Copying;
 using Misc.Collections;
 using PropertyGridDescriptionCompanion;
-using SelmeRixmmonLib.ParameterDescriptions;
 using InspectionManagerLib.Limits;
 using Selmerix.Localization;
 

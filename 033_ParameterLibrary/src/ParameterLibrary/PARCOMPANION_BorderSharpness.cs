@@ -6,7 +6,6 @@ using Misc.PropertyDescriptionCompanion;
 using Misc.Copying;
 using ParameterLib;
 using Selmerix.Localization;
-using PropertyDescriptionCompanionLib;
 
 namespace ParameterLibrary
 {

@@ -5,17 +5,12 @@ namespace ParameterLibrary
 
     using Misc.Copying;
     using Misc.Reflection;
-    using Misc.Union;
     using Misc.PropertyDescriptionCompanion;
-    using Misc.ErrorBasics;
 
     using Selmerix.Localization;
-    using Selmerix.Localization.Diagnostics;
-    using PropertyGridUtilities;
 
     using InspectionManagerLib;
     using RemoteClassLib;
-    using RemoteClassLib.AutoChange;
     using InspectionManagerLib.Limits;
 
     using Object = Misc.Union.Object;

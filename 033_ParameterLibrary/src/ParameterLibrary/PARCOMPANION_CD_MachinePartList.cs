@@ -2,16 +2,11 @@ namespace ParameterLibrary
 {
     using Misc.Copying;
     using Misc.Reflection;
-    using Misc.Union;
-    using Misc.ErrorBasics;
     using Misc.PropertyDescriptionCompanion;
 
-    using BaseServiceLib;
 
     using Selmerix.Localization;
-    using PropertyGridUtilities;
 
-    using Correlation.Typed;
 
     /// <summary>
     /// Selectable string-list companion for the machine part assigned to a colour-dot pattern.

@@ -9,9 +9,8 @@ using ParameterLib;
 using Selmerix.Localization;
 
 using RemoteClassLib;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 
-using ParameterLibrary.XmlBase;
 
 namespace ParameterLibrary
 {

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Misc;
 using Misc.PropertyDescriptionCompanion;
 using Selmerix.Localization;
-using Selmerix.Localization.Arg;
+using static Selmerix.Localization.Arg;
 using ParameterLib;
 using Copying = Misc.Copying;
 

@@ -8,7 +8,7 @@ using Misc.Copying;
 using Misc.Enumerations;
 using Misc.PropertyDescriptionCompanion;
 using Misc.Reflection;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 
 
 namespace ParameterLibrary

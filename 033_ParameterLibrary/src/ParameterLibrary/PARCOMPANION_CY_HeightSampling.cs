@@ -1,10 +1,8 @@
-using Misc.Units;
 using Selmerix.Localization;
 using InspectionManagerLib.Limits;
 using Misc.PropertyDescriptionCompanion;
 using System.Collections.Generic;
 using Misc.Reflection;
-using Misc.Strings;
 using METER = Misc.Units.ULENGTH.METER;
 using UANGLE = Misc.Units.UANGLE;
 using Misc.Copying;

@@ -1,7 +1,7 @@
 using InspectionManagerLib.Limits;
 using Misc.PropertyDescriptionCompanion;
 using Selmerix.Localization;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 
 namespace ParameterLibrary {
 	/// <summary>

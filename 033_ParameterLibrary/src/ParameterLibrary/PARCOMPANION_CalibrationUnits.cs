@@ -5,8 +5,6 @@ using Misc;
 using Misc.Copying;
 using Misc.PropertyDescriptionCompanion;
 using Misc.Reflection;
-using ParameterLibrary.DescriptorWrapperProviders;
-using ParameterLibrary.PropertyDescriptionCompanionHelpers;
 using Selmerix.Localization;
 
 namespace ParameterLibrary

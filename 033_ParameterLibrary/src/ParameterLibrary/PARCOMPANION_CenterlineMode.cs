@@ -2,19 +2,14 @@ using System;
 using OurPropertyDescriptions = Misc.PropertyDescriptionCompanion.CompanionBase.Maps;
 using Misc.PropertyDescriptionCompanion;
 using ParameterLib;
-using PropertyGridControlLib;
-using InspectionManagerLib.General;
 using InspectionManagerLib.Limits; 
 using Selmerix.Localization;
-using InspectionManagerLib.Plotting;
 using RemoteClassLib;
-using ModelView;
-using ModelView.ModelDescription;
 using System.Diagnostics.Contracts;
 using Misc;
 using System.ComponentModel;
 using Misc.Reflection;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using Misc.Copying;
 
 

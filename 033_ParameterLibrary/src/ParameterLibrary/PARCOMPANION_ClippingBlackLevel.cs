@@ -1,11 +1,6 @@
 using System.Runtime.CompilerServices;
 using InspectionManagerLib.Limits;
 using Misc.Copying;
-using Misc.Expressions;
-using Misc.Img;
-using Misc.Img.Convert;
-using Misc.Img.Types;
-using Misc.Performance;
 using Misc.PropertyDescriptionCompanion;
 using Misc.Reflection;
 using ParameterLib;

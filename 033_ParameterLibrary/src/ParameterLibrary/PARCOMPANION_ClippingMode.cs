@@ -8,7 +8,7 @@ using Misc.PropertyDescriptionCompanion;
 using Misc.Reflection;
 using ParameterLib;
 using Selmerix.Localization;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 
 namespace ParameterLibrary
 {

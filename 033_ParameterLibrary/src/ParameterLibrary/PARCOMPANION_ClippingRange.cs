@@ -5,15 +5,11 @@ namespace ParameterLibrary
     using System.Runtime.Remoting;
     using System.Security;
     using Selmerix.Localization;
-    using Selmerix.Iec;
     using Misc;
     using Misc.PropertyDescriptionCompanion;
-    using Misc.Processes;
     using Misc.Diagnostics;
     using Misc.Intellispec;
     using Misc.Copying;
-    using Misc.Windows;
-    using Misc.Windows.PropertyGrid_;
     using Misc.Reflection;
     //-------------------------------------------------------------
     public class PARCOMPANION_ClippingRange : InspectionManagerLib.Limits.Range_Companion, ICopyable<PARCOMPANION_ClippingRange>

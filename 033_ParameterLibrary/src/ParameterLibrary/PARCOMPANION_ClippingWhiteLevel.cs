@@ -1,4 +1,3 @@
-using ParameterLib.ParameterRegistry;
 using InspectionManagerLib.Limits;
 using Misc.PropertyDescriptionCompanion;
 using ParameterLib;

@@ -3,7 +3,6 @@ using GUIElementsLib;
 using Misc.PropertyDescriptionCompanion;
 using Misc.Copying;
 using Selmerix.Localization;
-using ProgressBar;
 using Misc.Reflection;
 
 namespace ParameterLibrary

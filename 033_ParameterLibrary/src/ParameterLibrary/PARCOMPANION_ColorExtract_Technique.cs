@@ -4,7 +4,7 @@ namespace ParameterLibrary
     using Misc.PropertyDescriptionCompanion;
     using Misc.Reflection;
     using ParameterLib;
-    using RemoteClassLib.InspectionUpdateCommands;
+    using static RemoteClassLib.InspectionUpdateCommands;
     using System.Collections.Generic;
     using System;
     using PdBase = Misc.PropertyDescriptionCompanion.CompanionBase;

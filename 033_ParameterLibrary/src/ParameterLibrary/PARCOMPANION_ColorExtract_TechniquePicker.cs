@@ -6,7 +6,6 @@ namespace ParameterLibrary
     using System.Security;
     using Selmerix;
     using Selmerix.Localization;
-    using Selmerix.Iec;
     using Misc.PropertyDescriptionCompanion;
     using Misc.Diagnostics;
     using Misc;

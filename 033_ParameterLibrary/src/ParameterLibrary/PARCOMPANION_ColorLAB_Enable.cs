@@ -1,6 +1,6 @@
 using Misc.PropertyDescriptionCompanion;
 using Selmerix.Localization;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 
 namespace ParameterLibrary {
 	/// <summary>

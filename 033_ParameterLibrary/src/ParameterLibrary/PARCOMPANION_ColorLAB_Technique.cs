@@ -1,6 +1,6 @@
 using Misc.PropertyDescriptionCompanion;
 using System;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using Selmerix.Localization;
 
 namespace ParameterLibrary {

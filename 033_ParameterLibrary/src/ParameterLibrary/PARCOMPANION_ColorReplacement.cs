@@ -4,24 +4,17 @@ using System.Drawing;
 using System.Drawing.Design;
 using InspectionManagerLib;
 using Misc.Copying;
-using Misc.EnumCompanion;
-using Misc.Graphics;
 using PropertyGridDescriptionCompanion;
-using Selmerix.AnalysisProperties;
 using RemoteClassLib;
 using InspectionManagerLib;
-using Misc.EnumCompanion;
 using Misc.Collections;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using Misc.Copying;
-using Misc.EnumCompanion;
 using PropertyGridDescriptionCompanion;
 using RemoteClassLib;
-using RemoteClassLib.PropertyGrid;
 using ParameterLib;
-using SelmeRixmmonLib.ParameterDescriptions;
 using Selmerix.Localization;
 
 namespace ParameterLibrary

@@ -4,7 +4,7 @@ using Misc.PropertyDescriptionCompanion;
 using Misc.Reflection;
 using PropertyGridDescriptionCompanion;
 using Selmerix.Localization;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using ParameterLib;
 
 

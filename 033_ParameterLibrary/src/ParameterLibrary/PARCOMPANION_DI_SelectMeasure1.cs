@@ -1,13 +1,8 @@
-using InspectionManagerLib.General;
 using InspectionManagerLib.Limits;
 using Selmerix.Localization;
-using InspectionManagerLib.Plotting;
 using RemoteClassLib;
-using ModelView;
-using ModelView.ModelDescription;
 using System.Diagnostics.Contracts;
 using Misc;
-using PropertyGridControlLib;
 using Misc.PropertyDescriptionCompanion;
 using Misc.Reflection;
 using Misc.Copying;

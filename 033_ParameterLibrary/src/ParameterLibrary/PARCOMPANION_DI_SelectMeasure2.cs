@@ -1,15 +1,10 @@
-using InspectionManagerLib.General;
 using InspectionManagerLib.Limits; 
 using Selmerix.Localization;
-using InspectionManagerLib.Plotting;
 using RemoteClassLib;
-using ModelView;
-using ModelView.ModelDescription;
 using System.Diagnostics.Contracts;
 using Misc;
 using Misc.PropertyDescriptionCompanion;
 using Misc.Reflection;
-using PropertyGridControlLib;
 using Misc.Copying;
 using ParameterLib;
 using CompanionBase = Misc.PropertyDescriptionCompanion.CompanionBase;

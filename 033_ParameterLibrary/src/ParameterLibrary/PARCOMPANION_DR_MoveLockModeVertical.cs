@@ -2,17 +2,14 @@ using System;
 using GUIElementsLib;
 using Misc.PropertyDescriptionCompanion;
 using InspectionManagerLib.Enhancements;
-using ParameterLib.Modifiers;
 using ParameterLibrary;
 using Misc.Collections;
-using Misc.Diagnostics.Exceptions;
 using System.Drawing;
 using ParameterLib;
 using Selmerix.Localization;
 using LimitsLib.Constraints;
 using Misc.Serialization;
-using RemoteClassLib.InspectionUpdateCommands;
-using Selmerix.Localization.Translation;
+using static RemoteClassLib.InspectionUpdateCommands;
 
 namespace ParameterLibrary
 {

@@ -4,11 +4,8 @@ using System.Drawing.Design;
 using Misc.Copying;
 using Misc.Collections;
 using PropertyGridDescriptionCompanion;
-using Selmerix.AnalysisProperties;
 using InspectionManagerLib;
-using Misc.EnumCompanion;
 using ParameterLib;
-using SelmeRixmmonLib.ParameterDescriptions;
 using InspectionManagerLib.Limits;
 
 namespace ParameterLibrary

@@ -1,8 +1,6 @@
-using InspectionManagerLib.ValueCompanions;
 using Misc;
 using Misc.Copying;
 using Misc.PropertyDescriptionCompanion;
-using Misc.PropertyDescriptionCompanion.ValueAndItsCompanions;
 using Misc.Reflection;
 using ParameterLib;
 using Selmerix.Localization;

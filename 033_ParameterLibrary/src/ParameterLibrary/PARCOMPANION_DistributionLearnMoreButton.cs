@@ -3,7 +3,6 @@ using PropertyDescription = Misc.PropertyDescriptionCompanion;
 using PropertyDescriptionCompanion = Misc.PropertyDescriptionCompanion.CompanionBase;
 using Selmerix.Localization;
 using ParameterLib;
-using ParameterLib.Scripting;
 using Misc.Copying;
 
 namespace ParameterLibrary

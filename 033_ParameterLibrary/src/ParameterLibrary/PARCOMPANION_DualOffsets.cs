@@ -1,4 +1,3 @@
-using InspectionManagerLib.ValueCompanions;
 using Misc;
 using Misc.Copying;
 using Misc.PropertyDescriptionCompanion;

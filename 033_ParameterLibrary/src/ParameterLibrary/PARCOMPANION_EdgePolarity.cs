@@ -7,7 +7,7 @@ namespace ParameterLibrary {
 
   using Misc.PropertyDescriptionCompanion;
   
-  using RemoteClassLib.InspectionUpdateCommands;
+  using static RemoteClassLib.InspectionUpdateCommands;
   
   /*================[ PARCOMPANION_EdgePolarity ]===================
    * PAR_VideoUseEdgePolarity is enum type this companion provides

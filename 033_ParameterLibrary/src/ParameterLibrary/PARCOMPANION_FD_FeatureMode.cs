@@ -1,15 +1,11 @@
 using System;
 using System.Collections.Generic;
 using ParameterLib;
-using ParameterLib.Producer_Base;
-using ParameterLib.QualFeatureMethod;
 using PSerialization.Attributes;
 using Misc.Reflection;
-using Misc.InputDevice;
 using System.Windows.Forms;
 using Misc.Copying;
 using Selmerix.Localization;
-using Misc.Process;
 
 namespace ParameterLibrary
 {

@@ -3,7 +3,6 @@ using InspectionManagerLib.Limits;
 using Misc.Copying;
 using Misc.PropertyDescriptionCompanion;
 using Misc.Reflection;
-using Misc.Units;
 using Selmerix.Localization;
 
 namespace ParameterLibrary

@@ -5,15 +5,11 @@ namespace ParameterLibrary
 
     using Misc.Copying;
     using Misc.Reflection;
-    using Misc.Union;
     using Misc.PropertyDescriptionCompanion;
-    using Misc.ErrorBasics;
 
     using Selmerix.Localization;
-    using Selmerix.Localization.Diagnostics;
-    using PropertyGridUtilities;
 
-    using RemoteClassLib.InspectionUpdateCommands;
+    using static RemoteClassLib.InspectionUpdateCommands;
 
     /// <summary>
     /// Companion for the product type enum. The static constructor also registers it as the

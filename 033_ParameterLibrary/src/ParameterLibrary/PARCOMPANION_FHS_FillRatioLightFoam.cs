@@ -3,13 +3,9 @@ namespace ParameterLibrary
 {
     using Misc.Copying;
     using Misc.Reflection;
-    using Misc.Union;
     using Misc.PropertyDescriptionCompanion;
-    using Misc.ErrorBasics;
 
     using Selmerix.Localization;
-    using Selmerix.Localization.Diagnostics;
-    using PropertyGridUtilities;
 
     /// <summary>
     /// Grid companion for the light-foam fill ratio setting. It adds a name, help text and

@@ -2,7 +2,6 @@ using System.Linq;
 using Misc.Copying;
 using Misc.PropertyDescriptionCompanion;
 using Misc.Reflection;
-using Misc.Units;
 using Selmerix.Localization;
 
 namespace ParameterLibrary

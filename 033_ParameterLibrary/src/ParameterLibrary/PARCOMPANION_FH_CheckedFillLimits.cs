@@ -1,10 +1,8 @@
 using Selmerix.Localization;
 using Misc.Copying;
 using Misc.Intellispec;
-using Misc.ParameterBase;
 using Misc.PropertyDescriptionCompanion;
 using Misc.Reflection;
-using ParameterExConflictsLib.Provider;
 using Selmerix;
 using System;
 using System.Collections.Generic;

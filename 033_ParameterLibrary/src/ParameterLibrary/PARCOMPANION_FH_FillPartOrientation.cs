@@ -4,7 +4,7 @@ using Misc;
 using Misc.PropertyDescriptionCompanion;
 using ParameterLib;
 using Misc.Copying;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using Selmerix.Localization;
 
 

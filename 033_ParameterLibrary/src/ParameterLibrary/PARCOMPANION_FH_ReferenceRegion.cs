@@ -7,8 +7,7 @@ using Misc.PropertyDescriptionCompanion;
 using Misc.Copying;
 using ParameterLib;
 using Selmerix.Localization;
-using PropertyDescriptionCompanionLib;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using Str_RI = Selmerix.Localization.Str.Reference_Region;
 
 namespace ParameterLibrary

@@ -1,5 +1,5 @@
 using Misc.PropertyDescriptionCompanion;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using Selmerix.Localization;
 
 namespace ParameterLibrary {

@@ -3,7 +3,7 @@ using Selmerix.Localization;
 using Misc.Copying;
 using Misc.PropertyDescriptionCompanion;
 using Misc.Reflection;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 
 namespace ParameterLibrary {
     /// <summary>

@@ -5,7 +5,7 @@ using Misc.PropertyDescriptionCompanion;
 using Misc.Reflection;
 using ParameterLib;
 using Misc.Copying;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using Selmerix.Localization;
 
 namespace ParameterLibrary

@@ -10,7 +10,6 @@ namespace ParameterLibrary
     using Misc.PropertyDescriptionCompanion;
     using Misc.Reflection;
     using ParameterLib;
-    using PropertyGridSupport;
     using Selmerix.Localization;
     using SmartPropertyGridExtendedLib.Attributes;
 

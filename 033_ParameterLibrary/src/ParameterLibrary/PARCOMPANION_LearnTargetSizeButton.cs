@@ -1,8 +1,6 @@
 	using Misc.Copying;
 using Misc.PropertyDescriptionCompanion;
 using Selmerix.Localization;
-using Misc.PropertyDescriptionCompanion.CommonTypeManagers;
-using Misc.PropertyDescriptionCompanion.GraphStyleExtension;
 using Misc.Reflection;
 using ParameterLib;
 

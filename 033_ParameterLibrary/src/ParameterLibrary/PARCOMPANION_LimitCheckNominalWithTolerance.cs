@@ -1,13 +1,10 @@
 using System.Drawing.Design;
 
 
-using MiscLib;
 using Mgd = MiscLib.GenericDynamicProperty;
 using Misc.Reflection;
 using Misc.Copying;
-using MiscLib.MemberReference;
 
-using PropertyGridExtendedLib;
 using LimitsLib.Constraints;
 using LimitsLib;
 using ParameterLib;
@@ -15,7 +12,6 @@ using PSerialization.Attributes;
 using PSerialization;
 using ParameterLibrary;
 using Misc.PropertyDescriptionCompanion;
-using ParameterLib.SupportingTypes.Serialization;      //PropertyDescribesPropertyType
 using Selmerix.Localization;
 using Strings = Selmerix.Localization.Str;
 

@@ -2,10 +2,7 @@ using System.Collections.Generic;
 using System.Diagnostics.Contracts;
 
 using Misc.PropertyDescriptionCompanion;
-using Misc.PEval;
-using Misc.Errors;
 using Misc.Reflection;
-using Misc.SGAF;
 using Selmerix.Localization;
 
 using RemoteClassLib;

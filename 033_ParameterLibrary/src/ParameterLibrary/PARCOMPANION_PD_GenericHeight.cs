@@ -1,18 +1,11 @@
-using ParameterLib.ParameterCompanions;
-using PropertyTools.DataAnnotations;
 using Misc;
-using Misc.ArrayExtension;
 using Misc.Reflection;
 using Misc.PropertyDescriptionCompanion;
-using Misc.PropertyDescriptionCompanion.UITypeEditors;
 using Misc.Copying;
-using IntellispecLogging;
-using RemoteClassLib.InspectionUpdateCommands;
-using SystemConfigurationLib;
+using static RemoteClassLib.InspectionUpdateCommands;
 using Selmerix;
 using Selmerix.Localization;
 using InspectionManagerLib.Limits;
-using ManagersLib;
 
 namespace ParameterLibrary
 {

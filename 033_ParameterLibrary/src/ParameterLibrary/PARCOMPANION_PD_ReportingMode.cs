@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using System.Diagnostics.Contracts;
 
 using Misc.PropertyDescriptionCompanion;
-using Misc.PEval;
-using Misc.Errors;
 using Misc.Reflection;
-using Misc.SGAF;
 using Selmerix.Localization;
 
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 
 using ParameterLib;
 

@@ -3,7 +3,6 @@ namespace ParameterLibrary
     using InspectionManagerLib.Limits;
     using PdBase = Misc.PropertyDescriptionCompanion.CompanionBase;
     using System.Collections.Generic;
-    using Misc.PropertyDescriptionCompanion.Units;
     using Misc.Reflection;
     using ParameterLib;
     using Selmerix.Localization;

@@ -5,7 +5,7 @@ using Selmerix.Localization;
 
 using Misc.PropertyDescriptionCompanion;
 
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 
 namespace ParameterLibrary {
   /*================[ PARCOMPANION_PolygonStyle ]===================

@@ -1,6 +1,5 @@
 using Misc.Copying;
 using Misc.Exceptions;
-using Misc.Line.Processing.Companion;
 using Misc.PropertyDescriptionCompanion;
 using Misc.Reflection;
 
@@ -9,8 +8,6 @@ using InspectionManagerLib.Limits;
 using ParameterLib;
 using Selmerix.Localization;
 
-using ParameterLibrary.XmlBase;
-using Misc.EnvironmentConfiguration;
 
 namespace ParameterLibrary
 {

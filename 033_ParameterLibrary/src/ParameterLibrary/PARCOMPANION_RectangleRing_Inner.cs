@@ -1,6 +1,5 @@
 using Misc.Copying;
 using Misc.Exceptions;
-using Misc.Line.Processing.Companion;
 using Misc.PropertyDescriptionCompanion;
 using Misc.Reflection;
 using ParameterLib;

@@ -1,8 +1,6 @@
 using System;
 using Misc.PropertyDescriptionCompanion;
-using Misc.Reflection.Inheritance;
 using Misc.Copying;
-using Misc.PropertyDescriptionCompanion.MemberTypes;
 using ParameterLib;
 using ParameterLibrary;
 using Selmerix.Localization;

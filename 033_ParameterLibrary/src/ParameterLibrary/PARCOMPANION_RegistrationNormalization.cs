@@ -7,7 +7,6 @@ using Misc.PropertyDescriptionCompanion;
 using Misc.Copying;
 using Misc.Drawing;
 using ParameterLibrary;
-using ColorLib;
 
 using D = System.Diagnostics.Debug;
 using DV=ParameterLibrary.DebugViz;
@@ -16,7 +15,6 @@ using U=ParameterLibrary.Util;
 using FC=Misc.Formatter.Formatter;
 using S=Misc.Strings;
 using Selmerix.Localization;
-using Misc.Reflection.Binding;
 using Misc.Reflection;
 using Misc.Math;
 

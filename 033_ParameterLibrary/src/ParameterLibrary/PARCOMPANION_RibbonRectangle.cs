@@ -6,7 +6,6 @@ namespace ParameterLibrary
     using Misc.Copying;
     using Misc.Reflection;
     using Misc.Diagnostics;
-    using Selmerix.Iec;
     using Selmerix.Localization;
     
     //-------------------------------------------------------------------

@@ -1,7 +1,5 @@
-using InspectionManagerLib.General;
 using InspectionManagerLib.Limits; 
 using Selmerix.Localization;
-using InspectionManagerLib.Plotting;
 using RemoteClassLib;
 using System.Diagnostics.Contracts;
 using Misc;

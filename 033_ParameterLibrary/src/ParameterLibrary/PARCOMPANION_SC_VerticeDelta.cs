@@ -1,6 +1,5 @@
 using InspectionManagerLib.Limits; 
 using Selmerix.Localization;
-using InspectionManagerLib.Plotting;
 using System.Diagnostics.Contracts;
 using Misc;
 using Misc.PropertyDescriptionCompanion;

@@ -1,7 +1,5 @@
 using Misc.PropertyDescriptionCompanion;
-using Misc.Reflection.Inheritance;
 using Misc.Copying;
-using Misc.PropertyDescriptionCompanion.MemberTypes;
 using ParameterLib;
 using ParameterLibrary;
 using Selmerix.Localization;

@@ -1,12 +1,8 @@
 using System.Collections.Generic;
 using Misc;
 using Selmerix.Localization;
-using PropertyDescriptorLib;
-using PropertyDescriptorLib.DefaultProperty;
 using Misc.PropertyDescriptionCompanion;
 using InspectionManagerLib;
-using InspectionManagerLib.DefaultProperty;
-using Misc.ComponentModel;
 using Misc.Reflection;
 using Misc.Copying ;
 namespace ParameterLibrary

@@ -5,7 +5,7 @@ using Misc.PropertyDescriptionCompanion;
 using PSerialization;
 using SmartPropertyGridExtendedLib.Attributes;
 using InspectionManagerLib.Algorithms;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using Copying = Misc.Copying;
 
 

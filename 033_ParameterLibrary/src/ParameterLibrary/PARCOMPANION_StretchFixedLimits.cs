@@ -8,7 +8,6 @@ namespace ParameterLibrary
     using Misc.PropertyDescriptionCompanion;
     using Misc.Reflection;
     using ParameterLib;
-    using PropertyGridSupport;
     using Selmerix.Localization;
     using SmartPropertyGridExtendedLib.Attributes;
 

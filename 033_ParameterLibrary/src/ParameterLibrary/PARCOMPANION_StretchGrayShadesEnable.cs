@@ -2,11 +2,9 @@ using System.Collections.Generic;
 
 
 using ParameterLibrary;
-using Misc.CompileTimeConstants;
 
 using System.Collections.Generic;
 
-using SmartPropertyGrid;
 using ParameterLib;
 
 using RemoteClassLib;

@@ -8,8 +8,6 @@ namespace ParameterLibrary
     using Misc.PropertyDescriptionCompanion;
     using Misc.Reflection;
     using ParameterLib;
-    using Framework;
-    using PropertyGridSupport;
     using Selmerix.Localization;
     using SmartPropertyGridExtendedLib.Attributes;
 

@@ -5,7 +5,7 @@ namespace ParameterLibrary
 {
     using Misc.Reflection;
     using ParameterLib;
-    using RemoteClassLib.InspectionUpdateCommands;
+    using static RemoteClassLib.InspectionUpdateCommands;
     using System.Collections.Generic;
     using System;
     using Selmerix.Localization;

@@ -6,13 +6,10 @@ namespace ParameterLibrary
     using System.Security;
     using Selmerix.Localization;
     using Misc.PropertyDescriptionCompanion;
-    using Misc.Processes;
     using Misc.Diagnostics;
     using Misc;
     using Misc.Intellispec;
     using Misc.Copying;
-    using Misc.Windows;
-    using Misc.Windows.PropertyGrid_;
     using Misc.Reflection;
     //-------------------------------------------------------------------
     public class PARCOMPANION_StretchUsePeakPerc : Companion_SimpleValue<bool>, ICopyable<PARCOMPANION_StretchUsePeakPerc>

@@ -9,7 +9,6 @@ using ParameterLib;
 using RemoteClassLib;
 using Misc;
 using Misc.Copying;
-using Misc.CompileTimeConstants;
 using Misc.PropertyDescriptionCompanion;
 using Selmerix.Localization;
 

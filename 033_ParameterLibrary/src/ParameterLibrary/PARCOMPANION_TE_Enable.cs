@@ -2,10 +2,8 @@ using System.Collections.Generic;
 using Misc.PropertyDescriptionCompanion;
 using Misc;
 using Misc.Reflection;
-using IntellispecLogging;
 using Selmerix.Localization;
 using InspectionManagerLib;
-using InspectionManagerLib.ParameterLibrary.Companion;
 using ParameterLib;
 
 namespace ParameterLibrary {

@@ -5,7 +5,7 @@ using Misc.PropertyDescriptionCompanion;
 using Misc.Reflection;
 using ParameterLib;
 using Selmerix.Localization;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 
 namespace ParameterLibrary
 {

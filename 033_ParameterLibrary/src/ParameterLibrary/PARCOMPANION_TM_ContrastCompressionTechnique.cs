@@ -4,13 +4,11 @@ using System.Collections.Generic;
 using Misc.Copying;
 using Misc.Reflection;
 using Misc.PropertyDescriptionCompanion;
-using Misc.Calculations.Conversion;
 using Misc.Attributes;
 
 using PSerialization.Attributes;
 using PSerialization;
 
-using SmartPropertyGrid;
 using SmartPropertyGridExtendedLib.Attributes;
 
 using ParameterLib;

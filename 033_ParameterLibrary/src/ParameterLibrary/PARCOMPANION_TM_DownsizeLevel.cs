@@ -1,6 +1,5 @@
 using Misc;
 using Misc.PropertyDescriptionCompanion;
-using Misc.PropertyDescriptionCompanion.Units;
 
 namespace ParameterLibrary
 {

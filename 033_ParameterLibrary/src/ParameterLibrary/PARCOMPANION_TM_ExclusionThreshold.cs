@@ -1,7 +1,6 @@
 using Misc;
 using InspectionManagerLib.Limits;
 using Misc.PropertyDescriptionCompanion;
-using PropertyDescriptionCompanionLib.Attributes;
 using Selmerix.Localization;
 using ParameterLib;
 using Misc.Copying;

@@ -1,6 +1,5 @@
 using Misc.PropertyDescriptionCompanion;
 using Misc.Reflection;
-using PropertyDescriptionExtendedLib;
 using InspectionManagerLib.Limits;
 using ParameterLib;
 using Selmerix.Localization;

@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using InspectionResultsDataLib;
 using InspectionManagerLib;
 using InspectionManagerLib.Limits;
 using ParameterLib;
@@ -7,7 +6,6 @@ using Misc;
 using Selmerix.Localization;
 using Misc.PropertyDescriptionCompanion;
 using Misc.Reflection;
-using Misc.Collection;
 using Misc.Copying;
 
 namespace ParameterLibrary

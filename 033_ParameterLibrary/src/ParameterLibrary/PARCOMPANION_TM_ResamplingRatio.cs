@@ -8,8 +8,6 @@ using Misc.Reflection;
 using Misc.File;
 using InspectionManagerLib;
 using InspectionManagerLib.Limits;
-using ResourceRetrieval;
-using TM_lib;
 using Selmerix.Localization;
 
 namespace ParameterLibrary

@@ -6,7 +6,6 @@ using PropertyDescription = Misc.PropertyDescriptionCompanion;
 using Misc.Reflection;
 
 using ParameterLib;
-using ParameterLib.Scripting;
 
 using PropertyDescriptionCompanion = Misc.PropertyDescriptionCompanion.CompanionBase;
 using RemoteClassLib;

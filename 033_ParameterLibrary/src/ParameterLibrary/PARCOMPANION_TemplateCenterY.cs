@@ -1,9 +1,7 @@
 using InspectionManagerLib.Limits;
-using InspectionManagerLib.ValueCompanions;
 using Misc;
 using Misc.Copying;
 using Misc.PropertyDescriptionCompanion;
-using Misc.PropertyDescriptionCompanion.ValueAndItsCompanions;
 using Misc.Reflection;
 using ParameterLib;
 using Selmerix.Localization;

@@ -1,23 +1,14 @@
 using Misc;
 using Misc.Copying;
 using Misc.PropertyDescriptionCompanion;
-using Misc.ValueConverters;
-using Misc.Messages;
 using Misc.Reflection;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing.Design;
 using Selmerix.Localization;
-using Misc.Validators;
-using Selmerix.Localization.WinFormsSupport;
-using Misc.Copying.Delegates;
 using SmartPropertyGridExtendedLib;
-using SmartPropertyGridExtendedLib.Bases;
-using SmartPropertyGridExtendedLib.Editors;
 using SmartPropertyGridExtendedLib.Attributes;
-using SmartPropertyGridExtendedLib.EditorPars;
 using PopupDialogLib;
-using ISpec.RegionOfInterest;
 using ParameterLib;
 namespace ParameterLibrary
 {

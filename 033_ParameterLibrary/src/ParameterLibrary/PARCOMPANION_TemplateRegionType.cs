@@ -7,7 +7,6 @@ using Misc.PropertyDescriptionCompanion;
 using Misc.Copying;
 using ParameterLib;
 using Selmerix.Localization;
-using PropertyDescriptionCompanionLib;
 using RemoteClassLib;
 
 namespace ParameterLibrary

@@ -1,9 +1,7 @@
-using ZENLELIX.CommonTypes.StringTypes;
 using Misc;
 using Misc.Math;
 using ParameterLib;
 using PropertyGridDescriptionCompanion;
-using ParameterData;
 using Misc.PropertyDescriptionCompanion;
 using Misc.Reflection;
 using ChromaPulseLib;

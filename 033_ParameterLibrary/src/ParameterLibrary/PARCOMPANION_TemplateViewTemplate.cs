@@ -4,10 +4,8 @@ using Misc;
 using Misc.Reflection;
 using Misc.Copying;
 using Misc.PropertyDescriptionCompanion;
-using Misc.ValueConverters;
 
 using Selmerix.Localization;
-using Selmerix.Localization.WinFormsSupport;
 using PopupDialogLib;
 
 using ParameterLib;

@@ -1,4 +1,3 @@
-using InspectionResultsDataLib;
 using InspectionManagerLib;
 using InspectionManagerLib.Limits;
 using ParameterLib;
@@ -6,7 +5,6 @@ using Misc;
 using Selmerix.Localization;
 using Misc.PropertyDescriptionCompanion;
 using Misc.Reflection;
-using Misc.Collection;
 using Misc.Copying;
 
 namespace ParameterLibrary

@@ -1,6 +1,5 @@
 using SmartPropertyGridExtendedLib.Attributes;
 using PSerialization.Attributes;
-using ParameterLibrary.Attributes;
 
 using Selmerix.Localization;
 using Misc.Attributes;

@@ -2,7 +2,6 @@ using System;
 
 using SmartPropertyGridExtendedLib.Attributes;
 using PSerialization.Attributes;
-using ParameterLibrary.Attributes;
 
 using Selmerix.Localization;
 using Misc.Attributes;

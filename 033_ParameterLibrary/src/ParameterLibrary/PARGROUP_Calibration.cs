@@ -1,13 +1,10 @@
-using MiscUtilLib;
 using PSerialization;
 using PSerialization.Attributes;
 using SmartPropertyGridExtendedLib.Attributes;
 
-using PropertyDescriptionCompanionLib;
 
-using HelperFunctionsLib;
 
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 
 using InspectionManagerLib;
 

@@ -1,4 +1,4 @@
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using Selmerix.Localization;
 using InspectionManagerLib.Algorithms;
 using Misc.PropertyDescriptionCompanion;

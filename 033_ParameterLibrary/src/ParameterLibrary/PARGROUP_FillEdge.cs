@@ -1,6 +1,5 @@
 using SmartPropertyGridExtendedLib.Attributes;
 using InspectionManagerLib;
-using InspectionManagerLib.DataObjects.Inspections.FillHistTransitionInspection_Data;
 using PSerialization.Attributes;
 using PSerialization;
 

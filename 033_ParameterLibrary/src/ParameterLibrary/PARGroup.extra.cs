@@ -1,6 +1,6 @@
 using InspectionManagerLib;
 using PSerialization.Attributes;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using SmartPropertyGridExtendedLib.Attributes;
 
 namespace ParameterLibrary

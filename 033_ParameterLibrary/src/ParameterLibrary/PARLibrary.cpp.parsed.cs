@@ -2,26 +2,19 @@ using System.Collections.Generic;
 using System.Drawing;
 
 using RemoteClassLib;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using Position = System.Drawing.Point;
 using Dimensions = System.Drawing.Size;
 using PSerialization;
 using PSerialization.Attributes;
 using SmartPropertyGridExtendedLib;
 using SmartPropertyGridExtendedLib.Attributes;
-using SmartPropertyGridExtendedLib.ColorPicker;
-using SmartPropertyGridExtendedLib.IconEditor;
 using Selmerix.Localization;
 using Misc;
 using Misc.Copying;
 using Misc.Attributes;
 using Misc.PropertyDescriptionCompanion;
-using Misc.UI.LaneMenu;
 using PopupDialogLib;
-using SmartPropertyGridExtended.Converters;
-using Misc.Simple;
-using Misc.Forms;
-using Misc.Attributes.StringID;
 using ParameterLib;
 
 #region PAR Source

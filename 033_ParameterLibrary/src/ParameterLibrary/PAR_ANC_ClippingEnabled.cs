@@ -1,7 +1,6 @@
 using PSerialization.Attributes;
 using System.ComponentModel;
 using SmartPropertyGridExtendedLib.Attributes;
-using ParameterLibrary.CompanionClasses;
 using InspectionManagerLib;
 
 

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing.Design;
 using PSerialization.Attributes;
 using SmartPropertyGridExtendedLib.Attributes;
-using SmartPropertyGridLib.Attributes.ValidationAttributes;
 using ParameterLibrary;
 
 

@@ -1,6 +1,5 @@
 using PSerialization.Attributes;
 using SmartPropertyGridExtendedLib.Attributes;
-using SmartPropertyGridLib.Attributes.ValidationAttributes;
 using System.ComponentModel;
 
 namespace ParameterLibrary

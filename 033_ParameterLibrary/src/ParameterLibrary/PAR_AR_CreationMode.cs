@@ -2,7 +2,6 @@ using System.Xml.Schema;
 
 
 using ParameterLibrary;
-using Misc.CompileTimeConstants;
 
 
 
@@ -12,7 +11,7 @@ using RemoteClassLib;
 using PSerialization;
 using PSerialization.Attributes;
 using Misc;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using SmartPropertyGridExtendedLib.Attributes;
 using Misc.Attributes;
 

@@ -6,7 +6,6 @@ namespace ParameterLibrary
     using InspectionManagerLib;
     using Misc;
     using Misc.Reflection;
-    using PropertyGridSupport;
     using Selmerix.Localization;
     using PSerialization.Attributes;
     using PSerialization;

@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using PSerialization.Attributes;
 using SmartPropertyGridExtendedLib.Attributes;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using InspectionManagerLib;
 using InspectionManagerLib.Limits;
 using InspectionManagerLib.Regions;
@@ -13,7 +13,6 @@ using ParameterLib;
 using ParameterLibrary;
 using Misc.PropertyDescriptionCompanion;
 using Selmerix.Localization;
-using Misc.Img;
 
 namespace ParameterLibrary
 {

@@ -2,11 +2,10 @@ using System.ComponentModel;
 
 using InspectionManagerLib.Regions;
 using PSerialization.Attributes;
-using PropertyDescriptionCompanionLib.Attributes;
 using InspectionManagerLib;
 using SmartPropertyGridExtendedLib.Attributes;
 using System.Drawing.Design;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 
 namespace ParameterLibrary
 {

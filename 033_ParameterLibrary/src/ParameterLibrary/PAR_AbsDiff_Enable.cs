@@ -1,7 +1,6 @@
 using ParameterLibrary;
 using InspectionManagerLib.Enhancements;
 using SmartPropertyGridExtendedLib.Attributes;
-using InspectionManagerLib.DataObjects.Enhancements;
 using Misc;
 using PSerialization.Attributes;
 using PSerialization;

@@ -1,5 +1,4 @@
 using ParameterLibrary;
-using ParameterLibrary.SpecialParameters;
 using PSerialization.Attributes;
 using Misc.Attributes;
 using SmartPropertyGridExtendedLib.Attributes;

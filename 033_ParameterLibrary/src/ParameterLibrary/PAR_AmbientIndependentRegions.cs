@@ -1,5 +1,5 @@
 using System.ComponentModel;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using Selmerix.Localization;
 using InspectionManagerLib.Algorithms;
 using Misc.PropertyDescriptionCompanion;

@@ -1,10 +1,9 @@
 using ParameterLibrary;
-using ParameterLibrary.SpecialParameters;
 using System.ComponentModel;
 using PSerialization.Attributes;
 using Misc.Attributes;
 using SmartPropertyGridExtendedLib.Attributes;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 
 namespace ParameterLibrary
 {

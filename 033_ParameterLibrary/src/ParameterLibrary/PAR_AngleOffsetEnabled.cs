@@ -5,11 +5,8 @@ using Misc.PropertyDescriptionCompanion;
 using Misc;
 using PSerialization.Attributes;
 using ParameterLib.RetroSpec;
-using RemoteClassLib.InspectionUpdateCommands;
-using RemoteClassLib.IntVector1_Updates;
+using static RemoteClassLib.InspectionUpdateCommands;
 using PropertyGridDescriptionCompanion;
-using ParameterLib.UpdateManagement;
-using ParameterLib.Mangement;
 using ParameterLib;
 using SmartPropertyGridExtendedLib.Attributes;
 using LimitsLib.Constraints2;
@@ -18,7 +15,6 @@ using LimitsLib.Constraints;
 using Misc.Attributes;
 using Misc.Exceptions;
 using Selmerix.Localization;
-using Misc.PropertyDescriptionCompanion.DCFactory;
 using Misc.Copying;
 
 namespace ParameterLibrary

@@ -1,8 +1,7 @@
 using System.ComponentModel;
 
-using Misc.WeakEvent;
 
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using SmartPropertyGridExtendedLib.Attributes;
 
 namespace ParameterLibrary

@@ -1,5 +1,4 @@
 using PSerialization.Attributes;
-using PropertyDescriptionCompanionLib.Attributes;
 using InspectionManagerLib;
 using SmartPropertyGridExtendedLib.Attributes;
 

@@ -1,5 +1,4 @@
 using InspectionManagerLib;
-using PropertyDescriptionCompanionLib.Attributes;
 using SmartPropertyGridExtendedLib.Attributes;
 using PSerialization.Attributes;
 

@@ -5,9 +5,7 @@ using math = System.Math;
 
 // --- ParameterFramework namespaces
 using PSerialization.Attributes;
-using PropertyDescriptionCompanionLib.Attributes;
 using SmartPropertyGridExtendedLib.Attributes;
-using SmartPropertyGridExtendedLib.Classes;
 using InspectionManagerLib;
 
 namespace ParameterLibrary

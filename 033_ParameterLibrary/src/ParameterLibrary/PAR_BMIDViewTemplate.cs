@@ -1,6 +1,5 @@
 using PSerialization.Attributes;
 using InspectionManagerLib;
-using PropertyDescriptionCompanionLib.Attributes;
 using SmartPropertyGridExtendedLib.Attributes;
 
 namespace ParameterLibrary

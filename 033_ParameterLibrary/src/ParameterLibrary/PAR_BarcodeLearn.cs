@@ -1,7 +1,4 @@
 using Misc.Reflection;
-using ParameterCompanionLibrary;
-using ParameterExConflictsLib.Provider;
-using PopupDialogLib.DecoratedWidgets;
 using SmartPropertyGridExtendedLib;
 using SmartPropertyGridExtendedLib.Attributes;
 

@@ -1,12 +1,10 @@
 using ParameterChangeLogging;
 using Misc.PropertyDescriptionCompanion;
 using Misc.Reflection;
-using Misc.PropertyGrid;
 using PSerialization.Attributes;
-using PropertyGridExtended;
 using SmartPropertyGridExtendedLib.Attributes;
 using Selmerix.Localization;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 
 namespace ParameterLibrary
 {

@@ -3,9 +3,7 @@ using ParameterChangeLogging;
 using ParameterLib.RetroSpec;
 using Misc.PropertyDescriptionCompanion;
 using Misc.Reflection;
-using Misc.PropertyGrid;
 using Selmerix.Localization;
-using PropertyGridExtended;
 using SmartPropertyGridExtendedLib.Attributes;
 using System.ComponentModel;
 

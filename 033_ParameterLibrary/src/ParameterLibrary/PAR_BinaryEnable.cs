@@ -2,7 +2,6 @@ using PSerialization.Attributes;
 using SmartPropertyGridExtendedLib;
 using SmartPropertyGridExtendedLib.Attributes;
 using InspectionManagerLib.Enhancements;
-using Selmerix.ParameterDescription;
 using Selmerix.Localization;
 
 namespace ParameterLibrary

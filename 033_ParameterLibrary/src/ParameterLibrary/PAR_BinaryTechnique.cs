@@ -4,11 +4,10 @@ namespace ParameterLibrary {
     using Misc.Reflection;
     using Misc.PropertyDescriptionCompanion;
     using ParameterLib;
-    using PropertyGridSupport;
     using InspectionManagerLib;
     using PSerialization.Attributes;
     using System.Xml.Serialization;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using SmartPropertyGridExtendedLib.Attributes;
 using PSerialization;
 

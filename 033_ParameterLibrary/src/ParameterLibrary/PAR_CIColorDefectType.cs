@@ -1,7 +1,7 @@
 using InspectionManagerLib.Algorithms;
 using PSerialization.Attributes;
 using Selmerix.Localization;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 
 
 

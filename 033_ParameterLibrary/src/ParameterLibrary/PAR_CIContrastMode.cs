@@ -4,7 +4,7 @@ using PSerialization;
 using PSerialization.Attributes;
 using SmartPropertyGridExtendedLib.Attributes;
 using InspectionManagerLib.Algorithms;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 
 
 namespace ParameterLibrary

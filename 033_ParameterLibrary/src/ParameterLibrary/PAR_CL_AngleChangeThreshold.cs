@@ -8,11 +8,8 @@ using Misc.File;
 using ParameterLib;
 using PSerialization.Attributes;
 using Selmerix.Localization;
-using TM_lib;
 using ModelViewLib;
 using ImageLib;
-using Data;
-using Misc.Path;
 using InspectionManagerLib;
 using InspectionManagerLib.Limits;
 

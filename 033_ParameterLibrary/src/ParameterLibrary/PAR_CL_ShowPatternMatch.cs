@@ -1,4 +1,4 @@
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 
 using Selmerix.Localization;
 
@@ -9,7 +9,6 @@ using Misc.Copying;
 using Misc.PropertyDescriptionCompanion;
 using ParameterLib;
 
-using RemoteClassLib.InspectionResults._Base;
 
 
 

@@ -2,17 +2,13 @@ using Misc.Reflection;
 using Misc;
 using Misc.PropertyDescriptionCompanion;
 using SmartPropertyGridExtendedLib;
-using IntellispecLogging;
 using SmartPropertyGridExtendedLib.Attributes;
 using PSerialization;
 using PSerialization.Attributes;
 using InspectionManagerLib;
-using InspectionManagerLib.ParameterLibrary;
-using InspectionManagerLib.ParameterLibrary.Companion;
 using ParameterLib;
 using RemoteClassLib;
-using RemoteClassLib.InspectionUpdateCommands;
-using PropertyGridComponents;
+using static RemoteClassLib.InspectionUpdateCommands;
 
 namespace ParameterLibrary {
 	/// <summary>

@@ -1,12 +1,9 @@
 using System;
 
-using HelperFunctionsLib;
-using MiscUtilLib;
-using PropertyDescriptionCompanionLib;
 using PSerialization;
 using PSerialization.Attributes;
 
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 
 using InspectionManagerLib.Enhancements;
 using SmartPropertyGridExtendedLib.Attributes;

@@ -1,6 +1,6 @@
 using PSerialization.Attributes;
 using SmartPropertyGridExtendedLib.Attributes;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using Misc.Attributes;
 using Selmerix.Localization;
 

@@ -1,6 +1,6 @@
 using PSerialization.Attributes;
 using SmartPropertyGridExtendedLib.Attributes;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using InspectionManagerLib;
 using InspectionManagerLib.Limits;
 using Misc;
@@ -11,7 +11,6 @@ using ParameterLib;
 using ParameterLibrary;
 using Misc.PropertyDescriptionCompanion;
 using Selmerix.Localization;
-using Misc.Img;
 using Point = System.Drawing.Point;
 using Misc.Reflection;
 using System.Drawing;

@@ -1,7 +1,6 @@
 using Misc;
-using Parameter;
 using PSerialization.Attributes;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using System;
 
 namespace ParameterLibrary

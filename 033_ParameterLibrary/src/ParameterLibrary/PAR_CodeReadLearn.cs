@@ -1,7 +1,4 @@
-using StrLibrary;
-using PropertyDescriptionCompanionLib;
 using System.Drawing.Design;
-using PropertyDescriptionCompanionLib.Attributes;
 using SmartPropertyGridExtendedLib.Attributes;
 
 namespace ParameterLibrary

@@ -7,8 +7,6 @@ using Limits = InspectionManagerLib.Limits;
 using Units = RemoteClassLib.BuiltIns.Units;
 using Misc.Delegates;
 using Misc.File;
-using Misc.Dictionary;
-using Misc.Bnr;
 using Misc.PropertyDescriptionCompanion;
 using Misc.Serialization;
 using Logger = IntellispecLogging.Logger;

@@ -1,14 +1,7 @@
 using SmartPropertyGridExtendedLib;
 using SmartPropertyGridExtendedLib.Attributes;
 using PSerialization.Attributes;
-using RemoteClassLib.BuiltIns;
-using RemoteClassLib.Commands;
-using RemoteClassLib.Commands.Remotely;
-using RemoteClassLib.Common;
-using RemoteClassLib.Inspection;
-using RemoteClassLib.InspectionUpdateCommands;
-using RemoteClassLib.LaneConfigurationUpdateCommands;
-using RemoteClassLib.MasterUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using InspectionManagerLib;
 using InspectionPrims = InspectionManagerLib.Common;
 using RemoteClassLib;

@@ -1,19 +1,14 @@
 using System.ComponentModel;
-using Jalronex.Spectrometer.Communications.Hardware;
 using Misc;
 using Misc.Drawing;
 using Misc.Serialization;
-using Misc.Serialization.Collections;
-using Misc.Serialization.PropertyGrid_TypeConverters;
 using Misc.StateManagement;
-using PropertyGridExtended;
 using RemoteClassLib;
 using PSerialization;
 using PSerialization.Attributes;
 using SmartPropertyGridExtendedLib;
 using SmartPropertyGridExtendedLib.Attributes;
-using DorvaTix.LightSource;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 
 namespace ParameterLibrary
 {

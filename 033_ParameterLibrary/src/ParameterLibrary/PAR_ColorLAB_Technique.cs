@@ -2,9 +2,8 @@ using PSerialization.Attributes;
 using SmartPropertyGridExtendedLib.Attributes;
 using PSerialization;
 using InspectionManagerLib.Enhancements;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using ParameterLibrary;
-using PropertyDescriptionCompanionLib.CompanionDefinitions;
 
 namespace ParameterLibrary
 {

@@ -2,7 +2,7 @@ using PSerialization.Attributes;
 using Misc.Attributes;
 using System.Drawing.Design;
 using SmartPropertyGridExtendedLib.Attributes;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 
 namespace ParameterLibrary
 {

@@ -2,7 +2,6 @@ namespace ParameterLibrary
 {
 using System;
 using ParameterLibrary;
-using Misc.Editor;
 using Misc.PropertyDescriptionCompanion;
 using Misc;
 using Misc.Attributes;
@@ -10,9 +9,6 @@ using Selmerix.Localization;
 using InspectionManagerLib;
 using PSerialization.Attributes;
 using Misc.Diagnostics;
-using Misc.IO;
-using TinySafeGuids;
-using Misc.PropertyDescriptionCompanion.EventExhibitor;
 using InspectionManagerLib.Algorithms;
 using SmartPropertyGridExtendedLib.Attributes;
 using RemoteClassLib;

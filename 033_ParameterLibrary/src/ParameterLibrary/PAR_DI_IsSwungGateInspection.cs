@@ -1,14 +1,9 @@
 using Misc;
 using Selmerix.Localization;
-using PropertyDescriptorLib;
-using PropertyDescriptorLib.DefaultProperty;
 using Misc.PropertyDescriptionCompanion;
 using InspectionManagerLib;
-using InspectionManagerLib.DefaultProperty;
-using Misc.ComponentModel;
 using Misc.Reflection;
 using ParameterLib;
-using _pending;
 using PSerialization ;
 using PSerialization.Attributes ;
 using SmartPropertyGridExtendedLib.Attributes ;

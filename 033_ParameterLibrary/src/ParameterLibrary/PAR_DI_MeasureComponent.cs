@@ -2,7 +2,7 @@ using PSerialization.Attributes;
 using SmartPropertyGridExtendedLib.Attributes;
 using InspectionManagerLib;
 using PSerialization;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using InspectionManagerLib.Measurements;
 
 namespace ParameterLibrary

@@ -4,8 +4,7 @@ namespace ParameterLibrary
 	using Misc.Reflection;
 	using Misc.Attributes;
 	using Selmerix.Localization;
-	using Selmerix.Localization.WinFormsSupport;
-	using RemoteClassLib.InspectionUpdateCommands;
+	using static RemoteClassLib.InspectionUpdateCommands;
 	using SmartPropertyGridExtendedLib.Attributes;
 	
 using ParameterLib;	    
@@ -17,7 +16,6 @@ using CompanionController = ParameterLib.CompanionController;
 
 using InspectionManagerLib.Measurements;  using System.Linq;
 using Misc.Copying;
-using Localization;using PSerialization.Attributes;
 
 
 

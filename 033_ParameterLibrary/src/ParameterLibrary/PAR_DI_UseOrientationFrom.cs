@@ -3,7 +3,7 @@ using SmartPropertyGridExtendedLib.Attributes;
 using InspectionManagerLib;
 using PSerialization;
 using InspectionManagerLib.Measurements;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 
 namespace ParameterLibrary
 {

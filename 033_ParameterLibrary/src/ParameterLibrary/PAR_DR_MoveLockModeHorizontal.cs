@@ -1,9 +1,7 @@
 using ParameterLibrary;
-using ParameterLibrary.Attributes;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using PSerialization.Attributes;
 using System.Drawing.Design;
-using SmartPropertyGridExtendedLib.TypeEditors;
 using SmartPropertyGridExtendedLib.Attributes;
 
 using PSerializedAs = PSerialization.Attributes.PSerializedAsAttribute;

@@ -3,7 +3,6 @@ namespace ParameterLibrary
 using System;
 using System.ComponentModel;
 using ParameterLibrary;
-using Misc.Editor;
 using Misc.PropertyDescriptionCompanion;
 using Misc;
 using Misc.Attributes;
@@ -11,9 +10,6 @@ using Selmerix.Localization;
 using InspectionManagerLib;
 using PSerialization.Attributes;
 using Misc.Diagnostics;
-using Misc.IO;
-using TinySafeGuids;
-using Misc.PropertyDescriptionCompanion.EventExhibitor;
 using InspectionManagerLib.Algorithms;
 using SmartPropertyGridExtendedLib.Attributes;
 using RemoteClassLib;

@@ -2,16 +2,12 @@ namespace ParameterLibrary
 {
 using System;
 using System.ComponentModel;
-using Misc.Editor;
 using Misc.PropertyDescriptionCompanion;
 using Misc;
 using Misc.Attributes;
 using Selmerix.Localization;
 using InspectionManagerLib.Algorithms;
 using PSerialization.Attributes;
-using Misc.IO;
-using TinySafeGuids;
-using Misc.PropertyDescriptionCompanion.EventExhibitor;
 using SmartPropertyGridExtendedLib.Attributes;
 using RemoteClassLib;
 

@@ -1,10 +1,7 @@
 using InspectionManagerLib;
 using Selmerix.Localization;
 using Misc;
-using SmartPropertyGrid;
-using SmartPropertyGrid.Interfaces;
 using Misc.PropertyDescriptionCompanion;
-using IntellispecLogging;
 using SmartPropertyGridExtendedLib.Attributes;
 using InspectionManagerLib.Limits;
 

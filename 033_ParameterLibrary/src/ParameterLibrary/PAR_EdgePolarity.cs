@@ -11,8 +11,7 @@ using ParameterLibrary;
 using PSerialization.Attributes;
 using SmartPropertyGridExtendedLib.Attributes;
 using Selmerix.Localization;
-using RemoteClassLib.InspectionUpdateCommands;
-using Misc.Paint;
+using static RemoteClassLib.InspectionUpdateCommands;
 
 namespace ParameterLibrary
 {

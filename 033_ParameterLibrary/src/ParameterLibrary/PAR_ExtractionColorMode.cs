@@ -3,12 +3,10 @@ using Misc.Reflection;
 using Misc.Attributes;
 using Misc.PropertyDescriptionCompanion;
 using Selmerix.Localization;
-using Selmerix.Localization.WinFormsSupport;
 using SmartPropertyGridExtendedLib.Attributes;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using Misc.Copying;
 using PSerialization.Attributes;
-using Localization;
 
 using ParameterLib;
 

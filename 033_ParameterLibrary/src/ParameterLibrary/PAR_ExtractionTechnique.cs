@@ -2,16 +2,12 @@ using System.ComponentModel;
 
 using PSerialization.Attributes;
 
-using ModelViewParameterLib;
 using Misc.Attributes;
 
-using SmartPropertyGrid;
 using SmartPropertyGridExtendedLib.Attributes;
 
-using SelmeRix.Support;
 using Selmerix.Localization;
 
-using ParameterLibrary.PSerializeSupport;
 
 namespace ParameterLibrary
 {

@@ -2,15 +2,12 @@ using SmartPropertyGridExtendedLib.Attributes;
 using SmartPropertyGridExtendedLib;
 
 using PSerialization.Attributes;
-using ParameterLibrary.Attributes;
 
 using Selmerix.Localization;
 using Misc.Attributes;
 
 using Misc.PropertyDescriptionCompanion;
 using Misc.Reflection;
-using ParameterLib.Taskie;
-using ProgressBar;
 using SmartPropertyGridExtendedLib.Interfaces;
 using Misc.Copying;
 using IntellispecResources;

@@ -2,10 +2,7 @@
 using System;
 using LimitsLib;
 using RemoteClassLib;
-using Misc.ParameterLib;
 using Misc.Attributes;
-using Misc.Helpers;
-using Misc.Errors; //Error.IgnoreIf
 using SmartPropertyGridExtendedLib.Attributes; //ContainmentInteritable
 using InspectionManagerLib;
 using System.Linq.Expressions;

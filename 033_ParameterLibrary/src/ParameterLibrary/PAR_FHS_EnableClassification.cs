@@ -1,11 +1,9 @@
 using System;
-using LimitsLib.Verification;
 using Misc.Copying;
 using Misc.Exceptions;
 using Misc.Reflection;
 using Misc.Serialization;
 using Selmerix.Localization;
-using ModelViewLib.Core.ModelElements;
 using Misc.Attributes;
 using Misc.Text;
 using PSerialization.Attributes;

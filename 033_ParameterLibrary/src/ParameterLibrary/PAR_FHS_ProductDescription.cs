@@ -5,19 +5,13 @@ using Misc.StateManagement;
 /**MISC*/
 using Misc.Attributes;
 using Misc.Serialization;
-using Misc.Logging;
 using PSerialization;
-using Misc.Validation;
 using PSerialization.Attributes;
-using Systems;
-using StrLib;
 using SmartPropertyGridExtendedLib.Attributes;
 using SmartPropertyGridExtendedLib.Interfaces;
-using CrumpLib;
 using SmartPropertyGridExtendedLib;
-using ParameterLibrary.Companions;
 using InspectionManagerLib;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using Selmerix.Localization;
 namespace ParameterLibrary
 {

@@ -5,17 +5,11 @@ using System.ComponentModel;
 /**MISC*/
 using Misc.Attributes;
 using Misc.Serialization;
-using Misc.Logging;
 using PSerialization;
-using Misc.Validation;
 using PSerialization.Attributes;
-using Systems;
-using StrLib;
 using SmartPropertyGridExtendedLib.Attributes;
 using SmartPropertyGridExtendedLib.Interfaces;
-using CrumpLib;
 using SmartPropertyGridExtendedLib;
-using ParameterLibrary.Companions;
 using InspectionManagerLib;
 using Selmerix.Localization;
 namespace ParameterLibrary

@@ -1,5 +1,4 @@
 using System;
-using ModelViewLib.Core.ModelElements;
 using Misc.Attributes;
 using Misc.Text;
 using PSerialization.Attributes;

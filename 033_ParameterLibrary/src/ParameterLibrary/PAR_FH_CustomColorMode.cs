@@ -6,10 +6,8 @@ using InspectionManagerLib.Limits;
 using Misc.Attributes;
 using ParameterLib;
 using Selmerix.Localization;
-using PropertyDescriptionCompanionLib;
 using RegionOfInterestLib;
 using SmartPropertyGridExtendedLib.Attributes;
-using SystemConfigurationLib;
 
 namespace ParameterLibrary
 {

@@ -1,6 +1,5 @@
 using Misc;
 using Misc.Attributes;
-using MiscLib;
 using PSerialization;
 using PSerialization.Attributes;
 using RemoteClassLib;

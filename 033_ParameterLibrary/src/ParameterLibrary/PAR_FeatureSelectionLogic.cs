@@ -1,7 +1,7 @@
 using PSerialization.Attributes;
 using SmartPropertyGridExtendedLib.Attributes;
 using System.ComponentModel;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using Misc.Attributes;
 using Selmerix.Localization;
 

@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using PSerialization.Attributes;
 using RemoteClassLib;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using SmartPropertyGridExtendedLib.Attributes;
 
 namespace ParameterLibrary

@@ -1,14 +1,10 @@
 using Misc.Attributes;
-using Misc.PEval;
 using Misc.Reflection;
-using Misc.Errors;
-using Misc.SGAF;
 using Misc.Copying;
 using System.Diagnostics.Contracts;
 using PSerialization.Attributes;
 using SmartPropertyGridExtendedLib.Attributes;
 using Selmerix.Localization;
-using Misc.Logging;
 
 namespace ParameterLibrary
     {

@@ -1,26 +1,15 @@
 #define XEQ_HOS
 using System.ComponentModel;
-using InspectionManagerLib.ResultData;
-using LocalizationLib;
 using Misc;
 using Misc.Attributes;
-using Misc.Computations;
 using Misc.Copying;
 using Misc.StateManagement;
-using Misc.StateManagement.TransactionProcessing;
-using Misc.StateManagement.TransactionProcessing.StandardGroups;
-using Misc.Localization;
-using Misc.Localization.DbLocalization;
-using Misc.Logging;
-using ParameterLib.Copying;
-using ParameterLib.Descriptors;
 using PropertyDescriptionCompanion;
 using PSerialization;
 using PSerialization.Attributes;
 using SmartPropertyGridExtendedLib.Attributes;
-using SmartPropertyGridExtendedLib.UserInterfaceAugmentationManager;
 using RemoteClassLib;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 
 #region dox
 /*doc:overview

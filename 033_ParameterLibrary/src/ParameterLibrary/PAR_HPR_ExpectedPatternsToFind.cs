@@ -2,19 +2,10 @@ using System;
 using System.Drawing.Design;
 using Misc.File;
 using Misc.Delegates;
-using PropertyDescriptionCompanionLib;
-using PropertyDescriptionCompanionLib.Attributes;
-using Selmerix.SPG_Windows;
 using PSerialization.Attributes;
-using RemoteClass;
-using SpgEx.Attributes;
 using SmartPropertyGridExtendedLib.Attributes;
-using StrLibrary;
 using Selmerix.Localization;
-using PropertyDescriptionCompanionLib.Attributes.GUIneeds;
-using Selmerix.Localization_Repository;
 using InspectionManagerLib.Limits;
-using Selmerix.SPG_Windows.CustomEditors;
 using System.Windows.Forms.Design;
 
 namespace ParameterLibrary

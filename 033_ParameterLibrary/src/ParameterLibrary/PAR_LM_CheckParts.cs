@@ -5,7 +5,6 @@ using System.Threading;
 using Misc.Copying;
 using Misc.Reflection;
 using Misc.PropertyDescriptionCompanion;
-using Misc.Calculations.Conversion;
 using Misc.Delegates;
 using Misc.Attributes;
 using Misc.File;
@@ -13,7 +12,6 @@ using Misc.File;
 using PSerialization.Attributes;
 using PSerialization;
 
-using SmartPropertyGrid;
 using SmartPropertyGridExtendedLib.Attributes;
 
 using ParameterLib;

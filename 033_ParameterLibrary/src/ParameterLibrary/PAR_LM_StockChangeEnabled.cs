@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using Misc.Xml;
 using Selmerix.Localization;
-using Selmerix.Localization.Class_LimitsLib;
 using PSerialization.Attributes;
 using SmartPropertyGridExtendedLib.Attributes;
 using InspectionManagerLib.Algorithms;

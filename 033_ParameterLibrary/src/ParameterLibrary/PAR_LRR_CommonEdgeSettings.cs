@@ -1,20 +1,14 @@
 using PSerialization.Attributes;
 
-using ModelViewParameterLib;
 
-using SmartPropertyGrid;
 using SmartPropertyGridExtendedLib.Attributes;
 using PopupDialogLib;
 
-using SelmeRix.Support;
 using Selmerix.Localization;
 
-using RemoteClassLib.InspectionUpdateCommands;
-using RemoteClassLib.RequestPackets;
+using static RemoteClassLib.InspectionUpdateCommands;
 
-using ParameterLibrary.PSerializeSupport;
 
-using ModelViewSupportLib;
 using InspectionManagerLib;
 
 namespace ParameterLibrary

@@ -4,21 +4,15 @@ using Misc.Attributes;
 
 using PSerialization.Attributes;
 
-using ModelViewParameterLib;
 
-using SmartPropertyGrid;
 using SmartPropertyGridExtendedLib.Attributes;
 using PopupDialogLib;
 
-using SelmeRix.Support;
 using Selmerix.Localization;
 
-using RemoteClassLib.InspectionUpdateCommands;
-using RemoteClassLib.RequestPackets;
+using static RemoteClassLib.InspectionUpdateCommands;
 
-using ParameterLibrary.PSerializeSupport;
 
-using ModelViewSupportLib;
 using InspectionManagerLib;
 
 namespace ParameterLibrary

@@ -1,9 +1,6 @@
 using InspectionManagerLib;
-using PropertyDescriptionCompanionLib.Attributes.PropertyDescription;
 using PSerialization.Attributes;
 using PSerialization;
-using PropertyDescriptionCompanionLib;
-using PropertyDescriptionCompanionLib.Attributes;
 using SmartPropertyGridExtendedLib.Attributes;
 
 namespace ParameterLibrary

@@ -1,13 +1,10 @@
 using System;
 
-using HelperFunctionsLib;
-using MiscUtilLib;
-using PropertyDescriptionCompanionLib;
 using PSerialization;
 using PSerialization.Attributes;
 using SmartPropertyGridExtendedLib.Attributes;
 
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 
 using InspectionManagerLib;
 

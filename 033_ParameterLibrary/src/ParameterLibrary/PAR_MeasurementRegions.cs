@@ -3,7 +3,7 @@ using Misc.Attributes;
 using SmartPropertyGridExtendedLib.Attributes;
 using InspectionManagerLib;
 using PSerialization;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using Misc;
 
 namespace ParameterLibrary

@@ -1,10 +1,9 @@
 using System.ComponentModel;
-using ModelViewLib.Core.ModelElements;
 using Misc.Attributes;
 using Misc.Text;
 using PSerialization.Attributes;
 using RemoteClassLib;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using SmartPropertyGridExtendedLib.Attributes;
 using Selmerix.Localization;
 

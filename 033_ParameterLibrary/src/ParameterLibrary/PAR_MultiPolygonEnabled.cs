@@ -1,6 +1,5 @@
 using InspectionManagerLib;
 using Misc.File;
-using PropertyDescriptionCompanionLib;
 using PSerialization.Attributes;
 using SmartPropertyGridExtendedLib.Attributes;
 using System.ComponentModel;

@@ -1,6 +1,6 @@
 using PSerialization;
 using PSerialization.Attributes;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using SmartPropertyGridExtendedLib.Attributes;
 using PROPGRIDUITYPE = SmartPropertyGridExtendedLib.Attributes.UITypeEditorAttribute.BuiltInKinds;
 using InspectionManagerLib;

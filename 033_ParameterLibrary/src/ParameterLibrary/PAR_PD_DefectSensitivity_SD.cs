@@ -3,7 +3,7 @@ using PSerialization;
 using PSerialization.Attributes;
 
 using Logging;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using SmartPropertyGridExtendedLib.Attributes;
 using PROPGRIDUITYPE = SmartPropertyGridExtendedLib.Attributes.UITypeEditorAttribute.BuiltInKinds;
 using Misc.File;

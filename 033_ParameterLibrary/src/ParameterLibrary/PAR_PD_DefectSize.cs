@@ -1,8 +1,6 @@
 using System;
 using System.Drawing;
 using InspectionManagerLib.Limits;
-using PropertyDescriptionExtendedLib;
-using PropertyDescriptionExtendedLib.DropDownLists;
 using PSerialization.Attributes;
 using Misc.Delegates;
 using Misc.File;

@@ -2,14 +2,11 @@ namespace ParameterLibrary
 {
     using System;
     using System.Drawing;
-    using AdapterLib;
-    using ConfigurationManagerLib;
     using InspectionManagerLib.Limits;
     using Logging;
     using PSerialization;
     using PSerialization.Attributes;
-    using LineLib;
-    using RemoteClassLib.InspectionUpdateCommands;
+    using static RemoteClassLib.InspectionUpdateCommands;
     using ParameterLib;
     using SmartPropertyGridExtendedLib;
     using SmartPropertyGridExtendedLib.Attributes;

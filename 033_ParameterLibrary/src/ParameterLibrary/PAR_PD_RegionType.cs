@@ -2,7 +2,7 @@ namespace ParameterLibrary
 {
     using PSerialization;
     using PSerialization.Attributes;
-    using RemoteClassLib.InspectionUpdateCommands;
+    using static RemoteClassLib.InspectionUpdateCommands;
     using SmartPropertyGridExtendedLib.Attributes;
 
     /// <summary>

@@ -4,7 +4,6 @@ namespace ParameterLibrary
 
     using System;
 
-    using ISpecShared.MarshalByRef.Interfaces;
 
     using PSerialization;
     using PSerialization.Attributes;
@@ -12,18 +11,13 @@ namespace ParameterLibrary
     using SmartPropertyGridExtendedLib;
     using SmartPropertyGridExtendedLib.Attributes;
 
-    using AdapterLib;
-    using ConfigurationManagerLib;
     using GUIElementsLib;
     using InspectionManagerLib.Limits;
-    using InspectionManagerLib.Saving;
-    using LoggingManagerLib;
     using Logging;
     using ms = MiscLib.MoreString;
     using Misc;
     using Misc.Collections;
-    using RemoteClassLib.InspectionUpdateCommands;
-    using RemoteCommand;
+    using static RemoteClassLib.InspectionUpdateCommands;
     using d = System.Diagnostics.Debug;
     using math = System.Math;
     using RemoteClassLib;

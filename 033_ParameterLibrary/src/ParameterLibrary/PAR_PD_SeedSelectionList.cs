@@ -4,7 +4,7 @@ namespace ParameterLibrary
 
     using Misc.Collections;
     using Misc.File;
-    using RemoteClassLib.InspectionUpdateCommands;
+    using static RemoteClassLib.InspectionUpdateCommands;
 
     using PSerialization;
     using PSerialization.Attributes;

@@ -1,7 +1,7 @@
 using ParameterLibrary;
 using PSerialization;
 using PSerialization.Attributes;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using SmartPropertyGridExtendedLib.Attributes;
 using SmartPropertyGridExtendedLib.Interfaces;
 

@@ -2,22 +2,15 @@ namespace ParameterLibrary
 {
 	using Misc.Exceptions;
 	using Misc.Enumerations;
-	using Misc.Debug;
 	using Misc.Intellispec;
 	using Misc.Attributes;
 	using RemoteClassLib;
-	using SmartPropertyGridExtendedLib.Editors;
 	using SmartPropertyGridExtendedLib.Attributes;
 	using Misc.Copying;
 	using Misc.Xml;
 	using LimitsLib.Constraints2;
-	using SmartPropertyGridExtendedLib.Containment;
 	using Misc.Serialization;
-	using SmartPropertyGridExtendedLib.Containment.ContainedEditing;
-	using SmartPropertyGridExtendedLib.Containment.ContentsProvider;
-	using Misc.Translation;
 	using PSerialization.Attributes;
-	using PropertyDescriptionCompanionLib.Attributes;
 	using Selmerix.Localization;
 
 	/// <summary>

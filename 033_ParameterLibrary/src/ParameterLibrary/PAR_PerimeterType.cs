@@ -1,22 +1,17 @@
 using Misc.Reflection;
-using Misc.Strings;
-using Misc.Units;
 using PSerialization.Attributes;
 using Selmerix.Localization;
 using System;
 using ParameterLib;
 using METER = Misc.Units.ULENGTH.METER;
 using UANGLE = Misc.Units.UANGLE;
-using InspectionManagerLib.Pixels;
 using PSerialization;
 using InspectionManagerLib;
 using InspectionManagerLib.Enhancements;
-using CollapseMenuControlLib;
-using FactoryLib;
 using ParameterLibrary;
 using SmartPropertyGridExtendedLib.Attributes;
 using System.ComponentModel;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 
 namespace ParameterLibrary
 {

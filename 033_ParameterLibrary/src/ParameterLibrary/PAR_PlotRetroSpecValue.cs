@@ -1,13 +1,9 @@
 using PSerialization;
 using PSerialization.Attributes;
-using SmartPropertyGrid;
-using SmartPropertyGrid.Interfaces;
 using Misc;
 using System.Windows;
 using System.Drawing.Design;
 using Selmerix.Localization;
-using SmartPropertyGrid.Attributes;
-using SystemConfigurationLib;
 using SmartPropertyGridExtendedLib.Attributes;
 
 namespace ParameterLibrary

@@ -1,4 +1,4 @@
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using System;
 using SmartPropertyGridExtendedLib;
 using SmartPropertyGridExtendedLib.Attributes;

@@ -1,7 +1,6 @@
 using Misc.Attributes;
 using Misc.Xml;
 using Selmerix.Localization;
-using Selmerix.Localization.Class_LimitsLib;
 using PSerialization.Attributes;
 using SmartPropertyGridExtendedLib.Attributes;
 

@@ -3,10 +3,8 @@ using Misc.Exceptions;
 using Misc.Serialization;
 using PSerialization;
 using PSerialization.Attributes;
-using RemoteClassLib.Enumerations;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using SmartPropertyGridExtendedLib.Attributes;
-using SmartPropertyGridLib;
 
 namespace ParameterLibrary
 {

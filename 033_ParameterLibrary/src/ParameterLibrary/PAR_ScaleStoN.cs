@@ -3,7 +3,6 @@ using System;
 using Misc.Copying;
 using Misc.Reflection;
 using Misc.PropertyDescriptionCompanion;
-using Misc.Calculations.Conversion;
 using Misc.Delegates;
 using Misc.Attributes;
 using Misc.File;
@@ -11,7 +10,6 @@ using Misc.File;
 using PSerialization.Attributes;
 using PSerialization;
 
-using SmartPropertyGrid;
 using SmartPropertyGridExtendedLib.Attributes;
 
 using ParameterLib;

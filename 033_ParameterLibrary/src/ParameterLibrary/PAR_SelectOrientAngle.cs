@@ -9,9 +9,7 @@ using RemoteClassLib;
 using SmartPropertyGridExtendedLib;
 using SmartPropertyGridExtendedLib.Attributes;
 using SmartPropertyGridExtendedLib.Interfaces;
-using SmartPropertyGridExtendedLib.TypeEditors;
 using ParameterLibrary;
-using ParameterLibrary.Editors;
 using Selmerix.Localization;
 
 namespace ParameterLibrary

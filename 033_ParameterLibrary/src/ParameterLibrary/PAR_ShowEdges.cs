@@ -1,6 +1,5 @@
 using InspectionManagerLib;
 using Misc.Attributes;
-using PropertyDescriptionCompanionLib;
 using PSerialization.Attributes;
 using SmartPropertyGridExtendedLib.Attributes;
 namespace ParameterLibrary {

@@ -1,6 +1,5 @@
 using System.Linq;
 using SmartPropertyGridExtendedLib.Attributes;
-using ModelView.Attributes;
 using Misc.Attributes;
 using Misc;
 

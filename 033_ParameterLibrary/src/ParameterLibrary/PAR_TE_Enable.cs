@@ -1,7 +1,6 @@
 using SmartPropertyGridExtendedLib;
 using ParameterLib;
 using Misc.Reflection;
-using Misc.TypeList;
 using Misc.Copying;
 using PSerialization.Attributes;
 using InspectionManagerLib;

@@ -1,14 +1,12 @@
 using InspectionManagerLib.Limits;
 using Misc.Copying;
-using Misc.Network.Settings;
 using ParameterLib;
 using PSerialization.Attributes;
 using Selmerix.Localization;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using System;
 using System.Drawing;
 using System.Linq;
-using WrapperLayer;
 using static PSerialization.Archiver;
 
 namespace ParameterLibrary

@@ -1,10 +1,9 @@
 using Misc.Copying;
-using Misc.Network.Settings;
 using ParameterLib;
 using PSerialization.Attributes;
 using Selmerix.Localization;
 using RemoteClassLib;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using static PSerialization.Archiver;
 
 namespace ParameterLibrary

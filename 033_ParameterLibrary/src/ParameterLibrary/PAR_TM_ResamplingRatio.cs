@@ -9,7 +9,6 @@ using InspectionManagerLib;
 using Logging;
 using Misc.File;
 using Misc;
-using Misc.Logging;
 using System.Windows.Forms;
 using RemoteClassLib;
 

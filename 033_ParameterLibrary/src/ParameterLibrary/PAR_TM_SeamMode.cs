@@ -1,10 +1,7 @@
 using System.Windows.Forms;
-using PropertyDescriptionCompanionLib;
-using MiscLib;
-using StrLib;
 using PSerialization.Attributes;
 using RemoteClassLib;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using SmartPropertyGridExtendedLib.Attributes;
 using InspectionManagerLib;
 

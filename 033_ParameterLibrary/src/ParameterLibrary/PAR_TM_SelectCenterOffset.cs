@@ -4,7 +4,6 @@ using Misc.Attributes;
 using PSerialization;
 using PSerialization.Attributes;
 using SmartPropertyGridExtendedLib.Attributes;
-using SmartPropertyGridExtendedLib.Editors;
 using SmartPropertyGridExtendedLib.Interfaces;
 
 namespace ParameterLibrary

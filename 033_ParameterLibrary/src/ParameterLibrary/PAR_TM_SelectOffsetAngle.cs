@@ -1,7 +1,4 @@
 using PSerialization;
-using SmartPropertyGrid;
-using SmartPropertyGrid.Attributes;
-using SmartPropertyGrid.Interfaces;
 using System.ComponentModel;
 using Selmerix.Localization;
 using SmartPropertyGridExtendedLib.Attributes;

@@ -1,6 +1,4 @@
-using ParameterLibrary.Attributes;
 using PropertyGridDescriptionCompanion;
-using QualityCheck;
 using SmartPropertyGridExtendedLib.Attributes;
 using System;
 using Selmerix.Localization;

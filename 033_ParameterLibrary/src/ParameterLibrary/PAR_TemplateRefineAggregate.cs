@@ -1,5 +1,3 @@
-using ParameterLibrary.Attributes;
-using QualityCheck;
 using PropertyGridDescriptionCompanion;
 using SmartPropertyGridExtendedLib.Attributes;
 

@@ -1,5 +1,3 @@
-using ParameterLibrary.Attributes;
-using QualityCheck;
 using SmartPropertyGridExtendedLib.Attributes;
 
 namespace ParameterLibrary

@@ -8,7 +8,6 @@ using SmartPropertyGridExtendedLib;
 using Selmerix.Localization;
 using System.Drawing.Design;
 using System.Windows.Forms.Design;
-using Misc.Persistence;
 using Misc.Collections;
 using InspectionManagerLib;
 

@@ -1,7 +1,7 @@
 using PSerialization.Attributes;
 using System.ComponentModel;
 using Misc.Attributes;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using SmartPropertyGridExtendedLib.Attributes;
 using InspectionManagerLib;
 

@@ -11,7 +11,6 @@ using Misc.Reflection;
 using ParameterLib;
 
 using Selmerix.Localization;
-using Misc.Debug;
 using Misc.Intellispec;
 
 namespace ParameterLibrary

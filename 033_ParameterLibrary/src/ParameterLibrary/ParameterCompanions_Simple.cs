@@ -2,8 +2,7 @@ using Selmerix.Localization;
 using Misc.PropertyDescriptionCompanion;
 using Misc.Reflection;
 using Misc.Copying;
-using Misc.EventHelpers;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using ParameterLib;
 
 namespace ParameterLibrary

@@ -13,7 +13,6 @@ using Misc.Intellispec;
 using Misc.PropertyDescriptionCompanion;
 
 using ParameterLib;
-using ParameterLib.XSpecific;
 
 using Selmerix.Localization;
 
@@ -26,9 +25,8 @@ using InspectionManagerLib.Regions;
 using SmartPropertyGridExtendedLib.Attributes;
 
 using Logging;
-using Logging.Log;
+using static Logging.Log;
 
-using Drawing;
 using ParameterChangeLogging;
 
 using LimitsLib;

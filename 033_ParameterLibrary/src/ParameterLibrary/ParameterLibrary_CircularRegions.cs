@@ -5,7 +5,6 @@ using Misc.Attributes;
 using Misc.Intellispec;
 using SmartPropertyGridExtendedLib.Attributes;
 using Misc.Editing;
-using Misc.GUI.SmartPropertyGridInternals;
 using SmartPropertyGridExtendedLib;
 
 namespace ParameterLibrary

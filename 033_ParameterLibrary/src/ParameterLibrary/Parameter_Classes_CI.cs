@@ -1,7 +1,6 @@
 using System.Xml.Schema;
 using System.Xml.XPath;
 using System.Xml.Xsl;
-using Misc.XMLUtilities;
 
 using Misc;
 using SmartPropertyGridExtendedLib.Attributes;
@@ -9,13 +8,12 @@ using PSerialization;
 using PSerialization.Attributes;
 
 using ParameterLibrary;
-using SmartPropertyGrid;
 using ParameterLib;
 
 using Misc.Attributes;
 
 using RemoteClassLib;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 
 using Selmerix.Localization;
 

@@ -1,9 +1,5 @@
 using System.Collections.Generic;
 using ParameterLib;
-using ParameterLib.SimpleInput;
-using ParameterLib.Producer_Base;
-using ParameterLib.NumericExpanded;
-using ParameterLib.CoreDefaultParameters;
 using InspectionManagerLib.Limits;
 using Misc.Copying;
 

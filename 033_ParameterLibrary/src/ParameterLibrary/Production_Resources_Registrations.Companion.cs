@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using ParameterLib;
-using ParameterLib.SimpleInput;
-using ParameterLib.CoreDefaultParameters;
 using Misc.Copying;
 using Selmerix.Localization;
 

@@ -1,14 +1,8 @@
 using System.ComponentModel;
 using ParameterLib;
-using ParameterLib.CoreDefaultParameters;
-using ParameterLib.InputDefinition;
-using ParameterLib.NumericExpanded;
-using ParameterLib.SimpleInput;
-using ParameterLib.Producer_Base;
 using PSerialization.Attributes;
 using SmartPropertyGridExtendedLib.Attributes;
 using InspectionManagerLib.Registrations;
-using InspectionManagerLib.Correlations;
 using ParameterLibrary;
 
 

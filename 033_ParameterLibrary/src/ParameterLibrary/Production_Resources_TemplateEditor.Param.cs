@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using ParameterLib;
-using ParameterLib.SimpleInput;
-using ParameterLib.CoreDefaultParameters;
 using Misc.Copying;
 
 namespace ParameterLibrary

@@ -7,7 +7,6 @@ using Misc.PropertyDescriptionCompanion;
 using Misc.Reflection;
 using Misc.Copying;
 using ParameterLib;
-using PPropertyDescription;
 using Str = Selmerix.Localization.Str;
 namespace ParameterLibrary
 {

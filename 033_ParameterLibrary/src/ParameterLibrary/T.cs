@@ -3,11 +3,8 @@ using System.ComponentModel;
 using Logging;
 using PSerialization;
 using PSerialization.Attributes;
-using StrLib;
 using PopupDialogLib;
 using RemoteClassLib;
-using RemoteClassLib.Attributes;
-using RemoteClassLib.RemotePropertyGridEnums;
 using SmartPropertyGridExtendedLib;
 using SmartPropertyGridExtendedLib.Attributes;
 

@@ -8,13 +8,10 @@ using Selmerix.Localization;
 using Strings = Selmerix.Localization.Str;
 
 
-using MiscLib;
 using Mgd = MiscLib.GenericDynamicProperty;
 using Misc.Reflection;
 using Misc.Copying;
-using MiscLib.MemberReference;
 
-using PropertyGridExtendedLib;
 using LimitsLib.Constraints;
 using LimitsLib;
 using ParameterLib;
@@ -22,7 +19,6 @@ using PSerialization.Attributes;
 using PSerialization;
 using ParameterLibrary;
 using Misc.PropertyDescriptionCompanion;
-using ParameterLib.SupportingTypes.Serialization;      //PropertyDescribesPropertyType
 using InspectionManagerLib.Limits;
 
 namespace ParameterLibrary {

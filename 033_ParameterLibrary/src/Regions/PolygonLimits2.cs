@@ -4,12 +4,9 @@ using InspectionManagerLib.Limits;
 using ParameterLib;
 using PSerialization.Attributes;
 using SmartPropertyGridExtendedLib.Attributes;
-using Strings;
 using Misc;
 using Misc.StateManagement;
 using PSerialization;
-using SmartPropertyGrid.CustomPropertyTypes;
-using InspectionManagerLib.NavigationMenu;
 
 namespace Regions
 {

@@ -1,10 +1,6 @@
-using Misc.Errors;
-using Misc.RegisterFunction;
 using Misc.StateManagement;
-using Misc.StdLib;
 using PSerialization.Attributes;
 using SmartPropertyGridExtendedLib.Attributes;
-using SmartPropertyGridLib.PropertyContainers;
 using System.Collections.Generic;
 using System.ComponentModel;
 using InspectionManagerLib.Limits;

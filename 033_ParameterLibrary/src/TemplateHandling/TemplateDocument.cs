@@ -4,13 +4,11 @@ using System.IO;
 using InspectionManagerLib;
 using Misc.File;
 using Misc.Text;
-using Misc.Text.Message;
-using Misc.Text.String;
+using static Misc.Text.Message;
 using Misc.Serialization;
 using Selmerix.Localization;
 using PSerialization.FileElements;
 using Logging;
-using PropertyGridCompanion;
 
 
 namespace TemplateHandling

@@ -5,9 +5,8 @@ using RegionOfInterestLib;
 using Selmerix.Localization;
 using Logging;
 using Misc.Serialization;
-using Misc.Text.Message;
+using static Misc.Text.Message;
 using PSerialization.FileElements;
-using PropertyGridCompanion;
 
 
 namespace TemplateHandling

@@ -4,8 +4,7 @@ using System.IO;
 using Misc.File;
 using Logging;
 using Misc.Exceptions;
-using Misc.Text.Message;
-using Misc.Text.String;
+using static Misc.Text.Message;
 using GUIElementsLib;
 using Selmerix.Localization;
 

@@ -1,11 +1,9 @@
 using System.ComponentModel;
 using LimitsLib.Constraints2;
 using PSerialization.Attributes;
-using Misc.Reflection2;
 using Misc.Diagnostics;
 using Misc.TypeManipulation;
 using Misc.StateManagement;
-using Misc.XML;
 using InspectionManagerLib.Limits;
 using Misc.Exceptions;
 

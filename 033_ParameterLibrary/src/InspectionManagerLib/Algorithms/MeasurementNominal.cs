@@ -1,15 +1,9 @@
-using Camera;
-using Declarations;
-using IntelliSense.MiscUtility;
 using LimitsLib.Constraints2;
 using Misc.Diagnostics;
 using Misc.Math;
 using Misc.Serialization;
 using Misc.StateManagement;
-using Misc.Utility;
-using Misc.Utility.Persistence;
 using PopupDialogLib;
-using Remoting;
 using System;
 using System.ComponentModel;
 namespace InspectionManagerLib.Algorithms

@@ -11,15 +11,12 @@ using Misc.TypeManipulation;
 using Misc.Diagnostics;
 using Misc.Exceptions;
 using Misc;
-using Misc.XML;
 using LimitsLib.Constraints2;
 using InspectionManagerLib.Limits;
 using Misc.Math;
-using Misc.Converters;
 using InspectionManagerLib.Interfaces;
 using ParameterLib.RetroSpec;
-using ParameterLibrary.RetroSpec;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using ParameterLib;
 
 namespace InspectionManagerLib.Algorithms

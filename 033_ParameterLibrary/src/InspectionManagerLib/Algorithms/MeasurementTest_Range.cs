@@ -4,25 +4,19 @@ using LimitsLib.Constraints;
 using Misc.StateManagement;
 using Misc.TypeManipulation;
 using PSerialization.Attributes;
-using Misc.Conversion;
 using Misc;
 using Misc.Diagnostics;
 using Misc.Exceptions;
-using Misc.XML;
 using System.Xml.Serialization;
 using ParameterLib.RetroSpec;
 using ParameterLibrary;
-using ParameterLibrary.RetroSpec;
 using LimitsLib.Constraints2;
 using SmartPropertyGridExtendedLib;
 using Misc.GUI;
-using Misc.Converters;
 using InspectionManagerLib.Limits;
 using ParameterLib;
 using InspectionManagerLib.Interfaces;
-using RemoteClassLib.InspectionUpdateCommands;
-using Misc.Validation;
-using Misc.Range;
+using static RemoteClassLib.InspectionUpdateCommands;
 using Misc.Math;
 
 

@@ -3,7 +3,6 @@ namespace InspectionManagerLib.Enhancements
     using System;
     using System.Drawing;
     using Selmerix.Localization;
-    using Selmerix.Iec;
     using Misc;
     using Misc.Serialization;
     using Misc.Intellispec;
@@ -12,11 +11,9 @@ namespace InspectionManagerLib.Enhancements
     using FOVInfo = Misc.Intellispec.Enhancements.FOVInfo;
     using InspectionClassType = Misc.Intellispec.InspectionClassType;
     using RemoteClassLib;         
-    using RemoteClassLib.InspectionMessages;
     using SemMsg = Selmerix.Iec.SemaphoreMessage;
-    using RemoteClassLib.InspectionUpdateCommands;
+    using static RemoteClassLib.InspectionUpdateCommands;
     using RegionExtraction = RemoteClassLib.RegionExtraction;
-    using Misc.Reporting;
     using Misc.Serialization;
     using ParameterLib;
     using ParameterLibrary;

@@ -3,34 +3,20 @@ using System.Xml.Serialization;
 using System.Security.Permissions;
 using RemoteClassLib;
 using Selmerix.Localization;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using Misc.Serialization;
 using ParameterLib;
-using Misc.Serialization.Atomics;
 using Misc.Text;
 using ParameterLibrary;
 using System.Drawing;
 using Misc.Collections;
 using Misc.Copying;
 using LimitsLib.Constraints2;
-using Misc.Geometry;
-using Events.ProcessedInspectionEvents;
-using Selmerix.Localization.Translation;
 using System.Windows.Forms;
-using Encodings;
-using ParameterLib.Modifiers;
 using Misc.Intellispec;
-using InspectionData;
-using LearningMode;
-using Misc.Intellispec.Device_;
 using Misc.Diagnostics;
 using PopupDialogLib;
-using Envision_;
-using FormulaEvaluators;
-using SystemConfigurationLib;
 using InspectionManagerLib.Limits;
-using INTELLISPEC_LOGLib;
-using Misc.Diagnostics.Logging;
 
 namespace InspectionManagerLib.Enhancements
 {    

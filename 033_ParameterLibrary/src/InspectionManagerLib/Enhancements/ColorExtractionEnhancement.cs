@@ -12,17 +12,14 @@ using ParameterLib;
 using GUIElementsLib;
 
 using RemoteClassLib;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using RemoteClassLib.InspectionUpdateCommands.GUIData;
 
-using InspectionManagerLib.DefectType;
 
 using TreeDesignHandling;
 
 using Misc.Intellispec;
-using Misc.TypeConverting;
 using Misc.Diagnostics;
-using Misc.Recursion;
 using Misc.Copying;
 using Misc.Serialization;
 using Misc.Enumerations;
@@ -30,9 +27,7 @@ using Misc.Editing;
 using Misc.Reflection;
 using Misc.Attributes;
 
-using Intellispec.IntellispecLogging;
 
-using SmartPropertyGridExtended;
 using SmartPropertyGridExtendedLib;
 
 using Selmerix.Localization;

@@ -11,25 +11,20 @@ using GUIElementsLib;
 
 using ChromaPulseLib;
 
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 
-using InspectionManagerLib.DefectType;
 
 using TreeDesignHandling;
 
 using Misc.Intellispec;
-using Misc.TypeConverting;
 using Misc.Diagnostics;
-using Misc.Recursion;
 using Misc.Copying;
 using Misc.Serialization;
 using Misc.Enumerations;
 using Misc.Editing;
 using Misc.Reflection;
 
-using Intellispec.IntellispecLogging;
 
-using SmartPropertyGridExtended;
 using SmartPropertyGridExtendedLib;
 
 

@@ -1,13 +1,9 @@
-using InspectionManagerLib.Annotations;
-using InspectionManagerLib.Factories;
-using InspectionManagerLib.RemoteCommands.Updates;
 using Misc.Copying;
 using Misc.Diagnostics;
 using Misc.Intellispec;
 using Misc.Serialization;
 using ParameterLibrary;
-using RemoteClassLib.InspectionUpdateCommands;
-using shared_memory;
+using static RemoteClassLib.InspectionUpdateCommands;
 using System;
 using System.Drawing;
 

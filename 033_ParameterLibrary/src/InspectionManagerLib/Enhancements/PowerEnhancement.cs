@@ -1,7 +1,6 @@
-using Misc.Extensions;
 using Misc.Intellispec;
 using PSerialization.Attributes;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using System.Collections.Generic;
 using System.Drawing;
 using TreeDesignHandling;

@@ -3,22 +3,17 @@ using System.Drawing;
 
 using Microsoft.SqlServer.Server;
 using System.Runtime.Remoting.Messaging;
-using RemoteClassLib.GenericRemoteClasses;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using System.Drawing.Imaging;
 using Selmerix.Localization;
 
 using Misc;
 using Misc.Copying;
-using Misc.Threading;
-using Misc.RectangleExp;
 using Misc.Intellispec;
-using Misc.Intellispec.TabDisplayOrganization;
 using Misc.Serialization;
 using Misc.Diagnostics;
 
 using Environment;
-using ImageInfo;
 
 using ParameterLib;
 using ParameterLibrary;

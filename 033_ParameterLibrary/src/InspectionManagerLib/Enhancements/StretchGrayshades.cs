@@ -1,23 +1,16 @@
 using System;
 using ParameterLib;
-using Misc.Logging;
 using Misc;
 using Misc.Intellispec;
-using Misc.Examples;
 using Misc.Serialization;
 using ParameterLibrary;
 using System.Drawing;
 using Logging;
-using TreeDesignHandling.ParameterConsolidation;
 using Misc.Diagnostics;
-using ISpecSharedMemory;
 using System.Windows.Forms;
-using TreeDesign.Builders;
 
 using Selmerix.Localization;
-using RemoteClassLib.InspectionUpdateCommands;
-using ParameterMgr.Catalogs;
-using LaserMarkingLib.Cams;
+using static RemoteClassLib.InspectionUpdateCommands;
 using Misc.Copying;
 
 namespace InspectionManagerLib.Enhancements

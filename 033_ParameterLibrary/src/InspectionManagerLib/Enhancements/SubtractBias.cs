@@ -3,17 +3,12 @@ namespace InspectionManagerLib.Enhancements
 using System;
 using System.Collections.Generic;
 using Misc;
-using DateTimeExtension;
 using Intellispec=Misc.Intellispec;
 using Misc.Attributes;
 using Misc.Copying;
 using Misc.PropertyDescriptionCompanion;
 using RemoteClassLib;
 using Misc.Serialization;
-using Misc.Editor;
-using Misc.PropertyDescriptionCompanion.EventExhibitor;
-using TinySafeGuids;
-using Misc.Keyed_Containers;
 using PSerialization.Attributes;
 using InspectionUpdateCommands = RemoteClassLib.InspectionUpdateCommands;
 using SmartPropertyGridExtendedLib.Attributes; // because of ContainmentInheritable

@@ -9,7 +9,7 @@ using Misc.Synchronization;
 using System.Windows.Forms;
 using GUIElementsLib;
 using LaneConfigurationLib;
-using Misc.Text.Message;
+using static Misc.Text.Message;
 using WelsaRia;
 
 namespace InspectionManagerLib.Lighting

@@ -13,12 +13,7 @@ using ParameterLib;
 using ParameterLib.RetroSpec;
 using PSerialization;
 using PSerialization.Attributes;
-using PSerialization.Exceptions;
-using RemoteClassLib.RetroSpec;
 using Selmerix.Localization;
-using ParameterLib.Narrowing;
-using ParameterLib.Supervisor;
-using ParameterLib.Limits.LimitOncePerSession;
 using Misc.Reflection;
 using Misc.Attributes;
 

@@ -2,7 +2,6 @@ using System;
 using System.Reflection;
 
 using ParameterLib;
-using ParameterLib.Scripting;
 
 using PropertyDescription = Misc.PropertyDescriptionCompanion;
 using Misc.Reflection;

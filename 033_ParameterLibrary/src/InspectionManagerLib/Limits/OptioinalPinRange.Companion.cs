@@ -4,7 +4,7 @@ using Misc;
 using Misc.PropertyDescriptionCompanion;
 using Selmerix.Localization;
 using ParameterLib;
-using Selmerix.Localization.Arg;
+using static Selmerix.Localization.Arg;
 using System.Reflection;
 
 namespace InspectionManagerLib.Limits

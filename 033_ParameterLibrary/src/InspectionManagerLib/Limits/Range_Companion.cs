@@ -2,7 +2,6 @@ using System;
 using System.Reflection;
 using Misc.PropertyDescriptionCompanion;
 using Misc.Reflection;
-using Misc.Units;
 using Selmerix.Localization;
 
 namespace InspectionManagerLib.Limits

@@ -5,8 +5,6 @@ using Misc;
 using Misc.Copying;
 using Misc.GUI;
 
-using Misc.Precision;
-using Misc.Numeric;
 
 using LimitsLib;
 
@@ -20,7 +18,6 @@ using SmartPropertyGridExtendedLib;
 
 using LimitsLib.Constraints;
 using LimitsLib.Constraints2;
-using LimitsLib.TypeAwareNumeric;
 using InspectionManagerLib.Limits;
 using InspectionManagerLib.Interfaces;
 

@@ -1,16 +1,13 @@
 using System;
 
-using Misc.Arithmetic.Numeric;
 using Misc.Exceptions;
 using Misc.TypeManipulation;
 
 using ParameterLib;
 using ParameterLib.RetroSpec;
 using ParameterLibrary;
-using ParameterLibrary.XmlBase.PublicImplementations;
 using Misc.Intellispec;
 using LimitsLib.Constraints;
-using Intellispec.Specific.AutoMachineSetup;
 using Misc.GUI;
 
 using LimitsLib.Constraints2;

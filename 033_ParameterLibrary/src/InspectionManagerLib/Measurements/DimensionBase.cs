@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using InspectionManagerLib.Classification;
+using static InspectionManagerLib.Classification;
 using InspectionManagerLib.Inspection;
 using Misc.GUI;
 using Misc.Intellispec;

@@ -4,11 +4,9 @@ using Selmerix.Localization;
 using System.ComponentModel;
 using System.Drawing;
 using Misc.GUI;
-using Misc.Graphics;
 
 using RemoteClassLib;
 using InspectionManagerLib.Inspection;
-using InspectionManagerLib.LaneConfiguration;
 using TreeDesignHandling;
 using SmartPropertyGridExtendedLib;
 using PropertyDescriptionCompanion;

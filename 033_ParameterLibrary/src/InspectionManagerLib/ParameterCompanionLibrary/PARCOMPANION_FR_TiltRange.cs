@@ -6,10 +6,8 @@ namespace InspectionManagerLib.ParameterCompanionLibrary
     using Misc.Copying;
     using Misc.PropertyDescriptionCompanion;
     using Misc.Reflection;
-    using Framework;
     using ParameterLib;
     using ParameterLibrary;
-    using PropertyGridSupport;
     using Selmerix.Localization;
     using SmartPropertyGridExtendedLib.Attributes;
 

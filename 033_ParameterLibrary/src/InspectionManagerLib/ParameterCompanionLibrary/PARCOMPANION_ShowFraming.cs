@@ -7,7 +7,6 @@ namespace InspectionManagerLib.ParameterCompanionLibrary
     using Misc.Reflection;
     using ParameterLib;
     using ParameterLibrary;
-    using PropertyGridSupport;
     using Selmerix.Localization;
     using SmartPropertyGridExtendedLib;
     using SmartPropertyGridExtendedLib.Attributes;

@@ -5,7 +5,7 @@ namespace InspectionManagerLib.Regions
     using ParameterLibrary;
     using Selmerix.Localization;
     using PSerialization.Attributes;
-    using RemoteClassLib.InspectionUpdateCommands;
+    using static RemoteClassLib.InspectionUpdateCommands;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
@@ -592,7 +592,7 @@ namespace ParameterLibrary
 namespace ParameterLibrary
 {
     using InspectionManagerLib.Enhancements;
-    using RemoteClassLib.InspectionUpdateCommands;
+    using static RemoteClassLib.InspectionUpdateCommands;
     using Selmerix.Localization;
     using PSerialization.Attributes;
     using SmartPropertyGridExtendedLib.Attributes;

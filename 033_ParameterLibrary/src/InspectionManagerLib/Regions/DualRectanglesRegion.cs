@@ -1,6 +1,4 @@
 using Misc.GUI.InspectionDisplayStyles;
-using Misc.LoggingService;
-using ModelViewLib.DataViews;
 using System;
 using System.ComponentModel;
 using Misc.Attributes;
@@ -14,8 +12,8 @@ using PSerialization.Attributes;
 
 using Selmerix.Localization;
 using RemoteClassLib;
-using RemoteClassLib.InspectionEditCommands;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionEditCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using InspectionManagerLib.Results;

@@ -1,19 +1,14 @@
 using System;
-using Misc.Intellispec.UnitsHelpers;
-using Misc.Geometry2I;
 using Misc.GUI;
 using Misc.GUI.InspectionDisplayStyles;
 using ParameterLib;
 using ParameterLibrary;
 using Misc.Intellispec;
-using Misc.Geometry;
 using LimitsLib;
 using LimitsLib.Constraints2;
 using RemoteClassLib;
-using RemoteClassLib.InspectionUpdateCommands;
-using Misc.GUI.PropertyGridExtensions.EditorDeclarations;
+using static RemoteClassLib.InspectionUpdateCommands;
 using SmartPropertyGridExtendedLib.Attributes;
-using InspectionManagerLib.Inspection.CorrelationEngine;
 using System.Windows.Forms;
 using System.Drawing;
 

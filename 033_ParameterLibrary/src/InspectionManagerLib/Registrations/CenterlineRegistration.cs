@@ -24,24 +24,19 @@ using ParameterLibrary;
 
 using ParameterLib.RetroSpec;
 
-using InspectionManagerLib.InspectionGlobals;
 using InspectionManagerLib.Interfaces;
 using InspectionManagerLib.Results;
-using InspectionManagerLib.ExecutionHandling;
 
-using InspectionResultsDisplay;
 
 using Logging;
 
-using UIHelper;
 using RemoteClassLib;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using static RemoteClassLib.InspectionEditCommands;
 
 using Selmerix.Localization;
 
 using SmartPropertyGridExtendedLib.Attributes;
-using SmartPropertyGridLib;
 
 
 namespace InspectionManagerLib.Registrations

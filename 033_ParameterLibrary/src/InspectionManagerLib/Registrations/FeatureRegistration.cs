@@ -5,33 +5,23 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Drawing;
 
-using SelmeRixAppGlobalsLib;
 using RemoteClassLib;
-using ModelView;
 using LimitsLib;
 using ParameterLibrary;
-using PropertyDescriptionCompanionLib;
-using SmartPropertyGrid;
-using SmartPropertyGridExtended;
-using LocalizationResources;
 using Logging;
 using Misc.Attributes;
-using Misc.BinaryIO;
 using Misc.Copying;
 using Misc.Editing;
 using Misc.Intellispec;
 using Misc.Serialization;
 using Misc.Text;
 using PSerialization.Attributes;
-using Selmerix.GUIElements;
 using Selmerix.Localization;
 
-using InspectionManagerLib.Correlations;
 using InspectionManagerLib.Interfaces;
 using InspectionManagerLib.Inspection;
 using InspectionManagerLib.Regions;
 using InspectionManagerLib.Results;
-using LocalizationResources.RemoteCommand;
 
 namespace InspectionManagerLib.Registrations
 {

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using ContainerWindow;
-using ISpecSharedMemory;
 using Misc;
 using Misc.Attributes;
 using Misc.Copying;
@@ -11,14 +9,10 @@ using Misc.Sorting;
 using Misc.Text;
 using ParameterLibrary;
 using Selmerix.Localization;
-using PressMachineLib;
 using RemoteClassLib;
-using RemoteClassLib.InspectionEditCommands;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionEditCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using SmartPropertyGridExtendedLib.Attributes;
-using SystemConfigLib;
-using UI;
-using UICommonCode;
 using EdgeTechnique = RemoteClassLib.InspectionUpdateCommands.EdgeTechnique;
 
 

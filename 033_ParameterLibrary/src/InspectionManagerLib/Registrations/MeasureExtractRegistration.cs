@@ -12,7 +12,6 @@ namespace InspectionManagerLib.Registrations
 	using Misc.Diagnostics;
 	using RemoteClassLib;
 	using Misc.Exceptions;
-	using Misc.Logging;
 	using System;
 	using PSerialization.Attributes;
 	using LimitsLib.Constraints2;
@@ -20,7 +19,6 @@ namespace InspectionManagerLib.Registrations
 	using System.Collections.Generic;
 	using Selmerix.Localization;
 	using Misc.Colors;
-	using Misc.Exceptions.Signaling;
 	using System.Windows.Forms;
 
 	/// <summary>

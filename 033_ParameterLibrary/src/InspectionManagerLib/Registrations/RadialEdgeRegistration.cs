@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 
-using ConfigurationLib.ImagingSubsystemData;
 
 using InspectionManagerLib.Results;
 
@@ -16,12 +15,10 @@ using Misc.Intellispec;
 using Misc.Text;
 
 using ParameterLib;
-using ParameterLib.Parameters;
 
 using Selmerix.Localization;
 
 using RemoteClassLib;
-using RemoteClassLib.Parameters;
 
 using TreeDesignHandling;
 

@@ -9,7 +9,6 @@ using Misc.Collections.Generic;
 using Misc.Diagnostics;
 using Misc.Reflection;
 using Misc.Exceptions;
-using Misc.ContainmentInheritance;
 
 namespace ParameterLib.RetroSpec
 {
