@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Misc = Misc.PropertyDescriptionCompanion;
 using Selmerix.Localization;
-using ParameterLib = ParameterLibrary.ParameterLib;
 using RemoteClassLib;
 using InspectionManagerLib.Limits;
 
@@ -25,9 +23,9 @@ namespace ParameterLibrary
 
         public override System.Type DescribesType { get { return ms_describesType; } }
 
-        protected override Misc.CompanionBase.Maps _Maps { get { return s_maps; } }
+        protected override Misc.PropertyDescriptionCompanion.CompanionBase.Maps _Maps { get { return s_maps; } }
 
-        protected static readonly Misc.CompanionBase.Maps s_maps = new Misc.CompanionBase.Maps();
+        protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps = new Misc.PropertyDescriptionCompanion.CompanionBase.Maps();
 
         private static readonly System.Type ms_describesType = typeof( AutoLearnDetectPartChangeConfig );
         /// <summary>
@@ -76,7 +74,7 @@ namespace ParameterLibrary
 
             // The type and maps pair lets MakePropInfo resolve each property name against
             // AutoLearnDetectPartChangeConfig; the names given must match members of that type.
-            Misc.CompanionBase.TypeAndMaps s_TAM = new Misc.CompanionBase.TypeAndMaps(
+            Misc.PropertyDescriptionCompanion.CompanionBase.TypeAndMaps s_TAM = new Misc.PropertyDescriptionCompanion.CompanionBase.TypeAndMaps(
 				ms_describesType,
 				s_maps
 				);
@@ -84,8 +82,8 @@ namespace ParameterLibrary
 			// Fills the static PropertyInfo fields; they start as null and are assigned only here,
 			// through ref, which is why they are readonly yet still settable inside the static
 			// constructor.
-			Misc.CompanionBase.MakePropInfo( s_TAM, s_name_CheckedParts               , ref s_propCheckedParts               );
-            Misc.CompanionBase.MakePropInfo( s_TAM, s_name_MinFailedCountForPartChange, ref s_propMinFailedCountForPartChange);
+			Misc.PropertyDescriptionCompanion.CompanionBase.MakePropInfo( s_TAM, s_name_CheckedParts               , ref s_propCheckedParts               );
+            Misc.PropertyDescriptionCompanion.CompanionBase.MakePropInfo( s_TAM, s_name_MinFailedCountForPartChange, ref s_propMinFailedCountForPartChange);
 
             // Each LimitedNumber child companion describes the nested limited-number value;
             // registering it under the property name lets nested paths be described by the child.
@@ -129,9 +127,9 @@ namespace ParameterLibrary
 		
 		public override System.Type DescribesType { get { return ms_describesType; } }
 		
-		protected override Misc.CompanionBase.Maps _Maps { get { return s_maps; } }
+		protected override Misc.PropertyDescriptionCompanion.CompanionBase.Maps _Maps { get { return s_maps; } }
 		
-		protected static readonly Misc.CompanionBase.Maps s_maps = new Misc.CompanionBase.Maps();
+		protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps = new Misc.PropertyDescriptionCompanion.CompanionBase.Maps();
 		
 		private static readonly System.Type ms_describesType = typeof( AutoLearnXIOTrigger );
 		
@@ -198,17 +196,17 @@ namespace ParameterLibrary
 			// Explicit bit set.
 			s_maps.defaultVisibilityRuleFromName.Add( s_name_Bits                      , s_show    );
             			
-			Misc.CompanionBase.TypeAndMaps s_TAM = new Misc.CompanionBase.TypeAndMaps(
+			Misc.PropertyDescriptionCompanion.CompanionBase.TypeAndMaps s_TAM = new Misc.PropertyDescriptionCompanion.CompanionBase.TypeAndMaps(
 				ms_describesType,
 				s_maps
 				);
 			
-			Misc.CompanionBase.MakePropInfo( s_TAM, s_name_Enabled                       , ref s_propEnabled                     )   ;
-            Misc.CompanionBase.MakePropInfo( s_TAM, s_name_Mode                          , ref s_propMode                        )   ;
-			Misc.CompanionBase.MakePropInfo( s_TAM, s_name_DetectPartChangeMode          , ref s_propDetectPartChangeMode        )   ;
-            Misc.CompanionBase.MakePropInfo( s_TAM, s_name_Target                        , ref s_propTarget                      )   ;
-            Misc.CompanionBase.MakePropInfo( s_TAM, s_name_UseBits                       , ref s_propUseBits                     )   ;
-            Misc.CompanionBase.MakePropInfo( s_TAM, s_name_Bits                          , ref s_propBits                        )   ;
+			Misc.PropertyDescriptionCompanion.CompanionBase.MakePropInfo( s_TAM, s_name_Enabled                       , ref s_propEnabled                     )   ;
+            Misc.PropertyDescriptionCompanion.CompanionBase.MakePropInfo( s_TAM, s_name_Mode                          , ref s_propMode                        )   ;
+			Misc.PropertyDescriptionCompanion.CompanionBase.MakePropInfo( s_TAM, s_name_DetectPartChangeMode          , ref s_propDetectPartChangeMode        )   ;
+            Misc.PropertyDescriptionCompanion.CompanionBase.MakePropInfo( s_TAM, s_name_Target                        , ref s_propTarget                      )   ;
+            Misc.PropertyDescriptionCompanion.CompanionBase.MakePropInfo( s_TAM, s_name_UseBits                       , ref s_propUseBits                     )   ;
+            Misc.PropertyDescriptionCompanion.CompanionBase.MakePropInfo( s_TAM, s_name_Bits                          , ref s_propBits                        )   ;
 			
             // Enabled acts as the enable parent for this trigger's other properties.
             s_maps.isEnableParentProperty.Add               ( s_name_Enabled                        );
@@ -231,7 +229,7 @@ namespace ParameterLibrary
         /// <summary>
         /// Adds mode-dependent visibility on top of the default per-property rules.
         /// </summary>
-        public override bool CanShowByNormalRules ( Misc.CompanionBase.Context context , string propertyNamePath ) {
+        public override bool CanShowByNormalRules ( Misc.PropertyDescriptionCompanion.CompanionBase.Context context , string propertyNamePath ) {
 		
             // Bits is shown only while UseBits is Explicit; with any other bit set the explicit
             // bit list has no effect, so it stays out of the grid. This check runs before the base
@@ -278,9 +276,9 @@ namespace ParameterLibrary
         
         public override System.Type DescribesType { get { return ms_describesType; } }
         
-        protected override Misc.CompanionBase.Maps _Maps { get { return s_maps; } }
+        protected override Misc.PropertyDescriptionCompanion.CompanionBase.Maps _Maps { get { return s_maps; } }
         
-        protected static readonly Misc.CompanionBase.Maps s_maps = new Misc.CompanionBase.Maps();
+        protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps = new Misc.PropertyDescriptionCompanion.CompanionBase.Maps();
         
         private static readonly System.Type ms_describesType = typeof( AutoLearnOperatorTrigger );
         
@@ -301,12 +299,12 @@ namespace ParameterLibrary
             s_maps.defaultVisibilityRuleFromName.Add( s_name_INSTANCE               , s_show    );
             s_maps.defaultVisibilityRuleFromName.Add( s_name_Enabled                , s_show    );
             
-            Misc.CompanionBase.TypeAndMaps s_TAM = new Misc.CompanionBase.TypeAndMaps(
+            Misc.PropertyDescriptionCompanion.CompanionBase.TypeAndMaps s_TAM = new Misc.PropertyDescriptionCompanion.CompanionBase.TypeAndMaps(
                 ms_describesType,
                 s_maps
                 );
             
-            Misc.CompanionBase.MakePropInfo( s_TAM, s_name_Enabled                       , ref s_propEnabled                     )   ;
+            Misc.PropertyDescriptionCompanion.CompanionBase.MakePropInfo( s_TAM, s_name_Enabled                       , ref s_propEnabled                     )   ;
             
             // Enabled is the only property here and acts as the enable parent; with no dependent
             // visibility rules no refresh registration is made.
@@ -337,9 +335,9 @@ namespace ParameterLibrary
         
         public override System.Type DescribesType { get { return ms_describesType; } }
         
-        protected override Misc.CompanionBase.Maps _Maps { get { return s_maps; } }
+        protected override Misc.PropertyDescriptionCompanion.CompanionBase.Maps _Maps { get { return s_maps; } }
         
-        protected static readonly Misc.CompanionBase.Maps s_maps = new Misc.CompanionBase.Maps();
+        protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps = new Misc.PropertyDescriptionCompanion.CompanionBase.Maps();
         
         private static readonly System.Type ms_describesType = typeof( AutoLearnConsecutiveFailuresTrigger );
         /// <summary>
@@ -403,18 +401,18 @@ namespace ParameterLibrary
             s_maps.defaultVisibilityRuleFromName.Add( s_name_Target                 , s_minSet  );
             s_maps.defaultVisibilityRuleFromName.Add( s_name_FailureCount           , s_show    );
             
-            Misc.CompanionBase.TypeAndMaps s_TAM = new Misc.CompanionBase.TypeAndMaps(
+            Misc.PropertyDescriptionCompanion.CompanionBase.TypeAndMaps s_TAM = new Misc.PropertyDescriptionCompanion.CompanionBase.TypeAndMaps(
                 ms_describesType,
                 s_maps
             );
             
-            Misc.CompanionBase.MakePropInfo( s_TAM, s_name_Enabled      , ref s_propEnabled  )  ;
+            Misc.PropertyDescriptionCompanion.CompanionBase.MakePropInfo( s_TAM, s_name_Enabled      , ref s_propEnabled  )  ;
             // MakePropInfo order here differs from the name declarations; each call is
             // independent, keyed only by the name passed.
-            Misc.CompanionBase.MakePropInfo( s_TAM, s_name_Target       , ref s_propTarget   )  ;
-            Misc.CompanionBase.MakePropInfo( s_TAM, s_name_Mode         , ref s_propMode     )  ;
-            Misc.CompanionBase.MakePropInfo( s_TAM, s_name_DetectPartChangeMode   , ref s_propDetectPartChangeMode      )  ;
-            Misc.CompanionBase.MakePropInfo( s_TAM, s_name_FailureCount , ref s_propFailureCount )  ;
+            Misc.PropertyDescriptionCompanion.CompanionBase.MakePropInfo( s_TAM, s_name_Target       , ref s_propTarget   )  ;
+            Misc.PropertyDescriptionCompanion.CompanionBase.MakePropInfo( s_TAM, s_name_Mode         , ref s_propMode     )  ;
+            Misc.PropertyDescriptionCompanion.CompanionBase.MakePropInfo( s_TAM, s_name_DetectPartChangeMode   , ref s_propDetectPartChangeMode      )  ;
+            Misc.PropertyDescriptionCompanion.CompanionBase.MakePropInfo( s_TAM, s_name_FailureCount , ref s_propFailureCount )  ;
             
             s_maps.isEnableParentProperty.Add              ( s_name_Enabled      )  ;
             // Mode must trigger a refresh because DetectPartChangeMode visibility is computed from
@@ -437,7 +435,7 @@ namespace ParameterLibrary
         /// Adds the mode-dependent rule for DetectPartChangeMode; all other properties use the base
         /// rules.
         /// </summary>
-        public override bool CanShowByNormalRules ( Misc.CompanionBase.Context context , string propertyNamePath ) {
+        public override bool CanShowByNormalRules ( Misc.PropertyDescriptionCompanion.CompanionBase.Context context , string propertyNamePath ) {
             // Same rule as the extended I/O trigger: the "when part did not change" option is
             // shown only for modes that include part-change detection, overriding its default
             // hidden state.

@@ -49,8 +49,8 @@ namespace ParameterLibrary
         /// Declared with new in each companion, so this class keeps a separate set of maps from any
         /// base companion. The _Maps override exposes this set.
         /// </summary>
-        protected static readonly PropertyDescriptionCompanion.CompanionBase.Maps s_maps = new PropertyDescriptionCompanion.CompanionBase.Maps();
-        protected override PropertyDescriptionCompanion.CompanionBase.Maps _Maps { get { return s_maps; } }
+        protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps = new Misc.PropertyDescriptionCompanion.CompanionBase.Maps();
+        protected override Misc.PropertyDescriptionCompanion.CompanionBase.Maps _Maps { get { return s_maps; } }
 
         private static readonly Type s_describesType = typeof(MeasurementDimension);
         public override Type DescribesType
@@ -237,8 +237,8 @@ namespace ParameterLibrary
     {
         const string s_name_INSTANCE = "";
 
-        protected static readonly PropertyDescriptionCompanion.CompanionBase.Maps s_maps = new PropertyDescriptionCompanion.CompanionBase.Maps();
-        protected override PropertyDescriptionCompanion.CompanionBase.Maps _Maps { get { return s_maps; } }
+        protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps = new Misc.PropertyDescriptionCompanion.CompanionBase.Maps();
+        protected override Misc.PropertyDescriptionCompanion.CompanionBase.Maps _Maps { get { return s_maps; } }
 
         private static readonly Type s_describesType = typeof(MeasurementNominal);
         public override Type DescribesType

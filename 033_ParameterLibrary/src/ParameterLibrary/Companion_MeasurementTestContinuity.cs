@@ -27,8 +27,8 @@ namespace ParameterLibrary
         private static readonly PropertyInfo s_propContinuitySizeRange;
         private static readonly PropertyInfo s_propRecordSPC;
 
-        protected static readonly PropertyDescriptionCompanion.CompanionBase.Maps s_maps = new PropertyDescriptionCompanion.CompanionBase.Maps();
-        protected override PropertyDescriptionCompanion.CompanionBase.Maps _Maps { get { return s_maps; } }
+        protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps = new Misc.PropertyDescriptionCompanion.CompanionBase.Maps();
+        protected override Misc.PropertyDescriptionCompanion.CompanionBase.Maps _Maps { get { return s_maps; } }
 
         private static readonly Type s_describesType = typeof(MeasurementTest_Continuity);
         public override Type DescribesType
@@ -138,8 +138,8 @@ namespace ParameterLibrary
     {
         const string s_name_INSTANCE = "";
 
-        protected static readonly PropertyDescriptionCompanion.CompanionBase.Maps s_maps = new PropertyDescriptionCompanion.CompanionBase.Maps();
-        protected override PropertyDescriptionCompanion.CompanionBase.Maps _Maps { get { return s_maps; } }
+        protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps = new Misc.PropertyDescriptionCompanion.CompanionBase.Maps();
+        protected override Misc.PropertyDescriptionCompanion.CompanionBase.Maps _Maps { get { return s_maps; } }
 
         private static readonly Type s_describesType = typeof(ContinuitySizeRange);
         public override Type DescribesType

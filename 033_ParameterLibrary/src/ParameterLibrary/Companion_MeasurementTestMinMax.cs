@@ -23,8 +23,8 @@ namespace ParameterLibrary
         /// </summary>
         private static readonly PropertyInfo s_propRecordSPC;
 
-        protected static readonly PropertyDescriptionCompanion.CompanionBase.Maps s_maps = new PropertyDescriptionCompanion.CompanionBase.Maps();
-        protected override PropertyDescriptionCompanion.CompanionBase.Maps _Maps { get { return s_maps; } }
+        protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps = new Misc.PropertyDescriptionCompanion.CompanionBase.Maps();
+        protected override Misc.PropertyDescriptionCompanion.CompanionBase.Maps _Maps { get { return s_maps; } }
 
         private static readonly Type s_describesType = typeof(MeasurementTest_MinMax);
         public override Type DescribesType

@@ -21,6 +21,7 @@ namespace ParameterLibrary
     #region Template_RegionRadius
 
     #region.PARATOM
+#if false	// Another version of PAR_TemplateRegionRadius; Par_LockingRingRadialPositionLimits.cs holds the fuller one.
     /// <summary>
     /// Set the radius of the template region.  This will be different than the region defined for the registration.
     /// </summary>
@@ -45,6 +46,7 @@ namespace ParameterLibrary
         }
         #endregion.PARATOM COPYING
     }
+#endif
     #endregion.PARATOM
     #region.COMPANION
     public class PARCOMPANION_TemplateRegionRadius : LimitedNumber_Companion, ICopyable<PARCOMPANION_TemplateRegionRadius>, ICopyable
@@ -146,6 +148,7 @@ namespace ParameterLibrary
     #region.DistanceRange
 
     #region.PARATOM
+#if false	// Another version of PAR_LRR_DistanceRange; Par_LockingRingRadialPositionLimits.cs holds the fuller one.
     /// <summary>
     /// Limits the allowed neckring distance.
     /// </summary>
@@ -170,6 +173,7 @@ namespace ParameterLibrary
         }
         #endregion.PARATOM COPYING
     }
+#endif
     #endregion.PARATOM
     #region.COMPANION
     public class PARCOMPANION_LRR_DistanceRange : ToleranceIntervalWithNominal2_Companion, ICopyable<PARCOMPANION_LRR_DistanceRange>, ICopyable
@@ -247,6 +251,7 @@ namespace ParameterLibrary
     #region.LearnSettingsButton
 
     #region.PARATOM
+#if false	// Another version of PAR_LRR_LearnSettingsButton; Par_LockingRingRadialPositionLimits.cs holds the fuller one.
     /// <summary>
     /// Learn the laser|range settings from the samples captured during learn
     /// </summary>
@@ -271,6 +276,7 @@ namespace ParameterLibrary
         }
         #endregion.PARATOM COPYING
     }
+#endif
     #endregion.PARATOM
     #region.COMPANION
     public class PARCOMPANION_LRR_LearnSettingsButton : Companion_SimpleValue<ButtonProperty>, ICopyable<PARCOMPANION_LRR_LearnSettingsButton>, ICopyable
@@ -417,6 +423,7 @@ namespace ParameterLibrary
     }
     #endregion.PARATOM
     #region.COMPANION
+#if false	// Another version of PARCOMPANION_CorrelationSize; PARCOMPANION_CorrelationSize.cs holds the one built.
     /// <summary>
     /// Has no copy interface, unlike most of the companions in this file.
     /// </summary>
@@ -479,6 +486,7 @@ namespace ParameterLibrary
         }
         #endregion.COMPANION SERIALIZATION
     }
+#endif
     #endregion.COMPANION
 
     #endregion.CorrelationSize
@@ -529,6 +537,7 @@ namespace ParameterLibrary
     }
     #endregion.PARATOM
     #region.COMPANION
+#if false	// Another version of PARCOMPANION_StandardSettings; PARCOMPANION_StandardSettings.cs holds the one built.
     public class PARCOMPANION_StandardSettings : PARCOMPANION_Button, ICopyable<PARCOMPANION_StandardSettings>, ICopyable
     {
         #region.COMPANION_BASE
@@ -588,6 +597,7 @@ namespace ParameterLibrary
         }
         #endregion.COMPANION SERIALIZATION
     } // class PARCOMPANION_StandardSettings : PARCOMPANION_Button
+#endif
 
     #endregion.COMPANION
     #endregion.Standard Settings
@@ -731,6 +741,7 @@ namespace ParameterLibrary
     #region.GridSpacing
 
     #region.PARATOM
+#if false	// Another version of PAR_LM_GridSpacing; PAR_LM_GridSpacing.cs holds the one built.
     /// <summary>
     /// Increase this spacing between checked pixels to increase inspection speed at the cost of confidence in the measurement.
     /// </summary>
@@ -755,6 +766,7 @@ namespace ParameterLibrary
         }
         #endregion.PARATOM COPYING
     }
+#endif
     #endregion.PARATOM
     #region.COMPANION
     public class PARCOMPANION_LM_GridSpacing : LimitedNumber_Companion, ICopyable<PARCOMPANION_LM_GridSpacing>, ICopyable
@@ -962,6 +974,7 @@ namespace ParameterLibrary
 
     #region.SortedCenter
     #region.PARATOM
+#if false	// Another version of PAR_TemplateSortedCenter; PAR_TemplateSortedCenter.cs holds the one built.
     /// <summary>
     /// Enable this to center the learned template patterns before searching for the matching pattern during inspection.
     /// </summary>
@@ -988,6 +1001,7 @@ namespace ParameterLibrary
         }
         #endregion.PARATOM COPYING
     }
+#endif
     #endregion.PARATOM
     #region.COMPANION
     public class PARCOMPANION_TemplateSortedCenter : Companion_SimpleValue<bool>, ICopyable<PARCOMPANION_TemplateSortedCenter>, ICopyable
@@ -1063,6 +1077,7 @@ namespace ParameterLibrary
     #region.CheckParts
 
     #region.PARATOM
+#if false	// Another version of PAR_LM_CheckParts; PAR_LM_CheckParts.cs holds the one built.
     /// <summary>
     /// Specifies how many consecutive parts must be found with a large difference before it is considered a stock material change.
     /// </summary>
@@ -1087,6 +1102,7 @@ namespace ParameterLibrary
         }
         #endregion.PARATOM COPYING
     }
+#endif
     #endregion.PARATOM
     #region.COMPANION
     public class PARCOMPANION_LM_CheckParts : LimitedNumber_Companion, ICopyable<PARCOMPANION_LM_CheckParts>, ICopyable
@@ -1219,6 +1235,7 @@ namespace ParameterLibrary
     }
     #endregion.PARATOM
     #region.COMPANION
+#if false	// Another version of PARCOMPANION_BMIDCategorizeMethod; PARCOMPANION_BMIDCategorizeMethod.cs holds the one built.
     public class PARCOMPANION_BMIDCategorizeMethod : Companion_SimpleValue<RemoteClassLib.BMIDCategorizationMethod>
     {
         #region.COMPANION_BASE
@@ -1278,6 +1295,7 @@ namespace ParameterLibrary
         }
         #endregion.COMPANION SERIALIZATION
     } // class PARCOMPANION_BMIDCategorizeMethod : Companion_SimpleValue
+#endif
 
     #endregion.COMPANION
     #endregion.CategorizeMethod
@@ -1325,6 +1343,7 @@ namespace ParameterLibrary
     }
     #endregion.PARATOM
     #region.COMPANION
+#if false	// Another version of PARCOMPANION_BMIDCreateBodyMaker; PARCOMPANION_BMIDCreateBodyMaker.cs holds the one built.
     public class PARCOMPANION_BMIDCreateBodyMaker : PARCOMPANION_Button, ICopyable<PARCOMPANION_BMIDCreateBodyMaker>, ICopyable
     {
         #region.COMPANION_BASE
@@ -1383,6 +1402,7 @@ namespace ParameterLibrary
         }
         #endregion.COMPANION SERIALIZATION
     } // class PARCOMPANION_BMIDCreateBodyMaker : PARCOMPANION_Button
+#endif
 
     #endregion.COMPANION
     #endregion.CreateBodyMaker

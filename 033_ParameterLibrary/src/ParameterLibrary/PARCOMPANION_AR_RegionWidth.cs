@@ -22,7 +22,7 @@ namespace ParameterLibrary
     public class PARCOMPANION_AR_RegionWidth : InspectionManagerLib.Limits.LimitedNumber_Companion, Copying.ICopyable<PARCOMPANION_AR_RegionWidth>
     {
         private const string s_name_INSTANCE = "";
-        protected static readonly PropertyDescriptionCompanion.CompanionBase.Maps s_maps;
+        protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps;
         protected override CompanionBase.Maps _Maps { get { return s_maps; } }
 
         public PARCOMPANION_AR_RegionWidth(PropertyItem prop, bool isRoot) : base(prop, isRoot) { }

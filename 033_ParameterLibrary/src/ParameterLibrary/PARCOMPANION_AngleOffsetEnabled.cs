@@ -13,7 +13,7 @@ namespace ParameterLibrary
 		private const string s_name_INSTANCE = "";
 		#endregion
 
-		#region PropertyDescriptionCompanion.CompanionBase
+		#region Misc.PropertyDescriptionCompanion.CompanionBase
 		protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps;
 		protected override Misc.PropertyDescriptionCompanion.CompanionBase.Maps _Maps { get { return s_maps; } }
 

@@ -22,7 +22,7 @@ namespace ParameterLibrary
     public class PARCOMPANION_CenterOfMass_MassCheck : Companion_SimpleValue<bool>, Copying.ICopyable<PARCOMPANION_CenterOfMass_MassCheck>
     {
         private const string s_name_INSTANCE = "";
-        protected static readonly PropertyDescriptionCompanion.CompanionBase.Maps s_maps;
+        protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps;
         protected override CompanionBase.Maps _Maps { get { return s_maps; } }
 
         public PARCOMPANION_CenterOfMass_MassCheck(PropertyItem prop, bool isRoot) : base(prop, isRoot) { }

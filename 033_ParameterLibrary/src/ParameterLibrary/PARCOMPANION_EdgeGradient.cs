@@ -21,7 +21,7 @@ namespace ParameterLibrary
     public class PARCOMPANION_EdgeGradient : InspectionManagerLib.Limits.Range_Companion, Copying.ICopyable<PARCOMPANION_EdgeGradient>
     {
         private const string s_name_INSTANCE = "";
-        protected static readonly PropertyDescriptionCompanion.CompanionBase.Maps s_maps;
+        protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps;
         protected override CompanionBase.Maps _Maps { get { return s_maps; } }
 
         public PARCOMPANION_EdgeGradient(PropertyItem prop, bool isRoot) : base(prop, isRoot) { }

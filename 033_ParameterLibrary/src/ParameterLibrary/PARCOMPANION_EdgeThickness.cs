@@ -19,9 +19,9 @@ namespace ParameterLibrary
         /// <summary>
         /// Hides the base maps so that this label and description stay local to this parameter.
         /// </summary>
-        protected static readonly PropertyDescriptionCompanion.CompanionBase.Maps s_maps;
+        protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps;
 
-        protected override PropertyDescriptionCompanion.CompanionBase.Maps _Maps { get { return s_maps; } }
+        protected override Misc.PropertyDescriptionCompanion.CompanionBase.Maps _Maps { get { return s_maps; } }
 
         /// <summary>
         /// Constructs a new instance to describe the provided instance-level property info. It will want to have its Companion descendants

@@ -22,7 +22,7 @@ namespace ParameterLibrary
     public class PARCOMPANION_MeasurementCalibrationFactor : InspectionManagerLib.Limits.LimitedNumber_Companion, Copying.ICopyable<PARCOMPANION_MeasurementCalibrationFactor>
     {
         private const string s_name_INSTANCE = "";
-        protected static readonly PropertyDescriptionCompanion.CompanionBase.Maps s_maps;
+        protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps;
         protected override CompanionBase.Maps _Maps { get { return s_maps; } }
 
         public PARCOMPANION_MeasurementCalibrationFactor(PropertyItem prop, bool isRoot) : base(prop, isRoot) { }

@@ -21,7 +21,7 @@ namespace ParameterLibrary
 
         #endregion Class static fields...
 
-        #region Overrides PropertyDescriptionCompanion.CompanionBase...
+        #region Overrides Misc.PropertyDescriptionCompanion.CompanionBase...
 
         /// <summary>
         /// Shared static maps, including the base limit entries.
@@ -31,7 +31,7 @@ namespace ParameterLibrary
             get { return s_maps; }
         }
 
-        #endregion Overrides PropertyDescriptionCompanion.CompanionBase...
+        #endregion Overrides Misc.PropertyDescriptionCompanion.CompanionBase...
 
         public PARCOMPANION_PD_GenericHeight(Misc.Reflection.PropertyItem prop, bool isRoot) : base(prop, isRoot) { }
 

@@ -28,7 +28,7 @@ namespace ParameterLibrary
 
         #endregion Class static fields...
 
-        #region Overrides PropertyDescriptionCompanion.CompanionBase...
+        #region Overrides Misc.PropertyDescriptionCompanion.CompanionBase...
 
         protected override CompanionBase.Maps _Maps
         {
@@ -43,7 +43,7 @@ namespace ParameterLibrary
             get { return s_describesType; }
         }
 
-        #endregion Overrides PropertyDescriptionCompanion.CompanionBase...
+        #endregion Overrides Misc.PropertyDescriptionCompanion.CompanionBase...
 
         public PARCOMPANION_PD_RegionType(Misc.Reflection.PropertyItem prop, bool isRoot) : base(prop, isRoot) { }
 

@@ -21,7 +21,7 @@ namespace ParameterLibrary
 
         #endregion Class static fields...
 
-        #region Overrides PropertyDescriptionCompanion.CompanionBase...
+        #region Overrides Misc.PropertyDescriptionCompanion.CompanionBase...
 
         /// <summary>
         /// Returns the type-wide static maps, shared by every instance.
@@ -31,7 +31,7 @@ namespace ParameterLibrary
             get { return s_maps; }
         }
 
-        #endregion Overrides PropertyDescriptionCompanion.CompanionBase...
+        #endregion Overrides Misc.PropertyDescriptionCompanion.CompanionBase...
 
         public PARCOMPANION_PD_SaveSeed(Misc.Reflection.PropertyItem prop, bool isRoot) : base(prop, isRoot) { }
 

@@ -21,9 +21,9 @@ namespace ParameterLibrary
         /// Uses its own maps so that the Gamma label does not overwrite the label stored in the
         /// shared LimitedNumber_Companion table.
         /// </summary>
-        protected static readonly PropertyDescriptionCompanion.CompanionBase.Maps s_maps;
+        protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps;
 
-        protected override PropertyDescriptionCompanion.CompanionBase.Maps _Maps { get { return s_maps; } }
+        protected override Misc.PropertyDescriptionCompanion.CompanionBase.Maps _Maps { get { return s_maps; } }
 
         /// <summary>
         /// Constructs a new instance to describe the provided instance-level property info. It will want to have its Companion descendants

@@ -12,8 +12,8 @@ namespace ParameterLibrary
 	public class PARCOMPANION_RegistrationEnabled : Companion_SimpleValue<Boolean>, Misc.Copying.ICopyable<PARCOMPANION_RegistrationEnabled>, Misc.Copying.ICopyable
 	{
 		private const string s_name_INSTANCE = "";
-		protected static readonly PropertyDescriptionCompanion.CompanionBase.Maps s_maps;
-		protected override PropertyDescriptionCompanion.CompanionBase.Maps _Maps { get { return PARCOMPANION_RegistrationEnabled.s_maps; } }
+		protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps;
+		protected override Misc.PropertyDescriptionCompanion.CompanionBase.Maps _Maps { get { return PARCOMPANION_RegistrationEnabled.s_maps; } }
 
 		public PARCOMPANION_RegistrationEnabled(Misc.Reflection.PropertyItem prop, bool isRoot) : base(prop, isRoot) { }
 		public PARCOMPANION_RegistrationEnabled(PARCOMPANION_RegistrationEnabled src) : base(src) { }
@@ -21,7 +21,7 @@ namespace ParameterLibrary
 
 		static PARCOMPANION_RegistrationEnabled()
 		{
-			PARCOMPANION_RegistrationEnabled.s_maps = new PropertyDescriptionCompanion.CompanionBase.Maps();
+			PARCOMPANION_RegistrationEnabled.s_maps = new Misc.PropertyDescriptionCompanion.CompanionBase.Maps();
 
 			PARCOMPANION_RegistrationEnabled.s_maps.referenceNameFromPropertyName.Add("", "INSTANCE");
 

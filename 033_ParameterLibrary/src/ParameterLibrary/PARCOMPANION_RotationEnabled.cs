@@ -11,8 +11,8 @@ namespace ParameterLibrary
 	public class PARCOMPANION_RotationEnabled : Companion_SimpleValue<Boolean>, Misc.Copying.ICopyable<PARCOMPANION_RotationEnabled>, Misc.Copying.ICopyable
 	{
 		private const string s_name_INSTANCE = "";
-		protected static readonly PropertyDescriptionCompanion.CompanionBase.Maps s_maps;
-		protected override PropertyDescriptionCompanion.CompanionBase.Maps _Maps { get { return PARCOMPANION_RotationEnabled.s_maps; } }
+		protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps;
+		protected override Misc.PropertyDescriptionCompanion.CompanionBase.Maps _Maps { get { return PARCOMPANION_RotationEnabled.s_maps; } }
 
 		public PARCOMPANION_RotationEnabled(Misc.Reflection.PropertyItem prop, bool isRoot) : base(prop, isRoot) { }
 		public PARCOMPANION_RotationEnabled(PARCOMPANION_RotationEnabled src) : base(src) { }
@@ -20,7 +20,7 @@ namespace ParameterLibrary
 
 		static PARCOMPANION_RotationEnabled()
 		{
-			PARCOMPANION_RotationEnabled.s_maps = new PropertyDescriptionCompanion.CompanionBase.Maps();
+			PARCOMPANION_RotationEnabled.s_maps = new Misc.PropertyDescriptionCompanion.CompanionBase.Maps();
 
 			PARCOMPANION_RotationEnabled.s_maps.referenceNameFromPropertyName.Add("", "INSTANCE");
 

@@ -13,8 +13,8 @@ namespace ParameterLibrary
 	public class PARCOMPANION_ScaleEnabled : Companion_SimpleValue<Boolean>, Misc.Copying.ICopyable<PARCOMPANION_ScaleEnabled>, Misc.Copying.ICopyable
 	{
 		private const string s_name_INSTANCE = "";
-		protected static readonly PropertyDescriptionCompanion.CompanionBase.Maps s_maps;
-		protected override PropertyDescriptionCompanion.CompanionBase.Maps _Maps { get { return PARCOMPANION_ScaleEnabled.s_maps; } }
+		protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps;
+		protected override Misc.PropertyDescriptionCompanion.CompanionBase.Maps _Maps { get { return PARCOMPANION_ScaleEnabled.s_maps; } }
 
 		public PARCOMPANION_ScaleEnabled(Misc.Reflection.PropertyItem prop, bool isRoot) : base(prop, isRoot) { }
 		public PARCOMPANION_ScaleEnabled(PARCOMPANION_ScaleEnabled src) : base(src) { }
@@ -22,7 +22,7 @@ namespace ParameterLibrary
 
 		static PARCOMPANION_ScaleEnabled()
 		{
-			PARCOMPANION_ScaleEnabled.s_maps = new PropertyDescriptionCompanion.CompanionBase.Maps();
+			PARCOMPANION_ScaleEnabled.s_maps = new Misc.PropertyDescriptionCompanion.CompanionBase.Maps();
 
 			PARCOMPANION_ScaleEnabled.s_maps.referenceNameFromPropertyName.Add("", "INSTANCE");
 

@@ -20,9 +20,9 @@ namespace ParameterLibrary
         /// Hides the base class's static maps so this type's lookups never write into the base
         /// tables, which every sibling companion also copies from.
         /// </summary>
-        protected static readonly PropertyDescriptionCompanion.CompanionBase.Maps s_maps;
+        protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps;
 
-        protected override PropertyDescriptionCompanion.CompanionBase.Maps _Maps { get { return s_maps; } }
+        protected override Misc.PropertyDescriptionCompanion.CompanionBase.Maps _Maps { get { return s_maps; } }
 
         /// <summary>
         /// Constructs a new instance to describe the provided instance-level property info. It will want to have its Companion descendants

@@ -7,7 +7,6 @@ using Misc.Reflection;
 
 using ParameterLib;
 
-using PropertyDescriptionCompanion = Misc.PropertyDescriptionCompanion.CompanionBase;
 using RemoteClassLib;
 using Selmerix.Localization;
 
@@ -38,7 +37,7 @@ namespace ParameterLibrary
 		/// Copy constructor.
 		/// </summary>
 		/// <param name="src"></param>
-		public PARCOMPANION_TM_GrainReductionTechnique(PropertyDescriptionCompanion src) : base(src){}
+		public PARCOMPANION_TM_GrainReductionTechnique(Misc.PropertyDescriptionCompanion.CompanionBase src) : base(src){}
 
 		public PARCOMPANION_TM_GrainReductionTechnique() : base() { }
 		#endregion

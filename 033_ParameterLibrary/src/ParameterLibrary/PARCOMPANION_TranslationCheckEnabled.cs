@@ -14,8 +14,8 @@ namespace ParameterLibrary
 	public class PARCOMPANION_TranslationCheckEnabled : Companion_SimpleValue<Boolean>, Misc.Copying.ICopyable<PARCOMPANION_TranslationCheckEnabled>, Misc.Copying.ICopyable
 	{
 		private const string s_name_INSTANCE = "";
-		protected static readonly PropertyDescriptionCompanion.CompanionBase.Maps s_maps;
-		protected override PropertyDescriptionCompanion.CompanionBase.Maps _Maps { get { return PARCOMPANION_TranslationCheckEnabled.s_maps; } }
+		protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps;
+		protected override Misc.PropertyDescriptionCompanion.CompanionBase.Maps _Maps { get { return PARCOMPANION_TranslationCheckEnabled.s_maps; } }
 
 		public PARCOMPANION_TranslationCheckEnabled(Misc.Reflection.PropertyItem prop, bool isRoot) : base(prop, isRoot) { }
 		public PARCOMPANION_TranslationCheckEnabled(PARCOMPANION_TranslationCheckEnabled src) : base(src) { }
@@ -23,7 +23,7 @@ namespace ParameterLibrary
 
 		static PARCOMPANION_TranslationCheckEnabled()
 		{
-			PARCOMPANION_TranslationCheckEnabled.s_maps = new PropertyDescriptionCompanion.CompanionBase.Maps();
+			PARCOMPANION_TranslationCheckEnabled.s_maps = new Misc.PropertyDescriptionCompanion.CompanionBase.Maps();
 
 			// The empty property name maps to the reference name "INSTANCE"; the reverse map is
 			// built from this at the end.

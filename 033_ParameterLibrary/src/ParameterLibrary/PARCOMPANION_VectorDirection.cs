@@ -23,7 +23,7 @@ namespace ParameterLibrary
     public class PARCOMPANION_VectorDirection : ParameterCompanionBase, Copying.ICopyable<PARCOMPANION_VectorDirection>
     {
         private const string s_name_INSTANCE = "";
-        protected static readonly PropertyDescriptionCompanion.CompanionBase.Maps s_maps;
+        protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps;
         private static readonly Type s_describesType;
         protected override CompanionBase.Maps _Maps { get { return s_maps; } }
         public override Type DescribesType { get { return s_describesType; } }

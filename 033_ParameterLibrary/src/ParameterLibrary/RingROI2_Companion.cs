@@ -43,9 +43,9 @@ namespace ParameterLibrary
         /// Hidden by PARCOMPANION_Ring, which copies this table through AddFromBase, so entries
         /// must be complete before any subclass's static constructor reads them.
         /// </summary>
-        protected static readonly PropertyDescriptionCompanion.CompanionBase.Maps s_maps;
+        protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps;
 
-        protected override PropertyDescriptionCompanion.CompanionBase.Maps _Maps { get { return s_maps; } }
+        protected override Misc.PropertyDescriptionCompanion.CompanionBase.Maps _Maps { get { return s_maps; } }
 
         // describesType is used to lookup the companion for another type, such as RingROI2.
         private static readonly Type s_describesType;

@@ -26,9 +26,9 @@ namespace TemplateHandling
             /// The cached LastWriteTime is the baseline that HasNewOrChangedFiles and GetChanges
             /// compare against disk.
             /// </summary>
-            public FileInfo _FileInfo;
+            public System.IO.FileInfo _FileInfo;
             public TemplateDocumentInfo _DocumentInfo;
-            public TemplateFile ( FileInfo fileInfo, TemplateDocumentInfo documentInfo )
+            public TemplateFile ( System.IO.FileInfo fileInfo, TemplateDocumentInfo documentInfo )
             {
                 _DocumentInfo = documentInfo;
                 _FileInfo = fileInfo;
@@ -82,7 +82,7 @@ namespace TemplateHandling
                 if (files_on_disk[ i ] != template._FileInfo.FullName)
                     return ( true );
 
-                FileInfo fileInfo = new FileInfo ( template._FileInfo.FullName );
+                System.IO.FileInfo fileInfo = new System.IO.FileInfo ( template._FileInfo.FullName );
                 if (fileInfo.LastWriteTime != template._FileInfo.LastWriteTime)
                     return ( true );
             }
