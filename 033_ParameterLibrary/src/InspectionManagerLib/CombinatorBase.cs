@@ -13,12 +13,10 @@ using Misc.Reflection;
 using Misc.GUI;
 using Misc.Intellispec;
 using Misc.Copying;
-using Units = MiscLib.Units.UnitUtility;
 using SPD = System.ComponentModel;
 
 using InspectionManagerLib.Limits;
 using InspectionManagerLib.LogicalOperations;
-using Colors = Misc.GUI.IGuiColors;
 
 
 

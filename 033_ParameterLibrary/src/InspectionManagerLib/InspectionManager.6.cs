@@ -16,9 +16,6 @@ using Misc.Copying;
 
 #region.Aliases
 
-using PressVerification = IMPressVerification;
-using PressState = IMPressState;
-using ResultsStateCode = RemoteClassLib.ResultsStateCode;
 
 #endregion.Aliases
 

@@ -5,14 +5,11 @@ using System.Collections.Concurrent;
 using Drawing = System.Drawing;
 using Forms = System.Windows.Forms;
 using Misc;
-using ColorFilterTypes = MiscLib.ColorFilterTypes;
-using IoImage = CS_IoImage.IoImage;
 using System.IO.Pipes;
 using System.Windows.Forms;
 using System.Diagnostics.PerformanceData;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
-using ColorMapTypes = DASImageLib.ColorMapDelegates2;
 using Misc.Registry;
 
 namespace InspectionManagerLib

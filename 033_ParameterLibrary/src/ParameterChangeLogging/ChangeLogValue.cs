@@ -5,9 +5,7 @@ using System.Text;
 using String = System.String;
 using StringBuilder = System.Text.StringBuilder;
 
-using IIMem = ISpecSharedMemory_GUI.ISMemory;
 using ParameterLib;
-using Etch = InspectionManagerLib.SensorMessageDll.Etch;
 using static InspectionManagerLib.ArchiveFile;
 
 using Misc.Enumerations;

@@ -3,7 +3,6 @@ using System;
 using String = System.String;
 
 using Misc.Intellispec;
-using IIMem = ISpecSharedMemory_GUI.ISMemory;
 using ParameterLib;
 using InspectionManagerLib;
 using ChangeLogger = ParameterChangeLogging.ChangeLogger;

@@ -11,8 +11,6 @@ using Misc.Serialization;
 using Selmerix;
 using Selmerix.Localization;
 
-using Limit = InspectionManagerLib.Limits.Range<int>;
-using Limits = InspectionManagerLib.Limits.Limits;
 using Section = Selmerix.SectionRegions.Section;
 
 namespace ParameterLibrary

@@ -19,7 +19,7 @@ namespace ParameterLibrary
     /// Labels the region width as a limited number, adding to the limit entries from
     /// LimitedNumber_Companion.
     /// </summary>
-    public class PARCOMPANION_AR_RegionWidth : InspectionManagerLib.Limits.LimitedNumber_Companion, Copying.ICopyable<PARCOMPANION_AR_RegionWidth>
+    public class PARCOMPANION_AR_RegionWidth : InspectionManagerLib.Limits.LimitedNumber_Companion, Misc.Copying.ICopyable<PARCOMPANION_AR_RegionWidth>
     {
         private const string s_name_INSTANCE = "";
         protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps;
@@ -47,8 +47,8 @@ namespace ParameterLibrary
             foreach (var item in s_maps.referenceNameFromPropertyName) s_maps.propertyNameFromReferenceName.Add(item.Value, item.Key);
         }
 
-        PARCOMPANION_AR_RegionWidth Copying.ICopyable<PARCOMPANION_AR_RegionWidth>.getCopy() { return new PARCOMPANION_AR_RegionWidth(this); }
+        PARCOMPANION_AR_RegionWidth Misc.Copying.ICopyable<PARCOMPANION_AR_RegionWidth>.getCopy() { return new PARCOMPANION_AR_RegionWidth(this); }
 
-        object Copying.ICopyable.getCopy_() { return ((Copying.ICopyable<PARCOMPANION_AR_RegionWidth>)this).getCopy(); }
+        object Misc.Copying.ICopyable.getCopy_() { return ((Misc.Copying.ICopyable<PARCOMPANION_AR_RegionWidth>)this).getCopy(); }
     }
 }

@@ -12,7 +12,7 @@ namespace ParameterLibrary {
 	/// nested companions for each trigger. All maps are static and shared by every instance; only
 	/// the two extended I/O flags are per instance.
 	/// </summary>
-	public class PARCOMPANION_AutoLearnSettings : ParameterCompanionBase, Copying.ICopyable<PARCOMPANION_AutoLearnSettings> {
+	public class PARCOMPANION_AutoLearnSettings : ParameterCompanionBase, Misc.Copying.ICopyable<PARCOMPANION_AutoLearnSettings> {
 		/// <summary>
 		/// The empty path names the settings object itself, so the root row gets its own name,
 		/// description and visibility like any property.
@@ -285,13 +285,13 @@ namespace ParameterLibrary {
 			}
 			return base.GetPropertyDisplayName(context, propertyNamePath);
 		}
-		PARCOMPANION_AutoLearnSettings Copying.ICopyable<PARCOMPANION_AutoLearnSettings>.getCopy() {
+		PARCOMPANION_AutoLearnSettings Misc.Copying.ICopyable<PARCOMPANION_AutoLearnSettings>.getCopy() {
 			// The copy goes through the CompanionBase copy constructor. The extended I/O flags
 			// start again at their defaults of true.
 			return new PARCOMPANION_AutoLearnSettings(this as CompanionBase);
 		}
 		object Misc.Copying.ICopyable.getCopy_() {
-			return ((Copying.ICopyable<PARCOMPANION_AutoLearnSettings>)this).getCopy();
+			return ((Misc.Copying.ICopyable<PARCOMPANION_AutoLearnSettings>)this).getCopy();
 		}
 	}
 }

@@ -17,8 +17,8 @@ namespace ParameterLibrary
 	{
         private const string s_name_INSTANCE = "";
 
-		protected static readonly Companion.Maps s_maps = new Companion.Maps();
-		override protected Companion.Maps _Maps => s_maps;
+		protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps = new Misc.PropertyDescriptionCompanion.CompanionBase.Maps();
+		override protected Misc.PropertyDescriptionCompanion.CompanionBase.Maps _Maps => s_maps;
 
 		public PARCOMPANION_BinaryAdaptiveLimit(Misc.Reflection.PropertyItem prop, bool isRoot) : base(prop, isRoot) { }
 		public PARCOMPANION_BinaryAdaptiveLimit(PARCOMPANION_BinaryAdaptiveLimit src) : base(src) { }
@@ -74,8 +74,8 @@ namespace ParameterLibrary
 
         private const string s_name_INSTANCE = "";
 
-		protected static readonly Companion.Maps s_maps = new Companion.Maps();
-		override protected Companion.Maps _Maps => s_maps;
+		protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps = new Misc.PropertyDescriptionCompanion.CompanionBase.Maps();
+		override protected Misc.PropertyDescriptionCompanion.CompanionBase.Maps _Maps => s_maps;
 
 		public PARCOMPANION_BinaryFixedLimit(Misc.Reflection.PropertyItem prop, bool isRoot) : base(prop, isRoot) { }
 		public PARCOMPANION_BinaryFixedLimit(PARCOMPANION_BinaryFixedLimit src) : base(src) { }

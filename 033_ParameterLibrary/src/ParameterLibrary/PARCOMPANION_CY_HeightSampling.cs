@@ -3,8 +3,6 @@ using InspectionManagerLib.Limits;
 using Misc.PropertyDescriptionCompanion;
 using System.Collections.Generic;
 using Misc.Reflection;
-using METER = Misc.Units.ULENGTH.METER;
-using UANGLE = Misc.Units.UANGLE;
 using Misc.Copying;
 
 namespace ParameterLibrary

@@ -19,7 +19,7 @@ namespace ParameterLibrary
     /// Boolean switch for the center of mass total mass check, holding its labels and rules in
     /// static maps.
     /// </summary>
-    public class PARCOMPANION_CenterOfMass_MassCheck : Companion_SimpleValue<bool>, Copying.ICopyable<PARCOMPANION_CenterOfMass_MassCheck>
+    public class PARCOMPANION_CenterOfMass_MassCheck : Companion_SimpleValue<bool>, Misc.Copying.ICopyable<PARCOMPANION_CenterOfMass_MassCheck>
     {
         private const string s_name_INSTANCE = "";
         protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps;
@@ -48,8 +48,8 @@ namespace ParameterLibrary
             foreach (var item in s_maps.referenceNameFromPropertyName) s_maps.propertyNameFromReferenceName.Add(item.Value, item.Key);
         }
 
-        PARCOMPANION_CenterOfMass_MassCheck Copying.ICopyable<PARCOMPANION_CenterOfMass_MassCheck>.getCopy() { return new PARCOMPANION_CenterOfMass_MassCheck(this); }
+        PARCOMPANION_CenterOfMass_MassCheck Misc.Copying.ICopyable<PARCOMPANION_CenterOfMass_MassCheck>.getCopy() { return new PARCOMPANION_CenterOfMass_MassCheck(this); }
 
-        object Copying.ICopyable.getCopy_() { return ((Copying.ICopyable<PARCOMPANION_CenterOfMass_MassCheck>)this).getCopy(); }
+        object Misc.Copying.ICopyable.getCopy_() { return ((Misc.Copying.ICopyable<PARCOMPANION_CenterOfMass_MassCheck>)this).getCopy(); }
     }
 }

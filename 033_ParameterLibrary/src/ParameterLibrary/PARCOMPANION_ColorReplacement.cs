@@ -27,8 +27,8 @@ namespace ParameterLibrary
     {
         private const string s_name_INSTANCE = "";
 
-        protected static readonly Companion.Maps s_maps = new Companion.Maps();
-        override protected Companion.Maps _Maps => s_maps;
+        protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps = new Misc.PropertyDescriptionCompanion.CompanionBase.Maps();
+        override protected Misc.PropertyDescriptionCompanion.CompanionBase.Maps _Maps => s_maps;
 
 
         public PARCOMPANION_CRE_Enable(Misc.Reflection.PropertyItem prop, bool isRoot) : base(prop, isRoot) { }
@@ -65,8 +65,8 @@ namespace ParameterLibrary
     {
         private const string s_name_INSTANCE = "";
 
-        protected static readonly Companion.Maps s_maps = new Companion.Maps();
-        override protected Companion.Maps _Maps => s_maps;
+        protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps = new Misc.PropertyDescriptionCompanion.CompanionBase.Maps();
+        override protected Misc.PropertyDescriptionCompanion.CompanionBase.Maps _Maps => s_maps;
 
         private static readonly System.Type s_describesType;
         override public System.Type DescribesType => s_describesType;
@@ -107,8 +107,8 @@ namespace ParameterLibrary
     {
         private const string s_name_INSTANCE = "";
 
-        protected static readonly Companion.Maps s_maps = new Companion.Maps();
-        override protected Companion.Maps _Maps => s_maps;
+        protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps = new Misc.PropertyDescriptionCompanion.CompanionBase.Maps();
+        override protected Misc.PropertyDescriptionCompanion.CompanionBase.Maps _Maps => s_maps;
 
         private static readonly System.Type s_describesType;
         override public System.Type DescribesType => s_describesType;
@@ -148,8 +148,8 @@ namespace ParameterLibrary
     {
         private const string s_name_INSTANCE = "";
 
-        protected static readonly Companion.Maps s_maps = new Companion.Maps();
-        override protected Companion.Maps _Maps => s_maps;
+        protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps = new Misc.PropertyDescriptionCompanion.CompanionBase.Maps();
+        override protected Misc.PropertyDescriptionCompanion.CompanionBase.Maps _Maps => s_maps;
 
         public PARCOMPANION_CRE_ColorRadius(Misc.Reflection.PropertyItem prop, bool isRoot) : base(prop, isRoot) { }
         public PARCOMPANION_CRE_ColorRadius(PARCOMPANION_CRE_ColorRadius src) : base(src) { }
@@ -183,8 +183,8 @@ namespace ParameterLibrary
     {
         private const string s_name_INSTANCE = "";
 
-        protected static readonly Companion.Maps s_maps = new Companion.Maps();
-        override protected Companion.Maps _Maps => s_maps;
+        protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps = new Misc.PropertyDescriptionCompanion.CompanionBase.Maps();
+        override protected Misc.PropertyDescriptionCompanion.CompanionBase.Maps _Maps => s_maps;
 
         public PARCOMPANION_CRE_TargetPicker(Misc.Reflection.PropertyItem prop, bool isRoot) : base(prop, isRoot) { }
         public PARCOMPANION_CRE_TargetPicker(PARCOMPANION_CRE_TargetPicker src) : base(src) { }
@@ -219,8 +219,8 @@ namespace ParameterLibrary
     {
         private const string s_name_INSTANCE = "";
 
-        protected static readonly Companion.Maps s_maps = new Companion.Maps();
-        override protected Companion.Maps _Maps => s_maps;
+        protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps = new Misc.PropertyDescriptionCompanion.CompanionBase.Maps();
+        override protected Misc.PropertyDescriptionCompanion.CompanionBase.Maps _Maps => s_maps;
 
         public PARCOMPANION_CRE_ReplacementPicker(Misc.Reflection.PropertyItem prop, bool isRoot) : base(prop, isRoot) { }
         public PARCOMPANION_CRE_ReplacementPicker(PARCOMPANION_CRE_ReplacementPicker src) : base(src) { }
@@ -253,8 +253,8 @@ namespace ParameterLibrary
     {
         private const string s_name_INSTANCE = "";
 
-        protected static readonly Companion.Maps s_maps = new Companion.Maps();
-        override protected Companion.Maps _Maps => s_maps;
+        protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps = new Misc.PropertyDescriptionCompanion.CompanionBase.Maps();
+        override protected Misc.PropertyDescriptionCompanion.CompanionBase.Maps _Maps => s_maps;
 
         public PARCOMPANION_CRE_TargetColor(Misc.Reflection.PropertyItem prop, bool isRoot) : base(prop, isRoot) { }
         public PARCOMPANION_CRE_TargetColor(PARCOMPANION_CRE_TargetColor src) : base(src) { }

@@ -9,11 +9,6 @@ using Misc.Drawing;
 using ParameterLibrary;
 
 using D = System.Diagnostics.Debug;
-using DV=ParameterLibrary.DebugViz;
-using V=ParameterLibrary.Validate;
-using U=ParameterLibrary.Util;
-using FC=Misc.Formatter.Formatter;
-using S=Misc.Strings;
 using Selmerix.Localization;
 using Misc.Reflection;
 using Misc.Math;

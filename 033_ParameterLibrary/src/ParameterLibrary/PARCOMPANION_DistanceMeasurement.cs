@@ -22,8 +22,8 @@ namespace ParameterLibrary
         /// One map set per class, shared by every instance and filled once in the static
         /// constructor; instances reach it through _Maps.
         /// </summary>
-        protected static readonly Companion.Maps s_maps = new Companion.Maps();
-        override protected Companion.Maps _Maps => s_maps;
+        protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps = new Misc.PropertyDescriptionCompanion.CompanionBase.Maps();
+        override protected Misc.PropertyDescriptionCompanion.CompanionBase.Maps _Maps => s_maps;
 
         private static readonly System.Type s_describesType;
         override public System.Type DescribesType => s_describesType;
@@ -84,8 +84,8 @@ namespace ParameterLibrary
     {
         private const string s_name_INSTANCE = "";
 
-        protected static readonly Companion.Maps s_maps = new Companion.Maps();
-        override protected Companion.Maps _Maps => s_maps;
+        protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps = new Misc.PropertyDescriptionCompanion.CompanionBase.Maps();
+        override protected Misc.PropertyDescriptionCompanion.CompanionBase.Maps _Maps => s_maps;
 
         private static readonly System.Type s_describesType;
         override public System.Type DescribesType => s_describesType;

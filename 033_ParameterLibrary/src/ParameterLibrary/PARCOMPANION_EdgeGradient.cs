@@ -18,7 +18,7 @@ namespace ParameterLibrary
     /// <summary>
     /// Labels the edge gradient range, whose minimum and maximum entries come from Range_Companion.
     /// </summary>
-    public class PARCOMPANION_EdgeGradient : InspectionManagerLib.Limits.Range_Companion, Copying.ICopyable<PARCOMPANION_EdgeGradient>
+    public class PARCOMPANION_EdgeGradient : InspectionManagerLib.Limits.Range_Companion, Misc.Copying.ICopyable<PARCOMPANION_EdgeGradient>
     {
         private const string s_name_INSTANCE = "";
         protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps;
@@ -46,8 +46,8 @@ namespace ParameterLibrary
             foreach (var item in s_maps.referenceNameFromPropertyName) s_maps.propertyNameFromReferenceName.Add(item.Value, item.Key);
         }
 
-        PARCOMPANION_EdgeGradient Copying.ICopyable<PARCOMPANION_EdgeGradient>.getCopy() { return new PARCOMPANION_EdgeGradient(this); }
+        PARCOMPANION_EdgeGradient Misc.Copying.ICopyable<PARCOMPANION_EdgeGradient>.getCopy() { return new PARCOMPANION_EdgeGradient(this); }
 
-        object Copying.ICopyable.getCopy_() { return ((Copying.ICopyable<PARCOMPANION_EdgeGradient>)this).getCopy(); }
+        object Misc.Copying.ICopyable.getCopy_() { return ((Misc.Copying.ICopyable<PARCOMPANION_EdgeGradient>)this).getCopy(); }
     }
 }

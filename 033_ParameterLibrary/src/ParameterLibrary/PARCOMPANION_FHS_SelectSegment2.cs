@@ -13,7 +13,6 @@ namespace ParameterLibrary
     using RemoteClassLib;
     using InspectionManagerLib.Limits;
 
-    using Object = Misc.Union.Object;
     
 
     /// <summary>

@@ -1,7 +1,6 @@
 using System.Drawing.Design;
 
 
-using Mgd = MiscLib.GenericDynamicProperty;
 using Misc.Reflection;
 using Misc.Copying;
 

@@ -19,7 +19,7 @@ namespace ParameterLibrary
     /// Labels a limited calibration factor; the limit handling and its own entries come from
     /// LimitedNumber_Companion.
     /// </summary>
-    public class PARCOMPANION_MeasurementCalibrationFactor : InspectionManagerLib.Limits.LimitedNumber_Companion, Copying.ICopyable<PARCOMPANION_MeasurementCalibrationFactor>
+    public class PARCOMPANION_MeasurementCalibrationFactor : InspectionManagerLib.Limits.LimitedNumber_Companion, Misc.Copying.ICopyable<PARCOMPANION_MeasurementCalibrationFactor>
     {
         private const string s_name_INSTANCE = "";
         protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps;
@@ -46,8 +46,8 @@ namespace ParameterLibrary
             foreach (var item in s_maps.referenceNameFromPropertyName) s_maps.propertyNameFromReferenceName.Add(item.Value, item.Key);
         }
 
-        PARCOMPANION_MeasurementCalibrationFactor Copying.ICopyable<PARCOMPANION_MeasurementCalibrationFactor>.getCopy() { return new PARCOMPANION_MeasurementCalibrationFactor(this); }
+        PARCOMPANION_MeasurementCalibrationFactor Misc.Copying.ICopyable<PARCOMPANION_MeasurementCalibrationFactor>.getCopy() { return new PARCOMPANION_MeasurementCalibrationFactor(this); }
 
-        object Copying.ICopyable.getCopy_() { return ((Copying.ICopyable<PARCOMPANION_MeasurementCalibrationFactor>)this).getCopy(); }
+        object Misc.Copying.ICopyable.getCopy_() { return ((Misc.Copying.ICopyable<PARCOMPANION_MeasurementCalibrationFactor>)this).getCopy(); }
     }
 }

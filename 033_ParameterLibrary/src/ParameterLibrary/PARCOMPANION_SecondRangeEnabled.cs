@@ -5,8 +5,6 @@ using ParameterLib;
 using Misc.Copying;
 
 //to explicitly specify 'string'
-using StringMaps = Selmerix.StrLib.StrMap.RuntimeMap<Selmerix.Localization.Str>;
-using CompanionDGW = Misc.PropertyDescriptionCompanion.ModelCollectionT<Selmerix.StrLib.StrMap.ErrorCode.T>; //this seems to be neccessary to expose all the types that are in PropertyDescriptionCompanion. But I don't want to import the name 'PropertyDescriptionCompanion' into the global namespace
 using CompanionItem = Misc.PropertyDescriptionCompanion.CompanionBase.Item<Selmerix.Localization.Str>;
 
 namespace ParameterLibrary

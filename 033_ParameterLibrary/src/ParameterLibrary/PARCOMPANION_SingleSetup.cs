@@ -20,7 +20,7 @@ namespace ParameterLibrary
     /// Describes CL_SingleSetup for the settings grid, with labels and visibility rules held in
     /// static maps shared by every instance.
     /// </summary>
-    public class PARCOMPANION_SingleSetup : ParameterCompanionBase, Copying.ICopyable<PARCOMPANION_SingleSetup>
+    public class PARCOMPANION_SingleSetup : ParameterCompanionBase, Misc.Copying.ICopyable<PARCOMPANION_SingleSetup>
     {
         private const string s_name_INSTANCE = "";
         protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps;
@@ -53,8 +53,8 @@ namespace ParameterLibrary
             foreach (var item in s_maps.referenceNameFromPropertyName) s_maps.propertyNameFromReferenceName.Add(item.Value, item.Key);
         }
 
-        PARCOMPANION_SingleSetup Copying.ICopyable<PARCOMPANION_SingleSetup>.getCopy() { return new PARCOMPANION_SingleSetup(this); }
+        PARCOMPANION_SingleSetup Misc.Copying.ICopyable<PARCOMPANION_SingleSetup>.getCopy() { return new PARCOMPANION_SingleSetup(this); }
 
-        object Copying.ICopyable.getCopy_() { return ((Copying.ICopyable<PARCOMPANION_SingleSetup>)this).getCopy(); }
+        object Misc.Copying.ICopyable.getCopy_() { return ((Misc.Copying.ICopyable<PARCOMPANION_SingleSetup>)this).getCopy(); }
     }
 }

@@ -20,7 +20,7 @@ namespace ParameterLibrary
     /// Describes CL_VectorDirection for the settings grid; every label, description and visibility
     /// rule lives in the static maps shared by all instances.
     /// </summary>
-    public class PARCOMPANION_VectorDirection : ParameterCompanionBase, Copying.ICopyable<PARCOMPANION_VectorDirection>
+    public class PARCOMPANION_VectorDirection : ParameterCompanionBase, Misc.Copying.ICopyable<PARCOMPANION_VectorDirection>
     {
         private const string s_name_INSTANCE = "";
         protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps;
@@ -55,8 +55,8 @@ namespace ParameterLibrary
             foreach (var item in s_maps.referenceNameFromPropertyName) s_maps.propertyNameFromReferenceName.Add(item.Value, item.Key);
         }
 
-        PARCOMPANION_VectorDirection Copying.ICopyable<PARCOMPANION_VectorDirection>.getCopy() { return new PARCOMPANION_VectorDirection(this); }
+        PARCOMPANION_VectorDirection Misc.Copying.ICopyable<PARCOMPANION_VectorDirection>.getCopy() { return new PARCOMPANION_VectorDirection(this); }
 
-        object Copying.ICopyable.getCopy_() { return ((Copying.ICopyable<PARCOMPANION_VectorDirection>)this).getCopy(); }
+        object Misc.Copying.ICopyable.getCopy_() { return ((Misc.Copying.ICopyable<PARCOMPANION_VectorDirection>)this).getCopy(); }
     }
 }

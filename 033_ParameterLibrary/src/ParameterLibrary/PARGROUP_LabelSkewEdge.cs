@@ -14,7 +14,6 @@ using RegionOfInterestLib;
 using RemoteClassLib;
 using static RemoteClassLib.InspectionUpdateCommands;
 using SmartPropertyGridExtendedLib.Attributes;
-using Locks = StepIDLib.Locks;
 
 namespace ParameterLibrary
 {

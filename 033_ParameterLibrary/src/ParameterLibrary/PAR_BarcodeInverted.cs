@@ -3,8 +3,6 @@ using PSerialization.Attributes;
 using Selmerix.Localization;
 using System;
 using ParameterLib;
-using METER = Misc.Units.ULENGTH.METER;
-using UANGLE = Misc.Units.UANGLE;
 using PSerialization;
 using InspectionManagerLib;
 using InspectionManagerLib.Enhancements;

@@ -4,12 +4,10 @@ using SmartPropertyGridExtendedLib.Attributes;
 using PSerialization.Attributes;
 using Misc.Reflection;
 using Limits = InspectionManagerLib.Limits;
-using Units = RemoteClassLib.BuiltIns.Units;
 using Misc.Delegates;
 using Misc.File;
 using Misc.PropertyDescriptionCompanion;
 using Misc.Serialization;
-using Logger = IntellispecLogging.Logger;
 
 namespace ParameterLibrary
 {

@@ -3,10 +3,8 @@ using SmartPropertyGridExtendedLib.Attributes;
 using PSerialization.Attributes;
 using static RemoteClassLib.InspectionUpdateCommands;
 using InspectionManagerLib;
-using InspectionPrims = InspectionManagerLib.Common;
 using RemoteClassLib;
 using static RemoteClassLib.Machine;
-using lc = RemoteClassLib.MasterData.LicenseData;
 
 namespace ParameterLibrary
 {

@@ -8,7 +8,6 @@ namespace ParameterLibrary
 	using SmartPropertyGridExtendedLib.Attributes;
 	
 using ParameterLib;	    
-using CompanionController = ParameterLib.CompanionController;
 
 
 

@@ -10,7 +10,6 @@ using PSerialization.Attributes;
 
 using ParameterLib;
 
-using CompanionController = ParameterLib.CompanionController;
 
 
 

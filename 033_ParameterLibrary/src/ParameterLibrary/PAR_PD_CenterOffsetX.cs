@@ -2,7 +2,6 @@ using PSerialization;
 using PSerialization.Attributes;
 using static RemoteClassLib.InspectionUpdateCommands;
 using SmartPropertyGridExtendedLib.Attributes;
-using PROPGRIDUITYPE = SmartPropertyGridExtendedLib.Attributes.UITypeEditorAttribute.BuiltInKinds;
 using InspectionManagerLib;
 using Logging;
 using Misc.File;

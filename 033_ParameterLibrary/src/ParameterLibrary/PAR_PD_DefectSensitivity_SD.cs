@@ -5,7 +5,6 @@ using PSerialization.Attributes;
 using Logging;
 using static RemoteClassLib.InspectionUpdateCommands;
 using SmartPropertyGridExtendedLib.Attributes;
-using PROPGRIDUITYPE = SmartPropertyGridExtendedLib.Attributes.UITypeEditorAttribute.BuiltInKinds;
 using Misc.File;
 using Misc;
 using InspectionManagerLib;

@@ -3,7 +3,6 @@ namespace ParameterLibrary
     using System;
     using PSerialization;
     using PSerialization.Attributes;
-    using Env = global::Environment.Env;
     using SmartPropertyGridExtendedLib.Attributes;
 
     /// <summary>

@@ -3,7 +3,6 @@ using PSerialization;
 using PSerialization.Attributes;
 using static RemoteClassLib.InspectionUpdateCommands;
 using SmartPropertyGridExtendedLib.Attributes;
-using PROPGRIDUITYPE = SmartPropertyGridExtendedLib.Attributes.UITypeEditorAttribute.BuiltInKinds;
 
 namespace ParameterLibrary
 {

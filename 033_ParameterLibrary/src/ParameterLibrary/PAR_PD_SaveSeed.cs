@@ -14,7 +14,6 @@ namespace ParameterLibrary
     using GUIElementsLib;
     using InspectionManagerLib.Limits;
     using Logging;
-    using ms = MiscLib.MoreString;
     using Misc;
     using Misc.Collections;
     using static RemoteClassLib.InspectionUpdateCommands;

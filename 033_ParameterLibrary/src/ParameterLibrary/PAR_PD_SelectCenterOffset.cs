@@ -5,7 +5,6 @@ using static RemoteClassLib.InspectionUpdateCommands;
 using SmartPropertyGridExtendedLib.Attributes;
 using SmartPropertyGridExtendedLib.Interfaces;
 
-using PROPGRIDUITYPE = SmartPropertyGridExtendedLib.Attributes.UITypeEditorAttribute.BuiltInKinds;
 
 using System.ComponentModel;
 using Selmerix.Localization;

@@ -1,7 +1,6 @@
 namespace ParameterLibrary
 {
     using Env = global::Environment.Env;
-    using ms = MiscLib.MoreString;
 
     using System;
 

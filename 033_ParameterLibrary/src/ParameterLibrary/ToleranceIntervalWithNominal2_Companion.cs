@@ -8,7 +8,6 @@ using Selmerix.Localization;
 using Strings = Selmerix.Localization.Str;
 
 
-using Mgd = MiscLib.GenericDynamicProperty;
 using Misc.Reflection;
 using Misc.Copying;
 

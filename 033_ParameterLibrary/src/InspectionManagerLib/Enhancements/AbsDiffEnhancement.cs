@@ -8,10 +8,8 @@ namespace InspectionManagerLib.Enhancements
     using Misc.Intellispec;
     using Misc.Diagnostics;
     using Misc.Copying;
-    using FOVInfo = Misc.Intellispec.Enhancements.FOVInfo;
     using InspectionClassType = Misc.Intellispec.InspectionClassType;
     using RemoteClassLib;         
-    using SemMsg = Selmerix.Iec.SemaphoreMessage;
     using static RemoteClassLib.InspectionUpdateCommands;
     using RegionExtraction = RemoteClassLib.RegionExtraction;
     using Misc.Serialization;

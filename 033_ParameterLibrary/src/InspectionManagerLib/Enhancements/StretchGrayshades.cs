@@ -136,8 +136,8 @@ namespace InspectionManagerLib.Enhancements
             return success;
         }
 
-        StretchGrayshades Copying.ICopyable<StretchGrayshades>.getCopy() { return new StretchGrayshades(this); }
+        StretchGrayshades Misc.Copying.ICopyable<StretchGrayshades>.getCopy() { return new StretchGrayshades(this); }
 
-        object Copying.ICopyable.getCopy_() { return((Copying.ICopyable<StretchGrayshades>)this).getCopy(); }
+        object Misc.Copying.ICopyable.getCopy_() { return((Misc.Copying.ICopyable<StretchGrayshades>)this).getCopy(); }
     }
 }

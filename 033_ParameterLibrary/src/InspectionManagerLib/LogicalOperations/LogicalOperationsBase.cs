@@ -5,7 +5,6 @@ using System.Text;
 using Misc.GUI;
 
 using Selmerix.Localization;
-using Units = MiscLib.Units.UnitUtility;
 using PSerialization;
 using PSerialization.Attributes;
 using SPD = System.ComponentModel;

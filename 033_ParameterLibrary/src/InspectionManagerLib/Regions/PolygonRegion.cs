@@ -12,7 +12,6 @@ using SmartPropertyGridExtendedLib.Attributes;
 using System.Windows.Forms;
 using System.Drawing;
 
-using Log = IntellispecLogging.OutputLogger;
 
 using Str = Selmerix.Localization.Str;
 using StrID = Selmerix.Localization.StrID;

@@ -1,11 +1,8 @@
 using System.Collections.Generic;
-using UnitsHelper = Misc.Intellispec.UnitsHelpers.UnitsHelper;
-using Rect = Misc.Geometry.Rectangle2I;
 
 using System.Windows.Forms;
 using System.Drawing;
 
-using Log = IntellispecLogging.OutputLogger;
 using Str = Selmerix.Localization.Str;
 using StrID = Selmerix.Localization.StrID;
 using Msg = Selmerix.Localization.Msg;

@@ -24,7 +24,6 @@ using Misc.Colors;
 using Selmerix.Localization;
 using Selmerix.Controls;
 using InspectionEditCommands = RemoteClassLib.InspectionEditCommands;
-using MarkerSpec = Misc.GUI.InspectionDisplayStyles.MarkerSpec;
 using LoopStyle = Misc.GUI.InspectionDisplayStyles.LoopStyle;
 using InspectionUpdateLearn = RemoteClassLib.InspectionUpdateCommands.InspectionUpdateLearn;
 using Misc.Text;

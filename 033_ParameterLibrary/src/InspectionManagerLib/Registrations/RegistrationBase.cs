@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 
-using PointI = Misc.Geometry.Point2I;
-using RelationI = InspectionManagerLib.Inspection.CorrelationEngine.Relation_CorrelationInfo;
-using Measure1D = InspectionManagerLib.Inspection.CorrelationEngine.Result_DistanceMeasurement;
 
 using System.Windows.Forms;
 using System.Drawing;

@@ -4,7 +4,6 @@ using Misc.Colors;
 using System.Drawing;
 
 using Selmerix.Localization;
-using Log = IntellispecLogging.OutputLogger;
 
 namespace InspectionManagerLib.Results
 {
