@@ -38,7 +38,8 @@ namespace RemoteClassLib
 			ClearMassData,
 			ClearGenericSensorData,
 			UpdateWarningsEnabled,
-			SetDisplayStyle
+			SetDisplayStyle,
+			UpdateInspection
 		}
 
 		public override void CallbackMessageHandler(object Sender, MCHandleMessageEventArgs Args)
@@ -128,6 +129,14 @@ namespace RemoteClassLib
 		public unsafe int SetDisplayStyle(InspectionTargetBaseData* routingData)
 		{
 			return SendSizedMessage(_objectID, (int) Commands.SetDisplayStyle, (IntPtr) routingData, routingData->Size, routingData->InspectionID);
+		}
+
+		/// <summary>
+		/// Sends an inspection's setup message (an InspectionUpdateCommands struct) for a sensor.
+		/// </summary>
+		public int UpdateInspection(int sensorID, IntPtr message, Type messageType)
+		{
+			return SendMessageInOut(_objectID, (int) Commands.UpdateInspection, message, messageType, sensorID, 0);
 		}
 
 		public void ClearGenericSensorData()
