@@ -32,6 +32,15 @@ namespace RemoteClassLib
 		/// <summary>
 		/// The message codes of the commands; the real-time process tells them apart by these.
 		/// </summary>
+		/// <summary>
+		/// The setup problems an inspection reports, as its own flag bits.
+		/// </summary>
+		public struct ProblemTypesT
+		{
+			public int ProblemTypes;
+			public ProblemTypesT(int problemTypes) { ProblemTypes = problemTypes; }
+		}
+
 		public enum Commands
 		{
 			CompleteAllParts = 1,

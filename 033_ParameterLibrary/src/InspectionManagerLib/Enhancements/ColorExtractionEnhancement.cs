@@ -13,7 +13,6 @@ using GUIElementsLib;
 
 using RemoteClassLib;
 using static RemoteClassLib.InspectionUpdateCommands;
-using RemoteClassLib.InspectionUpdateCommands.GUIData;
 
 
 using TreeDesignHandling;
