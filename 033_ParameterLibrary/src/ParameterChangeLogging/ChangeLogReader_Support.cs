@@ -429,6 +429,14 @@ namespace ParameterChangeLogging
 
 
 
+    /// <summary>
+    /// A value read back from the change log (before or after a change); it shows as its text.
+    /// </summary>
+    public abstract class ChangeLogItem
+    {
+        public abstract override string ToString();
+    }
+
     public class ChangeLogItem_InternalChange : ChangeLogItem
     {
         private readonly bool m_isBeforeItem;

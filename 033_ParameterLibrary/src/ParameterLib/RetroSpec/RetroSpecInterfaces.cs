@@ -4,6 +4,25 @@ using Misc.TypeManipulation;
 
 namespace ParameterLib.RetroSpec
 {
+  /// <summary>
+  /// How the parameters of a RetroSpec provider are presented.
+  /// </summary>
+  public enum RetroSpecParameterPresentation
+  {
+    Default,
+  }
+
+  /// <summary>
+  /// A parameter that supplies RetroSpec limits; its controller holds the default one.
+  /// </summary>
+  public interface IRetroSpecProvider
+  {
+    int RetroSpecProviderID { get; set; }
+    RetroSpecParameterPresentation Presentation { get; }
+    bool IsDefault { get; set; }
+    void setRetroSpecController(IRetroSpecController controller);
+  }
+
   public interface ICanDetachWarnings
   {
     bool WarningsDetached { get; }

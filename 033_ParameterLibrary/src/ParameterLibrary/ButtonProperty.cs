@@ -1,0 +1,39 @@
+using System.Windows.Forms;
+using Misc.Editing;
+using SmartPropertyGridExtendedLib.Interfaces;
+
+namespace ParameterLibrary
+{
+    /// <summary>
+    /// The value of a button parameter: the property grid draws it as a button and passes its
+    /// clicks on to the handlers registered for it.
+    /// </summary>
+    public class ButtonProperty : IDisplayedAsButton
+    {
+        public delegate void ButtonClickedHandler(ButtonProperty instance, Control clickedButton, IEditContext editContext);
+
+        public event ButtonClickedHandler Clicked;
+
+        /// <summary>Raised when the pressed state changed, so the grid redraws the button.</summary>
+        public event System.EventHandler PressedStateChanged;
+
+        public ButtonBehavior _Behavior { get; set; }
+        public bool _UnpressWhenUnselected { get; set; }
+        public bool _IsPressed { get; set; }
+        public string _CaptionText { get; set; }
+
+        public ButtonProperty() { _Behavior = ButtonBehavior.CommandButton; }
+
+        public void ButtonClicked(Control clickedButton, IEditContext context)
+        {
+            if (Clicked != null) Clicked(this, clickedButton, context);
+        }
+
+        public void StateChanged()
+        {
+            if (PressedStateChanged != null) PressedStateChanged(this, System.EventArgs.Empty);
+        }
+
+        public override string ToString() { return _CaptionText ?? string.Empty; }
+    }
+}
