@@ -1,0 +1,35 @@
+using Misc.StateManagement;
+using Logging;
+
+namespace ParameterLibrary
+{
+    /// <summary>
+    /// Base of every parameter (PAR_*): its defaults, its state for undo and its reaction to the
+    /// warnings option. PARAtom2 adds the companion that describes it to the property grid.
+    /// </summary>
+    public abstract class PARAtom : PARLibraryElement, ICanSaveStateWithNotify
+    {
+        protected PARAtom() { }
+
+        /// <summary>Sets the parameter's default values.</summary>
+        public virtual void CreateDefaults(ref Log.LogEntryList msgs) { }
+
+        /// <summary>Creates members that a loaded part program did not hold.</summary>
+        public virtual void CreateMissingFieldsOrProperties() { }
+
+        protected virtual void OnWarningsOptionChanged(bool enabled) { }
+
+        protected virtual void BeginSaveState() { }
+        protected virtual void EndSaveState() { }
+        protected virtual void BeginRestoreState() { }
+        protected virtual void EndRestoreState() { }
+
+        public virtual SavedState saveState(SavedState.Mode mode) { return SavedState.Empty; }
+        public virtual void restoreState(SavedState state) { }
+
+        void ICanSaveStateWithNotify.BeginSave() { BeginSaveState(); }
+        void ICanSaveStateWithNotify.EndSave() { EndSaveState(); }
+        void ICanSaveStateWithNotify.BeginRestore() { BeginRestoreState(); }
+        void ICanSaveStateWithNotify.EndRestore() { EndRestoreState(); }
+    }
+}
