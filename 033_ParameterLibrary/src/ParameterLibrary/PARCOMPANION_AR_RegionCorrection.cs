@@ -15,7 +15,7 @@ using ParameterLib;
 
     // This companion supports INSTANCE of AR_CorrectionMode.
 
-    public class PARCOMPANION_AR_RegionCorrection : ParameterLib.ParameterCompanionBase, Misc.Copying.ICopyable<PARCOMPANION_AR_RegionCorrection>
+    public class PARCOMPANION_AR_RegionCorrection : ParameterLibrary.ParameterCompanionBase, Misc.Copying.ICopyable<PARCOMPANION_AR_RegionCorrection>
     {
 
         #region Localization related

@@ -15,7 +15,7 @@ using ParameterLib;
 
     // This companion supports AlignMode_PAR.
 
-    public class PARCOMPANION_AlignMode : ParameterLib.ParameterCompanionBase, Misc.Copying.ICopyable<PARCOMPANION_AlignMode>
+    public class PARCOMPANION_AlignMode : ParameterLibrary.ParameterCompanionBase, Misc.Copying.ICopyable<PARCOMPANION_AlignMode>
     {
 
         #region Localization related

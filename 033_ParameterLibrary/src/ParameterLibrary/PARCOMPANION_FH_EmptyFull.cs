@@ -6,7 +6,7 @@ using ParameterLib;
 
 namespace ParameterLibrary {
     //<generated>
-    public class PARCOMPANION_FH_EmptyFull : Misc.PropertyDescriptionCompanion.Companion_SimpleValue<System.Boolean>, Misc.Copying.ICopyable<PARCOMPANION_FH_EmptyFull> {
+    public class PARCOMPANION_FH_EmptyFull : ParameterLibrary.Companion_SimpleValue<System.Boolean>, Misc.Copying.ICopyable<PARCOMPANION_FH_EmptyFull> {
 
         /// <summary>
         /// The empty key stands for the whole boolean.

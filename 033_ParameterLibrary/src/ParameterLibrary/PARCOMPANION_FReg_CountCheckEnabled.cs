@@ -6,7 +6,7 @@ using ParameterLib;
 
 namespace ParameterLibrary {
     //<generated>
-    public class PARCOMPANION_FReg_CountCheckEnabled : Misc.PropertyDescriptionCompanion.Companion_SimpleValue<System.Boolean>, Misc.Copying.ICopyable<PARCOMPANION_FReg_CountCheckEnabled> {
+    public class PARCOMPANION_FReg_CountCheckEnabled : ParameterLibrary.Companion_SimpleValue<System.Boolean>, Misc.Copying.ICopyable<PARCOMPANION_FReg_CountCheckEnabled> {
 
         /// <summary>
         /// The empty key refers to this boolean as a whole.

@@ -6,7 +6,7 @@ using ParameterLib;
 
 namespace ParameterLibrary {
     //<generated>
-    public class PARCOMPANION_FReg_LearnAreaButton : Misc.PropertyDescriptionCompanion.Companion_SimpleValue<ButtonProperty>, Misc.Copying.ICopyable<PARCOMPANION_FReg_LearnAreaButton> {
+    public class PARCOMPANION_FReg_LearnAreaButton : ParameterLibrary.Companion_SimpleValue<ButtonProperty>, Misc.Copying.ICopyable<PARCOMPANION_FReg_LearnAreaButton> {
 
         /// <summary>
         /// The empty name refers to the button parameter itself.

@@ -22,7 +22,7 @@ namespace ParameterLibrary
         private static readonly Type s_describesType;
         public override Type DescribesType { get { return s_describesType; } }
 
-        public PARCOMPANION_FReg_CenterSelection(Reflection.PropertyItem prop, bool isRoot)
+        public PARCOMPANION_FReg_CenterSelection(Misc.Reflection.PropertyItem prop, bool isRoot)
             : base(prop, isRoot)
         { }
         public PARCOMPANION_FReg_CenterSelection(PARCOMPANION_FReg_CenterSelection src)
@@ -79,7 +79,7 @@ namespace ParameterLibrary
         private static readonly Type s_describesType;
         public override Type DescribesType { get { return s_describesType; } }
 
-        public PARCOMPANION_FeaturePixelSelection(Reflection.PropertyItem prop, bool isRoot)
+        public PARCOMPANION_FeaturePixelSelection(Misc.Reflection.PropertyItem prop, bool isRoot)
             : base(prop, isRoot)
         { }
         public PARCOMPANION_FeaturePixelSelection(PARCOMPANION_FeaturePixelSelection src)
@@ -138,7 +138,7 @@ namespace ParameterLibrary
         protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps;
         protected override Misc.PropertyDescriptionCompanion.CompanionBase.Maps _Maps { get { return s_maps; } }
         
-        public PARCOMPANION_FReg_ShowPixels(Reflection.PropertyItem prop, bool isRoot)
+        public PARCOMPANION_FReg_ShowPixels(Misc.Reflection.PropertyItem prop, bool isRoot)
             : base(prop, isRoot)
         { }
 
@@ -186,7 +186,7 @@ namespace ParameterLibrary
         protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps;
         protected override Misc.PropertyDescriptionCompanion.CompanionBase.Maps _Maps { get { return s_maps; } }
         
-        public PARCOMPANION_FReg_ShowFeatureData(Reflection.PropertyItem prop, bool isRoot)
+        public PARCOMPANION_FReg_ShowFeatureData(Misc.Reflection.PropertyItem prop, bool isRoot)
             : base(prop, isRoot)
         { }
 
@@ -234,7 +234,7 @@ namespace ParameterLibrary
 
         protected override Misc.PropertyDescriptionCompanion.CompanionBase.Maps _Maps { get { return s_maps; } }
         
-        public PARCOMPANION_FReg_ShowFeatureCenters(Reflection.PropertyItem prop, bool isRoot)
+        public PARCOMPANION_FReg_ShowFeatureCenters(Misc.Reflection.PropertyItem prop, bool isRoot)
             : base(prop, isRoot)
         { }
 

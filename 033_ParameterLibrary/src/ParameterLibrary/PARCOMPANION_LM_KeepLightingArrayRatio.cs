@@ -13,7 +13,7 @@ namespace ParameterLibrary
     /// Grid companion for a lighting switch; name and description come from localized string IDs.
     /// </summary>
     public class PARCOMPANION_LM_KeepLightingArrayRatio
-        : Misc.PropertyDescriptionCompanion.Companion_SimpleValue<bool>,
+        : ParameterLibrary.Companion_SimpleValue<bool>,
         Misc.Copying.ICopyable<PARCOMPANION_LM_KeepLightingArrayRatio>
     {
         #region Companion Maps

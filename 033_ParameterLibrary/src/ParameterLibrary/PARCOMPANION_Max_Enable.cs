@@ -6,7 +6,7 @@ using ParameterLib;
 
 namespace ParameterLibrary {
     //<generated>
-    public class PARCOMPANION_Max_Enable : Misc.PropertyDescriptionCompanion.Companion_SimpleValue<System.Boolean>, Misc.Copying.ICopyable<PARCOMPANION_Max_Enable> {
+    public class PARCOMPANION_Max_Enable : ParameterLibrary.Companion_SimpleValue<System.Boolean>, Misc.Copying.ICopyable<PARCOMPANION_Max_Enable> {
 
         /// <summary>
         /// The empty name stands for the whole boolean parameter in all of the maps.

@@ -6,7 +6,7 @@ using ParameterLib;
 
 namespace ParameterLibrary {
     //<generated>
-    public class PARCOMPANION_Min_Enable : Misc.PropertyDescriptionCompanion.Companion_SimpleValue<System.Boolean>, Misc.Copying.ICopyable<PARCOMPANION_Min_Enable> {
+    public class PARCOMPANION_Min_Enable : ParameterLibrary.Companion_SimpleValue<System.Boolean>, Misc.Copying.ICopyable<PARCOMPANION_Min_Enable> {
 
         /// <summary>
         /// The empty name refers to the whole boolean, and each map below is keyed by it.

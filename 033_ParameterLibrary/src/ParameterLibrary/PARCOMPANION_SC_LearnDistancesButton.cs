@@ -20,7 +20,7 @@ public class PARCOMPANION_SC_LearnDistancesButton : Companion_SimpleValue<Button
     protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps;
     protected override Misc.PropertyDescriptionCompanion.CompanionBase.Maps _Maps { get { return s_maps; } }
     
-    public PARCOMPANION_SC_LearnDistancesButton(Reflection.PropertyItem prop, bool isRoot)
+    public PARCOMPANION_SC_LearnDistancesButton(Misc.Reflection.PropertyItem prop, bool isRoot)
         : base(prop, isRoot)
     { }
 

@@ -10,7 +10,7 @@ namespace ParameterLibrary
     /// text asks whether to check the distances between the two sides for excessive variation.
     /// </summary>
     public class PARCOMPANION_SC_ShapeDeviationEnabled
-        : Misc.PropertyDescriptionCompanion.Companion_SimpleValue<bool>, Misc.Copying.ICopyable< PARCOMPANION_SC_ShapeDeviationEnabled >
+        : ParameterLibrary.Companion_SimpleValue<bool>, Misc.Copying.ICopyable< PARCOMPANION_SC_ShapeDeviationEnabled >
     {
 
         private const string s_name_INSTANCE = "";

@@ -10,7 +10,7 @@ namespace ParameterLibrary
     /// image overlay.
     /// </summary>
     public class PARCOMPANION_ShowAlignment
-        : Misc.PropertyDescriptionCompanion.Companion_SimpleValue<bool>, Misc.Copying.ICopyable< PARCOMPANION_ShowAlignment >
+        : ParameterLibrary.Companion_SimpleValue<bool>, Misc.Copying.ICopyable< PARCOMPANION_ShowAlignment >
     {
         private const string s_name_INSTANCE = "";
         #region static maps

@@ -14,7 +14,7 @@ namespace ParameterLibrary
     /// for the whole value, keyed by the empty property name.
     /// </summary>
     public class PARCOMPANION_TM_FastOrientApproximation
-        : Misc.PropertyDescriptionCompanion.Companion_SimpleValue<bool>,
+        : ParameterLibrary.Companion_SimpleValue<bool>,
         Misc.Copying.ICopyable<PARCOMPANION_TM_FastOrientApproximation>
     {
         #region Companion Maps

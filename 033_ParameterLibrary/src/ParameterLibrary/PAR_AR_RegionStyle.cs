@@ -13,6 +13,7 @@ using ParameterLib;
 using ParameterLibrary;
 using Misc.PropertyDescriptionCompanion;
 using Selmerix.Localization;
+using RemoteClassLib;
 
 namespace ParameterLibrary
 {

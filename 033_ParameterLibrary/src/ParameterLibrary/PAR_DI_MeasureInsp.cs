@@ -1,3 +1,4 @@
+using PSerialization.Attributes;
 namespace ParameterLibrary
 {
 	using Misc.PropertyDescriptionCompanion;

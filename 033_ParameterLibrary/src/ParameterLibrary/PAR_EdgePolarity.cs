@@ -12,6 +12,7 @@ using PSerialization.Attributes;
 using SmartPropertyGridExtendedLib.Attributes;
 using Selmerix.Localization;
 using static RemoteClassLib.InspectionUpdateCommands;
+using RemoteClassLib;
 
 namespace ParameterLibrary
 {

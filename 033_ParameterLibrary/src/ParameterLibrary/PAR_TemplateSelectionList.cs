@@ -10,6 +10,7 @@ using System.Drawing.Design;
 using System.Windows.Forms.Design;
 using Misc.Collections;
 using InspectionManagerLib;
+using PSerialization.Attributes;
 
 namespace ParameterLibrary
 {

@@ -6,6 +6,7 @@ using Misc.TypeManipulation;
 using Misc.StateManagement;
 using InspectionManagerLib.Limits;
 using Misc.Exceptions;
+using StateManagement;
 
 namespace InspectionManagerLib.Algorithms
 {

@@ -11,6 +11,7 @@ using static RemoteClassLib.InspectionUpdateCommands;
 using ParameterLib;
 using InspectionManagerLib.Limits;
 using Misc.Math;
+using StateManagement;
 
 
 namespace InspectionManagerLib.Algorithms

@@ -18,6 +18,7 @@ using InspectionManagerLib.Interfaces;
 using ParameterLib.RetroSpec;
 using static RemoteClassLib.InspectionUpdateCommands;
 using ParameterLib;
+using StateManagement;
 
 namespace InspectionManagerLib.Algorithms
 {

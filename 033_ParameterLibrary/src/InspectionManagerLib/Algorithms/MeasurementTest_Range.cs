@@ -18,6 +18,7 @@ using ParameterLib;
 using InspectionManagerLib.Interfaces;
 using static RemoteClassLib.InspectionUpdateCommands;
 using Misc.Math;
+using StateManagement;
 
 
 namespace InspectionManagerLib.Algorithms

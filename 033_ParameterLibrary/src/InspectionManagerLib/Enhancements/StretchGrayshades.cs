@@ -12,6 +12,7 @@ using System.Windows.Forms;
 using Selmerix.Localization;
 using static RemoteClassLib.InspectionUpdateCommands;
 using Misc.Copying;
+using RemoteClassLib;
 
 namespace InspectionManagerLib.Enhancements
 {

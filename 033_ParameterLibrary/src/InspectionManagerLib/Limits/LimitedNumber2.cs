@@ -16,6 +16,7 @@ using PSerialization.Attributes;
 using Selmerix.Localization;
 using Misc.Reflection;
 using Misc.Attributes;
+using InspectionManagerLib.Interfaces;
 
 
 namespace InspectionManagerLib.Limits

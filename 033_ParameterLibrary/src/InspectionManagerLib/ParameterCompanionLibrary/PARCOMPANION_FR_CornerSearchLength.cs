@@ -17,7 +17,7 @@ namespace InspectionManagerLib.ParameterCompanionLibrary
         protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps;
         protected override Misc.PropertyDescriptionCompanion.CompanionBase.Maps _Maps { get { return s_maps; } }
 
-        public PARCOMPANION_FR_CornerSearchLength(Reflection.PropertyItem prop, bool isRoot)
+        public PARCOMPANION_FR_CornerSearchLength(Misc.Reflection.PropertyItem prop, bool isRoot)
             : base(prop, isRoot)
         { }
 

@@ -17,6 +17,7 @@ using Str = Selmerix.Localization.Str;
 using StrID = Selmerix.Localization.StrID;
 using Msg = Selmerix.Localization.Msg;
 using MsgF = Selmerix.Localization.MsgF;
+using Misc.Serialization;
 
 namespace InspectionManagerLib.Regions
 {

@@ -156,7 +156,7 @@ namespace InspectionManagerLib.Regions
 		/// <summary>
 		/// Left empty, so no region-specific text is written to the results window.
 		/// </summary>
-		protected override void ShowSpecificResults(Results.InspectionResultsPackage results, System.Windows.Forms.RichTextBox ResultWindow)
+		protected override void ShowSpecificResults(InspectionResultsPackage results, System.Windows.Forms.RichTextBox ResultWindow)
 		{
 		}
 		#endregion
