@@ -4,9 +4,9 @@ using PSerialization.Attributes;
 namespace InspectionManagerLib
 {
     /// <summary>
-    /// The unique ID of an inspection within a lane's part programs; compares by value.
+    /// The unique ID of an inspection within a lane's part programs.
     /// </summary>
-    public class InspectionID : IComparable<InspectionID>
+    public struct InspectionID : IComparable<InspectionID>
     {
         public static readonly InspectionID Undefined = new InspectionID(-1);
         public static readonly InspectionID Root = new InspectionID(0);
@@ -14,9 +14,8 @@ namespace InspectionManagerLib
         [PSerializable, PSerializedAs("ID")]
         public int ID { get; set; }
 
-        public InspectionID() : this(-1) { }
-        public InspectionID(int id) { ID = id; }
-        public InspectionID(InspectionID src) { ID = src.ID; }
+        public InspectionID(int id) : this() { ID = id; }
+        public InspectionID(InspectionID src) : this() { ID = src.ID; }
 
         public bool isDefined() { return ID != Undefined.ID; }
 
@@ -31,14 +30,9 @@ namespace InspectionManagerLib
         public static explicit operator int(InspectionID id) { return id.ID; }
         public static explicit operator InspectionID(int id) { return new InspectionID(id); }
 
-        public static bool operator ==(InspectionID a, InspectionID b)
-        {
-            if (ReferenceEquals(a, b)) return true;
-            if ((object)a == null || (object)b == null) return false;
-            return a.ID == b.ID;
-        }
+        public static bool operator ==(InspectionID a, InspectionID b) { return a.ID == b.ID; }
         public static bool operator !=(InspectionID a, InspectionID b) { return !(a == b); }
-        public override bool Equals(object obj) { InspectionID o = obj as InspectionID; return (object)o != null && o.ID == ID; }
+        public override bool Equals(object obj) { return obj is InspectionID && ((InspectionID)obj).ID == ID; }
         public override int GetHashCode() { return ID; }
         public int CompareTo(InspectionID other) { return ID.CompareTo(other.ID); }
         public override string ToString() { return ID.ToString(); }

@@ -180,7 +180,7 @@ namespace InspectionManagerLib
                                                                                                 NewPartProgram._PartProgramID,
                                                                                                 true);
                     // add this change to the log
-                    MiscLib.ParameterChangeLogging.ChangeLogger.Instance.LogCopyPartProgram(SourcePartProgramDescriptor, DestPartProgramDescriptor);
+                    ParameterChangeLogging.ChangeLogger.Instance.LogCopyPartProgram(SourcePartProgramDescriptor, DestPartProgramDescriptor);
                 }
             }
             else
@@ -450,7 +450,7 @@ namespace InspectionManagerLib
             {
                 // The descriptor logged is the one after the rename, along with the old and new
                 // names.
-                MiscLib.ParameterChangeLogging.ChangeLogger.Instance.LogRenamePartProgram(after, before._Name, newName);
+                ParameterChangeLogging.ChangeLogger.Instance.LogRenamePartProgram(after, before._Name, newName);
             }
 
             // If the current part just got a new name, let the GUI know. If a different part is receiving a name change, it will be
@@ -615,7 +615,7 @@ namespace InspectionManagerLib
                     }
 
                     // log the deletion
-                    MiscLib.ParameterChangeLogging.ChangeLogger.Instance.LogDeletePartProgram(ppd);
+                    ParameterChangeLogging.ChangeLogger.Instance.LogDeletePartProgram(ppd);
                 }
             }
         }

@@ -20,6 +20,7 @@ namespace ParameterLib.RetroSpec
     int RetroSpecProviderID { get; set; }
     RetroSpecParameterPresentation Presentation { get; }
     bool IsDefault { get; set; }
+    RetroLimitsMode _RetroLimitMode { get; }
     void setRetroSpecController(IRetroSpecController controller);
   }
 
