@@ -1,5 +1,6 @@
 using Misc;
 using Misc.PropertyDescriptionCompanion;
+using static RemoteClassLib.InspectionUpdateCommands;
 
 namespace ParameterLibrary
 {

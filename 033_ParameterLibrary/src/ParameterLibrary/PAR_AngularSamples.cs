@@ -5,6 +5,7 @@ using RemoteClassLib;
 using SmartPropertyGridExtendedLib.Attributes;
 using InspectionManagerLib;
 using PSerialization;
+using static RemoteClassLib.InspectionUpdateCommands;
 
 namespace ParameterLibrary
 {

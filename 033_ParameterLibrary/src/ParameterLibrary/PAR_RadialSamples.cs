@@ -5,6 +5,7 @@ using PSerialization;
 using RemoteClassLib;
 using Misc.Attributes;
 using Misc;
+using static RemoteClassLib.InspectionUpdateCommands;
 
 namespace ParameterLibrary
 {

@@ -7,6 +7,7 @@ using Selmerix.Localization;
 using SmartPropertyGridExtendedLib.Attributes;
 using RemoteClassLib;
 using InspectionManagerLib;
+using static RemoteClassLib.InspectionUpdateCommands;
 
 namespace ParameterLibrary {
   /// <summary>

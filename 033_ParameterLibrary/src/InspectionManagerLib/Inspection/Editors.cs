@@ -83,6 +83,21 @@ namespace InspectionManagerLib.Inspection
     Form FindForm();
   }
 
+  /// <summary>
+  /// What the inspection editor refreshes on UpdateEditor.
+  /// </summary>
+  [System.Flags]
+  public enum EditorRefreshs
+  {
+    None = 0,
+    Visibilities = 1,
+    EnabledStates = 2,
+    Descriptions = 4,
+    AnyHasChangedState = 8,
+    ModifiedAppearance = 16,
+    Redraw = 32,
+  }
+
   public enum InstructionsResult
   {
     None,
