@@ -4,6 +4,10 @@ namespace RemoteClassLib
 {
     public unsafe static partial class InspectionUpdateCommands
     {
+        public enum CL_CenterlineMode { CL_INSIDE_DIAMETER }
+        public enum CL_SingleSetup { Automatic }
+        public enum CL_VectorDirection { VECD_Left }
+        public enum EdgePolarity { PositiveToNegative }
         public enum AlignMode { Edge }
         public enum AmbientAnalysisMode { EMissingBlobLocationCriteria_None }
         public enum AmbientIndependentRegions { _DEFAULT }
@@ -92,4 +96,8 @@ namespace RemoteClassLib
         public enum XFilterSize { FilterWidth_9 }
         public enum YFilterSize { FilterHeight_9 }
     }
+
+    public enum PolarResolution { _128bits }
+    public enum PatternRegionType { PATTERN__UNDEFINED }
+    public enum TemplateRegionTypeNoPoly { NormalRegion }
 }

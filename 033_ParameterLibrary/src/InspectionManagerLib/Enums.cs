@@ -42,6 +42,17 @@ namespace InspectionManagerLib
     FileFullPath,
   }
 
+  /// <summary>
+  /// The outcome of loading a part program file.
+  /// </summary>
+  public enum LoadState
+  {
+    Success,
+    Loaded,
+    Failed,
+    FatalError,
+  }
+
   public enum InEffect
   {
     Never,

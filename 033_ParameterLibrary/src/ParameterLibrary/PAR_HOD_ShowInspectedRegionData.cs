@@ -5,6 +5,7 @@ using System.Diagnostics.Contracts;
 using PSerialization.Attributes;
 using SmartPropertyGridExtendedLib.Attributes;
 using Selmerix.Localization;
+using InspectionManagerLib;
 
 namespace ParameterLibrary
     {

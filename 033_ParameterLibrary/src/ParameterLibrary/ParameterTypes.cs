@@ -26,6 +26,17 @@ namespace ParameterLibrary
     public const string UNDEFINED = "@UNDEFINED";
   }
 
+  public enum TE_ApplyToData
+  {
+    GrayscaleAndColor,
+  }
+
+  public enum OverfillMode
+  {
+    AlwaysFail,
+    AlwaysPass,
+  }
+
   public enum ExtractionTechnique
   {
     Circular,
