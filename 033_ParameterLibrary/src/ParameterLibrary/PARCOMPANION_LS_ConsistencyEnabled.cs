@@ -1,4 +1,5 @@
 using Misc;
+using Misc.PropertyDescriptionCompanion;
 
 
 namespace ParameterLibrary

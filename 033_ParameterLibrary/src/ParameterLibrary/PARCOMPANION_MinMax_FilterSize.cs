@@ -1,3 +1,4 @@
+using Misc.PropertyDescriptionCompanion;
 namespace ParameterLibrary
 {
     using InspectionManagerLib.Limits;

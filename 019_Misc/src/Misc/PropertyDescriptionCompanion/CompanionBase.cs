@@ -687,4 +687,20 @@ namespace Misc.PropertyDescriptionCompanion
 
         #endregion
     }
+
+    /// <summary>
+    /// Names the type a companion describes and whether it is that type's default companion.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = false)]
+    public class CompanionInfoAttribute : Attribute
+    {
+        public readonly Type _DescribedType;
+        public readonly bool _IsDefault;
+
+        public CompanionInfoAttribute(Type describedType, bool isDefault)
+        {
+            _DescribedType = describedType;
+            _IsDefault = isDefault;
+        }
+    }
 }
