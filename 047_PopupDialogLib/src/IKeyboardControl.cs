@@ -10,4 +10,11 @@ namespace PopupDialogLib
         void AddKeyListener(IWeakReferenceListener listener);
         void RemoveKeyListener(IWeakReferenceListener listener);
     }
+
+    /// <summary>
+    /// Raised when a text input needs its keyboard set up before it is shown.
+    /// </summary>
+    public class ConfigureKeyboardEventArgs : System.EventArgs
+    {
+    }
 }
