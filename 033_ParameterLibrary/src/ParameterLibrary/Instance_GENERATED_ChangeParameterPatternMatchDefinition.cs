@@ -11,7 +11,6 @@ using Misc.Serialization;
 using Selmerix;
 using Selmerix.Localization;
 
-using Section = Selmerix.SectionRegions.Section;
 
 namespace ParameterLibrary
 {

@@ -5,7 +5,6 @@ using Limits = InspectionManagerLib.Limits;
 using Misc.Copying;
 using Misc.PropertyDescriptionCompanion;
 using Misc.Reflection;
-using static Misc.StringX.Codes;
 
 namespace ParameterLibrary
 {

@@ -4,7 +4,6 @@ using PSerialization.Attributes;
 using static RemoteClassLib.InspectionUpdateCommands;
 using InspectionManagerLib;
 using RemoteClassLib;
-using static RemoteClassLib.Machine;
 
 namespace ParameterLibrary
 {

@@ -7,7 +7,6 @@ using static RemoteClassLib.InspectionUpdateCommands;
 using System;
 using System.Drawing;
 using System.Linq;
-using static PSerialization.Archiver;
 
 namespace ParameterLibrary
 {

@@ -4,7 +4,6 @@ using PSerialization.Attributes;
 using Selmerix.Localization;
 using RemoteClassLib;
 using static RemoteClassLib.InspectionUpdateCommands;
-using static PSerialization.Archiver;
 
 namespace ParameterLibrary
 {

@@ -7,7 +7,6 @@ namespace InspectionManagerLib.Enhancements
 	using global::Misc.Diagnostics;
 	using global::Misc.Intellispec;
 	using global::Misc.Serialization;
-	using global::Misc.Windows.Forms;
 	using global::ParameterLib;
 	using global::ParameterLibrary;
 	using global::RemoteClassLib;
