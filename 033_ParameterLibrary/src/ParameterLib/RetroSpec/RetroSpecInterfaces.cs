@@ -5,11 +5,43 @@ using Misc.TypeManipulation;
 namespace ParameterLib.RetroSpec
 {
   /// <summary>
-  /// How the parameters of a RetroSpec provider are presented.
+  /// What of a RetroSpec parameter the chart hides.
   /// </summary>
-  public enum RetroSpecParameterPresentation
+  [System.Flags]
+  public enum RetroSpecParameterHiding
   {
-    Default,
+    None = 0,
+    HideParameter = 1,
+    HideLimitLine = 2,
+  }
+
+  /// <summary>
+  /// How a bar of the RetroSpec chart is shown.
+  /// </summary>
+  public enum RetroBarStatus
+  {
+    Good,
+    Error,
+  }
+
+  /// <summary>
+  /// How a RetroSpec provider's parameter shows in the chart: what is hidden and the value
+  /// range shown (double.NaN: from the values).
+  /// </summary>
+  public class RetroSpecParameterPresentation
+  {
+    public readonly RetroSpecParameterHiding Hiding;
+    public readonly double DisplayMin;
+    public readonly double DisplayMax;
+
+    public static readonly RetroSpecParameterPresentation Default = new RetroSpecParameterPresentation(RetroSpecParameterHiding.None, double.NaN, double.NaN);
+
+    public RetroSpecParameterPresentation(RetroSpecParameterHiding hiding, double displayMin, double displayMax)
+    {
+      Hiding = hiding;
+      DisplayMin = displayMin;
+      DisplayMax = displayMax;
+    }
   }
 
   /// <summary>
