@@ -22,30 +22,30 @@ namespace InspectionManagerLib
         /// Matches by reference, so an equal but distinct inspection object gives Unknown; if
         /// provider and consumer are the same object, IsProvider wins.
         /// </summary>
-        public Enumerations.ProviderOrConsumer RoleOf(InspectionBase insp)
+        public Misc.Enumerations.ProviderOrConsumer RoleOf(InspectionBase insp)
         {
             if (object.ReferenceEquals(ProviderInspection, insp))
-                return Enumerations.ProviderOrConsumer.IsProvider;
+                return Misc.Enumerations.ProviderOrConsumer.IsProvider;
             
             if (object.ReferenceEquals(ConsumerInspection, insp))
-                return Enumerations.ProviderOrConsumer.IsConsumer;
+                return Misc.Enumerations.ProviderOrConsumer.IsConsumer;
             
-            return Enumerations.ProviderOrConsumer.Unknown;
+            return Misc.Enumerations.ProviderOrConsumer.Unknown;
         }
 
         /// <summary>
         /// Matches by unique ID; null sides are skipped, and a match on both sides reports
         /// IsProvider.
         /// </summary>
-        public Enumerations.ProviderOrConsumer RoleOf(InspectionID inspID)
+        public Misc.Enumerations.ProviderOrConsumer RoleOf(InspectionID inspID)
         {
             if (ProviderInspection != null && ProviderInspection._UniqueID == inspID)
-                return Enumerations.ProviderOrConsumer.IsProvider;
+                return Misc.Enumerations.ProviderOrConsumer.IsProvider;
 
             if (ConsumerInspection != null && ConsumerInspection._UniqueID == inspID)
-                return Enumerations.ProviderOrConsumer.IsConsumer;
+                return Misc.Enumerations.ProviderOrConsumer.IsConsumer;
 
-            return Enumerations.ProviderOrConsumer.Unknown;
+            return Misc.Enumerations.ProviderOrConsumer.Unknown;
         }
 
         public NodeLinkInformation(InspectionBase provider, int ndxProvider, InspectionBase consumer, int ndxConsumer, InspectionLinkTarget linkedAs)

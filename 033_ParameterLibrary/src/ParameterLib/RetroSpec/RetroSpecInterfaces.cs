@@ -56,6 +56,20 @@ namespace ParameterLib.RetroSpec
     void setRetroSpecController(IRetroSpecController controller);
   }
 
+  /// <summary>
+  /// An object whose properties hold RetroSpec providers; the controller looks for them in it.
+  /// </summary>
+  public interface IRetroSpecProviderContainer
+  {
+  }
+
+  /// <summary>
+  /// A RetroSpec provider of a tolerance interval with a nominal value.
+  /// </summary>
+  public interface IRetroSpecToleranceWithNominalProvider : IRetroSpecProvider
+  {
+  }
+
   public interface ICanDetachWarnings
   {
     bool WarningsDetached { get; }
