@@ -41,5 +41,4 @@ namespace Misc.Enumerations // changed from Misc.Enumeration because that confli
 	/// </summary>
 	public enum InspectionsOn { EditList, RunList }
 	public enum PlusOrMinus { Plus, Minus }
-	public enum ProviderOrConsumer { Unknown, IsProvider, IsConsumer }
 }
