@@ -7,7 +7,7 @@ namespace InspectionManagerLib
     /// Maps a slider index onto angular segment counts from 1 up to 360, with the step size
     /// widening as the count grows.
     /// </summary>
-    public class ContrastAngularSegmentCountScaleMapping : IScaleMapping
+    public class ContrastAngularSegmentCountScaleMapping : IScaleMapping, ICloneable
     {
         private const int CI_MAX_A_SEGMENTS = 360;
 

@@ -7,7 +7,7 @@ namespace InspectionManagerLib
     /// Maps a linear slider index onto a roughly doubling value scale; each band of four index
     /// steps doubles the step size.
     /// </summary>
-    public class ContrastEdgesAllowedScaleMapping : IScaleMapping
+    public class ContrastEdgesAllowedScaleMapping : IScaleMapping, ICloneable
     {
         private int WidthSum_index_to_value(int index)
         {

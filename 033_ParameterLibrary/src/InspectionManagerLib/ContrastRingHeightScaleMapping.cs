@@ -6,7 +6,7 @@ namespace InspectionManagerLib
     /// <summary>
     /// Maps a slider index onto ring heights from 1 up to 400 in widening steps.
     /// </summary>
-    public class ContrastRingHeightScaleMapping : IScaleMapping
+    public class ContrastRingHeightScaleMapping : IScaleMapping, ICloneable
     {
         private const int CI_MAX_R_HEIGHT = 400;
 

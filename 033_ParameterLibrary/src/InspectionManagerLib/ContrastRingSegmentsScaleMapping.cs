@@ -6,7 +6,7 @@ namespace InspectionManagerLib
     /// <summary>
     /// Maps a slider index onto ring segment counts from 1 up to 128.
     /// </summary>
-    public class ContrastRingSegmentsScaleMapping : IScaleMapping
+    public class ContrastRingSegmentsScaleMapping : IScaleMapping, ICloneable
     {
         private const int CI_MAX_R_SEGMENTS = 128;
 

@@ -7,7 +7,7 @@ namespace InspectionManagerLib
     /// Maps a slider index onto size-filter values: from 1 to 512 in widening steps, then 9999 at
     /// the top index 64.
     /// </summary>
-    public class ContrastSizeFilterScaleMapping : IScaleMapping
+    public class ContrastSizeFilterScaleMapping : IScaleMapping, ICloneable
     {
         private int Q_value_to_index(int value)
         {

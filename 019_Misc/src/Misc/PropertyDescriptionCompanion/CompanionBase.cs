@@ -573,9 +573,14 @@ namespace Misc.PropertyDescriptionCompanion
             return GetDefaultPropertyDisplayName(propertyNamePath);
         }
 
+        /// <summary>Whether the arguments of the path's default description changed (then it is rebuilt from them).</summary>
+        protected virtual bool HasEditedDescriptionArguments(Context context, string propertyNamePath) { return false; }
+        protected virtual string GetDefaultPropertyDescriptionForEditedArguments(Context context, string propertyNamePath) { return null; }
+
         public virtual string GetPropertyDescription(Context context, string propertyNamePath)
         {
             if (Descriptions.IsExplicit(propertyNamePath)) return Descriptions[propertyNamePath];
+            if (HasEditedDescriptionArguments(context, propertyNamePath)) return GetDefaultPropertyDescriptionForEditedArguments(context, propertyNamePath);
             return GetDefaultPropertyDescription(propertyNamePath);
         }
 

@@ -223,7 +223,7 @@ namespace InspectionManagerLib.Limits
         public class WithRetroSpec : Range2,
                                         ParameterLib.RetroSpec.IRetroSpecGenericRangeValueProvider,
                                          LimitsLib.Constraints.IBasicIntervalConstrained<decimal>,
-                                          ParameterLib.IExposeAppsLimits,
+                                          ParameterLib.IExposeAppsLimits, Misc.Intellispec.INotifyWarningsOption,
                                           ICopyable<Range2.WithRetroSpec>,
                                         ICanVerifyRetroSpecResult
         {

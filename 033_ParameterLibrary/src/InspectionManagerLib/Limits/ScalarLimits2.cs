@@ -268,7 +268,7 @@ namespace InspectionManagerLib.Limits
     public class WithRetroSpec : ScalarLimits2, 
       IRetroSpecGenericScalarLimitsProvider, 
       IHasNumericType,
-      ICanVerifyRetroSpecResult
+      ICanVerifyRetroSpecResult, ParameterLib.IExposeAppsLimits, Misc.Intellispec.INotifyWarningsOption
     {
       public delegate bool ValidRetroSpecValue(decimal RetroSpecValue);
 

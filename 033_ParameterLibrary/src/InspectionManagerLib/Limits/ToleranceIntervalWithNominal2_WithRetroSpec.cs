@@ -20,7 +20,7 @@ namespace InspectionManagerLib.Limits
     /// Tolerance interval with nominal whose trackbar, pin visibility and priority follow the
     /// retro-spec limit mode.
     /// </summary>
-    public class ToleranceIntervalWithNominal2_WithRetroSpec : ToleranceIntervalWithNominal2, IRetroSpecToleranceWithNominalProvider, ICanVerifyRetroSpecResult
+    public class ToleranceIntervalWithNominal2_WithRetroSpec : ToleranceIntervalWithNominal2, IRetroSpecToleranceWithNominalProvider, ICanVerifyRetroSpecResult, ParameterLib.IExposeAppsLimits, Misc.Intellispec.INotifyWarningsOption, ParameterLib.RetroSpec.ICanDetachWarnings
     {
         /// <summary>
         /// Constructor for ToIWNs used as Defaults in IntervalParams, which are used
