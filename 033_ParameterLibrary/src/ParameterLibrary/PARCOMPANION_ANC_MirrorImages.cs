@@ -1,0 +1,40 @@
+using System;
+using System.ComponentModel;
+using PSerialization.Attributes;
+using SmartPropertyGridExtendedLib.Attributes;
+using Misc.Copying;
+using Misc.PropertyDescriptionCompanion;
+using Misc.Reflection;
+using ParameterLib;
+
+namespace ParameterLibrary
+{
+    /// <summary>
+    /// Describes PAR_ANC_MirrorImages to the property grid: its name, shown as a parameter. (Its own texts are not
+    /// in the tree; the name is made from the parameter's name.)
+    /// </summary>
+    public class PARCOMPANION_ANC_MirrorImages : Companion_SimpleValue<Boolean>, ICopyable<PARCOMPANION_ANC_MirrorImages>
+    {
+        private const string s_name_INSTANCE = "";
+
+        protected static readonly CompanionBase.Maps s_maps;
+        protected override CompanionBase.Maps _Maps { get { return s_maps; } }
+
+        public PARCOMPANION_ANC_MirrorImages(PropertyItem prop, bool isRoot) : base(prop, isRoot) { }
+        public PARCOMPANION_ANC_MirrorImages(PARCOMPANION_ANC_MirrorImages src) : base(src) { }
+        public PARCOMPANION_ANC_MirrorImages() : base() { }
+
+        static PARCOMPANION_ANC_MirrorImages()
+        {
+            s_maps = new CompanionBase.Maps();
+            s_maps.referenceNameFromPropertyName.Add(s_name_INSTANCE, "INSTANCE");
+            s_maps.AddDefaultDisplayName(s_name_INSTANCE, "`Mirror Images");
+            s_maps.defaultVisibilityRuleFromName.Add(s_name_INSTANCE, DisplayableParameter.ShowStates.ShowParameter);
+            foreach (var kvp in s_maps.referenceNameFromPropertyName)
+                s_maps.propertyNameFromReferenceName.Add(kvp.Value, kvp.Key);
+        }
+
+        PARCOMPANION_ANC_MirrorImages ICopyable<PARCOMPANION_ANC_MirrorImages>.getCopy() { return new PARCOMPANION_ANC_MirrorImages(this); }
+        object ICopyable.getCopy_() { return ((ICopyable<PARCOMPANION_ANC_MirrorImages>)this).getCopy(); }
+    }
+}

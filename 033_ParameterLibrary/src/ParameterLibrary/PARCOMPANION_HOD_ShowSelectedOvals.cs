@@ -1,0 +1,41 @@
+using Misc.Attributes;
+using PSerialization.Attributes;
+using RemoteClassLib;
+using static RemoteClassLib.InspectionUpdateCommands;
+using SmartPropertyGridExtendedLib.Attributes;
+using Misc.Copying;
+using Misc.PropertyDescriptionCompanion;
+using Misc.Reflection;
+using ParameterLib;
+
+namespace ParameterLibrary
+{
+    /// <summary>
+    /// Describes PAR_HOD_ShowSelectedOvals to the property grid: its name, shown as a parameter. (Its own texts are not
+    /// in the tree; the name is made from the parameter's name.)
+    /// </summary>
+    public class PARCOMPANION_HOD_ShowSelectedOvals : Companion_SimpleValue<bool>, ICopyable<PARCOMPANION_HOD_ShowSelectedOvals>
+    {
+        private const string s_name_INSTANCE = "";
+
+        protected static readonly CompanionBase.Maps s_maps;
+        protected override CompanionBase.Maps _Maps { get { return s_maps; } }
+
+        public PARCOMPANION_HOD_ShowSelectedOvals(PropertyItem prop, bool isRoot) : base(prop, isRoot) { }
+        public PARCOMPANION_HOD_ShowSelectedOvals(PARCOMPANION_HOD_ShowSelectedOvals src) : base(src) { }
+        public PARCOMPANION_HOD_ShowSelectedOvals() : base() { }
+
+        static PARCOMPANION_HOD_ShowSelectedOvals()
+        {
+            s_maps = new CompanionBase.Maps();
+            s_maps.referenceNameFromPropertyName.Add(s_name_INSTANCE, "INSTANCE");
+            s_maps.AddDefaultDisplayName(s_name_INSTANCE, "`Show Selected Ovals");
+            s_maps.defaultVisibilityRuleFromName.Add(s_name_INSTANCE, DisplayableParameter.ShowStates.ShowParameter);
+            foreach (var kvp in s_maps.referenceNameFromPropertyName)
+                s_maps.propertyNameFromReferenceName.Add(kvp.Value, kvp.Key);
+        }
+
+        PARCOMPANION_HOD_ShowSelectedOvals ICopyable<PARCOMPANION_HOD_ShowSelectedOvals>.getCopy() { return new PARCOMPANION_HOD_ShowSelectedOvals(this); }
+        object ICopyable.getCopy_() { return ((ICopyable<PARCOMPANION_HOD_ShowSelectedOvals>)this).getCopy(); }
+    }
+}
