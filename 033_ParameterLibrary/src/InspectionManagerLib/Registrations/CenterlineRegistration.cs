@@ -1076,7 +1076,7 @@ namespace InspectionManagerLib.Registrations
             System.Runtime.InteropServices.Marshal.SizeOf(x));
 
          var baseStyles = InspectionAppearance.GetBaseAppearance(this._CameraDimensions_pix);
-         x.StyleData.BaseStyle = new InspectionDisplayStyles.StyleBase(Color.LightSlateGray, baseStyles.LineWidth);
+         x.StyleData.BaseStyle = new Misc.GUI.InspectionDisplayStyles.StyleBase(Color.LightSlateGray, baseStyles.LineWidth);
          x.StyleData.EdgeStyle = baseStyles.Edges;
         
          // this is the same adapted version used for the cutter edges, original image, search region,
@@ -1151,7 +1151,7 @@ namespace InspectionManagerLib.Registrations
       //: This structure must line up exactly with the corresponding class in ImageProcessManager
       private struct CenterlineStyles
       {
-         public InspectionDisplayStyles.StyleBase BaseStyle;
+         public Misc.GUI.InspectionDisplayStyles.StyleBase BaseStyle;
 
          // EdgeStyles has its own color built in which overrides the base color
          // cutter/original image search line
@@ -1161,7 +1161,7 @@ namespace InspectionManagerLib.Registrations
          public InspectionManagerLib.Results.EdgeStyles Midline;
 
          //interpolation position
-         public InspectionDisplayStyles.MarkerSpec InterpolationPosition;
+         public Misc.GUI.InspectionDisplayStyles.MarkerSpec InterpolationPosition;
 
 
          //: alignment
