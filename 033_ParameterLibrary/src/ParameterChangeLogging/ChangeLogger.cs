@@ -202,8 +202,8 @@ namespace ParameterChangeLogging
 
         static string UserColumn(User user)
         {
-            if (user == null || user.ID == User.NoUser.ID) return "(no user)";
-            if (User.IsPseudoUser(user.ID)) return "__pseudo_user[" + user.ID + "]";
+            if (user == null || user.ID.ID == User.NoUser.ID.ID) return "(no user)";
+            if (User.IsPseudoUser(user.ID)) return "__pseudo_user[" + user.ID.ID + "]";
             return user.Name;
         }
 
