@@ -5,11 +5,8 @@ using System.Text;
 using String = System.String;
 using StringBuilder = System.Text.StringBuilder;
 
-using IIMem = ISpecSharedMemory_GUI.ISMemory;
 using ParameterLib;
-using Etch = InspectionManagerLib.SensorMessageDll.Etch;
-using InspectionManagerLib.Inspect7.UPErrors;
-using InspectionManagerLib.ArchiveFile;
+using static InspectionManagerLib.ArchiveFile;
 
 using Misc.Enumerations;
 using Misc.Intellispec;

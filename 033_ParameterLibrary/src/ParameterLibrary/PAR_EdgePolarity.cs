@@ -11,8 +11,8 @@ using ParameterLibrary;
 using PSerialization.Attributes;
 using SmartPropertyGridExtendedLib.Attributes;
 using Selmerix.Localization;
-using RemoteClassLib.InspectionUpdateCommands;
-using Misc.Paint;
+using static RemoteClassLib.InspectionUpdateCommands;
+using RemoteClassLib;
 
 namespace ParameterLibrary
 {

@@ -573,9 +573,14 @@ namespace Misc.PropertyDescriptionCompanion
             return GetDefaultPropertyDisplayName(propertyNamePath);
         }
 
+        /// <summary>Whether the arguments of the path's default description changed (then it is rebuilt from them).</summary>
+        protected virtual bool HasEditedDescriptionArguments(Context context, string propertyNamePath) { return false; }
+        protected virtual string GetDefaultPropertyDescriptionForEditedArguments(Context context, string propertyNamePath) { return null; }
+
         public virtual string GetPropertyDescription(Context context, string propertyNamePath)
         {
             if (Descriptions.IsExplicit(propertyNamePath)) return Descriptions[propertyNamePath];
+            if (HasEditedDescriptionArguments(context, propertyNamePath)) return GetDefaultPropertyDescriptionForEditedArguments(context, propertyNamePath);
             return GetDefaultPropertyDescription(propertyNamePath);
         }
 
@@ -686,5 +691,21 @@ namespace Misc.PropertyDescriptionCompanion
         #endregion
 
         #endregion
+    }
+
+    /// <summary>
+    /// Names the type a companion describes and whether it is that type's default companion.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = false)]
+    public class CompanionInfoAttribute : Attribute
+    {
+        public readonly Type _DescribedType;
+        public readonly bool _IsDefault;
+
+        public CompanionInfoAttribute(Type describedType, bool isDefault)
+        {
+            _DescribedType = describedType;
+            _IsDefault = isDefault;
+        }
     }
 }

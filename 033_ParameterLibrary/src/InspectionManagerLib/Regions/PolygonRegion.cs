@@ -1,28 +1,23 @@
 using System;
-using Misc.Intellispec.UnitsHelpers;
-using Misc.Geometry2I;
 using Misc.GUI;
 using Misc.GUI.InspectionDisplayStyles;
 using ParameterLib;
 using ParameterLibrary;
 using Misc.Intellispec;
-using Misc.Geometry;
 using LimitsLib;
 using LimitsLib.Constraints2;
 using RemoteClassLib;
-using RemoteClassLib.InspectionUpdateCommands;
-using Misc.GUI.PropertyGridExtensions.EditorDeclarations;
+using static RemoteClassLib.InspectionUpdateCommands;
 using SmartPropertyGridExtendedLib.Attributes;
-using InspectionManagerLib.Inspection.CorrelationEngine;
 using System.Windows.Forms;
 using System.Drawing;
 
-using Log = IntellispecLogging.OutputLogger;
 
 using Str = Selmerix.Localization.Str;
 using StrID = Selmerix.Localization.StrID;
 using Msg = Selmerix.Localization.Msg;
 using MsgF = Selmerix.Localization.MsgF;
+using Misc.Serialization;
 
 namespace InspectionManagerLib.Regions
 {

@@ -1,11 +1,8 @@
 using System.Collections.Generic;
-using UnitsHelper = Misc.Intellispec.UnitsHelpers.UnitsHelper;
-using Rect = Misc.Geometry.Rectangle2I;
 
 using System.Windows.Forms;
 using System.Drawing;
 
-using Log = IntellispecLogging.OutputLogger;
 using Str = Selmerix.Localization.Str;
 using StrID = Selmerix.Localization.StrID;
 using Msg = Selmerix.Localization.Msg;
@@ -159,7 +156,7 @@ namespace InspectionManagerLib.Regions
 		/// <summary>
 		/// Left empty, so no region-specific text is written to the results window.
 		/// </summary>
-		protected override void ShowSpecificResults(Results.InspectionResultsPackage results, System.Windows.Forms.RichTextBox ResultWindow)
+		protected override void ShowSpecificResults(InspectionResultsPackage results, System.Windows.Forms.RichTextBox ResultWindow)
 		{
 		}
 		#endregion
