@@ -104,7 +104,7 @@ namespace Selmerix.Localization
         public static readonly StrID_S Select_a_type_of_defect_ = new StrID_S(2407, 0);
         public static readonly StrID_F Area_Range = new StrID_F(2440, 0);
         public static readonly StrID_S Defines_the_allowed_range_of_values_for_the_area_of_the_feature_we_are_looking_for_ = new StrID_S(2441, 0);
-        public static readonly StrID_F Reference_Region = new StrID_F(2529, 0);
+        public static class Reference_Region { public static readonly StrID_F FillHeight = new StrID_F(2529, 0); }
         public static readonly StrID_F Calibration_Provider = new StrID_F(2564, 0);
         public static readonly StrID_S Specifies_the_source_for_the_display_of_calibrated_values_ = new StrID_S(2565, 0);
         public static readonly StrID_S This_lets_you_set_a_different_center_for_the_result_of_this_registration_from_the_actual_center_of_the_template_which_allows_you_to_use_this_registration_to_center_on_a_feature_that_is_offset_relative_from_the_template_center_ = new StrID_S(2577, 0);

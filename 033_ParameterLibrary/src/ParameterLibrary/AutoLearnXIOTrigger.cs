@@ -138,3 +138,15 @@ namespace ParameterLibrary
         }
     }
 }
+
+namespace ParameterLibrary
+{
+    /// <summary>
+    /// Whether the extended I/O trigger uses the default input bits or the ones set in _Bits.
+    /// </summary>
+    public enum AutoLearnXIOUseBits
+    {
+        Default,
+        Explicit,
+    }
+}

@@ -133,7 +133,7 @@ namespace ParameterLibrary
 	[ContainmentInheritable(typeof(PARGroup), typeof(InspectionManagerLib.InspectionBase))]
 	public class PAR_LearnTargetSizeButton : PARAtom_Button<PARCOMPANION_LearnTargetSizeButton>
 	{
-		[CommandButtonAppearance(Str.ID.Learn, ""), Category("@Inspection Setup")]
+		[CommandButtonAppearance(3383, 0, "@Learn"), Category("@Inspection Setup")]
 		public override ButtonProperty _Button
 		{
 			get { return _InternalButton; }

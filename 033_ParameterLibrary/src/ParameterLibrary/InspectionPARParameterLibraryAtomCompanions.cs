@@ -372,7 +372,7 @@ namespace ParameterLibrary
     public class PAR_CorrelationSize : PARAtomSimpleValue< PARCOMPANION_CorrelationSize, RemoteClassLib.RegionSize>
     {
         #region.value
-        [LocalizedCategoryAttribute(Str.Settings_CategoryOrder_Settings, 1, "@Settings")]
+        [LocalizedCategoryAttribute(3253, 1, "@Settings")]
         /// <summary>
         /// Quantized size of the image correlator.
         /// - ISI units can use this to allow the user to select among supported correlation sizes.
@@ -503,7 +503,7 @@ namespace ParameterLibrary
     public class PAR_StandardSettings : PARAtom_Button<PARCOMPANION_StandardSettings>
     {
         #region.Atom
-        [LocalizedCategoryAttribute(Str.Settings_CategoryOrder_Settings, 1, "@Settings")]
+        [LocalizedCategoryAttribute(3253, 1, "@Settings")]
         [OptionalViewRootAttribute("@Settings")]
         [CommandButtonAppearanceAttribute("`Standard Settings")]
         public override ButtonProperty _Button
@@ -620,7 +620,7 @@ namespace ParameterLibrary
         /// </summary>
         [PSerializedAs("UseCommonTemplateRegion")]
         [OptionalViewRootAttribute("@Template")]
-        [LocalizedCategoryAttribute(Str.Training_CategoryOrder_Template, 1, "@Template")]
+        [LocalizedCategoryAttribute(3254, 1, "@Template")]
         [PSerializable]
         public bool _UseCommonTemplateRegion
         {
@@ -857,7 +857,7 @@ namespace ParameterLibrary
         /// This property sits outside the value region, but it works the same way as the other
         /// simple-value atoms.
         /// </summary>
-        [LocalizedCategoryAttribute(Str.Settings_CategoryOrder_Settings, 1, "@Settings")]
+        [LocalizedCategoryAttribute(3253, 1, "@Settings")]
         [PSerializable]
         [PSerializedAs("ColorToGrayscale")]
         [OptionalViewRootAttribute("@Settings")]

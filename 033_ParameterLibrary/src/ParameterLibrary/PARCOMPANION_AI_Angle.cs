@@ -7,7 +7,6 @@ using System;
 using Misc;
 
 //to explicitly specify 'string'
-using CompanionItem = Misc.PropertyDescriptionCompanion.CompanionBase.Item<Selmerix.Localization.Str>;
 
 namespace ParameterLibrary
 {

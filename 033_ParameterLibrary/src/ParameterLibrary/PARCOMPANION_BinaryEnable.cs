@@ -5,7 +5,6 @@ using ParameterLib;
 using Misc.Copying;
 
 //to explicitly specify 'string'
-using CompanionItem = Misc.PropertyDescriptionCompanion.CompanionBase.Item<Selmerix.Localization.Str>;
 
 namespace ParameterLibrary
 {

@@ -6,7 +6,6 @@ using Misc.Copying;
 using InspectionManagerLib.Limits;
 
 //to explicitly specify 'string'
-using CompanionItem = Misc.PropertyDescriptionCompanion.CompanionBase.Item<Selmerix.Localization.Str>;
 using Misc;
 
 namespace ParameterLibrary

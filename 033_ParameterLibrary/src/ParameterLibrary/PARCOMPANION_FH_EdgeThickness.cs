@@ -7,7 +7,6 @@ using Misc.Reflection;
 using InspectionManagerLib.Limits;
 
 //to explicitly specify 'string'
-using CompanionItem = Misc.PropertyDescriptionCompanion.CompanionBase.Item<Selmerix.Localization.Str>;
 
 namespace ParameterLibrary
 {

@@ -35,7 +35,7 @@ namespace ParameterLibrary
         /// <summary>
         /// The persisted key "AR_RegionStyle" must stay fixed for saved files to load.
         /// </summary>
-        [Category(UictlStrings.Adaptive_Region + "@Adaptive Region")]
+        [Category("@Adaptive Region")]
         [PSerializable]
         [PSerializedAs("AR_RegionStyle")]
         public InspectionUpdateCommands.AR_RegionStyle _RegionStyle

@@ -39,7 +39,7 @@ namespace ParameterLibrary
         /// Persisted as "AngleOffsetEnabled"; keep this name so saved settings still load.
         /// </summary>
         [PSerializable]
-        [LocalizedCategory(Str.ID.Angle_Check)]
+        [LocalizedCategory(3743, 0, "@Angle Check")]
         [PSerializedAs("AngleOffsetEnabled")]
         public bool _AngleOffsetEnabled
         {

@@ -63,7 +63,7 @@ namespace ParameterLibrary
         /// The list itself is not marked PSerializable here. Only the selected index below is
         /// persisted.
         /// </summary>
-        [LocalizedCategory(Str.Setup)]
+        [LocalizedCategory(3789, 0, "@Setup")]
         public SelectableList<String> _MachinePartList
         {
             get { return this._Value; }

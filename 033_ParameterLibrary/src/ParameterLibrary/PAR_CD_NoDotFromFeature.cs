@@ -18,7 +18,7 @@ namespace ParameterLibrary
             return this._Value == rhs;
         }
 
-        [LocalizedCategory(Str.Setup)]
+        [LocalizedCategory(3789, 0, "@Setup")]
         [PSerializable]
         [PSerializedAs("NoDotFromFeature")]
         public bool _NoDotFromFeature

@@ -64,7 +64,7 @@ namespace ParameterLibrary
         }
         #endregion
         #region Parameter
-        [LocalizedCategory(Str.Setup)]
+        [LocalizedCategory(3789, 0, "@Setup")]
         public SelectableListWithRetroSpec<NoDotResult> _NoDotResult
         {
             get { return this._Value; }

@@ -22,7 +22,7 @@ namespace ParameterLibrary
             return this._Value == rhs;
         }
 
-        [LocalizedCategory(Str.Setup)]
+        [LocalizedCategory(3789, 0, "@Setup")]
         [PSerializable]
         [PSerializedAs("ShowColorDotData")]
         public bool _ShowColorDotData

@@ -22,7 +22,7 @@ namespace ParameterLibrary
             return _Value == rhs;
         }
 
-        [Misc.Attributes.LocalizedCategory(Selmerix.Localization.Str.Advanced_Settings, 0)]
+        [Misc.Attributes.LocalizedCategory(3745, 0, "@Advanced Settings")]
         [PSerializable, PSerializedAs("ContrastMode")]
         public E_CI_CONTRAST_MODE _ContrastMode
         {

@@ -23,7 +23,7 @@ namespace ParameterLibrary
 		/// loading.
 		/// </summary>
 		[PSerializable, PSerializedAs("ContrastMetric")]
-		[LocalizedCategory(Str.ID.Advanced_Settings)]
+		[LocalizedCategory(3745, 0, "@Advanced Settings")]
 		public E_CI_METRIC _ContrastMetric 
         { 
             get { return _Value; } 

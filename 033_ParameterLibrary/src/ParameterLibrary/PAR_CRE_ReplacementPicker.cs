@@ -20,7 +20,7 @@ namespace ParameterLibrary
         /// Shares the Pick_Color caption with the target picker; the two are told apart only by
         /// their place in the grid.
         /// </summary>
-        [CommandButtonAppearance(Str.Pick_Color, VisualHint.SmartPropertyGrid.Button.AppearanceEnum.CaptionOnly, "@Pick Color")]
+        [CommandButtonAppearance(5993, 1, "@Pick Color")]
         override public ButtonProperty _Button
         {
             get { return _InternalButton; }

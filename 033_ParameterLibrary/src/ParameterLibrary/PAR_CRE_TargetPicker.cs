@@ -19,7 +19,7 @@ namespace ParameterLibrary
         /// Same caption key as the other pickers, so every picker button reads alike to the
         /// operator.
         /// </summary>
-        [CommandButtonAppearance(Str.Pick_Color, VisualHint.SmartPropertyGrid.Button.AppearanceEnum.CaptionOnly, "@Pick Color")]
+        [CommandButtonAppearance(5993, 1, "@Pick Color")]
         override public ButtonProperty _Button
         {
             get { return _InternalButton; }

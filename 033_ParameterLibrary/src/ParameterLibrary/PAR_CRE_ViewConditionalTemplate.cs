@@ -13,9 +13,7 @@ namespace ParameterLibrary
     public class PAR_CRE_ViewConditionalTemplate : PARAtom_Button<PARCOMPANION_CRE_ViewConditionalTemplate>
     {
 
-        [CommandButtonAppearance((Str.ViewConditionalTemplate),
-                                 VisualHint.SmartPropertyGrid.Button.AppearanceEnum.CaptionOnly,
-                                 "@View Template")]
+        [CommandButtonAppearance(2705, 0, "@View Template")]
         override public ButtonProperty _Button
         {
             get { return _InternalButton; }

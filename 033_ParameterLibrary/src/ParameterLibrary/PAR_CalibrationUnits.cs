@@ -23,7 +23,7 @@ namespace ParameterLibrary
         /// </summary>
         [PSerializable]
         [PSerializedAs("CalibrationUnits")]
-        [LocalizedCategory((int)Str.Calibration_Calibration.Calibration, 1, "@Calibration")]
+        [LocalizedCategory(2372, 1, "@Calibration")]
         public CalibrationUnits _CalibrationUnits
         {
             get { return _Value; }

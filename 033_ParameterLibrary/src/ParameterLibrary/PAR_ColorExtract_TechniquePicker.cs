@@ -16,7 +16,7 @@ namespace ParameterLibrary
     public class PAR_ColorExtract_TechniquePicker : PARAtom_Button<PARCOMPANION_ColorExtract_TechniquePicker>
     {
 
-        [CommandButtonAppearance(Str.Pick_Color, VisualHint.SmartPropertyGrid.Button.AppearanceEnum.CaptionOnly, "@Pick Color")]
+        [CommandButtonAppearance(5993, 1, "@Pick Color")]
         override public ButtonProperty _Button
         {
             // The button lives in _InternalButton, so both constructors below configure it through

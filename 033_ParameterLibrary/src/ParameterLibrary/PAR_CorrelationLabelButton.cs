@@ -56,7 +56,7 @@ namespace ParameterLibrary
         /// The override exists only to attach the category and command-button appearance. Storage
         /// stays in the base's internal button.
         /// </summary>
-        [LocalizedCategory(Str.Setup)]
+        [LocalizedCategory(3789, 0, "@Setup")]
         [CommandButtonAppearance]
         public override ButtonProperty _Button
         {

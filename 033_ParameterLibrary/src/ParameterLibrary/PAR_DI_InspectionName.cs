@@ -18,7 +18,7 @@ namespace ParameterLibrary
         }
 
         // public properties
-        [LocalizedCategory(Str.InspectionSettings_Category, Str.InspectionSettings_Category_Setup)]
+        [LocalizedCategory(3789, 0, "@Setup")]
         public string _DI_InspectionName
         {
             // Carries no PSerializable attribute, unlike the other parameters in this set.

@@ -4,7 +4,6 @@ using PSerialization.Attributes;
 using System.Drawing.Design;
 using SmartPropertyGridExtendedLib.Attributes;
 
-using PSerializedAs = PSerialization.Attributes.PSerializedAsAttribute;
 
 namespace ParameterLibrary
 {

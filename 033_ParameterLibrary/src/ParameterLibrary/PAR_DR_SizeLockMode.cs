@@ -26,7 +26,7 @@ namespace ParameterLibrary
         [VisibilityRefreshOnModified]
         [PSerialization.Attributes.PSerializedAsAttribute("DR_SizeLockMode")]
         [PSerializable]
-        [LocalizedCategory(Str.DS_Settings_Category, Str.DS_Settings_Category_Settings)]
+        [LocalizedCategory(3253, 1, "@Settings")]
         public DR_SizeLockMode _SizeLockMode
         {
             // Marked VisibilityRefreshOnModified, so changing the lock mode makes the grid

@@ -15,7 +15,7 @@ namespace ParameterLibrary
         public PAR_DistributionLearnMoreButton() : base() { }
         public PAR_DistributionLearnMoreButton(PAR_DistributionLearnMoreButton src) : base(src) { }
 
-        [CommandButtonAppearance(Selmerix.Localization.Str.Learn_More, "@Learn More")]
+        [CommandButtonAppearance(3365, 0, "@Learn More")]
         [System.ComponentModel.Category("@Inspection Setup")]
         public override ButtonProperty _Button
         {

@@ -36,10 +36,10 @@ namespace ParameterLibrary
         /// The persisted name "EdgePolarity" is the key in saved files; renaming it breaks loading
         /// of existing settings.
         /// </summary>
-        [OptionalViewRoot(StrID.Edge_Location_Setup + "@Edge Location Setup")]
+        [OptionalViewRoot("@Edge Location Setup")]
         [PSerializable]
         [PSerializedAs("EdgePolarity")]
-        [Category(UictlStrings.Edge_Location_Setup + "@Edge Location Setup")]
+        [Category("@Edge Location Setup")]
         public InspectionUpdateCommands.EdgePolarity _EdgePolarity
         {
             get { return _Value; }

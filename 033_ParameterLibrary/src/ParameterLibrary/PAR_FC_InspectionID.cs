@@ -30,10 +30,10 @@ namespace ParameterLibrary
 		/// Serialized as "SelectInspectionButton"; renaming that key breaks loading of saved
 		/// setups.
 		/// </summary>
-		[LocalizedCategoryAttribute(Str.Setup, 0)]
+		[LocalizedCategoryAttribute(3789, 0, "@Setup")]
 		[PSerializable]
 		[PSerializedAs("SelectInspectionButton")]
-		[CommandButtonAppearance(Str.Select_Inspection, 1)]
+		[CommandButtonAppearance(2531, 1, "@Select Inspection")]
 		public override ButtonProperty _Button
 		{
 			get { return _InternalButton ; }

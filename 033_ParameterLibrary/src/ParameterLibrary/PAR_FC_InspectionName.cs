@@ -34,7 +34,7 @@ namespace ParameterLibrary
 		#endregion
 
 		#region Properties
-		[LocalizedCategory(Str.Setup)]
+		[LocalizedCategory(3789, 0, "@Setup")]
 		public string _DI_InspectionName
 		{
 		get { return _Value; }

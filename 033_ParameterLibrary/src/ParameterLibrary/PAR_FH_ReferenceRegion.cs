@@ -24,7 +24,7 @@ namespace ParameterLibrary
         /// </summary>
         [PSerializable]
         [PSerializedAs("FillReferenceRegion")]
-        [LocalizedCategory((int)Str.Fill_Height_Fill_Height.Setup, 0, "@Setup")]
+        [LocalizedCategory(3789, 0, "@Setup")]
         public FillReferenceRegion _FillReferenceRegion
         {
             get { return _Value; }

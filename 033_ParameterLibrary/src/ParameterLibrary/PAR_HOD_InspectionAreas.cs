@@ -29,7 +29,7 @@ namespace ParameterLibrary
         /// </summary>
         [PSerializable]
         [PSerializedAs("InspectionAreas")]
-        [LocalizedCategory(Selmerix.Localization.Str.Advanced_Settings_)]
+        [LocalizedCategory(3745, 0, "@Advanced Settings")]
         public RemoteClassLib.InspectionUpdateCommands.HOD_InspectionAreas _InspectionAreas
             {
             get

@@ -29,7 +29,7 @@ namespace ParameterLibrary
         /// </summary>
         [PSerializable]
         [PSerializedAs("OvalSpeedScaling")]
-        [LocalizedCategory(Selmerix.Localization.Str.Advanced_Settings_)]
+        [LocalizedCategory(3745, 0, "@Advanced Settings")]
         public RemoteClassLib.InspectionUpdateCommands.HOD_OvalSpeedScaling _OvalSpeedScaling
             {
             get

@@ -28,7 +28,7 @@ namespace ParameterLibrary
         /// </summary>
         [PSerializable]
         [PSerializedAs("ShowInspectedRegionData")]
-        [LocalizedCategory(Selmerix.Localization.Str.Advanced_Settings_)]
+        [LocalizedCategory(3745, 0, "@Advanced Settings")]
         public bool _ShowInspectedRegionData
             {
             get

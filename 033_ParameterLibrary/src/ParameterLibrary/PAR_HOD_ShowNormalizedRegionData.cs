@@ -31,7 +31,7 @@ namespace ParameterLibrary
         /// </summary>
         [PSerializedAs("ShowNormalizedRegionData")]
         [PSerializable]
-        [LocalizedCategory( Selmerix.Localization.Str.Advanced_Settings_ )]
+        [LocalizedCategory(3745, 0, "@Advanced Settings")]
         public RemoteClassLib.InspectionUpdateCommands.HOD_ShowNormalizedRegionData _ShowNormalizedRegionData
             {
             get

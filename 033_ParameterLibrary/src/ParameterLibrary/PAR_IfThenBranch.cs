@@ -104,3 +104,15 @@ namespace ParameterLibrary
         }
     }
 }
+
+namespace ParameterLibrary
+{
+    /// <summary>
+    /// The branch an if/then/else inspection runs; the values are what the retro spec charts.
+    /// </summary>
+    public enum IfThenBranch
+    {
+        Then = 1,
+        Else = 2,
+    }
+}

@@ -19,7 +19,7 @@ namespace ParameterLibrary
 	{
 		#region Inherited from PARAtomSimpleValue
 
-		[LocalizedCategory("@Settings", typeof(Resources.Localization) )]
+		[LocalizedCategory(3253, 1, "@Settings")]
 		[PSerializable()]
 		[PSerializedAs("MeasurementRegions")]
 		public MeasurementRegions _MeasurementRegions

@@ -17,10 +17,8 @@ namespace ParameterLibrary
         /// </summary>
         [PSerializable]
         [PSerializedAs("LearnDistancesButton")]
-        [LocalizedCategory((int)Str.CrossSection.CrossSection, 0, "@Cross Section Check")]
-        [CommandButtonAppearance((int)Str.CrossSection.LearnDistances,
-                                (int)_ButtonVisibility_Display.Normal,
-                                "@Learn Distances")]
+        [LocalizedCategory(3741, 0, "@Cross Section Check")]
+        [CommandButtonAppearance(2714, 1, "@Learn Distances")]
         public override ButtonProperty _Button
         {
             get { return _InternalButton; }

@@ -19,7 +19,7 @@ namespace ParameterLibrary
             return (_Value == rhs);
         }
         [PSerializable]
-        [LocalizedCategory(Str.Class_LimitsLib__LimitStatus__Category, Str.Class_LimitsLib__LimitStatus__Category_Dflt)]
+        [LocalizedCategory(2715, 0, "@Limit Status")]
         [PSerializedAs("VerticeDeviationEnabled")]
         public bool _VerticeDeviationEnabled
         {

@@ -18,7 +18,7 @@ namespace ParameterLibrary
             return (_Value == rhs);
         }
         [PSerializable]
-        [LocalizedCategory(Str.Class_Situation_context__SecondRangeEnabled__Category, Str.Class_Situation_context__SecondRangeEnabled__Category_Dflt)]
+        [LocalizedCategory(2717, 0, "@Second Range")]
         [PSerializedAs("SecondRangeEnabled")]
         public bool _SecondRangeEnabled
         {

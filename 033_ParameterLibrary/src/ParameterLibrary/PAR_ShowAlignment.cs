@@ -23,7 +23,7 @@ namespace ParameterLibrary
         /// </summary>
         [PSerializable]
         [PSerializedAs("ShowAlignment")]
-        [LocalizedCategory((int)Str.Scrap_Detection_Scrap_Detection.Diagnostics, 0, "@Diagnostics")]
+        [LocalizedCategory(1501, 0, "@Diagnostics")]
         public bool _ShowAlignment
         {
             get { return _Value; }

@@ -18,7 +18,7 @@ namespace ParameterLibrary
 			return _Value == rhs;
 		}
 
-		[LocalizedCategory (StringID._Inspection_, StringID._Inspection_Diagnostics)]
+		[LocalizedCategory(1501, 0, "@Diagnostics")]
 		[PSerializable]
 		[PSerializedAs ("ShowFraming")]
 		public bool _ShowFraming

@@ -14,7 +14,7 @@ namespace ParameterLibrary
 	{
 		#region Inherited from PARAtom_Button
 
-		[CommandButtonAppearance("@Suggest", typeof(Resources.Localization))]
+		[CommandButtonAppearance(6137, 1, "@Suggest")]
 		public override ButtonProperty _Button
 		{
 			get { return _InternalButton; }

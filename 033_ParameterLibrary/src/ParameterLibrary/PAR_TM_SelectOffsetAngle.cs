@@ -29,7 +29,7 @@ namespace ParameterLibrary
             _Button._UnpressWhenUnselected = true;
         }
         //>------------------------------------------------------------------
-        [CommandButtonAppearance(Selmerix.Localization.Str.Select_Angle, "@Select Angle")]
+        [CommandButtonAppearance(2720, 0, "@Select Angle")]
         public override ButtonProperty _Button
         {
             get { return _InternalButton; }

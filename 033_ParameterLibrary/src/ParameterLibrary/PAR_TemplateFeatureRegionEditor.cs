@@ -10,9 +10,7 @@ namespace ParameterLibrary
     [ContainmentInheritableAttribute(typeof(PARGroup), typeof(InspectionManagerLib.InspectionBase))]
     public class PAR_TemplateFeatureRegionEditor : PARAtom_Button<PARCOMPANION_TemplateFeatureRegionEditor>
     {
-        [CommandButtonAppearance((int)Str.Main_Mask.Edit_Region,
-                                (int)_ButtonVisibility_Display.Normal,
-                                "@Edit Region")]
+        [CommandButtonAppearance(2722, 1, "@Edit Region")]
         public override ButtonProperty _Button
         {
             get { return _InternalButton; }

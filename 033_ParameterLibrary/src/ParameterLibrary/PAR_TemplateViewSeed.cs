@@ -10,9 +10,7 @@ namespace ParameterLibrary
     [ContainmentInheritableAttribute(typeof(PARGroup), typeof(InspectionManagerLib.InspectionBase))]
     public class PAR_TemplateViewSeed : PARAtom_Button<PARCOMPANION_TemplateViewSeed>
     {
-        [CommandButtonAppearance((int)Str.Find_Feature_Feature_Template.View_Seed,
-                                (int)_ButtonVisibility_Display.Enabled,
-                                "@View Seed")]
+        [CommandButtonAppearance(6090, 1, "@View Seed")]
         public override ButtonProperty _Button
         {
             get { return _InternalButton; }

@@ -15,9 +15,7 @@ namespace ParameterLibrary
         /// The localized string id comes first, with the "@" text as its fallback label; this
         /// button shows as Enabled.
         /// </summary>
-        [CommandButtonAppearance((int)Str.Template_Calibration_Template_Calibration.View_Template,
-                                (int)_ButtonVisibility_Display.Enabled,
-                                "@View Template")]
+        [CommandButtonAppearance(2724, 1, "@View Template")]
         public override ButtonProperty _Button
         {
             get { return _InternalButton; }

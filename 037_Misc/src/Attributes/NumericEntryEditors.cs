@@ -11,6 +11,8 @@ namespace Misc.Attributes {
 		NumPad = 0x01,
 		Trackbar = 0x02,
 		All = NumPad | Trackbar,
+		Custom = 0x04,
+		NUD_Deserved = 0x08,
 	}
 	#endregion
 }

@@ -8,7 +8,7 @@ namespace Selmerix.Localization
     /// Lines of a title and its value ("Camera 1  100 MBit/second"); TableMsg lays them out as two
     /// columns, the text form puts each line on its own.
     /// </summary>
-    public class MsgFList_ItemList : IMsg, IEnumerable<MsgFList_ItemList.Item>
+    public class MsgFList_ItemList : LocalizableMsgList, IEnumerable<MsgFList_ItemList.Item>
     {
         public class Item
         {
@@ -39,12 +39,12 @@ namespace Selmerix.Localization
         public IEnumerator<Item> GetEnumerator() { return m_items.GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return m_items.GetEnumerator(); }
 
-        public string MakeHumanReadableString(Msg.Mode mode)
+        public override string MakeHumanReadableString(Msg.Mode mode)
         {
             return MakeHumanReadableString(mode, LanguageTarget.Display);
         }
 
-        public string MakeHumanReadableString(Msg.Mode mode, LanguageTarget target)
+        public override string MakeHumanReadableString(Msg.Mode mode, LanguageTarget target)
         {
             var sb = new StringBuilder();
             foreach (Item item in m_items)

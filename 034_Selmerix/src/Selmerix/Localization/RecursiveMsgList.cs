@@ -6,7 +6,7 @@ namespace Selmerix.Localization
     /// <summary>
     /// Messages, spacing and other lists rendered one after the other, in the order added.
     /// </summary>
-    public class RecursiveMsgList : IMsg
+    public class RecursiveMsgList : LocalizableMsgList
     {
         private readonly List<IMsg> m_items = new List<IMsg>();
 
@@ -53,12 +53,12 @@ namespace Selmerix.Localization
             }
         }
 
-        public string MakeHumanReadableString(Msg.Mode mode)
+        public override string MakeHumanReadableString(Msg.Mode mode)
         {
             return MakeHumanReadableString(mode, LanguageTarget.Display);
         }
 
-        public string MakeHumanReadableString(Msg.Mode mode, LanguageTarget target)
+        public override string MakeHumanReadableString(Msg.Mode mode, LanguageTarget target)
         {
             StringBuilder sb = new StringBuilder();
             foreach (IMsg item in m_items)

@@ -116,6 +116,13 @@ namespace SmartPropertyGridExtendedLib.Attributes
         }
         
         /// <summary>
+        /// The form with an image and a tab index that 033's buttons name; the tip is the caption.
+        /// </summary>
+        public CommandButtonAppearanceAttribute(string tip, int userImage, int tabIndex)
+            : this(tip)
+        { }
+
+        /// <summary>
         /// Back colours come first and fore colours second, each in the order normal, disabled,
         /// pushed, focused; ColorButtonInfo keeps that order.
         /// </summary>

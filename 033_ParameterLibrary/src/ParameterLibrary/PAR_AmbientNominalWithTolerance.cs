@@ -1,0 +1,85 @@
+using System;
+using InspectionManagerLib.Limits;
+using LimitsLib.Constraints;
+using LimitsLib.Constraints2;
+using Misc.Attributes;
+using Misc.File;
+using static Logging.Log;
+using PSerialization.Attributes;
+using SmartPropertyGridExtendedLib.Attributes;
+
+namespace ParameterLibrary
+{
+    /// <summary>
+    /// Nominal ambient light level with its tolerances, on the gray scale 0 to 255; a limits file
+    /// named AmbientNominalWithTolerance can narrow or replace that range.
+    /// </summary>
+    [ContainmentInheritable(typeof(PARGroup), typeof(InspectionManagerLib.InspectionBase))]
+    [PSerializableIfContainedBy(typeof(PARGroup), typeof(InspectionManagerLib.InspectionBase))]
+    public class PAR_AmbientNominalWithTolerance : PARAtom_ToleranceIntervalWithNominal2<PARCOMPANION_AmbientNominalWithTolerance>
+    {
+        private const decimal m_defaultAbsoluteMin = 0;
+        private const decimal m_defaultAbsoluteMax = 255;
+        static FileName s_limitsFileName = "AmbientNominalWithTolerance";
+
+        static PAR_AmbientNominalWithTolerance()
+        {
+            PARLibraryElement.initStatic(typeof(PAR_AmbientNominalWithTolerance));
+        }
+
+        protected override FileName _LimitsFileName { get { return s_limitsFileName; } }
+        protected override decimal _DefaultAbsoluteMin { get { return m_defaultAbsoluteMin; } }
+        protected override decimal _DefaultAbsoluteMax { get { return m_defaultAbsoluteMax; } }
+
+        ToleranceIntervalWithNominal2_WithRetroSpec m_ambient;
+
+        [PSerializedAs("AmbientNominalWithTolerance")]
+        [PSerializable]
+        public ToleranceIntervalWithNominal2_WithRetroSpec _AmbientNominalWithTolerance
+        {
+            get { return m_ambient; }
+            set { m_ambient = value; }
+        }
+
+        protected override ToleranceIntervalWithNominal2_WithRetroSpec _InternalValue
+        {
+            get { return _AmbientNominalWithTolerance; }
+            set { _AmbientNominalWithTolerance = value; }
+        }
+
+        public PAR_AmbientNominalWithTolerance()
+        {
+        }
+
+        public PAR_AmbientNominalWithTolerance(PAR_AmbientNominalWithTolerance src)
+            : base(src)
+        {
+        }
+
+        /// <summary>
+        /// The default is a nominal of 128 with a tolerance of 20 outside and 10 inside, built only
+        /// when no value was loaded or copied in.
+        /// </summary>
+        public override void CreateDefaults(ref LogEntryList msgs)
+        {
+            if (m_ambient == null)
+            {
+                IntervalProjector projector = new IntervalProjector(typeof(Int32), m_defaultAbsoluteMin, m_defaultAbsoluteMax);
+                var defaults = new ToleranceIntervalWithNominal2_WithRetroSpec.Defaults()
+                {
+                    Apps_Min = m_defaultAbsoluteMin,
+                    Apps_Max = m_defaultAbsoluteMax,
+                    LowerTol_Outer = -20,
+                    UpperTol_Outer = 20,
+                    LowerTol_Inner = -10,
+                    UpperTol_Inner = 10,
+                    Nominal = 128,
+                    Symmetry = ToleranceSymmetry.eLEFT
+                };
+                projector.SetProjectedRange(defaults.Apps_Min, defaults.Apps_Max);
+                m_ambient = new ToleranceIntervalWithNominal2_WithRetroSpec(defaults, projector, typeof(Int32));
+            }
+            base.CreateDefaults(ref msgs);
+        }
+    }
+}
