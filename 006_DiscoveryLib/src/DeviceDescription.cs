@@ -1,5 +1,4 @@
 using Selmerix.Localization;
-using CameraTypes;
 using Misc.Intellispec;
 using System;
 

@@ -3,7 +3,6 @@ using System.IO;
 using System.Windows.Forms;
 
 using Exceptions = Misc.Exceptions;
-using Environment = Misc.Environment;
 using Localization = Selmerix.Localization;
 
 using Misc;
@@ -11,7 +10,6 @@ using Misc.Intellispec;
 
 using Logging;
 
-using StrLib;
 using LaneConfigurationLib;
 
 namespace DiscoveryLib

@@ -9,7 +9,6 @@ using GUIElementsLib;
 using LaneConfigurationLib;
 using Logging;
 using Selmerix.Localization;
-using Selmerix.Localization.LocalizationSerializers;
 
 namespace DiscoveryLib
 {

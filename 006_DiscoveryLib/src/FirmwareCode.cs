@@ -5,7 +5,6 @@ namespace DiscoveryLib
    using System.Collections.Generic;
    using Selmerix.Localization;  // for certain Msg types
    using M = Misc.Intellispec;
-   using EnvironmentLib;
 
 
    /// <summary>

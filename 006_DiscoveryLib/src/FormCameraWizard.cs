@@ -1,7 +1,5 @@
 using System;
 using GUIElementsLib;
-using GlobalDB.Configuration;
-using IntellispecLogging;
 using Misc.Exceptions;
 using Misc.Intellispec;
 using PopupDialogLib;

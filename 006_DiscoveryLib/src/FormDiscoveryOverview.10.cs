@@ -7,12 +7,9 @@ using Misc.Text;
 using Selmerix.Localization;
 using PopupDialogLib;
 using OverviewControlsLib;
-using Misc.UI;
 using System.Collections.Generic;
 using GUIElementsLib;
 using Environment;
-using ProductConfigurationLib;
-using Medical;
 
 namespace DiscoveryLib {
     public partial class FormDiscoveryOverview : Form, PopupDialogLib.IBackground {

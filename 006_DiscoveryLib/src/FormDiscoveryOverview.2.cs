@@ -3,21 +3,15 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Drawing;
-using ClassExtensions;
 
 using PopupDialogLib;
-using FormDiscoveryLib;
-using Guid;
 using ImageLib;
 using LaneConfigurationLib;
 using LidorSystems.IntegralUI.Lists;
-using MiscLib;
 using Misc.Computer;
 using Misc.Exceptions;
 using Misc.Intellispec;
 using Misc.GUI;
-using SystemConfigurationLib;
 using Utility;
 using Selmerix.Localization;
 

@@ -8,15 +8,12 @@ using GUIElementsLib;
 using ImageLib;
 using WelsaRia;
 using LaneConfigurationLib;
-using LidorSystems.IntegralUI.Lists.TreeView;
+using static LidorSystems.IntegralUI.Lists.TreeView;
 using Misc;
-using Misc.Forms;
 using Misc.Text;
 using OverviewControlsLib;
 using Selmerix.Localization;
 using PopupDialogLib;
-using SystemConfigurationLib;
-using StrLib;
 
 namespace DiscoveryLib {
     public partial class FormDiscoveryOverview : Form, IBackground {

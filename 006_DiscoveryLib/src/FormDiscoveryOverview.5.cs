@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using LidorSystems.IntegralUI;
 using LidorSystems.IntegralUI.Lists;
 using LaneConfigurationLib;
-using MiscLib;
 using PopupDialogLib;
 using System.Runtime.CompilerServices;
 

@@ -2,19 +2,11 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using LidorSystems.IntegralUI;
-using LidorSystems.IntegralUI.Containers;
-using LidorSystems.IntegralUI.ContextMenus;
-using LidorSystems.IntegralUI.Windows;
-using LidorSystems.IntegralUI.Menus;
-using LidorSystems.IntegralUI.Menus.SideMenu;
 using LidorSystems.IntegralUI.Lists;
-using LidorSystems.IntegralUI.Configuration;
-using LidorSystems.IntegralUI.Lists.TreeView;
+using static LidorSystems.IntegralUI.Lists.TreeView;
 using System.Windows.Forms.VisualStyles;
 
-using StrLib;
 using Selmerix.Localization;
-using Selmerix.LibLoading;
 
 using ImageLib;
 using GUIElementsLib;

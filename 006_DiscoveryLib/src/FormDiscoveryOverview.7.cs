@@ -1,30 +1,23 @@
 namespace DiscoveryLib
 {
     using Environment;
-    using EventControls;
     using GUIElementsLib;
     using ImageLib;
     using IntellispecResources;
     using LaneConfigurationLib;
-    using LoggingLib;
     using Misc;
     using Misc.Exceptions;
     using Misc.Intellispec;
-    using Misc.RemoteSupportHelper;
-    using MiscLib;
     using OverviewControlsLib;
     using Selmerix;
-    using Selmerix.Environment;
     using Selmerix.Localization;
     using PopupDialogLib;
-    using StrLib;
     using System;
     using System.Collections.Generic;
     using System.Diagnostics;
     using System.Drawing;
     using System.IO;
     using System.Windows.Forms;
-    using System_Environment;
     using System_Overview;
     using LidorSystems.IntegralUI.Lists;
     using TreeNode = LidorSystems.IntegralUI.Lists.TreeNode;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using LidorSystems.IntegralUI.Controls;
 using System.IO;
 using System.Threading;
 using Selmerix.Localization;

@@ -1,10 +1,8 @@
 using System;
 using System.Windows.Forms;
-using MiscLib;
 using Selmerix;
 using Selmerix.Localization;
 using PopupDialogLib;
-using LidorSystems.IntegralUI.Collections;
 using LidorSystems.IntegralUI.Lists;
 using WelsaRia;
 using LaneConfigurationLib;

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using PopupDialogLib;
 using OverviewControlsLib;
 using LaneConfigurationLib;
-using MiscLib;
 
 namespace DiscoveryLib
 {

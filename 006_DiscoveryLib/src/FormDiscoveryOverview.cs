@@ -5,13 +5,9 @@ using ImageLib;
 using PopupDialogLib;
 using LidorSystems.IntegralUI.Lists;
 using WelsaRia;
-using MiscLib;
-using StringLib;
 using GUIElementsLib;
 using ChromaPulseLib;
-using SystemConfigurationLib;
 using OverviewControlsLib;
-using EnvironmentLib;
 using LaneConfigurationLib;
 
 namespace DiscoveryLib

@@ -8,10 +8,8 @@ using GUIElementsLib;
 using ImageLib;
 using WelsaRia;
 using LaneConfigurationLib;
-using MiscLib;
 using OverviewControlsLib;
 using PopupDialogLib;
-using SystemConfigurationLib;
 
 namespace DiscoveryLib
 {

@@ -2,10 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using Selmerix;
-using Selmerix.SystemConfiguration;
-using Selmerix.LaneConfiguration;
-using Selmerix.Gui;
-using Selmerix.Resources;
 
 namespace DiscoveryLib
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using SystemConfigurationLib;
 using ChromaPulseLib;
 using LaneConfigurationLib;
 using GUIElementsLib;
@@ -55,36 +54,6 @@ namespace DiscoveryLib
         private List<String> m_existingPresetNames;
         private int m_ctrSettingControlValues = 0;
         private bool m_editingExistingPreset = false;
-		private bool _Modified
-		{
-			get
-			{
-				// This compares the working module with the snapshot taken as m_originalValues. OK
-				// and Save Preset are enabled only when the two differ.
-				return m_originalValues._Compare( m_InspectionModule ) == InspectionModuleDiscoveryConfiguration.ComparisonValue.Different;
-			}
-		}
-
-		private int[] m_ArrayComboItems;
-		private int[] m_BoardComboItems;
-		private int[] m_StrobeComboItems;
-		private int[] m_OutputComboItems;
-		private readonly TextBox[] m_txtsOutput;
-		private readonly TextBox[] m_txtsStrobe;
-		private readonly TextBox[] m_txtsBoard;
-		private readonly Label[] m_lblsZoneColor;
-		private readonly PictureBox[] m_picsArrayKeyboard;
-        private readonly PictureBox[] m_picsArray;
-		private readonly PTransComboBox[] m_cmbsNumberOfZones;
-		private readonly PTransComboBox[] m_cmbsArrayType;
-		private readonly CheckBox[] m_chksConfigurationEnable;
-		private readonly Button[,] m_btnsConfigurationZone;
-		private readonly PTransTextButton[] m_btnsAssignArray;
-		private readonly PTransTextButton[] m_btnsClearArray;
-		private readonly TextBox[] m_txtsArrayName;
-		private readonly PTransPanel[] m_panelsArrayColors;
-		private readonly TextBox[] m_txtsCalibrationColor;
-		private readonly PTransLabel[] m_lblsZone;
 
 		#region Event Handlers
 		private void Event_MenuItemSetRow_Click(object sender, EventArgs e)

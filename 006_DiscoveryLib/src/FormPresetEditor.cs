@@ -6,11 +6,7 @@ using PopupDialogLib;
 
 using ChromaPulseLib;
 using GUIElementsLib;
-using DiscoveryLib.Helper;
-using DiscoveryLib.Classes;
-using SystemConfigurationLib;
 using System.ComponentModel;
-using JalroNex_Resources;
 using OverviewControlsLib;
 
 namespace DiscoveryLib

@@ -7,7 +7,6 @@ namespace DiscoveryLib
     using Selmerix.Localization;
 
     using GUIElementsLib;
-    using MiscLib;
     using PopupDialogLib;
 
     /// <summary>

@@ -8,7 +8,6 @@ using PopupDialogLib;
 
 using Selmerix.Localization;
 
-using SystemConfigurationLib;
 
 
 namespace DiscoveryLib

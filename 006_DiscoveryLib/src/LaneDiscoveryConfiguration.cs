@@ -1,7 +1,6 @@
 using System;
-using Misc.Text.Message.Exceptions;
 using System.Xml;
-using Misc.Text.Message;
+using static Misc.Text.Message;
 using Selmerix.Localization;
 using Misc.Text;
 

@@ -3,7 +3,7 @@ using System.Net.Sockets;
 using System.Xml;
 using Misc;
 using Misc.Intellispec;
-using Environment.SeriesV;
+using static Environment.SeriesV;
 using Misc.Exceptions;
 
 namespace DiscoveryLib

@@ -20,7 +20,6 @@ using Logging;
 using Misc.Network;
 using Misc.Exceptions;
 using Misc.Intellispec;
-using Misc.WebForm;
 using Misc.File;
 
 namespace DiscoveryLib

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.Xml;
 using GUIElementsLib;
 using Misc.Exceptions;
-using Misc.Jalronex;
+using Misc.Intellispec;
 using Misc.Version;
 
 namespace DiscoveryLib

@@ -3,8 +3,6 @@ using System.Xml;
 using LaneConfigurationLib;
 using System.Windows.Forms;
 using ChromaPulseLib;
-using StrLib;
-using Misc.Jalronex;
 
 namespace DiscoveryLib
 {
@@ -60,18 +58,18 @@ namespace DiscoveryLib
 		/// image size is 640 by 480.
 		/// </summary>
 		private DeviceTypes m_SensorType = DeviceTypes.MonochromeCamera;
-		private Misc.Jalronex.DualSnapTypes m_DualSnapType;
+		private Misc.Intellispec.DualSnapTypes m_DualSnapType;
 		private bool m_DualSnapCapable;
 		public string Name { get { return m_Name; } set { m_Name = value; } }
 		public DeviceTypes SensorType { get { return m_SensorType; } set { m_SensorType = value; } }
-		public Misc.Jalronex.DualSnapTypes DualSnapType { get { return m_DualSnapType; } set { m_DualSnapType = value; } }
+		public Misc.Intellispec.DualSnapTypes DualSnapType { get { return m_DualSnapType; } set { m_DualSnapType = value; } }
 		public bool DualSnapCapable { get { return m_DualSnapCapable; } set { m_DualSnapCapable = value; } }
 
 		private string m_CameraModel = "";
 		public string CameraModel { get { return m_CameraModel; } set { m_CameraModel = value; } }
 
-		private Misc.Jalronex.PixelEncodingTypes m_PixelEncodingType = Misc.Jalronex.PixelEncodingTypes.Standard8bit;
-		public Misc.Jalronex.PixelEncodingTypes PixelEncodingType { get { return m_PixelEncodingType; } set { m_PixelEncodingType = value; } }
+		private Misc.Intellispec.PixelEncodingTypes m_PixelEncodingType = Misc.Intellispec.PixelEncodingTypes.Standard8bit;
+		public Misc.Intellispec.PixelEncodingTypes PixelEncodingType { get { return m_PixelEncodingType; } set { m_PixelEncodingType = value; } }
 
 		private int m_T4KAnalogInputNumber_ = 0;
 		public int T4KAnalogInputNumber { get { return m_T4KAnalogInputNumber_; } set { m_T4KAnalogInputNumber_ = value; } }
@@ -455,7 +453,7 @@ namespace DiscoveryLib
 									break;
 
 								case m_cfg_XML_DualSnapType:
-									DualSnapType = (Misc.Jalronex.DualSnapTypes)(int.Parse(LS_Reader.Value));
+									DualSnapType = (Misc.Intellispec.DualSnapTypes)(int.Parse(LS_Reader.Value));
 									break;
 
 								case m_cfg_XML_DualSnapCapable:
@@ -469,7 +467,7 @@ namespace DiscoveryLib
 									break;
 
 								case m_cfg_XML_PixelEncodingType:
-									PixelEncodingType = (Misc.Jalronex.PixelEncodingTypes)(int.Parse(LS_Reader.Value));
+									PixelEncodingType = (Misc.Intellispec.PixelEncodingTypes)(int.Parse(LS_Reader.Value));
 									break;
 
 								case m_cfg_T4K_AnalogInputNumber:

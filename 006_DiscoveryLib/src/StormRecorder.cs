@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Text;
 using System.IO;
 using Misc.Diagnostics;
+using BinarySequenceRecorder = Misc.Diagnostics.BinarySequenceRecorder;
 using Misc;
 using GUIElementsLib;
 using Environment;
