@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Net;
 using System.Text;
 using static DiscoveryLib.Corapi;
-using LaneConfigurationLib;
 using Logging;
 using Misc.Intellispec;
 using Misc.Network;
@@ -1279,7 +1278,7 @@ namespace DiscoveryLib
 			// while native code still holds its function pointer. A delegate created inline would
 			// become collectable as soon as this method returned.
 			_saperaServerNotifyCallback = new SapServerNotifyCallbackType(SaperaServerNotifyCallback);
-			CorManRegisterCallbackEx((uint)(corServerEvents.COR_SERVER_EVENT_DISCONNECTED | corServerEvents.COR_SERVER_EVENT_CONNECTED), _saperaServerNotifyCallback, null);
+			CorManRegisterCallbackEx((int)(corServerEvents.COR_SERVER_EVENT_DISCONNECTED | corServerEvents.COR_SERVER_EVENT_CONNECTED), _saperaServerNotifyCallback, null);
 		}
 
 		static unsafe int SaperaServerNotifyCallback(void* context, IntPtr eventInfo)

@@ -8,6 +8,7 @@ namespace DiscoveryLib
     // full (all axis) stepper device type, only homming stepper device type, and so on
     public enum DeviceTypes
     {
+        NoDevice = 0,
         PartTracker = 1,
         /// <summary>
         /// Implicit codes follow, so LightingController is 2 and BrinoRelController to SIM are 5 to 8.

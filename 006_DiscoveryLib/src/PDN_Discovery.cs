@@ -103,7 +103,7 @@ namespace DiscoveryLib
 			public Name GetName()
 			{
 				if (name == null)
-					return "(null)";
+					return (Name)"(null)";
 
 				int len = name.Length;
 				for (int i = 0; i < name.Length; ++i)
@@ -117,7 +117,7 @@ namespace DiscoveryLib
 
 				string strWithPotentialGarbage = new string(name, 0, len);
 				string trimmed = strWithPotentialGarbage.TrimEnd(null);
-				return trimmed;
+				return (Name)trimmed;
 			}
 		};
 
@@ -255,7 +255,7 @@ namespace DiscoveryLib
 							}
 
 							string fn = NumberedFileName.FindNextInCycle(ProjectFileLocations.DiscoveryLogDirectory, "ARPCache##.txt", 0, 0, 99);
-							fn = Path.Combine(ProjectFileLocations.DiscoveryLogDirectory, fn);
+							fn = System.IO.Path.Combine(ProjectFileLocations.DiscoveryLogDirectory, fn);
 							IPHelperAPI.ShowArpCache(fn);
 						}
 						catch (Exception ex)

@@ -101,7 +101,7 @@ namespace DiscoveryLib
 				// The copy keeps later reuse of the caller's buffer from changing what was
 				// recorded.
 				var contents = new byte[callbackContents.Length];
-				Array.Copy(callbackContents, contents, contents.Length);
+				System.Array.Copy(callbackContents, contents, contents.Length);
 				// The item's index is its position in the sequence, and its time is in ticks since
 				// Start.
 				var item = new BinarySequenceRecorder.SequenceItem((int)ItemType.Callback, m_sequence.Count, m_stopwatch.ElapsedTicks, contents);
@@ -122,9 +122,9 @@ namespace DiscoveryLib
 					Directory.CreateDirectory(ProjectFileLocations.DiscoveryLogDirectory);
 
 				var fileName = NumberedFileName.FindNextInCycle(ProjectFileLocations.DiscoveryLogDirectory, "DiscoveryStormLog##.dat", 0, 0, 19);
-				fileName = Path.Combine(ProjectFileLocations.DiscoveryLogDirectory, fileName);
+				fileName = System.IO.Path.Combine(ProjectFileLocations.DiscoveryLogDirectory, fileName);
 				
-				using (var fs = new FileStream(fileName, FileMode.Create, FileAccess.Write, FileShare.Read, 128))
+				using (var fs = new System.IO.FileStream(fileName, FileMode.Create, FileAccess.Write, FileShare.Read, 128))
 					{
 					using (var binaryWriter = new BinaryWriter(fs))
 						{
@@ -228,7 +228,7 @@ namespace DiscoveryLib
 		public static void ReadAndDumpTrace(string sFullPath, StringBuilder sb)
 			{
 			// ReadWrite sharing lets a log be read while DumpToFile still has it open for writing.
-			using (var fs = new FileStream(sFullPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 128))
+			using (var fs = new System.IO.FileStream(sFullPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 128))
 				{
 				using (var br = new BinaryReader(fs))
 					{

@@ -31,7 +31,12 @@ namespace Misc.Intellispec
         /// pixel, so a wrong choice swaps the red and blue channels.
         /// </summary>
         RGGB,
-        BGGR
+        BGGR,
+        // The names the discovery library (006) gives them: 8-bit grayscale, 32-bit RGB, the GBRG tile.
+        Standard8bit = Mono8,
+        Mono = Mono8,
+        Color,
+        BayerGB
     }
 
     ///================================================================================
