@@ -42,8 +42,13 @@ namespace DiscoveryLib
 
 		Socket		_pdnBroadcastClient, _pdnReceiveClient, _upnpBiDirectionalClient;
 		Thread		_recvThread;
+		// The address the discovery broadcasts to: the devices' subnet, or what
+		// SELMERIX_DISCOVERY_ADDRESS names (a machine without that subnet points it at itself).
+		static readonly IPAddress _broadcastAddress = IPAddress.Parse(
+			System.Environment.GetEnvironmentVariable("SELMERIX_DISCOVERY_ADDRESS") ?? "172.21.255.255");
+
 		IPEndPoint	_pdnRemoteBroadcastEndPoint
-						=	new IPEndPoint(IPAddress.Parse("172.21.255.255"),
+						=	new IPEndPoint(_broadcastAddress,
 											PDN_BROADCAST_PORT);
 
 		IPEndPoint	_pdnRemoteReceiveEndPoint
@@ -51,7 +56,7 @@ namespace DiscoveryLib
 											PDN_BROADCAST_PORT);
 
 		IPEndPoint	_upnpBroadcastRemoteEndPoint
-						=	new IPEndPoint(IPAddress.Parse("172.21.255.255"),
+						=	new IPEndPoint(_broadcastAddress,
 											UPNP_BROADCAST_PORT);
 
 		AutoResetEvent	_pdnDataArrivedEvent	= new AutoResetEvent(false);
