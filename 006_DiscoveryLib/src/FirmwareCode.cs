@@ -169,10 +169,10 @@ namespace DiscoveryLib
             // and is not rethrown.
             System.IO.FileAttributes attr = System.IO.File.GetAttributes(logFilespec);
 
-            string msg = Msg.S(Str.Failed_to_write_to_file_R0_, Name.L(logFilespec)).ToTranslatedString() + System.Environment.NewLine + System.Environment.NewLine +
-                Msg.S(Str.Message_R0_, Literal.L(ex.Message)).ToTranslatedString() + System.Environment.NewLine + System.Environment.NewLine +
+            string msg = Msg.S(Str.Failed_to_write_to_file_R0_.Dflt, Name.L(logFilespec)).ToTranslatedString() + System.Environment.NewLine + System.Environment.NewLine +
+                Msg.S(Str.Message_R0_.Dflt, Literal.L(ex.Message)).ToTranslatedString() + System.Environment.NewLine + System.Environment.NewLine +
                 Msg.L("@Log File Attributes: " + attr).ToTranslatedString();
-            System.Windows.Forms.MessageBox.Show(msg, Msg.F(Str.INTELLISPEC_Firmware_Upgrade_Log_File).ToTranslatedString());
+            System.Windows.Forms.MessageBox.Show(msg, Msg.F(Str.INTELLISPEC_Firmware_Upgrade_Log_File.Dflt).ToTranslatedString());
          }
 
       }
@@ -445,19 +445,19 @@ namespace DiscoveryLib
 
                                        // create non modal message box - requires Selmerix
          RecursiveMsgList rml = new RecursiveMsgList();
-         rml.Add(Msg.S(Str.The_system_is_ensuring_your_devices_have_their_required_firmware_revision_));
+         rml.Add(Msg.S(Str.The_system_is_ensuring_your_devices_have_their_required_firmware_revision_.Dflt));
          rml.Add(Msg.NewLine);
          rml.Add(Msg.NewLine);
-         rml.Add(Msg.S(Str.Upgrading_all_devices_can_take_as_much_as_10_minus_15_minutes_));
+         rml.Add(Msg.S(Str.Upgrading_all_devices_can_take_as_much_as_10_minus_15_minutes_.Dflt));
          rml.Add(Msg.NewLine);
          rml.Add(Msg.NewLine);
-         rml.Add(Msg.S(Str.Do_not_remove_power_from_any_hardware_during_this_process_));
+         rml.Add(Msg.S(Str.Do_not_remove_power_from_any_hardware_during_this_process_.Dflt));
          rml.Add(Msg.NewLine);
          // Non-modal so this thread can go on to run and wait for the upgrade app while the notice
          // stays up. It is closed once the app exits.
          PopupDialogLib.PMessageBoxNonModal pmbnm = new PopupDialogLib.PMessageBoxNonModal();
          pmbnm.SetPreferredTopOffset(50);  // {FxCop<Justification="Arbitrary value but accounts for Windows Title Bar and is reasonable">}
-         pmbnm.Show(rml, Msg.F(Str.Please_Wait_), System.Windows.Forms.MessageBoxIcon.Asterisk);
+         pmbnm.Show(rml, Msg.F(Str.Please_Wait_.Dflt), System.Windows.Forms.MessageBoxIcon.Asterisk);
 
 
          // Cleared before the run so any value found afterwards comes from this upgrade.
@@ -488,7 +488,7 @@ namespace DiscoveryLib
          {
             PopupDialogLib.PMessageBox.Show(
                oldTrackerCodeMsgs,
-               Msg.F(Str.Operator_Action_Required),
+               Msg.F(Str.Operator_Action_Required.Dflt),
                System.Windows.Forms.MessageBoxIcon.Warning);
             // Blocks the calling thread for 20 s after the notice, leaving time for the reset
             // before the caller continues.

@@ -800,13 +800,13 @@ namespace DiscoveryLib
          this.keypadControl1.BackGroundColor = PopupDialogLib.PTransGroupBox.BackColors.Gray3;
          this.keypadControl1.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("keypadControl1.BackgroundImage")));
          this.keypadControl1.ClearSelected = false;
-         this.keypadControl1.KeyLayout = 1;
+         this.keypadControl1.KeyLayout = (PopupDialogLib.KeypadControl.KeypadLayout)1;
          this.keypadControl1.Location = new System.Drawing.Point(73, 195);
          this.keypadControl1.Name = "keypadControl1";
          this.keypadControl1.Size = new System.Drawing.Size(316, 355);
          this.keypadControl1.TabIndex = 35;
          this.keypadControl1.TargetControl = null;
-         this.keypadControl1.KeyPressed += new System.EventHandler(this.keypadControl1_KeyPressed);
+         this.keypadControl1.KeyPressed += this.keypadControl1_KeyPressed;
          // 
          // helpBoxParameters1
          // 

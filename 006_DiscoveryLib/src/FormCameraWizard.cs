@@ -1178,7 +1178,7 @@ namespace DiscoveryLib
 
       private void InitCameraParametersStep()
       {
-         keypadControl1.KeyLayout = 1;
+         keypadControl1.KeyLayout = (KeypadControl.KeypadLayout)1;
          // Replaces the Gray3 background set in the designer.
          keypadControl1.BackGroundColor = PTransGroupBox.BackColors.Black2;
       }

@@ -62,7 +62,7 @@ namespace DiscoveryLib {
         private void Event_toolStripMenuItemDeleteGateway_Click(Object sender, EventArgs e) {
             try {
                 DialogResult dr = PMessageBox.Show(
-                    Msg.S(Str.Are_you_sure_you_want_to_delete_the_focus_device_from_the_camera_R0_inspection_module_R1_lane_R2_.Dflt, DiscoveryConfiguration.LaneConfiguration[m_ndxSelectedLane].InspectionModuleConfiguration[m_ndxSelectedModule].SensorConfiguration[m_ndxSelectedSensor].Name, DiscoveryConfiguration.LaneConfiguration[m_ndxSelectedLane].InspectionModuleConfiguration[m_ndxSelectedModule].Name, DiscoveryConfiguration.LaneConfiguration[m_ndxSelectedLane].Name),
+                    Msg.S(Str.Are_you_sure_you_want_to_delete_the_focus_device_from_the_camera_R0_inspection_module_R1_lane_R2_.Dflt, (Name)DiscoveryConfiguration.LaneConfiguration[m_ndxSelectedLane].InspectionModuleConfiguration[m_ndxSelectedModule].SensorConfiguration[m_ndxSelectedSensor].Name, (Name)DiscoveryConfiguration.LaneConfiguration[m_ndxSelectedLane].InspectionModuleConfiguration[m_ndxSelectedModule].Name, (Name)DiscoveryConfiguration.LaneConfiguration[m_ndxSelectedLane].Name),
                     Msg.F(Str.Confirm_Delete.Dflt),
                     MessageBoxButtons.OKCancel,
                     MessageBoxIcon.Question);

@@ -299,7 +299,7 @@ namespace DiscoveryLib
     {
       try
       {
-        ScreenCapture.CaptureScreen(this);
+        PopupDialogLib.ScreenCapture.CaptureScreen(this);
       }
       catch (Exception ex)
       {

@@ -326,7 +326,7 @@ namespace DiscoveryLib
 		/// </summary>
 		DiscoveryTreeNode CreateBasicNode(Selmerix.Localization.Msg displayText, NodeType Type, int LaneNumber, int InspectNumber)
 		{
-			DiscoveryTreeNode node = m_treeNodeFactory.Create(displayText);
+			DiscoveryTreeNode node = m_treeNodeFactory.Create(displayText, null);
 			InitializeBasicNode(node, Type, LaneNumber, InspectNumber);
 			return node;
 		}

@@ -31,7 +31,7 @@ namespace DiscoveryLib
                 // With no lanes, every later check is skipped and only this message is shown.
                 if (LaneCount == 0)
                 {
-                    FullMessageList.Add(Msg.S(Str.You_must_create_at_least_one_lane_));
+                    FullMessageList.Add(Msg.S(Str.You_must_create_at_least_one_lane_.Dflt));
                     Something = true;
                     GoodToClose = false;
                 }
@@ -101,7 +101,7 @@ namespace DiscoveryLib
                         {
                             // Each lane name is followed by a line break so the names are listed
                             // one per line under the heading.
-                            LaneWithNoSensorList.Add(Msg.F(Str.R0, LaneRef.Name));
+                            LaneWithNoSensorList.Add(Msg.F(Str.R0.Dflt, LaneRef.Name));
                             LaneWithNoSensorList.Add(SpacingMsg.NewLine);
                             NumLaneWithNoSensor++;
                         }
@@ -110,7 +110,7 @@ namespace DiscoveryLib
                         // limit must match the 8 passed into the message text below.
                         if (SensorsUsedPerLane > 8)
                         {
-                            LaneWithTooManyChannelsList.Add(Msg.F(Str.R0, LaneRef.Name));
+                            LaneWithTooManyChannelsList.Add(Msg.F(Str.R0.Dflt, LaneRef.Name));
                             LaneWithTooManyChannelsList.Add(SpacingMsg.NewLine);
                         }
 
@@ -120,7 +120,7 @@ namespace DiscoveryLib
                     {
                         GoodToClose = false;
                         RecursiveMsgList NoSensorMsgSpecData = new RecursiveMsgList();
-                        NoSensorMsgSpecData.Add(Msg.S(Str.The_following_lanes_have_no_sensor_));
+                        NoSensorMsgSpecData.Add(Msg.S(Str.The_following_lanes_have_no_sensor_.Dflt));
                         NoSensorMsgSpecData.Add(SpacingMsg.NewLine);
                         NoSensorMsgSpecData.Add(SpacingMsg.NewLine);
                         NoSensorMsgSpecData.Add(LaneWithNoSensorList);
@@ -141,7 +141,7 @@ namespace DiscoveryLib
                         RecursiveMsgList TooManySensorMsgSpecData = new RecursiveMsgList();
                         // The 8 fills the R0 placeholder of the message and must match the
                         // per-lane limit checked above.
-                        TooManySensorMsgSpecData.Add(Msg.S(Str.The_following_lanes_have_more_than_the_maximum_number_R0_of_supported_sensors_, 8));
+                        TooManySensorMsgSpecData.Add(Msg.S(Str.The_following_lanes_have_more_than_the_maximum_number_R0_of_supported_sensors_.Dflt, 8));
                         TooManySensorMsgSpecData.Add(SpacingMsg.NewLine);
                         TooManySensorMsgSpecData.Add(SpacingMsg.NewLine);
                         TooManySensorMsgSpecData.Add(LaneWithTooManyChannelsList);
@@ -169,7 +169,7 @@ namespace DiscoveryLib
                                 FullMessageList.Add(SpacingMsg.NewLine);
                                 FullMessageList.Add(SpacingMsg.NewLine);
                             }
-                            FullMessageList.Add(Msg.S(Str.Recommended_system_maximum_is_eight_sensors_but_you_have_configured_a_total_of_R0_sensors_, TotalSensorsUsed));
+                            FullMessageList.Add(Msg.S(Str.Recommended_system_maximum_is_eight_sensors_but_you_have_configured_a_total_of_R0_sensors_.Dflt, TotalSensorsUsed));
                             Something = true;
                         }
                     }
@@ -378,7 +378,7 @@ namespace DiscoveryLib
             {
                 PopupDialogLib.PMessageBoxNonModal msg = new PopupDialogLib.PMessageBoxNonModal();
                 msg.SetPreferredTopOffset(75);
-                msg.Show(Msg.S(Str.The_system_is_checking_for_new_hardware_), Msg.F(Str.Please_Wait_), MessageBoxIcon.Information);
+                msg.Show(Msg.S(Str.The_system_is_checking_for_new_hardware_.Dflt), Msg.F(Str.Please_Wait_.Dflt), MessageBoxIcon.Information);
                 // This blocks the UI thread for one second. Discovery then also runs on the UI
                 // thread, so the form does not respond until it returns.
                 Thread.Sleep(1000);
@@ -413,7 +413,7 @@ namespace DiscoveryLib
                 // The first MAC byte keeps the simulated devices apart within one click: 1-2,
                 // 11-14, 21-24, 31-34 and 41-48. Every other byte is cleared.
                 DiscoveredDevices.Devices[DiscoveredDevices.Count].MACAddress.Address[0] = (byte)(i + 1);
-                DiscoveredDevices.Devices[DiscoveredDevices.Count].Name = Msg.F(Str.Part_Tracker_R0, i + 1);
+                DiscoveredDevices.Devices[DiscoveredDevices.Count].Name = Msg.F(Str.Part_Tracker_R0.Dflt, i + 1);
                 DiscoveredDevices.Devices[DiscoveredDevices.Count].SensorWidth = 0;
                 DiscoveredDevices.Devices[DiscoveredDevices.Count].SensorHeight = 0;
                 DiscoveredDevices.Count++;
@@ -428,7 +428,7 @@ namespace DiscoveryLib
                 DiscoveredDevices.Devices[DiscoveredDevices.Count].MACAddress.Address[0] = (byte)(i + 11);
                 // The display number is the same as the MAC byte, for example Camera 11 to Camera
                 // 14.
-                DiscoveredDevices.Devices[DiscoveredDevices.Count].Name = Msg.F(Str.Camera_R0, i + 11);
+                DiscoveredDevices.Devices[DiscoveredDevices.Count].Name = Msg.F(Str.Camera_R0.Dflt, i + 11);
                 // Only cameras and brinoRel controllers get a 640x480 sensor size. The other
                 // simulated types use 0x0.
                 DiscoveredDevices.Devices[DiscoveredDevices.Count].SensorWidth = 640;
@@ -443,7 +443,7 @@ namespace DiscoveryLib
                 DiscoveredDevices.Devices[DiscoveredDevices.Count].DeviceType = DeviceTypes.BrinoRelController;
                 DiscoveredDevices.Devices[DiscoveredDevices.Count].MACAddress.Clear();
                 DiscoveredDevices.Devices[DiscoveredDevices.Count].MACAddress.Address[0] = (byte)(i + 21);
-                DiscoveredDevices.Devices[DiscoveredDevices.Count].Name = Msg.F(Str.Mass_R0, i + 21);
+                DiscoveredDevices.Devices[DiscoveredDevices.Count].Name = Msg.F(Str.Mass_R0.Dflt, i + 21);
                 DiscoveredDevices.Devices[DiscoveredDevices.Count].SensorWidth = 640;
                 DiscoveredDevices.Devices[DiscoveredDevices.Count].SensorHeight = 480;
                 DiscoveredDevices.Count++;
@@ -456,7 +456,7 @@ namespace DiscoveryLib
                 DiscoveredDevices.Devices[DiscoveredDevices.Count].DeviceType = DeviceTypes.StepperController;
                 DiscoveredDevices.Devices[DiscoveredDevices.Count].MACAddress.Clear();
                 DiscoveredDevices.Devices[DiscoveredDevices.Count].MACAddress.Address[0] = (byte)(i + 31);
-                DiscoveredDevices.Devices[DiscoveredDevices.Count].Name = Msg.F(Str.Focus_R0, i + 31);
+                DiscoveredDevices.Devices[DiscoveredDevices.Count].Name = Msg.F(Str.Focus_R0.Dflt, i + 31);
                 DiscoveredDevices.Devices[DiscoveredDevices.Count].SensorWidth = 0;
                 DiscoveredDevices.Devices[DiscoveredDevices.Count].SensorHeight = 0;
                 DiscoveredDevices.Count++;
@@ -469,7 +469,7 @@ namespace DiscoveryLib
                 DiscoveredDevices.Devices[DiscoveredDevices.Count].DeviceType = DeviceTypes.LightingController;
                 DiscoveredDevices.Devices[DiscoveredDevices.Count].MACAddress.Clear();
                 DiscoveredDevices.Devices[DiscoveredDevices.Count].MACAddress.Address[0] = (byte)(i + 41);
-                DiscoveredDevices.Devices[DiscoveredDevices.Count].Name = Msg.F(Str.Lighting_Controller_R0, i + 41);
+                DiscoveredDevices.Devices[DiscoveredDevices.Count].Name = Msg.F(Str.Lighting_Controller_R0.Dflt, i + 41);
                 DiscoveredDevices.Devices[DiscoveredDevices.Count].SensorWidth = 0;
                 DiscoveredDevices.Devices[DiscoveredDevices.Count].SensorHeight = 0;
                 DiscoveredDevices.Count++;
@@ -650,7 +650,7 @@ namespace DiscoveryLib
             // of such a lane itself.
             if (LaneConfig != null && LaneConfig.PartTrackerType == LaneConfigurationLib.LaneConfiguration.PartTracker_t.AutomaticClosureInspect)
             {
-                PopupDialogLib.PMessageBox.Show(Msg.S(Str.This_is_an_invalid_operation_on_a_Closure_Pinhole_Detector_lane_), Msg.F(Str.Add_Inspection_Module), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                PopupDialogLib.PMessageBox.Show(Msg.S(Str.This_is_an_invalid_operation_on_a_Closure_Pinhole_Detector_lane_.Dflt), Msg.F(Str.Add_Inspection_Module.Dflt), MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             else if (LaneIdx >= 0)
             {
@@ -703,7 +703,7 @@ namespace DiscoveryLib
                 // Editing modules is refused on closure lanes, the same as adding them.
                 if (LaneConfig != null && LaneConfig.PartTrackerType == LaneConfigurationLib.LaneConfiguration.PartTracker_t.AutomaticClosureInspect)
                 {
-                    PopupDialogLib.PMessageBox.Show(Msg.S(Str.This_is_an_invalid_operation_on_a_Closure_Pinhole_Detector_lane_), Msg.F(Str.Edit_Inspection_Module), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    PopupDialogLib.PMessageBox.Show(Msg.S(Str.This_is_an_invalid_operation_on_a_Closure_Pinhole_Detector_lane_.Dflt), Msg.F(Str.Edit_Inspection_Module.Dflt), MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 else if (LaneIdx >= 0)
                 {

@@ -93,7 +93,7 @@ namespace DiscoveryLib
             {
                 ExtractControlValues();
                 // Whitespace in the name is normalized before it is stored.
-                m_InspectionModule.Name = Strings.NormalizeWS(m_InspectionModule.Name);
+                m_InspectionModule.Name = Misc.Text.Strings.NormalizeWS(m_InspectionModule.Name);
 
                 if (!m_editingExistingPreset)
                 {

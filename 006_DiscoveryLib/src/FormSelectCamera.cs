@@ -409,7 +409,7 @@ namespace DiscoveryLib
         {
             // Both the title and the help text end with the sensor name in parentheses, as in
             // "Assign Camera (<sensor name>)".
-            Selmerix.Localization.Name sInspectionName =  m_InspectConfig.SensorConfiguration[m_SensorNumber].Name;
+            Selmerix.Localization.Name sInspectionName =  (Selmerix.Localization.Name)m_InspectConfig.SensorConfiguration[m_SensorNumber].Name;
             this.Title = this.Text = this.GetText("@Assign Camera") + " (" + sInspectionName + ")";
             pTransHelpBoxSelectCameraDevice1.Text = this.GetText("@Select the device to use as this camera.") + " (" + sInspectionName + ")";
         }

@@ -225,7 +225,7 @@ namespace DiscoveryLib
 		{
 			Selmerix.Localization.Name moduleName;
 			
-			moduleName = DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].InspectionModuleConfiguration[m_InspectNumber].Name;
+			moduleName = (Name)DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].InspectionModuleConfiguration[m_InspectNumber].Name;
 
 			// The module name is appended to both the title and the help text, so the operator
 			// sees which module is being edited.

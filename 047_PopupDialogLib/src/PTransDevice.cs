@@ -38,7 +38,7 @@ namespace PopupDialogLib
 			TimingDevice
 		}
 
-		private string m_deviceName;
+		private Selmerix.Localization.MsgF m_deviceName;
 		private string m_address = string.Empty;
 		private bool m_isPressed;
 
@@ -55,7 +55,7 @@ namespace PopupDialogLib
 
 		public DeviceTypes DeviceType { get; set; }
 
-		public string DeviceName
+		public Selmerix.Localization.MsgF DeviceName
 		{
 			get { return m_deviceName; }
 			set { m_deviceName = value; Invalidate(); }
@@ -88,7 +88,7 @@ namespace PopupDialogLib
 			Rectangle r = ClientRectangle;
 			// The picture takes the left square; the texts the rest.
 			Rectangle textRect = new Rectangle(r.Height, 0, Math.Max(0, r.Width - r.Height), r.Height);
-			string text = (m_deviceName ?? Text ?? string.Empty).Trim();
+			string text = (m_deviceName != null ? m_deviceName.ToTranslatedString() : Text ?? string.Empty).Trim();
 			if (m_address.Length > 0)
 				text = text.Length > 0 ? text + System.Environment.NewLine + m_address : m_address;
 			TextRenderer.DrawText(e.Graphics, text, Font, textRect, Enabled ? ForeColor : SystemColors.GrayText,
