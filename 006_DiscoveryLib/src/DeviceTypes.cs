@@ -31,6 +31,26 @@ namespace DiscoveryLib
         T4000 = 130,
         GateLeakDetector = 135,
 
+        // The Tallelix devices report these codes (DeviceTypesT); the overview shows each under the
+        // node of its generic type (DSC, Force, XRay …). TapSim simulates them. The module wizard
+        // names the same eight codes after the force and deflection heads.
+        Tallelix_II = DeviceTypesT.DSC,
+        Tallelix_Inspector = DeviceTypesT.Force,
+        Tallelix_III = DeviceTypesT.XRay,
+        Tallelix_v600 = DeviceTypesT.HighFrequency,
+        Tallelix_Gateway = DeviceTypesT.Proximity,
+        Tallelix_Analyzer = DeviceTypesT.Accoustic,
+        Tallelix_Plus = DeviceTypesT.CockedCrown,
+        TapSim = DeviceTypesT.CockedCrown + 1,
+        Force_0500_va = Tallelix_II,
+        Force_1000_va = Tallelix_Inspector,
+        Force_2000_va = Tallelix_III,
+        Force_3000_va = Tallelix_v600,
+        Force_4000_va = Tallelix_Gateway,
+        Force_6000_va = Tallelix_Analyzer,
+        Force_8000_va = Tallelix_Plus,
+        Deflection_7xx = TapSim,
+
         // NSI Devices
         NSI_Laser = 99,
         NSI_Contrast = 100,

@@ -253,8 +253,8 @@ namespace DiscoveryLib
                {
                   trackerWithNoResetDetected = true;
                   oldTrackerCodeMsgs.Add(Msg.S(Str.Part_Tracker_with_MAC_address_R0_must_be_manually_reset_before_continuing_Cycle_power_to_the_part_tracker_or_press_its_reset_button_now_, Literal.L(mac.ToString())));
-                  oldTrackerCodeMsgs.Add(Msg.NewLine);
-                  oldTrackerCodeMsgs.Add(Msg.NewLine);
+                  oldTrackerCodeMsgs.Add(SpacingMsg.NewLine);
+                  oldTrackerCodeMsgs.Add(SpacingMsg.NewLine);
                }
                isOkAll &= isOk;
                s = ResultsMsg("Tracker", mac, IpAddress, revAndPort, isOk);
@@ -446,13 +446,13 @@ namespace DiscoveryLib
                                        // create non modal message box - requires Selmerix
          RecursiveMsgList rml = new RecursiveMsgList();
          rml.Add(Msg.S(Str.The_system_is_ensuring_your_devices_have_their_required_firmware_revision_.Dflt));
-         rml.Add(Msg.NewLine);
-         rml.Add(Msg.NewLine);
+         rml.Add(SpacingMsg.NewLine);
+         rml.Add(SpacingMsg.NewLine);
          rml.Add(Msg.S(Str.Upgrading_all_devices_can_take_as_much_as_10_minus_15_minutes_.Dflt));
-         rml.Add(Msg.NewLine);
-         rml.Add(Msg.NewLine);
+         rml.Add(SpacingMsg.NewLine);
+         rml.Add(SpacingMsg.NewLine);
          rml.Add(Msg.S(Str.Do_not_remove_power_from_any_hardware_during_this_process_.Dflt));
-         rml.Add(Msg.NewLine);
+         rml.Add(SpacingMsg.NewLine);
          // Non-modal so this thread can go on to run and wait for the upgrade app while the notice
          // stays up. It is closed once the app exits.
          PopupDialogLib.PMessageBoxNonModal pmbnm = new PopupDialogLib.PMessageBoxNonModal();

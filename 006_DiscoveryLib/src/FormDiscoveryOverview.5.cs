@@ -89,7 +89,7 @@ namespace DiscoveryLib
                 for (int j = 0; j < DiscoveryConfiguration.NumberOfLanes; j++)
                 {
                     LaneDiscoveryConfiguration ldc          = DiscoveryConfiguration.LaneConfiguration[j];
-                    DiscoveryTreeNode LaneNode              = CreateBasicNode((Name)ldc.Name, NodeType.LaneNode, j, 0);
+                    DiscoveryTreeNode LaneNode              = CreateBasicNode((Selmerix.Localization.Name)ldc.Name, NodeType.LaneNode, j, 0);
                     SystemNode.Nodes.Add(LaneNode);
 
                     // Add PartTracker or Gate Leak Detector to Tree
@@ -141,7 +141,7 @@ namespace DiscoveryLib
                             }
                             else
                             {
-                                InspectionModuleNode            = CreateBasicNode((Name)idc.Name, NodeType.InspectionModuleNode, j, i);
+                                InspectionModuleNode            = CreateBasicNode((Selmerix.Localization.Name)idc.Name, NodeType.InspectionModuleNode, j, i);
                             }
 
                             LaneNode.Nodes.Add(InspectionModuleNode);
@@ -327,7 +327,7 @@ namespace DiscoveryLib
             switch (Node.Type)
             { 
                 case NodeType.LaneNode:
-                    Node.SetDisplayName((Name)DiscoveryConfiguration.LaneConfiguration[Node.LaneIndex].Name);
+                    Node.SetDisplayName((Selmerix.Localization.Name)DiscoveryConfiguration.LaneConfiguration[Node.LaneIndex].Name);
                     break;
                 
                 case NodeType.PartTrackerNode:
@@ -341,7 +341,7 @@ namespace DiscoveryLib
                     break;
                 
                 case NodeType.InspectionModuleNode:
-                    Node.SetDisplayName((Name)DiscoveryConfiguration.LaneConfiguration[Node.LaneIndex].InspectionModuleConfiguration[Node.ModuleIndex].Name);
+                    Node.SetDisplayName((Selmerix.Localization.Name)DiscoveryConfiguration.LaneConfiguration[Node.LaneIndex].InspectionModuleConfiguration[Node.ModuleIndex].Name);
                     break;
                 
                 case NodeType.CameraNode:

@@ -1,6 +1,7 @@
 namespace DiscoveryLib
 {
     using Environment;
+    using ErrorReporting = Misc.ErrorReporting;
     using GUIElementsLib;
     using ImageLib;
     using IntellispecResources;
@@ -445,8 +446,8 @@ namespace DiscoveryLib
                 RemoteSupportApplication? selectedRemoteSupportApplication = null;
                 using ( var dlg =
                         new FormSelectionDialog(
-                            Str.Remote_Support.Msg().ToTranslatedString(),
-                            Str.Please_select_the_remote_minus_support_application_that_you_want_to_use_
+                            Str.Remote_Support.Dflt.Msg().ToTranslatedString(),
+                            Str.Please_select_the_remote_minus_support_application_that_you_want_to_use_.Dflt
                                .Msg().ToTranslatedString(),
                             new object[] {
                                 RemoteSupportApplication.GoToMeeting,
@@ -497,7 +498,7 @@ namespace DiscoveryLib
                     }
                     PMessageBox.Show(
                         errorMsg,
-                        Str.Error.Msg(),
+                        Str.Error.Dflt.Msg(),
                         MessageBoxIcon.Error );
                 }
             }
@@ -610,15 +611,15 @@ namespace DiscoveryLib
             // more.
             if ( iMasters.Count > iSlaves.Count )
             {
-                failureMsg.Add( Str.Found_more_correlation_forwarding_masters_than_slaves_.Msg() );
+                failureMsg.Add( Str.Found_more_correlation_forwarding_masters_than_slaves_.Dflt.Msg() );
                 failureMsg.Add( SpacingMsg.Spaces( 2 ) );
-                failureMsg.Add( Str.Please_check_your_configuration_.Msg() );
+                failureMsg.Add( Str.Please_check_your_configuration_.Dflt.Msg() );
                 failureMsg.Add( SpacingMsg.NewLine );
                 failureMsg.Add( Str.Slave_lanes_found_.Correlation.Msg() );
                 failureMsg.Add( SpacingMsg.NewLine );
                 for ( int i = 0; i < iSlaves.Count; i++ )
                 {
-                    failureMsg.Add( Str.Lane_R0_R1_.MsgF( iSlaves[i] + 1, (Name)DiscoveryConfiguration.LaneConfiguration[iSlaves[i]].Name ) );
+                    failureMsg.Add( Str.Lane_R0_R1_.Dflt.MsgF( iSlaves[i] + 1, (Name)DiscoveryConfiguration.LaneConfiguration[iSlaves[i]].Name ) );
                     failureMsg.Add( SpacingMsg.NewLine );
                 }
                 failureMsg.Add( SpacingMsg.NewLine );
@@ -626,21 +627,21 @@ namespace DiscoveryLib
                 failureMsg.Add( SpacingMsg.NewLine );
                 for ( int i = 0; i < iMasters.Count; i++ )
                 {
-                    failureMsg.Add( Str.Lane_R0_R1_.MsgF( iMasters[i] + 1, (Name)DiscoveryConfiguration.LaneConfiguration[iMasters[i]].Name ) );
+                    failureMsg.Add( Str.Lane_R0_R1_.Dflt.MsgF( iMasters[i] + 1, (Name)DiscoveryConfiguration.LaneConfiguration[iMasters[i]].Name ) );
                     failureMsg.Add( SpacingMsg.NewLine );
                 }
             }
             else if ( iMasters.Count < iSlaves.Count )
             {
-                failureMsg.Add( Str.Found_more_correlation_forwarding_slaves_than_masters_.Msg() );
+                failureMsg.Add( Str.Found_more_correlation_forwarding_slaves_than_masters_.Dflt.Msg() );
                 failureMsg.Add( SpacingMsg.Spaces( 2 ) );
-                failureMsg.Add( Str.Please_check_your_configuration_.Msg() );
+                failureMsg.Add( Str.Please_check_your_configuration_.Dflt.Msg() );
                 failureMsg.Add( SpacingMsg.NewLine );
                 failureMsg.Add( Str.Slave_lanes_found_.Correlation.Msg() );
                 failureMsg.Add( SpacingMsg.NewLine );
                 for ( int i = 0; i < iSlaves.Count; i++ )
                 {
-                    failureMsg.Add( Str.Lane_R0_R1_.MsgF( iSlaves[i] + 1, (Name)DiscoveryConfiguration.LaneConfiguration[iSlaves[i]].Name ) );
+                    failureMsg.Add( Str.Lane_R0_R1_.Dflt.MsgF( iSlaves[i] + 1, (Name)DiscoveryConfiguration.LaneConfiguration[iSlaves[i]].Name ) );
                     failureMsg.Add( SpacingMsg.NewLine );
                 }
                 failureMsg.Add( SpacingMsg.NewLine );
@@ -648,7 +649,7 @@ namespace DiscoveryLib
                 failureMsg.Add( SpacingMsg.NewLine );
                 for ( int i = 0; i < iMasters.Count; i++ )
                 {
-                    failureMsg.Add( Str.Lane_R0_R1_.MsgF( iMasters[i] + 1, (Name)DiscoveryConfiguration.LaneConfiguration[iMasters[i]].Name ) );
+                    failureMsg.Add( Str.Lane_R0_R1_.Dflt.MsgF( iMasters[i] + 1, (Name)DiscoveryConfiguration.LaneConfiguration[iMasters[i]].Name ) );
                     failureMsg.Add( SpacingMsg.NewLine );
                 }
             }
@@ -669,16 +670,16 @@ namespace DiscoveryLib
                         Name nameMaster = (Name)DiscoveryConfiguration.LaneConfiguration[ndxLaneMaster].Name;
 
                         var table = new TableMsg();
-                        table.AddRow( Str.Invalid_Ordering.MsgF_Caps() );
-                        table.AddRow( Str.The_correlation_forwarding_master_must_follow_the_slave_.Msg() );
-                        table.AddRowSpacer();
+                        table.AddRow( Str.Invalid_Ordering.Dflt.MsgF_Caps() );
+                        table.AddRow( Str.The_correlation_forwarding_master_must_follow_the_slave_.Dflt.Msg() );
+                        table.AddRowSpacer(1);
 
                         var tableOrdering = new TableMsg();
-                        tableOrdering.Add( Str.Lane_R0_R1_.MsgF( ndxLaneMaster, nameMaster ) );
-                        tableOrdering.AddColumnSpacer();
+                        tableOrdering.Add( Str.Lane_R0_R1_.Dflt.MsgF( ndxLaneMaster, nameMaster ) );
+                        tableOrdering.AddColumnSpacer(1);
                         tableOrdering.Add( Str.Master.Correlation.MsgF() );
                         tableOrdering.NextRow();
-                        tableOrdering.Add( Str.Lane_R0_R1_.MsgF( ndxLaneSlave, nameSlave ) );
+                        tableOrdering.Add( Str.Lane_R0_R1_.Dflt.MsgF( ndxLaneSlave, nameSlave ) );
                         tableOrdering.Skip();
                         tableOrdering.Add( Str.Slave.Correlation.MsgF() );
 

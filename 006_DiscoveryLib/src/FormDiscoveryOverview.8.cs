@@ -101,7 +101,7 @@ namespace DiscoveryLib
                         {
                             // Each lane name is followed by a line break so the names are listed
                             // one per line under the heading.
-                            LaneWithNoSensorList.Add(Msg.F(Str.R0.Dflt, LaneRef.Name));
+                            LaneWithNoSensorList.Add(Msg.F(Str.R0.Dflt, (Name)LaneRef.Name));
                             LaneWithNoSensorList.Add(SpacingMsg.NewLine);
                             NumLaneWithNoSensor++;
                         }
@@ -110,7 +110,7 @@ namespace DiscoveryLib
                         // limit must match the 8 passed into the message text below.
                         if (SensorsUsedPerLane > 8)
                         {
-                            LaneWithTooManyChannelsList.Add(Msg.F(Str.R0.Dflt, LaneRef.Name));
+                            LaneWithTooManyChannelsList.Add(Msg.F(Str.R0.Dflt, (Name)LaneRef.Name));
                             LaneWithTooManyChannelsList.Add(SpacingMsg.NewLine);
                         }
 
@@ -671,7 +671,7 @@ namespace DiscoveryLib
                         UpdateOverview(RebuildType.Rebuild);
                         using (FormInspectionModuleWizard dlg2 = new FormInspectionModuleWizard(LaneIdx, DiscoveryConfiguration.LaneConfiguration[LaneIdx].NumberOfInspectionModules - 1))
                         {
-                            SelectNode(NodeType.InspectionModuleNode, LaneIdx, DiscoveryConfiguration.LaneConfiguration[LaneIdx].NumberOfInspectionModules - 1);  // Redo selection since Next/Back navigation might have changed it
+                            SelectNode(NodeType.InspectionModuleNode, LaneIdx, DiscoveryConfiguration.LaneConfiguration[LaneIdx].NumberOfInspectionModules - 1, 0);  // Redo selection since Next/Back navigation might have changed it
                             dlg2.UpdateTree += new EventHandler(Event_form_UpdateTree);
                             if (dlg2.ShowDialog(this) == DialogResult.OK)
                             {
@@ -723,7 +723,7 @@ namespace DiscoveryLib
                         {
                             using (FormInspectionModuleWizard dlg = new FormInspectionModuleWizard(LaneIdx, InspectNumber))
                             {
-                                SelectNode(NodeType.InspectionModuleNode, LaneIdx, InspectNumber);  // Redo selection since Next/Back navigation might have changed it
+                                SelectNode(NodeType.InspectionModuleNode, LaneIdx, InspectNumber, 0);  // Redo selection since Next/Back navigation might have changed it
                                 dlg.UpdateTree += new EventHandler(Event_form_UpdateTree);
                                 dlg.ShowDialog(this);
                                 UpdateOverview(RebuildType.Update);

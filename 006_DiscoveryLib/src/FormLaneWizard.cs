@@ -1086,7 +1086,7 @@ namespace DiscoveryLib
 				listBoxPartType.SelectedIndex = m_LaneConfig.ConfiguredPartType;
 			}
 
-			partGraphic1._PartType = m_LaneConfig.ConfiguredPartType;
+			partGraphic1._PartType = (short)m_LaneConfig.ConfiguredPartType;
 		}
 		private void ClosePartTypeStep()
 		{
@@ -1098,7 +1098,7 @@ namespace DiscoveryLib
 			{
 				// A selected row becomes the part type number directly.
 				m_LaneConfig.ConfiguredPartType = listBoxPartType.SelectedIndex;
-				partGraphic1._PartType = m_LaneConfig.ConfiguredPartType;
+				partGraphic1._PartType = (short)m_LaneConfig.ConfiguredPartType;
 			}
 			catch (Exception exc)
 			{

@@ -353,7 +353,7 @@ namespace DiscoveryLib
 		}
 		void SetText()
 		{
-			Base.Title = this.Text = Selmerix.Localization.Msg.F( Selmerix.Localization.Str.Which_Lane_.Dflt ).ToTranslatedString();
+			base.Title = this.Text = Selmerix.Localization.Msg.F( Selmerix.Localization.Str.Which_Lane_.Dflt ).ToTranslatedString();
 		}
 
 		/// <summary>
