@@ -803,7 +803,7 @@ namespace DiscoveryLib
 			{
 				for (int lane = 0; lane < DiscoveryConfiguration.NumberOfLanes; lane++)
 				{
-					Log.LogEntryList missingList = new Log.LogEntryList(Log.LogType.DiscoveryConfigurationLog);
+					Log.LogEntryList missingList = new Log.LogEntryList(Log.LogType.Warning);
 
 					// Part Tracker
 					if (!DiscoveredDevices.DeviceIsPresent(DiscoveryConfiguration.LaneConfiguration[lane].PartTracker_MACAddress))
@@ -928,7 +928,7 @@ namespace DiscoveryLib
 					// number and name. A lane with nothing missing writes nothing.
 					if (missingList.Entries.Count > 0)
 					{
-						Log.LogEntryList entry = new Log.LogEntryList(Log.LogType.DiscoveryConfigurationLog);
+						Log.LogEntryList entry = new Log.LogEntryList(Log.LogType.Warning);
 						entry.add(0, Localization.Msg.S(Localization.Str.Lane_R0_R1_has_missing_hardware_.Dflt, lane + 1, (Localization.Name)DiscoveryConfiguration.LaneConfiguration[lane].Name));
 						entry.add(1, missingList);
     
@@ -993,7 +993,7 @@ namespace DiscoveryLib
 			{
 				// There are two auto-focus motor driver types, but if we find an i-Mass we assume it is in a single axis configuration.
 				case DeviceTypes.BrinoRelController:
-					return SensorTypes.AutoFocusMotor;
+					return SensorTypes.MassSensor;
 
 				case DeviceTypes.SIM:
 					return SensorTypes.SIM;
@@ -1021,20 +1021,20 @@ namespace DiscoveryLib
 					// 1.24 project: need to include MuxedCamera devices
 				case DeviceTypes.MuxedMonoCameras:
 				case DeviceTypes.MuxedMonoCamerasSBS:
-					return SensorTypes.GCamera;
+					return SensorTypes.GrayscaleCamera;
 				case DeviceTypes.ColorCamera:
 					// 1.24 project: need to include MuxedCamera devices
 				case DeviceTypes.MuxedColorCameras:
 				case DeviceTypes.MuxedColorCamerasSBS:
-					return SensorTypes.GCameraColor;
+					return SensorTypes.ColorCamera;
 
 					// Leak detector
 				case DeviceTypes.GateLeakDetector:
-					return SensorTypes.LeakDetector;
+					return SensorTypes.GateLeakDetector;
 			}
 
 			// Should never be here
-			return SensorTypes.NotConfigured;
+			return SensorTypes.Unspecified;
 		}
 
 	}

@@ -169,8 +169,8 @@ namespace DiscoveryLib
             // and is not rethrown.
             System.IO.FileAttributes attr = System.IO.File.GetAttributes(logFilespec);
 
-            string msg = Msg.S(Str.Failed_to_write_to_file_R0_.Dflt, Name.L(logFilespec)).ToTranslatedString() + System.Environment.NewLine + System.Environment.NewLine +
-                Msg.S(Str.Message_R0_.Dflt, Literal.L(ex.Message)).ToTranslatedString() + System.Environment.NewLine + System.Environment.NewLine +
+            string msg = Msg.S(Str.Failed_to_write_to_file_R0_.Dflt, (Name)logFilespec).ToTranslatedString() + System.Environment.NewLine + System.Environment.NewLine +
+                Msg.S(Str.Message_R0_.Dflt, (Literal)ex.Message).ToTranslatedString() + System.Environment.NewLine + System.Environment.NewLine +
                 Msg.L("@Log File Attributes: " + attr).ToTranslatedString();
             System.Windows.Forms.MessageBox.Show(msg, Msg.F(Str.INTELLISPEC_Firmware_Upgrade_Log_File.Dflt).ToTranslatedString());
          }
@@ -252,7 +252,7 @@ namespace DiscoveryLib
                if ((revAndPort& 0xfFF) < (0x100) + 0x81)   // old trackers
                {
                   trackerWithNoResetDetected = true;
-                  oldTrackerCodeMsgs.Add(Msg.S(Str.Part_Tracker_with_MAC_address_R0_must_be_manually_reset_before_continuing_Cycle_power_to_the_part_tracker_or_press_its_reset_button_now_, Literal.L(mac.ToString())));
+                  oldTrackerCodeMsgs.Add(Msg.S(Str.Part_Tracker_with_MAC_address_R0_must_be_manually_reset_before_continuing_Cycle_power_to_the_part_tracker_or_press_its_reset_button_now_, (Literal)mac.ToString()));
                   oldTrackerCodeMsgs.Add(SpacingMsg.NewLine);
                   oldTrackerCodeMsgs.Add(SpacingMsg.NewLine);
                }

@@ -682,9 +682,9 @@ namespace DiscoveryLib
          // 
          this.chkImageFlip._AutoAdjustFontSize = true;
          this.chkImageFlip._BoxToTextGap = 10;
-         this.chkImageFlip._CheckBoxMode = Misc.GUI.CheckBoxMode.Active;
+         this.chkImageFlip._CheckBoxMode = Misc.GUI.CheckBoxMode.CheckBox;
          this.chkImageFlip._CheckboxSize = 41;
-         this.chkImageFlip._CreateSuspended = Misc.GUI.SuspendedCreationMode.Default;
+         this.chkImageFlip._CreateSuspended = default(Misc.GUI.SuspendedCreationMode);
          this.chkImageFlip._DesignDisplayState = PopupDialogLib.PCommonControls.PCheckBox.State.Unchecked;
          this.chkImageFlip._FontSizeAtWhichToUseRegularStyle_points = 8F;
          this.chkImageFlip._ImageCheckedDisabled = IntellispecResources.PoolIcon.CheckboxCheckedDisabled;
@@ -711,9 +711,9 @@ namespace DiscoveryLib
          // 
          this.chkImageFlip2._AutoAdjustFontSize = true;
          this.chkImageFlip2._BoxToTextGap = 10;
-         this.chkImageFlip2._CheckBoxMode = Misc.GUI.CheckBoxMode.Active;
+         this.chkImageFlip2._CheckBoxMode = Misc.GUI.CheckBoxMode.CheckBox;
          this.chkImageFlip2._CheckboxSize = 41;
-         this.chkImageFlip2._CreateSuspended = Misc.GUI.SuspendedCreationMode.Default;
+         this.chkImageFlip2._CreateSuspended = default(Misc.GUI.SuspendedCreationMode);
          this.chkImageFlip2._DesignDisplayState = PopupDialogLib.PCommonControls.PCheckBox.State.Unchecked;
          this.chkImageFlip2._FontSizeAtWhichToUseRegularStyle_points = 8F;
          this.chkImageFlip2._ImageCheckedDisabled = IntellispecResources.PoolIcon.CheckboxCheckedDisabled;
@@ -794,7 +794,7 @@ namespace DiscoveryLib
          // 
          this.keypadControl1._BackColor = PopupDialogLib.PTransGroupBox.BackColors.Gray3;
          this.keypadControl1._ClearKeyIsCancel = false;
-         this.keypadControl1._NumberStyle = Misc.GUI.BasicNumberStyle.Default;
+         this.keypadControl1._NumberStyle = default(Misc.GUI.BasicNumberStyle);
          this.keypadControl1._OffsetX = 14;
          this.keypadControl1._OffsetY = 33;
          this.keypadControl1.BackGroundColor = PopupDialogLib.PTransGroupBox.BackColors.Gray3;

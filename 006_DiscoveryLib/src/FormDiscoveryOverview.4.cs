@@ -548,7 +548,7 @@ namespace DiscoveryLib
 		/// </summary>
 		void UpdateOverview(RebuildType Rebuild)
 		{
-			if (Rebuild == RebuildType.Rebuild_Tree)
+			if (Rebuild == RebuildType.Rebuild)
 				BuildTree();
 			else
 				UpdateTree();

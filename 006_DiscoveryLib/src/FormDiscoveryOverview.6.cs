@@ -217,7 +217,6 @@ namespace DiscoveryLib
                             // T4k and T40 interface nodes share one selection and the same
                             // controller menu.
                             case NodeType.T4kInterfaceNode:
-                            case NodeType.T40InterfaceNode:
                                 m_ndxSelectedLane = CurrentNode.LaneIndex;
                                 m_ndxSelectedModule = CurrentNode.ModuleIndex;
                                 m_ndxSelectedSensor = CurrentNode.DeviceIndex;

@@ -498,7 +498,7 @@ namespace DiscoveryLib
                     }
                     PMessageBox.Show(
                         errorMsg,
-                        Str.Error.Dflt.Msg(),
+                        Str.Error.Dflt.MsgF(),
                         MessageBoxIcon.Error );
                 }
             }

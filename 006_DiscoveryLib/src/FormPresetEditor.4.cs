@@ -62,7 +62,7 @@ namespace DiscoveryLib
 
                 // Try the default name, then append 1, 2, … until ValidateName accepts it. For
                 // example, "New Preset" is followed by "New Preset 1", then "New Preset 2".
-                while (ValidateName(strNewPresetName, -1)._Value != ValidationResult.Value.Valid)
+                while (ValidateName(strNewPresetName, -1)._Value != ValidationResult.Value.OK)
                     strNewPresetName = strDefaultPresetName + " " + (++ctr).ToString();
 
                 txtConfigurationName.Text = strNewPresetName;

@@ -777,7 +777,7 @@ namespace DiscoveryLib
             Misc.GUI.ValidationResult resultAll = ValidateName(txtConfigurationName.Text, -1, out nameValidationValue);
 
             // set the message...
-			lblModuleNameInfo.Visible = result._Value != Misc.GUI.ValidationResult.Value.Ok;
+			lblModuleNameInfo.Visible = result._Value != Misc.GUI.ValidationResult.Value.OK;
 			lblModuleNameInfo.Text = result._Text;
 
 			// are the results blocking...?
@@ -798,9 +798,9 @@ namespace DiscoveryLib
                     // As New needs.
                     switch ( nameValidationValue )
                     {
-                        case NameValidationValue.ExistsCaseInsensitiveDiffersInSpacesAndCase:
-                        case NameValidationValue.ExistsCaseInsensitiveDiffersInSpaces:
-                        case NameValidationValue.ExistsCaseInsensitiveDiffersInCase:
+                        case NameValidationValue.NameExists:
+                        case NameValidationValue.NameDiffersOnlyBySpace:
+                        case NameValidationValue.NameDiffersOnlyByCase:
                             // "Name must not exist."
                             lblSaveAsNewInfo.Text = GetText("@Name must not exist.");
 					        showSaveAsNewInfo = true;

@@ -440,7 +440,7 @@ namespace DiscoveryLib
 
         void ReSetText()
         {
-            SetWizardName(GetText("@Sensor Configuration") + TextHelper.Space + m_ControllerConfig.Name.SurroundWith_Parens());
+            SetWizardName(GetText("@Sensor Configuration") + TextHelper.Space + TextHelper.SurroundWith_Parens(m_ControllerConfig.Name));
             Text = GetText("@SIM Module Wizard");
             helpBoxControllerName1.Text = GetText("@Rename the sensor.");
             helpBoxFinish1.Text = GetText("@Finished");
@@ -631,7 +631,7 @@ namespace DiscoveryLib
             m_ControllerConfig.Name = textBoxControllerName.Text;
             // The title repeats the sensor name in parentheses, so it is rebuilt whenever the name
             // changes.
-            SetWizardName(GetText("@Sensor Configuration") + TextHelper.Space + m_ControllerConfig.Name.SurroundWith_Parens());
+            SetWizardName(GetText("@Sensor Configuration") + TextHelper.Space + TextHelper.SurroundWith_Parens(m_ControllerConfig.Name));
             if (UpdateTree != null)
                 UpdateTree(this, new EventArgs());
             return;
@@ -672,7 +672,7 @@ namespace DiscoveryLib
             bool UsedBySensor;
 
             m_ControllerDeviceCount = 0;
-            pTransHelpBoxSelectControllerDevice1.Text = GetText("@Select the device to use as this sensor.") + TextHelper.Space + m_ControllerConfig.Name.SurroundWith_Parens();
+            pTransHelpBoxSelectControllerDevice1.Text = GetText("@Select the device to use as this sensor.") + TextHelper.Space + TextHelper.SurroundWith_Parens(m_ControllerConfig.Name);
             for (D = 0; D < DiscoveredDevices.Count; D++)
             {
                 if (IsSimController(DiscoveredDevices.Devices[D].DeviceType))

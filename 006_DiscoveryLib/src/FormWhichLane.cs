@@ -80,7 +80,7 @@ namespace DiscoveryLib
             // btnLane8
             // 
             this.btnLane8._Behavior = PopupDialogLib.ButtonBehavior.Momentary;
-            this.btnLane8._CreateSuspended = Misc.GUI.SuspendedCreationMode.Automatic;
+            this.btnLane8._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
             this.btnLane8._IsPressed = false;
             this.btnLane8._ShowButton = PopupDialogLib.ShowMode.Enabled;
             this.btnLane8._UnpressedText = "`Lane 8";
@@ -97,7 +97,7 @@ namespace DiscoveryLib
             // btnLane7
             // 
             this.btnLane7._Behavior = PopupDialogLib.ButtonBehavior.Momentary;
-            this.btnLane7._CreateSuspended = Misc.GUI.SuspendedCreationMode.Automatic;
+            this.btnLane7._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
             this.btnLane7._IsPressed = false;
             this.btnLane7._ShowButton = PopupDialogLib.ShowMode.Enabled;
             this.btnLane7._UnpressedText = "`Lane 7";
@@ -114,7 +114,7 @@ namespace DiscoveryLib
             // btnLane6
             // 
             this.btnLane6._Behavior = PopupDialogLib.ButtonBehavior.Momentary;
-            this.btnLane6._CreateSuspended = Misc.GUI.SuspendedCreationMode.Automatic;
+            this.btnLane6._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
             this.btnLane6._IsPressed = false;
             this.btnLane6._ShowButton = PopupDialogLib.ShowMode.Enabled;
             this.btnLane6._UnpressedText = "`Lane 6";
@@ -131,7 +131,7 @@ namespace DiscoveryLib
             // btnLane5
             // 
             this.btnLane5._Behavior = PopupDialogLib.ButtonBehavior.Momentary;
-            this.btnLane5._CreateSuspended = Misc.GUI.SuspendedCreationMode.Automatic;
+            this.btnLane5._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
             this.btnLane5._IsPressed = false;
             this.btnLane5._ShowButton = PopupDialogLib.ShowMode.Enabled;
             this.btnLane5._UnpressedText = "`Lane 5";
@@ -148,7 +148,7 @@ namespace DiscoveryLib
             // btnLane4
             // 
             this.btnLane4._Behavior = PopupDialogLib.ButtonBehavior.Momentary;
-            this.btnLane4._CreateSuspended = Misc.GUI.SuspendedCreationMode.Automatic;
+            this.btnLane4._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
             this.btnLane4._IsPressed = false;
             this.btnLane4._ShowButton = PopupDialogLib.ShowMode.Enabled;
             this.btnLane4._UnpressedText = "`Lane 4";
@@ -165,7 +165,7 @@ namespace DiscoveryLib
             // btnLane3
             // 
             this.btnLane3._Behavior = PopupDialogLib.ButtonBehavior.Momentary;
-            this.btnLane3._CreateSuspended = Misc.GUI.SuspendedCreationMode.Automatic;
+            this.btnLane3._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
             this.btnLane3._IsPressed = false;
             this.btnLane3._ShowButton = PopupDialogLib.ShowMode.Enabled;
             this.btnLane3._UnpressedText = "`Lane 3";
@@ -182,7 +182,7 @@ namespace DiscoveryLib
             // btnLane2
             // 
             this.btnLane2._Behavior = PopupDialogLib.ButtonBehavior.Momentary;
-            this.btnLane2._CreateSuspended = Misc.GUI.SuspendedCreationMode.Automatic;
+            this.btnLane2._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
             this.btnLane2._IsPressed = false;
             this.btnLane2._ShowButton = PopupDialogLib.ShowMode.Enabled;
             this.btnLane2._UnpressedText = "`Lane 2";
@@ -199,7 +199,7 @@ namespace DiscoveryLib
             // btnLane1
             // 
             this.btnLane1._Behavior = PopupDialogLib.ButtonBehavior.Momentary;
-            this.btnLane1._CreateSuspended = Misc.GUI.SuspendedCreationMode.Automatic;
+            this.btnLane1._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
             this.btnLane1._IsPressed = false;
             this.btnLane1._ShowButton = PopupDialogLib.ShowMode.Enabled;
             this.btnLane1._UnpressedText = "`Lane 1";

@@ -238,7 +238,7 @@ namespace Selmerix.Localization
 	/// <summary>A text's message straight from its id: Str.X.Dflt.Msg(args), Str.X.Dflt.MsgF(args).</summary>
 	public static class StrIDMsgs
 	{
-		public static MsgS Msg(this StrID_S str, params ArgBase[] args) { return Selmerix.Localization.Msg.S(str, args); }
+		public static MsgS Msg(this StrID str, params ArgBase[] args) { return Selmerix.Localization.Msg.S(str, args); }
 		public static MsgF MsgF(this StrID_F str, params ArgBase[] args) { return Selmerix.Localization.Msg.F(str, args); }
 		public static MsgF MsgF_Caps(this StrID_F str, params ArgBase[] args) { return Selmerix.Localization.Msg.F_Caps(str, args); }
 	}

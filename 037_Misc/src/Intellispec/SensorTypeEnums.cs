@@ -22,6 +22,13 @@ namespace Misc.Intellispec
         MassSensor,
         [IsProperSensor, SensorTypeInfo(SensorTypeNode.Scalar)]
         GateLeakDetector,
+        // The kinds the discovery (006) gives the Tallelix heads and the two NSI cameras.
+        [IsProperSensor, SensorTypeInfo(SensorTypeNode.Camera)]
+        HSPICamera,
+        [IsProperSensor, SensorTypeInfo(SensorTypeNode.Camera)]
+        NSI_Laser,
+        [IsProperSensor, SensorTypeInfo(SensorTypeNode.Camera)]
+        NSI_Contrast,
     }
 
     /// <summary>A set of sensor kinds (SensorTypeUtils.ConvertToSet).</summary>

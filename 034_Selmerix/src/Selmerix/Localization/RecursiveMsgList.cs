@@ -18,6 +18,7 @@ namespace Selmerix.Localization
         }
 
         public int Count { get { return m_items.Count; } }
+        public bool IsEmpty { get { return m_items.Count == 0; } }
 
         protected List<IMsg> Items { get { return m_items; } }
 
