@@ -9,6 +9,7 @@ namespace DiscoveryLib
     using Misc;
     using Misc.Exceptions;
     using Misc.Intellispec;
+    using Misc.RemoteSupportHelper;
     using OverviewControlsLib;
     using Selmerix;
     using Selmerix.Localization;
