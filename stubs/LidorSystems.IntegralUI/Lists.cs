@@ -348,7 +348,7 @@ namespace LidorSystems.IntegralUI.Lists
 	}
 
 	/// <summary>The tree view: typed nodes, expand events that name the node, style objects.</summary>
-	public class TreeView : System.Windows.Forms.TreeView
+	public class TreeView : System.Windows.Forms.TreeView, ISupportInitialize
 	{
 		private readonly TypedCollection<TreeNode> m_nodes;
 		private int m_updateLevel;
@@ -360,6 +360,8 @@ namespace LidorSystems.IntegralUI.Lists
 		{
 			m_nodes = new TypedCollection<TreeNode>((n, i) => base.Nodes.Insert(i, n), n => base.Nodes.Remove(n), () => base.Nodes.Clear());
 			ContentPanel = this;
+			// The library's tree draws over a transparent background (the forms set it so).
+			SetStyle(ControlStyles.SupportsTransparentBackColor, true);
 		}
 
 		/// <summary>The licence key of the library; the stand-in keeps it and checks nothing.</summary>
@@ -418,6 +420,8 @@ namespace LidorSystems.IntegralUI.Lists
 		}
 
 		public void SuspendUpdate() { if (m_updateLevel++ == 0) BeginUpdate(); }
+		void ISupportInitialize.BeginInit() { SuspendUpdate(); }
+		void ISupportInitialize.EndInit() { ResumeUpdate(); }
 		public void ResumeUpdate() { if (m_updateLevel > 0 && --m_updateLevel == 0) EndUpdate(); }
 
 		/// <summary>The scroll position: the top node's place in the flat list (Y); X is 0.</summary>
