@@ -1097,7 +1097,7 @@ namespace DiscoveryLib
 
 				if (coreconfigfilename != null)
 				{
-					string dir = @"C:\Selmerix\Discovery\";
+					string dir = GUIElementsLib.ProjectFileLocations.BuildDiscoveryPath() + "\\";
 					CorAcqDeviceLoadFeatures(hAcq, dir + coreconfigfilename);
 				}
 			}

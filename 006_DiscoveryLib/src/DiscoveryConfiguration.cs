@@ -329,7 +329,7 @@ namespace DiscoveryLib
       }
 
       static string GetLanePath( Int32 num ) {
-         return string.Format( @"C:\Selmerix\Lane {0}", num );
+         return GUIElementsLib.ProjectFileLocations.BuildLaneDirectoryPath( num );
       }
 
       /// <summary>

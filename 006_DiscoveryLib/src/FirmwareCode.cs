@@ -16,14 +16,14 @@ namespace DiscoveryLib
    {
       #region Fields
 
-      private static string appFilespec = @"C:\Selmerix\bin\SystemOverview\FirmwareUpgradeApp.exe";
-      private static string resetAppFilespec = @"C:\Selmerix\bin\SystemOverview\DPTFS\FirmwareUpgradeSettings.exe";
+      private static string appFilespec = GUIElementsLib.ProjectFileLocations.BaseDrive + "\\" + GUIElementsLib.ProjectFileLocations.BaseDirectory + @"\bin\SystemOverview\FirmwareUpgradeApp.exe";
+      private static string resetAppFilespec = GUIElementsLib.ProjectFileLocations.BaseDrive + "\\" + GUIElementsLib.ProjectFileLocations.BaseDirectory + @"\bin\SystemOverview\DPTFS\FirmwareUpgradeSettings.exe";
 
       /// <summary>
       /// Each line starts with the DateTime.Now text. PurgeLogFile reads that first space-separated
       /// token as month/day/year, so the log depends on that date form.
       /// </summary>
-      private static string logFilespec = @"C:\Selmerix\Logs\FWUG.log";
+      private static string logFilespec = GUIElementsLib.ProjectFileLocations.SystemLogDirectory + @"\FWUG.log";
 
       /// <summary>
       /// Static fields, kept for the life of the process. Messages are only ever added to

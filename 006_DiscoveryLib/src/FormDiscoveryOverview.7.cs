@@ -364,9 +364,9 @@ namespace DiscoveryLib
             try
             {
                 // fileName starts with a backslash, so the concatenation yields
-                // C:\Selmerix\Bin\LaneGUI\RestoreSupportPackage.exe. If the file is absent, nothing
+                // <base>\Bin\LaneGUI\RestoreSupportPackage.exe (C:\Selmerix on the station). If the file is absent, nothing
                 // happens and no message is shown.
-                var folderPath = @"C:\Selmerix\Bin\LaneGUI";
+                var folderPath = ProjectFileLocations.BaseDrive + "\\" + ProjectFileLocations.BaseDirectory + @"\Bin\LaneGUI";
                 var fileName = @"\RestoreSupportPackage.exe";
                 var filePath = folderPath + fileName;
                 var exists = File.Exists( filePath );
@@ -416,7 +416,7 @@ namespace DiscoveryLib
         {
             try
             {
-                var folderPath = @"C:\Selmerix\Bin\LaneGUI";
+                var folderPath = ProjectFileLocations.BaseDrive + "\\" + ProjectFileLocations.BaseDirectory + @"\Bin\LaneGUI";
                 var fileName = @"\SupportPackaging.exe";
                 var filePath = folderPath + fileName;
                 var exists = File.Exists( filePath );
