@@ -148,7 +148,6 @@ namespace PopupDialogLib
 				}
 				_pTransNavigationBar._EnableBack = value > 0;
 				_pTransNavigationBar._EnableNext = value < m_steps.Count - 1;
-				OnStepSelected(value);
 			}
 		}
 
@@ -171,7 +170,7 @@ namespace PopupDialogLib
 			lbl.Click += (s, e) =>
 			{
 				if (m_navigationMode != NavigationMode.CUSTOM && lbl.Enabled)
-					CurrentStep = index;
+					OnStepSelected(index);
 			};
 			panelNavigation.Controls.Add(lbl);
 			m_steps.Add(panel);
@@ -264,8 +263,10 @@ namespace PopupDialogLib
 			CurrentStep = m_currentStep - 1;
 		}
 
+		/// <summary>A step chosen in the navigation bar; the derived wizards close the old step first.</summary>
 		protected virtual void OnStepSelected(int iStep)
 		{
+			CurrentStep = iStep;
 		}
 
 		protected virtual void OnOK(object sender, EventArgs e)
