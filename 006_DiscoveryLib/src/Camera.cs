@@ -2,13 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Text;
-using static Corapi;
-using LaneConfigurationLib;
+using static DiscoveryLib.Corapi;
 using Logging;
 using Misc.Intellispec;
 using Misc.Network;
 using Misc.Text;
-using SystemConfigurationLib;
 using System.Diagnostics;
 using System.Windows.Forms;
 using Misc.UtilityClasses;
@@ -1099,7 +1097,7 @@ namespace DiscoveryLib
 
 				if (coreconfigfilename != null)
 				{
-					string dir = @"C:\Selmerix\Discovery\";
+					string dir = GUIElementsLib.ProjectFileLocations.BuildDiscoveryPath() + "\\";
 					CorAcqDeviceLoadFeatures(hAcq, dir + coreconfigfilename);
 				}
 			}
@@ -1280,7 +1278,7 @@ namespace DiscoveryLib
 			// while native code still holds its function pointer. A delegate created inline would
 			// become collectable as soon as this method returned.
 			_saperaServerNotifyCallback = new SapServerNotifyCallbackType(SaperaServerNotifyCallback);
-			CorManRegisterCallbackEx((uint)(corServerEvents.COR_SERVER_EVENT_DISCONNECTED | corServerEvents.COR_SERVER_EVENT_CONNECTED), _saperaServerNotifyCallback, null);
+			CorManRegisterCallbackEx((int)(corServerEvents.COR_SERVER_EVENT_DISCONNECTED | corServerEvents.COR_SERVER_EVENT_CONNECTED), _saperaServerNotifyCallback, null);
 		}
 
 		static unsafe int SaperaServerNotifyCallback(void* context, IntPtr eventInfo)

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using LidorSystems.IntegralUI;
 using LidorSystems.IntegralUI.Lists;
 using LaneConfigurationLib;
-using MiscLib;
 using PopupDialogLib;
 using System.Runtime.CompilerServices;
 
@@ -90,7 +89,7 @@ namespace DiscoveryLib
                 for (int j = 0; j < DiscoveryConfiguration.NumberOfLanes; j++)
                 {
                     LaneDiscoveryConfiguration ldc          = DiscoveryConfiguration.LaneConfiguration[j];
-                    DiscoveryTreeNode LaneNode              = CreateBasicNode(ldc.Name, NodeType.LaneNode, j, 0);
+                    DiscoveryTreeNode LaneNode              = CreateBasicNode((Selmerix.Localization.Name)ldc.Name, NodeType.LaneNode, j, 0);
                     SystemNode.Nodes.Add(LaneNode);
 
                     // Add PartTracker or Gate Leak Detector to Tree
@@ -142,7 +141,7 @@ namespace DiscoveryLib
                             }
                             else
                             {
-                                InspectionModuleNode            = CreateBasicNode(idc.Name, NodeType.InspectionModuleNode, j, i);
+                                InspectionModuleNode            = CreateBasicNode((Selmerix.Localization.Name)idc.Name, NodeType.InspectionModuleNode, j, i);
                             }
 
                             LaneNode.Nodes.Add(InspectionModuleNode);
@@ -328,7 +327,7 @@ namespace DiscoveryLib
             switch (Node.Type)
             { 
                 case NodeType.LaneNode:
-                    Node.SetDisplayName(DiscoveryConfiguration.LaneConfiguration[Node.LaneIndex].Name);
+                    Node.SetDisplayName((Selmerix.Localization.Name)DiscoveryConfiguration.LaneConfiguration[Node.LaneIndex].Name);
                     break;
                 
                 case NodeType.PartTrackerNode:
@@ -342,7 +341,7 @@ namespace DiscoveryLib
                     break;
                 
                 case NodeType.InspectionModuleNode:
-                    Node.SetDisplayName(DiscoveryConfiguration.LaneConfiguration[Node.LaneIndex].InspectionModuleConfiguration[Node.ModuleIndex].Name);
+                    Node.SetDisplayName((Selmerix.Localization.Name)DiscoveryConfiguration.LaneConfiguration[Node.LaneIndex].InspectionModuleConfiguration[Node.ModuleIndex].Name);
                     break;
                 
                 case NodeType.CameraNode:
