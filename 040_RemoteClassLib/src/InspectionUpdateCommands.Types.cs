@@ -43,7 +43,7 @@ namespace RemoteClassLib {
         public struct UpdateBaseStruct {
             public int InspectionID;
             public InspectionTypeDef InspectionType;
-            public int Modifier;
+            public InspectionMessageModifiers Modifier;
         }
 
         /// <summary>

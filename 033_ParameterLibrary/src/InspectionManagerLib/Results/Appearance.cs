@@ -1,5 +1,6 @@
 using System.Drawing;
 using Misc.GUI;
+using InspectionDisplayStyles = Misc.GUI.InspectionDisplayStyles;
 
 namespace InspectionManagerLib.Results
 {

@@ -1,0 +1,27 @@
+using System;
+
+namespace InspectionManagerLib
+{
+    /// <summary>How a linked node links to its target parent: as a plain child, or as the master link node.</summary>
+    public enum InspectionLinkTarget { Parent, Master }
+
+    /// <summary>What a part program operation (a rename) does before it returns.</summary>
+    [Flags]
+    public enum BeforeExit { None = 0, SavePart = 1, ChangeLog = 2 }
+
+    /// <summary>Marks the class that saves and loads the part programs to and from their files.</summary>
+    public interface ISerializable { }
+
+    /// <summary>Per-run data an inspection keeps with its results.</summary>
+    public abstract class InspectionData
+    {
+        /// <summary>Resets the data before the results of a new run are collected.</summary>
+        public abstract void InitDataForInspectionResultsData();
+    }
+
+    public partial class InspectionManager
+    {
+        static bool BeforeExitSavePart(BeforeExit beforeExit) { return (beforeExit & BeforeExit.SavePart) != 0; }
+        static bool BeforeExitChangeLog(BeforeExit beforeExit) { return (beforeExit & BeforeExit.ChangeLog) != 0; }
+    }
+}

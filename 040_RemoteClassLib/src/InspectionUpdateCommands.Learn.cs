@@ -1,0 +1,23 @@
+using System;
+
+namespace RemoteClassLib
+{
+    public unsafe static partial class InspectionUpdateCommands
+    {
+        /// <summary>
+        /// A learn of an inspection: what is to be learned, the progress the real-time process
+        /// reports while it learns, and the learned data (the inspection's data block).
+        /// </summary>
+        public struct InspectionUpdateLearn
+        {
+            [Flags]
+            public enum FlagsT { None = 0, CircleSize = 1, CircleCenterStrength = 2 }
+
+            public int InspectionID;
+            public FlagsT Flags;
+            public int ProgressCurrent;
+            public int ProgressTotal;
+            public byte[] Data;
+        }
+    }
+}
