@@ -10,7 +10,7 @@ namespace ParameterLibrary
     /// <summary>
     /// A number with a minimum and maximum
     /// </summary>
-    [CompanionInfo(typeof(IConnectableInt_Full_Growable_NoJump), false)]
+    [CompanionInfo(typeof(PAR_MinMax_FilterSize), false)]
     public class PARCOMPANION_MinMax_FilterSize : LimitedNumber_Companion,  Misc.Copying.ICopyable<PARCOMPANION_MinMax_FilterSize>, Misc.Copying.ICopyable
     {
         /// <summary>

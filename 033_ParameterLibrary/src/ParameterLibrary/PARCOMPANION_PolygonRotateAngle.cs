@@ -12,7 +12,7 @@ namespace ParameterLibrary
     /// <summary>
     /// A number with a minimum and maximum
     /// </summary>
-    [CompanionInfo(typeof(RotationAngle), false)]
+    [CompanionInfo(typeof(PAR_PolygonRotateAngle), false)]
     public class PARCOMPANION_PolygonRotateAngle : LimitedNumber_Companion,  Misc.Copying.ICopyable<PARCOMPANION_PolygonRotateAngle>, Misc.Copying.ICopyable
     {
         private const string s_name_INSTANCE = "";

@@ -1,0 +1,65 @@
+using System;
+using SmartPropertyGridExtendedLib.Attributes;
+using PSerialization.Attributes;
+using Misc.Reflection;
+using Limits = InspectionManagerLib.Limits;
+using Misc.File;
+
+namespace ParameterLibrary
+{
+    /// <summary>
+    /// Fallback range 1 to 100 with default 1; a limits file named HeightSampling can narrow or replace it.
+    /// </summary>
+    [ContainmentInheritable(typeof(PARGroup), typeof(InspectionManagerLib.InspectionBase))]
+    [PSerializableIfContainedBy(typeof(PARGroup), typeof(InspectionManagerLib.InspectionBase))]
+    public class PAR_CY_HeightSampling : PARAtom_LimitedNumber<PARCOMPANION_CY_HeightSampling, int>
+    {
+        private static readonly decimal m_defaultAbsoluteMin = 1;
+        private static readonly decimal m_defaultAbsoluteMax = 100;
+        private static readonly decimal m_defaultAbsoluteDefault = 1;
+        private static readonly FileName s_limitsFileName = "HeightSampling";
+
+        protected override FileName _LimitsFileName { get { return s_limitsFileName; } }
+        protected override decimal _DefaultAbsoluteMin { get { return m_defaultAbsoluteMin; } }
+        protected override decimal _DefaultAbsoluteMax { get { return m_defaultAbsoluteMax; } }
+
+        private Limits.LimitedNumber2 m_value =
+            Init.Type<Limits.LimitedNumber2>(() => new Limits.LimitedNumber2(new Limits.ParameterScalarDefaults(Limits.ParameterScalarDefaults.MakeGarbage())
+                                                                             { _AbsoluteMin = m_defaultAbsoluteMin,
+                                                                               _AbsoluteMax = m_defaultAbsoluteMax,
+                                                                               _AppsMin = m_defaultAbsoluteMin,
+                                                                               _AppsMax = m_defaultAbsoluteMax,
+                                                                               _Value = m_defaultAbsoluteDefault
+            },
+            typeof(int)));
+
+        [PSerializable]
+        [PSerializedAs("HeightSampling")]
+        public Limits.LimitedNumber2 _HeightSampling
+        {
+            get { return m_value; }
+            set { m_value = value; }
+        }
+
+        protected override Limits.LimitedNumber2 _InternalValue
+        {
+            get { return _HeightSampling; }
+            set { _HeightSampling = value; }
+        }
+
+        public PAR_CY_HeightSampling()
+            : base()
+        {
+        }
+
+        public PAR_CY_HeightSampling(PAR_CY_HeightSampling src)
+            : base(src)
+        {
+        }
+
+        static PAR_CY_HeightSampling()
+        {
+            PARLibraryElement.initStatic(typeof(PAR_CY_HeightSampling));
+        }
+    }
+}

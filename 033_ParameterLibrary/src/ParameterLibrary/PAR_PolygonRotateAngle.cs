@@ -1,0 +1,65 @@
+using System;
+using SmartPropertyGridExtendedLib.Attributes;
+using PSerialization.Attributes;
+using Misc.Reflection;
+using Limits = InspectionManagerLib.Limits;
+using Misc.File;
+
+namespace ParameterLibrary
+{
+    /// <summary>
+    /// Fallback range -180 to 180 with default 0; a limits file named PolygonRotateAngle can narrow or replace it.
+    /// </summary>
+    [ContainmentInheritable(typeof(PARGroup), typeof(InspectionManagerLib.InspectionBase))]
+    [PSerializableIfContainedBy(typeof(PARGroup), typeof(InspectionManagerLib.InspectionBase))]
+    public class PAR_PolygonRotateAngle : PARAtom_LimitedNumber<PARCOMPANION_PolygonRotateAngle, double>
+    {
+        private static readonly decimal m_defaultAbsoluteMin = -180;
+        private static readonly decimal m_defaultAbsoluteMax = 180;
+        private static readonly decimal m_defaultAbsoluteDefault = 0;
+        private static readonly FileName s_limitsFileName = "PolygonRotateAngle";
+
+        protected override FileName _LimitsFileName { get { return s_limitsFileName; } }
+        protected override decimal _DefaultAbsoluteMin { get { return m_defaultAbsoluteMin; } }
+        protected override decimal _DefaultAbsoluteMax { get { return m_defaultAbsoluteMax; } }
+
+        private Limits.LimitedNumber2 m_value =
+            Init.Type<Limits.LimitedNumber2>(() => new Limits.LimitedNumber2(new Limits.ParameterScalarDefaults(Limits.ParameterScalarDefaults.MakeGarbage())
+                                                                             { _AbsoluteMin = m_defaultAbsoluteMin,
+                                                                               _AbsoluteMax = m_defaultAbsoluteMax,
+                                                                               _AppsMin = m_defaultAbsoluteMin,
+                                                                               _AppsMax = m_defaultAbsoluteMax,
+                                                                               _Value = m_defaultAbsoluteDefault
+            },
+            typeof(double)));
+
+        [PSerializable]
+        [PSerializedAs("PolygonRotateAngle")]
+        public Limits.LimitedNumber2 _PolygonRotateAngle
+        {
+            get { return m_value; }
+            set { m_value = value; }
+        }
+
+        protected override Limits.LimitedNumber2 _InternalValue
+        {
+            get { return _PolygonRotateAngle; }
+            set { _PolygonRotateAngle = value; }
+        }
+
+        public PAR_PolygonRotateAngle()
+            : base()
+        {
+        }
+
+        public PAR_PolygonRotateAngle(PAR_PolygonRotateAngle src)
+            : base(src)
+        {
+        }
+
+        static PAR_PolygonRotateAngle()
+        {
+            PARLibraryElement.initStatic(typeof(PAR_PolygonRotateAngle));
+        }
+    }
+}

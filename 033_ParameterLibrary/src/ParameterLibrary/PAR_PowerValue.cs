@@ -1,0 +1,65 @@
+using System;
+using SmartPropertyGridExtendedLib.Attributes;
+using PSerialization.Attributes;
+using Misc.Reflection;
+using Limits = InspectionManagerLib.Limits;
+using Misc.File;
+
+namespace ParameterLibrary
+{
+    /// <summary>
+    /// Fallback range 0.1 to 10 with default 1; a limits file named PowerValue can narrow or replace it.
+    /// </summary>
+    [ContainmentInheritable(typeof(PARGroup), typeof(InspectionManagerLib.InspectionBase))]
+    [PSerializableIfContainedBy(typeof(PARGroup), typeof(InspectionManagerLib.InspectionBase))]
+    public class PAR_PowerValue : PARAtom_LimitedNumber<PARCOMPANION_PowerValue, double>
+    {
+        private static readonly decimal m_defaultAbsoluteMin = 0.1m;
+        private static readonly decimal m_defaultAbsoluteMax = 10;
+        private static readonly decimal m_defaultAbsoluteDefault = 1;
+        private static readonly FileName s_limitsFileName = "PowerValue";
+
+        protected override FileName _LimitsFileName { get { return s_limitsFileName; } }
+        protected override decimal _DefaultAbsoluteMin { get { return m_defaultAbsoluteMin; } }
+        protected override decimal _DefaultAbsoluteMax { get { return m_defaultAbsoluteMax; } }
+
+        private Limits.LimitedNumber2 m_value =
+            Init.Type<Limits.LimitedNumber2>(() => new Limits.LimitedNumber2(new Limits.ParameterScalarDefaults(Limits.ParameterScalarDefaults.MakeGarbage())
+                                                                             { _AbsoluteMin = m_defaultAbsoluteMin,
+                                                                               _AbsoluteMax = m_defaultAbsoluteMax,
+                                                                               _AppsMin = m_defaultAbsoluteMin,
+                                                                               _AppsMax = m_defaultAbsoluteMax,
+                                                                               _Value = m_defaultAbsoluteDefault
+            },
+            typeof(double)));
+
+        [PSerializable]
+        [PSerializedAs("PowerValue")]
+        public Limits.LimitedNumber2 _PowerValue
+        {
+            get { return m_value; }
+            set { m_value = value; }
+        }
+
+        protected override Limits.LimitedNumber2 _InternalValue
+        {
+            get { return _PowerValue; }
+            set { _PowerValue = value; }
+        }
+
+        public PAR_PowerValue()
+            : base()
+        {
+        }
+
+        public PAR_PowerValue(PAR_PowerValue src)
+            : base(src)
+        {
+        }
+
+        static PAR_PowerValue()
+        {
+            PARLibraryElement.initStatic(typeof(PAR_PowerValue));
+        }
+    }
+}

@@ -1,0 +1,65 @@
+using System;
+using SmartPropertyGridExtendedLib.Attributes;
+using PSerialization.Attributes;
+using Misc.Reflection;
+using Limits = InspectionManagerLib.Limits;
+using Misc.File;
+
+namespace ParameterLibrary
+{
+    /// <summary>
+    /// Fallback range 0 to 500 with default 10; a limits file named RadialTolerance can narrow or replace it.
+    /// </summary>
+    [ContainmentInheritable(typeof(PARGroup), typeof(InspectionManagerLib.InspectionBase))]
+    [PSerializableIfContainedBy(typeof(PARGroup), typeof(InspectionManagerLib.InspectionBase))]
+    public class PAR_RadialTolerance : PARAtom_LimitedNumber<PARCOMPANION_RadialTolerance, int>
+    {
+        private static readonly decimal m_defaultAbsoluteMin = 0;
+        private static readonly decimal m_defaultAbsoluteMax = 500;
+        private static readonly decimal m_defaultAbsoluteDefault = 10;
+        private static readonly FileName s_limitsFileName = "RadialTolerance";
+
+        protected override FileName _LimitsFileName { get { return s_limitsFileName; } }
+        protected override decimal _DefaultAbsoluteMin { get { return m_defaultAbsoluteMin; } }
+        protected override decimal _DefaultAbsoluteMax { get { return m_defaultAbsoluteMax; } }
+
+        private Limits.LimitedNumber2 m_value =
+            Init.Type<Limits.LimitedNumber2>(() => new Limits.LimitedNumber2(new Limits.ParameterScalarDefaults(Limits.ParameterScalarDefaults.MakeGarbage())
+                                                                             { _AbsoluteMin = m_defaultAbsoluteMin,
+                                                                               _AbsoluteMax = m_defaultAbsoluteMax,
+                                                                               _AppsMin = m_defaultAbsoluteMin,
+                                                                               _AppsMax = m_defaultAbsoluteMax,
+                                                                               _Value = m_defaultAbsoluteDefault
+            },
+            typeof(int)));
+
+        [PSerializable]
+        [PSerializedAs("RadialTolerance")]
+        public Limits.LimitedNumber2 _RadialTolerance
+        {
+            get { return m_value; }
+            set { m_value = value; }
+        }
+
+        protected override Limits.LimitedNumber2 _InternalValue
+        {
+            get { return _RadialTolerance; }
+            set { _RadialTolerance = value; }
+        }
+
+        public PAR_RadialTolerance()
+            : base()
+        {
+        }
+
+        public PAR_RadialTolerance(PAR_RadialTolerance src)
+            : base(src)
+        {
+        }
+
+        static PAR_RadialTolerance()
+        {
+            PARLibraryElement.initStatic(typeof(PAR_RadialTolerance));
+        }
+    }
+}
