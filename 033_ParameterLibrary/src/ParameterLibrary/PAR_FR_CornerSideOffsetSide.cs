@@ -4,6 +4,7 @@ using PSerialization.Attributes;
 using Misc.Reflection;
 using Limits = InspectionManagerLib.Limits;
 using Misc.File;
+using InspectionManagerLib.ParameterCompanionLibrary;
 
 namespace ParameterLibrary
 {

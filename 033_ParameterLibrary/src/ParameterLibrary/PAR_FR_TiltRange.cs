@@ -4,6 +4,7 @@ using LimitsLib.Constraints;
 using LimitsLib.Constraints2;
 using Misc.Attributes;
 using Misc.File;
+using InspectionManagerLib.ParameterCompanionLibrary;
 using static Logging.Log;
 using PSerialization.Attributes;
 using SmartPropertyGridExtendedLib.Attributes;
