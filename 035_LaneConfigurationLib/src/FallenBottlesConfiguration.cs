@@ -3,19 +3,15 @@ using System.Xml;
 using System.Linq;
 
 using Misc;
-using Misc.CString;
 using Misc.Exceptions;
-using Misc.Debug;
 using Misc.Intellispec;
-using Misc.Lang;
 using Misc.Parsing;
 using Misc.Text;
-using Misc.Text.Message;
-using Misc.Time;
+using static Misc.Text.Message;
 using Misc.Version;
 
 using RemoteClassLib;
-using RemoteClassLib.PartTrackerCommands;
+using static RemoteClassLib.PartTrackerCommands;
 
 using Utility;
 

@@ -5,7 +5,7 @@ using System.Xml;
 using Misc.Intellispec;
 using Misc.Diagnostics;
 using Misc.Exceptions;
-using Misc.Text.Message;
+using static Misc.Text.Message;
 using Misc.Arrays;
 
 namespace LaneConfigurationLib

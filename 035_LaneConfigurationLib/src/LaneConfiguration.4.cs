@@ -8,12 +8,9 @@ using System.Xml;
 
 using Selmerix.Localization;
 
-using MiscLib;
 
 using Misc.Exceptions;
-using Misc.Logical;
 using Misc.Intellispec;
-using Misc.Reflect;
 using Misc.Synchronization;
 using Misc.Text;
 using Misc.Colors;
@@ -22,7 +19,6 @@ using Misc.Network;
 
 using Logging;
 
-using RemoteClassLib.ConstantsEnums;
 
 
 namespace LaneConfigurationLib
@@ -177,7 +173,7 @@ namespace LaneConfigurationLib
                                                 // don't initialize mass sensor calibration from the lane configuration file, as there can be problems
                                                 // when loading an older 4.8 config file, which does not contain the mass sensor coefficients;
                                                 // instead get it from the compiled constant file:  SoftwareConstants.cs
-                                                if (m_SensorConfiguration[sensorIndex].SensorType == SensorTypes.SENSOR_TYPE_MASS)
+                                                if (m_SensorConfiguration[sensorIndex].SensorType == SensorTypes.MassSensor)
                                                 {
                                                     // The value written into strError is not checked
                                                     // here.

@@ -8,20 +8,17 @@ using System.Linq;
 
 using GUIElementsLib;
 using Environment;
-using Environment.SeriesV;
+using static Environment.SeriesV;
 using WelsaRia;
 using Selmerix.Localization;
-using RemoteClassLib.PartTrackerCommands;
+using static RemoteClassLib.PartTrackerCommands;
 using Misc.Colors;
 using Misc.Intellispec;
 using Misc.Synchronization;
 using Misc.Exceptions;
-using Misc.AssemblyHelpers;
-using LoggingSelmerix;
 using Misc.File;
 using Misc.Text;
-using Misc.Text.Message;
-using Data.System;
+using static Misc.Text.Message;
 
 namespace LaneConfigurationLib
 {

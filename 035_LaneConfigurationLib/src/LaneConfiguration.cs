@@ -1,13 +1,6 @@
 using System;
 using Misc;
-using Misc.LoggingUtilities;
-using RemoteClassLib.PartTrackerData;
-using RemoteClassLib.PartTrackerCommands;
-using RemoteClassLib.EtherNetCommands;
-using RemoteClassLib.EquinoxData;
-using RemoteClassLib.SPC_Reports;
-using RemoteClassLib.Config;
-using RemoteClassLib.Reporting;
+using static RemoteClassLib.PartTrackerCommands;
 
 namespace LaneConfigurationLib
 {

@@ -61,6 +61,17 @@ namespace RemoteClassLib
 			NONE
 		}
 
+		/// <summary>The PDX2 pocket wheel as the part tracker reports it: its encoder resolution, its
+		/// pockets and the delay of each (up to 72).</summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public unsafe struct PDX2Parameters
+		{
+			public ushort EncoderResolution_ticksPerRev;
+			public ushort PocketCount;
+			public PDX_PocketDelaySource PocketDelaySource;
+			public fixed ushort PocketDelay[72];
+		}
+
 		public enum GenericXIOUser
 		{
 			AI_SYSTEM_PC,

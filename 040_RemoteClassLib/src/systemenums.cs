@@ -77,4 +77,13 @@ namespace RemoteClassLib
         PopulationGraph,
         PartViewGraph
     };
+
+    /// <summary>The lane's colour indicator (light tree) kinds.</summary>
+    public static class ColorIndication
+    {
+        public enum ColorIndicatorTypes
+        {
+            None
+        }
+    }
 }

@@ -1,0 +1,128 @@
+using System;
+using System.Collections.Generic;
+using System.Xml;
+using ConstantsLib;
+using Misc.Intellispec;
+
+namespace LaneConfigurationLib
+{
+    /// <summary>
+    /// The lane's alarm settings: the lane's own alarms, each sensor's and each machine part's.
+    /// Its own section of the lane configuration file:
+    /// &lt;alarm_configuration percent_defects_percent_trigger="..."&gt; with &lt;alarm&gt; elements, then a
+    /// &lt;sensor_alarms index="n"&gt; a sensor and a &lt;machine_part_alarms index="n"&gt; a machine part.
+    /// </summary>
+    public class AlarmConfiguration : SensorAlarmConfiguration
+    {
+        public const string RootElement = "alarm_configuration";
+        const string m_cfg_XML_SensorAlarms = "sensor_alarms";
+        const string m_cfg_XML_MachinePartAlarms = "machine_part_alarms";
+        const string m_cfg_XML_Index = "index";
+
+        private readonly SensorAlarmConfiguration[] m_sensorAlarms = new SensorAlarmConfiguration[GUIRTConsts.MAX_SENSORS];
+        private readonly List<MachinePartAlarmConfiguration> m_machinePartAlarms = new List<MachinePartAlarmConfiguration>();
+
+        public AlarmConfiguration()
+        {
+            for (int i = 0; i < m_sensorAlarms.Length; i++)
+                m_sensorAlarms[i] = new SensorAlarmConfiguration();
+            MPConfigChanged(new MPIndex.Generator(MPIndex.MaxCount));
+        }
+
+        public SensorAlarmConfiguration GetSensorAlarmConfiguration(int ndxSensor)
+        {
+            return m_sensorAlarms[ndxSensor];
+        }
+
+        public MachinePartAlarmConfiguration GetMachinePartAlarmConfiguration(MPJoseIndex ndxMachinePart)
+        {
+            return m_machinePartAlarms[(int)ndxMachinePart];
+        }
+
+        /// <summary>
+        /// The lane's machine parts changed: one machine part alarm configuration for each (those
+        /// of machine parts that remain keep their settings).
+        /// </summary>
+        public void MPConfigChanged(MPIndex.Generator machineParts)
+        {
+            while (m_machinePartAlarms.Count < machineParts.Count)
+                m_machinePartAlarms.Add(new MachinePartAlarmConfiguration());
+            if (m_machinePartAlarms.Count > machineParts.Count)
+                m_machinePartAlarms.RemoveRange(machineParts.Count, m_machinePartAlarms.Count - machineParts.Count);
+        }
+
+        public void CopyFrom(AlarmConfiguration src)
+        {
+            base.CopyFrom(src);
+            for (int i = 0; i < m_sensorAlarms.Length; i++)
+                m_sensorAlarms[i].CopyFrom(src.m_sensorAlarms[i]);
+            m_machinePartAlarms.Clear();
+            foreach (MachinePartAlarmConfiguration mp in src.m_machinePartAlarms)
+            {
+                var copy = new MachinePartAlarmConfiguration();
+                copy.CopyFrom(mp);
+                m_machinePartAlarms.Add(copy);
+            }
+        }
+
+        /// <summary>Reads the section up to its closing element; false when a value did not parse.</summary>
+        public bool Load(XmlTextReader LS_Reader)
+        {
+            var parser = new ConfigValueParser("AlarmConfiguration");
+            LoadAttributes(LS_Reader, parser);
+            if (LS_Reader.IsEmptyElement) return true;
+            SensorAlarmConfiguration group = this;
+            while (LS_Reader.Read())
+            {
+                if (LS_Reader.NodeType == XmlNodeType.Element)
+                {
+                    int index;
+                    switch (LS_Reader.Name)
+                    {
+                        case AlarmSettings.RootElement:
+                            group.LoadAlarm(LS_Reader, parser);
+                            break;
+                        case m_cfg_XML_SensorAlarms:
+                        case m_cfg_XML_MachinePartAlarms:
+                            bool isSensor = LS_Reader.Name == m_cfg_XML_SensorAlarms;
+                            int.TryParse(LS_Reader.GetAttribute(m_cfg_XML_Index), out index);
+                            if (!isSensor)
+                                MPConfigChanged(new MPIndex.Generator(Math.Max(index + 1, m_machinePartAlarms.Count)));
+                            group = isSensor ? m_sensorAlarms[index] : (SensorAlarmConfiguration)m_machinePartAlarms[index];
+                            group.LoadAttributes(LS_Reader, parser);
+                            if (LS_Reader.IsEmptyElement) group = this;
+                            break;
+                    }
+                }
+                else if (LS_Reader.NodeType == XmlNodeType.EndElement)
+                {
+                    if (LS_Reader.Name == RootElement) break;
+                    if ((LS_Reader.Name == m_cfg_XML_SensorAlarms) || (LS_Reader.Name == m_cfg_XML_MachinePartAlarms)) group = this;
+                }
+            }
+            parser.WriteToLog();
+            return !parser.HasErrors();
+        }
+
+        public void Save(XmlTextWriter LS_Writer)
+        {
+            LS_Writer.WriteStartElement(RootElement);
+            SaveAttributes(LS_Writer);
+            SaveAlarms(LS_Writer);
+            for (int i = 0; i < m_sensorAlarms.Length; i++)
+                SaveGroup(LS_Writer, m_cfg_XML_SensorAlarms, i, m_sensorAlarms[i]);
+            for (int i = 0; i < m_machinePartAlarms.Count; i++)
+                SaveGroup(LS_Writer, m_cfg_XML_MachinePartAlarms, i, m_machinePartAlarms[i]);
+            LS_Writer.WriteEndElement();
+        }
+
+        private static void SaveGroup(XmlTextWriter LS_Writer, string element, int index, SensorAlarmConfiguration group)
+        {
+            LS_Writer.WriteStartElement(element);
+            LS_Writer.WriteAttributeString(m_cfg_XML_Index, index.ToString());
+            group.SaveAttributes(LS_Writer);
+            group.SaveAlarms(LS_Writer);
+            LS_Writer.WriteEndElement();
+        }
+    }
+}

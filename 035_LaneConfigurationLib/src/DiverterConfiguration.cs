@@ -1,0 +1,30 @@
+using System.Xml;
+
+namespace LaneConfigurationLib
+{
+    /// <summary>
+    /// The lane's diverter settings. It is its own section of the lane configuration file (&lt;Diverter&gt;).
+    /// </summary>
+    public class DiverterConfiguration
+    {
+        public const string RootElement = "Diverter";
+
+        /// <summary>Reads the section up to its closing element.</summary>
+        public bool Load(XmlTextReader LS_Reader)
+        {
+            if (LS_Reader.IsEmptyElement) return true;
+            while (LS_Reader.Read())
+            {
+                if ((LS_Reader.NodeType == XmlNodeType.EndElement) && (LS_Reader.Name == RootElement))
+                    return true;
+            }
+            return false;
+        }
+
+        public void Save(XmlTextWriter LS_Writer, bool fromDiscovery)
+        {
+            LS_Writer.WriteStartElement(RootElement);
+            LS_Writer.WriteEndElement();
+        }
+    }
+}

@@ -1,0 +1,150 @@
+// The lane configuration's own enumerations, as LaneConfiguration and its helpers use them
+// (written for the build: the first commit uses them without declaring them).
+using System;
+
+namespace LaneConfigurationLib
+{
+    /// <summary>The forced reject modes, one save state each (ForcedRejectConfiguration).</summary>
+    public enum RejectMode
+    {
+        RM_AnyPart,
+        RM_SingleMachinePart,
+        RM_CombinedMachineParts,
+        RM_Sampling
+    }
+
+    /// <summary>How often a forced reject repeats.</summary>
+    public enum RejectFrequency
+    {
+        RejectOne,
+        ConsecutiveParts,
+        CountBetweenBadParts,
+        TimeBetweenBadParts,
+        EveryXPoints,
+        EveryXMachineParts,
+        EveryPointOnThisMachinePart
+    }
+
+    /// <summary>The reports a lane prints or exports; each has its ReportTypes flag.</summary>
+    public enum ReportType
+    {
+        LaneSummary,
+        LaneDetail,
+        CorrelationReport,
+        SPCReport
+    }
+
+    /// <summary>A set of reports (flags of ReportType).</summary>
+    [Flags]
+    public enum ReportTypes
+    {
+        LaneSummary = 0x01,
+        LaneDetails = 0x02,
+        Correlation = 0x04,
+        SPCReport = 0x08
+    }
+
+    /// <summary>Where a report goes.</summary>
+    public enum ReportOutputTypes
+    {
+        DefaultPrinter,
+        TextFile,
+        XMLFile,
+        CommaSeparated,
+        TabSeparated,
+        ExcelSpreadsheet
+    }
+
+    /// <summary>A set of report outputs (flags of ReportOutputTypes).</summary>
+    [Flags]
+    public enum ReportOutputTypesSet
+    {
+        None = 0,
+        DefaultPrinter = 0x01,
+        TextFile = 0x02,
+        XMLFile = 0x04,
+        CommaSeparated = 0x08,
+        TabSeparated = 0x10,
+        ExcelSpreadSheet = 0x20,
+        Printer = DefaultPrinter,
+        Text = TextFile,
+        Excel = ExcelSpreadSheet,
+        // SPC reports go to the printer, a text file or Excel only.
+        AllowedForSPCReports = DefaultPrinter | TextFile | ExcelSpreadSheet,
+        All = DefaultPrinter | TextFile | XMLFile | CommaSeparated | TabSeparated | ExcelSpreadSheet
+    }
+
+    /// <summary>The lane's servo axes.</summary>
+    public enum ServoProfiles
+    {
+        None,
+        Single_Lift_Axis,
+        Lift_Axis_and_Rail_Axis,
+        HighSpeedSmallParts,
+        ContainerALign,
+        ContainerALignABS,
+        PittLamina,
+        PittLaminaBack,
+        Script
+    }
+
+    /// <summary>Whether this lane forwards correlation to (master) or takes it from (slave) the next lane.</summary>
+    public enum CorrelationForwarding_t
+    {
+        Off = 0,
+        Disabled = Off,
+        SlaveNormal,
+        MasterNormal,
+        SlavePDXDriven,
+        MasterPDXDriven,
+        SlaveHybridDriven,
+        MasterHybridDriven
+    }
+
+    /// <summary>Where asynchronous correlation comes from.</summary>
+    public enum AsyncCorrelationMode_t
+    {
+        Disabled = 0,
+        Off = Disabled,
+        External,
+        Internal,
+        ExtendedIO,
+        MultiZoneAutoBoundaries,
+        Aggregate
+    }
+
+    /// <summary>The kind of part tracker the lane has.</summary>
+    public enum PartTracker_t
+    {
+        TwoChannelPartTracker,
+        EightChannelPartTracker,
+        Intelli,
+        Gem5,
+        GateLeakDetector,
+        AutomaticClosureInspect,
+        ClosurePinhole,
+        HighSpeedInductive,
+        MachineEncoder,
+        Legacy3601,
+        PanasonicAtomProNPM,
+        STI,
+        Small,
+        Large,
+        Master,
+        Type2,
+        PartTracker_NullDevice
+    }
+
+    /// <summary>How a SIM value is processed (SIMProcessingMode wraps it).</summary>
+    public enum SIMProcessingModeType
+    {
+        Average
+    }
+
+    /// <summary>Flags of the extended IO configuration word (ExtendedIOConfigWordHelpers).</summary>
+    [Flags]
+    public enum ExtendedIOConfigWordBits : ushort
+    {
+        None = 0
+    }
+}

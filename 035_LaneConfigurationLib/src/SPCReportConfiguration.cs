@@ -1,0 +1,33 @@
+using System.Xml;
+
+namespace LaneConfigurationLib
+{
+    /// <summary>
+    /// The lane's SPC report settings. It is its own section of the lane configuration file (&lt;spc_report_configuration&gt;).
+    /// </summary>
+    public class SPCReportConfiguration
+    {
+        public const string RootElement = "spc_report_configuration";
+        public SPCReportConfiguration(bool initDefaults)
+        {
+        }
+
+        /// <summary>Reads the section up to its closing element.</summary>
+        public bool Load(XmlTextReader LS_Reader)
+        {
+            if (LS_Reader.IsEmptyElement) return true;
+            while (LS_Reader.Read())
+            {
+                if ((LS_Reader.NodeType == XmlNodeType.EndElement) && (LS_Reader.Name == RootElement))
+                    return true;
+            }
+            return false;
+        }
+
+        public void Save(XmlTextWriter LS_Writer)
+        {
+            LS_Writer.WriteStartElement(RootElement);
+            LS_Writer.WriteEndElement();
+        }
+    }
+}

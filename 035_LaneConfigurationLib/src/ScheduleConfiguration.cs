@@ -1,0 +1,30 @@
+using System.Xml;
+
+namespace LaneConfigurationLib
+{
+    /// <summary>
+    /// The lane's scheduled reports. It is its own section of the lane configuration file (&lt;schedule_configuration&gt;).
+    /// </summary>
+    public class ScheduleConfiguration
+    {
+        public const string RootElement = "schedule_configuration";
+
+        /// <summary>Reads the section up to its closing element.</summary>
+        public bool Load(XmlTextReader LS_Reader)
+        {
+            if (LS_Reader.IsEmptyElement) return true;
+            while (LS_Reader.Read())
+            {
+                if ((LS_Reader.NodeType == XmlNodeType.EndElement) && (LS_Reader.Name == RootElement))
+                    return true;
+            }
+            return false;
+        }
+
+        public void Save(XmlTextWriter LS_Writer)
+        {
+            LS_Writer.WriteStartElement(RootElement);
+            LS_Writer.WriteEndElement();
+        }
+    }
+}
