@@ -5,6 +5,7 @@ using Selmerix.Localization;
 using Misc;
 using Misc.Intellispec;
 using Utility;
+using LightTree_t = RemoteClassLib.ColorIndication.ColorIndicatorTypes;
 
 namespace LaneConfigurationLib {
 	public partial class LaneConfiguration {
@@ -37,7 +38,7 @@ namespace LaneConfigurationLib {
 					// Builds a fresh configuration for the slave lane rather than using a shared
 					// instance.
 					LaneConfiguration slaveLane = new LaneConfiguration(slaveLaneID);
-					laneName = slaveLane.Name;
+					laneName = (Name)slaveLane.Name;
 					if(0 < slaveLane.NumberOfSensors) {
 						SensorConfiguration questionableSensor = slaveLane.SensorConfiguration[0];
 						// Picks the slave sensor with the smallest PartPresentDelay; on a tie the
@@ -48,7 +49,7 @@ namespace LaneConfigurationLib {
 								questionableSensor = candidateSensor;
 							}
 						}
-						sensorName = questionableSensor.Name;
+						sensorName = (Name)questionableSensor.Name;
 					}
 				}
 			}

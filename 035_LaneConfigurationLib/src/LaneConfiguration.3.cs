@@ -5,6 +5,7 @@ using Misc.Xml;
 using RemoteClassLib;
 using Misc;
 using Logging;
+using Misc.Text;
 using static Misc.Text.Message;
 using static Misc.Array;
 using Misc.Arrays;
@@ -103,7 +104,7 @@ namespace LaneConfigurationLib
             }
         }
 
-        private bool TryParseEnum<T>(string sElement, string sValue, T valueOnError, out T value)
+        private bool TryParseEnum<T>(string sElement, string sValue, T valueOnError, out T value) where T : struct
         {
             // On failure the value comes from the helper and the default is logged; the caller
             // gets false and still has a usable value.

@@ -18,6 +18,7 @@ using Misc.Parsing;
 using Misc.Network;
 
 using Logging;
+using LightTree_t = RemoteClassLib.ColorIndication.ColorIndicatorTypes;
 
 
 

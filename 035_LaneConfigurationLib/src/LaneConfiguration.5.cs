@@ -317,7 +317,7 @@ namespace LaneConfigurationLib
                             xml.WriteElementString(m_cfg_XML_GenerateReport, GenerateReport.ToString());
                             xml.WriteElementString(m_cfg_XML_GeneratedReportKeepFilename, GeneratedReportKeepFilename.ToString());
                             xml.WriteElementString(m_cfg_XML_ReportTypeSelectedIndex, ReportTypeSelectedIndex.ToString());
-                            xml.WriteElementString(m_cfg_XML_RejecterForForcedReject, RejecterForForcedReject.ToString());
+                            xml.WriteElementString(m_cfg_XML_RejecterForForcedReject, RejecterForForcedReject_0.ToString());
 
                             // skip N parts may / may not be configurable in the gui, 
                             // so want to skip this step if not anabled by:
@@ -341,7 +341,7 @@ namespace LaneConfigurationLib
                                 xml.WriteElementString(m_cfg_XML_SkipNextPartsEIO_Pin, SkipNextPartsEIO_Pin.ToString());
                             }
 
-                            xml.WriteElementString(m_cfg_XML_RejectFirstPartsRejecter, RejectFirstPartsRejecter.ToString());
+                            xml.WriteElementString(m_cfg_XML_RejectFirstPartsRejecter, RejectFirstPartsRejecter_0.ToString());
                             xml.WriteElementString(m_cfg_XML_NumberOfFirstPartsToReject, NumberOfFirstPartsToReject.ToString());
 
 

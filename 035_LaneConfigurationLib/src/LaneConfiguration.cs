@@ -1,6 +1,7 @@
 using System;
 using Misc;
 using static RemoteClassLib.PartTrackerCommands;
+using LightTree_t = RemoteClassLib.ColorIndication.ColorIndicatorTypes;
 
 namespace LaneConfigurationLib
 {

@@ -124,7 +124,7 @@ namespace LaneConfigurationLib
                     
                     result = false;
                     Log.writeWarning(Msg.S(Str.The_mass_scaling_file_R0_is_invalid_the_slope_is_not_positive_.Dflt, (Name)filespec));
-                    FileInfo tFileInfo = new FileInfo(filespec);
+                    System.IO.FileInfo tFileInfo = new System.IO.FileInfo(filespec);
                     // The new name comes from the lower-cased path, so only a lower-case ".ini" is
                     // replaced; without that text the new name equals the old path (ignoring
                     // case).

@@ -792,7 +792,7 @@ namespace LaneConfigurationLib
 				returnValue = false;
 				// The shared handler decides whether to rethrow. If it does not, the partly loaded
 				// values are kept.
-				if (Exceptions.DefaultExceptionHandler.Handle(ex))
+				if (Misc.Exceptions.DefaultExceptionHandler.Handle(ex))
 				{
 					throw;
 				}
@@ -909,7 +909,7 @@ namespace LaneConfigurationLib
 			}
 			catch (Exception ex)
 			{
-				if (Exceptions.DefaultExceptionHandler.Handle(ex))
+				if (Misc.Exceptions.DefaultExceptionHandler.Handle(ex))
 				{
 					throw;
 				}

@@ -581,7 +581,9 @@ namespace Misc
         {
             ExactMatch = 0,
             SrcHasFewerElements = 1,
-            SrcHasMoreElements = 2
+            SrcHasMoreElements = 2,
+            /// <summary>Assigns the elements both arrays have, whatever their lengths.</summary>
+            InBoundsOnly_ElseNoTest = SrcHasFewerElements | SrcHasMoreElements
         }
 
         /// <summary>

@@ -61,6 +61,22 @@ namespace RemoteClassLib
 			NONE
 		}
 
+		/// <summary>The adaptive reject delay type of each rejecter, packed one bit a rejecter (bit
+		/// ndx set: Adaptive) into the word sent to the part tracker.</summary>
+		public static class AdaptiveRejectMSG
+		{
+			public static AdaptiveRejectDelayTypes GetAdaptiveRejectDelayType(ushort word, int ndx)
+			{
+				return ((word & (1 << ndx)) != 0) ? AdaptiveRejectDelayTypes.Adaptive : AdaptiveRejectDelayTypes.NonAdaptive;
+			}
+
+			public static ushort SetAdaptiveRejectDelayType(ushort word, int ndx, AdaptiveRejectDelayTypes type)
+			{
+				int bit = 1 << ndx;
+				return (ushort)((type == AdaptiveRejectDelayTypes.Adaptive) ? (word | bit) : (word & ~bit));
+			}
+		}
+
 		/// <summary>The PDX2 pocket wheel as the part tracker reports it: its encoder resolution, its
 		/// pockets and the delay of each (up to 72).</summary>
 		[StructLayout(LayoutKind.Sequential, Pack = 1)]

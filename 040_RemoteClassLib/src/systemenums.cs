@@ -34,6 +34,8 @@ namespace RemoteClassLib
     {
         Encoder,
         Time,
+        RejecterController = Encoder,
+        PartTracker = Time,
     };
     public enum AdaptiveRejectDelayTypes
     {

@@ -102,6 +102,25 @@ namespace Misc.Arrays
         }
 
         /// <summary>
+        /// Reads a one-dimensional array from s and assigns it to trg as Misc.Array.Assign allows
+        /// (allowedMismatch); false when s is no such array or its length is not allowed.
+        /// </summary>
+        public static bool TryParseAndAssign<T>(string s, T[] trg, Misc.Array.ArrayDimensionCompare allowedMismatch, Message.Recorder msgs)
+        {
+            object parsed;
+            int next, nAssigned;
+            if (!tryParse(s, 0, s.Length, typeof(T[]), out parsed, out next, msgs)) return false;
+            T[] src = (T[])parsed;
+            Misc.Array.ArrayDimensionCompare compare = Misc.Array.Assign(trg, src, allowedMismatch, out nAssigned);
+            if ((compare & ~allowedMismatch) != 0)
+            {
+                msgs.add(Msg.L("@{0} values where {1} are expected: '{2}'", src.Length, trg.Length, s));
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
         /// Reads an array of arrayType (rank 1 or 2) from s between ndxStart and ndxEnd; next is
         /// the index after it. A wrong text is told in msgs.
         /// </summary>

@@ -45,6 +45,33 @@ namespace Misc.Intellispec {
 			}
 		}
 
+		private string m_path;
+
+		/// <summary>The name table of this process's lane (GlobalSettings.LaneID), kept in the lane's folder.</summary>
+		public static ISpecNameTable ForCurrentLane() {
+			var table = new ISpecNameTable();
+			table.m_path = Path.Combine(GUIElementsLib.ProjectFileLocations.BuildLaneDirectoryPath(GlobalSettings.LaneID), "NameTable.txt");
+			if (System.IO.File.Exists(table.m_path)) table.Load(table.m_path);
+			return table;
+		}
+
+		/// <summary>Sets the current lane's name and saves the table.</summary>
+		public void SetLaneName(string name) {
+			SingleLane lane = m_lanes.Find(l => l.GetLaneID() == GlobalSettings.LaneID);
+			if (lane == null) {
+				lane = new SingleLane(System.Environment.MachineName, GlobalSettings.LaneID);
+				m_lanes.Add(lane);
+			}
+			lane.m_names["Lane"] = name;
+			Directory.CreateDirectory(Path.GetDirectoryName(m_path));
+			using (var wr = new StreamWriter(m_path)) {
+				foreach (SingleLane l in m_lanes) {
+					wr.WriteLine("[" + l.GetSystemName() + LaneSeparator + l.GetLaneID() + "]");
+					foreach (KeyValuePair<string, string> pair in l.m_names) wr.WriteLine(pair.Key + "=" + pair.Value);
+				}
+			}
+		}
+
 		public List<SingleLane> ListSingleLanes() {
 			return new List<SingleLane>(m_lanes);
 		}
