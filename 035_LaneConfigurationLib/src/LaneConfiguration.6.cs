@@ -107,6 +107,90 @@ namespace LaneConfigurationLib
         public FallenBottlesConfiguration FallenBottlesConfiguration { get { return m_fallenBottlesConfiguration; } }
         public MachinePartCorrelationMapping[] _MPCorrelationMapping { get { return m_machinePartCorrelationMapping; } }
 
+        public int NumberOfChartPoints { get { return m_NumberOfChartPoints; } set { m_NumberOfChartPoints = value; } }
+        public int SamplesPerPoint { get { return m_SamplesPerPoint; } set { m_SamplesPerPoint = value; } }
+        public int SampleEveryNthPart { get { return m_SampleEveryNthPart; } set { m_SampleEveryNthPart = value; } }
+        public bool UseInspectionMeanSamplesPerPoint { get { return m_UseInspectionMeanSamplesPerPoint; } set { m_UseInspectionMeanSamplesPerPoint = value; } }
+        public int InspectionMeanSamplesPerPoint { get { return m_InspectionMeanSamplesPerPoint; } set { m_InspectionMeanSamplesPerPoint = value; } }
+        public int SPCGraphType4 { get { return m_SPCGraphType4; } set { m_SPCGraphType4 = value; } }
+        public int SPCSeriesShow1 { get { return m_SPCSeriesShow1; } set { m_SPCSeriesShow1 = value; } }
+        public int SPCSeriesShow2 { get { return m_SPCSeriesShow2; } set { m_SPCSeriesShow2 = value; } }
+        public int SPCSeriesShow3 { get { return m_SPCSeriesShow3; } set { m_SPCSeriesShow3 = value; } }
+        public int SPCSeriesShow4 { get { return m_SPCSeriesShow4; } set { m_SPCSeriesShow4 = value; } }
+        public int ProgramOnePartID { get { return m_ProgramOnePartID; } set { m_ProgramOnePartID = value; } }
+        public int ProgramTwoPartID { get { return m_ProgramTwoPartID; } set { m_ProgramTwoPartID = value; } }
+        public bool SaveDefectsInDatabase { get { return m_SaveDefectsInDatabase; } set { m_SaveDefectsInDatabase = value; } }
+        public bool SaveDefectiveImages { get { return m_SaveDefectiveImages; } set { m_SaveDefectiveImages = value; } }
+        public string LastImageFile { get { return m_LastImageFile; } set { m_LastImageFile = value; } }
+        public bool UseGridWarningLimit { get { return m_UseGridWarningLimit; } set { m_UseGridWarningLimit = value; } }
+        public bool UseGridErrorLimit { get { return m_UseGridErrorLimit; } set { m_UseGridErrorLimit = value; } }
+        public float GridWarningLimit { get { return m_GridWarningLimit; } set { m_GridWarningLimit = value; } }
+        public float GridErrorLimit { get { return m_GridErrorLimit; } set { m_GridErrorLimit = value; } }
+        public bool EnableCorrelation { get { return m_EnableCorrelation; } set { m_EnableCorrelation = value; } }
+        public bool ShowCorrelationValuesInImages { get { return m_ShowCorrelationValuesInImages; } set { m_ShowCorrelationValuesInImages = value; } }
+        public System.Drawing.Color SensorImageDefaultEraseColor { get { return m_SensorImageDefaultEraseColor; } set { m_SensorImageDefaultEraseColor = value; } }
+        public bool HideRegionsInGrids { get { return m_HideRegionsInGrids; } set { m_HideRegionsInGrids = value; } }
+        public bool HideEnhancementsInGrids { get { return m_HideEnhancementsInGrids; } set { m_HideEnhancementsInGrids = value; } }
+        public bool HideEmptyPocketsInStatistics { get { return m_HideEmptyPocketsInStatistics; } set { m_HideEmptyPocketsInStatistics = value; } }
+        public bool ShowStatisticsExcludedInspectionsInStatistics { get { return m_ShowStatisticsExcludedInspectionsInStatistics; } set { m_ShowStatisticsExcludedInspectionsInStatistics = value; } }
+        public bool FreezeOnDefect_AutoSwapImages { get { return m_FreezeOnDefect_AutoSwapImages; } set { m_FreezeOnDefect_AutoSwapImages = value; } }
+        public int HeartbeatInterval { get { return m_HeartbeatInterval; } set { m_HeartbeatInterval = value; } }
+        public int DefectRefreshRate { get { return m_DefectRefreshRate; } set { m_DefectRefreshRate = value; } }
+        public ushort GlobalRejectControlWord { get { return m_GlobalRejectControlWord; } set { m_GlobalRejectControlWord = value; } }
+        public ushort OfflineTimeout { get { return m_OfflineTimeout; } set { m_OfflineTimeout = value; } }
+        public bool OutfeedTransferSequential { get { return m_OutfeedTransferSequential; } set { m_OutfeedTransferSequential = value; } }
+        public ushort PartPresentMask { get { return m_PartPresentMask; } set { m_PartPresentMask = value; } }
+        public ushort PartGoodBadAtRejectSetMaskA { get { return m_PartGoodBadAtRejectSetMaskA; } set { m_PartGoodBadAtRejectSetMaskA = value; } }
+        public ushort PartGoodBadAtRejectSetMaskB { get { return m_PartGoodBadAtRejectSetMaskB; } set { m_PartGoodBadAtRejectSetMaskB = value; } }
+        public ushort MissedPacketsThreshold { get { return m_MissedPacketsThreshold; } set { m_MissedPacketsThreshold = value; } }
+        public bool MissedPacketsThresholdExplicit { get { return m_MissedPacketsThresholdExplicit; } set { m_MissedPacketsThresholdExplicit = value; } }
+        public bool EquinoxInstalled { get { return m_EquinoxInstalled; } set { m_EquinoxInstalled = value; } }
+        public bool AutoLearnEnabled { get { return m_AutoLearnEnabled; } set { m_AutoLearnEnabled = value; } }
+        public int AutoLearnXIOMask { get { return m_AutoLearnXIOMask; } set { m_AutoLearnXIOMask = value; } }
+        public int AutoLearnXIODefaultValue { get { return m_AutoLearnXIODefaultValue; } set { m_AutoLearnXIODefaultValue = value; } }
+        public bool InspectionSamplingEnabled { get { return m_InspectionSamplingEnabled; } set { m_InspectionSamplingEnabled = value; } }
+        public RejectTriggerMode RejectTriggerMode { get { return m_rejectTriggerMode; } set { m_rejectTriggerMode = value; } }
+        public AsyncCorrelationMode_t AsyncCorrelationMode { get { return m_AsyncCorrelationMode; } set { m_AsyncCorrelationMode = value; } }
+
+        public string LastPartProgram { get { return m_LastPartProgram; } }
+        public int[] CorrelationNumber { get { return m_CorrelationNumber; } }
+        public DiverterConfiguration Diverter { get { return m_DiverterConfiguration; } }
+        public ServoConfiguration[] Servo { get { return m_ServoConfiguration; } }
+        public ScheduleConfiguration ScheduleConfiguration { get { return m_ScheduleConfiguration; } }
+        public SPCReportConfiguration SPCReportConfiguration { get { return m_SPCReportConfiguration; } }
+        public SnapshotSamplingConfiguration SnapshotSamplingConfiguration { get { return m_SnapshotSamplingConfiguration; } }
+        public RetroSpecConfiguration RetroSpecConfiguration { get { return m_RetroSpecConfiguration; } }
+        public MultiZonePartTrackingConfiguration MultiZonePartTracking { get { return m_multiZonePartTrackingConfiguration; } }
+        public AggregateCorrelationConfiguration AggregateCorrelationConfiguration { get { return m_aggregateCorrelationConfiguration; } }
+        public ushort XIOConfigWord_StaticBits { get { return ExtendedIOConfigWordHelpers.GetStaticBits(XIOConfigWord); } }
+
+        public MachinePartCorrelationMapping GetMPCorrelationMappingForIndex(int ndxMP)
+        {
+            return m_machinePartCorrelationMapping[ndxMP];
+        }
+
+        /// <summary>The legacy switch (as the file's correlation_forwarding_master): on makes this lane the forwarding master; off leaves the mode.</summary>
+        public bool CorrelationForwardingMaster
+        {
+            get { return IsCorrelationForwardingMaster; }
+            set { if (value) m_CorrelationForwarding = CorrelationForwarding_t.MasterNormal; }
+        }
+
+        /// <summary>The rejecter (0-based) a sensor's defects fire; defaultRejector0 when its rejecter is disabled.</summary>
+        public int GetSensorRejector0(int sensorIndex0, int defaultRejector0)
+        {
+            SensorConfiguration sensor = m_SensorConfiguration[sensorIndex0];
+            return sensor.DisableRejecter ? defaultRejector0 : sensor.RejecterSelection;
+        }
+
+        /// <summary>Rejecting by inspection (rather than by sensor) needs part tracker version Inspection_Based_Rejecting_PartTrackerVersion.</summary>
+        public bool InspectionBasedRejectEnabled { get { return FirmwareReaches(Inspection_Based_Rejecting_PartTrackerVersion); } }
+        public bool IsSensorRejectStrobeMuxLogic() { return FirmwareReaches(SENSOR_REJECT_STROBE_MUX_FIRMWARE_VERSION); }
+        public bool IsTakeLaneOfflineOnTempCommLossLogic() { return !FirmwareReaches(DO_NOT_TAKE_SYSTEM_OFFLINE_ON_TEMP_COMMUNICATION_LOSS_VERSION); }
+        public bool IsEncoderCounterLogic() { return FirmwareReaches(ENCODER_PULSE_COUNTER_VERSION); }
+        public bool IsLeadingEdgePPDLogic() { return FirmwareReaches(USE_LEADING_EDGE_PART_PRESENT_DISABLE_LOGIC); }
+        public bool IsEightChannelTracker() { return m_PartTrackerType == PartTracker_t.EightChannelPartTracker; }
+
         public PartTracker_t PartTrackerType
         {
             get { return m_PartTrackerType; }

@@ -1,0 +1,169 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Threading;
+using GUIElementsLib;
+using LaneConfigurationLib;
+using Misc.Intellispec;
+using Xunit;
+
+namespace Intellispec.Tests
+{
+    // The lane configuration of a lane folder made here (SELMERIX base in a temp folder): loaded as
+    // Lane_GUI's Main loads it, changed, saved by the lane configuration's own Save and loaded anew.
+    public class LaneConfigurationTests : IDisposable
+    {
+        readonly CultureInfo m_culture = Thread.CurrentThread.CurrentCulture;
+        readonly int m_laneID = GlobalSettings.LaneID;
+
+        public LaneConfigurationTests()
+        {
+            // As the program's start does: the texts of IntellispecResources.exe beside the programs.
+            string cwd = Directory.GetCurrentDirectory();
+            string baseFolder = Run.TempFolder();
+            Directory.SetCurrentDirectory(LocalizationTests.Texts);
+            try
+            {
+                Selmerix.Localization.StrID.Initialize();
+                Selmerix.Localization.ResStr.Recreate(baseFolder);
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(cwd);
+            }
+            ProjectFileLocations.BaseDrive = baseFolder;
+            // The configuration is saved only under the locale it is written in.
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+        }
+
+        public void Dispose()
+        {
+            ProjectFileLocations.ResetBaseDriveAndDirectory();
+            Thread.CurrentThread.CurrentCulture = m_culture;
+            GlobalSettings.LaneID = m_laneID;
+        }
+
+        static string FilePath(int laneID)
+        {
+            return ProjectFileLocations.BuildLaneConfigurationFilePath(laneID);
+        }
+
+        // Lane_GUI's Main: the lane's configuration loads for GlobalSettings.LaneID; without a file
+        // Load says so (Main shows its error) and the configuration holds the defaults.
+        [Fact]
+        public void MainLoadsTheLaneAndAMissingFileGivesTheDefaults()
+        {
+            GlobalSettings.LaneID = 3;
+            LaneConfiguration config = LaneConfiguration.Instance();
+            Assert.False(config.Load());
+            Assert.Equal(3, config.LaneID);
+            Assert.Equal(0, config.NumberOfSensors);
+            Assert.Equal((ushort)8192, config.PDXEncoderResolution);
+            Assert.True(config.SkipConsecutiveDefectProcessing);
+
+            var saved = new LaneConfiguration(3) { Name = "Line C", NumberOfSensors = 1 };
+            Assert.True(saved.Save(3, true));
+            Assert.True(config.Load());
+            Assert.Equal("Line C", config.Name);
+            Assert.Equal(1, config.NumberOfSensors);
+        }
+
+        // The lane's sensors, rejectors, part tracker, servos, machine parts and alarm settings are
+        // changed, saved and read back by a configuration loaded anew.
+        [Fact]
+        public void ChangedSettingsSaveAndReload()
+        {
+            GlobalSettings.LaneID = 2;
+            var config = new LaneConfiguration(2);
+            config.Name = "Line B";
+            config.NumberOfSensors = 2;
+            config.SensorConfiguration[0].Name = "Top";
+            config.SensorConfiguration[0].SensorType = SensorTypes.ColorCamera;
+            config.SensorConfiguration[0].PartPresentDelay = 120;
+            config.SensorConfiguration[1].Name = "Weight";
+            config.SensorConfiguration[1].SensorType = SensorTypes.MassSensor;
+            config.SensorConfiguration[1].RejecterSelection = 1;
+            config.NumberOfRejecters = 2;
+            config.RejecterDelay2 = 340;
+            config.SetRejectorDwell(1, 25);
+            config.SetRejectDwellBase(1, RemoteClassLib.RejectDwellBases.PartTracker);
+            config.PartTracker_IPAddress = Misc.Network.Addressing.ParseIPAddress("127.0.0.1");
+            config.PartTrackerFirmwareRev = 0x172;
+            config.PartTrackerType = PartTracker_t.EightChannelPartTracker;
+            config.NumberOfServos = 1;
+            config.ServoConfiguration[0].Name = "Lift";
+            config.NumberOfMachineParts = 2;
+            config.SetMachinePartName(new MPIndex(1), "Spindle");
+            config._MPCorrelationMapping[1].SetNameForIndex(4, "Cavity 4");
+            config.ForcedRejectConfiguration.CurrentRejectMode = RejectMode.RM_CombinedMachineParts;
+            AlarmSettings lane = config.AlarmConfiguration.GetSettingsForAlarm(RejectorAlarmType.MissedResult);
+            lane.AlarmEnable = true;
+            lane.VisualDurationMode = AlarmSettings.eDurationMode.OffAfterTrigger;
+            config.AlarmConfiguration.GetSensorAlarmConfiguration(1).PercentDefectsPercentTrigger = 2.5f;
+            config.AlarmConfiguration.GetMachinePartAlarmConfiguration(new MPJoseIndex(1))
+                .GetSettingsForAlarm(MachinePartAlarmType.PercentDefectsError).AlarmOutput = 7;
+            Assert.True(config.Save(2, true));
+
+            var loaded = new LaneConfiguration(2);
+            Assert.True(loaded.Load(2, FilePath(2)));
+            Assert.Equal("Line B", loaded.Name);
+            Assert.Equal(2, loaded.NumberOfSensors);
+            Assert.Equal("Top", loaded.SensorConfiguration[0].Name);
+            Assert.Equal(SensorTypes.ColorCamera, loaded.SensorConfiguration[0].SensorType);
+            Assert.Equal(120, loaded.SensorConfiguration[0].PartPresentDelay);
+            Assert.Equal(SensorTypes.MassSensor, loaded.SensorConfiguration[1].SensorType);
+            Assert.Equal(1, loaded.SensorConfiguration[1].RejecterSelection);
+            Assert.Equal(2, loaded.NumberOfRejecters);
+            Assert.Equal(340, loaded.RejecterDelay2);
+            Assert.Equal((ushort)25, loaded.GetRejectorDwell(1));
+            Assert.Equal(RemoteClassLib.RejectDwellBases.PartTracker, loaded.GetRejectDwellBase(1));
+            Assert.Equal(RemoteClassLib.RejectDwellBases.RejecterController, loaded.GetRejectDwellBase(0));
+            Assert.Equal("127.0.0.1", new System.Net.IPAddress(loaded.PartTracker_IPAddress).ToString());
+            Assert.Equal(0x172u, loaded.PartTrackerFirmwareRev);
+            Assert.Equal(PartTracker_t.EightChannelPartTracker, loaded.PartTrackerType);
+            Assert.Equal("Lift", loaded.ServoConfiguration[0].Name);
+            Assert.Equal(2, loaded.NumberOfMachineParts);
+            Assert.Equal("Spindle", loaded.GetMachinePartName(new MPIndex(1)));
+            Assert.Equal("Cavity 4", loaded._MPCorrelationMapping[1].GetNameForIndex(4));
+            Assert.Equal(RejectMode.RM_CombinedMachineParts, loaded.ForcedRejectConfiguration.CurrentRejectMode);
+            AlarmSettings laneLoaded = loaded.AlarmConfiguration.GetSettingsForAlarm(RejectorAlarmType.MissedResult);
+            Assert.True(laneLoaded.AlarmEnable);
+            Assert.Equal(AlarmSettings.eDurationMode.OffAfterTrigger, laneLoaded.VisualDurationMode);
+            Assert.Equal(2.5f, loaded.AlarmConfiguration.GetSensorAlarmConfiguration(1).PercentDefectsPercentTrigger);
+            Assert.Equal(7, loaded.AlarmConfiguration.GetMachinePartAlarmConfiguration(new MPJoseIndex(1))
+                .GetSettingsForAlarm(MachinePartAlarmType.PercentDefectsError).AlarmOutput);
+            Assert.False(loaded.AlarmConfiguration.GetSettingsForAlarm(RejectorAlarmType.MissedResult) == null);
+        }
+
+        // A value the parser cannot read is reported (Load is false) and the rest is read; a value
+        // read by a plain Parse ends the load there, the elements after it keep their defaults.
+        [Theory]
+        [InlineData("<excessive_encoder_rate_threshold>fast</excessive_encoder_rate_threshold><number_of_sensors>", 1)]
+        [InlineData("<number_of_sensors>one</number_of_sensors><number_of_sensors>", 0)]
+        public void AValueThatDoesNotParseIsReported(string badElement, int sensorsRead)
+        {
+            var config = new LaneConfiguration(4) { Name = "Line D", NumberOfSensors = 1, NumberOfRejecters = 2 };
+            Assert.True(config.Save(4, true));
+            string path = FilePath(4);
+            File.WriteAllText(path, File.ReadAllText(path).Replace("<number_of_sensors>", badElement));
+
+            var loaded = new LaneConfiguration(4);
+            Assert.False(loaded.Load(4, path));
+            Assert.Equal("Line D", loaded.Name);
+            Assert.Equal(sensorsRead, loaded.NumberOfSensors);
+            Assert.Equal(sensorsRead * 2, loaded.NumberOfRejecters);
+        }
+
+        // Saving is for the lane's own Lane_GUI or the discovery; and only under the en-US locale.
+        [Fact]
+        public void SaveIsRefusedToOtherProcessesAndOtherLocales()
+        {
+            var config = new LaneConfiguration(5);
+            Assert.Throws<InvalidOperationException>(() => config.Save(5, false));
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("fr-FR");
+            Assert.False(config.Save(5, true));
+            Assert.False(File.Exists(FilePath(5)));
+            Assert.Throws<ArgumentException>(() => config.Load(0));
+        }
+    }
+}
