@@ -165,5 +165,33 @@ namespace Intellispec.Tests
             Assert.False(File.Exists(FilePath(5)));
             Assert.Throws<ArgumentException>(() => config.Load(0));
         }
+
+        // A mass sensor's scaling file: its coefficients scale the calibrated readings; a file whose
+        // slope is not positive is refused and set aside (.crpt), though its coefficients stay in use.
+        [Theory]
+        [InlineData("2.0", true, 20.5)]
+        [InlineData("0", false, 0.5)]
+        public void MassSensorScalingReadsItsFile(string slope, bool scaledOK, double scaledOf10)
+        {
+            string file = Path.Combine(ProjectFileLocations.BaseDrive, "mass1.ini");
+            File.WriteAllText(file, "[COEFFICIENTS]\nSLOPE=" + slope + "\nINTERCEPT_Y=0.5\nUSE_ZERO_INTERCEPT=False\n");
+            var scaling = new LaneConfiguration(6).SensorConfiguration[0].massSensorScaling;
+            Assert.Equal(scaledOK, scaling.massSensorIsScaled(file));
+            string error = "";
+            Assert.Equal(scaledOf10, scaling.convertCalibratedToScaled(10.0, ref error), 6);
+            Assert.Equal(scaledOK, File.Exists(file));
+        }
+
+        // The mass calibration: measured points (NT, percent) make the tables that convert a
+        // reading to the calibrated value and back.
+        [Fact]
+        public void MassCalibrationConvertsThroughItsPoints()
+        {
+            var calibration = new LaneConfiguration(6).SensorConfiguration[0].massSensorCalibration;
+            calibration.setCalibrationData(3, new[] { 0.3, 0.5, 0.7 }, new[] { 70.0, 50.0, 30.0 });
+            string error = "";
+            Assert.Equal(0.5, calibration.convertNTtoCalibrated(0.5, ref error), 3);
+            Assert.Equal(0.5, calibration.convertCalibratedToNT(0.5, ref error), 3);
+        }
     }
 }
