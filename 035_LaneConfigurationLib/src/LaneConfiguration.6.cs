@@ -12,6 +12,53 @@ namespace LaneConfigurationLib
     /// </summary>
     public partial class LaneConfiguration
     {
+        /// <summary>Whether this lane forwards correlation to (master) or takes it from (slave) the next lane.</summary>
+        public enum CorrelationForwarding_t
+        {
+            Off = 0,
+            Disabled = Off,
+            SlaveNormal,
+            MasterNormal,
+            SlavePDXDriven,
+            MasterPDXDriven,
+            SlaveHybridDriven,
+            MasterHybridDriven
+        }
+
+        /// <summary>Where asynchronous correlation comes from.</summary>
+        public enum AsyncCorrelationMode_t
+        {
+            Disabled = 0,
+            Off = Disabled,
+            External,
+            Internal,
+            ExtendedIO,
+            MultiZoneAutoBoundaries,
+            Aggregate
+        }
+
+        /// <summary>The kind of part tracker the lane has.</summary>
+        public enum PartTracker_t
+        {
+            TwoChannelPartTracker,
+            EightChannelPartTracker,
+            Intelli,
+            Gem5,
+            GateLeakDetector,
+            AutomaticClosureInspect,
+            ClosurePinhole,
+            HighSpeedInductive,
+            MachineEncoder,
+            Legacy3601,
+            PanasonicAtomProNPM,
+            STI,
+            Small,
+            Large,
+            Master,
+            Type2,
+            PartTracker_NullDevice
+        }
+
         /// <summary>The most servos a lane has.</summary>
         public const int MaxServos = 4;
 
@@ -163,6 +210,12 @@ namespace LaneConfigurationLib
         public MultiZonePartTrackingConfiguration MultiZonePartTracking { get { return m_multiZonePartTrackingConfiguration; } }
         public AggregateCorrelationConfiguration AggregateCorrelationConfiguration { get { return m_aggregateCorrelationConfiguration; } }
         public ushort XIOConfigWord_StaticBits { get { return ExtendedIOConfigWordHelpers.GetStaticBits(XIOConfigWord); } }
+
+        /// <summary>Whether the lane's tracing of flag is on.</summary>
+        public static bool IsTracingFlagSet(TracingFlags flag)
+        {
+            return Tracing.FlagsSet(flag);
+        }
 
         public MachinePartCorrelationMapping GetMPCorrelationMappingForIndex(int ndxMP)
         {

@@ -88,53 +88,6 @@ namespace LaneConfigurationLib
         Script
     }
 
-    /// <summary>Whether this lane forwards correlation to (master) or takes it from (slave) the next lane.</summary>
-    public enum CorrelationForwarding_t
-    {
-        Off = 0,
-        Disabled = Off,
-        SlaveNormal,
-        MasterNormal,
-        SlavePDXDriven,
-        MasterPDXDriven,
-        SlaveHybridDriven,
-        MasterHybridDriven
-    }
-
-    /// <summary>Where asynchronous correlation comes from.</summary>
-    public enum AsyncCorrelationMode_t
-    {
-        Disabled = 0,
-        Off = Disabled,
-        External,
-        Internal,
-        ExtendedIO,
-        MultiZoneAutoBoundaries,
-        Aggregate
-    }
-
-    /// <summary>The kind of part tracker the lane has.</summary>
-    public enum PartTracker_t
-    {
-        TwoChannelPartTracker,
-        EightChannelPartTracker,
-        Intelli,
-        Gem5,
-        GateLeakDetector,
-        AutomaticClosureInspect,
-        ClosurePinhole,
-        HighSpeedInductive,
-        MachineEncoder,
-        Legacy3601,
-        PanasonicAtomProNPM,
-        STI,
-        Small,
-        Large,
-        Master,
-        Type2,
-        PartTracker_NullDevice
-    }
-
     /// <summary>How a SIM value is processed (SIMProcessingMode wraps it).</summary>
     public enum SIMProcessingModeType
     {

@@ -89,7 +89,7 @@ namespace Intellispec.Tests
             config.SetRejectDwellBase(1, RemoteClassLib.RejectDwellBases.PartTracker);
             config.PartTracker_IPAddress = Misc.Network.Addressing.ParseIPAddress("127.0.0.1");
             config.PartTrackerFirmwareRev = 0x172;
-            config.PartTrackerType = PartTracker_t.EightChannelPartTracker;
+            config.PartTrackerType = LaneConfiguration.PartTracker_t.EightChannelPartTracker;
             config.NumberOfServos = 1;
             config.ServoConfiguration[0].Name = "Lift";
             config.NumberOfMachineParts = 2;
@@ -120,7 +120,7 @@ namespace Intellispec.Tests
             Assert.Equal(RemoteClassLib.RejectDwellBases.RejecterController, loaded.GetRejectDwellBase(0));
             Assert.Equal("127.0.0.1", new System.Net.IPAddress(loaded.PartTracker_IPAddress).ToString());
             Assert.Equal(0x172u, loaded.PartTrackerFirmwareRev);
-            Assert.Equal(PartTracker_t.EightChannelPartTracker, loaded.PartTrackerType);
+            Assert.Equal(LaneConfiguration.PartTracker_t.EightChannelPartTracker, loaded.PartTrackerType);
             Assert.Equal("Lift", loaded.ServoConfiguration[0].Name);
             Assert.Equal(2, loaded.NumberOfMachineParts);
             Assert.Equal("Spindle", loaded.GetMachinePartName(new MPIndex(1)));
