@@ -211,6 +211,15 @@ namespace LaneConfigurationLib
         public AggregateCorrelationConfiguration AggregateCorrelationConfiguration { get { return m_aggregateCorrelationConfiguration; } }
         public ushort XIOConfigWord_StaticBits { get { return ExtendedIOConfigWordHelpers.GetStaticBits(XIOConfigWord); } }
 
+        /// <summary>When the part tracker closed its communication port (DateTime.MinValue: it has not).</summary>
+        public DateTime PartTrackerClosedCommunicationPortTime
+        {
+            get { return m_PartTrackerClosedCommunicationPortTime; }
+            set { m_PartTrackerClosedCommunicationPortTime = value; }
+        }
+
+        public bool IsInPartTrackerClosedCommunicationPortState { get { return m_PartTrackerClosedCommunicationPortTime != DateTime.MinValue; } }
+
         /// <summary>Whether the lane's tracing of flag is on.</summary>
         public static bool IsTracingFlagSet(TracingFlags flag)
         {

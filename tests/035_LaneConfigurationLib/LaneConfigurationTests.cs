@@ -90,6 +90,7 @@ namespace Intellispec.Tests
             config.PartTracker_IPAddress = Misc.Network.Addressing.ParseIPAddress("127.0.0.1");
             config.PartTrackerFirmwareRev = 0x172;
             config.PartTrackerType = LaneConfiguration.PartTracker_t.EightChannelPartTracker;
+            config.PartTrackerClosedCommunicationPortTime = new DateTime(2026, 12, 13, 10, 30, 0);
             config.NumberOfServos = 1;
             config.ServoConfiguration[0].Name = "Lift";
             config.NumberOfMachineParts = 2;
@@ -121,6 +122,8 @@ namespace Intellispec.Tests
             Assert.Equal("127.0.0.1", new System.Net.IPAddress(loaded.PartTracker_IPAddress).ToString());
             Assert.Equal(0x172u, loaded.PartTrackerFirmwareRev);
             Assert.Equal(LaneConfiguration.PartTracker_t.EightChannelPartTracker, loaded.PartTrackerType);
+            Assert.True(loaded.IsInPartTrackerClosedCommunicationPortState);
+            Assert.Equal(new DateTime(2026, 12, 13, 10, 30, 0), loaded.PartTrackerClosedCommunicationPortTime);
             Assert.Equal("Lift", loaded.ServoConfiguration[0].Name);
             Assert.Equal(2, loaded.NumberOfMachineParts);
             Assert.Equal("Spindle", loaded.GetMachinePartName(new MPIndex(1)));
