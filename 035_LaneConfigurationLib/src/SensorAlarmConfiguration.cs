@@ -1,18 +1,26 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml;
 
 namespace LaneConfigurationLib
 {
     /// <summary>
-    /// The alarm settings of one sensor, each alarm by its kind (an enum value), and the
-    /// percentage of defects that triggers its percent-defects alarm.
+    /// The alarm settings of one sensor, each alarm by its kind (an enum value), and what
+    /// triggers its alarms.
     /// </summary>
     public class SensorAlarmConfiguration
     {
-        const string m_cfg_XML_PercentDefectsPercentTrigger = "percent_defects_percent_trigger";
-
+        /// <summary>The alarms' triggers: a percentage of defects (or warnings) over a sample of parts, a count of consecutive defects, correlation values out of range.</summary>
         public float PercentDefectsPercentTrigger = 10;
+        public int PercentDefectsMinimumOverallCount = 100;
+        public float ExcessiveDefectsPercentTrigger = 10;
+        public int ExcessiveDefectsSampleSize = 100;
+        public float ExcessiveWarningsPercentTrigger = 10;
+        public int ExcessiveWarningsSampleSize = 100;
+        public int ConsecutiveDefectsConsecutiveTrigger = 5;
+        public int CorrelationValueOutOfRangeTrigger = 5;
+        public int CorrelationValueOutOfRangeSampleSize = 100;
 
         private readonly Dictionary<string, AlarmSettings> m_settingsByAlarm = new Dictionary<string, AlarmSettings>();
 
@@ -32,6 +40,14 @@ namespace LaneConfigurationLib
         public void CopyFrom(SensorAlarmConfiguration src)
         {
             PercentDefectsPercentTrigger = src.PercentDefectsPercentTrigger;
+            PercentDefectsMinimumOverallCount = src.PercentDefectsMinimumOverallCount;
+            ExcessiveDefectsPercentTrigger = src.ExcessiveDefectsPercentTrigger;
+            ExcessiveDefectsSampleSize = src.ExcessiveDefectsSampleSize;
+            ExcessiveWarningsPercentTrigger = src.ExcessiveWarningsPercentTrigger;
+            ExcessiveWarningsSampleSize = src.ExcessiveWarningsSampleSize;
+            ConsecutiveDefectsConsecutiveTrigger = src.ConsecutiveDefectsConsecutiveTrigger;
+            CorrelationValueOutOfRangeTrigger = src.CorrelationValueOutOfRangeTrigger;
+            CorrelationValueOutOfRangeSampleSize = src.CorrelationValueOutOfRangeSampleSize;
             m_settingsByAlarm.Clear();
             foreach (KeyValuePair<string, AlarmSettings> pair in src.m_settingsByAlarm)
             {
@@ -41,11 +57,24 @@ namespace LaneConfigurationLib
             }
         }
 
-        /// <summary>Reads this group's attributes from the reader's element.</summary>
+        /// <summary>Reads this group's triggers from the attributes of the reader's element; a missing one keeps its value.</summary>
         internal void LoadAttributes(XmlReader LS_Reader, ConfigValueParser parser)
         {
-            if (LS_Reader.MoveToAttribute(m_cfg_XML_PercentDefectsPercentTrigger))
-                parser.Parse(LS_Reader, ref PercentDefectsPercentTrigger);
+            Read(LS_Reader, "percent_defects_percent_trigger", ref PercentDefectsPercentTrigger, parser);
+            Read(LS_Reader, "percent_defects_minimum_overall_count", ref PercentDefectsMinimumOverallCount, parser);
+            Read(LS_Reader, "excessive_defects_percent_trigger", ref ExcessiveDefectsPercentTrigger, parser);
+            Read(LS_Reader, "excessive_defects_sample_size", ref ExcessiveDefectsSampleSize, parser);
+            Read(LS_Reader, "excessive_warnings_percent_trigger", ref ExcessiveWarningsPercentTrigger, parser);
+            Read(LS_Reader, "excessive_warnings_sample_size", ref ExcessiveWarningsSampleSize, parser);
+            Read(LS_Reader, "consecutive_defects_consecutive_trigger", ref ConsecutiveDefectsConsecutiveTrigger, parser);
+            Read(LS_Reader, "correlation_value_out_of_range_trigger", ref CorrelationValueOutOfRangeTrigger, parser);
+            Read(LS_Reader, "correlation_value_out_of_range_sample_size", ref CorrelationValueOutOfRangeSampleSize, parser);
+        }
+
+        private static void Read<T>(XmlReader LS_Reader, string attribute, ref T value, ConfigValueParser parser)
+        {
+            if (LS_Reader.MoveToAttribute(attribute))
+                parser.Parse(LS_Reader, ref value);
             LS_Reader.MoveToElement();
         }
 
@@ -65,7 +94,16 @@ namespace LaneConfigurationLib
 
         internal void SaveAttributes(XmlTextWriter LS_Writer)
         {
-            LS_Writer.WriteAttributeString(m_cfg_XML_PercentDefectsPercentTrigger, PercentDefectsPercentTrigger.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            CultureInfo invariant = CultureInfo.InvariantCulture;
+            LS_Writer.WriteAttributeString("percent_defects_percent_trigger", PercentDefectsPercentTrigger.ToString(invariant));
+            LS_Writer.WriteAttributeString("percent_defects_minimum_overall_count", PercentDefectsMinimumOverallCount.ToString());
+            LS_Writer.WriteAttributeString("excessive_defects_percent_trigger", ExcessiveDefectsPercentTrigger.ToString(invariant));
+            LS_Writer.WriteAttributeString("excessive_defects_sample_size", ExcessiveDefectsSampleSize.ToString());
+            LS_Writer.WriteAttributeString("excessive_warnings_percent_trigger", ExcessiveWarningsPercentTrigger.ToString(invariant));
+            LS_Writer.WriteAttributeString("excessive_warnings_sample_size", ExcessiveWarningsSampleSize.ToString());
+            LS_Writer.WriteAttributeString("consecutive_defects_consecutive_trigger", ConsecutiveDefectsConsecutiveTrigger.ToString());
+            LS_Writer.WriteAttributeString("correlation_value_out_of_range_trigger", CorrelationValueOutOfRangeTrigger.ToString());
+            LS_Writer.WriteAttributeString("correlation_value_out_of_range_sample_size", CorrelationValueOutOfRangeSampleSize.ToString());
         }
 
         internal void SaveAlarms(XmlTextWriter LS_Writer)

@@ -101,8 +101,9 @@ namespace Intellispec.Tests
             lane.AlarmEnable = true;
             lane.VisualDurationMode = AlarmSettings.eDurationMode.OffAfterTrigger;
             config.AlarmConfiguration.GetSensorAlarmConfiguration(1).PercentDefectsPercentTrigger = 2.5f;
-            config.AlarmConfiguration.GetMachinePartAlarmConfiguration(new MPJoseIndex(1))
-                .GetSettingsForAlarm(MachinePartAlarmType.PercentDefectsError).AlarmOutput = 7;
+            MachinePartAlarmConfiguration machinePart = config.AlarmConfiguration.GetMachinePartAlarmConfiguration(new MPJoseIndex(1));
+            machinePart.GetSettingsForAlarm(MachinePartAlarmType.PercentDefectsError).AlarmOutput = 7;
+            machinePart.ConsecutiveDefectsConsecutiveTrigger = 3;
             Assert.True(config.Save(2, true));
 
             var loaded = new LaneConfiguration(2);
@@ -133,9 +134,10 @@ namespace Intellispec.Tests
             Assert.True(laneLoaded.AlarmEnable);
             Assert.Equal(AlarmSettings.eDurationMode.OffAfterTrigger, laneLoaded.VisualDurationMode);
             Assert.Equal(2.5f, loaded.AlarmConfiguration.GetSensorAlarmConfiguration(1).PercentDefectsPercentTrigger);
-            Assert.Equal(7, loaded.AlarmConfiguration.GetMachinePartAlarmConfiguration(new MPJoseIndex(1))
-                .GetSettingsForAlarm(MachinePartAlarmType.PercentDefectsError).AlarmOutput);
-            Assert.False(loaded.AlarmConfiguration.GetSettingsForAlarm(RejectorAlarmType.MissedResult) == null);
+            MachinePartAlarmConfiguration machinePartLoaded = loaded.AlarmConfiguration.GetMachinePartAlarmConfiguration(new MPJoseIndex(1));
+            Assert.Equal(7, machinePartLoaded.GetSettingsForAlarm(MachinePartAlarmType.PercentDefectsError).AlarmOutput);
+            Assert.Equal(3, machinePartLoaded.ConsecutiveDefectsConsecutiveTrigger);
+            Assert.False(machinePartLoaded.GetSettingsForAlarm(MachinePartAlarmType.ExcessiveDefectsError).AlarmEnable);
         }
 
         // A value the parser cannot read is reported (Load is false) and the rest is read; a value
