@@ -87,6 +87,8 @@ namespace Intellispec.Tests
             config.RejecterDelay2 = 340;
             config.SetRejectorDwell(1, 25);
             config.SetRejectDwellBase(1, RemoteClassLib.RejectDwellBases.PartTracker);
+            config.Diverter.IsInstalled = true;
+            config.Diverter.Type = DiverterType.SICK_Diverter;
             config.PartTracker_IPAddress = Misc.Network.Addressing.ParseIPAddress("127.0.0.1");
             config.PartTrackerFirmwareRev = 0x172;
             config.PartTrackerType = LaneConfiguration.PartTracker_t.EightChannelPartTracker;
@@ -120,6 +122,8 @@ namespace Intellispec.Tests
             Assert.Equal((ushort)25, loaded.GetRejectorDwell(1));
             Assert.Equal(RemoteClassLib.RejectDwellBases.PartTracker, loaded.GetRejectDwellBase(1));
             Assert.Equal(RemoteClassLib.RejectDwellBases.RejecterController, loaded.GetRejectDwellBase(0));
+            Assert.True(loaded.Diverter.IsInstalled);
+            Assert.Equal(DiverterType.SICK_Diverter, loaded.Diverter.Type);
             Assert.Equal("127.0.0.1", new System.Net.IPAddress(loaded.PartTracker_IPAddress).ToString());
             Assert.Equal(0x172u, loaded.PartTrackerFirmwareRev);
             Assert.Equal(LaneConfiguration.PartTracker_t.EightChannelPartTracker, loaded.PartTrackerType);
