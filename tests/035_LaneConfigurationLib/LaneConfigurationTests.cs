@@ -144,6 +144,30 @@ namespace Intellispec.Tests
             Assert.False(machinePartLoaded.GetSettingsForAlarm(MachinePartAlarmType.ExcessiveDefectsError).AlarmEnable);
         }
 
+        // A correlation forwarding master names the sensor of its slave lane (the lane before it)
+        // that sees the parts first: the one with the smallest part present delay.
+        [Fact]
+        public void MasterNamesTheSlaveLanesFirstSensor()
+        {
+            var slave = new LaneConfiguration(1) { Name = "Line A", NumberOfSensors = 3 };
+            slave.SensorConfiguration[0].Name = "Top";
+            slave.SensorConfiguration[0].PartPresentDelay = 300;
+            slave.SensorConfiguration[1].Name = "Side";
+            slave.SensorConfiguration[1].PartPresentDelay = 120;
+            slave.SensorConfiguration[2].Name = "Base";
+            slave.SensorConfiguration[2].PartPresentDelay = 120;
+            Assert.True(slave.Save(1, true));
+
+            GlobalSettings.LaneID = 2;
+            var master = new LaneConfiguration(2);
+            Selmerix.Localization.Name laneName, sensorName;
+            Assert.False(master.GetCorrelationForwardingSlaveSensorName(out laneName, out sensorName));
+            master.CorrelationForwarding = LaneConfiguration.CorrelationForwarding_t.MasterPDXDriven;
+            Assert.True(master.GetCorrelationForwardingSlaveSensorName(out laneName, out sensorName));
+            Assert.Equal("Line A", laneName._Name);
+            Assert.Equal("Side", sensorName._Name);
+        }
+
         // A value the parser cannot read is reported (Load is false) and the rest is read; a value
         // read by a plain Parse ends the load there, the elements after it keep their defaults.
         [Theory]
