@@ -7,31 +7,43 @@ using Misc.Intellispec;
 namespace LaneConfigurationLib
 {
     /// <summary>
-    /// The lane's alarm settings: the lane's own alarms, each sensor's and each machine part's.
+    /// The lane's alarm settings: the lane's own alarms, each sensor's, rejector's and machine part's.
     /// Its own section of the lane configuration file:
     /// &lt;alarm_configuration percent_defects_percent_trigger="..."&gt; with &lt;alarm&gt; elements, then a
-    /// &lt;sensor_alarms index="n"&gt; a sensor and a &lt;machine_part_alarms index="n"&gt; a machine part.
+    /// &lt;sensor_alarms index="n"&gt; a sensor, a &lt;rejector_alarms index="n"&gt; a rejector and a
+    /// &lt;machine_part_alarms index="n"&gt; a machine part.
     /// </summary>
     public class AlarmConfiguration : SensorAlarmConfiguration
     {
         public const string RootElement = "alarm_configuration";
         const string m_cfg_XML_SensorAlarms = "sensor_alarms";
         const string m_cfg_XML_MachinePartAlarms = "machine_part_alarms";
+        const string m_cfg_XML_RejectorAlarms = "rejector_alarms";
+        /// <summary>The most rejecters a lane has (its rejecter delays 1 to 4).</summary>
+        const int MaxRejecters = 4;
         const string m_cfg_XML_Index = "index";
 
         private readonly SensorAlarmConfiguration[] m_sensorAlarms = new SensorAlarmConfiguration[GUIRTConsts.MAX_SENSORS];
         private readonly List<MachinePartAlarmConfiguration> m_machinePartAlarms = new List<MachinePartAlarmConfiguration>();
+        private readonly RejectorAlarmConfiguration[] m_rejectorAlarms = new RejectorAlarmConfiguration[MaxRejecters];
 
         public AlarmConfiguration()
         {
             for (int i = 0; i < m_sensorAlarms.Length; i++)
                 m_sensorAlarms[i] = new SensorAlarmConfiguration();
+            for (int i = 0; i < m_rejectorAlarms.Length; i++)
+                m_rejectorAlarms[i] = new RejectorAlarmConfiguration();
             MPConfigChanged(new MPIndex.Generator(MPIndex.MaxCount));
         }
 
         public SensorAlarmConfiguration GetSensorAlarmConfiguration(int ndxSensor)
         {
             return m_sensorAlarms[ndxSensor];
+        }
+
+        public RejectorAlarmConfiguration GetRejectorAlarmConfiguration(int ndxRejector)
+        {
+            return m_rejectorAlarms[ndxRejector];
         }
 
         public MachinePartAlarmConfiguration GetMachinePartAlarmConfiguration(MPJoseIndex ndxMachinePart)
@@ -56,6 +68,8 @@ namespace LaneConfigurationLib
             base.CopyFrom(src);
             for (int i = 0; i < m_sensorAlarms.Length; i++)
                 m_sensorAlarms[i].CopyFrom(src.m_sensorAlarms[i]);
+            for (int i = 0; i < m_rejectorAlarms.Length; i++)
+                m_rejectorAlarms[i].CopyFrom(src.m_rejectorAlarms[i]);
             m_machinePartAlarms.Clear();
             foreach (MachinePartAlarmConfiguration mp in src.m_machinePartAlarms)
             {
@@ -83,12 +97,18 @@ namespace LaneConfigurationLib
                             group.LoadAlarm(LS_Reader, parser);
                             break;
                         case m_cfg_XML_SensorAlarms:
+                        case m_cfg_XML_RejectorAlarms:
                         case m_cfg_XML_MachinePartAlarms:
-                            bool isSensor = LS_Reader.Name == m_cfg_XML_SensorAlarms;
                             int.TryParse(LS_Reader.GetAttribute(m_cfg_XML_Index), out index);
-                            if (!isSensor)
+                            if (LS_Reader.Name == m_cfg_XML_SensorAlarms)
+                                group = m_sensorAlarms[index];
+                            else if (LS_Reader.Name == m_cfg_XML_RejectorAlarms)
+                                group = m_rejectorAlarms[index];
+                            else
+                            {
                                 MPConfigChanged(new MPIndex.Generator(Math.Max(index + 1, m_machinePartAlarms.Count)));
-                            group = isSensor ? m_sensorAlarms[index] : (SensorAlarmConfiguration)m_machinePartAlarms[index];
+                                group = m_machinePartAlarms[index];
+                            }
                             group.LoadAttributes(LS_Reader, parser);
                             if (LS_Reader.IsEmptyElement) group = this;
                             break;
@@ -97,7 +117,7 @@ namespace LaneConfigurationLib
                 else if (LS_Reader.NodeType == XmlNodeType.EndElement)
                 {
                     if (LS_Reader.Name == RootElement) break;
-                    if ((LS_Reader.Name == m_cfg_XML_SensorAlarms) || (LS_Reader.Name == m_cfg_XML_MachinePartAlarms)) group = this;
+                    if ((LS_Reader.Name == m_cfg_XML_SensorAlarms) || (LS_Reader.Name == m_cfg_XML_RejectorAlarms) || (LS_Reader.Name == m_cfg_XML_MachinePartAlarms)) group = this;
                 }
             }
             parser.WriteToLog();
@@ -111,6 +131,8 @@ namespace LaneConfigurationLib
             SaveAlarms(LS_Writer);
             for (int i = 0; i < m_sensorAlarms.Length; i++)
                 SaveGroup(LS_Writer, m_cfg_XML_SensorAlarms, i, m_sensorAlarms[i]);
+            for (int i = 0; i < m_rejectorAlarms.Length; i++)
+                SaveGroup(LS_Writer, m_cfg_XML_RejectorAlarms, i, m_rejectorAlarms[i]);
             for (int i = 0; i < m_machinePartAlarms.Count; i++)
                 SaveGroup(LS_Writer, m_cfg_XML_MachinePartAlarms, i, m_machinePartAlarms[i]);
             LS_Writer.WriteEndElement();

@@ -119,4 +119,9 @@ namespace LaneConfigurationLib
     public class MachinePartAlarmConfiguration : SensorAlarmConfiguration
     {
     }
+
+    /// <summary>The alarm settings of one rejector (its alarms have no triggers of their own).</summary>
+    public class RejectorAlarmConfiguration : SensorAlarmConfiguration
+    {
+    }
 }

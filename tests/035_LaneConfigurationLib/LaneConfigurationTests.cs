@@ -99,6 +99,7 @@ namespace Intellispec.Tests
             config.SetMachinePartName(new MPIndex(1), "Spindle");
             config._MPCorrelationMapping[1].SetNameForIndex(4, "Cavity 4");
             config.ForcedRejectConfiguration.CurrentRejectMode = RejectMode.RM_CombinedMachineParts;
+            config.AlarmConfiguration.GetRejectorAlarmConfiguration(1).GetSettingsForAlarm(RejectorAlarmType.MissedResult).OkayBitEnable = true;
             AlarmSettings lane = config.AlarmConfiguration.GetSettingsForAlarm(RejectorAlarmType.MissedResult);
             lane.AlarmEnable = true;
             lane.VisualDurationMode = AlarmSettings.eDurationMode.OffAfterTrigger;
@@ -134,6 +135,8 @@ namespace Intellispec.Tests
             Assert.Equal("Spindle", loaded.GetMachinePartName(new MPIndex(1)));
             Assert.Equal("Cavity 4", loaded._MPCorrelationMapping[1].GetNameForIndex(4));
             Assert.Equal(RejectMode.RM_CombinedMachineParts, loaded.ForcedRejectConfiguration.CurrentRejectMode);
+            Assert.True(loaded.AlarmConfiguration.GetRejectorAlarmConfiguration(1).GetSettingsForAlarm(RejectorAlarmType.MissedResult).OkayBitEnable);
+            Assert.False(loaded.AlarmConfiguration.GetRejectorAlarmConfiguration(0).GetSettingsForAlarm(RejectorAlarmType.MissedResult).OkayBitEnable);
             AlarmSettings laneLoaded = loaded.AlarmConfiguration.GetSettingsForAlarm(RejectorAlarmType.MissedResult);
             Assert.True(laneLoaded.AlarmEnable);
             Assert.Equal(AlarmSettings.eDurationMode.OffAfterTrigger, laneLoaded.VisualDurationMode);
