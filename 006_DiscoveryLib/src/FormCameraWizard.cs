@@ -1,7 +1,5 @@
 using System;
 using GUIElementsLib;
-using GlobalDB.Configuration;
-using IntellispecLogging;
 using Misc.Exceptions;
 using Misc.Intellispec;
 using PopupDialogLib;
@@ -1180,7 +1178,7 @@ namespace DiscoveryLib
 
       private void InitCameraParametersStep()
       {
-         keypadControl1.KeyLayout = 1;
+         keypadControl1.KeyLayout = (KeypadControl.KeypadLayout)1;
          // Replaces the Gray3 background set in the designer.
          keypadControl1.BackGroundColor = PTransGroupBox.BackColors.Black2;
       }

@@ -2,19 +2,11 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using LidorSystems.IntegralUI;
-using LidorSystems.IntegralUI.Containers;
-using LidorSystems.IntegralUI.ContextMenus;
-using LidorSystems.IntegralUI.Windows;
-using LidorSystems.IntegralUI.Menus;
-using LidorSystems.IntegralUI.Menus.SideMenu;
 using LidorSystems.IntegralUI.Lists;
-using LidorSystems.IntegralUI.Configuration;
-using LidorSystems.IntegralUI.Lists.TreeView;
+using static LidorSystems.IntegralUI.Lists.TreeView;
 using System.Windows.Forms.VisualStyles;
 
-using StrLib;
 using Selmerix.Localization;
-using Selmerix.LibLoading;
 
 using ImageLib;
 using GUIElementsLib;
@@ -225,7 +217,6 @@ namespace DiscoveryLib
                             // T4k and T40 interface nodes share one selection and the same
                             // controller menu.
                             case NodeType.T4kInterfaceNode:
-                            case NodeType.T40InterfaceNode:
                                 m_ndxSelectedLane = CurrentNode.LaneIndex;
                                 m_ndxSelectedModule = CurrentNode.ModuleIndex;
                                 m_ndxSelectedSensor = CurrentNode.DeviceIndex;

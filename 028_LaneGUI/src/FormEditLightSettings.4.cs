@@ -1,3 +1,4 @@
+using Misc.Intellispec;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -9,10 +10,7 @@ using LaneConfigurationLib;
 using Misc.Collections;
 using Misc.Enumerations;
 using Misc.GUI;
-using Misc.Jalronex;
-using Misc.Jalronex.GUI;
 using Misc.Serialization;
-using Misc.Excel;
 using Misc.Text;
 using Misc.Exceptions;
 using Misc.Timing;

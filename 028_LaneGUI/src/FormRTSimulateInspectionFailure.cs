@@ -1,10 +1,10 @@
+using Misc.Intellispec;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Threading;
 using System.Windows.Forms;
-using Misc.Jalronex;
 using Misc.Exceptions;
 using PopupDialogLib;
 using Misc.File;

@@ -4,16 +4,13 @@ using LaneConfigurationLib;
 using InspectionManagerLib;
 using Misc.Enumerations;
 using RemoteClassLib;
-using Misc.Schedule;
 using System.Globalization;
 using System.Windows.Forms;
 using System.IO;
 using GUIElementsLib;
 using Misc.Exceptions;
 using Misc.Text;
-using ProgressBar;
 using PopupDialogLib;
-using Misc.Buffers;
 using Misc.Intellispec;
 using Selmerix.Localization;
 
@@ -737,12 +734,6 @@ namespace Lane_GUI
         }
 
 
-        public class ReportPreview
-        {
-            public List<ReportStatus> Preview;
-            public ScheduleConfiguration Schedules;
-            public DateTime GenerationStart;
-        }
         #region SPC
         private class SPCValueSet
         {

@@ -3,17 +3,12 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using PopupDialogLib;
 using Environment;
-using Infrastructure;
-using Misc.Extensions;
 using Misc.UtilityClasses;
 using ModelViewLib;
 using GUIElementsLib;
-using Language;
-using Snapshot;
 using PermissionsLib;
 using Inspection;
 using LaneConfigurationLib;
-using SystemConfigurationLib;
 
 namespace Lane_GUI
 {
@@ -323,6 +318,10 @@ namespace Lane_GUI
                             m_suspendUpdateSamplingRejectableStatus,
                             m_suspendRedisplayStatus })
                         suspender.Unregister();
+
+                    // Detaches from remote commands so no more notifications reach a disposed
+                    // form.
+                    RemoteCommands.Instance().Detach(this);
                 }
 
                 disposed = true;

@@ -4,10 +4,8 @@ using System.Windows.Forms;
 using Misc.Enumerations;
 using Misc.GUI;
 using Misc.File;
-using Misc.Admin;
 using PopupDialogLib;
 using Misc.Intellispec;
-using Environment = Misc.Intellispec.Environment;
 
 namespace Lane_GUI
 {

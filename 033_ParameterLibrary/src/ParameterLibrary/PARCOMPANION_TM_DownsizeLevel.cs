@@ -1,6 +1,6 @@
 using Misc;
 using Misc.PropertyDescriptionCompanion;
-using Misc.PropertyDescriptionCompanion.Units;
+using static RemoteClassLib.InspectionUpdateCommands;
 
 namespace ParameterLibrary
 {

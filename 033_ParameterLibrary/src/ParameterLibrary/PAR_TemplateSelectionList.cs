@@ -8,9 +8,9 @@ using SmartPropertyGridExtendedLib;
 using Selmerix.Localization;
 using System.Drawing.Design;
 using System.Windows.Forms.Design;
-using Misc.Persistence;
 using Misc.Collections;
 using InspectionManagerLib;
+using PSerialization.Attributes;
 
 namespace ParameterLibrary
 {

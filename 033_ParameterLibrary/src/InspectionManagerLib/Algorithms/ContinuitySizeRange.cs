@@ -1,13 +1,12 @@
 using System.ComponentModel;
 using LimitsLib.Constraints2;
 using PSerialization.Attributes;
-using Misc.Reflection2;
 using Misc.Diagnostics;
 using Misc.TypeManipulation;
 using Misc.StateManagement;
-using Misc.XML;
 using InspectionManagerLib.Limits;
 using Misc.Exceptions;
+using StateManagement;
 
 namespace InspectionManagerLib.Algorithms
 {

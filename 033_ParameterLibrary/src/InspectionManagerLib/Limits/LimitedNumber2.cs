@@ -13,14 +13,10 @@ using ParameterLib;
 using ParameterLib.RetroSpec;
 using PSerialization;
 using PSerialization.Attributes;
-using PSerialization.Exceptions;
-using RemoteClassLib.RetroSpec;
 using Selmerix.Localization;
-using ParameterLib.Narrowing;
-using ParameterLib.Supervisor;
-using ParameterLib.Limits.LimitOncePerSession;
 using Misc.Reflection;
 using Misc.Attributes;
+using InspectionManagerLib.Interfaces;
 
 
 namespace InspectionManagerLib.Limits

@@ -1,16 +1,13 @@
 using System;
 
-using Misc.Arithmetic.Numeric;
 using Misc.Exceptions;
 using Misc.TypeManipulation;
 
 using ParameterLib;
 using ParameterLib.RetroSpec;
 using ParameterLibrary;
-using ParameterLibrary.XmlBase.PublicImplementations;
 using Misc.Intellispec;
 using LimitsLib.Constraints;
-using Intellispec.Specific.AutoMachineSetup;
 using Misc.GUI;
 
 using LimitsLib.Constraints2;
@@ -271,7 +268,7 @@ namespace InspectionManagerLib.Limits
     public class WithRetroSpec : ScalarLimits2, 
       IRetroSpecGenericScalarLimitsProvider, 
       IHasNumericType,
-      ICanVerifyRetroSpecResult
+      ICanVerifyRetroSpecResult, ParameterLib.IExposeAppsLimits, Misc.Intellispec.INotifyWarningsOption
     {
       public delegate bool ValidRetroSpecValue(decimal RetroSpecValue);
 

@@ -1,0 +1,134 @@
+// Stand-in for Lane_RT.exe / LaneN_RT.exe, the lane's real-time process that drives the cameras, part
+// tracker, scales, I/O and X-ray (native, not in the tree). Lane_GUI starts it as
+// "N/Count -p<pid> [NODEBUG] [OPCServer] [Equinox]". Under Mono the named events and shared memory
+// of the real link don't cross processes, so it answers over 030's socket transport only: a server
+// at 127.0.0.1:6000+2*N where 040's command objects (RemoteClassBase) send. Its RemoteFactory
+// gives each command class its object ID; each object answers every command with 0, hands a
+// request structure back as it came and answers a getter with its structure (Reply). It commands nothing, and ends when Lane_GUI asks it to shut
+// down (RemoteCommands.PrepareForShutdown) or when the process -p<pid> is gone.
+using System;
+using System.Diagnostics;
+using System.Threading;
+using MsgConnect;
+using RemoteClassLib;
+
+namespace LaneRT
+{
+    static class Program
+    {
+        const int PrepareForShutdown = 6;   // RemoteCommands.Commands.PrepareForShutdown
+
+        static int Main(string[] args)
+        {
+            int lane = 1, guiProcess = 0;
+            int n;
+            foreach (string arg in args)
+            {
+                if (arg.StartsWith("-p") && int.TryParse(arg.Substring(2), out n)) guiProcess = n;
+                else if (int.TryParse(arg.Split('/')[0], out n)) lane = n;
+            }
+
+            var stop = new ManualResetEvent(false);
+            var messenger = new MCMessenger();
+            Queue(messenger, "RemoteFactory", e => e.Message.Result = e.Message.MsgCode);
+            foreach (REMOTE_FACTORY_MSGS id in Enum.GetValues(typeof(REMOTE_FACTORY_MSGS)))
+            {
+                REMOTE_FACTORY_MSGS remoteObject = id;
+                Queue(messenger, ((int)id).ToString(), e =>
+                {
+                    e.Message.Result = 0;
+                    byte[] reply = e.Message.DataType == MCBinDataType.MCDT_STRUCT_CLASS ? Reply(remoteObject, e.Message.MsgCode) : null;
+                    if (reply != null || (e.Message.DataType == MCBinDataType.MCDT_STRUCT_CLASS && e.Message.Data == null))
+                    {
+                        e.Message.Data = reply ?? new byte[0];
+                        e.Message.DataSize = e.Message.Data.Length;
+                    }
+                    if (remoteObject == REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW && e.Message.MsgCode == PrepareForShutdown) stop.Set();
+                });
+            }
+            var server = new MCSocketTransport
+            {
+                MessengerAddress = "127.0.0.1",
+                MessengerPort = 6000 + 2 * lane,
+                TransportMode = MCInetTransportMode.stmServer
+            };
+            server.Messenger = messenger;
+            server.Active = true;
+            Console.WriteLine("Lane_RT stand-in: lane {0}, 127.0.0.1:{1}", lane, server.MessengerPort);
+
+            while (!stop.WaitOne(0))
+            {
+                messenger.IncomingEvent.WaitOne(100);
+                messenger.DispatchMessages();
+                if (guiProcess != 0 && !Alive(guiProcess)) break;
+            }
+            Thread.Sleep(200);   // the answer to the last command goes out first
+            server.Active = false;
+            messenger.Dispose();
+            return 0;
+        }
+
+        static readonly DateTime started = DateTime.Now;
+
+        /// <summary>
+        /// The structure that a getter of 040's command objects reads back (its exact size): the
+        /// lane has no parts counted, no alarms, no camera features, no SPC points; null for the
+        /// other messages (a request structure goes back as it came, a getter of no data gets none).
+        /// </summary>
+        static byte[] Reply(REMOTE_FACTORY_MSGS remoteObject, int msgCode)
+        {
+            switch (remoteObject)
+            {
+                case REMOTE_FACTORY_MSGS.STATISTICSCOMMANDS_CLASS_NEW:
+                    switch (msgCode)
+                    {
+                        case 1: case 2: case 17:   // GetLaneRejectRate, GetSensorRejectRate, GetGroupRejectRate: RejectData
+                            return Ints(0, 0, 0, -333);   // Warnings -333: no data
+                        case 21:                   // GetTimeLastReset: a file time
+                            return BitConverter.GetBytes(started.ToFileTime());
+                        case 22:                   // GetSensorSPCData: SPCGraphData, no points
+                            return new byte[4004 + 8 * 4];
+                        case 23:                   // GetSensorSPCTrendData: SPCTrendGraphData
+                            return new byte[4004 + 2 * 4];
+                        case 24:                   // GetSensorDistributionData: DistributionGraphData
+                            return new byte[6 * 4 + 2 * 22 * 4];
+                        case 25:                   // GetSPCSensorCorrelationData: CorrelationGraphData
+                            return new byte[4004];
+                    }
+                    break;
+                case REMOTE_FACTORY_MSGS.ALARMCOMMANDS_CLASS_NEW:
+                    if (msgCode == 1) return Ints(0);   // GetAlarms: LaneAlarmInfo
+                    break;
+                case REMOTE_FACTORY_MSGS.PARTTRACKERCOMMANDS_CLASS_NEW:
+                    if (msgCode == 8 || msgCode == 12) return new byte[8];   // AsyncCorrelationParameters, SyncTimeReference
+                    break;
+                case REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW:
+                    if (msgCode == 46) return Ints(1, 0, 0, 0);   // GetCameraExposure: CameraIntFeatureInfo, NotSupported
+                    if (msgCode == 48) return Ints(0, 0, 0);      // GetCameraRGBGain: GainRGB
+                    break;
+            }
+            return null;
+        }
+
+        static byte[] Ints(params int[] values)
+        {
+            byte[] bytes = new byte[4 * values.Length];
+            for (int i = 0; i < values.Length; i++) BitConverter.GetBytes(values[i]).CopyTo(bytes, 4 * i);
+            return bytes;
+        }
+
+        static void Queue(MCMessenger messenger, string name, Action<MCHandleMessageEventArgs> answer)
+        {
+            var queue = new MCQueue { QueueName = name, Messenger = messenger };
+            var handler = new MCMessageHandler();
+            handler.OnMessage += (sender, e) => { answer(e); e.Handled = true; };
+            queue.Handlers.Add(handler);
+        }
+
+        static bool Alive(int pid)
+        {
+            try { return !Process.GetProcessById(pid).HasExited; }
+            catch (ArgumentException) { return false; }
+        }
+    }
+}
