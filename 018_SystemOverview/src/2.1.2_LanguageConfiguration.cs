@@ -37,7 +37,7 @@ namespace System_Overview
             }
             catch (Exception exception )
             {
-                if (Exceptions.DefaultExceptionHandler.Handle(exception))
+                if (Misc.Exceptions.DefaultExceptionHandler.Handle(exception))
                 {
                     throw;
                 }
@@ -123,7 +123,7 @@ namespace System_Overview
             }
             catch (Exception exception)
             {
-                if (Exceptions.DefaultExceptionHandler.Handle(exception))
+                if (Misc.Exceptions.DefaultExceptionHandler.Handle(exception))
                 {
                     throw;
                 }

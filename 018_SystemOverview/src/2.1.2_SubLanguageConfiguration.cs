@@ -1,7 +1,7 @@
 using System;
 using System.Xml;
 using Misc;
-using Misc.Jalronex;
+using Misc.Intellispec;
 
 namespace System_Overview
 {
@@ -92,7 +92,7 @@ namespace System_Overview
             {
                 // The handler decides whether the exception is rethrown. Otherwise Load returns
                 // false.
-                if (Exceptions.DefaultExceptionHandler.Handle(exception))
+                if (Misc.Exceptions.DefaultExceptionHandler.Handle(exception))
                 {
                     throw;
                 }
@@ -121,7 +121,7 @@ namespace System_Overview
             }
             catch (Exception exception)
             {
-                if (Exceptions.DefaultExceptionHandler.Handle(exception))
+                if (Misc.Exceptions.DefaultExceptionHandler.Handle(exception))
                 {
                     throw;
                 }

@@ -322,7 +322,6 @@ namespace OverviewControlsLib
                     case ControlButton.Clear:
                     case ControlButton.Help:
                     case ControlButton.Apply:
-                    case ControlButton.Back:
                     case ControlButton.Next:
                     default:
                         // Only Ok and Cancel are shown. Any other button reaches the exception

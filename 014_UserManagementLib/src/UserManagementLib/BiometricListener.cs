@@ -323,9 +323,11 @@ namespace UserManagementLib
                 short retcode = m_Authentec.SetAsyncEventNotification(m_asyncP4000CallBackProc, new IntPtr(1));
                 if (retcode != 0)
                 {
-                    PopupDialogLib.PMessageBox.Show(Selmerix.Localization.Msg.F(Str.R0.Dflt, (Literal)"ERR: ATSetAsyncEventNotification") +
-                        SpacingMsg.NewLine + 
-                        Selmerix.Localization.Msg.F(Str.Error_Code_eq_0xR0 ,retcode), Msg.F(Str.Error.Dflt));
+                    RecursiveMsgList text = new RecursiveMsgList();
+                    text.Add(Selmerix.Localization.Msg.F(Str.R0.Dflt, (Literal)"ERR: ATSetAsyncEventNotification"));
+                    text.Add(SpacingMsg.NewLine);
+                    text.Add(Selmerix.Localization.Msg.F(Str.Error_Code_eq_0xR0 ,retcode));
+                    PopupDialogLib.PMessageBox.Show(text, Msg.F(Str.Error.Dflt));
                 }
             }
             else if (IsP5200FingerReader())

@@ -11,7 +11,8 @@ namespace Misc.GUI {
 		/// <summary>
 		/// Ranges are how Long "%A - %B" and YLow, YHigh of PointX works
 		/// </summary>
-		UnsignedIntegerRange
+		UnsignedIntegerRange,
+		INTEGER = UnsignedInteger,  // name 051 uses
 	}
 	#endregion
 }

@@ -6,6 +6,7 @@ namespace Misc.GUI {
 	public enum CheckBoxMode {
 		CheckBox,
 		RadioButton,
+		Transparent = CheckBox,  // name 051 uses
 	}
 	#endregion
 }

@@ -6,6 +6,7 @@ namespace Misc.GUI {
 	public enum SuspendedCreationMode {
 		AutoResume,
 		ExplicitResume,
+		Normal = AutoResume,  // name 051 uses
 	}
 	#endregion
 }
