@@ -1,6 +1,3 @@
-// PENDING: compiles once UserLogin.cs, BiometricListener.cs and UserDatabaseV2.cs are back in the
-// build (they wait for 051's System_Overview.SystemConfiguration, see build/parts/waiting/014.props);
-// then rename this file to UserLoginTests.cs.
 using System;
 using System.IO;
 using System.Linq;
@@ -33,10 +30,20 @@ namespace Intellispec.Tests
 
         readonly string m_finger;
         readonly User m_alice;
+        readonly string m_cwd = Directory.GetCurrentDirectory();
 
         public UserLoginTests()
         {
             ProjectFileLocations.BaseDrive = Run.TempFolder();
+            Directory.SetCurrentDirectory(LocalizationTests.Texts);
+            Selmerix.Localization.StrID.Initialize();
+            // The login forms ask for the program that shows them (an empty exe, as 047's tests make).
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(PMessageBoxTests).TypeHandle);
+            // The reader's driver lies beside the library, as in out/bin where the programs run.
+            string libraryFolder = Path.GetDirectoryName(typeof(AuthentecP5200).Assembly.Location);
+            foreach (string driver in new[] { "libbsapi.so", "libbsgui.so" })
+                if (!File.Exists(Path.Combine(libraryFolder, driver)))
+                    File.Copy(Path.Combine(Run.Bin, driver), Path.Combine(libraryFolder, driver));
             // The fingerprint reader's stand-in (stubs/bsapi) reads the finger on its sensor here.
             m_finger = Path.Combine(Run.TempFolder(), "finger");
             System.Environment.SetEnvironmentVariable("BSAPI_FINGER_FILE", m_finger);
@@ -57,6 +64,7 @@ namespace Intellispec.Tests
         {
             File.Delete(m_finger);
             ProjectFileLocations.ResetBaseDriveAndDirectory();
+            Directory.SetCurrentDirectory(m_cwd);
         }
 
         static T Field<T>(object o, string name) { return (T)o.GetType().GetField(name, Private).GetValue(o); }

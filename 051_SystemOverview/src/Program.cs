@@ -1,0 +1,97 @@
+using System;
+using System.Diagnostics;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+
+using GUIElementsLib;
+using Misc.Intellispec;
+
+namespace System_Overview
+{
+    /// <summary>
+    /// System_Overview.exe [--discovery] [/OPCServerEnabled:true]: starts Lane_GUI for each lane of
+    /// the discovery configuration and opens the overview over them; with --discovery it opens
+    /// the discovery window instead.
+    /// </summary>
+    static class Program
+    {
+        const string OPC_SERVER_ENABLED = "/OPCServerEnabled:";
+
+        /// <summary>The Lane_GUI process of each lane (null where it did not start).</summary>
+        internal static Process[] LaneProcess = new Process[0];
+
+        internal static FormSystemOverview MainForm;
+
+        /// <summary>The hardware monitor that the CPU temperature dialog reads.</summary>
+        internal static HardwareMonitorSDK.SDK pSDK = new HardwareMonitorSDK.SDK();
+
+        static bool s_isOPCServerEnabled;
+        static readonly ManualResetEvent s_dispatchGlobalEventsStarted = new ManualResetEvent(false);
+
+        internal static bool IsOPCServerEnabled()
+        {
+            return s_isOPCServerEnabled;
+        }
+
+        internal static string GetShortVersionString()
+        {
+            Version v = Assembly.GetExecutingAssembly().GetName().Version;
+            return v.Major + "." + v.Minor + "." + v.Build;
+        }
+
+        /// <summary>Called by the window's global event thread once its events are open.</summary>
+        internal static void ExitThread_DispatchGlobalEventsStartup()
+        {
+            s_dispatchGlobalEventsStarted.Set();
+        }
+
+        [STAThread]
+        static void Main(string[] args)
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Selmerix.Localization.StrID.Initialize();
+
+            string opc = args.FirstOrDefault(a => a.StartsWith(OPC_SERVER_ENABLED, StringComparison.OrdinalIgnoreCase));
+            s_isOPCServerEnabled = opc != null && bool.TryParse(opc.Substring(OPC_SERVER_ENABLED.Length), out bool enabled) && enabled;
+
+            if (args.Contains("--discovery"))
+            {
+                Application.Run(new DiscoveryLib.FormDiscoveryOverview());
+                return;
+            }
+
+            SystemConfiguration.Instance().Load();
+            DiscoveryLib.DiscoveryConfiguration.Load();
+            int laneCount = DiscoveryLib.DiscoveryConfiguration.NumberOfLanes;
+            GlobalSettings.LaneCount = laneCount;
+            GlobalSettings.DiscoveryLaneCount = laneCount;
+
+            LaneProcess = new Process[laneCount];
+            bool[] laneIsRunning = new bool[laneCount];
+            for (int i = 0; i < laneCount; i++)
+            {
+                string arguments = "/LaneID:" + (i + 1) + " /LaneCount:" + laneCount
+                    + " /Language:" + CurrentLanguageSettings._LanguageSettings._LanguageCode
+                    + " /ReportLanguage:" + CurrentLanguageSettings._ReportLanguageSettings._LanguageCode
+                    + " " + OPC_SERVER_ENABLED + s_isOPCServerEnabled.ToString().ToLowerInvariant();
+                try
+                {
+                    LaneProcess[i] = Process.Start(ProjectFileLocations.LaneGUIApp, arguments);
+                    laneIsRunning[i] = LaneProcess[i] != null;
+                }
+                catch (Exception x)
+                {
+                    Trace.WriteLine("Lane " + (i + 1) + " did not start: " + x.Message);
+                }
+            }
+
+            MainForm = new FormSystemOverview(laneIsRunning);
+            new Thread(MainForm.DispatchGlobalEventsThread) { IsBackground = true, Name = "DispatchGlobalEvents" }.Start();
+            s_dispatchGlobalEventsStarted.WaitOne();
+            Application.Run(MainForm);
+        }
+    }
+}
