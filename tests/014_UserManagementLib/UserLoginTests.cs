@@ -69,8 +69,9 @@ namespace Intellispec.Tests
 
         static T Field<T>(object o, string name) { return (T)o.GetType().GetField(name, Private).GetValue(o); }
 
-        // Answers the login form with the name and password, and closes any message box after it.
-        static void AnswerLoginForm(string name, string password)
+        // Answers the login form with the name and password, and closes any message box after it,
+        // until disposed.
+        static IDisposable AnswerLoginForm(string name, string password)
         {
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (s, e) =>
@@ -91,6 +92,7 @@ namespace Intellispec.Tests
                 }
             };
             timer.Start();
+            return timer;
         }
 
         static UserLogin Begin(Client client)
@@ -111,12 +113,12 @@ namespace Intellispec.Tests
             {
                 Assert.Same(User.NoUser, CurrentUser._User);
 
-                AnswerLoginForm("Alice", "wrong");
-                login.DoKeyboardLogIn();
+                using (AnswerLoginForm("Alice", "wrong"))
+                    login.DoKeyboardLogIn();
                 Assert.Same(User.NoUser, CurrentUser._User);
 
-                AnswerLoginForm("Alice", "secret");
-                login.DoKeyboardLogIn();
+                using (AnswerLoginForm("Alice", "secret"))
+                    login.DoKeyboardLogIn();
                 Assert.Equal("Alice", CurrentUser._User.Name);
                 Assert.Equal("Alice", client.LoginControl.UserName);
 
@@ -124,11 +126,11 @@ namespace Intellispec.Tests
                 Assert.Same(User.NoUser, CurrentUser._User);
 
                 Assert.True(login.UserDatabase.SetPassword(CurrentUserOf("Alice"), "newer"));
-                AnswerLoginForm("Alice", "secret");
-                login.DoKeyboardLogIn();
+                using (AnswerLoginForm("Alice", "secret"))
+                    login.DoKeyboardLogIn();
                 Assert.Same(User.NoUser, CurrentUser._User);
-                AnswerLoginForm("Alice", "newer");
-                login.DoKeyboardLogIn();
+                using (AnswerLoginForm("Alice", "newer"))
+                    login.DoKeyboardLogIn();
                 Assert.Equal("Alice", CurrentUser._User.Name);
                 login.End(true);
             }
