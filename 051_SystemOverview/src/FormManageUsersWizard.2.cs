@@ -7,18 +7,14 @@ namespace System_Overview
     using System.Runtime.InteropServices;
     using System.Threading;
     using System.Windows.Forms;
-    using AdvanceDataGridView;
     using Misc.Exceptions;
     using Misc.Intellispec;
-    using Misc.Intellispec.Biometric;
-    using Misc.Intellispec.GUI;
     using Misc.Text;
     using Misc.Threads;
     using PopupDialogLib;
     using Selmerix.Localization;
-    using ATDotNet = UserManagementLib.ATDotNet;
+    using MiscLib;
     using PermissionsLib;
-    using UserLogin = UserManagementLib.UserLogin;
     using UserManagementLib;
 
     public partial class FormManageUsersWizard : ResizableWizardBase

@@ -4,17 +4,8 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
 using Misc.Intellispec;
-using Alvimex.Utils.xml;
 using PopupDialogLib;
-using Alvimex.GUIElements;
-using Alvimex.PermissionsLib;
-using SystemConfigurationLib;
-using Alvimex.Utils.Tracing;
-using Alvimex.Permissions;
 using UserManagementLib;
-using LDResources;
-using BiometricLogin;
-using BiometricLogin.DPFP;
 
 namespace System_Overview
 {

@@ -9,7 +9,6 @@ namespace System_Overview
     using PopupDialogLib;
     using UserManagementLib;
     using Misc;
-    using Misc.Debug;
     using Misc.Exceptions;
     using Logging;
     using PermissionsLib;
@@ -18,7 +17,7 @@ namespace System_Overview
     using Misc.Intellispec;
     using ImageLib;
     using Misc.Text;
-    using Misc.Text.Message;
+    using static Misc.Text.Message;
     using Selmerix.Localization;
 
     public partial class FormManageUsersWizard : PopupDialogLib.ResizableWizardBase

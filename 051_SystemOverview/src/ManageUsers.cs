@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using GUIElementsLib;
-using GUIElementsLib.DB;
 using Misc.Intellispec;
 
 using PermissionsLib;

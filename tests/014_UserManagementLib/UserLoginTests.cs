@@ -138,6 +138,44 @@ namespace Intellispec.Tests
 
         static User CurrentUserOf(string name) { return Users.Instance().FindUser(name); }
 
+        // Managing users as the users wizard saves them: a user added to the users and the
+        // database can log in; once removed from both, the name and the password are gone.
+        [Fact]
+        public void AddedUserLogsInAndRemovedUserIsGone()
+        {
+            var msgs = new Recorder();
+            var db = new UserDatabaseV2();
+            db.Load();
+            Users.Instance().BeginRegisterUsers();
+            User bob = Users.Instance().RegisterUser("Bob");
+            Users.Instance().EndRegisterUsers(msgs);
+            db.AddNewUser(new UserDatabaseV2.UserDatabaseRecord { UserID = bob.ID, Password = "bobs" });
+            db.Save(ProjectFileLocations.BuildUserAccountsPath(), msgs);
+
+            var client = new Client();
+            using (UserLogin login = Begin(client))
+            {
+                using (AnswerLoginForm("Bob", "bobs"))
+                    login.DoKeyboardLogIn();
+                Assert.Equal("Bob", CurrentUser._User.Name);
+                login.ChangeUser(null);
+                login.End(true);
+            }
+
+            Assert.True(db.DeleteUser(bob));
+            Users.Instance().BeginRegisterUsers();
+            Users.Instance().RemoveAllUsersNotIn(Users.Instance().GetAllUsers().Where(u => u.Name != "Bob").ToList());
+            Users.Instance().EndRegisterUsers(msgs);
+            db.Save(ProjectFileLocations.BuildUserAccountsPath(), msgs);
+
+            Users.ReloadInstance(msgs);
+            Assert.Null(Users.Instance().FindUser("Bob"));
+            var reloaded = new UserDatabaseV2();
+            reloaded.Load();
+            Assert.Null(reloaded.GetUserData(bob));
+            Assert.Equal("secret", reloaded.GetPassword(m_alice));
+        }
+
         // A finger enrolled for a user and presented to the reader logs that user in, and the
         // touch is told to others through the named event "BiometricTouch".
         [Fact]
