@@ -7,8 +7,6 @@ using System.Security.Cryptography;
 using System.Threading;
 using Microsoft.Win32;
 
-using IntelliSpecResources.Properties;
-using Misc.Intellispec.GlobalObjectTemplate;
 using Misc.Intellispec;
 
 using DiscoveryLib;
@@ -17,9 +15,7 @@ using Lane_GUI;
 
 using Selmerix.Localization;
 
-using SystemConfigurationLib;
 
-using StrLib;
 
 using PermissionsLib;
 
@@ -33,13 +29,11 @@ using UPSLib;
 
 using UserManagementLib;
 
-using ISpecDiagnosticService;
 
 using InspectionManagerLib;
 
 using PopupDialogLib;
 
-using Language = Misc.Intellispec.Language;
 using Screens;
 using System.Diagnostics.Eventing.Reader;
 namespace System_Overview

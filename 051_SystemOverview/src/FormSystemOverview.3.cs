@@ -13,15 +13,11 @@ using LaneConfigurationLib;
 using DiscoveryLib;
 using InspectionManagerLib;
 using MiscLib;
-using StrLib;
-using SystemConfigurationLib;
-using SharedRemoteObjects;
 using GUIElementsLib;
 using UserManagementLib;
 using IntellispecResources;
 using PopupDialogLib;
 using UPSLib;
-using LaneGroupLib;
 using PermissionsLib;
 using Selmerix;
 
@@ -29,15 +25,12 @@ using Misc.Collections;
 using Misc.Exceptions;
 using Misc.GUI;
 using Misc.Intellispec;
-using Misc.IO;
 using Logging;
 
 using Misc;
 using OverviewControlsLib;
-using Lane_GUI_Library;
 
 using Localization = Selmerix.Localization;
-using HelpSystemLib;
 
 using Log = Logging.Log;
 

@@ -12,20 +12,16 @@ using Misc;
 using Misc.Collections;
 using Misc.Enumerations;
 using Misc.Exceptions;
-using Misc.Files;
 using Misc.GUI;
 using Misc.Intellispec;
 using Misc.Text;
-using Misc.Text.Message;
+using static Misc.Text.Message;
 using Misc.Threads;
 using Misc.Win32;
-using Misc.Win32.WinProcessTools;
 using MiscLib;
 using OverviewControlsLib;
-using PermissionsLib.Tools;
 using PopupDialogLib;
 using Selmerix.Localization;
-using SystemConfigurationLib;
 using UserManagementLib;
 
 #pragma warning disable CA1416 // Windows only

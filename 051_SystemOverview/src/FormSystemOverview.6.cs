@@ -7,7 +7,6 @@ using System.Threading;
 using System.Drawing;
 using System.Net.Sockets;
 
-using F = Misc.Format;
 using Log = Logging.Log;
 using PopupDialogLib;
 using Misc.Exceptions;

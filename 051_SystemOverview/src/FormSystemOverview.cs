@@ -6,8 +6,6 @@ using LidorSystems.IntegralUI;
 using Lane_GUI ;
 using LaneConfigurationLib;
 using PopupDialogLib;
-using PopupDialogLib.UserEntryDialogs;
-using Misc.UserEntryDialogs;
 using Misc;
 using Misc.Intellispec ;
 using GUIElementsLib ;

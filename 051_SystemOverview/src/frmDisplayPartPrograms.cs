@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Drawing.Text;
 using System.Windows.Forms;
 using GUIElementsLib;
-using Environment.SeriesV.Debugging;
+using static Environment.SeriesV.Debugging;
 using Logging;
 using Misc.Exceptions;
 using Misc.GUI;
