@@ -709,7 +709,7 @@ namespace System_Overview
             string tbxMsg = null;
             // Whitespace is normalized before comparing, so names that differ only in spacing
             // count as the same name.
-            string normalized = Strings.NormalizeWS(txtUserName.Text);
+            string normalized = Misc.Text.Strings.NormalizeWS(txtUserName.Text);
             if (normalized.ToLowerInvariant().Contains("selmerix tech"))
             {
                 tbxMsg = GetText("@This name is reserved.");

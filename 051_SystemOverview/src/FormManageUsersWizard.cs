@@ -832,7 +832,7 @@ namespace System_Overview
 
         void CloseUserNameStep()
         {
-            string newName = Strings.NormalizeWS(txtUserName.Text);
+            string newName = Misc.Text.Strings.NormalizeWS(txtUserName.Text);
             var index = m_currentUsers.FindIndex((user) => { return user.ID == m_userData.UserID; });
 
             if (this.validName)

@@ -308,7 +308,6 @@ namespace System_Overview {
             btnRemoveUser._IsPressed = false;
             btnRemoveUser._ShowButton = (PopupDialogLib.ShowMode)3;
             btnRemoveUser._UnpressedText = "btnRemoveUser";
-            ((System.Windows.Forms.UserControl)btnRemoveUser).AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             ((System.Windows.Forms.Control)btnRemoveUser).Font = new System.Drawing.Font("Arial Unicode MS", 15.75f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, (byte)0);
             ((System.Windows.Forms.Control)btnRemoveUser).Location = new System.Drawing.Point(882, 368);
             ((System.Windows.Forms.Control)btnRemoveUser).Margin = new System.Windows.Forms.Padding(20, 3, 10, 3);
@@ -324,7 +323,6 @@ namespace System_Overview {
             btnEditUser._IsPressed = false;
             btnEditUser._ShowButton = (PopupDialogLib.ShowMode)3;
             btnEditUser._UnpressedText = "btnEditUser";
-            ((System.Windows.Forms.UserControl)btnEditUser).AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             ((System.Windows.Forms.Control)btnEditUser).Font = new System.Drawing.Font("Arial Unicode MS", 15.75f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, (byte)0);
             ((System.Windows.Forms.Control)btnEditUser).Location = new System.Drawing.Point(882, 281);
             ((System.Windows.Forms.Control)btnEditUser).Margin = new System.Windows.Forms.Padding(20, 3, 10, 3);
@@ -340,7 +338,6 @@ namespace System_Overview {
             btnAddUser._IsPressed = false;
             btnAddUser._ShowButton = (PopupDialogLib.ShowMode)3;
             btnAddUser._UnpressedText = "btnAddUser";
-            ((System.Windows.Forms.UserControl)btnAddUser).AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             ((System.Windows.Forms.Control)btnAddUser).Font = new System.Drawing.Font("Arial Unicode MS", 15.75f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, (byte)0);
             ((System.Windows.Forms.Control)btnAddUser).Location = new System.Drawing.Point(882, 194);
             ((System.Windows.Forms.Control)btnAddUser).Margin = new System.Windows.Forms.Padding(20, 3, 10, 3);
@@ -584,7 +581,6 @@ namespace System_Overview {
             btnSkipBiometric._IsPressed = false;
             btnSkipBiometric._ShowButton = (PopupDialogLib.ShowMode)3;
             btnSkipBiometric._UnpressedText = "btnSkipBiometric";
-            ((System.Windows.Forms.UserControl)btnSkipBiometric).AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             ((System.Windows.Forms.Control)btnSkipBiometric).Font = new System.Drawing.Font("Arial Unicode MS", 15.75f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, (byte)0);
             ((System.Windows.Forms.Control)btnSkipBiometric).Location = new System.Drawing.Point(930, 359);
             ((System.Windows.Forms.Control)btnSkipBiometric).MaximumSize = new System.Drawing.Size(0, 47);
@@ -599,7 +595,6 @@ namespace System_Overview {
             btnCreateEditBiometric._IsPressed = false;
             btnCreateEditBiometric._ShowButton = (PopupDialogLib.ShowMode)3;
             btnCreateEditBiometric._UnpressedText = "btnCreateEditBiometric";
-            ((System.Windows.Forms.UserControl)btnCreateEditBiometric).AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             ((System.Windows.Forms.Control)btnCreateEditBiometric).Font = new System.Drawing.Font("Arial Unicode MS", 15.75f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, (byte)0);
             ((System.Windows.Forms.Control)btnCreateEditBiometric).Location = new System.Drawing.Point(930, 272);
             ((System.Windows.Forms.Control)btnCreateEditBiometric).MaximumSize = new System.Drawing.Size(0, 47);
@@ -1018,7 +1013,6 @@ namespace System_Overview {
             btnStartEnroll._ShowButton = (PopupDialogLib.ShowMode)3;
             btnStartEnroll._UnpressedText = "btnStartEnroll";
             ((System.Windows.Forms.Control)btnStartEnroll).AutoSize = true;
-            ((System.Windows.Forms.UserControl)btnStartEnroll).AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             ((System.Windows.Forms.Control)btnStartEnroll).Font = new System.Drawing.Font("Arial Unicode MS", 15.75f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, (byte)0);
             ((System.Windows.Forms.Control)btnStartEnroll).Location = new System.Drawing.Point(591, 67);
             ((System.Windows.Forms.Control)btnStartEnroll).MaximumSize = new System.Drawing.Size(0, 47);

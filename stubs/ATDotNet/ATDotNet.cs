@@ -79,9 +79,28 @@ namespace MiscLib
         public short GetMaxFullImageSize(IntPtr imageItem, ref int maxImageSize) { return AT_ERR_NO_SENSOR; }
         public short CreateFullImage(IntPtr imageItem, ref short width, ref short height, IntPtr fullImage) { return AT_ERR_NO_SENSOR; }
 
+        /// <summary>The names ConvertATResultCode gives to the common results.</summary>
+        public static class AT
+        {
+            public const string ATCommonResult_Success = "ATCommonResult_Success";
+            public const string ATCommonResult_Cancel = "ATCommonResult_Cancel";
+        }
+
+        [StructLayout(LayoutKind.Sequential)]
+        public struct tsAT_ENROLL_RESULTS
+        {
+            public uint uiStructureSize;
+            public IntPtr pReferenceTemplate;
+            public uint uiReferenceTemplateSize;
+            public IntPtr pImageItem;
+        }
+
+        public short BeginEnroll(ATCallbackProc callback, IntPtr callerDWord, string userName, int fingerIndex, int flags, ref int maxTemplateSize) { return AT_ERR_NO_SENSOR; }
+        public short EndEnroll(ref tsAT_ENROLL_RESULTS results) { return AT_ERR_NO_SENSOR; }
+
         public static string ConvertATResultCode(short code)
         {
-            return code == AT_ERR_NO_SENSOR ? "AT_ERR_NO_SENSOR" : code.ToString();
+            return code == AT_ERR_NO_SENSOR ? "AT_ERR_NO_SENSOR" : code == 0 ? AT.ATCommonResult_Success : code.ToString();
         }
         public static string ConvertAT_APICode(uint code)
         {

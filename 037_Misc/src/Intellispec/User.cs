@@ -46,6 +46,11 @@ namespace Misc.Intellispec
         }
 
         public override string ToString() { return m_id.ToString(); }
+
+        public static bool operator ==(UserID a, UserID b) { return a.m_id == b.m_id; }
+        public static bool operator !=(UserID a, UserID b) { return a.m_id != b.m_id; }
+        public override bool Equals(object o) { return o is UserID && ((UserID)o).m_id == m_id; }
+        public override int GetHashCode() { return m_id; }
     }
 
     /// <summary>
@@ -112,6 +117,9 @@ namespace Misc.Intellispec
             if (IsPseudoUser(user.ID)) return GetPseudoUserMsg(user.ID);
             return Msg.F((Name)user.Name);
         }
+
+        /// <summary>True for the built-in accounts (negative ids), which can't be removed.</summary>
+        public bool IsBuiltIn() { return m_id.ID < 0; }
 
         public override string ToString() { return m_name + "[" + m_id + "]"; }
     }
