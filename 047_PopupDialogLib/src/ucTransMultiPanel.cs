@@ -35,7 +35,8 @@ namespace PopupDialogLib
 			get { return m_selectedPanel; }
 			set
 			{
-				if (value < -1 || value >= Controls.Count)
+				// A designer sets the index before it adds the panels; the one added at it shows then.
+				if (value < -1)
 					throw new ArgumentOutOfRangeException("value");
 				bool changed = m_selectedPanel != value;
 				m_selectedPanel = value;

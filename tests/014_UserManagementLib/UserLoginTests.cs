@@ -21,7 +21,7 @@ namespace Intellispec.Tests
     {
         const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
 
-        class Client : IBiometricClient
+        internal class Client : IBiometricClient
         {
             public LoginControl LoginControl { get; } = new LoginControl();
             public bool LoginAllowed { get { return true; } }
@@ -39,11 +39,7 @@ namespace Intellispec.Tests
             Selmerix.Localization.StrID.Initialize();
             // The login forms ask for the program that shows them (an empty exe, as 047's tests make).
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(PMessageBoxTests).TypeHandle);
-            // The reader's driver lies beside the library, as in out/bin where the programs run.
-            string libraryFolder = Path.GetDirectoryName(typeof(AuthentecP5200).Assembly.Location);
-            foreach (string driver in new[] { "libbsapi.so", "libbsgui.so" })
-                if (!File.Exists(Path.Combine(libraryFolder, driver)))
-                    File.Copy(Path.Combine(Run.Bin, driver), Path.Combine(libraryFolder, driver));
+            GiveReaderItsDriver();
             // The fingerprint reader's stand-in (stubs/bsapi) reads the finger on its sensor here.
             m_finger = Path.Combine(Run.TempFolder(), "finger");
             System.Environment.SetEnvironmentVariable("BSAPI_FINGER_FILE", m_finger);
@@ -65,6 +61,15 @@ namespace Intellispec.Tests
             File.Delete(m_finger);
             ProjectFileLocations.ResetBaseDriveAndDirectory();
             Directory.SetCurrentDirectory(m_cwd);
+        }
+
+        // The reader's driver lies beside the library, as in out/bin where the programs run.
+        internal static void GiveReaderItsDriver()
+        {
+            string libraryFolder = Path.GetDirectoryName(typeof(AuthentecP5200).Assembly.Location);
+            foreach (string driver in new[] { "libbsapi.so", "libbsgui.so" })
+                if (!File.Exists(Path.Combine(libraryFolder, driver)))
+                    File.Copy(Path.Combine(Run.Bin, driver), Path.Combine(libraryFolder, driver));
         }
 
         static T Field<T>(object o, string name) { return (T)o.GetType().GetField(name, Private).GetValue(o); }
@@ -95,7 +100,7 @@ namespace Intellispec.Tests
             return timer;
         }
 
-        static UserLogin Begin(Client client)
+        internal static UserLogin Begin(Client client)
         {
             IntPtr handle = client.LoginControl.Handle;
             var login = new UserLogin();
@@ -137,5 +142,55 @@ namespace Intellispec.Tests
         }
 
         static User CurrentUserOf(string name) { return Users.Instance().FindUser(name); }
+
+        // A finger enrolled for a user and presented to the reader logs that user in, and the
+        // touch is told to others through the named event "BiometricTouch".
+        [Fact]
+        public void PresentedFingerLogsItsUserIn()
+        {
+            // Enrol Alice's finger with the reader and keep the template in her record.
+            var reader = new AuthentecP5200();
+            Assert.Equal(0, reader.Initialize());
+            Assert.Equal(0, reader.Open());
+            File.WriteAllText(m_finger, "Alice's right index");
+            var op = new AuthentecP5200.ABS_OPERATION { OperationID = 2, Timeout = 1000 };
+            IntPtr pOp = Marshal.AllocHGlobal(Marshal.SizeOf(op));
+            Marshal.StructureToPtr(op, pOp, false);
+            IntPtr template;
+            Assert.Equal(0, reader.Enroll(pOp, out template, 0));
+            var bytes = new byte[Marshal.ReadInt32(template)];
+            Marshal.Copy(template, bytes, 0, bytes.Length);
+            reader.Free(template);
+            Marshal.FreeHGlobal(pOp);
+            reader.Close();
+            reader.Terminate();
+            File.Delete(m_finger);
+
+            var db = new UserDatabaseV2();
+            db.Load();
+            UserDatabaseV2.UserDatabaseRecord record = db.GetUserData(m_alice);
+            record.AssignTemplate(bytes);
+            db.UpdateUser(m_alice, record);
+            db.Save(ProjectFileLocations.BuildUserAccountsPath(), new Recorder());
+
+            var client = new Client();
+            using (var touched = new EventWaitHandle(false, EventResetMode.AutoReset, "BiometricTouch"))
+            using (UserLogin login = Begin(client))
+            {
+                Assert.True(login.HasBiometricReader);
+                Assert.Same(User.NoUser, CurrentUser._User);
+
+                File.WriteAllText(m_finger, "Alice's right index");
+                for (int i = 0; i < 100 && CurrentUser._User == User.NoUser; i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(50);
+                }
+                File.Delete(m_finger);
+                Assert.Equal("Alice", CurrentUser._User.Name);
+                Assert.True(touched.WaitOne(0));
+                login.End(true);
+            }
+        }
     }
 }

@@ -25,6 +25,7 @@ namespace Intellispec.Tests
             Directory.SetCurrentDirectory(LocalizationTests.Texts);
             Selmerix.Localization.StrID.Initialize();
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(PMessageBoxTests).TypeHandle);
+            UserLoginTests.GiveReaderItsDriver();
 
             var msgs = new Recorder();
             Users.ReloadInstance(msgs);
@@ -53,12 +54,12 @@ namespace Intellispec.Tests
 
         static void Press(FormManageUsersWizard wizard, string handler) { Call(wizard, handler, new object(), EventArgs.Empty); }
 
-        // Alice adds Bob with a password (saved with OK: Bob is a user with that password), then
-        // removes him again (he is gone from the users and the database).
+        // Alice adds Bob with a password, skipping the fingerprint (saved with OK: Bob is a user
+        // with that password), then removes him again (he is gone from the users and the database).
         [Fact]
         public void AddAndRemoveAUser()
         {
-            var login = new UserLogin();
+            using (UserLogin login = UserLoginTests.Begin(new UserLoginTests.Client()))
             using (var wizard = new FormManageUsersWizard(login, m_alice))
             {
                 wizard.Show();
@@ -68,6 +69,7 @@ namespace Intellispec.Tests
                 Field<TextBox>(wizard, "txtPassword").Text = "bobs";
                 Field<TextBox>(wizard, "txtConfirmPassword").Text = "bobs";
                 Call(wizard, "OnNext");
+                Press(wizard, "Event_btnSkipBiometric_Click");
                 Call(wizard, "OnNext");
                 Call(wizard, "OnOK", new object(), EventArgs.Empty);
             }
@@ -79,7 +81,8 @@ namespace Intellispec.Tests
             db.Load();
             Assert.Equal("bobs", db.GetPassword(bob));
 
-            using (var wizard = new FormManageUsersWizard(new UserLogin(), m_alice))
+            using (UserLogin login = UserLoginTests.Begin(new UserLoginTests.Client()))
+            using (var wizard = new FormManageUsersWizard(login, m_alice))
             {
                 wizard.Show();
                 ComboBox users = Field<ComboBox>(wizard, "cmbUsers");
