@@ -63,6 +63,7 @@ namespace System_Overview
                 return;
             }
 
+            new CrashReporting().Configure();
             SystemConfiguration.Instance().Load();
             DiscoveryLib.DiscoveryConfiguration.Load();
             int laneCount = DiscoveryLib.DiscoveryConfiguration.NumberOfLanes;
