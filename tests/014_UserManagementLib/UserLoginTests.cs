@@ -1,6 +1,3 @@
-// PENDING: compiles once UserLogin.cs, BiometricListener.cs and UserDatabaseV2.cs are back in the
-// build (they wait for 051's System_Overview.SystemConfiguration, see build/parts/waiting/014.props);
-// then rename this file to UserLoginTests.cs.
 using System;
 using System.IO;
 using System.Linq;
@@ -24,7 +21,7 @@ namespace Intellispec.Tests
     {
         const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
 
-        class Client : IBiometricClient
+        internal class Client : IBiometricClient
         {
             public LoginControl LoginControl { get; } = new LoginControl();
             public bool LoginAllowed { get { return true; } }
@@ -33,10 +30,16 @@ namespace Intellispec.Tests
 
         readonly string m_finger;
         readonly User m_alice;
+        readonly string m_cwd = Directory.GetCurrentDirectory();
 
         public UserLoginTests()
         {
             ProjectFileLocations.BaseDrive = Run.TempFolder();
+            Directory.SetCurrentDirectory(LocalizationTests.Texts);
+            Selmerix.Localization.StrID.Initialize();
+            // The login forms ask for the program that shows them (an empty exe, as 047's tests make).
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(PMessageBoxTests).TypeHandle);
+            GiveReaderItsDriver();
             // The fingerprint reader's stand-in (stubs/bsapi) reads the finger on its sensor here.
             m_finger = Path.Combine(Run.TempFolder(), "finger");
             System.Environment.SetEnvironmentVariable("BSAPI_FINGER_FILE", m_finger);
@@ -57,12 +60,23 @@ namespace Intellispec.Tests
         {
             File.Delete(m_finger);
             ProjectFileLocations.ResetBaseDriveAndDirectory();
+            Directory.SetCurrentDirectory(m_cwd);
+        }
+
+        // The reader's driver lies beside the library, as in out/bin where the programs run.
+        internal static void GiveReaderItsDriver()
+        {
+            string libraryFolder = Path.GetDirectoryName(typeof(AuthentecP5200).Assembly.Location);
+            foreach (string driver in new[] { "libbsapi.so", "libbsgui.so" })
+                if (!File.Exists(Path.Combine(libraryFolder, driver)))
+                    File.Copy(Path.Combine(Run.Bin, driver), Path.Combine(libraryFolder, driver));
         }
 
         static T Field<T>(object o, string name) { return (T)o.GetType().GetField(name, Private).GetValue(o); }
 
-        // Answers the login form with the name and password, and closes any message box after it.
-        static void AnswerLoginForm(string name, string password)
+        // Answers the login form with the name and password, and closes any message box after it,
+        // until disposed.
+        static IDisposable AnswerLoginForm(string name, string password)
         {
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (s, e) =>
@@ -83,9 +97,10 @@ namespace Intellispec.Tests
                 }
             };
             timer.Start();
+            return timer;
         }
 
-        static UserLogin Begin(Client client)
+        internal static UserLogin Begin(Client client)
         {
             IntPtr handle = client.LoginControl.Handle;
             var login = new UserLogin();
@@ -103,12 +118,12 @@ namespace Intellispec.Tests
             {
                 Assert.Same(User.NoUser, CurrentUser._User);
 
-                AnswerLoginForm("Alice", "wrong");
-                login.DoKeyboardLogIn();
+                using (AnswerLoginForm("Alice", "wrong"))
+                    login.DoKeyboardLogIn();
                 Assert.Same(User.NoUser, CurrentUser._User);
 
-                AnswerLoginForm("Alice", "secret");
-                login.DoKeyboardLogIn();
+                using (AnswerLoginForm("Alice", "secret"))
+                    login.DoKeyboardLogIn();
                 Assert.Equal("Alice", CurrentUser._User.Name);
                 Assert.Equal("Alice", client.LoginControl.UserName);
 
@@ -116,11 +131,11 @@ namespace Intellispec.Tests
                 Assert.Same(User.NoUser, CurrentUser._User);
 
                 Assert.True(login.UserDatabase.SetPassword(CurrentUserOf("Alice"), "newer"));
-                AnswerLoginForm("Alice", "secret");
-                login.DoKeyboardLogIn();
+                using (AnswerLoginForm("Alice", "secret"))
+                    login.DoKeyboardLogIn();
                 Assert.Same(User.NoUser, CurrentUser._User);
-                AnswerLoginForm("Alice", "newer");
-                login.DoKeyboardLogIn();
+                using (AnswerLoginForm("Alice", "newer"))
+                    login.DoKeyboardLogIn();
                 Assert.Equal("Alice", CurrentUser._User.Name);
                 login.End(true);
             }
