@@ -8,12 +8,9 @@ using System.Xml;
 
 using Selmerix.Localization;
 
-using MiscLib;
 
 using Misc.Exceptions;
-using Misc.Logical;
 using Misc.Intellispec;
-using Misc.Reflect;
 using Misc.Synchronization;
 using Misc.Text;
 using Misc.Colors;
@@ -21,8 +18,8 @@ using Misc.Parsing;
 using Misc.Network;
 
 using Logging;
+using LightTree_t = RemoteClassLib.ColorIndication.ColorIndicatorTypes;
 
-using RemoteClassLib.ConstantsEnums;
 
 
 namespace LaneConfigurationLib
@@ -177,7 +174,7 @@ namespace LaneConfigurationLib
                                                 // don't initialize mass sensor calibration from the lane configuration file, as there can be problems
                                                 // when loading an older 4.8 config file, which does not contain the mass sensor coefficients;
                                                 // instead get it from the compiled constant file:  SoftwareConstants.cs
-                                                if (m_SensorConfiguration[sensorIndex].SensorType == SensorTypes.SENSOR_TYPE_MASS)
+                                                if (m_SensorConfiguration[sensorIndex].SensorType == SensorTypes.MassSensor)
                                                 {
                                                     // The value written into strError is not checked
                                                     // here.
