@@ -1,3 +1,4 @@
+using ParameterLib;
 using System;
 using System.Linq;
 using Misc.Copying;

@@ -1,3 +1,4 @@
+using ParameterLib;
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Reflection;

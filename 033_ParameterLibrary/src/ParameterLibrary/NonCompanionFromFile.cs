@@ -1,6 +1,7 @@
 namespace ParameterLibrary
 {
     using System;
+    using ParameterLib;
     using InspectionManagerLib;
     using InspectionManagerLib.Limits;
     using Misc;
@@ -45,15 +46,15 @@ namespace ParameterLibrary
             s_maps = new Maps();
             // The root property is exposed under the reference name "INSTANCE"; every companion in
             // this file uses that same name for its single parameter.
-            s_maps.referenceNameFromPropertyName.Add(s_propName_Root, "INSTANCE");
-            s_maps.AddDefaultDisplayName(s_propName_Root, Str.Separation_Ratio.BMID);
+            s_maps.referenceNameFromPropertyName.Add(s_name_INSTANCE, "INSTANCE");
+            s_maps.AddDefaultDisplayName(s_name_INSTANCE, Str.Separation_Ratio.BMID);
             // The description is built from two messages separated by two newlines, so the grid
             // shows them as two paragraphs.
-            s_maps.AddDefaultDescription(s_propName_Root,
+            s_maps.AddDefaultDescription(s_name_INSTANCE,
                 new Selmerix.Localization.RecursiveMsgList(Msg.S(Str.The_minimum_confidence_the_system_must_have_when_telling_one_body_maker_from_another_.Dflt),
                 SpacingMsg.NewLine, SpacingMsg.NewLine,
                 Msg.S(Str.If_you_set_the_minimum_Separation_Ratio_too_low_the_system_may_identify_body_makers_incorrectly_when_.the_images_are_poor_if_set_too_high_body_makers_may_not_be_recognized_will_be_set_to_Unknown_even_for_.well_minus_defined_images_.Dflt)));
-            s_maps.defaultVisibilityRuleFromName.Add(s_propName_Root, ShowStates.ShowParameter);
+            s_maps.defaultVisibilityRuleFromName.Add(s_name_INSTANCE, ShowStates.ShowParameter);
             // Base entries are merged only after the root entries are added; whether merging can
             // overwrite or duplicate keys depends on AddFromBase.
             s_maps.AddFromBase(ScalarLimitsWithRetroSpec_Companion.s_maps);
@@ -103,10 +104,10 @@ namespace ParameterLibrary
         static PARCOMPANION_AmbientRange()
         {
             s_maps = new Maps();
-            s_maps.referenceNameFromPropertyName.Add(s_propName_Root, "INSTANCE");
-            s_maps.AddDefaultDisplayName(s_propName_Root, Str.Ambient_Limits.Ambient);
-            s_maps.AddDefaultDescription(s_propName_Root, Str.Sets_the_range_for_the_grayscale_averaged_over_the_region_that_will_pass_the_inspection_.Ambient);
-            s_maps.defaultVisibilityRuleFromName.Add(s_propName_Root, ShowStates.ShowParameter);
+            s_maps.referenceNameFromPropertyName.Add(s_name_INSTANCE, "INSTANCE");
+            s_maps.AddDefaultDisplayName(s_name_INSTANCE, Str.Ambient_Limits.Ambient);
+            s_maps.AddDefaultDescription(s_name_INSTANCE, Str.Sets_the_range_for_the_grayscale_averaged_over_the_region_that_will_pass_the_inspection_.Ambient);
+            s_maps.defaultVisibilityRuleFromName.Add(s_name_INSTANCE, ShowStates.ShowParameter);
             // Merged after the root entries, the same as in the other limit companions.
             s_maps.AddFromBase(ToleranceIntervalWithNominal2_Companion.s_maps);
             foreach (var kvp in s_maps.referenceNameFromPropertyName)
@@ -153,16 +154,16 @@ namespace ParameterLibrary
             // Registration runs in the static constructor, so the provider only knows this mapping
             // once something has touched this type.
             CompanionBase.Provider.RegisterDescribedType(s_describesType, typeof(PARCOMPANION_MM_BalanceMode));
-            s_maps.referenceNameFromPropertyName.Add(s_propName_Root, "INSTANCE");
-            s_maps.AddDefaultDisplayName(s_propName_Root, Str.Balance_Side.Contrast);
-            s_maps.AddDefaultDescription(s_propName_Root, new Selmerix.Localization.RecursiveMsgList(Msg.S(Str.Select_the_dimension_of_the_ring_whose_contrast_needs_to_be_reduced_to_balance_the_contrast_on_both_sides_.Dflt), SpacingMsg.Spaces(1),
+            s_maps.referenceNameFromPropertyName.Add(s_name_INSTANCE, "INSTANCE");
+            s_maps.AddDefaultDisplayName(s_name_INSTANCE, Str.Balance_Side.Contrast);
+            s_maps.AddDefaultDescription(s_name_INSTANCE, new Selmerix.Localization.RecursiveMsgList(Msg.S(Str.Select_the_dimension_of_the_ring_whose_contrast_needs_to_be_reduced_to_balance_the_contrast_on_both_sides_.Dflt), SpacingMsg.Spaces(1),
                 SurroundWith.Parens(Msg.S(Str.Without_balancing_when_the_contrast_difference_is_too_large_the_side_with_the_smallest_contrast_will_.be_dominant_causing_problems_in_analyzing_the_side_with_the_strong_contrast_.Dflt))));
-            s_maps.defaultVisibilityRuleFromName.Add(s_propName_Root, ShowStates.ShowParameter);
+            s_maps.defaultVisibilityRuleFromName.Add(s_name_INSTANCE, ShowStates.ShowParameter);
             // Changing the balance mode can change which other parameters are shown, so the grid
             // must recompute visibility after every edit.
-            s_maps.requiresVisibilityRefreshOnModified.Add(s_propName_Root);
+            s_maps.requiresVisibilityRefreshOnModified.Add(s_name_INSTANCE);
             // Enum defaults stand in for AddFromBase here; this class has no base maps to merge.
-            s_maps.AddEnumDefaults(s_propName_Root, typeof(InspectionUpdateCommands.EBalanceMode));
+            s_maps.AddEnumDefaults(s_name_INSTANCE, typeof(InspectionUpdateCommands.EBalanceMode));
             foreach (var kvp in s_maps.referenceNameFromPropertyName)
                 s_maps.propertyNameFromReferenceName.Add(kvp.Value, kvp.Key);
         }
@@ -202,16 +203,16 @@ namespace ParameterLibrary
             s_maps = new Maps();
             s_describesType = typeof(InspectionUpdateCommands.MeasurementRegions);
             CompanionBase.Provider.RegisterDescribedType(s_describesType, typeof(PARCOMPANION_MeasurementRegions));
-            s_maps.referenceNameFromPropertyName.Add(s_propName_Root, "INSTANCE");
-            s_maps.AddDefaultDisplayName(s_propName_Root, Str.Region_Count.Dflt);
-            s_maps.AddDefaultDescription(s_propName_Root, Str.Select_how_many_regions_to_use_Most_measuring_inspections_require_a_single_region_Fill_Height_requires_.two_regions_.Dflt);
-            s_maps.defaultVisibilityRuleFromName.Add(s_propName_Root, ShowStates.ShowParameter);
+            s_maps.referenceNameFromPropertyName.Add(s_name_INSTANCE, "INSTANCE");
+            s_maps.AddDefaultDisplayName(s_name_INSTANCE, Str.Region_Count.Dflt);
+            s_maps.AddDefaultDescription(s_name_INSTANCE, Str.Select_how_many_regions_to_use_Most_measuring_inspections_require_a_single_region_Fill_Height_requires_.two_regions_.Dflt);
+            s_maps.defaultVisibilityRuleFromName.Add(s_name_INSTANCE, ShowStates.ShowParameter);
             // Changing the region count makes the grid refresh the visibility, display names and
             // descriptions of the rest of the parameters.
-            s_maps.requiresVisibilityRefreshOnModified.Add(s_propName_Root);
-            s_maps.requiresDisplayNameRefreshOnModified.Add(s_propName_Root);
-            s_maps.requiresDescriptionRefreshOnModified.Add(s_propName_Root);
-            s_maps.AddEnumDefaults(s_propName_Root, typeof(InspectionUpdateCommands.MeasurementRegions));
+            s_maps.requiresVisibilityRefreshOnModified.Add(s_name_INSTANCE);
+            s_maps.requiresDisplayNameRefreshOnModified.Add(s_name_INSTANCE);
+            s_maps.requiresDescriptionRefreshOnModified.Add(s_name_INSTANCE);
+            s_maps.AddEnumDefaults(s_name_INSTANCE, typeof(InspectionUpdateCommands.MeasurementRegions));
             foreach (var kvp in s_maps.referenceNameFromPropertyName)
                 s_maps.propertyNameFromReferenceName.Add(kvp.Value, kvp.Key);
         }
@@ -252,12 +253,12 @@ namespace ParameterLibrary
             s_maps = new Maps();
             s_describesType = typeof(InspectionUpdateCommands.DistanceMeasureInspection);
             CompanionBase.Provider.RegisterDescribedType(s_describesType, typeof(PARCOMPANION_DI_MeasureInsp));
-            s_maps.referenceNameFromPropertyName.Add(s_propName_Root, "INSTANCE");
-            s_maps.AddDefaultDisplayName(s_propName_Root, Str.Reference_Point.Dimension);
-            s_maps.AddDefaultDescription(s_propName_Root, Str.Which_point_do_you_want_to_measure_relative_to_The_minimum_position_is_based_on_the_direction_of_the_.search_and_is_closest_to_the_start_of_the_search_The_maximum_position_is_the_farthest_from_the_start_.of_the_search_.Dflt);
-            s_maps.defaultVisibilityRuleFromName.Add(s_propName_Root, ShowStates.ShowParameter);
-            s_maps.requiresVisibilityRefreshOnModified.Add(s_propName_Root);
-            s_maps.AddEnumDefaults(s_propName_Root, typeof(InspectionUpdateCommands.DistanceMeasureInspection));
+            s_maps.referenceNameFromPropertyName.Add(s_name_INSTANCE, "INSTANCE");
+            s_maps.AddDefaultDisplayName(s_name_INSTANCE, Str.Reference_Point.Dimension);
+            s_maps.AddDefaultDescription(s_name_INSTANCE, Str.Which_point_do_you_want_to_measure_relative_to_The_minimum_position_is_based_on_the_direction_of_the_.search_and_is_closest_to_the_start_of_the_search_The_maximum_position_is_the_farthest_from_the_start_.of_the_search_.Dflt);
+            s_maps.defaultVisibilityRuleFromName.Add(s_name_INSTANCE, ShowStates.ShowParameter);
+            s_maps.requiresVisibilityRefreshOnModified.Add(s_name_INSTANCE);
+            s_maps.AddEnumDefaults(s_name_INSTANCE, typeof(InspectionUpdateCommands.DistanceMeasureInspection));
             foreach (var kvp in s_maps.referenceNameFromPropertyName)
                 s_maps.propertyNameFromReferenceName.Add(kvp.Value, kvp.Key);
         }
@@ -294,10 +295,10 @@ namespace ParameterLibrary
         static PARCOMPANION_AbsDiff_GrayLevel()
         {
             s_maps = new Maps();
-            s_maps.referenceNameFromPropertyName.Add(s_propName_Root, "INSTANCE");
-            s_maps.AddDefaultDisplayName(s_propName_Root, Str.Gray_Level.Dflt);
-            s_maps.AddDefaultDescription(s_propName_Root, Str.The_resulting_pixel_gray_shade_is_the_absolute_value_of_the_difference_between_this_value_and_the_original_.pixel_gray_shade_.Dflt);
-            s_maps.defaultVisibilityRuleFromName.Add(s_propName_Root, ShowStates.ShowParameter);
+            s_maps.referenceNameFromPropertyName.Add(s_name_INSTANCE, "INSTANCE");
+            s_maps.AddDefaultDisplayName(s_name_INSTANCE, Str.Gray_Level.Dflt);
+            s_maps.AddDefaultDescription(s_name_INSTANCE, Str.The_resulting_pixel_gray_shade_is_the_absolute_value_of_the_difference_between_this_value_and_the_original_.pixel_gray_shade_.Dflt);
+            s_maps.defaultVisibilityRuleFromName.Add(s_name_INSTANCE, ShowStates.ShowParameter);
             s_maps.AddFromBase(LimitedNumber_Companion.s_maps);
             foreach (var kvp in s_maps.referenceNameFromPropertyName)
                 s_maps.propertyNameFromReferenceName.Add(kvp.Value, kvp.Key);

@@ -1,3 +1,5 @@
+using System;
+using System.ComponentModel;
 using Misc.StateManagement;
 using Logging;
 
@@ -10,6 +12,20 @@ namespace ParameterLibrary
     public abstract class PARAtom : PARLibraryElement, ICanSaveStateWithNotify
     {
         protected PARAtom() { }
+
+        /// <summary>The inspection that holds the parameter; its camera size sets some limits.</summary>
+        [Browsable(false)]
+        public InspectionManagerLib.InspectionBase _Owner { get; set; }
+
+        /// <summary>Raised when the parameter changes; its owner's callbacks listen to it.</summary>
+        public event EventHandler Notify;
+
+        protected void notify(object sender, EventArgs e)
+        {
+            var handler = Notify;
+            if (handler != null)
+                handler(sender, e);
+        }
 
         /// <summary>Sets the parameter's default values.</summary>
         public virtual void CreateDefaults(ref Log.LogEntryList msgs) { }

@@ -45,7 +45,7 @@ namespace ParameterLibrary {
             // The help text is made of two messages: the first names the Show Hough Graphics
             // setting in its text, the second notes that a larger rectangle slows the inspection.
             var description = new MsgSList();
-            description.Add(Msg.S(Str.Enable_R0_to_show_the_rectangle_, Str.Show_Hough_Graphics));
+            description.Add(Msg.S(Str.Enable_R0_to_show_the_rectangle_, Str.Show_Hough_Graphics.Dflt));
             description.Add(Msg.S(Str.The_center_can_be_located_only_within_the_bounds_of_the_bounding_rectangle_Increasing_the_rectangle_reduces_
                                     .inspection_speed_));
             s_maps.AddDefaultDescription(instance, description);

@@ -1,3 +1,4 @@
+using ParameterLib;
 using Selmerix.Localization;
 using Misc.Copying;
 using Misc.Intellispec;

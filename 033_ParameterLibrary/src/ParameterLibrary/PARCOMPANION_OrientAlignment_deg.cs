@@ -41,7 +41,7 @@ namespace ParameterLibrary {
           // The empty key stands for the described property itself, whose reference name is
           // INSTANCE.
           s_maps.referenceNameFromPropertyName.Add("", "INSTANCE");
-          s_maps.AddDefaultDisplayName("", Str.Offset_Angle);
+          s_maps.AddDefaultDisplayName("", Str.Offset_Angle.Dflt);
           // The help text says a positive value adds a clockwise offset.
           s_maps.AddDefaultDescription("", Str.This_lets_you_set_a_different_orientation_for_the_result_of_this_inspection_from_the_relative_orientation_
                                                .between_inspected_image_and_reference_Use_a_posive_value_to_add_a_clockwise_offset_);

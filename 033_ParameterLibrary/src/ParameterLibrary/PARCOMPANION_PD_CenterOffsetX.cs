@@ -37,7 +37,7 @@ namespace ParameterLibrary
             // Add throws if the key already exists, so each name may be registered only once.
             s_maps.referenceNameFromPropertyName.Add(s_name_INSTANCE, "INSTANCE");
 
-			s_maps.AddDefaultDisplayName( s_name_INSTANCE, Selmerix.Localization.Str.Offset_Center_X );
+			s_maps.AddDefaultDisplayName( s_name_INSTANCE, Selmerix.Localization.Str.Offset_Center_X.Dflt );
 			s_maps.AddDefaultDescription( s_name_INSTANCE, Selmerix.Localization.Str.This_lets_you_set_a_different_center_for_the_result_of_this_registration_from_the_actual_center_of_the_template_which_allows_you_to_use_this_registration_to_center_on_a_feature_that_is_offset_relative_from_the_template_center_);
 			s_maps.defaultVisibilityRuleFromName[s_name_INSTANCE] = ParameterLib.DisplayableParameter.ShowStates.ShowParameter;
 

@@ -37,7 +37,7 @@ namespace ParameterLibrary
 
             s_maps.referenceNameFromPropertyName.Add(s_name_INSTANCE, "INSTANCE");
 
-			s_maps.AddDefaultDisplayName( s_name_INSTANCE, Selmerix.Localization.Str.Offset_Angle );
+			s_maps.AddDefaultDisplayName( s_name_INSTANCE, Selmerix.Localization.Str.Offset_Angle.Dflt );
 			s_maps.AddDefaultDescription( s_name_INSTANCE, Selmerix.Localization.Str.This_lets_you_set_a_different_orientation_for_the_result_of_this_inspection_from_the_relative_orientation_between_inspected_image_and_template_Use_a_posive_value_to_add_a_clockwise_offset_);
 			s_maps.defaultVisibilityRuleFromName[s_name_INSTANCE] = ParameterLib.DisplayableParameter.ShowStates.ShowParameter;
 

@@ -1,3 +1,4 @@
+using ParameterLib;
 using System;
 using Misc;
 using Misc.Reflection;

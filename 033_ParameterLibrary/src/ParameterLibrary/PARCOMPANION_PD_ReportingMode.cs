@@ -41,8 +41,8 @@ namespace ParameterLibrary
 
             s_maps.referenceNameFromPropertyName.Add(s_name_INSTANCE, "INSTANCE");
 
-            s_maps.AddDefaultDisplayName(s_name_INSTANCE, Selmerix.Localization.Str.Applied_Results);
-            s_maps.AddDefaultDescription(s_name_INSTANCE, Selmerix.Localization.Str.Selects_what_to_do_with_the_results_of_this_inspection_);
+            s_maps.AddDefaultDisplayName(s_name_INSTANCE, Selmerix.Localization.Str.Applied_Results.Dflt);
+            s_maps.AddDefaultDescription(s_name_INSTANCE, Selmerix.Localization.Str.Selects_what_to_do_with_the_results_of_this_inspection_.Dflt);
             s_maps.defaultVisibilityRuleFromName[s_name_INSTANCE] = DisplayableParameter.ShowStates.InitialSetupParameter;
             // Changing the mode asks for visibility to be re-evaluated, so other parameters can
             // appear or hide depending on it.

@@ -55,8 +55,8 @@ namespace ParameterLibrary
             s_maps = new Maps();
             s_maps.referenceNameFromPropertyName.Add(s_name_INSTANCE, "INSTANCE");
 
-			s_maps.AddDefaultDisplayName( s_name_INSTANCE, Selmerix.Localization.Str.Select_Center_Offset );
-			s_maps.AddDefaultDescription( s_name_INSTANCE, Selmerix.Localization.Str.Click_the_button_to_start_selecting_then_click_in_the_image_to_select_where_the_center_should_be_);
+			s_maps.AddDefaultDisplayName( s_name_INSTANCE, Selmerix.Localization.Str.Select_Center_Offset.Dflt );
+			s_maps.AddDefaultDescription( s_name_INSTANCE, Selmerix.Localization.Str.Click_the_button_to_start_selecting_then_click_in_the_image_to_select_where_the_center_should_be_.Dflt);
 			s_maps.defaultVisibilityRuleFromName[s_name_INSTANCE] = ParameterLib.DisplayableParameter.ShowStates.ShowParameter;
 
             // Pressing the button re-evaluates visibility, so dependent parameters refresh.
@@ -77,7 +77,7 @@ namespace ParameterLibrary
 			return
 				(m_msgDisplayName != null) ?
 				m_msgDisplayName.ToTranslatedString() :
-				Msg.F( Selmerix.Localization.Str.Select_Center_Offset).ToTranslatedString();
+				Msg.F( Selmerix.Localization.Str.Select_Center_Offset.Dflt).ToTranslatedString();
 		}
 
         PARCOMPANION_PD_SelectCenterOffset ICopyable<PARCOMPANION_PD_SelectCenterOffset>.getCopy()

@@ -46,8 +46,8 @@ namespace ParameterLibrary
             s_maps = new Maps();
             s_maps.referenceNameFromPropertyName.Add(s_name_INSTANCE, "INSTANCE");
 
-			s_maps.AddDefaultDisplayName( s_name_INSTANCE, Selmerix.Localization.Str.Select_Offset_Angle );
-			s_maps.AddDefaultDescription( s_name_INSTANCE, Selmerix.Localization.Str.Click_the_button_to_start_selecting_then_click_in_the_image_to_select_where_the_orientation_should_point_to_);
+			s_maps.AddDefaultDisplayName( s_name_INSTANCE, Selmerix.Localization.Str.Select_Offset_Angle.Dflt );
+			s_maps.AddDefaultDescription( s_name_INSTANCE, Selmerix.Localization.Str.Click_the_button_to_start_selecting_then_click_in_the_image_to_select_where_the_orientation_should_point_to_.Dflt);
 			s_maps.defaultVisibilityRuleFromName[s_name_INSTANCE] = ParameterLib.DisplayableParameter.ShowStates.ShowParameter;
 
             // Pressing the button re-evaluates visibility, so dependent parameters refresh.
@@ -68,7 +68,7 @@ namespace ParameterLibrary
 			return
 				(m_displayName != null) ?
 				m_displayName.ToTranslatedString() :
-				Msg.F(Selmerix.Localization.Str.Select_Offset_Angle).ToTranslatedString();
+				Msg.F(Selmerix.Localization.Str.Select_Offset_Angle.Dflt).ToTranslatedString();
 		}
 
 		PARCOMPANION_PD_SelectOffsetAngle ICopyable<PARCOMPANION_PD_SelectOffsetAngle>.getCopy()

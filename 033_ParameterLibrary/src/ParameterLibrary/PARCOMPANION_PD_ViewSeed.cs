@@ -1,3 +1,4 @@
+using ParameterLib;
 using Misc;
 using Misc.Reflection;
 using Misc.PropertyDescriptionCompanion;

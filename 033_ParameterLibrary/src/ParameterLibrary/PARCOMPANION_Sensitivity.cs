@@ -28,7 +28,7 @@ namespace ParameterLibrary
             // R0 and R1 are filled with 100 and 1, which are the two ends of the range described
             // in the text.
             MsgS msg = Msg.S(Str.Specifies_the_how_strongly_the_vertices_are_required_to_fit_a_straight_line_Vertices_that_deviate_too_.much_will_be_eliminated_marked_in_red_A_value_of_R0_accepts_only_vertices_that_lie_on_a_perfect_line_.a_value_of_R1_accepts_all_vertices_, 100, 1);
-            Msg.S(Str.Enable_R0_to_display_the_edges_in_the_overlay_, Str.Show_Edges);
+            Msg.S(Str.Enable_R0_to_display_the_edges_in_the_overlay_.Dflt, Str.Show_Edges.Dflt);
             s_maps.AddDefaultDescription(s_name_INSTANCE, msg);
             s_maps.defaultVisibilityRuleFromName.Add(s_name_INSTANCE, DisplayableParameter.ShowStates.ShowParameter);
             // The base entries are merged in before the reverse map is built, so that they are

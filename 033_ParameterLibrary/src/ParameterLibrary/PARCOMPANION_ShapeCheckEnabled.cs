@@ -38,9 +38,9 @@ namespace ParameterLibrary
                 Msg.S(Str.When_enabled_validate_the_shape_),
                 SpacingMsg.NewLine,
                 SpacingMsg.NewLine,
-                Msg.S(Str.The_system_attempts_to_match_the_edges_found_in_each_shape_to_a_line_Each_line_forms_an_angle_with_the_.center_line_and_we_check_the_average_of_these_angles_Only_the_edges_shown_in_cyan_in_the_overlay_are_.used_for_determining_the_line_),
+                Msg.S(Str.The_system_attempts_to_match_the_edges_found_in_each_shape_to_a_line_Each_line_forms_an_angle_with_the_.center_line_and_we_check_the_average_of_these_angles_Only_the_edges_shown_in_cyan_in_the_overlay_are_.used_for_determining_the_line_.Dflt),
                 SurroundWith.Parens(
-                        Msg.S(Str.Enable_R0_to_display_the_edges_in_the_overlay_, Str.Show_Edges)
+                        Msg.S(Str.Enable_R0_to_display_the_edges_in_the_overlay_.Dflt, Str.Show_Edges.Dflt)
                     ));
 
             s_maps.AddDefaultDescription(s_name_INSTANCE, description);

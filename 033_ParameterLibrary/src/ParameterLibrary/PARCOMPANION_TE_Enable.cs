@@ -63,10 +63,10 @@ namespace ParameterLibrary {
             // The description is built from paragraphs separated by two new lines each, giving a
             // blank line between them.
             RecursiveMsgList desc_INSTANCE = new RecursiveMsgList();
-            desc_INSTANCE.Add( Msg.S( Str.Applies_the_difference_between_the_current_image_and_a_template_image_learned_aggregated_from_a_set_of_images_ ) );
+            desc_INSTANCE.Add( Msg.S( Str.Applies_the_difference_between_the_current_image_and_a_template_image_learned_aggregated_from_a_set_of_images_.TemplateDifference ) );
             desc_INSTANCE.Add( SpacingMsg.NewLine );
             desc_INSTANCE.Add( SpacingMsg.NewLine );
-            desc_INSTANCE.Add( Msg.S( Str.The_difference_is_adjusted_to_account_for_variations_in_the_learned_images_ ) );
+            desc_INSTANCE.Add( Msg.S( Str.The_difference_is_adjusted_to_account_for_variations_in_the_learned_images_.TemplateDifference ) );
             desc_INSTANCE.Add( SpacingMsg.NewLine );
             desc_INSTANCE.Add( SpacingMsg.NewLine );
             desc_INSTANCE.Add( Msg.S( Str.For_a_given_pixel_the_gray_values_vary_over_the_learned_images_The_gray_value_difference_for_this_pixel_between_current_image_and_template_is_corrected_for_this_learned_variation_This_reduces_the_impact_of_a_large_difference_between_image_and_template_for_a_pixel_with_large_variation_compared_to_a_pixel_with_little_variation_ ) );
@@ -137,7 +137,7 @@ namespace ParameterLibrary {
             // Populated the mappings.
             s_maps.referenceNameFromPropertyName.Add( s_name_INSTANCE, Reference.NameFromPropertyName( s_name_INSTANCE ) );
 
-            s_maps.AddDefaultDisplayName( s_name_INSTANCE, Str.View_Learned_Mean );
+            s_maps.AddDefaultDisplayName( s_name_INSTANCE, Str.View_Learned_Mean.TemplateDifference );
 
             s_maps.AddDefaultDescription( s_name_INSTANCE,
                 Str.Displays_the_average_image_of_the_learned_template_Each_pixel_corresponds_to_the_gray_values_at_the_same_location_averaged_over_the_learned_images_
@@ -194,7 +194,7 @@ namespace ParameterLibrary {
             // Populated the mappings.
             s_maps.referenceNameFromPropertyName.Add( s_name_INSTANCE, Reference.NameFromPropertyName( s_name_INSTANCE ) );
 
-            s_maps.AddDefaultDisplayName( s_name_INSTANCE, Str.View_Learned_STD );
+            s_maps.AddDefaultDisplayName( s_name_INSTANCE, Str.View_Learned_STD.TemplateDifference );
 
             s_maps.AddDefaultDescription( s_name_INSTANCE, Str.Displays_the_standard_deviation_image_of_the_learned_template_Each_pixel_reflects_the_variation_of_gray_values_at_the_same_location_over_the_learned_images_ );
 
@@ -249,7 +249,7 @@ namespace ParameterLibrary {
             // Populated the mappings.
             s_maps.referenceNameFromPropertyName.Add( s_name_INSTANCE, Reference.NameFromPropertyName( s_name_INSTANCE ) );
 
-            s_maps.AddDefaultDisplayName( s_name_INSTANCE, Str.Show_Template_Source );
+            s_maps.AddDefaultDisplayName( s_name_INSTANCE, Str.Show_Template_Source.TemplateDifference );
 
             s_maps.AddDefaultDescription( s_name_INSTANCE,
                 Str.Shows_name_and_type_of_the_external_template_source_If_available_highlights_the_current_template_source_in_the_inspection_list_
@@ -306,10 +306,10 @@ namespace ParameterLibrary {
             // Populated the mappings.
             s_maps.referenceNameFromPropertyName.Add( s_name_INSTANCE, Reference.NameFromPropertyName( s_name_INSTANCE ) );
 
-            s_maps.AddDefaultDisplayName( s_name_INSTANCE, Str.Create_Template );
+            s_maps.AddDefaultDisplayName( s_name_INSTANCE, Str.Create_Template.TemplateRegistration );
 
             // The R0 placeholder in the text is filled with the dataset label symbol.
-            s_maps.AddDefaultDescription( s_name_INSTANCE, Msg.S( Str.Click_to_create_the_template_aggregate_image_from_the_images_in_dataset_R0_, Msg.Symbol( Str.SET_LABEL_A_ ) ) );
+            s_maps.AddDefaultDescription( s_name_INSTANCE, Msg.S( Str.Click_to_create_the_template_aggregate_image_from_the_images_in_dataset_R0_.TemplateRegistration, Msg.Symbol( Str.SET_LABEL_A_ ) ) );
 
             DisplayableParameter.ShowStates initShowState = DisplayableParameter.ShowStates.ShowParameter;
             s_maps.defaultVisibilityRuleFromName.Add( s_name_INSTANCE, initShowState );
@@ -362,14 +362,14 @@ namespace ParameterLibrary {
             // Populated the mappings.
             s_maps.referenceNameFromPropertyName.Add( s_name_INSTANCE, Reference.NameFromPropertyName( s_name_INSTANCE ) );
 
-            s_maps.AddDefaultDisplayName( s_name_INSTANCE, Str.Refine_Template );
+            s_maps.AddDefaultDisplayName( s_name_INSTANCE, Str.Refine_Template.TemplateRegistration );
 
             RecursiveMsgList desc_INSTANCE = new RecursiveMsgList();
             // R0 is replaced by the dataset label symbol, as in the create-template description.
-            desc_INSTANCE.Add( Msg.S( Str.Click_to_refine_the_template_aggregate_image_by_adding_the_images_in_dataset_R0_to_the_learned_set_, Msg.Symbol( Str.SET_LABEL_A_ ) ) );
+            desc_INSTANCE.Add( Msg.S( Str.Click_to_refine_the_template_aggregate_image_by_adding_the_images_in_dataset_R0_to_the_learned_set_.TemplateRegistration, Msg.Symbol( Str.SET_LABEL_A_ ) ) );
             desc_INSTANCE.Add( SpacingMsg.NewLine );
             desc_INSTANCE.Add( SpacingMsg.NewLine );
-            desc_INSTANCE.Add( Msg.S( Str.Avoid_refining_on_the_same_images_again_or_on_the_images_the_template_was_originally_created_on_ ) );
+            desc_INSTANCE.Add( Msg.S( Str.Avoid_refining_on_the_same_images_again_or_on_the_images_the_template_was_originally_created_on_.TemplateRegistration ) );
 
             s_maps.AddDefaultDescription( s_name_INSTANCE, desc_INSTANCE );
 
@@ -427,11 +427,11 @@ namespace ParameterLibrary {
 
             // Unlike the button companions, this does not request a visibility refresh after
             // modification.
-            s_maps.AddDefaultDisplayName( s_name_INSTANCE, Str.Edge_Softening );
+            s_maps.AddDefaultDisplayName( s_name_INSTANCE, Str.Edge_Softening.ImageProcessing );
 
             s_maps.AddDefaultDescription(
                 s_name_INSTANCE,
-                Str.Increasing_Edge_Softening_may_reduce_noise_around_color_transitions_
+                Str.Increasing_Edge_Softening_may_reduce_noise_around_color_transitions_.Dflt
                 );
 
             DisplayableParameter.ShowStates initShowState = DisplayableParameter.ShowStates.ShowParameter;
@@ -485,11 +485,11 @@ namespace ParameterLibrary {
             // Populated the mappings.
             s_maps.referenceNameFromPropertyName.Add( s_name_INSTANCE, Reference.NameFromPropertyName( s_name_INSTANCE ) );
 
-            s_maps.AddDefaultDisplayName( s_name_INSTANCE, Str.Deviation_Floor );
+            s_maps.AddDefaultDisplayName( s_name_INSTANCE, Str.Deviation_Floor.TemplateDifference );
 
             RecursiveMsgList desc_INSTANCE = new RecursiveMsgList();
             // The default value is shown as the integer 3 in the text.
-            desc_INSTANCE.Add( Msg.S( Str.Leave_this_at_the_default_value_R0_unless_instructed_by_Selmerix_, Msg.Int( 3 ) ) );
+            desc_INSTANCE.Add( Msg.S( Str.Leave_this_at_the_default_value_R0_unless_instructed_by_Selmerix_.Parameter, Msg.Int( 3 ) ) );
             desc_INSTANCE.Add( SpacingMsg.NewLine );
             desc_INSTANCE.Add( SpacingMsg.NewLine );
             // Example: with a floor of 3, a pixel whose learned deviation is 1 is corrected as if

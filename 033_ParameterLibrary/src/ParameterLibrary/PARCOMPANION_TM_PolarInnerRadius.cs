@@ -36,9 +36,9 @@ namespace ParameterLibrary
             // All maps in this class are keyed by s_name_INSTANCE, which is tied here to the
             // reference name "INSTANCE".
             s_maps.referenceNameFromPropertyName.Add(s_name_INSTANCE, "INSTANCE");
-            s_maps.AddDefaultDisplayName(s_name_INSTANCE, Str.Bandpass_Low);
+            s_maps.AddDefaultDisplayName(s_name_INSTANCE, Str.Bandpass_Low.Dflt);
             RecursiveMsgList msg = new RecursiveMsgList();
-            msg.Add( Msg.S(Str.Lower_limit_of_the_bandpass_filter_Increase_to_filter_out_aspects_of_an_image_that_vary_slowly_across_.the_area_such_as_lighting_effects_) );
+            msg.Add( Msg.S(Str.Lower_limit_of_the_bandpass_filter_Increase_to_filter_out_aspects_of_an_image_that_vary_slowly_across_.the_area_such_as_lighting_effects_.Dflt) );
             msg.Add( SpacingMsg.NewLine );
             msg.Add( SpacingMsg.NewLine );
             msg.Add( Msg.S(Str.This_parameter_applies_only_when_R0_is_enabled_.Bandpass, Msg.F(Str.Perform_Orientation.TemplateRegistration)) );
@@ -46,7 +46,7 @@ namespace ParameterLibrary
             msg.Add( SpacingMsg.NewLine );
             // The default value shown to the operator is the literal 8, not the value the limit
             // actually holds.
-            msg.Add( Msg.S(Str.Normally_this_value_should_be_set_to_R0_, 8) );
+            msg.Add( Msg.S(Str.Normally_this_value_should_be_set_to_R0_.Dflt, 8) );
             s_maps.AddDefaultDescription(s_name_INSTANCE, msg);
             // Shown only as an initial-setup parameter, not among the everyday settings.
             s_maps.defaultVisibilityRuleFromName.Add(s_name_INSTANCE, DisplayableParameter.ShowStates.InitialSetupParameter);
@@ -79,10 +79,10 @@ namespace ParameterLibrary
         {
             if( UsedForBMID ) { 
                 RecursiveMsgList msg = new RecursiveMsgList();
-                msg.Add( Msg.S(Str.Lower_limit_of_the_bandpass_filter_Increase_to_filter_out_aspects_of_an_image_that_vary_slowly_across_.the_area_such_as_lighting_effects_) );
+                msg.Add( Msg.S(Str.Lower_limit_of_the_bandpass_filter_Increase_to_filter_out_aspects_of_an_image_that_vary_slowly_across_.the_area_such_as_lighting_effects_.Dflt) );
                 msg.Add( SpacingMsg.NewLine );
                 msg.Add( SpacingMsg.NewLine );
-                msg.Add( Msg.S(Str.Normally_this_value_should_be_set_to_R0_, 8) );
+                msg.Add( Msg.S(Str.Normally_this_value_should_be_set_to_R0_.Dflt, 8) );
                 return new StringInfo(msg);
             }
             else

@@ -31,9 +31,9 @@ namespace ParameterLibrary
         {
             s_maps = new CompanionBase.Maps();
             s_maps.referenceNameFromPropertyName.Add(s_name_INSTANCE, "INSTANCE");
-            s_maps.AddDefaultDisplayName(s_name_INSTANCE, Str.Bandpass_High);
+            s_maps.AddDefaultDisplayName(s_name_INSTANCE, Str.Bandpass_High.Dflt);
             RecursiveMsgList msg = new RecursiveMsgList();
-            msg.Add( Msg.S(Str.Upper_limit_of_the_bandpass_filter_Decrease_to_filter_out_aspects_of_an_image_that_vary_sharply_across_.a_small_area_such_as_edges_markings_or_scratches_) );
+            msg.Add( Msg.S(Str.Upper_limit_of_the_bandpass_filter_Decrease_to_filter_out_aspects_of_an_image_that_vary_sharply_across_.a_small_area_such_as_edges_markings_or_scratches_.Dflt) );
             msg.Add( SpacingMsg.NewLine );
             msg.Add( SpacingMsg.NewLine );
             msg.Add( Msg.S(Str.This_parameter_applies_only_when_R0_is_enabled_.Bandpass, Msg.F(Str.Perform_Orientation.TemplateRegistration)) );
@@ -41,7 +41,7 @@ namespace ParameterLibrary
             msg.Add( SpacingMsg.NewLine );
             // The recommended default is formatted as a percentage, 100, unlike the plain 8 used
             // for the lower limit.
-            msg.Add( Msg.S(Str.Normally_this_value_should_be_set_to_R0_, Msg.F(Str.R0_percent_, 100) ) );
+            msg.Add( Msg.S(Str.Normally_this_value_should_be_set_to_R0_.Dflt, Msg.F(Str.R0_percent_.Dflt, 100) ) );
             s_maps.AddDefaultDescription(s_name_INSTANCE, msg);
             // Listed only as an initial-setup parameter.
             s_maps.defaultVisibilityRuleFromName.Add(s_name_INSTANCE, DisplayableParameter.ShowStates.InitialSetupParameter);
@@ -72,10 +72,10 @@ namespace ParameterLibrary
         {
             if( UsedForBMID ) { 
                 RecursiveMsgList msg = new RecursiveMsgList();
-                msg.Add( Msg.S(Str.Upper_limit_of_the_bandpass_filter_Decrease_to_filter_out_aspects_of_an_image_that_vary_sharply_across_.a_small_area_such_as_edges_markings_or_scratches_) );
+                msg.Add( Msg.S(Str.Upper_limit_of_the_bandpass_filter_Decrease_to_filter_out_aspects_of_an_image_that_vary_sharply_across_.a_small_area_such_as_edges_markings_or_scratches_.Dflt) );
                 msg.Add( SpacingMsg.NewLine );
                 msg.Add( SpacingMsg.NewLine );
-                msg.Add( Msg.S(Str.Normally_this_value_should_be_set_to_R0_, Msg.F(Str.R0_percent_, 100) ) );
+                msg.Add( Msg.S(Str.Normally_this_value_should_be_set_to_R0_.Dflt, Msg.F(Str.R0_percent_.Dflt, 100) ) );
                 return new StringInfo(msg);
             }
             else

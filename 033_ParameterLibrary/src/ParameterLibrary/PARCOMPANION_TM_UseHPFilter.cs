@@ -20,7 +20,7 @@ namespace ParameterLibrary
         {
             s_maps = new CompanionBase.Maps();
             s_maps.referenceNameFromPropertyName.Add(s_name_INSTANCE, "INSTANCE");
-            s_maps.AddDefaultDisplayName(s_name_INSTANCE, Str.Enable_High_Pass_Filter);
+            s_maps.AddDefaultDisplayName(s_name_INSTANCE, Str.Enable_High_Pass_Filter.Dflt);
             // The help text is a single paragraph, passed directly instead of being built as a
             // message list.
             s_maps.AddDefaultDescription(s_name_INSTANCE, Str.When_enabled_reduces_the_effect_of_shading_and_lighting_variations_accross_the_image_disable_to_allow_.for_fuzzy_or_blurred_edges_for_the_actual_features_.HighPassFilter);

@@ -1,4 +1,5 @@
 using System;
+using Misc.Delegates;
 using SmartPropertyGridExtendedLib.Attributes;
 using PSerialization.Attributes;
 using Misc.Reflection;

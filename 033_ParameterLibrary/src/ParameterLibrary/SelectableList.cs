@@ -180,15 +180,15 @@ namespace ParameterLibrary
             // create a map that takes the localization name (reference id) and returns a string description or displayname.
             // Place default description and and default display name attributes in the maps
 
-            s_maps.AddDefaultDisplayName(s_name_INSTANCE, Str.Select_Seed_Image);
+            s_maps.AddDefaultDisplayName(s_name_INSTANCE, Str.Select_Seed_Image.TemplateRegistration);
             // The description is built from three parts in order: what the list offers, a
             // two-space gap, then how to make a new seed.
             RecursiveMsgList description = new RecursiveMsgList();
-            description.Add(new IMsg[] { Msg.S(Str.You_can_select_a_previously_saved_template_seed_image_from_this_list_) });
+            description.Add(new IMsg[] { Msg.S(Str.You_can_select_a_previously_saved_template_seed_image_from_this_list_.TemplateRegistration) });
             description.Add(new IMsg[] { SpacingMsg.Spaces(2) });
             // The Save_Seed text is passed in as the R0 argument, so the button name shown matches
             // that button's caption.
-            description.Add(new IMsg[] { Msg.S(Str.Use_the_R0_button_to_create_a_new_seed_, Str.Save_Seed) });
+            description.Add(new IMsg[] { Msg.S(Str.Use_the_R0_button_to_create_a_new_seed_.TemplateRegistration, Str.Save_Seed.TemplateRegistration) });
             s_maps.AddDefaultDescription(s_name_INSTANCE, description);
             // The list is visible by default.
             s_maps.defaultVisibilityRuleFromName.Add(s_name_INSTANCE, ParameterLib.DisplayableParameter.ShowStates.ShowParameter);
