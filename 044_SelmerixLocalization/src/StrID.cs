@@ -194,6 +194,17 @@ namespace Selmerix.Localization
 		}
 
 		public _Context context { get { return m_context; } }
+
+		// The message forms of an id that 033's parameters use: the id itself, and the id with
+		// its arguments as a message (a text id gives MsgS, any other MsgF).
+		public StrID ToStrID() { return this; }
+		public global::Selmerix.Localization.Msg Arg(params object[] args)
+		{
+			ArgBase[] argMsgs = Array.ConvertAll(args, ArgBase.Create);
+			return this is StrID_S ? (global::Selmerix.Localization.Msg)global::Selmerix.Localization.Msg.S(this, argMsgs) : global::Selmerix.Localization.Msg.F(this, argMsgs);
+		}
+		public global::Selmerix.Localization.Msg LocalizeWithContainerContext() { return Arg(); }
+		public string ToUpper() { return Arg().ToTranslatedString().ToUpper(); }
 	}
 
 	public class StrID_F : StrID
@@ -207,6 +218,8 @@ namespace Selmerix.Localization
 		public StrID_F(StrID_F src)
 			: base(src)
 		{ }
+		public MsgF F(params object[] args) { return global::Selmerix.Localization.Msg.F(this, Array.ConvertAll(args, ArgBase.Create)); }
+		public MsgF Msg(params object[] args) { return F(args); }
 	}
 
 	public class StrID_S : StrID
@@ -220,6 +233,7 @@ namespace Selmerix.Localization
 		public StrID_S(StrID_F src)
 			: base(src)
 		{ }
+		public MsgS ToMsg(params object[] args) { return global::Selmerix.Localization.Msg.S(this, Array.ConvertAll(args, ArgBase.Create)); }
 	}
 
 	public class StrID_Symbol : StrID
