@@ -77,8 +77,8 @@ namespace ParameterLibrary {
       { TypeAndMaps tam = new TypeAndMaps ( DescribesType, m_maps );
         // Resolves the property on DescribesType, so the described type must actually declare
         // IsDefault and _RetroLimitMode.
-        MakePropInfo ( tam, s_name_IsDefault, out s_propIsDefault );
-        MakePropInfo ( tam, s_name_RetroLimitMode, out s_propRetroLimitMode );  
+        MakePropInfo ( tam, s_name_IsDefault, ref s_propIsDefault );
+        MakePropInfo ( tam, s_name_RetroLimitMode, ref s_propRetroLimitMode );  
       }
 
 

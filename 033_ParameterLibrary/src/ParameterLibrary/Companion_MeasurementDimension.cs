@@ -184,15 +184,15 @@ namespace ParameterLibrary
             // Runs after the names are added to the maps, and binds each static PropertyInfo to
             // the member of that name on MeasurementDimension. A rename on either side breaks this
             // lookup.
-            MakePropInfo(tam, s_name_Enabled, out s_propEnabled);
-            MakePropInfo(tam, s_name_Units, out s_propUnits);
-            MakePropInfo(tam, s_name_CalibrateScale, out s_propCalibrateScale);
-            MakePropInfo(tam, s_name_MeasuredDistance, out s_propMeasuredDistance);
-            MakePropInfo(tam, s_name_Nominal, out s_propNominal);
-            MakePropInfo(tam, s_name_MinMax, out s_propMinMax);
-            MakePropInfo(tam, s_name_Average, out s_propAverage);
-            MakePropInfo(tam, s_name_Continuity, out s_propContinuity);
-            MakePropInfo(tam, s_name_Range, out s_propRange);
+            MakePropInfo(tam, s_name_Enabled, ref s_propEnabled);
+            MakePropInfo(tam, s_name_Units, ref s_propUnits);
+            MakePropInfo(tam, s_name_CalibrateScale, ref s_propCalibrateScale);
+            MakePropInfo(tam, s_name_MeasuredDistance, ref s_propMeasuredDistance);
+            MakePropInfo(tam, s_name_Nominal, ref s_propNominal);
+            MakePropInfo(tam, s_name_MinMax, ref s_propMinMax);
+            MakePropInfo(tam, s_name_Average, ref s_propAverage);
+            MakePropInfo(tam, s_name_Continuity, ref s_propContinuity);
+            MakePropInfo(tam, s_name_Range, ref s_propRange);
 
             // Hide properties from showing on view root
             s_maps.hidesSiblingsPropertyByParentName.Add(s_name_INSTANCE, s_name_Enabled);

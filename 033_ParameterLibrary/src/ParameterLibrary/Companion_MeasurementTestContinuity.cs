@@ -109,8 +109,8 @@ namespace ParameterLibrary
 
             // Initialize reflection of properties used in this class
             var tam = new CompanionBase.TypeAndMaps(s_describesType, s_maps);
-            MakePropInfo(tam, s_name_ContinuitySizeRange, out s_propContinuitySizeRange);
-            MakePropInfo(tam, s_name_RecordSPC, out s_propRecordSPC);
+            MakePropInfo(tam, s_name_ContinuitySizeRange, ref s_propContinuitySizeRange);
+            MakePropInfo(tam, s_name_RecordSPC, ref s_propRecordSPC);
 
             // Registered as a child so that the size node uses
             // Companion_MeasurementDimension_ContinuitySizeRange. AddFromChild below then merges

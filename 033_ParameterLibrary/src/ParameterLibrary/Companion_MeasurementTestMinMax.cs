@@ -83,7 +83,7 @@ namespace ParameterLibrary
 
             // Initialize reflection of properties used in this class
             var tam = new CompanionBase.TypeAndMaps(s_describesType, s_maps);
-            MakePropInfo(tam, s_name_RecordSPC, out s_propRecordSPC);
+            MakePropInfo(tam, s_name_RecordSPC, ref s_propRecordSPC);
 
             // Dependencies on inner companions
             s_maps.AddFromBase(s_companion_common._BaseMaps);

@@ -72,7 +72,7 @@ namespace ParameterLibrary
 			// centerline registration name, so that wording can be translated separately.
 			s_maps.AddDefaultDescription(s_name_INSTANCE, Msg.S(Str.Selects_which_angle_to_use_of_the_assigned_inspection_which_is_of_type_R0_.Dflt, Msg.F(Str.Centerline_Registration.Dflt)));
 
-			const Misc.ParameterLib.DisplayableParameter.ShowStates s_showVisibilityRule_INSTANCE = Misc.ParameterLib.DisplayableParameter.ShowStates.ShowParameter;
+			const ParameterLib.DisplayableParameter.ShowStates s_showVisibilityRule_INSTANCE = ParameterLib.DisplayableParameter.ShowStates.ShowParameter;
 			s_maps.defaultVisibilityRuleFromName.Add(s_name_INSTANCE, s_showVisibilityRule_INSTANCE);
 
 			// Changing the selected angle triggers a visibility refresh of dependent settings.

@@ -72,7 +72,7 @@ namespace ParameterLibrary
 			s_maps.AddDefaultDisplayName(s_name_INSTANCE, Str.Threshold_Rule.BlackAndWhite);
 			s_maps.AddDefaultDescription(s_name_INSTANCE, Str.Determines_how_the_black_white_threshold_is_determined_.Dflt);
 
-			const Misc.ParameterLib.DisplayableParameter.ShowStates s_showVisibilityRule_INSTANCE = Misc.ParameterLib.DisplayableParameter.ShowStates.ShowParameter;
+			const ParameterLib.DisplayableParameter.ShowStates s_showVisibilityRule_INSTANCE = ParameterLib.DisplayableParameter.ShowStates.ShowParameter;
 			s_maps.defaultVisibilityRuleFromName.Add(s_name_INSTANCE, s_showVisibilityRule_INSTANCE);
 
 			// Threshold rules can make other settings relevant, so every edit triggers a

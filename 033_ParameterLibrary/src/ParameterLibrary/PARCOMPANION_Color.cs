@@ -72,7 +72,7 @@ namespace ParameterLibrary
 //@addDefaultDescriptionEN s_name_INSTANCE The_color.Dflt
 			s_maps.AddDefaultDescription(s_name_INSTANCE, Str.The_color.Dflt);
 
-			const Misc.ParameterLib.DisplayableParameter.ShowStates s_showVisibilityRule_INSTANCE = Misc.ParameterLib.DisplayableParameter.ShowStates.ShowParameter;
+			const ParameterLib.DisplayableParameter.ShowStates s_showVisibilityRule_INSTANCE = ParameterLib.DisplayableParameter.ShowStates.ShowParameter;
 			s_maps.defaultVisibilityRuleFromName.Add(s_name_INSTANCE, s_showVisibilityRule_INSTANCE);
 
 			// Changing the colour re-evaluates visibility of dependent settings.

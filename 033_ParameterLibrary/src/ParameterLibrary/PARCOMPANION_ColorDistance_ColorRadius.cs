@@ -58,7 +58,7 @@ namespace ParameterLibrary
 //@addDefaultDescriptionEN s_name_INSTANCE The_largest_distance_from_the_selected_color_for_which_pixels_will_be_mapped_to_gray_scale_all_pixels_.with_colors_outside_of_this_distance_will_be_black_.ColorDistance
 			s_maps.AddDefaultDescription(s_name_INSTANCE, Str.The_largest_distance_from_the_selected_color_for_which_pixels_will_be_mapped_to_gray_scale_all_pixels_.with_colors_outside_of_this_distance_will_be_black_.ColorDistance);
 
-			const Misc.ParameterLib.DisplayableParameter.ShowStates s_showVisibilityRule_INSTANCE = Misc.ParameterLib.DisplayableParameter.ShowStates.ShowParameter;
+			const ParameterLib.DisplayableParameter.ShowStates s_showVisibilityRule_INSTANCE = ParameterLib.DisplayableParameter.ShowStates.ShowParameter;
 			s_maps.defaultVisibilityRuleFromName.Add(s_name_INSTANCE, s_showVisibilityRule_INSTANCE);
 
 			// Brings in the limit-related entries of the limited-number base; this happens after

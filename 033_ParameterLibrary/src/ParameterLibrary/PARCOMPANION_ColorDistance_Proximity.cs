@@ -72,7 +72,7 @@ namespace ParameterLibrary
 //@addDefaultDescriptionEN s_name_INSTANCE Selects_whether_the_resulting_gray_level_is_brighter_for_pixels_farther_from_or_closer_to_the_selected_color_.ColorDistance
 			s_maps.AddDefaultDescription(s_name_INSTANCE, Str.Selects_whether_the_resulting_gray_level_is_brighter_for_pixels_farther_from_or_closer_to_the_selected_color_.ColorDistance);
 
-			const Misc.ParameterLib.DisplayableParameter.ShowStates s_showVisibilityRule_INSTANCE = Misc.ParameterLib.DisplayableParameter.ShowStates.ShowParameter;
+			const ParameterLib.DisplayableParameter.ShowStates s_showVisibilityRule_INSTANCE = ParameterLib.DisplayableParameter.ShowStates.ShowParameter;
 			s_maps.defaultVisibilityRuleFromName.Add(s_name_INSTANCE, s_showVisibilityRule_INSTANCE);
 
 			// Edits trigger a visibility refresh so that settings depending on this direction

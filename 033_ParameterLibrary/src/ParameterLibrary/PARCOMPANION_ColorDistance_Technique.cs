@@ -74,7 +74,7 @@ namespace ParameterLibrary
 			s_maps.AddDefaultDisplayName(s_name_INSTANCE, Str.Distance_Technique.ColorDistance);
 			s_maps.AddDefaultDescription(s_name_INSTANCE, Str.Select_how_we_determine_the_distance_between_two_colors_.Dflt);
 
-			const Misc.ParameterLib.DisplayableParameter.ShowStates s_showVisibilityRule_INSTANCE = Misc.ParameterLib.DisplayableParameter.ShowStates.ShowParameter;
+			const ParameterLib.DisplayableParameter.ShowStates s_showVisibilityRule_INSTANCE = ParameterLib.DisplayableParameter.ShowStates.ShowParameter;
 			s_maps.defaultVisibilityRuleFromName.Add(s_name_INSTANCE, s_showVisibilityRule_INSTANCE);
 
 			// A change of technique can alter which related settings are visible, so the grid

@@ -75,7 +75,7 @@ namespace ParameterLibrary
 //@addDefaultDescriptionEN s_name_INSTANCE Selects_a_rule_how_to_pixels_are_selected_for_replacement_.ColorReplacement
 			s_maps.AddDefaultDescription(s_name_INSTANCE, Str.Selects_a_rule_how_to_pixels_are_selected_for_replacement_.ColorReplacement);
 
-			const Misc.ParameterLib.DisplayableParameter.ShowStates s_showVisibilityRule_INSTANCE = Misc.ParameterLib.DisplayableParameter.ShowStates.ShowParameter;
+			const ParameterLib.DisplayableParameter.ShowStates s_showVisibilityRule_INSTANCE = ParameterLib.DisplayableParameter.ShowStates.ShowParameter;
 			s_maps.defaultVisibilityRuleFromName.Add(s_name_INSTANCE, s_showVisibilityRule_INSTANCE);
 
 			// Changing the rule may show or hide dependent settings, so visibility is recomputed

@@ -58,7 +58,7 @@ namespace ParameterLibrary
 			s_maps.AddDefaultDisplayName(s_name_INSTANCE, "`Off-Center Gate Check");
 			s_maps.AddDefaultDescription(s_name_INSTANCE, "`Used to indicate this inspection is measuring how far off-center the gate is on a PET bottle base.");
 
-			const Misc.ParameterLib.DisplayableParameter.ShowStates s_showVisibilityRule_INSTANCE = Misc.ParameterLib.DisplayableParameter.ShowStates.ShowParameter;
+			const ParameterLib.DisplayableParameter.ShowStates s_showVisibilityRule_INSTANCE = ParameterLib.DisplayableParameter.ShowStates.ShowParameter;
 			s_maps.defaultVisibilityRuleFromName.Add(s_name_INSTANCE, s_showVisibilityRule_INSTANCE);
 			// Listed so that changing this flag re-evaluates which other settings are shown.
 			s_maps.requiresVisibilityRefreshOnModified.Add(s_name_INSTANCE);

@@ -56,8 +56,8 @@ namespace ParameterLibrary
 			s_maps.AddDefaultDisplayName(s_name_INSTANCE, Str.Deviation_Limits.ColorDeviation);
 			s_maps.AddDefaultDescription(s_name_INSTANCE, Str.Positive_negative_values_represent_too_much_too_little_of_some_color_The_values_correspond_to_the_largest_.positive_and_negative_deviations_of_some_color_from_its_expected_amount_which_is_determined_when_learning_.the_data_set_Values_of_zero_correspond_to_no_deviation_and_values_up_to_plus_10_minus_10_to_no_more_deviation_.of_color_in_a_single_image_than_was_already_found_in_the_learned_set_.Dflt);
 
-			const Misc.ParameterLib.DisplayableParameter.ShowStates s_showVisibilityRule_INSTANCE = Misc.ParameterLib.DisplayableParameter.ShowStates.ShowParameter;
-			const Misc.ParameterLib.DisplayableParameter.ShowStates s_hideVisisbilityRule_Nominal = Misc.ParameterLib.DisplayableParameter.ShowStates.HideParameter;
+			const ParameterLib.DisplayableParameter.ShowStates s_showVisibilityRule_INSTANCE = ParameterLib.DisplayableParameter.ShowStates.ShowParameter;
+			const ParameterLib.DisplayableParameter.ShowStates s_hideVisisbilityRule_Nominal = ParameterLib.DisplayableParameter.ShowStates.HideParameter;
 
 			s_maps.defaultVisibilityRuleFromName.Add(s_name_INSTANCE, s_showVisibilityRule_INSTANCE);
 			// Copies the base entries into this map; it has to come before the next line, which

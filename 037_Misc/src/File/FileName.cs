@@ -45,7 +45,7 @@ namespace Misc.File
 		/// </summary>
 		/// <param name="name">a string</param>
 		/// <returns>a FileName</returns>
-		public static explicit operator FileName (string name)
+		public static implicit operator FileName (string name)
 		{
 			// Null maps to null rather than to a FileName with a null Value, so null checks still
 			// work after conversion.

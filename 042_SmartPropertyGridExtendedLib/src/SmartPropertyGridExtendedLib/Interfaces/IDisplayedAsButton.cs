@@ -12,7 +12,15 @@ namespace SmartPropertyGridExtendedLib.Interfaces
         {
         CommandButton,
         ToggleOnPress,
-        KeepPressedState
+        KeepPressedState,
+        // The names 033's parameter buttons use for the same behaviours.
+        Momentary = CommandButton,
+        Simple = CommandButton,
+        Toggle = ToggleOnPress,
+        ToggleButton = ToggleOnPress,
+        SingleTogglePress = ToggleOnPress,
+        Sticky = KeepPressedState,
+        CheckBox = KeepPressedState,
         }
 
     /// <summary>
