@@ -147,7 +147,7 @@ namespace ParameterLibrary
             cs.Add(new SavedState<AutoLearnTriggerTarget>(_Target, null, null, mode));
             // This throws if _Minutes is null, for example after copying from a source whose value
             // was null.
-            cs.Add(_Minutes.saveState(mode));
+            cs.Add(((ICanSaveState)_Minutes).saveState(mode));
 
             var s = new SavedState<AutoLearnNoPartsSeenTrigger>(null, null, cs, mode);
             return s;
@@ -161,7 +161,7 @@ namespace ParameterLibrary
             _Mode = ((SavedState<AutoLearnMode>) saved._ChildStates[childStateIndex++])._InstanceState;
             _DetectPartChangeMode = ((SavedState<AutoLearnDetectPartChangeMode>) saved._ChildStates[childStateIndex++])._InstanceState;
             _Target = ((SavedState<AutoLearnTriggerTarget>) saved._ChildStates[childStateIndex++])._InstanceState;
-            _Minutes.restoreState(saved._ChildStates[childStateIndex++]);
+            ((ICanSaveState)_Minutes).restoreState(saved._ChildStates[childStateIndex++]);
         }
         #endregion
 

@@ -237,8 +237,8 @@ namespace ParameterLibrary
             cs.Add(new SavedState<AutoLearnTriggerTarget>(_Target, null, null, mode));
             // This throws if _LastN or _MaxPercentLog10 is null, for example after copying from a
             // source whose values were null.
-            cs.Add(_LastN.saveState(mode));
-            cs.Add(_MaxPercentLog10.saveState(mode));
+            cs.Add(((ICanSaveState)_LastN).saveState(mode));
+            cs.Add(((ICanSaveState)_MaxPercentLog10).saveState(mode));
 
             // The type argument names a different trigger class. Only the child list is used when
             // restoring.
@@ -254,8 +254,8 @@ namespace ParameterLibrary
             _Mode = ((SavedState<AutoLearnMode>) saved._ChildStates[childStateIndex++])._InstanceState;
             _DetectPartChangeMode = ((SavedState<AutoLearnDetectPartChangeMode>) saved._ChildStates[childStateIndex++])._InstanceState;
             _Target = ((SavedState<AutoLearnTriggerTarget>) saved._ChildStates[childStateIndex++])._InstanceState;
-            _LastN.restoreState(saved._ChildStates[childStateIndex++]);
-            _MaxPercentLog10.restoreState(saved._ChildStates[childStateIndex++]);
+            ((ICanSaveState)_LastN).restoreState(saved._ChildStates[childStateIndex++]);
+            ((ICanSaveState)_MaxPercentLog10).restoreState(saved._ChildStates[childStateIndex++]);
         }
         #endregion
 

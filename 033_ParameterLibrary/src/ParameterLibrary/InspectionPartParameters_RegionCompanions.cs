@@ -366,47 +366,47 @@ namespace ParameterLibrary
             CompanionBase.MakePropInfo(
                 typeAndMap,
                 s_name_EndPoint1X,
-                out s_propEndPoint1X);
+                ref s_propEndPoint1X);
             CompanionBase.MakePropInfo(
                 typeAndMap,
                 s_name_EndPoint1Y,
-                out s_propEndPoint1Y);
+                ref s_propEndPoint1Y);
             CompanionBase.MakePropInfo(
                 typeAndMap,
                 s_name_EndPoint2X,
-                out s_propEndPoint2X);
+                ref s_propEndPoint2X);
             CompanionBase.MakePropInfo(
                 typeAndMap,
                 s_name_EndPoint2Y,
-                out s_propEndPoint2Y);
+                ref s_propEndPoint2Y);
             CompanionBase.MakePropInfo(
                 typeAndMap,
                 s_name_Width,
-                out s_propWidth);
+                ref s_propWidth);
             CompanionBase.MakePropInfo(
                 typeAndMap,
                 s_name_Sampling,
-                out s_propSampling);
+                ref s_propSampling);
             CompanionBase.MakePropInfo(
                 typeAndMap,
                 s_name_CenterOffsetX,
-                out s_propCenterOffsetX);
+                ref s_propCenterOffsetX);
             CompanionBase.MakePropInfo(
                 typeAndMap,
                 s_name_CenterOffsetY,
-                out s_propCenterOffsetY);
+                ref s_propCenterOffsetY);
             CompanionBase.MakePropInfo(
                 typeAndMap,
                 s_name_RegionWidth,
-                out s_propRegionWidth);
+                ref s_propRegionWidth);
             CompanionBase.MakePropInfo(
                 typeAndMap,
                 s_name_RegionHeight,
-                out s_propRegionHeight);
+                ref s_propRegionHeight);
             CompanionBase.MakePropInfo(
                 typeAndMap,
                 s_name_RegionAngle,
-                out s_propRegionAngle);
+                ref s_propRegionAngle);
 
             #endregion
 

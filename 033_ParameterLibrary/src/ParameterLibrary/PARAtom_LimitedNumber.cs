@@ -131,12 +131,12 @@ namespace ParameterLibrary
 
 		public override SavedState saveState (SavedState.Mode mode)
 		{
-			return _InternalValue.saveState (mode);
+			return ((ICanSaveState)_InternalValue).saveState(mode);
 		}
 		public override void restoreState (SavedState state)
 		{
 			// Restoring raises no projected change, so listeners are not notified.
-			_InternalValue.restoreState (state);		// this doesn't affect _InternalValue's projected value changed
+			((ICanSaveState)_InternalValue).restoreState(state);		// this doesn't affect _InternalValue's projected value changed
 		}
 		protected override void HandleSerializationState_stage2 (SerializationHandler.State state)
 		{

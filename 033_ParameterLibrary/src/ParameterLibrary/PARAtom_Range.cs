@@ -192,12 +192,12 @@ namespace ParameterLibrary
 
         override public SavedState saveState(SavedState.Mode mode)
         {
-            return _InternalValue.saveState(mode);
+            return ((ICanSaveState)_InternalValue).saveState(mode);
         }
 
         override public void restoreState(SavedState state)
         {
-            _InternalValue.restoreState(state);
+            ((ICanSaveState)_InternalValue).restoreState(state);
         }
         #endregion
 

@@ -175,11 +175,11 @@ namespace ParameterLibrary
 
         public override SavedState saveState(SavedState.Mode mode)
         {
-            return _InternalValue.saveState(mode);
+            return ((ICanSaveState)_InternalValue).saveState(mode);
         }
         public override void restoreState(SavedState state)
         {
-            _InternalValue.restoreState(state);
+            ((ICanSaveState)_InternalValue).restoreState(state);
         }
         protected override void HandleSerializationState_stage2(SerializationHandler.State state)
         {

@@ -125,11 +125,11 @@ namespace ParameterLibrary  {
       // it.
       signatureSaved.Clear();
       _InternalValue.AddSignature ( 0, signatureSaved );
-      return _InternalValue.saveState ( mode );
+      return ((ICanSaveState)_InternalValue).saveState( mode );
     }
 
     public override void restoreState ( SavedState state ) {
-      _InternalValue.restoreState ( state );
+      ((ICanSaveState)_InternalValue).restoreState( state );
     }
     #endregion
     #region CommandPattern

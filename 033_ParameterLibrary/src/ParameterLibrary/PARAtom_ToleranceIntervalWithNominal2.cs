@@ -53,12 +53,12 @@ namespace ParameterLibrary
     #region ICanSaveState Interface
     public override SavedState saveState(SavedState.Mode mode)
     {
-      return _InternalValue.saveState(mode);
+      return ((ICanSaveState)_InternalValue).saveState(mode);
     }
 
     public override void restoreState(SavedState state)
     {
-      _InternalValue.restoreState(state);
+      ((ICanSaveState)_InternalValue).restoreState(state);
     }
     #endregion ICanSaveState Interface
 

@@ -63,7 +63,7 @@ namespace ParameterLibrary
         {
             if (m_ambient == null)
             {
-                IntervalProjector projector = new IntervalProjector(typeof(Int32), m_defaultAbsoluteMin, m_defaultAbsoluteMax);
+                IntervalProjector projector = new IntervalProjector(typeof(Int32), m_defaultAbsoluteMin, m_defaultAbsoluteMax, false);
                 var defaults = new ToleranceIntervalWithNominal2_WithRetroSpec.Defaults()
                 {
                     Apps_Min = m_defaultAbsoluteMin,
@@ -73,7 +73,7 @@ namespace ParameterLibrary
                     LowerTol_Inner = -250,
                     UpperTol_Inner = 250,
                     Nominal = 1000,
-                    Symmetry = ToleranceSymmetry.eLEFT
+                    Symmetry = ToleranceSymmetry.IndependentTolerances
                 };
                 projector.SetProjectedRange(defaults.Apps_Min, defaults.Apps_Max);
                 m_ambient = new ToleranceIntervalWithNominal2_WithRetroSpec(defaults, projector, typeof(Int32));

@@ -64,7 +64,7 @@ namespace ParameterLibrary
         {
             if (m_ambient == null)
             {
-                IntervalProjector projector = new IntervalProjector(typeof(Int32), m_defaultAbsoluteMin, m_defaultAbsoluteMax);
+                IntervalProjector projector = new IntervalProjector(typeof(Int32), m_defaultAbsoluteMin, m_defaultAbsoluteMax, false);
                 var defaults = new ToleranceIntervalWithNominal2_WithRetroSpec.Defaults()
                 {
                     Apps_Min = m_defaultAbsoluteMin,
@@ -74,7 +74,7 @@ namespace ParameterLibrary
                     LowerTol_Inner = -5,
                     UpperTol_Inner = 5,
                     Nominal = 0,
-                    Symmetry = ToleranceSymmetry.eLEFT
+                    Symmetry = ToleranceSymmetry.IndependentTolerances
                 };
                 projector.SetProjectedRange(defaults.Apps_Min, defaults.Apps_Max);
                 m_ambient = new ToleranceIntervalWithNominal2_WithRetroSpec(defaults, projector, typeof(Double));

@@ -59,7 +59,7 @@ namespace ParameterLibrary
         {
             var childStates = new List<SavedState>
             {
-                _CornerX.saveState(mode), _CornerY.saveState(mode), _Width.saveState(mode), _Height.saveState(mode),
+                ((ICanSaveState)_CornerX).saveState(mode), ((ICanSaveState)_CornerY).saveState(mode), ((ICanSaveState)_Width).saveState(mode), ((ICanSaveState)_Height).saveState(mode),
             };
             return new SavedState<PAR_RectangleRing_Inner>(null, null, childStates, mode);
         }
@@ -67,10 +67,10 @@ namespace ParameterLibrary
         public override void restoreState(SavedState state)
         {
             var saved = (SavedState<PAR_RectangleRing_Inner>)state;
-            _CornerX.restoreState(saved._ChildStates[0]);
-            _CornerY.restoreState(saved._ChildStates[1]);
-            _Width.restoreState(saved._ChildStates[2]);
-            _Height.restoreState(saved._ChildStates[3]);
+            ((ICanSaveState)_CornerX).restoreState(saved._ChildStates[0]);
+            ((ICanSaveState)_CornerY).restoreState(saved._ChildStates[1]);
+            ((ICanSaveState)_Width).restoreState(saved._ChildStates[2]);
+            ((ICanSaveState)_Height).restoreState(saved._ChildStates[3]);
         }
 
         public PAR_RectangleRing_Inner()

@@ -62,7 +62,7 @@ namespace ParameterLibrary
 			// The projector works in Int32 over the default absolute range, 10 up to the larger
 			// camera side, while the tolerance built below uses Double, so the nominal and
 			// tolerances may be fractional.
-			IntervalProjector projector = new IntervalProjector(typeof(Int32), GetDefaultAbsoluteMin(CameraDimensions), GetDefaultAbsoluteMax(CameraDimensions));
+			IntervalProjector projector = new IntervalProjector(typeof(Int32), GetDefaultAbsoluteMin(CameraDimensions), GetDefaultAbsoluteMax(CameraDimensions), false);
 
 			// Nominal ring position is half the larger camera side; for a 1280x1024 camera the
 			// nominal is 640, the outer tolerance is 639 and the inner tolerance is 511.2.
@@ -86,7 +86,7 @@ namespace ParameterLibrary
 				LowerTol_Inner = (decimal)-distanceInnerFromNominal,
 				UpperTol_Inner = (decimal)distanceInnerFromNominal,
 				Nominal = (decimal)lockingRingRadialPosition,
-				Symmetry = ToleranceSymmetry.eLEFT
+				Symmetry = ToleranceSymmetry.IndependentTolerances
 			};
 			// The projected range is set to the application limits just read back from the
 			// projector's own image interval, so both describe the same span before the tolerance

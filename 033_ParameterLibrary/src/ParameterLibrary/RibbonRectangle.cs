@@ -67,7 +67,7 @@ namespace Regions
 
         public SavedState saveState(SavedState.Mode mode)
         {
-            var childStates = Numbers().ConvertAll(n => n.saveState(mode));
+            var childStates = Numbers().ConvertAll(n => ((ICanSaveState)n).saveState(mode));
             return new SavedState<RibbonRectangle>(null, null, childStates, mode);
         }
 
