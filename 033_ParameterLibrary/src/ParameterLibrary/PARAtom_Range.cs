@@ -109,7 +109,7 @@ namespace ParameterLibrary
         {
             // The copy gets its own Range2, so edits to the copy never reach the source;
             // ReRegister then subscribes to the new object.
-            this._InternalValue = src._InternalValue.getCopy();
+            this._InternalValue = ((ICopyable<Range2>)src._InternalValue).getCopy();
             ReRegister();
         }
 
@@ -132,38 +132,38 @@ namespace ParameterLibrary
 
         protected override void BeginSaveState()
         {
-            _InternalValue.BeginSave();
+            ((ICanSaveStateWithNotify)_InternalValue).BeginSave();
 
             this.signatureSaved.Clear();
             // Takes a fingerprint of the current state when the save begins; EndRestoreState
             // compares against it.
-            this._InternalValue.AddSignature((int)SavedState.SavedStateType.Current, this.signatureSaved);
+            ((global::StateManagement.IHasStateSignature)this._InternalValue).AddSignature((int)SavedState.SavedStateType.Current, this.signatureSaved);
 
             base.BeginSaveState();
         }
 
         protected override void EndSaveState()
         {
-            _InternalValue.EndSave();
+            ((ICanSaveStateWithNotify)_InternalValue).EndSave();
 
             base.EndSaveState();
         }
 
         protected override void BeginRestoreState()
         {
-            _InternalValue.BeginRestore();
+            ((ICanSaveStateWithNotify)_InternalValue).BeginRestore();
             base.BeginRestoreState();
 
         }
 
         protected override void EndRestoreState()
         {
-            _InternalValue.EndRestore();
+            ((ICanSaveStateWithNotify)_InternalValue).EndRestore();
 
             // The restored state is fingerprinted after EndRestore, so the comparison covers the
             // final values.
             SignatureBuilder newSignature = new SignatureBuilder();
-            this._InternalValue.AddSignature((int)SavedState.SavedStateType.Current, newSignature);
+            ((global::StateManagement.IHasStateSignature)this._InternalValue).AddSignature((int)SavedState.SavedStateType.Current, newSignature);
 
             base.EndRestoreState();
 

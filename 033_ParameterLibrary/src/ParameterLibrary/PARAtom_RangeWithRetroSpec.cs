@@ -71,7 +71,7 @@ namespace ParameterLibrary
             : base(src)
         {
             // Deep copy so the two parameters never share one range object or its change events.
-            _InternalValue = src._InternalValue.getCopy();
+            _InternalValue = (Range2.WithRetroSpec)((ICopyable<Range2>)src._InternalValue).getCopy();
             ReRegister();
         }
 
@@ -121,29 +121,29 @@ namespace ParameterLibrary
 
         protected override void BeginSaveState()
         {
-            _InternalValue.BeginSave();
+            ((ICanSaveStateWithNotify)_InternalValue).BeginSave();
             // Cleared before each save so a signature from an earlier save is never compared.
             signatureSaved.Clear();
-            _InternalValue.AddSignature(0, signatureSaved);
+            ((global::StateManagement.IHasStateSignature)_InternalValue).AddSignature(0, signatureSaved);
             base.BeginSaveState();
         }
         protected override void EndSaveState()
         {
-            _InternalValue.EndSave();
+            ((ICanSaveStateWithNotify)_InternalValue).EndSave();
             base.EndSaveState();
         }
         protected override void BeginRestoreState()
         {
-            _InternalValue.BeginRestore();
+            ((ICanSaveStateWithNotify)_InternalValue).BeginRestore();
             base.BeginRestoreState();
         }
         protected override void EndRestoreState()
         {
-            _InternalValue.EndRestore();
+            ((ICanSaveStateWithNotify)_InternalValue).EndRestore();
             // Signature is taken after the range finishes restoring, so it reflects the final
             // values.
             StateManagement.SignatureBuilder sigRestoredStudy = new StateManagement.SignatureBuilder();
-            _InternalValue.AddSignature(0, sigRestoredStudy);
+            ((global::StateManagement.IHasStateSignature)_InternalValue).AddSignature(0, sigRestoredStudy);
 
             base.EndRestoreState();
             // A mismatch is only logged; the restored values are kept as they are.

@@ -124,7 +124,7 @@ namespace ParameterLibrary  {
       // Takes a signature of the state being saved so that a later restore can be checked against
       // it.
       signatureSaved.Clear();
-      _InternalValue.AddSignature ( 0, signatureSaved );
+      ((global::StateManagement.IHasStateSignature)_InternalValue).AddSignature( 0, signatureSaved );
       return ((ICanSaveState)_InternalValue).saveState( mode );
     }
 
@@ -138,15 +138,15 @@ namespace ParameterLibrary  {
     /// first, so the value is restored inside the base's restore.
     /// </summary>
     protected override void BeginRestoreState () {
-      _InternalValue.BeginRestore ( );
+      ((ICanSaveStateWithNotify)_InternalValue).BeginRestore( );
       base.BeginRestoreState ( );
     }
 
     protected override void EndRestoreState () {
-      _InternalValue.EndRestore ( );
+      ((ICanSaveStateWithNotify)_InternalValue).EndRestore( );
       StateManagement.SignatureBuilder sig2 = new StateManagement.SignatureBuilder ( );
 
-      _InternalValue.AddSignature (0, sig2 );
+      ((global::StateManagement.IHasStateSignature)_InternalValue).AddSignature(0, sig2 );
 
       base.EndRestoreState ( );
 

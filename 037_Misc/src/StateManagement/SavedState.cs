@@ -12,6 +12,9 @@ namespace Misc.StateManagement
     #region SavedState
     public abstract class SavedState : Diagnostics.IHasInstanceID
     {
+        /// <summary>Which state a signature is taken of (033's range parameters sign the current one).</summary>
+        public enum SavedStateType { Current }
+
         public enum Mode
         {
             /// <summary>Store/Restore only saves/restores the state of the object instance and does not affect 
