@@ -1,3 +1,4 @@
+using PropertyDescriptionCompanion;
 using System;
 using System.Linq;
 using Misc.PropertyDescriptionCompanion;

@@ -1,3 +1,4 @@
+using Misc.PropertyDescriptionCompanion;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -77,7 +78,7 @@ namespace ParameterLibrary
         static PARCOMPANION_CRE_ReplacementMode()
         {
             s_describesType = typeof(RemoteClassLib.InspectionUpdateCommands.ColorReplacementMode);
-            Companion.Provider.RegisterDescribedType(s_describesType, typeof(PARCOMPANION_CRE_ReplacementMode));
+            CompanionBase.Provider.RegisterDescribedType(s_describesType, typeof(PARCOMPANION_CRE_ReplacementMode));
 
             s_maps.referenceNameFromPropertyName.Add(s_name_INSTANCE, "INSTANCE");
             s_maps.AddDefaultDisplayName(s_name_INSTANCE, Selmerix.Localization.Str.Replacement_Mode.ColorReplacement);
@@ -119,7 +120,7 @@ namespace ParameterLibrary
         static PARCOMPANION_CRE_ReplacementView()
         {
             s_describesType = typeof(RemoteClassLib.InspectionUpdateCommands.ColorReplacementView);
-            Companion.Provider.RegisterDescribedType(s_describesType, typeof(PARCOMPANION_CRE_ReplacementView));
+            CompanionBase.Provider.RegisterDescribedType(s_describesType, typeof(PARCOMPANION_CRE_ReplacementView));
 
             s_maps.referenceNameFromPropertyName.Add(s_name_INSTANCE, "INSTANCE");
             s_maps.AddDefaultDisplayName(s_name_INSTANCE, Selmerix.Localization.Str.View_Effect.Selection);

@@ -1,3 +1,4 @@
+using PropertyDescriptionCompanion;
 using InspectionManagerLib;
 using InspectionManagerLib.Algorithms;
 using InspectionManagerLib.Limits;

@@ -6,9 +6,16 @@ namespace Selmerix.Localization
     /// <summary>
     /// Messages, spacing and other lists rendered one after the other, in the order added.
     /// </summary>
-    public class RecursiveMsgList : LocalizableMsgList
+    public class RecursiveMsgList : LocalizableMsgList, IEnumerable<IMsg>
     {
         private readonly List<IMsg> m_items = new List<IMsg>();
+
+        public RecursiveMsgList() { }
+
+        public RecursiveMsgList(params IMsg[] msgs)
+        {
+            m_items.AddRange(msgs);
+        }
 
         public static readonly SpacingMsg NewLine = SpacingMsg.NewLine;
 
@@ -16,6 +23,14 @@ namespace Selmerix.Localization
         {
             m_items.Add(msg);
         }
+
+        public void Add(params IMsg[] msgs)
+        {
+            m_items.AddRange(msgs);
+        }
+
+        public IEnumerator<IMsg> GetEnumerator() { return m_items.GetEnumerator(); }
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() { return GetEnumerator(); }
 
         public int Count { get { return m_items.Count; } }
         public bool IsEmpty { get { return m_items.Count == 0; } }
