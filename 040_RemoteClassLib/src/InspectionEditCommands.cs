@@ -39,12 +39,21 @@ namespace RemoteClassLib
 			ClearGenericSensorData,
 			UpdateWarningsEnabled,
 			SetDisplayStyle,
-			UpdateInspection
+			UpdateInspection,
+			InvokeLearn
 		}
 
 		public override void CallbackMessageHandler(object Sender, MCHandleMessageEventArgs Args)
 		{
-			NotifyViews(Args.Message);
+			// A learn reports its progress as the learn block itself.
+			if (Args.Message.MsgCode == (int) Commands.InvokeLearn)
+			{
+				InspectionUpdateCommands.InspectionUpdateLearn learn;
+				RawDataToObject(ref Args.Message.Data, out learn);
+				NotifyViews(learn);
+			}
+			else
+				NotifyViews(Args.Message);
 			Args.Handled = true;
 		}
 
@@ -137,6 +146,26 @@ namespace RemoteClassLib
 		public int UpdateInspection(int sensorID, IntPtr message, Type messageType)
 		{
 			return SendMessageInOut(_objectID, (int) Commands.UpdateInspection, message, messageType, sensorID, 0);
+		}
+
+		/// <summary>
+		/// Has the real-time process learn the inspection (what it can learn); the answer is the
+		/// learned data.
+		/// </summary>
+		public int InvokeLearn(int inspectionID, out InspectionUpdateCommands.InspectionUpdateLearn result)
+		{
+			return SendMessage(_objectID, (int) Commands.InvokeLearn, inspectionID, 0, out result);
+		}
+
+		/// <summary>
+		/// Starts learning what learnMask names; the real-time process reports the progress to
+		/// the attached views (as InspectionUpdateLearn).
+		/// </summary>
+		public int InvokeLearn(int inspectionID, ref InspectionUpdateCommands.InspectionUpdateLearn data, InspectionUpdateCommands.InspectionUpdateLearn.FlagsT learnMask)
+		{
+			data.InspectionID = inspectionID;
+			data.Flags = learnMask;
+			return SendMessage(_objectID, (int) Commands.InvokeLearn, inspectionID, (int) learnMask, out data);
 		}
 
 		public void ClearGenericSensorData()

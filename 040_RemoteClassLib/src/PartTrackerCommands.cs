@@ -45,7 +45,34 @@ namespace RemoteClassLib
 			SetPartPresentDelays,
 			SetRejecterDelays,
 			SetSensorsTypes,
-			GetSyncTimesAsBeforePTStartup
+			GetSyncTimesAsBeforePTStartup,
+			InitiateBrinorelPartPresentCalibration,
+			SetPartPresentDisableWidth
+		}
+
+		/// <summary>The part present calibration of a mass sensor: its sampling and the part present offsets.</summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct MassPartPresentSetup
+		{
+			public int WhichSensor;
+			public int BacklightOffset;
+			public int TicksBetweenSamples;
+			public int NumberOfSamples;
+			public int GuardBand;
+			public int ControlFlag;
+			public int GearClockStart;
+			public int PPOffset_0, PPOffset_1, PPOffset_2, PPOffset_3, PPOffset_4, PPOffset_5, PPOffset_6, PPOffset_7;
+		}
+
+		public unsafe int InitiateBrinorelPartPresentCalibration(MassPartPresentSetup setup)
+		{
+			return SendMessage(_objectID, (int) Commands.InitiateBrinorelPartPresentCalibration, (IntPtr) (&setup), typeof (MassPartPresentSetup), 0);
+		}
+
+		/// <summary>The width (encoder ticks) over which part present stays disabled after a part.</summary>
+		public int SetPartPresentDisableWidth(int width)
+		{
+			return SendMessage(_objectID, (int) Commands.SetPartPresentDisableWidth, width);
 		}
 
 		public enum PartTrackerHWSimulationTypes

@@ -95,7 +95,32 @@ namespace RemoteClassLib
 			SetSaveDefectRateInfo,
 			SimulateRTCrash,
 			SetupLogFunction,
-			AddSensorFilePath
+			AddSensorFilePath,
+			DeleteMassEditBuffer,
+			SetMassEmitterParameters
+		}
+
+		/// <summary>The emitters of a mass sensor: which are on (1 inner, 2 middle, 4 outer) and their DAC values.</summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct MassEMitterData
+		{
+			public int SensorIndex;
+			public int Enables;
+			public int DAC1, DAC2, DAC3, DAC4;
+		}
+
+		public unsafe int SetMassEmitterParameters(int sensorIndex, MassEMitterData data)
+		{
+			return SendMessage(_objectID, (int) Commands.SetMassEmitterParameters, (IntPtr) (&data), typeof (MassEMitterData), sensorIndex);
+		}
+
+		/// <summary>Deletes an entry of mass tracking's part buffer.</summary>
+		public int DeleteMassEditBuffer(int setIndex, int bufferIndex, int partID, int sensorIndex)
+		{
+			int[] entry = { setIndex, bufferIndex, partID, sensorIndex };
+			byte[] data = new byte[entry.Length * sizeof(int)];
+			Buffer.BlockCopy(entry, 0, data, 0, data.Length);
+			return SendMessage(_objectID, (int) Commands.DeleteMassEditBuffer, data, setIndex, bufferIndex);
 		}
 
 		public enum AutoSaveFilenameMode

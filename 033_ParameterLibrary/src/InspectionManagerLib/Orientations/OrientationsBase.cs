@@ -48,11 +48,11 @@ namespace InspectionManagerLib.Orientations
             get { return true; }
         }
         [Browsable(false)]
-        public sealed override InspectionManagerLib.LaneConfiguration.InEffect _ProvidesOrientation
+        public sealed override InspectionManagerLib.InEffect _ProvidesOrientation
         {
             // Sealed as Always, so no derived orientation inspection can stop providing
             // orientation to its lane.
-            get { return InspectionManagerLib.LaneConfiguration.InEffect.Always; }
+            get { return InspectionManagerLib.InEffect.Always; }
         }
         [Browsable(false)]
         public override bool _CanUseAsTrendChartInspection
