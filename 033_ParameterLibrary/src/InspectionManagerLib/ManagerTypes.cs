@@ -12,9 +12,16 @@ namespace InspectionManagerLib
     /// <summary>Marks the class that saves and loads the part programs to and from their files.</summary>
     public interface ISerializable { }
 
-    /// <summary>Per-run data an inspection keeps with its results.</summary>
-    public abstract class InspectionData
+    /// <summary>Per-run data an inspection keeps with its results; tells its viewers of each change.</summary>
+    public abstract class InspectionData : System.ComponentModel.INotifyPropertyChanged
     {
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+
+        protected void OnPropertyChanged([System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
+        {
+            if (PropertyChanged != null) PropertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+        }
+
         /// <summary>Resets the data before the results of a new run are collected.</summary>
         public abstract void InitDataForInspectionResultsData();
     }
