@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
 using Misc.Enumerations;
+using Misc.EventHandling;
+using Misc.Intellispec;
+using InspectionManagerLib.Lighting;
 using RemoteClassLib;
 
 namespace InspectionManagerLib
@@ -25,6 +28,113 @@ namespace InspectionManagerLib
     /// </summary>
     public partial class InspectionManager
     {
+        #region The one manager of the process
+
+        static readonly object s_lockInstance = new object();
+        static InspectionManager s_instance;
+
+        public static InspectionManager Instance()
+        {
+            lock (s_lockInstance)
+            {
+                if (s_instance == null) s_instance = new InspectionManager();
+                return s_instance;
+            }
+        }
+
+        AutoLightingSaver m_autoLightingSaver;
+
+        /// <summary>Keeps the lighting adjustments of the current part program.</summary>
+        public AutoLightingSaver _AutoLightingSaver
+        {
+            get { if (m_autoLightingSaver == null) m_autoLightingSaver = new AutoLightingSaver(this); return m_autoLightingSaver; }
+        }
+
+        void TraceLine(string fmt, params object[] args) { DebugOut.TraceLine("InspectionManager", fmt, args); }
+
+        #endregion
+
+        #region Listeners: a part program rolled back, the list of part programs changed
+
+        /// <summary>A rollback of a part program; Selected: the rolled back program is the current one.</summary>
+        public class RollbackEventArgs : EventArgs
+        {
+            public readonly bool Selected;
+            public RollbackEventArgs(bool selected) { Selected = selected; }
+        }
+
+        /// <summary>Tells of each rollback of a part program (RollbackEventArgs).</summary>
+        public class RollbackListener : WeakReferenceListener
+        {
+            public event EventHandler Rollback;
+            public RollbackListener() { Instance().m_rollbackListeners.Add(this); }
+            protected override Delegate[] GetHandlers() { return new Delegate[] { Rollback }; }
+        }
+
+        /// <summary>Tells of each change of the list of part programs.</summary>
+        public class PartProgramListListener : WeakReferenceListener
+        {
+            public event EventHandler PartProgramListChanged;
+            public PartProgramListListener() { Instance().m_partProgramListListeners.Add(this); }
+            protected override Delegate[] GetHandlers() { return new Delegate[] { PartProgramListChanged }; }
+        }
+
+        readonly WeakReferenceListeners m_rollbackListeners = new WeakReferenceListeners();
+        readonly WeakReferenceListeners m_partProgramListListeners = new WeakReferenceListeners();
+
+        #endregion
+
+        #region The loaded part programs
+
+        /// <summary>The ID of the known part program of that name; false if there is none.</summary>
+        bool FindPartProgram(string name, out PartProgramID id)
+        {
+            PartProgramDescriptor ppd = FindDiscoveredPartProgram(name);
+            id = ppd == null ? default(PartProgramID) : ppd._ID;
+            return ppd != null;
+        }
+
+        /// <summary>Adds the part program to the loaded ones (and the known ones); its descriptor.</summary>
+        PartProgramDescriptor AddLoadedPartProgram(InspectionPartProgram ipp)
+        {
+            _LoadedPartPrograms.Add(ipp);
+            PartProgramDescriptor ppd = FindDiscoveredPartProgram(ipp._PartProgramID);
+            if (ppd == null)
+            {
+                ppd = new PartProgramDescriptor(ipp._PartProgramName, ipp._PartProgramID);
+                _AvailablePartPrograms.Add(ppd);
+            }
+            UpdateDiscoveredPartProgramStates();
+            m_partProgramListListeners.NotifyAll(this, EventArgs.Empty);
+            return ppd;
+        }
+
+        void RemoveLoadedPartProgram(InspectionPartProgram ipp)
+        {
+            _LoadedPartPrograms.Remove(ipp);
+            UpdateDiscoveredPartProgramStates();
+        }
+
+        /// <summary>
+        /// The next inspection (in order) on the sensor of the current part program, after the one
+        /// at cursor (-1: the first); false when there is none.
+        /// </summary>
+        public bool GetNextInspectionName(int sensorIndex, ref int cursor, out InspectionBase inspection)
+        {
+            inspection = null;
+            InspectionPartProgram ipp = _CurrentPartProgram;
+            if (ipp == null || sensorIndex < 0 || sensorIndex >= ipp._SensorPartProgram.Count) return false;
+            List<InspectionID> ids = ipp._SensorPartProgram[sensorIndex]._SensorInspections;
+            while (++cursor < ids.Count)
+            {
+                inspection = ipp.GetInspection(ids[cursor]);
+                if (inspection != null) return true;
+            }
+            return false;
+        }
+
+        #endregion
+
         readonly Dictionary<InspectionID, NewInspectionInfo> _RegisteredNewInspections = new Dictionary<InspectionID, NewInspectionInfo>();
         readonly Dictionary<InspectionID, SensorID> _RegisteredDeletedInspections = new Dictionary<InspectionID, SensorID>();
         readonly List<InspectionID> _RegisteredModifiedInspections = new List<InspectionID>();
