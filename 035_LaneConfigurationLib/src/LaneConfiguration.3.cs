@@ -4,11 +4,10 @@ using System.Drawing;
 using Misc.Xml;
 using RemoteClassLib;
 using Misc;
-using Misc.Error;
-using Misc.Localization;
 using Logging;
-using Misc.Text.Message;
-using Misc.Array;
+using Misc.Text;
+using static Misc.Text.Message;
+using static Misc.Array;
 using Misc.Arrays;
 using Misc.Delegates;
 using Selmerix.Localization;
@@ -105,7 +104,7 @@ namespace LaneConfigurationLib
             }
         }
 
-        private bool TryParseEnum<T>(string sElement, string sValue, T valueOnError, out T value)
+        private bool TryParseEnum<T>(string sElement, string sValue, T valueOnError, out T value) where T : struct
         {
             // On failure the value comes from the helper and the default is logged; the caller
             // gets false and still has a usable value.

@@ -34,6 +34,8 @@ namespace RemoteClassLib
     {
         Encoder,
         Time,
+        RejecterController = Encoder,
+        PartTracker = Time,
     };
     public enum AdaptiveRejectDelayTypes
     {
@@ -77,4 +79,13 @@ namespace RemoteClassLib
         PopulationGraph,
         PartViewGraph
     };
+
+    /// <summary>The lane's colour indicator (light tree) kinds.</summary>
+    public static class ColorIndication
+    {
+        public enum ColorIndicatorTypes
+        {
+            None
+        }
+    }
 }
