@@ -133,6 +133,32 @@ namespace InspectionManagerLib
             return false;
         }
 
+        /// <summary>The part program (loaded if it is not yet); null if it can't be loaded.</summary>
+        public InspectionPartProgram GetPartProgram(PartProgramID id)
+        {
+            if (!EnsurePartProgramIsLoaded(id)) return null;
+            return _LoadedPartPrograms.Find(ipp_ => ipp_._PartProgramID == id);
+        }
+
+        /// <summary>The part programs known to this lane (loaded or not).</summary>
+        public List<PartProgramDescriptor> GetAvailablePartPrograms() { return new List<PartProgramDescriptor>(_AvailablePartPrograms); }
+
+        /// <summary>The current part program's inspections on the sensor, in their order.</summary>
+        public List<InspectionBase> GetInspectionsOnSensor(SensorID sensorID)
+        {
+            List<InspectionBase> result = new List<InspectionBase>();
+            InspectionPartProgram ipp = _CurrentPartProgram;
+            if (ipp == null) return result;
+            SensorPartProgram spp = ipp._SensorPartProgram.Find(spp_ => spp_._SensorID == sensorID);
+            if (spp == null) return result;
+            foreach (InspectionID id in spp._SensorInspections)
+            {
+                InspectionBase inspection = ipp.GetInspection(id);
+                if (inspection != null) result.Add(inspection);
+            }
+            return result;
+        }
+
         #endregion
 
         readonly Dictionary<InspectionID, NewInspectionInfo> _RegisteredNewInspections = new Dictionary<InspectionID, NewInspectionInfo>();
