@@ -11,6 +11,7 @@ using Misc.Version;
 using Misc.Intellispec;
 using Misc.Exceptions;
 using Version = Misc.Version.Version;
+using Path = System.IO.Path;
 
 namespace InspectionManagerLib {
     /// <summary>

@@ -31,6 +31,7 @@ using Selmerix.Localization;
 using ISpecSharedMemory_GUI;
 using System.IO.Ports;
 using Logging;
+using Path = System.IO.Path;
 
 
 

@@ -21,6 +21,8 @@ using PopupDialogLib;
 
 using RemoteClassLib;
 using static RemoteClassLib.InspectionEditCommands;
+using FileInfo = System.IO.FileInfo;
+using Path = System.IO.Path;
 
 namespace InspectionManagerLib
 {

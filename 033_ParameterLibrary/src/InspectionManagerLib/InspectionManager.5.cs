@@ -29,6 +29,7 @@ using Misc.Exceptions;
 using Misc.Version;
 using ParameterChangeLogging;
 using GUIElementsLib;
+using Path = System.IO.Path;
 
 
 #endregion Using directives

@@ -27,6 +27,7 @@ using ChromaPulseLib;
 
 using Logging;
 using InspectionManagerLib.Lighting;
+using Path = System.IO.Path;
 
 
 namespace InspectionManagerLib

@@ -32,6 +32,7 @@ using LimitsLib;
 using LaneConfigurationLib;
 
 using PropertyDescriptionCompanion;
+using Path = System.IO.Path;
 
 namespace InspectionManagerLib
 {

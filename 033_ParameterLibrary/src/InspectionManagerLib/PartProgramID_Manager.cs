@@ -5,6 +5,7 @@ using System.Threading;
 using Misc.File;
 using Misc.Intellispec;
 using GUIElementsLib;
+using Path = System.IO.Path;
 
 namespace InspectionManagerLib
 {

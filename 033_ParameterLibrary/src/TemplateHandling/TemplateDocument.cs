@@ -9,6 +9,7 @@ using Misc.Serialization;
 using Selmerix.Localization;
 using PSerialization.FileElements;
 using Logging;
+using Path = System.IO.Path;
 
 
 namespace TemplateHandling

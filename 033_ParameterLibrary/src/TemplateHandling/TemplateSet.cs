@@ -7,6 +7,8 @@ using Misc.Exceptions;
 using static Misc.Text.Message;
 using GUIElementsLib;
 using Selmerix.Localization;
+using FileInfo = System.IO.FileInfo;
+using Path = System.IO.Path;
 
 
 namespace TemplateHandling

@@ -42,6 +42,7 @@ using InspectionManagerLib.Results;
 using GUIElementsLib;
 
 using Misc.Exceptions;
+using Path = System.IO.Path;
 
 
 
