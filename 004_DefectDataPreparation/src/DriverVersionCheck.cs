@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Misc.Text.Message;
+using static Misc.Text.Message;
 
 using Selmerix.Localization;
 

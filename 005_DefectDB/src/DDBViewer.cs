@@ -3,7 +3,6 @@ using System.Threading;
 using Misc.Threads;
 using Misc.Exceptions;
 using Misc.Intellispec;
-using Misc.Intellispec.Logging;
 
 namespace DefectDB
 {

@@ -5,7 +5,7 @@ namespace DefectDB
     using System.Windows.Forms;
     using PopupDialogLib;
     using Misc.Exceptions;
-    using Misc.Jalronex;
+    using Misc.Intellispec;
 
     /// <summary>
     /// Implements dialog settings, form operations and helper functions for the form.
@@ -286,7 +286,7 @@ namespace DefectDB
         /// <param name="args">arguments</param>
         private static void TraceLine(string fmt, params object[] args)
         {
-            Misc.Jalronex.DebugOut.TraceLine("DDBViewer", fmt, args);
+            Misc.Intellispec.DebugOut.TraceLine("DDBViewer", fmt, args);
         }
 
         /// <summary>
@@ -297,7 +297,7 @@ namespace DefectDB
         {
             // An empty argument array is passed so both overloads call DebugOut.TraceLine the same
             // way.
-            Misc.Jalronex.DebugOut.TraceLine("DDBViewer", fmt, new object[0]);
+            Misc.Intellispec.DebugOut.TraceLine("DDBViewer", fmt, new object[0]);
         }
 
         /// <summary>

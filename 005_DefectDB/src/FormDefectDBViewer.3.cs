@@ -7,36 +7,18 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using WelsaRia;
 using Environment;
-using DefectDBControls;
 using DefectDBReports;
 using Misc.Attributes;
 using Misc.Enumerations;
 using GUIElementsLib;
-using Misc.Logging;
-using Misc.SQL;
-using Misc.GUIElements;
 using Misc.GUI;
 using Misc.Exceptions;
 using Misc.Intellispec;
-using Misc.Intellispec.Comm;
-using Misc.Intellispec.Controls;
-using Misc.Intellispec.Logging;
-using Misc.Support;
-using Misc.Tools;
-using Misc.CheckList;
-using Misc.MachineParts.CorrelationValues;
 using Misc.Win32;
 using PopupDialogLib;
 using PSerialization;
-using StrLib;
-using Bins;
-using Misc.Sockets;
 using Misc.Math;
-using Misc.Tools.Encodings;
-using Misc.MachineParts;
 using System.Windows.Forms.Layout;
-using Misc.ISPLink.Client.SQLService;
-using Misc.ISPLink.Client.SQLService.Lib;
 
 
 namespace DefectDB

@@ -6,7 +6,6 @@ using System.Threading;
 
 using Selmerix.Localization;
 using DefectDB;
-using DefectDBControls;
 using DefectDBReports;
 using Misc.Collections;
 using Misc.Text;
@@ -222,7 +221,7 @@ namespace DefectDB
 
         private void DisplayRecordDetails(DefectDBRecord record)
         {
-            if (record.RecordType == RecordType.FailedInspection)
+            if (record.RecordType == (int)DefectDBSchema.RecordType.Inspection)
             {
                 FailedInspectionRecord selectedRecord = _DBContent._FailedInspectionReader.ReadSingleRecord(_DBContent._AccumulatedReadResults, record.RowID);
 
@@ -283,7 +282,7 @@ namespace DefectDB
                 }
 
             }
-            else if (record.RecordType == RecordType.Spill)
+            else if (record.RecordType == (int)DefectDBSchema.RecordType.SpillInfo)
             {
                 DefectDBSpillRecord spillRecord = new DefectDBSpillRecord(record, _DBContent._AccumulatedReadResults);
                 using (FormDBSpillRecordDetails detailsDialog = new FormDBSpillRecordDetails(spillRecord, _DBContent._AccumulatedReadResults, m_isSupport))
@@ -322,7 +321,7 @@ namespace DefectDB
                 if (e.RowIndex >= 0 && e.RowIndex < records.Count)
                 {
                     DefectDBRecord record = records[e.RowIndex];
-                    if (record.RecordType == RecordType.Spill)
+                    if (record.RecordType == (int)DefectDBSchema.RecordType.SpillInfo)
                     {
                         e.CellStyle.ForeColor = Color.Red;
 

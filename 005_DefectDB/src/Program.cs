@@ -10,7 +10,6 @@ using WelsaRia;
 using Misc.CommandLine;
 using Misc.Exceptions;
 using Misc.Intellispec;
-using Misc.Intellispec.Logging;
 using Misc.Win32;
 using Screens;
 

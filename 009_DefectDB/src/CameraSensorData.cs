@@ -2,7 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using System.Drawing;
 
-using Misc.Jalronex;
+using Misc.Intellispec;
 
 namespace DefectDB
 {

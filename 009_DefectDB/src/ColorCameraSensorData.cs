@@ -63,7 +63,7 @@ namespace DefectDB
 
 			// The converter writes RGB output directly into the locked bitmap memory, and the
 			// bitmap stays locked until UnlockBits.
-			ImageFormatConverters.BayerConverter.ConvertBayer(pBayer, pDst, width, height, isBayerBGGR);
+			Misc.Imaging.ImageFormatConverters.BayerConverter.ConvertBayer(pBayer, pDst, width, height, isBayerBGGR);
 
 			bmp.UnlockBits(bmpData);
 

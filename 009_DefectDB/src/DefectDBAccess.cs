@@ -98,13 +98,27 @@ namespace DefectDB
         }
 
         //.......................................................................
+        ///<Summary>The root of the defect database drive: the folder that the setting
+        /// SELMERIX_DEFECTDB_ROOT names, where this machine has no drive labelled "Defect DB",
+        /// else that drive's root; null when there is neither.
+        ///</Summary>
+        internal static string FindDefectDBRoot()
+        {
+            string root = System.Environment.GetEnvironmentVariable("SELMERIX_DEFECTDB_ROOT");
+            if (!String.IsNullOrEmpty(root))
+                return Directory.Exists(root) ? root : null;
+            var driveInfo = FindDefectDBDrive();
+            return (driveInfo != null) ? driveInfo.RootDirectory.FullName : null;
+        }
+
+        //.......................................................................
         public static string GetDefectDBPath( int laneID )
         {
-            var driveInfo = FindDefectDBDrive();
+            var root = FindDefectDBRoot();
             // Example: lane 2 on drive E: gives "E:\Selmerix\Lane 2\DefectDB.db". With no defect
             // drive the result is null.
             string laneDefectDBPath = @"Selmerix\Lane " + laneID + @"\DefectDB.db";
-            string path = (driveInfo != null ) ? Path.Combine(driveInfo.RootDirectory.FullName, laneDefectDBPath) : null;
+            string path = (root != null ) ? Path.Combine(root, laneDefectDBPath) : null;
             return path;
         }
 
@@ -141,7 +155,7 @@ namespace DefectDB
         //.......................................................................
         public static bool DefectDBDriveExists()
         {
-            return FindDefectDBDrive() != null;
+            return FindDefectDBRoot() != null;
         }
 
         //.......................................................................
@@ -179,8 +193,8 @@ namespace DefectDB
             // Unlike IsDefectDBAccessAllowed, a drive without the file is not enough.
             isDefectDBAccessAllowed = keylok.IsDefectDBEnabled();
 
-            var driveInfo = FindDefectDBDrive();
-            defectDBDriveExists = driveInfo != null;
+            var root = FindDefectDBRoot();
+            defectDBDriveExists = root != null;
 
             if ( defectDBDriveExists )
             {
@@ -188,7 +202,7 @@ namespace DefectDB
                 // scanned only once.
                 string laneDefectDBPath = @"Selmerix\Lane " + laneID + @"\DefectDB.db";
 
-                var path = Path.Combine(driveInfo.RootDirectory.FullName, laneDefectDBPath);
+                var path = Path.Combine(root, laneDefectDBPath);
                 defectDBFileExists = File.Exists(path);
             }
 

@@ -4,11 +4,9 @@ using System.IO;
 using System.Text;
 using System.Threading;
 
-using Misc.Enum;
 using Misc.Attributes;
 using Misc.Exceptions;
-using Misc.Jalronex;
-using Misc.KeyLok;
+using Misc.Intellispec;
 
 namespace DefectDB
 {
@@ -232,7 +230,7 @@ namespace DefectDB
       }
       catch (Exception ex)
       {
-        ex.Handle();
+        DefaultExceptionHandler.Handle(ex);
         return new Result( Status.LogCantBeDeleted, "Log can't be deleted: '" + (sCopyLogPath ?? "(null)") + "'" + "; " + (ex.Message ?? ""), DateTime.Now );
       }
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.ComponentModel;
-using Misc.Jalronex;
+using Misc.Intellispec;
 using RemoteClassLib;
 
 namespace DefectDB

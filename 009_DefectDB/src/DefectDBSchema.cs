@@ -260,7 +260,12 @@ namespace DefectDB
             unused_partCountReset = 3,
             OfflineComplete = 4,
             StartupComplete = 5,
-            TotalParts = 6
+            TotalParts = 6,
+            // The failed-inspection kinds that FailedInspectionReader reads: a standard flaw is an
+            // Inspection record; the two others are rows of their own kind.
+            StandardFlaw = Inspection,
+            FlyingStart = 7,
+            FalseIndicator = 8
         }
 
         #endregion

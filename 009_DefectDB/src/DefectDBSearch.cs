@@ -71,8 +71,8 @@ namespace DefectDB
                     }
                 }
 
-                long startDate = DateAndTime.UnixTime.FromDateTime(startDateTenative);
-                long endDate = DateAndTime.UnixTime.FromDateTime(endDateTenative);
+                long startDate = UnixTime.FromDateTime(startDateTenative);
+                long endDate = UnixTime.FromDateTime(endDateTenative);
 
                 // Stored timestamps are seconds relative to _TimeBase, so both bounds are shifted
                 // by it. Example: with a base of 1,000,000 and a start of 1,000,500, the condition

@@ -2,14 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using Misc;
-using Misc.Assertions;
-using Misc.Jalronex;
+using Misc.Intellispec;
 
-using Misc.Enum;
 using Misc.Exceptions;
-using Misc.KeyLok;
 using Misc.File;
-using StrLib;
+using Misc.KeyLok;
 
 using RemoteClassLib;
 
@@ -100,7 +97,7 @@ namespace DefectDB
         {
           if (sDDFPath != "NOT FOUND")
           {
-            FileInfo    ddf       = new FileInfo( sDDFPath );
+            System.IO.FileInfo    ddf       = new System.IO.FileInfo( sDDFPath );
             sDDFDescr             = string.Format( " Size = {0:N0} bytes; Modified = {1}, ", ddf.Length, ddf.LastWriteTime.ToString( "s" ) );
           }
         }
@@ -117,7 +114,7 @@ namespace DefectDB
           {
             if (ddbPath != "NOT FOUND")
             {
-              FileInfo info       = new FileInfo( ddbPath );
+              System.IO.FileInfo info       = new System.IO.FileInfo( ddbPath );
               ddbDescr            = string.Format( " Size = {0:N0} bytes; Modified = {1}", info.Length, info.LastWriteTime.ToString( "s" ) );
             }
           }
@@ -128,7 +125,7 @@ namespace DefectDB
       catch (Exception ex)
       {
         // Rethrown only when Handle reports it should; otherwise the report simply ends early.
-        if (ex.Handle())
+        if (DefaultExceptionHandler.Handle(ex))
         {
           throw;
         }

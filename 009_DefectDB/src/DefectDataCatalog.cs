@@ -533,12 +533,12 @@ namespace DefectDB
 
             public bool Step(Misc.Enumerations.NextOrPrevious direction)
             {
-                return ((direction == Misc.Enumerations.NextOrPrevious.eNext) ? Next() : Previous());
+                return ((direction == Misc.Enumerations.NextOrPrevious.Next) ? Next() : Previous());
             }
 
             public bool HasStep(Misc.Enumerations.NextOrPrevious direction)
             {
-                return ((direction == Misc.Enumerations.NextOrPrevious.eNext) ? HasNext() : HasPrevious());
+                return ((direction == Misc.Enumerations.NextOrPrevious.Next) ? HasNext() : HasPrevious());
             }
 
             public bool Next()

@@ -4,9 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Threading;
-using DMTAlgo;
-using Intellispec.DataAcquisition.Remote;
-using Logging.Log;
+using static Logging.Log;
 using Microsoft.Win32.SafeHandles;
 using Misc.Attributes;
 using Misc.DateAndTime;
@@ -14,7 +12,7 @@ using Misc.Exceptions;
 using Misc.GUI;
 using Misc.Intellispec;
 using Misc.Text;
-using Misc.Text.Message;
+using static Misc.Text.Message;
 using Selmerix.Localization;
 
 namespace DefectDB
@@ -55,14 +53,12 @@ namespace DefectDB
         /// </summary>
         public static string FindDataFile()
         {
-            // Examine each attached drive to find the defect database drive
-            DriveInfo defectDataFileDrive = FindDefectDBDrive();
-            if (defectDataFileDrive == null)
+            string fileName = GetFullPath();
+            if (fileName == null)
             {
                 return null;
             }
 
-            string fileName = GetDataFileFullPath(defectDataFileDrive);
             if (!File.Exists(fileName))
             {
                 return null;
@@ -364,6 +360,12 @@ namespace DefectDB
         /// </summary>
         public static string GetFullPath()
         {
+            // The setting SELMERIX_DEFECTDB_ROOT stands for the labelled drive (DefectDBAccess).
+            string root = DefectDBAccess.FindDefectDBRoot();
+            if (root != null && DefectDBAccess.FindDefectDBDrive() == null)
+            {
+                return Path.Combine(root, DATA_FILE_NAME);
+            }
             DriveInfo drive = FindDefectDBDrive();
             if (drive != null)
             {

@@ -43,8 +43,8 @@ namespace DefectDB
 				mpb.warningLimitHigh = sensorData.UpperWarningLimit;
 				mpb.warningLimitLow = sensorData.LowerWarningLimit;
 				mpb.value = sensorData.ProcessedValue;
-				mpb.DataFormat = OverviewControlsLib.MassPictureBox.dataFormat.eDFS3;
-				mpb.ArrowState = OverviewControlsLib.MassPictureBox.arrowState.eDualArrows;
+				mpb.DataFormat = OverviewControlsLib.MassPictureBox.dataFormat.doubleFormat;
+				mpb.ArrowState = OverviewControlsLib.MassPictureBox.arrowState.linear;
 				mpb.units = GetUnitsMsg(sensorData);
 
 				// The 140x104 gauge is rendered at its native size and then stretched threefold to

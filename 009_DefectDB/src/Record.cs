@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 
 using Misc;
-using Misc.ComponentModel;
 using Misc.Collections;
 using Misc.DateAndTime;
 using Misc.Intellispec;
@@ -122,7 +121,7 @@ namespace DefectDB
 		/// </summary>
 		public DefectDBSpillRecord(DefectDBRecord src, AccumulatedReadResults accReadResults)
 		{
-			if (src.RecordType != (int)DefectDataFile.ItemType.eSpillRecord)
+			if (src.RecordType != (int)DefectDBSchema.RecordType.SpillInfo)
 				throw new ArgumentException("The passed record must be a spill record");
 
 			TimeStampFirstItem = src.TimeStamp;

@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-using Misc.Jalronex;
+using Misc.Intellispec;
 
 namespace DefectDB
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Data.SQLite;
-using Misc.Jalronex;
+using Misc.Intellispec;
 
 // Reading pragma values, see
 //  http://stackoverflow.com/questions/3999724/how-can-i-read-the-sqlite-cache-size

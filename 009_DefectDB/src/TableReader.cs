@@ -1,8 +1,5 @@
-using IntelliSpecLogLib;
 using Misc;
 using Misc.Diagnostics;
-using Misc.FileUtil;
-using RemoteClass;
 
 using System.Data.SQLite;
 

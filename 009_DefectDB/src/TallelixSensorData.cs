@@ -38,8 +38,8 @@ namespace DefectDB
 
 				// Falls back to the raw sensor value when no processed value was written.
 				mpb.value = sensorData.ProcessedValueWritten? sensorData.ProcessedValue : sensorData.SensorValue;
-				mpb.DataFormat = OverviewControlsLib.MassPictureBox.dataFormat.eNone;
-				mpb.ArrowState = OverviewControlsLib.MassPictureBox.arrowState.eDualArrows;
+				mpb.DataFormat = OverviewControlsLib.MassPictureBox.dataFormat.doubleFormat;
+				mpb.ArrowState = OverviewControlsLib.MassPictureBox.arrowState.linear;
 				mpb.units = Msg.F(Str.Value.Dflt);
 
 				Bitmap bmp = new Bitmap(W0, H0, g);

@@ -180,4 +180,64 @@ namespace DefectDB
     /// </summary>
     public SDDMetaData Base;
   }
+
+  /// <summary>
+  /// Mass sensor record that follows SDDMassMetaDataV1 in an item.
+  /// </summary>
+  [StructLayout(LayoutKind.Sequential, Pack = 1)]
+  public unsafe struct SDDMassData
+  {
+    public Int32 Checksum;
+    public bool ConfigurationDataWritten;
+    public bool ProcessedValueWritten;
+    public bool calibrationEnabled;
+    public bool scalingEnabled;
+    public double UpperRejectLimit;
+    public double LowerRejectLimit;
+    public double UpperWarningLimit;
+    public double LowerWarningLimit;
+    public double ProcessedValue;
+    public fixed Int32 RawBottleData[31];
+
+    /// <summary>
+    /// Sum of the record's bytes after the Checksum field.
+    /// </summary>
+    public static int CreateChecksum(SDDMassData data)
+    {
+      byte* p = (byte*)&data;
+      int sum = 0;
+      for (int i = sizeof(Int32); i < sizeof(SDDMassData); i++)
+        sum += p[i];
+      return sum;
+    }
+  }
+
+  /// <summary>
+  /// Tallelix sensor record that follows SDDTallelixMetaDataV1 in an item.
+  /// </summary>
+  [StructLayout(LayoutKind.Sequential, Pack = 1)]
+  public unsafe struct SDDTallelixData
+  {
+    public Int32 Checksum;
+    public bool ConfigurationDataWritten;
+    public bool ProcessedValueWritten;
+    public double UpperRejectLimit;
+    public double LowerRejectLimit;
+    public double UpperWarningLimit;
+    public double LowerWarningLimit;
+    public double ProcessedValue;
+    public double SensorValue;
+
+    /// <summary>
+    /// Sum of the record's bytes after the Checksum field.
+    /// </summary>
+    public static int CreateChecksum(SDDTallelixData data)
+    {
+      byte* p = (byte*)&data;
+      int sum = 0;
+      for (int i = sizeof(Int32); i < sizeof(SDDTallelixData); i++)
+        sum += p[i];
+      return sum;
+    }
+  }
 }

@@ -43,4 +43,18 @@ namespace Misc.Intellispec
         SmoothingFilterEnhancement,
         StretchGrayshades,
     }
+
+    /// <summary>
+    /// Names the class of inspection (InspectionClassType) that an inspection type stands for.
+    /// </summary>
+    [System.AttributeUsage(System.AttributeTargets.Field)]
+    public class InspectionClassTypeAttribute : System.Attribute
+    {
+        public readonly InspectionClassType _InspectionClassType;
+
+        public InspectionClassTypeAttribute(InspectionClassType inspectionClassType)
+        {
+            _InspectionClassType = inspectionClassType;
+        }
+    }
 }

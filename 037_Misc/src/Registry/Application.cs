@@ -97,7 +97,7 @@ namespace Misc.Registry {
         /// <param name="rkRoot">The Key to start from.  If null, will throw ArgumentNullException.</param>
         /// <param name="subkeys">An string array containing the names of the subkeys, in the order that the tree will be created.</param>
         /// <returns>The last or lowest key in the tree.</returns>
-        public static RegistryKey createSubKeyTree(RegistryKey rkRoot, string[] subkeys){
+        public static RegistryKey createSubKeyTree(RegistryKey rkRoot, params string[] subkeys){
             // An empty path returns the root itself, even when the root is null, so the null check
             // below only applies to non-empty paths.
             int cnt = subkeys.Length;
