@@ -20,7 +20,7 @@ namespace DefectDB
         #region Schema "tables"
 
         
-        public enum ColumType { eInt, eInt64, eFloat, eDouble, eText };
+        public enum ColumType { eInt, eInt64, eFloat, eDouble, eText, Int = eInt, Real = eDouble, Text = eText };
         /// <summary>
         /// These are the SQL type names written into table declarations. eInt64 maps to "integer"
         /// and eDouble to "float". An unknown value throws.

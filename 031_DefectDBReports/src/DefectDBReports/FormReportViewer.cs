@@ -737,7 +737,7 @@ namespace DefectDBReports
                     DialogResult result = dlg.ShowDialog(this);
                     if (result == DialogResult.Cancel || result == DialogResult.No)
                     {
-                        return FileModificationCallbackResult.Abort;
+                        return FileModificationCallbackResult.NotCompleted;
                     }
 
                     // The extension is forced to .rpt whatever the operator typed, e.g. "Daily"
@@ -757,10 +757,10 @@ namespace DefectDBReports
                 }
                 catch (Exception)
                 {
-                    return FileModificationCallbackResult.Abort;
+                    return FileModificationCallbackResult.NotCompleted;
                 }
 
-                return FileModificationCallbackResult.CreateOK;
+                return FileModificationCallbackResult.Completed;
             }
             // Overwrite and every other modification are left to the selector's own handling.
             return FileModificationCallbackResult.NotHandled;
@@ -772,7 +772,7 @@ namespace DefectDBReports
             {
                 var settings = new FormFolderAndFileSelector.Settings("DDBReport");
                 settings._AllowCreateFolders = true;
-                settings.SetAllowedFileModifications(FileModifications.Create | FileModifications.Overwrite,
+                settings.SetAllowedFileModifications(FileModifications.New | FileModifications.Edit,
                                                      ExportFileModificationCallback);
                 settings._AllowRenameFolders = true;
                 settings._AllowSelectFolder = true;
@@ -1415,7 +1415,7 @@ namespace DefectDBReports
             lblPage.TextAlign = ContentAlignment.MiddleCenter;
             btnPrint._BackgroundMode = PopupDialogLib.BackgroundMode.Transparent;
             btnPrint._Behavior = PopupDialogLib.ButtonBehavior.OneClicked;
-            btnPrint._CreateSuspended = Misc.GUI.SuspendedCreationMode.Disabled;
+            btnPrint._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
             btnPrint._IsPressed = false;
             btnPrint._ShowButton = PopupDialogLib.ShowMode.Always;
             btnPrint._TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
@@ -1433,9 +1433,9 @@ namespace DefectDBReports
             chkPreview._AutoAdjustFontSize = false;
             chkPreview._BackgroundMode = PopupDialogLib.BackgroundMode.Transparent;
             chkPreview._BoxToTextGap = 10;
-            chkPreview._CheckBoxMode = Misc.GUI.CheckBoxMode.StartButton;
+            chkPreview._CheckBoxMode = Misc.GUI.CheckBoxMode.CheckBox;
             chkPreview._CheckboxSize = 41;
-            chkPreview._CreateSuspended = Misc.GUI.SuspendedCreationMode.Disabled;
+            chkPreview._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
             chkPreview._DesignDisplayState = PopupDialogLib.PCommonControls.PCheckBox.State.Unchecked;
             chkPreview._FontSizeAtWhichToUseRegularStyle_points = 8F;
             chkPreview._ImageCheckedDisabled = (PoolIcon.ControlCheckBox1Disabled);
@@ -1479,7 +1479,7 @@ namespace DefectDBReports
             lblPrintStatus.Visible = false;
             btnExport._BackgroundMode = PopupDialogLib.BackgroundMode.Transparent;
             btnExport._Behavior = PopupDialogLib.ButtonBehavior.OneClicked;
-            btnExport._CreateSuspended = Misc.GUI.SuspendedCreationMode.Disabled;
+            btnExport._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
             btnExport._IsPressed = false;
             btnExport._ShowButton = PopupDialogLib.ShowMode.Always;
             btnExport._TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
