@@ -1,6 +1,7 @@
 namespace DefectDB
 {
     using System;
+    using System.Linq;
     using System.ComponentModel;
     using System.Windows.Forms;
     using PopupDialogLib;
@@ -38,13 +39,13 @@ namespace DefectDB
             }
 
             // Part Programs
-            PartProgramItem selPPItem = (PartProgramItem)FormDefectDBViewer.NamedSelectionItem<PartProgramInfo>.Find(cmbPPSearch.Items, settings.SearchTab.PartProgramNameID);
+            PartProgramItem selPPItem = (PartProgramItem)FormDefectDBViewer.NamedSelectionItem<PartProgramInfo>.Find(cmbPPSearch.Items.Cast<object>(), (NameID)settings.SearchTab.PartProgramNameID);
 
             // Sensor Names
-            SensorItem selSensorItem = (SensorItem)FormDefectDBViewer.NamedSelectionItem<SensorInfo>.Find(cmbSensorSearch.Items, settings.SearchTab.SensorNameID);
+            SensorItem selSensorItem = (SensorItem)FormDefectDBViewer.NamedSelectionItem<SensorInfo>.Find(cmbSensorSearch.Items.Cast<object>(), (NameID)settings.SearchTab.SensorNameID);
 
             // Inspection Names
-            InspectionItem selInspItem = (InspectionItem)FormDefectDBViewer.NamedSelectionItem<InspectionInfo>.Find(cmbInspectionSearch.Items, settings.SearchTab.InspectionNameID);
+            InspectionItem selInspItem = (InspectionItem)FormDefectDBViewer.NamedSelectionItem<InspectionInfo>.Find(cmbInspectionSearch.Items.Cast<object>(), (NameID)settings.SearchTab.InspectionNameID);
 
             // Inspection Types
             InspectionTypeItem selInspTypeItem = null;
@@ -177,7 +178,7 @@ namespace DefectDB
         /// <param name="e">
         /// The <c>CancelEventArgs</c> for this event.
         /// </param>
-        protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
+        protected override void OnFormClosing2(FormClosingEventArgs e)
         {
             try
             {
@@ -216,7 +217,7 @@ namespace DefectDB
                 DefaultExceptionHandler.Handle(ex);
             }
 
-            base.OnClosing(e);
+            base.OnFormClosing2(e);
         }
 
         /// <summary>

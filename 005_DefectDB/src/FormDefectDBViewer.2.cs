@@ -223,15 +223,15 @@ namespace DefectDB
             // 
             this.chkWholeDayReports._AutoAdjustFontSize = false;
             this.chkWholeDayReports._BoxToTextGap = 10;
-            this.chkWholeDayReports._CheckBoxMode = Misc.GUI.CheckBoxMode.JalroNex_2011;
+            this.chkWholeDayReports._CheckBoxMode = Misc.GUI.CheckBoxMode.CheckBox;
             this.chkWholeDayReports._CheckboxSize = 41;
             this.chkWholeDayReports._CreateSuspended = Misc.GUI.SuspendedCreationMode.Create;
             this.chkWholeDayReports._DesignDisplayState = PopupDialogLib.PCommonControls.PCheckBox.State.Checked;
             this.chkWholeDayReports._FontSizeAtWhichToUseRegularStyle_points = 8F;
-            this.chkWholeDayReports._ImageCheckedDisabled = JalronexResources.PoolIcon.CheckBoxCheckedDisabled;
-            this.chkWholeDayReports._ImageCheckedEnabled = JalronexResources.PoolIcon.CheckBoxCheckedEnabled;
-            this.chkWholeDayReports._ImageUncheckedDisabled = JalronexResources.PoolIcon.CheckBoxUncheckedDisabled;
-            this.chkWholeDayReports._ImageUncheckedEnabled = JalronexResources.PoolIcon.CheckBoxUncheckedEnabled;
+            this.chkWholeDayReports._ImageCheckedDisabled = IntellispecResources.PoolIcon.CheckBoxCheckedDisabled;
+            this.chkWholeDayReports._ImageCheckedEnabled = IntellispecResources.PoolIcon.CheckBoxCheckedEnabled;
+            this.chkWholeDayReports._ImageUncheckedDisabled = IntellispecResources.PoolIcon.CheckBoxUncheckedDisabled;
+            this.chkWholeDayReports._ImageUncheckedEnabled = IntellispecResources.PoolIcon.CheckBoxUncheckedEnabled;
             this.chkWholeDayReports._LineSkip_em = 0.1F;
             this.chkWholeDayReports._MinFontSize_points = 8F;
             this.chkWholeDayReports.AutoSize = true;
@@ -426,7 +426,7 @@ namespace DefectDB
             this.ucTimeSpanReports._ShowEditDialogTitle = false;
             this.ucTimeSpanReports._ShowSeconds = false;
             this.ucTimeSpanReports._ShowTime = true;
-            this.ucTimeSpanReports._TimeMode = Misc.Enumerations.TimeMode.H24MM;
+            this.ucTimeSpanReports._TimeMode = Misc.Enumerations.TimeMode.Hour24;
             this.ucTimeSpanReports._VGap = 20;
             this.ucTimeSpanReports.AutoSize = true;
             this.ucTimeSpanReports.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
@@ -482,15 +482,15 @@ namespace DefectDB
             // 
             this.chkWholeDaySearch._AutoAdjustFontSize = false;
             this.chkWholeDaySearch._BoxToTextGap = 10;
-            this.chkWholeDaySearch._CheckBoxMode = Misc.GUI.CheckBoxMode.JalroNex_2011;
+            this.chkWholeDaySearch._CheckBoxMode = Misc.GUI.CheckBoxMode.CheckBox;
             this.chkWholeDaySearch._CheckboxSize = 41;
             this.chkWholeDaySearch._CreateSuspended = Misc.GUI.SuspendedCreationMode.Create;
             this.chkWholeDaySearch._DesignDisplayState = PopupDialogLib.PCommonControls.PCheckBox.State.Checked;
             this.chkWholeDaySearch._FontSizeAtWhichToUseRegularStyle_points = 8F;
-            this.chkWholeDaySearch._ImageCheckedDisabled = JalronexResources.PoolIcon.CheckBoxCheckedDisabled;
-            this.chkWholeDaySearch._ImageCheckedEnabled = JalronexResources.PoolIcon.CheckBoxCheckedEnabled;
-            this.chkWholeDaySearch._ImageUncheckedDisabled = JalronexResources.PoolIcon.CheckBoxUncheckedDisabled;
-            this.chkWholeDaySearch._ImageUncheckedEnabled = JalronexResources.PoolIcon.CheckBoxUncheckedEnabled;
+            this.chkWholeDaySearch._ImageCheckedDisabled = IntellispecResources.PoolIcon.CheckBoxCheckedDisabled;
+            this.chkWholeDaySearch._ImageCheckedEnabled = IntellispecResources.PoolIcon.CheckBoxCheckedEnabled;
+            this.chkWholeDaySearch._ImageUncheckedDisabled = IntellispecResources.PoolIcon.CheckBoxUncheckedDisabled;
+            this.chkWholeDaySearch._ImageUncheckedEnabled = IntellispecResources.PoolIcon.CheckBoxUncheckedEnabled;
             this.chkWholeDaySearch._LineSkip_em = 0.1F;
             this.chkWholeDaySearch._MinFontSize_points = 8F;
             this.chkWholeDaySearch.AutoSize = true;
@@ -636,15 +636,15 @@ namespace DefectDB
             // 
             this.chkMPFilterSearch._AutoAdjustFontSize = false;
             this.chkMPFilterSearch._BoxToTextGap = 10;
-            this.chkMPFilterSearch._CheckBoxMode = Misc.GUI.CheckBoxMode.JalroNex_2011;
+            this.chkMPFilterSearch._CheckBoxMode = Misc.GUI.CheckBoxMode.CheckBox;
             this.chkMPFilterSearch._CheckboxSize = 41;
             this.chkMPFilterSearch._CreateSuspended = Misc.GUI.SuspendedCreationMode.Create;
             this.chkMPFilterSearch._DesignDisplayState = PopupDialogLib.PCommonControls.PCheckBox.State.Checked;
             this.chkMPFilterSearch._FontSizeAtWhichToUseRegularStyle_points = 8F;
-            this.chkMPFilterSearch._ImageCheckedDisabled = JalronexResources.PoolIcon.CheckBoxCheckedDisabled;
-            this.chkMPFilterSearch._ImageCheckedEnabled = JalronexResources.PoolIcon.CheckBoxCheckedEnabled;
-            this.chkMPFilterSearch._ImageUncheckedDisabled = JalronexResources.PoolIcon.CheckBoxUncheckedDisabled;
-            this.chkMPFilterSearch._ImageUncheckedEnabled = JalronexResources.PoolIcon.CheckBoxUncheckedEnabled;
+            this.chkMPFilterSearch._ImageCheckedDisabled = IntellispecResources.PoolIcon.CheckBoxCheckedDisabled;
+            this.chkMPFilterSearch._ImageCheckedEnabled = IntellispecResources.PoolIcon.CheckBoxCheckedEnabled;
+            this.chkMPFilterSearch._ImageUncheckedDisabled = IntellispecResources.PoolIcon.CheckBoxUncheckedDisabled;
+            this.chkMPFilterSearch._ImageUncheckedEnabled = IntellispecResources.PoolIcon.CheckBoxUncheckedEnabled;
             this.chkMPFilterSearch._LineSkip_em = 0.1F;
             this.chkMPFilterSearch._MinFontSize_points = 8F;
             this.chkMPFilterSearch.AutoSize = true;
@@ -696,7 +696,7 @@ namespace DefectDB
             this.ucTimeSpanSearch._ShowEditDialogTitle = false;
             this.ucTimeSpanSearch._ShowSeconds = true;
             this.ucTimeSpanSearch._ShowTime = true;
-            this.ucTimeSpanSearch._TimeMode = Misc.Enumerations.TimeMode.H24MM;
+            this.ucTimeSpanSearch._TimeMode = Misc.Enumerations.TimeMode.Hour24;
             this.ucTimeSpanSearch._VGap = 20;
             this.ucTimeSpanSearch.AutoSize = true;
             this.ucTimeSpanSearch.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;

@@ -102,7 +102,7 @@ namespace DefectDB
 
             public override string ToString()
             {
-                return TimeStep.GetDisplayName().ToTranslatedString();
+                return EnumGUITools.GetDisplayName(TimeStep).ToTranslatedString();
             }
         }
 
@@ -424,10 +424,10 @@ namespace DefectDB
                     numerical.Add(e);
                 }
 
-                List<SInt32_ClosedRange> alphaNumericalCoalesced = IntegerSet.CoalesceToRanges(alphaNumerical);
+                List<int> alphaNumericalCoalesced = IntegerSet.CoalesceToRanges(alphaNumerical);
                 filter.AddRanges(alphaNumericalCoalesced);
 
-                List<SInt32_ClosedRange> numericalCoalesced = IntegerSet.CoalesceToRanges(numerical);
+                List<int> numericalCoalesced = IntegerSet.CoalesceToRanges(numerical);
                 filter.AddRanges(numericalCoalesced);
 
                 return filter;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Threading;
@@ -571,7 +572,7 @@ namespace DefectDB
             return controls;
         }
 
-        protected override void WndProc(ref Message m)
+        protected override void WndProc(ref System.Windows.Forms.Message m)
         {
             // The base class processes the message before others are notified of it.
             base.WndProc(ref m);
@@ -580,7 +581,7 @@ namespace DefectDB
 
         private void Event_PrintScreenRequest(object sender, EventArgs e)
         {
-            ScreenCapture.CaptureScreen(this);
+            PopupDialogLib.ScreenCapture.CaptureScreen(this);
         }
 
         private DefectDBViewerDialogSettings GetSettings()
@@ -706,7 +707,7 @@ namespace DefectDB
             if (settings.ReportsTab == null)
                 return;
 
-            PartProgramItem selectedPartProgramItem = (PartProgramItem)PartProgramItem.Find(cmbPPReports.Items, (NameID)settings.ReportsTab.PartProgramNameID);
+            PartProgramItem selectedPartProgramItem = (PartProgramItem)PartProgramItem.Find(cmbPPReports.Items.Cast<object>(), (NameID)settings.ReportsTab.PartProgramNameID);
 
             TimeStepItem selectedTimeStepItem = null;
             foreach (object item in cmbTimeStepReports.Items)

@@ -18,6 +18,8 @@ namespace PopupDialogLib
 		private Size m_buttonMinimumSize = new Size(170, 47);
 
 		public event EventHandler SelectedTabChanged;
+		/// <summary>The same change, with the indexes before and after.</summary>
+		public event EventHandler<Misc.Collections.SelectedIndexChangedEventArgs> SelectedPageChanged;
 
 		public ucTransTabControl()
 		{
@@ -88,10 +90,13 @@ namespace PopupDialogLib
 			{
 				if (m_selectedTab == value)
 					return;
+				int indexBefore = SelectedIndex;
 				m_selectedTab = value;
 				ShowSelected();
 				if (SelectedTabChanged != null)
 					SelectedTabChanged(this, EventArgs.Empty);
+				if (SelectedPageChanged != null)
+					SelectedPageChanged(this, new Misc.Collections.SelectedIndexChangedEventArgs(indexBefore, SelectedIndex));
 			}
 		}
 

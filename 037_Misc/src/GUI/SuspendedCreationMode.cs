@@ -6,6 +6,8 @@ namespace Misc.GUI {
 	public enum SuspendedCreationMode {
 		AutoResume,
 		ExplicitResume,
+		// The name designer files use for a control created and resumed at once.
+		Create = AutoResume,
 	}
 	#endregion
 }

@@ -9,17 +9,25 @@ namespace Misc.Threads
 		/// Asks a worker thread to end by setting its shut-down handle, waits for it, and aborts it
 		/// when it has not ended after both waits.
 		/// </summary>
-		public static void ShutDownThread(Thread thread, EventWaitHandle shutDownHandle, int firstWait_ms, int secondWait_ms, bool debugTrace = false)
+		/// True when the thread ended (or there was none) without being aborted.
+		public static bool ShutDownThread(Thread thread, EventWaitHandle shutDownHandle, int firstWait_ms, int secondWait_ms, bool debugTrace = false)
 		{
 			if (thread == null)
-				return;
+				return true;
 			if (shutDownHandle != null)
 				shutDownHandle.Set();
 			if (thread.Join(firstWait_ms) || thread.Join(secondWait_ms))
-				return;
+				return true;
 			if (debugTrace)
 				Debug.WriteLine("Thread " + thread.Name + " did not end; aborting it");
 			thread.Abort();
+			return false;
+		}
+
+		/// For a thread that ends on its own once asked (no shut-down handle).
+		public static bool ShutDownThread(Thread thread)
+		{
+			return ShutDownThread(thread, null, 500, 2000);
 		}
 	}
 }
