@@ -171,7 +171,7 @@ namespace DefectDB
             {
                 TableDecl table = new TableDecl(TableNames.DBInfo);
 
-                table.AddColumn(DBInfoColumns.DBTarget, ColumType.eText, "'Jalronex Series V'"); //Make it obvious to someone looking at the table.  Also, can be used to change format without changing class
+                table.AddColumn(DBInfoColumns.DBTarget, ColumType.eText, "'Intellispec Series V'"); //Make it obvious to someone looking at the table.  Also, can be used to change format without changing class
                 table.AddColumn(DBInfoColumns.LaneID, ColumType.eInt, laneID);
                 table.AddColumn(DBInfoColumns.LaneNameID, ColumType.eInt, 0);
                 // The default is taken when the declaration is built, so it matches the creation

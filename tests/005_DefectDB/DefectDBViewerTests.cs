@@ -1,0 +1,240 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SQLite;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using DefectDB;
+using GUIElementsLib;
+using Misc.DateAndTime;
+using PopupDialogLib;
+using Xunit;
+
+namespace Intellispec.Tests
+{
+    // The defect database viewer (DefectDBViewerV2) on a lane's DefectDB.db that the test makes
+    // with the part's own schema code (DatabaseCreator) and fills as the lane's recording does:
+    // names in NameTable, failed inspections in the rows the RecordPointer counts. The folder
+    // SELMERIX_DEFECTDB_ROOT stands for the drive labelled "Defect DB".
+    public class DefectDBViewerTests : IDisposable
+    {
+        readonly string m_base = Run.TempFolder();
+        readonly string m_root;
+        static readonly DateTime T0 = new DateTime(2026, 3, 2, 8, 0, 0);
+
+        static DefectDBViewerTests()
+        {
+            // PShadowForm asks for the program that shows it: the domain gets an entry exe.
+            RuntimeHelpers.RunClassConstructor(typeof(PMessageBoxTests).TypeHandle);
+        }
+
+        public DefectDBViewerTests()
+        {
+            string cwd = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(LocalizationTests.Texts);
+            try
+            {
+                Selmerix.Localization.StrID.Initialize();
+                Selmerix.Localization.ResStr.Recreate(m_base);
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(cwd);
+            }
+            ProjectFileLocations.BaseDrive = m_base;
+            ProjectFileLocations.BaseDirectory = "Selmerix";
+            m_root = Path.Combine(m_base, "DefectDrive");
+            Directory.CreateDirectory(m_root);
+            System.Environment.SetEnvironmentVariable("SELMERIX_DEFECTDB_ROOT", m_root);
+        }
+
+        public void Dispose()
+        {
+            System.Environment.SetEnvironmentVariable("SELMERIX_DEFECTDB_ROOT", null);
+            ProjectFileLocations.ResetBaseDriveAndDirectory();
+        }
+
+        // Lane 1: part programs Bottle A (10) and Bottle B (11), sensors Camera 1 (20) and Camera 2
+        // (21), inspections Cap Check (30) and Label Check (31). Each row: type, part program,
+        // sensor, inspection, minutes after T0, the part counter.
+        static readonly int[][] Rows =
+        {
+            new[] { 1, 10, 20, 30, 5, 100 },
+            new[] { 1, 10, 21, 31, 20, 180 },
+            new[] { 1, 10, 21, 30, 50, 300 },
+            new[] { 6, 10, 0, 0, 59, 400 },
+            new[] { 1, 11, 20, 30, 70, 450 },
+            new[] { 1, 11, 21, 31, 90, 600 },
+        };
+
+        void MakeDatabase()
+        {
+            string dir = Path.Combine(m_root, "Selmerix", "Lane 1");
+            string db = Path.Combine(dir, "DefectDB.db");
+            Assert.True(new DatabaseCreator(1, "Lane 1").TryCreateDatabase(db, null));
+            long timeBase = UnixTime.FromDateTime(T0.AddDays(-1));
+            using (var con = new SQLiteConnection("Data Source=" + db))
+            {
+                con.Open();
+                Exec(con, "UPDATE DBInfo SET LaneNameID = 1, TimeBase = " + timeBase);
+                foreach (var name in new Dictionary<int, string> { { 1, "Lane 1" }, { 10, "Bottle A" }, { 11, "Bottle B" }, { 20, "Camera 1" }, { 21, "Camera 2" }, { 30, "Cap Check" }, { 31, "Label Check" } })
+                    Exec(con, "INSERT INTO NameTable VALUES (" + name.Key + ", '" + name.Value + "')");
+                for (int i = 0; i < Rows.Length; i++)
+                {
+                    int[] r = Rows[i];
+                    long t = UnixTime.FromDateTime(T0.AddMinutes(r[4])) - timeBase;
+                    Exec(con, "UPDATE FailedInspection SET RecordType = " + r[0] + ", PartProgramID = " + r[1] + ", PartProgramNameID = " + r[1]
+                        + ", SensorID = " + r[2] + ", SensorNameID = " + r[2] + ", InspectionID = " + r[3] + ", InspectionNameID = " + r[3]
+                        + ", InspectionType = 8, PartTimeStamp = " + t + ", TotalParts = " + r[5] + " WHERE _rowid_ = " + (i + 1));
+                }
+                Exec(con, "UPDATE RecordPointer SET NextRow = " + (Rows.Length + 1) + ", RowCount = " + Rows.Length);
+            }
+        }
+
+        static void Exec(SQLiteConnection con, string sql)
+        {
+            using (var cmd = con.CreateCommand())
+            {
+                cmd.CommandText = sql;
+                cmd.ExecuteNonQuery();
+            }
+        }
+
+        static object Field(object o, string name)
+        {
+            return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        static void Click(FormDefectDBViewer form, string handler)
+        {
+            typeof(FormDefectDBViewer).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        static void Select(FormDefectDBViewer form, string combo, string text)
+        {
+            var cmb = (ComboBox)Field(form, combo);
+            cmb.SelectedItem = cmb.Items.Cast<object>().Single(o => o.ToString() == text);
+        }
+
+        static string AllText(Control c)
+        {
+            return c.Text + " " + string.Join(" ", c.Controls.Cast<Control>().Select(AllText));
+        }
+
+        // Runs body while a timer waits for a window of type T, hands it to look and closes it.
+        static void WithDialog<T>(Action body, Action<T> look) where T : Form
+        {
+            bool seen = false;
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
+                    if (f == null) return;
+                    timer.Stop();
+                    seen = true;
+                    look(f);
+                    f.Close();
+                };
+                timer.Start();
+                body();
+            }
+            Assert.True(seen, typeof(T).Name + " was not shown");
+        }
+
+        FormDefectDBViewer Open()
+        {
+            var form = new FormDefectDBViewer(1, true, false);
+            Assert.True(form._StartupOK);
+            Assert.NotEqual(IntPtr.Zero, form.Handle);
+            return form;
+        }
+
+        [Fact]
+        public void SearchBySensorShowsItsDefectsInTheGrid()
+        {
+            MakeDatabase();
+            using (var form = Open())
+            {
+                Select(form, "cmbSensorSearch", "Camera 2");
+                Click(form, "Event_btnSearch_Click");
+                var dgv = (DataGridView)Field(form, "dgv");
+                var records = dgv.Rows.Cast<DataGridViewRow>().Select(r => (DefectDBRecord)r.DataBoundItem).ToList();
+                Assert.Equal(new[] { "Label Check", "Cap Check", "Label Check" }, records.Select(r => r.InspectionName));
+                Assert.Equal(new[] { "Bottle A", "Bottle A", "Bottle B" }, records.Select(r => r.PartProgramName));
+                Assert.Equal(T0.AddMinutes(20), records[0].TimeStamp);
+
+                // Narrowed further to a part program and an inspection.
+                Select(form, "cmbPPSearch", "Bottle A");
+                Select(form, "cmbInspectionSearch", "Cap Check");
+                Click(form, "Event_btnSearch_Click");
+                Assert.Equal(1, dgv.RowCount);
+            }
+        }
+
+        [Fact]
+        public void QuickReportCountsPartsAndDefectsPerHourInTheReportViewer()
+        {
+            MakeDatabase();
+            using (var form = Open())
+            {
+                Select(form, "cmbPPReports", "Bottle A");
+                var span = (ucTimeSpan)Field(form, "ucTimeSpanReports");
+                span._EditedDateAndTimeFrom = T0;
+                span._EditedDateAndTimeTo = T0.AddHours(2);
+                WithDialog<DefectDBReports.FormReportViewer>(() => Click(form, "Event_btnViewReport_Click"), viewer =>
+                {
+                    var report = viewer.Controls.Find("reportViewer", true).OfType<Microsoft.Reporting.WinForms.ReportViewer>().Single();
+                    DataTable page = report.CurrentPageData;
+                    // 8:00-9:00: Bottle A made parts 100..400 with three defects; 9:00-10:00: none.
+                    Assert.Equal(new object[] { 300, 3, "Bottle A" }, page.Rows[0].ItemArray.Skip(2).ToArray());
+                    Assert.Equal(2, page.Rows.Count);
+                    Assert.Equal(0, page.Rows[1]["RejectCount"]);
+                });
+            }
+        }
+
+        [Fact]
+        public void ExportWritesTheSearchResultsToAFile()
+        {
+            MakeDatabase();
+            using (var form = Open())
+            {
+                Select(form, "cmbPPSearch", "Bottle B");
+                Click(form, "Event_btnSearch_Click");
+                string message = null;
+                WithDialog<PMessageBoxDlg>(() => Click(form, "Event_btnExport_Click"), box => message = AllText(box));
+                string file = Directory.GetFiles(ProjectFileLocations.BuildDataExportPath(), "DefectDB-*.txt").Single();
+                Assert.Contains(Path.GetFileName(file), message);
+                string text = File.ReadAllText(file);
+                Assert.Contains("Camera 1", text);
+                Assert.Contains("Label Check", text);
+                Assert.DoesNotContain("Bottle A", text);
+            }
+        }
+
+        [Fact]
+        public void WithoutTheLanesDatabaseTheViewerSaysSoAndDoesNotStart()
+        {
+            string message = null;
+            FormDefectDBViewer form = null;
+            WithDialog<PMessageBoxDlg>(() => form = new FormDefectDBViewer(2, true, false), box => message = AllText(box));
+            Assert.False(form._StartupOK);
+            Assert.Contains("lane 2 cannot be opened", message);
+            Assert.Contains("Source does not exist", message);
+        }
+
+        [Fact]
+        public void ABadArgumentIsReportedBeforeTheViewerOpens()
+        {
+            Type options = typeof(FormDefectDBViewer).Assembly.GetType("DefectDB.Program+Options");
+            object o = Activator.CreateInstance(options, true);
+            object result = options.GetMethod("ProcessArgumentList").Invoke(o, new object[] { new[] { "/lane:1", "--bogus" } });
+            Assert.True((bool)result.GetType().GetProperty("_IsError").GetValue(result));
+            Assert.Contains("--bogus", (string)result.GetType().GetField("_ErrorMessage").GetValue(result));
+        }
+    }
+}
