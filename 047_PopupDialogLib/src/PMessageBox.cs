@@ -33,7 +33,7 @@ namespace PopupDialogLib
 			public float _MessageFontSize = 12F;
 
 			public Settings(IMsg text, MsgF caption)
-				: this(text == null ? string.Empty : text.ToString(), caption == null ? string.Empty : caption.ToString())
+				: this(text == null ? string.Empty : text.MakeHumanReadableString(Msg.Mode.Translated), caption == null ? string.Empty : caption.MakeHumanReadableString(Msg.Mode.Translated))
 			{
 			}
 

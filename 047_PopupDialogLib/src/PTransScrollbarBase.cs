@@ -13,8 +13,12 @@ namespace PopupDialogLib
 	/// can be given through RequestRangeLabelText. The derived bars say their direction (_Mode)
 	/// and draw their buttons and caption.
 	/// </summary>
-	public abstract class PTransScrollbarBase : UserControl
+	public abstract class PTransScrollbarBase : UserControl, System.ComponentModel.ISupportInitialize
 	{
+		// Designer code brackets its settings with BeginInit/EndInit; nothing waits for them here.
+		void System.ComponentModel.ISupportInitialize.BeginInit() { }
+		void System.ComponentModel.ISupportInitialize.EndInit() { }
+
 		public enum Mode { Vertical, Horizontal }
 
 		public enum TopOrBottom { Top, Bottom }

@@ -11,8 +11,12 @@ namespace PopupDialogLib
 	/// InternalPageIndex order); the page of the pressed button is shown, the others hidden.
 	/// </summary>
 	[Designer(typeof(DesignUcTransTabControl))]
-	public class ucTransTabControl : UserControl
+	public class ucTransTabControl : UserControl, System.ComponentModel.ISupportInitialize
 	{
+		// Designer code brackets its settings with BeginInit/EndInit; nothing waits for them here.
+		void System.ComponentModel.ISupportInitialize.BeginInit() { }
+		void System.ComponentModel.ISupportInitialize.EndInit() { }
+
 		private readonly List<PTransTextButtonV2> m_buttons = new List<PTransTextButtonV2>();
 		private ucTransTabPage m_selectedTab;
 		private Size m_buttonMinimumSize = new Size(170, 47);

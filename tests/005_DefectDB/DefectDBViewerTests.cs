@@ -137,7 +137,8 @@ namespace Intellispec.Tests
                     timer.Stop();
                     seen = true;
                     look(f);
-                    f.Close();
+                    // As its OK button does.
+                    f.BeginInvoke(new Action(() => f.DialogResult = DialogResult.OK));
                 };
                 timer.Start();
                 body();
@@ -149,7 +150,9 @@ namespace Intellispec.Tests
         {
             var form = new FormDefectDBViewer(1, true, false);
             Assert.True(form._StartupOK);
-            Assert.NotEqual(IntPtr.Zero, form.Handle);
+            // On screen, as Application.Run shows it.
+            form.Show();
+            Application.DoEvents();
             return form;
         }
 
@@ -221,7 +224,17 @@ namespace Intellispec.Tests
         {
             string message = null;
             FormDefectDBViewer form = null;
-            WithDialog<PMessageBoxDlg>(() => form = new FormDefectDBViewer(2, true, false), box => message = AllText(box));
+            Exception failure = null;
+            // On a thread of its own, as DDBViewer opens the viewer.
+            var thread = new System.Threading.Thread(() =>
+            {
+                try { WithDialog<PMessageBoxDlg>(() => form = new FormDefectDBViewer(2, true, false), box => message = AllText(box)); }
+                catch (Exception x) { failure = x; }
+            });
+            thread.SetApartmentState(System.Threading.ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            Assert.Null(failure);
             Assert.False(form._StartupOK);
             Assert.Contains("lane 2 cannot be opened", message);
             Assert.Contains("Source does not exist", message);
