@@ -88,10 +88,24 @@ namespace Intellispec.Tests
                     long t = UnixTime.FromDateTime(T0.AddMinutes(r[4])) - timeBase;
                     Exec(con, "UPDATE FailedInspection SET RecordType = " + r[0] + ", PartProgramID = " + r[1] + ", PartProgramNameID = " + r[1]
                         + ", SensorID = " + r[2] + ", SensorNameID = " + r[2] + ", InspectionID = " + r[3] + ", InspectionNameID = " + r[3]
-                        + ", InspectionType = 8, PartTimeStamp = " + t + ", TotalParts = " + r[5] + " WHERE _rowid_ = " + (i + 1));
+                        + ", InspectionType = 8, PartTimeStamp = " + t + ", TotalParts = " + r[5] + ", FilePos = " + DataRangeFirst + " WHERE _rowid_ = " + (i + 1));
                 }
                 Exec(con, "UPDATE RecordPointer SET NextRow = " + (Rows.Length + 1) + ", RowCount = " + Rows.Length);
             }
+        }
+
+        // Where the defect data file's first item lies (its data range starts 50 MB in).
+        const long DataRangeFirst = 52428800;
+
+        // The defect data file (DefectData.dat on the drive) as the recording lays it out, with
+        // one item written, whose sensor data is empty.
+        void MakeDefectDataFile()
+        {
+            var written = new System.Threading.ManualResetEvent(false);
+            var fs = new FileStream(Path.Combine(m_root, "DefectData.dat"), FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
+            fs.SetLength(DataRangeFirst + 4 * 1048576);
+            DefectDataFile.WriteTestData(fs, () => true, f => { f.Close(); written.Set(); });
+            Assert.True(written.WaitOne(30000));
         }
 
         static void Exec(SQLiteConnection con, string sql)
@@ -175,6 +189,31 @@ namespace Intellispec.Tests
                 Select(form, "cmbInspectionSearch", "Cap Check");
                 Click(form, "Event_btnSearch_Click");
                 Assert.Equal(1, dgv.RowCount);
+            }
+        }
+
+        [Fact]
+        public void DetailsShowTheChosenRecordAndItsImage()
+        {
+            MakeDatabase();
+            MakeDefectDataFile();
+            using (var form = Open())
+            {
+                Select(form, "cmbInspectionSearch", "Label Check");
+                Click(form, "Event_btnSearch_Click");
+                var dgv = (DataGridView)Field(form, "dgv");
+                dgv.Rows[1].Selected = true;
+                var content = (DefectDBContent)Field(form, "_DBContent");
+                for (int i = 0; i < 300 && !content._DefectDataFileOpener.IsOpenComplete; i++)
+                    System.Threading.Thread.Sleep(20);
+                WithDialog<FormDBRecordItemDetails>(() => Click(form, "Event_btnDetails_Click"), details =>
+                {
+                    string text = string.Join(" ", details.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
+                    Assert.Contains("Bottle B", text);
+                    Assert.Contains("Camera 2", text);
+                    Assert.Contains("Label Check", text);
+                    Assert.Equal(new System.Drawing.Size(640, 480), details.Controls.OfType<PictureBox>().Single().Image.Size);
+                });
             }
         }
 
