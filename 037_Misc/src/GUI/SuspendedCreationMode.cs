@@ -7,6 +7,8 @@ namespace Misc.GUI {
 		AutoResume,
 		ExplicitResume,
 		Normal = AutoResume,  // name 051 uses
+		// The name designer files use for a control created and resumed at once.
+		Create = AutoResume,
 	}
 	#endregion
 }
