@@ -1,5 +1,6 @@
 namespace ParameterLibrary
 {
+using RemoteClassLib;
     using InspectionManagerLib.Limits;
     using Misc.PropertyDescriptionCompanion;
     using ParameterLib;

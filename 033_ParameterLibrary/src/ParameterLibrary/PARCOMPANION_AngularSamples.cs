@@ -1,3 +1,4 @@
+using static RemoteClassLib.InspectionUpdateCommands;
 using Misc;
 using Misc.Math;
 using System;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Misc;
 using Misc.PropertyDescriptionCompanion;
 using Selmerix.Localization;
-using static Selmerix.Localization.Arg;
 using ParameterLib;
 using Copying = Misc.Copying;
 

@@ -40,7 +40,7 @@ namespace ParameterLibrary
             s_describesType = typeof(RemoteClassLib.InspectionUpdateCommands.DistanceSourceType);
             // Registering here ties DistanceSourceType to this companion, so the provider can find
             // it from the described type alone.
-            Companion.Provider.RegisterDescribedType(s_describesType, typeof(PARCOMPANION_DI_SourceType));
+            CompanionBase.Provider.RegisterDescribedType(s_describesType, typeof(PARCOMPANION_DI_SourceType));
 
             s_maps.referenceNameFromPropertyName.Add(s_name_INSTANCE, "INSTANCE");
             s_maps.AddDefaultDisplayName(s_name_INSTANCE, Selmerix.Localization.Str.Source_Type.Distance);
@@ -96,7 +96,7 @@ namespace ParameterLibrary
         static PARCOMPANION_DI_DistanceMeasureType()
         {
             s_describesType = typeof(RemoteClassLib.InspectionUpdateCommands.DistanceMeasureType);
-            Companion.Provider.RegisterDescribedType(s_describesType, typeof(PARCOMPANION_DI_DistanceMeasureType));
+            CompanionBase.Provider.RegisterDescribedType(s_describesType, typeof(PARCOMPANION_DI_DistanceMeasureType));
 
             s_maps.referenceNameFromPropertyName.Add(s_name_INSTANCE, "INSTANCE");
             s_maps.AddDefaultDisplayName(s_name_INSTANCE, Selmerix.Localization.Str.Location_Provider_Type.Dflt);

@@ -1,5 +1,6 @@
 namespace ParameterLibrary
     {
+using static RemoteClassLib.InspectionUpdateCommands;
     using System;
     using System.Collections.Generic;
     using Misc.PropertyDescriptionCompanion;

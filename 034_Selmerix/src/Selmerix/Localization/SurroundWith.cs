@@ -1,13 +1,18 @@
 namespace Selmerix.Localization
 {
     /// <summary>
-    /// A message shown inside brackets, e.g. "(see the manual)".
+    /// A message shown inside parentheses or brackets, e.g. "(see the manual)".
     /// </summary>
     public static class SurroundWith
     {
         public static IMsg Parens(IMsg msg)
         {
             return new Surrounded("(", msg, ")");
+        }
+
+        public static IMsg Brackets(IMsg msg)
+        {
+            return new Surrounded("[", msg, "]");
         }
 
         class Surrounded : IMsg
