@@ -13,7 +13,6 @@ using ISpecSharedMemory_GUI;
 using static RemoteClassLib.InspectionUpdateCommands;
 
 using InspectionManagerLib.Limits;
-using Regions = InspectionManagerLib.Regions;
 
 using ParameterLib = ParameterLibrary;  //alias
 

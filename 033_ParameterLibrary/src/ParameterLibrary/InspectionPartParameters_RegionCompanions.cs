@@ -13,7 +13,6 @@ using Misc.PropertyDescriptionCompanion;
 using Selmerix.Localization;
 
 using InspectionManagerLib.Limits;
-using Regions = InspectionManagerLib.Regions;
 
 using ParameterLib = ParameterLibrary;  //alias
 

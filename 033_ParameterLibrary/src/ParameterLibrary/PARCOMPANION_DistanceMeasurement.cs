@@ -1,3 +1,4 @@
+using Misc.PropertyDescriptionCompanion;
 using System;
 using System.Collections.Generic;
 using System.Drawing.Design;

@@ -54,14 +54,14 @@ namespace ParameterLibrary
             
             // All defaults below hang off this one reference name for the instance.
             s_maps.referenceNameFromPropertyName.Add(s_name_INSTANCE, "INSTANCE");
-            s_maps.AddDefaultDisplayName(s_name_INSTANCE, Str.Save_as_Seed_Image);
+            s_maps.AddDefaultDisplayName(s_name_INSTANCE, Str.Save_as_Seed_Image.TemplateRegistration);
             RecursiveMsgList myDescription = new RecursiveMsgList();
-                myDescription.Add(Msg.S(Str.Allows_saving_the_current_selected_image_as_the_seed_image_If_you_have_not_yet_created_a_template_then_.the_seed_image_will_be_used_as_the_template_));
+                myDescription.Add(Msg.S(Str.Allows_saving_the_current_selected_image_as_the_seed_image_If_you_have_not_yet_created_a_template_then_.the_seed_image_will_be_used_as_the_template_.TemplateRegistration));
                 // Two new lines leave a blank line between the saving note and the advice on
                 // choosing a good part image.
                 myDescription.Add(SpacingMsg.NewLine);
                 myDescription.Add(SpacingMsg.NewLine);
-                myDescription.Add(Msg.S(Str.The_seed_image_provides_initial_input_for_creating_the_template_Select_a_typical_image_for_a_good_part_));
+                myDescription.Add(Msg.S(Str.The_seed_image_provides_initial_input_for_creating_the_template_Select_a_typical_image_for_a_good_part_.TemplateRegistration));
 
             s_maps.AddDefaultDescription(s_name_INSTANCE, myDescription);
             s_maps.defaultVisibilityRuleFromName.Add(s_name_INSTANCE, DisplayableParameter.ShowStates.ShowParameter);

@@ -56,12 +56,12 @@ namespace ParameterLibrary
             // The instance entry is keyed by s_name_INSTANCE. Every default below uses the same
             // key, so they all describe this one property.
             s_maps.referenceNameFromPropertyName.Add(s_name_INSTANCE, "INSTANCE");
-            s_maps.AddDefaultDisplayName(s_name_INSTANCE, Str.Select_Seed_Image);
+            s_maps.AddDefaultDisplayName(s_name_INSTANCE, Str.Select_Seed_Image.TemplateRegistration);
             RecursiveMsgList myDescription = new RecursiveMsgList();
-                myDescription.Add(Msg.S(Str.You_can_select_a_previously_saved_template_seed_image_from_this_list_));
+                myDescription.Add(Msg.S(Str.You_can_select_a_previously_saved_template_seed_image_from_this_list_.TemplateRegistration));
                 // Two spaces join the two help sentences into one paragraph.
                 myDescription.Add(SpacingMsg.Spaces(2));
-                myDescription.Add(Msg.S(Str.Use_the_R0_button_to_create_a_new_seed_, Str.Save_Seed));
+                myDescription.Add(Msg.S(Str.Use_the_R0_button_to_create_a_new_seed_.TemplateRegistration, Str.Save_Seed.TemplateRegistration));
 
             s_maps.AddDefaultDescription(s_name_INSTANCE, myDescription);
             s_maps.defaultVisibilityRuleFromName.Add(s_name_INSTANCE, DisplayableParameter.ShowStates.ShowParameter);

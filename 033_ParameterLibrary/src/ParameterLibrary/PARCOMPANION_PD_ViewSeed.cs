@@ -53,10 +53,10 @@ namespace ParameterLibrary
             s_maps = new CompanionBase.Maps();
             
             s_maps.referenceNameFromPropertyName.Add(s_name_INSTANCE, "INSTANCE");
-            s_maps.AddDefaultDisplayName(s_name_INSTANCE, Str.View_Seed);
+            s_maps.AddDefaultDisplayName(s_name_INSTANCE, Str.View_Seed.TemplateRegistration);
             // A plain string is used for the description here, where other seed companions build a
             // RecursiveMsgList.
-            s_maps.AddDefaultDescription(s_name_INSTANCE, Str.Displays_the_seed_image_);
+            s_maps.AddDefaultDescription(s_name_INSTANCE, Str.Displays_the_seed_image_.TemplateRegistration);
             s_maps.defaultVisibilityRuleFromName.Add(s_name_INSTANCE, DisplayableParameter.ShowStates.ShowParameter);
             // Modifying the button requests a visibility refresh of the grid.
             s_maps.requiresVisibilityRefreshOnModified.Add(s_name_INSTANCE);

@@ -3,6 +3,7 @@ using Misc.StateManagement;
 using Misc.Serialization;
 using PSerialization.Attributes;
 using Regions;
+using InspectionManagerLib.Regions;
 using SmartPropertyGridExtendedLib.Attributes;
 
 namespace ParameterLibrary

@@ -80,10 +80,14 @@ namespace Regions
         }
     }
 
+}
+
+namespace InspectionManagerLib.Regions
+{
     /// <summary>
     /// A ribbon region on a cylinder, with the sampling window across its height.
     /// </summary>
-    public class CylindricalRectangle : RibbonRectangle
+    public class CylindricalRectangle : global::Regions.RibbonRectangle
     {
         [PSerializable, PSerializedAs("Sampling")] public LimitedNumber2 _Sampling { get; set; }
 

@@ -139,6 +139,12 @@ namespace Misc.StateManagement
         {
             this.m_instanceState = instanceState;
         }
+
+        /// <summary>The shorter form 033's parameters use: no inherited state, the value alone by default.</summary>
+        public SavedState(T value, SavedState.Mode mode = SavedState.Mode.SelfOnly, IEnumerable<SavedState> children = null)
+            : this(value, null, children, mode)
+        {
+        }
         #endregion _Constructors
 
     }
