@@ -89,7 +89,7 @@ namespace ParameterLibrary
         /// companions.
         /// </summary>
         private static readonly Type s_describesType =
-                typeof(Regions.CylindricalRectangle);
+                typeof(InspectionManagerLib.Regions.CylindricalRectangle);
         public override Type DescribesType { get { return s_describesType; } }
 
         #endregion

@@ -1,9 +1,8 @@
 using System;
-using System.Collections.Generic;
-using InspectionManagerLib.Limits;
 using Misc.StateManagement;
 using Misc.Serialization;
 using PSerialization.Attributes;
+using Regions;
 using SmartPropertyGridExtendedLib.Attributes;
 
 namespace ParameterLibrary
@@ -15,79 +14,43 @@ namespace ParameterLibrary
     [PSerializableIfContainedBy(typeof(PARGroup), typeof(InspectionManagerLib.InspectionBase))]
     public class PAR_RectangleRing_Inner : PARAtom2<PARCOMPANION_RectangleRing_Inner>
     {
-        static LimitedNumber2 Number(decimal min, decimal max, decimal value)
-        {
-            return new LimitedNumber2(new ParameterScalarDefaults(ParameterScalarDefaults.MakeGarbage())
-            { _AbsoluteMin = min, _AbsoluteMax = max, _AppsMin = min, _AppsMax = max, _Value = value }, typeof(int));
-        }
-
         [PSerializable]
-        [PSerializedAs("CornerX")]
-        public LimitedNumber2 _CornerX { get; set; }
+        [PSerializedAs("Rectangle")]
+        public RectangleROI2 _Rectangle { get; set; }
 
-        [PSerializable]
-        [PSerializedAs("CornerY")]
-        public LimitedNumber2 _CornerY { get; set; }
-
-        [PSerializable]
-        [PSerializedAs("Width")]
-        public LimitedNumber2 _Width { get; set; }
-
-        [PSerializable]
-        [PSerializedAs("Height")]
-        public LimitedNumber2 _Height { get; set; }
-
-        public int _XValue { get { return (int)_CornerX._PValue; } }
-        public int _YValue { get { return (int)_CornerY._PValue; } }
-        public int _WidthValue { get { return (int)_Width._PValue; } }
-        public int _HeightValue { get { return (int)_Height._PValue; } }
+        public int _XValue { get { return (int)_Rectangle._CornerX._PValue; } }
+        public int _YValue { get { return (int)_Rectangle._CornerY._PValue; } }
+        public int _WidthValue { get { return (int)_Rectangle._Width._PValue; } }
+        public int _HeightValue { get { return (int)_Rectangle._Height._PValue; } }
 
         protected override object GetParamterObject()
         {
-            return this;
+            return _Rectangle;
         }
 
         protected override void HandleSerializationState_stage2(SerializationHandler.State state)
         {
         }
 
-        /// <summary>
-        /// Child states in the order corner X, corner Y, width, height; restoreState reads them
-        /// back in that order.
-        /// </summary>
         public override SavedState saveState(SavedState.Mode mode)
         {
-            var childStates = new List<SavedState>
-            {
-                ((ICanSaveState)_CornerX).saveState(mode), ((ICanSaveState)_CornerY).saveState(mode), ((ICanSaveState)_Width).saveState(mode), ((ICanSaveState)_Height).saveState(mode),
-            };
-            return new SavedState<PAR_RectangleRing_Inner>(null, null, childStates, mode);
+            return _Rectangle.saveState(mode);
         }
 
         public override void restoreState(SavedState state)
         {
-            var saved = (SavedState<PAR_RectangleRing_Inner>)state;
-            ((ICanSaveState)_CornerX).restoreState(saved._ChildStates[0]);
-            ((ICanSaveState)_CornerY).restoreState(saved._ChildStates[1]);
-            ((ICanSaveState)_Width).restoreState(saved._ChildStates[2]);
-            ((ICanSaveState)_Height).restoreState(saved._ChildStates[3]);
+            _Rectangle.restoreState(state);
         }
 
         public PAR_RectangleRing_Inner()
         {
-            _CornerX = Number(0, 4096, 50);
-            _CornerY = Number(0, 4096, 50);
-            _Width = Number(1, 4096, 100);
-            _Height = Number(1, 4096, 100);
+            _Rectangle = new RectangleROI2(50, 50, 100, 100);
         }
 
         public PAR_RectangleRing_Inner(PAR_RectangleRing_Inner src)
             : base(src)
         {
-            _CornerX = new LimitedNumber2(src._CornerX);
-            _CornerY = new LimitedNumber2(src._CornerY);
-            _Width = new LimitedNumber2(src._Width);
-            _Height = new LimitedNumber2(src._Height);
+            _Rectangle = new RectangleROI2(src._Rectangle);
         }
 
         static PAR_RectangleRing_Inner()

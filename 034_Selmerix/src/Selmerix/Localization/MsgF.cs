@@ -63,5 +63,9 @@ namespace Selmerix.Localization
         {
             return new MsgS(FormatString, FormatArgs) { _UseCaps = this._UseCaps };
         }
+
+        // A sentence followed by more text, as 033's descriptions chain them.
+        public RecursiveMsgList AddNewLine() { return new RecursiveMsgList(this).AddNewLine(); }
+        public RecursiveMsgList AddSpace() { return new RecursiveMsgList(this).AddSpace(); }
     }
 }

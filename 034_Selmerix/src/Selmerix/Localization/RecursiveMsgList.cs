@@ -29,6 +29,11 @@ namespace Selmerix.Localization
             m_items.AddRange(msgs);
         }
 
+        public RecursiveMsgList AddNewLine() { Add(SpacingMsg.NewLine); return this; }
+        public RecursiveMsgList AddSpace() { Add(SpacingMsg.Spaces(1)); return this; }
+        public RecursiveMsgList AddMsg(IMsg msg) { Add(msg); return this; }
+        public RecursiveMsgList AddMsg(StrID str) { Add(str is StrID_S ? (IMsg)Msg.S(str) : Msg.F(str)); return this; }
+
         public IEnumerator<IMsg> GetEnumerator() { return m_items.GetEnumerator(); }
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() { return GetEnumerator(); }
 

@@ -76,10 +76,69 @@ namespace Regions
             var saved = (SavedState<RibbonRectangle>)state;
             var numbers = Numbers();
             for (int i = 0; i < numbers.Count; i++)
-                numbers[i].restoreState(saved._ChildStates[i]);
+                ((ICanSaveState)numbers[i]).restoreState(saved._ChildStates[i]);
         }
     }
 
+}
+
+namespace Regions
+{
+    /// <summary>
+    /// A rectangle region: its corner, width and height, each a limited number in pixels.
+    /// </summary>
+    public class RectangleROI2 : ICanSaveState
+    {
+        static LimitedNumber2 Number(decimal min, decimal max, decimal value)
+        {
+            return new LimitedNumber2(new ParameterScalarDefaults(ParameterScalarDefaults.MakeGarbage())
+            { _AbsoluteMin = min, _AbsoluteMax = max, _AppsMin = min, _AppsMax = max, _Value = value }, typeof(int));
+        }
+
+        [PSerializable, PSerializedAs("CornerX")] public LimitedNumber2 _CornerX { get; set; }
+        [PSerializable, PSerializedAs("CornerY")] public LimitedNumber2 _CornerY { get; set; }
+        [PSerializable, PSerializedAs("Width")] public LimitedNumber2 _Width { get; set; }
+        [PSerializable, PSerializedAs("Height")] public LimitedNumber2 _Height { get; set; }
+
+        public RectangleROI2()
+            : this(0, 0, 200, 200)
+        {
+        }
+
+        public RectangleROI2(int x, int y, int width, int height)
+        {
+            _CornerX = Number(0, 4096, x);
+            _CornerY = Number(0, 4096, y);
+            _Width = Number(1, 4096, width);
+            _Height = Number(1, 4096, height);
+        }
+
+        public RectangleROI2(RectangleROI2 src)
+        {
+            _CornerX = new LimitedNumber2(src._CornerX);
+            _CornerY = new LimitedNumber2(src._CornerY);
+            _Width = new LimitedNumber2(src._Width);
+            _Height = new LimitedNumber2(src._Height);
+        }
+
+        /// <summary>
+        /// Child states in the order corner X, corner Y, width, height; restoreState reads them
+        /// back in that order.
+        /// </summary>
+        public SavedState saveState(SavedState.Mode mode)
+        {
+            var numbers = new List<LimitedNumber2> { _CornerX, _CornerY, _Width, _Height };
+            return new SavedState<RectangleROI2>(null, null, numbers.ConvertAll(n => ((ICanSaveState)n).saveState(mode)), mode);
+        }
+
+        public void restoreState(SavedState state)
+        {
+            var saved = (SavedState<RectangleROI2>)state;
+            var numbers = new List<LimitedNumber2> { _CornerX, _CornerY, _Width, _Height };
+            for (int i = 0; i < numbers.Count; i++)
+                ((ICanSaveState)numbers[i]).restoreState(saved._ChildStates[i]);
+        }
+    }
 }
 
 namespace InspectionManagerLib.Regions
