@@ -390,7 +390,7 @@ namespace ParameterChangeLogging
                         // text written by Save.
                         string tokenStr = s.Substring(split + 1, (split2 - start)).Trim();    //  [Lane A] 
 
-                        MsgAndToken.TryParse(tokenStr, ref mt);
+                        MsgAndToken.TryParse(tokenStr, out mt);
                     }
                 }
 
@@ -591,5 +591,38 @@ namespace ParameterChangeLogging
         {
             return Misc.Text.Number.Format(_Value);
         }
-    }  
+    }
+
+    /// <summary>
+    /// A tolerance as the log wrote it (its limits in order); it shows as that text.
+    /// </summary>
+    public class ChangeLogItem_Tolerance : ChangeLogItem_Unparsed
+    {
+        public ChangeLogItem_Tolerance(string val) : base(val) { }
+    }
+
+    /// <summary>
+    /// A trackbar's values as the log wrote them; they show as that text.
+    /// </summary>
+    public class ChangeLogItem_Trackbar : ChangeLogItem_Unparsed
+    {
+        public ChangeLogItem_Trackbar(string val) : base(val) { }
+    }
+
+    public class ChangeLogItem_ArchiveRevision : ChangeLogItem
+    {
+        private readonly InspectionManagerLib.ArchiveFile.Revision m_revision;
+
+        public InspectionManagerLib.ArchiveFile.Revision _Revision { get { return m_revision; } }
+
+        public ChangeLogItem_ArchiveRevision(InspectionManagerLib.ArchiveFile.Revision revision)
+        {
+            m_revision = revision;
+        }
+
+        public override string ToString()
+        {
+            return m_revision.ToString();
+        }
+    }
 }

@@ -37,7 +37,7 @@ namespace ParameterChangeLogging
 				uo = ti.FormatValue(ti._OuterTol_Upper, isInvariant);
 
 			// hide start
-			var
+			bool
 			hLO = ti._HideLowerTolerances || ti._HideOuterTolerances,
 			hLI = ti._HideLowerTolerances || ti._HideInnerTolerances,
 			hn_ = ti._HideNominal,

@@ -15,7 +15,9 @@ namespace Misc.Attributes {
 		Exclusive,
 		Default,
 		// The names the property grid reads the modes by
-		All = Default, Built = Exclusive
+		All = Default, Built = Exclusive,
+		// The name 033's auto-learn modes give the selection of listed values
+		Explicit = Exclusive
 	}
 	#endregion
 }
