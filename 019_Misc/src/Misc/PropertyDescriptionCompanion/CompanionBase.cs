@@ -44,6 +44,8 @@ namespace Misc.PropertyDescriptionCompanion
                 _Owner = owner;
                 _VisibilityContextProvider = visibilityContextProvider;
             }
+
+            public Context(object owner) : this(owner, null) { }
         }
 
         /// <summary>
@@ -524,9 +526,24 @@ namespace Misc.PropertyDescriptionCompanion
 
         #region names and descriptions
 
-        /// <summary>A display name that depends on the object's state (null: none).</summary>
-        protected virtual string GetDynamicPropertyDisplayName(Context context, string propertyNamePath) { return null; }
-        protected virtual string GetDynamicPropertyDescription(Context context, string propertyNamePath) { return null; }
+        /// <summary>A display name that depends on the object's state (null: none); by default the
+        /// one its owner set for the instance itself (the empty path).</summary>
+        protected virtual string GetDynamicPropertyDisplayName(Context context, string propertyNamePath)
+        {
+            return propertyNamePath == "" && m_dynamicInstanceDisplayName != null ? m_dynamicInstanceDisplayName._CurrentString : null;
+        }
+        protected virtual string GetDynamicPropertyDescription(Context context, string propertyNamePath)
+        {
+            return propertyNamePath == "" && m_dynamicInstanceDescription != null ? m_dynamicInstanceDescription._CurrentString : null;
+        }
+
+        StringInfo m_dynamicInstanceDisplayName, m_dynamicInstanceDescription;
+        /// <summary>Sets (or with null clears) the instance's name or description of the moment.</summary>
+        public void SetDynamicInstanceDisplayName(StringInfo displayName) { m_dynamicInstanceDisplayName = displayName; }
+        public void SetDynamicInstanceDescription(StringInfo description) { m_dynamicInstanceDescription = description; }
+
+        /// <summary>The value of the property a name path leads to from the context's owner.</summary>
+        public object GetPropertyValue(Context context, string propertyNamePath) { return GetObjectByName(context, propertyNamePath); }
 
         /// <summary>A derived companion's own default for a path (null: the maps' default).</summary>
         protected virtual string GetDefaultPropertyDisplayNameOverride(string propertyNamePath) { return null; }
