@@ -5739,5 +5739,12 @@ namespace Selmerix.Localization
         {
             public static readonly StrID_F Lane = new StrID_F(2921, 0, 1);
         }
+        // The tolerance companion's texts (033).
+        public static class Lock_Tolerances { public static readonly StrID_F ToleranceLimits = new StrID_F(7017, 0, 1); }
+        public static class Lower_Tolerance { public static readonly StrID_F ToleranceLimits = new StrID_F(7018, 0, 1); }
+        public static class Upper_Tolerance { public static readonly StrID_F ToleranceLimits = new StrID_F(7019, 0, 1); }
+        public static class Keep_the_difference_between_inner_and_outer_tolerance_ { public static readonly StrID_S ToleranceLimits = new StrID_S(7020, 0, 1); }
+        public static class Select_whether_tolerances_are_symmetric_such_as_50_plus_minus_1_or_independent_such_as_50_plus_1_minus_3_ { public static readonly StrID_S ToleranceLimits = new StrID_S(7021, 0, 1); }
+        public static class Indicates_that_this_is_to_be_used_as_the_initial_RetroSpec_parameter_when_opening_the_editor_ { public static readonly StrID_S Dflt = new StrID_S(7022, 0); }
     }
 }

@@ -205,6 +205,7 @@ namespace Selmerix.Localization
 		}
 		public global::Selmerix.Localization.Msg LocalizeWithContainerContext() { return Arg(); }
 		public string ToUpper() { return Arg().ToTranslatedString().ToUpper(); }
+		public static RecursiveMsgList operator +(StrID str, IMsg msg) { return new RecursiveMsgList(str.Arg(), msg); }
 	}
 
 	public class StrID_F : StrID

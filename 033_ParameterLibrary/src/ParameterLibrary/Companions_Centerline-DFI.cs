@@ -201,7 +201,7 @@ namespace ParameterLibrary
             string sCompanionDisplayName_PatternSize = (m_companionPatternSize == null) ? Str.Pattern_Size.Centerline.Msg().ToTranslatedString() : m_companionPatternSize.GetPropertyDisplayName("");
             // The names are passed as Literal values because they are already resolved display
             // strings, not message keys.
-            return (Str.Click_to_learn_the_contour_as_the_width_of_the_part_along_opposite_edges_inside_the_section_specified_.by_R0_and_R1_.Dflt.Arg(new Literal(sCompanionDisplayName_PatternStart), new Literal(sCompanionDisplayName_PatternSize))).ToTranslatedString();
+            return (Str.Click_to_learn_the_contour_as_the_width_of_the_part_along_opposite_edges_inside_the_section_specified_.by_R0_and_R1_.Dflt.Arg((Literal)sCompanionDisplayName_PatternStart, (Literal)sCompanionDisplayName_PatternSize)).ToTranslatedString();
         }
         #endregion
     }

@@ -52,7 +52,7 @@ namespace ParameterLibrary
         /// </summary>
         protected override string GetDefaultPropertyDescriptionForEditedArguments(Context context, string propertyNamePath)
         {
-            Name displayName = GetPropertyDisplayName(context, s_name_INSTANCE);
+            Name displayName = (Name)GetPropertyDisplayName(context, s_name_INSTANCE);
             return Selmerix.Localization.Msg.S(Selmerix.Localization.Str.Finds_the_grayshade_that_is_lighter_than_R0_percent_of_pixels_then_sets_all_pixels_to_white_that_are_.above_this_grayshade_and_all_others_to_black_resulting_in_R0_percent_of_black_pixels_.BlackAndWhiteThreshold, 
                                           displayName).ToTranslatedString();
         }

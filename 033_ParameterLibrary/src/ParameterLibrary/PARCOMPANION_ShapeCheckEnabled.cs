@@ -32,7 +32,7 @@ namespace ParameterLibrary
         {
             s_maps = new Maps();
             s_maps.referenceNameFromPropertyName.Add(string.Empty, "INSTANCE");
-            s_maps.AddDefaultDisplayName(s_name_INSTANCE, Term.Shape_Check);
+            s_maps.AddDefaultDisplayName(s_name_INSTANCE, Term.Shape_Check.Dflt);
             RecursiveMsgList description = new RecursiveMsgList();
             description.Add(
                 Msg.S(Str.When_enabled_validate_the_shape_),

@@ -309,7 +309,7 @@ namespace ParameterLibrary {
             s_maps.AddDefaultDisplayName( s_name_INSTANCE, Str.Create_Template.TemplateRegistration );
 
             // The R0 placeholder in the text is filled with the dataset label symbol.
-            s_maps.AddDefaultDescription( s_name_INSTANCE, Msg.S( Str.Click_to_create_the_template_aggregate_image_from_the_images_in_dataset_R0_.TemplateRegistration, Msg.Symbol( Str.SET_LABEL_A_ ) ) );
+            s_maps.AddDefaultDescription( s_name_INSTANCE, Msg.S( Str.Click_to_create_the_template_aggregate_image_from_the_images_in_dataset_R0_.TemplateRegistration, Msg.Symbol( Str.SET_LABEL_A_.Dflt ) ) );
 
             DisplayableParameter.ShowStates initShowState = DisplayableParameter.ShowStates.ShowParameter;
             s_maps.defaultVisibilityRuleFromName.Add( s_name_INSTANCE, initShowState );
@@ -366,7 +366,7 @@ namespace ParameterLibrary {
 
             RecursiveMsgList desc_INSTANCE = new RecursiveMsgList();
             // R0 is replaced by the dataset label symbol, as in the create-template description.
-            desc_INSTANCE.Add( Msg.S( Str.Click_to_refine_the_template_aggregate_image_by_adding_the_images_in_dataset_R0_to_the_learned_set_.TemplateRegistration, Msg.Symbol( Str.SET_LABEL_A_ ) ) );
+            desc_INSTANCE.Add( Msg.S( Str.Click_to_refine_the_template_aggregate_image_by_adding_the_images_in_dataset_R0_to_the_learned_set_.TemplateRegistration, Msg.Symbol( Str.SET_LABEL_A_.Dflt ) ) );
             desc_INSTANCE.Add( SpacingMsg.NewLine );
             desc_INSTANCE.Add( SpacingMsg.NewLine );
             desc_INSTANCE.Add( Msg.S( Str.Avoid_refining_on_the_same_images_again_or_on_the_images_the_template_was_originally_created_on_.TemplateRegistration ) );

@@ -20,6 +20,10 @@ namespace Selmerix.Localization
   /// </summary>
   public abstract class Msg : IMsg
   {
+    // A line break between messages joined with + (033's descriptions).
+    public static readonly SpacingMsg NewLine = SpacingMsg.NewLine;
+    public static RecursiveMsgList operator +(Msg msg, IMsg next) { return new RecursiveMsgList(msg, next); }
+
     public const char MUST_TRANSLATE_TOKEN = '`';
     public const char MUST_NOT_TRANSLATE_TOKEN = '@';
 

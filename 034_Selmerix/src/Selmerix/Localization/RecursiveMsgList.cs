@@ -34,6 +34,10 @@ namespace Selmerix.Localization
         public RecursiveMsgList AddMsg(IMsg msg) { Add(msg); return this; }
         public RecursiveMsgList AddMsg(StrID str) { Add(str is StrID_S ? (IMsg)Msg.S(str) : Msg.F(str)); return this; }
 
+        // Messages joined with + (033's descriptions), e.g. sentence + NewLine + sentence.
+        public static RecursiveMsgList operator +(RecursiveMsgList list, IMsg msg) { return new RecursiveMsgList(list, msg); }
+        public static RecursiveMsgList operator +(RecursiveMsgList list, StrID str) { return new RecursiveMsgList(list).AddMsg(str); }
+
         public IEnumerator<IMsg> GetEnumerator() { return m_items.GetEnumerator(); }
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() { return GetEnumerator(); }
 
