@@ -114,7 +114,7 @@ namespace RemoteClassLib
             [MarshalAs(UnmanagedType.U1)] public bool _AdaptingTargetSize;
             [MarshalAs(UnmanagedType.U1)] public bool _LearnTargetSize;
             public EdgeDataT EdgeData;
-            public RegionExtractions RegionExtractMethod;
+            public RegionExtraction RegionExtractMethod;
         }
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
         public unsafe struct CenterOfMassRegistrationData {
@@ -145,7 +145,7 @@ namespace RemoteClassLib
             public int _MaxIterations;
             public double _TargetCenterlineAngle;
             [MarshalAs(UnmanagedType.U1)] public bool _ShowVectors;
-            public RegionExtractions RegionExtractMethod;
+            public RegionExtraction RegionExtractMethod;
             public double _ShapeFitSensitivity;
             public double _CenterlineFitSensitivity;
             [MarshalAs(UnmanagedType.U1)] public bool _ComputeEnhancedCenterEnabled;
@@ -306,7 +306,7 @@ namespace RemoteClassLib
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
         public unsafe struct FeatureRegistrationData {
             public InspectionBaseData BaseParams;
-            public RegionExtractions RegionExtractMethod;
+            public RegionExtraction RegionExtractMethod;
             public FeaturePixelSelection _PixelSelection;
             public FReg_CenterSelection _CenterSelection;
             public int _FeatureMinGray;
@@ -336,7 +336,7 @@ namespace RemoteClassLib
             public int _VectorCount;
             public double _CornerSensitivity;
             public RegionSearchDirection _SearchDirection;
-            public RegionExtractions RegionExtractMethod;
+            public RegionExtraction RegionExtractMethod;
             public EdgeDataT _EdgeData;
             [MarshalAs(UnmanagedType.U1)] public bool _ShowVectors;
             [MarshalAs(UnmanagedType.U1)] public bool _ShowSearchDirection;
@@ -401,7 +401,7 @@ namespace RemoteClassLib
             public PatternCircleT _InspectionCircle;
             public PatternRectangleT _InspectionRectangle;
             [MarshalAs(UnmanagedType.U1)] public bool _ShowInspectionRegion;
-            public RegionExtractions RegionExtractMethod;
+            public RegionExtraction RegionExtractMethod;
         }
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
         public unsafe struct HALCON_PatternDifferenceUpdate {

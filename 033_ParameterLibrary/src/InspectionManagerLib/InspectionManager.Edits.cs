@@ -133,6 +133,12 @@ namespace InspectionManagerLib
             return false;
         }
 
+        /// <summary>The extractions that the inspections under the region need from it.</summary>
+        public RegionExtractions GetExtractionsNeeded(InspectionID regionID)
+        {
+            return GetExtractionsNeededAfter(regionID, InspectionID.Undefined);
+        }
+
         /// <summary>The part program (loaded if it is not yet); null if it can't be loaded.</summary>
         public InspectionPartProgram GetPartProgram(PartProgramID id)
         {

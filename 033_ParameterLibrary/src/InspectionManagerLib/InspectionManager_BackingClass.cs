@@ -21,6 +21,7 @@ using Str = Selmerix.Localization.Str;
 using Id = Selmerix.Localization.StrID;
 
 using static Misc.Text.Message;
+using Misc.Text;
 
 using GUIElementsLib;
 using PopupDialogLib;

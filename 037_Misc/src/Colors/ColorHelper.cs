@@ -44,7 +44,7 @@ namespace Misc.Colors {
         /// <summary>
         /// Convert a color to the BGR (color ref space)
         /// </summary>
-        public static Int32 ToColorRef( Color color ) {
+        public static Int32 ToColorRef( this Color color ) {
 
             // ToArgb packs as 0xAARRGGBB; the alpha byte is dropped below.
             int nArgb = color.ToArgb();

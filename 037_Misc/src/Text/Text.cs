@@ -14,7 +14,7 @@ namespace Misc.Text
 
     public enum MsgType
     {
-        Info, Warning, Error, InternalError, InternalWarning, Diagnostics, DetailedErr
+        Info, Warning, Error, InternalError, InternalWarning, Diagnostics, DetailedErr, Support, Config, Log, Domain, FOOTNOTE
     }
 
     /// <summary>
