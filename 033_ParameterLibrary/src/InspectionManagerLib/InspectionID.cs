@@ -18,6 +18,15 @@ namespace InspectionManagerLib
         public InspectionID(InspectionID src) : this() { ID = src.ID; }
 
         public bool isDefined() { return ID != Undefined.ID; }
+        public bool isUndefined() { return !isDefined(); }
+        /// <summary>The ID of an inspection (neither undefined nor the root).</summary>
+        public bool isProperInspection() { return ID > Root.ID; }
+        /// <summary>The inspection of this ID in the current part program; null if there is none.</summary>
+        public InspectionBase getInspection()
+        {
+            InspectionPartProgram ipp = InspectionManager.Instance()._CurrentPartProgram;
+            return ipp == null ? null : ipp.GetInspection(this);
+        }
 
         public static bool TryParse(string s, out InspectionID id)
         {

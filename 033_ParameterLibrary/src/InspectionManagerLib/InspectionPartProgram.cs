@@ -68,6 +68,22 @@ namespace InspectionManagerLib
         }
 
         public InspectionBase GetInspection(InspectionID id) { return _InspectionList.Find(i => i._UniqueID == id); }
+        public InspectionBase Find(InspectionID id) { return GetInspection(id); }
+        public bool Contains(InspectionBase inspection) { return _InspectionList.Contains(inspection); }
+
+        /// <summary>The inspection's place in the list; -1 when it is not in it.</summary>
+        public int IndexOf(InspectionID id) { return _InspectionList.FindIndex(i => i._UniqueID == id); }
+
+        static bool IsDisabled(InspectionBase inspection) { return inspection._InspectionDisabled || inspection._InspectionImpliedDisabled; }
+
+        public int CountDisabledInspections() { return _InspectionList.FindAll(IsDisabled).Count; }
+
+        public int CountDisabledInspections(SensorID sensorID)
+        {
+            SensorPartProgram sensor = _SensorPartProgram.Find(s => s._SensorID == sensorID);
+            if (sensor == null) return 0;
+            return sensor._SensorInspections.FindAll(id => { InspectionBase i = GetInspection(id); return i != null && IsDisabled(i); }).Count;
+        }
 
         /// <summary>The inspections of each sensor, in the sensors' order.</summary>
         public List<List<InspectionBase>> GetInspectionsBySensor()
