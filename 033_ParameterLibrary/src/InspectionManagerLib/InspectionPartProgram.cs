@@ -53,6 +53,60 @@ namespace InspectionManagerLib
 
         public int CountSensors() { return _SensorPartProgram.Count; }
 
+        /// <summary>A new part program: a sensor part for each sensor the lane configures.</summary>
+        public void CreatePart() { EnsuredAllConfiguredSensorsPresentInPartProgram(); }
+
+        /// <summary>Adds a sensor part for each configured sensor the program lacks; those added.</summary>
+        public List<SensorPartProgram> EnsuredAllConfiguredSensorsPresentInPartProgram()
+        {
+            var added = new List<SensorPartProgram>();
+            LaneConfigurationLib.LaneConfiguration lc = LaneConfigurationLib.LaneConfiguration.Instance();
+            for (int i = 0; i < lc.NumberOfSensors; ++i)
+            {
+                SensorID id = SensorID.FromIndex(i);
+                if (_SensorPartProgram.Exists(s => s._SensorID == id)) continue;
+                var sensor = new SensorPartProgram();
+                sensor._SensorID = id;
+                sensor._SensorType = lc.SensorConfiguration[i].SensorType;
+                _SensorPartProgram.Add(sensor);
+                added.Add(sensor);
+            }
+            return added;
+        }
+
+        /// <summary>Makes this program hold copies of the sensors, inspections and settings of src (its own ID and name stay).</summary>
+        public void CopyPart(InspectionPartProgram src)
+        {
+            _SensorPartProgram = src._SensorPartProgram.ConvertAll(s => new SensorPartProgram(s));
+            _InspectionList = src._InspectionList.ConvertAll(i => i.Clone());
+            _Setpoints = src._Setpoints.ConvertAll(sp => new Setpoint(sp));
+            _SystemInfo = src._SystemInfo;
+            _Diverter = src._Diverter;
+            _ConfiguredPartType = src._ConfiguredPartType;
+            _CostPerPart = src._CostPerPart;
+            _PartWidth = src._PartWidth;
+            _PartPresentDisable = src._PartPresentDisable;
+        }
+
+        /// <summary>
+        /// Checks that the inspection tree holds together: each inspection depends on the root or on
+        /// an inspection of the program, and each sensor lists only inspections of the program.
+        /// </summary>
+        public void Verify(ref Misc.Text.Message.Recorder msgs)
+        {
+            foreach (InspectionBase inspection in _InspectionList)
+            {
+                if (inspection._DependsOn != InspectionID.Root && GetInspection(inspection._DependsOn) == null)
+                    msgs.add(Selmerix.Localization.Msg.L("@Inspection {0} depends on {1}, which is not in the part program.", inspection._UniqueID, inspection._DependsOn));
+            }
+            foreach (SensorPartProgram sensor in _SensorPartProgram)
+            {
+                foreach (InspectionID id in sensor._SensorInspections)
+                    if (GetInspection(id) == null)
+                        msgs.add(Selmerix.Localization.Msg.L("@Sensor {0} lists inspection {1}, which is not in the part program.", sensor._SensorID, id));
+            }
+        }
+
         public SensorPartProgram GetSensorPart(int sensorIndex) { return _SensorPartProgram[sensorIndex]; }
 
         public SensorPartProgram GetSensorPart(SensorID sensorID)
