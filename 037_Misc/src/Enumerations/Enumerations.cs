@@ -24,7 +24,7 @@ namespace Misc.Enumerations // changed from Misc.Enumeration because that confli
 	/// <summary>
 	/// NotLinked covers items that are neither provider nor consumer.
 	/// </summary>
-	public enum ProviderOrConsumer { Provider, Consumer, NotLinked }
+	public enum ProviderOrConsumer { Provider, Consumer, NotLinked, IsProvider = Provider, IsConsumer = Consumer, Unknown = NotLinked }
 	public enum LinkDirection { ProviderToConsumer, ConsumerToProvider }
 	public enum ReadOrWrite { Read, Write }
 	// for anchored drawing (Tool Table)

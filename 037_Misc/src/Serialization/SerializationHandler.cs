@@ -7,7 +7,12 @@ namespace Misc.Serialization {
         /// The enum values are used as indexes into methods. Reordering them or adding one needs
         /// the array and the static constructor to match.
         /// </summary>
-        public enum State { Serializing, Serialized, DeSerializing, DeSerialized };
+        /// <summary>
+        /// The stages of saving and loading. The first four index the handler methods; the rest
+        /// are the stages the inspections and parameters are told of (handleSerializationState).
+        /// </summary>
+        public enum State { Serializing, Serialized, DeSerializing, DeSerialized,
+            ABOUT_TO_SERIALIZE, AFTER, AT_DESERIALIZED_END, Active, AfterDeserialization, AfterReadingFromFile, AssureRunTimeFields, BEFORE, BeginDeserialization, BeginSerialization, DESERALIZED, DURING, DeserializationComplete, Deserialization_OK, Deserialize_After_Inspection_Data_Load, Deserialized, EndDeserialization, EndSerialization, Finalized, FinalizingObjectIfNeeded, IN_PROPERTY_GRID_END, IN_PROPERTY_GRID_START, Imported, LOADED, Loaded, Loading, NOHANDLER, NONE, NOT_APPLICABLE, PostDeserialization, PostDeserialization_CompleteContruction, PreDeserialization, PreDeserializeComplete, PreSerialization, PreSerialization_copy, PreSerialize, READ_POST_APPEND, READ_PRE_ALTER, READ_PRE_APPEND, ReadCompleted, Restored, SERIALIZED, SS_MODIFIED_PROPAGATION, SS_POST_DESERIALIZATION, SS_POST_SERIALIZATION, SS_PRE_SERIALIZATION, Saved, Saving, SetupCallbacks, StateDeserializationComplete, StateSerializationComplete, StateSerializationStarting, Verified, WRITE_POST_TRUNCATE, completed, descrningCopyOrFrmSerialization };
         public delegate void Handler();
 
         public const string name_OnPreSerialization = "OnPreSerialization";

@@ -13,7 +13,7 @@ namespace Misc.GUI.InspectionDisplayStyles
     /// <summary>
     /// Plus is the zero member, so an unset MarkerStyle reads as Plus, not Empty.
     /// </summary>
-    public enum MarkerStyle { Plus, Cross, HLine, VLine, HLineOpen, VLineOpen, Empty, ArrowHead1 }
+    public enum MarkerStyle { Plus, Cross, HLine, VLine, HLineOpen, VLineOpen, Empty, ArrowHead1, Arrow, Circle, Dot1, None }
     /// <summary>Flags of a display style.</summary>
     [Flags]
     public enum StyleFlags : U32
@@ -62,8 +62,8 @@ namespace Misc.GUI.InspectionDisplayStyles
     public struct LineStyle
     {
         public StyleBase BaseStyle;
-        public MarkerStyle EndCap1;
-        public MarkerStyle EndCap2;
+        public MarkerSpec EndCap1;
+        public MarkerSpec EndCap2;
 
         public static LineStyle InheritedStyle { get { return new LineStyle { BaseStyle = StyleBase.InheritedStyle }; } }
         public static LineStyle Thin { get { var s = new LineStyle(); s.BaseStyle.LineWidth = 1; return s; } }
