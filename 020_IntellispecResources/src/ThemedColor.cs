@@ -13,6 +13,7 @@ namespace IntellispecResources
         /// <summary>
         /// The background color for the button
         /// </summary>
-        BackColor
+        BackColor,
+        FG = ForeColor
     }
 }

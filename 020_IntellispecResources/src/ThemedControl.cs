@@ -10,6 +10,7 @@ namespace IntellispecResources
         /// NumPadButton is the only styled control kind, so every theming lookup keyed by this enum
         /// targets numeric keypad buttons.
         /// </summary>
-        NumPadButton
+        NumPadButton,
+        TextBox
     }
 }

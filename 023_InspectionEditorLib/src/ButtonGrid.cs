@@ -6,8 +6,7 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 using PopupDialogLib.PCommonControls;
-
-using JalronexResources;
+using IntellispecResources;
 
 namespace InspectionEditorLib
 {

@@ -5,7 +5,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 using IntellispecResources;
-using IntellispecResourceAliases;
 using Misc.Math;
 using Misc.GUI;
 using Misc.Text;

@@ -11,6 +11,7 @@ namespace Misc.Attributes {
 		NumPad = 0x01,
 		Trackbar = 0x02,
 		All = NumPad | Trackbar,
+		Slider = Trackbar,
 	}
 	#endregion
 }

@@ -11,6 +11,7 @@ namespace Misc.GUI {
             Left, Right, Top, Bottom,
             TopLeft, TopRight, BottomLeft, BottomRight,
             Move,
+            LEFT = Left, RIGHT = Right,
         }
 
         readonly private Control m_grabHandle;
@@ -62,7 +63,10 @@ namespace Misc.GUI {
             form.MinimumSize = form.Size;
         }
 
+        protected virtual bool IgnoreMouseDown() { return false; }
+
         void Handle_MouseDown(object sender, MouseEventArgs e) {
+            if (IgnoreMouseDown()) return;
             m_isMouseDown = true;
 
             // Screen coordinates are stored so the delta stays correct even while the handle moves

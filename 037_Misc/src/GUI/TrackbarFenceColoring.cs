@@ -9,7 +9,7 @@ namespace Misc.GUI {
 		Reversed,
 		LeftToRight,
 		RightToLeft,
-		Symmetrical = Normal, SymmetricalReversed = Reversed, LinearLeftToRight = LeftToRight, LinearRightToLeft = RightToLeft
+		Symmetrical = Normal, SymmetricalReversed = Reversed, LinearLeftToRight = LeftToRight, LinearRightToLeft = RightToLeft, NORMAL = Normal
 	}
 	#endregion
 }

@@ -20,7 +20,7 @@ namespace Misc.GUI {
 		__ALL__NONE__INVALID__ON_SELECTION__ = None,
 		PinLower = LeftOuter, enLeftOuterPin = LeftOuter, lowerOuter = LeftOuter, OuterMin = LeftOuter, Left = LeftOuter, __LEFT__PIN__ = LeftOuter,
 		PinInnerLower = LeftInner, enLeftInnerPin = LeftInner, lowerInner = LeftInner, InnerMin = LeftInner,
-		PinCenter = Middle, enMiddlePin = Middle, center = Middle, Nominal = Middle, __OPTIMUM__PIN__ = Middle,
+		PinCenter = Middle, enMiddlePin = Middle, center = Middle, CENTER = Middle, Nominal = Middle, __OPTIMUM__PIN__ = Middle,
 		PinInnerUpper = RightInner, enRightInnerPin = RightInner, upperInner = RightInner, InnerMax = RightInner,
 		PinUpper = RightOuter, enRightOuterPin = RightOuter, upperOuter = RightOuter, OuterMax = RightOuter, Right = RightOuter, __RIGHT__PIN__ = RightOuter,
 		// Pins an interval names without holding them
@@ -35,7 +35,7 @@ namespace Misc.GUI {
 	/// Distinct values from TrackBarPin, so that flags only needs to be 5 bit flags.
 	/// </summary>
 	public enum TrackbarPins {
-		None = 0,
+		None = 0, Nill = None,
 		// The pin sets of a trackbar with one to five pins
 		Single = Middle, DoubleL_R = LeftOuter | RightOuter, TripleL_M_R = DoubleL_R | Middle,
 		QuadrupleL_ML_MR_R = DoubleL_R | LeftInner | RightInner, QuintupleL_ML_M_MR_R = QuadrupleL_ML_MR_R | Middle,

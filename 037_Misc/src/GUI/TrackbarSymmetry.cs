@@ -12,6 +12,7 @@ namespace Misc.GUI {
 		Asymmetric = PinsMoveNonSymmetricallyAroundCenter, NoSymmetry = PinsMoveNonSymmetricallyAroundCenter,
 		ENABLE__ASYMMETRIC_RESPONSE_MODE__ON__PIN_COLLISION = PinsMoveNonSymmetricallyAroundCenter,
 		/// <summary>The user may switch symmetry on.</summary>
+		SYMMETRIC = Symmetric, ASYMMETRIC = Asymmetric,
 		User = NotSupported + 1
 	}
 	#endregion

@@ -30,6 +30,7 @@ namespace Misc.Math
         /// </summary>
         NoRounding = 0,
         SignificantDigits,
-        DigitsAfterDecimal
+        DigitsAfterDecimal,
+        Excel = DigitsAfterDecimal
     }
 }

@@ -1,0 +1,68 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using Misc.Attributes;
+using SmartPropertyGridExtendedLib;
+
+namespace InspectionEditorLib
+{
+    /// <summary>
+    /// Base of the floating numeric entry forms (numpad, trackbar) of one numeric-entry group.
+    /// </summary>
+    public class NumericEntryFormBase : Form
+    {
+        /// <summary>The color of the grab borders by which the form is resized.</summary>
+        public Color _BorderBackColor { get { return Color.FromArgb(216, 231, 241); } }
+    }
+
+    /// <summary>
+    /// The floating numpad and trackbar of one multi-view binder's selected property: each form
+    /// offers to open the other, and hides that offer while the other is shown.
+    /// </summary>
+    public class NumericEntryGroup
+    {
+        public enum Element { NumPad, TrackbarControl }
+
+        readonly XPG_MultiViewBinder m_binder;
+        FormFloatingNumPad m_numPad;
+        FormFloatingTrackbar m_trackbar;
+
+        /// <summary>Fired when the numpad or the trackbar is shown or closed.</summary>
+        public event Action<Element> _ItemVisibilityChanged;
+
+        public bool _NumPadVisible { get { return m_numPad != null && m_numPad.Visible; } }
+        public bool _TrackbarVisible { get { return m_trackbar != null && m_trackbar.Visible; } }
+
+        public NumericEntryGroup(XPG_MultiViewBinder binder) { m_binder = binder; }
+
+        public FormFloatingNumPad ShowNumPad(NumericEntryEditors allowedEditors)
+        {
+            if (m_numPad == null || m_numPad.IsDisposed)
+            {
+                m_numPad = new FormFloatingNumPad(m_binder, this, allowedEditors);
+                m_numPad._OpenTrackbarClicked += (sender, editors) => ShowTrackbar(editors);
+                Watch(m_numPad, Element.NumPad);
+            }
+            m_numPad.Show();
+            return m_numPad;
+        }
+
+        public FormFloatingTrackbar ShowTrackbar(NumericEntryEditors allowedEditors)
+        {
+            if (m_trackbar == null || m_trackbar.IsDisposed)
+            {
+                m_trackbar = new FormFloatingTrackbar(m_binder, this, allowedEditors);
+                m_trackbar._OpenNumPadClicked += (sender, editors) => ShowNumPad(editors);
+                m_trackbar._OKClicked += () => m_trackbar.Close();
+                Watch(m_trackbar, Element.TrackbarControl);
+            }
+            m_trackbar.Show();
+            return m_trackbar;
+        }
+
+        void Watch(Form form, Element element)
+        {
+            form.VisibleChanged += (sender, e) => { if (_ItemVisibilityChanged != null) _ItemVisibilityChanged(element); };
+        }
+    }
+}
