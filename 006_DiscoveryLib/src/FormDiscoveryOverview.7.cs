@@ -1,30 +1,25 @@
 namespace DiscoveryLib
 {
     using Environment;
-    using EventControls;
+    using ErrorReporting = Misc.ErrorReporting;
     using GUIElementsLib;
     using ImageLib;
     using IntellispecResources;
     using LaneConfigurationLib;
-    using LoggingLib;
     using Misc;
     using Misc.Exceptions;
     using Misc.Intellispec;
     using Misc.RemoteSupportHelper;
-    using MiscLib;
     using OverviewControlsLib;
     using Selmerix;
-    using Selmerix.Environment;
     using Selmerix.Localization;
     using PopupDialogLib;
-    using StrLib;
     using System;
     using System.Collections.Generic;
     using System.Diagnostics;
     using System.Drawing;
     using System.IO;
     using System.Windows.Forms;
-    using System_Environment;
     using System_Overview;
     using LidorSystems.IntegralUI.Lists;
     using TreeNode = LidorSystems.IntegralUI.Lists.TreeNode;
@@ -369,9 +364,9 @@ namespace DiscoveryLib
             try
             {
                 // fileName starts with a backslash, so the concatenation yields
-                // C:\Selmerix\Bin\LaneGUI\RestoreSupportPackage.exe. If the file is absent, nothing
+                // <base>\Bin\LaneGUI\RestoreSupportPackage.exe (C:\Selmerix on the station). If the file is absent, nothing
                 // happens and no message is shown.
-                var folderPath = @"C:\Selmerix\Bin\LaneGUI";
+                var folderPath = ProjectFileLocations.BaseDrive + "\\" + ProjectFileLocations.BaseDirectory + @"\Bin\LaneGUI";
                 var fileName = @"\RestoreSupportPackage.exe";
                 var filePath = folderPath + fileName;
                 var exists = File.Exists( filePath );
@@ -421,7 +416,7 @@ namespace DiscoveryLib
         {
             try
             {
-                var folderPath = @"C:\Selmerix\Bin\LaneGUI";
+                var folderPath = ProjectFileLocations.BaseDrive + "\\" + ProjectFileLocations.BaseDirectory + @"\Bin\LaneGUI";
                 var fileName = @"\SupportPackaging.exe";
                 var filePath = folderPath + fileName;
                 var exists = File.Exists( filePath );
@@ -452,8 +447,8 @@ namespace DiscoveryLib
                 RemoteSupportApplication? selectedRemoteSupportApplication = null;
                 using ( var dlg =
                         new FormSelectionDialog(
-                            Str.Remote_Support.Msg().ToTranslatedString(),
-                            Str.Please_select_the_remote_minus_support_application_that_you_want_to_use_
+                            Str.Remote_Support.Dflt.Msg().ToTranslatedString(),
+                            Str.Please_select_the_remote_minus_support_application_that_you_want_to_use_.Dflt
                                .Msg().ToTranslatedString(),
                             new object[] {
                                 RemoteSupportApplication.GoToMeeting,
@@ -504,7 +499,7 @@ namespace DiscoveryLib
                     }
                     PMessageBox.Show(
                         errorMsg,
-                        Str.Error.Msg(),
+                        Str.Error.Dflt.MsgF(),
                         MessageBoxIcon.Error );
                 }
             }
@@ -617,15 +612,15 @@ namespace DiscoveryLib
             // more.
             if ( iMasters.Count > iSlaves.Count )
             {
-                failureMsg.Add( Str.Found_more_correlation_forwarding_masters_than_slaves_.Msg() );
+                failureMsg.Add( Str.Found_more_correlation_forwarding_masters_than_slaves_.Dflt.Msg() );
                 failureMsg.Add( SpacingMsg.Spaces( 2 ) );
-                failureMsg.Add( Str.Please_check_your_configuration_.Msg() );
+                failureMsg.Add( Str.Please_check_your_configuration_.Dflt.Msg() );
                 failureMsg.Add( SpacingMsg.NewLine );
                 failureMsg.Add( Str.Slave_lanes_found_.Correlation.Msg() );
                 failureMsg.Add( SpacingMsg.NewLine );
                 for ( int i = 0; i < iSlaves.Count; i++ )
                 {
-                    failureMsg.Add( Str.Lane_R0_R1_.MsgF( iSlaves[i] + 1, (Name)DiscoveryConfiguration.LaneConfiguration[iSlaves[i]].Name ) );
+                    failureMsg.Add( Str.Lane_R0_R1_.Dflt.MsgF( iSlaves[i] + 1, (Name)DiscoveryConfiguration.LaneConfiguration[iSlaves[i]].Name ) );
                     failureMsg.Add( SpacingMsg.NewLine );
                 }
                 failureMsg.Add( SpacingMsg.NewLine );
@@ -633,21 +628,21 @@ namespace DiscoveryLib
                 failureMsg.Add( SpacingMsg.NewLine );
                 for ( int i = 0; i < iMasters.Count; i++ )
                 {
-                    failureMsg.Add( Str.Lane_R0_R1_.MsgF( iMasters[i] + 1, (Name)DiscoveryConfiguration.LaneConfiguration[iMasters[i]].Name ) );
+                    failureMsg.Add( Str.Lane_R0_R1_.Dflt.MsgF( iMasters[i] + 1, (Name)DiscoveryConfiguration.LaneConfiguration[iMasters[i]].Name ) );
                     failureMsg.Add( SpacingMsg.NewLine );
                 }
             }
             else if ( iMasters.Count < iSlaves.Count )
             {
-                failureMsg.Add( Str.Found_more_correlation_forwarding_slaves_than_masters_.Msg() );
+                failureMsg.Add( Str.Found_more_correlation_forwarding_slaves_than_masters_.Dflt.Msg() );
                 failureMsg.Add( SpacingMsg.Spaces( 2 ) );
-                failureMsg.Add( Str.Please_check_your_configuration_.Msg() );
+                failureMsg.Add( Str.Please_check_your_configuration_.Dflt.Msg() );
                 failureMsg.Add( SpacingMsg.NewLine );
                 failureMsg.Add( Str.Slave_lanes_found_.Correlation.Msg() );
                 failureMsg.Add( SpacingMsg.NewLine );
                 for ( int i = 0; i < iSlaves.Count; i++ )
                 {
-                    failureMsg.Add( Str.Lane_R0_R1_.MsgF( iSlaves[i] + 1, (Name)DiscoveryConfiguration.LaneConfiguration[iSlaves[i]].Name ) );
+                    failureMsg.Add( Str.Lane_R0_R1_.Dflt.MsgF( iSlaves[i] + 1, (Name)DiscoveryConfiguration.LaneConfiguration[iSlaves[i]].Name ) );
                     failureMsg.Add( SpacingMsg.NewLine );
                 }
                 failureMsg.Add( SpacingMsg.NewLine );
@@ -655,7 +650,7 @@ namespace DiscoveryLib
                 failureMsg.Add( SpacingMsg.NewLine );
                 for ( int i = 0; i < iMasters.Count; i++ )
                 {
-                    failureMsg.Add( Str.Lane_R0_R1_.MsgF( iMasters[i] + 1, (Name)DiscoveryConfiguration.LaneConfiguration[iMasters[i]].Name ) );
+                    failureMsg.Add( Str.Lane_R0_R1_.Dflt.MsgF( iMasters[i] + 1, (Name)DiscoveryConfiguration.LaneConfiguration[iMasters[i]].Name ) );
                     failureMsg.Add( SpacingMsg.NewLine );
                 }
             }
@@ -676,16 +671,16 @@ namespace DiscoveryLib
                         Name nameMaster = (Name)DiscoveryConfiguration.LaneConfiguration[ndxLaneMaster].Name;
 
                         var table = new TableMsg();
-                        table.AddRow( Str.Invalid_Ordering.MsgF_Caps() );
-                        table.AddRow( Str.The_correlation_forwarding_master_must_follow_the_slave_.Msg() );
-                        table.AddRowSpacer();
+                        table.AddRow( Str.Invalid_Ordering.Dflt.MsgF_Caps() );
+                        table.AddRow( Str.The_correlation_forwarding_master_must_follow_the_slave_.Dflt.Msg() );
+                        table.AddRowSpacer(1);
 
                         var tableOrdering = new TableMsg();
-                        tableOrdering.Add( Str.Lane_R0_R1_.MsgF( ndxLaneMaster, nameMaster ) );
-                        tableOrdering.AddColumnSpacer();
+                        tableOrdering.Add( Str.Lane_R0_R1_.Dflt.MsgF( ndxLaneMaster, nameMaster ) );
+                        tableOrdering.AddColumnSpacer(1);
                         tableOrdering.Add( Str.Master.Correlation.MsgF() );
                         tableOrdering.NextRow();
-                        tableOrdering.Add( Str.Lane_R0_R1_.MsgF( ndxLaneSlave, nameSlave ) );
+                        tableOrdering.Add( Str.Lane_R0_R1_.Dflt.MsgF( ndxLaneSlave, nameSlave ) );
                         tableOrdering.Skip();
                         tableOrdering.Add( Str.Slave.Correlation.MsgF() );
 

@@ -4,43 +4,20 @@ using System.Drawing;
 using System.Timers;
 using Misc;
 
-using static Misc.RemoteClasses;
-using static Misc.GUI;
-using static Misc.Safety;
-using static Misc.Types;
-using static Misc.GUI_Gadgets;
-using static Misc.Messaging;
-using static Misc.Time;
+using Misc.GUI;
 
-using ListsTreeView;
 using PopupDialogLib;
 using ChromaPulseLib;
-using InspectionManager;
 using ImageLib;
-using SystemConfiguration;
-using DefectDataViewer;
 using OverviewControlsLib;
 using GUIElementsLib;
-using Safety;
-using static Misc.ParadoxSupport;
-using static Misc.Constants;
-using static Misc.StringLib;
-using static Misc.ProgramTiming;
-using static Misc.GUIRemoting;
-using static Misc.StatusMessage;
-using static GUIElementsLib.RemoteServicesPing;
 using static DefectDataPreparation.Utils;
 
-using InspectionAutoLearn;
-using MachineLimits;
 using SupportPackaging;
 using static InspectionAutoLearn.AutoLearnMain;
 using static ActiveLearnGUI.ActiveLearnMain;
 using static DefectDataManipulations.DefectHooks;
-using AsyncTimers;
 using DiscoveryLib;
-using Misc.Win32Security;
-using State;
 
 using Color = System.Drawing.Color;
 

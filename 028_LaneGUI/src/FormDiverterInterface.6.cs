@@ -7,11 +7,7 @@ using Misc;
 using Misc.Text;
 using Selmerix.Localization;
 using GUIElementsLib;
-using LogonDialog;
-using LanguageLib;
-using SplashHelperLib;
 using PopupDialogLib;
-using UserFavoriteList = Misc.UserList.UserFavoriteList;
 using OPCAutomation;
 
 namespace Lane_GUI

@@ -3,10 +3,7 @@ using System.Windows.Forms;
 
 using Misc;
 
-using ISpecSharedMemory;
-using Permissions;
 using GUIElementsLib;
-using SystemConfigurationLib;
 using RemoteClassLib;
 using PopupDialogLib;
 using System.Threading;

@@ -1,6 +1,6 @@
+using Misc.Intellispec;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Misc.Jalronex;
 using InspectionManagerLib;
 using ImageLib;
 using RemoteClassLib;

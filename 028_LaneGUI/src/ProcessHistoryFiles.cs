@@ -7,7 +7,6 @@ using Misc.Intellispec;
 using Misc.Exceptions;
 using LaneConfigurationLib;
 using RemoteClassLib;
-using Environment = Misc.Intellispec.Environment;
 using GUIElementsLib;
 
 namespace Lane_GUI
@@ -93,7 +92,7 @@ namespace Lane_GUI
         /// notes block and CSV table. One CSV row is added per weight tag, using the most recent
         /// sensor, cavity and value seen before it.
         /// </summary>
-        private void ProcessHistoryFile(FileInfo file, MassScalingPersistence msp)
+        private void ProcessHistoryFile(System.IO.FileInfo file, MassScalingPersistence msp)
         {
             try
             {

@@ -1,13 +1,10 @@
 using System;
-using Misc.File.Paths;
 using Misc;
 using System.Windows.Forms;
 using PopupDialogLib;
 using Misc.Intellispec;
 using Misc.Exceptions;
 using RemoteClassLib;
-using Environment = Misc.Intellispec.Environment;
-using RemoteClassLib.Helpers;
 
 namespace Lane_GUI
 {

@@ -6,30 +6,19 @@ using LaneConfigurationLib;
 using LimitsLib;
 using Misc.Collections;
 using Misc.Exceptions;
-using Misc.ExtensionMethods;
-using Misc.IO;
 using Misc.Intellispec;
-using Misc.Logging;
 using Misc.Math;
-using Misc.Remoting;
 using Misc.Serialization;
-using Misc.Time;
 using ModelViewLib;
 using OverviewControlsLib;
 using Selmerix.Localization;
-using PopupWindowLib;
 using PopupDialogLib;
 using DiscoveryLib;
 using GUIElementsLib;
 using RemoteClassLib;
-using Misc.Localization.Designer;
-using RemoteClassLib.PartTrackerCommands;
-using TransactionLogViewer;
+using static RemoteClassLib.PartTrackerCommands;
 using Utility;
-using Status;
 using System.Timers;
-using Intellispec.RestoreSupportPackage;
-using SwitchCaseConstants = Status.SwitchCaseConstants;
 
 namespace Lane_GUI
 {

@@ -6,8 +6,6 @@ using RemoteClassLib;
 using Misc.PropertyDescriptionCompanion;
 using Misc;
 using Misc.Exceptions;
-using Misc.IO;
-using Misc.PropertyDescriptionCompanion.EventExhibitor;
 using Misc.Reflection;
 using Selmerix.Localization;
 
@@ -17,7 +15,7 @@ using ParameterLib;
 
     // This companion supports AlignMode_PAR.
 
-    public class PARCOMPANION_AlignMode : ParameterLib.ParameterCompanionBase, Misc.Copying.ICopyable<PARCOMPANION_AlignMode>
+    public class PARCOMPANION_AlignMode : ParameterLibrary.ParameterCompanionBase, Misc.Copying.ICopyable<PARCOMPANION_AlignMode>
     {
 
         #region Localization related

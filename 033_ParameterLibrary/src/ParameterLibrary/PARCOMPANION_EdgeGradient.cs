@@ -5,25 +5,23 @@ using Misc;
 using Misc.PropertyDescriptionCompanion;
 using Misc.Reflection;
 using Misc.Serialization;
-using Misc.Text.Message;
+using static Misc.Text.Message;
 using Misc.Text;
 
 using Logging;
 using Selmerix.Localization;
-using RemoteClassLib.InspectionUpdateCommands;
-using ParameterMgr.Catalogs;
+using static RemoteClassLib.InspectionUpdateCommands;
 using ParameterLib;
-using LaserMarkingLib.Cams;
 
 namespace ParameterLibrary
 {
     /// <summary>
     /// Labels the edge gradient range, whose minimum and maximum entries come from Range_Companion.
     /// </summary>
-    public class PARCOMPANION_EdgeGradient : InspectionManagerLib.Limits.Range_Companion, Copying.ICopyable<PARCOMPANION_EdgeGradient>
+    public class PARCOMPANION_EdgeGradient : InspectionManagerLib.Limits.Range_Companion, Misc.Copying.ICopyable<PARCOMPANION_EdgeGradient>
     {
         private const string s_name_INSTANCE = "";
-        protected static readonly PropertyDescriptionCompanion.CompanionBase.Maps s_maps;
+        protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps;
         protected override CompanionBase.Maps _Maps { get { return s_maps; } }
 
         public PARCOMPANION_EdgeGradient(PropertyItem prop, bool isRoot) : base(prop, isRoot) { }
@@ -48,8 +46,8 @@ namespace ParameterLibrary
             foreach (var item in s_maps.referenceNameFromPropertyName) s_maps.propertyNameFromReferenceName.Add(item.Value, item.Key);
         }
 
-        PARCOMPANION_EdgeGradient Copying.ICopyable<PARCOMPANION_EdgeGradient>.getCopy() { return new PARCOMPANION_EdgeGradient(this); }
+        PARCOMPANION_EdgeGradient Misc.Copying.ICopyable<PARCOMPANION_EdgeGradient>.getCopy() { return new PARCOMPANION_EdgeGradient(this); }
 
-        object Copying.ICopyable.getCopy_() { return ((Copying.ICopyable<PARCOMPANION_EdgeGradient>)this).getCopy(); }
+        object Misc.Copying.ICopyable.getCopy_() { return ((Misc.Copying.ICopyable<PARCOMPANION_EdgeGradient>)this).getCopy(); }
     }
 }

@@ -1,9 +1,9 @@
+using Misc.PropertyDescriptionCompanion;
 namespace ParameterLibrary
 {
     using InspectionManagerLib.Limits;
     using PdBase = Misc.PropertyDescriptionCompanion.CompanionBase;
     using System.Collections.Generic;
-    using Misc.PropertyDescriptionCompanion.Units;
     using Misc.Reflection;
     using ParameterLib;
    

@@ -1,17 +1,10 @@
-using ParameterLib.ParameterCompanions;
-using PropertyTools.DataAnnotations;
 using Misc;
-using Misc.ArrayExtension;
 using Misc.Reflection;
 using Misc.PropertyDescriptionCompanion;
-using Misc.PropertyDescriptionCompanion.UITypeEditors;
 using Misc.Copying;
-using IntellispecLogging;
-using RemoteClassLib.InspectionUpdateCommands;
-using SystemConfigurationLib;
+using static RemoteClassLib.InspectionUpdateCommands;
 using Selmerix;
 using Selmerix.Localization;
-using ManagersLib;
 
 namespace ParameterLibrary
 {
@@ -28,7 +21,7 @@ namespace ParameterLibrary
 
         #endregion Class static fields...
 
-        #region Overrides PropertyDescriptionCompanion.CompanionBase...
+        #region Overrides Misc.PropertyDescriptionCompanion.CompanionBase...
 
         /// <summary>
         /// Returns the type-wide static maps, shared by every instance.
@@ -38,7 +31,7 @@ namespace ParameterLibrary
             get { return s_maps; }
         }
 
-        #endregion Overrides PropertyDescriptionCompanion.CompanionBase...
+        #endregion Overrides Misc.PropertyDescriptionCompanion.CompanionBase...
 
         public PARCOMPANION_PD_SaveSeed(Misc.Reflection.PropertyItem prop, bool isRoot) : base(prop, isRoot) { }
 

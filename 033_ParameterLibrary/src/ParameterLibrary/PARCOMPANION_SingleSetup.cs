@@ -6,15 +6,13 @@ using Misc;
 using Misc.PropertyDescriptionCompanion;
 using Misc.Reflection;
 using Misc.Serialization;
-using Misc.Text.Message;
+using static Misc.Text.Message;
 using Misc.Text;
 
 using Logging;
 using Selmerix.Localization;
-using RemoteClassLib.InspectionUpdateCommands;
-using ParameterMgr.Catalogs;
+using static RemoteClassLib.InspectionUpdateCommands;
 using ParameterLib;
-using LaserMarkingLib.Cams;
 
 namespace ParameterLibrary
 {
@@ -22,10 +20,10 @@ namespace ParameterLibrary
     /// Describes CL_SingleSetup for the settings grid, with labels and visibility rules held in
     /// static maps shared by every instance.
     /// </summary>
-    public class PARCOMPANION_SingleSetup : ParameterCompanionBase, Copying.ICopyable<PARCOMPANION_SingleSetup>
+    public class PARCOMPANION_SingleSetup : ParameterCompanionBase, Misc.Copying.ICopyable<PARCOMPANION_SingleSetup>
     {
         private const string s_name_INSTANCE = "";
-        protected static readonly PropertyDescriptionCompanion.CompanionBase.Maps s_maps;
+        protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps;
         private static readonly Type s_describesType;
         protected override CompanionBase.Maps _Maps { get { return s_maps; } }
         public override Type DescribesType { get { return s_describesType; } }
@@ -55,8 +53,8 @@ namespace ParameterLibrary
             foreach (var item in s_maps.referenceNameFromPropertyName) s_maps.propertyNameFromReferenceName.Add(item.Value, item.Key);
         }
 
-        PARCOMPANION_SingleSetup Copying.ICopyable<PARCOMPANION_SingleSetup>.getCopy() { return new PARCOMPANION_SingleSetup(this); }
+        PARCOMPANION_SingleSetup Misc.Copying.ICopyable<PARCOMPANION_SingleSetup>.getCopy() { return new PARCOMPANION_SingleSetup(this); }
 
-        object Copying.ICopyable.getCopy_() { return ((Copying.ICopyable<PARCOMPANION_SingleSetup>)this).getCopy(); }
+        object Misc.Copying.ICopyable.getCopy_() { return ((Misc.Copying.ICopyable<PARCOMPANION_SingleSetup>)this).getCopy(); }
     }
 }

@@ -1,11 +1,10 @@
 using ParameterLibrary;
 using PSerialization;
 using PSerialization.Attributes;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using SmartPropertyGridExtendedLib.Attributes;
 using SmartPropertyGridExtendedLib.Interfaces;
 
-using PROPGRIDUITYPE = SmartPropertyGridExtendedLib.Attributes.UITypeEditorAttribute.BuiltInKinds;
 
 using System.ComponentModel;
 using Selmerix.Localization;

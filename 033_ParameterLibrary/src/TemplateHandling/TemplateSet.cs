@@ -4,8 +4,7 @@ using System.IO;
 using Misc.File;
 using Logging;
 using Misc.Exceptions;
-using Misc.Text.Message;
-using Misc.Text.String;
+using static Misc.Text.Message;
 using GUIElementsLib;
 using Selmerix.Localization;
 
@@ -27,9 +26,9 @@ namespace TemplateHandling
             /// The cached LastWriteTime is the baseline that HasNewOrChangedFiles and GetChanges
             /// compare against disk.
             /// </summary>
-            public FileInfo _FileInfo;
+            public System.IO.FileInfo _FileInfo;
             public TemplateDocumentInfo _DocumentInfo;
-            public TemplateFile ( FileInfo fileInfo, TemplateDocumentInfo documentInfo )
+            public TemplateFile ( System.IO.FileInfo fileInfo, TemplateDocumentInfo documentInfo )
             {
                 _DocumentInfo = documentInfo;
                 _FileInfo = fileInfo;
@@ -83,7 +82,7 @@ namespace TemplateHandling
                 if (files_on_disk[ i ] != template._FileInfo.FullName)
                     return ( true );
 
-                FileInfo fileInfo = new FileInfo ( template._FileInfo.FullName );
+                System.IO.FileInfo fileInfo = new System.IO.FileInfo ( template._FileInfo.FullName );
                 if (fileInfo.LastWriteTime != template._FileInfo.LastWriteTime)
                     return ( true );
             }

@@ -3,16 +3,15 @@ using System.Collections.Generic;
 using LimitsLib.Constraints;
 using Misc.StateManagement;
 using PSerialization.Attributes;
-using StrLib;
 using ParameterLibrary;
 using LimitsLib.Constraints2;
-using Misc.Converters;
 using InspectionManagerLib.Interfaces;
 using ParameterLib.RetroSpec;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using ParameterLib;
 using InspectionManagerLib.Limits;
 using Misc.Math;
+using StateManagement;
 
 
 namespace InspectionManagerLib.Algorithms

@@ -4,6 +4,72 @@ using Misc.TypeManipulation;
 
 namespace ParameterLib.RetroSpec
 {
+  /// <summary>
+  /// What of a RetroSpec parameter the chart hides.
+  /// </summary>
+  [System.Flags]
+  public enum RetroSpecParameterHiding
+  {
+    None = 0,
+    HideParameter = 1,
+    HideLimitLine = 2,
+  }
+
+  /// <summary>
+  /// How a bar of the RetroSpec chart is shown.
+  /// </summary>
+  public enum RetroBarStatus
+  {
+    Good,
+    Error,
+  }
+
+  /// <summary>
+  /// How a RetroSpec provider's parameter shows in the chart: what is hidden and the value
+  /// range shown (double.NaN: from the values).
+  /// </summary>
+  public class RetroSpecParameterPresentation
+  {
+    public readonly RetroSpecParameterHiding Hiding;
+    public readonly double DisplayMin;
+    public readonly double DisplayMax;
+
+    public static readonly RetroSpecParameterPresentation Default = new RetroSpecParameterPresentation(RetroSpecParameterHiding.None, double.NaN, double.NaN);
+
+    public RetroSpecParameterPresentation(RetroSpecParameterHiding hiding, double displayMin, double displayMax)
+    {
+      Hiding = hiding;
+      DisplayMin = displayMin;
+      DisplayMax = displayMax;
+    }
+  }
+
+  /// <summary>
+  /// A parameter that supplies RetroSpec limits; its controller holds the default one.
+  /// </summary>
+  public interface IRetroSpecProvider
+  {
+    int RetroSpecProviderID { get; set; }
+    RetroSpecParameterPresentation Presentation { get; }
+    bool IsDefault { get; set; }
+    RetroLimitsMode _RetroLimitMode { get; }
+    void setRetroSpecController(IRetroSpecController controller);
+  }
+
+  /// <summary>
+  /// An object whose properties hold RetroSpec providers; the controller looks for them in it.
+  /// </summary>
+  public interface IRetroSpecProviderContainer
+  {
+  }
+
+  /// <summary>
+  /// A RetroSpec provider of a tolerance interval with a nominal value.
+  /// </summary>
+  public interface IRetroSpecToleranceWithNominalProvider : IRetroSpecProvider
+  {
+  }
+
   public interface ICanDetachWarnings
   {
     bool WarningsDetached { get; }
