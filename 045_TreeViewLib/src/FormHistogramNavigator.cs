@@ -9,7 +9,6 @@ using Misc.Enumerations;
 using Misc.Exceptions;
 using Misc.File;
 using Misc.GUI;
-using Misc.GUI.Fonts;
 using Misc.Intellispec;
 using Selmerix.Localization;
 using PopupDialogLib;

@@ -11,7 +11,7 @@ using Misc.Exceptions;
 using PopupDialogLib;
 using Selmerix.Localization;
 using RemoteClassLib;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 
 namespace TreeViewLib
 {

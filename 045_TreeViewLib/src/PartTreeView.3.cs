@@ -7,23 +7,16 @@ using ISpecResources = IntellispecResources.Resources;
 
 using Environment;
 
-using GUIElementsLib.Controls._Tree;
 
 using Misc;
-using Misc.CollectionsEx;
 using Misc.ErrorReporting;
 using Misc.Exceptions;
 using Misc.GUI;
-using Misc.GUI.WinForms;
-using Misc.IO;
 using Misc.Intellispec;
-using Misc.Intellispec.Diagnostics.EditingSessions;
-using Misc.Intellispec.Diagnostics.EditingSessions.Recording;
 
 using Selmerix.Controls;
 using Selmerix.Localization;
 
-using PortableLogging;
 
 using PopupDialogLib;
 
@@ -35,12 +28,11 @@ using InspectionManagerLib.LogicalOperations;
 
 using SmartPropertyGridExtendedLib;
 
-using ISpecSharedMemory;
 
 using LidorSystems.IntegralUI.Lists;
 
 using PermissionsLib;
-using Misc.Diagnostics.Profiler;
+using static Misc.Diagnostics.Profiler;
 
 using TreeNode = LidorSystems.IntegralUI.Lists.TreeNode;
 

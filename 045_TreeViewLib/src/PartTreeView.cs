@@ -10,22 +10,16 @@ using LidorSystems.IntegralUI.Lists;
 using LidorSystems.IntegralUI.Style;
 
 
-using Intellispec.Resources;
-using IntellispecAliases.Resources;
 
 using PermissionsLib;
 
 using Misc;
-using Misc.MiscEx;
-using Misc.ErrorHandling;
-using Misc.Progress;
-using Misc.Data;
 using Misc.Intellispec;
 using Misc.Exceptions;
 using Misc.EventHandling;
 using Misc.Enumerations;
 
-using Misc.Text.Message;
+using static Misc.Text.Message;
 
 using GUIElementsLib;
 
@@ -34,16 +28,13 @@ using Selmerix.Localization;
 
 using InspectionManagerLib;
 using InspectionManagerLib.Inspection;
-using InspectionManagerLib.Region;
 using InspectionManagerLib.Interfaces;
-using InspectionManagerLib.Data;
 
 using RemoteClassLib;
 
 using LaneConfigurationLib;
 
 using ParameterChangeLogging;
-using InspectionAutoLearn;
 
 using TemplateHandling;
 

@@ -2,8 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using InspectionEditorLib;
-using LidorSystems.IntegralUI.Lists.TreeView;
-using ImageHandling;
+using static LidorSystems.IntegralUI.Lists.TreeView;
 
 namespace TreeViewLib
 {

@@ -319,6 +319,7 @@ namespace LidorSystems.IntegralUI.Lists
 		}
 
 		public new TypedCollection<TreeNode> Nodes { get { return m_nodes; } }
+		public new virtual string Text { get { return base.Text; } set { base.Text = value; } }
 		public new TreeNode Parent { get { return base.Parent as TreeNode; } }
 		public new TreeNode NextVisibleNode { get { return base.NextVisibleNode as TreeNode; } }
 		public new TreeNode PrevVisibleNode { get { return base.PrevVisibleNode as TreeNode; } }
