@@ -37,6 +37,7 @@ using LaneConfigurationLib;
 using ParameterChangeLogging;
 
 using TemplateHandling;
+using InspectionAutoLearn;
 
 using ControlColor = System.Drawing.Color;
 using TreeView = LidorSystems.IntegralUI.Lists.TreeView;
