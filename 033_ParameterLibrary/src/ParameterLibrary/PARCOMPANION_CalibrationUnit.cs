@@ -51,8 +51,8 @@ namespace ParameterLibrary
 			s_maps.referenceNameFromPropertyName.Add("", "INSTANCE");
 
 			// defaults
-			s_maps.AddDefaultDisplayName(s_name_INSTANCE, Str.Units.LocalizeWithContainerContext());
-			s_maps.AddDefaultDescription(s_name_INSTANCE, Str.Select_the_units_in_which_lengths_should_be_displayed_.LocalizeWithContainerContext());
+			s_maps.AddDefaultDisplayName(s_name_INSTANCE, Str.Units.Dflt.LocalizeWithContainerContext());
+			s_maps.AddDefaultDescription(s_name_INSTANCE, Str.Select_the_units_in_which_lengths_should_be_displayed_.Dflt.LocalizeWithContainerContext());
 
 			ParameterLib.DisplayableParameter.ShowStates visState = DisplayableParameter.ShowStates.ShowParameter;
 			s_maps.defaultVisibilityRuleFromName.Add(s_name_INSTANCE, visState);

@@ -19,20 +19,22 @@ namespace Selmerix.Localization
 
         public static readonly SpacingMsg NewLine = SpacingMsg.NewLine;
 
-        public void Add(IMsg msg)
+        public RecursiveMsgList Add(IMsg msg)
         {
             m_items.Add(msg);
+            return this;
         }
 
-        public void Add(params IMsg[] msgs)
+        public RecursiveMsgList Add(params IMsg[] msgs)
         {
             m_items.AddRange(msgs);
+            return this;
         }
 
-        public RecursiveMsgList AddNewLine() { Add(SpacingMsg.NewLine); return this; }
-        public RecursiveMsgList AddSpace() { Add(SpacingMsg.Spaces(1)); return this; }
-        public RecursiveMsgList AddMsg(IMsg msg) { Add(msg); return this; }
-        public RecursiveMsgList AddMsg(StrID str) { Add(str is StrID_S ? (IMsg)Msg.S(str) : Msg.F(str)); return this; }
+        public RecursiveMsgList AddNewLine() { return Add(SpacingMsg.NewLine); }
+        public RecursiveMsgList AddSpace() { return Add(SpacingMsg.Spaces(1)); }
+        public RecursiveMsgList AddMsg(IMsg msg) { return Add(msg); }
+        public RecursiveMsgList AddMsg(StrID str) { return Add(str is StrID_S ? (IMsg)Msg.S(str) : Msg.F(str)); }
 
         // Messages joined with + (033's descriptions), e.g. sentence + NewLine + sentence.
         public static RecursiveMsgList operator +(RecursiveMsgList list, IMsg msg) { return new RecursiveMsgList(list, msg); }

@@ -10,6 +10,11 @@ namespace Selmerix.Localization
             return new Surrounded("(", msg, ")");
         }
 
+        public static IMsg Parens(params IMsg[] msgs)
+        {
+            return Parens(new RecursiveMsgList(msgs));
+        }
+
         public static IMsg Brackets(IMsg msg)
         {
             return new Surrounded("[", msg, "]");
