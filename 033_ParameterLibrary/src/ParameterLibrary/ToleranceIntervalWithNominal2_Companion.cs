@@ -448,7 +448,7 @@ namespace ParameterLibrary {
            
            ) {
           if (itikTarget != null) {
-            if (itikTarget._Symmetry == ToleranceSymmetry.symmetric_wNominal) {  
+            if (itikTarget._Symmetry == ToleranceSymmetry.SymmetricTolerances) {  
               return false;
             }
           }
@@ -468,7 +468,7 @@ namespace ParameterLibrary {
     public override string GetPropertyDisplayName(CompanionBase.Context context, string propertyNamePath) {
       if (context._Owner is IToleranceIntervalWithNominal) {
         IToleranceIntervalWithNominal tol = (IToleranceIntervalWithNominal)context._Owner;
-        if (tol._Symmetry != ToleranceSymmetry.independent
+        if (tol._Symmetry != ToleranceSymmetry.IndependentTolerances
             &&
             (
               propertyNamePath == s_name_InnerToleranceUpper

@@ -541,6 +541,9 @@ namespace Misc.PropertyDescriptionCompanion
         /// <summary>Sets (or with null clears) the instance's name or description of the moment.</summary>
         public void SetDynamicInstanceDisplayName(StringInfo displayName) { m_dynamicInstanceDisplayName = displayName; }
         public void SetDynamicInstanceDescription(StringInfo description) { m_dynamicInstanceDescription = description; }
+        /// <summary>Replaces the instance's default name or description with a message (null: none).</summary>
+        public void SetOverrideDefaultDisplayName(IMsg displayName) { SetDynamicInstanceDisplayName(displayName == null ? null : new StringInfo(displayName)); }
+        public void SetOverrideDefaultDescription(IMsg description) { SetDynamicInstanceDescription(description == null ? null : new StringInfo(description)); }
 
         /// <summary>The value of the property a name path leads to from the context's owner.</summary>
         public object GetPropertyValue(Context context, string propertyNamePath) { return GetObjectByName(context, propertyNamePath); }
