@@ -1,3 +1,5 @@
+using Misc.Intellispec;
+
 namespace TreeDesignHandling
 {
     /// <summary>
@@ -6,6 +8,46 @@ namespace TreeDesignHandling
     /// </summary>
     public abstract class ConditionBase
     {
+        /// <summary>The condition denies rather than allows.</summary>
+        public readonly bool _Inverted;
+        public readonly CanAddInspectionTo _BaseCondition;
+        public readonly InspectionClassType? _SpecificInspection;
+        public readonly CameraImageType? _SpecificImageType;
+        public readonly ApplicationType? _SpecificApplicationType;
+        public readonly SensorTypes? _SpecificCameraType;
+        public readonly SensorTypes? _SpecificScalarSensorType;
+
+        protected ConditionBase(bool inverted, CanAddInspectionTo baseCondition,
+                                InspectionClassType? specificInspection_, CameraImageType? specificImageType_,
+                                ApplicationType? specificApplicationType_, SensorTypes? specificCameraType_,
+                                SensorTypes? specificScalarSensorType_)
+        {
+            _Inverted = inverted;
+            _BaseCondition = baseCondition;
+            _SpecificInspection = specificInspection_;
+            _SpecificImageType = specificImageType_;
+            _SpecificApplicationType = specificApplicationType_;
+            _SpecificCameraType = specificCameraType_;
+            _SpecificScalarSensorType = specificScalarSensorType_;
+        }
+
+        protected ConditionBase(ConditionBase src)
+            : this(src._Inverted, src._BaseCondition, src._SpecificInspection, src._SpecificImageType,
+                   src._SpecificApplicationType, src._SpecificCameraType, src._SpecificScalarSensorType)
+        { }
+
+        /// <summary>The same condition (and, with checkInverted, the same allowing or denying).</summary>
+        public bool Equals(ConditionBase other, bool checkInverted)
+        {
+            return other != null
+                && (!checkInverted || _Inverted == other._Inverted)
+                && _BaseCondition == other._BaseCondition
+                && _SpecificInspection == other._SpecificInspection
+                && _SpecificImageType == other._SpecificImageType
+                && _SpecificApplicationType == other._SpecificApplicationType
+                && _SpecificCameraType == other._SpecificCameraType
+                && _SpecificScalarSensorType == other._SpecificScalarSensorType;
+        }
         public static bool NeedsSpecificInspection(CanAddInspectionTo condition)
         {
             return condition == CanAddInspectionTo.SpecificRegion || condition == CanAddInspectionTo.SpecificFixtureGenerator;
