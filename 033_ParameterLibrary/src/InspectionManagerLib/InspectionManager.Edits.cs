@@ -203,6 +203,18 @@ namespace InspectionManagerLib
                 MarkInspectionsModified(new List<InspectionID>() { edited._UniqueID });
         }
 
+        /// <summary>Deleted inspections leave the trend charts of their sensors.</summary>
+        void UpdateChartInspections(Dictionary<InspectionID, NewInspectionInfo> newInspections, Dictionary<InspectionID, SensorID> deletedInspections)
+        {
+            InspectionPartProgram ipp = _CurrentPartProgram;
+            if (ipp == null) return;
+            foreach (KeyValuePair<InspectionID, SensorID> deleted in deletedInspections)
+            {
+                SensorPartProgram sensor = ipp._SensorPartProgram.Find(s => s._SensorID == deleted.Value);
+                if (sensor != null && sensor._TrendChartInspections != null) sensor._TrendChartInspections.Unselect(deleted.Key);
+            }
+        }
+
         /// <summary>
         /// Sends the setup of each new and modified inspection to the real-time process, forgets
         /// the registered changes and tells the tree views.
