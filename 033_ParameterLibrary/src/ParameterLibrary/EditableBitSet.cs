@@ -11,7 +11,7 @@ using PSerialization.Attributes;
 using Selmerix.Localization; 
 using SmartPropertyGridExtendedLib; 
 using SmartPropertyGridExtendedLib.Attributes; 
-
+using LaneConfigurationLib; 
 using Misc.Attributes; 
 
 namespace ParameterLibrary

@@ -232,7 +232,7 @@ namespace ParameterLibrary
                 default:
                     // Any serialization state not handled above is treated as an error and is
                     // never silently ignored.
-                    throw new IllegalDefaultCase(state);
+                    throw new Misc.Exceptions.IllegalDefaultCase(state);
             }
         }
     }

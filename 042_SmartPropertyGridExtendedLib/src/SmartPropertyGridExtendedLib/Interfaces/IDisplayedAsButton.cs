@@ -21,6 +21,7 @@ namespace SmartPropertyGridExtendedLib.Interfaces
         SingleTogglePress = ToggleOnPress,
         Sticky = KeepPressedState,
         CheckBox = KeepPressedState,
+        AutoRemembersState = KeepPressedState,
         }
 
     /// <summary>
