@@ -142,6 +142,7 @@ namespace Intellispec.Tests
         static void WithDialog<T>(Action body, Action<T> look) where T : Form
         {
             bool seen = false;
+            Exception failed = null;
             using (var timer = new Timer { Interval = 100 })
             {
                 timer.Tick += (s, e) =>
@@ -150,7 +151,8 @@ namespace Intellispec.Tests
                     if (f == null) return;
                     timer.Stop();
                     seen = true;
-                    look(f);
+                    // A failed check fails the test (the dialog's own handler would swallow it).
+                    try { look(f); } catch (Exception x) { failed = x; }
                     // As its OK button does.
                     f.BeginInvoke(new Action(() => f.DialogResult = DialogResult.OK));
                 };
@@ -158,6 +160,7 @@ namespace Intellispec.Tests
                 body();
             }
             Assert.True(seen, typeof(T).Name + " was not shown");
+            if (failed != null) throw failed;
         }
 
         FormDefectDBViewer Open()
