@@ -86,6 +86,12 @@ namespace RemoteClassLib
 			public DoubleRange AreaRange, AreaWarningRange;
 		}
 
+		public class FinishResults : InspectionResults
+		{
+			public FinishResultCodes InspectionStatus;
+			public double Corner1X, Corner1Y, Corner2X, Corner2Y, TiltAngle;
+		}
+
 		public class HALCON_PatternDifferenceResults : InspectionResults
 		{
 			public PatternDifferenceResultCodes InspectionStatus;

@@ -122,7 +122,8 @@ namespace RemoteClassLib {
             FR_NoTop = 1 << 4,
             FR_Side1Error = 1 << 5,
             FR_Side2Error = 1 << 6,
-            FR_Tilt = 1 << 7
+            FR_Tilt = 1 << 7,
+            FR_NoErrors = FR_Success
         }
 
         [Flags]
@@ -133,7 +134,9 @@ namespace RemoteClassLib {
             FRR_AreaFailed = 1 << 2,
             FRR_NoPixels = 1 << 3,
             FRR_CountFailed = 1 << 4,
-            FRR_NoClusters = 1 << 5
+            FRR_NoClusters = 1 << 5,
+            FRR_PassWarning = 1 << 6,
+            Pass = FRR_Success, PassWarn = FRR_PassWarning, AreaError = FRR_AreaFailed
         }
 
         [Flags]
@@ -154,7 +157,8 @@ namespace RemoteClassLib {
             CLR_CentroidFailed = 1 << 2,
             CLR_R1Failed = 1 << 3,
             CLR_R2Failed = 1 << 4,
-            CLR_ShapeFailed = 1 << 5
+            CLR_ShapeFailed = 1 << 5,
+            Centerline_LocateSuccess = CLR_Success, Result_Not_Valid = CLR_Fail, ShapeError = CLR_ShapeFailed
         }
 
         [Flags]
@@ -164,7 +168,9 @@ namespace RemoteClassLib {
             COM_CenterFailed = 1 << 1,
             COM_CentroidFailed = 1 << 2,
             COM_EdgesFailed = 1 << 3,
-            COM_QualifiedEdges = 1 << 4
+            COM_QualifiedEdges = 1 << 4,
+            COM_UsingWarningLimits = 1 << 5,
+            Success = COM_Success, UsingWarningLimits = COM_UsingWarningLimits
         }
 
         [Flags]
@@ -172,7 +178,8 @@ namespace RemoteClassLib {
             HR_Success = 0,
             HR_Fail = 1 << 0,
             HR_EdgesFailed = 1 << 1,
-            HR_StrengthFailed = 1 << 2
+            HR_StrengthFailed = 1 << 2,
+            Pass = HR_Success, Fail_General = HR_Fail, Fail_NotEnoughEdges = HR_EdgesFailed, Fail_CenterStrengthToLow = HR_StrengthFailed
         }
 
         [Flags]
@@ -181,7 +188,8 @@ namespace RemoteClassLib {
             RE_Fail = 1 << 0,
             RE_EdgesFailed = 1 << 1,
             RE_QualifiedEdges = 1 << 2,
-            RE_RadiusFailed = 1 << 3
+            RE_RadiusFailed = 1 << 3,
+            SUCCESS = RE_Success
         }
 
         [Flags]
@@ -266,7 +274,9 @@ namespace RemoteClassLib {
             MER_Fail = 1 << 0,
             MER_FOV = 1 << 1,
             MER_MissedEdges = 1 << 2,
-            MER_NoEdges = 1 << 3
+            MER_NoEdges = 1 << 3,
+            MER_Corrupted = 1 << 4,
+            E_ME_ResultOK = MER_Success, E_ME_ResultCORRUPTED = MER_Corrupted
         }
 
         [Flags]
@@ -358,7 +368,11 @@ namespace RemoteClassLib {
             PDRC_PatternCreateFailed = 1 << 4,
             PDRC_RegisterFailed = 1 << 5,
             PDRC_RegionFOVError = 1 << 6,
-            PDRC_DefectFound = 1 << 7
+            PDRC_DefectFound = 1 << 7,
+            PDRC_NotSupported = 1 << 8,
+            PD_SUCCESS = PDRC_Success, PD_ALGORITHM_AND_PRODUCT_LEVEL_NOT_SUPPORTED = PDRC_NotSupported,
+            /// <summary>The codes of a pattern that could not be found (not of defects found).</summary>
+            PatternFailureMask = PDRC_Fail | PDRC_PreprocessFailed | PDRC_SeedLoadFailed | PDRC_TemplatesLoadFailed | PDRC_PatternCreateFailed | PDRC_RegisterFailed | PDRC_RegionFOVError
         }
     }
 }
