@@ -20,7 +20,7 @@ namespace DefectDB
         #region Schema "tables"
 
         
-        public enum ColumType { eInt, eInt64, eFloat, eDouble, eText };
+        public enum ColumType { eInt, eInt64, eFloat, eDouble, eText, Int = eInt, Real = eDouble, Text = eText };
         /// <summary>
         /// These are the SQL type names written into table declarations. eInt64 maps to "integer"
         /// and eDouble to "float". An unknown value throws.
@@ -171,7 +171,7 @@ namespace DefectDB
             {
                 TableDecl table = new TableDecl(TableNames.DBInfo);
 
-                table.AddColumn(DBInfoColumns.DBTarget, ColumType.eText, "'Jalronex Series V'"); //Make it obvious to someone looking at the table.  Also, can be used to change format without changing class
+                table.AddColumn(DBInfoColumns.DBTarget, ColumType.eText, "'Intellispec Series V'"); //Make it obvious to someone looking at the table.  Also, can be used to change format without changing class
                 table.AddColumn(DBInfoColumns.LaneID, ColumType.eInt, laneID);
                 table.AddColumn(DBInfoColumns.LaneNameID, ColumType.eInt, 0);
                 // The default is taken when the declaration is built, so it matches the creation
@@ -260,7 +260,12 @@ namespace DefectDB
             unused_partCountReset = 3,
             OfflineComplete = 4,
             StartupComplete = 5,
-            TotalParts = 6
+            TotalParts = 6,
+            // The failed-inspection kinds that FailedInspectionReader reads: a standard flaw is an
+            // Inspection record; the two others are rows of their own kind.
+            StandardFlaw = Inspection,
+            FlyingStart = 7,
+            FalseIndicator = 8
         }
 
         #endregion

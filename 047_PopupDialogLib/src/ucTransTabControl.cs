@@ -11,13 +11,19 @@ namespace PopupDialogLib
 	/// InternalPageIndex order); the page of the pressed button is shown, the others hidden.
 	/// </summary>
 	[Designer(typeof(DesignUcTransTabControl))]
-	public class ucTransTabControl : UserControl
+	public class ucTransTabControl : UserControl, System.ComponentModel.ISupportInitialize
 	{
+		// Designer code brackets its settings with BeginInit/EndInit; nothing waits for them here.
+		void System.ComponentModel.ISupportInitialize.BeginInit() { }
+		void System.ComponentModel.ISupportInitialize.EndInit() { }
+
 		private readonly List<PTransTextButtonV2> m_buttons = new List<PTransTextButtonV2>();
 		private ucTransTabPage m_selectedTab;
 		private Size m_buttonMinimumSize = new Size(170, 47);
 
 		public event EventHandler SelectedTabChanged;
+		/// <summary>The same change, with the indexes before and after.</summary>
+		public event EventHandler<Misc.Collections.SelectedIndexChangedEventArgs> SelectedPageChanged;
 
 		public ucTransTabControl()
 		{
@@ -88,10 +94,13 @@ namespace PopupDialogLib
 			{
 				if (m_selectedTab == value)
 					return;
+				int indexBefore = SelectedIndex;
 				m_selectedTab = value;
 				ShowSelected();
 				if (SelectedTabChanged != null)
 					SelectedTabChanged(this, EventArgs.Empty);
+				if (SelectedPageChanged != null)
+					SelectedPageChanged(this, new Misc.Collections.SelectedIndexChangedEventArgs(indexBefore, SelectedIndex));
 			}
 		}
 

@@ -12,6 +12,9 @@ namespace Misc.StateManagement
     #region SavedState
     public abstract class SavedState : Diagnostics.IHasInstanceID
     {
+        /// <summary>Which state a signature is taken of (033's range parameters sign the current one).</summary>
+        public enum SavedStateType { Current }
+
         public enum Mode
         {
             /// <summary>Store/Restore only saves/restores the state of the object instance and does not affect 
@@ -135,6 +138,12 @@ namespace Misc.StateManagement
             : base(inheritedState, childStates, mode)
         {
             this.m_instanceState = instanceState;
+        }
+
+        /// <summary>The shorter form 033's parameters use: no inherited state, the value alone by default.</summary>
+        public SavedState(T value, SavedState.Mode mode = SavedState.Mode.SelfOnly, IEnumerable<SavedState> children = null)
+            : this(value, null, children, mode)
+        {
         }
         #endregion _Constructors
 

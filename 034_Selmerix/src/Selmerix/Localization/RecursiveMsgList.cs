@@ -6,16 +6,42 @@ namespace Selmerix.Localization
     /// <summary>
     /// Messages, spacing and other lists rendered one after the other, in the order added.
     /// </summary>
-    public class RecursiveMsgList : LocalizableMsgList
+    public class RecursiveMsgList : LocalizableMsgList, IEnumerable<IMsg>
     {
         private readonly List<IMsg> m_items = new List<IMsg>();
 
+        public RecursiveMsgList() { }
+
+        public RecursiveMsgList(params IMsg[] msgs)
+        {
+            m_items.AddRange(msgs);
+        }
+
         public static readonly SpacingMsg NewLine = SpacingMsg.NewLine;
 
-        public void Add(IMsg msg)
+        public RecursiveMsgList Add(IMsg msg)
         {
             m_items.Add(msg);
+            return this;
         }
+
+        public RecursiveMsgList Add(params IMsg[] msgs)
+        {
+            m_items.AddRange(msgs);
+            return this;
+        }
+
+        public RecursiveMsgList AddNewLine() { return Add(SpacingMsg.NewLine); }
+        public RecursiveMsgList AddSpace() { return Add(SpacingMsg.Spaces(1)); }
+        public RecursiveMsgList AddMsg(IMsg msg) { return Add(msg); }
+        public RecursiveMsgList AddMsg(StrID str) { return Add(str is StrID_S ? (IMsg)Msg.S(str) : Msg.F(str)); }
+
+        // Messages joined with + (033's descriptions), e.g. sentence + NewLine + sentence.
+        public static RecursiveMsgList operator +(RecursiveMsgList list, IMsg msg) { return new RecursiveMsgList(list, msg); }
+        public static RecursiveMsgList operator +(RecursiveMsgList list, StrID str) { return new RecursiveMsgList(list).AddMsg(str); }
+
+        public IEnumerator<IMsg> GetEnumerator() { return m_items.GetEnumerator(); }
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() { return GetEnumerator(); }
 
         public int Count { get { return m_items.Count; } }
         public bool IsEmpty { get { return m_items.Count == 0; } }
