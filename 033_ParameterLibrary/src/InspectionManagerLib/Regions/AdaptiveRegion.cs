@@ -46,14 +46,14 @@ namespace InspectionManagerLib.Regions
 
         public PAR_AR_CorrectionSensitivity _CorrectionSensitivity { get; set; }
 
-        [Misc.Attributes.LocalizedCategory(Str.Correction_Settings, "Correction Settings", CultureEnum.Dflt),]
+        [Misc.Attributes.LocalizedCategory(2186, 0, "@Correction Settings")]
         public PAR_AR_ShapeDeviationMaximum _ShapeDeviationMaximum { get; set; }
 
         [SmartPropertyGridExtendedLib.Attributes.PropertyGridIsStateAware]
         [System.ComponentModel.Browsable(false)]
         public PAR_SC_LearnedDistances _ShapeLearnedDistances { get; set; }
 
-        [Misc.Attributes.LocalizedCategory(Str.Correction_Settings, "Correction Settings", CultureEnum.Dflt),]
+        [Misc.Attributes.LocalizedCategory(2186, 0, "@Correction Settings")]
         public PAR_SC_LearnDistancesButton _LearnDistancesButton { get; set; }
 
         [SmartPropertyGridExtendedLib.Attributes.PropertyGridIsStateAware]
