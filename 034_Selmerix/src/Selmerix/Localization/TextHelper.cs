@@ -133,7 +133,7 @@ namespace Selmerix.Localization
         }
 
 
-        public static string AppendColon(string s)
+        public static string AppendColon(this string s)
         {
             return AppendColon(s, Msg.Mode.Translated, LanguageTarget.Display);
         }
@@ -260,7 +260,7 @@ namespace Selmerix.Localization
             FindParensSymbols(Msg.Mode.Translated, LanguageTarget.Display, out sOpen, out sClose);
         }
 
-        public static string SurroundWith_Parens(string s)
+        public static string SurroundWith_Parens(this string s)
         {
             return SurroundWith_Parens(s, Msg.Mode.Translated, LanguageTarget.Display);
         }
