@@ -106,7 +106,7 @@ namespace RemoteClassLib
         }
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
         public unsafe struct CircularRegistrationDataT {
-            public RegionSearchDirection _SearchDirection;
+            public VectorDirection _SearchDirection;
             public int _SearchVectorCount;
             [MarshalAs(UnmanagedType.U1)] public bool _ShowVectors;
             public int _TargetRadius;
@@ -335,7 +335,7 @@ namespace RemoteClassLib
             public InspectionBaseData BaseParams;
             public int _VectorCount;
             public double _CornerSensitivity;
-            public RegionSearchDirection _SearchDirection;
+            public VectorDirection _SearchDirection;
             public RegionExtraction RegionExtractMethod;
             public EdgeDataT _EdgeData;
             [MarshalAs(UnmanagedType.U1)] public bool _ShowVectors;

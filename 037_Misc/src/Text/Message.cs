@@ -244,7 +244,7 @@ namespace Misc.Text
                 }
                 return false;
             }
-            public bool getHasWarningMessages(bool checkAll, bool userOnly)
+            public bool getHasWarningMessages(bool checkAll = true, bool userOnly = false)
             {
                 int ndxStart = (checkAll) ? 0 : ndxBeforeClearMessageAdded + 1;
                 for (int i = ndxStart; i < msgs.Count; ++i)
@@ -261,7 +261,7 @@ namespace Misc.Text
                 }
                 return false;
             }
-            public bool getHasErrorMessages(bool checkAll, bool userOnly)
+            public bool getHasErrorMessages(bool checkAll = true, bool userOnly = false)
             {
                 int ndxStart = (checkAll) ? 0 : ndxBeforeClearMessageAdded + 1;
                 for (int i = ndxStart; i < msgs.Count; ++i)
@@ -278,7 +278,7 @@ namespace Misc.Text
                 }
                 return false;
             }
-            public bool getHasAnyNonRecoverableErrors(bool checkAll)
+            public bool getHasAnyNonRecoverableErrors(bool checkAll = true)
             {
                 int ndxStart = (checkAll) ? 0 : ndxBeforeClearMessageAdded + 1;
                 return getHasAnyNonRecoverableErrors(ndxStart);
