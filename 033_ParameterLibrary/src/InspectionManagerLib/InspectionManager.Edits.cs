@@ -139,6 +139,11 @@ namespace InspectionManagerLib
             return GetExtractionsNeededAfter(regionID, InspectionID.Undefined);
         }
 
+        readonly CorrelationLabelUseMapping m_correlationLabelUseMapping = new CorrelationLabelUseMapping();
+
+        /// <summary>The labels of the correlation values of the lane's machine parts.</summary>
+        public CorrelationLabelUseMapping GetCorrelationLabelUseMapping() { return m_correlationLabelUseMapping; }
+
         /// <summary>The part program (loaded if it is not yet); null if it can't be loaded.</summary>
         public InspectionPartProgram GetPartProgram(PartProgramID id)
         {

@@ -17,6 +17,11 @@ namespace InspectionManagerLib
     {
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
 
+        /// <summary>The inspection the data belongs to.</summary>
+        public InspectionBase _Parent { get; private set; }
+
+        protected InspectionData(InspectionBase parent) { _Parent = parent; }
+
         protected void OnPropertyChanged([System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
         {
             if (PropertyChanged != null) PropertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));

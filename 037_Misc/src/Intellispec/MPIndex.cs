@@ -61,6 +61,10 @@ namespace Misc.Intellispec
         public static explicit operator MPJoseIndex(int index) { return new MPJoseIndex(index); }
         public static MPJoseIndex operator ++(MPJoseIndex index) { return new MPJoseIndex(index.Index + 1); }
         public static bool operator <(MPJoseIndex lhs, MPJoseIndex rhs) { return lhs.Index < rhs.Index; }
+        public static bool operator ==(MPJoseIndex lhs, MPJoseIndex rhs) { return lhs.Index == rhs.Index; }
+        public static bool operator !=(MPJoseIndex lhs, MPJoseIndex rhs) { return lhs.Index != rhs.Index; }
+        public override bool Equals(object obj) { return obj is MPJoseIndex && ((MPJoseIndex)obj).Index == Index; }
+        public override int GetHashCode() { return Index; }
         public static bool operator >(MPJoseIndex lhs, MPJoseIndex rhs) { return lhs.Index > rhs.Index; }
 
         public override string ToString() { return Index.ToString(); }
