@@ -133,6 +133,19 @@ namespace InspectionManagerLib
             return false;
         }
 
+        /// <summary>The current part program's sensors take the names the lane configuration gives them.</summary>
+        void UpdateSensorNames()
+        {
+            InspectionPartProgram ipp = _CurrentPartProgram;
+            if (ipp == null) return;
+            LaneConfigurationLib.LaneConfiguration lc = LaneConfigurationLib.LaneConfiguration.Instance();
+            foreach (SensorPartProgram sensor in ipp._SensorPartProgram)
+            {
+                int index = sensor._SensorID.ToIndex();
+                if (index >= 0 && index < lc.NumberOfSensors) sensor._SensorName = lc.SensorConfiguration[index].Name;
+            }
+        }
+
         /// <summary>The extractions that the inspections under the region need from it.</summary>
         public RegionExtractions GetExtractionsNeeded(InspectionID regionID)
         {

@@ -74,6 +74,25 @@ namespace InspectionManagerLib
             return added;
         }
 
+        /// <summary>
+        /// Takes out the sensor parts of sensors the lane no longer configures; those taken out
+        /// (null if none), their IDs and a record of what was done.
+        /// </summary>
+        public List<SensorPartProgram> RemoveSensorsNotConfiguredFromPartProgram(out List<SensorID> removedSensorIDs, out Misc.Text.Message.Recorder removedSensorRecorder)
+        {
+            int configured = LaneConfigurationLib.LaneConfiguration.Instance().NumberOfSensors;
+            List<SensorPartProgram> removed = _SensorPartProgram.FindAll(s => s._SensorID.ToIndex() >= configured);
+            removedSensorIDs = removed.ConvertAll(s => s._SensorID);
+            removedSensorRecorder = new Misc.Text.Message.Recorder();
+            if (removed.Count == 0) return null;
+            foreach (SensorPartProgram sensor in removed)
+            {
+                _SensorPartProgram.Remove(sensor);
+                removedSensorRecorder.add(Selmerix.Localization.Msg.L("@Sensor {0} '{1}' is not configured in this lane and was removed from part program {2}.", sensor._SensorID, sensor._SensorName, _PartProgramName));
+            }
+            return removed;
+        }
+
         /// <summary>Makes this program hold copies of the sensors, inspections and settings of src (its own ID and name stay).</summary>
         public void CopyPart(InspectionPartProgram src)
         {
@@ -140,7 +159,7 @@ namespace InspectionManagerLib
         }
 
         /// <summary>The inspections of each sensor, in the sensors' order.</summary>
-        public List<List<InspectionBase>> GetInspectionsBySensor()
+        public List<InspectionBase>[] GetInspectionsBySensor()
         {
             var result = new List<List<InspectionBase>>();
             foreach (SensorPartProgram sensor in _SensorPartProgram)
@@ -153,7 +172,7 @@ namespace InspectionManagerLib
                 }
                 result.Add(inspections);
             }
-            return result;
+            return result.ToArray();
         }
 
         /// <summary>The inspections that depend on the same inspection and stand before it in the list.</summary>
