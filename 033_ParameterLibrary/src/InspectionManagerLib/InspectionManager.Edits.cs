@@ -146,6 +146,15 @@ namespace InspectionManagerLib
             }
         }
 
+        /// <summary>Gives the inspection's region the search direction and sends its setup to the camera.</summary>
+        public void SetRegionSearchDirection(InspectionID inspectionID, InspectionUpdateCommands.RegionSearchDirection direction, int regionIndex)
+        {
+            InspectionBase inspection = _CurrentPartProgram == null ? null : _CurrentPartProgram.GetInspection(inspectionID);
+            if (inspection == null) return;
+            inspection.SetRegionSearchDirection(direction, regionIndex);
+            inspection.TransmitSetup(GetSensorIDByInspectionID(inspectionID), InspectionUpdateCommands.InspectionMessageModifiers.Edit);
+        }
+
         /// <summary>The extractions that the inspections under the region need from it.</summary>
         public RegionExtractions GetExtractionsNeeded(InspectionID regionID)
         {
