@@ -37,6 +37,7 @@ using static RemoteClassLib.InspectionEditCommands;
 using Selmerix.Localization;
 
 using SmartPropertyGridExtendedLib.Attributes;
+using Formatter = InspectionManagerLib.InspectionResultsDisplay.Formatter;
 
 
 namespace InspectionManagerLib.Registrations
