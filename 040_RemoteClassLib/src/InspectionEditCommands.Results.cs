@@ -79,7 +79,10 @@ namespace RemoteClassLib
 		public class CenterlineResults : InspectionResults
 		{
 			public CenterlineResultCodes InspectionStatus;
+			public double CenterX, CenterY;
 			public double CenterlineAngle;
+			public int PatternFitIndex;
+			public double PatternFitError;
 			public double ShapeAngle, ShapeErrorMin, ShapeErrorMax, ShapeWarningMin, ShapeWarningMax;
 			public double AngleDelta, AngleOffsetMin, AngleOffsetMax, AngleOffsetWarningMin, AngleOffsetWarningMax;
 			public double PolygonArea, NominalArea;
