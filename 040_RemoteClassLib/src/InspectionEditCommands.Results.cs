@@ -79,11 +79,20 @@ namespace RemoteClassLib
 		public class CenterlineResults : InspectionResults
 		{
 			public CenterlineResultCodes InspectionStatus;
+			public double CenterX, CenterY;
 			public double CenterlineAngle;
+			public int PatternFitIndex;
+			public double PatternFitError;
 			public double ShapeAngle, ShapeErrorMin, ShapeErrorMax, ShapeWarningMin, ShapeWarningMax;
 			public double AngleDelta, AngleOffsetMin, AngleOffsetMax, AngleOffsetWarningMin, AngleOffsetWarningMax;
 			public double PolygonArea, NominalArea;
 			public DoubleRange AreaRange, AreaWarningRange;
+		}
+
+		public class FinishResults : InspectionResults
+		{
+			public FinishResultCodes InspectionStatus;
+			public double Corner1X, Corner1Y, Corner2X, Corner2Y, TiltAngle;
 		}
 
 		public class HALCON_PatternDifferenceResults : InspectionResults

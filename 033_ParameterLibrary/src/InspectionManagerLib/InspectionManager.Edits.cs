@@ -133,11 +133,38 @@ namespace InspectionManagerLib
             return false;
         }
 
+        /// <summary>The current part program's sensors take the names the lane configuration gives them.</summary>
+        void UpdateSensorNames()
+        {
+            InspectionPartProgram ipp = _CurrentPartProgram;
+            if (ipp == null) return;
+            LaneConfigurationLib.LaneConfiguration lc = LaneConfigurationLib.LaneConfiguration.Instance();
+            foreach (SensorPartProgram sensor in ipp._SensorPartProgram)
+            {
+                int index = sensor._SensorID.ToIndex();
+                if (index >= 0 && index < lc.NumberOfSensors) sensor._SensorName = lc.SensorConfiguration[index].Name;
+            }
+        }
+
+        /// <summary>Gives the inspection's region the search direction and sends its setup to the camera.</summary>
+        public void SetRegionSearchDirection(InspectionID inspectionID, InspectionUpdateCommands.RegionSearchDirection direction, int regionIndex)
+        {
+            InspectionBase inspection = _CurrentPartProgram == null ? null : _CurrentPartProgram.GetInspection(inspectionID);
+            if (inspection == null) return;
+            inspection.SetRegionSearchDirection(direction, regionIndex);
+            inspection.TransmitSetup(GetSensorIDByInspectionID(inspectionID), InspectionUpdateCommands.InspectionMessageModifiers.Edit);
+        }
+
         /// <summary>The extractions that the inspections under the region need from it.</summary>
         public RegionExtractions GetExtractionsNeeded(InspectionID regionID)
         {
             return GetExtractionsNeededAfter(regionID, InspectionID.Undefined);
         }
+
+        readonly CorrelationLabelUseMapping m_correlationLabelUseMapping = new CorrelationLabelUseMapping();
+
+        /// <summary>The labels of the correlation values of the lane's machine parts.</summary>
+        public CorrelationLabelUseMapping GetCorrelationLabelUseMapping() { return m_correlationLabelUseMapping; }
 
         /// <summary>The part program (loaded if it is not yet); null if it can't be loaded.</summary>
         public InspectionPartProgram GetPartProgram(PartProgramID id)
