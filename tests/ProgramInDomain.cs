@@ -47,7 +47,6 @@ namespace Intellispec.Tests
         {
             Probe.CloseAll();
             m_main.Join(10000);
-            AppDomain.Unload(m_domain);   // with its threads, which wait on the named events
             Directory.SetCurrentDirectory(m_cwd);
             System.Environment.SetEnvironmentVariable("SELMERIX_BASEDRIVE", m_base);
         }

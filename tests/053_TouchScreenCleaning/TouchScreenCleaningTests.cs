@@ -117,11 +117,15 @@ namespace Intellispec.Tests
             using (var program = new ProgramInDomain("TouchScreenCleaning.exe", "/T1:300", "/T2:120"))
             {
                 program.Probe.Field(Mask, "lblTime");
+                // The masks of earlier tests, in their own domains, may still wait on the event and
+                // take a touch each: touch until this one ends.
                 using (var touch = new EventWaitHandle(false, EventResetMode.AutoReset, "BiometricTouch"))
-                {
-                    touch.Set();
-                    Assert.True(program.Ended(10000));
-                }
+                    for (int i = 0; i < 20 && !program.Ended(0); i++)
+                    {
+                        touch.Set();
+                        program.Ended(500);
+                    }
+                Assert.True(program.Ended(0));
             }
         }
     }
