@@ -47,6 +47,7 @@ namespace PopupDialogLib
 		private string m_folder;
 		private string[] m_filterPatterns = new string[] { "*" };
 		private FileStatus m_status = FileStatus.NoFolder;
+		private bool m_reloading;
 
 		public event EventHandler SelectedFileChanged;
 		public event EventHandler StatusChanged;
@@ -112,6 +113,7 @@ namespace PopupDialogLib
 		public void Reload()
 		{
 			string selected = _SelectedFileFullPath;
+			m_reloading = true;
 			m_list.BeginUpdate();
 			m_list.Items.Clear();
 			if (!string.IsNullOrEmpty(m_folder) && Directory.Exists(m_folder))
@@ -137,7 +139,11 @@ namespace PopupDialogLib
 				}
 			}
 			m_list.EndUpdate();
+			m_reloading = false;
 			UpdateStatus();
+			// The same file chosen again is no change.
+			if (_SelectedFileFullPath != selected && SelectedFileChanged != null)
+				SelectedFileChanged(this, EventArgs.Empty);
 		}
 
 		private void UpdateStatus()
@@ -162,6 +168,8 @@ namespace PopupDialogLib
 
 		private void Event_List_SelectedIndexChanged(object sender, EventArgs e)
 		{
+			if (m_reloading)
+				return;
 			UpdateStatus();
 			if (SelectedFileChanged != null)
 				SelectedFileChanged(this, EventArgs.Empty);

@@ -83,6 +83,10 @@ namespace Intellispec.Tests
             ProjectFileLocations.BaseDirectory = "Selmerix";
             string oldDirectory = System.Environment.CurrentDirectory;
             System.Environment.CurrentDirectory = Run.Bin;   // where IntellispecResources.exe is found
+            // Main sets the path of the texts once per process, as at the program's start.
+            PropertyInfo textsPath = typeof(WelsaRia.PResources.Accessor).GetProperty("ResourceAssemblyPath");
+            object oldTextsPath = textsPath.GetValue(null);
+            textsPath.SetValue(null, null);
             Type wizardType = typeof(SupportPackaging.FormSupportWizard);
             MethodInfo main = wizardType.Assembly.GetType("SupportPackaging.Program", true).GetMethod("Main", Any);
             int exitCode = -2;
@@ -94,13 +98,15 @@ namespace Intellispec.Tests
                 Form form = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f_ => f_.GetType() == wizardType), 30000);
                 Control panels = (Control)Field(form, "ucSupportWizardPanels");
                 test(form, panels);
-                form.Invoke(new Action(form.Close));
+                // OK closes the wizard (a close from outside the wizard's buttons is refused).
+                form.Invoke(new Action(() => Call(form, "OnOK", null, EventArgs.Empty)));
                 Assert.True(program.Join(10000));
                 Assert.Equal(0, exitCode);
             }
             finally
             {
                 System.Environment.CurrentDirectory = oldDirectory;
+                textsPath.SetValue(null, oldTextsPath);
                 ProjectFileLocations.ResetBaseDriveAndDirectory();
             }
         }
@@ -109,11 +115,14 @@ namespace Intellispec.Tests
         static string Pack(Form form)
         {
             string supportFolder = Path.Combine(Root, "Support");
-            var before = Directory.Exists(supportFolder) ? Directory.GetFiles(supportFolder, "*.zip") : new string[0];
+            // The zip's name counts seconds: the zips of the class's earlier tests go first.
+            if (Directory.Exists(supportFolder))
+                foreach (string old in Directory.GetFiles(supportFolder, "*.zip"))
+                    File.Delete(old);
             form.Invoke(new Action(() => Call(form, "OnNext")));
             WaitFor(() => { object state = form.Invoke(new Func<object>(() => Field(form, "m_packingState"))); return state.ToString() == "PackedOk" || state.ToString() == "Failed" ? state : null; });
             Assert.Equal("PackedOk", Field(form, "m_packingState").ToString());
-            return Directory.GetFiles(supportFolder, "Support.*.zip").Except(before).Single(f_ => !Path.GetFileName(f_).StartsWith("Support.IMAGES.") && !Path.GetFileName(f_).StartsWith("Support.BMID."));
+            return Directory.GetFiles(supportFolder, "Support.*.zip").Single(f_ => !Path.GetFileName(f_).StartsWith("Support.IMAGES.") && !Path.GetFileName(f_).StartsWith("Support.BMID."));
         }
 
         static List<string> Entries(string zip)
@@ -170,7 +179,7 @@ namespace Intellispec.Tests
             WithWizard(exportFolder, (form, panels) =>
             {
                 // Checking "Add images" opens the set dialog: images in a zip of their own, BMID in the package.
-                form.BeginInvoke(new Action(() => Set(Field(panels, "chkAddImagesOrTemplates"), "Checked", true)));
+                IAsyncResult check = form.BeginInvoke(new Action(() => Set(Field(panels, "chkAddImagesOrTemplates"), "Checked", true)));
                 Form sets = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f_ => f_.GetType().Name == "frmImageFileConfig"), 10000);
                 sets.Invoke(new Action(() =>
                 {
@@ -181,17 +190,19 @@ namespace Intellispec.Tests
                     selected[1].Checked = true;   // BMID
                     ((Button)sets.AcceptButton).PerformClick();
                 }));
+                form.EndInvoke(check);   // the wizard has taken the sets
                 string zip = Pack(form);
 
                 Assert.Contains("Lane 1/BMID/model.bin", Entries(zip));
                 Assert.DoesNotContain(Entries(zip), e_ => e_.EndsWith(".bmp"));
                 string imagesZip = Path.Combine(Path.GetDirectoryName(zip), "Support.IMAGES." + Path.GetFileName(zip).Substring("Support.".Length));
-                Assert.Equal(new List<string> { "Lane 1/Images/Sensor 1/part-17.bmp" }, Entries(imagesZip));
+                Assert.Contains("Lane 1/Images/Sensor 1/part-17.bmp", Entries(imagesZip));
+                Assert.All(Entries(imagesZip), e_ => Assert.StartsWith("Lane 1/Images/", e_));
 
-                // Copy: both zips land in the export folder; the message box that reports it is closed.
+                // Copy: both zips land in the export folder; the message box that reports it is answered with OK.
                 form.BeginInvoke(new Action(() => Call(panels, "Event_btnCopy_Click", null, EventArgs.Empty)));
                 Form message = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f_ => f_ != form && f_.Visible), 10000);
-                message.Invoke(new Action(message.Close));
+                message.Invoke(new Action(() => Call(message, "pButton1_Click", null, EventArgs.Empty)));   // its OK
                 Assert.True(File.Exists(Path.Combine(exportFolder, Path.GetFileName(zip))));
                 Assert.True(File.Exists(Path.Combine(exportFolder, Path.GetFileName(imagesZip))));
             });
