@@ -76,6 +76,11 @@ namespace PopupDialogLib
 			return PMessageBox.Show(text);
 		}
 
+		public static DialogResult Show(IMsg text, MessageBoxIcon icon)
+		{
+			return PMessageBox.Show(text, icon);
+		}
+
 		public static DialogResult Show(IMsg text, MsgF caption)
 		{
 			return PMessageBox.Show(text, caption);

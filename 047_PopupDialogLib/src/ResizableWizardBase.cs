@@ -152,6 +152,40 @@ namespace PopupDialogLib
 			}
 		}
 
+		/// <summary>The area of the steps (the current step's panel).</summary>
+		protected Control _pTransGroupBox1
+		{
+			get { return panelContent; }
+		}
+
+		/// <summary>The size of every step's panel.</summary>
+		protected Size _StepPanelSize
+		{
+			get { return panelContent.ClientSize; }
+			set
+			{
+				foreach (Control step in m_steps)
+					step.Size = value;
+			}
+		}
+
+		/// <summary>
+		/// Enables (true) or disables (false) each step of the list by its index; null leaves the
+		/// step as it is. Returns whether any step changed.
+		/// </summary>
+		public bool ChangeStepsEnabled(bool?[] steps)
+		{
+			bool changed = false;
+			for (int i = 0; i < steps.Length && i < m_stepLabels.Count; i++)
+			{
+				if (steps[i] == null || m_stepLabels[i].Enabled == steps[i].Value)
+					continue;
+				m_stepLabels[i].Enabled = steps[i].Value;
+				changed = true;
+			}
+			return changed;
+		}
+
 		public int StepCount
 		{
 			get { return m_steps.Count; }

@@ -13,14 +13,14 @@ namespace RestoreSupportPackage
         Pending,
         [EnumItemDisplayName(5576, 1, "@Unpacking")]
         Unpacking,
-        [Appearance(AppearanceValue.Update)]
+        [Appearance(AppearanceValue.OperationCompleted)]
         [EnumItemDisplayName(5577, 1, "@Unpacked")]
         Unpacked,
-        [Appearance(AppearanceValue.Cancelled)]    
+        [Appearance(AppearanceValue.OperationCancelled)]    
         [EnumItemDisplayName(1603, 0, "@Cancelled")]
         Cancelled,
         [EnumItemDisplayName(1234, 2, "@Failed")]
-        [Appearance(AppearanceValue.Failed)]
+        [Appearance(AppearanceValue.OperationFailed)]
         Failed
 
     }

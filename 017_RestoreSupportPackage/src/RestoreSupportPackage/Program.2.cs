@@ -61,7 +61,7 @@ namespace RestoreSupportPackage
                     if( Enum.IsDefined( typeof( SensorTypes ), (int) value ) )
                         m_mappedType = (SensorTypes) value;
                     else
-                        m_mappedType = SensorTypes.__UNDEFINED__;
+                        m_mappedType = SensorTypes.Unspecified;
                 }
             }
 
@@ -73,7 +73,7 @@ namespace RestoreSupportPackage
             {
                 get
                 {
-                    if( MappedType == SensorTypes.__UNDEFINED__ ) return Type;
+                    if( MappedType == SensorTypes.Unspecified ) return Type;
                     return MappedType;
                 }
             }
@@ -257,12 +257,12 @@ namespace RestoreSupportPackage
 
                     foreach( var sensor in module.Sensors )
                     {
-                        Name sensorName = sensor.Name ?? "(null)";
+                        Name sensorName = (Name)(sensor.Name ?? "(null)");
                         // Uses Discovery's own conversion here rather than SensorInfo.MappedType,
                         // so the display type here can differ from the one in ToString.
                         SensorTypes sensorType_mapped = Discovery.ConvertSensorType( sensor.Type );
                         MsgF sensorType_name;
-                        if( sensorType_mapped != SensorTypes.__UNDEFINED__ )
+                        if( sensorType_mapped != SensorTypes.Unspecified )
                             sensorType_name = EnumGUITools.GetDisplayName( sensorType_mapped );
                         else
                             sensorType_name = Msg.F( Str.Unknown_Type_R0_.Sensor, EnumGUITools.GetDisplayName( sensor.Type ) );

@@ -74,7 +74,7 @@ namespace RestoreSupportPackage
                     Directory.CreateDirectory(auxPath);
                 }
                 Selmerix.Localization.Settings.SetTemporaryIDsDir(auxPath);
-                Logging.Log.LogFileName fn = new Log.LogFileName(Path.Combine(auxPath, "RestoreISpecV.Log"));
+                Logging.Log.LogFileName fn = new Log.LogFileName(Path.Combine(auxPath, "RestoreISpecV.Log"), 0);
 
                 Log log = new Log("restore system", fn, Log.WriteDefaultInitializers);
                 Log.setDefaultLog(log);

@@ -70,7 +70,7 @@ namespace RestoreSupportPackage
 
         static void LogLastRestore( SystemRestoreState restoreState )
         {
-            LogEntryList logger = new LogEntryList( LogType.Status );
+            LogEntryList logger = new LogEntryList( LogType.Info );
             logger.add( 0, Msg.S( Str.System_was_restored_from_support_package_.Dflt ) );
             logger.add( 1, Msg.F( Str.When_R0.Dflt, restoreState.RestoredWhen ) );
             logger.add( 1, Msg.F( Str.Restored_from_R0.System,
@@ -81,7 +81,7 @@ namespace RestoreSupportPackage
                 logger.add( 1, Msg.F( Str.Package_created_R0.SupportPackage, restoreState.PackageCreatedWhen ) );
             }
 
-            LogEntryList logger_restoredParts = new LogEntryList( LogType.Status );
+            LogEntryList logger_restoredParts = new LogEntryList( LogType.Info );
             logger_restoredParts.add( 0, Msg.F( Str.Restored_content_.ContentType ) );
             List<ContentType> restoredParts_contents = ContentTypeHelpers.ToList( restoreState.RestoredPartsCompleted );
             foreach( ContentType content in restoredParts_contents )

@@ -229,7 +229,7 @@ namespace RestoreSupportPackage
 
         private void Event_PrintScreenRequest(object sender, EventArgs e)
         {
-            ScreenCapture.CaptureScreen(this);
+            PopupDialogLib.ScreenCapture.CaptureScreen(this);
         }
 
         protected override void OnLoad(EventArgs e )

@@ -312,7 +312,7 @@ namespace RestoreSupportPackage
             // ucTableTextZipInfo
             // 
             this.ucTableTextZipInfo._BackgroundStyle = PopupDialogLib.BackgroundStyle.Panel;
-            this.ucTableTextZipInfo._CreateSuspended = Misc.GUI.SuspendedCreationMode.None;
+            this.ucTableTextZipInfo._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
             this.ucTableTextZipInfo.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.ucTableTextZipInfo.Font = new System.Drawing.Font("Arial Unicode MS", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.ucTableTextZipInfo.Location = new System.Drawing.Point(3, 306);
@@ -2576,7 +2576,7 @@ namespace RestoreSupportPackage
                 {
                     return; // no fails to report
                 }
-                Logging.Log.LogEntryList log = new Logging.Log.LogEntryList(Logging.Log.LogType.LogOnly);
+                Logging.Log.LogEntryList log = new Logging.Log.LogEntryList(Logging.Log.LogType.Info);
                 TableMsg table = new TableMsg("delete failures");
                 int totalFails = 0;
                 int retryOk = 0;

@@ -147,7 +147,7 @@ namespace RestoreSupportPackaging
 
         private void Event_PrintScreenRequest(object sender, EventArgs e)
         {
-            ScreenCapture.CaptureScreen(this);
+            PopupDialogLib.ScreenCapture.CaptureScreen(this);
         }
 
         protected override void OnLoad(EventArgs e)

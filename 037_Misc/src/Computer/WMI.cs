@@ -4,7 +4,7 @@ using System.IO;
 namespace Misc.Computer
 {
 	/// <summary>
-	/// What the machine has: its drives.
+	/// What the machine has: its drives, its keyboard.
 	/// </summary>
 	public static class WMI
 	{
@@ -27,6 +27,16 @@ namespace Misc.Computer
 			}
 			drives = names;
 			displayNames = display;
+		}
+
+		public static class Keyboard
+		{
+			/// <summary>Whether a keyboard is attached (the input devices of the machine name one).</summary>
+			public static bool IsPresent()
+			{
+				const string devices = "/proc/bus/input/devices";
+				return System.IO.File.Exists(devices) && System.IO.File.ReadAllText(devices).Contains("kbd");
+			}
 		}
 	}
 }
