@@ -35,7 +35,8 @@ namespace PopupDialogLib
 			get { return m_selectedPanel; }
 			set
 			{
-				if (value < -1 || value >= Controls.Count)
+				// The designer may choose the panel before it adds the panels.
+				if (value < -1 || (value >= Controls.Count && Controls.Count > 0))
 					throw new ArgumentOutOfRangeException("value");
 				bool changed = m_selectedPanel != value;
 				m_selectedPanel = value;
