@@ -57,6 +57,10 @@ namespace Intellispec.Tests
                 key.SetValue("LastFolder", Path.GetDirectoryName(zip));
             ProjectFileLocations.BaseDrive = restoreBase;
             ProjectFileLocations.BaseDirectory = "Selmerix";
+            // As RestoreSupportPackage's Main: the texts' temporary IDs live beside its log, out of the restored folders.
+            string oldTemporaryIDs = Selmerix.Localization.Settings.TemporaryIDsDir;
+            Directory.CreateDirectory(ProjectFileLocations.AuxiliaryLogDirectory);
+            Selmerix.Localization.ResStr.Recreate(ProjectFileLocations.AuxiliaryLogDirectory);
             Type wizardType = typeof(RestoreSupportPackage.SystemRestoreStateTracker).Assembly.GetType("RestoreSupportPackage.frmRestoreSupportPackageWizard", true);
             var program = new Thread(() => Application.Run((Form)Activator.CreateInstance(wizardType, true)));
             program.SetApartmentState(ApartmentState.STA);
@@ -96,14 +100,15 @@ namespace Intellispec.Tests
             }
             finally
             {
+                Selmerix.Localization.ResStr.Recreate(oldTemporaryIDs);
                 ProjectFileLocations.ResetBaseDriveAndDirectory();
             }
         }
 
         // Both programs open their wizard and keep running until it is closed; RestoreSupportPackage.exe
-        // logs to Logs2\RestoreISpecV.Log under the base folder.
+        // logs to Logs2\RestoreISpecV.Log under the base folder (Log names its files by lane and part).
         [Theory]
-        [InlineData("RestoreSupportPackage.exe", "Logs2/RestoreISpecV.Log")]
+        [InlineData("RestoreSupportPackage.exe", "RestoreISpecV.*.Log")]
         [InlineData("RestoreSupportPackaging.exe", null)]
         public void TheProgramStartsWithItsWizard(string exe, string log)
         {
@@ -122,7 +127,7 @@ namespace Intellispec.Tests
                     Thread.Sleep(15000);
                     Assert.False(program.HasExited);
                     if (log != null)
-                        Assert.True(File.Exists(Path.Combine(baseFolder, "Selmerix", log)));
+                        Assert.NotEmpty(Directory.GetFiles(Path.Combine(baseFolder, "Selmerix", "Logs2"), log));
                 }
                 finally
                 {
