@@ -737,6 +737,10 @@ namespace SupportPackaging {
                 sw.WriteLine();
             }
 
+            // The threads post back through this control (its panels show in the wizard): it needs
+            // a window of its own for InvokeRequired to tell them apart under Mono.
+            if (!IsHandleCreated)
+                CreateHandle();
             // The pack thread and its waiter are started together. The waiter restores the button
             // once packing ends, whether it finished or was cancelled.
             m_threadPack = new Thread(PackThread);

@@ -59,6 +59,8 @@ namespace Intellispec.Tests
             ProjectFileLocations.BaseDirectory = "Selmerix";
             // As RestoreSupportPackage's Main: the texts' temporary IDs live beside its log, out of the restored folders.
             string oldTemporaryIDs = Selmerix.Localization.Settings.TemporaryIDsDir;
+            string oldDirectory = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(LocalizationTests.Texts);   // where the texts are read
             Directory.CreateDirectory(ProjectFileLocations.AuxiliaryLogDirectory);
             Selmerix.Localization.ResStr.Recreate(ProjectFileLocations.AuxiliaryLogDirectory);
             Type wizardType = typeof(RestoreSupportPackage.SystemRestoreStateTracker).Assembly.GetType("RestoreSupportPackage.frmRestoreSupportPackageWizard", true);
@@ -101,6 +103,7 @@ namespace Intellispec.Tests
             finally
             {
                 Selmerix.Localization.ResStr.Recreate(oldTemporaryIDs);
+                Directory.SetCurrentDirectory(oldDirectory);
                 ProjectFileLocations.ResetBaseDriveAndDirectory();
             }
         }

@@ -1903,6 +1903,10 @@ namespace RestoreSupportPackage
                 btnUnpack.Text = GetText("@Cancel");
 
                 m_cancelRequested = false;
+                // The thread posts back through this control (its panels show in the wizard): it
+                // needs a window of its own for InvokeRequired to tell threads apart under Mono.
+                if (!IsHandleCreated)
+                    CreateHandle();
                 m_threadUnpack = new Thread(UnpackThread);
                 m_threadUnpack.Name = "Unpacking";
                 m_threadUnpack.Start();
