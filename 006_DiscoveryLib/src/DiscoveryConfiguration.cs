@@ -9,7 +9,6 @@ using GUIElementsLib;
 using LaneConfigurationLib;
 using Logging;
 using Selmerix.Localization;
-using Selmerix.Localization.LocalizationSerializers;
 
 namespace DiscoveryLib
 {
@@ -330,7 +329,7 @@ namespace DiscoveryLib
       }
 
       static string GetLanePath( Int32 num ) {
-         return string.Format( @"C:\Selmerix\Lane {0}", num );
+         return GUIElementsLib.ProjectFileLocations.BuildLaneDirectoryPath( num );
       }
 
       /// <summary>

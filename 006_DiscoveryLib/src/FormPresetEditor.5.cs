@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using SystemConfigurationLib;
 using ChromaPulseLib;
 using LaneConfigurationLib;
 using GUIElementsLib;
@@ -55,36 +54,6 @@ namespace DiscoveryLib
         private List<String> m_existingPresetNames;
         private int m_ctrSettingControlValues = 0;
         private bool m_editingExistingPreset = false;
-		private bool _Modified
-		{
-			get
-			{
-				// This compares the working module with the snapshot taken as m_originalValues. OK
-				// and Save Preset are enabled only when the two differ.
-				return m_originalValues._Compare( m_InspectionModule ) == InspectionModuleDiscoveryConfiguration.ComparisonValue.Different;
-			}
-		}
-
-		private int[] m_ArrayComboItems;
-		private int[] m_BoardComboItems;
-		private int[] m_StrobeComboItems;
-		private int[] m_OutputComboItems;
-		private readonly TextBox[] m_txtsOutput;
-		private readonly TextBox[] m_txtsStrobe;
-		private readonly TextBox[] m_txtsBoard;
-		private readonly Label[] m_lblsZoneColor;
-		private readonly PictureBox[] m_picsArrayKeyboard;
-        private readonly PictureBox[] m_picsArray;
-		private readonly PTransComboBox[] m_cmbsNumberOfZones;
-		private readonly PTransComboBox[] m_cmbsArrayType;
-		private readonly CheckBox[] m_chksConfigurationEnable;
-		private readonly Button[,] m_btnsConfigurationZone;
-		private readonly PTransTextButton[] m_btnsAssignArray;
-		private readonly PTransTextButton[] m_btnsClearArray;
-		private readonly TextBox[] m_txtsArrayName;
-		private readonly PTransPanel[] m_panelsArrayColors;
-		private readonly TextBox[] m_txtsCalibrationColor;
-		private readonly PTransLabel[] m_lblsZone;
 
 		#region Event Handlers
 		private void Event_MenuItemSetRow_Click(object sender, EventArgs e)
@@ -808,7 +777,7 @@ namespace DiscoveryLib
             Misc.GUI.ValidationResult resultAll = ValidateName(txtConfigurationName.Text, -1, out nameValidationValue);
 
             // set the message...
-			lblModuleNameInfo.Visible = result._Value != Misc.GUI.ValidationResult.Value.Ok;
+			lblModuleNameInfo.Visible = result._Value != Misc.GUI.ValidationResult.Value.OK;
 			lblModuleNameInfo.Text = result._Text;
 
 			// are the results blocking...?
@@ -829,9 +798,9 @@ namespace DiscoveryLib
                     // As New needs.
                     switch ( nameValidationValue )
                     {
-                        case NameValidationValue.ExistsCaseInsensitiveDiffersInSpacesAndCase:
-                        case NameValidationValue.ExistsCaseInsensitiveDiffersInSpaces:
-                        case NameValidationValue.ExistsCaseInsensitiveDiffersInCase:
+                        case NameValidationValue.NameExists:
+                        case NameValidationValue.NameDiffersOnlyBySpace:
+                        case NameValidationValue.NameDiffersOnlyByCase:
                             // "Name must not exist."
                             lblSaveAsNewInfo.Text = GetText("@Name must not exist.");
 					        showSaveAsNewInfo = true;

@@ -20,7 +20,6 @@ using Logging;
 using Misc.Network;
 using Misc.Exceptions;
 using Misc.Intellispec;
-using Misc.WebForm;
 using Misc.File;
 
 namespace DiscoveryLib
@@ -43,8 +42,13 @@ namespace DiscoveryLib
 
 		Socket		_pdnBroadcastClient, _pdnReceiveClient, _upnpBiDirectionalClient;
 		Thread		_recvThread;
+		// The address the discovery broadcasts to: the devices' subnet, or what
+		// SELMERIX_DISCOVERY_ADDRESS names (a machine without that subnet points it at itself).
+		static readonly IPAddress _broadcastAddress = IPAddress.Parse(
+			System.Environment.GetEnvironmentVariable("SELMERIX_DISCOVERY_ADDRESS") ?? "172.21.255.255");
+
 		IPEndPoint	_pdnRemoteBroadcastEndPoint
-						=	new IPEndPoint(IPAddress.Parse("172.21.255.255"),
+						=	new IPEndPoint(_broadcastAddress,
 											PDN_BROADCAST_PORT);
 
 		IPEndPoint	_pdnRemoteReceiveEndPoint
@@ -52,7 +56,7 @@ namespace DiscoveryLib
 											PDN_BROADCAST_PORT);
 
 		IPEndPoint	_upnpBroadcastRemoteEndPoint
-						=	new IPEndPoint(IPAddress.Parse("172.21.255.255"),
+						=	new IPEndPoint(_broadcastAddress,
 											UPNP_BROADCAST_PORT);
 
 		AutoResetEvent	_pdnDataArrivedEvent	= new AutoResetEvent(false);
@@ -104,7 +108,7 @@ namespace DiscoveryLib
 			public Name GetName()
 			{
 				if (name == null)
-					return "(null)";
+					return (Name)"(null)";
 
 				int len = name.Length;
 				for (int i = 0; i < name.Length; ++i)
@@ -118,7 +122,7 @@ namespace DiscoveryLib
 
 				string strWithPotentialGarbage = new string(name, 0, len);
 				string trimmed = strWithPotentialGarbage.TrimEnd(null);
-				return trimmed;
+				return (Name)trimmed;
 			}
 		};
 
@@ -256,7 +260,7 @@ namespace DiscoveryLib
 							}
 
 							string fn = NumberedFileName.FindNextInCycle(ProjectFileLocations.DiscoveryLogDirectory, "ARPCache##.txt", 0, 0, 99);
-							fn = Path.Combine(ProjectFileLocations.DiscoveryLogDirectory, fn);
+							fn = System.IO.Path.Combine(ProjectFileLocations.DiscoveryLogDirectory, fn);
 							IPHelperAPI.ShowArpCache(fn);
 						}
 						catch (Exception ex)

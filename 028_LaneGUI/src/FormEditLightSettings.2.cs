@@ -1,8 +1,8 @@
+using Misc.Intellispec;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using Misc.Jalronex;
 using Misc.Exceptions;
 using Misc;
 using PopupDialogLib;

@@ -2,37 +2,24 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using InspectionAutoLearn;
 
 using InspectionManagerLib;
 
 using LaneConfigurationLib;
 using LidorSystems.IntegralUI;
-using LidorSystems.IntegralUI.Containers;
-using LidorSystems.IntegralUI.Controls;
 using LidorSystems.IntegralUI.Lists;
-using LidorSystems.IntegralUI.Lists.ComboBox;
-using LidorSystems.IntegralUI.Lists.ListBox;
-using LidorSystems.IntegralUI.Lists.TreeView;
-using LidorSystems.IntegralUI.Primitives;
+using static LidorSystems.IntegralUI.Lists.TreeView;
 
-using Misc.Engineering;
 using Misc.Exceptions;
-using Misc.Graphics;
 using Misc.GUI;
 using Misc.Intellispec;
-using Misc.Intellispec.SystemPriority;
 using Misc.Sorting;
 using Misc.Text;
 using Misc.UtilityClasses;
 
 using PopupDialogLib;
-using PopupDialogLib.Extenders;
-using PopupDialogLib.FormCorrelationSequence;
-using PopupDialogLib.Layout;
 
 using RemoteClassLib;
-using RemoteClassLib.MultiZone;
 using PartTrackerCommands = RemoteClassLib.PartTrackerCommands;
 
 using Selmerix.Localization;

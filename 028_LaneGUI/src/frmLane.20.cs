@@ -1,29 +1,21 @@
+using Misc.Intellispec;
 using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Runtime.Remoting;
 
-using DefectDBControls;
-using DefectDBViewerV2;
-using DefectDataViewer;
 using ImageLib;
 using Misc;
-using Misc.Jalronex;
 using ModelViewLib;
 using OverviewControlsLib;
-using OverviewControlsLib.GraphControl;
+using static OverviewControlsLib.GraphControl;
 using PopupDialogLib;
 using PermissionsLib;
-using SnapshotSamplingReports;
 using ThreadTiming;
 
 
 
-using IspecGlobals              = Misc.Jalronex.Globals;
-using MsgConnectNetCtrl         = DDSShared.MsgConnectNet.MsgConnectNetCtrl;
-using SSOEM                     = SystemStateOverviewLib.ucSystemStateOverviewEditModeLaneSensor;
-using SystemConfigurationLib;
 
 namespace Lane_GUI
 {

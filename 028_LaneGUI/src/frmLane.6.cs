@@ -1,3 +1,4 @@
+using ModelViewLib;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -8,49 +9,27 @@ using PopupDialogLib;
 using PermissionsLib;
 using Misc;
 using Misc.Intellispec;
-using reports=Misc.Intellispec.NameConstants;
 using Selmerix.Localization;
-using Selmerix.Languages;
 using Misc.GUI;
-using Misc.GUI.ModelView;
-using Misc.Utilities.Language;
-using Misc.Trending;
 using Misc.Collections;
 using Misc.MemorySharing;
 using Logging;
 using InspectionManagerLib;
 using GUIElementsLib;
-using LidorSystems.IntegralUI.Lists.TreeView;
-using LidorSystems.IntegralUI.Menus;
-using LidorSystems.IntegralUI.Containers;
-using LidorSystems.IntegralUI.Containers.ScrollButtons;
+using static LidorSystems.IntegralUI.Lists.TreeView;
 using TreeViewLib;
 using ChromaPulseLib;
 using LimitsLib;
 using RemoteClassLib;
 using ImageLib;
-using InspectionAutoLearn;
 using ThreadTiming;
-using TimeLine;
-using TrendControl;
-using SystemConfigurationLib;
-using DefectDBViewerV2;
 using GemBox.Spreadsheet;
-using DefectDataViewer;
 using SupportPackaging;
-using SmartLookLib;
 using ISpecSharedMemory_GUI;
-using SnapshotSamplingReports;
 using MsgConnect;
-using Interop.OPCAutomation;
-using Misc.IO;
 using Misc.Exceptions;
-using Misc.DirectoryUri;
-using Misc.Layouts;
 
 namespace Lane_GUI {
-    using TrendView_INSPECTION = frmTrendGraphsView_TimeBasedChartStyle.TrendView_INSPECTION;
-    using TrendView_SORT = frmTrendGraphsView_TimeBasedChartStyle.TrendView_SORT;
     //
     public partial class frmLane : Form, IView, Misc.Intellispec.ILaneGUI, IBackground, ISharedCaller {
 

@@ -45,7 +45,34 @@ namespace RemoteClassLib
 			SetPartPresentDelays,
 			SetRejecterDelays,
 			SetSensorsTypes,
-			GetSyncTimesAsBeforePTStartup
+			GetSyncTimesAsBeforePTStartup,
+			InitiateBrinorelPartPresentCalibration,
+			SetPartPresentDisableWidth
+		}
+
+		/// <summary>The part present calibration of a mass sensor: its sampling and the part present offsets.</summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct MassPartPresentSetup
+		{
+			public int WhichSensor;
+			public int BacklightOffset;
+			public int TicksBetweenSamples;
+			public int NumberOfSamples;
+			public int GuardBand;
+			public int ControlFlag;
+			public int GearClockStart;
+			public int PPOffset_0, PPOffset_1, PPOffset_2, PPOffset_3, PPOffset_4, PPOffset_5, PPOffset_6, PPOffset_7;
+		}
+
+		public unsafe int InitiateBrinorelPartPresentCalibration(MassPartPresentSetup setup)
+		{
+			return SendMessage(_objectID, (int) Commands.InitiateBrinorelPartPresentCalibration, (IntPtr) (&setup), typeof (MassPartPresentSetup), 0);
+		}
+
+		/// <summary>The width (encoder ticks) over which part present stays disabled after a part.</summary>
+		public int SetPartPresentDisableWidth(int width)
+		{
+			return SendMessage(_objectID, (int) Commands.SetPartPresentDisableWidth, width);
 		}
 
 		public enum PartTrackerHWSimulationTypes
@@ -59,6 +86,64 @@ namespace RemoteClassLib
 			None,
 			PARTTRACKER_SIMTYPE_NONE,
 			NONE
+		}
+
+		/// <summary>The adaptive reject delay type of each rejecter, packed one bit a rejecter (bit
+		/// ndx set: Adaptive) into the word sent to the part tracker.</summary>
+		public static class AdaptiveRejectMSG
+		{
+			public static AdaptiveRejectDelayTypes GetAdaptiveRejectDelayType(ushort word, int ndx)
+			{
+				return ((word & (1 << ndx)) != 0) ? AdaptiveRejectDelayTypes.Adaptive : AdaptiveRejectDelayTypes.NonAdaptive;
+			}
+
+			public static ushort SetAdaptiveRejectDelayType(ushort word, int ndx, AdaptiveRejectDelayTypes type)
+			{
+				int bit = 1 << ndx;
+				return (ushort)((type == AdaptiveRejectDelayTypes.Adaptive) ? (word | bit) : (word & ~bit));
+			}
+		}
+
+		/// <summary>The PDX2 pocket wheel as the part tracker reports it: its encoder resolution, its
+		/// pockets and the delay of each (up to 72).</summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public unsafe struct PDX2Parameters
+		{
+			public ushort EncoderResolution_ticksPerRev;
+			public ushort PocketCount;
+			public PDX_PocketDelaySource PocketDelaySource;
+			public fixed ushort PocketDelay[72];
+		}
+
+		/// <summary>
+		/// The exceptions the part tracker reports: the high word names the kind, the low word the
+		/// exception within it (frmLane's CheckException needs a bit of each in common). The
+		/// tracker's firmware codes are not in the tree; these keep 0x80000001, the informational
+		/// exception that the alarm simulation sends.
+		/// </summary>
+		public enum PartTrackerExceptions : uint
+		{
+			CommunicationTemporarilyLost = 0x00010001,
+			CommunicationPortClosed = 0x00010002,
+			CommunicationBufferOverflow = 0x00010004,
+			UdpZeroLengthPacket = 0x00010008,
+			PartProcessingAfterTriggerException = 0x00020001,
+			TimingErrors = 0x00020002,
+			TrackerReset = 0x00020004,
+			ExtendedIO_ClearAlarms = 0x00040001,
+			ExtendedIO_ResetStatistics = 0x00040002,
+			ExtendedIO_Input3 = 0x00040004,
+			ExtendedIO_Input4 = 0x00040008,
+			PartTracker_Exception_Remote_Part_Program_Switch_User_0 = 0x00080001,
+			PartTracker_Exception_Remote_Part_Program_Switch_User_1 = 0x00080002,
+			Informational_1 = 0x80000001,
+			Informational_2 = 0x80000002,
+			Informational_3 = 0x80000004,
+			Informational_4 = 0x80000008,
+			Informational_5 = 0x80000010,
+			Informational_6 = 0x80000020,
+			Informational_7 = 0x80000040,
+			Informational_8 = 0x80000080
 		}
 
 		public enum GenericXIOUser

@@ -104,7 +104,7 @@ namespace Selmerix.Localization
         public static readonly StrID_S Select_a_type_of_defect_ = new StrID_S(2407, 0);
         public static readonly StrID_F Area_Range = new StrID_F(2440, 0);
         public static readonly StrID_S Defines_the_allowed_range_of_values_for_the_area_of_the_feature_we_are_looking_for_ = new StrID_S(2441, 0);
-        public static readonly StrID_F Reference_Region = new StrID_F(2529, 0);
+        public static class Reference_Region { public static readonly StrID_F FillHeight = new StrID_F(2529, 0); }
         public static readonly StrID_F Calibration_Provider = new StrID_F(2564, 0);
         public static readonly StrID_S Specifies_the_source_for_the_display_of_calibrated_values_ = new StrID_S(2565, 0);
         public static readonly StrID_S This_lets_you_set_a_different_center_for_the_result_of_this_registration_from_the_actual_center_of_the_template_which_allows_you_to_use_this_registration_to_center_on_a_feature_that_is_offset_relative_from_the_template_center_ = new StrID_S(2577, 0);
@@ -5739,5 +5739,12 @@ namespace Selmerix.Localization
         {
             public static readonly StrID_F Lane = new StrID_F(2921, 0, 1);
         }
+        // The tolerance companion's texts (033).
+        public static class Lock_Tolerances { public static readonly StrID_F ToleranceLimits = new StrID_F(7017, 0, 1); }
+        public static class Lower_Tolerance { public static readonly StrID_F ToleranceLimits = new StrID_F(7018, 0, 1); }
+        public static class Upper_Tolerance { public static readonly StrID_F ToleranceLimits = new StrID_F(7019, 0, 1); }
+        public static class Keep_the_difference_between_inner_and_outer_tolerance_ { public static readonly StrID_S ToleranceLimits = new StrID_S(7020, 0, 1); }
+        public static class Select_whether_tolerances_are_symmetric_such_as_50_plus_minus_1_or_independent_such_as_50_plus_1_minus_3_ { public static readonly StrID_S ToleranceLimits = new StrID_S(7021, 0, 1); }
+        public static class Indicates_that_this_is_to_be_used_as_the_initial_RetroSpec_parameter_when_opening_the_editor_ { public static readonly StrID_S Dflt = new StrID_S(7022, 0); }
     }
 }

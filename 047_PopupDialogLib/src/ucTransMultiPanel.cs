@@ -35,8 +35,8 @@ namespace PopupDialogLib
 			get { return m_selectedPanel; }
 			set
 			{
-				// The designer may choose the panel before it adds the panels.
-				if (value < -1 || (value >= Controls.Count && Controls.Count > 0))
+				// A designer sets the index before it adds the panels; the one added at it shows then.
+				if (value < -1)
 					throw new ArgumentOutOfRangeException("value");
 				bool changed = m_selectedPanel != value;
 				m_selectedPanel = value;

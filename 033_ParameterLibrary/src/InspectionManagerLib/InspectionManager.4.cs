@@ -4,7 +4,6 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using ISpecSharedMemory_GUI;
-using InspectionManagerLib.Correlations;
 
 using Misc;
 using Misc.Collections;
@@ -13,7 +12,6 @@ using Misc.File;
 using Misc.Intellispec;
 using Misc.Text;
 
-using MiscLib;
 
 using ModelViewLib;
 
@@ -22,7 +20,9 @@ using Selmerix.Localization;
 using PopupDialogLib;
 
 using RemoteClassLib;
-using RemoteClassLib.InspectionEditCommands;
+using static RemoteClassLib.InspectionEditCommands;
+using FileInfo = System.IO.FileInfo;
+using Path = System.IO.Path;
 
 namespace InspectionManagerLib
 {
@@ -182,7 +182,7 @@ namespace InspectionManagerLib
                                                                                                 NewPartProgram._PartProgramID,
                                                                                                 true);
                     // add this change to the log
-                    MiscLib.ParameterChangeLogging.ChangeLogger.Instance.LogCopyPartProgram(SourcePartProgramDescriptor, DestPartProgramDescriptor);
+                    ParameterChangeLogging.ChangeLogger.Instance.LogCopyPartProgram(SourcePartProgramDescriptor, DestPartProgramDescriptor);
                 }
             }
             else
@@ -452,7 +452,7 @@ namespace InspectionManagerLib
             {
                 // The descriptor logged is the one after the rename, along with the old and new
                 // names.
-                MiscLib.ParameterChangeLogging.ChangeLogger.Instance.LogRenamePartProgram(after, before._Name, newName);
+                ParameterChangeLogging.ChangeLogger.Instance.LogRenamePartProgram(after, before._Name, newName);
             }
 
             // If the current part just got a new name, let the GUI know. If a different part is receiving a name change, it will be
@@ -617,7 +617,7 @@ namespace InspectionManagerLib
                     }
 
                     // log the deletion
-                    MiscLib.ParameterChangeLogging.ChangeLogger.Instance.LogDeletePartProgram(ppd);
+                    ParameterChangeLogging.ChangeLogger.Instance.LogDeletePartProgram(ppd);
                 }
             }
         }

@@ -1,7 +1,6 @@
 using System;
 using ParameterLib;
 using LimitsLib.Constraints;
-using LimitsLib.ValueTypes;
 
 using String = System.String;
 using LimitsLib.Constraints2;
@@ -38,7 +37,7 @@ namespace ParameterChangeLogging
 				uo = ti.FormatValue(ti._OuterTol_Upper, isInvariant);
 
 			// hide start
-			var
+			bool
 			hLO = ti._HideLowerTolerances || ti._HideOuterTolerances,
 			hLI = ti._HideLowerTolerances || ti._HideInnerTolerances,
 			hn_ = ti._HideNominal,

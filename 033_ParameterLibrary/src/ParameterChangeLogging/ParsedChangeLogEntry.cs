@@ -3,17 +3,15 @@ using System;
 using String = System.String;
 
 using Misc.Intellispec;
-using IIMem = ISpecSharedMemory_GUI.ISMemory;
 using ParameterLib;
 using InspectionManagerLib;
 using ChangeLogger = ParameterChangeLogging.ChangeLogger;
 using CreateSource = ParameterChangeLogging.ChangeLogger.CreateSource;
-using InspectionManagerLib.ArchiveFile;
+using static InspectionManagerLib.ArchiveFile;
 using System.Data;
 using Misc.Enumerations;
 using Misc.Version;
 using Selmerix.Localization;
-using ParameterChangeLogging.PropertyArchive;
 
 namespace ParameterChangeLogging
 {

@@ -1,16 +1,13 @@
 using System.Collections.Generic; 
 using Misc.Collections; 
 using Misc.Exceptions; 
-using Misc.Extensions; 
 using Misc.GUI; 
 using Misc.Serialization; 
 using Misc.StateManagement; 
-using Misc.Utility; 
 using PSerialization; 
 using PSerialization.Attributes; 
 using Selmerix.Localization; 
 using RemoteClassLib; 
-using SmartPropertyGrid; 
 using SmartPropertyGridExtendedLib; 
 using SmartPropertyGridExtendedLib.Attributes; 
 
@@ -139,5 +136,17 @@ namespace ParameterLibrary
         {
             return "";
         }
+    }
+}
+
+namespace ParameterLibrary
+{
+    /// <summary>
+    /// Whether the extended I/O trigger uses the default input bits or the ones set in _Bits.
+    /// </summary>
+    public enum AutoLearnXIOUseBits
+    {
+        Default,
+        Explicit,
     }
 }

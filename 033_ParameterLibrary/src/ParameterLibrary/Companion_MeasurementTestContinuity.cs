@@ -27,8 +27,8 @@ namespace ParameterLibrary
         private static readonly PropertyInfo s_propContinuitySizeRange;
         private static readonly PropertyInfo s_propRecordSPC;
 
-        protected static readonly PropertyDescriptionCompanion.CompanionBase.Maps s_maps = new PropertyDescriptionCompanion.CompanionBase.Maps();
-        protected override PropertyDescriptionCompanion.CompanionBase.Maps _Maps { get { return s_maps; } }
+        protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps = new Misc.PropertyDescriptionCompanion.CompanionBase.Maps();
+        protected override Misc.PropertyDescriptionCompanion.CompanionBase.Maps _Maps { get { return s_maps; } }
 
         private static readonly Type s_describesType = typeof(MeasurementTest_Continuity);
         public override Type DescribesType
@@ -109,8 +109,8 @@ namespace ParameterLibrary
 
             // Initialize reflection of properties used in this class
             var tam = new CompanionBase.TypeAndMaps(s_describesType, s_maps);
-            MakePropInfo(tam, s_name_ContinuitySizeRange, out s_propContinuitySizeRange);
-            MakePropInfo(tam, s_name_RecordSPC, out s_propRecordSPC);
+            MakePropInfo(tam, s_name_ContinuitySizeRange, ref s_propContinuitySizeRange);
+            MakePropInfo(tam, s_name_RecordSPC, ref s_propRecordSPC);
 
             // Registered as a child so that the size node uses
             // Companion_MeasurementDimension_ContinuitySizeRange. AddFromChild below then merges
@@ -138,8 +138,8 @@ namespace ParameterLibrary
     {
         const string s_name_INSTANCE = "";
 
-        protected static readonly PropertyDescriptionCompanion.CompanionBase.Maps s_maps = new PropertyDescriptionCompanion.CompanionBase.Maps();
-        protected override PropertyDescriptionCompanion.CompanionBase.Maps _Maps { get { return s_maps; } }
+        protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps = new Misc.PropertyDescriptionCompanion.CompanionBase.Maps();
+        protected override Misc.PropertyDescriptionCompanion.CompanionBase.Maps _Maps { get { return s_maps; } }
 
         private static readonly Type s_describesType = typeof(ContinuitySizeRange);
         public override Type DescribesType

@@ -7,17 +7,13 @@ using LimitsLib.Constraints2;
 using InspectionManagerLib.Interfaces;
 using Misc.StateManagement;
 using Misc.PropertyDescriptionCompanion;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using InspectionManagerLib.Limits;
 using ParameterLib.RetroSpec;
-using ParameterLib.UpdateManagement;
 using Misc.Attributes;
 using Misc;
-using PopupDialogLib.PopupDialog;
 using Selmerix.Localization;
-using RemoteClassLib.RetroSpec;
 using Misc.Exceptions;
-using Misc.PropertyDescriptionCompanion.DCFactory;
 using Misc.Copying;
 
 namespace ParameterLibrary
@@ -137,7 +133,7 @@ namespace ParameterLibrary
 	[ContainmentInheritable(typeof(PARGroup), typeof(InspectionManagerLib.InspectionBase))]
 	public class PAR_LearnTargetSizeButton : PARAtom_Button<PARCOMPANION_LearnTargetSizeButton>
 	{
-		[CommandButtonAppearance(Str.ID.Learn, ""), Category("@Inspection Setup")]
+		[CommandButtonAppearance(3383, 0, "@Learn"), Category("@Inspection Setup")]
 		public override ButtonProperty _Button
 		{
 			get { return _InternalButton; }

@@ -1,8 +1,8 @@
+using ParameterLib;
 using System;
 using System.Linq;
 using Misc.Copying;
 using Misc.Reflection;
-using Misc.Validation;
 
 using Misc.PropertyDescriptionCompanion;
 
@@ -10,11 +10,9 @@ using Selmerix.Localization;
 
 using ISpecSharedMemory_GUI;
 
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 
-using InspectionManagerLib.Inspections_GUI;
 using InspectionManagerLib.Limits;
-using Regions = InspectionManagerLib.Regions;
 
 using ParameterLib = ParameterLibrary;  //alias
 

@@ -1,7 +1,5 @@
 using System;
 using System.ComponentModel;
-using Misc.Logging;
-using ModelViewLib.Core.ModelElements;
 using LimitsLib.Constraints;
 using StateManagement;
 using Misc.Attributes;
@@ -9,11 +7,10 @@ using Misc.Copying;
 using Misc.StateManagement;
 using InspectionManagerLib.Limits;
 using Misc.Math;
-using Remote.InspectionResultsCommands.Factory;
 using RemoteClassLib;
 using Logging;
 using Misc.Text;
-using Misc.Text.Message;
+using static Misc.Text.Message;
 using Selmerix.Localization;
 
 namespace ParameterLibrary
@@ -112,7 +109,7 @@ namespace ParameterLibrary
         {
             // The copy gets its own Range2, so edits to the copy never reach the source;
             // ReRegister then subscribes to the new object.
-            this._InternalValue = src._InternalValue.getCopy();
+            this._InternalValue = ((ICopyable<Range2>)src._InternalValue).getCopy();
             ReRegister();
         }
 
@@ -135,38 +132,38 @@ namespace ParameterLibrary
 
         protected override void BeginSaveState()
         {
-            _InternalValue.BeginSave();
+            ((ICanSaveStateWithNotify)_InternalValue).BeginSave();
 
             this.signatureSaved.Clear();
             // Takes a fingerprint of the current state when the save begins; EndRestoreState
             // compares against it.
-            this._InternalValue.AddSignature((int)SavedState.SavedStateType.Current, this.signatureSaved);
+            ((global::StateManagement.IHasStateSignature)this._InternalValue).AddSignature((int)SavedState.SavedStateType.Current, this.signatureSaved);
 
             base.BeginSaveState();
         }
 
         protected override void EndSaveState()
         {
-            _InternalValue.EndSave();
+            ((ICanSaveStateWithNotify)_InternalValue).EndSave();
 
             base.EndSaveState();
         }
 
         protected override void BeginRestoreState()
         {
-            _InternalValue.BeginRestore();
+            ((ICanSaveStateWithNotify)_InternalValue).BeginRestore();
             base.BeginRestoreState();
 
         }
 
         protected override void EndRestoreState()
         {
-            _InternalValue.EndRestore();
+            ((ICanSaveStateWithNotify)_InternalValue).EndRestore();
 
             // The restored state is fingerprinted after EndRestore, so the comparison covers the
             // final values.
             SignatureBuilder newSignature = new SignatureBuilder();
-            this._InternalValue.AddSignature((int)SavedState.SavedStateType.Current, newSignature);
+            ((global::StateManagement.IHasStateSignature)this._InternalValue).AddSignature((int)SavedState.SavedStateType.Current, newSignature);
 
             base.EndRestoreState();
 
@@ -195,12 +192,12 @@ namespace ParameterLibrary
 
         override public SavedState saveState(SavedState.Mode mode)
         {
-            return _InternalValue.saveState(mode);
+            return ((ICanSaveState)_InternalValue).saveState(mode);
         }
 
         override public void restoreState(SavedState state)
         {
-            _InternalValue.restoreState(state);
+            ((ICanSaveState)_InternalValue).restoreState(state);
         }
         #endregion
 
@@ -235,7 +232,7 @@ namespace ParameterLibrary
                 default:
                     // Any serialization state not handled above is treated as an error and is
                     // never silently ignored.
-                    throw new IllegalDefaultCase(state);
+                    throw new Misc.Exceptions.IllegalDefaultCase(state);
             }
         }
     }

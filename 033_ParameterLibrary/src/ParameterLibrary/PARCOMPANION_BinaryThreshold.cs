@@ -4,7 +4,6 @@ using System.Drawing.Design;
 using Misc.Copying;
 using Misc.Collections;
 using PropertyGridDescriptionCompanion;
-using SelmeRixmmonLib.ParameterDescriptions;
 using InspectionManagerLib.Limits;
 using Selmerix.Localization;
 
@@ -18,8 +17,8 @@ namespace ParameterLibrary
 	{
         private const string s_name_INSTANCE = "";
 
-		protected static readonly Companion.Maps s_maps = new Companion.Maps();
-		override protected Companion.Maps _Maps => s_maps;
+		protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps = new Misc.PropertyDescriptionCompanion.CompanionBase.Maps();
+		override protected Misc.PropertyDescriptionCompanion.CompanionBase.Maps _Maps => s_maps;
 
 		public PARCOMPANION_BinaryAdaptiveLimit(Misc.Reflection.PropertyItem prop, bool isRoot) : base(prop, isRoot) { }
 		public PARCOMPANION_BinaryAdaptiveLimit(PARCOMPANION_BinaryAdaptiveLimit src) : base(src) { }
@@ -53,7 +52,7 @@ namespace ParameterLibrary
         /// </summary>
         protected override string GetDefaultPropertyDescriptionForEditedArguments(Context context, string propertyNamePath)
         {
-            Name displayName = GetPropertyDisplayName(context, s_name_INSTANCE);
+            Name displayName = (Name)GetPropertyDisplayName(context, s_name_INSTANCE);
             return Selmerix.Localization.Msg.S(Selmerix.Localization.Str.Finds_the_grayshade_that_is_lighter_than_R0_percent_of_pixels_then_sets_all_pixels_to_white_that_are_.above_this_grayshade_and_all_others_to_black_resulting_in_R0_percent_of_black_pixels_.BlackAndWhiteThreshold, 
                                           displayName).ToTranslatedString();
         }
@@ -75,8 +74,8 @@ namespace ParameterLibrary
 
         private const string s_name_INSTANCE = "";
 
-		protected static readonly Companion.Maps s_maps = new Companion.Maps();
-		override protected Companion.Maps _Maps => s_maps;
+		protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps = new Misc.PropertyDescriptionCompanion.CompanionBase.Maps();
+		override protected Misc.PropertyDescriptionCompanion.CompanionBase.Maps _Maps => s_maps;
 
 		public PARCOMPANION_BinaryFixedLimit(Misc.Reflection.PropertyItem prop, bool isRoot) : base(prop, isRoot) { }
 		public PARCOMPANION_BinaryFixedLimit(PARCOMPANION_BinaryFixedLimit src) : base(src) { }

@@ -14,7 +14,7 @@ namespace ParameterLibrary
 		private const string s_name_INSTANCE = "";
 		#endregion
 
-		#region PropertyDescriptionCompanion.CompanionBase
+		#region Misc.PropertyDescriptionCompanion.CompanionBase
 		protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps;
 		protected override Misc.PropertyDescriptionCompanion.CompanionBase.Maps _Maps { get { return s_maps; } }
 
@@ -51,8 +51,8 @@ namespace ParameterLibrary
 			s_maps.referenceNameFromPropertyName.Add("", "INSTANCE");
 
 			// defaults
-			s_maps.AddDefaultDisplayName(s_name_INSTANCE, Str.Units.LocalizeWithContainerContext());
-			s_maps.AddDefaultDescription(s_name_INSTANCE, Str.Select_the_units_in_which_lengths_should_be_displayed_.LocalizeWithContainerContext());
+			s_maps.AddDefaultDisplayName(s_name_INSTANCE, Str.Units.Dflt.LocalizeWithContainerContext());
+			s_maps.AddDefaultDescription(s_name_INSTANCE, Str.Select_the_units_in_which_lengths_should_be_displayed_.Dflt.LocalizeWithContainerContext());
 
 			ParameterLib.DisplayableParameter.ShowStates visState = DisplayableParameter.ShowStates.ShowParameter;
 			s_maps.defaultVisibilityRuleFromName.Add(s_name_INSTANCE, visState);

@@ -1,27 +1,21 @@
+using Misc.PropertyDescriptionCompanion;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Design;
 using InspectionManagerLib;
 using Misc.Copying;
-using Misc.EnumCompanion;
-using Misc.Graphics;
 using PropertyGridDescriptionCompanion;
-using Selmerix.AnalysisProperties;
 using RemoteClassLib;
 using InspectionManagerLib;
-using Misc.EnumCompanion;
 using Misc.Collections;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using Misc.Copying;
-using Misc.EnumCompanion;
 using PropertyGridDescriptionCompanion;
 using RemoteClassLib;
-using RemoteClassLib.PropertyGrid;
 using ParameterLib;
-using SelmeRixmmonLib.ParameterDescriptions;
 using Selmerix.Localization;
 
 namespace ParameterLibrary
@@ -34,8 +28,8 @@ namespace ParameterLibrary
     {
         private const string s_name_INSTANCE = "";
 
-        protected static readonly Companion.Maps s_maps = new Companion.Maps();
-        override protected Companion.Maps _Maps => s_maps;
+        protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps = new Misc.PropertyDescriptionCompanion.CompanionBase.Maps();
+        override protected Misc.PropertyDescriptionCompanion.CompanionBase.Maps _Maps => s_maps;
 
 
         public PARCOMPANION_CRE_Enable(Misc.Reflection.PropertyItem prop, bool isRoot) : base(prop, isRoot) { }
@@ -72,8 +66,8 @@ namespace ParameterLibrary
     {
         private const string s_name_INSTANCE = "";
 
-        protected static readonly Companion.Maps s_maps = new Companion.Maps();
-        override protected Companion.Maps _Maps => s_maps;
+        protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps = new Misc.PropertyDescriptionCompanion.CompanionBase.Maps();
+        override protected Misc.PropertyDescriptionCompanion.CompanionBase.Maps _Maps => s_maps;
 
         private static readonly System.Type s_describesType;
         override public System.Type DescribesType => s_describesType;
@@ -84,7 +78,7 @@ namespace ParameterLibrary
         static PARCOMPANION_CRE_ReplacementMode()
         {
             s_describesType = typeof(RemoteClassLib.InspectionUpdateCommands.ColorReplacementMode);
-            Companion.Provider.RegisterDescribedType(s_describesType, typeof(PARCOMPANION_CRE_ReplacementMode));
+            CompanionBase.Provider.RegisterDescribedType(s_describesType, typeof(PARCOMPANION_CRE_ReplacementMode));
 
             s_maps.referenceNameFromPropertyName.Add(s_name_INSTANCE, "INSTANCE");
             s_maps.AddDefaultDisplayName(s_name_INSTANCE, Selmerix.Localization.Str.Replacement_Mode.ColorReplacement);
@@ -114,8 +108,8 @@ namespace ParameterLibrary
     {
         private const string s_name_INSTANCE = "";
 
-        protected static readonly Companion.Maps s_maps = new Companion.Maps();
-        override protected Companion.Maps _Maps => s_maps;
+        protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps = new Misc.PropertyDescriptionCompanion.CompanionBase.Maps();
+        override protected Misc.PropertyDescriptionCompanion.CompanionBase.Maps _Maps => s_maps;
 
         private static readonly System.Type s_describesType;
         override public System.Type DescribesType => s_describesType;
@@ -126,7 +120,7 @@ namespace ParameterLibrary
         static PARCOMPANION_CRE_ReplacementView()
         {
             s_describesType = typeof(RemoteClassLib.InspectionUpdateCommands.ColorReplacementView);
-            Companion.Provider.RegisterDescribedType(s_describesType, typeof(PARCOMPANION_CRE_ReplacementView));
+            CompanionBase.Provider.RegisterDescribedType(s_describesType, typeof(PARCOMPANION_CRE_ReplacementView));
 
             s_maps.referenceNameFromPropertyName.Add(s_name_INSTANCE, "INSTANCE");
             s_maps.AddDefaultDisplayName(s_name_INSTANCE, Selmerix.Localization.Str.View_Effect.Selection);
@@ -155,8 +149,8 @@ namespace ParameterLibrary
     {
         private const string s_name_INSTANCE = "";
 
-        protected static readonly Companion.Maps s_maps = new Companion.Maps();
-        override protected Companion.Maps _Maps => s_maps;
+        protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps = new Misc.PropertyDescriptionCompanion.CompanionBase.Maps();
+        override protected Misc.PropertyDescriptionCompanion.CompanionBase.Maps _Maps => s_maps;
 
         public PARCOMPANION_CRE_ColorRadius(Misc.Reflection.PropertyItem prop, bool isRoot) : base(prop, isRoot) { }
         public PARCOMPANION_CRE_ColorRadius(PARCOMPANION_CRE_ColorRadius src) : base(src) { }
@@ -190,8 +184,8 @@ namespace ParameterLibrary
     {
         private const string s_name_INSTANCE = "";
 
-        protected static readonly Companion.Maps s_maps = new Companion.Maps();
-        override protected Companion.Maps _Maps => s_maps;
+        protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps = new Misc.PropertyDescriptionCompanion.CompanionBase.Maps();
+        override protected Misc.PropertyDescriptionCompanion.CompanionBase.Maps _Maps => s_maps;
 
         public PARCOMPANION_CRE_TargetPicker(Misc.Reflection.PropertyItem prop, bool isRoot) : base(prop, isRoot) { }
         public PARCOMPANION_CRE_TargetPicker(PARCOMPANION_CRE_TargetPicker src) : base(src) { }
@@ -226,8 +220,8 @@ namespace ParameterLibrary
     {
         private const string s_name_INSTANCE = "";
 
-        protected static readonly Companion.Maps s_maps = new Companion.Maps();
-        override protected Companion.Maps _Maps => s_maps;
+        protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps = new Misc.PropertyDescriptionCompanion.CompanionBase.Maps();
+        override protected Misc.PropertyDescriptionCompanion.CompanionBase.Maps _Maps => s_maps;
 
         public PARCOMPANION_CRE_ReplacementPicker(Misc.Reflection.PropertyItem prop, bool isRoot) : base(prop, isRoot) { }
         public PARCOMPANION_CRE_ReplacementPicker(PARCOMPANION_CRE_ReplacementPicker src) : base(src) { }
@@ -260,8 +254,8 @@ namespace ParameterLibrary
     {
         private const string s_name_INSTANCE = "";
 
-        protected static readonly Companion.Maps s_maps = new Companion.Maps();
-        override protected Companion.Maps _Maps => s_maps;
+        protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps = new Misc.PropertyDescriptionCompanion.CompanionBase.Maps();
+        override protected Misc.PropertyDescriptionCompanion.CompanionBase.Maps _Maps => s_maps;
 
         public PARCOMPANION_CRE_TargetColor(Misc.Reflection.PropertyItem prop, bool isRoot) : base(prop, isRoot) { }
         public PARCOMPANION_CRE_TargetColor(PARCOMPANION_CRE_TargetColor src) : base(src) { }

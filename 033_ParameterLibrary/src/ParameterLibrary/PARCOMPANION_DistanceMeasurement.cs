@@ -1,14 +1,12 @@
+using Misc.PropertyDescriptionCompanion;
 using System;
 using System.Collections.Generic;
 using System.Drawing.Design;
 using Misc.Copying;
 using Misc.Collections;
 using PropertyGridDescriptionCompanion;
-using Selmerix.AnalysisProperties;
 using InspectionManagerLib;
-using Misc.EnumCompanion;
 using ParameterLib;
-using SelmeRixmmonLib.ParameterDescriptions;
 using InspectionManagerLib.Limits;
 
 namespace ParameterLibrary
@@ -25,8 +23,8 @@ namespace ParameterLibrary
         /// One map set per class, shared by every instance and filled once in the static
         /// constructor; instances reach it through _Maps.
         /// </summary>
-        protected static readonly Companion.Maps s_maps = new Companion.Maps();
-        override protected Companion.Maps _Maps => s_maps;
+        protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps = new Misc.PropertyDescriptionCompanion.CompanionBase.Maps();
+        override protected Misc.PropertyDescriptionCompanion.CompanionBase.Maps _Maps => s_maps;
 
         private static readonly System.Type s_describesType;
         override public System.Type DescribesType => s_describesType;
@@ -43,7 +41,7 @@ namespace ParameterLibrary
             s_describesType = typeof(RemoteClassLib.InspectionUpdateCommands.DistanceSourceType);
             // Registering here ties DistanceSourceType to this companion, so the provider can find
             // it from the described type alone.
-            Companion.Provider.RegisterDescribedType(s_describesType, typeof(PARCOMPANION_DI_SourceType));
+            CompanionBase.Provider.RegisterDescribedType(s_describesType, typeof(PARCOMPANION_DI_SourceType));
 
             s_maps.referenceNameFromPropertyName.Add(s_name_INSTANCE, "INSTANCE");
             s_maps.AddDefaultDisplayName(s_name_INSTANCE, Selmerix.Localization.Str.Source_Type.Distance);
@@ -87,8 +85,8 @@ namespace ParameterLibrary
     {
         private const string s_name_INSTANCE = "";
 
-        protected static readonly Companion.Maps s_maps = new Companion.Maps();
-        override protected Companion.Maps _Maps => s_maps;
+        protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps = new Misc.PropertyDescriptionCompanion.CompanionBase.Maps();
+        override protected Misc.PropertyDescriptionCompanion.CompanionBase.Maps _Maps => s_maps;
 
         private static readonly System.Type s_describesType;
         override public System.Type DescribesType => s_describesType;
@@ -99,7 +97,7 @@ namespace ParameterLibrary
         static PARCOMPANION_DI_DistanceMeasureType()
         {
             s_describesType = typeof(RemoteClassLib.InspectionUpdateCommands.DistanceMeasureType);
-            Companion.Provider.RegisterDescribedType(s_describesType, typeof(PARCOMPANION_DI_DistanceMeasureType));
+            CompanionBase.Provider.RegisterDescribedType(s_describesType, typeof(PARCOMPANION_DI_DistanceMeasureType));
 
             s_maps.referenceNameFromPropertyName.Add(s_name_INSTANCE, "INSTANCE");
             s_maps.AddDefaultDisplayName(s_name_INSTANCE, Selmerix.Localization.Str.Location_Provider_Type.Dflt);

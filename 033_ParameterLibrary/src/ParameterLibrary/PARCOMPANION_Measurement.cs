@@ -1,9 +1,9 @@
+using PropertyDescriptionCompanion;
 using InspectionManagerLib;
 using InspectionManagerLib.Algorithms;
 using InspectionManagerLib.Limits;
 using Misc.Copying;
 using Misc.PropertyDescriptionCompanion;
-using Misc.TypeBaseSystem;
 using ParameterLib;
 using Selmerix.Localization;
 using System;

@@ -1,16 +1,16 @@
+using Misc.PropertyDescriptionCompanion;
 namespace ParameterLibrary
 {
     using InspectionManagerLib.Limits;
     using PdBase = Misc.PropertyDescriptionCompanion.CompanionBase;
     using System.Collections.Generic;
-    using Misc.PropertyDescriptionCompanion.Units;
     using Misc.Reflection;
     using ParameterLib;
    
     /// <summary>
     /// A number with a minimum and maximum
     /// </summary>
-    [CompanionInfo(typeof(IConnectableInt_Full_Growable_NoJump), false)]
+    [CompanionInfo(typeof(PAR_MinMax_FilterSize), false)]
     public class PARCOMPANION_MinMax_FilterSize : LimitedNumber_Companion,  Misc.Copying.ICopyable<PARCOMPANION_MinMax_FilterSize>, Misc.Copying.ICopyable
     {
         /// <summary>

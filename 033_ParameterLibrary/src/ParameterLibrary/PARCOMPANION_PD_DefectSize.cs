@@ -1,18 +1,12 @@
-using ParameterLib.ParameterCompanions;
-using PropertyTools.DataAnnotations;
+using ParameterLib;
 using Misc;
-using Misc.ArrayExtension;
 using Misc.Reflection;
 using Misc.PropertyDescriptionCompanion;
-using Misc.PropertyDescriptionCompanion.UITypeEditors;
 using Misc.Copying;
-using IntellispecLogging;
-using RemoteClassLib.InspectionUpdateCommands;
-using SystemConfigurationLib;
+using static RemoteClassLib.InspectionUpdateCommands;
 using Selmerix;
 using Selmerix.Localization;
 using InspectionManagerLib.Limits;
-using ManagersLib;
 
 namespace ParameterLibrary
 {
@@ -28,7 +22,7 @@ namespace ParameterLibrary
 
         #endregion Class static fields...
 
-        #region Overrides PropertyDescriptionCompanion.CompanionBase...
+        #region Overrides Misc.PropertyDescriptionCompanion.CompanionBase...
 
         /// <summary>
         /// Returns the shared maps, including the merged scalar-limit entries.
@@ -38,7 +32,7 @@ namespace ParameterLibrary
             get { return s_maps; }
         }
 
-        #endregion Overrides PropertyDescriptionCompanion.CompanionBase...
+        #endregion Overrides Misc.PropertyDescriptionCompanion.CompanionBase...
 
         public PARCOMPANION_PD_DefectSize(Misc.Reflection.PropertyItem prop, bool isRoot) : base(prop, isRoot) { }
 

@@ -1,18 +1,12 @@
+using ParameterLib;
 using System;
-using ParameterLib.ParameterCompanions;
-using PropertyTools.DataAnnotations;
 using Misc;
-using Misc.ArrayExtension;
 using Misc.Reflection;
 using Misc.PropertyDescriptionCompanion;
-using Misc.PropertyDescriptionCompanion.UITypeEditors;
 using Misc.Copying;
-using IntellispecLogging;
-using RemoteClassLib.InspectionUpdateCommands;
-using SystemConfigurationLib;
+using static RemoteClassLib.InspectionUpdateCommands;
 using Selmerix;
 using Selmerix.Localization;
-using ManagersLib;
 
 namespace ParameterLibrary
 {
@@ -35,7 +29,7 @@ namespace ParameterLibrary
 
         #endregion Class static fields...
 
-        #region Overrides PropertyDescriptionCompanion.CompanionBase...
+        #region Overrides Misc.PropertyDescriptionCompanion.CompanionBase...
 
         protected override CompanionBase.Maps _Maps
         {
@@ -50,7 +44,7 @@ namespace ParameterLibrary
             get { return s_describesType; }
         }
 
-        #endregion Overrides PropertyDescriptionCompanion.CompanionBase...
+        #endregion Overrides Misc.PropertyDescriptionCompanion.CompanionBase...
 
         public PARCOMPANION_PD_RegionType(Misc.Reflection.PropertyItem prop, bool isRoot) : base(prop, isRoot) { }
 

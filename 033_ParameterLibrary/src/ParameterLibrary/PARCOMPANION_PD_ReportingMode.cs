@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using System.Diagnostics.Contracts;
 
 using Misc.PropertyDescriptionCompanion;
-using Misc.PEval;
-using Misc.Errors;
 using Misc.Reflection;
-using Misc.SGAF;
 using Selmerix.Localization;
 
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 
 using ParameterLib;
 
@@ -44,8 +41,8 @@ namespace ParameterLibrary
 
             s_maps.referenceNameFromPropertyName.Add(s_name_INSTANCE, "INSTANCE");
 
-            s_maps.AddDefaultDisplayName(s_name_INSTANCE, Selmerix.Localization.Str.Applied_Results);
-            s_maps.AddDefaultDescription(s_name_INSTANCE, Selmerix.Localization.Str.Selects_what_to_do_with_the_results_of_this_inspection_);
+            s_maps.AddDefaultDisplayName(s_name_INSTANCE, Selmerix.Localization.Str.Applied_Results.Dflt);
+            s_maps.AddDefaultDescription(s_name_INSTANCE, Selmerix.Localization.Str.Selects_what_to_do_with_the_results_of_this_inspection_.Dflt);
             s_maps.defaultVisibilityRuleFromName[s_name_INSTANCE] = DisplayableParameter.ShowStates.InitialSetupParameter;
             // Changing the mode asks for visibility to be re-evaluated, so other parameters can
             // appear or hide depending on it.

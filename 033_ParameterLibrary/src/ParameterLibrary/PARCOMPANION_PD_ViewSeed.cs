@@ -1,17 +1,11 @@
-using ParameterLib.ParameterCompanions;
-using PropertyTools.DataAnnotations;
+using ParameterLib;
 using Misc;
-using Misc.ArrayExtension;
 using Misc.Reflection;
 using Misc.PropertyDescriptionCompanion;
-using Misc.PropertyDescriptionCompanion.UITypeEditors;
 using Misc.Copying;
-using IntellispecLogging;
-using RemoteClassLib.InspectionUpdateCommands;
-using SystemConfigurationLib;
+using static RemoteClassLib.InspectionUpdateCommands;
 using Selmerix;
 using Selmerix.Localization;
-using ManagersLib;
 
 namespace ParameterLibrary
 {
@@ -28,7 +22,7 @@ namespace ParameterLibrary
 
         #endregion Class static fields...
 
-        #region Overrides PropertyDescriptionCompanion.CompanionBase...
+        #region Overrides Misc.PropertyDescriptionCompanion.CompanionBase...
 
         /// <summary>
         /// Shared static maps; no per-instance text exists.
@@ -38,7 +32,7 @@ namespace ParameterLibrary
             get { return s_maps; }
         }
 
-        #endregion Overrides PropertyDescriptionCompanion.CompanionBase...
+        #endregion Overrides Misc.PropertyDescriptionCompanion.CompanionBase...
 
         public PARCOMPANION_PD_ViewSeed(Misc.Reflection.PropertyItem prop, bool isRoot) : base(prop, isRoot) { }
 
@@ -59,10 +53,10 @@ namespace ParameterLibrary
             s_maps = new CompanionBase.Maps();
             
             s_maps.referenceNameFromPropertyName.Add(s_name_INSTANCE, "INSTANCE");
-            s_maps.AddDefaultDisplayName(s_name_INSTANCE, Str.View_Seed);
+            s_maps.AddDefaultDisplayName(s_name_INSTANCE, Str.View_Seed.TemplateRegistration);
             // A plain string is used for the description here, where other seed companions build a
             // RecursiveMsgList.
-            s_maps.AddDefaultDescription(s_name_INSTANCE, Str.Displays_the_seed_image_);
+            s_maps.AddDefaultDescription(s_name_INSTANCE, Str.Displays_the_seed_image_.TemplateRegistration);
             s_maps.defaultVisibilityRuleFromName.Add(s_name_INSTANCE, DisplayableParameter.ShowStates.ShowParameter);
             // Modifying the button requests a visibility refresh of the grid.
             s_maps.requiresVisibilityRefreshOnModified.Add(s_name_INSTANCE);

@@ -1,10 +1,9 @@
-using ZENLELIX.CommonTypes.StringTypes;
+using static RemoteClassLib.InspectionUpdateCommands;
 using Misc;
 using Misc.Math;
 using System;
 using ParameterLib;
 using PropertyGridDescriptionCompanion;
-using ParameterData;
 using Misc.PropertyDescriptionCompanion;
 using Misc.Reflection;
 using RemoteClassLib;

@@ -7,16 +7,9 @@ using Misc.PropertyDescriptionCompanion;
 using Misc.Copying;
 using Misc.Drawing;
 using ParameterLibrary;
-using ColorLib;
 
 using D = System.Diagnostics.Debug;
-using DV=ParameterLibrary.DebugViz;
-using V=ParameterLibrary.Validate;
-using U=ParameterLibrary.Util;
-using FC=Misc.Formatter.Formatter;
-using S=Misc.Strings;
 using Selmerix.Localization;
-using Misc.Reflection.Binding;
 using Misc.Reflection;
 using Misc.Math;
 

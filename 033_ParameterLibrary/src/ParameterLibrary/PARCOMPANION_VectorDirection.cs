@@ -6,15 +6,13 @@ using Misc;
 using Misc.PropertyDescriptionCompanion;
 using Misc.Reflection;
 using Misc.Serialization;
-using Misc.Text.Message;
+using static Misc.Text.Message;
 using Misc.Text;
 
 using Logging;
 using Selmerix.Localization;
-using RemoteClassLib.InspectionUpdateCommands;
-using ParameterMgr.Catalogs;
+using static RemoteClassLib.InspectionUpdateCommands;
 using ParameterLib;
-using LaserMarkingLib.Cams;
 
 namespace ParameterLibrary
 {
@@ -22,10 +20,10 @@ namespace ParameterLibrary
     /// Describes CL_VectorDirection for the settings grid; every label, description and visibility
     /// rule lives in the static maps shared by all instances.
     /// </summary>
-    public class PARCOMPANION_VectorDirection : ParameterCompanionBase, Copying.ICopyable<PARCOMPANION_VectorDirection>
+    public class PARCOMPANION_VectorDirection : ParameterCompanionBase, Misc.Copying.ICopyable<PARCOMPANION_VectorDirection>
     {
         private const string s_name_INSTANCE = "";
-        protected static readonly PropertyDescriptionCompanion.CompanionBase.Maps s_maps;
+        protected static readonly Misc.PropertyDescriptionCompanion.CompanionBase.Maps s_maps;
         private static readonly Type s_describesType;
         protected override CompanionBase.Maps _Maps { get { return s_maps; } }
         public override Type DescribesType { get { return s_describesType; } }
@@ -57,8 +55,8 @@ namespace ParameterLibrary
             foreach (var item in s_maps.referenceNameFromPropertyName) s_maps.propertyNameFromReferenceName.Add(item.Value, item.Key);
         }
 
-        PARCOMPANION_VectorDirection Copying.ICopyable<PARCOMPANION_VectorDirection>.getCopy() { return new PARCOMPANION_VectorDirection(this); }
+        PARCOMPANION_VectorDirection Misc.Copying.ICopyable<PARCOMPANION_VectorDirection>.getCopy() { return new PARCOMPANION_VectorDirection(this); }
 
-        object Copying.ICopyable.getCopy_() { return ((Copying.ICopyable<PARCOMPANION_VectorDirection>)this).getCopy(); }
+        object Misc.Copying.ICopyable.getCopy_() { return ((Misc.Copying.ICopyable<PARCOMPANION_VectorDirection>)this).getCopy(); }
     }
 }

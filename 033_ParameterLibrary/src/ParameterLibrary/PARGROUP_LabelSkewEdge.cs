@@ -2,36 +2,18 @@ using System.ComponentModel;
 using System.Diagnostics.Contracts;
 using System.Drawing.Design;
 using InspectionManagerLib;
-using InspectionManagerLib.General;
 using InspectionManagerLib.Limits;
-using InspectionManagerLib.Misc;
-using InspectionManagerLib.Plotting;
-using InspectionManagerLib.TypeConverters;
-using InspectionManagerLib.UITypeEditor;
 using Misc;
 using Selmerix.Localization;
-using Misc.Diagnostics.Logging;
-using Misc.MergeValues;
-using Misc.Misc;
 using Misc.PropertyDescriptionCompanion;
 using Misc.Reflection;
-using Misc.Reflection.Attributes;
-using ModelView;
 using ParameterLib;
-using PropertyGridControlLib;
-using PropertyGridControlLib.SmartPropertyGrid.Common;
 using PSerialization;
 using PSerialization.Attributes;
 using RegionOfInterestLib;
 using RemoteClassLib;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using SmartPropertyGridExtendedLib.Attributes;
-using SmartPropertyGridExtendedLib.Containment;
-using SmartPropertyGridExtendedLib.Editors;
-using SmartPropertyGridExtendedLib.PropertyContainerFramework;
-using StepIDLib;
-using SystemConfigurationLib.Globals;
-using Locks = StepIDLib.Locks;
 
 namespace ParameterLibrary
 {

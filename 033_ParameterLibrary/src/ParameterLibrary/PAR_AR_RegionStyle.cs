@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using PSerialization.Attributes;
 using SmartPropertyGridExtendedLib.Attributes;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using InspectionManagerLib;
 using InspectionManagerLib.Limits;
 using InspectionManagerLib.Regions;
@@ -13,7 +13,7 @@ using ParameterLib;
 using ParameterLibrary;
 using Misc.PropertyDescriptionCompanion;
 using Selmerix.Localization;
-using Misc.Img;
+using RemoteClassLib;
 
 namespace ParameterLibrary
 {
@@ -35,7 +35,7 @@ namespace ParameterLibrary
         /// <summary>
         /// The persisted key "AR_RegionStyle" must stay fixed for saved files to load.
         /// </summary>
-        [Category(UictlStrings.Adaptive_Region + "@Adaptive Region")]
+        [Category("@Adaptive Region")]
         [PSerializable]
         [PSerializedAs("AR_RegionStyle")]
         public InspectionUpdateCommands.AR_RegionStyle _RegionStyle

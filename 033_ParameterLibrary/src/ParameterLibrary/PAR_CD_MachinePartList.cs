@@ -5,32 +5,20 @@ using System.ComponentModel;
 using Point = System.Drawing.Point;
 using Rectangle = System.Drawing.Rectangle;
 
-using PopupDialog;
 using GUIElementsLib;
 using Misc;
 using Misc.Attributes;
 using Misc.Collections;
 using Misc.Copying;
 using Misc.PropertyDescriptionCompanion;
-using ModelView;
 using Selmerix;
 using Selmerix.Localization;
 using ParameterChangeLogging;
-using PSerialization.Serializing;
-using PSerialization.Deserializing;
 using PSerialization.Attributes;
 using RegionOfInterestLib;
 using SmartPropertyGridExtendedLib;
 using SmartPropertyGridExtendedLib.Attributes;
-using IntellispecLogging;
 using InspectionManagerLib;
-using InspectorState;
-using InspectorState.Commands;
-using Inspector.ProgressScreen;
-using PMCLightLib;
-using Language;
-using MachineTypeLib;
-using MachineState;
 
 using ParameterLib.RetroSpec;
 using P = ParameterLibrary;
@@ -75,7 +63,7 @@ namespace ParameterLibrary
         /// The list itself is not marked PSerializable here. Only the selected index below is
         /// persisted.
         /// </summary>
-        [LocalizedCategory(Str.Setup)]
+        [LocalizedCategory(3789, 0, "@Setup")]
         public SelectableList<String> _MachinePartList
         {
             get { return this._Value; }

@@ -5,32 +5,20 @@ using System.Linq;
 using Point = System.Drawing.Point;
 using Rectangle = System.Drawing.Rectangle;
 
-using PopupDialog;
 using GUIElementsLib;
 using Misc;
 using Misc.Attributes;
 using Misc.Collections;
 using Misc.Copying;
 using Misc.PropertyDescriptionCompanion;
-using ModelView;
 using Selmerix;
 using Selmerix.Localization;
 using ParameterChangeLogging;
-using PSerialization.Serializing;
-using PSerialization.Deserializing;
 using PSerialization.Attributes;
 using RegionOfInterestLib;
 using SmartPropertyGridExtendedLib;
 using SmartPropertyGridExtendedLib.Attributes;
-using IntellispecLogging;
 using InspectionManagerLib;
-using InspectorState;
-using InspectorState.Commands;
-using Inspector.ProgressScreen;
-using PMCLightLib;
-using Language;
-using MachineTypeLib;
-using MachineState;
 
 using ParameterLib.RetroSpec;
 using P = ParameterLibrary;
@@ -76,7 +64,7 @@ namespace ParameterLibrary
         }
         #endregion
         #region Parameter
-        [LocalizedCategory(Str.Setup)]
+        [LocalizedCategory(3789, 0, "@Setup")]
         public SelectableListWithRetroSpec<NoDotResult> _NoDotResult
         {
             get { return this._Value; }

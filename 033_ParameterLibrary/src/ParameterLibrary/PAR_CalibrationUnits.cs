@@ -1,6 +1,6 @@
 using PSerialization.Attributes;
 using SmartPropertyGridExtendedLib.Attributes;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using Misc.Attributes;
 using Selmerix.Localization;
 
@@ -23,7 +23,7 @@ namespace ParameterLibrary
         /// </summary>
         [PSerializable]
         [PSerializedAs("CalibrationUnits")]
-        [LocalizedCategory((int)Str.Calibration_Calibration.Calibration, 1, "@Calibration")]
+        [LocalizedCategory(2372, 1, "@Calibration")]
         public CalibrationUnits _CalibrationUnits
         {
             get { return _Value; }

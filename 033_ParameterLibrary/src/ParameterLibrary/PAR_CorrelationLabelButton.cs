@@ -3,32 +3,20 @@ using System.Drawing;
 using Point = System.Drawing.Point;
 using Rectangle = System.Drawing.Rectangle;
 
-using PopupDialog;
 using GUIElementsLib;
 using Misc;
 using Misc.Attributes;
 using Misc.Collections;
 using Misc.Copying;
 using Misc.PropertyDescriptionCompanion;
-using ModelView;
 using Selmerix;
 using Selmerix.Localization;
 using ParameterChangeLogging;
-using PSerialization.Serializing;
-using PSerialization.Deserializing;
 using PSerialization.Attributes;
 using RegionOfInterestLib;
 using SmartPropertyGridExtendedLib;
 using SmartPropertyGridExtendedLib.Attributes;
-using IntellispecLogging;
 using InspectionManagerLib;
-using InspectorState;
-using InspectorState.Commands;
-using Inspector.ProgressScreen;
-using PMCLightLib;
-using Language;
-using MachineTypeLib;
-using MachineState;
 
 using ParameterLib.RetroSpec;
 using P = ParameterLibrary;
@@ -68,7 +56,7 @@ namespace ParameterLibrary
         /// The override exists only to attach the category and command-button appearance. Storage
         /// stays in the base's internal button.
         /// </summary>
-        [LocalizedCategory(Str.Setup)]
+        [LocalizedCategory(3789, 0, "@Setup")]
         [CommandButtonAppearance]
         public override ButtonProperty _Button
         {

@@ -1,10 +1,7 @@
 using InspectionManagerLib;
 using Selmerix.Localization;
 using Misc;
-using SmartPropertyGrid;
-using SmartPropertyGrid.Interfaces;
 using Misc.PropertyDescriptionCompanion;
-using IntellispecLogging;
 using SmartPropertyGridExtendedLib.Attributes;
 using InspectionManagerLib.Limits;
 
@@ -18,7 +15,7 @@ namespace ParameterLibrary
         public PAR_DistributionLearnMoreButton() : base() { }
         public PAR_DistributionLearnMoreButton(PAR_DistributionLearnMoreButton src) : base(src) { }
 
-        [CommandButtonAppearance(Selmerix.Localization.Str.Learn_More, "@Learn More")]
+        [CommandButtonAppearance(3365, 0, "@Learn More")]
         [System.ComponentModel.Category("@Inspection Setup")]
         public override ButtonProperty _Button
         {

@@ -2,15 +2,12 @@ using SmartPropertyGridExtendedLib.Attributes;
 using SmartPropertyGridExtendedLib;
 
 using PSerialization.Attributes;
-using ParameterLibrary.Attributes;
 
 using Selmerix.Localization;
 using Misc.Attributes;
 
 using Misc.PropertyDescriptionCompanion;
 using Misc.Reflection;
-using ParameterLib.Taskie;
-using ProgressBar;
 using SmartPropertyGridExtendedLib.Interfaces;
 using Misc.Copying;
 using IntellispecResources;
@@ -33,10 +30,10 @@ namespace ParameterLibrary
 		/// Serialized as "SelectInspectionButton"; renaming that key breaks loading of saved
 		/// setups.
 		/// </summary>
-		[LocalizedCategoryAttribute(Str.Setup, 0)]
+		[LocalizedCategoryAttribute(3789, 0, "@Setup")]
 		[PSerializable]
 		[PSerializedAs("SelectInspectionButton")]
-		[CommandButtonAppearance(Str.Select_Inspection, 1)]
+		[CommandButtonAppearance(2531, 1, "@Select Inspection")]
 		public override ButtonProperty _Button
 		{
 			get { return _InternalButton ; }

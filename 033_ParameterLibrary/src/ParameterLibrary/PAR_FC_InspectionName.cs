@@ -2,10 +2,7 @@
 using System;
 using LimitsLib;
 using RemoteClassLib;
-using Misc.ParameterLib;
 using Misc.Attributes;
-using Misc.Helpers;
-using Misc.Errors; //Error.IgnoreIf
 using SmartPropertyGridExtendedLib.Attributes; //ContainmentInteritable
 using InspectionManagerLib;
 using System.Linq.Expressions;
@@ -37,7 +34,7 @@ namespace ParameterLibrary
 		#endregion
 
 		#region Properties
-		[LocalizedCategory(Str.Setup)]
+		[LocalizedCategory(3789, 0, "@Setup")]
 		public string _DI_InspectionName
 		{
 		get { return _Value; }

@@ -1,14 +1,11 @@
 using Misc.Attributes;
-using Misc.PEval;
 using Misc.Reflection;
-using Misc.Errors;
-using Misc.SGAF;
 using Misc.Copying;
 using System.Diagnostics.Contracts;
 using PSerialization.Attributes;
 using SmartPropertyGridExtendedLib.Attributes;
 using Selmerix.Localization;
-using Misc.Logging;
+using InspectionManagerLib;
 
 namespace ParameterLibrary
     {
@@ -32,7 +29,7 @@ namespace ParameterLibrary
         /// </summary>
         [PSerializable]
         [PSerializedAs("OvalSpeedScaling")]
-        [LocalizedCategory(Selmerix.Localization.Str.Advanced_Settings_)]
+        [LocalizedCategory(3745, 0, "@Advanced Settings")]
         public RemoteClassLib.InspectionUpdateCommands.HOD_OvalSpeedScaling _OvalSpeedScaling
             {
             get

@@ -1,14 +1,11 @@
 using Misc.Attributes;
-using Misc.PEval;
 using Misc.Reflection;
-using Misc.Errors;
-using Misc.SGAF;
 using Misc.Copying;
 using System.Diagnostics.Contracts;
 using PSerialization.Attributes;
 using SmartPropertyGridExtendedLib.Attributes;
 using Selmerix.Localization;
-using Misc.Logging;
+using InspectionManagerLib;
 
 namespace ParameterLibrary
     {
@@ -31,7 +28,7 @@ namespace ParameterLibrary
         /// </summary>
         [PSerializable]
         [PSerializedAs("ShowSelectedOvals")]
-        [LocalizedCategory(Selmerix.Localization.Str.Advanced_Settings_)]
+        [LocalizedCategory(3745, 0, "@Advanced Settings")]
         public bool _ShowSelectedOvals
             {
             get

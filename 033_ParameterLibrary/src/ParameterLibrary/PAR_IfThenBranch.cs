@@ -1,15 +1,10 @@
 using System;
 using System.Linq;
-using LocalizationLib;
 using Misc;
 using Misc.Attributes;
 using Misc.Collections;
 using Misc.Copying;
 using Misc.StateManagement;
-using Misc.StateManagement.TransactionProcessing;
-using Misc.StateManagement.TransactionProcessing.StandardGroups;
-using Misc.Localization;
-using Misc.Localization.DbLocalization;
 using ParameterLib.RetroSpec;
 using PropertyDescriptionCompanion;
 using PSerialization.Attributes;
@@ -107,5 +102,17 @@ namespace ParameterLibrary
             // No change log entries are produced for this parameter.
             return ParameterChangeLogging.ChangeLogValueList.Empty;
         }
+    }
+}
+
+namespace ParameterLibrary
+{
+    /// <summary>
+    /// The branch an if/then/else inspection runs; the values are what the retro spec charts.
+    /// </summary>
+    public enum IfThenBranch
+    {
+        Then = 1,
+        Else = 2,
     }
 }

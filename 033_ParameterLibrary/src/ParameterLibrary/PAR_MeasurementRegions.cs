@@ -3,7 +3,7 @@ using Misc.Attributes;
 using SmartPropertyGridExtendedLib.Attributes;
 using InspectionManagerLib;
 using PSerialization;
-using RemoteClassLib.InspectionUpdateCommands;
+using static RemoteClassLib.InspectionUpdateCommands;
 using Misc;
 
 namespace ParameterLibrary
@@ -19,7 +19,7 @@ namespace ParameterLibrary
 	{
 		#region Inherited from PARAtomSimpleValue
 
-		[LocalizedCategory("@Settings", typeof(Resources.Localization) )]
+		[LocalizedCategory(3253, 1, "@Settings")]
 		[PSerializable()]
 		[PSerializedAs("MeasurementRegions")]
 		public MeasurementRegions _MeasurementRegions

@@ -1,7 +1,6 @@
 using Misc.Attributes;
 using Misc.Xml;
 using Selmerix.Localization;
-using Selmerix.Localization.Class_LimitsLib;
 using PSerialization.Attributes;
 using SmartPropertyGridExtendedLib.Attributes;
 
@@ -20,7 +19,7 @@ namespace ParameterLibrary
             return (_Value == rhs);
         }
         [PSerializable]
-        [LocalizedCategory(Str.Class_LimitsLib__LimitStatus__Category, Str.Class_LimitsLib__LimitStatus__Category_Dflt)]
+        [LocalizedCategory(2715, 0, "@Limit Status")]
         [PSerializedAs("VerticeDeviationEnabled")]
         public bool _VerticeDeviationEnabled
         {

@@ -1,6 +1,5 @@
 using System.Linq;
 using SmartPropertyGridExtendedLib.Attributes;
-using ModelView.Attributes;
 using Misc.Attributes;
 using Misc;
 
@@ -15,7 +14,7 @@ namespace ParameterLibrary
 	{
 		#region Inherited from PARAtom_Button
 
-		[CommandButtonAppearance("@Suggest", typeof(Resources.Localization))]
+		[CommandButtonAppearance(6137, 1, "@Suggest")]
 		public override ButtonProperty _Button
 		{
 			get { return _InternalButton; }

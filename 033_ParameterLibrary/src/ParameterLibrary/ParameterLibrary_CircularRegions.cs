@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System.Drawing;
 using InspectionManagerLib;
 using PSerialization.Attributes;
@@ -5,7 +6,6 @@ using Misc.Attributes;
 using Misc.Intellispec;
 using SmartPropertyGridExtendedLib.Attributes;
 using Misc.Editing;
-using Misc.GUI.SmartPropertyGridInternals;
 using SmartPropertyGridExtendedLib;
 
 namespace ParameterLibrary

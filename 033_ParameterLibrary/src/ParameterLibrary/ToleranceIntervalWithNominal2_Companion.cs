@@ -8,13 +8,9 @@ using Selmerix.Localization;
 using Strings = Selmerix.Localization.Str;
 
 
-using MiscLib;
-using Mgd = MiscLib.GenericDynamicProperty;
 using Misc.Reflection;
 using Misc.Copying;
-using MiscLib.MemberReference;
 
-using PropertyGridExtendedLib;
 using LimitsLib.Constraints;
 using LimitsLib;
 using ParameterLib;
@@ -22,7 +18,6 @@ using PSerialization.Attributes;
 using PSerialization;
 using ParameterLibrary;
 using Misc.PropertyDescriptionCompanion;
-using ParameterLib.SupportingTypes.Serialization;      //PropertyDescribesPropertyType
 using InspectionManagerLib.Limits;
 
 namespace ParameterLibrary {
@@ -453,7 +448,7 @@ namespace ParameterLibrary {
            
            ) {
           if (itikTarget != null) {
-            if (itikTarget._Symmetry == ToleranceSymmetry.symmetric_wNominal) {  
+            if (itikTarget._Symmetry == ToleranceSymmetry.SymmetricTolerances) {  
               return false;
             }
           }
@@ -473,7 +468,7 @@ namespace ParameterLibrary {
     public override string GetPropertyDisplayName(CompanionBase.Context context, string propertyNamePath) {
       if (context._Owner is IToleranceIntervalWithNominal) {
         IToleranceIntervalWithNominal tol = (IToleranceIntervalWithNominal)context._Owner;
-        if (tol._Symmetry != ToleranceSymmetry.independent
+        if (tol._Symmetry != ToleranceSymmetry.IndependentTolerances
             &&
             (
               propertyNamePath == s_name_InnerToleranceUpper

@@ -4,13 +4,12 @@ using System.IO;
 using InspectionManagerLib;
 using Misc.File;
 using Misc.Text;
-using Misc.Text.Message;
-using Misc.Text.String;
+using static Misc.Text.Message;
 using Misc.Serialization;
 using Selmerix.Localization;
 using PSerialization.FileElements;
 using Logging;
-using PropertyGridCompanion;
+using Path = System.IO.Path;
 
 
 namespace TemplateHandling

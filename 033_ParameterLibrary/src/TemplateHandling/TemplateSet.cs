@@ -4,10 +4,11 @@ using System.IO;
 using Misc.File;
 using Logging;
 using Misc.Exceptions;
-using Misc.Text.Message;
-using Misc.Text.String;
+using static Misc.Text.Message;
 using GUIElementsLib;
 using Selmerix.Localization;
+using FileInfo = System.IO.FileInfo;
+using Path = System.IO.Path;
 
 
 namespace TemplateHandling
@@ -27,9 +28,9 @@ namespace TemplateHandling
             /// The cached LastWriteTime is the baseline that HasNewOrChangedFiles and GetChanges
             /// compare against disk.
             /// </summary>
-            public FileInfo _FileInfo;
+            public System.IO.FileInfo _FileInfo;
             public TemplateDocumentInfo _DocumentInfo;
-            public TemplateFile ( FileInfo fileInfo, TemplateDocumentInfo documentInfo )
+            public TemplateFile ( System.IO.FileInfo fileInfo, TemplateDocumentInfo documentInfo )
             {
                 _DocumentInfo = documentInfo;
                 _FileInfo = fileInfo;
@@ -83,7 +84,7 @@ namespace TemplateHandling
                 if (files_on_disk[ i ] != template._FileInfo.FullName)
                     return ( true );
 
-                FileInfo fileInfo = new FileInfo ( template._FileInfo.FullName );
+                System.IO.FileInfo fileInfo = new System.IO.FileInfo ( template._FileInfo.FullName );
                 if (fileInfo.LastWriteTime != template._FileInfo.LastWriteTime)
                     return ( true );
             }

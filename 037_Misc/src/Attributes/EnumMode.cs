@@ -13,7 +13,11 @@ namespace Misc.Attributes {
 		/// Default, only identifier-style names are written to the xml.
 		/// </summary>
 		Exclusive,
-		Default
+		Default,
+		// The names the property grid reads the modes by
+		All = Default, Built = Exclusive,
+		// The name 033's auto-learn modes give the selection of listed values
+		Explicit = Exclusive
 	}
 	#endregion
 }

@@ -44,6 +44,8 @@ namespace Misc.PropertyDescriptionCompanion
                 _Owner = owner;
                 _VisibilityContextProvider = visibilityContextProvider;
             }
+
+            public Context(object owner) : this(owner, null) { }
         }
 
         /// <summary>
@@ -524,9 +526,27 @@ namespace Misc.PropertyDescriptionCompanion
 
         #region names and descriptions
 
-        /// <summary>A display name that depends on the object's state (null: none).</summary>
-        protected virtual string GetDynamicPropertyDisplayName(Context context, string propertyNamePath) { return null; }
-        protected virtual string GetDynamicPropertyDescription(Context context, string propertyNamePath) { return null; }
+        /// <summary>A display name that depends on the object's state (null: none); by default the
+        /// one its owner set for the instance itself (the empty path).</summary>
+        protected virtual string GetDynamicPropertyDisplayName(Context context, string propertyNamePath)
+        {
+            return propertyNamePath == "" && m_dynamicInstanceDisplayName != null ? m_dynamicInstanceDisplayName._CurrentString : null;
+        }
+        protected virtual string GetDynamicPropertyDescription(Context context, string propertyNamePath)
+        {
+            return propertyNamePath == "" && m_dynamicInstanceDescription != null ? m_dynamicInstanceDescription._CurrentString : null;
+        }
+
+        StringInfo m_dynamicInstanceDisplayName, m_dynamicInstanceDescription;
+        /// <summary>Sets (or with null clears) the instance's name or description of the moment.</summary>
+        public void SetDynamicInstanceDisplayName(StringInfo displayName) { m_dynamicInstanceDisplayName = displayName; }
+        public void SetDynamicInstanceDescription(StringInfo description) { m_dynamicInstanceDescription = description; }
+        /// <summary>Replaces the instance's default name or description with a message (null: none).</summary>
+        public void SetOverrideDefaultDisplayName(IMsg displayName) { SetDynamicInstanceDisplayName(displayName == null ? null : new StringInfo(displayName)); }
+        public void SetOverrideDefaultDescription(IMsg description) { SetDynamicInstanceDescription(description == null ? null : new StringInfo(description)); }
+
+        /// <summary>The value of the property a name path leads to from the context's owner.</summary>
+        public object GetPropertyValue(Context context, string propertyNamePath) { return GetObjectByName(context, propertyNamePath); }
 
         /// <summary>A derived companion's own default for a path (null: the maps' default).</summary>
         protected virtual string GetDefaultPropertyDisplayNameOverride(string propertyNamePath) { return null; }
@@ -573,9 +593,14 @@ namespace Misc.PropertyDescriptionCompanion
             return GetDefaultPropertyDisplayName(propertyNamePath);
         }
 
+        /// <summary>Whether the arguments of the path's default description changed (then it is rebuilt from them).</summary>
+        protected virtual bool HasEditedDescriptionArguments(Context context, string propertyNamePath) { return false; }
+        protected virtual string GetDefaultPropertyDescriptionForEditedArguments(Context context, string propertyNamePath) { return null; }
+
         public virtual string GetPropertyDescription(Context context, string propertyNamePath)
         {
             if (Descriptions.IsExplicit(propertyNamePath)) return Descriptions[propertyNamePath];
+            if (HasEditedDescriptionArguments(context, propertyNamePath)) return GetDefaultPropertyDescriptionForEditedArguments(context, propertyNamePath);
             return GetDefaultPropertyDescription(propertyNamePath);
         }
 
@@ -686,5 +711,21 @@ namespace Misc.PropertyDescriptionCompanion
         #endregion
 
         #endregion
+    }
+
+    /// <summary>
+    /// Names the type a companion describes and whether it is that type's default companion.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = false)]
+    public class CompanionInfoAttribute : Attribute
+    {
+        public readonly Type _DescribedType;
+        public readonly bool _IsDefault;
+
+        public CompanionInfoAttribute(Type describedType, bool isDefault)
+        {
+            _DescribedType = describedType;
+            _IsDefault = isDefault;
+        }
     }
 }

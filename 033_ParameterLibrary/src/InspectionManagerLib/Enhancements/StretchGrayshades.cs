@@ -1,24 +1,18 @@
 using System;
 using ParameterLib;
-using Misc.Logging;
 using Misc;
 using Misc.Intellispec;
-using Misc.Examples;
 using Misc.Serialization;
 using ParameterLibrary;
 using System.Drawing;
 using Logging;
-using TreeDesignHandling.ParameterConsolidation;
 using Misc.Diagnostics;
-using ISpecSharedMemory;
 using System.Windows.Forms;
-using TreeDesign.Builders;
 
 using Selmerix.Localization;
-using RemoteClassLib.InspectionUpdateCommands;
-using ParameterMgr.Catalogs;
-using LaserMarkingLib.Cams;
+using static RemoteClassLib.InspectionUpdateCommands;
 using Misc.Copying;
+using RemoteClassLib;
 
 namespace InspectionManagerLib.Enhancements
 {
@@ -143,8 +137,8 @@ namespace InspectionManagerLib.Enhancements
             return success;
         }
 
-        StretchGrayshades Copying.ICopyable<StretchGrayshades>.getCopy() { return new StretchGrayshades(this); }
+        StretchGrayshades Misc.Copying.ICopyable<StretchGrayshades>.getCopy() { return new StretchGrayshades(this); }
 
-        object Copying.ICopyable.getCopy_() { return((Copying.ICopyable<StretchGrayshades>)this).getCopy(); }
+        object Misc.Copying.ICopyable.getCopy_() { return((Misc.Copying.ICopyable<StretchGrayshades>)this).getCopy(); }
     }
 }

@@ -6,18 +6,45 @@ namespace Selmerix.Localization
     /// <summary>
     /// Messages, spacing and other lists rendered one after the other, in the order added.
     /// </summary>
-    public class RecursiveMsgList : IMsg
+    public class RecursiveMsgList : LocalizableMsgList, IEnumerable<IMsg>
     {
         private readonly List<IMsg> m_items = new List<IMsg>();
 
-        public static readonly SpacingMsg NewLine = SpacingMsg.NewLine;
+        public RecursiveMsgList() { }
 
-        public void Add(IMsg msg)
+        public RecursiveMsgList(params IMsg[] msgs)
         {
-            m_items.Add(msg);
+            m_items.AddRange(msgs);
         }
 
+        public static readonly SpacingMsg NewLine = SpacingMsg.NewLine;
+
+        public RecursiveMsgList Add(IMsg msg)
+        {
+            m_items.Add(msg);
+            return this;
+        }
+
+        public RecursiveMsgList Add(params IMsg[] msgs)
+        {
+            m_items.AddRange(msgs);
+            return this;
+        }
+
+        public RecursiveMsgList AddNewLine() { return Add(SpacingMsg.NewLine); }
+        public RecursiveMsgList AddSpace() { return Add(SpacingMsg.Spaces(1)); }
+        public RecursiveMsgList AddMsg(IMsg msg) { return Add(msg); }
+        public RecursiveMsgList AddMsg(StrID str) { return Add(str is StrID_S ? (IMsg)Msg.S(str) : Msg.F(str)); }
+
+        // Messages joined with + (033's descriptions), e.g. sentence + NewLine + sentence.
+        public static RecursiveMsgList operator +(RecursiveMsgList list, IMsg msg) { return new RecursiveMsgList(list, msg); }
+        public static RecursiveMsgList operator +(RecursiveMsgList list, StrID str) { return new RecursiveMsgList(list).AddMsg(str); }
+
+        public IEnumerator<IMsg> GetEnumerator() { return m_items.GetEnumerator(); }
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() { return GetEnumerator(); }
+
         public int Count { get { return m_items.Count; } }
+        public bool IsEmpty { get { return m_items.Count == 0; } }
 
         protected List<IMsg> Items { get { return m_items; } }
 
@@ -53,12 +80,12 @@ namespace Selmerix.Localization
             }
         }
 
-        public string MakeHumanReadableString(Msg.Mode mode)
+        public override string MakeHumanReadableString(Msg.Mode mode)
         {
             return MakeHumanReadableString(mode, LanguageTarget.Display);
         }
 
-        public string MakeHumanReadableString(Msg.Mode mode, LanguageTarget target)
+        public override string MakeHumanReadableString(Msg.Mode mode, LanguageTarget target)
         {
             StringBuilder sb = new StringBuilder();
             foreach (IMsg item in m_items)
