@@ -75,14 +75,14 @@ namespace Intellispec.Tests
                 // Select Support Package: the package made by SupportPackaging is listed and chosen.
                 form.Invoke(new Action(() =>
                 {
-                    form.GetType().GetProperty("CurrentStep").SetValue(form, 1);
+                    Call(form, "OnStepSelected", 1);   // the step chosen in the navigation bar
                     var list = (ListBox)Field(Field(panels, "ucZipFileSelector"), "m_list");
                     list.SelectedItem = list.Items.Cast<object>().First(i_ => i_.ToString() == Path.GetFileName(zip));
                 }));
                 Assert.True((bool)form.Invoke(new Func<object>(() => Get(panels, "_FileHasBeenSelected"))));
 
                 // Unpack Files: confirmed with Yes, then unpacked on the wizard's thread.
-                form.Invoke(new Action(() => form.GetType().GetProperty("CurrentStep").SetValue(form, 3)));
+                form.Invoke(new Action(() => Call(form, "OnStepSelected", 3)));
                 form.BeginInvoke(new Action(() => Call(panels, "Event_btnUnpack_Click", null, EventArgs.Empty)));
                 Form confirm = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f_ => f_ != form && f_.Visible), 10000);
                 confirm.Invoke(new Action(() => confirm.DialogResult = DialogResult.Yes));
