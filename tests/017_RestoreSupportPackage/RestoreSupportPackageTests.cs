@@ -140,6 +140,47 @@ namespace Intellispec.Tests
             }
         }
 
+        // Back up first: the wizard's button opens SupportPackaging's wizard in the same process,
+        // which packs the system as it is now into its Support folder.
+        [Fact]
+        public void BackUpFirstMakesASupportPackageOfTheSystem()
+        {
+            // PShadowForm asks for the program that shows it: the entry exe SupportPackagingTests gives the domain.
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(SupportPackagingTests).TypeHandle);
+            string baseFolder = Run.TempFolder();
+            Directory.CreateDirectory(Path.Combine(baseFolder, "Selmerix", "Logs"));
+            File.WriteAllText(Path.Combine(baseFolder, "Selmerix", "Logs", "Lane_GUI.log"), "now");
+            ProjectFileLocations.BaseDrive = baseFolder;
+            ProjectFileLocations.BaseDirectory = "Selmerix";
+            string oldDirectory = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(LocalizationTests.Texts);   // where the texts are read
+            Type wizardType = typeof(RestoreSupportPackage.SystemRestoreStateTracker).Assembly.GetType("RestoreSupportPackage.frmRestoreSupportPackageWizard", true);
+            var program = new Thread(() => Application.Run((Form)Activator.CreateInstance(wizardType, true)));
+            program.SetApartmentState(ApartmentState.STA);
+            program.Start();
+            try
+            {
+                Form form = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f_ => f_.GetType() == wizardType), 30000);
+                object panels = Field(form, "ucRestoreSupportPackagePanels");
+                form.BeginInvoke(new Action(() => Call(panels, "Event_btnCreateSupportPackage_Click", null, EventArgs.Empty)));
+                Form backup = WaitFor(() => Application.OpenForms.OfType<SupportPackaging.FormSupportWizard>().FirstOrDefault(f_ => f_.Visible), 30000);
+                backup.Invoke(new Action(() => Call(backup, "OnNext")));
+                WaitFor(() => { object state = backup.Invoke(new Func<object>(() => Field(backup, "m_packingState"))); return state.ToString() == "PackedOk" || state.ToString() == "Failed" ? state : null; }, 60000);
+                backup.Invoke(new Action(() => Call(backup, "OnOK", null, EventArgs.Empty)));
+
+                string zip = Directory.GetFiles(Path.Combine(baseFolder, "Selmerix", "Support"), "Support.*.zip").Single();
+                using (Ionic.Zip.ZipFile z = Ionic.Zip.ZipFile.Read(zip))
+                    Assert.Contains(z.Entries, e_ => e_.FileName == "Logs/Lane_GUI.log");
+                form.Invoke(new Action(form.Close));
+                Assert.True(program.Join(10000));
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(oldDirectory);
+                ProjectFileLocations.ResetBaseDriveAndDirectory();
+            }
+        }
+
         [Fact]
         public void ProcessKillerStopsTheRunningProgramsOfTheSystem()
         {
