@@ -208,6 +208,25 @@ namespace Intellispec.Tests
             });
         }
 
+        // The language button opens the language settings; the language chosen there is the program's.
+        [Fact]
+        public void TheLanguageButtonSwitchesTheLanguage()
+        {
+            WithWizard(Run.TempFolder(), (form, panels) =>
+            {
+                IAsyncResult click = form.BeginInvoke(new Action(() => Call(form, "Event_btnWorld_Click", null, EventArgs.Empty)));
+                var languages = WaitFor(() => Application.OpenForms.OfType<PopupDialogLib.FormLanguageSettings>().FirstOrDefault(f_ => f_.Visible), 10000);
+                languages.Invoke(new Action(() =>
+                {
+                    languages._SelectedCode = "de-DE";
+                    typeof(PopupDialogLib.PShadowForm).GetProperty("DialogResult", BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly).SetValue(languages, DialogResult.OK);   // OK
+                }));
+                form.EndInvoke(click);
+                Assert.Equal("de-DE", Misc.Intellispec.CurrentLanguageSettings._LanguageSettings._LanguageCode);
+                form.Invoke(new Action(() => Misc.Intellispec.CurrentLanguageSettings._LanguageSettings = new Misc.Intellispec.LanguageSettings() { _LanguageCode = "en-US" }));
+            });
+        }
+
         [Fact]
         public void ACustomConfigurationWithAnUnknownLineIsNotValid()
         {
