@@ -84,8 +84,8 @@ namespace Intellispec.Tests
                 // Unpack Files: confirmed with Yes, then unpacked on the wizard's thread.
                 form.Invoke(new Action(() => Call(form, "OnStepSelected", 3)));
                 form.BeginInvoke(new Action(() => Call(panels, "Event_btnUnpack_Click", null, EventArgs.Empty)));
-                Form confirm = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f_ => f_ != form && f_.Visible), 10000);
-                confirm.Invoke(new Action(() => confirm.DialogResult = DialogResult.Yes));
+                Form confirm = WaitFor(() => Application.OpenForms.OfType<PopupDialogLib.PMessageBoxDlg>().FirstOrDefault(f_ => f_.Visible), 10000);
+                confirm.Invoke(new Action(() => Call(confirm, "pButton1_Click", null, EventArgs.Empty)));   // its Yes
                 WaitFor(() => { object status = form.Invoke(new Func<object>(() => Get(panels, "ConsistencyStatus"))); return status.ToString() == "AllFilesUnpacked" ? status : null; }, 60000);
 
                 Assert.Equal("log line", File.ReadAllText(Path.Combine(root, "Logs", "Lane_GUI.log")));
@@ -97,7 +97,7 @@ namespace Intellispec.Tests
                     Assert.Equal(zip, (string)state.GetValue("RestoredFrom"));
                     Assert.Equal(1, (int)state.GetValue("RestoredPartsCompleted") & 1);               // ContentTypes.Main
                 }
-                form.Invoke(new Action(form.Close));
+                form.Invoke(new Action(() => Call(form, "OnOK", null, EventArgs.Empty)));   // OK closes the wizard
                 Assert.True(program.Join(10000));
             }
             finally
@@ -171,7 +171,7 @@ namespace Intellispec.Tests
                 string zip = Directory.GetFiles(Path.Combine(baseFolder, "Selmerix", "Support"), "Support.*.zip").Single();
                 using (Ionic.Zip.ZipFile z = Ionic.Zip.ZipFile.Read(zip))
                     Assert.Contains(z.Entries, e_ => e_.FileName == "Logs/Lane_GUI.log");
-                form.Invoke(new Action(form.Close));
+                form.Invoke(new Action(() => Call(form, "OnOK", null, EventArgs.Empty)));   // OK closes the wizard
                 Assert.True(program.Join(10000));
             }
             finally

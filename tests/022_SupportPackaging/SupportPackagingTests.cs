@@ -201,7 +201,7 @@ namespace Intellispec.Tests
 
                 // Copy: both zips land in the export folder; the message box that reports it is answered with OK.
                 form.BeginInvoke(new Action(() => Call(panels, "Event_btnCopy_Click", null, EventArgs.Empty)));
-                Form message = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f_ => f_ != form && f_.Visible), 10000);
+                Form message = WaitFor(() => Application.OpenForms.OfType<PopupDialogLib.PMessageBoxDlg>().FirstOrDefault(f_ => f_.Visible), 10000);
                 message.Invoke(new Action(() => Call(message, "pButton1_Click", null, EventArgs.Empty)));   // its OK
                 Assert.True(File.Exists(Path.Combine(exportFolder, Path.GetFileName(zip))));
                 Assert.True(File.Exists(Path.Combine(exportFolder, Path.GetFileName(imagesZip))));
