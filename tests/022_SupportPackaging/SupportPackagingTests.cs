@@ -218,11 +218,11 @@ namespace Intellispec.Tests
                 var languages = WaitFor(() => Application.OpenForms.OfType<PopupDialogLib.FormLanguageSettings>().FirstOrDefault(f_ => f_.Visible), 10000);
                 languages.Invoke(new Action(() =>
                 {
-                    languages._SelectedCode = "de-DE";
+                    languages._SelectedCode = "fr-FR";
                     typeof(PopupDialogLib.PShadowForm).GetProperty("DialogResult", BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly).SetValue(languages, DialogResult.OK);   // OK
                 }));
                 form.EndInvoke(click);
-                Assert.Equal("de-DE", Misc.Intellispec.CurrentLanguageSettings._LanguageSettings._LanguageCode);
+                Assert.Equal("fr-FR", Misc.Intellispec.CurrentLanguageSettings._LanguageSettings._LanguageCode);
                 form.Invoke(new Action(() => Misc.Intellispec.CurrentLanguageSettings._LanguageSettings = new Misc.Intellispec.LanguageSettings() { _LanguageCode = "en-US" }));
             });
         }
