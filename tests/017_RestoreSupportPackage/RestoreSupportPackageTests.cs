@@ -57,6 +57,12 @@ namespace Intellispec.Tests
                 key.SetValue("LastFolder", Path.GetDirectoryName(zip));
             ProjectFileLocations.BaseDrive = restoreBase;
             ProjectFileLocations.BaseDirectory = "Selmerix";
+            // As RestoreSupportPackage's Main: the texts' temporary IDs live beside its log, out of the restored folders.
+            string oldTemporaryIDs = Selmerix.Localization.Settings.TemporaryIDsDir;
+            string oldDirectory = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(LocalizationTests.Texts);   // where the texts are read
+            Directory.CreateDirectory(ProjectFileLocations.AuxiliaryLogDirectory);
+            Selmerix.Localization.ResStr.Recreate(ProjectFileLocations.AuxiliaryLogDirectory);
             Type wizardType = typeof(RestoreSupportPackage.SystemRestoreStateTracker).Assembly.GetType("RestoreSupportPackage.frmRestoreSupportPackageWizard", true);
             var program = new Thread(() => Application.Run((Form)Activator.CreateInstance(wizardType, true)));
             program.SetApartmentState(ApartmentState.STA);
@@ -69,17 +75,17 @@ namespace Intellispec.Tests
                 // Select Support Package: the package made by SupportPackaging is listed and chosen.
                 form.Invoke(new Action(() =>
                 {
-                    form.GetType().GetProperty("CurrentStep").SetValue(form, 1);
+                    Call(form, "OnStepSelected", 1);   // the step chosen in the navigation bar
                     var list = (ListBox)Field(Field(panels, "ucZipFileSelector"), "m_list");
                     list.SelectedItem = list.Items.Cast<object>().First(i_ => i_.ToString() == Path.GetFileName(zip));
                 }));
                 Assert.True((bool)form.Invoke(new Func<object>(() => Get(panels, "_FileHasBeenSelected"))));
 
                 // Unpack Files: confirmed with Yes, then unpacked on the wizard's thread.
-                form.Invoke(new Action(() => form.GetType().GetProperty("CurrentStep").SetValue(form, 3)));
+                form.Invoke(new Action(() => Call(form, "OnStepSelected", 3)));
                 form.BeginInvoke(new Action(() => Call(panels, "Event_btnUnpack_Click", null, EventArgs.Empty)));
-                Form confirm = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f_ => f_ != form && f_.Visible), 10000);
-                confirm.Invoke(new Action(() => confirm.DialogResult = DialogResult.Yes));
+                Form confirm = WaitFor(() => Application.OpenForms.OfType<PopupDialogLib.PMessageBoxDlg>().FirstOrDefault(f_ => f_.Visible), 10000);
+                confirm.Invoke(new Action(() => Call(confirm, "pButton1_Click", null, EventArgs.Empty)));   // its Yes
                 WaitFor(() => { object status = form.Invoke(new Func<object>(() => Get(panels, "ConsistencyStatus"))); return status.ToString() == "AllFilesUnpacked" ? status : null; }, 60000);
 
                 Assert.Equal("log line", File.ReadAllText(Path.Combine(root, "Logs", "Lane_GUI.log")));
@@ -91,19 +97,21 @@ namespace Intellispec.Tests
                     Assert.Equal(zip, (string)state.GetValue("RestoredFrom"));
                     Assert.Equal(1, (int)state.GetValue("RestoredPartsCompleted") & 1);               // ContentTypes.Main
                 }
-                form.Invoke(new Action(form.Close));
+                form.Invoke(new Action(() => Call(form, "OnOK", null, EventArgs.Empty)));   // OK closes the wizard
                 Assert.True(program.Join(10000));
             }
             finally
             {
+                Selmerix.Localization.ResStr.Recreate(oldTemporaryIDs);
+                Directory.SetCurrentDirectory(oldDirectory);
                 ProjectFileLocations.ResetBaseDriveAndDirectory();
             }
         }
 
         // Both programs open their wizard and keep running until it is closed; RestoreSupportPackage.exe
-        // logs to Logs2\RestoreISpecV.Log under the base folder.
+        // logs to Logs2\RestoreISpecV.Log under the base folder (Log names its files by lane and part).
         [Theory]
-        [InlineData("RestoreSupportPackage.exe", "Logs2/RestoreISpecV.Log")]
+        [InlineData("RestoreSupportPackage.exe", "RestoreISpecV.*.Log")]
         [InlineData("RestoreSupportPackaging.exe", null)]
         public void TheProgramStartsWithItsWizard(string exe, string log)
         {
@@ -122,13 +130,54 @@ namespace Intellispec.Tests
                     Thread.Sleep(15000);
                     Assert.False(program.HasExited);
                     if (log != null)
-                        Assert.True(File.Exists(Path.Combine(baseFolder, "Selmerix", log)));
+                        Assert.NotEmpty(Directory.GetFiles(Path.Combine(baseFolder, "Selmerix", "Logs2"), log));
                 }
                 finally
                 {
                     if (!program.HasExited)
                         program.Kill();
                 }
+            }
+        }
+
+        // Back up first: the wizard's button opens SupportPackaging's wizard in the same process,
+        // which packs the system as it is now into its Support folder.
+        [Fact]
+        public void BackUpFirstMakesASupportPackageOfTheSystem()
+        {
+            // PShadowForm asks for the program that shows it: the entry exe SupportPackagingTests gives the domain.
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(SupportPackagingTests).TypeHandle);
+            string baseFolder = Run.TempFolder();
+            Directory.CreateDirectory(Path.Combine(baseFolder, "Selmerix", "Logs"));
+            File.WriteAllText(Path.Combine(baseFolder, "Selmerix", "Logs", "Lane_GUI.log"), "now");
+            ProjectFileLocations.BaseDrive = baseFolder;
+            ProjectFileLocations.BaseDirectory = "Selmerix";
+            string oldDirectory = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(LocalizationTests.Texts);   // where the texts are read
+            Type wizardType = typeof(RestoreSupportPackage.SystemRestoreStateTracker).Assembly.GetType("RestoreSupportPackage.frmRestoreSupportPackageWizard", true);
+            var program = new Thread(() => Application.Run((Form)Activator.CreateInstance(wizardType, true)));
+            program.SetApartmentState(ApartmentState.STA);
+            program.Start();
+            try
+            {
+                Form form = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f_ => f_.GetType() == wizardType), 30000);
+                object panels = Field(form, "ucRestoreSupportPackagePanels");
+                form.BeginInvoke(new Action(() => Call(panels, "Event_btnCreateSupportPackage_Click", null, EventArgs.Empty)));
+                Form backup = WaitFor(() => Application.OpenForms.OfType<SupportPackaging.FormSupportWizard>().FirstOrDefault(f_ => f_.Visible), 30000);
+                backup.Invoke(new Action(() => Call(backup, "OnNext")));
+                WaitFor(() => { object state = backup.Invoke(new Func<object>(() => Field(backup, "m_packingState"))); return state.ToString() == "PackedOk" || state.ToString() == "Failed" ? state : null; }, 60000);
+                backup.Invoke(new Action(() => Call(backup, "OnOK", null, EventArgs.Empty)));
+
+                string zip = Directory.GetFiles(Path.Combine(baseFolder, "Selmerix", "Support"), "Support.*.zip").Single();
+                using (Ionic.Zip.ZipFile z = Ionic.Zip.ZipFile.Read(zip))
+                    Assert.Contains(z.Entries, e_ => e_.FileName == "Logs/Lane_GUI.log");
+                form.Invoke(new Action(() => Call(form, "OnOK", null, EventArgs.Empty)));   // OK closes the wizard
+                Assert.True(program.Join(10000));
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(oldDirectory);
+                ProjectFileLocations.ResetBaseDriveAndDirectory();
             }
         }
 
