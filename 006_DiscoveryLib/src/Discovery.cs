@@ -85,9 +85,9 @@ namespace DiscoveryLib
 				LaneConfigurationLib.LaneConfiguration.Instance().PDNIO_IPAddress = FindIPAddress(DiscoveryConfiguration.LaneConfiguration[i].PDNIO_MACAddress);
 				LaneConfigurationLib.LaneConfiguration.Instance().Gateway_IPAddress = FindIPAddress(DiscoveryConfiguration.LaneConfiguration[i].Gateway_MACAddress);
 				LaneConfigurationLib.LaneConfiguration.Instance().NumberOfRejecters  = DiscoveryConfiguration.LaneConfiguration[i].NumberOfRejecters;
-				LaneConfigurationLib.LaneConfiguration.Instance().ConfiguredPartType = DiscoveryConfiguration.LaneConfiguration[i].ConfiguredPartType;
+				LaneConfigurationLib.LaneConfiguration.Instance().ConfiguredPartType = Misc.Intellispec.GroupPartTypeID.FromIndex(DiscoveryConfiguration.LaneConfiguration[i].ConfiguredPartType);
                 LaneConfigurationLib.LaneConfiguration.Instance().EnableCorrelation = DiscoveryConfiguration.LaneConfiguration[i].EnableCorrelation;
-                LaneConfigurationLib.LaneConfiguration.Instance().CorrelationForwarding = DiscoveryConfiguration.LaneConfiguration[i].EnableCorrelationForwarding;
+                LaneConfigurationLib.LaneConfiguration.Instance().CorrelationForwarding = DiscoveryConfiguration.LaneConfiguration[i].EnableCorrelationForwarding ? LaneConfigurationLib.LaneConfiguration.CorrelationForwarding_t.SlaveNormal : LaneConfigurationLib.LaneConfiguration.CorrelationForwarding_t.Off;
                 LaneConfigurationLib.LaneConfiguration.Instance().CorrelationForwardingMaster = DiscoveryConfiguration.LaneConfiguration[i].EnableCorrelationForwardingMaster;
                 LaneConfigurationLib.LaneConfiguration.Instance().CorrelationForwardingMachinePartAlignment = DiscoveryConfiguration.LaneConfiguration[i].CorrelationForwardingMachinePartAlignment;
 				LaneConfigurationLib.LaneConfiguration.Instance().PartTrackerType = DiscoveryConfiguration.LaneConfiguration[i].PartTrackerType;

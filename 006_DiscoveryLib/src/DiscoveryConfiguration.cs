@@ -107,7 +107,7 @@ namespace DiscoveryLib
                var lane_configuration = LaneConfiguration[ nLane ];
 
                lane_configuration.Name = lc.Name;
-               lane_configuration.ConfiguredPartType = lc.ConfiguredPartType;
+               lane_configuration.ConfiguredPartType = lc.ConfiguredPartType.Index;
                lane_configuration.ServoProfile = lc.ServoProfile;
 
                var nSensors = lc.NumberOfSensors;

@@ -260,7 +260,7 @@ namespace DiscoveryLib
                                                 case LaneConfigurationLib.ServoProfiles.Lift_Axis_and_Rail_Axis:
                                                     {
                                                         // Preset the displayed type and servo numbers that differ depending on the profile
-                                                        life.Servo[0].DisplayedType = LaneConfigurationLib.ServoConfiguration.DisplayedT.AutomaticLift;
+                                                        life.Servo[0].DisplayedType = LaneConfigurationLib.ServoConfiguration.DisplayedT.Lift;
                                                         life.Servo[0].Name = "Lift";
                                                         life.Servo[0].Description = "Sets the vertical position of the cameras to match the bottle height.";
                                                         life.Servo[0].Notes = "";
@@ -286,7 +286,7 @@ namespace DiscoveryLib
                                                         {
                                                             // Preset the displayed type and servo numbers that differ depending on the profile
                                                             life.NumberOfServos = 2;
-                                                            life.Servo[1].DisplayedType = LaneConfigurationLib.ServoConfiguration.DisplayedT.AutomaticRail;
+                                                            life.Servo[1].DisplayedType = LaneConfigurationLib.ServoConfiguration.DisplayedT.Rails;
                                                             life.Servo[1].Name = "Rails";
                                                             life.Servo[1].Description = "Sets the distance between the guide rails to match the bottle width.";
                                                             life.Servo[1].Notes = "";

@@ -25,6 +25,43 @@ namespace LaneConfigurationLib
         public int RejecterSelection { get; set; }
         public bool DisableRejecter { get; set; }
 
+        // The camera and its hardware, as the discovery (DiscoveryLib) finds and sets them up.
+        public int MuxedCameraConfiguration { get; set; }
+        public int DataDepth { get; set; }
+        public int DataHeight { get; set; }
+        public int DataWidth { get; set; }
+        public int CameraXoffset { get; set; }
+        public int CameraYoffset { get; set; }
+        public int T4KAnalogInputNumber { get; set; }
+        public int Exposure { get; set; }
+        public int ExposureMux2 { get; set; }
+        public int ImageFlip { get; set; }
+        public int ImageFlipMux2 { get; set; }
+        public int ZaxisStepSize { get; set; }
+        public int ZaxisCurrent { get; set; }
+        public int ZaxisSlew { get; set; }
+        public int ZaxisLimitType { get; set; }
+        public int InspectionModuleConfigurationNumber { get; set; }
+        public int InspectionModuleSensorIndex { get; set; }
+        public int ServerIndex { get; set; }
+        public UInt32 SensorIPAddress { get; set; }
+        public UInt32 SensorIPAddress2 { get; set; }
+        public UInt32 LCB1_IPAddress { get; set; }
+        public UInt32 LCB2_IPAddress { get; set; }
+        public UInt32 LCB3_IPAddress { get; set; }
+        public UInt32 LCB4_IPAddress { get; set; }
+        public UInt32 Gateway_IPAddress { get; set; }
+        public bool UseGateway { get; set; }
+        public bool HasFocusControl { get; set; }
+        public bool HasApertureControl { get; set; }
+        public bool HasZaxisControl { get; set; }
+        public PixelEncodingTypes PixelEncodingType { get; set; }
+        public DualSnapTypes DualSnapType { get; set; }
+        public byte[] Sensor_MACAddress = new byte[6];
+        public byte[] Sensor_MACAddress2 = new byte[6];
+        public string _SensorModelName = "";
+        public ChromaPulseLib.CameraLightingModule CameraLighting { get; set; } = new ChromaPulseLib.CameraLightingModule();
+
         public readonly MassSensorCalibration massSensorCalibration = new MassSensorCalibration();
         public readonly MassSensorScaling massSensorScaling = new MassSensorScaling();
 
@@ -58,6 +95,7 @@ namespace LaneConfigurationLib
                 {
                     case XmlNodeType.Element:
                         current = LS_Reader.Name;
+                        if (current == "camera_lighting" && !LS_Reader.IsEmptyElement) CameraLighting.Load(LS_Reader);
                         break;
                     case XmlNodeType.EndElement:
                         if (LS_Reader.Name == RootElement)
@@ -74,11 +112,52 @@ namespace LaneConfigurationLib
                             case m_cfg_XML_PartPresentDelay: PartPresentDelay = parser.Parse(LS_Reader, PartPresentDelay); break;
                             case m_cfg_XML_RejecterSelection: RejecterSelection = parser.Parse(LS_Reader, RejecterSelection); break;
                             case m_cfg_XML_DisableRejecter: DisableRejecter = parser.Parse(LS_Reader, DisableRejecter); break;
+                            case "MuxedCameraConfiguration": MuxedCameraConfiguration = parser.Parse(LS_Reader, MuxedCameraConfiguration); break;
+                            case "DataDepth": DataDepth = parser.Parse(LS_Reader, DataDepth); break;
+                            case "DataHeight": DataHeight = parser.Parse(LS_Reader, DataHeight); break;
+                            case "DataWidth": DataWidth = parser.Parse(LS_Reader, DataWidth); break;
+                            case "CameraXoffset": CameraXoffset = parser.Parse(LS_Reader, CameraXoffset); break;
+                            case "CameraYoffset": CameraYoffset = parser.Parse(LS_Reader, CameraYoffset); break;
+                            case "T4KAnalogInputNumber": T4KAnalogInputNumber = parser.Parse(LS_Reader, T4KAnalogInputNumber); break;
+                            case "Exposure": Exposure = parser.Parse(LS_Reader, Exposure); break;
+                            case "ExposureMux2": ExposureMux2 = parser.Parse(LS_Reader, ExposureMux2); break;
+                            case "ImageFlip": ImageFlip = parser.Parse(LS_Reader, ImageFlip); break;
+                            case "ImageFlipMux2": ImageFlipMux2 = parser.Parse(LS_Reader, ImageFlipMux2); break;
+                            case "ZaxisStepSize": ZaxisStepSize = parser.Parse(LS_Reader, ZaxisStepSize); break;
+                            case "ZaxisCurrent": ZaxisCurrent = parser.Parse(LS_Reader, ZaxisCurrent); break;
+                            case "ZaxisSlew": ZaxisSlew = parser.Parse(LS_Reader, ZaxisSlew); break;
+                            case "ZaxisLimitType": ZaxisLimitType = parser.Parse(LS_Reader, ZaxisLimitType); break;
+                            case "InspectionModuleConfigurationNumber": InspectionModuleConfigurationNumber = parser.Parse(LS_Reader, InspectionModuleConfigurationNumber); break;
+                            case "InspectionModuleSensorIndex": InspectionModuleSensorIndex = parser.Parse(LS_Reader, InspectionModuleSensorIndex); break;
+                            case "ServerIndex": ServerIndex = parser.Parse(LS_Reader, ServerIndex); break;
+                            case "SensorIPAddress": SensorIPAddress = parser.Parse(LS_Reader, SensorIPAddress); break;
+                            case "SensorIPAddress2": SensorIPAddress2 = parser.Parse(LS_Reader, SensorIPAddress2); break;
+                            case "LCB1_IPAddress": LCB1_IPAddress = parser.Parse(LS_Reader, LCB1_IPAddress); break;
+                            case "LCB2_IPAddress": LCB2_IPAddress = parser.Parse(LS_Reader, LCB2_IPAddress); break;
+                            case "LCB3_IPAddress": LCB3_IPAddress = parser.Parse(LS_Reader, LCB3_IPAddress); break;
+                            case "LCB4_IPAddress": LCB4_IPAddress = parser.Parse(LS_Reader, LCB4_IPAddress); break;
+                            case "Gateway_IPAddress": Gateway_IPAddress = parser.Parse(LS_Reader, Gateway_IPAddress); break;
+                            case "UseGateway": UseGateway = parser.Parse(LS_Reader, UseGateway); break;
+                            case "HasFocusControl": HasFocusControl = parser.Parse(LS_Reader, HasFocusControl); break;
+                            case "HasApertureControl": HasApertureControl = parser.Parse(LS_Reader, HasApertureControl); break;
+                            case "HasZaxisControl": HasZaxisControl = parser.Parse(LS_Reader, HasZaxisControl); break;
+                            case "PixelEncodingType": { var v = PixelEncodingType; parser.ParseEnum(LS_Reader, ref v); PixelEncodingType = v; } break;
+                            case "DualSnapType": { var v = DualSnapType; parser.ParseEnum(LS_Reader, ref v); DualSnapType = v; } break;
+                            case "Sensor_MACAddress": ParseMAC(LS_Reader.Value, Sensor_MACAddress); break;
+                            case "Sensor_MACAddress2": ParseMAC(LS_Reader.Value, Sensor_MACAddress2); break;
+                            case "SensorModelName": _SensorModelName = LS_Reader.Value; break;
                         }
                         break;
                 }
             }
             return false;
+        }
+
+        static void ParseMAC(string text, byte[] mac)
+        {
+            var bytes = text.Split('-');
+            for (int i = 0; i < mac.Length && i < bytes.Length; i++)
+                mac[i] = Convert.ToByte(bytes[i], 16);
         }
 
         public bool Save(XmlTextWriter LS_Writer, bool fromDiscovery)
@@ -89,6 +168,41 @@ namespace LaneConfigurationLib
             LS_Writer.WriteElementString(m_cfg_XML_PartPresentDelay, PartPresentDelay.ToString());
             LS_Writer.WriteElementString(m_cfg_XML_RejecterSelection, RejecterSelection.ToString());
             LS_Writer.WriteElementString(m_cfg_XML_DisableRejecter, DisableRejecter.ToString());
+            LS_Writer.WriteElementString("MuxedCameraConfiguration", MuxedCameraConfiguration.ToString());
+            LS_Writer.WriteElementString("DataDepth", DataDepth.ToString());
+            LS_Writer.WriteElementString("DataHeight", DataHeight.ToString());
+            LS_Writer.WriteElementString("DataWidth", DataWidth.ToString());
+            LS_Writer.WriteElementString("CameraXoffset", CameraXoffset.ToString());
+            LS_Writer.WriteElementString("CameraYoffset", CameraYoffset.ToString());
+            LS_Writer.WriteElementString("T4KAnalogInputNumber", T4KAnalogInputNumber.ToString());
+            LS_Writer.WriteElementString("Exposure", Exposure.ToString());
+            LS_Writer.WriteElementString("ExposureMux2", ExposureMux2.ToString());
+            LS_Writer.WriteElementString("ImageFlip", ImageFlip.ToString());
+            LS_Writer.WriteElementString("ImageFlipMux2", ImageFlipMux2.ToString());
+            LS_Writer.WriteElementString("ZaxisStepSize", ZaxisStepSize.ToString());
+            LS_Writer.WriteElementString("ZaxisCurrent", ZaxisCurrent.ToString());
+            LS_Writer.WriteElementString("ZaxisSlew", ZaxisSlew.ToString());
+            LS_Writer.WriteElementString("ZaxisLimitType", ZaxisLimitType.ToString());
+            LS_Writer.WriteElementString("InspectionModuleConfigurationNumber", InspectionModuleConfigurationNumber.ToString());
+            LS_Writer.WriteElementString("InspectionModuleSensorIndex", InspectionModuleSensorIndex.ToString());
+            LS_Writer.WriteElementString("ServerIndex", ServerIndex.ToString());
+            LS_Writer.WriteElementString("SensorIPAddress", SensorIPAddress.ToString());
+            LS_Writer.WriteElementString("SensorIPAddress2", SensorIPAddress2.ToString());
+            LS_Writer.WriteElementString("LCB1_IPAddress", LCB1_IPAddress.ToString());
+            LS_Writer.WriteElementString("LCB2_IPAddress", LCB2_IPAddress.ToString());
+            LS_Writer.WriteElementString("LCB3_IPAddress", LCB3_IPAddress.ToString());
+            LS_Writer.WriteElementString("LCB4_IPAddress", LCB4_IPAddress.ToString());
+            LS_Writer.WriteElementString("Gateway_IPAddress", Gateway_IPAddress.ToString());
+            LS_Writer.WriteElementString("UseGateway", UseGateway.ToString());
+            LS_Writer.WriteElementString("HasFocusControl", HasFocusControl.ToString());
+            LS_Writer.WriteElementString("HasApertureControl", HasApertureControl.ToString());
+            LS_Writer.WriteElementString("HasZaxisControl", HasZaxisControl.ToString());
+            LS_Writer.WriteElementString("PixelEncodingType", PixelEncodingType.ToString());
+            LS_Writer.WriteElementString("DualSnapType", DualSnapType.ToString());
+            LS_Writer.WriteElementString("Sensor_MACAddress", BitConverter.ToString(Sensor_MACAddress));
+            LS_Writer.WriteElementString("Sensor_MACAddress2", BitConverter.ToString(Sensor_MACAddress2));
+            LS_Writer.WriteElementString("SensorModelName", _SensorModelName ?? "");
+            CameraLighting.Save(LS_Writer);
             LS_Writer.WriteEndElement();
             return true;
         }
