@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Net;
 using System.Reflection;
 using System.Windows.Forms;
 using DiscoveryLib;
@@ -88,6 +89,51 @@ namespace Intellispec.Tests
             var loaded = new InspectionModuleDiscoveryConfiguration();
             PresetDatabase.LoadPreset(number, loaded);
             Assert.Equal("Two cameras", loaded.Name);
+        }
+
+        [Fact]
+        public void DiscoveryWritesEachLaneItsCameraAndAddresses()
+        {
+            System.Environment.SetEnvironmentVariable("SELMERIX_DISCOVERY_ADDRESS", "127.0.0.2");
+            string library = Path.GetDirectoryName(typeof(Camera).Assembly.Location);
+            if (!File.Exists(Path.Combine(library, "libcorapi.so")))
+                File.Copy(Path.Combine(Run.Bin, "libcorapi.so"), Path.Combine(library, "libcorapi.so"));
+            System.Environment.SetEnvironmentVariable("CORAPI_CAMERAS", "Genie_M1024,00:01:0D:C2:00:01,127.0.0.3,1024,768");
+            var tracker = PdnDevice.Device.Parse("1,00-50-C2-00-00-01,Tracker");
+            using (new PdnDevice.Device(IPAddress.Parse("127.0.0.2"), new[] { tracker }))
+                Discovery.DiscoverHardwareDevices();
+
+            DiscoveryConfiguration.NumberOfLanes = 1;
+            var lane = DiscoveryConfiguration.LaneConfiguration[0];
+            lane.NumberOfInspectionModules = 1;
+            lane.InspectionModuleConfiguration[0] = new InspectionModuleDiscoveryConfiguration();
+            var module = lane.InspectionModuleConfiguration[0];
+            module.NumberOfSensors = 1;
+            module.SensorConfiguration[0].Name = "Base";
+            module.SensorConfiguration[0].SensorType = DeviceTypes.MonochromeCamera;
+            module.SensorConfiguration[0].MACAddress = new MACAddress(new byte[] { 0x00, 0x01, 0x0D, 0xC2, 0x00, 0x01 });
+            module.SensorConfiguration[0].Exposure = 420;
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            try
+            {
+                Discovery.UpdateLaneConfigurationFiles();
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+
+            var lc = new LaneConfigurationLib.LaneConfiguration(1);
+            Assert.True(lc.Load(1));
+            Assert.Equal(1, lc.NumberOfSensors);
+            var sensor = lc.SensorConfiguration[0];
+            Assert.Equal("Base", sensor.Name);
+            Assert.Equal(Misc.Intellispec.SensorTypes.GrayscaleCamera, sensor.SensorType);
+            Assert.Equal("127.0.0.3", DiscoveredDevices.IPAddressToString(sensor.SensorIPAddress));
+            Assert.Equal(new byte[] { 0x00, 0x01, 0x0D, 0xC2, 0x00, 0x01 }, sensor.Sensor_MACAddress);
+            Assert.Equal(420, sensor.Exposure);
+            Assert.Equal("Genie_M1024", sensor._SensorModelName);
         }
     }
 }
