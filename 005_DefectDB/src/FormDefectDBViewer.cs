@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Threading;
 
 using Selmerix.Localization;
 using DefectDB;
-using DefectDBControls;
 using DefectDBReports;
 using Misc.Collections;
 using Misc.Text;
@@ -222,7 +222,7 @@ namespace DefectDB
 
         private void DisplayRecordDetails(DefectDBRecord record)
         {
-            if (record.RecordType == RecordType.FailedInspection)
+            if (record.RecordType == (int)DefectDBSchema.RecordType.Inspection)
             {
                 FailedInspectionRecord selectedRecord = _DBContent._FailedInspectionReader.ReadSingleRecord(_DBContent._AccumulatedReadResults, record.RowID);
 
@@ -283,7 +283,7 @@ namespace DefectDB
                 }
 
             }
-            else if (record.RecordType == RecordType.Spill)
+            else if (record.RecordType == (int)DefectDBSchema.RecordType.SpillInfo)
             {
                 DefectDBSpillRecord spillRecord = new DefectDBSpillRecord(record, _DBContent._AccumulatedReadResults);
                 using (FormDBSpillRecordDetails detailsDialog = new FormDBSpillRecordDetails(spillRecord, _DBContent._AccumulatedReadResults, m_isSupport))
@@ -322,7 +322,7 @@ namespace DefectDB
                 if (e.RowIndex >= 0 && e.RowIndex < records.Count)
                 {
                     DefectDBRecord record = records[e.RowIndex];
-                    if (record.RecordType == RecordType.Spill)
+                    if (record.RecordType == (int)DefectDBSchema.RecordType.SpillInfo)
                     {
                         e.CellStyle.ForeColor = Color.Red;
 
@@ -572,7 +572,7 @@ namespace DefectDB
             return controls;
         }
 
-        protected override void WndProc(ref Message m)
+        protected override void WndProc(ref System.Windows.Forms.Message m)
         {
             // The base class processes the message before others are notified of it.
             base.WndProc(ref m);
@@ -581,7 +581,7 @@ namespace DefectDB
 
         private void Event_PrintScreenRequest(object sender, EventArgs e)
         {
-            ScreenCapture.CaptureScreen(this);
+            PopupDialogLib.ScreenCapture.CaptureScreen(this);
         }
 
         private DefectDBViewerDialogSettings GetSettings()
@@ -707,7 +707,7 @@ namespace DefectDB
             if (settings.ReportsTab == null)
                 return;
 
-            PartProgramItem selectedPartProgramItem = (PartProgramItem)PartProgramItem.Find(cmbPPReports.Items, (NameID)settings.ReportsTab.PartProgramNameID);
+            PartProgramItem selectedPartProgramItem = (PartProgramItem)PartProgramItem.Find(cmbPPReports.Items.Cast<object>(), (NameID)settings.ReportsTab.PartProgramNameID);
 
             TimeStepItem selectedTimeStepItem = null;
             foreach (object item in cmbTimeStepReports.Items)

@@ -6,6 +6,9 @@ namespace Misc.GUI {
 	public enum SuspendedCreationMode {
 		AutoResume,
 		ExplicitResume,
+		Normal = AutoResume,  // name 051 uses
+		// The name designer files use for a control created and resumed at once.
+		Create = AutoResume,
 	}
 	#endregion
 }
