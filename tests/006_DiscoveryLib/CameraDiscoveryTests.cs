@@ -8,6 +8,9 @@ namespace Intellispec.Tests
     // cameras CORAPI_CAMERAS gives it) with their model, MAC and IP addresses, size and colour.
     public class CameraDiscoveryTests
     {
+        // The stand-in reads its list once a process: every test of the run gives the same one.
+        internal const string Cameras = "Genie_M1024,00:01:0D:C2:00:01,127.0.0.3,1024,768;Genie_C1280,00:01:0D:C2:00:02,127.0.0.4,1280,1024,color";
+
         [Fact]
         public void FindCamerasListsEachCameraOfTheSaperaServers()
         {
@@ -15,8 +18,7 @@ namespace Intellispec.Tests
             string library = Path.GetDirectoryName(typeof(Camera).Assembly.Location);
             if (!File.Exists(Path.Combine(library, "libcorapi.so")))
                 File.Copy(Path.Combine(Run.Bin, "libcorapi.so"), Path.Combine(library, "libcorapi.so"));
-            System.Environment.SetEnvironmentVariable("CORAPI_CAMERAS",
-                "Genie_M1024,00:01:0D:C2:00:01,127.0.0.3,1024,768;Genie_C1280,00:01:0D:C2:00:02,127.0.0.4,1280,1024,color");
+            System.Environment.SetEnvironmentVariable("CORAPI_CAMERAS", Cameras);
             var cameras = new Camera.DiscoveredCameras();
             Camera.FindCameras(cameras);
 

@@ -34,6 +34,10 @@ namespace Intellispec.Tests
 
         public void Dispose()
         {
+            // The discovery's lists are static: the next test starts from a station with none.
+            DiscoveredDevices.Clear();
+            DiscoveryConfiguration.RebuildUnassignedDevices();
+            DiscoveryConfiguration.LaneConfiguration[0] = new LaneDiscoveryConfiguration();
             ProjectFileLocations.ResetBaseDriveAndDirectory();
         }
 
@@ -98,7 +102,7 @@ namespace Intellispec.Tests
             string library = Path.GetDirectoryName(typeof(Camera).Assembly.Location);
             if (!File.Exists(Path.Combine(library, "libcorapi.so")))
                 File.Copy(Path.Combine(Run.Bin, "libcorapi.so"), Path.Combine(library, "libcorapi.so"));
-            System.Environment.SetEnvironmentVariable("CORAPI_CAMERAS", "Genie_M1024,00:01:0D:C2:00:01,127.0.0.3,1024,768");
+            System.Environment.SetEnvironmentVariable("CORAPI_CAMERAS", CameraDiscoveryTests.Cameras);
             var tracker = PdnDevice.Device.Parse("1,00-50-C2-00-00-01,Tracker");
             using (new PdnDevice.Device(IPAddress.Parse("127.0.0.2"), new[] { tracker }))
                 Discovery.DiscoverHardwareDevices();

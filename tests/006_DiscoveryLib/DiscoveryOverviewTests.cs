@@ -1,5 +1,3 @@
-// Pending (rename to .cs): compiles once 006's window files are in the build, that is once 051 holds
-// System_Overview.SystemConfiguration (Instance(), Save()), which FormDiscoveryOverview.7.cs calls (see build/parts/006.props).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -38,7 +36,7 @@ namespace Intellispec.Tests
             string library = Path.GetDirectoryName(typeof(Camera).Assembly.Location);
             if (!File.Exists(Path.Combine(library, "libcorapi.so")))
                 File.Copy(Path.Combine(Run.Bin, "libcorapi.so"), Path.Combine(library, "libcorapi.so"));
-            System.Environment.SetEnvironmentVariable("CORAPI_CAMERAS", "Genie_M1024,00:01:0D:C2:00:01,127.0.0.3,1024,768");
+            System.Environment.SetEnvironmentVariable("CORAPI_CAMERAS", CameraDiscoveryTests.Cameras);
         }
 
         public void Dispose()
@@ -57,7 +55,7 @@ namespace Intellispec.Tests
                 int newDevices;
                 Discovery.CheckConfiguration(out cameras, out isNewSystem, out newDevices, out cancelled, out cancelledByUser);
                 Assert.True(isNewSystem);
-                Assert.Equal(2, newDevices);
+                Assert.Equal(3, newDevices);
 
                 using (var form = new FormDiscoveryOverview())
                 {
