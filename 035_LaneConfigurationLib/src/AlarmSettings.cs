@@ -32,6 +32,46 @@ namespace LaneConfigurationLib
             Yellow
         }
 
+        /// <summary>Which settings a copy or comparison takes: one bit a setting.</summary>
+        [Flags]
+        public enum Filter
+        {
+            None = 0,
+            AlarmEnable = 1 << 0,
+            TriggerMode = 1 << 1,
+            AudibleEnable = 1 << 2,
+            AudibleDurationMode = 1 << 3,
+            AudibleDuration = 1 << 4,
+            VisualEnable = 1 << 5,
+            VisualDurationMode = 1 << 6,
+            VisualDuration = 1 << 7,
+            VisualAlarmColor = 1 << 8,
+            AlarmOutput = 1 << 9,
+            OkayBitEnable = 1 << 10,
+            SampleSize = 1 << 11,
+            TriggerThreshold = 1 << 12,
+            /// <summary>The settings of the system error details dialog.</summary>
+            InDetails = (1 << 11) - 1,
+            /// <summary>The settings only the main dialog shows.</summary>
+            InMenu = SampleSize | TriggerThreshold,
+            BeginSettingsFilter = InDetails | InMenu,
+        }
+
+        /// <summary>One setting, as the configuration dialog shows it.</summary>
+        public enum SingleSetting
+        {
+            Enabled,
+            DigitalOutput,
+            AudibleEnabled,
+            AudibleDurationInMilliSeconds,
+            AudibleSustainDurationInMilliseconds,
+            VisualEnabled,
+            VisualDurationInMilliseconds,
+            VisualSustainDurationInMilliseconds,
+            VisualColor,
+            ReadyBitIfNotEnabled,
+        }
+
         public const string RootElement = "alarm";
         const string m_cfg_XML_Name = "name";
 
@@ -62,6 +102,31 @@ namespace LaneConfigurationLib
             VisualAlarmColor = src.VisualAlarmColor;
             AlarmOutput = src.AlarmOutput;
             OkayBitEnable = src.OkayBitEnable;
+        }
+
+        /// <summary>Copies the settings that the filter names.</summary>
+        public void ApplyFrom(AlarmSettings src, Filter filter)
+        {
+            if ((filter & Filter.AlarmEnable) != 0) AlarmEnable = src.AlarmEnable;
+            if ((filter & Filter.TriggerMode) != 0) TriggerMode = src.TriggerMode;
+            if ((filter & Filter.AudibleEnable) != 0) AudibleEnable = src.AudibleEnable;
+            if ((filter & Filter.AudibleDurationMode) != 0) AudibleDurationMode = src.AudibleDurationMode;
+            if ((filter & Filter.AudibleDuration) != 0) AudibleDuration = src.AudibleDuration;
+            if ((filter & Filter.VisualEnable) != 0) VisualEnable = src.VisualEnable;
+            if ((filter & Filter.VisualDurationMode) != 0) VisualDurationMode = src.VisualDurationMode;
+            if ((filter & Filter.VisualDuration) != 0) VisualDuration = src.VisualDuration;
+            if ((filter & Filter.VisualAlarmColor) != 0) VisualAlarmColor = src.VisualAlarmColor;
+            if ((filter & Filter.AlarmOutput) != 0) AlarmOutput = src.AlarmOutput;
+            if ((filter & Filter.OkayBitEnable) != 0) OkayBitEnable = src.OkayBitEnable;
+        }
+
+        /// <summary>Whether a setting the filter names differs.</summary>
+        public bool SettingsDiffer(AlarmSettings rhs, Filter filter)
+        {
+            AlarmSettings lhs = new AlarmSettings();
+            lhs.ApplyFrom(rhs);
+            lhs.ApplyFrom(this, filter);
+            return lhs.SettingsDiffer(rhs);
         }
 
         public bool SettingsDiffer(AlarmSettings rhs)
@@ -111,6 +176,20 @@ namespace LaneConfigurationLib
             if (LS_Reader.MoveToAttribute(attribute))
                 parser.Parse(LS_Reader, ref value);
             LS_Reader.MoveToElement();
+        }
+    }
+
+    /// <summary>An alarm's settings with the sample size and trigger threshold its source keeps for it.</summary>
+    public class AlarmSettingsEx : AlarmSettings
+    {
+        public int _SampleSize;
+        public float _TriggerThreshold;
+
+        public static AlarmSettingsEx FromBase(AlarmSettings settings)
+        {
+            AlarmSettingsEx ex = new AlarmSettingsEx();
+            ex.ApplyFrom(settings);
+            return ex;
         }
     }
 }

@@ -37,6 +37,17 @@ namespace LaneConfigurationLib
             return settings;
         }
 
+        /// <summary>A setting the alarm fixes, shown read-only (null: none; every setting of these alarms is editable).</summary>
+        public object GetReadOnlyValue(Enum alarm, AlarmSettings.SingleSetting setting)
+        {
+            return null;
+        }
+
+        public static bool SettingsDiffer(Enum alarm, SensorAlarmConfiguration lhs, SensorAlarmConfiguration rhs)
+        {
+            return lhs.GetSettingsForAlarm(alarm).SettingsDiffer(rhs.GetSettingsForAlarm(alarm));
+        }
+
         public void CopyFrom(SensorAlarmConfiguration src)
         {
             PercentDefectsPercentTrigger = src.PercentDefectsPercentTrigger;

@@ -57,4 +57,19 @@ namespace Misc.Intellispec {
 		public AlarmSourceType Type;
 		public Int32 Index;
 	}
+
+	/// <summary>An alarm source with its name and lane, as the alarm configuration lists them.</summary>
+	public class AlarmSourceEx : AlarmSource {
+		public String Name;
+		public Int32 LaneID;
+		public AlarmSourceEx( AlarmSourceType type, String name, Int32 laneID, Int32 index ) {
+			Type = type;
+			Name = name;
+			LaneID = laneID;
+			Index = index;
+		}
+		public override String ToString() {
+			return Name;
+		}
+	}
 }
