@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using Misc.Intellispec;
 using MsgConnect;
@@ -58,7 +59,14 @@ namespace RemoteClassLib
 			GetSensorSPCData,
 			GetSensorSPCTrendData,
 			GetSensorDistributionData,
-			GetSPCSensorCorrelationData
+			GetSPCSensorCorrelationData,
+			GetSPCCoherentData,
+			ChangeSetOfRegisteredMeasurements,
+			GetCurrentLaneAlarmCheckSampleInfo,
+			GetCurrentSensorAlarmCheckSampleInfo,
+			GetPartTrackerRejectStatistics,
+			ConfigureSPCReportStatistics,
+			GetMissedPartsMissedResults
 		}
 
 		public enum CorrelationSortMethod
@@ -80,11 +88,158 @@ namespace RemoteClassLib
 			PartCountBasedPercent
 		}
 
+		/// <summary>Bit 1+n: machine part n (MPJoseIndex) is reported.</summary>
 		[Flags]
 		public enum SPCRequestFlags
 		{
 			None = 0,
 			FilterByTimeCleared = 1 << 0
+		}
+
+		/// <summary>A measurement of the SPC statistics: an inspection's value (RetroSpecID).</summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct SPCMeasurementID
+		{
+			public int InspectionID;
+			public int RetroSpecID;
+
+			public SPCMeasurementID(int inspectionID, int retroSpecID) { InspectionID = inspectionID; RetroSpecID = retroSpecID; }
+
+			/// <summary>Both IDs in one number (the retro spec ID in the upper 16 bits).</summary>
+			public int CombinedID() { return (RetroSpecID << 16) ^ InspectionID; }
+
+			public static bool operator ==(SPCMeasurementID a, SPCMeasurementID b) { return a.InspectionID == b.InspectionID && a.RetroSpecID == b.RetroSpecID; }
+			public static bool operator !=(SPCMeasurementID a, SPCMeasurementID b) { return !(a == b); }
+			public override bool Equals(object o) { return o is SPCMeasurementID && (SPCMeasurementID)o == this; }
+			public override int GetHashCode() { return CombinedID(); }
+		}
+
+		/// <summary>The statistics of one measurement's values.</summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct StatisticsValueElement
+		{
+			public int Count;
+			public int FailedCount;
+			public float Average;
+			public float Variance;
+			public float Min;
+			public float Max;
+		}
+
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct SPCMeasurementOverall
+		{
+			public SPCMeasurementID ID;
+			public StatisticsValueElement Statistics;
+		}
+
+		/// <summary>
+		/// The head of the SPC data: MeasurementCount SPCMeasurementOverall records follow it, then
+		/// from ByteOffsetValueElementsPtr the StatisticsValueElement of each measurement, machine
+		/// part and correlation value; TimeCleared in Unix seconds.
+		/// </summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public unsafe struct SPCCoherentData
+		{
+			public SPCRequestFlags RequestFlags;
+			public int MeasurementCount;
+			public long TimeCleared;
+			public long TotalParts;
+			public fixed int ConfiguredMachinePartValueCount[4];
+			public int ConfiguredMachinePartCount;
+			public int ConfiguredMPOffset0;
+			public int ByteOffsetValueElementsPtr;
+		}
+
+		/// <summary>Which measurements and machine parts an SPC request asks for.</summary>
+		public class SPCRequestFilter
+		{
+			public SPCRequestFlags Flags;
+			public readonly List<SPCMeasurementID> MeasurementIDs = new List<SPCMeasurementID>();
+
+			public void Add(SPCMeasurementID id) { MeasurementIDs.Add(id); }
+
+			public void Add(MPJoseIndex ndxMP) { Flags |= (SPCRequestFlags)(2 << (int)ndxMP); }
+
+			public bool ContainsMP(MPJoseIndex ndxMP) { return ContainsMP(Flags, ndxMP); }
+
+			public static bool ContainsMP(SPCRequestFlags flags, MPJoseIndex ndxMP)
+			{
+				return ((int)flags & (2 << (int)ndxMP)) != 0;
+			}
+
+			/// <summary>The flags, the count of IDs, then each ID.</summary>
+			public byte[] ToBytes()
+			{
+				var bytes = new List<byte>(BitConverter.GetBytes((int)Flags));
+				bytes.AddRange(BitConverter.GetBytes(MeasurementIDs.Count));
+				foreach (SPCMeasurementID id in MeasurementIDs)
+				{
+					bytes.AddRange(BitConverter.GetBytes(id.InspectionID));
+					bytes.AddRange(BitConverter.GetBytes(id.RetroSpecID));
+				}
+				return bytes.ToArray();
+			}
+		}
+
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct SPCReportSettings
+		{
+			public int LastN;
+		}
+
+		/// <summary>Where a statistics based alarm's check stands: the sample so far and its threshold.</summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct StatisticsAlarmCheckSampleInfo
+		{
+			public int _CurrentCount;
+			public int _CurrentTriggers;
+			public int _SampleSize;
+			public double _ThresholdDouble;
+			public int _ThresholdInt;
+		}
+
+		/// <summary>The part tracker's reject counts since TimeLastCleared (high resolution ticks).</summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public unsafe struct RejectStatistics
+		{
+			public long TimeLastCleared_highResTicks;
+			public fixed int Rejected[4];
+			public int Passed;
+
+			public int GetTotal()
+			{
+				int total = Passed;
+				for (int i = 0; i < 4; i++) total += Rejected[i];
+				return total;
+			}
+
+			public override string ToString()
+			{
+				return "Total " + GetTotal() + ", passed " + Passed;
+			}
+		}
+
+		/// <summary>The parts the part tracker missed of each sensor, and the results missed of each rejector.</summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public unsafe struct PartTrackerStatistics
+		{
+			public fixed int MissedParts[16];
+			public fixed int MissedResults[4];
+
+			public int[] GetMissedPartCounts()
+			{
+				int[] counts = new int[16];
+				for (int i = 0; i < counts.Length; i++) counts[i] = MissedParts[i];
+				return counts;
+			}
+
+			public int[] GetMissedResultCounts()
+			{
+				int[] counts = new int[4];
+				for (int i = 0; i < counts.Length; i++) counts[i] = MissedResults[i];
+				return counts;
+			}
 		}
 
 		public override void CallbackMessageHandler(object Sender, MCHandleMessageEventArgs Args)
@@ -307,6 +462,47 @@ namespace RemoteClassLib
 			long fileTime;
 			SendMessage(_objectID, (int) Commands.GetTimeLastReset, 0, out fileTime);
 			return DateTime.FromFileTime(fileTime);
+		}
+	
+		/// <summary>The SPC data the filter asks for; the caller frees dynamicData (Marshal.FreeHGlobal).</summary>
+		public unsafe int GetSPCCoherentData(SPCRequestFilter filter, out SPCCoherentData data, out IntPtr dynamicData, out int nDynamicSize)
+		{
+			SPCCoherentData head;
+			int result = SendGetWithAllocatedDynamicSize(_objectID, (int) Commands.GetSPCCoherentData, filter.ToBytes(), (IntPtr) (&head),
+				typeof(SPCCoherentData), out dynamicData, out nDynamicSize, 0, 0);
+			data = head;
+			return result;
+		}
+
+		/// <summary>The measurements whose values the real-time process keeps for SPC.</summary>
+		public int ChangeSetOfRegisteredMeasurements(SPCRequestFilter filter)
+		{
+			return SendMessage(_objectID, (int) Commands.ChangeSetOfRegisteredMeasurements, filter.ToBytes(), 0, 0);
+		}
+
+		public int ConfigureSPCReportStatistics(SPCReportSettings settings)
+		{
+			return SendMessage(_objectID, (int) Commands.ConfigureSPCReportStatistics, settings.LastN);
+		}
+
+		public int GetCurrentAlarmCheckSampleInfo(LaneAlarmType alarm, out StatisticsAlarmCheckSampleInfo info)
+		{
+			return SendMessage(_objectID, (int) Commands.GetCurrentLaneAlarmCheckSampleInfo, (int) alarm, out info);
+		}
+
+		public int GetCurrentAlarmCheckSampleInfo(SensorAlarmType alarm, int sensorIndex, out StatisticsAlarmCheckSampleInfo info)
+		{
+			return SendMessage(_objectID, (int) Commands.GetCurrentSensorAlarmCheckSampleInfo, (int) alarm, sensorIndex, out info);
+		}
+
+		public int GetPartTrackerRejectStatistics(out RejectStatistics statistics, bool clear)
+		{
+			return SendMessage(_objectID, (int) Commands.GetPartTrackerRejectStatistics, clear ? 1 : 0, out statistics);
+		}
+
+		public int GetMissedPartsMissedResults(out PartTrackerStatistics statistics)
+		{
+			return SendMessage(_objectID, (int) Commands.GetMissedPartsMissedResults, 0, out statistics);
 		}
 	}
 }

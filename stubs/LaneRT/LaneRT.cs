@@ -94,6 +94,14 @@ namespace LaneRT
                             return new byte[6 * 4 + 2 * 22 * 4];
                         case 25:                   // GetSPCSensorCorrelationData: CorrelationGraphData
                             return new byte[4004];
+                        case 26:                   // GetSPCCoherentData: SPCCoherentData, no measurements
+                            return new byte[52];
+                        case 28: case 29:          // GetCurrent*AlarmCheckSampleInfo: StatisticsAlarmCheckSampleInfo
+                            return new byte[24];
+                        case 30:                   // GetPartTrackerRejectStatistics: RejectStatistics
+                            return new byte[28];
+                        case 32:                   // GetMissedPartsMissedResults: PartTrackerStatistics
+                            return new byte[80];
                     }
                     break;
                 case REMOTE_FACTORY_MSGS.ALARMCOMMANDS_CLASS_NEW:
