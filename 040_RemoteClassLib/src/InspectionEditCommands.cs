@@ -40,7 +40,8 @@ namespace RemoteClassLib
 			UpdateWarningsEnabled,
 			SetDisplayStyle,
 			UpdateInspection,
-			InvokeLearn
+			InvokeLearn,
+			GetMassProfileForPartID
 		}
 
 		public override void CallbackMessageHandler(object Sender, MCHandleMessageEventArgs Args)

@@ -161,6 +161,44 @@ namespace RemoteClassLib
 			Unused
 		}
 
+		/// <summary>A set of extended I/O users: user u is bit u-1.</summary>
+		[Flags]
+		public enum GenericXIOUsers
+		{
+			None = 0,
+			AutoLearning = 1 << (GenericXIOUser.AutoLearning - 1),
+			AlternatePartProcessing = 1 << (GenericXIOUser.AlternatePartProcessing - 1),
+			RemoteProgramSelect = 1 << (GenericXIOUser.RemoteProgramSelect - 1),
+			AsynchronousCorrelationInput = 1 << (GenericXIOUser.AsynchronousCorrelationInput - 1),
+			EmergencyStop = 1 << (GenericXIOUser.EmergencyStop - 1),
+			HighSpeedDiverterFault = 1 << (GenericXIOUser.HighSpeedDiverterFault - 1),
+			RejectorAirPressureFault = 1 << (GenericXIOUser.RejectorAirPressureFault - 1),
+			AutoLearn = 1 << (GenericXIOUser.AutoLearn - 1)
+		}
+
+		/// <summary>The extended I/O bits one user takes.</summary>
+		public struct GenericXIOBitSet
+		{
+			public GenericXIOUser User;
+			public byte BitMask;
+		}
+
+		/// <summary>The extended I/O bits each configured user takes, in order.</summary>
+		public class GenericXIOBitSets
+		{
+			private readonly System.Collections.Generic.List<GenericXIOBitSet> m_bitSets = new System.Collections.Generic.List<GenericXIOBitSet>();
+
+			public int Count { get { return m_bitSets.Count; } }
+
+			public GenericXIOBitSet GetBitSet(int index) { return m_bitSets[index]; }
+
+			public void SetBitSet(int index, GenericXIOUser user, byte bitMask)
+			{
+				while (m_bitSets.Count <= index) m_bitSets.Add(new GenericXIOBitSet { User = GenericXIOUser.None });
+				m_bitSets[index] = new GenericXIOBitSet { User = user, BitMask = bitMask };
+			}
+		}
+
 		/// <summary>
 		/// The asynchronous correlation of the tracker: its mode bits, the delay of part detect
 		/// entrance 1 in pockets and the count after which it resets by itself.

@@ -104,6 +104,9 @@ namespace LaneRT
                             return new byte[80];
                     }
                     break;
+                case REMOTE_FACTORY_MSGS.INSPECTIONEDITCOMMANDS_CLASS_NEW:
+                    if (msgCode == 8) return new byte[8 + 4 * 256];   // GetMassProfileForPartID: MassProfile, empty
+                    break;
                 case REMOTE_FACTORY_MSGS.ALARMCOMMANDS_CLASS_NEW:
                     if (msgCode == 1) return Ints(0);   // GetAlarms: LaneAlarmInfo
                     break;
