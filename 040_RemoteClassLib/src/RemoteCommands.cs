@@ -29,6 +29,13 @@ namespace RemoteClassLib
 			CreateRemoteObject(REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW);
 		}
 
+		/// <summary>What a background task started for the real-time process carries: its progress ID.</summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct BackgroundThreadStartupInfo
+		{
+			public int BackgroundProgressID;
+		}
+
 		/// <summary>
 		/// The message codes of the commands; the real-time process tells them apart by these.
 		/// </summary>

@@ -165,7 +165,7 @@ namespace Misc.Text
                 foreach (Cell cell in line.Cells)
                 {
                     while (widths.Count <= column) widths.Add(0);
-                    if (cell.Columns == 1) widths[column] = Math.Max(widths[column], g.MeasureString(cell.Text, font).Width + gap);
+                    if (cell.Columns == 1) widths[column] = System.Math.Max(widths[column], g.MeasureString(cell.Text, font).Width + gap);
                     column += cell.Columns;
                 }
             }
@@ -204,13 +204,13 @@ namespace Misc.Text
                     {
                         float right;
                         if (line.Table != null)
-                            right = area.Left + line.Table.ColumnEnds[Math.Min(column + cell.Columns, line.Table.ColumnEnds.Length) - 1];
+                            right = area.Left + line.Table.ColumnEnds[System.Math.Min(column + cell.Columns, line.Table.ColumnEnds.Length) - 1];
                         else if (line.NameValueSeparation_chars >= 0 && column == 0)
                             right = area.Left + line.NameValueSeparation_chars * charWidth;
                         else
                             right = area.Right;
                         var format = new StringFormat { Alignment = cell.Alignment };
-                        g.DrawString(cell.Text, line.Title ? titleFont : font, Brushes.Black, new RectangleF(x, y, Math.Max(right - x, 1), height), format);
+                        g.DrawString(cell.Text, line.Title ? titleFont : font, Brushes.Black, new RectangleF(x, y, System.Math.Max(right - x, 1), height), format);
                         x = right;
                         column += cell.Columns;
                     }

@@ -77,7 +77,7 @@ namespace Misc.Text
             {
                 hasHeader |= getCell(-1, c) != null;
                 for (int r = -1; r < nRows; r++)
-                    widths[c] = Math.Max(widths[c], CellText(getCell(r, c), culture).Length);
+                    widths[c] = System.Math.Max(widths[c], CellText(getCell(r, c), culture).Length);
             }
 
             m_columnEnds = new int[nColumns];
