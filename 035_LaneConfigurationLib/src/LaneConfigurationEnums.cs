@@ -41,13 +41,15 @@ namespace LaneConfigurationLib
         LaneSummary = 0x01,
         LaneDetails = 0x02,
         Correlation = 0x04,
-        SPCReport = 0x08
+        SPCReport = 0x08,
+        SPC = SPCReport
     }
 
     /// <summary>Where a report goes.</summary>
     public enum ReportOutputTypes
     {
         DefaultPrinter,
+        ToPrinter = DefaultPrinter,
         TextFile,
         XMLFile,
         CommaSeparated,
