@@ -36,6 +36,8 @@ namespace System_Overview
       private const string m_cfg_XML_InvalidImageBackgroundEnabled = "invalid_image_background_enabled";
       private const string m_cfg_XML_InvalidImageTextEnabled = "invalid_image_text_enabled";
       private const string m_cfg_XML_InvalidImageBackgroundColor = "invalid_image_background_color";
+      private const string m_cfg_XML_DDFMinWriteTimePerPart = "ddf_min_write_time_per_part_ms";
+      private const string m_cfg_XML_DDFMinDelayAfterWrite = "ddf_min_delay_after_write_ms";
 
       private const string MutexName = "Mutex_SystemConfig";
       private const int MutexTimeout_ms = 2000;
@@ -64,6 +66,16 @@ namespace System_Overview
       public bool InvalidImage_Background_Enabled = false;
       public bool InvalidImage_Text_Enabled = false;
       public Color InvalidImage_Background_Color = Color.Black;
+      /// <summary>The defect data files' writing: the least time a part's write takes, the least pause after a write.</summary>
+      public int DDFMinWriteTimePerPart_ms = 0;
+      public int DDFMinDelayAfterWrite_ms = 0;
+
+      /// <summary>Hands the settings the lanes share (those named) on to the lane's configuration.</summary>
+      public void MergeSharedTo( LaneConfigurationLib.LaneConfiguration laneConfig, SystemSharedLaneSettings appliesTo )
+      {
+         if( appliesTo != SystemSharedLaneSettings.None )
+            laneConfig.NumberOfTrendPoints = NumberOfTrendPoints;
+      }
 
       /// <summary>
       /// Reads the file; a missing file keeps the values as they are and returns false.
@@ -112,6 +124,8 @@ namespace System_Overview
                               case m_cfg_XML_InvalidImageBackgroundEnabled: InvalidImage_Background_Enabled = bool.Parse( v ); break;
                               case m_cfg_XML_InvalidImageTextEnabled: InvalidImage_Text_Enabled = bool.Parse( v ); break;
                               case m_cfg_XML_InvalidImageBackgroundColor: InvalidImage_Background_Color = ColorTranslator.FromHtml( v ); break;
+                              case m_cfg_XML_DDFMinWriteTimePerPart: DDFMinWriteTimePerPart_ms = int.Parse( v ); break;
+                              case m_cfg_XML_DDFMinDelayAfterWrite: DDFMinDelayAfterWrite_ms = int.Parse( v ); break;
                            }
                            break;
                      }
@@ -161,6 +175,8 @@ namespace System_Overview
                   LS_Writer.WriteElementString( m_cfg_XML_InvalidImageBackgroundEnabled, InvalidImage_Background_Enabled.ToString() );
                   LS_Writer.WriteElementString( m_cfg_XML_InvalidImageTextEnabled, InvalidImage_Text_Enabled.ToString() );
                   LS_Writer.WriteElementString( m_cfg_XML_InvalidImageBackgroundColor, ColorTranslator.ToHtml( InvalidImage_Background_Color ) );
+                  LS_Writer.WriteElementString( m_cfg_XML_DDFMinWriteTimePerPart, DDFMinWriteTimePerPart_ms.ToString() );
+                  LS_Writer.WriteElementString( m_cfg_XML_DDFMinDelayAfterWrite, DDFMinDelayAfterWrite_ms.ToString() );
                   new LanguageConfiguration().Save( LS_Writer );
                   LS_Writer.WriteEndElement();
                   LS_Stream.WriteComplete();
