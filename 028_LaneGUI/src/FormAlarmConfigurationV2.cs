@@ -10,6 +10,7 @@ namespace Lane_GUI
 	using Misc.Exceptions;
 	using Misc.GUI;
 	using Misc.Intellispec;
+	using Misc.UtilityClasses;
 	using PopupDialogLib;
 	using Screens;
 	using AlarmEnum = System.Enum;

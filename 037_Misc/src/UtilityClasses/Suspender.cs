@@ -225,4 +225,10 @@ namespace Misc.UtilityClasses
             return true;
         }
     }
+
+    /// <summary>A suspender with nothing to run: it only records whether it was hit while suspended.</summary>
+    public class SuspendCondition : Suspender
+    {
+        public SuspendCondition() : base(() => { }) { }
+    }
 }
