@@ -11,6 +11,12 @@ namespace PopupDialogLib
 		public bool Checked;
 		public bool Enabled = true;
 
+		/// <summary>The colour a column (property) of the row is drawn in; null: the list's own.</summary>
+		public virtual System.Drawing.Color? ForeColorNeeded_(TextAppearanceState state, string propertyName)
+		{
+			return null;
+		}
+
 		public override string ToString()
 		{
 			return ItemA;
