@@ -28,7 +28,7 @@ namespace Intellispec.Tests
             Assert.Contains(LaneAlarmType.MissedRejectConfirmNumber, LaneAlarmTypeHelpers.GetSystemErrorAlarms());
 
             LaneAlarmTypes set = LaneAlarmTypes.PartTrackerCommunicationLost | LaneAlarmTypeHelpers.ConvertFrom(LaneAlarmType.ChuteFull);
-            Assert.Equal(new[] { LaneAlarmType.ChuteFull, LaneAlarmType.LostPartTracking }, LaneAlarmTypeHelpers.ToList(set));
+            Assert.Equal(new[] { LaneAlarmType.ChuteFull, LaneAlarmType.LostPartTracking }, LaneAlarmTypeHelpers.ToList(set).ToArray());
         }
 
         [Fact]

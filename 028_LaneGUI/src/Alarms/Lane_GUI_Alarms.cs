@@ -135,8 +135,7 @@ namespace Lane_GUI
 
         private static bool HasAttribute<T>(Enum alarm) where T : Attribute
         {
-            var field = alarm.GetType().GetField(alarm.ToString());
-            return field != null && Attribute.IsDefined(field, typeof(T));
+            return AlarmAttributes.Get<T>(alarm) != null;
         }
 
         private static bool IsSystemError(Tuple<Enum, int> key)

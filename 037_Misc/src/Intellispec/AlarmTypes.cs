@@ -23,8 +23,7 @@ namespace Misc.Intellispec
 
         private static T Attribute<T>(TAlarm alarm) where T : Attribute
         {
-            FieldInfo field = typeof(TAlarm).GetField(alarm.ToString());
-            return field == null ? null : (T)System.Attribute.GetCustomAttribute(field, typeof(T));
+            return AlarmAttributes.Get<T>((Enum)(object)alarm);
         }
 
         /// <summary>The alarm's flag in the set (bit n for alarm n).</summary>
@@ -99,6 +98,18 @@ namespace Misc.Intellispec
                     grouped.Add(alarm);
             }
             return grouped;
+        }
+    }
+
+    public static class AlarmAttributes
+    {
+        /// <summary>The attribute of an alarm's member (of any of its names where a value has several).</summary>
+        public static T Get<T>(Enum alarm) where T : Attribute
+        {
+            return alarm.GetType().GetFields(BindingFlags.Public | BindingFlags.Static)
+                .Where(f => f.GetValue(null).Equals(alarm))
+                .Select(f => (T)System.Attribute.GetCustomAttribute(f, typeof(T)))
+                .FirstOrDefault(a => a != null);
         }
     }
 
