@@ -34,7 +34,8 @@ namespace RemoteClassLib
 		/// </summary>
 		public enum Commands
 		{
-			GetAlarms=1
+			GetAlarms=1,
+			GetAlarmTriggerInfo
 		}
 
 		public override void CallbackMessageHandler(object Sender, MCHandleMessageEventArgs Args)
@@ -72,6 +73,30 @@ namespace RemoteClassLib
 		public struct LaneAlarmInfo
 		{
 			public int AlarmCount;
+
+			/// <summary>The trigger record of the lane's alarm.</summary>
+			public AlarmTriggerInfo GetAlarmTriggerInfo(LaneAlarmType alarm)
+			{
+				return Instance().GetAlarmTriggerInfo(AlarmSourceType.Lane, (int) alarm, 0);
+			}
+
+			public AlarmTriggerInfo GetAlarmTriggerInfo(SensorAlarmType alarm, int ndxSensor)
+			{
+				return Instance().GetAlarmTriggerInfo(AlarmSourceType.Sensor, (int) alarm, ndxSensor);
+			}
+
+			public AlarmTriggerInfo GetAlarmTriggerInfo(RejectorAlarmType alarm, int ndxRejector)
+			{
+				return Instance().GetAlarmTriggerInfo(AlarmSourceType.Rejector, (int) alarm, ndxRejector);
+			}
+		}
+
+		/// <summary>An alarm's trigger record as the real-time process keeps it (param1: source kind and alarm, param2: the source's index).</summary>
+		public AlarmTriggerInfo GetAlarmTriggerInfo(AlarmSourceType source, int alarm, int index)
+		{
+			AlarmTriggerInfo info;
+			SendMessage(_objectID, (int) Commands.GetAlarmTriggerInfo, ((int) source << 16) | alarm, index, out info);
+			return info;
 		}
 
 		public LaneAlarmInfo GetAlarms()

@@ -109,6 +109,7 @@ namespace LaneRT
                     break;
                 case REMOTE_FACTORY_MSGS.ALARMCOMMANDS_CLASS_NEW:
                     if (msgCode == 1) return Ints(0);   // GetAlarms: LaneAlarmInfo
+                    if (msgCode == 2) return new byte[32];   // GetAlarmTriggerInfo: AlarmTriggerInfo, never triggered
                     break;
                 case REMOTE_FACTORY_MSGS.PARTTRACKERCOMMANDS_CLASS_NEW:
                     if (msgCode == 8 || msgCode == 12) return new byte[8];   // AsyncCorrelationParameters, SyncTimeReference
