@@ -101,6 +101,52 @@ namespace Misc.Intellispec
         LastN = 1 << 1,
     }
 
+    /// <summary>The data sets of the SPC report (as SPCDataSets).</summary>
+    public static class SPCReportDataSets
+    {
+        public const SPCDataSets Continuous = SPCDataSets.Continuous;
+        public const SPCDataSets LastN = SPCDataSets.LastN;
+    }
+
+    /// <summary>What separates a report's columns.</summary>
+    public enum ReportColumnSeparator
+    {
+        Space,
+        VertLine,
+        Tab,
+    }
+
+    /// <summary>A column of the SPC report's value tables.</summary>
+    public enum SPCColumn
+    {
+        SPCCount,
+        SPCAvg,
+        SPCSTD,
+        SPCCp,
+        SPCCpk,
+        SPCMin,
+        SPCMax,
+        SPCRejects,
+        SPCRejectsPercent,
+        AllSPCSizeCauses,
+    }
+
+    /// <summary>A set of SPC report columns (bit n for SPCColumn n).</summary>
+    [Flags]
+    public enum SPCColumns
+    {
+        None = 0,
+        All = (1 << (SPCColumn.AllSPCSizeCauses + 1)) - 1,
+    }
+
+    public static class SPCColumnHelper
+    {
+        public static bool HasColumn(SPCColumns columns, SPCColumn column)
+        {
+            return ((int)columns & (1 << (int)column)) != 0;
+        }
+    }
+
     /// <summary>The kinds of node of the inspection tree.</summary>
     public enum InspectionNodeType
     {
