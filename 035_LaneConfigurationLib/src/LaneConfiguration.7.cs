@@ -8,6 +8,14 @@ namespace LaneConfigurationLib
         /// <summary>Auto-learn triggered through extended I/O needs the tracker firmware of the extended I/O inputs (those of internal asynchronous correlation).</summary>
         public const int AUTO_LEARN_EXTENDED_IO_FW_VERSION = INTERNAL_ASYNCHRONOUS_CORRELATION_FW_VERSION;
 
+        /// <summary>Where a part tracker simulation's images come from.</summary>
+        public enum ImageSource
+        {
+            FromIntelliSpec,
+            Simulated,
+            UnknownSupportPickData
+        }
+
         /// <summary>The statistics graphs' time per update (seconds).</summary>
         public int TimePerUpdate
         {
