@@ -29,7 +29,7 @@ namespace Misc.Enumerations // changed from Misc.Enumeration because that confli
 	public enum ReadOrWrite { Read, Write }
 	// for anchored drawing (Tool Table)
 	public enum FromOrTo { From, To }
-	public enum RelativePosition { Above, Below, LeftOf, RightOf }
+	public enum RelativePosition { Above, Below, LeftOf, RightOf, Left_Of = LeftOf }
 	public enum CardinalDirection { Up, Down, Left, Right }
 	/// <summary>
 	/// Rotation in quarter turns.
