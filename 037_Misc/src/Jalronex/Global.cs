@@ -15,7 +15,10 @@ namespace Misc.Intellispec
         /// or Offline alone will not match while a change is still under way.
         /// </summary>
         TransitionToOnline,
-        TransitionToOffline
+        TransitionToOffline,
+        // The names Lane_GUI's files (028) give these states.
+        OnLine = Online, OffLine = Offline, ONLINE = Online, OFFLINE = Offline,
+        GOING_ONLINE = TransitionToOnline, GOING_OFFLINE = TransitionToOffline
     }
 
     ///================================================================================
