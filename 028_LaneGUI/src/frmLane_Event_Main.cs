@@ -478,6 +478,19 @@ namespace Lane_GUI
             }
         }
 
+        /// <summary>The help manuals are listed each time the menu opens (Lane_GUI_Manuals removes them on close).</summary>
+        private void Event_tsmiHelpDocuments_DropDownOpening(object sender, EventArgs e)
+        {
+            try
+            {
+                Lane_GUI_Manuals.Instance().InsertMenu(this, tsmiHelpDocuments);
+            }
+            catch (Exception exc)
+            {
+                if (DefaultExceptionHandler.Handle(exc)) throw;
+            }
+        }
+
         /// <summary>The experimental crash test: its exception goes to the default handler.</summary>
         private void Event_transPictureExperimentalBomb_Click(object sender, EventArgs e)
         {
