@@ -18,5 +18,8 @@ namespace RemoteClassLib
         /// </summary>
         [Misc.Attributes.EnumItemDisplayNameAttribute("`Orientation and Registration")]
         BCM_OrientationAndRegistration = 2,
+
+        [Misc.Attributes.EnumItemDisplayNameAttribute("`Off")]
+        Off = 3,
     }
 }

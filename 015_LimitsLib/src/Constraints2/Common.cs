@@ -9,7 +9,8 @@ namespace LimitsLib.Constraints2
 	public enum ToleranceDisplayMode
 	{
 		Tolerance,
-		Range
+		Range,
+		Hundredth
 	}
 
 	public enum InnerOrOuter

@@ -100,7 +100,7 @@ namespace ParameterLibrary
             stringsForRecordSPC_MinMax.Add(RecordSPC_MinMax.Max, new StringInfo[]{new StringInfo(
                 Msg.F(
                     Str.Continuity_Hi.Measurement)), null });
-            stringsForRecordSPC_MinMax.Add(RecordSPC_MinMax.MinMax, new StringInfo[]{new StringInfo(
+            stringsForRecordSPC_MinMax.Add(RecordSPC_MinMax.All, new StringInfo[]{new StringInfo(
                 Msg.F(
                 Str.Cont_Lo_and_Hi.Measurement)), null });
             // Enum strings are registered under _RecordSPC. This assumes the property is of type

@@ -411,7 +411,7 @@ namespace ParameterLibrary
         {
             // Default template size for a new atom. The copy constructor does not set this; the
             // value comes from the source atom through the base.
-            _Value = RegionSize.p128x128;
+            _Value = RegionSize.RS_Size_128x128;
         }
         #endregion.PARATOM SERIALIZATION
         #region.PARATOM COPYING

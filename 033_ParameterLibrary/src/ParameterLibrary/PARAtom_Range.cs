@@ -172,7 +172,7 @@ namespace ParameterLibrary
             if (false == SignatureBuilder.Equal(this.signatureSaved, newSignature))
             {
                 string filename = string.Format("SignatureCompare_{0}-{1}.txt",
-                    Misc.Reflection.Reflection.Name.Get(this.GetType()), Misc.Text.TimeAndDate.writeNormal(DateTime.Now));
+                    Misc.Reflection.Reflection.Name.get(this.GetType()), Misc.Text.TimeAndDate.writeNormal(DateTime.Now));
                 // Characters that are not valid in a file name, such as the colons in the time,
                 // are replaced with '-'.
                 filename = Misc.File.FileName.Condition_Encode(filename, '-');

@@ -156,7 +156,7 @@ namespace ParameterLibrary
                 fileName = Misc.File.FileName.Condition_Encode(fileName, '-');
                 string pathname = @"C:\Selmerix\Logs\" + fileName;
 
-                StateManagement.SignatureBuilder.ShowCompareToFile(LocalizedFormSupport.CultureDefault, signatureSaved, sigRestoredStudy,
+                StateManagement.SignatureBuilder.ShowCompareToFile(3, signatureSaved, sigRestoredStudy,
                     pathname, true);
 
                 MsgS msg1 =

@@ -37,7 +37,7 @@ namespace ParameterLibrary  {
     protected override void OnWarningsOptionChanged(bool enabled) {
       // Notifying the value also notifies the limits that depend on it, since turning warnings on
       // or off may change them.
-      _InternalValue.Notify (enabled); //This will in turn Notify effectedLimits which is the appropriate response because _InternalValue's limits may have changed
+      ((Misc.Intellispec.INotifyWarningsOption)_InternalValue).Notify (enabled); //This will in turn Notify effectedLimits which is the appropriate response because _InternalValue's limits may have changed
     }
 
     #region ShorthandProperties

@@ -65,7 +65,7 @@ namespace ParameterLibrary
 
     protected override void OnWarningsOptionChanged(bool enabled)
     {
-      _InternalValue.Notify(enabled);
+      ((INotifyWarningsOption)_InternalValue).Notify(enabled);
     }
 
     #region PARAtom Interface

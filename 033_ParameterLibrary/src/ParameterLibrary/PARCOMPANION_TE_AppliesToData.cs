@@ -53,7 +53,7 @@ namespace ParameterLibrary
                 Msg.S(Str.Select_which_data_this_enhancement_uses_and_modifies_.TemplateDifference),
                 SpacingMsg.NewLine,
                 SpacingMsg.NewLine,
-                Msg.S((Str.For_a_color_camera_the_inspection_system_manages_for_the_current_region_of_interest_two_sets_of_pixel_.data_one_for_grayscale_intensity_and_another_one_for_color_Some_inspections_work_only_on_one_or_the_other_.For_example_a_Distribution_analysis_works_only_on_color_data_a_Contrast_analysis_only_on_grayscale_.TemplateDifference).TemplateDifference),
+                Msg.S((Str.For_a_color_camera_the_inspection_system_manages_for_the_current_region_of_interest_two_sets_of_pixel_.data_one_for_grayscale_intensity_and_another_one_for_color_Some_inspections_work_only_on_one_or_the_other_.For_example_a_Distribution_analysis_works_only_on_color_data_a_Contrast_analysis_only_on_grayscale_.TemplateDifference)),
             });
 
             DisplayableParameter.ShowStates showState = DisplayableParameter.ShowStates.ShowParameter;

@@ -4,7 +4,7 @@ namespace ParameterLibrary
     /// Base for parameter groups; other parameters name it as a container for inheritance and
     /// saving.
     /// </summary>
-    public abstract class PARGroup : PARLibraryElement
+    public abstract class PARGroup : PARLibraryElement, ParameterLib.RetroSpec.IContainmentInheritanceContainer
     {
         protected PARGroup() { }
     }

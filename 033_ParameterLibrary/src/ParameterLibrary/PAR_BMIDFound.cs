@@ -83,7 +83,7 @@ namespace ParameterLibrary
                         LowerTol_Inner = -50,
                         UpperTol_Inner = 205,
                         Nominal = 50,
-                        Symmetry = ToleranceSymmetry.Nominal2
+                        Symmetry = ToleranceSymmetry.IndependentTolerances
                     };
                     // Projects the same application bounds back onto the projector so the
                     // tolerance interval and the projector share one range.

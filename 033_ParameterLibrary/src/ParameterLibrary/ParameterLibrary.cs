@@ -322,7 +322,7 @@ namespace ParameterLibrary {
 				}
 			}
 			if( memberNames != null ) {
-				LogEntryList msgs = new LogEntryList( LogType.INTERNAL_ERROR );
+				LogEntryList msgs = new LogEntryList( LogType.InternalError );
 				// Entries at level 0 form the heading and level 1 the indented list of member
 				// signatures.
 				msgs.add( 0, Msg.L( "@Some parameters for object of type {0} are null:", Misc.Reflection.Reflection.Name.get( thisObj.GetType() ) ) );

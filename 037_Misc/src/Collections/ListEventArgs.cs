@@ -6,9 +6,9 @@ namespace Misc.Collections {
     /// </summary>
     public class ListEventArgs : EventArgs {
         public enum SourceT {
-            SelectionChanged,
-            CollectionChanged,
-            ActionItemClicked,
+            Selection,
+            ItemList,
+            ActionItemClick,
         }
         public readonly SourceT Source;
         public readonly int ItemIndex;

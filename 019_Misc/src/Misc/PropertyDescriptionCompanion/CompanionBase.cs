@@ -141,6 +141,12 @@ namespace Misc.PropertyDescriptionCompanion
                 enumDefaults.Add(name, EnumInfo.ForType(enumType));
             }
 
+            /// <summary>As above, with the names and descriptions of some items given (a null entry keeps the item's own).</summary>
+            public void AddEnumDefaults(string name, Type enumType, Dictionary<Enum, StringInfo[]> displayNameAndDescriptionByItem)
+            {
+                enumDefaults.Add(name, EnumInfo.ForDefaultDisplayNamesAndDescriptions(enumType, displayNameAndDescriptionByItem));
+            }
+
             public void AddDefaultVisibility(string name, object rule)
             {
                 defaultVisibilityRuleFromName[name] = rule;
@@ -541,6 +547,11 @@ namespace Misc.PropertyDescriptionCompanion
         /// <summary>Sets (or with null clears) the instance's name or description of the moment.</summary>
         public void SetDynamicInstanceDisplayName(StringInfo displayName) { m_dynamicInstanceDisplayName = displayName; }
         public void SetDynamicInstanceDescription(StringInfo description) { m_dynamicInstanceDescription = description; }
+        /// <summary>Sets (or with null clears) the description of the moment of a path (the instance's only, "").</summary>
+        public void SetDynamicDescription(string propertyNamePath, StringInfo description)
+        {
+            if (propertyNamePath == PropertyNameOfInstance) SetDynamicInstanceDescription(description);
+        }
         /// <summary>Replaces the instance's default name or description with a message (null: none).</summary>
         public void SetOverrideDefaultDisplayName(IMsg displayName) { SetDynamicInstanceDisplayName(displayName == null ? null : new StringInfo(displayName)); }
         public void SetOverrideDefaultDescription(IMsg description) { SetDynamicInstanceDescription(description == null ? null : new StringInfo(description)); }
@@ -689,6 +700,8 @@ namespace Misc.PropertyDescriptionCompanion
         public bool ContainsEnumItemDisplayNameAndDescription(string propertyNamePath) { return EnumItems.ContainsKey(propertyNamePath); }
 
         public IKeyAddressable<string, string> _DisplayName { get { return DisplayNames; } }
+        /// <summary>This companion as the names and descriptions of its paths.</summary>
+        public IPropertyDescriptionCrossReference _CrossReference { get { return this; } }
         public IKeyAddressable<string, string> _Description { get { return Descriptions; } }
         public IDictionary<string, object> _VisibilityRule { get { return _MapVisibilityRuleFromName; } }
         public IKeyAddressable<string, string[]> _BoolValueLabels { get { return BoolValueLabels; } }

@@ -64,6 +64,14 @@ namespace ParameterLib.RetroSpec
   }
 
   /// <summary>
+  /// A parameter group whose members inherit their containment; the controller looks for RetroSpec
+  /// providers in its properties.
+  /// </summary>
+  public interface IContainmentInheritanceContainer
+  {
+  }
+
+  /// <summary>
   /// A RetroSpec provider of a tolerance interval with a nominal value.
   /// </summary>
   public interface IRetroSpecToleranceWithNominalProvider : IRetroSpecProvider
