@@ -9,6 +9,16 @@ namespace RemoteClassLib
         public enum CL_VectorDirection { VECD_Left }
         public enum EdgePolarity { PositiveToNegative }
         public enum AlignMode { Edge }
+        /// <summary>Where an end point of a distance vector comes from.</summary>
+        public enum DistanceSourceType
+        {
+            [Misc.Attributes.EnumItemDisplayName("`Inspection")]
+            [Misc.Attributes.LocalizedDescription(6344, 1, "@This end point is provided by an inspection.")]
+            Inspection,
+            [Misc.Attributes.EnumItemDisplayName(6343, 1, "@Image Center")]
+            [Misc.Attributes.LocalizedDescription(6345, 1, "@This end point is given as the center of the image.")]
+            ImageCenter,
+        }
         public enum AmbientAnalysisMode { EMissingBlobLocationCriteria_None }
         public enum AmbientIndependentRegions { _DEFAULT }
         public enum AmbientTechnique { Dark }

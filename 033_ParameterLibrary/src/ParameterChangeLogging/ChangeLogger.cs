@@ -148,7 +148,7 @@ namespace ParameterChangeLogging
                     {
                         if (!value._HasChanged) continue;
                         string name = value._ParameterDisplayName == null ? value._LoggedParameterInternalName
-                                                                            : string.Join(".", value._ParameterDisplayName.ConvertAll(m => m.ToString()).ToArray());
+                                                                            : string.Join(".", value._ParameterDisplayName.ConvertAll(m => m.ToTranslatedString()).ToArray());
                         WriteLine(EntryType.ParameterChange, user, null, insp, name, value._LoggedParameterInternalName,
                                   value._BeforeValue, value._AfterValue, value.WriteParseInfo(), null);
                     }

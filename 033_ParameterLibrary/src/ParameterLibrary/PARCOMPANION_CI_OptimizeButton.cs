@@ -31,7 +31,7 @@ namespace ParameterLibrary
             s_maps.AddDefaultDisplayName(s_name_INSTANCE, Str.Optimize_Settings.Dflt) ;
             // This local is never read; the description registered below is the text the editor
             // shows.
-            string desc = Str.The_parameters_adjusted_by_optimization_are_highlighted_.Dflt ;
+            string desc = Msg.S(Str.The_parameters_adjusted_by_optimization_are_highlighted_.Dflt).ToTranslatedString() ;
             s_maps.AddDefaultDescription(s_name_INSTANCE,Str.Place_images_of_good_and_bad_parts_respectively_into_the_left_and_right_data_set_respectively_then_click_.to_automatically_determine_the_best_parameter_values_.Dflt ) ;
 
             ParameterLib.DisplayableParameter.ShowStates dVis_INSTANCE = ParameterLib.DisplayableParameter.ShowStates.ShowParameter ;

@@ -117,7 +117,7 @@ namespace ParameterLibrary
                 : Msg.F(Str.Refine_Template.TemplateRegistration).ToTranslatedString();
 
             var descr = Msg.S(Str.The_number_of_times_to_repeat_the_learn_process_for_either_R0_or_R1_.TemplateRegistration
-                , createTemplateName, refineTemplateName)
+                , (Literal)createTemplateName, (Literal)refineTemplateName)
                         .AddNewLine()
                         .AddNewLine()
                         .AddMsg(Str.Increasing_the_number_of_learn_passes_reduces_the_influence_of_the_seed_image_but_increases_the_learn_time_.TemplateRegistration);

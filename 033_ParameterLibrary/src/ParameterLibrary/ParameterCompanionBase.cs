@@ -314,6 +314,33 @@ namespace ParameterLibrary
 
 		#endregion
 
+		/// <summary>
+		/// For each path with a display name, the display names of the paths it lies under and its
+		/// own ("A", "A.B" for "A.B"), so that equal names of different groups can be told apart.
+		/// A path without a display name stands under its own last name, noted in trace.
+		/// </summary>
+		public System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<Msg>> GetDisambiguatedDisplayNameMsgs(CompanionBase.Context context, System.Text.StringBuilder trace)
+		{
+			var result = new System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<Msg>>();
+			foreach (string key in _DisplayName.Keys)
+			{
+				var names = new System.Collections.Generic.List<Msg>();
+				string path = null;
+				foreach (string name in key.Split('.'))
+				{
+					path = path == null ? name : path + "." + name;
+					string displayName = GetPropertyDisplayName(context, path);
+					if (displayName == null)
+					{
+						trace.AppendLine("No display name for '" + path + "'");
+						displayName = name;
+					}
+					names.Add(Msg.L("@" + displayName));
+				}
+				result[key] = names;
+			}
+			return result;
+		}
 
 	}//</ParameterCompanionBase>
 }

@@ -249,6 +249,23 @@ namespace Selmerix.Localization
       return new MsgS(str, args);
     }
 
+    /// <summary>Messages rendered one after the other.</summary>
+    public static RecursiveMsgList S(IMsg msg, params IMsg[] more)
+    {
+      return new RecursiveMsgList(msg).Add(more);
+    }
+
+    public static RecursiveMsgList List(params IMsg[] msgs)
+    {
+      return new RecursiveMsgList(msgs);
+    }
+
+    /// <summary>A whole number as a message argument.</summary>
+    public static ArgBase Int(long k)
+    {
+      return k;
+    }
+
     public static MsgS S_Caps(StrID str, params ArgBase[] args)
     {
       return new MsgS(str, args) { _UseCaps = true };

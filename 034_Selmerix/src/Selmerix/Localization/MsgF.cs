@@ -67,5 +67,13 @@ namespace Selmerix.Localization
         // A sentence followed by more text, as 033's descriptions chain them.
         public RecursiveMsgList AddNewLine() { return new RecursiveMsgList(this).AddNewLine(); }
         public RecursiveMsgList AddSpace() { return new RecursiveMsgList(this).AddSpace(); }
+
+        public LocalizableMsg ToLocalizableMsg() { return this; }
+
+        /// <summary>A sentence as another message's argument (carried as the message of its text id).</summary>
+        public static implicit operator ArgBase(MsgS msg)
+        {
+            return msg._UseCaps ? Msg.F_Caps(msg.FormatString, msg.FormatArgs) : Msg.F(msg.FormatString, msg.FormatArgs);
+        }
     }
 }

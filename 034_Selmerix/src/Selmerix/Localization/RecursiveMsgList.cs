@@ -43,6 +43,9 @@ namespace Selmerix.Localization
         public IEnumerator<IMsg> GetEnumerator() { return m_items.GetEnumerator(); }
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() { return GetEnumerator(); }
 
+        /// <summary>The list in the current language; its parts that are plain text stay as they are.</summary>
+        public string MakeTranslatedStringAsIs() { return MakeHumanReadableString(Msg.Mode.Translated); }
+
         public int Count { get { return m_items.Count; } }
         public bool IsEmpty { get { return m_items.Count == 0; } }
 
