@@ -20,6 +20,9 @@ namespace ParameterLibrary
         /// <summary>Raised when the parameter changes; its owner's callbacks listen to it.</summary>
         public event EventHandler Notify;
 
+        /// <summary>The same event, under the name the inspections attach their handlers to.</summary>
+        public event EventHandler Callback { add { Notify += value; } remove { Notify -= value; } }
+
         protected void notify(object sender, EventArgs e)
         {
             var handler = Notify;

@@ -62,5 +62,13 @@ namespace ParameterLibrary
         {
             PARLibraryElement.initStatic(typeof(PAR_AR_RegionOffset));
         }
+
+        /// <summary>
+        /// Lets an owner show this setting under a different label without changing its serialized name.
+        /// </summary>
+        public void SetDisplayName(Selmerix.Localization.Msg msgDisplayName)
+        {
+            _PropertyDescriptionCompanion.SetOverrideDefaultDisplayName(msgDisplayName);
+        }
     }
 }

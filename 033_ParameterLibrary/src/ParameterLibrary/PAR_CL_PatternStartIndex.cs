@@ -62,5 +62,13 @@ namespace ParameterLibrary
         {
             PARLibraryElement.initStatic(typeof(PAR_CL_PatternStartIndex));
         }
+
+        /// <summary>
+        /// Gives access to the companion's cross-reference.
+        /// </summary>
+        public PropertyGridDescriptionCompanion.IPropertyDescriptionCrossReference GetCrossReference()
+        {
+            return _PropertyDescriptionCompanion._CrossReference;
+        }
     }
 }

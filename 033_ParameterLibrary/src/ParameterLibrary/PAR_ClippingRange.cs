@@ -62,5 +62,14 @@ namespace ParameterLibrary
         {
             PARLibraryElement.initStatic(typeof(PAR_ClippingRange));
         }
+
+        /// <summary>
+        /// The clipping mode changed: the levels are in use (and shown) unless clipping is off.
+        /// </summary>
+        public void Notify_ClippingMode(RemoteClassLib.InspectionUpdateCommands.ClippingModes mode)
+        {
+            bool useLevels = mode != RemoteClassLib.InspectionUpdateCommands.ClippingModes.ECM_OFF;
+            _PropertyDescriptionCompanion.NofifyUseLevels(useLevels, useLevels);
+        }
     }
 }

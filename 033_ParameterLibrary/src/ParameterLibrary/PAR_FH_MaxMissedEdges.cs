@@ -39,7 +39,7 @@ namespace ParameterLibrary
 
         [PSerializable]
         [PSerializedAs("FH_MaxMissedEdges")]
-        public Limits.LimitedNumber2.WithRetroSpec _FH_MaxMissedEdges
+        public Limits.LimitedNumber2.WithRetroSpec _MaxMissedEdges
         {
             get { return m_value; }
             set { m_value = value; }
@@ -47,8 +47,8 @@ namespace ParameterLibrary
 
         protected override Limits.LimitedNumber2.WithRetroSpec _InternalValue
         {
-            get { return _FH_MaxMissedEdges; }
-            set { _FH_MaxMissedEdges = value; }
+            get { return _MaxMissedEdges; }
+            set { _MaxMissedEdges = value; }
         }
 
         public PAR_FH_MaxMissedEdges()

@@ -63,5 +63,14 @@ namespace ParameterLibrary
         {
             PARLibraryElement.initStatic(typeof(PAR_FReg_CountTolerance));
         }
+
+        /// <summary>
+        /// Gives the display name from the companion as it stands now, so callers see the same
+        /// label as the property grid.
+        /// </summary>
+        public string GetCurrentDisplayName()
+        {
+            return _PropertyDescriptionCompanion.GetPropertyDisplayName("");
+        }
     }
 }

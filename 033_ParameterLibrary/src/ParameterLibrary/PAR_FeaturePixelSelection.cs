@@ -22,8 +22,11 @@ namespace ParameterLibrary
         public RemoteClassLib.InspectionUpdateCommands.FeaturePixelSelection _FeaturePixelSelection
         {
             get { return _Value; }
-            set { _Value = value; }
+            set { _Value = value; AssignedFromFile = true; }
         }
+
+        /// <summary>Set once the value was read from a part program (or assigned); a copy starts without it.</summary>
+        public bool AssignedFromFile = false;
 
         static PAR_FeaturePixelSelection()
         {

@@ -18,11 +18,11 @@ namespace ParameterLibrary
         [PSerializedAs("RibbonRectangle")]
         public RibbonRectangle _RibbonRectangle { get; set; }
 
-        public int _EndPoint1X { get { return (int)_RibbonRectangle._EndPoint1X._PValue; } }
-        public int _EndPoint1Y { get { return (int)_RibbonRectangle._EndPoint1Y._PValue; } }
-        public int _EndPoint2X { get { return (int)_RibbonRectangle._EndPoint2X._PValue; } }
-        public int _EndPoint2Y { get { return (int)_RibbonRectangle._EndPoint2Y._PValue; } }
-        public int _Width { get { return (int)_RibbonRectangle._Width._PValue; } }
+        public int _EndPoint1X { get { return (int)_RibbonRectangle._EndPoint1X._PValue; } set { _RibbonRectangle._EndPoint1X._Value = value; } }
+        public int _EndPoint1Y { get { return (int)_RibbonRectangle._EndPoint1Y._PValue; } set { _RibbonRectangle._EndPoint1Y._Value = value; } }
+        public int _EndPoint2X { get { return (int)_RibbonRectangle._EndPoint2X._PValue; } set { _RibbonRectangle._EndPoint2X._Value = value; } }
+        public int _EndPoint2Y { get { return (int)_RibbonRectangle._EndPoint2Y._PValue; } set { _RibbonRectangle._EndPoint2Y._Value = value; } }
+        public int _Width { get { return (int)_RibbonRectangle._Width._PValue; } set { _RibbonRectangle._Width._Value = value; } }
 
         protected override object GetParamterObject()
         {

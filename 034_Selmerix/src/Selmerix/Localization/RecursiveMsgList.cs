@@ -46,6 +46,8 @@ namespace Selmerix.Localization
         /// <summary>The list in the current language; its parts that are plain text stay as they are.</summary>
         public string MakeTranslatedStringAsIs() { return MakeHumanReadableString(Msg.Mode.Translated); }
 
+        public RecursiveMsgList ToRecursiveList() { return this; }
+
         public int Count { get { return m_items.Count; } }
         public bool IsEmpty { get { return m_items.Count == 0; } }
 
