@@ -9,7 +9,12 @@ namespace Misc.GUI {
 		Reversed,
 		LeftToRight,
 		RightToLeft,
-		Symmetrical = Normal, SymmetricalReversed = Reversed, LinearLeftToRight = LeftToRight, LinearRightToLeft = RightToLeft, NORMAL = Normal
+		Symmetrical = Normal, SymmetricalReversed = Reversed, LinearLeftToRight = LeftToRight, LinearRightToLeft = RightToLeft, NORMAL = Normal,
+		// The limits' names, by where the good values lie (Normal: inside, Reversed: outside,
+		// LeftToRight: below, RightToLeft: above)
+		InareaIsGood = Normal, OutsideIsGood = Reversed, Below = LeftToRight, Above = RightToLeft,
+		InsideRed_OutsideBlack = Normal, InsideBlack_OutsideRed = Reversed,
+		MinWarningMaxError = LeftToRight, MinGoodMaxError = LeftToRight, MinErrorMaxWarning = RightToLeft, MinErrorMaxGood = RightToLeft
 	}
 	#endregion
 }

@@ -26,7 +26,10 @@ namespace Misc.GUI {
 		// Pins an interval names without holding them
 		__MAX__PIN__, __REVERSE__OPTIMUM__PIN__, __RANGE_ONLY__,
 		// The trackbar's ends beyond its outer pins (they carry no value)
-		PinLowerOuter, PinUpperOuter
+		PinLowerOuter, PinUpperOuter,
+		// The limits' names: their min and max are the outer pins; the values they hold apart from the pins
+		Value = PinUpperOuter + 1, TargetValue, TransformedMinLimit, TransformedMaxLimit,
+		NoPin = None, AppsMin = LeftOuter, AppsMax = RightOuter
 	}
 	#endregion
 
@@ -52,7 +55,14 @@ namespace Misc.GUI {
 		PinInnerLower = LeftInner, InnerMin = LeftInner,
 		PinCenter = Middle, PIN__OPTIMUM = Middle, Move = Middle,
 		PinInnerUpper = RightInner, InnerMax = RightInner,
-		PinUpper = RightOuter, OuterMax = RightOuter, PIN__RIGHT = RightOuter
+		PinUpper = RightOuter, OuterMax = RightOuter, PIN__RIGHT = RightOuter,
+		// The limits' pin sets: min and max are the outer pins, a value the left one
+		NoEffect = None, Min = LeftOuter, Max = RightOuter, PinsForMinMax = DoubleL_R,
+		ValuePin = LeftOuter, MaxPin = RightOuter,
+		MinNotAllowedToAfflictMax = LeftOuter, MaxNotAllowedToAfflictMin = RightOuter,
+		MinImprintedOntoNeighborWhenPushed = LeftOuter, MaxImprintedOntoNeighborWhenPushed = RightOuter,
+		InnerOuterInnerOuterPrioCenterLeftRight = QuadrupleL_ML_MR_R, InnerOuterOuterInnerPrioCenterLeftRight = QuadrupleL_ML_MR_R,
+		NominalInnerOuterPrioCenterLeftRight = All
 	}
 	#endregion
 }

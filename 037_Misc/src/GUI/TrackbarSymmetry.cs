@@ -13,6 +13,7 @@ namespace Misc.GUI {
 		ENABLE__ASYMMETRIC_RESPONSE_MODE__ON__PIN_COLLISION = PinsMoveNonSymmetricallyAroundCenter,
 		/// <summary>The user may switch symmetry on.</summary>
 		SYMMETRIC = Symmetric, ASYMMETRIC = Asymmetric,
+		MaxCanPushMin = Asymmetric,
 		User = NotSupported + 1
 	}
 	#endregion

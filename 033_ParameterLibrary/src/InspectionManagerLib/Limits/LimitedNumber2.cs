@@ -148,8 +148,8 @@ namespace InspectionManagerLib.Limits
         protected override SavedState SaveState(SavedState.Mode mode, int baseCallLevel)
         {
             SavedState inheritedState = base.SaveState(mode, baseCallLevel + 1);
-            SavedState storedState_AppsRange = _AppsRange.saveState(mode);
-            SavedState storedState_AbsoluteRange = _AbsoluteRange.saveState(mode);
+            SavedState storedState_AppsRange = ((ICanSaveState)_AppsRange).saveState(mode);
+            SavedState storedState_AbsoluteRange = ((ICanSaveState)_AbsoluteRange).saveState(mode);
 
             List<SavedState> myStates = new List<SavedState>();
             myStates.Add(storedState_AppsRange);
@@ -172,8 +172,8 @@ namespace InspectionManagerLib.Limits
             var limitedNumberState = state as SavedState<LimitedNumber2>;
             base.RestoreState(limitedNumberState._InheritedState, baseCallLevel + 1);
             int currIndex = 0;
-            _AppsRange.restoreState(limitedNumberState._ChildStates[currIndex++]);
-            _AbsoluteRange.restoreState(limitedNumberState._ChildStates[currIndex++]);
+            ((ICanSaveState)_AppsRange).restoreState(limitedNumberState._ChildStates[currIndex++]);
+            ((ICanSaveState)_AbsoluteRange).restoreState(limitedNumberState._ChildStates[currIndex++]);
         }
         #endregion State Saving
 

@@ -4,7 +4,6 @@ using Misc;
 using Misc.PropertyDescriptionCompanion;
 using Selmerix.Localization;
 using ParameterLib;
-using static Selmerix.Localization.Arg;
 using System.Reflection;
 
 namespace InspectionManagerLib.Limits
@@ -85,7 +84,7 @@ namespace InspectionManagerLib.Limits
 			CompanionBase.TypeAndMaps typeAndMaps = new CompanionBase.TypeAndMaps(s_describesType, s_maps);
 			// Needs s_describesType and the maps set above; the property info is looked up by the
 			// name "_UseRange" on OptionalPinRange.
-			CompanionBase.MakePropInfo(typeAndMaps, s_name_UseRange, out s_propUseRange);
+			CompanionBase.MakePropInfo(typeAndMaps, s_name_UseRange, ref s_propUseRange);
 
 			// The range entries are merged after this class's own names and before the reverse
 			// map, so both directions cover them.

@@ -79,8 +79,8 @@ namespace InspectionManagerLib.Limits {
       s_maps.neverShow.Add ( s_name_AbsoluteRangeString ); 
 
       { TypeAndMaps tam = new TypeAndMaps ( s_describesType, s_maps );
-        MakePropInfo ( tam, s_name_AppsRange, out s_propAppsRange ); 
-        MakePropInfo ( tam, s_name_AbsoluteRangeString, out s_propAbsoluteRangeString ); 
+        MakePropInfo ( tam, s_name_AppsRange, ref s_propAppsRange ); 
+        MakePropInfo ( tam, s_name_AbsoluteRangeString, ref s_propAbsoluteRangeString ); 
       }
 
       // Merges the retro-spec entries after this type's own entries, so the reverse map built next
