@@ -14,5 +14,16 @@ namespace Misc.Intellispec
         {
             return Enum.TryParse(s, false, out ict) && Enum.IsDefined(typeof(InspectionClassType), ict);
         }
+
+        /// <summary>
+        /// The node type that a class of inspection is shown as in the tree (its InspectionNodeType
+        /// attribute); null when it has none.
+        /// </summary>
+        public static InspectionNodeType? GetNodeType(InspectionClassType ict)
+        {
+            var fi = typeof(InspectionClassType).GetField(ict.ToString());
+            var attr = fi == null ? null : (InspectionNodeTypeAttribute)Attribute.GetCustomAttribute(fi, typeof(InspectionNodeTypeAttribute));
+            return attr == null ? (InspectionNodeType?)null : attr._NodeType;
+        }
     }
 }
