@@ -26,6 +26,8 @@ namespace Selmerix.Localization
 		private int paramCount;
 		private int id = 0;
 		public int ParamCount { get { return paramCount; } }
+		/// <summary>The text in the current language with its placeholders filled.</summary>
+		public string Format(params ArgBase[] args) { return TextHelper.Format(this, args); }
 		public int ID { get { return id; } }
 
 		static readonly object s_listLock = new object();

@@ -1243,6 +1243,7 @@ namespace Selmerix.Localization
 
 		//============================================================
 		public static StringArg Str(string s) { return new StringArg(s); }
+		public static StringArg Name(string s) { return new StringArg(s); }
 
 		public static StringArg UserString(string s)
 		{
