@@ -172,5 +172,11 @@ namespace Misc.Intellispec
         CalUnits,
         NT,
         Megabytes,
+        Microns,
+        SquarePixels,
+        PerPixel,
+        // The names the inspections call units by
+        Micron = Microns, SquarePixel = SquarePixels, Area = SquarePixels,
+        Angle = AngularDegrees, Degrees = AngularDegrees, PERCENT = Percent,
     }
 }

@@ -236,6 +236,24 @@ namespace Misc.Intellispec {
                                             case UnitsDisplay.Symbol:           return Msg.F("`MB");
                                             default:                            return Msg.L("@unit error");
                                           }
+        case Units.Microns:               switch (mode) {
+                                            case UnitsDisplay.Verbose:          return Msg.F("`microns");
+                                            case UnitsDisplay.Terse:
+                                            case UnitsDisplay.Symbol:           return Msg.F("`µm");
+                                            default:                            return Msg.L("@unit error");
+                                          }
+        case Units.SquarePixels:          switch (mode) {
+                                            case UnitsDisplay.Verbose:          return Msg.F("`square pixels");
+                                            case UnitsDisplay.Terse:
+                                            case UnitsDisplay.Symbol:           return Msg.F("`px²");
+                                            default:                            return Msg.L("@unit error");
+                                          }
+        case Units.PerPixel:              switch (mode) {
+                                            case UnitsDisplay.Verbose:          return Msg.F("`per pixel");
+                                            case UnitsDisplay.Terse:
+                                            case UnitsDisplay.Symbol:           return Msg.F("`/px");
+                                            default:                            return Msg.L("@unit error");
+                                          }
         default:                          return Msg.L("@unit error");
       }
     }

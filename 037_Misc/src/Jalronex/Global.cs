@@ -309,7 +309,11 @@ namespace Misc.Intellispec
     {
         Terse = 0,
         Verbose,
-        Symbol
+        Symbol,
+        // The names the callers use for the same styles
+        Abbreviated = Terse, AbrEng = Terse, Abbrev = Terse, Abbreviation = Terse, Short = Terse, ShortName = Terse,
+        Plot = Terse, Working = Terse, Original = Terse, CoordinateSuffix = Terse,
+        LongName = Verbose, Long = Verbose, Length = Verbose,
     }
 
     ///================================================================================

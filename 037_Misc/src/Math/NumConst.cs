@@ -31,6 +31,8 @@ namespace Misc.Math
         NoRounding = 0,
         SignificantDigits,
         DigitsAfterDecimal,
-        Excel = DigitsAfterDecimal
+        Excel = DigitsAfterDecimal,
+        Millifractional1 = DigitsAfterDecimal,
+        None = NoRounding
     }
 }
