@@ -34,6 +34,15 @@ namespace InspectionManagerLib
             m_sources[name] = source;
         }
 
+        public void reRegister(string name, ButtonProperty source, ButtonProperty.ButtonStateChangedHandler handler)
+        {
+            detach(name);
+            if (source == null) return;
+            source.PressedStateChanged += handler;
+            m_detach[name] = () => source.PressedStateChanged -= handler;
+            m_sources[name] = source;
+        }
+
         void detach(string name)
         {
             Action detachOld;

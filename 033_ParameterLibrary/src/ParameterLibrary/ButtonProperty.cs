@@ -14,8 +14,10 @@ namespace ParameterLibrary
 
         public event ButtonClickedHandler Clicked;
 
-        /// <summary>Raised when the pressed state changed, so the grid redraws the button.</summary>
-        public event System.EventHandler PressedStateChanged;
+        public delegate void ButtonStateChangedHandler(ButtonProperty instance);
+
+        /// <summary>Raised when the pressed state changed (a kept-pressed button popped).</summary>
+        public event ButtonStateChangedHandler PressedStateChanged;
 
         public ButtonBehavior _Behavior { get; set; }
         public bool _UnpressWhenUnselected { get; set; }
@@ -31,7 +33,7 @@ namespace ParameterLibrary
 
         public void StateChanged()
         {
-            if (PressedStateChanged != null) PressedStateChanged(this, System.EventArgs.Empty);
+            if (PressedStateChanged != null) PressedStateChanged(this);
         }
 
         public override string ToString() { return _CaptionText ?? string.Empty; }
