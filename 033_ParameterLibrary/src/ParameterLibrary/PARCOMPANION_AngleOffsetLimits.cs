@@ -12,7 +12,7 @@ namespace ParameterLibrary
     /// Companion for angle-deviation limits; it extends the retrospective scalar-limits companion
     /// and adds its own name and description.
     /// </summary>
-    public class PARCOMPANION_AngleOffsetLimits : ScalarLimitsWithRetroSpec_Companion, Misc.Copying.ICopyable<PARCOMPANION_AngleOffsetLimits>
+    public class PARCOMPANION_AngleOffsetLimits : ToleranceIntervalWithNominal2_Companion, Misc.Copying.ICopyable<PARCOMPANION_AngleOffsetLimits>
     {
         private const string s_name_INSTANCE = "";    
 
@@ -44,7 +44,7 @@ namespace ParameterLibrary
 
             // Base entries are merged after this class's own entries and before the reverse map is
             // built, so the reverse lookup also covers the inherited names.
-            s_maps.AddFromBase(ScalarLimitsWithRetroSpec_Companion.s_maps);
+            s_maps.AddFromBase(ToleranceIntervalWithNominal2_Companion.s_maps);
             // Runs after AddFromBase so the reverse map matches the merged forward map; a
             // duplicate reference name would throw on Add.
             foreach (KeyValuePair<string, string> kvp in s_maps.referenceNameFromPropertyName)
