@@ -1246,6 +1246,11 @@ namespace Selmerix.Localization
             AddRemainingRow(msg, 0, MsgAppearance.Default);
         }
 
+        public void AddRemainingRow(IMsg msg, float maxWidth_em)
+        {
+            AddRemainingRow(msg, maxWidth_em, MsgAppearance.Default);
+        }
+
         public void AddRemainingRow(IMsg msg, float maxWidth_em, MsgAppearance appearance)
         {
             Add(msg, Extent.RemainingRow, maxWidth_em, appearance);
