@@ -81,8 +81,8 @@ namespace Misc.Text
       /// </summary>
       private static readonly Indent s_empty = new Indent( 4 );
       public static Indent Empty { [DebuggerStepThrough]get { return s_empty; } }
-      /// <summary>The indent files are written with (4 spaces a level).</summary>
-      public static Indent DefaultSpaces { [DebuggerStepThrough]get { return s_empty; } }
+      /// <summary>The indent size files are written with (spaces a level).</summary>
+      public const int DefaultSpaces = 4;
 
       private string createSpace()
       {
