@@ -75,7 +75,7 @@ namespace InspectionManagerLib
                     msgs.writeToLog();
                     Selmerix.Localization.RecursiveMsgList rml = new Selmerix.Localization.RecursiveMsgList();
                     ((IRecorder)msgs).GetUserDisplayableMessages(rml, false);
-                    PopupDialogLib.PMessageBox.Show(rml, Msg.F_Caps(Str.Error), MessageBoxIcon.Error);
+                    PopupDialogLib.PMessageBox.Show(rml, Msg.F_Caps(Str.Error.Dflt), MessageBoxIcon.Error);
                     return false;
                 }
             }

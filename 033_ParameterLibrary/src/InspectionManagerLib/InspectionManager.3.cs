@@ -824,7 +824,7 @@ namespace InspectionManagerLib
 				l1.AddLine( Msg.S(Str.A_part_program_with_the_same_name_already_exists_) );
 				l1.AddLine( Msg.S(Str.You_must_create_a_unique_part_program_name_) );
 
-				var caption = Msg.F_Caps( Str.Error );
+				var caption = Msg.F_Caps( Str.Error.Dflt );
 
 				PMessageBox.Show( l1, caption, MessageBoxIcon.Error );
 			}

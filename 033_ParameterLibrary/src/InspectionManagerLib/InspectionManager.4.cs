@@ -58,7 +58,7 @@ namespace InspectionManagerLib
                                    Arg.Name(NewPartName)));
                 msgs.AddLine(Msg.S(Str.You_must_create_a_unique_part_program_name_));
                 PMessageBox.Show(msgs,
-                                 Msg.F_Caps(Str.Error),
+                                 Msg.F_Caps(Str.Error.Dflt),
                                  MessageBoxIcon.Error);
             }
             // next confirm that the source Part Name is valid and used
@@ -190,7 +190,7 @@ namespace InspectionManagerLib
                 copied = false;
                 PMessageBox.Show(Msg.S(Str.The_part_program_you_requested_to_copy_R0_does_not_exist_,
                                        Arg.Name(CopyPartName)),
-                                 Msg.F_Caps(Str.Error),
+                                 Msg.F_Caps(Str.Error.Dflt),
                                  MessageBoxIcon.Error);
             }
 

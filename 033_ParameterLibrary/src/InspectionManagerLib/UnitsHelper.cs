@@ -184,6 +184,10 @@ namespace InspectionManagerLib
         {
             return UniversalUnitsHelper.GetUnitsMsg(units, mode);
         }
+
+        /// <summary>In the terse style.</summary>
+        public static string GetUnitsString(Units units) { return GetUnitsString(units, UnitsDisplay.Terse); }
+        public static Msg GetUnitsMsg(Units units) { return GetUnitsMsg(units, UnitsDisplay.Terse); }
         #endregion
     }
 }

@@ -75,7 +75,9 @@ namespace Logging
          SyncPoint =       10,
          Markup =          11,
          MarkSystemStart = 12,
-         MarkLaneStart =   13
+         MarkLaneStart =   13,
+         // Messages of an analysis (of a loaded part program) are diagnostics.
+         Analysis =        Diagnostics
       }
 
       public class LogFileBaseName

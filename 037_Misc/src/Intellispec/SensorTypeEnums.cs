@@ -8,6 +8,7 @@ namespace Misc.Intellispec
     public enum SensorTypes
     {
         Unspecified = 0,
+        Undefined = Unspecified,
         [IsProperSensor, SensorTypeInfo(SensorTypeNode.Camera)]
         SIM,
         [IsProperSensor, SensorTypeInfo(SensorTypeNode.Scalar)]
@@ -29,6 +30,9 @@ namespace Misc.Intellispec
         NSI_Laser,
         [IsProperSensor, SensorTypeInfo(SensorTypeNode.Camera)]
         NSI_Contrast,
+        // A backlit profile camera, calibrated with its own backlight delay.
+        [IsProperSensor, SensorTypeInfo(SensorTypeNode.Camera)]
+        ProfileBackLight,
     }
 
     /// <summary>A set of sensor kinds (SensorTypeUtils.ConvertToSet).</summary>

@@ -142,7 +142,7 @@ namespace InspectionManagerLib.Algorithms
 				thisTest.LowerLimit = ((IMeasurementTestOpProvider)this)._LowerLimit;
 				thisTest.UpperLimit = ((IMeasurementTestOpProvider)this)._UpperLimit;
 				// Symmetric tolerances map to Interval, all others to IntervalEx.
-				thisTest.LimitsMode = (_Symmetry == ToleranceSymmetry.Symmetric) ? LimitsMode.Interval : LimitsMode.IntervalEx;
+				thisTest.LimitsMode = (_Symmetry == ToleranceSymmetry.SymmetricTolerances) ? LimitsMode.Interval : LimitsMode.IntervalEx;
 
 				return thisTest;
 			}

@@ -207,7 +207,7 @@ namespace InspectionManagerLib.Algorithms
 				thisTest.UpperLimit = ((IMeasurementTestOpProvider)this)._UpperLimit;
 				// Symmetric tolerances use Interval; any other symmetry uses IntervalExit so the
 				// engine gets a mode per symmetry.
-				thisTest.LimitsMode = (_Symmetry == ToleranceSymmetry.Symmetric) ? LimitsMode.Interval : LimitsMode.IntervalEx;
+				thisTest.LimitsMode = (_Symmetry == ToleranceSymmetry.SymmetricTolerances) ? LimitsMode.Interval : LimitsMode.IntervalEx;
 
 				return thisTest;
 			}

@@ -120,11 +120,11 @@ namespace InspectionManagerLib.Enhancements
 			switch (_ColorDistanceProximity._ColorDistanceProximity)
 			{
             case global::RemoteClassLib.InspectionUpdateCommands.ColorDistanceProximity.WithinColorRadius:
-					_ColorDistanceColorRadius.SetVisible(status: true);
+					_ColorDistanceColorRadius.SetVisible(true);
 					break;
 				case global::RemoteClassLib.InspectionUpdateCommands.ColorDistanceProximity.EntireRegion:
 				default:
-					_ColorDistanceColorRadius.SetVisible(status: false);
+					_ColorDistanceColorRadius.SetVisible(false);
 					break;
 			}
 		}
