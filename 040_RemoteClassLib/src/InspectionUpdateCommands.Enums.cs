@@ -9,6 +9,35 @@ namespace RemoteClassLib
         public enum CL_VectorDirection { VECD_Left }
         public enum EdgePolarity { PositiveToNegative }
         public enum AlignMode { Edge }
+        /// <summary>How an angle measurement gets its angle.</summary>
+        public enum AngleSource
+        {
+            [Misc.Attributes.EnumItemDisplayName("`Angle Difference")]
+            [Misc.Attributes.LocalizedDescription(6327, 0, "@The angle is measured as the difference between two angles, for example between two orientation angles.")]
+            AngleDifference,
+            [Misc.Attributes.EnumItemDisplayName(6328, 1, "@Line Tilt")]
+            [Misc.Attributes.LocalizedDescription(6329, 0, "@The angle is measured as the clockwise deviation of a line from the vertical.")]
+            LineTilt,
+        }
+        /// <summary>Where one of the angles of an angle measurement comes from.</summary>
+        public enum AngleSourceType
+        {
+            [Misc.Attributes.EnumItemDisplayName("`Inspection")]
+            Inspection,
+            [Misc.Attributes.EnumItemDisplayName(6332, 1, "@Fixed Angle")]
+            [Misc.Attributes.LocalizedDescription(6333, 0, "@This angle is given as an editable value.")]
+            FixedAngle,
+        }
+        /// <summary>Whether an angle outside or inside the limits fails the inspection.</summary>
+        public enum AngleDetectionMode
+        {
+            [Misc.Attributes.EnumItemDisplayName(6815, 1, "@Outside Limits (Defect)")]
+            [Misc.Attributes.LocalizedDescription(6816, 0, "@The inspection fails when the measured angle lies outside of the limits.")]
+            OutsideLimitsDefect,
+            [Misc.Attributes.EnumItemDisplayName(6817, 1, "@Inside Limits (Detection)")]
+            [Misc.Attributes.LocalizedDescription(6818, 0, "@The inspection fails when the measured angle lies inside the limits. May be used to detect given angles.")]
+            InsideLimitsDetection,
+        }
         /// <summary>Where an end point of a distance vector comes from.</summary>
         public enum DistanceSourceType
         {

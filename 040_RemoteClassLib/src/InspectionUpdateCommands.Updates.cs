@@ -232,7 +232,7 @@ namespace RemoteClassLib
             public ColorDistanceTechnique _Technique;
             public ColorDistanceProximity _DistanceProximity;
             public int _ColorRadius;
-            public int _SelectedColor;
+            public uint _SelectedColor;
             public RegionExtractions RegionExtractMethod;
         }
         [StructLayout(LayoutKind.Sequential, Pack = 1)]

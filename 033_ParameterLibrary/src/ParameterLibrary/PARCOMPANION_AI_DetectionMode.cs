@@ -18,6 +18,7 @@ using System.Windows.Forms.Design;
 using System.Drawing.Design;
 
 using ParameterLib;
+using static RemoteClassLib.InspectionUpdateCommands;
 
 namespace ParameterLibrary
 {

@@ -46,8 +46,8 @@ namespace ParameterLibrary
 
         public PAR_AR_RegionStyle()
         {
-            // New regions start with style RS_EDGE_N.
-            _Value = InspectionUpdateCommands.AR_RegionStyle.RS_EDGE_N;
+            // New regions start as a polygon made from the registration results.
+            _Value = InspectionUpdateCommands.AR_RegionStyle.RegionPolygon;
         }
         public PAR_AR_RegionStyle(PAR_AR_RegionStyle src) : base(src)
         { 

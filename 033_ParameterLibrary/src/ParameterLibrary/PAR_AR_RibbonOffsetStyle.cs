@@ -46,9 +46,9 @@ namespace ParameterLibrary
         public PAR_AR_RibbonOffsetStyle()
             : base()
         {
-            // Newly created regions default to V2. A copy keeps the source's style, so existing
-            // settings are not moved to the default.
-            _Value = AR_RibbonOffsetStyle.AR_RibbonOffsetStyle_V2;
+            // Newly created regions default to proportional scaling (it distorts the shape least). A
+            // copy keeps the source's style, so existing settings are not moved to the default.
+            _Value = AR_RibbonOffsetStyle.ROS_Proportional;
         }
 
         public PAR_AR_RibbonOffsetStyle(PAR_AR_RibbonOffsetStyle src)
