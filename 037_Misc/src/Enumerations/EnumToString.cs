@@ -485,4 +485,13 @@ namespace Misc.Enumerations
             return alist;
         }
     }
+
+    /// <summary>An enum value's display name, called on the value.</summary>
+    public static class EnumDisplayNames
+    {
+        public static MsgF GetDisplayName(this System.Enum value)
+        {
+            return EnumGUITools.GetDisplayName(value);
+        }
+    }
 }

@@ -233,16 +233,16 @@ namespace InspectionManagerLib.Enhancements
             if (newCET != ColorExtractTechnique.Raw_Disabled)
             {
                 RecursiveMsgList msgs = new RecursiveMsgList();
-                msgs.Add(Msg.S(Str.The_best_neighborhood_for_the_selected_color_is_, StrID.ColorExtraction));
+                msgs.Add(Msg.S(Str.The_best_neighborhood_for_the_selected_color_is_.ColorExtraction));
                 msgs.Add(SpacingMsg.NewLine);
                 msgs.Add(SpacingMsg.Spaces(2));
                 msgs.Add(newCET.GetDisplayName());
                 msgs.Add(SpacingMsg.NewLine);
                 msgs.Add(SpacingMsg.NewLine);
-                msgs.Add(Msg.S(Str.Do_you_wish_to_use_this_neighborhood_, StrID.ColorExtraction)); // "Do you wish to use this neighborhood?");
+                msgs.Add(Msg.S(Str.Do_you_wish_to_use_this_neighborhood_.ColorExtraction)); // "Do you wish to use this neighborhood?");
 
                 DialogResult response = PopupDialogLib.PMessageBox.Show(msgs,                       // "The best neighborhood for the selected color is \r\n",
-                                                                        Msg.F(Str.Select_Color_Neighborhood, StrID.ColorExtraction),   // "Select Color Neighborhood",
+                                                                        Msg.F(Str.Select_Color_Neighborhood.ColorExtraction),   // "Select Color Neighborhood",
                                                                         MessageBoxButtons.YesNo, 
                                                                         MessageBoxIcon.Question, 
                                                                         MessageBoxDefaultButton.Button1);
@@ -252,10 +252,10 @@ namespace InspectionManagerLib.Enhancements
             else
             {
                 MsgSList msgs = new MsgSList();
-                msgs.AddLine(Msg.S(Str.Did_not_find_a_neighborhood_for_the_picked_color_Consider_using_a_raw_color_, StrID.ColorExtraction));  //"Did not find a neighborhood for the picked color.  Consider using a raw color.");
+                msgs.AddLine(Msg.S(Str.Did_not_find_a_neighborhood_for_the_picked_color_Consider_using_a_raw_color_.ColorExtraction));  //"Did not find a neighborhood for the picked color.  Consider using a raw color.");
 
                 PopupDialogLib.PMessageBox.Show(msgs, 
-                                                Msg.F(Str.Color_Neighborhood_Not_Found, StrID.ColorExtraction),  //"Color Neighborhood Not Found",       
+                                                Msg.F(Str.Color_Neighborhood_Not_Found.ColorExtraction),  //"Color Neighborhood Not Found",       
                                                 MessageBoxButtons.OK, 
                                                 MessageBoxIcon.Asterisk);
                 return false;
