@@ -155,7 +155,7 @@ namespace InspectionManagerLib
             InspectionBase insp = IPP?.GetInspection(idInput);
             if (insp != null)
             {
-                name = insp._FullInspectionNameDisplay;
+                name = (Name)insp._FullInspectionNameDisplay;
             }
             else
             {
@@ -168,7 +168,7 @@ namespace InspectionManagerLib
                 {
                     msg = Msg.F(Str.R0_eq_R1.NameValue, Str.Inspection_ID.Dflt, idInput.ID);
                 }
-                name = msg.ToTranslatedString();
+                name = (Name)msg.ToTranslatedString();
             }
             return name;
         }

@@ -654,7 +654,7 @@ namespace InspectionManagerLib
 
 				PartProgramID PPID1 = ipp._PartProgramID;
 
-				Name PPN1 = ipp._PartProgramName;
+				Name PPN1 = (Name)ipp._PartProgramName;
 
 				string PartProgramPath = GUIElementsLib.ProjectFileLocations.BuildPartProgramPath();
 

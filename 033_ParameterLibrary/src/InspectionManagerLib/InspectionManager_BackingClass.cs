@@ -207,7 +207,7 @@ namespace InspectionManagerLib
             }
 
             PartProgramID id = ipp._PartProgramID;
-            Name ppDescriptiveName = ipp._PartProgramName;
+            Name ppDescriptiveName = (Name)ipp._PartProgramName;
             msgs.add(MsgType.Log, Loc.Msg.L("@Part program {0} id was changed to {1}.", ppDescriptiveName, id));
 
             partProgramFullPath_ = SavePartProgram(ipp, false);

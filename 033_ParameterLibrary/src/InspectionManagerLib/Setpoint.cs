@@ -47,7 +47,7 @@ namespace InspectionManagerLib
         {
             get
             {
-                return Misc.Text.Number.Format(IntValue ?? 0);
+                return (Literal)Misc.Text.Number.Format(IntValue ?? 0);
             }
         }
 

@@ -146,11 +146,11 @@ namespace TemplateHandling
                     // The summary line is prepended with Error severity even when there are only
                     // warnings.
                     if ((has_warnings_) && (has_errors_))
-                        msgs_.prepend ( Log.LogType.Error, Msg.S ( Str.Saving_application_template_to_file_R0_has_errors_and_warnings_.Dflt, fullPath ) );
+                        msgs_.prepend ( Log.LogType.Error, Msg.S ( Str.Saving_application_template_to_file_R0_has_errors_and_warnings_.Dflt, (Literal)fullPath ) );
                     else if (has_warnings_)
-                        msgs_.prepend ( Log.LogType.Error, Msg.S ( Str.Saving_application_template_to_file_R0_has_warnings_.Dflt, fullPath ) );
+                        msgs_.prepend ( Log.LogType.Error, Msg.S ( Str.Saving_application_template_to_file_R0_has_warnings_.Dflt, (Literal)fullPath ) );
                     else if (has_errors_)
-                        msgs_.prepend ( Log.LogType.Error, Msg.S ( Str.Saving_application_template_to_file_R0_has_errors_.Dflt, fullPath ) );
+                        msgs_.prepend ( Log.LogType.Error, Msg.S ( Str.Saving_application_template_to_file_R0_has_errors_.Dflt, (Literal)fullPath ) );
                 }
                 msgs_.writeToLog ( );
                 //

@@ -103,7 +103,7 @@ namespace InspectionManagerLib.Enhancements
 		{
 			bool rslt = true;
 			PowerUpdate setup = new PowerUpdate();
-			setup.BaseData.InspectionID = this._UniqueID;
+			setup.BaseData.InspectionID = (int)this._UniqueID;
 			setup.BaseData.Modifier = Modifier;
 			setup.BaseData.InspectionType = InspectionTypeDef.Enhancements_Power;
 			setup.Data.BaseParams = this.GetBaseParams();

@@ -397,7 +397,7 @@ namespace InspectionManagerLib.Regions
             int count;
 
             InspectionUpdateCommands.AdaptiveRegionUpdate updateMsg = new InspectionUpdateCommands.AdaptiveRegionUpdate();
-            updateMsg.BaseData.InspectionID = _UniqueID;
+            updateMsg.BaseData.InspectionID = (int)_UniqueID;
             updateMsg.BaseData.Modifier = Modifier;
             updateMsg.BaseData.InspectionType = InspectionTypeDef.AdaptiveRegistration;
             updateMsg.Data.BaseParams = GetBaseParams();

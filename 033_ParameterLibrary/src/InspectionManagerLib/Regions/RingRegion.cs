@@ -221,7 +221,7 @@ namespace InspectionManagerLib.Regions
                 new RemoteClassLib.InspectionUpdateCommands.CircleInspectionUpdate();
             
             //Setup the data header 
-            dataINN.BaseData.InspectionID = _UniqueID;
+            dataINN.BaseData.InspectionID = (int)_UniqueID;
             dataINN.BaseData.Modifier = Modifier;
 
             // The ring is sent as an arc-region inspection, with the inner circle plus thickness

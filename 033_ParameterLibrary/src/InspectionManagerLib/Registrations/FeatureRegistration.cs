@@ -271,9 +271,9 @@ namespace InspectionManagerLib.Registrations
 				// A fix step is listed only for a condition that currently blocks zero clusters: a
 				// disabled count check, or a lower count limit above 0.
 				if( !_CountCheckEnabled._CountCheckEnabled )
-					fixConseqs.Add( Msg.S( "`Enable '{0}'.", _CountCheckEnabled.GetCurrentDisplayName() ) );
+					fixConseqs.Add( Msg.S( "`Enable '{0}'.", (Literal)_CountCheckEnabled.GetCurrentDisplayName() ) );
 				if( _CountTolerance._Min > 0 )
-					fixConseqs.Add( Msg.S( "`Set lower value of '{0}' to {1}.", _CountTolerance.GetCurrentDisplayName(), 0 ) );
+					fixConseqs.Add( Msg.S( "`Set lower value of '{0}' to {1}.", (Literal)_CountTolerance.GetCurrentDisplayName(), 0 ) );
 				descriptions.Add( Msg.S( "`At least one Feature Registration for No Dot detection must allow zero clusters." ),
 						fixConseqs.ToArray() );
 
@@ -283,7 +283,7 @@ namespace InspectionManagerLib.Registrations
 					LocalizableMsg[] lines = new LocalizableMsg[ColorDotsRequiringZeroClusters.Count];
 					for( int i = 0; i < lines.Length; i++ )
 						lines[i] = Msg.F( Str.R0.Dflt,
-								ColorDotsRequiringZeroClusters[i]._FullInspectionNameDisplay );
+								(Literal)ColorDotsRequiringZeroClusters[i]._FullInspectionNameDisplay );
 
 					//Prepend "Required by:"
 					descriptions.Add(
@@ -871,7 +871,7 @@ namespace InspectionManagerLib.Registrations
 					outColor = Color.ForestGreen;
 				}
 
-				string strToDisplay = TextHelper.Format( Str.Center_eq_R0_R1_.Dflt , Number.Format( thisResult.CenterX , "{0:#0.##}" ) , Number.Format( thisResult.CenterY , "{0:#0.##}" ) );
+				string strToDisplay = TextHelper.Format( Str.Center_eq_R0_R1_.Dflt , (Literal)Number.Format( thisResult.CenterX , "{0:#0.##}" ) , (Literal)Number.Format( thisResult.CenterY , "{0:#0.##}" ) );
 				AddLine( sender + strToDisplay , ResultWindow , resultsTable , outColor );
 				//	end-results-window setup
 				if( ( ( (int)thisResult.InspectionStatus ) & 0xFFFF ) == 0 )

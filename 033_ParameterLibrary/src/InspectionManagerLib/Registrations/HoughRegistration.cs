@@ -435,9 +435,9 @@ namespace InspectionManagerLib.Registrations
             ToAdd = Str.Center_eq_R0_R1_Radius_eq_R2
                .Dflt
                .Format(
-                 Results.CenterX.Format("{0:#0.##}"),
-                 Results.CenterY.Format("{0:#0.##}"),
-                 Results.Radius.Format("{0:#0.##}")
+                 (Literal)Results.CenterX.Format("{0:#0.##}"),
+                 (Literal)Results.CenterY.Format("{0:#0.##}"),
+                 (Literal)Results.Radius.Format("{0:#0.##}")
                );
             ToAdd += "\n";
             ResultWindow.AppendText(ToAdd);
@@ -448,9 +448,9 @@ namespace InspectionManagerLib.Registrations
             ToAdd = Str.Center_eq_R0_R1_Radius_eq_R2
                .Dflt
                .Format(
-                 Results.CenterX.Format("{0:#0.##}"),
-                 Results.CenterY.Format("{0:#0.##}"),
-                 Results.Radius.Format("{0:#0.##}")
+                 (Literal)Results.CenterX.Format("{0:#0.##}"),
+                 (Literal)Results.CenterY.Format("{0:#0.##}"),
+                 (Literal)Results.Radius.Format("{0:#0.##}")
                );
             ToAdd += "\n";
             ResultWindow.AppendText(ToAdd);

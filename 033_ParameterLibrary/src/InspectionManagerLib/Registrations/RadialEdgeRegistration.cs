@@ -287,7 +287,7 @@ namespace InspectionManagerLib.Registrations
                 if (results == null)
                 {
                     Logging.Log.writeIntErr(Msg.L("@RadialEdgeRegistration::Event_TargetLearnClicked: The results set is null (editor may not be attached."));
-                    PMessageBox.Show(Msg.S(Str.An_internal_error_occured_.Period), Msg.F(Str.Learn_Failed.Dflt));
+                    PopupDialogLib.PMessageBox.Show(Msg.S(Str.An_internal_error_occured_.Period), Msg.F(Str.Learn_Failed.Dflt));
                     // Every exit path clears the learn flag and transmits again. Without this, the
                     // engine would stay in learn mode and keep overwriting the target on later
                     // runs.
@@ -300,7 +300,7 @@ namespace InspectionManagerLib.Registrations
                 if (thisResult == null)
                 {
                     Logging.Log.writeIntErr(Msg.L("@RadialEdgeRegistration::Event_TargetLearnClicked: The result for id {0} is null.", _UniqueID));
-                    PMessageBox.Show(Msg.S(Str.An_internal_error_occured_.Period), Msg.F(Str.Learn_Failed.Dflt));
+                    PopupDialogLib.PMessageBox.Show(Msg.S(Str.An_internal_error_occured_.Period), Msg.F(Str.Learn_Failed.Dflt));
                     m_learnTargetSize = false;
                     TransmitSetup_Edit();
                     return;
@@ -338,7 +338,7 @@ namespace InspectionManagerLib.Registrations
                     throw;
                 }
 
-                PMessageBox.Show(Msg.S(Str.An_internal_error_occured_.Period), Msg.F(Str.Learn_Failed.Dflt));
+                PopupDialogLib.PMessageBox.Show(Msg.S(Str.An_internal_error_occured_.Period), Msg.F(Str.Learn_Failed.Dflt));
                 // Any other failure clears the learn flag, just like the early returns above.
                 m_learnTargetSize = false;
                 TransmitSetup_Edit();
