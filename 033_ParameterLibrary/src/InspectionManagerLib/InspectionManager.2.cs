@@ -71,7 +71,7 @@ namespace InspectionManagerLib
                 if (System.Threading.Thread.CurrentThread.CurrentCulture.Name != "en-US")
                 {
                     msgs = new Recorder();
-                    msgs.add(MsgType.Error, Msg.S(Str.The_system_is_set_to_the_wrong_locale_R0_R1_minus_saving_would_lead_to_data_corruption_, (Name)System.Threading.Thread.CurrentThread.CurrentCulture.NativeName, (Name)System.Threading.Thread.CurrentThread.CurrentCulture.EnglishName));
+                    msgs.add(MsgType.Error, Msg.S(Str.The_system_is_set_to_the_wrong_locale_R0_R1_minus_saving_would_lead_to_data_corruption_.Dflt, (Name)System.Threading.Thread.CurrentThread.CurrentCulture.NativeName, (Name)System.Threading.Thread.CurrentThread.CurrentCulture.EnglishName));
                     msgs.writeToLog();
                     Selmerix.Localization.RecursiveMsgList rml = new Selmerix.Localization.RecursiveMsgList();
                     ((IRecorder)msgs).GetUserDisplayableMessages(rml, false);
@@ -273,7 +273,7 @@ namespace InspectionManagerLib
                         }
                         else
                         {
-                            msgs.add(MsgType.Support, Msg.F(Str.R0, (Literal)""));
+                            msgs.add(MsgType.Support, Msg.F(Str.R0.Dflt, (Literal)""));
                         }
                         return LoadState.FatalError;
                     }

@@ -607,7 +607,7 @@ namespace InspectionManagerLib
 		{
 			if ( _CurrentPartProgram == null )
 			{
-				PMessageBox.Show( Msg.S( Str.Some_data_may_not_be_saved_ ), Msg.F( Str.No_Part_Program_Loaded ), MessageBoxIcon.Warning );
+				PMessageBox.Show( Msg.S( Str.Some_data_may_not_be_saved_.Dflt ), Msg.F( Str.No_Part_Program_Loaded.Dflt ), MessageBoxIcon.Warning );
 
 				return;
 			}
@@ -721,7 +721,7 @@ namespace InspectionManagerLib
 					RecursiveMsgList msgs = new RecursiveMsgList();
 					msgs.Add( Msg.S( Str.An_internal_error_occured_trying_to_save_the_part_program_R0_ , PPN1) );
 					msgs.Add( SpacingMsg.NewLine );
-					msgs.Add( Msg.S( Str.Please_contact_Selmerix_Tech_Support_ ) );
+					msgs.Add( Msg.S( Str.Please_contact_Selmerix_Tech_Support_.Dflt ) );
 
 					PopupDialogLib.PMessageBox.Show( msgs );
 				}
@@ -787,7 +787,7 @@ namespace InspectionManagerLib
 		public List< PartProgramDescriptor > ListPartProgramDescriptors()
 		{
 			var rtn = new List<PartProgramDescriptor>( _AvailablePartPrograms ); 
-			rtn.Sort(new PartProgramDescriptor.Comparator( AscendingOrDescending.ascending, LanguageHelper.GetSelectedLanguage() ));
+			rtn.Sort(new PartProgramDescriptor.Comparator( AscendingOrDescending.Ascending, LanguageHelper.GetSelectedLanguage() ));
 			return rtn;
 
 		}

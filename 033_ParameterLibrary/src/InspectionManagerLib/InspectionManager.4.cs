@@ -67,7 +67,7 @@ namespace InspectionManagerLib
                 if(!EnsurePartProgramIsLoaded(PartProgramID_))
                 {
                     copied = false;
-                    PMessageBox.Show(Msg.S(Str.Failed_loading_the_source_part_program_R0_,
+                    PMessageBox.Show(Msg.S(Str.Failed_loading_the_source_part_program_R0_.Dflt,
                                            Arg.Name(CopyPartName)),
                                      Msg.F(Str.Copy_Failed.File),
                                      MessageBoxIcon.Error);

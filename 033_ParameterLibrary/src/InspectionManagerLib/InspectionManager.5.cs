@@ -412,7 +412,7 @@ namespace InspectionManagerLib
                 if (msgs.getHasAnyNonRecoverableErrors(true))
                 {
                     RecursiveMsgList msg = new RecursiveMsgList();
-                    msg.Add(Msg.S(Str.The_part_program_you_attempted_to_load_had_fatal_errors_));
+                    msg.Add(Msg.S(Str.The_part_program_you_attempted_to_load_had_fatal_errors_.Dflt));
                     msg.Add(SpacingMsg.NewLine);
                     msg.Add(SpacingMsg.NewLine);
                     msg.Add(Msg.L(PartProgram.ToString()));
@@ -611,8 +611,8 @@ namespace InspectionManagerLib
                                 {
                                     progress.SetPreferredTopOffset( 50 ) ;
                                     progress.Show(
-                                        Msg.S( Str.The_system_is_positioning_stepper_motors_ ),
-                                        Msg.F( Str.Please_Wait_ ),
+                                        Msg.S( Str.The_system_is_positioning_stepper_motors_.Dflt ),
+                                        Msg.F( Str.Please_Wait_.Dflt ),
                                         MessageBoxIcon.Information ) ;
                                     // The one-second pause gives the non-modal notice time to
                                     // appear before the blocking motor moves begin.

@@ -479,7 +479,7 @@ namespace InspectionManagerLib
 				if (msgs.getHasAnyNonRecoverableErrors())
 				{
 					var recursiveList = new RecursiveMsgList();
-					recursiveList.Add(Msg.S(Str.The_currently_selected_part_program_had_fatal_errors_));
+					recursiveList.Add(Msg.S(Str.The_currently_selected_part_program_had_fatal_errors_.Dflt));
 					recursiveList.Add(SpacingMsg.NewLine);
 					recursiveList.Add(Msg.L(lastUsedPartProgram.ToString()));
 					StartupErrors.Instance().Add(recursiveList);
@@ -998,7 +998,7 @@ namespace InspectionManagerLib
 				// only.
 				if (msgs.getHasAnyNonRecoverableErrors(true))
 				{
-					msgs.showMessageBox(GlobalSettings.MainControl, Msg.F(Str.Lane_R0, GlobalSettings.LaneID), isStartup, true, true);
+					msgs.showMessageBox(GlobalSettings.MainControl, Msg.F(Str.Lane_R0.Dflt, GlobalSettings.LaneID), isStartup, true, true);
 				}
 			}
 		}

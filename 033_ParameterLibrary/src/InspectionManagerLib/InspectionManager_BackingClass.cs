@@ -314,9 +314,9 @@ namespace InspectionManagerLib
                     // A file name that cannot be parsed is reported as empty or corrupt and
                     // handled as a fatal error.
                     if (FileHelper.IsFileEmpty(fullPathLoadFrom))
-                        msgs.add(MsgType.Error, Msg.S(Str.The_part_program_file_R0_is_empty_, (Name)fullPathLoadFrom));
+                        msgs.add(MsgType.Error, Msg.S(Str.The_part_program_file_R0_is_empty_.Dflt, (Name)fullPathLoadFrom));
                     else
-                        msgs.add(MsgType.Error, Msg.S(Str.The_part_program_file_R0_is_corrupt_, (Name)fullPathLoadFrom));
+                        msgs.add(MsgType.Error, Msg.S(Str.The_part_program_file_R0_is_corrupt_.Dflt, (Name)fullPathLoadFrom));
                     result = LoadState.FatalError;
                     partProgram = null;
                 }

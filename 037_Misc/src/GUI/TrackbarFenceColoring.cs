@@ -14,7 +14,7 @@ namespace Misc.GUI {
 		// LeftToRight: below, RightToLeft: above)
 		InareaIsGood = Normal, OutsideIsGood = Reversed, Below = LeftToRight, Above = RightToLeft,
 		InsideRed_OutsideBlack = Normal, InsideBlack_OutsideRed = Reversed,
-		MinWarningMaxError = LeftToRight, MinGoodMaxError = LeftToRight, MinErrorMaxWarning = RightToLeft, MinErrorMaxGood = RightToLeft
+		MinWarningMaxError = LeftToRight, MinGoodMaxError = LeftToRight, MinErrorMaxWarning = RightToLeft, MinErrorMaxGood = RightToLeft, LowerBad = RightToLeft
 	}
 	#endregion
 }

@@ -62,7 +62,7 @@ namespace Misc.GUI {
 		MinNotAllowedToAfflictMax = LeftOuter, MaxNotAllowedToAfflictMin = RightOuter,
 		MinImprintedOntoNeighborWhenPushed = LeftOuter, MaxImprintedOntoNeighborWhenPushed = RightOuter,
 		InnerOuterInnerOuterPrioCenterLeftRight = QuadrupleL_ML_MR_R, InnerOuterOuterInnerPrioCenterLeftRight = QuadrupleL_ML_MR_R,
-		NominalInnerOuterPrioCenterLeftRight = All
+		NominalInnerOuterPrioCenterLeftRight = All, HighPins = RightInner | RightOuter
 	}
 	#endregion
 }

@@ -33,6 +33,13 @@ namespace Misc.Intellispec
         // A backlit profile camera, calibrated with its own backlight delay.
         [IsProperSensor, SensorTypeInfo(SensorTypeNode.Camera)]
         ProfileBackLight,
+        [IsProperSensor, SensorTypeInfo(SensorTypeNode.Camera)]
+        ColorBackLight,
+        // The names the inspections call sensors by
+        Mass = MassSensor, Xray = FHXRay, GreyScaleCamera = GrayscaleCamera,
+        // Any sensor, or any camera (a condition that matches every one of them)
+        Anything = -1,
+        Area_or_Line_Camera = -2,
     }
 
     /// <summary>A set of sensor kinds (SensorTypeUtils.ConvertToSet).</summary>

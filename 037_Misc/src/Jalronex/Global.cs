@@ -263,7 +263,9 @@ namespace Misc.Intellispec
         SensorBased = 0,
         RejectOnFirstTrigger,
         RejectOnLastTrigger,
-        RejectOnAllTriggers
+        RejectOnAllTriggers,
+        /// <summary>No reject system is used.</summary>
+        NoUsed
     }
 
     ///================================================================================
@@ -337,6 +339,7 @@ namespace Misc.Intellispec
         /// that the existing stored values keep their meaning.
         /// </summary>
         R2500 = 0,
-        R5000
+        R5000,
+        SampleRate_5_Hz
     }
 }

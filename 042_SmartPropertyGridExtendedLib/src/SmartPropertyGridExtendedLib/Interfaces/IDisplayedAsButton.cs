@@ -22,6 +22,7 @@ namespace SmartPropertyGridExtendedLib.Interfaces
         Sticky = KeepPressedState,
         CheckBox = KeepPressedState,
         AutoRemembersState = KeepPressedState,
+        Indicator = KeepPressedState,
         }
 
     /// <summary>
