@@ -34,7 +34,7 @@ namespace InspectionManagerLib {
 		public SPCMeasurementInspections(SPCMeasurementInspections src) {
 			// A null src throws. A null array in src stays null in the copy, so the other members
 			// would then throw on use.
-			Misc.Diagnostics.ArgumentCheck.FailOnNullR("src", src);
+			Misc.Diagnostics.ArgumentCheck.FailOnNullR(0, src);
 			if (src.m_Inspections == null) {
 				m_Inspections = null;
 			} else {

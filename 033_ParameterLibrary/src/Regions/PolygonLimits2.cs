@@ -62,7 +62,7 @@ namespace Regions
             restoreBuffer.Add(((ICanSaveState)this._XLimits).saveState(mode));
             restoreBuffer.Add(((ICanSaveState)this._YLimits).saveState(mode));
 
-            SavedState<RingROI2> state = new SavedState<RingROI2>(null, restoreBuffer, mode);
+            SavedState<RingROI2> state = new SavedState<RingROI2>(null, null, restoreBuffer, mode);
 
             return state;
         }

@@ -86,7 +86,7 @@ namespace InspectionManagerLib.Enhancements
         protected override void verifyInitialization()
         {
             base.verifyInitialization();
-            IntializationCheck.checkFieldsInitialized(this, typeof(Parameter));
+            IntializationCheck.checkFieldsInitialized(this, typeof(ParameterLib.Parameter));
         }
 
         protected override void ensureVerify()

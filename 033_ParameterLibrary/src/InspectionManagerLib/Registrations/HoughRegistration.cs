@@ -203,8 +203,7 @@ namespace InspectionManagerLib.Registrations
                   // refresh the progress text.
                   if (ProgressCurrent == Target)
                   {
-                     var VirtualEditor = RootEditor;
-                     InspectionResultsSet Results = VirtualEditor.requestReRunInspections();
+                     InspectionResultsSet Results = RootEditor.requestReRunInspections();
                      IInspectionResultsBase BaseResults = Results.find(_UniqueID);
                      
                      InspectionEditCommands.HoughResults HoughResults;

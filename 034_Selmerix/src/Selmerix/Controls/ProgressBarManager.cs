@@ -16,6 +16,8 @@ namespace Selmerix.Controls
         GUI_Response_Generic,
         GUI_Response_CompleteMachUIShutdown,
         RestoreSupportPackag,
+        HoughLearning,
+        SaveCurrentPartWithProgressBar,
     }
 
     /// <summary>Where in the code a step is reported from.</summary>
@@ -58,6 +60,8 @@ namespace Selmerix.Controls
                 action();
         }
 
+        public void Close() { Dispose(); }
+
         public void Dispose()
         {
             ProgressBarManager.Close(this);
@@ -86,6 +90,20 @@ namespace Selmerix.Controls
             lock (s_lock)
                 s_session = session;
             return session;
+        }
+
+        /// <summary>Opens a session of the given steps (of its parts, added up).</summary>
+        public static ProgressBarSession OpenSession(Control owner, ProgressBarCaller caller, params int[] steps)
+        {
+            int total = 0;
+            foreach (int s in steps) total += s;
+            return OpenThreadedSession(owner, ProgressBarDisplayMode.MainTask, caller, total);
+        }
+
+        /// <summary>Moves the task's bar on by one step, reported with what is being done.</summary>
+        public static void Report(string what)
+        {
+            Report();
         }
 
         /// <summary>Moves the task's bar on by one step.</summary>
