@@ -74,7 +74,7 @@ namespace InspectionManagerLib
                     msgs.add(MsgType.Error, Msg.S(Str.The_system_is_set_to_the_wrong_locale_R0_R1_minus_saving_would_lead_to_data_corruption_.Dflt, (Name)System.Threading.Thread.CurrentThread.CurrentCulture.NativeName, (Name)System.Threading.Thread.CurrentThread.CurrentCulture.EnglishName));
                     msgs.writeToLog();
                     Selmerix.Localization.RecursiveMsgList rml = new Selmerix.Localization.RecursiveMsgList();
-                    ((IRecorder)msgs).GetUserDisplayableMessages(rml, false);
+                    msgs.GetUserDisplayableMessages(rml, false);
                     PopupDialogLib.PMessageBox.Show(rml, Msg.F_Caps(Str.Error.Dflt), MessageBoxIcon.Error);
                     return false;
                 }

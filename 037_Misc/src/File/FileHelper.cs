@@ -22,5 +22,20 @@ namespace Misc.File {
 				}
 			}
 		}
+
+		/// <summary>Clears the read-only flag of the folder's files that match the pattern.</summary>
+		public static void MakeReadWrite(string folder, string searchPattern) {
+			if (!Directory.Exists(folder)) return;
+			foreach (string path in Directory.GetFiles(folder, searchPattern)) {
+				FileAttributes attributes = System.IO.File.GetAttributes(path);
+				if ((attributes & FileAttributes.ReadOnly) != 0)
+					System.IO.File.SetAttributes(path, attributes & ~FileAttributes.ReadOnly);
+			}
+		}
+
+		/// <summary>Whether the file holds no bytes.</summary>
+		public static bool IsFileEmpty(string path) {
+			return new FileInfo(path).Length == 0;
+		}
 	}
 }

@@ -126,6 +126,8 @@ namespace Misc.Text
             int ndxBeforeClearMessageAdded= -1;
             readonly bool m_throwOnError;
             public List<LogEntry> getList() { return msgs; }
+            /// <summary>The recorded messages, as a list to add to another recorder.</summary>
+            public MsgList Entries { get { return getList(null); } }
             public MsgList getList(MsgList msgs_)
             {
                 if (msgs_ == null) { msgs_ = new MsgList(); }
