@@ -35,7 +35,7 @@ namespace Misc.File {
 
 		/// <summary>Whether the file holds no bytes.</summary>
 		public static bool IsFileEmpty(string path) {
-			return new FileInfo(path).Length == 0;
+			return new System.IO.FileInfo(path).Length == 0;
 		}
 	}
 }
