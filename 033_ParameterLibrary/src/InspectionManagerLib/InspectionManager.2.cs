@@ -720,7 +720,7 @@ namespace InspectionManagerLib
                     for (int i = 1; i < ppsPerName[kvp.Key].Count; i++)
                     {
                         InspectionPartProgram currIpp = ppsPerName[kvp.Key][i];
-                        string newName = NamingHelpers.MakeUniqueNameUsingTrailingNumbers(takenNames, currIpp._PartProgramName);
+                        string newName = NamingHelpers.MakeUniqueNameUsingTrailingNumbers(takenNames, currIpp._PartProgramName, true);
                         reParam.Add(currIpp._PartProgramID, newName);
                         takenNames.Add(newName);
                         msgs.add(MsgType.Domain, Msg.L("@Part program {0}[{1}]: The name is not unique and will be changed to '{2}'",currIpp._PartProgramName,currIpp._PartProgramID,newName));

@@ -13,7 +13,7 @@ namespace InspectionManagerLib
     {
         readonly List<Form> m_floatingDialogs = new List<Form>();
 
-        public TableMsg ResultsTable { get; private set; }
+        public TableMsg ResultsTable { get; set; }
 
         /// <summary>Whether the results window currently shows this inspection's results.</summary>
         public bool ResultsShown { get; set; }

@@ -782,7 +782,7 @@ namespace InspectionManagerLib.Registrations
 
             // Results from the ended session are dropped so they are not shown in the next one.
             _ResultsDisplay.ResultsTable = null;					// forget about old results
-            _ResultsDisplay.ResultsShown = null;
+            _ResultsDisplay.ResultsShown = false;
 
             RootEditor.CloseInstructions();
 		}
