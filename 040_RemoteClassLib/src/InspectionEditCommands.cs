@@ -115,7 +115,9 @@ namespace RemoteClassLib
 				GraphicalRepresentation,
 				RemoteInspectionID,
 				PaintStyle,
-				DISPLAY_STYLE
+				DISPLAY_STYLE,
+				/// <summary>The paint style of a Hough registration's center.</summary>
+				Par3_HoughRegistration
 			}
 
 			public Types Type;

@@ -5,7 +5,7 @@ namespace RemoteClassLib
     public unsafe static partial class InspectionUpdateCommands
     {
         public enum CL_CenterlineMode { CL_INSIDE_DIAMETER }
-        public enum CL_SingleSetup { Automatic }
+        public enum CL_SingleSetup { Automatic, SingleRegionAutoSearch }
         public enum CL_VectorDirection { VECD_Left }
         public enum EdgePolarity { PositiveToNegative }
         public enum AlignMode { Edge }

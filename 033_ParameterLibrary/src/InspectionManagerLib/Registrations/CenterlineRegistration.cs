@@ -311,7 +311,7 @@ namespace InspectionManagerLib.Registrations
       {
          // Auto-search with a single region hides the region 2 edge controls. Every other mode
          // shows them again.
-         if (_SetupMode._SingleSetup == SingleSetup.SingleRegionAutoSearch)
+         if (_SetupMode._SingleSetup == CL_SingleSetup.SingleRegionAutoSearch)
          {
             _R2Setup._EdgeDelta.SetVisible(false);
             _R2Setup._EdgeGradient.SetVisible(false);

@@ -222,7 +222,7 @@ namespace InspectionManagerLib.Registrations
                      // The learned radius is kept only when the rerun passes; on a failure the
                      // previous target radius stays. Rounding adds 0.5 before truncating, so a
                      // radius of 41.5 becomes 42 and 41.49 becomes 41.
-                     if (HoughResults.GetInspectionResult(0) == InspectionResult.Pass)
+                     if (HoughResults.GetInspectionResult(0) == InspectionEditCommands.InspectionResult.IR_InspectionGood)
                      {
                         _CommonCircularRegistration._TargetRadius._Value = (int)(HoughResults.Radius + .5);
                      }

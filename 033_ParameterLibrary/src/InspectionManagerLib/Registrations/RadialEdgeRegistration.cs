@@ -310,7 +310,7 @@ namespace InspectionManagerLib.Registrations
                 // RadialEdgeResults. A different type throws, and the exception goes to the catch
                 // block, which resets the learn flag.
                 InspectionEditCommands.RadialEdgeResults res = (InspectionEditCommands.RadialEdgeResults)thisResult;
-                if (res.GetInspectionResult(InspectionResult.InspectionResultElem.RESULT) == InspectionResult.ResultCodes.INSPECTION_SUCCESS)
+                if (res.GetInspectionResult(0) == InspectionEditCommands.InspectionResult.IR_InspectionGood)
                 {
                     // The radius is rounded half up to the nearest whole pixel. For example, 41.5
                     // becomes 42 and 41.49 becomes 41. The target is only updated when the result
