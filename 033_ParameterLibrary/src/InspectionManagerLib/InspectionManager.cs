@@ -613,7 +613,7 @@ namespace InspectionManagerLib
 					spp._GainMux2 = sc.GainMux2;
 					spp._OffsetMux2 = sc.OffsetMux2;
 				}
-				if (spp._SensorType == SensorType.ChromaPulse)
+				if (spp._SensorType == SensorTypes.ColorCamera)
 				{
 					// For ChromaPulse sensors, all three channel gains at zero means the lane sets
 					// no colour gains. If any of them is nonzero, all three are copied, zeros
@@ -939,7 +939,7 @@ namespace InspectionManagerLib
 									spp._OffsetMux2 = LaneConfiguration.Instance().SensorConfiguration[spp._SensorID.ToIndex()].OffsetMux2;
 									changed = true;
 								}
-								if (spp._SensorType == SensorType.ChromaPulse)
+								if (spp._SensorType == SensorTypes.ColorCamera)
 								{
 									if (LaneConfiguration.Instance().SensorConfiguration[spp._SensorID.ToIndex()].GainRed != 0 || LaneConfiguration.Instance().SensorConfiguration[spp._SensorID.ToIndex()].GainGreen != 0 || LaneConfiguration.Instance().SensorConfiguration[spp._SensorID.ToIndex()].GainBlue != 0)
 									{

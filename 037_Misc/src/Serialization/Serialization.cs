@@ -24,5 +24,7 @@ namespace Misc.Serialization
         /// so deserialized into type S and converted.
         /// </summary>
         Deserialized_ContentConverted = 1,
+        // Converted content is saved anew after the load.
+        ResaveAfterLoad = Deserialized_ContentConverted,
     }
 }
