@@ -17,39 +17,6 @@ namespace LaneConfigurationLib
         const string m_cfg_XML_PartPresentDelay = "part_present_delay";
         const string m_cfg_XML_RejecterSelection = "rejecter_selection";
         const string m_cfg_XML_DisableRejecter = "disable_rejecter";
-        // The camera's: image type and size, gains and offsets (of the second camera of a muxed
-        // pair too), its lighting boards and lighting, its motors' gateway and ranges.
-        const string m_cfg_XML_CameraImageType = "camera_image_type";
-        const string m_cfg_XML_Width_pix = "width_pix";
-        const string m_cfg_XML_Height_pix = "height_pix";
-        const string m_cfg_XML_MuxedCameraConfiguration = "muxed_camera_configuration";
-        const string m_cfg_XML_Gain = "gain";
-        const string m_cfg_XML_Offset = "offset";
-        const string m_cfg_XML_GainMux2 = "gain_mux2";
-        const string m_cfg_XML_OffsetMux2 = "offset_mux2";
-        const string m_cfg_XML_GainRed = "gain_red";
-        const string m_cfg_XML_GainGreen = "gain_green";
-        const string m_cfg_XML_GainBlue = "gain_blue";
-        const string m_cfg_XML_GainRedCam2 = "gain_red_cam2";
-        const string m_cfg_XML_GainGreenCam2 = "gain_green_cam2";
-        const string m_cfg_XML_GainBlueCam2 = "gain_blue_cam2";
-        const string m_cfg_XML_LCB1_IPAddress = "lcb1_ip_address";
-        const string m_cfg_XML_LCB2_IPAddress = "lcb2_ip_address";
-        const string m_cfg_XML_LCB3_IPAddress = "lcb3_ip_address";
-        const string m_cfg_XML_LCB4_IPAddress = "lcb4_ip_address";
-        const string m_cfg_XML_CameraLighting = "camera_lighting";
-        const string m_cfg_XML_PartPresentCalibrationBacklightDelay = "part_present_calibration_backlight_delay";
-        const string m_cfg_XML_Gateway_IPAddress = "gateway_ip_address";
-        const string m_cfg_XML_HasFocusControl = "has_focus_control";
-        const string m_cfg_XML_HasApertureControl = "has_aperture_control";
-        const string m_cfg_XML_HasZaxisControl = "has_zaxis_control";
-        const string m_cfg_XML_FocusRange = "focus_range";
-        const string m_cfg_XML_ApertureRange = "aperture_range";
-        const string m_cfg_XML_ZaxisRange = "zaxis_range";
-
-        /// <summary>A gain or offset of this value was not configured (the part program's stays).</summary>
-        public const int GainDefault = 0;
-        public const int OffsetDefault = 0;
 
         public string Name { get; set; }
         public SensorTypes SensorType { get; set; }
@@ -58,35 +25,64 @@ namespace LaneConfigurationLib
         public int RejecterSelection { get; set; }
         public bool DisableRejecter { get; set; }
 
-        public CameraImageType CameraImageType { get; set; }
-        public System.Drawing.Size Dimensions_pix { get; set; }
-        /// <summary>Above 0 when two cameras are muxed into this sensor.</summary>
+        // The camera and its hardware, as the discovery (DiscoveryLib) finds and sets them up.
         public int MuxedCameraConfiguration { get; set; }
-        public int Gain { get; set; }
-        public int Offset { get; set; }
-        public int GainMux2 { get; set; }
-        public int OffsetMux2 { get; set; }
+        public int DataDepth { get; set; }
+        public int DataHeight { get; set; }
+        public int DataWidth { get; set; }
+        public int CameraXoffset { get; set; }
+        public int CameraYoffset { get; set; }
+        public int T4KAnalogInputNumber { get; set; }
+        public int Exposure { get; set; }
+        public int ExposureMux2 { get; set; }
+        public int ImageFlip { get; set; }
+        public int ImageFlipMux2 { get; set; }
+        public int ZaxisStepSize { get; set; }
+        public int ZaxisCurrent { get; set; }
+        public int ZaxisSlew { get; set; }
+        public int ZaxisLimitType { get; set; }
+        public int InspectionModuleConfigurationNumber { get; set; }
+        public int InspectionModuleSensorIndex { get; set; }
+        public int ServerIndex { get; set; }
+        public UInt32 SensorIPAddress { get; set; }
+        public UInt32 SensorIPAddress2 { get; set; }
+        public UInt32 LCB1_IPAddress { get; set; }
+        public UInt32 LCB2_IPAddress { get; set; }
+        public UInt32 LCB3_IPAddress { get; set; }
+        public UInt32 LCB4_IPAddress { get; set; }
+        public UInt32 Gateway_IPAddress { get; set; }
+        public bool UseGateway { get; set; }
+        public bool HasFocusControl { get; set; }
+        public bool HasApertureControl { get; set; }
+        public bool HasZaxisControl { get; set; }
+        public PixelEncodingTypes PixelEncodingType { get; set; }
+        public DualSnapTypes DualSnapType { get; set; }
+        public byte[] Sensor_MACAddress = new byte[6];
+        public byte[] Sensor_MACAddress2 = new byte[6];
+        public string _SensorModelName = "";
+        public ChromaPulseLib.CameraLightingModule CameraLighting { get; set; } = new ChromaPulseLib.CameraLightingModule();
+
+        // The camera's image, gains and offsets (of the second camera of a muxed pair too), its
+        // part present calibration backlight delay and its motors' ranges (-1 until read).
+        /// <summary>A gain or offset of this value was not configured (the part program's stays).</summary>
+        public const int GainDefault = 0;
+        public const int OffsetDefault = 0;
+        public CameraImageType CameraImageType { get; set; }
+        public System.Drawing.Size Dimensions_pix { get { return new System.Drawing.Size(DataWidth, DataHeight); } }
+        public int Gain { get; set; } = GainDefault;
+        public int Offset { get; set; } = OffsetDefault;
+        public int GainMux2 { get; set; } = GainDefault;
+        public int OffsetMux2 { get; set; } = OffsetDefault;
         public int GainRed { get; set; }
         public int GainGreen { get; set; }
         public int GainBlue { get; set; }
         public int GainRedCam2 { get; set; }
         public int GainGreenCam2 { get; set; }
         public int GainBlueCam2 { get; set; }
-        public uint LCB1_IPAddress { get; set; }
-        public uint LCB2_IPAddress { get; set; }
-        public uint LCB3_IPAddress { get; set; }
-        public uint LCB4_IPAddress { get; set; }
-        public ChromaPulseLib.CameraLightingModule CameraLighting { get; set; }
         public int PartPresentCalibrationBacklightDelay { get; set; }
-        /// <summary>The stepper motors' gateway (0: none).</summary>
-        public uint Gateway_IPAddress { get; set; }
-        public bool HasFocusControl { get; set; }
-        public bool HasApertureControl { get; set; }
-        public bool HasZaxisControl { get; set; }
-        /// <summary>A motor's range, -1 until it was read from the motor.</summary>
-        public int FocusRange { get; set; }
-        public int ApertureRange { get; set; }
-        public int ZaxisRange { get; set; }
+        public int FocusRange { get; set; } = -1;
+        public int ApertureRange { get; set; } = -1;
+        public int ZaxisRange { get; set; } = -1;
 
         public readonly MassSensorCalibration massSensorCalibration = new MassSensorCalibration();
         public readonly MassSensorScaling massSensorScaling = new MassSensorScaling();
@@ -103,17 +99,6 @@ namespace LaneConfigurationLib
             PartPresentDelay = 0;
             RejecterSelection = 0;
             DisableRejecter = false;
-            CameraImageType = CameraImageType.ImageType_Unspecified;
-            Dimensions_pix = System.Drawing.Size.Empty;
-            MuxedCameraConfiguration = 0;
-            Gain = GainMux2 = GainDefault;
-            Offset = OffsetMux2 = OffsetDefault;
-            GainRed = GainGreen = GainBlue = GainRedCam2 = GainGreenCam2 = GainBlueCam2 = 0;
-            LCB1_IPAddress = LCB2_IPAddress = LCB3_IPAddress = LCB4_IPAddress = Gateway_IPAddress = 0;
-            CameraLighting = new ChromaPulseLib.CameraLightingModule();
-            PartPresentCalibrationBacklightDelay = 0;
-            HasFocusControl = HasApertureControl = HasZaxisControl = false;
-            FocusRange = ApertureRange = ZaxisRange = -1;
         }
 
         /// <summary>
@@ -132,8 +117,7 @@ namespace LaneConfigurationLib
                 {
                     case XmlNodeType.Element:
                         current = LS_Reader.Name;
-                        if (current == m_cfg_XML_CameraLighting && !LS_Reader.IsEmptyElement)
-                            CameraLighting.Load(LS_Reader);
+                        if (current == "camera_lighting" && !LS_Reader.IsEmptyElement) CameraLighting.Load(LS_Reader);
                         break;
                     case XmlNodeType.EndElement:
                         if (LS_Reader.Name == RootElement)
@@ -150,37 +134,67 @@ namespace LaneConfigurationLib
                             case m_cfg_XML_PartPresentDelay: PartPresentDelay = parser.Parse(LS_Reader, PartPresentDelay); break;
                             case m_cfg_XML_RejecterSelection: RejecterSelection = parser.Parse(LS_Reader, RejecterSelection); break;
                             case m_cfg_XML_DisableRejecter: DisableRejecter = parser.Parse(LS_Reader, DisableRejecter); break;
-                            case m_cfg_XML_CameraImageType: CameraImageType imageType = CameraImageType; parser.ParseEnum(LS_Reader, ref imageType); CameraImageType = imageType; break;
-                            case m_cfg_XML_Width_pix: Dimensions_pix = new System.Drawing.Size(parser.Parse(LS_Reader, Dimensions_pix.Width), Dimensions_pix.Height); break;
-                            case m_cfg_XML_Height_pix: Dimensions_pix = new System.Drawing.Size(Dimensions_pix.Width, parser.Parse(LS_Reader, Dimensions_pix.Height)); break;
-                            case m_cfg_XML_MuxedCameraConfiguration: MuxedCameraConfiguration = parser.Parse(LS_Reader, MuxedCameraConfiguration); break;
-                            case m_cfg_XML_Gain: Gain = parser.Parse(LS_Reader, Gain); break;
-                            case m_cfg_XML_Offset: Offset = parser.Parse(LS_Reader, Offset); break;
-                            case m_cfg_XML_GainMux2: GainMux2 = parser.Parse(LS_Reader, GainMux2); break;
-                            case m_cfg_XML_OffsetMux2: OffsetMux2 = parser.Parse(LS_Reader, OffsetMux2); break;
-                            case m_cfg_XML_GainRed: GainRed = parser.Parse(LS_Reader, GainRed); break;
-                            case m_cfg_XML_GainGreen: GainGreen = parser.Parse(LS_Reader, GainGreen); break;
-                            case m_cfg_XML_GainBlue: GainBlue = parser.Parse(LS_Reader, GainBlue); break;
-                            case m_cfg_XML_GainRedCam2: GainRedCam2 = parser.Parse(LS_Reader, GainRedCam2); break;
-                            case m_cfg_XML_GainGreenCam2: GainGreenCam2 = parser.Parse(LS_Reader, GainGreenCam2); break;
-                            case m_cfg_XML_GainBlueCam2: GainBlueCam2 = parser.Parse(LS_Reader, GainBlueCam2); break;
-                            case m_cfg_XML_LCB1_IPAddress: LCB1_IPAddress = parser.Parse(LS_Reader, LCB1_IPAddress); break;
-                            case m_cfg_XML_LCB2_IPAddress: LCB2_IPAddress = parser.Parse(LS_Reader, LCB2_IPAddress); break;
-                            case m_cfg_XML_LCB3_IPAddress: LCB3_IPAddress = parser.Parse(LS_Reader, LCB3_IPAddress); break;
-                            case m_cfg_XML_LCB4_IPAddress: LCB4_IPAddress = parser.Parse(LS_Reader, LCB4_IPAddress); break;
-                            case m_cfg_XML_PartPresentCalibrationBacklightDelay: PartPresentCalibrationBacklightDelay = parser.Parse(LS_Reader, PartPresentCalibrationBacklightDelay); break;
-                            case m_cfg_XML_Gateway_IPAddress: Gateway_IPAddress = parser.Parse(LS_Reader, Gateway_IPAddress); break;
-                            case m_cfg_XML_HasFocusControl: HasFocusControl = parser.Parse(LS_Reader, HasFocusControl); break;
-                            case m_cfg_XML_HasApertureControl: HasApertureControl = parser.Parse(LS_Reader, HasApertureControl); break;
-                            case m_cfg_XML_HasZaxisControl: HasZaxisControl = parser.Parse(LS_Reader, HasZaxisControl); break;
-                            case m_cfg_XML_FocusRange: FocusRange = parser.Parse(LS_Reader, FocusRange); break;
-                            case m_cfg_XML_ApertureRange: ApertureRange = parser.Parse(LS_Reader, ApertureRange); break;
-                            case m_cfg_XML_ZaxisRange: ZaxisRange = parser.Parse(LS_Reader, ZaxisRange); break;
+                            case "MuxedCameraConfiguration": MuxedCameraConfiguration = parser.Parse(LS_Reader, MuxedCameraConfiguration); break;
+                            case "DataDepth": DataDepth = parser.Parse(LS_Reader, DataDepth); break;
+                            case "DataHeight": DataHeight = parser.Parse(LS_Reader, DataHeight); break;
+                            case "DataWidth": DataWidth = parser.Parse(LS_Reader, DataWidth); break;
+                            case "CameraXoffset": CameraXoffset = parser.Parse(LS_Reader, CameraXoffset); break;
+                            case "CameraYoffset": CameraYoffset = parser.Parse(LS_Reader, CameraYoffset); break;
+                            case "T4KAnalogInputNumber": T4KAnalogInputNumber = parser.Parse(LS_Reader, T4KAnalogInputNumber); break;
+                            case "Exposure": Exposure = parser.Parse(LS_Reader, Exposure); break;
+                            case "ExposureMux2": ExposureMux2 = parser.Parse(LS_Reader, ExposureMux2); break;
+                            case "ImageFlip": ImageFlip = parser.Parse(LS_Reader, ImageFlip); break;
+                            case "ImageFlipMux2": ImageFlipMux2 = parser.Parse(LS_Reader, ImageFlipMux2); break;
+                            case "ZaxisStepSize": ZaxisStepSize = parser.Parse(LS_Reader, ZaxisStepSize); break;
+                            case "ZaxisCurrent": ZaxisCurrent = parser.Parse(LS_Reader, ZaxisCurrent); break;
+                            case "ZaxisSlew": ZaxisSlew = parser.Parse(LS_Reader, ZaxisSlew); break;
+                            case "ZaxisLimitType": ZaxisLimitType = parser.Parse(LS_Reader, ZaxisLimitType); break;
+                            case "InspectionModuleConfigurationNumber": InspectionModuleConfigurationNumber = parser.Parse(LS_Reader, InspectionModuleConfigurationNumber); break;
+                            case "InspectionModuleSensorIndex": InspectionModuleSensorIndex = parser.Parse(LS_Reader, InspectionModuleSensorIndex); break;
+                            case "ServerIndex": ServerIndex = parser.Parse(LS_Reader, ServerIndex); break;
+                            case "SensorIPAddress": SensorIPAddress = parser.Parse(LS_Reader, SensorIPAddress); break;
+                            case "SensorIPAddress2": SensorIPAddress2 = parser.Parse(LS_Reader, SensorIPAddress2); break;
+                            case "LCB1_IPAddress": LCB1_IPAddress = parser.Parse(LS_Reader, LCB1_IPAddress); break;
+                            case "LCB2_IPAddress": LCB2_IPAddress = parser.Parse(LS_Reader, LCB2_IPAddress); break;
+                            case "LCB3_IPAddress": LCB3_IPAddress = parser.Parse(LS_Reader, LCB3_IPAddress); break;
+                            case "LCB4_IPAddress": LCB4_IPAddress = parser.Parse(LS_Reader, LCB4_IPAddress); break;
+                            case "Gateway_IPAddress": Gateway_IPAddress = parser.Parse(LS_Reader, Gateway_IPAddress); break;
+                            case "UseGateway": UseGateway = parser.Parse(LS_Reader, UseGateway); break;
+                            case "HasFocusControl": HasFocusControl = parser.Parse(LS_Reader, HasFocusControl); break;
+                            case "HasApertureControl": HasApertureControl = parser.Parse(LS_Reader, HasApertureControl); break;
+                            case "HasZaxisControl": HasZaxisControl = parser.Parse(LS_Reader, HasZaxisControl); break;
+                            case "PixelEncodingType": { var v = PixelEncodingType; parser.ParseEnum(LS_Reader, ref v); PixelEncodingType = v; } break;
+                            case "DualSnapType": { var v = DualSnapType; parser.ParseEnum(LS_Reader, ref v); DualSnapType = v; } break;
+                            case "Sensor_MACAddress": ParseMAC(LS_Reader.Value, Sensor_MACAddress); break;
+                            case "Sensor_MACAddress2": ParseMAC(LS_Reader.Value, Sensor_MACAddress2); break;
+                            case "SensorModelName": _SensorModelName = LS_Reader.Value; break;
+                            case "CameraImageType": { var v = CameraImageType; parser.ParseEnum(LS_Reader, ref v); CameraImageType = v; } break;
+                            case "Gain": Gain = parser.Parse(LS_Reader, Gain); break;
+                            case "Offset": Offset = parser.Parse(LS_Reader, Offset); break;
+                            case "GainMux2": GainMux2 = parser.Parse(LS_Reader, GainMux2); break;
+                            case "OffsetMux2": OffsetMux2 = parser.Parse(LS_Reader, OffsetMux2); break;
+                            case "GainRed": GainRed = parser.Parse(LS_Reader, GainRed); break;
+                            case "GainGreen": GainGreen = parser.Parse(LS_Reader, GainGreen); break;
+                            case "GainBlue": GainBlue = parser.Parse(LS_Reader, GainBlue); break;
+                            case "GainRedCam2": GainRedCam2 = parser.Parse(LS_Reader, GainRedCam2); break;
+                            case "GainGreenCam2": GainGreenCam2 = parser.Parse(LS_Reader, GainGreenCam2); break;
+                            case "GainBlueCam2": GainBlueCam2 = parser.Parse(LS_Reader, GainBlueCam2); break;
+                            case "PartPresentCalibrationBacklightDelay": PartPresentCalibrationBacklightDelay = parser.Parse(LS_Reader, PartPresentCalibrationBacklightDelay); break;
+                            case "FocusRange": FocusRange = parser.Parse(LS_Reader, FocusRange); break;
+                            case "ApertureRange": ApertureRange = parser.Parse(LS_Reader, ApertureRange); break;
+                            case "ZaxisRange": ZaxisRange = parser.Parse(LS_Reader, ZaxisRange); break;
                         }
                         break;
                 }
             }
             return false;
+        }
+
+        static void ParseMAC(string text, byte[] mac)
+        {
+            var bytes = text.Split('-');
+            for (int i = 0; i < mac.Length && i < bytes.Length; i++)
+                mac[i] = Convert.ToByte(bytes[i], 16);
         }
 
         public bool Save(XmlTextWriter LS_Writer, bool fromDiscovery)
@@ -191,24 +205,55 @@ namespace LaneConfigurationLib
             LS_Writer.WriteElementString(m_cfg_XML_PartPresentDelay, PartPresentDelay.ToString());
             LS_Writer.WriteElementString(m_cfg_XML_RejecterSelection, RejecterSelection.ToString());
             LS_Writer.WriteElementString(m_cfg_XML_DisableRejecter, DisableRejecter.ToString());
-            LS_Writer.WriteElementString(m_cfg_XML_CameraImageType, CameraImageType.ToString());
-            foreach (var kv in new[] {
-                new { Name = m_cfg_XML_Width_pix, Value = (object)Dimensions_pix.Width }, new { Name = m_cfg_XML_Height_pix, Value = (object)Dimensions_pix.Height },
-                new { Name = m_cfg_XML_MuxedCameraConfiguration, Value = (object)MuxedCameraConfiguration },
-                new { Name = m_cfg_XML_Gain, Value = (object)Gain }, new { Name = m_cfg_XML_Offset, Value = (object)Offset },
-                new { Name = m_cfg_XML_GainMux2, Value = (object)GainMux2 }, new { Name = m_cfg_XML_OffsetMux2, Value = (object)OffsetMux2 },
-                new { Name = m_cfg_XML_GainRed, Value = (object)GainRed }, new { Name = m_cfg_XML_GainGreen, Value = (object)GainGreen },
-                new { Name = m_cfg_XML_GainBlue, Value = (object)GainBlue }, new { Name = m_cfg_XML_GainRedCam2, Value = (object)GainRedCam2 },
-                new { Name = m_cfg_XML_GainGreenCam2, Value = (object)GainGreenCam2 }, new { Name = m_cfg_XML_GainBlueCam2, Value = (object)GainBlueCam2 },
-                new { Name = m_cfg_XML_LCB1_IPAddress, Value = (object)LCB1_IPAddress }, new { Name = m_cfg_XML_LCB2_IPAddress, Value = (object)LCB2_IPAddress },
-                new { Name = m_cfg_XML_LCB3_IPAddress, Value = (object)LCB3_IPAddress }, new { Name = m_cfg_XML_LCB4_IPAddress, Value = (object)LCB4_IPAddress },
-                new { Name = m_cfg_XML_PartPresentCalibrationBacklightDelay, Value = (object)PartPresentCalibrationBacklightDelay },
-                new { Name = m_cfg_XML_Gateway_IPAddress, Value = (object)Gateway_IPAddress },
-                new { Name = m_cfg_XML_HasFocusControl, Value = (object)HasFocusControl }, new { Name = m_cfg_XML_HasApertureControl, Value = (object)HasApertureControl },
-                new { Name = m_cfg_XML_HasZaxisControl, Value = (object)HasZaxisControl },
-                new { Name = m_cfg_XML_FocusRange, Value = (object)FocusRange }, new { Name = m_cfg_XML_ApertureRange, Value = (object)ApertureRange },
-                new { Name = m_cfg_XML_ZaxisRange, Value = (object)ZaxisRange } })
-                LS_Writer.WriteElementString(kv.Name, Convert.ToString(kv.Value, System.Globalization.CultureInfo.InvariantCulture));
+            LS_Writer.WriteElementString("MuxedCameraConfiguration", MuxedCameraConfiguration.ToString());
+            LS_Writer.WriteElementString("DataDepth", DataDepth.ToString());
+            LS_Writer.WriteElementString("DataHeight", DataHeight.ToString());
+            LS_Writer.WriteElementString("DataWidth", DataWidth.ToString());
+            LS_Writer.WriteElementString("CameraXoffset", CameraXoffset.ToString());
+            LS_Writer.WriteElementString("CameraYoffset", CameraYoffset.ToString());
+            LS_Writer.WriteElementString("T4KAnalogInputNumber", T4KAnalogInputNumber.ToString());
+            LS_Writer.WriteElementString("Exposure", Exposure.ToString());
+            LS_Writer.WriteElementString("ExposureMux2", ExposureMux2.ToString());
+            LS_Writer.WriteElementString("ImageFlip", ImageFlip.ToString());
+            LS_Writer.WriteElementString("ImageFlipMux2", ImageFlipMux2.ToString());
+            LS_Writer.WriteElementString("ZaxisStepSize", ZaxisStepSize.ToString());
+            LS_Writer.WriteElementString("ZaxisCurrent", ZaxisCurrent.ToString());
+            LS_Writer.WriteElementString("ZaxisSlew", ZaxisSlew.ToString());
+            LS_Writer.WriteElementString("ZaxisLimitType", ZaxisLimitType.ToString());
+            LS_Writer.WriteElementString("InspectionModuleConfigurationNumber", InspectionModuleConfigurationNumber.ToString());
+            LS_Writer.WriteElementString("InspectionModuleSensorIndex", InspectionModuleSensorIndex.ToString());
+            LS_Writer.WriteElementString("ServerIndex", ServerIndex.ToString());
+            LS_Writer.WriteElementString("SensorIPAddress", SensorIPAddress.ToString());
+            LS_Writer.WriteElementString("SensorIPAddress2", SensorIPAddress2.ToString());
+            LS_Writer.WriteElementString("LCB1_IPAddress", LCB1_IPAddress.ToString());
+            LS_Writer.WriteElementString("LCB2_IPAddress", LCB2_IPAddress.ToString());
+            LS_Writer.WriteElementString("LCB3_IPAddress", LCB3_IPAddress.ToString());
+            LS_Writer.WriteElementString("LCB4_IPAddress", LCB4_IPAddress.ToString());
+            LS_Writer.WriteElementString("Gateway_IPAddress", Gateway_IPAddress.ToString());
+            LS_Writer.WriteElementString("UseGateway", UseGateway.ToString());
+            LS_Writer.WriteElementString("HasFocusControl", HasFocusControl.ToString());
+            LS_Writer.WriteElementString("HasApertureControl", HasApertureControl.ToString());
+            LS_Writer.WriteElementString("HasZaxisControl", HasZaxisControl.ToString());
+            LS_Writer.WriteElementString("PixelEncodingType", PixelEncodingType.ToString());
+            LS_Writer.WriteElementString("DualSnapType", DualSnapType.ToString());
+            LS_Writer.WriteElementString("Sensor_MACAddress", BitConverter.ToString(Sensor_MACAddress));
+            LS_Writer.WriteElementString("Sensor_MACAddress2", BitConverter.ToString(Sensor_MACAddress2));
+            LS_Writer.WriteElementString("SensorModelName", _SensorModelName ?? "");
+            LS_Writer.WriteElementString("CameraImageType", CameraImageType.ToString());
+            LS_Writer.WriteElementString("Gain", Gain.ToString());
+            LS_Writer.WriteElementString("Offset", Offset.ToString());
+            LS_Writer.WriteElementString("GainMux2", GainMux2.ToString());
+            LS_Writer.WriteElementString("OffsetMux2", OffsetMux2.ToString());
+            LS_Writer.WriteElementString("GainRed", GainRed.ToString());
+            LS_Writer.WriteElementString("GainGreen", GainGreen.ToString());
+            LS_Writer.WriteElementString("GainBlue", GainBlue.ToString());
+            LS_Writer.WriteElementString("GainRedCam2", GainRedCam2.ToString());
+            LS_Writer.WriteElementString("GainGreenCam2", GainGreenCam2.ToString());
+            LS_Writer.WriteElementString("GainBlueCam2", GainBlueCam2.ToString());
+            LS_Writer.WriteElementString("PartPresentCalibrationBacklightDelay", PartPresentCalibrationBacklightDelay.ToString());
+            LS_Writer.WriteElementString("FocusRange", FocusRange.ToString());
+            LS_Writer.WriteElementString("ApertureRange", ApertureRange.ToString());
+            LS_Writer.WriteElementString("ZaxisRange", ZaxisRange.ToString());
             CameraLighting.Save(LS_Writer);
             LS_Writer.WriteEndElement();
             return true;

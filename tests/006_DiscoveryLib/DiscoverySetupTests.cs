@@ -1,0 +1,143 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Reflection;
+using System.Windows.Forms;
+using DiscoveryLib;
+using GUIElementsLib;
+using Xunit;
+
+namespace Intellispec.Tests
+{
+    // The discovery window's set-up jobs: a wizard saves into the discovery configuration, the
+    // preset editor saves its presets, and the discovery hands each lane its hardware.
+    public class DiscoverySetupTests : IDisposable
+    {
+        readonly string m_base = Run.TempFolder();
+
+        public DiscoverySetupTests()
+        {
+            string cwd = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(LocalizationTests.Texts);
+            try
+            {
+                Selmerix.Localization.StrID.Initialize();
+                Selmerix.Localization.ResStr.Recreate(m_base);
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(cwd);
+            }
+            ProjectFileLocations.BaseDrive = m_base;
+            ProjectFileLocations.BaseDirectory = "Selmerix";
+        }
+
+        public void Dispose()
+        {
+            // The discovery's lists are static: the next test starts from a station with none.
+            DiscoveredDevices.Clear();
+            DiscoveryConfiguration.RebuildUnassignedDevices();
+            DiscoveryConfiguration.LaneConfiguration[0] = new LaneDiscoveryConfiguration();
+            ProjectFileLocations.ResetBaseDriveAndDirectory();
+        }
+
+        static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+        }
+
+        static void Call(object form, string name, params object[] args)
+        {
+            form.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
+        }
+
+        [Fact]
+        public void SensorInterfaceWizardSavesIntoTheDiscoveryConfiguration()
+        {
+            DiscoveryConfiguration.NumberOfLanes = 1;
+            var lane = DiscoveryConfiguration.LaneConfiguration[0];
+            lane.NumberOfInspectionModules = 1;
+            using (var wizard = new FormT4kInterfaceWizard(0, 0, 0))
+            {
+                Field<TextBox>(wizard, "textBoxT4kInterfaceName").Text = "Crown check";
+                Field<PopupDialogLib.PTransComboBox>(wizard, "pTransComboBoxSensorCount").SelectedIndex = 1;
+                Field<TextBox>(wizard, "textBoxSensorName1").Text = "Left";
+                Field<TextBox>(wizard, "textBoxSensorName2").Text = "Right";
+                Field<PopupDialogLib.PTransComboBox>(wizard, "pTransComboBoxSensorSelect2").SelectedIndex = 6;
+                Call(wizard, "OnOK", wizard, EventArgs.Empty);
+            }
+
+            lane.InspectionModuleConfiguration[0] = new InspectionModuleDiscoveryConfiguration();
+            Assert.True(DiscoveryConfiguration.Load());
+            var module = DiscoveryConfiguration.LaneConfiguration[0].InspectionModuleConfiguration[0];
+            Assert.Equal("Crown check", module.Name);
+            Assert.Equal(2, module.NumberOfSensors);
+            Assert.Equal("Right", module.SensorConfiguration[1].Name);
+            Assert.Equal(DeviceTypes.CockedCrown, module.SensorConfiguration[1].SensorType);
+            Assert.Equal(1, module.SensorConfiguration[1].T4KAnalogInputNumber);
+        }
+
+        [Fact]
+        public void PresetEditorSavesANewPreset()
+        {
+            int number;
+            using (var editor = new FormPresetEditor())
+            {
+                Call(editor, "Event_btnNewPreset_ButtonPressed", editor, EventArgs.Empty);
+                Field<TextBox>(editor, "txtConfigurationName").Text = "Two cameras";
+                Call(editor, "Event_btnSavePreset_ButtonPressed", editor, EventArgs.Empty);
+                number = Field<InspectionModuleDiscoveryConfiguration>(editor, "m_InspectionModule").ConfigurationNumber;
+            }
+
+            Assert.Contains("Two cameras", PresetDatabase.GetExistingPresetNames());
+            var loaded = new InspectionModuleDiscoveryConfiguration();
+            PresetDatabase.LoadPreset(number, loaded);
+            Assert.Equal("Two cameras", loaded.Name);
+        }
+
+        [Fact]
+        public void DiscoveryWritesEachLaneItsCameraAndAddresses()
+        {
+            System.Environment.SetEnvironmentVariable("SELMERIX_DISCOVERY_ADDRESS", "127.0.0.2");
+            string library = Path.GetDirectoryName(typeof(Camera).Assembly.Location);
+            if (!File.Exists(Path.Combine(library, "libcorapi.so")))
+                File.Copy(Path.Combine(Run.Bin, "libcorapi.so"), Path.Combine(library, "libcorapi.so"));
+            System.Environment.SetEnvironmentVariable("CORAPI_CAMERAS", CameraDiscoveryTests.Cameras);
+            var tracker = PdnDevice.Device.Parse("1,00-50-C2-00-00-01,Tracker");
+            using (new PdnDevice.Device(IPAddress.Parse("127.0.0.2"), new[] { tracker }))
+                Discovery.DiscoverHardwareDevices();
+
+            DiscoveryConfiguration.NumberOfLanes = 1;
+            var lane = DiscoveryConfiguration.LaneConfiguration[0];
+            lane.NumberOfInspectionModules = 1;
+            lane.InspectionModuleConfiguration[0] = new InspectionModuleDiscoveryConfiguration();
+            var module = lane.InspectionModuleConfiguration[0];
+            module.NumberOfSensors = 1;
+            module.SensorConfiguration[0].Name = "Base";
+            module.SensorConfiguration[0].SensorType = DeviceTypes.MonochromeCamera;
+            module.SensorConfiguration[0].MACAddress = new MACAddress(new byte[] { 0x00, 0x01, 0x0D, 0xC2, 0x00, 0x01 });
+            module.SensorConfiguration[0].Exposure = 420;
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            try
+            {
+                Discovery.UpdateLaneConfigurationFiles();
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+
+            var lc = new LaneConfigurationLib.LaneConfiguration(1);
+            Assert.True(lc.Load(1));
+            Assert.Equal(1, lc.NumberOfSensors);
+            var sensor = lc.SensorConfiguration[0];
+            Assert.Equal("Base", sensor.Name);
+            Assert.Equal(Misc.Intellispec.SensorTypes.GrayscaleCamera, sensor.SensorType);
+            Assert.Equal("127.0.0.3", DiscoveredDevices.IPAddressToString(sensor.SensorIPAddress));
+            Assert.Equal(new byte[] { 0x00, 0x01, 0x0D, 0xC2, 0x00, 0x01 }, sensor.Sensor_MACAddress);
+            Assert.Equal(420, sensor.Exposure);
+            Assert.Equal("Genie_M1024", sensor._SensorModelName);
+        }
+    }
+}
