@@ -62,6 +62,28 @@ namespace LaneConfigurationLib
         public string _SensorModelName = "";
         public ChromaPulseLib.CameraLightingModule CameraLighting { get; set; } = new ChromaPulseLib.CameraLightingModule();
 
+        // The camera's image, gains and offsets (of the second camera of a muxed pair too), its
+        // part present calibration backlight delay and its motors' ranges (-1 until read).
+        /// <summary>A gain or offset of this value was not configured (the part program's stays).</summary>
+        public const int GainDefault = 0;
+        public const int OffsetDefault = 0;
+        public CameraImageType CameraImageType { get; set; }
+        public System.Drawing.Size Dimensions_pix { get { return new System.Drawing.Size(DataWidth, DataHeight); } }
+        public int Gain { get; set; } = GainDefault;
+        public int Offset { get; set; } = OffsetDefault;
+        public int GainMux2 { get; set; } = GainDefault;
+        public int OffsetMux2 { get; set; } = OffsetDefault;
+        public int GainRed { get; set; }
+        public int GainGreen { get; set; }
+        public int GainBlue { get; set; }
+        public int GainRedCam2 { get; set; }
+        public int GainGreenCam2 { get; set; }
+        public int GainBlueCam2 { get; set; }
+        public int PartPresentCalibrationBacklightDelay { get; set; }
+        public int FocusRange { get; set; } = -1;
+        public int ApertureRange { get; set; } = -1;
+        public int ZaxisRange { get; set; } = -1;
+
         public readonly MassSensorCalibration massSensorCalibration = new MassSensorCalibration();
         public readonly MassSensorScaling massSensorScaling = new MassSensorScaling();
 
@@ -146,6 +168,21 @@ namespace LaneConfigurationLib
                             case "Sensor_MACAddress": ParseMAC(LS_Reader.Value, Sensor_MACAddress); break;
                             case "Sensor_MACAddress2": ParseMAC(LS_Reader.Value, Sensor_MACAddress2); break;
                             case "SensorModelName": _SensorModelName = LS_Reader.Value; break;
+                            case "CameraImageType": { var v = CameraImageType; parser.ParseEnum(LS_Reader, ref v); CameraImageType = v; } break;
+                            case "Gain": Gain = parser.Parse(LS_Reader, Gain); break;
+                            case "Offset": Offset = parser.Parse(LS_Reader, Offset); break;
+                            case "GainMux2": GainMux2 = parser.Parse(LS_Reader, GainMux2); break;
+                            case "OffsetMux2": OffsetMux2 = parser.Parse(LS_Reader, OffsetMux2); break;
+                            case "GainRed": GainRed = parser.Parse(LS_Reader, GainRed); break;
+                            case "GainGreen": GainGreen = parser.Parse(LS_Reader, GainGreen); break;
+                            case "GainBlue": GainBlue = parser.Parse(LS_Reader, GainBlue); break;
+                            case "GainRedCam2": GainRedCam2 = parser.Parse(LS_Reader, GainRedCam2); break;
+                            case "GainGreenCam2": GainGreenCam2 = parser.Parse(LS_Reader, GainGreenCam2); break;
+                            case "GainBlueCam2": GainBlueCam2 = parser.Parse(LS_Reader, GainBlueCam2); break;
+                            case "PartPresentCalibrationBacklightDelay": PartPresentCalibrationBacklightDelay = parser.Parse(LS_Reader, PartPresentCalibrationBacklightDelay); break;
+                            case "FocusRange": FocusRange = parser.Parse(LS_Reader, FocusRange); break;
+                            case "ApertureRange": ApertureRange = parser.Parse(LS_Reader, ApertureRange); break;
+                            case "ZaxisRange": ZaxisRange = parser.Parse(LS_Reader, ZaxisRange); break;
                         }
                         break;
                 }
@@ -202,6 +239,21 @@ namespace LaneConfigurationLib
             LS_Writer.WriteElementString("Sensor_MACAddress", BitConverter.ToString(Sensor_MACAddress));
             LS_Writer.WriteElementString("Sensor_MACAddress2", BitConverter.ToString(Sensor_MACAddress2));
             LS_Writer.WriteElementString("SensorModelName", _SensorModelName ?? "");
+            LS_Writer.WriteElementString("CameraImageType", CameraImageType.ToString());
+            LS_Writer.WriteElementString("Gain", Gain.ToString());
+            LS_Writer.WriteElementString("Offset", Offset.ToString());
+            LS_Writer.WriteElementString("GainMux2", GainMux2.ToString());
+            LS_Writer.WriteElementString("OffsetMux2", OffsetMux2.ToString());
+            LS_Writer.WriteElementString("GainRed", GainRed.ToString());
+            LS_Writer.WriteElementString("GainGreen", GainGreen.ToString());
+            LS_Writer.WriteElementString("GainBlue", GainBlue.ToString());
+            LS_Writer.WriteElementString("GainRedCam2", GainRedCam2.ToString());
+            LS_Writer.WriteElementString("GainGreenCam2", GainGreenCam2.ToString());
+            LS_Writer.WriteElementString("GainBlueCam2", GainBlueCam2.ToString());
+            LS_Writer.WriteElementString("PartPresentCalibrationBacklightDelay", PartPresentCalibrationBacklightDelay.ToString());
+            LS_Writer.WriteElementString("FocusRange", FocusRange.ToString());
+            LS_Writer.WriteElementString("ApertureRange", ApertureRange.ToString());
+            LS_Writer.WriteElementString("ZaxisRange", ZaxisRange.ToString());
             CameraLighting.Save(LS_Writer);
             LS_Writer.WriteEndElement();
             return true;

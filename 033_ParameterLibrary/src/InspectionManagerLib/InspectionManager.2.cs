@@ -71,11 +71,11 @@ namespace InspectionManagerLib
                 if (System.Threading.Thread.CurrentThread.CurrentCulture.Name != "en-US")
                 {
                     msgs = new Recorder();
-                    msgs.add(MsgType.Error, Msg.S(Str.The_system_is_set_to_the_wrong_locale_R0_R1_minus_saving_would_lead_to_data_corruption_, (Name)System.Threading.Thread.CurrentThread.CurrentCulture.NativeName, (Name)System.Threading.Thread.CurrentThread.CurrentCulture.EnglishName));
+                    msgs.add(MsgType.Error, Msg.S(Str.The_system_is_set_to_the_wrong_locale_R0_R1_minus_saving_would_lead_to_data_corruption_.Dflt, (Name)System.Threading.Thread.CurrentThread.CurrentCulture.NativeName, (Name)System.Threading.Thread.CurrentThread.CurrentCulture.EnglishName));
                     msgs.writeToLog();
                     Selmerix.Localization.RecursiveMsgList rml = new Selmerix.Localization.RecursiveMsgList();
-                    ((IRecorder)msgs).GetUserDisplayableMessages(rml, false);
-                    PopupDialogLib.PMessageBox.Show(rml, Msg.F_Caps(Str.Error), MessageBoxIcon.Error);
+                    msgs.GetUserDisplayableMessages(rml, false);
+                    PopupDialogLib.PMessageBox.Show(rml, Msg.F_Caps(Str.Error.Dflt), MessageBoxIcon.Error);
                     return false;
                 }
             }
@@ -273,7 +273,7 @@ namespace InspectionManagerLib
                         }
                         else
                         {
-                            msgs.add(MsgType.Support, Msg.F(Str.R0, (Literal)""));
+                            msgs.add(MsgType.Support, Msg.F(Str.R0.Dflt, (Literal)""));
                         }
                         return LoadState.FatalError;
                     }
@@ -720,7 +720,7 @@ namespace InspectionManagerLib
                     for (int i = 1; i < ppsPerName[kvp.Key].Count; i++)
                     {
                         InspectionPartProgram currIpp = ppsPerName[kvp.Key][i];
-                        string newName = NamingHelpers.MakeUniqueNameUsingTrailingNumbers(takenNames, currIpp._PartProgramName);
+                        string newName = NamingHelpers.MakeUniqueNameUsingTrailingNumbers(takenNames, currIpp._PartProgramName, true);
                         reParam.Add(currIpp._PartProgramID, newName);
                         takenNames.Add(newName);
                         msgs.add(MsgType.Domain, Msg.L("@Part program {0}[{1}]: The name is not unique and will be changed to '{2}'",currIpp._PartProgramName,currIpp._PartProgramID,newName));

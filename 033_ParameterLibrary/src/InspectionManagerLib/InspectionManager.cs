@@ -479,7 +479,7 @@ namespace InspectionManagerLib
 				if (msgs.getHasAnyNonRecoverableErrors())
 				{
 					var recursiveList = new RecursiveMsgList();
-					recursiveList.Add(Msg.S(Str.The_currently_selected_part_program_had_fatal_errors_));
+					recursiveList.Add(Msg.S(Str.The_currently_selected_part_program_had_fatal_errors_.Dflt));
 					recursiveList.Add(SpacingMsg.NewLine);
 					recursiveList.Add(Msg.L(lastUsedPartProgram.ToString()));
 					StartupErrors.Instance().Add(recursiveList);
@@ -613,7 +613,7 @@ namespace InspectionManagerLib
 					spp._GainMux2 = sc.GainMux2;
 					spp._OffsetMux2 = sc.OffsetMux2;
 				}
-				if (spp._SensorType == SensorType.ChromaPulse)
+				if (spp._SensorType == SensorTypes.ColorCamera)
 				{
 					// For ChromaPulse sensors, all three channel gains at zero means the lane sets
 					// no colour gains. If any of them is nonzero, all three are copied, zeros
@@ -939,7 +939,7 @@ namespace InspectionManagerLib
 									spp._OffsetMux2 = LaneConfiguration.Instance().SensorConfiguration[spp._SensorID.ToIndex()].OffsetMux2;
 									changed = true;
 								}
-								if (spp._SensorType == SensorType.ChromaPulse)
+								if (spp._SensorType == SensorTypes.ColorCamera)
 								{
 									if (LaneConfiguration.Instance().SensorConfiguration[spp._SensorID.ToIndex()].GainRed != 0 || LaneConfiguration.Instance().SensorConfiguration[spp._SensorID.ToIndex()].GainGreen != 0 || LaneConfiguration.Instance().SensorConfiguration[spp._SensorID.ToIndex()].GainBlue != 0)
 									{
@@ -998,7 +998,7 @@ namespace InspectionManagerLib
 				// only.
 				if (msgs.getHasAnyNonRecoverableErrors(true))
 				{
-					msgs.showMessageBox(GlobalSettings.MainControl, Msg.F(Str.Lane_R0, GlobalSettings.LaneID), isStartup, true, true);
+					msgs.showMessageBox(GlobalSettings.MainControl, Msg.F(Str.Lane_R0.Dflt, GlobalSettings.LaneID), isStartup, true, true);
 				}
 			}
 		}

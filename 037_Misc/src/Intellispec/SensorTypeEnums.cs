@@ -8,6 +8,7 @@ namespace Misc.Intellispec
     public enum SensorTypes
     {
         Unspecified = 0,
+        Undefined = Unspecified,
         [IsProperSensor, SensorTypeInfo(SensorTypeNode.Camera)]
         SIM,
         [IsProperSensor, SensorTypeInfo(SensorTypeNode.Scalar)]
@@ -29,6 +30,16 @@ namespace Misc.Intellispec
         NSI_Laser,
         [IsProperSensor, SensorTypeInfo(SensorTypeNode.Camera)]
         NSI_Contrast,
+        // A backlit profile camera, calibrated with its own backlight delay.
+        [IsProperSensor, SensorTypeInfo(SensorTypeNode.Camera)]
+        ProfileBackLight,
+        [IsProperSensor, SensorTypeInfo(SensorTypeNode.Camera)]
+        ColorBackLight,
+        // The names the inspections call sensors by
+        Mass = MassSensor, Xray = FHXRay, GreyScaleCamera = GrayscaleCamera,
+        // Any sensor, or any camera (a condition that matches every one of them)
+        Anything = -1,
+        Area_or_Line_Camera = -2,
     }
 
     /// <summary>A set of sensor kinds (SensorTypeUtils.ConvertToSet).</summary>
@@ -218,5 +229,11 @@ namespace Misc.Intellispec
         CalUnits,
         NT,
         Megabytes,
+        Microns,
+        SquarePixels,
+        PerPixel,
+        // The names the inspections call units by
+        Micron = Microns, SquarePixel = SquarePixels, Area = SquarePixels,
+        Angle = AngularDegrees, Degrees = AngularDegrees, PERCENT = Percent,
     }
 }

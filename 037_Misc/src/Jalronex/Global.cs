@@ -266,7 +266,9 @@ namespace Misc.Intellispec
         SensorBased = 0,
         RejectOnFirstTrigger,
         RejectOnLastTrigger,
-        RejectOnAllTriggers
+        RejectOnAllTriggers,
+        /// <summary>No reject system is used.</summary>
+        NoUsed
     }
 
     ///================================================================================
@@ -312,7 +314,11 @@ namespace Misc.Intellispec
     {
         Terse = 0,
         Verbose,
-        Symbol
+        Symbol,
+        // The names the callers use for the same styles
+        Abbreviated = Terse, AbrEng = Terse, Abbrev = Terse, Abbreviation = Terse, Short = Terse, ShortName = Terse,
+        Plot = Terse, Working = Terse, Original = Terse, CoordinateSuffix = Terse,
+        LongName = Verbose, Long = Verbose, Length = Verbose,
     }
 
     ///================================================================================
@@ -336,6 +342,7 @@ namespace Misc.Intellispec
         /// that the existing stored values keep their meaning.
         /// </summary>
         R2500 = 0,
-        R5000
+        R5000,
+        SampleRate_5_Hz
     }
 }

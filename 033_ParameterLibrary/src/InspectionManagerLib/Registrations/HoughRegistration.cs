@@ -203,8 +203,7 @@ namespace InspectionManagerLib.Registrations
                   // refresh the progress text.
                   if (ProgressCurrent == Target)
                   {
-                     var VirtualEditor = RootEditor;
-                     InspectionResultsSet Results = VirtualEditor.requestReRunInspections();
+                     InspectionResultsSet Results = RootEditor.requestReRunInspections();
                      IInspectionResultsBase BaseResults = Results.find(_UniqueID);
                      
                      InspectionEditCommands.HoughResults HoughResults;
@@ -223,7 +222,7 @@ namespace InspectionManagerLib.Registrations
                      // The learned radius is kept only when the rerun passes; on a failure the
                      // previous target radius stays. Rounding adds 0.5 before truncating, so a
                      // radius of 41.5 becomes 42 and 41.49 becomes 41.
-                     if (HoughResults.GetInspectionResult(0) == InspectionResult.Pass)
+                     if (HoughResults.GetInspectionResult(0) == InspectionEditCommands.InspectionResult.IR_InspectionGood)
                      {
                         _CommonCircularRegistration._TargetRadius._Value = (int)(HoughResults.Radius + .5);
                      }
@@ -435,9 +434,9 @@ namespace InspectionManagerLib.Registrations
             ToAdd = Str.Center_eq_R0_R1_Radius_eq_R2
                .Dflt
                .Format(
-                 Results.CenterX.Format("{0:#0.##}"),
-                 Results.CenterY.Format("{0:#0.##}"),
-                 Results.Radius.Format("{0:#0.##}")
+                 (Literal)Results.CenterX.Format("{0:#0.##}"),
+                 (Literal)Results.CenterY.Format("{0:#0.##}"),
+                 (Literal)Results.Radius.Format("{0:#0.##}")
                );
             ToAdd += "\n";
             ResultWindow.AppendText(ToAdd);
@@ -448,9 +447,9 @@ namespace InspectionManagerLib.Registrations
             ToAdd = Str.Center_eq_R0_R1_Radius_eq_R2
                .Dflt
                .Format(
-                 Results.CenterX.Format("{0:#0.##}"),
-                 Results.CenterY.Format("{0:#0.##}"),
-                 Results.Radius.Format("{0:#0.##}")
+                 (Literal)Results.CenterX.Format("{0:#0.##}"),
+                 (Literal)Results.CenterY.Format("{0:#0.##}"),
+                 (Literal)Results.Radius.Format("{0:#0.##}")
                );
             ToAdd += "\n";
             ResultWindow.AppendText(ToAdd);

@@ -1,0 +1,29 @@
+using System;
+
+namespace Misc.Intellispec
+{
+    /// <summary>
+    /// Helpers for <see cref="InspectionClassType"/>.
+    /// </summary>
+    public static class InspectionClassTypeUtils
+    {
+        /// <summary>
+        /// Reads an inspection class type from its name (as written by its ToString()).
+        /// </summary>
+        public static bool TryParse(string s, out InspectionClassType ict)
+        {
+            return Enum.TryParse(s, false, out ict) && Enum.IsDefined(typeof(InspectionClassType), ict);
+        }
+
+        /// <summary>
+        /// The node type that a class of inspection is shown as in the tree (its InspectionNodeType
+        /// attribute); null when it has none.
+        /// </summary>
+        public static InspectionNodeType? GetNodeType(InspectionClassType ict)
+        {
+            var fi = typeof(InspectionClassType).GetField(ict.ToString());
+            var attr = fi == null ? null : (InspectionNodeTypeAttribute)Attribute.GetCustomAttribute(fi, typeof(InspectionNodeTypeAttribute));
+            return attr == null ? (InspectionNodeType?)null : attr._NodeType;
+        }
+    }
+}
