@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Reflection;
 using System.Windows.Forms;
@@ -83,7 +84,17 @@ namespace Intellispec.Tests
             int number;
             using (var editor = new FormPresetEditor())
             {
-                Call(editor, "Event_btnNewPreset_ButtonPressed", editor, EventArgs.Empty);
+                // The editor may ask to discard the changes of a preset an earlier test left: yes.
+                using (var answer = new Timer { Interval = 100 })
+                {
+                    answer.Tick += (s, e) =>
+                    {
+                        foreach (Form box in Application.OpenForms.OfType<PopupDialogLib.PMessageBoxDlg>().Where(f => f.Visible).ToList())
+                            box.DialogResult = DialogResult.Yes;
+                    };
+                    answer.Start();
+                    Call(editor, "Event_btnNewPreset_ButtonPressed", editor, EventArgs.Empty);
+                }
                 Field<TextBox>(editor, "txtConfigurationName").Text = "Two cameras";
                 Call(editor, "Event_btnSavePreset_ButtonPressed", editor, EventArgs.Empty);
                 number = Field<InspectionModuleDiscoveryConfiguration>(editor, "m_InspectionModule").ConfigurationNumber;

@@ -39,7 +39,10 @@ namespace Intellispec.Tests
             {
                 System.Environment.SetEnvironmentVariable("SELMERIX_BASEDRIVE", null);
             }
-            string child = Cleaners().First(c => !before.Contains(c));
+            string child = null;
+            for (int i = 0; i < 50 && (child = Cleaners().FirstOrDefault(c => !before.Contains(c))) == null; i++)
+                Thread.Sleep(100);
+            Assert.NotNull(child);
             Process.GetProcessById(int.Parse(child.Split(' ')[0])).Kill();
             return child;
         }
