@@ -27,8 +27,6 @@ using PermissionsLib;
 using TreeViewLib;
 using ChromaPulseLib;
 using static LaneConfigurationLib.LaneConfiguration;
-using static InspectionManagerLib.Algorithms.FillHeightXRay;
-using static LaneConfigurationLib.LaneConfiguration.InspectionInformation;
 using Lane_GUI;
 
 

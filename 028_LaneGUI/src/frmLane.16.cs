@@ -11,7 +11,6 @@ using ModelViewLib;
 using PopupDialogLib;
 using System.Windows.Forms.DataVisualization.Charting;
 using ImageLib;
-using GemBox.Spreadsheet;
 using DefectDB;
 using BackgroundProgressHandling;
 using DiscoveryLib;

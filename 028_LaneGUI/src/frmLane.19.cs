@@ -10,7 +10,6 @@ using PopupDialogLib;
 using MiscLib;
 using ImageLib;
 using OverviewControlsLib;
-using Inspection;
 using TreeViewLib;
 using Lane_GUI;
 

@@ -11,7 +11,6 @@ using InspectionManagerLib;
 using DefectDB;
 
 using SmartPropertyGridExtendedLib;
-using GemBox.Spreadsheet;
 using Misc.Collections;
 using RemoteClassLib;
 using OverviewControlsLib;

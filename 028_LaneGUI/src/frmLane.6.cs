@@ -23,7 +23,6 @@ using LimitsLib;
 using RemoteClassLib;
 using ImageLib;
 using ThreadTiming;
-using GemBox.Spreadsheet;
 using SupportPackaging;
 using ISpecSharedMemory_GUI;
 using MsgConnect;

@@ -16,7 +16,6 @@ using PermissionsLib;
 using Misc.Exceptions;
 using BackgroundProgressHandling;
 using SupportPackaging;
-using Defect = LaneConfigurationLib.Defect;
 
 
 namespace Lane_GUI

@@ -9,7 +9,6 @@ using Misc.Serialization;
 using LaneConfigurationLib;
 using IntellispecResources;
 using NL = System.Environment;
-using GemBox.Spreadsheet;
 using System.Drawing.Imaging;
 using Binding = System.Windows.Forms.Binding;
 using Label = System.Windows.Forms.Label;

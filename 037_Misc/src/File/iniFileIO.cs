@@ -6,6 +6,9 @@ namespace Misc.File
     /// <summary>Reads values from an INI file ([section] lines, then key=value lines).</summary>
     public class iniFileIO
     {
+        /// <summary>Whether a read writes the default value into the file when the key is missing.</summary>
+        public enum createEntry { noEntry, yes, always = yes, SAVE = yes }
+
         private readonly string m_filespec;
 
         public iniFileIO(string filespec)
