@@ -181,6 +181,12 @@ namespace LaneConfigurationLib
         public bool HideEmptyPocketsInStatistics { get { return m_HideEmptyPocketsInStatistics; } set { m_HideEmptyPocketsInStatistics = value; } }
         public bool ShowStatisticsExcludedInspectionsInStatistics { get { return m_ShowStatisticsExcludedInspectionsInStatistics; } set { m_ShowStatisticsExcludedInspectionsInStatistics = value; } }
         public bool FreezeOnDefect_AutoSwapImages { get { return m_FreezeOnDefect_AutoSwapImages; } set { m_FreezeOnDefect_AutoSwapImages = value; } }
+        public RemoteClassLib.ImageCommands.FOD_FreezeMode FreezeOnDefect_FreezeMode { get { return m_FreezeOnDefect_FreezeMode; } set { m_FreezeOnDefect_FreezeMode = value; } }
+        public int FreezeOnDefect_TimedRelease { get { return m_FreezeOnDefect_TimedRelease; } set { m_FreezeOnDefect_TimedRelease = value; } }
+        public RemoteClassLib.ImageCommands.FOD_GraphicsMode FreezeOnDefect_GraphicsMode { get { return m_FreezeOnDefect_GraphicsMode; } set { m_FreezeOnDefect_GraphicsMode = value; } }
+        public RemoteClassLib.ImageCommands.FOD_PartOrSensorMode FreezeOnDefect_PartOrSensorMode { get { return m_FreezeOnDefect_PartOrSensorMode; } set { m_FreezeOnDefect_PartOrSensorMode = value; } }
+        public bool FreezeOnDefect_HideEmptyPockets { get { return m_FreezeOnDefect_HideEmptyPockets; } set { m_FreezeOnDefect_HideEmptyPockets = value; } }
+        public bool FreezeOnDefect_LockOnEmptyPockets { get { return m_FreezeOnDefect_LockOnEmptyPockets; } set { m_FreezeOnDefect_LockOnEmptyPockets = value; } }
         public int HeartbeatInterval { get { return m_HeartbeatInterval; } set { m_HeartbeatInterval = value; } }
         public int DefectRefreshRate { get { return m_DefectRefreshRate; } set { m_DefectRefreshRate = value; } }
         public ushort GlobalRejectControlWord { get { return m_GlobalRejectControlWord; } set { m_GlobalRejectControlWord = value; } }
