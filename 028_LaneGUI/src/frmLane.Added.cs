@@ -2,6 +2,7 @@
 // from their uses: the main window's tracing, its screen layout test and its freeze-on-defect state.
 using System;
 using System.Drawing;
+using System.Windows.Forms;
 using Misc.Intellispec;
 using RemoteClassLib;
 
@@ -40,6 +41,88 @@ namespace Lane_GUI
         private bool is1080p
         {
             get { return Screens.WindowSizes.Is1080pMonitor(); }
+        }
+
+        // names of the named events (with a lane number appended) by which neighbouring lanes' GUIs follow each
+        // other's going online and offline and the correlation forwarding between them
+        private const string LANE_GUI_GONE_ONLINE = "LaneGUIGoneOnlineEvent";
+        private const string LANE_GUI_GONE_OFFLINE = "LaneGUIGoneOfflineEvent";
+        private const string LANE_GUI_HAS_GONE_ONLINE = "LaneGUIHasGoneOnlineEvent";
+        private const string LANE_GUI_HAS_GONE_OFFLINE = "LaneGUIHasGoneOfflineEvent";
+        private const string LANE_GUI_CORRELATION_FORWARDING_ONLINE = "LaneGUICorrelationForwardingOnlineEvent";
+        private const string LANE_GUI_CORRELATION_FORWARDING_ONLINE_ACK = "LaneGUICorrelationForwardingOnlineAckEvent";
+        private const string LANE_GUI_CORRELATION_FORWARDING_OFFLINE = "LaneGUICorrelationForwardingOfflineEvent";
+        private const string LANE_GUI_CORRELATION_FORWARDING_OFFLINE_ACK = "LaneGUICorrelationForwardingOfflineAckEvent";
+
+        /// <summary>True for a lane of closure pinhole (gate leak) detectors, which has no part rate to show.</summary>
+        private static bool isGateLeakDetectorLane()
+        {
+            for (int i = 0; i < LaneConfigurationLib.LaneConfiguration.Instance().NumberOfSensors; i++)
+                if (LaneConfigurationLib.LaneConfiguration.Instance().SensorConfiguration[i].SensorType == SensorTypes.GateLeakDetector) return true;
+            return false;
+        }
+
+        /// <summary>Which sensors an action on one sensor can work on.</summary>
+        internal enum SensorSelectionType { includeJustCameras, includeMassAndCameras, includeAllScalarAndCameras }
+
+        private bool SensorIsEnabled(int sensor)
+        {
+            return (sensor >= 0) && (sensor < LaneConfigurationLib.LaneConfiguration.Instance().NumberOfSensors)
+                && LaneConfigurationLib.LaneConfiguration.Instance().SensorConfiguration[sensor].Enabled;
+        }
+
+        internal bool AnySensorIsEnabled()
+        {
+            for (int i = 0; i < LaneConfigurationLib.LaneConfiguration.Instance().NumberOfSensors; i++)
+                if (SensorIsEnabled(i)) return true;
+            return false;
+        }
+
+        private bool IsSelectable(int sensor, SensorSelectionType type)
+        {
+            switch (type)
+            {
+                case SensorSelectionType.includeJustCameras: return IsCamera(sensor);
+                case SensorSelectionType.includeMassAndCameras: return IsCamera(sensor) || IsMass(sensor);
+                default: return IsCamera(sensor) || IsScalar(sensor);
+            }
+        }
+
+        /// <summary>
+        /// The sensor (array index) an action on one sensor works on: the sensor shown in the sensor view, else
+        /// the only sensor of that kind, else the one the user picks; -1 when there is none or the user cancels.
+        /// </summary>
+        private int GetSensorIndex(SensorSelectionType type)
+        {
+            if (m_ShowSpecificSensor && IsSelectable(m_ndxDisplayedSensor, type)) return m_ndxDisplayedSensor;
+            var sensors = new System.Collections.Generic.List<int>();
+            var names = new System.Collections.Generic.List<object>();
+            for (int i = 0; i < LaneConfigurationLib.LaneConfiguration.Instance().NumberOfSensors; i++)
+            {
+                if (!IsSelectable(i, type)) continue;
+                sensors.Add(i);
+                names.Add(LaneConfigurationLib.LaneConfiguration.Instance().SensorConfiguration[i].Name);
+            }
+            if (sensors.Count <= 1) return (sensors.Count == 1) ? sensors[0] : -1;
+            using (var dialog = new PopupDialogLib.FormSelectionDialog(GetText("@Select Sensor"), GetText("@Select a sensor."), names.ToArray()))
+            {
+                dialog._AllowCancel = true;
+                DialogResult result = ShowModalForm(dialog);
+                if ((result == DialogResult.Cancel) || (result == DialogResult.No) || (dialog._SelectedIndex < 0)) return -1;
+                return sensors[dialog._SelectedIndex];
+            }
+        }
+
+        /// <summary>Tells the user which of the action's requirements are not met.</summary>
+        private void ShowMissingInteractionRequirement(GUIInteractionRequirements missing)
+        {
+            var lines = new System.Collections.Generic.List<string>();
+            if ((missing & GUIInteractionRequirements.loginActive) != 0) lines.Add(GetText("@Login Required"));
+            if (((missing & GUIInteractionRequirements.hasOptimizePermissions) != 0) || ((missing & GUIInteractionRequirements.userpermission) != 0)) lines.Add(GetText("@Permission Required"));
+            if ((missing & GUIInteractionRequirements.isNotEditing) != 0) lines.Add(GetText("@Editing in Progress"));
+            if ((missing & GUIInteractionRequirements.PartProgram) != 0) lines.Add(GetText("@Part Program Required"));
+            if ((missing & GUIInteractionRequirements.offlineonly) != 0) lines.Add(GetText("@Offline Only"));
+            PopupDialogLib.PMessageBox.Show(string.Join(System.Environment.NewLine, lines), Text, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
         }
 
         private static void TraceLine(string fmt, params object[] args)

@@ -24,6 +24,8 @@ namespace LaneConfigurationLib
         /// <summary>The rejecter (0-based) this sensor's defects fire.</summary>
         public int RejecterSelection { get; set; }
         public bool DisableRejecter { get; set; }
+        /// <summary>False for a sensor switched off from the lane's sensor menu.</summary>
+        public bool Enabled { get; set; } = true;
 
         // The camera and its hardware, as the discovery (DiscoveryLib) finds and sets them up.
         public int MuxedCameraConfiguration { get; set; }
@@ -99,6 +101,7 @@ namespace LaneConfigurationLib
             PartPresentDelay = 0;
             RejecterSelection = 0;
             DisableRejecter = false;
+            Enabled = true;
         }
 
         /// <summary>
@@ -134,6 +137,7 @@ namespace LaneConfigurationLib
                             case m_cfg_XML_PartPresentDelay: PartPresentDelay = parser.Parse(LS_Reader, PartPresentDelay); break;
                             case m_cfg_XML_RejecterSelection: RejecterSelection = parser.Parse(LS_Reader, RejecterSelection); break;
                             case m_cfg_XML_DisableRejecter: DisableRejecter = parser.Parse(LS_Reader, DisableRejecter); break;
+                            case "Enabled": Enabled = parser.Parse(LS_Reader, Enabled); break;
                             case "MuxedCameraConfiguration": MuxedCameraConfiguration = parser.Parse(LS_Reader, MuxedCameraConfiguration); break;
                             case "DataDepth": DataDepth = parser.Parse(LS_Reader, DataDepth); break;
                             case "DataHeight": DataHeight = parser.Parse(LS_Reader, DataHeight); break;
@@ -205,6 +209,7 @@ namespace LaneConfigurationLib
             LS_Writer.WriteElementString(m_cfg_XML_PartPresentDelay, PartPresentDelay.ToString());
             LS_Writer.WriteElementString(m_cfg_XML_RejecterSelection, RejecterSelection.ToString());
             LS_Writer.WriteElementString(m_cfg_XML_DisableRejecter, DisableRejecter.ToString());
+            LS_Writer.WriteElementString("Enabled", Enabled.ToString());
             LS_Writer.WriteElementString("MuxedCameraConfiguration", MuxedCameraConfiguration.ToString());
             LS_Writer.WriteElementString("DataDepth", DataDepth.ToString());
             LS_Writer.WriteElementString("DataHeight", DataHeight.ToString());
