@@ -74,11 +74,11 @@ namespace Lane_GUI
                                     Msg.S("Going on-line with SIM or X-Ray sensors while in part simulation mode can result in part tracker errors and alarms because these sensors requires encoder pulses."),
                                     SpacingMsg.NewLine,
                                     SpacingMsg.NewLine,
-                                    Msg.S(Str.Do_you_want_to_go_on_minus_line_anyway_),
+                                    Msg.S(Str.Do_you_want_to_go_on_minus_line_anyway_.Dflt),
                                     SpacingMsg.NewLine
                                 );
                 DialogResult ret = PMessageBox.Show(txtDlg,
-                                            Msg.F(Str.Warning),
+                                            Msg.F(Str.Warning.Dflt),
                                             MessageBoxButtons.OKCancel,
                                             MessageBoxIcon.Warning,
                                             MessageBoxDefaultButton.Button2);
@@ -137,7 +137,7 @@ namespace Lane_GUI
 
                     for (int si = 0, n = sensorRejectorsEnabled.Count; si < n; si++)
                         if (!sensorRejectorsEnabled[si])
-                            txtDlg.AddLine(Msg.F(Str.R0, (Name)sensorNames[si]), si==0);
+                            txtDlg.AddLine(Msg.F(Str.R0.Dflt, (Name)sensorNames[si]), si==0);
                     title = Msg.F_Caps(Str.Sensor_Reject_Disabled);
                 }
 
@@ -350,7 +350,7 @@ namespace Lane_GUI
                         {
                             hasError = true;
 
-                            txtDlg.Add(Msg.S(Str.The_delay_for_rejector_R0_is_not_after_the_part_present_delay_for_sensor_R1_,
+                            txtDlg.Add(Msg.S(Str.The_delay_for_rejector_R0_is_not_after_the_part_present_delay_for_sensor_R1_.Dflt,
                                        rejector + 1, (Name)sensorNames[sensor])
                                     );
                             txtDlg.Add(SpacingMsg.NewLine);
@@ -374,7 +374,7 @@ namespace Lane_GUI
                     {
                         hasError = true;
 
-                        txtDlg.Add(Msg.S(Str.The_delay_for_rejector_R0_is_not_after_the_part_present_delay_for_sensor_R1_,
+                        txtDlg.Add(Msg.S(Str.The_delay_for_rejector_R0_is_not_after_the_part_present_delay_for_sensor_R1_.Dflt,
                                    currRejector + 1, (Name)sensorNames[sensor])
                                     );
                         txtDlg.Add(SpacingMsg.NewLine);
@@ -386,7 +386,7 @@ namespace Lane_GUI
             {
                 txtDlg.Add(SpacingMsg.NewLine);
 
-                txtDlg.Add(Msg.S(Str.This_condition_will_cause_improper_system_operation_));
+                txtDlg.Add(Msg.S(Str.This_condition_will_cause_improper_system_operation_.Dflt));
                 txtDlg.Add(SpacingMsg.NewLine);
                 txtDlg.Add(Msg.S(Str.Do_you_want_to_go_on_minus_line_));
                 txtDlg.Add(SpacingMsg.NewLine);

@@ -257,7 +257,7 @@ namespace Lane_GUI
 
 
 					Log.writeInfo(ISpecLog.Main, Msg.S(Str.System_R0_started_on_lane_R1_.Dflt,
-                                             ISpecLog.SystemName,
+                                             (Name)ISpecLog.SystemName,
                                              laneNum));
 					BuildInfoAccess.LogInfo(Log.LogType.UI);
 

@@ -551,23 +551,23 @@ namespace Lane_GUI
             try
             {
                 RecursiveMsgList MSG_SwitchingToSimulatedImages = new RecursiveMsgList();
-                MSG_SwitchingToSimulatedImages.Add(Msg.S(Str.Do_you_wish_to_switch_to_running_simulated_images_));
+                MSG_SwitchingToSimulatedImages.Add(Msg.S(Str.Do_you_wish_to_switch_to_running_simulated_images_.Dflt));
                 MSG_SwitchingToSimulatedImages.Add(SpacingMsg.NewLine);
                 MSG_SwitchingToSimulatedImages.Add(SpacingMsg.NewLine);
                 MSG_SwitchingToSimulatedImages.Add(SpacingMsg.NewLine);
                 MSG_SwitchingToSimulatedImages.Add(SeparatorMsg.BulletPoint);
                 MSG_SwitchingToSimulatedImages.Add(SpacingMsg.Spaces(1));
-                MSG_SwitchingToSimulatedImages.Add(Msg.S(Str.All_rejectors_will_be_disabled_for_safety_));
+                MSG_SwitchingToSimulatedImages.Add(Msg.S(Str.All_rejectors_will_be_disabled_for_safety_.Dflt));
                 MSG_SwitchingToSimulatedImages.Add(SpacingMsg.NewLine);
                 MSG_SwitchingToSimulatedImages.Add(SpacingMsg.NewLine);
                 MSG_SwitchingToSimulatedImages.Add(SeparatorMsg.BulletPoint);
                 MSG_SwitchingToSimulatedImages.Add(SpacingMsg.Spaces(1));
-                MSG_SwitchingToSimulatedImages.Add(Msg.S(Str.The_system_will_stop_acquiring_from_the_connected_sensors_));
+                MSG_SwitchingToSimulatedImages.Add(Msg.S(Str.The_system_will_stop_acquiring_from_the_connected_sensors_.Dflt));
                 MSG_SwitchingToSimulatedImages.Add(SpacingMsg.NewLine);
                 MSG_SwitchingToSimulatedImages.Add(SpacingMsg.NewLine);
                 MSG_SwitchingToSimulatedImages.Add(SeparatorMsg.BulletPoint);
                 MSG_SwitchingToSimulatedImages.Add(SpacingMsg.Spaces(1));
-                MSG_SwitchingToSimulatedImages.Add(Msg.S(Str.Images_will_be_loaded_for_each_camera_from_the_specified_locations_see_R0_, Msg.F(Str.Manage_Simulation_Image_Files)));
+                MSG_SwitchingToSimulatedImages.Add(Msg.S(Str.Images_will_be_loaded_for_each_camera_from_the_specified_locations_see_R0_.Dflt, Msg.F(Str.Manage_Simulation_Image_Files.Dflt)));
 
                 // The default button is No, so pressing Enter on this warning does not switch to
                 // simulation.
@@ -690,7 +690,7 @@ namespace Lane_GUI
                     {
                         bool NoImageFilesDefined = false;
                         RecursiveMsgList MSG_NoImagesDefined = new RecursiveMsgList();
-                        MSG_NoImagesDefined.Add(Msg.S(Str.The_following_cameras_have_no_simulation_images_selected_));
+                        MSG_NoImagesDefined.Add(Msg.S(Str.The_following_cameras_have_no_simulation_images_selected_.Dflt));
                         MSG_NoImagesDefined.Add(SpacingMsg.NewLine);
                         MSG_NoImagesDefined.Add(SpacingMsg.Spaces(4));
                         int sensorDataIndex = 0;
@@ -729,7 +729,7 @@ namespace Lane_GUI
                                     {
                                         NoImageFilesDefined = true;
                                         MSG_NoImagesDefined.Add(SpacingMsg.Spaces(4));
-                                        MSG_NoImagesDefined.Add(Msg.F(Str.R0, Msg.Name(m_SensorButton[sensorDataIndex].SensorName)));
+                                        MSG_NoImagesDefined.Add(Msg.F(Str.R0.Dflt, Msg.Name(m_SensorButton[sensorDataIndex].SensorName)));
                                         MSG_NoImagesDefined.Add(SpacingMsg.NewLine);
                                     }
                                 }
@@ -747,8 +747,8 @@ namespace Lane_GUI
                             }
                             else
                             {
-                                PMessageBox.Show(Msg.S(Str.Loading_the_requested_simulation_image_file_failed_),
-                                                                       Msg.F_Caps(Str.Error),
+                                PMessageBox.Show(Msg.S(Str.Loading_the_requested_simulation_image_file_failed_.Dflt),
+                                                                       Msg.F_Caps(Str.Error.Dflt),
                                                                        MessageBoxIcon.Error);
                             }
                         }
@@ -800,7 +800,7 @@ namespace Lane_GUI
                 // and no dialog.
                 if (ndxCamera != -1)
                 {
-                    Name sensorName = LaneConfiguration.Instance().SensorConfiguration[ndxCamera].Name;
+                    Name sensorName = (Name)LaneConfiguration.Instance().SensorConfiguration[ndxCamera].Name;
                     bool allowMultiSelect = true;
                     string message = GetText("@Select Simulated Images for '{0}'", sensorName);
                     string SimulationImagePath = ProjectFileLocations.BuildSensorImagesPath(ndxCamera);

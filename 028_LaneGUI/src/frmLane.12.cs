@@ -137,7 +137,7 @@ namespace Lane_GUI
           {
             if ( SensorIsEnabled( laneIndex ) )
             {
-              Name sensorName = LaneConfiguration.Instance().SensorConfiguration[laneIndex].Name;
+              Name sensorName = (Name)LaneConfiguration.Instance().SensorConfiguration[laneIndex].Name;
 
               int backlightDelay = LaneConfiguration.Instance().SensorConfiguration[laneIndex].PartPresentCalibrationBacklightDelay;
               // The 40 minimum on the backlight delay applies to mass sensors only.
@@ -340,7 +340,7 @@ namespace Lane_GUI
       {
         if ( showMessage )
         {
-          PMessageBox.Show(Msg.S(Str.Mass_lighting_isn_t_configured_properly_), Msg.F(Str.Error), MessageBoxIcon.Error);
+          PMessageBox.Show(Msg.S(Str.Mass_lighting_isn_t_configured_properly_), Msg.F(Str.Error.Dflt), MessageBoxIcon.Error);
         }
 
         ret = false;

@@ -299,9 +299,9 @@ namespace Lane_GUI
 			this.pb_FOD_Setup.Size = new System.Drawing.Size(250, 47);
 			this.pb_FOD_Setup.TabIndex = 50;
 			this.pb_FOD_Setup.Click += Event_pb_FOD_Setup_ButtonPressed;
-			this.pb_FOD_LockedState._BackgroundImage_Disabled = PoolIcon.GuiControls_ButtonLarge_Disabled;
-			this.pb_FOD_LockedState._BackgroundImage_Pressed = PoolIcon.GuiControls_ButtonLarge_Pressed;
-			this.pb_FOD_LockedState._BackgroundImage_Unpressed = PoolIcon.GuiControls_ButtonLarge_Enabled;
+			this.pb_FOD_LockedState._BackgroundImage_Disabled = IntellispecResources.PoolIcon.GuiControls_ButtonLarge_Disabled;
+			this.pb_FOD_LockedState._BackgroundImage_Pressed = IntellispecResources.PoolIcon.GuiControls_ButtonLarge_Pressed;
+			this.pb_FOD_LockedState._BackgroundImage_Unpressed = IntellispecResources.PoolIcon.GuiControls_ButtonLarge_Enabled;
 			this.pb_FOD_LockedState._OperationMode = PopupDialogLib.PCommonControls.PButton.OperationMode.Latch;
 			this.pb_FOD_LockedState.BackgroundImage = (System.Drawing.Image)resources.GetObject("pb_FOD_LockedState.BackgroundImage");
 			this.pb_FOD_LockedState.Cursor = System.Windows.Forms.Cursors.Hand;
@@ -310,9 +310,9 @@ namespace Lane_GUI
 			this.pb_FOD_LockedState.Size = new System.Drawing.Size(64, 64);
 			this.pb_FOD_LockedState.TabIndex = 50;
 			this.pb_FOD_LockedState.Click += Event_pb_FOD_LockedState_ButtonPressed;
-			this.pb_FOD_ManualLock._BackgroundImage_Disabled = PoolIcon.GuiControls_ButtonLarge_Disabled;
-			this.pb_FOD_ManualLock._BackgroundImage_Pressed = PoolIcon.GuiControls_ButtonLarge_Pressed;
-			this.pb_FOD_ManualLock._BackgroundImage_Unpressed = PoolIcon.GuiControls_ButtonLarge_Enabled;
+			this.pb_FOD_ManualLock._BackgroundImage_Disabled = IntellispecResources.PoolIcon.GuiControls_ButtonLarge_Disabled;
+			this.pb_FOD_ManualLock._BackgroundImage_Pressed = IntellispecResources.PoolIcon.GuiControls_ButtonLarge_Pressed;
+			this.pb_FOD_ManualLock._BackgroundImage_Unpressed = IntellispecResources.PoolIcon.GuiControls_ButtonLarge_Enabled;
 			this.pb_FOD_ManualLock._OperationMode = PopupDialogLib.PCommonControls.PButton.OperationMode.Latch;
 			this.pb_FOD_ManualLock.BackgroundImage = (System.Drawing.Image)resources.GetObject("pb_FOD_ManualLock.BackgroundImage");
 			this.pb_FOD_ManualLock.Cursor = System.Windows.Forms.Cursors.Hand;

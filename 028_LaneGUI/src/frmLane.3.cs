@@ -479,8 +479,8 @@ namespace Lane_GUI
                 DateTime dtLastReset = GetStatisticsLastReset();
                 // DateTime.MinValue marks statistics that have never been reset. That case is
                 // shown as the translated "Never" text instead of a formatted date.
-                string sLastReset = dtLastReset == DateTime.MinValue ? Msg.F(Str.Never).ToTranslatedString() : TimeAndDate.Format(dtLastReset); 
-                PMessageBox.Show(Msg.F(Str.Last_Reset_R0, sLastReset), Msg.F(Str.Last_Statistics_Reset.Time),
+                string sLastReset = dtLastReset == DateTime.MinValue ? Msg.F(Str.Never.Dflt).ToTranslatedString() : TimeAndDate.Format(dtLastReset); 
+                PMessageBox.Show(Msg.F(Str.Last_Reset_R0, (Name)sLastReset), Msg.F(Str.Last_Statistics_Reset.Time),
                                  MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             catch (Exception except)

@@ -130,7 +130,7 @@ namespace Lane_GUI
 
                         MsgList_ItemList msgList = new MsgList_ItemList();
                         msgList.AddLine(Msg.F(Str.Excessive_Mass_Controller_Errors.Dflt));
-                        msgList.AddLine(Msg.F(Str.Lane_R0_.Dflt, LaneConfiguration.Instance().Name));
+                        msgList.AddLine(Msg.F(Str.Lane_R0_.Dflt, (Name)LaneConfiguration.Instance().Name));
                         msgList.AddLine(Msg.F(Str.Sensor_R0.Generic, LaneConfiguration.Instance().SensorConfiguration[error.sensorIndex].Name));
                         PMessageBox.Show(msgList, Msg.F_Caps(Str.Mass_Controller_Exception.Dflt), MessageBoxIcon.Error);
                     }
@@ -196,7 +196,7 @@ namespace Lane_GUI
 
                             MsgList_ItemList msgList = new MsgList_ItemList();
                             msgList.AddLine(Msg.S(Str.Mass_backlight_is_out_of_range_.Dflt));
-                            msgList.AddLine(Msg.F(Str.Lane_R0_.Dflt, LaneConfiguration.Instance().Name));
+                            msgList.AddLine(Msg.F(Str.Lane_R0_.Dflt, (Name)LaneConfiguration.Instance().Name));
                             msgList.AddLine(Msg.F(Str.Sensor_R0.Generic, LaneConfiguration.Instance().SensorConfiguration[error.sensorIndex].Name));
                             PMessageBox.Show(msgList, Msg.F_Caps(Str.Mass_Lighting_Exception.Dflt), MessageBoxIcon.Error); 
                         }
@@ -243,7 +243,7 @@ namespace Lane_GUI
                 if (CheckException(PartTrackerExceptions.CommunicationTemporarilyLost, ptException))
                 {
                     var commLossMsg = Msg.S(Str.Temporarily_lost_communication_to_the_Part_Tracker_on_Lane_R0_Take_Lane_R1_R0_offline_and_put_back_online_.to_continue_.Dflt,
-                                            LaneConfiguration.Instance().Name,
+                                            (Name)LaneConfiguration.Instance().Name,
                                             Misc.Intellispec.GlobalSettings.LaneID);
                     Log.writeWarning(commLossMsg);
 
@@ -325,7 +325,7 @@ namespace Lane_GUI
                     }
 
                     var portClosedMsg = Msg.S(Str.The_Part_Tracker_has_closed_its_communication_port_on_Lane_R0_Reset_the_Part_Tracker_and_restart_the_.application_.Dflt,
-                                              LaneConfiguration.Instance().Name);
+                                              (Name)LaneConfiguration.Instance().Name);
                     Log.writeWarning(portClosedMsg);
 
                     laneAlarms |= Misc.Intellispec.LaneAlarmTypes.PartTrackerPortClosed;
@@ -403,7 +403,7 @@ namespace Lane_GUI
                 {
                     var zeroLengthMsg = Msg.S(Str.Part_Tracker_UDP_zero_length_packet_exception_on_lane_R0_R1_.Dflt,
                                               Misc.Intellispec.GlobalSettings.LaneID,
-                                              LaneConfiguration.Instance().Name);
+                                              (Name)LaneConfiguration.Instance().Name);
                     Log.writeWarning(zeroLengthMsg);
 
                     laneAlarms |= Misc.Intellispec.LaneAlarmTypes.PartTrackerZeroLengthPacket;
@@ -427,7 +427,7 @@ namespace Lane_GUI
                                            (Literal)exceptionText.ToString(),
                                            (int)ptException,
                                            Misc.Intellispec.GlobalSettings.LaneID,
-                                           LaneConfiguration.Instance().Name);
+                                           (Name)LaneConfiguration.Instance().Name);
                     Log.writeWarning(unknownMsg);
 
                     PMessageBox.Show((IMsg)unknownMsg, Msg.F_Caps(Str.Part_Tracker_Exception.Dflt), MessageBoxIcon.Exclamation);

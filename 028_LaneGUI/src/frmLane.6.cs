@@ -15,6 +15,7 @@ using Misc.Collections;
 using Misc.MemorySharing;
 using Logging;
 using InspectionManagerLib;
+using LaneConfigurationLib;
 using GUIElementsLib;
 using static LidorSystems.IntegralUI.Lists.TreeView;
 using TreeViewLib;
@@ -243,8 +244,8 @@ namespace Lane_GUI {
 
 			TurnOffAllMassLighting();
 
-			Log.BeginMarkup(LogMarkup.Closing);
-			Log.writeInfo(Msg.S(Str.Shutting_Down));
+			Logging.Log.BeginMarkup(LogMarkup.Closing);
+			Logging.Log.writeInfo(Msg.S(Str.Shutting_Down));
 			timerSchedule.Enabled = false;
 
            Program.NotifyPrepareShutdown();
@@ -650,7 +651,7 @@ namespace Lane_GUI {
                 }
             }
             catch (Exception ex) {
-                Log.writeException(ex);
+                Logging.Log.writeException(ex);
 
             }
         }
@@ -711,7 +712,7 @@ namespace Lane_GUI {
 			if (!startupInitialization) {
 				// Don't allow part program changes after the lane is online but before it is running
 				if (m_onlineState != Misc.Intellispec.OnlineState.Offline) {
-					Log.writeIntErr(Msg.L("@Part program cannot currently be switched: lane is online or in transition (state:{0})",m_onlineState));
+					Logging.Log.writeIntErr(Msg.L("@Part program cannot currently be switched: lane is online or in transition (state:{0})",m_onlineState));
 					var ipp = InspectionManager.Instance()._CurrentPartProgram;
 					if (ipp != null) {
 						partProgramControl1.PartProgram = new PartProgramDescriptor(ipp._PartProgramName, ipp._PartProgramID);
@@ -720,7 +721,7 @@ namespace Lane_GUI {
 				}
 			}
             if (m_ppdUpdating != null && m_ppdUpdating != this.partProgramControl1.PartProgram) {
-				Log.writeIntErr(Msg.L("@Part program cannot currently be switched: lane is already switching to a different part program."));
+				Logging.Log.writeIntErr(Msg.L("@Part program cannot currently be switched: lane is already switching to a different part program."));
                 partProgramControl1.PartProgram = m_ppdUpdating;
 				return false;
             }

@@ -38,7 +38,7 @@ namespace Lane_GUI
                 // only users with permission can modify chart settings
                 if (!Permissions.Instance().HasPermission(CurrentUser._User, Permission.SystemSetup_ChartConfiguration))
                 {
-                    PMessageBox.Show(Msg.S(Str.You_don_t_have_permission_to_do_this_), Msg.F(Str.Permission_Required));
+                    PMessageBox.Show(Msg.S(Str.You_don_t_have_permission_to_do_this_.Dflt), Msg.F(Str.Permission_Required.Dflt));
                     return;
                 }
                 DialogResult diag = DialogResult.Cancel;
@@ -240,7 +240,7 @@ namespace Lane_GUI
                 {
                     // SetStationsToFormat aborts this form, which throws an OperationCancelledException, which
                     //  leaves the reject mode forced.  Avoid this condition.
-                    PMessageBox.Show(Msg.S(Str.You_can_t_perform_this_operation_while_a_forced_reject_is_still_active_), Msg.F_Caps(Str.Not_Allowed));
+                    PMessageBox.Show(Msg.S(Str.You_can_t_perform_this_operation_while_a_forced_reject_is_still_active_.Dflt), Msg.F_Caps(Str.Not_Allowed.Dflt));
                     return;
                 }
                 // This state is set before the dialog opens and reset after the try/catch, so the
@@ -564,7 +564,7 @@ namespace Lane_GUI
                 // opened.
                 if (partProgramSelected == null)
                 {
-                    PMessageBox.Show(Msg.S(Str.You_must_create_a_part_program_first_));
+                    PMessageBox.Show(Msg.S(Str.You_must_create_a_part_program_first_.Dflt));
                     return;
                 }
                 using (frmPartNotes frmPartNotes = new frmPartNotes())

@@ -304,8 +304,8 @@ namespace Lane_GUI {
 			// Out-of-range indices count as non-cameras, so callers may pass -1. FhXRay counts as
 			// a camera here.
 			return sensor >= 0 && sensor < LaneConfigurationLib.LaneConfiguration.Instance().NumberOfSensors &&
-				(LaneConfigurationLib.LaneConfiguration.Instance().SensorConfiguration[sensor].SensorType == LaneConfigurationLib.SensorType.Camera ||
-				LaneConfigurationLib.LaneConfiguration.Instance().SensorConfiguration[sensor].SensorType == LaneConfigurationLib.SensorType.FhXRay);
+				(Misc.Intellispec.SensorTypeUtils.IsCamera(LaneConfigurationLib.LaneConfiguration.Instance().SensorConfiguration[sensor].SensorType) ||
+				LaneConfigurationLib.LaneConfiguration.Instance().SensorConfiguration[sensor].SensorType == Misc.Intellispec.SensorTypes.FHXRay);
 		}
 
 		private bool AnyCameras() {
@@ -327,7 +327,7 @@ namespace Lane_GUI {
 					LaneConfigurationLib.SensorConfiguration sensorConfig = LaneConfig.SensorConfiguration[n];
 					// Counts configured camera sensors whether or not they are enabled, unlike
 					// AnyCameras.
-					if (sensorConfig.SensorType == LaneConfigurationLib.SensorType.Camera || sensorConfig.SensorType == LaneConfigurationLib.SensorType.FhXRay) AvailableCameraCount++;
+					if (Misc.Intellispec.SensorTypeUtils.IsCamera(sensorConfig.SensorType) || sensorConfig.SensorType == Misc.Intellispec.SensorTypes.FHXRay) AvailableCameraCount++;
 				}
 
 				if (AvailableCameraCount > 0) { // Pops up message if no camera is configured

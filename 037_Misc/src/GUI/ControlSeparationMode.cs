@@ -16,6 +16,12 @@ namespace Misc.GUI {
 		/// Controls will not approach another control, closer than the .RepelThresholdDistance value
 		/// </summary>
 		Repel,
+		/// <summary>
+		/// The separators that Lane_GUI's chart menu bars name: a fixed gap (Gap_pix) before the control, the control keeping its height.
+		/// </summary>
+		MatchHeight,
+		MatchCenter,
+		MinGap,
 	}
 	#endregion
 }

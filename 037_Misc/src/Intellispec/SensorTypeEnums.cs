@@ -37,6 +37,9 @@ namespace Misc.Intellispec
         ColorBackLight,
         // The names the inspections call sensors by
         Mass = MassSensor, Xray = FHXRay, GreyScaleCamera = GrayscaleCamera,
+        // The names Lane_GUI's main window gives them, and the two kinds it keeps apart from the scalar sensors
+        kMass = MassSensor, kFHCLIPSelfInspect = SIM, kFHCLipInspection = FHCPHF, kFHXRay = FHXRay,
+        kTimingChart = 100, kMassBox = 101,
         // Any sensor, or any camera (a condition that matches every one of them)
         Anything = -1,
         Area_or_Line_Camera = -2,

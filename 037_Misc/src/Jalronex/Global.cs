@@ -18,7 +18,7 @@ namespace Misc.Intellispec
         TransitionToOffline,
         // The names Lane_GUI's files (028) give these states.
         OnLine = Online, OffLine = Offline, ONLINE = Online, OFFLINE = Offline,
-        GOING_ONLINE = TransitionToOnline, GOING_OFFLINE = TransitionToOffline
+        GOING_ONLINE = TransitionToOnline, GOING_OFFLINE = TransitionToOffline, GoingOnline = TransitionToOnline, GoingOffline = TransitionToOffline
     }
 
     ///================================================================================
