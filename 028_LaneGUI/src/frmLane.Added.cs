@@ -32,6 +32,91 @@ namespace Lane_GUI
         private readonly ImageCommands.FreezeOnDefectLockMessage[] _FOD_LastLaneLockMessage = new ImageCommands.FreezeOnDefectLockMessage[GenericSharedStructure.MaxSensors + 1];
         private readonly ImageCommands.FreezeOnDefectLockMessage[] _FOD_LastSensorLockMessage = new ImageCommands.FreezeOnDefectLockMessage[GenericSharedStructure.MaxSensors + 1];
 
+        // requests the display timer carries out (FOD_OnDisplayTimerTick), and restarts of the lane's and the
+        // sensor's freeze the next time their page is shown
+        private bool _FODRefreshSensor;
+        private bool _FODRefreshLane;
+        private bool _FODReinitializeLane;
+        private bool _FODReinitializeSensor;
+        private bool _FODSuppressSensorSelectInterrupt;
+
+        /// <summary>The inspection list can be clicked to pick the inspection that the freeze holds.</summary>
+        private bool FOD_CanSelectInspections()
+        {
+            return (_FOD_FreezeMode == ImageCommands.FOD_FreezeMode.kHoldInspection)
+                || (_FOD_FreezeMode == ImageCommands.FOD_FreezeMode.kHoldAnyMachinePart_ClickOnInspection);
+        }
+
+        private Control[] FOD_LaneImagePanels()
+        {
+            return new Control[] { panel_FOD_LaneImage1, panel_FOD_LaneImage2, panel_FOD_LaneImage3, panel_FOD_LaneImage4,
+                panel_FOD_LaneImage5, panel_FOD_LaneImage6, panel_FOD_LaneImage7, panel_FOD_LaneImage8 };
+        }
+
+        /// <summary>
+        /// Lays the lane's frozen images out above its buttons: in part mode one a sensor, in up to two rows;
+        /// in sensor mode the selected sensor's image alone. Each sensor's name stands below its image.
+        /// </summary>
+        private void FOD_Setup_LaneImages()
+        {
+            Control[] panels = FOD_LaneImagePanels();
+            Control[] images = { pb_FOD_LaneImage1, pb_FOD_LaneImage2, pb_FOD_LaneImage3, pb_FOD_LaneImage4, pb_FOD_LaneImage5, pb_FOD_LaneImage6, pb_FOD_LaneImage7, pb_FOD_LaneImage8 };
+            Control[] labels = { lbl_FOD_LaneImage1, lbl_FOD_LaneImage2, lbl_FOD_LaneImage3, lbl_FOD_LaneImage4, lbl_FOD_LaneImage5, lbl_FOD_LaneImage6, lbl_FOD_LaneImage7, lbl_FOD_LaneImage8 };
+            int numberOfImages = Math.Min(LaneConfigurationLib.LaneConfiguration.Instance().NumberOfSensors, panels.Length);
+            bool partMode = (_FOD_LanePartOrSensorMode == ImageCommands.FOD_PartOrSensorMode.PartMode);
+            int shown = partMode ? numberOfImages : Math.Min(1, numberOfImages);
+            int hSep, vSep;
+            FOD_GetLaneImageSeparations(shown, out hSep, out vSep);
+            int rows = (shown > 2) ? 2 : 1;
+            int columns = Math.Max(1, (shown + rows - 1) / rows);
+            int width = (tp_LaneFreezeOnDefect.Width - hSep) / columns - hSep;
+            int height = (((Control)pb_FOD_LaneSetup).Top - vSep) / rows - vSep;
+            for (int sensor = 0; sensor < panels.Length; sensor++)
+            {
+                int slot = partMode ? sensor : ((sensor == _FOD_LaneSelectedLargeImage) ? 0 : -1);
+                bool visible = (sensor < numberOfImages) && (slot >= 0);
+                panels[sensor].Visible = visible;
+                labels[sensor].Visible = visible;
+                if (!visible) continue;
+                panels[sensor].Bounds = new Rectangle(hSep + (slot % columns) * (width + hSep), vSep + (slot / columns) * (height + vSep), width, height);
+                images[sensor].Bounds = new Rectangle(0, 0, width, height);
+                labels[sensor].Text = LaneConfigurationLib.LaneConfiguration.Instance().SensorConfiguration[sensor].Name;
+                labels[sensor].Location = new Point(panels[sensor].Left, panels[sensor].Bottom + 2);
+            }
+        }
+
+        /// <summary>
+        /// Makes the sensor's image the lane's large (selected) one; in sensor mode the page then shows it and the
+        /// real-time process is told where the images now are. force redoes it for the image already selected.
+        /// </summary>
+        private void FOD_ImageSelected(int ndxSensor, bool force)
+        {
+            if ((ndxSensor < 0) || (ndxSensor >= LaneConfigurationLib.LaneConfiguration.Instance().NumberOfSensors)) return;
+            if ((ndxSensor == _FOD_LaneSelectedLargeImage) && !force) return;
+            _FOD_LaneSelectedLargeImage = ndxSensor;
+            if (_FOD_LanePartOrSensorMode != ImageCommands.FOD_PartOrSensorMode.PartMode)
+            {
+                FOD_Setup_LaneImages();
+                if (_FODLaneActive) m_FOD.ImageWindowsRelocated();
+            }
+            _FODRefreshLane = true;
+        }
+
+        /// <summary>A click on one of the lane's images selects it and holds off the automatic swapping for a while.</summary>
+        private void Event_FOD_LaneImage_MouseDown(object sender, MouseEventArgs e)
+        {
+            try
+            {
+                Control[] images = { pb_FOD_LaneImage1, pb_FOD_LaneImage2, pb_FOD_LaneImage3, pb_FOD_LaneImage4, pb_FOD_LaneImage5, pb_FOD_LaneImage6, pb_FOD_LaneImage7, pb_FOD_LaneImage8 };
+                _FOD_LaneAutoSwapImageSuppressedTime = DateTime.Now;
+                FOD_ImageSelected(Array.IndexOf(images, sender), false);
+            }
+            catch (Exception exc)
+            {
+                if (Misc.Exceptions.DefaultExceptionHandler.Handle(exc)) throw;
+            }
+        }
+
         /// <summary>The all-sensors view shown for each button of its punch panel.</summary>
         private readonly int[] m_allSensorsViewByPunchPanelSelectionIndex = new int[Enum.GetValues(typeof(AllSensorsViewItem)).Length];
 
@@ -111,6 +196,57 @@ namespace Lane_GUI
                 if ((result == DialogResult.Cancel) || (result == DialogResult.No) || (dialog._SelectedIndex < 0)) return -1;
                 return sensors[dialog._SelectedIndex];
             }
+        }
+
+        /// <summary>
+        /// The system's environment settings changed (System_Overview tells each lane through LaneRemote, which has
+        /// read them already): the window shows them from its next display update on.
+        /// </summary>
+        internal void Event_EnviromentChanged(bool readFromRegistry)
+        {
+            if (InvokeRequired)
+            {
+                BeginInvoke((Action<bool>)Event_EnviromentChanged, readFromRegistry);
+                return;
+            }
+            try
+            {
+                if (readFromRegistry) Environment.Environment.readFromRegistry();
+                m_forceDisplayUpdateOnce = true;
+                Refresh();
+            }
+            catch (Exception exc)
+            {
+                if (Misc.Exceptions.DefaultExceptionHandler.Handle(exc)) throw;
+            }
+        }
+
+        // the window's methods that other threads (LaneRemote, the global events) run on its thread (InitDelegates)
+        private Func<int> _InternalGetPartProgramSelection;
+        private Func<bool> _InternalGetAllXrayUnitsPowered;
+        private Func<int> _InternalGetLoginSelection;
+        private Action _CleanupAndExit;
+        private Action _InternalSystemAlertStateChanged;
+        private Action<bool> _InternalSetUPSAlarmState;
+        private Action<bool> _InternalSetTemperatureAlarmState;
+        private Action _InitServos;
+        private Action _HomeServos;
+
+        /// <summary>Set while a message that must show only once is up.</summary>
+        private static bool displayOnce;
+
+        /// <summary>The lane details view's three selection panels, top to bottom (the lane charts' index).</summary>
+        private PopupDialogLib.ucVerticalPunchPanel[] m_panelSelections
+        {
+            get { return new[] { punchPanel_LaneDetailsTopView, punchPanel_LaneDetailsMiddleView, punchPanel_LaneDetailsBottomView }; }
+        }
+
+        /// <summary>The sensor a sensor menu's item (or the item it belongs to) stands for; no proper sensor if none.</summary>
+        private static InspectionManagerLib.SensorID FindAssociatedSensor(ToolStripItem item)
+        {
+            for (; item != null; item = item.OwnerItem)
+                if (item.Tag is InspectionManagerLib.SensorID) return (InspectionManagerLib.SensorID)item.Tag;
+            return new InspectionManagerLib.SensorID();
         }
 
         /// <summary>Tells the user which of the action's requirements are not met.</summary>
