@@ -76,7 +76,7 @@ namespace Lane_GUI
 
                 //Update the log file
                 LocalizableMsg sensorAlarmMsg = Msg.S(Str.Alarm_R0_was_triggered_for_sensor_R1_.Dflt,
-                    pictureMsg, LaneConfiguration.Instance().SensorConfiguration[gLDAlarm.sensorIndex].Name);
+                    pictureMsg, (Name)LaneConfiguration.Instance().SensorConfiguration[gLDAlarm.sensorIndex].Name);
                 Log.writeInfo(sensorAlarmMsg);
                 if (gLDAlarm.max_count_reached)
                 {
@@ -124,14 +124,14 @@ namespace Lane_GUI
                     else if (error.massErrorCode == MassErrorCodes.MASS_CHANNELC_EXCEPTION)
                     {
                         var msg = Msg.F(Str.Excessive_Mass_Controller_Errors_on_Sensor_R0_on_Lane_R1_.Dflt,
-                                        LaneConfiguration.Instance().SensorConfiguration[error.sensorIndex].Name,
-                                        LaneConfiguration.Instance().Name);
+                                        (Name)LaneConfiguration.Instance().SensorConfiguration[error.sensorIndex].Name,
+                                        (Name)LaneConfiguration.Instance().Name);
                         Log.writeError(msg);
 
                         MsgList_ItemList msgList = new MsgList_ItemList();
                         msgList.AddLine(Msg.F(Str.Excessive_Mass_Controller_Errors.Dflt));
                         msgList.AddLine(Msg.F(Str.Lane_R0_.Dflt, (Name)LaneConfiguration.Instance().Name));
-                        msgList.AddLine(Msg.F(Str.Sensor_R0.Generic, LaneConfiguration.Instance().SensorConfiguration[error.sensorIndex].Name));
+                        msgList.AddLine(Msg.F(Str.Sensor_R0.Generic, (Name)LaneConfiguration.Instance().SensorConfiguration[error.sensorIndex].Name));
                         PMessageBox.Show(msgList, Msg.F_Caps(Str.Mass_Controller_Exception.Dflt), MessageBoxIcon.Error);
                     }
                     else if (error.massErrorCode == MassErrorCodes.MASS_ERROR_REPORTING)
@@ -163,8 +163,8 @@ namespace Lane_GUI
                         }
 
                         var msg = Msg.F(Str.Mass_Controller_Error_on_Sensor_R0_on_Lane_R1_Error_code_eq_R2_R3_.Dflt,
-                                                                LaneConfiguration.Instance().SensorConfiguration[error.sensorIndex].Name, 
-                                                                LaneConfiguration.Instance().Name,
+                                                                (Name)LaneConfiguration.Instance().SensorConfiguration[error.sensorIndex].Name, 
+                                                                (Name)LaneConfiguration.Instance().Name,
                                                                 (Literal)String.Format("0x{0:X}", error.code),
                                                                 errorDesc);
                         Log.writeError(msg);
@@ -172,15 +172,15 @@ namespace Lane_GUI
                     else if (error.massErrorCode == MassErrorCodes.MASS_CHANNELA_BACKLIGHT_TOO_LOW)
                     {
                         var msg = Msg.S(Str.Backlight_on_sensor_R0_on_Lane_R1_is_too_low_.Dflt,
-                                   LaneConfiguration.Instance().SensorConfiguration[error.sensorIndex].Name, 
-                                   LaneConfiguration.Instance().Name );
+                                   (Name)LaneConfiguration.Instance().SensorConfiguration[error.sensorIndex].Name, 
+                                   (Name)LaneConfiguration.Instance().Name );
                         Log.writeWarning(msg);
                     }
                     else if (error.massErrorCode == MassErrorCodes.MASS_CHANNELA_BACKLIGHT_TOO_HIGH)
                     {
                         var msg = Msg.S(Str.Backlight_on_sensor_R0_on_Lane_R1_is_too_high_.Dflt,
-                                   LaneConfiguration.Instance().SensorConfiguration[error.sensorIndex].Name,
-                                   LaneConfiguration.Instance().Name);
+                                   (Name)LaneConfiguration.Instance().SensorConfiguration[error.sensorIndex].Name,
+                                   (Name)LaneConfiguration.Instance().Name);
                         Log.writeWarning(msg);
                     }
                     else if (error.massErrorCode == MassErrorCodes.MASS_CHANNELB_EXCEPTION)
@@ -190,14 +190,14 @@ namespace Lane_GUI
                         if (!PartTrackerCommandsHelpers.IsSimulatedPDEncoderEnabled())
                         {
                             var msg = Msg.F(Str.Excessive_Mass_Lighting_Errors_on_Sensor_R0_on_Lane_R1_.Dflt,
-                                            LaneConfiguration.Instance().SensorConfiguration[error.sensorIndex].Name,
-                                            LaneConfiguration.Instance().Name);
+                                            (Name)LaneConfiguration.Instance().SensorConfiguration[error.sensorIndex].Name,
+                                            (Name)LaneConfiguration.Instance().Name);
                             Log.writeError(msg);
 
                             MsgList_ItemList msgList = new MsgList_ItemList();
                             msgList.AddLine(Msg.S(Str.Mass_backlight_is_out_of_range_.Dflt));
                             msgList.AddLine(Msg.F(Str.Lane_R0_.Dflt, (Name)LaneConfiguration.Instance().Name));
-                            msgList.AddLine(Msg.F(Str.Sensor_R0.Generic, LaneConfiguration.Instance().SensorConfiguration[error.sensorIndex].Name));
+                            msgList.AddLine(Msg.F(Str.Sensor_R0.Generic, (Name)LaneConfiguration.Instance().SensorConfiguration[error.sensorIndex].Name));
                             PMessageBox.Show(msgList, Msg.F_Caps(Str.Mass_Lighting_Exception.Dflt), MessageBoxIcon.Error); 
                         }
                     }
@@ -206,7 +206,7 @@ namespace Lane_GUI
                         // For this code, sensorIndex is used to index machine-part names rather
                         // than sensors.
                         var msg = Msg.S(Str.Excessive_Correlation_Errors_on_machine_part_R0_.Dflt,
-                                   LaneConfiguration.Instance().MachinePartName[error.sensorIndex]);
+                                   (Name)LaneConfiguration.Instance().MachinePartName[error.sensorIndex]);
                         Log.writeError(msg);
                         TraceLine_Forced(msg.ToEnglishString());
                     }

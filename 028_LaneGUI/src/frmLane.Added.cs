@@ -249,6 +249,29 @@ namespace Lane_GUI
             return new InspectionManagerLib.SensorID();
         }
 
+        /// <summary>Each mass sensor's last sample count that the real-time process reported (simulated encoder only), under dataLock.</summary>
+        private readonly int[] massData = new int[GenericSharedStructure.MaxSensors];
+        private readonly object dataLock = new object();
+
+        /// <summary>The lane's alternate part processing (its skip-next-parts run), started on the first trigger.</summary>
+        private readonly AlternateProcessing m_alternateProcessing = new AlternateProcessing();
+
+        private void TriggerAlternatePartProcessing()
+        {
+            m_alternateProcessing.Initialize();
+            m_alternateProcessing.TriggerProcessing();
+        }
+
+        private void UpdateAlternatePartProcessing(RemoteCommands.ProcessingComplete report)
+        {
+            m_alternateProcessing.ProcessingComplete(report.partCount);
+        }
+
+        private static bool IsPartProcessingAfterTriggerException(PartTrackerCommands.PartTrackerExceptions exception)
+        {
+            return AlternateProcessing.IsPartProcessingAfterTriggerException(exception);
+        }
+
         /// <summary>Tells the user which of the action's requirements are not met.</summary>
         private void ShowMissingInteractionRequirement(GUIInteractionRequirements missing)
         {

@@ -358,6 +358,7 @@ namespace Lane_GUI
                 m_timerStateUpdate.Dispose();
 
                 m_FOD.Dispose();
+                m_alternateProcessing.Dispose();
             }
             catch (Exception ex)
             {

@@ -10,7 +10,7 @@ namespace RemoteClassLib
 	/// One object a Lane_GUI process; the real-time process of its lane creates the remote
 	/// counterpart and answers each command.
 	/// </summary>
-	public class RemoteCommands : RemoteClassBase
+	public partial class RemoteCommands : RemoteClassBase
 	{
 		private static readonly object s_lockInstance = new object();
 		private static RemoteCommands s_instance;

@@ -77,7 +77,9 @@ namespace Logging
          MarkSystemStart = 12,
          MarkLaneStart =   13,
          // Messages of an analysis (of a loaded part program) are diagnostics.
-         Analysis =        Diagnostics
+         Analysis =        Diagnostics,
+         // What the user interface reports about itself (Lane_GUI: the build, the environment read) is information.
+         UI =              Info
       }
 
       public class LogFileBaseName
