@@ -1,6 +1,8 @@
 // Added: the reports that the real-time process posts to the lane GUI's views (frmLane.Update tells them
 // apart by their type), with the fields that the GUI reads.
+using System;
 using System.Runtime.InteropServices;
+using System.Text;
 
 namespace RemoteClassLib
 {
@@ -77,6 +79,43 @@ namespace RemoteClassLib
 		{
 			public int Length;
 			public RequestText Text;
+		}
+	
+		// Commands of the lane GUI's main window.
+
+		/// <summary>Several image files (directory and name each) that a sensor reads offline.</summary>
+		public int AddSensorFilePaths(int sensorIndex, FileBatch files)
+		{
+			return SendMessage(_objectID, (int) Commands.AddSensorFilePaths, files, Encoding.Unicode, sensorIndex, 0);
+		}
+
+		/// <summary>The first parts after going online that the lane rejects, and the rejecter (0-based).</summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct RejectFirstPartsData
+		{
+			[MarshalAs(UnmanagedType.U1)] public bool RejectFirstParts;
+			public int NumberOfFirstPartsToReject;
+			public int RejectFirstPartsRejecter;
+		}
+
+		public unsafe int SetRejectFirstParts(RejectFirstPartsData data)
+		{
+			return SendMessage(_objectID, (int) Commands.SetRejectFirstParts, (IntPtr) (&data), typeof (RejectFirstPartsData));
+		}
+
+		/// <summary>Saving every image of the line and shift under the label, in the folder, up to limit images.</summary>
+		public int ConfigureSaveEveryImage(bool enabled, int line, int shift, string label, string path, int limit)
+		{
+			return SendMessage(_objectID, (int) Commands.ConfigureSaveEveryImage,
+				enabled ? "1" : "0", line.ToString(), shift.ToString(), label, path, limit.ToString());
+		}
+
+		/// <summary>The machine parts (their indices) that the camera controls show in their short list.</summary>
+		public int SetStandardMachinePartIndices(int[] indices)
+		{
+			byte[] data = new byte[indices.Length * sizeof(int)];
+			Buffer.BlockCopy(indices, 0, data, 0, data.Length);
+			return SendMessage(_objectID, (int) Commands.SetStandardMachinePartIndices, data, indices.Length, 0);
 		}
 	}
 }

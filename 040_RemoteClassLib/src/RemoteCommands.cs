@@ -104,7 +104,12 @@ namespace RemoteClassLib
 			SetupLogFunction,
 			AddSensorFilePath,
 			DeleteMassEditBuffer,
-			SetMassEmitterParameters
+			SetMassEmitterParameters,
+			// the commands of the lane GUI's main window
+			AddSensorFilePaths,
+			SetRejectFirstParts,
+			ConfigureSaveEveryImage,
+			SetStandardMachinePartIndices
 		}
 
 		/// <summary>The emitters of a mass sensor: which are on (1 inner, 2 middle, 4 outer) and their DAC values.</summary>

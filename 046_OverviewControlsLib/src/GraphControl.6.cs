@@ -131,7 +131,10 @@ namespace OverviewControlsLib
 			SensorTiming,
 			SensorInspections,
             SPC,
-            SystemOverview
+            SystemOverview,
+            // The first values that Lane_GUI's designer gives its charts (its graphs set the shown ones).
+            StatisticsGrid,
+            Defect
 		}
 
 		public enum GraphTypes
@@ -157,12 +160,16 @@ namespace OverviewControlsLib
             SensorTrend,
             Distribution,
             SensorCorrelation,
-            SensorCorrelationValue
+            SensorCorrelationValue,
+            NoGraph,
+            Line
 		}
 		public enum HorizontalAxisTypes
 		{
 			Parts,
-			Time
+			Time,
+			PartsCount = Parts,
+			CurrentPhasePartCount
 		}
 	}
 
