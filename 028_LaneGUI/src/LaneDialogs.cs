@@ -125,7 +125,7 @@ namespace Lane_GUI
 
                 MsgList_ItemList txtDlg = new MsgList_ItemList();
 
-                Msg title;
+                MsgF title;
                 if (allDisabled)
                 {
                     txtDlg.AddLine(Msg.S(Str.Rejecting_is_disabled_for_this_lane_), false);

@@ -147,6 +147,8 @@ namespace LaneConfigurationLib
             return normalIndex.JoseIndex;
         }
 
+        public MPJoseIndex MPJoseIndex(int normalIndex) { return MPJoseIndex((MPNormalIndex)normalIndex); }
+
         public SensorConfiguration[] SensorConfiguration { get { return m_SensorConfiguration; } }
         public ServoConfiguration[] ServoConfiguration { get { return m_ServoConfiguration; } }
         public AlarmConfiguration AlarmConfiguration { get { return m_AlarmConfiguration; } }

@@ -352,6 +352,8 @@ namespace RemoteClassLib
 			return SendMessage(_objectID, (int) Commands.SetLogonData, userID);
 		}
 
+		public int SetLogonData(UserID userID) { return SetLogonData(userID.ID); }
+
 		public int SetPartProgramID(int programID)
 		{
 			return SendMessage(_objectID, (int) Commands.SetPartProgramID, programID);
@@ -401,6 +403,8 @@ namespace RemoteClassLib
 		{
 			return SendMessage(_objectID, (int) Commands.SetMachinePartName, name, ndxMachinePart, 0);
 		}
+
+		public int SetMachinePartName(MPJoseIndex ndxMachinePart, string name) { return SetMachinePartName(ndxMachinePart.Index, name); }
 
 		/// <summary>
 		/// The revision travels as major in the high and minor in the low 16 bits of Param2.

@@ -434,6 +434,8 @@ namespace RemoteClassLib
 			return SendMessage(_objectID, (int) Commands.SetCostPerPart, BitConverter.GetBytes(costPerPart), 0, 0);
 		}
 
+		public int SetCostPerPart(double costPerPart) { return SetCostPerPart((float)costPerPart); }
+
 		public int GetGroupRejectRate(int groupIndex, int inspectionID, out RejectData rejectData)
 		{
 			return SendMessage(_objectID, (int) Commands.GetGroupRejectRate, groupIndex, inspectionID, out rejectData);

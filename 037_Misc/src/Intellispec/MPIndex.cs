@@ -55,6 +55,8 @@ namespace Misc.Intellispec
         public static MPJoseIndex FirstIndex { get { return new MPJoseIndex(0); } }
         public static MPJoseIndex EndIndex { get { return new MPJoseIndex(MPIndex.MPCount); } }
         public static MPJoseIndex InvalidIndex { get { return new MPJoseIndex(-1); } }
+        /// <summary>False for InvalidIndex and any index past the machine parts.</summary>
+        public bool IsValid { get { return (Index >= 0) && (Index < MPIndex.MPCount); } }
         public MPNormalIndex NormalIndex { get { return new MPNormalIndex(Index); } }
 
         public static explicit operator int(MPJoseIndex index) { return index.Index; }
