@@ -231,6 +231,19 @@ namespace LaneConfigurationLib
             return m_machinePartCorrelationMapping[ndxMP];
         }
 
+        /// <summary>Takes each machine part's correlation labels (the names of its indices) from the mapping.</summary>
+        public void ApplyBareCorrelationLabelUseMapping(CorrelationLabelUseMapping mapping)
+        {
+            for (int ndxMP = 0; ndxMP < m_machinePartCorrelationMapping.Length; ndxMP++)
+            {
+                var names = new MachinePartCorrelationMapping();
+                CorrelationLabelUseMapping.SingleMapping sm = mapping.GetMapping(new MPJoseIndex(ndxMP));
+                if (sm != null)
+                    foreach (var label in sm.LabelByIndex) names.SetNameForIndex(label.Key, label.Value);
+                m_machinePartCorrelationMapping[ndxMP] = names;
+            }
+        }
+
         /// <summary>The legacy switch (as the file's correlation_forwarding_master): on makes this lane the forwarding master; off leaves the mode.</summary>
         public bool CorrelationForwardingMaster
         {

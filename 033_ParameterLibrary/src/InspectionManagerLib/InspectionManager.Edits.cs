@@ -212,6 +212,17 @@ namespace InspectionManagerLib
                 if (!_RegisteredModifiedInspections.Contains(id)) _RegisteredModifiedInspections.Add(id);
         }
 
+        /// <summary>The current program's sensors (their types came from the lane) are sent anew at the next Update.</summary>
+        void RegisterSensorTypesForUpdate()
+        {
+            if (_CurrentPartProgram == null) return;
+            foreach (SensorPartProgram sensor in _CurrentPartProgram._SensorPartProgram)
+                if (!_InspectionListReordered.Contains(sensor._SensorID)) _InspectionListReordered.Add(sensor._SensorID);
+        }
+
+        /// <summary>Nothing to do: an inspection finds its region when asked (InspectionBase._ParentRegion).</summary>
+        void UpdateRegionParents(InspectionPartProgram partProgram) { }
+
         /// <summary>Starts editing the inspection (the master of the edit session).</summary>
         public void OpenEditSession(EditLock editLock, SensorID sensorID, InspectionID inspectionID)
         {

@@ -126,6 +126,23 @@ namespace InspectionManagerLib
             }
         }
 
+        /// <summary>
+        /// Warns of each inspection whose tree design conditions do not allow its sensor's type.
+        /// </summary>
+        public void CheckSensorTypes(ref Misc.Text.Message.Recorder msgs)
+        {
+            foreach (SensorPartProgram sensor in _SensorPartProgram)
+            {
+                if (sensor._SensorType == SensorTypes.Undefined) continue;
+                foreach (InspectionID id in sensor._SensorInspections)
+                {
+                    InspectionBase inspection = GetInspection(id);
+                    if (inspection != null && !TreeDesignHandling.TreeDesignUtils.MatchingSensorTypes(inspection._TreeDesignInfo._Infos).Contains(sensor._SensorType))
+                        msgs.add(Misc.Text.MsgType.Warning, 0, Selmerix.Localization.Msg.L("@Inspection {0} cannot run on sensor {1} of type {2}.", inspection._UniqueID, sensor._SensorID, sensor._SensorType));
+                }
+            }
+        }
+
         public SensorPartProgram GetSensorPart(int sensorIndex) { return _SensorPartProgram[sensorIndex]; }
 
         public SensorPartProgram GetSensorPart(SensorID sensorID)

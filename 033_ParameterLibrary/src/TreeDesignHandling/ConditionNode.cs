@@ -78,6 +78,15 @@ namespace TreeDesignHandling
         {
         }
 
+        /// <summary>
+        /// Creates a node for a specific sensor type, in the camera or the scalar sensor slot.
+        /// </summary>
+        private ConditionNode(ConditionNode parent, CanAddInspectionTo val, SensorTypes sensorType, SensorTypeNode slot)
+            : this(parent, val, null, null, null,
+                   slot == SensorTypeNode.Camera ? sensorType : (SensorTypes?)null,
+                   slot == SensorTypeNode.Scalar ? sensorType : (SensorTypes?)null)
+        {
+        }
 
         // items at this level
         private readonly List<ConditionNode> _Children = new List<ConditionNode>();
@@ -294,7 +303,7 @@ namespace TreeDesignHandling
                             var scalars = SensorTypeUtils.GetScalarSensors();
                             foreach (SensorTypes s in scalars)
                             {
-                                ConditionNode appChoiceNode = new ConditionNode(node, child, s, SensorTypeNode.ScalarSensor);
+                                ConditionNode appChoiceNode = new ConditionNode(node, child, s, SensorTypeNode.Scalar);
                                 subnodes.Add(appChoiceNode);
                             }
                             break;

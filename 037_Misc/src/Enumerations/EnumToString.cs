@@ -493,5 +493,10 @@ namespace Misc.Enumerations
         {
             return EnumGUITools.GetDisplayName(value);
         }
+
+        public static ImplementedState GetImplementedState<T>(this T value) where T : struct, System.Enum
+        {
+            return EnumGUITools.GetImplementedState(value);
+        }
     }
 }

@@ -56,13 +56,18 @@ namespace Misc.Intellispec {
 		}
 
 		/// <summary>Sets the current lane's name and saves the table.</summary>
-		public void SetLaneName(string name) {
+		public void SetLaneName(string name) { SetName("Lane", name); }
+
+		/// <summary>Sets the name of the lane's part program and saves the table.</summary>
+		public void SetCurrentPartProgram(PartProgramID id, string name) { SetName("PartProgram " + id, name); }
+
+		private void SetName(string key, string name) {
 			SingleLane lane = m_lanes.Find(l => l.GetLaneID() == GlobalSettings.LaneID);
 			if (lane == null) {
 				lane = new SingleLane(System.Environment.MachineName, GlobalSettings.LaneID);
 				m_lanes.Add(lane);
 			}
-			lane.m_names["Lane"] = name;
+			lane.m_names[key] = name;
 			Directory.CreateDirectory(Path.GetDirectoryName(m_path));
 			using (var wr = new StreamWriter(m_path)) {
 				foreach (SingleLane l in m_lanes) {

@@ -94,6 +94,32 @@ namespace InspectionManagerLib.Algorithms
         public static void StaticCleanup() { }
     }
 
+    /// <summary>Edge measurement along a region's vectors (MeasureExtractRegistration is its registration form).</summary>
+    public abstract class MeasureExtract : AlgorithmsBase
+    {
+        protected MeasureExtract() { }
+        protected MeasureExtract(MeasureExtract src) : base(src) { }
+        protected MeasureExtract(Size? cameraDimensions_pix_) : base(cameraDimensions_pix_) { }
+
+        struct PaintStylesUpdate
+        {
+            public RemoteClassLib.InspectionEditCommands.InspectionTargetBaseData RoutingData;
+            public Misc.GUI.InspectionDisplayStyles.StyleBase BaseStyle;
+            public Misc.GUI.InspectionDisplayStyles.EdgeStyles EdgeStyle;
+        }
+
+        /// <summary>Sends the paint styles of a measure extraction (its line width and edges, sized for its camera).</summary>
+        public static unsafe void UpdatePaintStyles(InspectionBase inspection)
+        {
+            PaintStylesUpdate pso = new PaintStylesUpdate();
+            pso.RoutingData.Initialize(RemoteClassLib.InspectionEditCommands.InspectionTargetBaseData.Types.PaintStyle, inspection._UniqueID.ID, -1, System.Runtime.InteropServices.Marshal.SizeOf(pso));
+            var appearance = Misc.GUI.InspectionDisplayStyles.InspectionAppearance.GetBaseAppearance(inspection._CameraDimensions_pix);
+            pso.BaseStyle = new Misc.GUI.InspectionDisplayStyles.StyleBase(Color.LightSlateGray, appearance.LineWidth);
+            pso.EdgeStyle = appearance.Edges;
+            RemoteClassLib.InspectionEditCommands.Instance().SetDisplayStyle(&pso.RoutingData);
+        }
+    }
+
     /// <summary>Barcode reading.</summary>
     public abstract class Barcode : AlgorithmsBase
     {

@@ -66,6 +66,9 @@ namespace InspectionManagerLib.LogicalOperations
             }
         }
 
+        /// <summary>Tells apart operations that show no inputs: the inspection's own name, if it has one.</summary>
+        string _DisplayNameDisambiguation { get { return string.IsNullOrEmpty(_InspectionName) ? string.Empty : TextHelper.Space + _InspectionName; } }
+
         [SPD.BrowsableAttribute(false)]
         public override bool _CanHaveChildren { get { return true; } }
 

@@ -242,7 +242,7 @@ namespace InspectionManagerLib.Regions
         /// </summary>
         void Event_CreationMode(object sender, EventArgs e)
         {
-            if (_CreationMode._CreationMode == AR_CreationMode.ByRegistration)
+            if (_CreationMode._CreationMode == AR_CreationMode.AdaptingRegion)
             {
                 _SnapRegionButton.SetVisible(false);
                 _RegionCorrection.SetVisible(true);
@@ -251,17 +251,17 @@ namespace InspectionManagerLib.Regions
                 // together or the shown settings will drift apart.
                 switch (_RegionCorrection._RegionCorrection)
                 {
-                    case AR_CorrectionMode.EdgeOffsets:
+                    case AR_CorrectionMode.BadPointRemoval:
                         _ShapeDeviationMaximum.SetVisible(false);
                         _LearnDistancesButton.SetVisible(false);
                         _CorrectionSensitivity.SetVisible(true);
                         break;
-                    case AR_CorrectionMode.ShapeGeometry:
+                    case AR_CorrectionMode.DualEdgeCorrection:
                         _ShapeDeviationMaximum.SetVisible(true);
                         _LearnDistancesButton.SetVisible(true);
                         _CorrectionSensitivity.SetVisible(false);
                         break;
-                    case AR_CorrectionMode.None:
+                    case AR_CorrectionMode.NoCorrection:
                     default:
                         _ShapeDeviationMaximum.SetVisible(false);
                         _LearnDistancesButton.SetVisible(false);
@@ -286,7 +286,7 @@ namespace InspectionManagerLib.Regions
         }
         
         /// <summary>
-        /// Region style decides which geometric settings are shown. Only Annulus uses the second
+        /// Region style decides which geometric settings are shown. Only the two-sided polygon uses the second
         /// edge offset, and only the ribbons use the ribbon offset style.
         /// </summary>
         void Event_RegionStyle(object sender, EventArgs e)
@@ -296,31 +296,31 @@ namespace InspectionManagerLib.Regions
             switch (_RegionStyle._RegionStyle)
             {
 
-                case AR_RegionStyle.Ring:
+                case AR_RegionStyle.RegionFitToCircle:
                     _RegionWidth.SetVisible(true);
                     _RegionOffset2.SetVisible(false);
                     _RibbonOffsetStyle.SetVisible(false);
                     break;
 
-                case AR_RegionStyle.Polygon:
+                case AR_RegionStyle.RegionPolygon:
                     _RegionWidth.SetVisible(false);
                     _RegionOffset2.SetVisible(false);
                     _RibbonOffsetStyle.SetVisible(false);
                     break;
 
-                case AR_RegionStyle.InsideRibbon:
+                case AR_RegionStyle.RegionRibbon:
                     _RegionWidth.SetVisible(true);
                     _RegionOffset2.SetVisible(false);
                     _RibbonOffsetStyle.SetVisible(true);
                     break;
 
-                case AR_RegionStyle.OutsideRibbon:
+                case AR_RegionStyle.RegionLoop:
                     _RegionWidth.SetVisible(true);
                     _RegionOffset2.SetVisible(false);
                     _RibbonOffsetStyle.SetVisible(true);
                     break;
 
-                case AR_RegionStyle.Annulus:
+                case AR_RegionStyle.RegionCustomPolygon:
                     _RegionWidth.SetVisible(false);
                     _RegionOffset2.SetVisible(true);
                     _RibbonOffsetStyle.SetVisible(false);
@@ -336,17 +336,17 @@ namespace InspectionManagerLib.Regions
         {
             switch (_RegionCorrection._RegionCorrection)
             {
-                case AR_CorrectionMode.EdgeOffsets:
+                case AR_CorrectionMode.BadPointRemoval:
                     _ShapeDeviationMaximum.SetVisible(false);
                     _LearnDistancesButton.SetVisible(false);
                     _CorrectionSensitivity.SetVisible(true);
                     break;
-                case AR_CorrectionMode.ShapeGeometry:
+                case AR_CorrectionMode.DualEdgeCorrection:
                     _ShapeDeviationMaximum.SetVisible(true);
                     _LearnDistancesButton.SetVisible(true);
                     _CorrectionSensitivity.SetVisible(false);
                     break;
-                case AR_CorrectionMode.None:
+                case AR_CorrectionMode.NoCorrection:
                 default:
                     _ShapeDeviationMaximum.SetVisible(false);
                     _LearnDistancesButton.SetVisible(false);

@@ -285,7 +285,7 @@ namespace InspectionManagerLib.Registrations
             var nSetup = new CenterOfMassRegistrationUpdate();
             nSetup.BaseData.InspectionID = (Int32)_UniqueID;
             nSetup.BaseData.Modifier = Modifier;
-            nSetup.BaseData.InspectionType = InspectionClassType.ShapeRegistration.ToInspectionTypeDef(InspectionGenericType.Registration);
+            nSetup.BaseData.InspectionType = InspectionTypeDef.ITD_CenterOfMassRegistration;
 
             nSetup.Data.BaseParams = GetBaseParams();
 
@@ -493,7 +493,7 @@ namespace InspectionManagerLib.Registrations
             if (baseResult.InspectionStatus == CenterOfMassResultCodes.Success)
                 return;
 
-            var descriptions = InspectionResultCodeInterpreter.GetResultDescriptions(InspectionClassType.ShapeRegistration.ToInspectionTypeDef(InspectionGenericType.Registration), (Int32)baseResult.InspectionStatus);
+            var descriptions = InspectionResultCodeInterpreter.GetResultDescriptions(InspectionTypeDef.ITD_CenterOfMassRegistration, (Int32)baseResult.InspectionStatus);
             ShowResultsDetails(descriptions, ResultWindow, new Indent(Indent1));
 
         }

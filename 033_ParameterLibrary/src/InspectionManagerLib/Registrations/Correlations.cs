@@ -27,6 +27,16 @@ namespace InspectionManagerLib
         }
         protected CorrelationsBase(Size? cameraDimensions_pix_) : base(cameraDimensions_pix_) { }
     }
+
+    /// <summary>Correlation by reading alphanumeric codes; its files follow the part program's name.</summary>
+    public abstract class AlphaNumericCorrelation : CorrelationsBase
+    {
+        protected AlphaNumericCorrelation() { }
+        protected AlphaNumericCorrelation(AlphaNumericCorrelation src) : base(src) { }
+
+        /// <summary>The part program was renamed from originalName to newName.</summary>
+        public abstract void PartRename(string originalName, string newName);
+    }
 }
 
 namespace InspectionManagerLib.Registrations
