@@ -105,7 +105,7 @@ namespace InspectionManagerLib.Algorithms
         {
             public RemoteClassLib.InspectionEditCommands.InspectionTargetBaseData RoutingData;
             public Misc.GUI.InspectionDisplayStyles.StyleBase BaseStyle;
-            public Misc.GUI.InspectionDisplayStyles.EdgeStyles EdgeStyle;
+            public InspectionManagerLib.Results.EdgeStyles EdgeStyle;
         }
 
         /// <summary>Sends the paint styles of a measure extraction (its line width and edges, sized for its camera).</summary>
@@ -113,7 +113,7 @@ namespace InspectionManagerLib.Algorithms
         {
             PaintStylesUpdate pso = new PaintStylesUpdate();
             pso.RoutingData.Initialize(RemoteClassLib.InspectionEditCommands.InspectionTargetBaseData.Types.PaintStyle, inspection._UniqueID.ID, -1, System.Runtime.InteropServices.Marshal.SizeOf(pso));
-            var appearance = Misc.GUI.InspectionDisplayStyles.InspectionAppearance.GetBaseAppearance(inspection._CameraDimensions_pix);
+            var appearance = InspectionManagerLib.Results.InspectionAppearance.GetBaseAppearance(inspection._CameraDimensions_pix);
             pso.BaseStyle = new Misc.GUI.InspectionDisplayStyles.StyleBase(Color.LightSlateGray, appearance.LineWidth);
             pso.EdgeStyle = appearance.Edges;
             RemoteClassLib.InspectionEditCommands.Instance().SetDisplayStyle(&pso.RoutingData);
