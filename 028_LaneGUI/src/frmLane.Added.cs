@@ -249,6 +249,19 @@ namespace Lane_GUI
             return new InspectionManagerLib.SensorID();
         }
 
+        private readonly SensorSharedStatisticsQueue m_sensorSharedStatisticsQueue = new SensorSharedStatisticsQueue();
+
+        /// <summary>
+        /// Shows the statistics anew in the views that are up (sensor and lane graphs and grids); the part rate
+        /// while online, or when forced (after a reset).
+        /// </summary>
+        private void UpdateStatisticsDisplay(bool forced)
+        {
+            UpdateSensorDisplayData(true);
+            UpdateLaneDisplayData(true);
+            if (forced || _IsOnline) UpdatePartRateDisplay();
+        }
+
         /// <summary>Each mass sensor's last sample count that the real-time process reported (simulated encoder only), under dataLock.</summary>
         private readonly int[] massData = new int[GenericSharedStructure.MaxSensors];
         private readonly object dataLock = new object();
