@@ -18,6 +18,15 @@ namespace LaneConfigurationLib
 
         private readonly SortedDictionary<int, string> m_nameByIndex = new SortedDictionary<int, string>();
 
+        /// <summary>
+        /// How the machine part names a correlation value it could not read: the last index stands for it, or a
+        /// fixed index; the transient index is where the part's reading puts it for now (a forwarding lane's
+        /// master takes its slave's).
+        /// </summary>
+        public bool _LastIndexMeansUnknown { get; set; }
+        public int _FixedIndexForUnknown { get; set; } = -1;
+        public int _TransientIndexForUnknown { get; set; } = -1;
+
         /// <summary>The index's name; an index without one is named by its number.</summary>
         public string GetNameForIndex(int index)
         {

@@ -11,7 +11,7 @@ namespace RemoteClassLib
 	/// One object a Lane_GUI process; the real-time process of its lane creates the remote
 	/// counterpart and answers each command.
 	/// </summary>
-	public class ImageCommands : RemoteClassBase
+	public partial class ImageCommands : RemoteClassBase
 	{
 		private static readonly object s_lockInstance = new object();
 		private static ImageCommands s_instance;
@@ -64,7 +64,12 @@ namespace RemoteClassLib
 			SetImageOrientationInspectionID,
 			SetRotationAngle,
 			SetHeartbeatInterval,
-			SetShowCorrelationValuesInImages
+			SetShowCorrelationValuesInImages,
+			// freeze on defect of the lane GUI's main window
+			StartLaneFreezeOnDefect,
+			StartSensorFreezeOnDefect,
+			UpdateFreezeOnDefect,
+			FreezeOnDefectImageWindowsRelocated
 		}
 
 		public enum FOD_FreezeMode
@@ -86,16 +91,17 @@ namespace RemoteClassLib
 		{
 			FOD_Lane,
 			Sensor,
-			kLane,
-			kSensor,
-			Lane
+			// other names of the two, as the lane GUI's files write them
+			kLane = FOD_Lane,
+			kSensor = Sensor,
+			Lane = FOD_Lane
 		}
 
 		public enum FOD_PartOrSensorMode
 		{
 			PartMode,
 			kSensor,
-			Part
+			Part = PartMode
 		}
 
 		public enum SaveSet

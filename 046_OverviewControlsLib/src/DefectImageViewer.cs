@@ -429,6 +429,26 @@ namespace OverviewControlsLib
             get { return (m_Position + m_SelectedRow) * m_RowSize + m_SelectedColumn; }
         }
 
+        /// <summary>
+        /// The selected thumbnail's part, time stamp and sensor (Lane_GUI's main window asks for them); false,
+        /// with -1 and the invalid stamp, when no thumbnail is selected.
+        /// </summary>
+        public bool GetSelectedThumbnail(out int partID, out Misc.Timing.TimeStampEx timeStamp, out int sensorIndex)
+        {
+            int cell = m_SelectedRow * m_RowSize + m_SelectedColumn;
+            if (((m_SelectedPartID == 0) && (m_SelectedTimeStamp == 0)) || (m_ImageSensor == null) || (cell < 0) || (cell >= m_ImageSensor.Length))
+            {
+                partID = -1;
+                timeStamp = Misc.Timing.TimeStampEx.InvalidTimeStamp;
+                sensorIndex = -1;
+                return false;
+            }
+            partID = m_SelectedPartID;
+            timeStamp = new Misc.Timing.TimeStampEx(m_SelectedTimeStamp, 0);
+            sensorIndex = m_ImageSensor[cell];
+            return true;
+        }
+
         #endregion
 
         #region Constructor
