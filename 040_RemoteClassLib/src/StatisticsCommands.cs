@@ -11,7 +11,7 @@ namespace RemoteClassLib
 	/// One object a Lane_GUI process; the real-time process of its lane creates the remote
 	/// counterpart and answers each command.
 	/// </summary>
-	public class StatisticsCommands : RemoteClassBase
+	public partial class StatisticsCommands : RemoteClassBase
 	{
 		private static readonly object s_lockInstance = new object();
 		private static StatisticsCommands s_instance;
@@ -66,7 +66,8 @@ namespace RemoteClassLib
 			GetCurrentSensorAlarmCheckSampleInfo,
 			GetPartTrackerRejectStatistics,
 			ConfigureSPCReportStatistics,
-			GetMissedPartsMissedResults
+			GetMissedPartsMissedResults,
+			GetInspectionRejectRates = 40
 		}
 
 		public enum CorrelationSortMethod

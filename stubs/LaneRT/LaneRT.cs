@@ -38,6 +38,8 @@ namespace LaneRT
                 {
                     e.Message.Result = 0;
                     byte[] reply = e.Message.DataType == MCBinDataType.MCDT_STRUCT_CLASS ? Reply(remoteObject, e.Message.MsgCode) : null;
+                    if (remoteObject == REMOTE_FACTORY_MSGS.STATISTICSCOMMANDS_CLASS_NEW && e.Message.MsgCode == 40 && e.Message.Data != null)
+                        reply = InspectionRejectRates(e.Message.Data);
                     if (reply != null || (e.Message.DataType == MCBinDataType.MCDT_STRUCT_CLASS && e.Message.Data == null))
                     {
                         e.Message.Data = reply ?? new byte[0];
@@ -120,6 +122,23 @@ namespace LaneRT
                     break;
             }
             return null;
+        }
+
+        /// <summary>
+        /// GetInspectionRejectRates: each inspection of the list (ID, then RejectData) has no parts counted; the
+        /// last entry, the guard, gets the marks that say the list was filled.
+        /// </summary>
+        static byte[] InspectionRejectRates(byte[] request)
+        {
+            const int entry = 5 * 4;
+            byte[] reply = (byte[])request.Clone();
+            for (int at = 0; at + entry <= reply.Length; at += entry)
+            {
+                bool guard = at + 2 * entry > reply.Length;
+                // RejectData: Total, Rejected, LastNRejected, Warnings (-333: no data)
+                Ints(guard ? new[] { -111, -222, -444, -333 } : new[] { 0, 0, 0, -333 }).CopyTo(reply, at + 4);
+            }
+            return reply;
         }
 
         static byte[] Ints(params int[] values)

@@ -1,0 +1,29 @@
+// Added: the reject rates of a list of inspections in one exchange, which the lane GUI's statistics grid asks
+// for (each entry names its inspection; the last is a guard whose reject data the real-time process sets to
+// -111, -222, -333, -444 once it has filled the list).
+using System;
+using System.Runtime.InteropServices;
+
+namespace RemoteClassLib
+{
+	public partial class StatisticsCommands
+	{
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct RejectData2
+		{
+			public int ID;
+			public RejectData RejectData;
+		}
+
+		public unsafe int GetInspectionRejectRates(RejectData2[] list)
+		{
+			int size = Marshal.SizeOf(typeof(RejectData2));
+			byte[] data = new byte[size * list.Length];
+			fixed (RejectData2* p = list) Marshal.Copy((IntPtr) p, data, 0, data.Length);
+			int result = SendMessageInOut(_objectID, (int) Commands.GetInspectionRejectRates, ref data, list.Length, 0);
+			if (data != null)
+				fixed (RejectData2* p = list) Marshal.Copy(data, 0, (IntPtr) p, Math.Min(data.Length, size * list.Length));
+			return result;
+		}
+	}
+}
