@@ -192,6 +192,12 @@ namespace InspectionManagerLib
             return result;
         }
 
+        /// <summary>The current part program's inspections of one kind on the sensor, in their order.</summary>
+        public List<T> FindInspectionsOnSensor<T>(SensorID sensorID) where T : InspectionBase
+        {
+            return GetInspectionsOnSensor(sensorID).FindAll(inspection => inspection is T).ConvertAll(inspection => (T)inspection);
+        }
+
         #endregion
 
         readonly Dictionary<InspectionID, NewInspectionInfo> _RegisteredNewInspections = new Dictionary<InspectionID, NewInspectionInfo>();
