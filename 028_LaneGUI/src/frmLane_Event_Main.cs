@@ -505,5 +505,20 @@ namespace Lane_GUI
         }
 
         #endregion
+
+        /// <summary>The lane's background tasks, with their progress, to cancel one.</summary>
+        private void Event_tsmiBackgroundProgressManager_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                var settings = new BackgroundProgressHandling.FormBackgroundProgressManager.Settings { LaneTitle = LaneConfiguration.Instance().Name };
+                using (var form = new BackgroundProgressHandling.FormBackgroundProgressManager(settings))
+                    ShowModalForm(form);
+            }
+            catch (Exception exc)
+            {
+                if (DefaultExceptionHandler.Handle(exc)) throw;
+            }
+        }
     }
 }
