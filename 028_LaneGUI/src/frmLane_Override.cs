@@ -487,7 +487,7 @@ namespace Lane_GUI
                             {
                                 // On Initialize failure the error is reported and this servo is
                                 // skipped. The loop continues with the next one.
-                                this.ReportServoError(Msg.F(Str.Error_Initializing_Device.Dflt), sc, servo);
+                                ReportServoError(Msg.F(Str.Error_Initializing_Device.Dflt), sc, servo);
                             }
                             else
                             {
@@ -500,7 +500,7 @@ namespace Lane_GUI
                                     // Call FindHome
                                     if (servo.FindHome() == false)
                                     {
-                                        this.ReportServoError(Msg.F(Str.Error_Locating_Home_Position.Servo), sc, servo);
+                                        ReportServoError(Msg.F(Str.Error_Locating_Home_Position.Servo), sc, servo);
                                     }
 
 
@@ -514,7 +514,7 @@ namespace Lane_GUI
                                         string reverseSetpoint = "";
                                         if (servo.FindRange(ref forwardSetpoint, ref reverseSetpoint) == false)
                                         {
-                                            this.ReportServoError(Msg.F(Str.Error_Finding_Range.Servo), sc, servo);
+                                            ReportServoError(Msg.F(Str.Error_Finding_Range.Servo), sc, servo);
                                         }
                                         else
                                         {
@@ -539,7 +539,7 @@ namespace Lane_GUI
                     }
                     else if( gateway_IPAddressUnavailable == false )
                     {
-                        this.ReportServoError(Msg.F(Str.Communication_Failure.Device));
+                        ReportServoError(Msg.F(Str.Communication_Failure.Device));
                     }
 
 
@@ -691,7 +691,7 @@ namespace Lane_GUI
                     }
                     else
                     {
-                        this.ReportServoError(Msg.F(Str.Communication_Failure.Device));
+                        ReportServoError(Msg.F(Str.Communication_Failure.Device));
                     }
 
                 }

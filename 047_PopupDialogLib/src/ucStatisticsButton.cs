@@ -6,7 +6,7 @@ using Misc.GUI;
 
 namespace PopupDialogLib
 {
-	public class ucStatisticsButton : Control
+	public partial class ucStatisticsButton : Control
 	{
 
 	}
