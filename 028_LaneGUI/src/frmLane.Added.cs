@@ -285,6 +285,12 @@ namespace Lane_GUI
             return AlternateProcessing.IsPartProcessingAfterTriggerException(exception);
         }
 
+        /// <summary>A color kept as a uint in the lane configuration (its ARGB value).</summary>
+        private static Color UintToColor(uint argb)
+        {
+            return Color.FromArgb(unchecked((int)argb));
+        }
+
         /// <summary>Tells the user which of the action's requirements are not met.</summary>
         private void ShowMissingInteractionRequirement(GUIInteractionRequirements missing)
         {

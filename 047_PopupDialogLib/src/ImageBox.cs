@@ -17,6 +17,15 @@ namespace PopupDialogLib
 			EnableZoom = false;
 		}
 		public bool EnableZoom { get; set; }
+		/// <summary>The sensor whose image is shown (Lane_GUI's sensor view).</summary>
+		public int _SensorIndex { get; set; }
+		public string _SensorName { get; set; }
+		/// <summary>Takes the magnifier (the zoom box) off the screen.</summary>
+		public void RemoveMagnifier()
+		{
+			if (m_zoomBox != null)
+				m_zoomBox.Visible = false;
+		}
 		public void SetZoomBox(ZoomBox zoomBox)
 		{
 			m_zoomBox = zoomBox;
