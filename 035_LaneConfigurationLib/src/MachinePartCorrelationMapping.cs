@@ -43,6 +43,15 @@ namespace LaneConfigurationLib
                 m_nameByIndex[index] = name;
         }
 
+        /// <summary>No index is named any more, and unknown values have no index.</summary>
+        public void Clear()
+        {
+            m_nameByIndex.Clear();
+            _LastIndexMeansUnknown = false;
+            _FixedIndexForUnknown = -1;
+            _TransientIndexForUnknown = -1;
+        }
+
         public List<int> GetMappedCorrelationIndices()
         {
             return m_nameByIndex.Keys.ToList();

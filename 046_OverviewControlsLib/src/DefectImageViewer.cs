@@ -218,6 +218,9 @@ namespace OverviewControlsLib
             }
         }
 
+        /// <summary>The user holds the selected thumbnail: new images don't move the selection (Lane_GUI's sensor view releases it).</summary>
+        public bool IsThumbnailHeld { get; set; }
+
         public bool InScrollingMode
         {
             get { return m_ShowScrollingControls; }

@@ -192,6 +192,12 @@ namespace InspectionManagerLib
             return result;
         }
 
+        /// <summary>Whether one of the current part program's inspections on the sensor matches.</summary>
+        public bool ContainsInspectionOnSensor(SensorID sensorID, Predicate<InspectionBase> match)
+        {
+            return GetInspectionsOnSensor(sensorID).Exists(match);
+        }
+
         /// <summary>The current part program's inspections of one kind on the sensor, in their order.</summary>
         public List<T> FindInspectionsOnSensor<T>(SensorID sensorID) where T : InspectionBase
         {

@@ -35,6 +35,7 @@ namespace Selmerix.Localization
         }
 
         public int Count { get { return m_items.Count; } }
+        public bool _HasContent { get { return Count > 0; } }
 
         public IEnumerator<Item> GetEnumerator() { return m_items.GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return m_items.GetEnumerator(); }
