@@ -285,6 +285,12 @@ namespace Lane_GUI
             return AlternateProcessing.IsPartProcessingAfterTriggerException(exception);
         }
 
+        /// <summary>What a sensor's popup menu carries: the sensor it was opened for.</summary>
+        private class SensorPopupMenuTag
+        {
+            public InspectionManagerLib.SensorID _SensorID;
+        }
+
         /// <summary>A color kept as a uint in the lane configuration (its ARGB value).</summary>
         private static Color UintToColor(uint argb)
         {
