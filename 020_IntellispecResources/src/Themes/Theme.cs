@@ -15,5 +15,10 @@ namespace IntellispecResources.Themes
         Default_Pelbezo,
         [ThemeFolderName("Custom")]
         Custom,
+        // The names Lane_GUI selects its theme by, for the 6i and the 3i screens: both the default theme.
+        [ThemeFolderName("Selmerix")]
+        _6i = Default_Selmerix,
+        [ThemeFolderName("Selmerix")]
+        _3i = Default_Selmerix,
     }
 }

@@ -28,11 +28,17 @@ namespace Misc.GarbageCollection
             new Sentinel();
         }
 
+        /// <summary>Stops watching: the sentinel then leaves no successor.</summary>
+        public static void Close()
+        {
+            lock (typeof(GCMonitor)) s_started = false;
+        }
+
         private sealed class Sentinel
         {
             ~Sentinel()
             {
-                if (System.Environment.HasShutdownStarted || AppDomain.CurrentDomain.IsFinalizingForUnload())
+                if (!s_started || System.Environment.HasShutdownStarted || AppDomain.CurrentDomain.IsFinalizingForUnload())
                     return;
                 int count = GC.CollectionCount(GC.MaxGeneration);
                 if (count != s_lastMaxGenCount)
