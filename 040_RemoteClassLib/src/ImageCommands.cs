@@ -69,7 +69,8 @@ namespace RemoteClassLib
 			StartLaneFreezeOnDefect,
 			StartSensorFreezeOnDefect,
 			UpdateFreezeOnDefect,
-			FreezeOnDefectImageWindowsRelocated
+			FreezeOnDefectImageWindowsRelocated,
+			SetFODBackgroundImage
 		}
 
 		public enum FOD_FreezeMode
