@@ -149,6 +149,22 @@ namespace LaneConfigurationLib
 
         public MPJoseIndex MPJoseIndex(int normalIndex) { return MPJoseIndex((MPNormalIndex)normalIndex); }
 
+        /// <summary>The lane's machine part correlation as the real-time process takes it (RemoteCommands.SetCorrelation).</summary>
+        public unsafe RemoteClassLib.RemoteCommands.CorrelationSetup GetBaseCorrelationSetup()
+        {
+            var setup = new RemoteClassLib.RemoteCommands.CorrelationSetup();
+            setup.EnableCorrelation = EnableCorrelation;
+            setup.NumberOfMachineParts = NumberOfMachineParts;
+            for (int i = 0; i < MPIndex.MaxCount; i++)
+            {
+                setup.CorrelationNumber[i] = (CorrelationNumber != null && i < CorrelationNumber.Length) ? CorrelationNumber[i] : 0;
+                MachinePartCorrelationMapping mapping = (_MPCorrelationMapping != null && i < _MPCorrelationMapping.Length) ? _MPCorrelationMapping[i] : null;
+                setup.FixedIndexForUnknown[i] = (mapping != null) ? mapping._FixedIndexForUnknown : -1;
+                setup.LastIndexMeansUnknown[i] = (byte)((mapping != null && mapping._LastIndexMeansUnknown) ? 1 : 0);
+            }
+            return setup;
+        }
+
         public SensorConfiguration[] SensorConfiguration { get { return m_SensorConfiguration; } }
         public ServoConfiguration[] ServoConfiguration { get { return m_ServoConfiguration; } }
         public AlarmConfiguration AlarmConfiguration { get { return m_AlarmConfiguration; } }

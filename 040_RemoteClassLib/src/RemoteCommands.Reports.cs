@@ -3,6 +3,7 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Text;
+using Misc.Intellispec;
 
 namespace RemoteClassLib
 {
@@ -87,6 +88,25 @@ namespace RemoteClassLib
 		public int AddSensorFilePaths(int sensorIndex, FileBatch files)
 		{
 			return SendMessage(_objectID, (int) Commands.AddSensorFilePaths, files, Encoding.Unicode, sensorIndex, 0);
+		}
+
+		/// <summary>
+		/// The lane's machine part correlation that the real-time process counts parts by: whether it is on, and
+		/// each machine part's number of correlation values and how it names a value it could not read.
+		/// </summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public unsafe struct CorrelationSetup
+		{
+			[MarshalAs(UnmanagedType.U1)] public bool EnableCorrelation;
+			public int NumberOfMachineParts;
+			public fixed int CorrelationNumber[MPIndex.MaxCount];
+			public fixed int FixedIndexForUnknown[MPIndex.MaxCount];
+			public fixed byte LastIndexMeansUnknown[MPIndex.MaxCount];
+		}
+
+		public unsafe int SetCorrelation(CorrelationSetup setup)
+		{
+			return SendMessage(_objectID, (int) Commands.SetCorrelation, (IntPtr) (&setup), typeof (CorrelationSetup));
 		}
 
 		/// <summary>The first parts after going online that the lane rejects, and the rejecter (0-based).</summary>

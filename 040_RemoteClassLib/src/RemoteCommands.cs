@@ -109,7 +109,8 @@ namespace RemoteClassLib
 			AddSensorFilePaths,
 			SetRejectFirstParts,
 			ConfigureSaveEveryImage,
-			SetStandardMachinePartIndices
+			SetStandardMachinePartIndices,
+			SetCorrelation
 		}
 
 		/// <summary>The emitters of a mass sensor: which are on (1 inner, 2 middle, 4 outer) and their DAC values.</summary>
