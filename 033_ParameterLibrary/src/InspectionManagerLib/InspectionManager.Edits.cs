@@ -192,6 +192,12 @@ namespace InspectionManagerLib
             return result;
         }
 
+        /// <summary>A part program that failed to load is forgotten, so a later selection loads it anew.</summary>
+        public void ClearOnFailLoad(PartProgramID idFailed)
+        {
+            _LoadedPartPrograms.RemoveAll(ipp_ => ipp_._PartProgramID == idFailed);
+        }
+
         /// <summary>Whether one of the current part program's inspections on the sensor matches.</summary>
         public bool ContainsInspectionOnSensor(SensorID sensorID, Predicate<InspectionBase> match)
         {
