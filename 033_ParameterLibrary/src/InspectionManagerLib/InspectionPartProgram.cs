@@ -158,6 +158,19 @@ namespace InspectionManagerLib
         }
 
         public InspectionBase GetInspection(InspectionID id) { return _InspectionList.Find(i => i._UniqueID == id); }
+
+        /// <summary>Marks in rejecters each rejecter (0-based, within its length) that the inspections of the sensor (its index) reject with.</summary>
+        public void GetListOfRejectersBySensor(ref bool[] rejecters, int sensorIndex)
+        {
+            SensorPartProgram spp = _SensorPartProgram.Find(spp_ => spp_._SensorID == SensorID.FromIndex(sensorIndex));
+            if (spp == null) return;
+            foreach (InspectionID id in spp._SensorInspections)
+            {
+                InspectionBase inspection = GetInspection(id);
+                if ((inspection != null) && (inspection._RejectorSelection >= 0) && (inspection._RejectorSelection < rejecters.Length))
+                    rejecters[inspection._RejectorSelection] = true;
+            }
+        }
         public InspectionBase Find(InspectionID id) { return GetInspection(id); }
         public bool Contains(InspectionBase inspection) { return _InspectionList.Contains(inspection); }
 
