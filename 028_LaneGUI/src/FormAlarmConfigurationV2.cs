@@ -25,7 +25,7 @@ namespace Lane_GUI
 		List<SharingLink> m_sharingLinks = new List<SharingLink>();
 		List<SharingLink> m_displayedSharingLinks = new List<SharingLink>();
 		Dictionary<AlarmEnum, SharingPartition> m_sharingPartitionByAlarm = new Dictionary<AlarmEnum, SharingPartition>(PAlarmEnum.Comparer.Singleton);
-		GlobalSourceIndexFactory m_globalSourceIndexFactory = new GlobalSourceIndexFactory();
+		GlobalSourceIndex.Factory m_globalSourceIndexFactory;
 		SuspendCondition m_suspendDisplayedSharingLinksChanged = new SuspendCondition();
 
 		#endregion

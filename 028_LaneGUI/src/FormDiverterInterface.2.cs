@@ -11,12 +11,8 @@ using ChromaPulseLib;
 using ImageLib;
 using OverviewControlsLib;
 using GUIElementsLib;
-using static DefectDataPreparation.Utils;
 
 using SupportPackaging;
-using static InspectionAutoLearn.AutoLearnMain;
-using static ActiveLearnGUI.ActiveLearnMain;
-using static DefectDataManipulations.DefectHooks;
 using DiscoveryLib;
 
 using Color = System.Drawing.Color;

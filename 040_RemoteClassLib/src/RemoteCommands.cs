@@ -29,6 +29,22 @@ namespace RemoteClassLib
 			CreateRemoteObject(REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW);
 		}
 
+		/// <summary>An error the real-time process reports to the GUI, which logs it (Lane_GUI_RTErrorReports).</summary>
+		public class RTErrorReport
+		{
+			public enum ErrorType { eET_error, eET_file_content_error }
+			public enum Source { eS_default, eS_real_time_error }
+			[Flags] public enum Flags { eF_none = 0, eF_max_count_reached = 1 }
+			public ErrorType _ErrorType;
+			public Source _Source;
+			/// <summary>With eS_real_time_error: the log modes (Lane_GUI_RTErrorReports.MessageDumpMode bits).</summary>
+			public int _Code;
+			public Flags _Flags;
+			public string _Message;
+			public string _File;
+			public int _Line;
+		}
+
 		/// <summary>What a background task started for the real-time process carries: its progress ID.</summary>
 		[StructLayout(LayoutKind.Sequential, Pack = 1)]
 		public struct BackgroundThreadStartupInfo

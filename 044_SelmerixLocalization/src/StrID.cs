@@ -22,6 +22,8 @@ namespace Selmerix.Localization
 		public const string M_Sort_Images_4143 = "Sort Images";
 		public const string M_Review_Images_4144 = "Review Images";
 		public const string M_Review_Seeds_4145 = "Review Seeds";
+		// Ids that attributes name as constants (FormDefectRecordingConfiguration's states; Ready has none).
+		public const int Preparation_Required = 4401, Disabled = 1092, Ready = -1, OK = 1122, Defect_Recording_Required = 4411, Dongle_Missing = 4403;
 
 		private int paramCount;
 		private int id = 0;

@@ -9,6 +9,8 @@ namespace Selmerix.Localization
     /// </summary>
     public class StrDict
     {
+        /// <summary>The string contexts that attributes name (Dialog: a string's default context, Localized: its first other).</summary>
+        public const int Dialog = 0, Localized = 1;
         /// <summary>
         /// The container for the dictionary
         /// </summary>
