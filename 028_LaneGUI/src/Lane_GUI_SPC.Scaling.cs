@@ -2,6 +2,7 @@
 // written from its callers and ScaleLimitsOfSensorGraph beside it: the RT process sends the SPC data in retro
 // values, the graph shows them in the measurement's scale values. Spreads (sigma, slope) take only the scale
 // factor of the conversion; counts and the dimensionless CP and CPK stay as they are.
+using InspectionManagerLib;
 using static RemoteClassLib.StatisticsCommands;
 
 namespace Lane_GUI
