@@ -22,10 +22,10 @@ namespace Lane_GUI
             catch
             {
                 Selmerix.Localization.RecursiveMsgList msg_list = new Selmerix.Localization.RecursiveMsgList();
-                msg_list.Add(Selmerix.Localization.Msg.S(Selmerix.Localization.Str.Could_not_create_OPC_Server_object_));
+                msg_list.Add(Selmerix.Localization.Msg.S(Selmerix.Localization.Str.Could_not_create_OPC_Server_object_.Dflt));
                 msg_list.Add(Selmerix.Localization.SpacingMsg.NewLine);
-                msg_list.Add(Selmerix.Localization.Msg.S(Selmerix.Localization.Str.Is_the_OPC_DA_Automation_Wrapper_installed_and_registered_));
-                PopupDialogLib.PMessageBox.Show(msg_list, Selmerix.Localization.Msg.F(Selmerix.Localization.Str.Diverter_Interface), MessageBoxIcon.Error);
+                msg_list.Add(Selmerix.Localization.Msg.S(Selmerix.Localization.Str.Is_the_OPC_DA_Automation_Wrapper_installed_and_registered_.Dflt));
+                PopupDialogLib.PMessageBox.Show(msg_list, Selmerix.Localization.Msg.F(Selmerix.Localization.Str.Diverter_Interface.Dflt), MessageBoxIcon.Error);
                 MyOPCServer = null;
                 btnConnect.Enabled = false;
             }

@@ -41,7 +41,7 @@ namespace Lane_GUI
 
         readonly StrDict m_text = new StrDict();
 
-        string sSettingsFile = Path.Combine(Proj.BuildLastSettingPath(), "OPCTests.last-setting");
+        string sSettingsFile = System.IO.Path.Combine(Proj.BuildLastSettingPath(), "OPCTests.last-setting");
 
         public FormOPCTests()
         {
@@ -99,7 +99,7 @@ namespace Lane_GUI
 
             // ReadValuesOrDefault overwrites entries in the same dictionary, so the defaults here
             // also fix the type each value is cast back to below.
-            Settings.ReadValuesOrDefault(sSettingsFile, defaults);
+            Misc.File.Settings.ReadValuesOrDefault(sSettingsFile, defaults);
 
             chkUseQueuedRequests.Checked = (bool)defaults[chkUseQueuedRequests.Text];
             chkPreEmptTestInProgress.Checked = (bool)defaults[chkPreEmptTestInProgress.Text];
@@ -120,7 +120,7 @@ namespace Lane_GUI
             defaults.Add(lblProfileRuns.Text, (int)sliderProfileRuns.Value);
             
 
-            Settings.WriteValues(sSettingsFile, defaults);
+            Misc.File.Settings.WriteValues(sSettingsFile, defaults);
         }
 
         string GetText(string sKeyFormat, params ArgBase[] args)

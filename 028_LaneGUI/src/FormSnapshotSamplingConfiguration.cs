@@ -177,7 +177,7 @@ namespace Lane_GUI
             // have a selection here, or the cast below fails on null.
             fRet *= selection.Multiplier;
 
-            return (int)(Math.Round(fRet));
+            return (int)(System.Math.Round(fRet));
         }
 
         /// <summary>
@@ -233,7 +233,7 @@ namespace Lane_GUI
 
             // With scale factor 5, a value of 25 gives slider position round(25 / 5) = 5. Values
             // that are not multiples of 5 are rounded to the nearest step.
-            slider.Value = (int)Math.Round(fVal / fSliderScale);
+            slider.Value = (int)System.Math.Round(fVal / fSliderScale);
         }
 
         /// <summary>
@@ -459,9 +459,9 @@ namespace Lane_GUI
 
             //Multiplier combo boxes must all be the same width, as they are layered on top of each other...
             int iWidth = 10;
-            iWidth = Math.Max(iWidth, m_cmbPartCountMultiplier.Width);
-            iWidth = Math.Max(iWidth, m_cmbMaxImagesMultiplier.Width);
-            iWidth = Math.Max(iWidth, m_cmbGoodImagesMultiplier.Width);
+            iWidth = System.Math.Max(iWidth, m_cmbPartCountMultiplier.Width);
+            iWidth = System.Math.Max(iWidth, m_cmbMaxImagesMultiplier.Width);
+            iWidth = System.Math.Max(iWidth, m_cmbGoodImagesMultiplier.Width);
 
             m_cmbPartCountMultiplier._AutoSizeMode = ComboBoxSizeMode.SetToBegin; //makes sure we don't clobber each other now that we've sized the width!
             m_cmbPartCountMultiplier.Width = iWidth;
@@ -488,7 +488,7 @@ namespace Lane_GUI
             int iMinWidth1 = this.m_lblTitle.GetPreferredSize().Width;
             // The form is as wide as the wider of the table with its margins and the title's
             // preferred width.
-            int iFormWidth = Math.Max(iMinWidth0, iMinWidth1);
+            int iFormWidth = System.Math.Max(iMinWidth0, iMinWidth1);
 
             LayoutHelper.PlaceOnScreen(this, iFormWidth, iHeight);
             m_lblTitle.PerformLayoutAsTitleLabel();

@@ -31,10 +31,10 @@ namespace Lane_GUI
             if (report._ErrorType != RTErrorReport.ErrorType.eET_file_content_error)
                 return;
             Recorder msgs = new Recorder();
-            msgs.add(MsgType.eERR, Msg.S(Str.File_content_is_not_valid_.Dflt));
-            msgs.add(MsgType.eERR, Msg.F(Str.R0_eq_R1.NameValue,
+            msgs.add(MsgType.Error, Msg.S(Str.File_content_is_not_valid_.Dflt));
+            msgs.add(MsgType.Error, Msg.F(Str.R0_eq_R1.NameValue,
                                                   (ArgBase)Str.File.Storage, (Name)report._Message));
-            msgs.add(MsgType.eTXT, Msg.L("@RT Error source: File {0}, Line {1}", report._File, report._Line));
+            msgs.add(MsgType.Info, Msg.L("@RT Error source: File {0}, Line {1}", report._File, report._Line));
             msgs.writeToLog();
             // File content errors always raise the internal error alert after logging.
             InternalErrorNotifier.Instance().TriggerNotifyAll();
@@ -49,7 +49,7 @@ namespace Lane_GUI
                     return;
                 }
                 Recorder msgs = new Recorder();
-                MsgType eMsgType = MsgType.eWRN;
+                MsgType eMsgType = MsgType.Warning;
                 MessageDumpMode eMDM;
                 if (report._Source == RTErrorReport.Source.eS_default)
                 {
@@ -70,11 +70,11 @@ namespace Lane_GUI
                 // either one adds the disabled note.
                 bool bMaxReached = (eMDM & MessageDumpMode.eMDM_max_count_reached) == MessageDumpMode.eMDM_max_count_reached || (report._Flags & RTErrorReport.Flags.eF_max_count_reached) == RTErrorReport.Flags.eF_max_count_reached;
                 if (bInternalWarning)
-                    eMsgType = MsgType.eINT;
+                    eMsgType = MsgType.InternalWarning;
                 // Diagnostic is checked after internal warning, so when both bits are set the
                 // entry is logged as text.
                 if (bDiagnostic)
-                    eMsgType = MsgType.eTXT;
+                    eMsgType = MsgType.Info;
 
                 // A null or blank message or file adds no line, so a report with neither writes
                 // only the cap note, if any.

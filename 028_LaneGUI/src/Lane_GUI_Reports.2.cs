@@ -36,11 +36,11 @@ namespace Lane_GUI {
 
 				if (!pdoc.PrinterSettings.IsValid) {
 					if (config.ScheduleType == ScheduleExecutionType.Normal) {
-						PopupDialogLib.PMessageBox.Show(Msg.F(Str.Invalid_Printer_R0_, new Name(pdoc.PrinterSettings.PrinterName)),
-							Msg.F_Caps( Str.Error), System.Windows.Forms.MessageBoxIcon.Error);
+						PopupDialogLib.PMessageBox.Show(Msg.F(Str.Invalid_Printer_R0_.Dflt, (Name)pdoc.PrinterSettings.PrinterName),
+							Msg.F_Caps( Str.Error.Dflt), System.Windows.Forms.MessageBoxIcon.Error);
 					}
 
-					Logging.Log.writeError(Msg.F(Str.Invalid_Printer_R0_, new Name(pdoc.PrinterSettings.PrinterName)));
+					Logging.Log.writeError(Msg.F(Str.Invalid_Printer_R0_.Dflt, (Name)pdoc.PrinterSettings.PrinterName));
 					return;
 				}
 
@@ -66,11 +66,11 @@ namespace Lane_GUI {
 						pdoc.PrinterSettings.PrintFileName = outputName;
 					}
 
-					if(config.ReportType == ReportType.CurrentCorrelation) {
+					if(config.ReportType == ReportType.CorrelationReport) {
 						this.printState = PrintState.header;   // We will print the header first
 						pdoc.PrintPage += new PrintPageEventHandler( Event_CurrentCorrelation_PrintPage);
 					}
-					else if (config.ReportType == ReportType.SPC) {
+					else if (config.ReportType == ReportType.SPCReport) {
 
 						this.printState = PrintState.header;   // We will print the header first
 						pdoc.PrintPage += new PrintPageEventHandler(Event_CurrentSPCReport_PrintPage);
@@ -109,11 +109,11 @@ namespace Lane_GUI {
 						throw;
 					}
 
-					Logging.Log.writeError(Msg.S(Str.Printing_failed_for_printer_R0_, new Name(pdoc.PrinterSettings.PrinterName)));
+					Logging.Log.writeError(Msg.S(Str.Printing_failed_for_printer_R0_.Dflt, (Name)pdoc.PrinterSettings.PrinterName));
 
 					if (config.ScheduleType == ScheduleExecutionType.Normal) {
-						PopupDialogLib.PMessageBox.Show(Msg.F(Str.Invalid_Printer_R0_, new Name(pdoc.PrinterSettings.PrinterName)),
-							Msg.F_Caps( Str.Error), System.Windows.Forms.MessageBoxIcon.Error);
+						PopupDialogLib.PMessageBox.Show(Msg.F(Str.Invalid_Printer_R0_.Dflt, (Name)pdoc.PrinterSettings.PrinterName),
+							Msg.F_Caps( Str.Error.Dflt), System.Windows.Forms.MessageBoxIcon.Error);
 					}
 				}
 			}
@@ -191,7 +191,7 @@ namespace Lane_GUI {
 				posY = posY + m_HeaderFont.GetHeight(ev.Graphics);
 				posY = posY + m_TextFont.GetHeight(ev.Graphics);
 
-				ev.Graphics.DrawString(GetReportText_AppendColon("@Machine Name") + spaces1 + this.GetMachineName(), m_BoldFont, Brushes.Black, ev.MarginBounds.Left, posY);
+				ev.Graphics.DrawString(GetReportText_AppendColon("@Machine Name") + spaces1 + GetMachineName(), m_BoldFont, Brushes.Black, ev.MarginBounds.Left, posY);
 				posY = posY + m_BoldFont.GetHeight(ev.Graphics);
 
 				// Add part program information if available
@@ -200,10 +200,10 @@ namespace Lane_GUI {
 					posY = posY + m_BoldFont.GetHeight(ev.Graphics);
 				}
 
-				ev.Graphics.DrawString(GetReportText_AppendColon("@Current Time") + spaces1 + this.FormatDateTime(DateTime.Now), m_BoldFont, Brushes.Black, ev.MarginBounds.Left, posY);
+				ev.Graphics.DrawString(GetReportText_AppendColon("@Current Time") + spaces1 + FormatDateTime(DateTime.Now), m_BoldFont, Brushes.Black, ev.MarginBounds.Left, posY);
 				posY = posY + m_BoldFont.GetHeight(ev.Graphics);
 
-                ev.Graphics.DrawString(GetReportText_AppendColon("@Last Reset") + spaces1 + this.FormatDateTime( Program.FormLane.GetStatisticsLastReset(), neverText), m_BoldFont, Brushes.Black, ev.MarginBounds.Left, posY);
+                ev.Graphics.DrawString(GetReportText_AppendColon("@Last Reset") + spaces1 + FormatDateTime( Program.FormLane.GetStatisticsLastReset(), neverText), m_BoldFont, Brushes.Black, ev.MarginBounds.Left, posY);
 				posY = posY + m_BoldFont.GetHeight(ev.Graphics);
 
 				posY = posY + m_HeaderFont.GetHeight(ev.Graphics);
@@ -302,7 +302,7 @@ namespace Lane_GUI {
 					posY = posY + m_HeaderFont.GetHeight(ev.Graphics);
 					posY = posY + m_TextFont.GetHeight(ev.Graphics);
 
-					ev.Graphics.DrawString(GetReportText_AppendColon("@Machine Name") + spaces1 + this.GetMachineName(), m_BoldFont, Brushes.Black, ev.MarginBounds.Left, posY);
+					ev.Graphics.DrawString(GetReportText_AppendColon("@Machine Name") + spaces1 + GetMachineName(), m_BoldFont, Brushes.Black, ev.MarginBounds.Left, posY);
 					posY = posY + m_BoldFont.GetHeight(ev.Graphics);
 
 					// Add part program information if available
@@ -311,10 +311,10 @@ namespace Lane_GUI {
 						posY = posY + m_BoldFont.GetHeight(ev.Graphics);
 					}
 
-					ev.Graphics.DrawString(GetReportText_AppendColon("@Current Time") + spaces1 + this.FormatDateTime(DateTime.Now), m_BoldFont, Brushes.Black, ev.MarginBounds.Left, posY);
+					ev.Graphics.DrawString(GetReportText_AppendColon("@Current Time") + spaces1 + FormatDateTime(DateTime.Now), m_BoldFont, Brushes.Black, ev.MarginBounds.Left, posY);
 					posY = posY + m_BoldFont.GetHeight(ev.Graphics);
 
-					ev.Graphics.DrawString(GetReportText_AppendColon("@Last Reset") + spaces1 + this.FormatDateTime( Program.FormLane.GetStatisticsLastReset(), neverText), m_BoldFont, Brushes.Black, ev.MarginBounds.Left, posY);
+					ev.Graphics.DrawString(GetReportText_AppendColon("@Last Reset") + spaces1 + FormatDateTime( Program.FormLane.GetStatisticsLastReset(), neverText), m_BoldFont, Brushes.Black, ev.MarginBounds.Left, posY);
 					posY = posY + m_BoldFont.GetHeight(ev.Graphics);
 
 					ev.Graphics.DrawString(GetReportText("@Sensor"), m_BoldFont, Brushes.Black, posLeft, posY);
@@ -513,7 +513,7 @@ namespace Lane_GUI {
         // SPC
         private void CreateSPCPrintReport(ReportConfiguration config, PrintDocument pd)
         {
-            if (config.ReportType == ReportType.SPC)
+            if (config.ReportType == ReportType.SPCReport)
             {
 
                 // The SPC data is produced from the config once, before printing starts.

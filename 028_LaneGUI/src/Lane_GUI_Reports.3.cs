@@ -34,7 +34,7 @@ namespace Lane_GUI
 
                 // The SPC layout is written by FormatSPCReportXLSData. FormatTarget carries the
                 // row and column in and back out, so they are read back afterwards.
-                if (config.ReportType == ReportType.SPC)
+                if (config.ReportType == ReportType.SPCReport)
                 {
                     SPCReportData spcData = SPCReportData.Generate(config);
                     FormatTarget formatTarget = new FormatTarget();
@@ -84,7 +84,7 @@ namespace Lane_GUI
                     ++row;
                     col = 0;
                     ReportState state = new ReportState();
-                    if (config.ReportType == ReportType.Correlation)
+                    if (config.ReportType == ReportType.CorrelationReport)
                     {
                         for (MPJoseIndex ndx = MPJoseIndex.FirstIndex;ndx < MPJoseIndex.EndIndex; ++ndx)
                         {
@@ -563,11 +563,11 @@ namespace Lane_GUI
             /// </summary>
             public bool IsDetailReport
             {
-                get { return this.ReportType == ReportType.Detail; }
+                get { return this.ReportType == ReportType.LaneDetail; }
             }
             public bool IsValidDestination()
             {
-                return this.OutputType == ReportOutputTypes.Printer || !string.IsNullOrEmpty(this.FileName);
+                return this.OutputType == ReportOutputTypes.DefaultPrinter || !string.IsNullOrEmpty(this.FileName);
             }
             public List<string> FileNamesSaved = new List<string>(2);
 

@@ -69,10 +69,10 @@ namespace Lane_GUI
 
                         Recorder msgs = new Recorder();
 
-                        msgs.add(MsgType.Error, Msg.S(Str.Directory_for_scheduled_report_does_not_exist_));
-                        msgs.add(MsgType.Error, 1, Msg.F(Str.R0, (Name)directory));
-                        msgs.add(MsgType.Error, 1, Msg.S(Str.Using_default_directory_for_scheduled_report_));
-                        msgs.add(MsgType.Error, 1, Msg.F(Str.R0, (Name)ProjectFileLocations.BuildReportsPath()));
+                        msgs.add(MsgType.Error, Msg.S(Str.Directory_for_scheduled_report_does_not_exist_.Dflt));
+                        msgs.add(MsgType.Error, 1, Msg.F(Str.R0.Dflt, (Name)directory));
+                        msgs.add(MsgType.Error, 1, Msg.S(Str.Using_default_directory_for_scheduled_report_.Dflt));
+                        msgs.add(MsgType.Error, 1, Msg.F(Str.R0.Dflt, (Name)ProjectFileLocations.BuildReportsPath()));
 
                         msgs.writeToLog();
 
@@ -146,7 +146,7 @@ namespace Lane_GUI
                         MsgF senderName =
                             (mode == ReportScheduleType.Scheduled_ForcedByClearStatistics)
                             ? Msg.F(Str.Cleared.Alarm) : (mode == ReportScheduleType.Scheduled_ForcedByShutDown) 
-                            ? Msg.F(Str.Exit_System) : (mode == ReportScheduleType.Scheduled_ForcedByChangeOver)
+                            ? Msg.F(Str.Exit_System.Dflt) : (mode == ReportScheduleType.Scheduled_ForcedByChangeOver)
                             ? Msg.F(Str.Part_Program_Change_Over.PseudoUser) : Msg.F("`Unscheduled");
 
                         // Convert to a file-portion and validate.
@@ -325,23 +325,23 @@ namespace Lane_GUI
             {
                 switch (config.OutputType)
                 {
-                    case ReportOutputTypes.Printer:
+                    case ReportOutputTypes.DefaultPrinter:
                         PrintReport(config);
                         break;
 
-                    case ReportOutputTypes.Text:
+                    case ReportOutputTypes.TextFile:
                         CreateTextReport(config);
                         break;
-                    case ReportOutputTypes.XML:
+                    case ReportOutputTypes.XMLFile:
                         CreateXMLReport(config);
                         break;
 
-                    case ReportOutputTypes.CSVDefaultComma:
-                    case ReportOutputTypes.CSVDefaultSemiColon:
+                    case ReportOutputTypes.CommaSeparated:
+                    case ReportOutputTypes.TabSeparated:
                         CreateDelimitedReport(config);
                         break;
 
-                    case ReportOutputTypes.Excel2003:
+                    case ReportOutputTypes.ExcelSpreadsheet:
                         CreateXLSReport(config);
                         break;
 
@@ -431,7 +431,7 @@ namespace Lane_GUI
         /// <param name="owner">The parent CWnd to use for this error.</param>
         public void CreateCurrentLaneSummaryReport( System.Windows.Forms.IWin32Window owner)
         {
-            CreateCurrentInteractiveReport( owner, ReportType.LaneSummaryReport);
+            CreateCurrentInteractiveReport( owner, ReportType.LaneSummary);
         }
 
        
@@ -440,7 +440,7 @@ namespace Lane_GUI
         /// <param name="owner">The parent CWnd to use for error reporting.</param>
         public void CreateCurrentLaneDetailReport( System.Windows.Forms.IWin32Window owner)
         {
-            CreateCurrentInteractiveReport( owner, ReportType.DefectDetailReport);
+            CreateCurrentInteractiveReport( owner, ReportType.LaneDetail);
         }
 
         #region Current lane correlation reports
@@ -521,7 +521,7 @@ namespace Lane_GUI
 
             config.OutputType = result.Value;       // They selected a type
 
-            if (config.OutputType != ReportOutputTypes.Printer)
+            if (config.OutputType != ReportOutputTypes.DefaultPrinter)
             {
                 config.FileName = SelectFile( owner, Caller.ImmediateReport, sTitle, config.OutputType, config.ReportType);
                 // A cancelled file dialog leaves FileName null, which counts as a cancel of the
@@ -557,7 +557,7 @@ namespace Lane_GUI
                 }
             }
 
-            bool sentToDefaultPrinter = (config.OutputType == ReportOutputTypes.Printer);
+            bool sentToDefaultPrinter = (config.OutputType == ReportOutputTypes.DefaultPrinter);
 
             bool anyFileActivity = savedFiles || sentToDefaultPrinter;
 
@@ -589,13 +589,13 @@ namespace Lane_GUI
 
                                 msg.AddColumnSpacer(1);
 
-                                msg.AddRemainingRow(Msg.F(Str.Default_Printer));
+                                msg.AddRemainingRow(Msg.F(Str.Default_Printer.Dflt));
                             }
                         }
                     }
                     else
                     {
-                        msg.Add(Msg.F(Str.Default_Printer));
+                        msg.Add(Msg.F(Str.Default_Printer.Dflt));
                     }
                 }
                 else
@@ -818,8 +818,8 @@ namespace Lane_GUI
 
             switch (reportType)
             {
-                case ReportType.DefectDetailReport:
-                case ReportType.LaneSummaryReport:
+                case ReportType.LaneDetail:
+                case ReportType.LaneSummary:
                     // Summary and detail reports follow the continuous lane statistics;
                     // correlation also follows correlation statistics; SPC follows any SPC
                     // statistics flag.
@@ -959,7 +959,7 @@ namespace Lane_GUI
             {
                 RecursiveMsgList msg = new RecursiveMsgList();
                 msg.Add( Msg.S( Str.No_action_taken_));
-                PopupDialogLib.PMessageBoxV2.Show( msg, Msg.F( Str.Cancelled));
+                PopupDialogLib.PMessageBoxV2.Show( msg, Msg.F( Str.Cancelled.Dflt));
             }
             else
             {
@@ -1041,8 +1041,8 @@ namespace Lane_GUI
 
                 Logging.Log.LogEntryList log = new Logging.Log.LogEntryList( Logging.Log.LogType.Ocurrance);
 
-                log.add( 0, Msg.S(Str.Default_printer_prints_to_file_instead_of_printer_));
-                log.add( 1, Msg.S(Str.Printing_reports_to_file_R0_, (Name)fullFileName));
+                log.add( 0, Msg.S(Str.Default_printer_prints_to_file_instead_of_printer_.Dflt));
+                log.add( 1, Msg.S(Str.Printing_reports_to_file_R0_.Dflt, (Name)fullFileName));
 
                 // Only these settings are changed; any other printer is left to print normally.
                 settings.PrintToFile = true;

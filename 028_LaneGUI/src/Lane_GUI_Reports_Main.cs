@@ -235,10 +235,10 @@ namespace Lane_GUI
 
             // Both the lane detail and the lane summary schedules map to the same Lane flag.
             // Either one asking for a reset clears the lane statistics.
-            if (CheckPrintOnChangeover(ReportType.ContinuousStatistics, sch.LaneDetailReportSettings))
+            if (CheckPrintOnChangeover(ReportType.LaneDetail, sch.LaneDetailReportSettings))
                 clearedStatistics |= StatisticsTypes.Lane;
 
-            if (CheckPrintOnChangeover(ReportType.LastNStatistics, sch.LaneSummaryReportSettings))
+            if (CheckPrintOnChangeover(ReportType.LaneSummary, sch.LaneSummaryReportSettings))
                 clearedStatistics |= StatisticsTypes.Lane;
 
             if (CheckPrintOnChangeover(ReportType.CorrelationReport, sch.CorrelationReportSettings))
@@ -899,13 +899,13 @@ namespace Lane_GUI
                 // Something wrong with saving file,
                 Recorder messages = new Recorder();
 
-                messages.add(MsgType.Permanent,
+                messages.add(MsgType.Error,
                     Msg.S(Str.Error_writing_to_report_file_.Dflt));
 
-                messages.add(MsgType.Permanent,
+                messages.add(MsgType.Error,
                     Msg.F(Str.R0.Dflt, (Name)sFileName));
 
-                messages.add(MsgType.Permanent,
+                messages.add(MsgType.Error,
                     Msg.F(Str.Message_R0_.Dflt, (Literal)ex.Message));
 
                 // In any case the same error may repeat.. so we disable the reports of that type until the setting is
@@ -922,7 +922,7 @@ namespace Lane_GUI
                     {
                         thisSchedule.Enable = false;
 
-                        messages.add(MsgType.Permanent,
+                        messages.add(MsgType.Error,
                             Msg.S(Str.Report_writing_will_be_disabled_for_reports_of_type_R0_.Dflt, EnumGUITools.GetDisplayName(reportType)));
                     }
                 }

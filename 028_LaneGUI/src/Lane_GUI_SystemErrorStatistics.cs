@@ -73,17 +73,17 @@ namespace Lane_GUI
                     {
                         // Both missed-percentage flags are combined into one mask, so a single
                         // call per sensor clears both alarm types under the current user's ID.
-                        Lane_GUI_Alarms.Instance().ClearSensorAlarms(iSensorIndex, Intellispec.SensorAlarmTypes.MissedObjectPercentExceeded | Intellispec.SensorAlarmTypes.MissedResultPercentExceeded, Intellispec.CurrentUser._ID);
+                        Lane_GUI_Alarms.Instance().ClearSensorAlarms(iSensorIndex, Misc.Intellispec.SensorAlarmTypes.MissedObjectPercentExceeded | Misc.Intellispec.SensorAlarmTypes.MissedResultPercentExceeded, Misc.Intellispec.CurrentUser._ID);
                     }
 
                     // Clear alarms for each rejector
                     for (int iRejectorIndex = 0; iRejectorIndex < iNumberOfRejecters; iRejectorIndex++)
                     {
-                        Lane_GUI_Alarms.Instance().ClearRejectorAlarms(iRejectorIndex, Intellispec.RejectorAlarmTypes.NoDefectFlashes, Intellispec.CurrentUser._ID);
+                        Lane_GUI_Alarms.Instance().ClearRejectorAlarms(iRejectorIndex, Misc.Intellispec.RejectorAlarmTypes.NoDefectFlashes, Misc.Intellispec.CurrentUser._ID);
                     }
 
                     // Clear lane alarms
-                    Lane_GUI_Alarms.Instance().ClearLaneAlarms(Intellispec.LaneAlarmTypes.IndexerNoCommResult | Intellispec.LaneAlarmTypes.AlignerNoCommResult, Intellispec.CurrentUser._ID);
+                    Lane_GUI_Alarms.Instance().ClearLaneAlarms(Misc.Intellispec.LaneAlarmTypes.IndexerNoCommResult | Misc.Intellispec.LaneAlarmTypes.AlignerNoCommResult, Misc.Intellispec.CurrentUser._ID);
                 }
             }
         }

@@ -42,9 +42,9 @@ namespace Lane_GUI
                            MessageBoxButtons.OKCancel, MessageBoxIcon.Warning);
                 }
 
-                FileInfo[] fi = di.GetFiles("(" + msp.GetSafePartfileName() + ")" + "*.history");
+                System.IO.FileInfo[] fi = di.GetFiles("(" + msp.GetSafePartfileName() + ")" + "*.history");
 
-                foreach (FileInfo file in fi)
+                foreach (System.IO.FileInfo file in fi)
                 {
                     ProcessHistoryFile(file, msp);
                 }

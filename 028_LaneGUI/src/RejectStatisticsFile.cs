@@ -235,7 +235,7 @@ namespace Lane_GUI
                 if (fileData.Header.NumEntries > MAX_RECORDS)
                 {
                     int nDropped = fileData.Header.NumEntries - MAX_RECORDS;
-                    Array.Copy(fileData.Records, nDropped, fileData.Records, 0, MAX_RECORDS);
+                    System.Array.Copy(fileData.Records, nDropped, fileData.Records, 0, MAX_RECORDS);
                     fileData.Header.NumEntries = MAX_RECORDS;
                     fileData.Header.NdxFirst = 0;
                 }

@@ -20,7 +20,7 @@ namespace Lane_GUI.Alarms
         {
             // The alarm engine uses zero-based indexes
             // But the GUI uses human friendly 1-based indexes
-            return Msg.F(Str.Rejector_R0, ndxRejector + 1).ToTranslatedString();
+            return Msg.F(Str.Rejector_R0.Dflt, ndxRejector + 1).ToTranslatedString();
         }
         public override AlarmSourceType SourceType
         {
@@ -29,7 +29,7 @@ namespace Lane_GUI.Alarms
 
         public override MsgF GetAlarmSourceTitle()
         {
-            return Msg.F(Term.Rejector);
+            return Msg.F(Term.Rejector.Dflt);
         }
 
         public override MsgF GetDialogTitle()

@@ -33,7 +33,7 @@ namespace Lane_GUI.Alarms
 
         public override MsgF GetAlarmSourceTitle()
         {
-            return Msg.F(Term.Sensor);
+            return Msg.F(Term.Sensor.Dflt);
         }
 
         public override MsgF GetDialogTitle()
@@ -48,7 +48,7 @@ namespace Lane_GUI.Alarms
 
         public override void GetSourceSelectionCaptions(out LocalizableMsg msgAll, out LocalizableMsg msgSelected)
         {
-            msgAll = Msg.F(Str.All_Sensors);
+            msgAll = Msg.F(Str.All_Sensors.Dflt);
             msgSelected = Msg.F("`Selected Sensors");
         }
 
