@@ -60,6 +60,9 @@ namespace RemoteClassLib
 		public LimitsSettings.UsageFlagsType UsageFlags;
 		public float LowerError;
 		public float UpperError;
+		/// <summary>The warning limits the SPC charts draw (beside the error limits).</summary>
+		public float LowerWarning;
+		public float UpperWarning;
 
 		public static implicit operator LimitsSettings(LimitsSettingsF f)
 		{

@@ -130,7 +130,17 @@ namespace RemoteClassLib
 		public struct SPCMeasurementOverall
 		{
 			public SPCMeasurementID ID;
-			public StatisticsValueElement Statistics;
+			public StatisticsValueElementEx Statistics;
+		}
+
+		/// <summary>A measurement's overall statistics: its values', the last value and when the first and last came (Unix seconds).</summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct StatisticsValueElementEx
+		{
+			public StatisticsValueElement Base;
+			public float Last;
+			public long Time_first;
+			public long Time_last;
 		}
 
 		/// <summary>
@@ -158,6 +168,8 @@ namespace RemoteClassLib
 			public readonly List<SPCMeasurementID> MeasurementIDs = new List<SPCMeasurementID>();
 
 			public void Add(SPCMeasurementID id) { MeasurementIDs.Add(id); }
+
+			public void Clear() { Flags = 0; MeasurementIDs.Clear(); }
 
 			public void Add(MPJoseIndex ndxMP) { Flags |= (SPCRequestFlags)(2 << (int)ndxMP); }
 

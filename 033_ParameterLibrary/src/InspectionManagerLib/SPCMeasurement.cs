@@ -49,6 +49,12 @@ namespace InspectionManagerLib
 
             public int GetID(SPCHierarchyName level) { return m_ids[(int)level]; }
             public string GetName(SPCHierarchyName level) { return m_names[(int)level]; }
+
+            /// <summary>The names of the levels it has, outermost first, e.g. "Sensor 1 - Blob [3] - #1".</summary>
+            public string MakeFullName(string separator)
+            {
+                return string.Join(separator, Array.FindAll(m_names, name => !string.IsNullOrEmpty(name)));
+            }
         }
 
         public static readonly SPCMeasurement Undefined = new SPCMeasurement(null, -1, "");
@@ -100,10 +106,25 @@ namespace InspectionManagerLib
             return limits;
         }
 
+        /// <summary>The error limits, and the warning limits the provider has (else the error limits).</summary>
         public LimitsSettingsF GetRetroSpecLimitsF()
         {
             LimitsSettings limits = GetRetroSpecLimits();
-            return new LimitsSettingsF { UsageFlags = limits.UsageFlags, LowerError = (float)limits.LowerError, UpperError = (float)limits.UpperError };
+            LimitsSettingsF limitsF = new LimitsSettingsF { UsageFlags = limits.UsageFlags, LowerError = (float)limits.LowerError, UpperError = (float)limits.UpperError };
+            limitsF.LowerWarning = limitsF.LowerError;
+            limitsF.UpperWarning = limitsF.UpperError;
+            IRetroSpecProvider provider = GetProvider();
+            if (provider is IRetroSpecGenericRangeLimitsProvider range)
+            {
+                limitsF.LowerWarning = (float)range.WarningMin;
+                limitsF.UpperWarning = (float)range.WarningMax;
+            }
+            else if (provider is IRetroSpecGenericScalarLimitsProvider scalar)
+            {
+                if (limits.HasLower) limitsF.LowerWarning = (float)scalar.Warning;
+                else limitsF.UpperWarning = (float)scalar.Warning;
+            }
+            return limitsF;
         }
 
         /// <summary>The units of the inspection's measured dimension, else unity.</summary>
@@ -168,7 +189,12 @@ namespace InspectionManagerLib
         /// <summary>Whether the measurement's inspection is still in the current part program.</summary>
         public bool IsValidMeasurement(SPCMeasurement measurement)
         {
-            return measurement != null && measurement.IsDefined && _CurrentPartProgram != null && _CurrentPartProgram.GetInspection(measurement.InspectionID) != null;
+            return measurement != null && measurement.IsDefined && GetInspection(measurement.InspectionID) != null;
+        }
+
+        public InspectionBase GetInspection(InspectionID id)
+        {
+            return _CurrentPartProgram == null ? null : _CurrentPartProgram.GetInspection(id);
         }
     }
 }
