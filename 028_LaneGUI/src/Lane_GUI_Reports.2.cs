@@ -30,12 +30,12 @@ namespace Lane_GUI {
 				// Scheduled runs swap the default WinForms controller for StandardPrintController,
 				// which prints without the progress dialog, so an unattended print never waits on
 				// the UI.
-				if (config.ScheduleType != ScheduleExecutionType.Normal) {
+				if (config.ScheduleType != ReportScheduleType.Interactive) {
 					pdoc.PrintController = new StandardPrintController();
 				}
 
 				if (!pdoc.PrinterSettings.IsValid) {
-					if (config.ScheduleType == ScheduleExecutionType.Normal) {
+					if (config.ScheduleType == ReportScheduleType.Interactive) {
 						PopupDialogLib.PMessageBox.Show(Msg.F(Str.Invalid_Printer_R0_.Dflt, (Name)pdoc.PrinterSettings.PrinterName),
 							Msg.F_Caps( Str.Error.Dflt), System.Windows.Forms.MessageBoxIcon.Error);
 					}
@@ -111,7 +111,7 @@ namespace Lane_GUI {
 
 					Logging.Log.writeError(Msg.S(Str.Printing_failed_for_printer_R0_.Dflt, (Name)pdoc.PrinterSettings.PrinterName));
 
-					if (config.ScheduleType == ScheduleExecutionType.Normal) {
+					if (config.ScheduleType == ReportScheduleType.Interactive) {
 						PopupDialogLib.PMessageBox.Show(Msg.F(Str.Invalid_Printer_R0_.Dflt, (Name)pdoc.PrinterSettings.PrinterName),
 							Msg.F_Caps( Str.Error.Dflt), System.Windows.Forms.MessageBoxIcon.Error);
 					}

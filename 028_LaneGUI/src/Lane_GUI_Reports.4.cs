@@ -376,49 +376,49 @@ namespace Lane_GUI
 						xdisplayName = Msg.F_Empty();
 						break;
 					case ColumnType.Measurement:
-						xdisplayName = Str.Measure.Measurement;
+						xdisplayName = Msg.F(Str.Measure.Measurement);
 						break;
 					case ColumnType.Limits:
-						xdisplayName = Str.Limits.Inspection;
+						xdisplayName = Msg.F(Str.Limits.Inspection);
 						break;
 					case ColumnType.Units:
-						xdisplayName = Str.Units.Dflt;
+						xdisplayName = Msg.F(Str.Units.Dflt);
 						break;
 					case ColumnType.TimeFirst:
-						xdisplayName = "`Time First";
+						xdisplayName = Msg.S("`Time First");
 						break;
 					case ColumnType.TimeLast:
-						xdisplayName = "`Time Last";
+						xdisplayName = Msg.S("`Time Last");
 						break;
 					case ColumnType.Count:
-						xdisplayName = "`N";
+						xdisplayName = Msg.S("`N");
 						break;
 					case ColumnType.FailedCount:
 						xdisplayName = m_currentFormatSpecs.OutOfLimitsCaptionMsg;
 						break;
 					case ColumnType.FailedPercent:
-						xdisplayName = Str.R0_percent_.F(m_currentFormatSpecs.OutOfLimitsCaptionMsg);
+						xdisplayName = Msg.F(Str.R0_percent_.Dflt, (ArgBase)m_currentFormatSpecs.OutOfLimitsCaptionMsg);
 						break;
 					case ColumnType.Avg:
-						xdisplayName = Str.Avg.Dflt;
+						xdisplayName = Msg.F(Str.Avg.Dflt);
 						break;
 					case ColumnType.STD:
 						xdisplayName = m_currentFormatSpecs.StandardDeviationCaptionMsg;
 						break;
 					case ColumnType.CP:
-						xdisplayName = Str.CP.Dflt;
+						xdisplayName = Msg.F(Str.CP.Dflt);
 						break;
 					case ColumnType.CPK:
-						xdisplayName = Str.CPK.Dflt;
+						xdisplayName = Msg.F(Str.CPK.Dflt);
 						break;
 					case ColumnType.Min:
-						xdisplayName = Str.Min.Dflt;
+						xdisplayName = Msg.F(Str.Min.Dflt);
 						break;
 					case ColumnType.Max:
-						xdisplayName = Str.Max.Dflt;
+						xdisplayName = Msg.F(Str.Max.Dflt);
 						break;
 					case ColumnType.LastValue:
-						xdisplayName = "`Last";
+						xdisplayName = Msg.S("`Last");
 						break;
 					default:
 						throw new IllegalDefaultCase(column);
@@ -513,7 +513,7 @@ namespace Lane_GUI
 				for (int idx = 0; idx < m_settings.OverallMeasurements.Count; ++idx)
 				{
 					SPCMeasurement measurement = m_settings.FullyNamedMeasurements[idx].Measurement;
-				    StatisticsValueElementEx stat = m_settings.OverallMeasurements[idx].Statistics;
+				    RemoteClassLib.StatisticsCommands.StatisticsValueElementEx stat = m_settings.OverallMeasurements[idx].Statistics;
 
                     Row row = new Row();
 					row.FullName = m_fullMeasurementNames[idx];

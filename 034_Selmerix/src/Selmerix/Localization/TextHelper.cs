@@ -137,7 +137,7 @@ namespace Selmerix.Localization
         {
             return AppendColon(s, Msg.Mode.Translated, LanguageTarget.Display);
         }
-        public static string AppendColon(string s, Msg.Mode mode, LanguageTarget target)
+        public static string AppendColon(string s, Msg.Mode mode, LanguageTarget target = LanguageTarget.Display)
         {
             // The mode argument is not passed on; the colon is always built in translated mode.
             return Msg.F(Str.R0_.Colon, (Literal)s).MakeHumanReadableString(Msg.Mode.Translated, target);
@@ -205,7 +205,7 @@ namespace Selmerix.Localization
         {
             return PrependEllipsis(s, Msg.Mode.Translated, LanguageTarget.Display);
         }
-        public static string GetItemSeparator_semicolon(Msg.Mode mode, LanguageTarget target)
+        public static string GetItemSeparator_semicolon(Msg.Mode mode, LanguageTarget target = LanguageTarget.Display)
         {
             return Msg.Symbol(Str.ITEM_SEPARATOR_.Semicolon).MakeHumanReadableString(mode, target);
         }
@@ -363,7 +363,7 @@ namespace Selmerix.Localization
         {
             return Spaces(n, Msg.Mode.Translated, LanguageTarget.Display);
         }
-        public static string Spaces(int n, Msg.Mode mode, LanguageTarget target)
+        public static string Spaces(int n, Msg.Mode mode, LanguageTarget target = LanguageTarget.Display)
         {
             return Spaces(n, Convert(mode, target));
         }
