@@ -75,9 +75,9 @@ namespace Lane_GUI
             // 
             this.chkEnableDefectRecording._AutoAdjustFontSize = false;
             this.chkEnableDefectRecording._BoxToTextGap = 5;
-            this.chkEnableDefectRecording._CheckBoxMode = Misc.GUI.CheckBoxMode.Normal;
+            this.chkEnableDefectRecording._CheckBoxMode = Misc.GUI.CheckBoxMode.CheckBox;
             this.chkEnableDefectRecording._CheckboxSize = 41;
-            this.chkEnableDefectRecording._CreateSuspended = Misc.GUI.SuspendedCreationMode.None;
+            this.chkEnableDefectRecording._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
             this.chkEnableDefectRecording._DesignDisplayState = PopupDialogLib.PCommonControls.PCheckBox.State.Unchecked;
             this.chkEnableDefectRecording._FontSizeAtWhichToUseRegularStyle_points = 8F;
             this.chkEnableDefectRecording._ImageCheckedDisabled = IntellispecResources.PoolIcon.CheckBoxCheckedDisabled;
@@ -103,9 +103,9 @@ namespace Lane_GUI
             // 
             this.chkEnableDefectDB._AutoAdjustFontSize = false;
             this.chkEnableDefectDB._BoxToTextGap = 5;
-            this.chkEnableDefectDB._CheckBoxMode = Misc.GUI.CheckBoxMode.Normal;
+            this.chkEnableDefectDB._CheckBoxMode = Misc.GUI.CheckBoxMode.CheckBox;
             this.chkEnableDefectDB._CheckboxSize = 41;
-            this.chkEnableDefectDB._CreateSuspended = Misc.GUI.SuspendedCreationMode.None;
+            this.chkEnableDefectDB._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
             this.chkEnableDefectDB._DesignDisplayState = PopupDialogLib.PCommonControls.PCheckBox.State.Unchecked;
             this.chkEnableDefectDB._FontSizeAtWhichToUseRegularStyle_points = 8F;
             this.chkEnableDefectDB._ImageCheckedDisabled = IntellispecResources.PoolIcon.CheckBoxCheckedDisabled;

@@ -891,7 +891,7 @@ namespace Lane_GUI
             0});
       this.sliderMinWriteTime._LayoutVisibility = PopupDialogLib.LayoutVisibility.TextAndSlider;
       this.sliderMinWriteTime._NumberOfDecimals = ((uint)(0u));
-      this.sliderMinWriteTime._NumberStyle = Misc.GUI.BasicNumberStyle.Decimal;
+      this.sliderMinWriteTime._NumberStyle = Misc.GUI.BasicNumberStyle.FloatingPoint;
       this.sliderMinWriteTime._PinSliderWidth = false;
       this.sliderMinWriteTime._ShowBounds = PopupDialogLib.ShowMode.DoNotShow;
       this.sliderMinWriteTime._SliderToUpDownGap = 30;
@@ -931,7 +931,7 @@ namespace Lane_GUI
             0});
       this.sliderMinDelay._LayoutVisibility = PopupDialogLib.LayoutVisibility.TextAndSlider;
       this.sliderMinDelay._NumberOfDecimals = ((uint)(0u));
-      this.sliderMinDelay._NumberStyle = Misc.GUI.BasicNumberStyle.Decimal;
+      this.sliderMinDelay._NumberStyle = Misc.GUI.BasicNumberStyle.FloatingPoint;
       this.sliderMinDelay._PinSliderWidth = false;
       this.sliderMinDelay._ShowBounds = PopupDialogLib.ShowMode.DoNotShow;
       this.sliderMinDelay._SliderToUpDownGap = 30;
@@ -1012,9 +1012,9 @@ namespace Lane_GUI
       // 
       this.chkRecordingEnabled0._AutoAdjustFontSize = false;
       this.chkRecordingEnabled0._BoxToTextGap = 10;
-      this.chkRecordingEnabled0._CheckBoxMode = Misc.GUI.CheckBoxMode.CheckBoxLeftOfText;
+      this.chkRecordingEnabled0._CheckBoxMode = Misc.GUI.CheckBoxMode.CheckBox;
       this.chkRecordingEnabled0._CheckboxSize = 41;
-      this.chkRecordingEnabled0._CreateSuspended = Misc.GUI.SuspendedCreationMode.CreateNormally;
+      this.chkRecordingEnabled0._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
       this.chkRecordingEnabled0._DesignDisplayState = PopupDialogLib.PCommonControls.PCheckBox.State.TrueChecked;
       this.chkRecordingEnabled0._FontSizeAtWhichToUseRegularStyle_points = 8F;
       this.chkRecordingEnabled0._ImageCheckedDisabled = IntellispecResources.PoolIcon.blank1;
@@ -1039,9 +1039,9 @@ namespace Lane_GUI
       // 
       this.chkDBEnabled0._AutoAdjustFontSize = false;
       this.chkDBEnabled0._BoxToTextGap = 10;
-      this.chkDBEnabled0._CheckBoxMode = Misc.GUI.CheckBoxMode.CheckBoxLeftOfText;
+      this.chkDBEnabled0._CheckBoxMode = Misc.GUI.CheckBoxMode.CheckBox;
       this.chkDBEnabled0._CheckboxSize = 41;
-      this.chkDBEnabled0._CreateSuspended = Misc.GUI.SuspendedCreationMode.CreateNormally;
+      this.chkDBEnabled0._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
       this.chkDBEnabled0._DesignDisplayState = PopupDialogLib.PCommonControls.PCheckBox.State.TrueChecked;
       this.chkDBEnabled0._FontSizeAtWhichToUseRegularStyle_points = 8F;
       this.chkDBEnabled0._ImageCheckedDisabled = IntellispecResources.PoolIcon.blank1;

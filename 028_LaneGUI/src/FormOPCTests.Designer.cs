@@ -97,7 +97,7 @@ namespace Lane_GUI
                     0}));
             this.sliderThreadCount._LayoutVisibility=PopupDialogLib.LayoutVisibility.All;
             this.sliderThreadCount._NumberOfDecimals=((uint)(0u));
-            this.sliderThreadCount._NumberStyle=Misc.GUI.BasicNumberStyle.NormalInt;
+            this.sliderThreadCount._NumberStyle=Misc.GUI.BasicNumberStyle.SignedInteger;
             this.sliderThreadCount._PinSliderWidth=false;
             this.sliderThreadCount._ShowBounds=PopupDialogLib.ShowMode.All;
             this.sliderThreadCount._SliderToUpDownGap=30;
@@ -173,7 +173,7 @@ namespace Lane_GUI
                     0}));
             this.sliderStepsPerProfileRun._LayoutVisibility=PopupDialogLib.LayoutVisibility.All;
             this.sliderStepsPerProfileRun._NumberOfDecimals=((uint)(0u));
-            this.sliderStepsPerProfileRun._NumberStyle=Misc.GUI.BasicNumberStyle.NormalInt;
+            this.sliderStepsPerProfileRun._NumberStyle=Misc.GUI.BasicNumberStyle.SignedInteger;
             this.sliderStepsPerProfileRun._PinSliderWidth=false;
             this.sliderStepsPerProfileRun._ShowBounds=PopupDialogLib.ShowMode.All;
             this.sliderStepsPerProfileRun._SliderToUpDownGap=30;
@@ -212,7 +212,7 @@ namespace Lane_GUI
                     0}));
             this.sliderProfileRuns._LayoutVisibility=PopupDialogLib.LayoutVisibility.All;
             this.sliderProfileRuns._NumberOfDecimals=((uint)(0u));
-            this.sliderProfileRuns._NumberStyle=Misc.GUI.BasicNumberStyle.NormalInt;
+            this.sliderProfileRuns._NumberStyle=Misc.GUI.BasicNumberStyle.SignedInteger;
             this.sliderProfileRuns._PinSliderWidth=false;
             this.sliderProfileRuns._ShowBounds=PopupDialogLib.ShowMode.All;
             this.sliderProfileRuns._SliderToUpDownGap=30;

@@ -1388,7 +1388,7 @@ namespace Lane_GUI
             0});
             this.m_sliderGoodImagesPerSensor._LayoutVisibility = PopupDialogLib.LayoutVisibility.Default;
             this.m_sliderGoodImagesPerSensor._NumberOfDecimals = ((uint)(0u));
-            this.m_sliderGoodImagesPerSensor._NumberStyle = Misc.GUI.BasicNumberStyle.Unspecified;
+            this.m_sliderGoodImagesPerSensor._NumberStyle = Misc.GUI.BasicNumberStyle.FloatingPoint;
             this.m_sliderGoodImagesPerSensor._PinSliderWidth = false;
             this.m_sliderGoodImagesPerSensor._ShowBounds = PopupDialogLib.ShowMode.Hide;
             this.m_sliderGoodImagesPerSensor._SliderToUpDownGap = 50;
@@ -1490,7 +1490,7 @@ namespace Lane_GUI
             0});
             this.m_sliderMaxImagesPerSensor._LayoutVisibility = PopupDialogLib.LayoutVisibility.Default;
             this.m_sliderMaxImagesPerSensor._NumberOfDecimals = ((uint)(0u));
-            this.m_sliderMaxImagesPerSensor._NumberStyle = Misc.GUI.BasicNumberStyle.Unspecified;
+            this.m_sliderMaxImagesPerSensor._NumberStyle = Misc.GUI.BasicNumberStyle.FloatingPoint;
             this.m_sliderMaxImagesPerSensor._PinSliderWidth = false;
             this.m_sliderMaxImagesPerSensor._ShowBounds = PopupDialogLib.ShowMode.Hide;
             this.m_sliderMaxImagesPerSensor._SliderToUpDownGap = 50;
@@ -1546,7 +1546,7 @@ namespace Lane_GUI
             0});
             this.m_sliderPartCount._LayoutVisibility = PopupDialogLib.LayoutVisibility.Default;
             this.m_sliderPartCount._NumberOfDecimals = ((uint)(0u));
-            this.m_sliderPartCount._NumberStyle = Misc.GUI.BasicNumberStyle.Unspecified;
+            this.m_sliderPartCount._NumberStyle = Misc.GUI.BasicNumberStyle.FloatingPoint;
             this.m_sliderPartCount._PinSliderWidth = false;
             this.m_sliderPartCount._ShowBounds = PopupDialogLib.ShowMode.Hide;
             this.m_sliderPartCount._SliderToUpDownGap = 50;

@@ -314,7 +314,7 @@ namespace Lane_GUI
             // 
             this.btnDetails._BackgroundMode = PopupDialogLib.BackgroundMode.Transparent;
             this.btnDetails._Behavior = PopupDialogLib.ButtonBehavior.Push;
-            this.btnDetails._CreateSuspended = Misc.GUI.SuspendedCreationMode.None;
+            this.btnDetails._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
             this.btnDetails._IsPressed = false;
             this.btnDetails._ShowButton = PopupDialogLib.ShowMode.Always;
             this.btnDetails._TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
@@ -341,7 +341,7 @@ namespace Lane_GUI
             this.sliderTrigger._FastStep = new decimal(new int[] { 5, 0, 0, 0 });
             this.sliderTrigger._LayoutVisibility = PopupDialogLib.LayoutVisibility.Show;
             this.sliderTrigger._NumberOfDecimals = ((uint)(0u));
-            this.sliderTrigger._NumberStyle = Misc.GUI.BasicNumberStyle.Normal;
+            this.sliderTrigger._NumberStyle = Misc.GUI.BasicNumberStyle.SignedInteger;
             this.sliderTrigger._PinSliderWidth = true;
             this.sliderTrigger._ShowBounds = PopupDialogLib.ShowMode.Never;
             this.sliderTrigger._SliderToUpDownGap = 60;
@@ -441,7 +441,7 @@ namespace Lane_GUI
             // 
             this.btnDigitalOut0._BackgroundMode = PopupDialogLib.BackgroundMode.Transparent;
             this.btnDigitalOut0._Behavior = PopupDialogLib.ButtonBehavior.Toggle;
-            this.btnDigitalOut0._CreateSuspended = Misc.GUI.SuspendedCreationMode.None;
+            this.btnDigitalOut0._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
             this.btnDigitalOut0._IsPressed = false;
             this.btnDigitalOut0._ShowButton = PopupDialogLib.ShowMode.Always;
             this.btnDigitalOut0._TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
@@ -462,9 +462,9 @@ namespace Lane_GUI
             this.chkAlarmEnabled._AutoAdjustFontSize = true;
             this.chkAlarmEnabled._BackgroundMode = PopupDialogLib.BackgroundMode.Transparent;
             this.chkAlarmEnabled._BoxToTextGap = 10;
-            this.chkAlarmEnabled._CheckBoxMode = Misc.GUI.CheckBoxMode.Normal;
+            this.chkAlarmEnabled._CheckBoxMode = Misc.GUI.CheckBoxMode.CheckBox;
             this.chkAlarmEnabled._CheckboxSize = 41;
-            this.chkAlarmEnabled._CreateSuspended = Misc.GUI.SuspendedCreationMode.None;
+            this.chkAlarmEnabled._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
             this.chkAlarmEnabled._DesignDisplayState = PopupDialogLib.PCommonControls.PCheckBox.State.Unchecked;
             this.chkAlarmEnabled._FontSizeAtWhichToUseRegularStyle_points = 8F;
             this.chkAlarmEnabled._ImageCheckedDisabled = IntellispecResources.PoolIcon.CheckBoxCheckedDisabled;
@@ -493,9 +493,9 @@ namespace Lane_GUI
             this.chkAudibleEnabled._AutoAdjustFontSize = true;
             this.chkAudibleEnabled._BackgroundMode = PopupDialogLib.BackgroundMode.Transparent;
             this.chkAudibleEnabled._BoxToTextGap = 10;
-            this.chkAudibleEnabled._CheckBoxMode = Misc.GUI.CheckBoxMode.Normal;
+            this.chkAudibleEnabled._CheckBoxMode = Misc.GUI.CheckBoxMode.CheckBox;
             this.chkAudibleEnabled._CheckboxSize = 41;
-            this.chkAudibleEnabled._CreateSuspended = Misc.GUI.SuspendedCreationMode.None;
+            this.chkAudibleEnabled._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
             this.chkAudibleEnabled._DesignDisplayState = PopupDialogLib.PCommonControls.PCheckBox.State.Unchecked;
             this.chkAudibleEnabled._FontSizeAtWhichToUseRegularStyle_points = 8F;
             this.chkAudibleEnabled._ImageCheckedDisabled = IntellispecResources.PoolIcon.CheckBoxCheckedDisabled;
@@ -551,7 +551,7 @@ namespace Lane_GUI
             this.sliderSampleSize._FastStep = new decimal(new int[] { 200, 0, 0, 0 });
             this.sliderSampleSize._LayoutVisibility = PopupDialogLib.LayoutVisibility.Show;
             this.sliderSampleSize._NumberOfDecimals = ((uint)(0u));
-            this.sliderSampleSize._NumberStyle = Misc.GUI.BasicNumberStyle.Normal;
+            this.sliderSampleSize._NumberStyle = Misc.GUI.BasicNumberStyle.SignedInteger;
             this.sliderSampleSize._PinSliderWidth = true;
             this.sliderSampleSize._ShowBounds = PopupDialogLib.ShowMode.Never;
             this.sliderSampleSize._SliderToUpDownGap = 31;
@@ -577,9 +577,9 @@ namespace Lane_GUI
             this.chkVisualEnabled._AutoAdjustFontSize = true;
             this.chkVisualEnabled._BackgroundMode = PopupDialogLib.BackgroundMode.Transparent;
             this.chkVisualEnabled._BoxToTextGap = 10;
-            this.chkVisualEnabled._CheckBoxMode = Misc.GUI.CheckBoxMode.Normal;
+            this.chkVisualEnabled._CheckBoxMode = Misc.GUI.CheckBoxMode.CheckBox;
             this.chkVisualEnabled._CheckboxSize = 41;
-            this.chkVisualEnabled._CreateSuspended = Misc.GUI.SuspendedCreationMode.None;
+            this.chkVisualEnabled._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
             this.chkVisualEnabled._DesignDisplayState = PopupDialogLib.PCommonControls.PCheckBox.State.Unchecked;
             this.chkVisualEnabled._FontSizeAtWhichToUseRegularStyle_points = 8F;
             this.chkVisualEnabled._ImageCheckedDisabled = IntellispecResources.PoolIcon.CheckBoxCheckedDisabled;
@@ -610,7 +610,7 @@ namespace Lane_GUI
             this.sliderAudibleDuration._FastStep = new decimal(new int[] { 5, 0, 0, 0 });
             this.sliderAudibleDuration._LayoutVisibility = PopupDialogLib.LayoutVisibility.Show;
             this.sliderAudibleDuration._NumberOfDecimals = ((uint)(0u));
-            this.sliderAudibleDuration._NumberStyle = Misc.GUI.BasicNumberStyle.Normal;
+            this.sliderAudibleDuration._NumberStyle = Misc.GUI.BasicNumberStyle.SignedInteger;
             this.sliderAudibleDuration._PinSliderWidth = true;
             this.sliderAudibleDuration._ShowBounds = PopupDialogLib.ShowMode.Never;
             this.sliderAudibleDuration._SliderToUpDownGap = 60;
@@ -636,7 +636,7 @@ namespace Lane_GUI
             this.sliderVisualDuration._FastStep = new decimal(new int[] { 5, 0, 0, 0 });
             this.sliderVisualDuration._LayoutVisibility = PopupDialogLib.LayoutVisibility.Show;
             this.sliderVisualDuration._NumberOfDecimals = ((uint)(0u));
-            this.sliderVisualDuration._NumberStyle = Misc.GUI.BasicNumberStyle.Normal;
+            this.sliderVisualDuration._NumberStyle = Misc.GUI.BasicNumberStyle.SignedInteger;
             this.sliderVisualDuration._PinSliderWidth = true;
             this.sliderVisualDuration._ShowBounds = PopupDialogLib.ShowMode.Never;
             this.sliderVisualDuration._SliderToUpDownGap = 60;
@@ -660,7 +660,7 @@ namespace Lane_GUI
             // 
             this.btnDisableAllAlarms._BackgroundMode = PopupDialogLib.BackgroundMode.Transparent;
             this.btnDisableAllAlarms._Behavior = PopupDialogLib.ButtonBehavior.Push;
-            this.btnDisableAllAlarms._CreateSuspended = Misc.GUI.SuspendedCreationMode.None;
+            this.btnDisableAllAlarms._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
             this.btnDisableAllAlarms._IsPressed = false;
             this.btnDisableAllAlarms._ShowButton = PopupDialogLib.ShowMode.Always;
             this.btnDisableAllAlarms._TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;

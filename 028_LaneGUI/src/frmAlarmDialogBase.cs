@@ -556,7 +556,7 @@ namespace Lane_GUI
                 sliderTrigger.MinValue = 0;
                 sliderTrigger.MaxValue = 100;
                 sliderTrigger._NumberOfDecimals = 3;
-                sliderTrigger._NumberStyle = BasicNumberStyle.Percent;
+                sliderTrigger._NumberStyle = BasicNumberStyle.FloatingPoint;
                 sliderTrigger._SlowStep = 0.1M;
                 sliderTrigger._FastStep = 1;
             }
@@ -566,7 +566,7 @@ namespace Lane_GUI
                 sliderTrigger.MinValue = 1;
                 sliderTrigger.MaxValue = 100;
                 sliderTrigger._NumberOfDecimals = 0;
-                sliderTrigger._NumberStyle = BasicNumberStyle.Normal;
+                sliderTrigger._NumberStyle = BasicNumberStyle.SignedInteger;
                 sliderTrigger._SlowStep = 1;
                 sliderTrigger._FastStep = 5;
             }
@@ -576,7 +576,7 @@ namespace Lane_GUI
                 sliderTrigger.MinValue = 1;
                 sliderTrigger.MaxValue = 100;
                 sliderTrigger._NumberOfDecimals = 0;
-                sliderTrigger._NumberStyle = BasicNumberStyle.Normal;
+                sliderTrigger._NumberStyle = BasicNumberStyle.SignedInteger;
                 sliderTrigger._SlowStep = 1;
                 sliderTrigger._FastStep = 5;
             }
@@ -587,7 +587,7 @@ namespace Lane_GUI
                 // The parts count allows 1 to 150000, with a fast step of 500.
                 sliderTrigger.MaxValue = 150 * 1000;
                 sliderTrigger._NumberOfDecimals = 0;
-                sliderTrigger._NumberStyle = BasicNumberStyle.Normal;
+                sliderTrigger._NumberStyle = BasicNumberStyle.SignedInteger;
                 sliderTrigger._SlowStep = 1;
                 sliderTrigger._FastStep = 5 * 100;
             }

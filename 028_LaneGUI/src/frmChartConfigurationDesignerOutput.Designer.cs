@@ -192,7 +192,7 @@ namespace Lane_GUI
             0,
             0});
 			this.udNumberOfPoints._NumberOfDecimals = ((uint)(0u));
-			this.udNumberOfPoints._NumberStyle = Misc.GUI.BasicNumberStyle.AllowAll;
+			this.udNumberOfPoints._NumberStyle = Misc.GUI.BasicNumberStyle.FloatingPoint;
 			this.udNumberOfPoints._SlowStep = new decimal(new int[] {
             1,
             0,
@@ -354,7 +354,7 @@ namespace Lane_GUI
             0,
             0});
 			this.udPartsPerUpdate._NumberOfDecimals = ((uint)(0u));
-			this.udPartsPerUpdate._NumberStyle = Misc.GUI.BasicNumberStyle.AllowAll;
+			this.udPartsPerUpdate._NumberStyle = Misc.GUI.BasicNumberStyle.FloatingPoint;
 			this.udPartsPerUpdate._SlowStep = new decimal(new int[] {
             100,
             0,
@@ -473,7 +473,7 @@ namespace Lane_GUI
             0,
             0});
 			this.udTimePerUpdate_minutes._NumberOfDecimals = ((uint)(0u));
-			this.udTimePerUpdate_minutes._NumberStyle = Misc.GUI.BasicNumberStyle.AllowAll;
+			this.udTimePerUpdate_minutes._NumberStyle = Misc.GUI.BasicNumberStyle.FloatingPoint;
 			this.udTimePerUpdate_minutes._SlowStep = new decimal(new int[] {
             1,
             0,
@@ -586,9 +586,9 @@ namespace Lane_GUI
 			// 
 			this.chkInspectionSamplesPerPoint._AutoAdjustFontSize = false;
 			this.chkInspectionSamplesPerPoint._BoxToTextGap = 10;
-			this.chkInspectionSamplesPerPoint._CheckBoxMode = Misc.GUI.CheckBoxMode.Button;
+			this.chkInspectionSamplesPerPoint._CheckBoxMode = Misc.GUI.CheckBoxMode.CheckBox;
 			this.chkInspectionSamplesPerPoint._CheckboxSize = 41;
-			this.chkInspectionSamplesPerPoint._CreateSuspended = Misc.GUI.SuspendedCreationMode.No;
+			this.chkInspectionSamplesPerPoint._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
 			this.chkInspectionSamplesPerPoint._DesignDisplayState = PopupDialogLib.PCommonControls.PCheckBox.State.Unchecked;
 			this.chkInspectionSamplesPerPoint._FontSizeAtWhichToUseRegularStyle_points = 8F;
 			this.chkInspectionSamplesPerPoint._ImageCheckedDisabled = IntellispecResources.PoolIcon.Checkbox_Checked_Disabled;
@@ -620,7 +620,7 @@ namespace Lane_GUI
             0,
             0});
 			this.udInspectionSamplesPerPoint._NumberOfDecimals = ((uint)(0u));
-			this.udInspectionSamplesPerPoint._NumberStyle = Misc.GUI.BasicNumberStyle.AllowAll;
+			this.udInspectionSamplesPerPoint._NumberStyle = Misc.GUI.BasicNumberStyle.FloatingPoint;
 			this.udInspectionSamplesPerPoint._SlowStep = new decimal(new int[] {
             1,
             0,

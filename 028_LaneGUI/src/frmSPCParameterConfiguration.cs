@@ -276,7 +276,7 @@ namespace Lane_GUI {
             // decimals set on the next line.
             this.udNumberOfChartPoints._FastStep = new decimal(new int[] { 5, 0, 0, 0 });
             this.udNumberOfChartPoints._NumberOfDecimals = ((uint)(0u));
-            this.udNumberOfChartPoints._NumberStyle = Misc.GUI.BasicNumberStyle.Default;
+            this.udNumberOfChartPoints._NumberStyle = Misc.GUI.BasicNumberStyle.FloatingPoint;
             this.udNumberOfChartPoints._SlowStep = new decimal(new int[] { 1, 0, 0, 0 });
             this.udNumberOfChartPoints.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.udNumberOfChartPoints.BackColor = System.Drawing.Color.White;
@@ -360,7 +360,7 @@ namespace Lane_GUI {
             this.udSamplesPerPoint._DesignShowValidatedNumberEntry = false;
             this.udSamplesPerPoint._FastStep = new decimal(new int[] { 5, 0, 0, 0 });
             this.udSamplesPerPoint._NumberOfDecimals = ((uint)(0u));
-            this.udSamplesPerPoint._NumberStyle = Misc.GUI.BasicNumberStyle.Default;
+            this.udSamplesPerPoint._NumberStyle = Misc.GUI.BasicNumberStyle.FloatingPoint;
             this.udSamplesPerPoint._SlowStep = new decimal(new int[] { 1, 0, 0, 0 });
             this.udSamplesPerPoint.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.udSamplesPerPoint.BackColor = System.Drawing.Color.White;
@@ -440,7 +440,7 @@ namespace Lane_GUI {
             this.udSampleEveryNthPart._DesignShowValidatedNumberEntry = false;
             this.udSampleEveryNthPart._FastStep = new decimal(new int[] { 5, 0, 0, 0 });
             this.udSampleEveryNthPart._NumberOfDecimals = ((uint)(0u));
-            this.udSampleEveryNthPart._NumberStyle = Misc.GUI.BasicNumberStyle.Default;
+            this.udSampleEveryNthPart._NumberStyle = Misc.GUI.BasicNumberStyle.FloatingPoint;
             this.udSampleEveryNthPart._SlowStep = new decimal(new int[] { 1, 0, 0, 0 });
             this.udSampleEveryNthPart.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.udSampleEveryNthPart.BackColor = System.Drawing.Color.White;

@@ -49,6 +49,9 @@ namespace Misc.Intellispec
 
         public static bool operator ==(UserID a, UserID b) { return a.m_id == b.m_id; }
         public static bool operator !=(UserID a, UserID b) { return a.m_id != b.m_id; }
+        /// <summary>Against the alarms' pseudo-user ids (AlarmCommands.AlarmUser*), which are plain ints.</summary>
+        public static bool operator ==(UserID a, int b) { return a.m_id == b; }
+        public static bool operator !=(UserID a, int b) { return a.m_id != b; }
         public override bool Equals(object o) { return o is UserID && ((UserID)o).m_id == m_id; }
         public override int GetHashCode() { return m_id; }
     }
