@@ -11,6 +11,7 @@ using PermissionsLib;
 using Misc.UtilityClasses;
 using Misc.Text;
 using RemoteClassLib;
+using LaneConfigurationLib;
 using System.Linq;
 
 namespace Lane_GUI

@@ -66,7 +66,8 @@ namespace RemoteClassLib
 			GetCurrentSensorAlarmCheckSampleInfo,
 			GetPartTrackerRejectStatistics,
 			ConfigureSPCReportStatistics,
-			GetMissedPartsMissedResults
+			GetMissedPartsMissedResults,
+			GetLaneCorrelationData
 		}
 
 		public enum CorrelationSortMethod
@@ -302,6 +303,22 @@ namespace RemoteClassLib
 			public CorrelationSortMethod SortMethod;
 		}
 
+		/// <summary>A machine part's lane statistics by correlation value: each value and its defect percentage.</summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public unsafe struct ParetoSeriesData
+		{
+			public const int MaxValues = 1024;
+			public int DataSize;
+			public fixed int CorrelationValue[MaxValues];
+			public fixed float DataValue[MaxValues];
+		}
+
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct MultiSeriesParetoData
+		{
+			public ParetoSeriesData Series1Data;
+		}
+
 		/// <summary>The points of a graph (at most MaxPoints).</summary>
 		[StructLayout(LayoutKind.Sequential, Pack = 1)]
 		public unsafe struct SPCGraphSeriesData
@@ -515,6 +532,12 @@ namespace RemoteClassLib
 		public int GetMissedPartsMissedResults(out PartTrackerStatistics statistics)
 		{
 			return SendMessage(_objectID, (int) Commands.GetMissedPartsMissedResults, 0, out statistics);
+		}
+
+		/// <summary>The machine part's (MPJoseIndex) defect percentages by correlation value, in the sort order asked for.</summary>
+		public int GetLaneCorrelationData(int machinePart, CorrelationSortMethod sortMethod, out MultiSeriesParetoData data)
+		{
+			return SendMessage(_objectID, (int) Commands.GetLaneCorrelationData, machinePart, (int) sortMethod, out data);
 		}
 	}
 }
