@@ -1039,7 +1039,7 @@ namespace Lane_GUI
 
                 String fullFileName = System.IO.Path.Combine( directoryPath, start + @"." + extension);
 
-                Logging.Log.LogEntryList log = new Logging.Log.LogEntryList( Logging.Log.LogType.Ocurrance);
+                Logging.Log.LogEntryList log = new Logging.Log.LogEntryList( Logging.Log.LogType.Info);
 
                 log.add( 0, Msg.S(Str.Default_printer_prints_to_file_instead_of_printer_.Dflt));
                 log.add( 1, Msg.S(Str.Printing_reports_to_file_R0_.Dflt, (Name)fullFileName));

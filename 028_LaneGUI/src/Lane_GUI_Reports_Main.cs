@@ -387,7 +387,7 @@ namespace Lane_GUI
                 // twice.
                 if ((caller == ShutDownCaller.DataDisplayButton))  // IF Processing was shut down from the main menu, we don't want to report here if ProcessingManager reports the main menu processing shutdown
                 {
-                    GlobalDataExchange.ProcessFlags pFlags = GlobalDataExchange.Instance().GetProcessFlags(ProcessType.MainMenu);
+                    GlobalDataExchange.ProcessFlags pFlags = GlobalDataExchange.Instance().GetProcessFlags(ProcessType.SystemOverview);
 
                     if ((pFlags & GlobalDataExchange.ProcessFlags.ReportEnabled) != 0)
                     {

@@ -17,6 +17,17 @@ namespace LaneConfigurationLib
         public readonly ScheduleSettings CorrelationReportSettings = new ScheduleSettings(ReportTypes.Correlation);
         public readonly ScheduleSettings SPCReportSettings = new ScheduleSettings(ReportTypes.SPCReport);
 
+        public ScheduleConfiguration() { }
+
+        /// <summary>A copy whose schedules can change without changing the source's (the shutdown reports' pass).</summary>
+        public ScheduleConfiguration(ScheduleConfiguration src)
+        {
+            LaneSummaryReportSettings = src.LaneSummaryReportSettings.Copy();
+            LaneDetailReportSettings = src.LaneDetailReportSettings.Copy();
+            CorrelationReportSettings = src.CorrelationReportSettings.Copy();
+            SPCReportSettings = src.SPCReportSettings.Copy();
+        }
+
         public ScheduleSettings[] ListAllReports()
         {
             return new[] { LaneSummaryReportSettings, LaneDetailReportSettings, CorrelationReportSettings, SPCReportSettings };
@@ -67,6 +78,8 @@ namespace LaneConfigurationLib
     public class ScheduleSettings
     {
         public const string RootElement = "schedule";
+
+        public ScheduleSettings Copy() { return (ScheduleSettings)MemberwiseClone(); }
 
         public readonly ReportTypes WhichReport;
         public bool Enable;
