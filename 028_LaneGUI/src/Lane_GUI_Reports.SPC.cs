@@ -9,6 +9,7 @@ using System.Drawing.Printing;
 using System.Linq;
 using InspectionManagerLib;
 using LaneConfigurationLib;
+using Misc.Enumerations;
 
 namespace Lane_GUI
 {

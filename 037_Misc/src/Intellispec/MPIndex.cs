@@ -39,10 +39,13 @@ namespace Misc.Intellispec
         public class Generator
         {
             public readonly int Count;
+            /// <summary>The Jose index of the first of the Count machine parts (the SPC data's configured ones).</summary>
+            public readonly int Offset0;
             public Generator(int count) { Count = count; }
+            public Generator(int count, int offset0) { Count = count; Offset0 = offset0; }
             public MPNormalIndex NormalIndex(int index) { return new MPNormalIndex(index); }
-            public MPJoseIndex JoseFirstIndex { get { return new MPJoseIndex(0); } }
-            public MPJoseIndex JoseEndIndex { get { return new MPJoseIndex(Count); } }
+            public MPJoseIndex JoseFirstIndex { get { return new MPJoseIndex(Offset0); } }
+            public MPJoseIndex JoseEndIndex { get { return new MPJoseIndex(Offset0 + Count); } }
         }
     }
 
