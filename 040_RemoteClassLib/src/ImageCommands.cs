@@ -64,7 +64,8 @@ namespace RemoteClassLib
 			SetImageOrientationInspectionID,
 			SetRotationAngle,
 			SetHeartbeatInterval,
-			SetShowCorrelationValuesInImages
+			SetShowCorrelationValuesInImages,
+			SaveImages
 		}
 
 		public enum FOD_FreezeMode
@@ -180,6 +181,29 @@ namespace RemoteClassLib
 		{
 			session.GetImageArrivedEvent().Reset();
 			return SendMessage(_objectID, (int) Commands.ImmediateSnapOfflineImage, session._ActiveSensorIndex);
+		}
+
+		/// <summary>
+		/// A request to write a sensor's images (SetToSave; DataSize: how many single images the arrays
+		/// name, 0 for the whole set) to Path as Filename###, as a background task (BackgroundProgressInfo).
+		/// </summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public unsafe struct ImageSaveRequest
+		{
+			public int DataSize;
+			public fixed int SensorIndex[100];
+			public fixed int PartID[100];
+			public fixed long TimeStamp[100];
+			public SaveSet SetToSave;
+			public fixed char Path[2048];
+			public fixed char Filename[100];
+			public RemoteCommands.BackgroundThreadStartupInfo BackgroundProgressInfo;
+		}
+
+		public unsafe int SaveImages(ref ImageSaveRequest request)
+		{
+			fixed (ImageSaveRequest* pRequest = &request)
+				return SendMessage<ImageSaveRequest>(_objectID, (int) Commands.SaveImages, (IntPtr) pRequest);
 		}
 
 		/// <summary>
