@@ -65,6 +65,13 @@ namespace IntellispecResources
         [EnumItemDisplayName(6706, 0, "@Standard Operating Procedures", new object[] { })]
         [NotImplementedUntilVersion(5, 6)]
         StandardOperatingProcedures = 13,
+        // The manuals Lane_GUI's help menu groups (Lane_GUI_Manuals); no string ids of their own.
+        [EnumItemDisplayName("@Auto Learn Intensity Window Selection")]
+        Auto_Learn_Intensity_Window_Selection = 14,
+        [EnumItemDisplayName("@Caribou Manual")]
+        Caribou_Manual = 15,
+        [EnumItemDisplayName("@Smart Sorter Manual")]
+        Smart_Sorter_Manual = 16,
     }
 
 }

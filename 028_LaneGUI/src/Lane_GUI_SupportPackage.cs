@@ -99,7 +99,7 @@ namespace Lane_GUI
           LaneConfiguration.Instance().Save();
 
           // make sure the fault queue is saved
-          ThreadTiming.Lane_GUI_RTThreadTiming.Instance().WriteFaultQueue(RTThreadTiming.WriteFaultQueueReason.SupportPackage);
+          ThreadTiming.Lane_GUI_RTThreadTiming.Instance().WriteFaultQueue(RTThreadTiming.WriteFaultQueueReason.eWFQR_SupportPackage);
 
           // make sure alarms are logged first
           Lane_GUI_Alarms.Instance().LogSystemErrorAlarms("prepare support package");
