@@ -226,7 +226,11 @@ namespace DefectDB
             KeyNotFound = 3,
 
             [EnumItemDisplayName(4393, EnumSortField.Name, "@Permission Denied")]
-            PermissionDenied = 4
+            PermissionDenied = 4,
+
+            /// <summary>The defect data library is not installed (Lane_GUI's defect recording configuration).</summary>
+            [EnumItemDisplayName("@Library Missing")]
+            LibraryMissing = 5
         }
 
         //.......................................................................

@@ -136,7 +136,7 @@ namespace Lane_GUI
         {
             get
             {
-                return !m_wasDDFPrepared && m_ddfAccessStatus == DefectDBAccess.AccessStatus.Available;
+                return !m_wasDDFPrepared && m_ddfAccessStatus == DefectDBAccess.AccessStatus.OK;
             }
         }
 
@@ -234,7 +234,7 @@ namespace Lane_GUI
             {
                 string path = GetPreparedPath(out m_ddfAccessStatus);
 
-                if (m_ddfAccessStatus == DefectDBAccess.AccessStatus.Available)
+                if (m_ddfAccessStatus == DefectDBAccess.AccessStatus.OK)
                 {
                     m_dataFilePath = path;
                 }
@@ -516,7 +516,7 @@ namespace Lane_GUI
             {
                 string path = GetPreparedPath(out m_ddfAccessStatus);
 
-                if (m_ddfAccessStatus == DefectDBAccess.AccessStatus.Available)
+                if (m_ddfAccessStatus == DefectDBAccess.AccessStatus.OK)
                 {
                     m_dataFilePath = path;
                 }
@@ -549,7 +549,7 @@ namespace Lane_GUI
                 {
                     DefectDBAccess.AccessStatus stat = DefectDBAccess.SetPreparedForVersion2(null);
 
-                    if (stat != DefectDBAccess.AccessStatus.Available)
+                    if (stat != DefectDBAccess.AccessStatus.OK)
                     {
                         m_ddfAccessStatus = stat;
                     }
@@ -616,12 +616,12 @@ namespace Lane_GUI
             lblDDBAccessStatus.Visible = m_ddbAccessStatus != DDBAccessStatus.OK && m_ddbAccessStatus != DDBAccessStatus.Undefined;
             lblDDBAccessStatus.Text = m_ddbAccessStatus.EnumGetItemDisplayName();
 
-            lblDDFileAccessStatus.Visible = m_ddfAccessStatus != DefectDBAccess.AccessStatus.Available && m_ddfAccessStatus != DefectDBAccess.AccessStatus.Undefined;
+            lblDDFileAccessStatus.Visible = m_ddfAccessStatus != DefectDBAccess.AccessStatus.OK && m_ddfAccessStatus != DefectDBAccess.AccessStatus.Undefined;
             lblDDFileAccessStatus.Text = m_ddfAccessStatus.EnumGetItemDisplayName();
 
             // An earlier recording disable is still running, so recording is forced off and
             // locked. The DB label is overridden to show that recording is required.
-            if (m_ddfAccessStatus == DefectDBAccess.AccessStatus.Available && chkEnableDefectRecording.Visible && m_DisableDefectDDFCompletePending)
+            if (m_ddfAccessStatus == DefectDBAccess.AccessStatus.OK && chkEnableDefectRecording.Visible && m_DisableDefectDDFCompletePending)
             {
                 chkEnableDefectRecording.Checked = false;
                 chkEnableDefectRecording.Enabled = false;
@@ -645,7 +645,7 @@ namespace Lane_GUI
 
             // File.Exists returns false for a null path, so a missing path hides the capacity
             // text.
-            bool showCapacity = m_ddfAccessStatus == DefectDBAccess.AccessStatus.Available && m_ddfPreparationStatus == PreparationStatus.Ready && System.IO.File.Exists(m_dataFilePath);
+            bool showCapacity = m_ddfAccessStatus == DefectDBAccess.AccessStatus.OK && m_ddfPreparationStatus == PreparationStatus.Ready && System.IO.File.Exists(m_dataFilePath);
 
             if (showCapacity)
             {
@@ -723,12 +723,12 @@ namespace Lane_GUI
                 {
                     foreach (var info in infos)
                     {
-                        info.WhichDDTypes |= DefectDataTypes.DefectDataFile;
+                        info.WhichDDTypes |= DefectDataTypes.DDF;
                     }
                 }
                 foreach (var ndx in m_laneDDBsNowPrepared_ndx)
                 {
-                    infos[ndx].WhichDDTypes |= DefectDataTypes.DefectDB;
+                    infos[ndx].WhichDDTypes |= DefectDataTypes.DB;
                 }
 
                 // Lane IDs are 1-based and slot indices 0-based, so lane 3 is slot 2.
@@ -934,7 +934,7 @@ namespace Lane_GUI
 
                     string path = GetPreparedPath(out m_ddfAccessStatus);
 
-                    if (m_ddfAccessStatus == DefectDBAccess.AccessStatus.Available)
+                    if (m_ddfAccessStatus == DefectDBAccess.AccessStatus.OK)
                     {
                         m_dataFilePath = path;
 
