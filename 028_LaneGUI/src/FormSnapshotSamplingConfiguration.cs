@@ -883,6 +883,32 @@ namespace Lane_GUI
         }
 
         /// <summary>
+        /// Combo item for the multiplier of a slider's value, e.g. "x100". Equality and the hash use only the
+        /// multiplier, so a new item selects the one of the same multiplier.
+        /// </summary>
+        private class MultiplierSelection
+        {
+            public readonly int Multiplier;
+            private string m_displayText;
+
+            public MultiplierSelection(int multiplier)
+            {
+                Multiplier = multiplier;
+                UpdateDisplayText();
+            }
+
+            /// <summary>The text in the current language's number format.</summary>
+            public void UpdateDisplayText()
+            {
+                m_displayText = "x" + Misc.Text.Number.Format(Multiplier);
+            }
+
+            public override string ToString() { return m_displayText; }
+            public override bool Equals(object o) { return o is MultiplierSelection && ((MultiplierSelection)o).Multiplier == Multiplier; }
+            public override int GetHashCode() { return Multiplier; }
+        }
+
+        /// <summary>
         /// Combo item for a language target. Equality and the hash use only Language, so any two
         /// items with the same target count as equal.
         /// </summary>
