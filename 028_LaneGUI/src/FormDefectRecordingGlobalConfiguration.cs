@@ -282,7 +282,7 @@ namespace Lane_GUI
       m_threadWaitDisableComplete.Name = "DefectRecording::WaitDisableCompleteThread";
       m_threadWaitDisableComplete.Start();
 
-      new GUI.MoveHandle(lblTitle, System.Drawing.Color.Red);
+      new Misc.GUI.MoveHandle(lblTitle, System.Drawing.Color.Red);
     }
 
     private void Event_EnableDefectRecording_CheckedChanged(object sender, EventArgs e)
@@ -293,7 +293,7 @@ namespace Lane_GUI
       }
       catch (Exception ex)
       {
-        if (Exceptions.DefaultExceptionHandler.Handle(ex))
+        if (Misc.Exceptions.DefaultExceptionHandler.Handle(ex))
         {
           throw;
         }
@@ -308,7 +308,7 @@ namespace Lane_GUI
       }
       catch (Exception ex)
       {
-        if (Exceptions.DefaultExceptionHandler.Handle(ex))
+        if (Misc.Exceptions.DefaultExceptionHandler.Handle(ex))
         {
           throw;
         }
@@ -786,7 +786,7 @@ namespace Lane_GUI
       }
       catch (Exception ex)
       {
-        if (Exceptions.DefaultExceptionHandler.Handle(ex))
+        if (Misc.Exceptions.DefaultExceptionHandler.Handle(ex))
         {
           throw;
         }
@@ -1527,7 +1527,7 @@ namespace Lane_GUI
       }
       catch (Exception ex)
       {
-        if (Exceptions.DefaultExceptionHandler.Handle(ex))
+        if (Misc.Exceptions.DefaultExceptionHandler.Handle(ex))
         {
           throw;
         }
@@ -1550,12 +1550,12 @@ namespace Lane_GUI
             this.OnOK();
             break;
           default:
-            throw new Exceptions.IllegalDefaultCase(e.ButtonClicked);
+            throw new Misc.Exceptions.IllegalDefaultCase(e.ButtonClicked);
         }
       }
       catch (Exception ex)
       {
-        if (Exceptions.DefaultExceptionHandler.Handle(ex))
+        if (Misc.Exceptions.DefaultExceptionHandler.Handle(ex))
         {
           throw;
         }
@@ -1594,7 +1594,7 @@ namespace Lane_GUI
       }
       catch (Exception ex)
       {
-        if (Exceptions.DefaultExceptionHandler.Handle(ex))
+        if (Misc.Exceptions.DefaultExceptionHandler.Handle(ex))
         {
           throw;
         }
@@ -1609,7 +1609,7 @@ namespace Lane_GUI
       }
       catch (Exception ex)
       {
-        if (Exceptions.DefaultExceptionHandler.Handle(ex))
+        if (Misc.Exceptions.DefaultExceptionHandler.Handle(ex))
         {
           throw;
         }
@@ -1628,7 +1628,7 @@ namespace Lane_GUI
         if (whsWait.Count > 0 && !whsWait.WaitAll(600))
         {
           var oldCursor = Cursor.Current;
-          Cursor.Current = GUI.PCursors.Busy();
+          Cursor.Current = Misc.GUI.PCursors.Busy();
           var msgs = new RecursiveMsgList();
           msgs.Add(Msg.S(Str.Waiting_to_enable_defect_recording_minus_this_may_take_a_while_.Dflt));
           msgs.Add(SpacingMsg.Spaces(2));
@@ -1675,7 +1675,7 @@ namespace Lane_GUI
       }
       catch (Exception ex)
       {
-        if (Exceptions.DefaultExceptionHandler.Handle(ex))
+        if (Misc.Exceptions.DefaultExceptionHandler.Handle(ex))
         {
           throw;
         }

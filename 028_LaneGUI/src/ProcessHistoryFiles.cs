@@ -67,7 +67,7 @@ namespace Lane_GUI
                 for (int SensorIndex = 0; SensorIndex < LaneConfiguration.Instance().NumberOfSensors; SensorIndex++)
                 {
                     // The harkIndex is only counted down for HARK sensors
-                    if (LaneConfiguration.Instance().SensorConfiguration[SensorIndex].SensorType == SensorTypes.HARK)
+                    if (LaneConfiguration.Instance().SensorConfiguration[SensorIndex].SensorType == SensorTypes.MassSensor)
                     {
                         if (harkIndex == 0)
                         {
@@ -189,7 +189,7 @@ namespace Lane_GUI
                                     // This is the value processed with the calibration coefficients
                                     string info = "";
                                     int si = systemSensorIndexFromHarkIndex(sensNo);
-                                    double massCurrentValue = LaneConfiguration.Instance().SensorConfiguration[si].massSensorCalibration.convertNTtoCalibrated(dval, out info);
+                                    double massCurrentValue = LaneConfiguration.Instance().SensorConfiguration[si].massSensorCalibration.convertNTtoCalibrated(dval, ref info);
                                     calibratedValue = massCurrentValue;
                                     outputWriter.WriteLine(string.Format(" Calculated cal units = {0}", massCurrentValue));
 

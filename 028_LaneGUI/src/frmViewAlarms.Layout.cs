@@ -115,7 +115,7 @@ namespace Lane_GUI
 			int nMaxButtonHeight = 0;
 
 			for (int i = 0; i < this.m_selectedSensorAlarmLEDs.Length; i++) {
-				Size szLed = this.m_selectedSensorAlarmLEDs [i].GetPreferredSize ();
+				Size szLed = this.m_selectedSensorAlarmLEDs [i].GetPreferredSize (Size.Empty);
 				if (nMaxButtonWidth < szLed.Width)
 					nMaxButtonWidth = szLed.Width;
 				if (nMaxButtonHeight < szLed.Height)

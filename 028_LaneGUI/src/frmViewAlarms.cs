@@ -642,7 +642,7 @@ namespace Lane_GUI
 			for (int vi = 0; vi < LaneConfiguration.Instance ().NumberOfSensors; vi++) {
 				this.m_sensorLEDs [vi].MaximumSize = new Size (nLedMaxWidth, nLedMaxHeight);
 
-				Size sz = this.m_sensorLEDs [vi].GetPreferredSize ();
+				Size sz = this.m_sensorLEDs [vi].GetPreferredSize (Size.Empty);
 				int curwidth = sz.Width;
 				int curHeight = sz.Height;
 
@@ -697,7 +697,7 @@ namespace Lane_GUI
 			int nMaxButtonHeight = 0;
 
 			for (int i = 0; i < this.m_laneAlarmLEDs.Length; i++) {
-				Size sz = this.m_laneAlarmLEDs [i].GetPreferredSize ();
+				Size sz = this.m_laneAlarmLEDs [i].GetPreferredSize (Size.Empty);
 				if (nMaxButtonWidth < sz.Width)
 					nMaxButtonWidth = sz.Width;
 				if (nMaxButtonHeight < sz.Height)

@@ -36,6 +36,12 @@ namespace Misc.File
             return defaultValue;
         }
 
+        public bool readBool(string section, string key, bool defaultValue)
+        {
+            bool value;
+            return bool.TryParse(readString(section, key, null), out value) ? value : defaultValue;
+        }
+
         public double readDouble(string section, string key, double defaultValue)
         {
             double value;
