@@ -66,7 +66,7 @@ namespace Lane_GUI
 
 			// Clearing first keeps a repeated ReSetText from listing each currency symbol twice.
 			listBoxCurrencyUnit.Items.Clear();
-			foreach (string currencyUnit in Monetary.GetCurrencySymbols())
+			foreach (string currencyUnit in Misc.GUI.Monetary.GetCurrencySymbols())
 			{
 				AddCurrencyUnit(currencyUnit);
 			}

@@ -404,8 +404,8 @@ namespace Lane_GUI
 
 				DialogResult result = PMessageBoxV2.Show(list,
 					Selmerix.Localization.Msg.F(Str.Permission_Required.Dflt),
-					Misc.GUI.DlgButtons.YesNo,
-					Misc.GUI.DlgIcon.Warning);
+					System.Windows.Forms.MessageBoxButtons.YesNo,
+					System.Windows.Forms.MessageBoxIcon.Warning);
 
 				// OK is accepted as well as Yes, so either answer signals the login request.
 				if(result == System.Windows.Forms.DialogResult.OK || result == System.Windows.Forms.DialogResult.Yes)
@@ -430,7 +430,7 @@ namespace Lane_GUI
 
 			PMessageBoxV2.Show(msg, 
 				Selmerix.Localization.Msg.F(Str.Permission_Required.Dflt),
-				Misc.GUI.DlgButtons.OK, Misc.GUI.DlgIcon.Error);
+				System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
 
 
 			return false;

@@ -120,7 +120,8 @@ namespace RemoteClassLib
 			SetupLogFunction,
 			AddSensorFilePath,
 			DeleteMassEditBuffer,
-			SetMassEmitterParameters
+			SetMassEmitterParameters,
+			OPCRunTests
 		}
 
 		/// <summary>The emitters of a mass sensor: which are on (1 inner, 2 middle, 4 outer) and their DAC values.</summary>
@@ -236,6 +237,12 @@ namespace RemoteClassLib
 		public int StartOPCServices()
 		{
 			return SendMessage(_objectID, (int) Commands.StartOPCServices, 0);
+		}
+
+		/// <summary>Starts (or stops) the real-time process's OPC test runs; pArgs: the test settings (nSize bytes).</summary>
+		public int OPCRunTests(IntPtr pArgs, int nSize)
+		{
+			return SendSizedMessage(_objectID, (int) Commands.OPCRunTests, pArgs, nSize, 0);
 		}
 
 		public int StopForcedReject()
