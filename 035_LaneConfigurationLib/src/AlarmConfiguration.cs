@@ -55,8 +55,12 @@ namespace LaneConfigurationLib
         /// The lane's machine parts changed: one machine part alarm configuration for each (those
         /// of machine parts that remain keep their settings).
         /// </summary>
+        /// <summary>The lane's machine parts as the last MPConfigChanged gave them.</summary>
+        public MPIndex.Generator MPLocalIndex { get; private set; }
+
         public void MPConfigChanged(MPIndex.Generator machineParts)
         {
+            MPLocalIndex = machineParts;
             while (m_machinePartAlarms.Count < machineParts.Count)
                 m_machinePartAlarms.Add(new MachinePartAlarmConfiguration());
             if (m_machinePartAlarms.Count > machineParts.Count)
