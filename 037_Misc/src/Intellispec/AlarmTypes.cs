@@ -111,6 +111,12 @@ namespace Misc.Intellispec
                 .Select(f => (T)System.Attribute.GetCustomAttribute(f, typeof(T)))
                 .FirstOrDefault(a => a != null);
         }
+
+        /// <summary>Whether the alarm is raised from the statistics (IsStatisticsBasedAlarm), so it has sample details.</summary>
+        public static bool IsStatisticsBased(this Enum alarm) { return Get<IsStatisticsBasedAlarmAttribute>(alarm) != null; }
+
+        /// <summary>The alarm's name (EnumGUITools.GetNameInfo), as the alarm views call it.</summary>
+        public static Selmerix.Localization.MsgInfo GetNameInfo(this Enum alarm) { return EnumGUITools.GetNameInfo(alarm); }
     }
 
     /// <summary>The lists an alarm shows in: the view's rows (Error), the configuration's choices.</summary>
