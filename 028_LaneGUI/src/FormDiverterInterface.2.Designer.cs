@@ -66,7 +66,7 @@ namespace Lane_GUI
       // lblProductColMaxSpeedDetails
       //
       this.lblProductColMaxSpeedDetails._AutoAdjustFontSize = true;
-      this.lblProductColMaxSpeedDetails._CreateSuspended = SuspendedCreationMode.Suspended;
+      this.lblProductColMaxSpeedDetails._CreateSuspended = SuspendedCreationMode.ExplicitResume;
       this.lblProductColMaxSpeedDetails._LineSkip_em = 0.1F;
       this.lblProductColMaxSpeedDetails._ShowBorderOutline = PopupDialogLib.ShowMode.BorderOutlineAndClear;
       this.lblProductColMaxSpeedDetails.Anchor = System.Windows.Forms.AnchorStyles.Top;

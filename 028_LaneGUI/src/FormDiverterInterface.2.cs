@@ -30,7 +30,7 @@ namespace Lane_GUI
 		private void InitializeComponentPart4()
 		{
 			txtSegment3ValveCycles._AutoAdjustFontSize = false;
-			txtSegment3ValveCycles._CreateSuspended = SuspendedCreationMode.Yes;
+			txtSegment3ValveCycles._CreateSuspended = SuspendedCreationMode.ExplicitResume;
 			txtSegment3ValveCycles._IsNumber = true;
 			txtSegment3ValveCycles._LineSkip_em = 0.1f;
 			txtSegment3ValveCycles._ShowBorderOutline = ShowMode.Always;
@@ -51,7 +51,7 @@ namespace Lane_GUI
 			// txtSegment4ValveCycles
 			// 
 			txtSegment4ValveCycles._AutoAdjustFontSize = false;
-			txtSegment4ValveCycles._CreateSuspended = SuspendedCreationMode.Yes;
+			txtSegment4ValveCycles._CreateSuspended = SuspendedCreationMode.ExplicitResume;
 			txtSegment4ValveCycles._IsNumber = true;
 			txtSegment4ValveCycles._LineSkip_em = 0.1f;
 			txtSegment4ValveCycles._ShowBorderOutline = ShowMode.Always;
@@ -80,7 +80,7 @@ namespace Lane_GUI
 				0,
 				0});
 			txtMaxCylinderCycles._NumberOfDecimals = 0;
-			txtMaxCylinderCycles._NumberStyle = BasicNumberStyle.Unsigned;
+			txtMaxCylinderCycles._NumberStyle = BasicNumberStyle.UnsignedInteger;
 			txtMaxCylinderCycles._SlowStep = new decimal(new int[] {
 				1,
 				0,
@@ -113,7 +113,7 @@ namespace Lane_GUI
 			// lblMaxCycles
 			// 
 			lblMaxCycles._AutoAdjustFontSize = false;
-			lblMaxCycles._CreateSuspended = SuspendedCreationMode.Yes;
+			lblMaxCycles._CreateSuspended = SuspendedCreationMode.ExplicitResume;
 			lblMaxCycles._LineSkip_em = 0.1f;
 			lblMaxCycles._ShowBorderOutline = ShowMode.Always;
 			lblMaxCycles.AutoSize = true;
@@ -167,7 +167,7 @@ namespace Lane_GUI
 			// lblFirmwareVersion
 			// 
 			lblFirmwareVersion._AutoAdjustFontSize = false;
-			lblFirmwareVersion._CreateSuspended = SuspendedCreationMode.Yes;
+			lblFirmwareVersion._CreateSuspended = SuspendedCreationMode.ExplicitResume;
 			lblFirmwareVersion._LineSkip_em = 0.1f;
 			lblFirmwareVersion._ShowBorderOutline = ShowMode.Always;
 			lblFirmwareVersion._UseEqualVerticalSpacing = true;
@@ -184,7 +184,7 @@ namespace Lane_GUI
 			// lblAirPressureValue
 			// 
 			lblAirPressureValue._AutoAdjustFontSize = false;
-			lblAirPressureValue._CreateSuspended = SuspendedCreationMode.Yes;
+			lblAirPressureValue._CreateSuspended = SuspendedCreationMode.ExplicitResume;
 			lblAirPressureValue._LineSkip_em = 0.1f;
 			lblAirPressureValue._ShowBorderOutline = ShowMode.Always;
 			lblAirPressureValue._UseEqualVerticalSpacing = true;
@@ -202,7 +202,7 @@ namespace Lane_GUI
 			// lblPhotocell
 			// 
 			lblPhotocell._AutoAdjustFontSize = false;
-			lblPhotocell._CreateSuspended = SuspendedCreationMode.Yes;
+			lblPhotocell._CreateSuspended = SuspendedCreationMode.ExplicitResume;
 			lblPhotocell._LineSkip_em = 0.1f;
 			lblPhotocell._ShowBorderOutline = ShowMode.Always;
 			lblPhotocell._UseEqualVerticalSpacing = true;
@@ -220,7 +220,7 @@ namespace Lane_GUI
 			// lblBadPartPresentValue
 			// 
 			lblBadPartPresentValue._AutoAdjustFontSize = false;
-			lblBadPartPresentValue._CreateSuspended = SuspendedCreationMode.Yes;
+			lblBadPartPresentValue._CreateSuspended = SuspendedCreationMode.ExplicitResume;
 			lblBadPartPresentValue._LineSkip_em = 0.1f;
 			lblBadPartPresentValue._ShowBorderOutline = ShowMode.Always;
 			lblBadPartPresentValue._UseEqualVerticalSpacing = true;
@@ -238,7 +238,7 @@ namespace Lane_GUI
 			// lblGoodPartPresent
 			// 
 			lblGoodPartPresent._AutoAdjustFontSize = false;
-			lblGoodPartPresent._CreateSuspended = SuspendedCreationMode.Yes;
+			lblGoodPartPresent._CreateSuspended = SuspendedCreationMode.ExplicitResume;
 			lblGoodPartPresent._LineSkip_em = 0.1f;
 			lblGoodPartPresent._ShowBorderOutline = ShowMode.Always;
 			lblGoodPartPresent._UseEqualVerticalSpacing = true;
@@ -256,7 +256,7 @@ namespace Lane_GUI
 			// lblGoodPartPresentValue
 			// 
 			lblGoodPartPresentValue._AutoAdjustFontSize = false;
-			lblGoodPartPresentValue._CreateSuspended = SuspendedCreationMode.Yes;
+			lblGoodPartPresentValue._CreateSuspended = SuspendedCreationMode.ExplicitResume;
 			lblGoodPartPresentValue._LineSkip_em = 0.1f;
 			lblGoodPartPresentValue._ShowBorderOutline = ShowMode.Always;
 			lblGoodPartPresentValue._UseEqualVerticalSpacing = true;
@@ -274,7 +274,7 @@ namespace Lane_GUI
 			// lblBadPartPresent
 			// 
 			lblBadPartPresent._AutoAdjustFontSize = false;
-			lblBadPartPresent._CreateSuspended = SuspendedCreationMode.Yes;
+			lblBadPartPresent._CreateSuspended = SuspendedCreationMode.ExplicitResume;
 			lblBadPartPresent._LineSkip_em = 0.1f;
 			lblBadPartPresent._ShowBorderOutline = ShowMode.Always;
 			lblBadPartPresent._UseEqualVerticalSpacing = true;
@@ -292,7 +292,7 @@ namespace Lane_GUI
 			// lblPhotocellValue
 			// 
 			lblPhotocellValue._AutoAdjustFontSize = false;
-			lblPhotocellValue._CreateSuspended = SuspendedCreationMode.Yes;
+			lblPhotocellValue._CreateSuspended = SuspendedCreationMode.ExplicitResume;
 			lblPhotocellValue._LineSkip_em = 0.1f;
 			lblPhotocellValue._ShowBorderOutline = ShowMode.Always;
 			lblPhotocellValue._UseEqualVerticalSpacing = true;
@@ -310,7 +310,7 @@ namespace Lane_GUI
 			// lblAirPressure
 			// 
 			lblAirPressure._AutoAdjustFontSize = false;
-			lblAirPressure._CreateSuspended = SuspendedCreationMode.Yes;
+			lblAirPressure._CreateSuspended = SuspendedCreationMode.ExplicitResume;
 			lblAirPressure._LineSkip_em = 0.1f;
 			lblAirPressure._ShowBorderOutline = ShowMode.Always;
 			lblAirPressure._UseEqualVerticalSpacing = true;
@@ -328,7 +328,7 @@ namespace Lane_GUI
 			// lblFirmwareValue
 			// 
 			lblFirmwareValue._AutoAdjustFontSize = false;
-			lblFirmwareValue._CreateSuspended = SuspendedCreationMode.Yes;
+			lblFirmwareValue._CreateSuspended = SuspendedCreationMode.ExplicitResume;
 			lblFirmwareValue._LineSkip_em = 0.1f;
 			lblFirmwareValue._ShowBorderOutline = ShowMode.Always;
 			lblFirmwareValue._UseEqualVerticalSpacing = true;
@@ -346,7 +346,7 @@ namespace Lane_GUI
 			// lblMaintRequired
 			// 
 			lblMaintRequired._AutoAdjustFontSize = false;
-			lblMaintRequired._CreateSuspended = SuspendedCreationMode.Yes;
+			lblMaintRequired._CreateSuspended = SuspendedCreationMode.ExplicitResume;
 			lblMaintRequired._LineSkip_em = 0.1f;
 			lblMaintRequired._ShowBorderOutline = ShowMode.Always;
 			lblMaintRequired.AutoSize = true;
@@ -366,7 +366,7 @@ namespace Lane_GUI
 			chkCycleSegments._AutoAdjustFontSize = false;
 			chkCycleSegments._BoxToTextGap = 5;
 			chkCycleSegments._CheckboxSize = 40;
-			chkCycleSegments._CreateSuspended = SuspendedCreationMode.Yes;
+			chkCycleSegments._CreateSuspended = SuspendedCreationMode.ExplicitResume;
 			chkCycleSegments.Font = new Font("Arial Unicode MS", 15.75f, FontStyle.Bold, GraphicsUnit.Point, 0);
 			chkCycleSegments.Location = new Point(822, 289);
 			chkCycleSegments.Margin = new Padding(0);
@@ -380,7 +380,7 @@ namespace Lane_GUI
 			// lblCyclesPerMinute
 			// 
 			lblCyclesPerMinute._AutoAdjustFontSize = false;
-			lblCyclesPerMinute._CreateSuspended = SuspendedCreationMode.Yes;
+			lblCyclesPerMinute._CreateSuspended = SuspendedCreationMode.ExplicitResume;
 			lblCyclesPerMinute._LineSkip_em = 0.1f;
 			lblCyclesPerMinute._ShowBorderOutline = ShowMode.Always;
 			lblCyclesPerMinute.AutoSize = true;
@@ -404,7 +404,7 @@ namespace Lane_GUI
 				0,
 				0});
 			txtCyclesPerMinute._NumberOfDecimals = 0;
-			txtCyclesPerMinute._NumberStyle = BasicNumberStyle.Unsigned;
+			txtCyclesPerMinute._NumberStyle = BasicNumberStyle.UnsignedInteger;
 			txtCyclesPerMinute._SlowStep = new decimal(new int[] {
 				1,
 				0,
@@ -437,7 +437,7 @@ namespace Lane_GUI
 			// lblCyclesRemaining
 			// 
 			lblCyclesRemaining._AutoAdjustFontSize = false;
-			lblCyclesRemaining._CreateSuspended = SuspendedCreationMode.Yes;
+			lblCyclesRemaining._CreateSuspended = SuspendedCreationMode.ExplicitResume;
 			lblCyclesRemaining._LineSkip_em = 0.1f;
 			lblCyclesRemaining._ShowBorderOutline = ShowMode.Always;
 			lblCyclesRemaining.AutoSize = true;
@@ -461,7 +461,7 @@ namespace Lane_GUI
 				0,
 				0});
 			txtCyclesRemaining._NumberOfDecimals = 0;
-			txtCyclesRemaining._NumberStyle = BasicNumberStyle.Unsigned;
+			txtCyclesRemaining._NumberStyle = BasicNumberStyle.UnsignedInteger;
 			txtCyclesRemaining._SlowStep = new decimal(new int[] {
 				1,
 				0,

@@ -35,7 +35,7 @@ namespace Lane_GUI
             // lblProductColMaxSpeed3
             // 
             this.lblProductColMaxSpeed3._AutoAdjustFontSize = false;
-            this.lblProductColMaxSpeed3._CreateSuspended = Misc.GUI.SuspendedCreationMode.DoNotCreateSuspended;
+            this.lblProductColMaxSpeed3._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
             this.lblProductColMaxSpeed3._LineSkip_em = 0.1F;
             this.lblProductColMaxSpeed3._ShowBorderOutline = PopupDialogLib.ShowMode.OuterBorderAndLine;
             this.lblProductColMaxSpeed3.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
@@ -67,7 +67,7 @@ namespace Lane_GUI
             // lblProductColMaxSpeed4
             // 
             this.lblProductColMaxSpeed4._AutoAdjustFontSize = false;
-            this.lblProductColMaxSpeed4._CreateSuspended = Misc.GUI.SuspendedCreationMode.DoNotCreateSuspended;
+            this.lblProductColMaxSpeed4._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
             this.lblProductColMaxSpeed4._LineSkip_em = 0.1F;
             this.lblProductColMaxSpeed4._ShowBorderOutline = PopupDialogLib.ShowMode.OuterBorderAndLine;
             this.lblProductColMaxSpeed4.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
@@ -209,7 +209,7 @@ namespace Lane_GUI
             // lblProductColMaxSpeed5
             // 
             this.lblProductColMaxSpeed5._AutoAdjustFontSize = false;
-            this.lblProductColMaxSpeed5._CreateSuspended = Misc.GUI.SuspendedCreationMode.DoNotCreateSuspended;
+            this.lblProductColMaxSpeed5._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
             this.lblProductColMaxSpeed5._LineSkip_em = 0.1F;
             this.lblProductColMaxSpeed5._ShowBorderOutline = PopupDialogLib.ShowMode.OuterBorderAndLine;
             this.lblProductColMaxSpeed5.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
@@ -225,7 +225,7 @@ namespace Lane_GUI
             // lblProductColMaxSpeed6
             // 
             this.lblProductColMaxSpeed6._AutoAdjustFontSize = false;
-            this.lblProductColMaxSpeed6._CreateSuspended = Misc.GUI.SuspendedCreationMode.DoNotCreateSuspended;
+            this.lblProductColMaxSpeed6._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
             this.lblProductColMaxSpeed6._LineSkip_em = 0.1F;
             this.lblProductColMaxSpeed6._ShowBorderOutline = PopupDialogLib.ShowMode.OuterBorderAndLine;
             this.lblProductColMaxSpeed6.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
@@ -241,7 +241,7 @@ namespace Lane_GUI
             // lblProductColMaxSpeed7
             // 
             this.lblProductColMaxSpeed7._AutoAdjustFontSize = false;
-            this.lblProductColMaxSpeed7._CreateSuspended = Misc.GUI.SuspendedCreationMode.DoNotCreateSuspended;
+            this.lblProductColMaxSpeed7._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
             this.lblProductColMaxSpeed7._LineSkip_em = 0.1F;
             this.lblProductColMaxSpeed7._ShowBorderOutline = PopupDialogLib.ShowMode.OuterBorderAndLine;
             this.lblProductColMaxSpeed7.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
@@ -305,7 +305,7 @@ namespace Lane_GUI
             // lblProductColMaxSpeed8
             // 
             this.lblProductColMaxSpeed8._AutoAdjustFontSize = false;
-            this.lblProductColMaxSpeed8._CreateSuspended = Misc.GUI.SuspendedCreationMode.DoNotCreateSuspended;
+            this.lblProductColMaxSpeed8._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
             this.lblProductColMaxSpeed8._LineSkip_em = 0.1F;
             this.lblProductColMaxSpeed8._ShowBorderOutline = PopupDialogLib.ShowMode.OuterBorderAndLine;
             this.lblProductColMaxSpeed8.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
@@ -337,7 +337,7 @@ namespace Lane_GUI
             // lblProductColMaxSpeed9
             // 
             this.lblProductColMaxSpeed9._AutoAdjustFontSize = false;
-            this.lblProductColMaxSpeed9._CreateSuspended = Misc.GUI.SuspendedCreationMode.DoNotCreateSuspended;
+            this.lblProductColMaxSpeed9._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
             this.lblProductColMaxSpeed9._LineSkip_em = 0.1F;
             this.lblProductColMaxSpeed9._ShowBorderOutline = PopupDialogLib.ShowMode.OuterBorderAndLine;
             this.lblProductColMaxSpeed9.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
@@ -353,7 +353,7 @@ namespace Lane_GUI
             // lblProductColRetraction
             // 
             this.lblProductColRetraction._AutoAdjustFontSize = true;
-            this.lblProductColRetraction._CreateSuspended = Misc.GUI.SuspendedCreationMode.DoNotCreateSuspended;
+            this.lblProductColRetraction._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
             this.lblProductColRetraction._LineSkip_em = 0.1F;
             this.lblProductColRetraction._ShowBorderOutline = PopupDialogLib.ShowMode.OuterBorderAndLine;
             this.lblProductColRetraction._UseEqualVerticalSpacing = true;
@@ -390,7 +390,7 @@ namespace Lane_GUI
             // lblProductColExtension
             // 
             this.lblProductColExtension._AutoAdjustFontSize = true;
-            this.lblProductColExtension._CreateSuspended = Misc.GUI.SuspendedCreationMode.DoNotCreateSuspended;
+            this.lblProductColExtension._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
             this.lblProductColExtension._LineSkip_em = 0.1F;
             this.lblProductColExtension._ShowBorderOutline = PopupDialogLib.ShowMode.OuterBorderAndLine;
             this.lblProductColExtension._UseEqualVerticalSpacing = true;
@@ -427,7 +427,7 @@ namespace Lane_GUI
             // lblProductColWidth
             // 
             this.lblProductColWidth._AutoAdjustFontSize = true;
-            this.lblProductColWidth._CreateSuspended = Misc.GUI.SuspendedCreationMode.DoNotCreateSuspended;
+            this.lblProductColWidth._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
             this.lblProductColWidth._LineSkip_em = 0.1F;
             this.lblProductColWidth._ShowBorderOutline = PopupDialogLib.ShowMode.OuterBorderAndLine;
             this.lblProductColWidth._UseEqualVerticalSpacing = true;
@@ -540,7 +540,7 @@ namespace Lane_GUI
             // lblProductColDistance
             // 
             this.lblProductColDistance._AutoAdjustFontSize = true;
-            this.lblProductColDistance._CreateSuspended = Misc.GUI.SuspendedCreationMode.DoNotCreateSuspended;
+            this.lblProductColDistance._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
             this.lblProductColDistance._LineSkip_em = 0.1F;
             this.lblProductColDistance._ShowBorderOutline = PopupDialogLib.ShowMode.OuterBorderAndLine;
             this.lblProductColDistance._UseEqualVerticalSpacing = true;

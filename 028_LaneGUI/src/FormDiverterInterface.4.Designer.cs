@@ -720,7 +720,7 @@ namespace Lane_GUI
             // lblCalibrationColTravelReference
             // 
             this.lblCalibrationColTravelReference._AutoAdjustFontSize = true;
-            this.lblCalibrationColTravelReference._CreateSuspended = Misc.GUI.SuspendedCreationMode.YesStartInvisibleOnInit;
+            this.lblCalibrationColTravelReference._CreateSuspended = Misc.GUI.SuspendedCreationMode.ExplicitResume;
             this.lblCalibrationColTravelReference._LineSkip_em = 0.1F;
             this.lblCalibrationColTravelReference._ShowBorderOutline = PopupDialogLib.ShowMode.Show;
             this.lblCalibrationColTravelReference._UseEqualVerticalSpacing = true;

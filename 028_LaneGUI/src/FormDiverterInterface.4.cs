@@ -272,7 +272,7 @@ namespace Lane_GUI
             this.txtProduct2MaxSpeed3.TabStop = false;
             this.txtProduct2MaxSpeed3.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.lblProductColDescription._AutoAdjustFontSize = false;
-            this.lblProductColDescription._CreateSuspended = Misc.GUI.SuspendedCreationMode.Yes;
+            this.lblProductColDescription._CreateSuspended = Misc.GUI.SuspendedCreationMode.ExplicitResume;
             this.lblProductColDescription._LineSkip_em = 0.1F;
             this.lblProductColDescription._ShowBorderOutline = PopupDialogLib.ShowMode.Show;
             this.lblProductColDescription._UseEqualVerticalSpacing = true;
@@ -425,7 +425,7 @@ namespace Lane_GUI
             0,
             0});
             this.txtPulsesPerShift._NumberOfDecimals = ((uint)(0u));
-            this.txtPulsesPerShift._NumberStyle = Misc.GUI.BasicNumberStyle.Generic;
+            this.txtPulsesPerShift._NumberStyle = Misc.GUI.BasicNumberStyle.FloatingPoint;
             this.txtPulsesPerShift._SlowStep = new decimal(new int[] {
             1,
             0,
@@ -463,7 +463,7 @@ namespace Lane_GUI
             0,
             0});
             this.txtDistanceCorrection._NumberOfDecimals = ((uint)(0u));
-            this.txtDistanceCorrection._NumberStyle = Misc.GUI.BasicNumberStyle.Generic;
+            this.txtDistanceCorrection._NumberStyle = Misc.GUI.BasicNumberStyle.FloatingPoint;
             this.txtDistanceCorrection._SlowStep = new decimal(new int[] {
             1,
             0,

@@ -30,7 +30,7 @@ namespace Lane_GUI
             // lblCalibrationColTravelPrevious
             // 
             this.lblCalibrationColTravelPrevious._AutoAdjustFontSize = true;
-            this.lblCalibrationColTravelPrevious._CreateSuspended = Misc.GUI.SuspendedCreationMode.CREATE;
+            this.lblCalibrationColTravelPrevious._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
             this.lblCalibrationColTravelPrevious._LineSkip_em = 0.1F;
             this.lblCalibrationColTravelPrevious._ShowBorderOutline = PopupDialogLib.ShowMode.NEVER;
             this.lblCalibrationColTravelPrevious._UseEqualVerticalSpacing = true;
@@ -92,7 +92,7 @@ namespace Lane_GUI
             // lblCalibrationColTravelAverage
             // 
             this.lblCalibrationColTravelAverage._AutoAdjustFontSize = true;
-            this.lblCalibrationColTravelAverage._CreateSuspended = Misc.GUI.SuspendedCreationMode.CREATE;
+            this.lblCalibrationColTravelAverage._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
             this.lblCalibrationColTravelAverage._LineSkip_em = 0.1F;
             this.lblCalibrationColTravelAverage._ShowBorderOutline = PopupDialogLib.ShowMode.NEVER;
             this.lblCalibrationColTravelAverage._UseEqualVerticalSpacing = true;
@@ -140,7 +140,7 @@ namespace Lane_GUI
             // lblCalibrationColTravelMaximum
             // 
             this.lblCalibrationColTravelMaximum._AutoAdjustFontSize = true;
-            this.lblCalibrationColTravelMaximum._CreateSuspended = Misc.GUI.SuspendedCreationMode.CREATE;
+            this.lblCalibrationColTravelMaximum._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
             this.lblCalibrationColTravelMaximum._LineSkip_em = 0.1F;
             this.lblCalibrationColTravelMaximum._ShowBorderOutline = PopupDialogLib.ShowMode.NEVER;
             this.lblCalibrationColTravelMaximum._UseEqualVerticalSpacing = true;
@@ -216,7 +216,7 @@ namespace Lane_GUI
             // lblCalibrationColTravelMinimum
             // 
             this.lblCalibrationColTravelMinimum._AutoAdjustFontSize = true;
-            this.lblCalibrationColTravelMinimum._CreateSuspended = Misc.GUI.SuspendedCreationMode.CREATE;
+            this.lblCalibrationColTravelMinimum._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
             this.lblCalibrationColTravelMinimum._LineSkip_em = 0.1F;
             this.lblCalibrationColTravelMinimum._ShowBorderOutline = PopupDialogLib.ShowMode.NEVER;
             this.lblCalibrationColTravelMinimum._UseEqualVerticalSpacing = true;
@@ -236,7 +236,7 @@ namespace Lane_GUI
             // lblCalibrationColStartReference
             // 
             this.lblCalibrationColStartReference._AutoAdjustFontSize = true;
-            this.lblCalibrationColStartReference._CreateSuspended = Misc.GUI.SuspendedCreationMode.CREATE;
+            this.lblCalibrationColStartReference._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
             this.lblCalibrationColStartReference._LineSkip_em = 0.1F;
             this.lblCalibrationColStartReference._ShowBorderOutline = PopupDialogLib.ShowMode.NEVER;
             this.lblCalibrationColStartReference._UseEqualVerticalSpacing = true;
@@ -342,7 +342,7 @@ namespace Lane_GUI
             // lblCalibrationColStartPrevious
             // 
             this.lblCalibrationColStartPrevious._AutoAdjustFontSize = true;
-            this.lblCalibrationColStartPrevious._CreateSuspended = Misc.GUI.SuspendedCreationMode.CREATE;
+            this.lblCalibrationColStartPrevious._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
             this.lblCalibrationColStartPrevious._LineSkip_em = 0.1F;
             this.lblCalibrationColStartPrevious._ShowBorderOutline = PopupDialogLib.ShowMode.NEVER;
             this.lblCalibrationColStartPrevious._UseEqualVerticalSpacing = true;
@@ -363,7 +363,7 @@ namespace Lane_GUI
             // lblCalibrationColStartAverage
             // 
             this.lblCalibrationColStartAverage._AutoAdjustFontSize = true;
-            this.lblCalibrationColStartAverage._CreateSuspended = Misc.GUI.SuspendedCreationMode.CREATE;
+            this.lblCalibrationColStartAverage._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
             this.lblCalibrationColStartAverage._LineSkip_em = 0.1F;
             this.lblCalibrationColStartAverage._ShowBorderOutline = PopupDialogLib.ShowMode.NEVER;
             this.lblCalibrationColStartAverage._UseEqualVerticalSpacing = true;
@@ -411,7 +411,7 @@ namespace Lane_GUI
             // lblCalibrationColStartMaximum
             // 
             this.lblCalibrationColStartMaximum._AutoAdjustFontSize = true;
-            this.lblCalibrationColStartMaximum._CreateSuspended = Misc.GUI.SuspendedCreationMode.CREATE;
+            this.lblCalibrationColStartMaximum._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
             this.lblCalibrationColStartMaximum._LineSkip_em = 0.1F;
             this.lblCalibrationColStartMaximum._ShowBorderOutline = PopupDialogLib.ShowMode.NEVER;
             this.lblCalibrationColStartMaximum._UseEqualVerticalSpacing = true;
@@ -473,7 +473,7 @@ namespace Lane_GUI
             // lblCalibrationColStartMinimum
             // 
             this.lblCalibrationColStartMinimum._AutoAdjustFontSize = true;
-            this.lblCalibrationColStartMinimum._CreateSuspended = Misc.GUI.SuspendedCreationMode.CREATE;
+            this.lblCalibrationColStartMinimum._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
             this.lblCalibrationColStartMinimum._LineSkip_em = 0.1F;
             this.lblCalibrationColStartMinimum._ShowBorderOutline = PopupDialogLib.ShowMode.NEVER;
             this.lblCalibrationColStartMinimum._UseEqualVerticalSpacing = true;

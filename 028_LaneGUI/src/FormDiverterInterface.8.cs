@@ -737,9 +737,9 @@ namespace Lane_GUI
 			{
 				if (name.Contains("Cylinder"))
 				{
-					message = Msg.S(Str.Reset_Cylinder_Cycle_Counter_for_Segment_R0_to_zero_.Dflt, segment);
+					message = Msg.S(Str.Reset_Cylinder_Cycle_Counter_for_Segment_R0_to_zero_.Dflt, (Name)segment);
 				} else {
-					message = Msg.S(Str.Reset_Valve_Cycle_Counter_for_Segment_R0_to_zero_.Dflt, segment);
+					message = Msg.S(Str.Reset_Valve_Cycle_Counter_for_Segment_R0_to_zero_.Dflt, (Name)segment);
 				}
 
 				DialogResult getResponse = PMessageBox.Show(message, Msg.F(Str.Confirm_Counter_Reset.CycleCounter), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
@@ -776,7 +776,7 @@ namespace Lane_GUI
 			popup._Title = title;
 			popup._ClearKeyIsCancel = true;
 			popup.SetClearOnNextKey(true);
-			popup.SetLimitsAndCurrent(0, 9999999, maxCycles, Misc.GUI.BasicNumberStyle.IntegerWithComma);
+			popup.SetLimitsAndCurrent(0, 9999999, maxCycles, Misc.GUI.BasicNumberStyle.SignedInteger);
 			popup.StartPosition = FormStartPosition.CenterParent;
 
 			DialogResult result = popup.ShowDialog(this);

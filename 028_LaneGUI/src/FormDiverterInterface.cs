@@ -65,7 +65,7 @@ namespace Lane_GUI
 			// 
 			// btnConnect
 			// 
-			this.btnConnect._CreateSuspended = Misc.GUI.SuspendedCreationMode.PerformedOutsideThread;
+			this.btnConnect._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
 			this.btnConnect._UnpressedText = "`Connect";
 			this.btnConnect.AutoSize = true;
 			this.btnConnect.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
@@ -82,7 +82,7 @@ namespace Lane_GUI
 			this.chkAutomaticMode._AutoAdjustFontSize = true;
 			this.chkAutomaticMode._BoxToTextGap = 5;
 			this.chkAutomaticMode._CheckboxSize = 40;
-			this.chkAutomaticMode._CreateSuspended = Misc.GUI.SuspendedCreationMode.PerformedOutsideThread;
+			this.chkAutomaticMode._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
 			this.chkAutomaticMode.Font = new System.Drawing.Font("Arial Unicode MS", 15.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.chkAutomaticMode.Location = new System.Drawing.Point(519, 0);
 			this.chkAutomaticMode.Margin = new System.Windows.Forms.Padding(0);
@@ -96,7 +96,7 @@ namespace Lane_GUI
 			// lblSpeed
 			// 
 			this.lblSpeed._AutoAdjustFontSize = false;
-			this.lblSpeed._CreateSuspended = Misc.GUI.SuspendedCreationMode.PerformedOutsideThread;
+			this.lblSpeed._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
 			this.lblSpeed._LineSkip_em = 0.1F;
 			this.lblSpeed._UseEqualVerticalSpacing = true;
 			this.lblSpeed.AutoSize = true;
@@ -113,7 +113,7 @@ namespace Lane_GUI
 			// lblSpeedFPM
 			// 
 			this.lblSpeedFPM._AutoAdjustFontSize = false;
-			this.lblSpeedFPM._CreateSuspended = Misc.GUI.SuspendedCreationMode.PerformedOutsideThread;
+			this.lblSpeedFPM._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
 			this.lblSpeedFPM._LineSkip_em = 0.1F;
 			this.lblSpeedFPM._ShowBorderOutline = PopupDialogLib.ShowMode.Hidden;
 			this.lblSpeedFPM._UseEqualVerticalSpacing = true;
@@ -131,7 +131,7 @@ namespace Lane_GUI
 			// lblSpeedMPM
 			// 
 			this.lblSpeedMPM._AutoAdjustFontSize = false;
-			this.lblSpeedMPM._CreateSuspended = Misc.GUI.SuspendedCreationMode.PerformedOutsideThread;
+			this.lblSpeedMPM._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
 			this.lblSpeedMPM._LineSkip_em = 0.1F;
 			this.lblSpeedMPM._ShowBorderOutline = PopupDialogLib.ShowMode.Hidden;
 			this.lblSpeedMPM._UseEqualVerticalSpacing = true;
@@ -149,7 +149,7 @@ namespace Lane_GUI
 			// lblCurrentProduct
 			// 
 			this.lblCurrentProduct._AutoAdjustFontSize = false;
-			this.lblCurrentProduct._CreateSuspended = Misc.GUI.SuspendedCreationMode.PerformedOutsideThread;
+			this.lblCurrentProduct._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
 			this.lblCurrentProduct._LineSkip_em = 0.1F;
 			this.lblCurrentProduct.AutoSize = true;
 			this.lblCurrentProduct.Font = new System.Drawing.Font("Arial Unicode MS", 15.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -184,7 +184,7 @@ namespace Lane_GUI
 			// lblPartProgramName
 			// 
 			this.lblPartProgramName._AutoAdjustFontSize = false;
-			this.lblPartProgramName._CreateSuspended = Misc.GUI.SuspendedCreationMode.PerformedOutsideThread;
+			this.lblPartProgramName._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
 			this.lblPartProgramName._LineSkip_em = 0.1F;
 			this.lblPartProgramName.AutoSize = true;
 			this.lblPartProgramName.Font = new System.Drawing.Font("Arial Unicode MS", 15.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -200,7 +200,7 @@ namespace Lane_GUI
 			// lblStatus
 			// 
 			this.lblStatus._AutoAdjustFontSize = true;
-			this.lblStatus._CreateSuspended = Misc.GUI.SuspendedCreationMode.PerformedOutsideThread;
+			this.lblStatus._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
 			this.lblStatus._LineSkip_em = 0.1F;
 			this.lblStatus._ShowBorderOutline = PopupDialogLib.ShowMode.Hidden;
 			this.lblStatus.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
@@ -284,7 +284,7 @@ namespace Lane_GUI
 			this.chkAlternateEnabled._AutoAdjustFontSize = true;
 			this.chkAlternateEnabled._BoxToTextGap = 5;
 			this.chkAlternateEnabled._CheckboxSize = 40;
-			this.chkAlternateEnabled._CreateSuspended = Misc.GUI.SuspendedCreationMode.PerformedOutsideThread;
+			this.chkAlternateEnabled._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
 			this.tlAlternate.SetColumnSpan(this.chkAlternateEnabled, 3);
 			this.chkAlternateEnabled.Font = new System.Drawing.Font("Arial Unicode MS", 15.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.chkAlternateEnabled.Location = new System.Drawing.Point(0, 0);
@@ -301,7 +301,7 @@ namespace Lane_GUI
 			this.chkAlternateDivertAll._AutoAdjustFontSize = true;
 			this.chkAlternateDivertAll._BoxToTextGap = 5;
 			this.chkAlternateDivertAll._CheckboxSize = 40;
-			this.chkAlternateDivertAll._CreateSuspended = Misc.GUI.SuspendedCreationMode.PerformedOutsideThread;
+			this.chkAlternateDivertAll._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
 			this.chkAlternateDivertAll.Font = new System.Drawing.Font("Arial Unicode MS", 15.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.chkAlternateDivertAll.Location = new System.Drawing.Point(50, 190);
 			this.chkAlternateDivertAll.Margin = new System.Windows.Forms.Padding(0);
@@ -345,7 +345,7 @@ namespace Lane_GUI
 			// lblAlternateNumberDiverted
 			// 
 			this.lblAlternateNumberDiverted._AutoAdjustFontSize = false;
-			this.lblAlternateNumberDiverted._CreateSuspended = Misc.GUI.SuspendedCreationMode.PerformedOutsideThread;
+			this.lblAlternateNumberDiverted._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
 			this.lblAlternateNumberDiverted._LineSkip_em = 0.1F;
 			this.lblAlternateNumberDiverted._ShowBorderOutline = PopupDialogLib.ShowMode.Hidden;
 			this.lblAlternateNumberDiverted.AutoSize = true;
@@ -361,7 +361,7 @@ namespace Lane_GUI
 			// lblAlternateNumberStraight
 			// 
 			this.lblAlternateNumberStraight._AutoAdjustFontSize = false;
-			this.lblAlternateNumberStraight._CreateSuspended = Misc.GUI.SuspendedCreationMode.PerformedOutsideThread;
+			this.lblAlternateNumberStraight._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
 			this.lblAlternateNumberStraight._LineSkip_em = 0.1F;
 			this.lblAlternateNumberStraight._ShowBorderOutline = PopupDialogLib.ShowMode.Hidden;
 			this.lblAlternateNumberStraight.AutoSize = true;
@@ -385,7 +385,7 @@ namespace Lane_GUI
             0,
             0});
 			this.txtAlternateNumberDiverted._NumberOfDecimals = ((uint)(0u));
-			this.txtAlternateNumberDiverted._NumberStyle = Misc.GUI.BasicNumberStyle.ShowIntPart;
+			this.txtAlternateNumberDiverted._NumberStyle = Misc.GUI.BasicNumberStyle.FloatingPoint;
 			this.txtAlternateNumberDiverted._SlowStep = new decimal(new int[] {
             1,
             0,
@@ -426,7 +426,7 @@ namespace Lane_GUI
             0,
             0});
 			this.txtAlternateNumberStraight._NumberOfDecimals = ((uint)(0u));
-			this.txtAlternateNumberStraight._NumberStyle = Misc.GUI.BasicNumberStyle.ShowIntPart;
+			this.txtAlternateNumberStraight._NumberStyle = Misc.GUI.BasicNumberStyle.FloatingPoint;
 			this.txtAlternateNumberStraight._SlowStep = new decimal(new int[] {
             1,
             0,
@@ -458,7 +458,7 @@ namespace Lane_GUI
 			// 
 			// btnAlternateAddDiverted
 			// 
-			this.btnAlternateAddDiverted._CreateSuspended = Misc.GUI.SuspendedCreationMode.PerformedOutsideThread;
+			this.btnAlternateAddDiverted._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
 			this.btnAlternateAddDiverted._UnpressedText = "`ADD:";
 			this.btnAlternateAddDiverted.AutoSize = true;
 			this.btnAlternateAddDiverted.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
@@ -484,7 +484,7 @@ namespace Lane_GUI
             0,
             0});
 			this.txtAlternateAddStraight._NumberOfDecimals = ((uint)(0u));
-			this.txtAlternateAddStraight._NumberStyle = Misc.GUI.BasicNumberStyle.ShowIntPart;
+			this.txtAlternateAddStraight._NumberStyle = Misc.GUI.BasicNumberStyle.FloatingPoint;
 			this.txtAlternateAddStraight._SlowStep = new decimal(new int[] {
             1,
             0,
@@ -526,7 +526,7 @@ namespace Lane_GUI
             0,
             0});
 			this.txtAlternateAddDiverted._NumberOfDecimals = ((uint)(0u));
-			this.txtAlternateAddDiverted._NumberStyle = Misc.GUI.BasicNumberStyle.ShowIntPart;
+			this.txtAlternateAddDiverted._NumberStyle = Misc.GUI.BasicNumberStyle.FloatingPoint;
 			this.txtAlternateAddDiverted._SlowStep = new decimal(new int[] {
             1,
             0,
@@ -559,7 +559,7 @@ namespace Lane_GUI
 			// 
 			// btnAlternateAddStraight
 			// 
-			this.btnAlternateAddStraight._CreateSuspended = Misc.GUI.SuspendedCreationMode.PerformedOutsideThread;
+			this.btnAlternateAddStraight._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
 			this.btnAlternateAddStraight._UnpressedText = "`ADD:";
 			this.btnAlternateAddStraight.AutoSize = true;
 			this.btnAlternateAddStraight.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
@@ -579,7 +579,7 @@ namespace Lane_GUI
 			this.chkAlternateDivertNone._AutoAdjustFontSize = true;
 			this.chkAlternateDivertNone._BoxToTextGap = 5;
 			this.chkAlternateDivertNone._CheckboxSize = 40;
-			this.chkAlternateDivertNone._CreateSuspended = Misc.GUI.SuspendedCreationMode.PerformedOutsideThread;
+			this.chkAlternateDivertNone._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
 			this.chkAlternateDivertNone._DesignDisplayState = PopupDialogLib.PCommonControls.PCheckBox.State.Checked;
 			this.chkAlternateDivertNone.Font = new System.Drawing.Font("Arial Unicode MS", 15.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.chkAlternateDivertNone.Location = new System.Drawing.Point(232, 190);
@@ -595,7 +595,7 @@ namespace Lane_GUI
 			// lblCycleCount
 			// 
 			this.lblCycleCount._AutoAdjustFontSize = true;
-			this.lblCycleCount._CreateSuspended = Misc.GUI.SuspendedCreationMode.PerformedOutsideThread;
+			this.lblCycleCount._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
 			this.lblCycleCount._LineSkip_em = 0.1F;
 			this.lblCycleCount._ShowBorderOutline = PopupDialogLib.ShowMode.Hidden;
 			this.lblCycleCount.Font = new System.Drawing.Font("Arial Unicode MS", 15.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -637,7 +637,7 @@ namespace Lane_GUI
 			this.chkManualSegmentsActive._AutoAdjustFontSize = true;
 			this.chkManualSegmentsActive._BoxToTextGap = 5;
 			this.chkManualSegmentsActive._CheckboxSize = 40;
-			this.chkManualSegmentsActive._CreateSuspended = Misc.GUI.SuspendedCreationMode.PerformedOutsideThread;
+			this.chkManualSegmentsActive._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
 			this.chkManualSegmentsActive.Font = new System.Drawing.Font("Arial Unicode MS", 15.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.chkManualSegmentsActive.Location = new System.Drawing.Point(0, 0);
 			this.chkManualSegmentsActive.Margin = new System.Windows.Forms.Padding(0);
@@ -650,7 +650,7 @@ namespace Lane_GUI
 			// 
 			// btnAllOut
 			// 
-			this.btnAllOut._CreateSuspended = Misc.GUI.SuspendedCreationMode.PerformedOutsideThread;
+			this.btnAllOut._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
 			this.btnAllOut._UnpressedText = "`All (OUT)";
 			this.btnAllOut.AutoSize = true;
 			this.btnAllOut.Font = new System.Drawing.Font("Arial Unicode MS", 16F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -664,7 +664,7 @@ namespace Lane_GUI
 			// 
 			// btnAllIn
 			// 
-			this.btnAllIn._CreateSuspended = Misc.GUI.SuspendedCreationMode.PerformedOutsideThread;
+			this.btnAllIn._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
 			this.btnAllIn._UnpressedText = "`All (in)";
 			this.btnAllIn.AutoSize = true;
 			this.btnAllIn.Font = new System.Drawing.Font("Arial Unicode MS", 16F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));

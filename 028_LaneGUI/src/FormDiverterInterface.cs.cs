@@ -75,7 +75,7 @@ namespace Lane_GUI
             0,
             0});
 			txtMaxValveCycles._NumberOfDecimals = ((uint)(0u));
-            txtMaxValveCycles._NumberStyle = Misc.GUI.BasicNumberStyle.Integer;
+            txtMaxValveCycles._NumberStyle = Misc.GUI.BasicNumberStyle.SignedInteger;
 			txtMaxValveCycles._SlowStep = new decimal(new int[] {
             1,
             0,

@@ -195,7 +195,7 @@ namespace Lane_GUI
 			this.lblSegment3TimingTravelReference.TabStop = false;
 			this.lblSegment3TimingTravelReference.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblCalibrationColSegment._AutoAdjustFontSize = false;
-			this.lblCalibrationColSegment._CreateSuspended = global::Misc.GUI.SuspendedCreationMode.SuspendedFromStart;
+			this.lblCalibrationColSegment._CreateSuspended = global::Misc.GUI.SuspendedCreationMode.ExplicitResume;
 			this.lblCalibrationColSegment._LineSkip_em = 0.1F;
 			this.lblCalibrationColSegment._ShowBorderOutline = PopupDialogLib.ShowMode.Gray;
 			this.lblCalibrationColSegment._UseEqualVerticalSpacing = true;
@@ -210,7 +210,7 @@ namespace Lane_GUI
 			this.lblCalibrationColSegment.TabStop = false;
 			this.lblCalibrationColSegment.Text = "`Segment";
 			this.lblCalibrationColSegment.TextAlign = System.Drawing.ContentAlignment.TopLeft;
-			this.btnResetSegmentCounts._CreateSuspended = global::Misc.GUI.SuspendedCreationMode.SuspendedFromStart;
+			this.btnResetSegmentCounts._CreateSuspended = global::Misc.GUI.SuspendedCreationMode.ExplicitResume;
 			this.btnResetSegmentCounts._UnpressedText = "`Reset All Segments";
 			this.btnResetSegmentCounts.AutoSize = true;
 			this.btnResetSegmentCounts.Font = new System.Drawing.Font("Arial Unicode MS", 16F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));

@@ -13,8 +13,12 @@ namespace PopupDialogLib
 	/// _SlowStep (held down: by _FastStep after the first steps). At the limits it stops or wraps
 	/// (_BoundaryBehavior).
 	/// </summary>
-	public class PNumericUpDownV2 : UserControl, INumericInput
+	public class PNumericUpDownV2 : UserControl, INumericInput, ISupportInitialize
 	{
+		/// <summary>The designers bracket its settings with these (ISupportInitialize); nothing waits for them.</summary>
+		public void BeginInit() { }
+		public void EndInit() { }
+
 		private const int ButtonWidth = 36;
 		private const int FastAfterSteps = 5;
 

@@ -4,6 +4,7 @@ namespace Misc.Text
     public static class NumberExtensions
     {
         public static string Format(this double number) { return Number.Format(number); }
+        public static string Format(this int number) { return Number.Format(number); }
         public static string Format(this double number, string formatString) { return Number.Format(number, formatString); }
     }
 }
