@@ -345,7 +345,8 @@ namespace Lane_GUI
         PTransLabelV2[,] CalibrationItems;
 
         string m_serverName = "Diverter.OPC";
-        bool IsConnected, IsSimulation, AutoConnect = true, InDataChange, UpdatingThePLC, m_SkipOK;
+        internal bool IsSimulation;
+        bool IsConnected, AutoConnect = true, InDataChange, UpdatingThePLC, m_SkipOK;
         System.Windows.Forms.Timer AutoConnectTimer;
         FormDiverterProductWizard ProductWizard;
 

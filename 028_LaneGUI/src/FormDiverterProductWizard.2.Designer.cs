@@ -1,3 +1,4 @@
+using IntellispecResources;
 namespace Lane_GUI
 {
     using System.Drawing;
@@ -296,7 +297,7 @@ namespace Lane_GUI
             // 
             // ucTableTextSummary
             // 
-            this.ucTableTextSummary._CreateSuspended = Misc.GUI.SuspendedCreationMode.DoNotCreateSuspended;
+            this.ucTableTextSummary._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
             this.ucTableTextSummary._ShowBorder = PopupDialogLib.ShowMode.AlwaysShow;
             this.ucTableTextSummary._ShowTestText = PopupDialogLib.ShowMode.AlwaysHide;
             this.ucTableTextSummary.AutoSize = true;
@@ -373,7 +374,7 @@ namespace Lane_GUI
             this.numDistance._DesignShowValidatedNumberEntry = false;
             this.numDistance._FastStep = new decimal(new int[] { 1, 0, 0, 0 });
             this.numDistance._NumberOfDecimals = ((uint)(0u));
-            this.numDistance._NumberStyle = Misc.GUI.BasicNumberStyle.IntegerLimitedNumberOfDigits;
+            this.numDistance._NumberStyle = Misc.GUI.BasicNumberStyle.UnsignedInteger;
             this.numDistance._SlowStep = new decimal(new int[] { 1, 0, 0, 0 });
             this.numDistance.AutoSizeMode = AutoSizeMode.GrowAndShrink;
             this.numDistance.Cursor = Cursors.Hand;
@@ -407,7 +408,7 @@ namespace Lane_GUI
             this.numWidth._DesignShowValidatedNumberEntry = false;
             this.numWidth._FastStep = new decimal(new int[] { 1, 0, 0, 0 });
             this.numWidth._NumberOfDecimals = ((uint)(0u));
-            this.numWidth._NumberStyle = Misc.GUI.BasicNumberStyle.IntegerLimitedNumberOfDigits;
+            this.numWidth._NumberStyle = Misc.GUI.BasicNumberStyle.UnsignedInteger;
             this.numWidth._SlowStep = new decimal(new int[] { 1, 0, 0, 0 });
             this.numWidth.AutoSizeMode = AutoSizeMode.GrowAndShrink;
             this.numWidth.Cursor = Cursors.Hand;
@@ -424,7 +425,7 @@ namespace Lane_GUI
             // btnAutoMeasure
             // 
             this.btnAutoMeasure._Behavior = PopupDialogLib.ButtonBehavior.Touch;
-            this.btnAutoMeasure._CreateSuspended = Misc.GUI.SuspendedCreationMode.DoNotCreateSuspended;
+            this.btnAutoMeasure._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
             this.btnAutoMeasure._IsPressed = false;
             this.btnAutoMeasure._ShowButton = PopupDialogLib.ShowMode.ShowEverythingExceptHelpText;
             this.btnAutoMeasure._UnpressedText = "btnAutoMeasure";
@@ -497,7 +498,7 @@ namespace Lane_GUI
             this.numRetraction._DesignShowValidatedNumberEntry = false;
             this.numRetraction._FastStep = new decimal(new int[] { 1, 0, 0, 0 });
             this.numRetraction._NumberOfDecimals = ((uint)(0u));
-            this.numRetraction._NumberStyle = Misc.GUI.BasicNumberStyle.IntegerLimitedNumberOfDigits;
+            this.numRetraction._NumberStyle = Misc.GUI.BasicNumberStyle.UnsignedInteger;
             this.numRetraction._SlowStep = new decimal(new int[] { 1, 0, 0, 0 });
             this.numRetraction.AutoSizeMode = AutoSizeMode.GrowAndShrink;
             this.numRetraction.Cursor = Cursors.Hand;
@@ -518,7 +519,7 @@ namespace Lane_GUI
             this.numExtension._DesignShowValidatedNumberEntry = false;
             this.numExtension._FastStep = new decimal(new int[] { 1, 0, 0, 0 });
             this.numExtension._NumberOfDecimals = ((uint)(0u));
-            this.numExtension._NumberStyle = Misc.GUI.BasicNumberStyle.IntegerLimitedNumberOfDigits;
+            this.numExtension._NumberStyle = Misc.GUI.BasicNumberStyle.UnsignedInteger;
             this.numExtension._SlowStep = new decimal(new int[] { 1, 0, 0, 0 });
             this.numExtension.AutoSizeMode = AutoSizeMode.GrowAndShrink;
             this.numExtension.Cursor = Cursors.Hand;
@@ -748,7 +749,7 @@ namespace Lane_GUI
             this.rbUseNever6._BackgroundMode = PopupDialogLib.BackgroundMode.StretchToFit;
             this.rbUseNever6._ButtonState = PopupDialogLib.PCommonControls.PCheckBox.State.Disabled;
             this.rbUseNever6._DesignDisplayState = PopupDialogLib.PCommonControls.PCheckBox.State.Disabled;
-            this.rbUseNever6._Mode = Misc.GUI.CheckBoxMode.OnlyOneMayBeChecked;
+            this.rbUseNever6._Mode = Misc.GUI.CheckBoxMode.RadioButton;
             this.rbUseNever6.BackColor = Color.Transparent;
             this.rbUseNever6.BackgroundImage = ((Image)(resources.GetObject("rbUseNever6.BackgroundImage")));
             this.rbUseNever6.BackgroundImageLayout = ImageLayout.Stretch;
@@ -769,7 +770,7 @@ namespace Lane_GUI
             this.rbUseNever5._BackgroundMode = PopupDialogLib.BackgroundMode.StretchToFit;
             this.rbUseNever5._ButtonState = PopupDialogLib.PCommonControls.PCheckBox.State.Disabled;
             this.rbUseNever5._DesignDisplayState = PopupDialogLib.PCommonControls.PCheckBox.State.Disabled;
-            this.rbUseNever5._Mode = Misc.GUI.CheckBoxMode.OnlyOneMayBeChecked;
+            this.rbUseNever5._Mode = Misc.GUI.CheckBoxMode.RadioButton;
             this.rbUseNever5.BackColor = Color.Transparent;
             this.rbUseNever5.BackgroundImage = ((Image)(resources.GetObject("rbUseNever5.BackgroundImage")));
             this.rbUseNever5.BackgroundImageLayout = ImageLayout.Stretch;
@@ -790,7 +791,7 @@ namespace Lane_GUI
             this.rbUseNever4._BackgroundMode = PopupDialogLib.BackgroundMode.StretchToFit;
             this.rbUseNever4._ButtonState = PopupDialogLib.PCommonControls.PCheckBox.State.Disabled;
             this.rbUseNever4._DesignDisplayState = PopupDialogLib.PCommonControls.PCheckBox.State.Disabled;
-            this.rbUseNever4._Mode = Misc.GUI.CheckBoxMode.OnlyOneMayBeChecked;
+            this.rbUseNever4._Mode = Misc.GUI.CheckBoxMode.RadioButton;
             this.rbUseNever4.BackColor = Color.Transparent;
             this.rbUseNever4.BackgroundImage = ((Image)(resources.GetObject("rbUseNever4.BackgroundImage")));
             this.rbUseNever4.BackgroundImageLayout = ImageLayout.Stretch;
@@ -811,7 +812,7 @@ namespace Lane_GUI
             this.rbUseNever3._BackgroundMode = PopupDialogLib.BackgroundMode.StretchToFit;
             this.rbUseNever3._ButtonState = PopupDialogLib.PCommonControls.PCheckBox.State.Disabled;
             this.rbUseNever3._DesignDisplayState = PopupDialogLib.PCommonControls.PCheckBox.State.Disabled;
-            this.rbUseNever3._Mode = Misc.GUI.CheckBoxMode.OnlyOneMayBeChecked;
+            this.rbUseNever3._Mode = Misc.GUI.CheckBoxMode.RadioButton;
             this.rbUseNever3.BackColor = Color.Transparent;
             this.rbUseNever3.BackgroundImage = ((Image)(resources.GetObject("rbUseNever3.BackgroundImage")));
             this.rbUseNever3.BackgroundImageLayout = ImageLayout.Stretch;
@@ -832,7 +833,7 @@ namespace Lane_GUI
             this.rbUseNever7._BackgroundMode = PopupDialogLib.BackgroundMode.StretchToFit;
             this.rbUseNever7._ButtonState = PopupDialogLib.PCommonControls.PCheckBox.State.Disabled;
             this.rbUseNever7._DesignDisplayState = PopupDialogLib.PCommonControls.PCheckBox.State.Disabled;
-            this.rbUseNever7._Mode = Misc.GUI.CheckBoxMode.OnlyOneMayBeChecked;
+            this.rbUseNever7._Mode = Misc.GUI.CheckBoxMode.RadioButton;
             this.rbUseNever7.BackColor = Color.Transparent;
             this.rbUseNever7.BackgroundImage = ((Image)(resources.GetObject("rbUseNever7.BackgroundImage")));
             this.rbUseNever7.BackgroundImageLayout = ImageLayout.Stretch;
@@ -853,7 +854,7 @@ namespace Lane_GUI
             this.rbUseAlways6._BackgroundMode = PopupDialogLib.BackgroundMode.StretchToFit;
             this.rbUseAlways6._ButtonState = PopupDialogLib.PCommonControls.PCheckBox.State.UncheckedEnabled;
             this.rbUseAlways6._DesignDisplayState = PopupDialogLib.PCommonControls.PCheckBox.State.UncheckedEnabled;
-            this.rbUseAlways6._Mode = Misc.GUI.CheckBoxMode.OnlyOneMayBeChecked;
+            this.rbUseAlways6._Mode = Misc.GUI.CheckBoxMode.RadioButton;
             this.rbUseAlways6.BackColor = Color.Transparent;
             this.rbUseAlways6.BackgroundImage = ((Image)(resources.GetObject("rbUseAlways6.BackgroundImage")));
             this.rbUseAlways6.BackgroundImageLayout = ImageLayout.Stretch;
@@ -874,7 +875,7 @@ namespace Lane_GUI
             this.rbUseAlways5._BackgroundMode = PopupDialogLib.BackgroundMode.StretchToFit;
             this.rbUseAlways5._ButtonState = PopupDialogLib.PCommonControls.PCheckBox.State.UncheckedEnabled;
             this.rbUseAlways5._DesignDisplayState = PopupDialogLib.PCommonControls.PCheckBox.State.UncheckedEnabled;
-            this.rbUseAlways5._Mode = Misc.GUI.CheckBoxMode.OnlyOneMayBeChecked;
+            this.rbUseAlways5._Mode = Misc.GUI.CheckBoxMode.RadioButton;
             this.rbUseAlways5.BackColor = Color.Transparent;
             this.rbUseAlways5.BackgroundImage = ((Image)(resources.GetObject("rbUseAlways5.BackgroundImage")));
             this.rbUseAlways5.BackgroundImageLayout = ImageLayout.Stretch;
@@ -895,7 +896,7 @@ namespace Lane_GUI
             this.rbUseAlways4._BackgroundMode = PopupDialogLib.BackgroundMode.StretchToFit;
             this.rbUseAlways4._ButtonState = PopupDialogLib.PCommonControls.PCheckBox.State.UncheckedEnabled;
             this.rbUseAlways4._DesignDisplayState = PopupDialogLib.PCommonControls.PCheckBox.State.UncheckedEnabled;
-            this.rbUseAlways4._Mode = Misc.GUI.CheckBoxMode.OnlyOneMayBeChecked;
+            this.rbUseAlways4._Mode = Misc.GUI.CheckBoxMode.RadioButton;
             this.rbUseAlways4.BackColor = Color.Transparent;
             this.rbUseAlways4.BackgroundImage = ((Image)(resources.GetObject("rbUseAlways4.BackgroundImage")));
             this.rbUseAlways4.BackgroundImageLayout = ImageLayout.Stretch;
@@ -916,7 +917,7 @@ namespace Lane_GUI
             this.rbUseAlways3._BackgroundMode = PopupDialogLib.BackgroundMode.StretchToFit;
             this.rbUseAlways3._ButtonState = PopupDialogLib.PCommonControls.PCheckBox.State.UncheckedEnabled;
             this.rbUseAlways3._DesignDisplayState = PopupDialogLib.PCommonControls.PCheckBox.State.UncheckedEnabled;
-            this.rbUseAlways3._Mode = Misc.GUI.CheckBoxMode.OnlyOneMayBeChecked;
+            this.rbUseAlways3._Mode = Misc.GUI.CheckBoxMode.RadioButton;
             this.rbUseAlways3.BackColor = Color.Transparent;
             this.rbUseAlways3.BackgroundImage = ((Image)(resources.GetObject("rbUseAlways3.BackgroundImage")));
             this.rbUseAlways3.BackgroundImageLayout = ImageLayout.Stretch;
@@ -937,7 +938,7 @@ namespace Lane_GUI
             this.rbUseAlways7._BackgroundMode = PopupDialogLib.BackgroundMode.StretchToFit;
             this.rbUseAlways7._ButtonState = PopupDialogLib.PCommonControls.PCheckBox.State.UncheckedEnabled;
             this.rbUseAlways7._DesignDisplayState = PopupDialogLib.PCommonControls.PCheckBox.State.UncheckedEnabled;
-            this.rbUseAlways7._Mode = Misc.GUI.CheckBoxMode.OnlyOneMayBeChecked;
+            this.rbUseAlways7._Mode = Misc.GUI.CheckBoxMode.RadioButton;
             this.rbUseAlways7.BackColor = Color.Transparent;
             this.rbUseAlways7.BackgroundImage = ((Image)(resources.GetObject("rbUseAlways7.BackgroundImage")));
             this.rbUseAlways7.BackgroundImageLayout = ImageLayout.Stretch;
@@ -958,7 +959,7 @@ namespace Lane_GUI
             this.rbUseSpeed6._BackgroundMode = PopupDialogLib.BackgroundMode.StretchToFit;
             this.rbUseSpeed6._ButtonState = PopupDialogLib.PCommonControls.PCheckBox.State.UncheckedEnabled;
             this.rbUseSpeed6._DesignDisplayState = PopupDialogLib.PCommonControls.PCheckBox.State.UncheckedEnabled;
-            this.rbUseSpeed6._Mode = Misc.GUI.CheckBoxMode.OnlyOneMayBeChecked;
+            this.rbUseSpeed6._Mode = Misc.GUI.CheckBoxMode.RadioButton;
             this.rbUseSpeed6.BackColor = Color.Transparent;
             this.rbUseSpeed6.BackgroundImage = ((Image)(resources.GetObject("rbUseSpeed6.BackgroundImage")));
             this.rbUseSpeed6.BackgroundImageLayout = ImageLayout.Stretch;
@@ -979,7 +980,7 @@ namespace Lane_GUI
             this.rbUseSpeed5._BackgroundMode = PopupDialogLib.BackgroundMode.StretchToFit;
             this.rbUseSpeed5._ButtonState = PopupDialogLib.PCommonControls.PCheckBox.State.UncheckedEnabled;
             this.rbUseSpeed5._DesignDisplayState = PopupDialogLib.PCommonControls.PCheckBox.State.UncheckedEnabled;
-            this.rbUseSpeed5._Mode = Misc.GUI.CheckBoxMode.OnlyOneMayBeChecked;
+            this.rbUseSpeed5._Mode = Misc.GUI.CheckBoxMode.RadioButton;
             this.rbUseSpeed5.BackColor = Color.Transparent;
             this.rbUseSpeed5.BackgroundImage = ((Image)(resources.GetObject("rbUseSpeed5.BackgroundImage")));
             this.rbUseSpeed5.BackgroundImageLayout = ImageLayout.Stretch;
@@ -1000,7 +1001,7 @@ namespace Lane_GUI
             this.rbUseSpeed4._BackgroundMode = PopupDialogLib.BackgroundMode.StretchToFit;
             this.rbUseSpeed4._ButtonState = PopupDialogLib.PCommonControls.PCheckBox.State.UncheckedEnabled;
             this.rbUseSpeed4._DesignDisplayState = PopupDialogLib.PCommonControls.PCheckBox.State.UncheckedEnabled;
-            this.rbUseSpeed4._Mode = Misc.GUI.CheckBoxMode.OnlyOneMayBeChecked;
+            this.rbUseSpeed4._Mode = Misc.GUI.CheckBoxMode.RadioButton;
             this.rbUseSpeed4.BackColor = Color.Transparent;
             this.rbUseSpeed4.BackgroundImage = ((Image)(resources.GetObject("rbUseSpeed4.BackgroundImage")));
             this.rbUseSpeed4.BackgroundImageLayout = ImageLayout.Stretch;
@@ -1021,7 +1022,7 @@ namespace Lane_GUI
             this.rbUseSpeed3._BackgroundMode = PopupDialogLib.BackgroundMode.StretchToFit;
             this.rbUseSpeed3._ButtonState = PopupDialogLib.PCommonControls.PCheckBox.State.UncheckedEnabled;
             this.rbUseSpeed3._DesignDisplayState = PopupDialogLib.PCommonControls.PCheckBox.State.UncheckedEnabled;
-            this.rbUseSpeed3._Mode = Misc.GUI.CheckBoxMode.OnlyOneMayBeChecked;
+            this.rbUseSpeed3._Mode = Misc.GUI.CheckBoxMode.RadioButton;
             this.rbUseSpeed3.BackColor = Color.Transparent;
             this.rbUseSpeed3.BackgroundImage = ((Image)(resources.GetObject("rbUseSpeed3.BackgroundImage")));
             this.rbUseSpeed3.BackgroundImageLayout = ImageLayout.Stretch;
@@ -1042,7 +1043,7 @@ namespace Lane_GUI
             this.rbUseSpeed7._BackgroundMode = PopupDialogLib.BackgroundMode.StretchToFit;
             this.rbUseSpeed7._ButtonState = PopupDialogLib.PCommonControls.PCheckBox.State.UncheckedEnabled;
             this.rbUseSpeed7._DesignDisplayState = PopupDialogLib.PCommonControls.PCheckBox.State.UncheckedEnabled;
-            this.rbUseSpeed7._Mode = Misc.GUI.CheckBoxMode.OnlyOneMayBeChecked;
+            this.rbUseSpeed7._Mode = Misc.GUI.CheckBoxMode.RadioButton;
             this.rbUseSpeed7.BackColor = Color.Transparent;
             this.rbUseSpeed7.BackgroundImage = ((Image)(resources.GetObject("rbUseSpeed7.BackgroundImage")));
             this.rbUseSpeed7.BackgroundImageLayout = ImageLayout.Stretch;
@@ -1063,7 +1064,7 @@ namespace Lane_GUI
             this.rbUseNever8._BackgroundMode = PopupDialogLib.BackgroundMode.StretchToFit;
             this.rbUseNever8._ButtonState = PopupDialogLib.PCommonControls.PCheckBox.State.Disabled;
             this.rbUseNever8._DesignDisplayState = PopupDialogLib.PCommonControls.PCheckBox.State.Disabled;
-            this.rbUseNever8._Mode = Misc.GUI.CheckBoxMode.OnlyOneMayBeChecked;
+            this.rbUseNever8._Mode = Misc.GUI.CheckBoxMode.RadioButton;
             this.rbUseNever8.BackColor = Color.Transparent;
             this.rbUseNever8.BackgroundImage = ((Image)(resources.GetObject("rbUseNever8.BackgroundImage")));
             this.rbUseNever8.BackgroundImageLayout = ImageLayout.Stretch;
@@ -1084,7 +1085,7 @@ namespace Lane_GUI
             this.rbUseAlways8._BackgroundMode = PopupDialogLib.BackgroundMode.StretchToFit;
             this.rbUseAlways8._ButtonState = PopupDialogLib.PCommonControls.PCheckBox.State.UncheckedEnabled;
             this.rbUseAlways8._DesignDisplayState = PopupDialogLib.PCommonControls.PCheckBox.State.UncheckedEnabled;
-            this.rbUseAlways8._Mode = Misc.GUI.CheckBoxMode.OnlyOneMayBeChecked;
+            this.rbUseAlways8._Mode = Misc.GUI.CheckBoxMode.RadioButton;
             this.rbUseAlways8.BackColor = Color.Transparent;
             this.rbUseAlways8.BackgroundImage = ((Image)(resources.GetObject("rbUseAlways8.BackgroundImage")));
             this.rbUseAlways8.BackgroundImageLayout = ImageLayout.Stretch;
@@ -1105,7 +1106,7 @@ namespace Lane_GUI
             this.rbUseSpeed8._BackgroundMode = PopupDialogLib.BackgroundMode.StretchToFit;
             this.rbUseSpeed8._ButtonState = PopupDialogLib.PCommonControls.PCheckBox.State.UncheckedEnabled;
             this.rbUseSpeed8._DesignDisplayState = PopupDialogLib.PCommonControls.PCheckBox.State.UncheckedEnabled;
-            this.rbUseSpeed8._Mode = Misc.GUI.CheckBoxMode.OnlyOneMayBeChecked;
+            this.rbUseSpeed8._Mode = Misc.GUI.CheckBoxMode.RadioButton;
             this.rbUseSpeed8.BackColor = Color.Transparent;
             this.rbUseSpeed8.BackgroundImage = ((Image)(resources.GetObject("rbUseSpeed8.BackgroundImage")));
             this.rbUseSpeed8.BackgroundImageLayout = ImageLayout.Stretch;
@@ -1126,7 +1127,7 @@ namespace Lane_GUI
             this.rbUseSpeed9._BackgroundMode = PopupDialogLib.BackgroundMode.StretchToFit;
             this.rbUseSpeed9._ButtonState = PopupDialogLib.PCommonControls.PCheckBox.State.UncheckedEnabled;
             this.rbUseSpeed9._DesignDisplayState = PopupDialogLib.PCommonControls.PCheckBox.State.UncheckedEnabled;
-            this.rbUseSpeed9._Mode = Misc.GUI.CheckBoxMode.OnlyOneMayBeChecked;
+            this.rbUseSpeed9._Mode = Misc.GUI.CheckBoxMode.RadioButton;
             this.rbUseSpeed9.BackColor = Color.Transparent;
             this.rbUseSpeed9.BackgroundImage = ((Image)(resources.GetObject("rbUseSpeed9.BackgroundImage")));
             this.rbUseSpeed9.BackgroundImageLayout = ImageLayout.Stretch;
@@ -1147,7 +1148,7 @@ namespace Lane_GUI
             this.rbUseAlways9._BackgroundMode = PopupDialogLib.BackgroundMode.StretchToFit;
             this.rbUseAlways9._ButtonState = PopupDialogLib.PCommonControls.PCheckBox.State.UncheckedEnabled;
             this.rbUseAlways9._DesignDisplayState = PopupDialogLib.PCommonControls.PCheckBox.State.UncheckedEnabled;
-            this.rbUseAlways9._Mode = Misc.GUI.CheckBoxMode.OnlyOneMayBeChecked;
+            this.rbUseAlways9._Mode = Misc.GUI.CheckBoxMode.RadioButton;
             this.rbUseAlways9.BackColor = Color.Transparent;
             this.rbUseAlways9.BackgroundImage = ((Image)(resources.GetObject("rbUseAlways9.BackgroundImage")));
             this.rbUseAlways9.BackgroundImageLayout = ImageLayout.Stretch;
@@ -1168,7 +1169,7 @@ namespace Lane_GUI
             this.rbUseNever9._BackgroundMode = PopupDialogLib.BackgroundMode.StretchToFit;
             this.rbUseNever9._ButtonState = PopupDialogLib.PCommonControls.PCheckBox.State.Disabled;
             this.rbUseNever9._DesignDisplayState = PopupDialogLib.PCommonControls.PCheckBox.State.Disabled;
-            this.rbUseNever9._Mode = Misc.GUI.CheckBoxMode.OnlyOneMayBeChecked;
+            this.rbUseNever9._Mode = Misc.GUI.CheckBoxMode.RadioButton;
             this.rbUseNever9.BackColor = Color.Transparent;
             this.rbUseNever9.BackgroundImage = ((Image)(resources.GetObject("rbUseNever9.BackgroundImage")));
             this.rbUseNever9.BackgroundImageLayout = ImageLayout.Stretch;
@@ -1379,7 +1380,7 @@ namespace Lane_GUI
             this.numMaxSpeed9._DesignShowValidatedNumberEntry = false;
             this.numMaxSpeed9._FastStep = new decimal(new int[] { 1, 0, 0, 0 });
             this.numMaxSpeed9._NumberOfDecimals = ((uint)(1u));
-            this.numMaxSpeed9._NumberStyle = Misc.GUI.BasicNumberStyle.DecimalLimitedNumberOfDigits;
+            this.numMaxSpeed9._NumberStyle = Misc.GUI.BasicNumberStyle.FloatingPoint;
             this.numMaxSpeed9._SlowStep = new decimal(new int[] { 1, 0, 0, 65536 });
             this.numMaxSpeed9.AutoSizeMode = AutoSizeMode.GrowAndShrink;
             this.numMaxSpeed9.Cursor = Cursors.Hand;
@@ -1413,7 +1414,7 @@ namespace Lane_GUI
             this.numMaxSpeed8._DesignShowValidatedNumberEntry = false;
             this.numMaxSpeed8._FastStep = new decimal(new int[] { 1, 0, 0, 0 });
             this.numMaxSpeed8._NumberOfDecimals = ((uint)(1u));
-            this.numMaxSpeed8._NumberStyle = Misc.GUI.BasicNumberStyle.DecimalLimitedNumberOfDigits;
+            this.numMaxSpeed8._NumberStyle = Misc.GUI.BasicNumberStyle.FloatingPoint;
             this.numMaxSpeed8._SlowStep = new decimal(new int[] { 1, 0, 0, 65536 });
             this.numMaxSpeed8.AutoSizeMode = AutoSizeMode.GrowAndShrink;
             this.numMaxSpeed8.Cursor = Cursors.Hand;
@@ -1447,7 +1448,7 @@ namespace Lane_GUI
             this.numMaxSpeed7._DesignShowValidatedNumberEntry = false;
             this.numMaxSpeed7._FastStep = new decimal(new int[] { 1, 0, 0, 0 });
             this.numMaxSpeed7._NumberOfDecimals = ((uint)(1u));
-            this.numMaxSpeed7._NumberStyle = Misc.GUI.BasicNumberStyle.DecimalLimitedNumberOfDigits;
+            this.numMaxSpeed7._NumberStyle = Misc.GUI.BasicNumberStyle.FloatingPoint;
             this.numMaxSpeed7._SlowStep = new decimal(new int[] { 1, 0, 0, 65536 });
             this.numMaxSpeed7.AutoSizeMode = AutoSizeMode.GrowAndShrink;
             this.numMaxSpeed7.Cursor = Cursors.Hand;
@@ -1481,7 +1482,7 @@ namespace Lane_GUI
             this.numMaxSpeed6._DesignShowValidatedNumberEntry = false;
             this.numMaxSpeed6._FastStep = new decimal(new int[] { 1, 0, 0, 0 });
             this.numMaxSpeed6._NumberOfDecimals = ((uint)(1u));
-            this.numMaxSpeed6._NumberStyle = Misc.GUI.BasicNumberStyle.DecimalLimitedNumberOfDigits;
+            this.numMaxSpeed6._NumberStyle = Misc.GUI.BasicNumberStyle.FloatingPoint;
             this.numMaxSpeed6._SlowStep = new decimal(new int[] { 1, 0, 0, 65536 });
             this.numMaxSpeed6.AutoSizeMode = AutoSizeMode.GrowAndShrink;
             this.numMaxSpeed6.Cursor = Cursors.Hand;
@@ -1515,7 +1516,7 @@ namespace Lane_GUI
             this.numMaxSpeed5._DesignShowValidatedNumberEntry = false;
             this.numMaxSpeed5._FastStep = new decimal(new int[] { 1, 0, 0, 0 });
             this.numMaxSpeed5._NumberOfDecimals = ((uint)(1u));
-            this.numMaxSpeed5._NumberStyle = Misc.GUI.BasicNumberStyle.DecimalLimitedNumberOfDigits;
+            this.numMaxSpeed5._NumberStyle = Misc.GUI.BasicNumberStyle.FloatingPoint;
             this.numMaxSpeed5._SlowStep = new decimal(new int[] { 1, 0, 0, 65536 });
             this.numMaxSpeed5.AutoSizeMode = AutoSizeMode.GrowAndShrink;
             this.numMaxSpeed5.Cursor = Cursors.Hand;
@@ -1549,7 +1550,7 @@ namespace Lane_GUI
             this.numMaxSpeed4._DesignShowValidatedNumberEntry = false;
             this.numMaxSpeed4._FastStep = new decimal(new int[] { 1, 0, 0, 0 });
             this.numMaxSpeed4._NumberOfDecimals = ((uint)(1u));
-            this.numMaxSpeed4._NumberStyle = Misc.GUI.BasicNumberStyle.DecimalLimitedNumberOfDigits;
+            this.numMaxSpeed4._NumberStyle = Misc.GUI.BasicNumberStyle.FloatingPoint;
             this.numMaxSpeed4._SlowStep = new decimal(new int[] { 1, 0, 0, 65536 });
             this.numMaxSpeed4.AutoSizeMode = AutoSizeMode.GrowAndShrink;
             this.numMaxSpeed4.Cursor = Cursors.Hand;
@@ -1583,7 +1584,7 @@ namespace Lane_GUI
             this.numMaxSpeed3._DesignShowValidatedNumberEntry = false;
             this.numMaxSpeed3._FastStep = new decimal(new int[] { 1, 0, 0, 0 });
             this.numMaxSpeed3._NumberOfDecimals = ((uint)(1u));
-            this.numMaxSpeed3._NumberStyle = Misc.GUI.BasicNumberStyle.DecimalLimitedNumberOfDigits;
+            this.numMaxSpeed3._NumberStyle = Misc.GUI.BasicNumberStyle.FloatingPoint;
             this.numMaxSpeed3._SlowStep = new decimal(new int[] { 1, 0, 0, 65536 });
             this.numMaxSpeed3.AutoSizeMode = AutoSizeMode.GrowAndShrink;
             this.numMaxSpeed3.Cursor = Cursors.Hand;
