@@ -10,7 +10,7 @@ namespace RemoteClassLib
 	/// One object a Lane_GUI process; the real-time process of its lane creates the remote
 	/// counterpart and answers each command.
 	/// </summary>
-	public class RemoteCommands : RemoteClassBase
+	public partial class RemoteCommands : RemoteClassBase
 	{
 		private static readonly object s_lockInstance = new object();
 		private static RemoteCommands s_instance;
@@ -121,7 +121,13 @@ namespace RemoteClassLib
 			AddSensorFilePath,
 			DeleteMassEditBuffer,
 			SetMassEmitterParameters,
-			OPCRunTests
+			OPCRunTests,
+			// the commands of the lane GUI's main window
+			AddSensorFilePaths,
+			SetRejectFirstParts,
+			ConfigureSaveEveryImage,
+			SetStandardMachinePartIndices,
+			SetCorrelation
 		}
 
 		/// <summary>The emitters of a mass sensor: which are on (1 inner, 2 middle, 4 outer) and their DAC values.</summary>
@@ -370,6 +376,8 @@ namespace RemoteClassLib
 			return SendMessage(_objectID, (int) Commands.SetLogonData, userID);
 		}
 
+		public int SetLogonData(UserID userID) { return SetLogonData(userID.ID); }
+
 		public int SetPartProgramID(int programID)
 		{
 			return SendMessage(_objectID, (int) Commands.SetPartProgramID, programID);
@@ -419,6 +427,8 @@ namespace RemoteClassLib
 		{
 			return SendMessage(_objectID, (int) Commands.SetMachinePartName, name, ndxMachinePart, 0);
 		}
+
+		public int SetMachinePartName(MPJoseIndex ndxMachinePart, string name) { return SetMachinePartName(ndxMachinePart.Index, name); }
 
 		/// <summary>
 		/// The revision travels as major in the high and minor in the low 16 bits of Param2.

@@ -11,7 +11,7 @@ namespace RemoteClassLib
 	/// One object a Lane_GUI process; the real-time process of its lane creates the remote
 	/// counterpart and answers each command.
 	/// </summary>
-	public class StatisticsCommands : RemoteClassBase
+	public partial class StatisticsCommands : RemoteClassBase
 	{
 		private static readonly object s_lockInstance = new object();
 		private static StatisticsCommands s_instance;
@@ -67,7 +67,8 @@ namespace RemoteClassLib
 			GetPartTrackerRejectStatistics,
 			ConfigureSPCReportStatistics,
 			GetMissedPartsMissedResults,
-			GetLaneCorrelationData
+			GetLaneCorrelationData,
+			GetInspectionRejectRates = 40
 		}
 
 		public enum CorrelationSortMethod
@@ -462,6 +463,8 @@ namespace RemoteClassLib
 		{
 			return SendMessage(_objectID, (int) Commands.SetCostPerPart, BitConverter.GetBytes(costPerPart), 0, 0);
 		}
+
+		public int SetCostPerPart(double costPerPart) { return SetCostPerPart((float)costPerPart); }
 
 		public int GetGroupRejectRate(int groupIndex, int inspectionID, out RejectData rejectData)
 		{

@@ -218,6 +218,9 @@ namespace OverviewControlsLib
             }
         }
 
+        /// <summary>The user holds the selected thumbnail: new images don't move the selection (Lane_GUI's sensor view releases it).</summary>
+        public bool IsThumbnailHeld { get; set; }
+
         public bool InScrollingMode
         {
             get { return m_ShowScrollingControls; }
@@ -427,6 +430,26 @@ namespace OverviewControlsLib
             // The absolute cell index in the full history, counting rows from the scroll position.
             // For example, Position 3, row 1, column 2 and RowSize 8 give (3 + 1) * 8 + 2 = 34.
             get { return (m_Position + m_SelectedRow) * m_RowSize + m_SelectedColumn; }
+        }
+
+        /// <summary>
+        /// The selected thumbnail's part, time stamp and sensor (Lane_GUI's main window asks for them); false,
+        /// with -1 and the invalid stamp, when no thumbnail is selected.
+        /// </summary>
+        public bool GetSelectedThumbnail(out int partID, out Misc.Timing.TimeStampEx timeStamp, out int sensorIndex)
+        {
+            int cell = m_SelectedRow * m_RowSize + m_SelectedColumn;
+            if (((m_SelectedPartID == 0) && (m_SelectedTimeStamp == 0)) || (m_ImageSensor == null) || (cell < 0) || (cell >= m_ImageSensor.Length))
+            {
+                partID = -1;
+                timeStamp = Misc.Timing.TimeStampEx.InvalidTimeStamp;
+                sensorIndex = -1;
+                return false;
+            }
+            partID = m_SelectedPartID;
+            timeStamp = new Misc.Timing.TimeStampEx(m_SelectedTimeStamp, 0);
+            sensorIndex = m_ImageSensor[cell];
+            return true;
         }
 
         #endregion
