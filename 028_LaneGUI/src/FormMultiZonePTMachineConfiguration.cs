@@ -637,6 +637,9 @@ namespace Lane_GUI
 			dgv.ResumeUpdateScroll();
 		}
 
+		[Flags]
+		private enum SetupState { Complete = 0, NeedsZones = 1, NeedsEncoders = 2, NeedsCalibration = 4 }
+
 		private SetupState GetSetupState()
 		{
 			SetupState state = SetupState.Complete;

@@ -3,6 +3,8 @@ using LaneConfigurationLib;
 
 namespace Lane_GUI
 {
+	public enum PartTrackerSimulationMode { NotSimulated, Hardware, PDX, Software }
+
 	public struct PartTrackerSimulationParameters
 	{
 		public PartTrackerHWSimulation HardwareSimulation;

@@ -1,10 +1,7 @@
 using Cfg = LaneConfigurationLib.LaneConfiguration;
-using Enm = Selmerix.Localization.Enumerations;
-using Ict = InspectionManagerLib.InspectionCategory;
-using InspParms = InspectionManagerLib.InspectionParms;
+using Enm = Misc.Intellispec;
 using Lcfg = LaneConfigurationLib.LaneConfiguration;
 using Localize = Selmerix.Localization;
-using PIns = InspectionManagerLib.PartInspectionSetup;
 using PMsg = PopupDialogLib.PMessageBox;
 using PMsgBoxIcon = System.Windows.Forms.MessageBoxIcon;
 

@@ -7,7 +7,6 @@ using Misc.UtilityClasses;
 using ModelViewLib;
 using GUIElementsLib;
 using PermissionsLib;
-using Inspection;
 using LaneConfigurationLib;
 
 namespace Lane_GUI

@@ -9,6 +9,21 @@ namespace LaneConfigurationLib
     {
         public const string RootElement = "MultiZonePartTracking";
 
+        /// <summary>Whether a zone's part detect is where parts enter it or leave it.</summary>
+        public enum ZoneType { Entrance, Exit }
+
+        /// <summary>One zone of the tracker: its encoder, its entrance part detect and lengths in encoder ticks.</summary>
+        public class Zone
+        {
+            public string Name;
+            public int EncoderIndex = -1;
+            public int PartDetectIndexForZoneEntrance = -1;
+            public int ZoneLength_ticks;
+            public int ZoneAutoResetLimit_ticks;
+            public int GoldenPartWidth_ticks;
+            public ZoneType ZoneType;
+        }
+
         /// <summary>Reads the section up to its closing element.</summary>
         public bool Load(XmlTextReader LS_Reader)
         {

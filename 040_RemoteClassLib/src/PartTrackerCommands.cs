@@ -47,7 +47,34 @@ namespace RemoteClassLib
 			SetSensorsTypes,
 			GetSyncTimesAsBeforePTStartup,
 			InitiateBrinorelPartPresentCalibration,
-			SetPartPresentDisableWidth
+			SetPartPresentDisableWidth,
+			SetFireStrobeDelays
+		}
+
+		/// <summary>The part tracker's own simulation of parts and encoder (None: it runs on the machine's).</summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct PartTrackerHWSimulation
+		{
+			public PartTrackerHWSimulationTypes SimulationType;
+		}
+
+		/// <summary>The simulation of the tracker that the real-time process runs in software.</summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct PartTrackerSoftwareSimulation
+		{
+		}
+
+		/// <summary>The strobe and trigger delay (10 us units) of each of the eight sensors.</summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct StrobeTriggerDelays
+		{
+			public ushort Strobe0Delay, Strobe1Delay, Strobe2Delay, Strobe3Delay, Strobe4Delay, Strobe5Delay, Strobe6Delay, Strobe7Delay;
+			public ushort Trigger0Delay, Trigger1Delay, Trigger2Delay, Trigger3Delay, Trigger4Delay, Trigger5Delay, Trigger6Delay, Trigger7Delay;
+		}
+
+		public unsafe int SetFireStrobeDelays(StrobeTriggerDelays delays)
+		{
+			return SendMessage(_objectID, (int) Commands.SetFireStrobeDelays, (IntPtr) (&delays), typeof (StrobeTriggerDelays), 0);
 		}
 
 		/// <summary>The part present calibration of a mass sensor: its sampling and the part present offsets.</summary>
