@@ -253,6 +253,20 @@ namespace LaneConfigurationLib
         public bool IsLeadingEdgePPDLogic() { return FirmwareReaches(USE_LEADING_EDGE_PART_PRESENT_DISABLE_LOGIC); }
         public bool IsEightChannelTracker() { return m_PartTrackerType == PartTracker_t.EightChannelPartTracker; }
 
+        /// <summary>The encoder rate (Hz) above which the excessive encoder rate alarm is raised.</summary>
+        public int ExcessiveEncoderRateThreshold_Hz
+        {
+            get { return m_ExcessiveEncoderRateThreshold_Hz; }
+            set { m_ExcessiveEncoderRateThreshold_Hz = value; }
+        }
+
+        /// <summary>The computer (node) that runs OPTISPEC for this lane.</summary>
+        public string OPTISPECNode
+        {
+            get { return m_OPTISPECNode; }
+            set { m_OPTISPECNode = value; }
+        }
+
         public PartTracker_t PartTrackerType
         {
             get { return m_PartTrackerType; }

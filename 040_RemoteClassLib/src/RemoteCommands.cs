@@ -78,6 +78,7 @@ namespace RemoteClassLib
 			SetSensorFileMode,
 			SimulateMissedAcquisitions,
 			SetRejectorDisable,
+			SetSensorRejecter,
 			SetRejectMissedAcquisitions,
 			SetDefectDBEnabled,
 			SetExtIOGenericOutputs,
@@ -325,6 +326,12 @@ namespace RemoteClassLib
 		public int SetRejectorDisable(int sensorIndex, bool disable)
 		{
 			return SendMessage(_objectID, (int) Commands.SetRejectorDisable, sensorIndex, disable ? 1 : 0);
+		}
+
+		/// <summary>The rejecter (0-based) that fires for the sensor's bad parts.</summary>
+		public int SetSensorRejecter(int sensorIndex, int rejecter0)
+		{
+			return SendMessage(_objectID, (int) Commands.SetSensorRejecter, sensorIndex, rejecter0);
 		}
 
 		public int SetRejectMissedAcquisitions(int sensorIndex, bool reject)

@@ -1,0 +1,198 @@
+// Added: the handlers that frmLane's designer wires to the setup menus (lane and sensor set-up, rejecting,
+// hardware set-up), which no file of the first commit declares; each opens the screen of its menu item or
+// does the setting its name says, written from the lane's own members and dialogs.
+using System;
+using System.Windows.Forms;
+using LaneConfigurationLib;
+using Misc.Exceptions;
+using Misc.Intellispec;
+using PopupDialogLib;
+using RemoteClassLib;
+
+namespace Lane_GUI
+{
+    public partial class frmLane
+    {
+        /// <summary>The processing of the parts after a trigger (skip next parts); made when first set up.</summary>
+        private AlternateProcessing m_alternateProcessing;
+
+        /// <summary>Runs a menu action, handing its exception to the default handler.</summary>
+        private static void RunMenuAction(Action action)
+        {
+            try
+            {
+                action();
+            }
+            catch (Exception exc)
+            {
+                if (DefaultExceptionHandler.Handle(exc)) throw;
+            }
+        }
+
+        /// <summary>Asks for a new name; null when the user cancels.</summary>
+        private string AskName(string title, string name)
+        {
+            using (FormEditNameV2 form = new FormEditNameV2(title, name))
+                return ShowModalForm(form) == DialogResult.OK ? form._Text.Trim() : null;
+        }
+
+        private void Event_tsmiChangeLaneName_Click(object sender, EventArgs e)
+        {
+            RunMenuAction(() =>
+            {
+                string name = AskName(tsmiChangeLaneName.Text, LaneConfiguration.Instance().Name);
+                if (string.IsNullOrEmpty(name)) return;
+                LaneConfiguration.Instance().Name = name;
+                LaneConfiguration.Instance().Save();
+            });
+        }
+
+        private void Event_tsmiChangeSensorName_Click(object sender, EventArgs e)
+        {
+            RunMenuAction(() =>
+            {
+                SensorConfiguration sensor = LaneConfiguration.Instance().SensorConfiguration[m_ndxSensorLastClicked];
+                string name = AskName(tsmiChangeSensorName.Text, sensor.Name);
+                if (string.IsNullOrEmpty(name)) return;
+                sensor.Name = name;
+                LaneConfiguration.Instance().Save();
+            });
+        }
+
+        private void Event_tsmiSkipNextPartsConfig_Click(object sender, EventArgs e)
+        {
+            RunMenuAction(() =>
+            {
+                if (m_alternateProcessing == null)
+                {
+                    m_alternateProcessing = new AlternateProcessing();
+                    m_alternateProcessing.Initialize();
+                }
+                m_alternateProcessing.ShowSetupDialog();
+            });
+        }
+
+        private void Event_tsmiReducedRetroSpecConfig_Click(object sender, EventArgs e) { Event_tsmiSkipNextPartsConfig_Click(sender, e); }
+
+        private void Event_tsmiStatsConfig_Click(object sender, EventArgs e) { Event_tsmiStatisticsGridConfiguration_Click(sender, e); }
+
+        private void Event_tsmiWalkBy_Click(object sender, EventArgs e)
+        {
+            RunMenuAction(() =>
+            {
+                m_WalkBy.Setup();
+                m_WalkBy.UpdateWalkByGroups();
+            });
+        }
+
+        private void Event_tsmiPartPresentDelayCalibration_Click(object sender, EventArgs e) { Event_tsmiSensorPartPresentDelayCalibration_Click(sender, e); }
+
+        private void Event_tsmiSensorPartPresentDelayWithEncoder_Click(object sender, EventArgs e) { Event_tsmiSensorPartPresentDelayCalibration_Click(sender, e); }
+
+        /// <summary>The reject delays are calibrated by forcing rejects (frmForcedReject sets each rejecter's delay).</summary>
+        private void Event_tsmiRejectDelayCalibration_Click(object sender, EventArgs e) { Event_tsmiStartForcedReject_Click(sender, e); }
+
+        private void Event_tsmiPartTrackerSimulation_Click(object sender, EventArgs e)
+        {
+            RunMenuAction(() =>
+            {
+                using (FormPartTrackerTesting form = new FormPartTrackerTesting())
+                    ShowModalForm(form);
+            });
+        }
+
+        private void Event_tsmiDualSnapConfiguration_Click(object sender, EventArgs e)
+        {
+            RunMenuAction(() =>
+            {
+                SensorConfiguration sensor = LaneConfiguration.Instance().SensorConfiguration[m_ndxSensorLastClicked];
+                using (FormSelectionDialog form = new FormSelectionDialog(tsmiDualSnapConfiguration.Text, sensor.Name,
+                           DualSnapTypes.Not, DualSnapTypes.RealCamera, DualSnapTypes.VirtualCamera))
+                {
+                    if (ShowModalForm(form) != DialogResult.OK) return;
+                    sensor.DualSnapType = (DualSnapTypes)form._SelectedItem;
+                    LaneConfiguration.Instance().Save();
+                }
+            });
+        }
+
+        private void Event_tsmiEncoderRateAlarmThreshold_Click(object sender, EventArgs e)
+        {
+            RunMenuAction(() =>
+            {
+                using (KeypadPopup keypad = new KeypadPopup())
+                {
+                    keypad._Title = tsmiEncoderRateAlarmThreshold.Text;
+                    keypad.SetLimitsAndCurrent(1, 1000000, LaneConfiguration.Instance().ExcessiveEncoderRateThreshold_Hz, Misc.GUI.BasicNumberStyle.UnsignedInteger);
+                    DialogResult result = ShowModalForm(keypad);
+                    if (result != DialogResult.OK && result != DialogResult.Yes) return;
+                    LaneConfiguration.Instance().ExcessiveEncoderRateThreshold_Hz = keypad.GetValueAsInt();
+                    LaneConfiguration.Instance().Save();
+                }
+            });
+        }
+
+        /// <summary>The computer that runs OPTISPEC for this lane.</summary>
+        private void Event_tsmiOPTISPECConfiguration_Click(object sender, EventArgs e)
+        {
+            RunMenuAction(() =>
+            {
+                string node = AskName(tsmiOPTISPECConfiguration.Text, LaneConfiguration.Instance().OPTISPECNode ?? string.Empty);
+                if (node == null) return;
+                LaneConfiguration.Instance().OPTISPECNode = node;
+                LaneConfiguration.Instance().Save();
+            });
+        }
+
+        private void Event_tsmiRejectOverview_Click(object sender, EventArgs e) { Event_tsmiRejecterEnable_Click(sender, e); }
+
+        private void Event_tsmiSensorBasicAdjustLighting_Click(object sender, EventArgs e) { Event_tsmiBasicEditLighting_Click(sender, e); }
+
+        private void Event_tsmiSensorAdvancedAdjustLighting_Click(object sender, EventArgs e) { Event_tsmiAdvancedEditLighting_Click(sender, e); }
+
+        /// <summary>Switches the rejecting of the sensor whose menu is open on or off.</summary>
+        private void Event_tsmiSensorRejectEnabled_Click(object sender, EventArgs e)
+        {
+            RunMenuAction(() =>
+            {
+                SensorConfiguration sensor = LaneConfiguration.Instance().SensorConfiguration[m_ndxSensorLastClicked];
+                sensor.DisableRejecter = !sensor.DisableRejecter;
+                LaneConfiguration.Instance().Save();
+                RemoteCommands.Instance().SetRejectorDisable(m_ndxSensorLastClicked, sensor.DisableRejecter);
+                UpdateShowRejecterImage();
+            });
+        }
+
+        /// <summary>The sensor whose menu is open fires rejecter ndxRejecter (0-based).</summary>
+        private void SelectSensorRejecter(int ndxRejecter)
+        {
+            RunMenuAction(() =>
+            {
+                LaneConfiguration.Instance().SensorConfiguration[m_ndxSensorLastClicked].RejecterSelection = ndxRejecter;
+                LaneConfiguration.Instance().Save();
+                RemoteCommands.Instance().SetSensorRejecter(m_ndxSensorLastClicked, ndxRejecter);
+            });
+        }
+
+        private void Event_tsmiRejector1_Click(object sender, EventArgs e) { SelectSensorRejecter(0); }
+        private void Event_tsmiRejector2_Click(object sender, EventArgs e) { SelectSensorRejecter(1); }
+        private void Event_tsmiRejector3_Click(object sender, EventArgs e) { SelectSensorRejecter(2); }
+        private void Event_tsmiRejector4_Click(object sender, EventArgs e) { SelectSensorRejecter(3); }
+
+        /// <summary>The colour of the lane's indicator (the indicator and its menu item).</summary>
+        private void Event_ciColorIndicator_Click(object sender, EventArgs e)
+        {
+            RunMenuAction(() =>
+            {
+                using (ColorDialog dialog = new ColorDialog())
+                {
+                    dialog.Color = System.Drawing.Color.FromArgb((int)LaneConfiguration.Instance().ColorIndicatorSelection);
+                    if (dialog.ShowDialog(this) != DialogResult.OK) return;
+                    LaneConfiguration.Instance().ColorIndicatorSelection = (uint)dialog.Color.ToArgb();
+                    LaneConfiguration.Instance().Save();
+                    ConfigureColorIndicator();
+                }
+            });
+        }
+    }
+}
