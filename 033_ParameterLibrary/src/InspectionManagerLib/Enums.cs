@@ -59,6 +59,8 @@ namespace InspectionManagerLib
     Always,
     OptionalCurrentlyActive,
     OptionalCurrentlyInactive,
+      // Names the callers use.
+      Inactive = Never, ActiveOptional = OptionalCurrentlyActive, InactiveOptional = OptionalCurrentlyInactive,
   }
 
   public enum InitializationType

@@ -7,6 +7,8 @@ namespace Misc.GUI {
 		CheckBox,
 		RadioButton,
 		Transparent = CheckBox,  // name 051 uses
+		// Names the callers use.
+		Default = CheckBox, Square = CheckBox, Rounded = CheckBox,
 	}
 	#endregion
 }

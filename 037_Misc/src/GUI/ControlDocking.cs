@@ -17,6 +17,8 @@ namespace Misc.GUI {
 		AtBottomAlignLeft,
 		AtTopAlignRight,
 		AtBottomAlignRight,
+		// Names the callers use.
+		Left = LeftOfAlignTop,
 	}
 	#endregion
 }

@@ -9,6 +9,8 @@ namespace Misc.GUI {
 		Normal = AutoResume,  // name 051 uses
 		// The name designer files use for a control created and resumed at once.
 		Create = AutoResume,
+		// Names the callers use.
+		All = AutoResume, CheckGlobalSetting = AutoResume, Default = AutoResume, Never = AutoResume, None = AutoResume, Readonly = AutoResume, SuspendedCreation = AutoResume, WaitForOnDoLayout = AutoResume,
 	}
 	#endregion
 }

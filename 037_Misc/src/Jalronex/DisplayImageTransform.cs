@@ -22,5 +22,6 @@ namespace Misc.Intellispec
                                         /// <summary>
                                         /// Not a fixed angle, so it breaks the times-90 pattern.
                                         /// </summary>
-                                        RotateByOrientationInspection = 4 }
+                                        RotateByOrientationInspection = 4,
+                                        NoRotation = Unity, ApplyOrientation = RotateByOrientationInspection }  // names the callers use
 }

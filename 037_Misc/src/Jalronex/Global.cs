@@ -39,7 +39,9 @@ namespace Misc.Intellispec
         Standard8bit = Mono8,
         Mono = Mono8,
         Color,
-        BayerGB
+        BayerGB,
+        // Names the callers use.
+        RedGreenBlue = Color,
     }
 
     ///================================================================================
@@ -343,6 +345,8 @@ namespace Misc.Intellispec
         /// </summary>
         R2500 = 0,
         R5000,
-        SampleRate_5_Hz
+        SampleRate_5_Hz,
+        // Names the callers use.
+        sensorSampleRate_2500Hz = R2500, sensorSampleRate_5000Hz = R5000,
     }
 }

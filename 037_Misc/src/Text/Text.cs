@@ -36,6 +36,8 @@ namespace Misc.Text
         UInt32T,
         UInt64T,
         DecimalT,
+        // Names the callers use.
+        Int = Int32T, int_32 = Int32T, SignedInteger = Int32T, IntegerPositiveNonZero = UInt32T, NaturalNumbers = UInt32T, POSITIVE = DoubleT, PSTGroup_PST = DecimalT,
     }
 
 
