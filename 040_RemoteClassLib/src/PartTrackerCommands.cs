@@ -48,7 +48,21 @@ namespace RemoteClassLib
 			GetSyncTimesAsBeforePTStartup,
 			InitiateBrinorelPartPresentCalibration,
 			SetPartPresentDisableWidth,
-			SetFireStrobeDelays
+			SetFireStrobeDelays,
+			SetXIOConfigWord,
+			SetGlobalRejectControlWord
+		}
+
+		/// <summary>The extended I/O configuration word (static bits from the configuration, dynamic ones from the lane's state).</summary>
+		public int SetXIOConfigWord(ushort word)
+		{
+			return SendMessage(_objectID, (int) Commands.SetXIOConfigWord, word);
+		}
+
+		/// <summary>The lane's reject control word (reject confirm a rejecter, clear part queue, reject missed results).</summary>
+		public int SetGlobalRejectControlWord(ushort word)
+		{
+			return SendMessage(_objectID, (int) Commands.SetGlobalRejectControlWord, word);
 		}
 
 		/// <summary>The part tracker's own simulation of parts and encoder (None: it runs on the machine's).</summary>
