@@ -188,7 +188,7 @@ namespace Lane_GUI
                 int nBytesToMove = 20;
                 try
                 {
-                    System.IO.FileInfo fi = new FileInfo(sPathToSelectedPartProgram);
+                    System.IO.FileInfo fi = new System.IO.FileInfo(sPathToSelectedPartProgram);
                     nBytesToMove = (int)fi.Length;
                 }
                 catch (Exception e)
@@ -253,7 +253,7 @@ namespace Lane_GUI
                 {
                     // For example "E:\Export\Parts" gives the root "E:\", so a removed USB stick
                     // is told apart from a missing folder.
-                    string sRoot = Path.GetPathRoot(sDir);
+                    string sRoot = System.IO.Path.GetPathRoot(sDir);
                     if (Directory.Exists(sRoot))
                     {
                         // Try to create the directory
@@ -291,7 +291,7 @@ namespace Lane_GUI
                         string sFileNameWithExtension = PartProgramFileHelper.CreateFileNameWithExtension(m_sb, ppFileInfo);
 
                         string sFullPathSource = ppFileInfo._FullPath;
-                        string sFullPathDest = Path.Combine(sDir, sFileNameWithExtension);
+                        string sFullPathDest = System.IO.Path.Combine(sDir, sFileNameWithExtension);
                         int nRetryCount = 1;
                         // Never overwrites a file already in the target folder. Each clash tries
                         // the next suffix until a free name is found, e.g. "Bolt.PPP" taken gives
@@ -299,7 +299,7 @@ namespace Lane_GUI
                         while (File.Exists(sFullPathDest)) // make sure we don't overwrite
                         {
                             sDir = ucFolderSelector._CurrentDirectory;
-                            sFullPathDest = Path.Combine(sDir, ppFileInfo._Name + String.Format("_{0}", nRetryCount++) + ".PPP");
+                            sFullPathDest = System.IO.Path.Combine(sDir, ppFileInfo._Name + String.Format("_{0}", nRetryCount++) + ".PPP");
                         }
                         File.Copy(sFullPathSource, sFullPathDest);
                     }
@@ -497,7 +497,7 @@ namespace Lane_GUI
                     {
                         if (!bFolderExists)
                         {
-                            string sRoot = Path.GetPathRoot(sDir);
+                            string sRoot = System.IO.Path.GetPathRoot(sDir);
                             if (!Directory.Exists(sRoot))
                             {
                                 sInfoText = GetText("@Drive does not exist.");

@@ -99,7 +99,7 @@ namespace Lane_GUI {
         private void LoadSettings() {
             try {
                 string strFolder = GUIElementsLib.ProjectFileLocations.BuildLastSettingPath();
-                string strFileName = Path.Combine(strFolder, "ForceInspection.last-settings");
+                string strFileName = System.IO.Path.Combine(strFolder, "ForceInspection.last-settings");
 
                 var dict = new Dictionary<string, object>();
 
@@ -145,7 +145,7 @@ namespace Lane_GUI {
 
         private void SaveSettings() {
             string strFolder = GUIElementsLib.ProjectFileLocations.BuildLastSettingPath();
-            string strFileName = Path.Combine(strFolder, "ForceInspection.last-settings");
+            string strFileName = System.IO.Path.Combine(strFolder, "ForceInspection.last-settings");
 
             var dict = new Dictionary<string,object>();
 

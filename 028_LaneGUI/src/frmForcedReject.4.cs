@@ -452,7 +452,7 @@ namespace Lane_GUI
 			else
 			{
 				DigitGroupedStringComparer comparer = new DigitGroupedStringComparer(LanguageHelper.GetSelectedLanguage());
-				Array.Sort(IDX_to_SORT_, delegate(int lhs, int rhs)
+				System.Array.Sort(IDX_to_SORT_, delegate(int lhs, int rhs)
 				{
 					return comparer.Compare(displayTexts[lhs], displayTexts[rhs]);
 				});
@@ -531,7 +531,7 @@ namespace Lane_GUI
 				// nMAX_RANGES exceeds int range.
 				sortVals[i] = i + nMAX_RANGES * lc.SensorConfiguration[i].PartPresentDelay;
 			}
-			Array.Sort(sortVals, sortIDXs);
+			System.Array.Sort(sortVals, sortIDXs);
 
 			int rejectorDelay = lc.GetRejectorDelay(rejector);
 			int syncIdx = sortIDXs[0];

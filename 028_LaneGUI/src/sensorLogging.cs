@@ -69,7 +69,7 @@ namespace Lane_GUI
 					lognumString = "0" + lognumString;
 				}
 				fileName = string.Format("SensorData{0}.log", lognumString );
-				logFilespec = Path.Combine(ProjectFileLocations.SystemLogDirectory, fileName);
+				logFilespec = System.IO.Path.Combine(ProjectFileLocations.SystemLogDirectory, fileName);
 				OK = !File.Exists(logFilespec);
 			}
 			MassTrace.TraceLine("logFilespec = {0}", new object[] { logFilespec });

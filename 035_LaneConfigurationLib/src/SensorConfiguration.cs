@@ -15,12 +15,17 @@ namespace LaneConfigurationLib
         const string m_cfg_XML_Name = "name";
         const string m_cfg_XML_SensorType = "sensor_type";
         const string m_cfg_XML_PartPresentDelay = "part_present_delay";
+        const string m_cfg_XML_FireStrobeDelay = "fire_strobe_delay";
+        const string m_cfg_XML_TriggerDelay = "trigger_delay";
         const string m_cfg_XML_RejecterSelection = "rejecter_selection";
         const string m_cfg_XML_DisableRejecter = "disable_rejecter";
 
         public string Name { get; set; }
         public SensorTypes SensorType { get; set; }
         public int PartPresentDelay { get; set; }
+        /// <summary>The delays (10 us units) of the strobe and of the camera trigger after part present.</summary>
+        public int FireStrobeDelay { get; set; }
+        public int TriggerDelay { get; set; }
         /// <summary>The rejecter (0-based) this sensor's defects fire.</summary>
         public int RejecterSelection { get; set; }
         public bool DisableRejecter { get; set; }
@@ -132,6 +137,8 @@ namespace LaneConfigurationLib
                             case m_cfg_XML_Name: Name = LS_Reader.Value; break;
                             case m_cfg_XML_SensorType: SensorTypes type = SensorType; parser.ParseEnum(LS_Reader, ref type); SensorType = type; break;
                             case m_cfg_XML_PartPresentDelay: PartPresentDelay = parser.Parse(LS_Reader, PartPresentDelay); break;
+                            case m_cfg_XML_FireStrobeDelay: FireStrobeDelay = parser.Parse(LS_Reader, FireStrobeDelay); break;
+                            case m_cfg_XML_TriggerDelay: TriggerDelay = parser.Parse(LS_Reader, TriggerDelay); break;
                             case m_cfg_XML_RejecterSelection: RejecterSelection = parser.Parse(LS_Reader, RejecterSelection); break;
                             case m_cfg_XML_DisableRejecter: DisableRejecter = parser.Parse(LS_Reader, DisableRejecter); break;
                             case "MuxedCameraConfiguration": MuxedCameraConfiguration = parser.Parse(LS_Reader, MuxedCameraConfiguration); break;
@@ -203,6 +210,8 @@ namespace LaneConfigurationLib
             LS_Writer.WriteElementString(m_cfg_XML_Name, Name);
             LS_Writer.WriteElementString(m_cfg_XML_SensorType, SensorType.ToString());
             LS_Writer.WriteElementString(m_cfg_XML_PartPresentDelay, PartPresentDelay.ToString());
+            LS_Writer.WriteElementString(m_cfg_XML_FireStrobeDelay, FireStrobeDelay.ToString());
+            LS_Writer.WriteElementString(m_cfg_XML_TriggerDelay, TriggerDelay.ToString());
             LS_Writer.WriteElementString(m_cfg_XML_RejecterSelection, RejecterSelection.ToString());
             LS_Writer.WriteElementString(m_cfg_XML_DisableRejecter, DisableRejecter.ToString());
             LS_Writer.WriteElementString("MuxedCameraConfiguration", MuxedCameraConfiguration.ToString());

@@ -35,8 +35,13 @@ namespace Misc.Intellispec
         ProfileBackLight,
         [IsProperSensor, SensorTypeInfo(SensorTypeNode.Camera)]
         ColorBackLight,
+        [IsProperSensor, SensorTypeInfo(SensorTypeNode.Scalar)]
+        SMLT_SIMULATION,
+        [IsProperSensor, SensorTypeInfo(SensorTypeNode.Scalar)]
+        GravelySensor,
         // The names the inspections call sensors by
         Mass = MassSensor, Xray = FHXRay, GreyScaleCamera = GrayscaleCamera,
+        SIMAN = SIM, FHXRAY = FHXRay, Color = ColorCamera, FRONT_COLOR = ColorCamera,
         // Any sensor, or any camera (a condition that matches every one of them)
         Anything = -1,
         Area_or_Line_Camera = -2,
