@@ -39,9 +39,9 @@ namespace Misc.Intellispec
         SMLT_SIMULATION,
         [IsProperSensor, SensorTypeInfo(SensorTypeNode.Scalar)]
         GravelySensor,
+        SIMAN = SIM, FHXRAY = FHXRay, Color = ColorCamera, FRONT_COLOR = ColorCamera,
         // The names the inspections call sensors by
         Mass = MassSensor, Xray = FHXRay, GreyScaleCamera = GrayscaleCamera,
-        SIMAN = SIM, FHXRAY = FHXRay, Color = ColorCamera, FRONT_COLOR = ColorCamera,
         // Any sensor, or any camera (a condition that matches every one of them)
         Anything = -1,
         Area_or_Line_Camera = -2,
