@@ -22,7 +22,7 @@ namespace Lane_GUI
         {
             // Read once, before any edit, so that Undo can always go back to the value the part
             // program had when the dialog opened.
-            m_initialCostPerPart = InspectionManager.Instance()._CurrentPartProgram._CostPerPart;
+            m_initialCostPerPart = (float)InspectionManager.Instance()._CurrentPartProgram._CostPerPart;
 
             InitializeComponent();
             SetText();

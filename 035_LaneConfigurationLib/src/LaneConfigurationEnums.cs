@@ -31,7 +31,8 @@ namespace LaneConfigurationLib
         LaneSummary,
         LaneDetail,
         CorrelationReport,
-        SPCReport
+        SPCReport,
+        PART_SKIP
     }
 
     /// <summary>A set of reports (flags of ReportType).</summary>
@@ -54,7 +55,11 @@ namespace LaneConfigurationLib
         XMLFile,
         CommaSeparated,
         TabSeparated,
-        ExcelSpreadsheet
+        ExcelSpreadsheet,
+        RELATIONAL_DATABASE,
+        // Names the callers use.
+        PRINTER = DefaultPrinter, SINGLE_LINE_TEXT_FILE = TextFile, CSV_COMMA_DELIMITED = CommaSeparated,
+        TSV_TAB_DELIMITED = TabSeparated, EXCEL_SINGLE_LINE = ExcelSpreadsheet
     }
 
     /// <summary>A set of report outputs (flags of ReportOutputTypes).</summary>

@@ -14,7 +14,8 @@ namespace Misc.Text
 
     public enum MsgType
     {
-        Info, Warning, Error, InternalError, InternalWarning, Diagnostics, DetailedErr, Support, Config, Log, Domain, FOOTNOTE
+        Info, Warning, Error, InternalError, InternalWarning, Diagnostics, DetailedErr, Support, Config, Log, Domain, FOOTNOTE,
+        StatusLine = Info, Error_User = Error  // names the callers use
     }
 
     /// <summary>
