@@ -13,9 +13,6 @@ namespace Lane_GUI
 {
     public partial class frmLane
     {
-        /// <summary>The processing of the parts after a trigger (skip next parts); made when first set up.</summary>
-        private AlternateProcessing m_alternateProcessing;
-
         /// <summary>Runs a menu action, handing its exception to the default handler.</summary>
         private static void RunMenuAction(Action action)
         {
@@ -61,15 +58,7 @@ namespace Lane_GUI
 
         private void Event_tsmiSkipNextPartsConfig_Click(object sender, EventArgs e)
         {
-            RunMenuAction(() =>
-            {
-                if (m_alternateProcessing == null)
-                {
-                    m_alternateProcessing = new AlternateProcessing();
-                    m_alternateProcessing.Initialize();
-                }
-                m_alternateProcessing.ShowSetupDialog();
-            });
+            RunMenuAction(() => m_alternateProcessing.ShowSetupDialog());
         }
 
         private void Event_tsmiReducedRetroSpecConfig_Click(object sender, EventArgs e) { Event_tsmiSkipNextPartsConfig_Click(sender, e); }
