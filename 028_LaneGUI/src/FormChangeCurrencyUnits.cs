@@ -20,7 +20,7 @@ namespace Lane_GUI
         private void SetText()
         {
 
-            this.Title = this.Text = Msg.F(Str.Change_Currency_Units).ToTranslatedString();
+            this.Title = this.Text = Msg.F(Str.Change_Currency_Units.Dflt).ToTranslatedString();
 
             ReSetText();
         }

@@ -427,7 +427,7 @@ namespace Lane_GUI
                 if (!m_isSimulated)
                 {
                     PMessageBox.Show(Msg.S(Str.Part_tracker_communication_failed_),
-                                     Msg.F(Str.Error), MessageBoxIcon.Error);
+                                     Msg.F(Str.Error.Dflt), MessageBoxIcon.Error);
                 }
                 if (m_isSimulated)
                 {

@@ -40,9 +40,9 @@ namespace Lane_GUI
 			RemoteCommands.Instance().SetupLogFunction(count, lognum, m_ndxSensorLastClicked);
 			if(showMessageBox){
 				MsgFList_ItemList msgList = new MsgFList_ItemList();
-				msgList.AddLine(Msg.F(Str.Saving_to), Msg.F(Str._R0_, (Selmerix.Localization.Name)filespec));
-				msgList.AddLine(Msg.F(Str.Number_of_Readings), Msg.F(Str.R0, count), true);
-				msgList.AddLine(Msg.F(Term.Sensor), Msg.F(Str._R0_R1_.Bracket, (Selmerix.Localization.Name)LaneConfiguration.Instance().SensorConfiguration[m_ndxSensorLastClicked].Name, InspectionManagerLib.SensorID.FromIndex(m_ndxSensorLastClicked).ID), true);
+				msgList.AddLine(Msg.F(Str.Saving_to), Msg.F(Str.R0.Dflt, (Selmerix.Localization.Name)filespec));
+				msgList.AddLine(Msg.F(Str.Number_of_Readings), Msg.F(Str.R0.Dflt, count), true);
+				msgList.AddLine(Msg.F(Term.Sensor.Dflt), Msg.F(Str._R0_R1_.Bracket, (Selmerix.Localization.Name)LaneConfiguration.Instance().SensorConfiguration[m_ndxSensorLastClicked].Name, InspectionManagerLib.SensorID.FromIndex(m_ndxSensorLastClicked).ID), true);
 				PMessageBox.Show(msgList, Msg.F(Str.Data_Log));
 			}
 			

@@ -43,6 +43,14 @@ namespace InspectionManagerLib
         [PSerializable, PSerializedAs("PartPresentDisable")]
         public int _PartPresentDisable { get; set; }
 
+        /// <summary>The operator's notes on the part (Part setup, Part Notes).</summary>
+        [PSerializable, PSerializedAs("PartNotes")]
+        public string _PartNotes { get; set; }
+
+        /// <summary>The part's widths in the zones of the multi-zone part tracking (null: not calibrated).</summary>
+        [PSerializable, PSerializedAs("MultiZonePartTracking")]
+        public MultiZonePartTrackingPP _MultiZonePartTracking { get; set; }
+
         public InspectionPartProgram()
         {
             _PartProgramName = string.Empty;
@@ -105,6 +113,8 @@ namespace InspectionManagerLib
             _CostPerPart = src._CostPerPart;
             _PartWidth = src._PartWidth;
             _PartPresentDisable = src._PartPresentDisable;
+            _PartNotes = src._PartNotes;
+            _MultiZonePartTracking = src._MultiZonePartTracking == null ? null : src._MultiZonePartTracking.Copy();
         }
 
         /// <summary>

@@ -18,6 +18,10 @@ namespace Selmerix.Controls
         RestoreSupportPackag,
         HoughLearning,
         SaveCurrentPartWithProgressBar,
+        frmEditPPForm_PartNotesBtn,
+        LoadPartProgram,
+        SavePartProgram,
+        ImportPartProgram,
     }
 
     /// <summary>Where in the code a step is reported from.</summary>
