@@ -45,6 +45,10 @@ namespace InspectionManagerLib
             }
         }
 
+        /// <summary>The length measured in the image when the scale was calibrated (in _CalibrationUnits).</summary>
+        [PSerializable, PSerializedAs("CalibrationMeasuredDistance")]
+        public double _CalibrationMeasuredDistance { get; set; }
+
         [PSerializedAs("CalibrationUnits")]
         [PSerializable]
         public CalibrationUnits _CalibrationUnits
