@@ -79,6 +79,10 @@ namespace RemoteClassLib
 			SimulateMissedAcquisitions,
 			SetRejectorDisable,
 			SetSensorRejecter,
+			GetLightMeterAdjustment,
+			SetSimulatedDataValue,
+			SetupNSI,
+			SetAutoLearnGlobalSettings,
 			SetRejectMissedAcquisitions,
 			SetDefectDBEnabled,
 			SetExtIOGenericOutputs,
@@ -332,6 +336,47 @@ namespace RemoteClassLib
 		public int SetSensorRejecter(int sensorIndex, int rejecter0)
 		{
 			return SendMessage(_objectID, (int) Commands.SetSensorRejecter, sensorIndex, rejecter0);
+		}
+
+		/// <summary>The light meter's correction (a factor, 0: none) of each sensor's lighting.</summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct LightMeterAdjustment
+		{
+			public double Adjustment1, Adjustment2, Adjustment3, Adjustment4, Adjustment5, Adjustment6, Adjustment7, Adjustment8;
+		}
+
+		public int GetLightMeterAdjustment(out LightMeterAdjustment adjustment)
+		{
+			return SendMessage(_objectID, (int) Commands.GetLightMeterAdjustment, 0, out adjustment);
+		}
+
+		/// <summary>What a simulated scalar sensor reports in place of a value.</summary>
+		public enum SimulatedDataValue { MASS_SENSOR_DATA = -1 }
+
+		/// <summary>A simulated sensor's value (backlight: its backlight value, else its part value); enable: simulate it.</summary>
+		public unsafe int SetSimulatedDataValue(bool backlight, int sensorIndex, int value, bool enable)
+		{
+			int* data = stackalloc int[] { backlight ? 1 : 0, sensorIndex, value, enable ? 1 : 0 };
+			return SendMessage(_objectID, (int) Commands.SetSimulatedDataValue, (IntPtr) data, typeof (SetupWords4));
+		}
+
+		/// <summary>A set-up command (a letter and its data) for an NSI sensor's interface.</summary>
+		public unsafe int SetupNSI(int sensorIndex, char command, int setupData)
+		{
+			int* data = stackalloc int[] { sensorIndex, command, setupData, 0 };
+			return SendMessage(_objectID, (int) Commands.SetupNSI, (IntPtr) data, typeof (SetupWords4));
+		}
+
+		/// <summary>Four words of a set-up message.</summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct SetupWords4
+		{
+			public int Word0, Word1, Word2, Word3;
+		}
+
+		public unsafe int SetAutoLearnGlobalSettings(AutoLearnGlobalSettings settings)
+		{
+			return SendMessage(_objectID, (int) Commands.SetAutoLearnGlobalSettings, (IntPtr) (&settings), typeof (AutoLearnGlobalSettings), 0);
 		}
 
 		public int SetRejectMissedAcquisitions(int sensorIndex, bool reject)
