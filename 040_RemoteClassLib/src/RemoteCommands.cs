@@ -350,9 +350,6 @@ namespace RemoteClassLib
 			return SendMessage(_objectID, (int) Commands.GetLightMeterAdjustment, 0, out adjustment);
 		}
 
-		/// <summary>What a simulated scalar sensor reports in place of a value.</summary>
-		public enum SimulatedDataValue { MASS_SENSOR_DATA = -1 }
-
 		/// <summary>A simulated sensor's value (backlight: its backlight value, else its part value); enable: simulate it.</summary>
 		public unsafe int SetSimulatedDataValue(bool backlight, int sensorIndex, int value, bool enable)
 		{
