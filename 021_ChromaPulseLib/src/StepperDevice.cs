@@ -27,7 +27,7 @@ namespace ChromaPulseLib
     public class StepperDevice : IDisposable
     {
         // -------------------------------------------------------------------------------------------------
-        public enum Motor { Focus, Aperture, Zaxis, Both, Z = Zaxis };
+        public enum Motor { Focus, Aperture, Zaxis, Both, Z = Zaxis, FOCUS = Focus, APERTURE = Aperture, ZAXIS = Zaxis };
         // -------------------------------------------------------------------------------------------------
 
         private const int RECV_BUF_SIZE = 1024;

@@ -10,5 +10,6 @@ namespace Misc.Intellispec
 		// the second its virtual partner (the same camera's second snap).
 		None = Not, Unknown = Not, Type_None = Not, DualSnapType_NONE = Not,
 		Primary = RealCamera, Leader = RealCamera, Master = RealCamera, Pseudo = RealCamera, Type_Sharpness = RealCamera,
-		Secondary = VirtualCamera, Follower = VirtualCamera, Slave = VirtualCamera, FrameGrabber = VirtualCamera, Type_Intensity = VirtualCamera }
+		Secondary = VirtualCamera, Follower = VirtualCamera, Slave = VirtualCamera, FrameGrabber = VirtualCamera, Type_Intensity = VirtualCamera,
+		NoDualSnap = Not, ZoomCamera = VirtualCamera }
 }
