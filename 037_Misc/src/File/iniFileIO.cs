@@ -39,6 +39,12 @@ namespace Misc.File
             return defaultValue;
         }
 
+        public bool readBool(string section, string key, bool defaultValue)
+        {
+            bool value;
+            return bool.TryParse(readString(section, key, null), out value) ? value : defaultValue;
+        }
+
         public double readDouble(string section, string key, double defaultValue)
         {
             double value;
@@ -62,11 +68,6 @@ namespace Misc.File
             int value;
             if (text == null && create != createEntry.noEntry) writeValue(section, key, defaultValue.ToString(CultureInfo.InvariantCulture));
             return int.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out value) ? value : defaultValue;
-        }
-
-        public bool readBool(string section, string key, bool defaultValue)
-        {
-            return readBool(section, key, defaultValue, createEntry.noEntry);
         }
 
         /// <summary>true/false, or a number (non-zero: true).</summary>
