@@ -435,7 +435,7 @@ namespace Lane_GUI
                         Array.Copy(Results, jobInfo.Results, resultCount);
                         jobInfo.TriggeredTime = triggerTime;
                         jobInfo.CompletedTime = completedTime;
-                        jobInfo.MachineName = GlobalSettings.GetMachineName();
+                        jobInfo.MachineName = (Name)GlobalSettings.GetMachineName();
                         jobInfo.MaxResults = config.NumberOfPartsToSkip;
                         // A cancelling user is recorded only for a cancelled run. Otherwise it is
                         // null, which also leaves the cancel and partial lines out of the header.

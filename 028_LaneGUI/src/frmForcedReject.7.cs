@@ -88,7 +88,7 @@ namespace Lane_GUI
 			{
 				m_outer = outer;
 				Checked = selected;
-				_Name = inspection._FullInspectionNameDisplay;
+				_Name = (Name)inspection._FullInspectionNameDisplay;
 				ItemA = _Name;
 				_UniqueID = inspection._UniqueID;
 				_SensorID = sensorID;

@@ -119,8 +119,8 @@ namespace Lane_GUI
 			// start with our starting values displayed
 			if (_partProgram != null)
 			{
-				_startingPW = _partProgram._PartWidth;
-				_startingPPD = _partProgram._PartPresentDisable;
+				_startingPW = (ushort)_partProgram._PartWidth;
+				_startingPPD = (ushort)_partProgram._PartPresentDisable;
 			}
 			udPPD.Value = _startingPPD;
 			udPartWidth.Value = _startingPW;

@@ -50,7 +50,14 @@ namespace RemoteClassLib
 			SetPartPresentDisableWidth,
 			SetFireStrobeDelays,
 			SetXIOConfigWord,
-			SetGlobalRejectControlWord
+			SetGlobalRejectControlWord,
+			SetMissedPacketsThreshold
+		}
+
+		/// <summary>The missed packets after which the tracker raises the missed packets exception.</summary>
+		public int SetMissedPacketsThreshold(ushort threshold)
+		{
+			return SendMessage(_objectID, (int) Commands.SetMissedPacketsThreshold, threshold);
 		}
 
 		/// <summary>The extended I/O configuration word (static bits from the configuration, dynamic ones from the lane's state).</summary>
