@@ -253,6 +253,25 @@ namespace LaneConfigurationLib
         public bool IsLeadingEdgePPDLogic() { return FirmwareReaches(USE_LEADING_EDGE_PART_PRESENT_DISABLE_LOGIC); }
         public bool IsEightChannelTracker() { return m_PartTrackerType == PartTracker_t.EightChannelPartTracker; }
 
+        public UInt32 AsyncCorrelationCalibratedAutoResetCount { get { return m_AsyncCorrelationCalibratedAutoResetCount; } set { m_AsyncCorrelationCalibratedAutoResetCount = value; } }
+        public UInt16 AsyncCorrelationPDE1Delay_pockets { get { return m_AsyncCorrelationPDE1Delay_pockets; } set { m_AsyncCorrelationPDE1Delay_pockets = value; } }
+        /// <summary>The percent added to the calibrated length before the tracker resets on an empty path.</summary>
+        public UInt32 AsyncCorrelationPercentOffset { get { return m_AsyncCorrelationPercentOffset; } set { m_AsyncCorrelationPercentOffset = value; } }
+        /// <summary>The entrance delay of part detect 1 applies to the multi-zone correlation only.</summary>
+        public bool AsyncCorrelation_IsPDE1DelayAvailable { get { return m_AsyncCorrelationMode == AsyncCorrelationMode_t.MultiZoneAutoBoundaries; } }
+
+        /// <summary>The calibrated length with the percent offset added: 1000 ticks at 5 % gives 1050.</summary>
+        public UInt32 AsyncCorrelation_GetPercentOffsetAdjustedAutoResetCount()
+        {
+            return (UInt32)(m_AsyncCorrelationCalibratedAutoResetCount * (100UL + m_AsyncCorrelationPercentOffset) / 100UL);
+        }
+
+        /// <summary>The correlation offset of a machine part (m_CorrelationOffset, one a machine part).</summary>
+        public int GetCorrelationOffset(Misc.Intellispec.MPJoseIndex ndxMP)
+        {
+            return m_CorrelationOffset[ndxMP.Index];
+        }
+
         /// <summary>The encoder rate (Hz) above which the excessive encoder rate alarm is raised.</summary>
         public int ExcessiveEncoderRateThreshold_Hz
         {

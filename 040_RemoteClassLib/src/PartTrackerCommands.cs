@@ -318,6 +318,10 @@ namespace RemoteClassLib
 		public struct CorrelationPacketData
 		{
 			public UInt16 PID;
+			/// <summary>The correlation of each machine part (W, X, Y, Z) and its counter as read.</summary>
+			public UInt16 CorrelationW, CorrelationX, CorrelationY, CorrelationZ;
+			public UInt16 CorrelationRawW, CorrelationRawX, CorrelationRawY, CorrelationRawZ;
+			public SpecialCorrelation SpecialCorrelation;
 		}
 
 		public int StartPartWidthCalibration(bool start)

@@ -79,8 +79,17 @@ namespace Misc.Intellispec
         public static MPNormalIndex FirstIndex { get { return new MPNormalIndex(0); } }
         public static MPNormalIndex EndIndex { get { return new MPNormalIndex(MPIndex.MPCount); } }
         public MPJoseIndex JoseIndex { get { return new MPJoseIndex(Index); } }
+        /// <summary>The index as a number (an array's index).</summary>
+        public int NormalIndex { get { return Index; } }
+        public static MPNormalIndex MP1 { get { return new MPNormalIndex(0); } }
 
         public static explicit operator int(MPNormalIndex index) { return index.Index; }
+        public static bool operator <(MPNormalIndex lhs, int rhs) { return lhs.Index < rhs; }
+        public static bool operator >(MPNormalIndex lhs, int rhs) { return lhs.Index > rhs; }
+        public static bool operator ==(MPNormalIndex lhs, MPNormalIndex rhs) { return lhs.Index == rhs.Index; }
+        public static bool operator !=(MPNormalIndex lhs, MPNormalIndex rhs) { return lhs.Index != rhs.Index; }
+        public override bool Equals(object obj) { return obj is MPNormalIndex && ((MPNormalIndex)obj).Index == Index; }
+        public override int GetHashCode() { return Index; }
         public static explicit operator MPNormalIndex(int index) { return new MPNormalIndex(index); }
         public static MPNormalIndex operator ++(MPNormalIndex index) { return new MPNormalIndex(index.Index + 1); }
         public static bool operator <(MPNormalIndex lhs, MPNormalIndex rhs) { return lhs.Index < rhs.Index; }

@@ -1257,7 +1257,7 @@ namespace Selmerix.Localization
             NextRow();
         }
 
-        public void AddRowSpacer(float amount_em)
+        public void AddRowSpacer(float amount_em = 1f)
         {
             AddRow(GridSpacerMsg.VSpacer(amount_em));
         }
@@ -1289,7 +1289,7 @@ namespace Selmerix.Localization
             m_currentColumn += nColumSpan;
         }
 
-        public void AddColumnSpacer(float amount_em)
+        public void AddColumnSpacer(float amount_em = 1f)
         {
             Add(GridSpacerMsg.HSpacer(amount_em));
         }
