@@ -292,6 +292,13 @@ namespace LaneConfigurationLib
             set { m_ExcessiveEncoderRateThreshold_Hz = value; }
         }
 
+        /// <summary>Whether the part program may be switched by the extended I/O (remote part program switching).</summary>
+        public bool EnableRemotePartProgramSwitching
+        {
+            get { return m_EnableRemotePartProgramSwitching; }
+            set { m_EnableRemotePartProgramSwitching = value; }
+        }
+
         /// <summary>The computer (node) that runs OPTISPEC for this lane.</summary>
         public string OPTISPECNode
         {

@@ -51,7 +51,23 @@ namespace RemoteClassLib
 			SetFireStrobeDelays,
 			SetXIOConfigWord,
 			SetGlobalRejectControlWord,
-			SetMissedPacketsThreshold
+			SetMissedPacketsThreshold,
+			SetExtendedIOGenericInputBitSets
+		}
+
+		/// <summary>The extended I/O input bits each user takes (a user and its mask a word).</summary>
+		public unsafe int SetExtendedIOGenericInputBitSets(GenericXIOBitSets bitSets)
+		{
+			int* words = stackalloc int[8];
+			for (int i = 0; i < 8; i++)
+				words[i] = i < bitSets.Count ? ((int)bitSets.GetBitSet(i).User << 8) | bitSets.GetBitSet(i).BitMask : 0;
+			return SendMessage(_objectID, (int) Commands.SetExtendedIOGenericInputBitSets, (IntPtr) words, typeof (GenericXIOWords), bitSets.Count);
+		}
+
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public unsafe struct GenericXIOWords
+		{
+			public fixed int Words[8];
 		}
 
 		/// <summary>The missed packets after which the tracker raises the missed packets exception.</summary>

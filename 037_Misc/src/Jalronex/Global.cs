@@ -16,6 +16,8 @@ namespace Misc.Intellispec
         /// </summary>
         TransitionToOnline,
         TransitionToOffline,
+        // Online, as the extended I/O's system state tells a lane in production from one being checked out.
+        CheckingOutLaneAndConnected = Online, ProductionLaneAndConnected = Online,
         // The names Lane_GUI's files (028) give these states.
         OnLine = Online, OffLine = Offline, ONLINE = Online, OFFLINE = Offline,
         GOING_ONLINE = TransitionToOnline, GOING_OFFLINE = TransitionToOffline
