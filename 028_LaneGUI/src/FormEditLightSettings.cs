@@ -23,6 +23,8 @@ namespace Lane_GUI
 {
 	public partial class FormEditLightSettings : PShadowForm
     {
+		private readonly StrDict m_text = new StrDict();
+
         #region Methods
 
         private void DoLayout()

@@ -22,6 +22,8 @@ namespace Lane_GUI
 {
 	public partial class FormMultiZonePTMachineConfiguration : PopupDialogLib.PShadowForm
 	{
+		private readonly StrDict m_text = new StrDict();
+
 		protected override void OnFormClosing2( FormClosingEventArgs e )
 		{
 			// The polling timer is disposed before base closing so it cannot fire against a
