@@ -16,8 +16,6 @@ namespace Lane_GUI
     /// </summary>
     public partial class frmForcedReject : PShadowForm, IView
     {
-        private readonly Selmerix.Localization.StrDict m_text = new Selmerix.Localization.StrDict();
-
         private const int nMAX_RANGES = 10;
         private const int nMAX_STATUS_LINES = 10000;
         private const int m_nMachinePartArraySize = 4;
