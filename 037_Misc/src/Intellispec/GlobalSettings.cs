@@ -14,8 +14,24 @@ namespace Misc.Intellispec
     {
         /// <summary>This program's lane, 1 based (0: the system, not a lane).</summary>
         public static int LaneID = 0;
-        /// <summary>The lane whose screen is active, 1 based.</summary>
-        public static int ActiveLaneID = 0;
+        /// <summary>The lane whose screen is active, 1 based (0: the system overview); each change notifies the listeners.</summary>
+        public static int ActiveLaneID
+        {
+            get { return s_activeLaneID; }
+            set
+            {
+                if (s_activeLaneID == value) return;
+                s_activeLaneID = value;
+                s_activeLaneListeners.NotifyAll(null, EventArgs.Empty);
+            }
+        }
+        static int s_activeLaneID = 0;
+        static readonly WeakReferenceListeners s_activeLaneListeners = new WeakReferenceListeners();
+
+        public static void AddActiveLaneListener(IWeakReferenceListener listener)
+        {
+            s_activeLaneListeners.Add(listener);
+        }
         /// <summary>Number of lanes of the system.</summary>
         public static int LaneCount = 1;
         /// <summary>Number of lanes the discovery configuration holds.</summary>

@@ -61,6 +61,14 @@ namespace Misc.Intellispec
         public OnlineStateListener() { GlobalSettings.AddIsOnLineListener(this); }
         protected override Delegate[] GetHandlers() { return new Delegate[] { OnLineStateChanged }; }
     }
+
+    /// <summary>Tells of a change of the active lane (GlobalSettings.ActiveLaneID).</summary>
+    public class ActiveLaneListener : WeakReferenceListener
+    {
+        public event EventHandler ActiveLaneChanged;
+        public ActiveLaneListener() { GlobalSettings.AddActiveLaneListener(this); }
+        protected override Delegate[] GetHandlers() { return new Delegate[] { ActiveLaneChanged }; }
+    }
 }
 
 namespace Misc.Exceptions
