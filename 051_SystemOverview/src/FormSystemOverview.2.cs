@@ -41,7 +41,7 @@ namespace System_Overview
   public partial class FormSystemOverview : Form, PopupDialogLib.IBackground, Lane_GUI.ISharedCaller, UserManagementLib.IBiometricClient, UserManagementLib.ILoginClient
   {
 
-    readonly MemoryMonitor.MemoryMonitor m_memoryMonitor = new MemoryMonitor.MemoryMonitor();
+    MemoryMonitor.MemoryMonitor m_memoryMonitor = new MemoryMonitor.MemoryMonitor();
 
     StrDict m_text = new StrDict();
     readonly LanguageListener m_languageListener = new LanguageListener();
