@@ -297,7 +297,7 @@ namespace System_Overview
                 // Log the event.
                 int currentMB = (int)(e._FreeMemory_kb / 1024.0);
                 int totalMB = (int)(e._TotalMemory_kb / 1024.0);
-                Localization.MsgS msg = Localization.Msg.S(Localization.Str.The_memory_is_not_critically_low_anymore_its_current_size_is_R0_MB_of_a_total_of_R1_MB_, currentMB, totalMB);
+                Localization.MsgS msg = Localization.Msg.S(Localization.Str.The_memory_is_not_critically_low_anymore_its_current_size_is_R0_MB_of_a_total_of_R1_MB_.Dflt, currentMB, totalMB);
                 Log.writeWarning(msg);
             }
             catch (Exception exc)
@@ -327,7 +327,7 @@ namespace System_Overview
                 // Log the event.
                 int currentMB = (int)(e._FreeMemory_kb / 1024.0);
                 int totalMB = (int)(e._TotalMemory_kb / 1024.0);
-                Localization.MsgS msg = Localization.Msg.S(Localization.Str.The_available_memory_has_become_critically_low_its_current_size_is_R0_MB_of_a_total_of_R1_MB_, currentMB, totalMB);
+                Localization.MsgS msg = Localization.Msg.S(Localization.Str.The_available_memory_has_become_critically_low_its_current_size_is_R0_MB_of_a_total_of_R1_MB_.Dflt, currentMB, totalMB);
                 Log.writeWarning(msg);
 
                 // show the user a popup notification.
@@ -393,10 +393,10 @@ namespace System_Overview
                     {
                         Localization.RecursiveMsgList msgLinesNotChar = new Localization.RecursiveMsgList();
                         msgLinesNotChar.Add(Localization.SpacingMsg.NewLine);
-                        msgLinesNotChar.Add(Localization.Msg.S(Localization.Str.No_sensors_are_enabled_));
+                        msgLinesNotChar.Add(Localization.Msg.S(Localization.Str.No_sensors_are_enabled_.Dflt));
                         msgLinesNotChar.Add(Localization.SpacingMsg.NewLine);
                         msgLinesNotChar.Add(Localization.SpacingMsg.NewLine);
-                        PMessageBox.Show(msgLinesNotChar, Localization.Msg.F(Localization.Str.Warning)
+                        PMessageBox.Show(msgLinesNotChar, Localization.Msg.F(Localization.Str.Warning.Dflt)
                             , MessageBoxIcon.Warning);
                         return false;
                     }
@@ -430,13 +430,13 @@ namespace System_Overview
                                     // select one, or create one first.
                                     if (m_PartProgramControls[tag._LaneIndex].Items.Count > 0)
                                     {
-                                        Localization.MsgS msg = Localization.Msg.S(Localization.Str.You_must_select_or_create_a_part_program_first_);
+                                        Localization.MsgS msg = Localization.Msg.S(Localization.Str.You_must_select_or_create_a_part_program_first_.Dflt);
                                         PMessageBox.Show(msg);
                                         return false;
                                     }
                                     else
                                     {
-                                        Localization.MsgS msg = Localization.Msg.S(Localization.Str.You_must_create_a_part_program_first_);
+                                        Localization.MsgS msg = Localization.Msg.S(Localization.Str.You_must_create_a_part_program_first_.Dflt);
                                         PMessageBox.Show(msg);
                                         return false;
                                     }
@@ -599,13 +599,13 @@ namespace System_Overview
                                 {
                                     if (m_PartProgramControls[lane2].Items.Count > 0)
                                     {
-                                        Localization.MsgS msg = Localization.Msg.S(Localization.Str.You_must_select_or_create_a_part_program_first_);
+                                        Localization.MsgS msg = Localization.Msg.S(Localization.Str.You_must_select_or_create_a_part_program_first_.Dflt);
                                         PMessageBox.Show(msg);
                                         return false;
                                     }
                                     else
                                     {
-                                        Localization.MsgS msg = Localization.Msg.S(Localization.Str.You_must_create_a_part_program_first_);
+                                        Localization.MsgS msg = Localization.Msg.S(Localization.Str.You_must_create_a_part_program_first_.Dflt);
                                         PMessageBox.Show(msg);
                                         return false;
                                     }
@@ -644,13 +644,13 @@ namespace System_Overview
                                             {
                                                 if (m_PartProgramControls[lane1].Items.Count > 0)
                                                 {
-                                                    Localization.MsgS msg = Localization.Msg.S(Localization.Str.You_must_select_or_create_a_part_program_first_);
+                                                    Localization.MsgS msg = Localization.Msg.S(Localization.Str.You_must_select_or_create_a_part_program_first_.Dflt);
                                                     PMessageBox.Show(msg);
                                                     return false;
                                                 }
                                                 else
                                                 {
-                                                    Localization.MsgS msg = Localization.Msg.S(Localization.Str.You_must_create_a_part_program_first_);
+                                                    Localization.MsgS msg = Localization.Msg.S(Localization.Str.You_must_create_a_part_program_first_.Dflt);
                                                     PMessageBox.Show(msg);
                                                     return false;
                                                 }

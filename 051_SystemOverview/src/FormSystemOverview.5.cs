@@ -427,7 +427,7 @@ namespace System_Overview
                         fList.AddLine(Msg.F(Str.Serial_Number_), ups.GetSerialNumberString());
                     }
                     fList.AddLine(Msg.F(Str.Output_Source_.UPS), ups.GetOutputSource().GetDisplayName());
-                    fList.AddLine(Msg.F(Str.Battery_Capacity_.UPS), Msg.F(Str.R0_percent_, ups.RemainingBatteryCapacity()));
+                    fList.AddLine(Msg.F(Str.Battery_Capacity_.UPS), Msg.F(Str.R0_percent_.Dflt, ups.RemainingBatteryCapacity()));
 
                     if (ups.GetConnectedPID() != UPSFactory.ProductId.SMART_SMART_OL2200RTXL2U_HID)
                     {// Shouldn't use function 0x95 Runtime remaining through OpenUPS  for OL2200RTXL2U as it will enter RTN delay from specification. It suggests us not to use.
@@ -450,7 +450,7 @@ namespace System_Overview
                     if (SystemMonitoring.Instance().GetUPSServiceStatus() != ServiceStatus.RUNNING)
                     {
                         msgs.Add(SpacingMsg.NewLine);
-                        msgs.Add(Msg.S(Str.UPS_service_is_not_running_));
+                        msgs.Add(Msg.S(Str.UPS_service_is_not_running_.Dflt));
                         msgs.Add(SpacingMsg.Spaces(2));
                         msgs.Add(Msg.S(Str.Automatic_shut_minus_down_is_disabled_.UPS));
                     }
@@ -785,7 +785,7 @@ namespace System_Overview
             if (SystemMonitoring.Instance().IsUpsConnectd() && SystemMonitoring.Instance().GetUPSServiceStatus() != ServiceStatus.RUNNING)
             {
                 if (msgs == null) msgs = new RecursiveMsgList();
-                msgs.Add(Msg.S(Str.UPS_service_is_not_running_));
+                msgs.Add(Msg.S(Str.UPS_service_is_not_running_.Dflt));
                 msgs.Add(SpacingMsg.Spaces(2));
                 msgs.Add(Msg.S(Str.Automatic_shut_minus_down_is_disabled_.UPS));
             }
@@ -809,7 +809,7 @@ namespace System_Overview
                         // The details go to the log. The user sees only a general driver-problem
                         // message.
                         messageRecorder.writeToLog();
-                        PMessageBox.Show(Msg.S(Str.The_system_has_detected_a_driver_problem_Some_features_may_not_function_properly_), Msg.F_Caps(Str.Defect_Database), MessageBoxIcon.Error);
+                        PMessageBox.Show(Msg.S(Str.The_system_has_detected_a_driver_problem_Some_features_may_not_function_properly_.Dflt), Msg.F_Caps(Str.Defect_Database.Dflt), MessageBoxIcon.Error);
                     }
                 }
             }

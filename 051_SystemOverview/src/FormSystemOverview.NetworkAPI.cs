@@ -54,7 +54,7 @@ namespace System_Overview
         FormSystemOverview.LaneAccessStatus status;
         var ppds = m_outer.GetPartPartProgramDescriptors(ndxLane, out status);
         int selection = m_outer.GetPartProgramSelection(ndxLane);
-        return selection >= 0 && selection < ppds.Count ? ppds[selection].ID : -1;
+        return selection >= 0 && selection < ppds.Count ? (int)ppds[selection]._ID : -1;
       }
 
       public void Dispose()
