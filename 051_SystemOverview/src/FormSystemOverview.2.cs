@@ -365,7 +365,7 @@ namespace System_Overview
             }
           }
 
-          m_PelbezoAlarmIndicators[systemStartupLoopVariable].AlarmColor = OverviewControlsLib.SixEyeAlarm.enumAlarmColor.COLOR_GREEN;
+          m_PelbezoAlarmIndicators[systemStartupLoopVariable].AlarmColor = OverviewControlsLib.SixEyeAlarm.enumAlarmColor.Green;
           // All indicators are centred using lane 0's width, which assumes every SixEyeAlarm has
           // the same size.
           m_PelbezoAlarmIndicators[systemStartupLoopVariable].Location = new Point(m_pelbezoGraphicsCenters[systemStartupLoopVariable] - m_PelbezoAlarmIndicators[0].Width / 2, 338);
@@ -485,7 +485,7 @@ namespace System_Overview
             m_PartProgramControls[systemStartupLoopVariable].ButtonSize = OverviewControlsLib.PartProgramControl.ButtonSizes.Large;
           }
         }
-        m_PartProgramControls[systemStartupLoopVariable].Visible = DiscoveryConfiguration.LaneConfiguration[systemStartupLoopVariable].PartTrackerType != LaneConfigurationLib.LaneConfiguration.PartTracker_t.noPartTracker;
+        m_PartProgramControls[systemStartupLoopVariable].Visible = DiscoveryConfiguration.LaneConfiguration[systemStartupLoopVariable].PartTrackerType != LaneConfigurationLib.LaneConfiguration.PartTracker_t.PartTracker_NullDevice;
         m_PartProgramControls[systemStartupLoopVariable].MenuSelected += Event_partProgramControl_MenuSelected;
         m_PartProgramControls[systemStartupLoopVariable].PermissionNeeded += Event_partProgramControl_PermissionNeeded;
         m_PartProgramControls[systemStartupLoopVariable].LaunchPartManagement += Event_partProgramControl_LaunchPartManagement;

@@ -281,7 +281,7 @@ namespace System_Overview
 				}
 				else
 				{
-					m_LaneOnlineState[laneIndex] = OnlineState.LineOffline;
+					m_LaneOnlineState[laneIndex] = OnlineState.Offline;
 				}
 
 				m_TrafficLights[laneIndex].OnLineState = m_LaneOnlineState[laneIndex];
@@ -405,7 +405,7 @@ namespace System_Overview
 		{
 			try
 			{
-				LoginControl.Menu u = LoginControl.Menu.LogOff;
+				LoginControl.Menu u = LoginControl.Menu.Logout;
 				foreach (LoginControl.Menu selection in Enum.GetValues(typeof(LoginControl.Menu)))
 				{
 					string menuItem = EnumGUITools.EnumGetItemDisplayName(selection);
@@ -431,12 +431,12 @@ namespace System_Overview
 			{
 				switch (MenuItem)
 				{
-					case LoginControl.Menu.LogOff:
+					case LoginControl.Menu.Logout:
 						{
 							this.ChangeUser(null);
 							break;
 						}
-					case LoginControl.Menu.LogIn:
+					case LoginControl.Menu.SwitchUser:
 						{
 							this.DoPasswordLogin(owner);
 							break;
@@ -451,12 +451,12 @@ namespace System_Overview
 							this.DoManageUsers(owner);
 							break;
 						}
-					case LoginControl.Menu.Export:
+					case LoginControl.Menu.ExportUsers:
 						{
 							this.DoImportExportUsers(ImportOrExport.Export, owner);
 							break;
 						}
-					case LoginControl.Menu.Import:
+					case LoginControl.Menu.ImportUsers:
 						{
 							this.DoImportExportUsers(ImportOrExport.Import, owner);
 							break;
@@ -466,7 +466,7 @@ namespace System_Overview
 							this.DoManagePermissions(owner);
 							break;
 						}
-					case LoginControl.Menu.AutoLogoffSetup:
+					case LoginControl.Menu.AutoLogoutSetup:
 						{
 							this.DoAutoLogoffSetup(owner);
 							break;

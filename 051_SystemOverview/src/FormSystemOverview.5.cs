@@ -385,7 +385,7 @@ namespace System_Overview
                 {
                     bool non_blocking = true;
                     // Tech users get the PRODUCTION mode and everyone else gets PUBLIC.
-                    LogReaderLauncher.Mode mode = (Misc.Intellispec.CurrentUser._IsSelmerixTech ? LogReaderLauncher.Mode.PRODUCTION : LogReaderLauncher.Mode.PUBLIC);
+                    LogReaderLauncher.Mode mode = (Misc.Intellispec.CurrentUser._IsSelmerixTech ? LogReaderLauncher.Mode.Support : LogReaderLauncher.Mode.User);
                     LogReaderExe = LogReaderLauncher.Launch(this, Event_logReaderReturns, mode, Misc.Intellispec.CurrentLanguageSettings._LanguageSettings._LanguageCode, Misc.Intellispec.CurrentUser._UserName, 0, non_blocking);
                     WindowsActivation.ForceForegroundWindow(LogReaderExe.MainWindowHandle);
                 }
@@ -447,7 +447,7 @@ namespace System_Overview
 
                     // Without the UPS service running, the UPS can still be read, but automatic
                     // shut-down will not happen, so the dialog warns about it.
-                    if (SystemMonitoring.Instance().GetUPSServiceStatus() != ServiceStatus.RUNNING)
+                    if (SystemMonitoring.Instance().GetUPSServiceStatus() != ServiceStatus.Running)
                     {
                         msgs.Add(SpacingMsg.NewLine);
                         msgs.Add(Msg.S(Str.UPS_service_is_not_running_.Dflt));
@@ -782,7 +782,7 @@ namespace System_Overview
 
             // Warns only when a UPS is connected, so a system without a UPS gets no warning at
             // startup.
-            if (SystemMonitoring.Instance().IsUpsConnectd() && SystemMonitoring.Instance().GetUPSServiceStatus() != ServiceStatus.RUNNING)
+            if (SystemMonitoring.Instance().IsUpsConnectd() && SystemMonitoring.Instance().GetUPSServiceStatus() != ServiceStatus.Running)
             {
                 if (msgs == null) msgs = new RecursiveMsgList();
                 msgs.Add(Msg.S(Str.UPS_service_is_not_running_.Dflt));

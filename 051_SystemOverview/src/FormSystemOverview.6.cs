@@ -179,9 +179,9 @@ namespace System_Overview{
             }
             // The change is logged before any lane is notified, so the log records it even if a
             // lane call throws.
-            var logState = value ? StateParam.AlarmState.State.On : StateParam.AlarmState.State.Off;
+            var logState = value ? StateParam.AlarmState.State.Raised : StateParam.AlarmState.State.Cleared;
             Log.writeSystemChange(ISpecLog.Main,
-                StateParam.Alarm(StateParam.AlarmState.Kind.UPS, logState));
+                StateParam.Alarm(StateParam.AlarmState.Kind.UPS_ExternalPowerLost, logState));
             transPictureBoxUPSAlarm.Visible = value;
             for (int i = 0; i < m_NumberOfLanes; i++)
             {
@@ -204,9 +204,9 @@ namespace System_Overview{
             {
                 Invoke(new SetAlarmState(SetTemperatureAlarmState), new object[] { value }); return;
             }
-            var logState = value ? StateParam.AlarmState.State.On : StateParam.AlarmState.State.Off;
+            var logState = value ? StateParam.AlarmState.State.Raised : StateParam.AlarmState.State.Cleared;
             Log.writeSystemChange(ISpecLog.Main,
-                StateParam.Alarm(StateParam.AlarmState.Kind.Temperature, logState));
+                StateParam.Alarm(StateParam.AlarmState.Kind.OverTemperature, logState));
             transPictureBoxTemperatureAlarm.Visible = value;
             for (int i = 0; i < m_NumberOfLanes; i++)
             {

@@ -123,9 +123,9 @@ namespace System_Overview
 			// 
 			this.chkEnableRemote._AutoAdjustFontSize = false;
 			this.chkEnableRemote._BoxToTextGap = 10;
-			this.chkEnableRemote._CheckBoxMode = Misc.GUI.CheckBoxMode.Regular;
+			this.chkEnableRemote._CheckBoxMode = Misc.GUI.CheckBoxMode.CheckBox;
 			this.chkEnableRemote._CheckboxSize = 41;
-			this.chkEnableRemote._CreateSuspended = Misc.GUI.SuspendedCreationMode.NotSuspended;
+			this.chkEnableRemote._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
 			this.chkEnableRemote._DesignDisplayState = PopupDialogLib.PCommonControls.PCheckBox.State.Unchecked;
 			this.chkEnableRemote._FontSizeAtWhichToUseRegularStyle_points = 8F;
 			this.chkEnableRemote._ImageCheckedDisabled = IntellispecResources.PoolIcon.cb_checked_disabled;
