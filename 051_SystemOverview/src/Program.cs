@@ -59,6 +59,11 @@ namespace System_Overview
 
             if (args.Contains("--discovery"))
             {
+                // The window shows what the discovery finds against the saved configuration.
+                DiscoveryLib.Camera.DiscoveredCameras cameras;
+                bool isNewSystem, cancelled, cancelledByUser;
+                int newDevices;
+                DiscoveryLib.Discovery.CheckConfiguration(out cameras, out isNewSystem, out newDevices, out cancelled, out cancelledByUser);
                 Application.Run(new DiscoveryLib.FormDiscoveryOverview());
                 return;
             }
@@ -90,6 +95,8 @@ namespace System_Overview
             }
 
             MainForm = new FormSystemOverview(laneIsRunning);
+            // The lanes reach the overview through RemoteClassLib.SystemRemoteProxy.
+            RemoteClassLib.SystemRemoteService.StartService(typeof(FormSystemOverview.SystemRemote));
             new Thread(MainForm.DispatchGlobalEventsThread) { IsBackground = true, Name = "DispatchGlobalEvents" }.Start();
             s_dispatchGlobalEventsStarted.WaitOne();
             Application.Run(MainForm);
