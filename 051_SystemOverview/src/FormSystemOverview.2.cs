@@ -147,7 +147,7 @@ namespace System_Overview
         m_LaneHasAlarm[lane] = !laneIsRunning[lane];
         m_LaneAlarmFlashState = true;
         m_LaneName[lane] = DiscoveryConfiguration.LaneConfiguration[lane].Name;
-        m_LanePartType[lane] = DiscoveryConfiguration.LaneConfiguration[lane].ConfiguredPartType;
+        m_LanePartType[lane] = (GroupPartTypeID)DiscoveryConfiguration.LaneConfiguration[lane].ConfiguredPartType;
       }
 
       m_NumberOfSensors = new int[MaxNumberLanes];

@@ -94,6 +94,17 @@ namespace System_Overview
       m_timerStateDisplay.IsEnabled = enabled;
     }
 
+    /// <summary>The overview's screen is active again: its display updates resume.</summary>
+    void SystemOverviewBecomesActiveLane()
+    {
+      EnableDisplayTimer(true);
+    }
+
+    bool GetAllXrayUnitsPowered(int ndxLane)
+    {
+      return CanAccessLane(ndxLane) && m_LaneRemoteObject[ndxLane].GetAllXrayUnitsPowered();
+    }
+
     /// <summary>Reads a started lane's state into its controls: online state, sensors, part programs.</summary>
     void StartupLane(int ndxLane)
     {
