@@ -608,7 +608,7 @@ namespace System_Overview
         }
         m_GraphControls[systemStartupLoopVariable].ShowLegend = false;
         m_GraphControls[systemStartupLoopVariable].PointCount = SystemConfiguration.Instance().NumberOfTrendPoints;
-        m_GraphControls[systemStartupLoopVariable].GraphDisplay = OverviewControlsLib.GraphControl.GraphDisplayed.AverageRejectedPartScoreTrend;
+        m_GraphControls[systemStartupLoopVariable].GraphDisplay = OverviewControlsLib.GraphControl.GraphDisplayed.SystemOverview;
         // Chart axis formatting is fixed at 8 for every lane.
         m_GraphControls[systemStartupLoopVariable].UpdateFormat(8);
         m_GraphControls[systemStartupLoopVariable].RightClick += Event_toolStripMenuItemChartConfiguration_Click;

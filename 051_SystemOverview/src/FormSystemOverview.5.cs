@@ -124,7 +124,7 @@ namespace System_Overview
             this.toolStripMenuItemDateTime.Enabled = hasPermissionDateTime;
             this.toolStripMenuItemPrinter.Enabled = hasPermissionPrinter;
             this.tsmiSaveEveryImage.Enabled = hasPermission_System_Hardware && allLanesOnline;
-            tsmiSaveEveryImage.Visible = Environment.SeriesV.SystemConfiguration.Instance().SaveEveryImage_Allowed;
+            tsmiSaveEveryImage.Visible = SystemConfiguration.Instance().SaveEveryImage_Allowed;
 
             this.toolStripMenuItemResetSystemStatistics.Enabled = hasPermission_Statistics_Management_Maintenance;
             this.toolStripMenuItemResetStatisticsOnAllLanes.Enabled = hasPermission_Statistics_Management_Maintenance;
@@ -823,7 +823,7 @@ namespace System_Overview
         {
             try
             {
-                ScreenCapture.CaptureScreen(this); // call for system overview
+                PopupDialogLib.ScreenCapture.CaptureScreen(this); // call for system overview
             }
             catch (Exception exc)
             {

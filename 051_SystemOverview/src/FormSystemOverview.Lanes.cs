@@ -122,6 +122,13 @@ namespace System_Overview
         int selection = m_LaneRemoteObject[ndxLane].GetPartProgramSelection();
         if (selection >= 0 && selection < descriptors.Count)
           m_PartProgramControls[ndxLane].PartProgram = descriptors[selection];
+
+        if (SystemConfiguration.Instance().GoOnlineAtStartup && m_LaneOnlineState[ndxLane] != OnlineState.Online
+            && CanGoOnline(ndxLane) == GoOnlineVetoReason.None)
+        {
+          BeginRemoteUpdate(ndxLane);
+          m_LaneRemoteObject[ndxLane].GoOnline();
+        }
       }
       catch (Exception ex)
       {

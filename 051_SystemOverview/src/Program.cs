@@ -70,6 +70,7 @@ namespace System_Overview
 
             new CrashReporting().Configure();
             SystemConfiguration.Instance().Load();
+            GlobalSettings._SerialNumber = SystemConfiguration.Instance().SerialNumber;
             DiscoveryLib.DiscoveryConfiguration.Load();
             int laneCount = DiscoveryLib.DiscoveryConfiguration.NumberOfLanes;
             GlobalSettings.LaneCount = laneCount;

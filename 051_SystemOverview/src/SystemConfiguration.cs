@@ -39,6 +39,10 @@ namespace System_Overview
       private const string m_cfg_XML_DDFMinWriteTimePerPart = "ddf_min_write_time_per_part_ms";
       private const string m_cfg_XML_DDFMinDelayAfterWrite = "ddf_min_delay_after_write_ms";
 
+      private const string m_cfg_XML_SerialNumber = "serial_number";
+      private const string m_cfg_XML_GoOnlineAtStartup = "go_online_at_startup";
+      private const string m_cfg_XML_SaveEveryImageAllowed = "save_every_image_allowed";
+
       private const string MutexName = "Mutex_SystemConfig";
       private const int MutexTimeout_ms = 2000;
 
@@ -68,6 +72,12 @@ namespace System_Overview
       public Color InvalidImage_Background_Color = Color.Black;
       /// <summary>The defect data files' writing: the least time a part's write takes, the least pause after a write.</summary>
       public int DDFMinWriteTimePerPart_ms = 0;
+      /// <summary>The system's serial number (GlobalSettings._SerialNumber).</summary>
+      public string SerialNumber = "";
+      /// <summary>The lanes go online when the system starts.</summary>
+      public bool GoOnlineAtStartup = false;
+      /// <summary>The overview offers saving every image.</summary>
+      public bool SaveEveryImage_Allowed = false;
       public int DDFMinDelayAfterWrite_ms = 0;
 
       /// <summary>Hands the settings the lanes share (those named) on to the lane's configuration.</summary>
@@ -126,6 +136,9 @@ namespace System_Overview
                               case m_cfg_XML_InvalidImageBackgroundColor: InvalidImage_Background_Color = ColorTranslator.FromHtml( v ); break;
                               case m_cfg_XML_DDFMinWriteTimePerPart: DDFMinWriteTimePerPart_ms = int.Parse( v ); break;
                               case m_cfg_XML_DDFMinDelayAfterWrite: DDFMinDelayAfterWrite_ms = int.Parse( v ); break;
+                              case m_cfg_XML_SerialNumber: SerialNumber = v; break;
+                              case m_cfg_XML_GoOnlineAtStartup: GoOnlineAtStartup = bool.Parse( v ); break;
+                              case m_cfg_XML_SaveEveryImageAllowed: SaveEveryImage_Allowed = bool.Parse( v ); break;
                            }
                            break;
                      }
@@ -177,6 +190,9 @@ namespace System_Overview
                   LS_Writer.WriteElementString( m_cfg_XML_InvalidImageBackgroundColor, ColorTranslator.ToHtml( InvalidImage_Background_Color ) );
                   LS_Writer.WriteElementString( m_cfg_XML_DDFMinWriteTimePerPart, DDFMinWriteTimePerPart_ms.ToString() );
                   LS_Writer.WriteElementString( m_cfg_XML_DDFMinDelayAfterWrite, DDFMinDelayAfterWrite_ms.ToString() );
+                  LS_Writer.WriteElementString( m_cfg_XML_SerialNumber, SerialNumber );
+                  LS_Writer.WriteElementString( m_cfg_XML_GoOnlineAtStartup, GoOnlineAtStartup.ToString() );
+                  LS_Writer.WriteElementString( m_cfg_XML_SaveEveryImageAllowed, SaveEveryImage_Allowed.ToString() );
                   new LanguageConfiguration().Save( LS_Writer );
                   LS_Writer.WriteEndElement();
                   LS_Stream.WriteComplete();

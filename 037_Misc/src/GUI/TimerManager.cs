@@ -159,6 +159,8 @@ namespace Misc.GUI
             s_hangDumpSettings = settings;
         }
 
+        public static HangDumpSettings HangDumpSettingsInForce { get { return s_hangDumpSettings; } }
+
         /// <summary>Stops the timing thread.</summary>
         public void ShutDown()
         {
