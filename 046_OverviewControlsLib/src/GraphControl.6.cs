@@ -1089,7 +1089,8 @@ namespace OverviewControlsLib
 		{
 			Small,
 			Large,
-			ExtraLarge
+			ExtraLarge,
+			Medium = Large, // the name System_Overview (051) gives the middle size
 		}
 
 		public event EventHandler GoOnline;

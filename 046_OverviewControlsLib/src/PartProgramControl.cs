@@ -146,7 +146,9 @@ namespace OverviewControlsLib
         public enum ButtonSizes
         {
             Large,
-            ExtraLarge,PelbezoExtraLarge
+            ExtraLarge,PelbezoExtraLarge,
+            // The names System_Overview (051) gives them: the 6i theme's size, the size for up to three lanes.
+            Small = PelbezoExtraLarge, Medium = ExtraLarge
         }
         #endregion
         #region Methods

@@ -26,7 +26,9 @@ namespace OverviewControlsLib
       Pelbezo_LG,
       Small,
       Medium,
-      Large
+      Large,
+      // The names System_Overview (051) gives them: the 6i theme's size, up to three lanes, seven lanes or more.
+      Standard = Pelbezo_LG, SmallLandscape = Large, SmallPortrait = Small
     }
 
     /// <summary>

@@ -147,7 +147,7 @@ namespace System_Overview
         m_LaneHasAlarm[lane] = !laneIsRunning[lane];
         m_LaneAlarmFlashState = true;
         m_LaneName[lane] = DiscoveryConfiguration.LaneConfiguration[lane].Name;
-        m_LanePartType[lane] = (GroupPartTypeID)DiscoveryConfiguration.LaneConfiguration[lane].ConfiguredPartType;
+        m_LanePartType[lane] = GroupPartTypeID.FromIndex(DiscoveryConfiguration.LaneConfiguration[lane].ConfiguredPartType);
       }
 
       m_NumberOfSensors = new int[MaxNumberLanes];
@@ -374,7 +374,7 @@ namespace System_Overview
           Controls.Add(m_PelbezoAlarmIndicators[systemStartupLoopVariable]);
         }
 
-        if (DiscoveryConfiguration.LaneConfiguration[systemStartupLoopVariable].HasCorrelationForwarding)
+        if (DiscoveryConfiguration.LaneConfiguration[systemStartupLoopVariable].EnableCorrelationForwarding)
         {
           m_TrafficLights[systemStartupLoopVariable].ConfirmGoOnOrOffLine += Event_TrafficLight_ConfirmGoOnOrOffLineCorrelationForwarding;
         }

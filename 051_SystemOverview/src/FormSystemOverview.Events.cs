@@ -4,6 +4,7 @@
 // and the shut-down of the system. They follow the lane window's handlers of the same menus (028) and
 // the discovery window's (006).
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
@@ -180,6 +181,20 @@ namespace System_Overview
       button.Visible = state != CompletionState.NoneAlive;
     }
     #endregion
+
+    /// <summary>The alarms at the time (FormSystemAlarms): each lane in alarm, the UPS and the temperature alarm.</summary>
+    internal List<string> GetAlarms()
+    {
+      var alarms = new List<string>();
+      for (int i = 0; i < m_NumberOfLanes; i++)
+        if (m_LaneHasAlarm[i])
+          alarms.Add(m_LaneName[i] + ": " + m_LaneButtons[i]._AlarmText);
+      if (transPictureBoxUPSAlarm.Visible)
+        alarms.Add(GetText("@UPS Alarm"));
+      if (transPictureBoxTemperatureAlarm.Visible)
+        alarms.Add(GetText("@Over Temperature Alarm"));
+      return alarms;
+    }
 
     #region Timers
     /// <summary>Every tick: the date and time, and the flashing of the lanes in alarm.</summary>
@@ -816,7 +831,7 @@ namespace System_Overview
             MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
         return;
       m_shutDownSystemCalled = true;
-      Logging.Log.writeInfo(ISpecLog.Main, Msg.L("@System shut down by " + caller));
+      TraceLine_Forced("System shut down by " + caller);
       ForOtherLanes(-1, lane => lane.PrepareShutDown());
       ForOtherLanes(-1, lane => lane.Shutdown());
       foreach (Process laneProcess in Program.LaneProcess)

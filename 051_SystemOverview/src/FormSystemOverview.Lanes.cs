@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using Misc.Intellispec;
+using Lane_GUI;
 
 namespace System_Overview
 {

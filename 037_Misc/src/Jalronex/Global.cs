@@ -18,7 +18,9 @@ namespace Misc.Intellispec
         TransitionToOffline,
         // The names Lane_GUI's files (028) give these states.
         OnLine = Online, OffLine = Offline, ONLINE = Online, OFFLINE = Offline,
-        GOING_ONLINE = TransitionToOnline, GOING_OFFLINE = TransitionToOffline
+        GOING_ONLINE = TransitionToOnline, GOING_OFFLINE = TransitionToOffline,
+        /// <summary>Online with inspection disabled (System_Overview counts it as online on its traffic light).</summary>
+        ONLINE_DISABLED
     }
 
     ///================================================================================
