@@ -22,12 +22,12 @@ namespace System_Overview
             })
         {
             m_importOrExport = importOrExport;
+            FormClosed += Event_FormClosed;
         }
 
-        protected override void OnFormClosing(FormClosingEventArgs e)
+        void Event_FormClosed(object sender, FormClosedEventArgs e)
         {
-            base.OnFormClosing(e);
-            if (e.Cancel || DialogResult != DialogResult.OK || string.IsNullOrEmpty(SelectedPath))
+            if (DialogResult != DialogResult.OK || string.IsNullOrEmpty(SelectedPath))
                 return;
             string archive = Path.Combine(SelectedPath, ProjectFileLocations.UserAccountsDirectory);
             if (m_importOrExport == ImportOrExport.Export)

@@ -415,18 +415,18 @@ namespace System_Overview
                 // shows only the "not connected" text.
                 if (ups != null && ups.IsConnected())
                 {
-                    fList.AddLine(Msg.F(Str.Manufacturer_), (ArgBase)ups.GetManufacturer());
+                    fList.AddLine(Msg.F(Str.Manufacturer_), (Name)ups.GetManufacturer());
                     // Some models cannot answer certain queries, or stall when asked, so those
                     // fields are skipped for those product IDs instead of querying the device.
                     if (ups.GetConnectedPID() != UPSFactory.ProductId.SMART_OL1000RM2UPnP) // PNP alert does not support serail number & Product Name request.
                     {
-                        fList.AddLine(Msg.F(Str.Product_Name_), (ArgBase)ups.GetProductName());
+                        fList.AddLine(Msg.F(Str.Product_Name_), (Name)ups.GetProductName());
                     }
                     if (ups.GetConnectedPID() != UPSFactory.ProductId.SMART_SMART_OL2200RTXL2U_HID)
                     {// There will be stopage while detection so exclude OL2200RTXL2U_HID.
-                        fList.AddLine(Msg.F(Str.Serial_Number_), (ArgBase)ups.GetSerialNumberString());
+                        fList.AddLine(Msg.F(Str.Serial_Number_), (Name)ups.GetSerialNumberString());
                     }
-                    fList.AddLine(Msg.F(Str.Output_Source_.UPS), (ArgBase)ups.GetOutputSource().GetDisplayName());
+                    fList.AddLine(Msg.F(Str.Output_Source_.UPS), (Name)ups.GetOutputSource().GetDisplayName());
                     fList.AddLine(Msg.F(Str.Battery_Capacity_.UPS), Msg.F(Str.R0_percent_.Dflt, ups.RemainingBatteryCapacity()));
 
                     if (ups.GetConnectedPID() != UPSFactory.ProductId.SMART_SMART_OL2200RTXL2U_HID)
@@ -434,7 +434,7 @@ namespace System_Overview
                         // RunTimeToEmptySec is in seconds. For example, 3725 s becomes 01:02:05.
                         TimeSpan remaining = System.TimeSpan.FromSeconds(ups.RunTimeToEmptySec());
                         string remaining_time_string = Misc.Text.TimeAndDate.FormatHHMMSS(remaining);
-                        fList.AddLine(Msg.F(Str.Battery_time_to_empty_.UPS), (ArgBase)remaining_time_string);
+                        fList.AddLine(Msg.F(Str.Battery_time_to_empty_.UPS), (Name)remaining_time_string);
                     }
 
                     // For OL2200RTXL2U_HID epcwo-12848

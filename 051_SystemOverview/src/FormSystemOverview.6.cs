@@ -265,7 +265,7 @@ namespace System_Overview{
                     ShowWindowAsync(Program.LaneProcess[i].MainWindowHandle, WindowShowStyle.ShowMinNoActivate); //but the lane one should only show with out activating
             }
             RecursiveMsgList rml = new RecursiveMsgList();
-            LocalizableMsg msg = Msg.S(Str.The_dongle_is_not_present_for_version_R0_.Dflt, (ArgBase)Program.GetShortVersionString());
+            LocalizableMsg msg = Msg.S(Str.The_dongle_is_not_present_for_version_R0_.Dflt, (Name)Program.GetShortVersionString());
             // The warning is logged before the blocking message box, so it is recorded even if the
             // user never dismisses it.
             Log.writeWarning(msg);
@@ -297,7 +297,7 @@ namespace System_Overview{
                     if (!m_shutDownSystemCalled) {
                         Logging.Log.writeWarning(
                             Selmerix.Localization.Msg.S(Selmerix.Localization.Str.Intellispec_is_shutting_down_abnormally_Reason_R0.Dflt,
-                                (ArgBase)e.CloseReason.ToString()));
+                                (Name)e.CloseReason.ToString()));
                     }
                     // Signals the named manual-reset event so other processes waiting on that name
                     // see the shutdown; it stays set until reset.
