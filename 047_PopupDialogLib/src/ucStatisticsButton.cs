@@ -8,6 +8,8 @@ namespace PopupDialogLib
 {
 	public class ucStatisticsButton : Control
 	{
+		/// <summary>The button's size class (System_Overview's lanes: smaller with more lanes).</summary>
+		public ButtonSize _ButtonSize { get; set; }
 
 	}
 }
