@@ -1,0 +1,128 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DiscoveryLib;
+using GUIElementsLib;
+using Xunit;
+
+namespace Intellispec.Tests
+{
+    // System_Overview.exe runs in an application domain of the test's process (ProgramInDomain):
+    // with --discovery it opens the discovery window over what the discovery finds (the PdnDevice
+    // stand-in on a loopback address); without it, the overview over the lanes of the discovery
+    // configuration (no Lane_GUI is installed under the test's base folder, so the lanes don't run).
+    public class SystemOverviewTests : IDisposable
+    {
+        const string DeviceAddress = "127.0.0.2";
+        readonly string m_base = Run.TempFolder();
+
+        public SystemOverviewTests()
+        {
+            System.Environment.SetEnvironmentVariable("SELMERIX_BASEDRIVE", m_base);
+            System.Environment.SetEnvironmentVariable("SELMERIX_DISCOVERY_ADDRESS", DeviceAddress);
+            System.Environment.SetEnvironmentVariable("CORAPI_CAMERAS", CameraDiscoveryTests.Cameras);
+        }
+
+        public void Dispose()
+        {
+            System.Environment.SetEnvironmentVariable("SELMERIX_BASEDRIVE", null);
+            ProjectFileLocations.ResetBaseDriveAndDirectory();
+        }
+
+        static OverviewProbe ProbeOf(ProgramInDomain program)
+        {
+            var domain = (AppDomain)typeof(ProgramInDomain).GetField("m_domain", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(program);
+            return (OverviewProbe)domain.CreateInstanceFromAndUnwrap(typeof(OverviewProbe).Assembly.Location, typeof(OverviewProbe).FullName);
+        }
+
+        [Fact]
+        public void DiscoveryModeShowsTheStationsDevices()
+        {
+            var tracker = PdnDevice.Device.Parse("1,00-50-C2-00-00-01,Tracker");
+            using (new PdnDevice.Device(IPAddress.Parse(DeviceAddress), new[] { tracker }))
+            using (var program = new ProgramInDomain("System_Overview.exe", "--discovery"))
+            {
+                string[] texts = ProbeOf(program).TreeTexts("DiscoveryLib.FormDiscoveryOverview", "treeViewSystem");
+                Assert.Contains(texts, t => t.EndsWith("00-50-C2-00-00-01"));
+                Assert.Contains(texts, t => t.EndsWith("00-01-0D-C2-00-01"));
+            }
+        }
+
+        [Fact]
+        public void TheOverviewShowsEachLaneOfTheConfiguration()
+        {
+            ProjectFileLocations.ResetBaseDriveAndDirectory();
+            DiscoveryConfiguration.NumberOfLanes = 2;
+            DiscoveryConfiguration.LaneConfiguration[0] = new LaneDiscoveryConfiguration { Name = "Line A" };
+            DiscoveryConfiguration.LaneConfiguration[1] = new LaneDiscoveryConfiguration { Name = "Line B" };
+            Assert.True(DiscoveryConfiguration.Save());
+
+            using (var program = new ProgramInDomain("System_Overview.exe"))
+            {
+                const string overview = "System_Overview.FormSystemOverview";
+                Assert.Equal("Line A", program.Probe.Field(overview, "m_LaneButtons", 0));
+                Assert.Equal("Line B", program.Probe.Field(overview, "m_LaneButtons", 1));
+                // Lane_GUI is not there: neither lane runs, and each is shown in alarm.
+                string[] alarms = ProbeOf(program).Alarms(overview);
+                Assert.Contains(alarms, a => a.StartsWith("Line A: "));
+                Assert.Contains(alarms, a => a.StartsWith("Line B: "));
+                ProbeOf(program).Exit(overview);
+                Assert.True(program.Ended(30000));
+            }
+        }
+    }
+
+    // Lives in System_Overview's domain: reads what the window shows and exits the system.
+    public sealed class OverviewProbe : MarshalByRefObject
+    {
+        const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
+
+        static Form Find(string formType)
+        {
+            for (int i = 0; i < 300; i++)
+            {
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().FullName == formType && f.IsHandleCreated);
+                if (form != null) return form;
+                Thread.Sleep(100);
+            }
+            throw new TimeoutException(formType);
+        }
+
+        public string[] TreeTexts(string formType, string treeField)
+        {
+            Form form = Find(formType);
+            return (string[])form.Invoke(new Func<string[]>(() =>
+            {
+                var texts = new List<string>();
+                var pending = new Stack<TreeNode>(((TreeView)form.GetType().GetField(treeField, Private).GetValue(form)).Nodes.Cast<TreeNode>());
+                while (pending.Count > 0)
+                {
+                    TreeNode node = pending.Pop();
+                    texts.Add(node.Text);
+                    foreach (TreeNode child in node.Nodes) pending.Push(child);
+                }
+                return texts.ToArray();
+            }));
+        }
+
+        public string[] Alarms(string formType)
+        {
+            Form form = Find(formType);
+            return (string[])form.Invoke(new Func<string[]>(() =>
+                ((List<string>)form.GetType().GetMethod("GetAlarms", Private).Invoke(form, null)).ToArray()));
+        }
+
+        public void Exit(string formType)
+        {
+            Form form = Find(formType);
+            MethodInfo shutDown = form.GetType().GetMethod("ShutDownSystem", Private);
+            Type caller = shutDown.GetParameters()[1].ParameterType;
+            form.BeginInvoke(new Action(() => shutDown.Invoke(form, new object[] { false, Enum.Parse(caller, "Internal_FormOverview"), new object[0] })));
+        }
+    }
+}
