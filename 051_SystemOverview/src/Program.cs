@@ -2,6 +2,8 @@ using System;
 using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Remoting.Channels;
+using System.Runtime.Remoting.Channels.Tcp;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -95,6 +97,8 @@ namespace System_Overview
                 }
             }
 
+            // The window reaches each lane's LaneRemote (tcp://127.0.0.1:8086+index/LaneRemote) through a client channel.
+            ChannelServices.RegisterChannel(new TcpClientChannel("lane client", null), false);
             MainForm = new FormSystemOverview(laneIsRunning);
             // The lanes reach the overview through RemoteClassLib.SystemRemoteProxy.
             RemoteClassLib.SystemRemoteService.StartService(typeof(FormSystemOverview.SystemRemote));
