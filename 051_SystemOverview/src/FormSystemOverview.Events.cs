@@ -15,6 +15,7 @@ using Misc.Intellispec;
 using Misc.RemoteSupportHelper;
 using Misc.Win32;
 using GUIElementsLib;
+using ImageLib;
 using Lane_GUI;
 using OverviewControlsLib;
 using PopupDialogLib;
@@ -69,9 +70,21 @@ namespace System_Overview
         GlobalSettings.ActiveLaneID = 0;
     }
 
+    /// <summary>The lane's walk-by graphic: its part type's images at the size the lane count leaves.</summary>
     void SetupWalkBy(int ndxLane)
     {
-      m_WalkByGraphics[ndxLane].Visible = true;
+      GraphicSizes size = m_NumberOfLanes < 4 ? GraphicSizes.Large : m_NumberOfLanes < 7 ? GraphicSizes.Medium : GraphicSizes.Small;
+      SystemWalkByBitmaps.LoadBitmaps(ndxLane, m_LanePartType[ndxLane], size);
+      WalkByGraphic graphic = m_WalkByGraphics[ndxLane];
+      graphic.NumberOfGroups = SystemWalkByBitmaps.NumberOfGroups[ndxLane];
+      graphic.Size = new Size(SystemWalkByBitmaps.Width[ndxLane], SystemWalkByBitmaps.Height[ndxLane]);
+      graphic.SetImage(GroupStatusType.Green, 0, SystemWalkByBitmaps.Green[ndxLane]);
+      for (int i = 0; i < graphic.NumberOfGroups; i++)
+      {
+        graphic.SetImage(GroupStatusType.Yellow, i, SystemWalkByBitmaps.Yellow[ndxLane, i]);
+        graphic.SetImage(GroupStatusType.Red, i, SystemWalkByBitmaps.Red[ndxLane, i]);
+      }
+      graphic.Visible = true;
     }
 
     private void Event_trafficLight_GoOnline(object sender, EventArgs e)
@@ -237,6 +250,12 @@ namespace System_Overview
           m_LaneOnlineState[i] = lane.GetOnline();
           m_TrafficLights[i].OnLineState = m_LaneOnlineState[i];
           m_LaneHasAlarm[i] = lane.IsInAlarm();
+
+          GroupStatusType[] walkByStatus;
+          lane.GetWalkByStatus(out walkByStatus);
+          for (int g = 0; g < walkByStatus.Length; g++)
+            m_WalkByGraphics[i].SetGroupStatus(g, walkByStatus[g], 0f);
+          m_WalkByGraphics[i].Invalidate();
 
           float[] values;
           float axisIncrement;

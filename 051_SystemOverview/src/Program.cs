@@ -97,6 +97,8 @@ namespace System_Overview
                 }
             }
 
+            OverviewControlsLib.OverviewBitmaps.LoadBitmaps();
+            PopupDialogLib.PopupBitmaps.LoadBitmaps();
             // The window reaches each lane's LaneRemote (tcp://127.0.0.1:8086+index/LaneRemote) through a client channel.
             ChannelServices.RegisterChannel(new TcpClientChannel("lane client", null), false);
             MainForm = new FormSystemOverview(laneIsRunning);
