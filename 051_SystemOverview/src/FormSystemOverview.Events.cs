@@ -523,13 +523,22 @@ namespace System_Overview
       }
     }
 
-    /// <summary>The hardware's web pages: the discovery window lists the devices and opens their pages.</summary>
+    /// <summary>The hardware's web pages: the device chosen among those the discovery finds opens in the browser.</summary>
     private void Event_toolStripMenuItemHardwareWebPages_Click(object sender, EventArgs e)
     {
       try
       {
-        using (var form = new DiscoveryLib.FormDiscoveryOverview())
-          ShowModalForm(form);
+        DiscoveryLib.Discovery.DiscoverHardwareDevices();
+        var devices = new object[DiscoveryLib.DiscoveredDevices.Count];
+        Array.Copy(DiscoveryLib.DiscoveredDevices.Devices, devices, devices.Length);
+        using (var dlg = new FormSelectionDialog(GetText("@Hardware Web Pages"), GetText("@Hardware Web Pages"), devices))
+        {
+          dlg._AllowCancel = true;
+          DialogResult result = ShowModalForm(dlg);
+          var device = dlg._SelectedItem as DiscoveryLib.DeviceDescription;
+          if ((result == DialogResult.OK || result == DialogResult.Yes) && device != null)
+            Process.Start("http://" + DiscoveryLib.DiscoveredDevices.IPAddressToString(device.IPAddress != 0 ? device.IPAddress : device.IPAddress2) + "/");
+        }
       }
       catch (Exception exc)
       {
