@@ -306,7 +306,8 @@ namespace System_Overview
 
 						// Here the full path is passed, while the LocalDumps key uses only the
 						// file name. A failure marks HasError but the loop goes on to the rest.
-						long hresult = WerAddExcludedApplication(exeName, allUsers: false);
+						// Mono on Linux has no Windows Error Reporting (wer.dll): nothing is sent there.
+						long hresult = System.Environment.OSVersion.Platform == PlatformID.Unix ? 0 : WerAddExcludedApplication(exeName, allUsers: false);
 						if (0 == hresult)
 						{
 							TraceLine("Don't send crash report to Microsoft for: " + exeName);
