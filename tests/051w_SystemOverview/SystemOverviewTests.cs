@@ -4,10 +4,13 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Reflection;
+using System.Runtime.Remoting.Channels;
+using System.Runtime.Remoting.Channels.Tcp;
 using System.Threading;
 using System.Windows.Forms;
 using DiscoveryLib;
 using GUIElementsLib;
+using RemoteClassLib;
 using Xunit;
 
 namespace Intellispec.Tests
@@ -71,6 +74,14 @@ namespace Intellispec.Tests
                 string[] alarms = ProbeOf(program).Alarms(overview);
                 Assert.Contains(alarms, a => a.StartsWith("Line A: "));
                 Assert.Contains(alarms, a => a.StartsWith("Line B: "));
+
+                // What the lanes ask of the overview (RemoteClassLib.SystemRemoteProxy's service).
+                if (ChannelServices.GetChannel("overview test client") == null)
+                    ChannelServices.RegisterChannel(new TcpClientChannel("overview test client", null), false);
+                var remote = (ISystemRemote)Activator.GetObject(typeof(ISystemRemote), SystemRemoteService._URL);
+                Assert.Equal(2, remote.GetLaneCount());
+                Assert.Equal("Line B", remote.GetLaneName(1));
+                Assert.Equal(0, remote.GetLanesRunning());
                 ProbeOf(program).Exit(overview);
                 Assert.True(program.Ended(30000));
             }
