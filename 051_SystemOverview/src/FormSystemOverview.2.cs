@@ -41,7 +41,7 @@ namespace System_Overview
   public partial class FormSystemOverview : Form, PopupDialogLib.IBackground, Lane_GUI.ISharedCaller, UserManagementLib.IBiometricClient, UserManagementLib.ILoginClient
   {
 
-    readonly MemoryMonitor.MemoryMonitor m_memoryMonitor = new MemoryMonitor.MemoryMonitor();
+    MemoryMonitor.MemoryMonitor m_memoryMonitor = new MemoryMonitor.MemoryMonitor();
 
     StrDict m_text = new StrDict();
     readonly LanguageListener m_languageListener = new LanguageListener();
@@ -147,7 +147,7 @@ namespace System_Overview
         m_LaneHasAlarm[lane] = !laneIsRunning[lane];
         m_LaneAlarmFlashState = true;
         m_LaneName[lane] = DiscoveryConfiguration.LaneConfiguration[lane].Name;
-        m_LanePartType[lane] = DiscoveryConfiguration.LaneConfiguration[lane].ConfiguredPartType;
+        m_LanePartType[lane] = GroupPartTypeID.FromIndex(DiscoveryConfiguration.LaneConfiguration[lane].ConfiguredPartType);
       }
 
       m_NumberOfSensors = new int[MaxNumberLanes];
@@ -365,7 +365,7 @@ namespace System_Overview
             }
           }
 
-          m_PelbezoAlarmIndicators[systemStartupLoopVariable].AlarmColor = OverviewControlsLib.SixEyeAlarm.enumAlarmColor.COLOR_GREEN;
+          m_PelbezoAlarmIndicators[systemStartupLoopVariable].AlarmColor = OverviewControlsLib.SixEyeAlarm.enumAlarmColor.Green;
           // All indicators are centred using lane 0's width, which assumes every SixEyeAlarm has
           // the same size.
           m_PelbezoAlarmIndicators[systemStartupLoopVariable].Location = new Point(m_pelbezoGraphicsCenters[systemStartupLoopVariable] - m_PelbezoAlarmIndicators[0].Width / 2, 338);
@@ -374,7 +374,7 @@ namespace System_Overview
           Controls.Add(m_PelbezoAlarmIndicators[systemStartupLoopVariable]);
         }
 
-        if (DiscoveryConfiguration.LaneConfiguration[systemStartupLoopVariable].HasCorrelationForwarding)
+        if (DiscoveryConfiguration.LaneConfiguration[systemStartupLoopVariable].EnableCorrelationForwarding)
         {
           m_TrafficLights[systemStartupLoopVariable].ConfirmGoOnOrOffLine += Event_TrafficLight_ConfirmGoOnOrOffLineCorrelationForwarding;
         }
@@ -485,7 +485,7 @@ namespace System_Overview
             m_PartProgramControls[systemStartupLoopVariable].ButtonSize = OverviewControlsLib.PartProgramControl.ButtonSizes.Large;
           }
         }
-        m_PartProgramControls[systemStartupLoopVariable].Visible = DiscoveryConfiguration.LaneConfiguration[systemStartupLoopVariable].PartTrackerType != LaneConfigurationLib.LaneConfiguration.PartTracker_t.noPartTracker;
+        m_PartProgramControls[systemStartupLoopVariable].Visible = DiscoveryConfiguration.LaneConfiguration[systemStartupLoopVariable].PartTrackerType != LaneConfigurationLib.LaneConfiguration.PartTracker_t.PartTracker_NullDevice;
         m_PartProgramControls[systemStartupLoopVariable].MenuSelected += Event_partProgramControl_MenuSelected;
         m_PartProgramControls[systemStartupLoopVariable].PermissionNeeded += Event_partProgramControl_PermissionNeeded;
         m_PartProgramControls[systemStartupLoopVariable].LaunchPartManagement += Event_partProgramControl_LaunchPartManagement;
@@ -608,7 +608,7 @@ namespace System_Overview
         }
         m_GraphControls[systemStartupLoopVariable].ShowLegend = false;
         m_GraphControls[systemStartupLoopVariable].PointCount = SystemConfiguration.Instance().NumberOfTrendPoints;
-        m_GraphControls[systemStartupLoopVariable].GraphDisplay = OverviewControlsLib.GraphControl.GraphDisplayed.AverageRejectedPartScoreTrend;
+        m_GraphControls[systemStartupLoopVariable].GraphDisplay = OverviewControlsLib.GraphControl.GraphDisplayed.SystemOverview;
         // Chart axis formatting is fixed at 8 for every lane.
         m_GraphControls[systemStartupLoopVariable].UpdateFormat(8);
         m_GraphControls[systemStartupLoopVariable].RightClick += Event_toolStripMenuItemChartConfiguration_Click;
