@@ -23,6 +23,7 @@ namespace InspectionManagerLib
     Undefined_,
     SelectedOnly,
     SelectedAndDependents,
+    EditTeach,
   }
 
   /// <summary>

@@ -246,7 +246,7 @@ namespace InspectionManagerLib
         /// Sends the setup of each new and modified inspection to the real-time process, forgets
         /// the registered changes and tells the tree views.
         /// </summary>
-        void UpdateTreeState(EditLock editLock)
+        public void UpdateTreeState(EditLock editLock)
         {
             if (_CurrentPartProgram != null)
             {

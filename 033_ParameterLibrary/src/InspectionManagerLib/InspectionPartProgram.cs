@@ -8,7 +8,7 @@ namespace InspectionManagerLib
     /// A part program: its ID and name, its settings per sensor, and the list of its inspections
     /// (a tree through each inspection's _DependsOn). It is what the part program file holds.
     /// </summary>
-    public class InspectionPartProgram
+    public partial class InspectionPartProgram
     {
         [PSerializable, PSerializedAs("PartProgramID")]
         public PartProgramID _PartProgramID { get; set; }

@@ -18,6 +18,11 @@ namespace Selmerix.Controls
         RestoreSupportPackag,
         HoughLearning,
         SaveCurrentPartWithProgressBar,
+        TreeView,
+        InspectionEditor,
+        InspectionOptions,
+        InspectionRename,
+        UpdateAutoLearnStatus,
     }
 
     /// <summary>Where in the code a step is reported from.</summary>

@@ -1,0 +1,12 @@
+using System;
+
+namespace TreeViewLib
+{
+    public partial class PartTreeView
+    {
+        public void Dispose()
+        {
+            Cleanup();
+        }
+    }
+}
