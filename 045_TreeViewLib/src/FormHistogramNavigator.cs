@@ -73,7 +73,7 @@ namespace TreeViewLib
 			// Runs after Location is assigned so a position saved on a screen that is no longer
 			// attached is pulled back onto a visible screen.
 			Rectangle bounds = this.Bounds;
-			if (LayoutHelper.EnsureInBoundsOverAllScreens(ref bounds))
+			if (LayoutHelper.EnsureInBoundsOverAllScreens(ref bounds, true))
 			{
 				this.Bounds = bounds;
 			}
@@ -354,7 +354,7 @@ namespace TreeViewLib
             // 
             this.btnPrev._ButtonGraphic = PopupDialogLib.PGraphicButton.ButtonGraphic.__GO__;
             this.btnPrev._ExteriorColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(231)))), ((int)(((byte)(241)))));
-            this.btnPrev._GraphicDirection = Misc.Enumerations.CardinalDirection.WEST;
+            this.btnPrev._GraphicDirection = Misc.Enumerations.CardinalDirection.Left;
             this.btnPrev.Location = new System.Drawing.Point(17, 58);
             this.btnPrev.Name = "btnPrev";
             this.btnPrev.Padding = new System.Windows.Forms.Padding(15, 10, 20, 10);
@@ -451,25 +451,25 @@ namespace TreeViewLib
 			public void Write()
 			{
 				string nameDir = ProjectFileLocations.BuildLastSettingPath();
-				string sFileName = Path.Combine(nameDir, "histogram-navigator.last-setting");
+				string sFileName = System.IO.Path.Combine(nameDir, "histogram-navigator.last-setting");
 				Dictionary<string, object> dictValues = new Dictionary<string, object>();
 				dictValues.Add("X", this.DialogLocation.X);
 				dictValues.Add("Y", this.DialogLocation.Y);
 				dictValues.Add("Color", this.PixelReplacementColor);
-				Settings.WriteValuesForUser(sFileName, CurrentUser._UserName, dictValues);
+				Misc.File.Settings.WriteValuesForUser(sFileName, CurrentUser._UserName, dictValues);
 			}
 
 			public void Restore()
 			{
 				// using previous window settings
 				string nameDir = ProjectFileLocations.BuildLastSettingPath();
-				string sFileName = Path.Combine(nameDir, "histogram-navigator.last-setting");
+				string sFileName = System.IO.Path.Combine(nameDir, "histogram-navigator.last-setting");
 				Dictionary<string, object> dictValues = new Dictionary<string, object>();
 				// -1 for X and Y marks "no saved location", which Manager.Show checks for.
 				dictValues.Add("X", -1);
 				dictValues.Add("Y", -1);
 				dictValues.Add("Color", Color.White);
-				Settings.ReadValuesOrDefaultForUser(sFileName, CurrentUser._UserName, dictValues);
+				Misc.File.Settings.ReadValuesOrDefaultForUser(sFileName, CurrentUser._UserName, dictValues);
 				// The casts assume the stored values come back as the same types written by Write.
 				this.DialogLocation.X = (int)dictValues["X"];
 				this.DialogLocation.Y = (int)dictValues["Y"];

@@ -523,7 +523,7 @@ namespace TreeViewLib
                     }
                     else if (m_bStartUpEditing)
                     {
-                        PopupDialogLib.PMessageBox.Show(Msg.S(m => m.The_editor_has_already_been_started_but_is_not_finished_loading_), Msg.F(m => m.Editor_Started), MessageBoxIcon.Information);
+                        PopupDialogLib.PMessageBox.Show(Msg.S("`The editor has already been started but is not finished loading."), Msg.F("`Editor Started"), MessageBoxIcon.Information);
                     }
                     else
                     {
@@ -634,14 +634,14 @@ namespace TreeViewLib
             {
                 RecursiveMsgList msg = new RecursiveMsgList();
                 msg.Add(SpacingMsg.NewLine);
-                msg.Add(Msg.S(m => m.Mass_readings_collected_in_part_tracker_simulation_mode_are_not_valid_));
+                msg.Add(Msg.S(Str.Mass_readings_collected_in_part_tracker_simulation_mode_are_not_valid_.Dflt));
                 msg.Add(SpacingMsg.NewLine);
                 msg.Add(SpacingMsg.NewLine);
-                msg.Add(Msg.S(m => m.Continue_to_the_editor_anyway_));
+                msg.Add(Msg.S(Str.Continue_to_the_editor_anyway_.Dflt));
                 DialogResult response =
                     PMessageBox.Show(
                     msg,
-                    Msg.F_Caps(m => m.Invalid_Mass_Mode.Intellimass),
+                    Msg.F_Caps(Str.Invalid_Mass_Mode.Intellimass),
                     MessageBoxButtons.YesNo,
                     MessageBoxIcon.Warning,
                     MessageBoxDefaultButton.Button2);
@@ -703,7 +703,7 @@ namespace TreeViewLib
                     }
                     else if (m_bStartUpEditing)
                     {
-                        PopupDialogLib.PMessageBox.Show(Msg.S(m => m.The_editor_has_already_been_started_but_is_not_finished_loading_), Msg.F(m => m.Editor_Started), MessageBoxIcon.Information);
+                        PopupDialogLib.PMessageBox.Show(Msg.S("`The editor has already been started but is not finished loading."), Msg.F("`Editor Started"), MessageBoxIcon.Information);
                     }
                     else
                     {

@@ -356,6 +356,9 @@ namespace LidorSystems.IntegralUI.Lists
 
 		public new event ObjectCancelEventHandler BeforeExpand;
 		public new event ObjectEventHandler AfterExpand;
+		/// <summary>Selection events that name the node (before: may be cancelled).</summary>
+		public new event ObjectCancelEventHandler BeforeSelect;
+		public new event ObjectEventHandler AfterSelect;
 
 		public TreeView()
 		{
@@ -420,7 +423,28 @@ namespace LidorSystems.IntegralUI.Lists
 				AfterExpand(this, new ObjectEventArgs(e.Node));
 		}
 
+		protected override void OnBeforeSelect(TreeViewCancelEventArgs e)
+		{
+			base.OnBeforeSelect(e);
+			if (BeforeSelect != null)
+			{
+				ObjectCancelEventArgs args = new ObjectCancelEventArgs(e.Node);
+				BeforeSelect(this, args);
+				e.Cancel = args.Cancel;
+			}
+		}
+
+		protected override void OnAfterSelect(TreeViewEventArgs e)
+		{
+			base.OnAfterSelect(e);
+			if (AfterSelect != null)
+				AfterSelect(this, new ObjectEventArgs(e.Node));
+		}
+
 		public void SuspendUpdate() { if (m_updateLevel++ == 0) BeginUpdate(); }
+		/// <summary>Painting held back while the nodes' styles change (as SuspendUpdate).</summary>
+		public void SuspendPaint() { SuspendUpdate(); }
+		public void ResumePaint() { ResumeUpdate(); }
 		void ISupportInitialize.BeginInit() { SuspendUpdate(); }
 		void ISupportInitialize.EndInit() { ResumeUpdate(); }
 		public void ResumeUpdate() { if (m_updateLevel > 0 && --m_updateLevel == 0) EndUpdate(); }

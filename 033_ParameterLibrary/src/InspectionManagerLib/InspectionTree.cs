@@ -152,3 +152,37 @@ namespace InspectionManagerLib
         }
     }
 }
+
+namespace InspectionManagerLib
+{
+    public partial class InspectionManager
+    {
+        /// <summary>Adds the inspection to the current part program on the sensor; it is sent at the next Update.</summary>
+        public void AddInspection(EditLock editLock, SensorID sensorID, InspectionBase inspection)
+        {
+            InspectionPartProgram ipp = _CurrentPartProgram;
+            ipp._InspectionList.Add(inspection);
+            ipp.GetSensorPart(sensorID)._SensorInspections.Add(inspection._UniqueID);
+            _RegisteredNewInspections[inspection._UniqueID] = new NewInspectionInfo(sensorID, false);
+        }
+
+        /// <summary>Takes the inspection and those that depend on it out of the current part program.</summary>
+        public void DeleteInspection(EditLock editLock, SensorID sensorID, InspectionID inspectionID)
+        {
+            InspectionPartProgram ipp = _CurrentPartProgram;
+            var deleted = new List<InspectionID>() { inspectionID };
+            for (int i = 0; i < deleted.Count; i++)
+                foreach (InspectionBase dependent in ipp._InspectionList.FindAll(insp => insp._DependsOn == deleted[i]))
+                    deleted.Add(dependent._UniqueID);
+            foreach (InspectionID id in deleted)
+            {
+                InspectionBase inspection = ipp.GetInspection(id);
+                if (inspection != null) inspection.PrepareForDeletion(ipp._PartProgramID);
+                _RegisteredNewInspections.Remove(id);
+                _RegisteredDeletedInspections[id] = sensorID;
+            }
+            ipp._InspectionList.RemoveAll(insp => deleted.Contains(insp._UniqueID));
+            ipp.GetSensorPart(sensorID).RemoveInspections(deleted);
+        }
+    }
+}
