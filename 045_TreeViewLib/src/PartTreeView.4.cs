@@ -120,17 +120,6 @@ namespace TreeViewLib
         /// <summary>Raised after an inspection's empty pocket state changed.</summary>
         public event EventHandler bm;
 
-        /// <summary>What an inspection asks to be saved of the images (RequestImageAutoSave).</summary>
-        public class ImageAutoSaveSettings
-        {
-            public int SensorID;
-            public string DefaultPath;
-            public bool OnlineImages;
-            public int Quantity;
-            public bool CenterImages;
-            public string DefaultRootName;
-        }
-
         public delegate void ImageAutoSaveRequestHandler(ImageAutoSaveSettings settings);
 
         /// <summary>The lane window saves the images an inspection asks for.</summary>
