@@ -320,7 +320,11 @@ namespace SnapshotSampling
             {
                 SnapshotLocation snapshot = SelectedSnapshot;
                 if (snapshot == null) return;
-                Process.Start(new ProcessStartInfo(snapshot.SnapshotDirectory) { UseShellExecute = true });
+                // Mono does not hand a folder on to the desktop's opener: there it is started by name.
+                if (System.Environment.OSVersion.Platform == PlatformID.Unix)
+                    Process.Start("xdg-open", "\"" + snapshot.SnapshotDirectory.Replace('\\', '/') + "\"");
+                else
+                    Process.Start(new ProcessStartInfo(snapshot.SnapshotDirectory) { UseShellExecute = true });
             }
             catch (Exception exc)
             {

@@ -251,6 +251,32 @@ namespace Intellispec.Tests
             }
         }
 
+        // Open Folder hands the snapshot's folder to the desktop's opener, xdg-open on PATH: here a
+        // script first on PATH that writes down what it was given.
+        [Fact]
+        public void OpenFolderOpensTheSnapshotsFolder()
+        {
+            MakeSnapshot();
+            string bin = Path.Combine(m_base, "bin"), opened = Path.Combine(m_base, "opened.txt");
+            Directory.CreateDirectory(bin);
+            File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" > \"" + opened + ".new\" && mv \"" + opened + ".new\" \"" + opened + "\"\n");
+            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("chmod", "+x \"" + Path.Combine(bin, "xdg-open") + "\"") { UseShellExecute = false }).WaitForExit();
+            string path = System.Environment.GetEnvironmentVariable("PATH");
+            System.Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+            try
+            {
+                using (var form = Open())
+                    typeof(FormGenerateSnapshotReport).GetMethod("Event_btnOpenFolder_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+            }
+            finally
+            {
+                System.Environment.SetEnvironmentVariable("PATH", path);
+            }
+            for (int i = 0; i < 100 && !File.Exists(opened); i++)
+                System.Threading.Thread.Sleep(100);
+            Assert.Equal(Path.GetFullPath(m_snapshot), Path.GetFullPath(File.ReadAllText(opened).Trim()));
+        }
+
         [Fact]
         public void WithNoSnapshotsItSaysNoneWereFound()
         {
