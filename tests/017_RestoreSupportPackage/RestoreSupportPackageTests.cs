@@ -45,6 +45,35 @@ namespace Intellispec.Tests
             throw new TimeoutException();
         }
 
+        // Starts the wizard on a thread of its own, as the program's Main runs it.
+        static Thread StartWizard(Type wizardType, Form[] wizard)
+        {
+            var program = new Thread(() => Application.Run(wizard[0] = (Form)Activator.CreateInstance(wizardType, true)));
+            program.SetApartmentState(ApartmentState.STA);
+            program.Start();
+            return program;
+        }
+
+        // A step that failed leaves no window of the wizard's thread open (it would take the
+        // dialogs of the tests after it): its windows are disposed in turn, innermost first, each
+        // ending its message loop (a dialog's, then the wizard's).
+        static void EndWizard(Thread program, Form wizard)
+        {
+            for (int i = 0; i < 5 && wizard != null && !program.Join(0); i++)
+            {
+                try
+                {
+                    wizard.BeginInvoke(new Action(() =>
+                    {
+                        // The innermost window first: a dialog open over the wizard, else the wizard.
+                        (Application.OpenForms.Cast<Form>().LastOrDefault(f_ => !f_.InvokeRequired && f_ != wizard) ?? wizard).Dispose();
+                    }));
+                }
+                catch (Exception) { }   // its window went meanwhile
+                program.Join(2000);
+            }
+        }
+
         [Fact]
         public void APackageIsRestoredIntoTheBaseFolderAndTheRestoreIsRecorded()
         {
@@ -64,9 +93,8 @@ namespace Intellispec.Tests
             Directory.CreateDirectory(ProjectFileLocations.AuxiliaryLogDirectory);
             Selmerix.Localization.ResStr.Recreate(ProjectFileLocations.AuxiliaryLogDirectory);
             Type wizardType = typeof(RestoreSupportPackage.SystemRestoreStateTracker).Assembly.GetType("RestoreSupportPackage.frmRestoreSupportPackageWizard", true);
-            var program = new Thread(() => Application.Run((Form)Activator.CreateInstance(wizardType, true)));
-            program.SetApartmentState(ApartmentState.STA);
-            program.Start();
+            var wizard = new Form[1];
+            Thread program = StartWizard(wizardType, wizard);
             try
             {
                 Form form = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f_ => f_.GetType() == wizardType), 30000);
@@ -86,6 +114,7 @@ namespace Intellispec.Tests
                 form.BeginInvoke(new Action(() => Call(panels, "Event_btnUnpack_Click", null, EventArgs.Empty)));
                 Form confirm = WaitFor(() => Application.OpenForms.OfType<PopupDialogLib.PMessageBoxDlg>().FirstOrDefault(f_ => f_.Visible), 10000);
                 confirm.Invoke(new Action(() => Call(confirm, "pButton1_Click", null, EventArgs.Empty)));   // its Yes
+                WaitFor(() => confirm.Visible ? null : confirm, 10000);
                 WaitFor(() => { object status = form.Invoke(new Func<object>(() => Get(panels, "ConsistencyStatus"))); return status.ToString() == "AllFilesUnpacked" ? status : null; }, 60000);
 
                 Assert.Equal("log line", File.ReadAllText(Path.Combine(root, "Logs", "Lane_GUI.log")));
@@ -102,6 +131,7 @@ namespace Intellispec.Tests
             }
             finally
             {
+                EndWizard(program, wizard[0]);
                 Selmerix.Localization.ResStr.Recreate(oldTemporaryIDs);
                 Directory.SetCurrentDirectory(oldDirectory);
                 ProjectFileLocations.ResetBaseDriveAndDirectory();
@@ -155,9 +185,8 @@ namespace Intellispec.Tests
             string oldDirectory = Directory.GetCurrentDirectory();
             Directory.SetCurrentDirectory(LocalizationTests.Texts);   // where the texts are read
             Type wizardType = typeof(RestoreSupportPackage.SystemRestoreStateTracker).Assembly.GetType("RestoreSupportPackage.frmRestoreSupportPackageWizard", true);
-            var program = new Thread(() => Application.Run((Form)Activator.CreateInstance(wizardType, true)));
-            program.SetApartmentState(ApartmentState.STA);
-            program.Start();
+            var wizard = new Form[1];
+            Thread program = StartWizard(wizardType, wizard);
             try
             {
                 Form form = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f_ => f_.GetType() == wizardType), 30000);
@@ -167,6 +196,9 @@ namespace Intellispec.Tests
                 backup.Invoke(new Action(() => Call(backup, "OnNext")));
                 WaitFor(() => { object state = backup.Invoke(new Func<object>(() => Field(backup, "m_packingState"))); return state.ToString() == "PackedOk" || state.ToString() == "Failed" ? state : null; }, 60000);
                 backup.Invoke(new Action(() => Call(backup, "OnOK", null, EventArgs.Empty)));
+                // Back in the wizard once the dialog is gone: Mono ignores a close while a modal
+                // dialog still counts as the active form.
+                WaitFor(() => backup.IsDisposed ? backup : null, 10000);
 
                 string zip = Directory.GetFiles(Path.Combine(baseFolder, "Selmerix", "Support"), "Support.*.zip").Single();
                 using (Ionic.Zip.ZipFile z = Ionic.Zip.ZipFile.Read(zip))
@@ -176,6 +208,7 @@ namespace Intellispec.Tests
             }
             finally
             {
+                EndWizard(program, wizard[0]);
                 Directory.SetCurrentDirectory(oldDirectory);
                 ProjectFileLocations.ResetBaseDriveAndDirectory();
             }
