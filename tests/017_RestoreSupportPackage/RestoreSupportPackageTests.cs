@@ -54,6 +54,12 @@ namespace Intellispec.Tests
             return program;
         }
 
+        // The dialog of type T that the wizard shows (on its thread; not one of another test's).
+        static T Dialog<T>(Form wizard) where T : Form
+        {
+            return (T)wizard.Invoke(new Func<T>(() => Application.OpenForms.OfType<T>().FirstOrDefault(f_ => f_.Visible && !f_.InvokeRequired)));
+        }
+
         // A step that failed leaves no window of the wizard's thread open (it would take the
         // dialogs of the tests after it): its windows are disposed in turn, innermost first, each
         // ending its message loop (a dialog's, then the wizard's).
@@ -97,7 +103,7 @@ namespace Intellispec.Tests
             Thread program = StartWizard(wizardType, wizard);
             try
             {
-                Form form = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f_ => f_.GetType() == wizardType), 30000);
+                Form form = WaitFor(() => wizard[0] != null && wizard[0].IsHandleCreated ? wizard[0] : null, 30000);
                 object panels = Field(form, "ucRestoreSupportPackagePanels");
 
                 // Select Support Package: the package made by SupportPackaging is listed and chosen.
@@ -112,7 +118,7 @@ namespace Intellispec.Tests
                 // Unpack Files: confirmed with Yes, then unpacked on the wizard's thread.
                 form.Invoke(new Action(() => Call(form, "OnStepSelected", 3)));
                 form.BeginInvoke(new Action(() => Call(panels, "Event_btnUnpack_Click", null, EventArgs.Empty)));
-                Form confirm = WaitFor(() => Application.OpenForms.OfType<PopupDialogLib.PMessageBoxDlg>().FirstOrDefault(f_ => f_.Visible), 10000);
+                Form confirm = WaitFor(() => Dialog<PopupDialogLib.PMessageBoxDlg>(form), 10000);
                 confirm.Invoke(new Action(() => Call(confirm, "pButton1_Click", null, EventArgs.Empty)));   // its Yes
                 WaitFor(() => confirm.Visible ? null : confirm, 10000);
                 WaitFor(() => { object status = form.Invoke(new Func<object>(() => Get(panels, "ConsistencyStatus"))); return status.ToString() == "AllFilesUnpacked" ? status : null; }, 60000);
@@ -189,10 +195,10 @@ namespace Intellispec.Tests
             Thread program = StartWizard(wizardType, wizard);
             try
             {
-                Form form = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f_ => f_.GetType() == wizardType), 30000);
+                Form form = WaitFor(() => wizard[0] != null && wizard[0].IsHandleCreated ? wizard[0] : null, 30000);
                 object panels = Field(form, "ucRestoreSupportPackagePanels");
                 form.BeginInvoke(new Action(() => Call(panels, "Event_btnCreateSupportPackage_Click", null, EventArgs.Empty)));
-                Form backup = WaitFor(() => Application.OpenForms.OfType<SupportPackaging.FormSupportWizard>().FirstOrDefault(f_ => f_.Visible), 30000);
+                Form backup = WaitFor(() => Dialog<SupportPackaging.FormSupportWizard>(form), 30000);
                 backup.Invoke(new Action(() => Call(backup, "OnNext")));
                 WaitFor(() => { object state = backup.Invoke(new Func<object>(() => Field(backup, "m_packingState"))); return state.ToString() == "PackedOk" || state.ToString() == "Failed" ? state : null; }, 60000);
                 backup.Invoke(new Action(() => Call(backup, "OnOK", null, EventArgs.Empty)));
