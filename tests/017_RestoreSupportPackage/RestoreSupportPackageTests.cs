@@ -117,10 +117,10 @@ namespace Intellispec.Tests
 
                 // Unpack Files: confirmed with Yes, then unpacked on the wizard's thread.
                 form.Invoke(new Action(() => Call(form, "OnStepSelected", 3)));
-                form.BeginInvoke(new Action(() => Call(panels, "Event_btnUnpack_Click", null, EventArgs.Empty)));
+                IAsyncResult click = form.BeginInvoke(new Action(() => Call(panels, "Event_btnUnpack_Click", null, EventArgs.Empty)));
                 Form confirm = WaitFor(() => Dialog<PopupDialogLib.PMessageBoxDlg>(form), 10000);
                 confirm.Invoke(new Action(() => Call(confirm, "pButton1_Click", null, EventArgs.Empty)));   // its Yes
-                WaitFor(() => confirm.Visible ? null : confirm, 10000);
+                Assert.True(click.AsyncWaitHandle.WaitOne(10000));   // the question's loop is over
                 WaitFor(() => { object status = form.Invoke(new Func<object>(() => Get(panels, "ConsistencyStatus"))); return status.ToString() == "AllFilesUnpacked" ? status : null; }, 60000);
 
                 Assert.Equal("log line", File.ReadAllText(Path.Combine(root, "Logs", "Lane_GUI.log")));
@@ -197,14 +197,15 @@ namespace Intellispec.Tests
             {
                 Form form = WaitFor(() => wizard[0] != null && wizard[0].IsHandleCreated ? wizard[0] : null, 30000);
                 object panels = Field(form, "ucRestoreSupportPackagePanels");
-                form.BeginInvoke(new Action(() => Call(panels, "Event_btnCreateSupportPackage_Click", null, EventArgs.Empty)));
+                IAsyncResult click = form.BeginInvoke(new Action(() => Call(panels, "Event_btnCreateSupportPackage_Click", null, EventArgs.Empty)));
                 Form backup = WaitFor(() => Dialog<SupportPackaging.FormSupportWizard>(form), 30000);
                 backup.Invoke(new Action(() => Call(backup, "OnNext")));
                 WaitFor(() => { object state = backup.Invoke(new Func<object>(() => Field(backup, "m_packingState"))); return state.ToString() == "PackedOk" || state.ToString() == "Failed" ? state : null; }, 60000);
                 backup.Invoke(new Action(() => Call(backup, "OnOK", null, EventArgs.Empty)));
-                // Back in the wizard once the dialog is gone: Mono ignores a close while a modal
-                // dialog still counts as the active form.
-                WaitFor(() => backup.IsDisposed ? backup : null, 10000);
+                // Back in the wizard once the dialog's loop is over: a close of the wizard while it
+                // still runs would be lost (Mono refuses it while a modal form is active, and the
+                // dialog's loop takes the wizard's quit).
+                Assert.True(click.AsyncWaitHandle.WaitOne(10000));
 
                 string zip = Directory.GetFiles(Path.Combine(baseFolder, "Selmerix", "Support"), "Support.*.zip").Single();
                 using (Ionic.Zip.ZipFile z = Ionic.Zip.ZipFile.Read(zip))
