@@ -57,9 +57,6 @@ namespace InspectionManagerLib
         [Browsable(false), PSerializable, PSerializedAs("FailureMode")]
         public InspectionEditCommands.FailureMode _FailureMode { get; set; }
 
-        [Browsable(false), PSerializable, PSerializedAs("IncludeInSPCReports")]
-        public bool _IncludeInSPCReports { get; set; }
-
         [Browsable(false), PSerializable, PSerializedAs("FlowMode")]
         public FlowMode _FlowMode { get; set; }
 
