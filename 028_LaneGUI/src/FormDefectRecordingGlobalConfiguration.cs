@@ -282,7 +282,7 @@ namespace Lane_GUI
       m_threadWaitDisableComplete.Name = "DefectRecording::WaitDisableCompleteThread";
       m_threadWaitDisableComplete.Start();
 
-      new GUI.MoveHandle(lblTitle, System.Drawing.Color.Red);
+      new Misc.GUI.MoveHandle(lblTitle, System.Drawing.Color.Red);
     }
 
     private void Event_EnableDefectRecording_CheckedChanged(object sender, EventArgs e)
@@ -293,7 +293,7 @@ namespace Lane_GUI
       }
       catch (Exception ex)
       {
-        if (Exceptions.DefaultExceptionHandler.Handle(ex))
+        if (Misc.Exceptions.DefaultExceptionHandler.Handle(ex))
         {
           throw;
         }
@@ -308,7 +308,7 @@ namespace Lane_GUI
       }
       catch (Exception ex)
       {
-        if (Exceptions.DefaultExceptionHandler.Handle(ex))
+        if (Misc.Exceptions.DefaultExceptionHandler.Handle(ex))
         {
           throw;
         }
@@ -786,7 +786,7 @@ namespace Lane_GUI
       }
       catch (Exception ex)
       {
-        if (Exceptions.DefaultExceptionHandler.Handle(ex))
+        if (Misc.Exceptions.DefaultExceptionHandler.Handle(ex))
         {
           throw;
         }
@@ -891,7 +891,7 @@ namespace Lane_GUI
             0});
       this.sliderMinWriteTime._LayoutVisibility = PopupDialogLib.LayoutVisibility.TextAndSlider;
       this.sliderMinWriteTime._NumberOfDecimals = ((uint)(0u));
-      this.sliderMinWriteTime._NumberStyle = Misc.GUI.BasicNumberStyle.Decimal;
+      this.sliderMinWriteTime._NumberStyle = Misc.GUI.BasicNumberStyle.FloatingPoint;
       this.sliderMinWriteTime._PinSliderWidth = false;
       this.sliderMinWriteTime._ShowBounds = PopupDialogLib.ShowMode.DoNotShow;
       this.sliderMinWriteTime._SliderToUpDownGap = 30;
@@ -931,7 +931,7 @@ namespace Lane_GUI
             0});
       this.sliderMinDelay._LayoutVisibility = PopupDialogLib.LayoutVisibility.TextAndSlider;
       this.sliderMinDelay._NumberOfDecimals = ((uint)(0u));
-      this.sliderMinDelay._NumberStyle = Misc.GUI.BasicNumberStyle.Decimal;
+      this.sliderMinDelay._NumberStyle = Misc.GUI.BasicNumberStyle.FloatingPoint;
       this.sliderMinDelay._PinSliderWidth = false;
       this.sliderMinDelay._ShowBounds = PopupDialogLib.ShowMode.DoNotShow;
       this.sliderMinDelay._SliderToUpDownGap = 30;
@@ -1012,9 +1012,9 @@ namespace Lane_GUI
       // 
       this.chkRecordingEnabled0._AutoAdjustFontSize = false;
       this.chkRecordingEnabled0._BoxToTextGap = 10;
-      this.chkRecordingEnabled0._CheckBoxMode = Misc.GUI.CheckBoxMode.CheckBoxLeftOfText;
+      this.chkRecordingEnabled0._CheckBoxMode = Misc.GUI.CheckBoxMode.CheckBox;
       this.chkRecordingEnabled0._CheckboxSize = 41;
-      this.chkRecordingEnabled0._CreateSuspended = Misc.GUI.SuspendedCreationMode.CreateNormally;
+      this.chkRecordingEnabled0._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
       this.chkRecordingEnabled0._DesignDisplayState = PopupDialogLib.PCommonControls.PCheckBox.State.TrueChecked;
       this.chkRecordingEnabled0._FontSizeAtWhichToUseRegularStyle_points = 8F;
       this.chkRecordingEnabled0._ImageCheckedDisabled = IntellispecResources.PoolIcon.blank1;
@@ -1039,9 +1039,9 @@ namespace Lane_GUI
       // 
       this.chkDBEnabled0._AutoAdjustFontSize = false;
       this.chkDBEnabled0._BoxToTextGap = 10;
-      this.chkDBEnabled0._CheckBoxMode = Misc.GUI.CheckBoxMode.CheckBoxLeftOfText;
+      this.chkDBEnabled0._CheckBoxMode = Misc.GUI.CheckBoxMode.CheckBox;
       this.chkDBEnabled0._CheckboxSize = 41;
-      this.chkDBEnabled0._CreateSuspended = Misc.GUI.SuspendedCreationMode.CreateNormally;
+      this.chkDBEnabled0._CreateSuspended = Misc.GUI.SuspendedCreationMode.AutoResume;
       this.chkDBEnabled0._DesignDisplayState = PopupDialogLib.PCommonControls.PCheckBox.State.TrueChecked;
       this.chkDBEnabled0._FontSizeAtWhichToUseRegularStyle_points = 8F;
       this.chkDBEnabled0._ImageCheckedDisabled = IntellispecResources.PoolIcon.blank1;
@@ -1527,7 +1527,7 @@ namespace Lane_GUI
       }
       catch (Exception ex)
       {
-        if (Exceptions.DefaultExceptionHandler.Handle(ex))
+        if (Misc.Exceptions.DefaultExceptionHandler.Handle(ex))
         {
           throw;
         }
@@ -1550,12 +1550,12 @@ namespace Lane_GUI
             this.OnOK();
             break;
           default:
-            throw new Exceptions.IllegalDefaultCase(e.ButtonClicked);
+            throw new Misc.Exceptions.IllegalDefaultCase(e.ButtonClicked);
         }
       }
       catch (Exception ex)
       {
-        if (Exceptions.DefaultExceptionHandler.Handle(ex))
+        if (Misc.Exceptions.DefaultExceptionHandler.Handle(ex))
         {
           throw;
         }
@@ -1594,7 +1594,7 @@ namespace Lane_GUI
       }
       catch (Exception ex)
       {
-        if (Exceptions.DefaultExceptionHandler.Handle(ex))
+        if (Misc.Exceptions.DefaultExceptionHandler.Handle(ex))
         {
           throw;
         }
@@ -1609,7 +1609,7 @@ namespace Lane_GUI
       }
       catch (Exception ex)
       {
-        if (Exceptions.DefaultExceptionHandler.Handle(ex))
+        if (Misc.Exceptions.DefaultExceptionHandler.Handle(ex))
         {
           throw;
         }
@@ -1628,7 +1628,7 @@ namespace Lane_GUI
         if (whsWait.Count > 0 && !whsWait.WaitAll(600))
         {
           var oldCursor = Cursor.Current;
-          Cursor.Current = GUI.PCursors.Busy();
+          Cursor.Current = Misc.GUI.PCursors.Busy();
           var msgs = new RecursiveMsgList();
           msgs.Add(Msg.S(Str.Waiting_to_enable_defect_recording_minus_this_may_take_a_while_.Dflt));
           msgs.Add(SpacingMsg.Spaces(2));
@@ -1675,7 +1675,7 @@ namespace Lane_GUI
       }
       catch (Exception ex)
       {
-        if (Exceptions.DefaultExceptionHandler.Handle(ex))
+        if (Misc.Exceptions.DefaultExceptionHandler.Handle(ex))
         {
           throw;
         }

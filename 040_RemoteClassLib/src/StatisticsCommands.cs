@@ -67,6 +67,7 @@ namespace RemoteClassLib
 			GetPartTrackerRejectStatistics,
 			ConfigureSPCReportStatistics,
 			GetMissedPartsMissedResults,
+			GetLaneCorrelationData,
 			GetInspectionRejectRates = 40
 		}
 
@@ -131,7 +132,17 @@ namespace RemoteClassLib
 		public struct SPCMeasurementOverall
 		{
 			public SPCMeasurementID ID;
-			public StatisticsValueElement Statistics;
+			public StatisticsValueElementEx Statistics;
+		}
+
+		/// <summary>A measurement's overall statistics: its values', the last value and when the first and last came (Unix seconds).</summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct StatisticsValueElementEx
+		{
+			public StatisticsValueElement Base;
+			public float Last;
+			public long Time_first;
+			public long Time_last;
 		}
 
 		/// <summary>
@@ -159,6 +170,8 @@ namespace RemoteClassLib
 			public readonly List<SPCMeasurementID> MeasurementIDs = new List<SPCMeasurementID>();
 
 			public void Add(SPCMeasurementID id) { MeasurementIDs.Add(id); }
+
+			public void Clear() { Flags = 0; MeasurementIDs.Clear(); }
 
 			public void Add(MPJoseIndex ndxMP) { Flags |= (SPCRequestFlags)(2 << (int)ndxMP); }
 
@@ -289,6 +302,22 @@ namespace RemoteClassLib
 			/// <summary>-1: every correlation position of the machine part.</summary>
 			public int CorrelationIndex;
 			public CorrelationSortMethod SortMethod;
+		}
+
+		/// <summary>A machine part's lane statistics by correlation value: each value and its defect percentage.</summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public unsafe struct ParetoSeriesData
+		{
+			public const int MaxValues = 1024;
+			public int DataSize;
+			public fixed int CorrelationValue[MaxValues];
+			public fixed float DataValue[MaxValues];
+		}
+
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct MultiSeriesParetoData
+		{
+			public ParetoSeriesData Series1Data;
 		}
 
 		/// <summary>The points of a graph (at most MaxPoints).</summary>
@@ -506,6 +535,12 @@ namespace RemoteClassLib
 		public int GetMissedPartsMissedResults(out PartTrackerStatistics statistics)
 		{
 			return SendMessage(_objectID, (int) Commands.GetMissedPartsMissedResults, 0, out statistics);
+		}
+
+		/// <summary>The machine part's (MPJoseIndex) defect percentages by correlation value, in the sort order asked for.</summary>
+		public int GetLaneCorrelationData(int machinePart, CorrelationSortMethod sortMethod, out MultiSeriesParetoData data)
+		{
+			return SendMessage(_objectID, (int) Commands.GetLaneCorrelationData, machinePart, (int) sortMethod, out data);
 		}
 	}
 }

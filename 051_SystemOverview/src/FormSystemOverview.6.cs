@@ -179,9 +179,9 @@ namespace System_Overview{
             }
             // The change is logged before any lane is notified, so the log records it even if a
             // lane call throws.
-            var logState = value ? StateParam.AlarmState.State.On : StateParam.AlarmState.State.Off;
+            var logState = value ? StateParam.AlarmState.State.Raised : StateParam.AlarmState.State.Cleared;
             Log.writeSystemChange(ISpecLog.Main,
-                StateParam.Alarm(StateParam.AlarmState.Kind.UPS, logState));
+                StateParam.Alarm(StateParam.AlarmState.Kind.UPS_ExternalPowerLost, logState));
             transPictureBoxUPSAlarm.Visible = value;
             for (int i = 0; i < m_NumberOfLanes; i++)
             {
@@ -204,9 +204,9 @@ namespace System_Overview{
             {
                 Invoke(new SetAlarmState(SetTemperatureAlarmState), new object[] { value }); return;
             }
-            var logState = value ? StateParam.AlarmState.State.On : StateParam.AlarmState.State.Off;
+            var logState = value ? StateParam.AlarmState.State.Raised : StateParam.AlarmState.State.Cleared;
             Log.writeSystemChange(ISpecLog.Main,
-                StateParam.Alarm(StateParam.AlarmState.Kind.Temperature, logState));
+                StateParam.Alarm(StateParam.AlarmState.Kind.OverTemperature, logState));
             transPictureBoxTemperatureAlarm.Visible = value;
             for (int i = 0; i < m_NumberOfLanes; i++)
             {
@@ -265,7 +265,7 @@ namespace System_Overview{
                     ShowWindowAsync(Program.LaneProcess[i].MainWindowHandle, WindowShowStyle.ShowMinNoActivate); //but the lane one should only show with out activating
             }
             RecursiveMsgList rml = new RecursiveMsgList();
-            LocalizableMsg msg = Msg.S(Str.The_dongle_is_not_present_for_version_R0_.Dflt, Program.GetShortVersionString());
+            LocalizableMsg msg = Msg.S(Str.The_dongle_is_not_present_for_version_R0_.Dflt, (Name)Program.GetShortVersionString());
             // The warning is logged before the blocking message box, so it is recorded even if the
             // user never dismisses it.
             Log.writeWarning(msg);
@@ -297,7 +297,7 @@ namespace System_Overview{
                     if (!m_shutDownSystemCalled) {
                         Logging.Log.writeWarning(
                             Selmerix.Localization.Msg.S(Selmerix.Localization.Str.Intellispec_is_shutting_down_abnormally_Reason_R0.Dflt,
-                                e.CloseReason.ToString()));
+                                (Name)e.CloseReason.ToString()));
                     }
                     // Signals the named manual-reset event so other processes waiting on that name
                     // see the shutdown; it stays set until reset.

@@ -16,9 +16,13 @@ namespace Misc.Intellispec
         /// </summary>
         TransitionToOnline,
         TransitionToOffline,
+        // Online, as the extended I/O's system state tells a lane in production from one being checked out.
+        CheckingOutLaneAndConnected = Online, ProductionLaneAndConnected = Online,
         // The names Lane_GUI's files (028) give these states.
         OnLine = Online, OffLine = Offline, ONLINE = Online, OFFLINE = Offline,
-        GOING_ONLINE = TransitionToOnline, GOING_OFFLINE = TransitionToOffline, GoingOnline = TransitionToOnline, GoingOffline = TransitionToOffline
+        GOING_ONLINE = TransitionToOnline, GOING_OFFLINE = TransitionToOffline, GoingOnline = TransitionToOnline, GoingOffline = TransitionToOffline,
+        /// <summary>Online with inspection disabled (System_Overview counts it as online on its traffic light).</summary>
+        ONLINE_DISABLED
     }
 
     ///================================================================================
@@ -39,7 +43,9 @@ namespace Misc.Intellispec
         Standard8bit = Mono8,
         Mono = Mono8,
         Color,
-        BayerGB
+        BayerGB,
+        // Names the callers use.
+        RedGreenBlue = Color,
     }
 
     ///================================================================================
@@ -343,6 +349,8 @@ namespace Misc.Intellispec
         /// </summary>
         R2500 = 0,
         R5000,
-        SampleRate_5_Hz
+        SampleRate_5_Hz,
+        // Names the callers use.
+        sensorSampleRate_2500Hz = R2500, sensorSampleRate_5000Hz = R5000,
     }
 }
