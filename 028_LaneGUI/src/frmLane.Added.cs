@@ -249,6 +249,9 @@ namespace Lane_GUI
             return new InspectionManagerLib.SensorID();
         }
 
+        /// <summary>The SPC measurements last registered with the real-time process (UpdatePartProgramMeasureInspections).</summary>
+        private readonly System.Collections.Generic.List<InspectionManagerLib.SPCMeasurement> _RetroSpecPlottedInspections = new System.Collections.Generic.List<InspectionManagerLib.SPCMeasurement>();
+
         private readonly SensorSharedStatisticsQueue m_sensorSharedStatisticsQueue = new SensorSharedStatisticsQueue();
 
         /// <summary>

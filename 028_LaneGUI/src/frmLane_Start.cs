@@ -1,8 +1,12 @@
-// Added: frmLane's constructor and its Load handler, which no file of the first commit declares; written from
-// what Program (new frmLane(), FormLane_Loaded) and the form's own parts (InitializeComponent, InitDelegates,
-// the help menu of Lane_GUI_Manuals, as System_Overview's window sets it up) expect of them.
+// Added: frmLane's constructor, its Load handler and its timers' start, which no file of the first commit
+// declares; written from what Program (new frmLane(), FormLane_Loaded) and the form's own parts
+// (InitializeComponent, InitDelegates, the help menu of Lane_GUI_Manuals, the timer methods of frmLane.17 and
+// their shut-down) expect of them, as System_Overview's window sets them up.
 using System;
+using System.IO;
+using System.Threading;
 using Misc.Exceptions;
+using Misc.GUI;
 
 namespace Lane_GUI
 {
@@ -12,8 +16,39 @@ namespace Lane_GUI
         {
             InitializeComponent();
             InitDelegates();
+            m_whShutDownThreads = new EventWaitHandle(false, EventResetMode.ManualReset);
             Lane_GUI_Manuals.Instance().InitializeMenu(this, tsmiHelpDocuments);
             Load += Event_FormLoad;
+        }
+
+        // the window's timer methods (frmLane.17), run on its thread by the timer manager, and the manager
+        private TimerManager m_timerManager;
+        private TimerManager.TimerState m_timerStateDisplay;
+        private TimerManager.TimerState m_timerStateUpdate;
+        private TimerManager.TimerState m_timerBackgroundRefresh;
+
+        /// <summary>
+        /// The timers start once the window is shown: update and background refresh run from then on; the
+        /// display timer waits until the lane is the active one (ResumeDisplayUpdate).
+        /// </summary>
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            try
+            {
+                m_timerManager = new TimerManager(this, m_whShutDownThreads, Path.Combine(GUIElementsLib.ProjectFileLocations.SystemLogDirectory, "Timing"),
+                    Environment.SeriesV.UserInterface.TimerUIYieldMilliseconds.Value);
+                m_timerStateDisplay = m_timerManager.AddTimer("Display", Event_timerDisplay_Tick);
+                m_timerStateUpdate = m_timerManager.AddTimer("Update", Event_timerUpdate_Tick);
+                m_timerBackgroundRefresh = m_timerManager.AddTimer("BackgroundRefresh", Event_timerBackgroundRefresh_Tick);
+                m_timerStateUpdate.IsEnabled = true;
+                m_timerBackgroundRefresh.IsEnabled = true;
+                m_timerManager.Start();
+            }
+            catch (Exception exc)
+            {
+                if (DefaultExceptionHandler.Handle(exc)) throw;
+            }
         }
 
         /// <summary>The lane's window is loaded: Program finishes the lane's start (its events to System_Overview).</summary>

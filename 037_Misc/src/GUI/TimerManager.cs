@@ -84,6 +84,7 @@ namespace Misc.GUI
         readonly List<TimerState> m_timers = new List<TimerState>();
         readonly ManualResetEvent m_stop = new ManualResetEvent(false);
         Thread m_thread;
+        int m_partProgramChanges;
 
         public TimerManager(Control owner, WaitHandle shutDown, string timingFolder, int yield_ms)
         {
@@ -111,7 +112,7 @@ namespace Misc.GUI
             while (WaitHandle.WaitAny(new[] { m_stop, m_shutDown }, m_yield_ms) == WaitHandle.WaitTimeout)
             {
                 TimerState[] timers;
-                lock (m_timers) timers = m_timers.ToArray();
+                lock (m_timers) timers = (m_partProgramChanges > 0) ? new TimerState[0] : m_timers.ToArray();
                 foreach (TimerState t in timers)
                 {
                     if (!t.IsEnabled || t.IsDisabledByError) continue;
@@ -160,6 +161,17 @@ namespace Misc.GUI
         }
 
         public static HangDumpSettings HangDumpSettingsInForce { get { return s_hangDumpSettings; } }
+
+        /// <summary>A part program change begins: no timer method is called until it ends (the calls may nest).</summary>
+        public void BeginPartProgramChange()
+        {
+            lock (m_timers) m_partProgramChanges++;
+        }
+
+        public void EndPartProgramChange()
+        {
+            lock (m_timers) if (m_partProgramChanges > 0) m_partProgramChanges--;
+        }
 
         /// <summary>Stops the timing thread.</summary>
         public void ShutDown()
