@@ -68,7 +68,8 @@ namespace RemoteClassLib
 			ConfigureSPCReportStatistics,
 			GetMissedPartsMissedResults,
 			GetLaneCorrelationData,
-			GetInspectionRejectRates = 40
+			GetInspectionRejectRates = 40,
+			GetLaneSummaryTrendData = 41
 		}
 
 		public enum CorrelationSortMethod

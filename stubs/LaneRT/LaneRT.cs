@@ -104,6 +104,8 @@ namespace LaneRT
                             return new byte[28];
                         case 32:                   // GetMissedPartsMissedResults: PartTrackerStatistics
                             return new byte[80];
+                        case 41:                   // GetLaneSummaryTrendData: TrendSeriesData, no points
+                            return new byte[12 + 8 * 1000];
                     }
                     break;
                 case REMOTE_FACTORY_MSGS.INSPECTIONEDITCOMMANDS_CLASS_NEW:
