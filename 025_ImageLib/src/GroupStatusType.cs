@@ -7,6 +7,8 @@ namespace ImageLib
 	{
 		Green	= 0,
 		Yellow	= 1,
-		Red		= 2
+		Red		= 2,
+		// a group with no images to show (Lane_GUI's walk-by when its window cannot tell)
+		NoImages	= 3
 	}
 }

@@ -183,7 +183,7 @@ namespace Lane_GUI
 				defectImageViewerSensor1.Refresh();
 				
 				m_RejectImages.EndUpdate();
-				this.TraceLine("SelectImagesByMachinePart()");
+				TraceLine("SelectImagesByMachinePart()");
 			}
 		}
         private void Event_defectImageViewerSensor1_ImageClick(object sender, System.EventArgs e)

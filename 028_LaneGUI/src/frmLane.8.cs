@@ -36,7 +36,7 @@ namespace Lane_GUI
             try
             {
                 // only users with permission can modify chart settings
-                if (!Permissions.Instance().HasPermission(CurrentUser._User, Permission.SystemSetup_ChartConfiguration))
+                if (!PermissionsLib.Permissions.Instance().HasPermission(CurrentUser._User, Permission.SystemSetup_ChartConfiguration))
                 {
                     PMessageBox.Show(Msg.S(Str.You_don_t_have_permission_to_do_this_.Dflt), Msg.F(Str.Permission_Required.Dflt));
                     return;
@@ -226,7 +226,7 @@ namespace Lane_GUI
             }
 
             // -- Changes to the shortened list
-            int[] standardMachinePartIndices = LaneConfiguration.Instance().GetStandardMachinePartIndices();
+            StandardMPIndices standardMachinePartIndices = LaneConfiguration.Instance().GetStandardMachinePartIndices();
             RemoteCommands.Instance().SetStandardMachinePartIndices(standardMachinePartIndices); // Send to Camera controls
         }
         private void Event_tsmiMachinePartCorrelation_Click(object sender, EventArgs e)

@@ -730,7 +730,7 @@ namespace Lane_GUI
         }
         // These checks use m_ndxSensorLastClicked rather than the opened sensor index; for those
         // sensor kinds the image, mass profile and image panel are hidden.
-        if (this.IsSIM(this.m_ndxSensorLastClicked) || this.IsFhXRay(this.m_ndxSensorLastClicked) || this.IsFHCPHF(this.m_ndxSensorLastClicked))
+        if (IsSIM(this.m_ndxSensorLastClicked) || IsFhXRay(this.m_ndxSensorLastClicked) || IsFHCPHF(this.m_ndxSensorLastClicked))
         {
           this.imageBoxSensorImage.Visible = false;
           this.massProfileBox.Visible = false;

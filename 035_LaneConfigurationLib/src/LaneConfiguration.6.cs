@@ -56,7 +56,10 @@ namespace LaneConfigurationLib
             Large,
             Master,
             Type2,
-            PartTracker_NullDevice
+            PartTracker_NullDevice,
+            // the names Lane_GUI's main window and go online give two of them
+            kNoTracker = PartTracker_NullDevice,
+            TWO_MINUS_CHANNEL_PART_TRACKER = TwoChannelPartTracker
         }
 
         /// <summary>The most servos a lane has.</summary>

@@ -130,12 +130,10 @@ namespace RemoteClassLib
 				enabled ? "1" : "0", line.ToString(), shift.ToString(), label, path, limit.ToString());
 		}
 
-		/// <summary>The machine parts (their indices) that the camera controls show in their short list.</summary>
-		public int SetStandardMachinePartIndices(int[] indices)
+		/// <summary>The machine parts in their standard roles (cavity, spindle, ...) that the camera controls show in their short list.</summary>
+		public unsafe int SetStandardMachinePartIndices(StandardMPIndices indices)
 		{
-			byte[] data = new byte[indices.Length * sizeof(int)];
-			Buffer.BlockCopy(indices, 0, data, 0, data.Length);
-			return SendMessage(_objectID, (int) Commands.SetStandardMachinePartIndices, data, indices.Length, 0);
+			return SendMessage(_objectID, (int) Commands.SetStandardMachinePartIndices, (IntPtr) (&indices), typeof (StandardMPIndices));
 		}
 	}
 }

@@ -3,7 +3,10 @@ namespace RemoteClassLib
     public enum ActionSource
     {
         User_LaneGUI,
-        User_SystemOverview
+        User_SystemOverview,
+        // the names Lane_GUI's main window gives the lane's own actions
+        Local = User_LaneGUI,
+        LocalAction = User_LaneGUI
     };
 
     /// <summary>
@@ -48,7 +51,10 @@ namespace RemoteClassLib
         Load,
         Rename,
         Delete,
-        Add
+        Add,
+        // the names Lane_GUI's main window gives a selection
+        Select = Selection,
+        ChangedPart = Selection
     };
 
     /// <summary>

@@ -30,7 +30,7 @@ namespace Misc.Enumerations // changed from Misc.Enumeration because that confli
 	// for anchored drawing (Tool Table)
 	public enum FromOrTo { From, To }
 	public enum RelativePosition { Above, Below, LeftOf, RightOf, Left_Of = LeftOf }
-	public enum CardinalDirection { Up, Down, Left, Right }
+	public enum CardinalDirection { Up, Down, Left, Right, West = Left, North_wall = Up /* the names Lane_GUI's main window gives two of them */ }
 	/// <summary>
 	/// Rotation in quarter turns.
 	/// </summary>

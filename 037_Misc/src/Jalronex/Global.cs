@@ -21,6 +21,7 @@ namespace Misc.Intellispec
         // The names Lane_GUI's files (028) give these states.
         OnLine = Online, OffLine = Offline, ONLINE = Online, OFFLINE = Offline,
         GOING_ONLINE = TransitionToOnline, GOING_OFFLINE = TransitionToOffline, GoingOnline = TransitionToOnline, GoingOffline = TransitionToOffline,
+        Running = Online, OnlinePreferred = Online,
         /// <summary>Online with inspection disabled (System_Overview counts it as online on its traffic light).</summary>
         ONLINE_DISABLED
     }

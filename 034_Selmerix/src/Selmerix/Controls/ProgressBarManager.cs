@@ -27,6 +27,7 @@ namespace Selmerix.Controls
         InspectionOptions,
         InspectionRename,
         UpdateAutoLearnStatus,
+        SwitchPart_1,
     }
 
     /// <summary>Where in the code a step is reported from.</summary>

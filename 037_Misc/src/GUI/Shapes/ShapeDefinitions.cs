@@ -538,7 +538,9 @@ namespace Misc.GUI.Shapes {
 
 		public enum ArrowStyle {
 			Fat1,
-			ThinTriangle1
+			ThinTriangle1,
+			// the arrow's tip alone (Lane_GUI's freeze-on-defect pointer): the thin triangle
+			JustTip = ThinTriangle1
 		}
 
 		private static ShapeElement[] GetRightPencil_Style1() {
