@@ -729,7 +729,7 @@ namespace Lane_GUI
                                     {
                                         NoImageFilesDefined = true;
                                         MSG_NoImagesDefined.Add(SpacingMsg.Spaces(4));
-                                        MSG_NoImagesDefined.Add(Msg.F(Str.R0.Dflt, Msg.Name(m_SensorButton[sensorDataIndex].SensorName)));
+                                        MSG_NoImagesDefined.Add(Msg.F(Str.R0.Dflt, (Name)m_SensorButton[sensorDataIndex].SensorName));
                                         MSG_NoImagesDefined.Add(SpacingMsg.NewLine);
                                     }
                                 }

@@ -134,7 +134,8 @@ namespace OverviewControlsLib
             SystemOverview,
             // The first values that Lane_GUI's designer gives its charts (its graphs set the shown ones).
             StatisticsGrid,
-            Defect
+            Defect,
+            GraphsAndStatistics
 		}
 
 		public enum GraphTypes
@@ -162,13 +163,15 @@ namespace OverviewControlsLib
             SensorCorrelation,
             SensorCorrelationValue,
             NoGraph,
-            Line
+            Line,
+            XBars = SensorXBar
 		}
 		public enum HorizontalAxisTypes
 		{
 			Parts,
 			Time,
 			PartsCount = Parts,
+			PartCount = Parts,
 			CurrentPhasePartCount
 		}
 	}

@@ -43,7 +43,7 @@ namespace Misc.Intellispec
         // The names the inspections call sensors by
         Mass = MassSensor, Xray = FHXRay, GreyScaleCamera = GrayscaleCamera,
         // The names Lane_GUI's main window gives them, and the two kinds it keeps apart from the scalar sensors
-        kMass = MassSensor, kFHCLIPSelfInspect = SIM, kFHCLipInspection = FHCPHF, kFHXRay = FHXRay,
+        kMass = MassSensor, Simulator = SIM, kFHCLIPSelfInspect = SIM, kFHCLipInspection = FHCPHF, kFHXRay = FHXRay,
         kTimingChart = 100, kMassBox = 101,
         // Any sensor, or any camera (a condition that matches every one of them)
         Anything = -1,
