@@ -158,7 +158,7 @@ namespace Lane_GUI {
 			}
 
 			// Sensors Grid all sensors view only
-			if (GetAllSensorsViewFromPunchPanelSelectionIndex(punchPanel_AllSensorsView.SelectedIndex) == AllSensorsViews.StatisticsGrid) {
+			if (GetAllSensorsViewFromPunchPanelSelectionIndex(punchPanel_AllSensorsView.SelectedIndex) == (int)AllSensorsViewItem.StatisticsGrid) {
 				m_StatisticsGrid.UpdateSensorStatisticsGrids(m_SensorGrid, true);
 			}
 		}
@@ -312,7 +312,7 @@ namespace Lane_GUI {
 			int cameraSensorCount = 0;
 
 			for (int i = 0; i < LaneConfigurationLib.LaneConfiguration.Instance().NumberOfSensors; i++)
-				if (IsEnabled(i) && IsCamera(i))
+				if (SensorIsEnabled(i) && IsCamera(i))
 					cameraSensorCount++;
 
 			return cameraSensorCount > 0;
