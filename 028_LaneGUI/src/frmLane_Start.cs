@@ -17,8 +17,44 @@ namespace Lane_GUI
             InitializeComponent();
             InitDelegates();
             m_whShutDownThreads = new EventWaitHandle(false, EventResetMode.ManualReset);
+            InitializeLane();
             Lane_GUI_Manuals.Instance().InitializeMenu(this, tsmiHelpDocuments);
             Load += Event_FormLoad;
+        }
+
+        private Misc.Intellispec.ActiveLaneListener m_activeLaneListener;
+
+        /// <summary>
+        /// The window's own set-up after its designer's: the lane charts' menus and labels as the arrays its
+        /// parts index, its helpers (statistics grid, freeze on defect, reports), its listeners and the named
+        /// events it shares with System_Overview.
+        /// </summary>
+        private void InitializeLane()
+        {
+            m_chartMenusLaneHAxis = new[] { chartMenuLaneHAxis1, chartMenuLaneHAxis2, chartMenuLaneHAxis3 };
+            m_chartMenusLaneVAxis = new[] { chartMenuLaneVAxis1, chartMenuLaneVAxis2, chartMenuLaneVAxis3 };
+            m_chartMenusLaneInspections = new[] { chartMenuLaneInspections1, chartMenuLaneInspections2, chartMenuLaneInspections3 };
+            m_chartMenusLaneSeries = new[] { chartMenuLaneSeries1, chartMenuLaneSeries2, chartMenuLaneSeries3 };
+            m_labelsLaneHAxis = new[] { labelLaneHAxis1, labelLaneHAxis2, labelLaneHAxis3 };
+            m_labelsLaneVAxis = new[] { labelLaneVAxis1, labelLaneVAxis2, labelLaneVAxis3 };
+            m_labelsLaneInspection = new[] { labelLaneInspection1, labelLaneInspection2, labelLaneInspection3 };
+            m_labelsLaneSeries = new[] { labelLaneSeries1, labelLaneSeries2, labelLaneSeries3 };
+
+            m_StatisticsGrid = new Lane_GUI_StatisticsGrid();
+            m_StatisticsGrid.SetLaneMenus(chartMenuLaneHAxis1, chartMenuLaneVAxis1, chartMenuLaneHAxis2, chartMenuLaneVAxis2, chartMenuLaneHAxis3, chartMenuLaneVAxis3);
+            m_StatisticsGrid.SetLaneStatisticsGrids(statisticsDataGridLane1, statisticsDataGridLane2, statisticsDataGridLane3);
+            m_FOD = new Lane_GUI_FreezeOnDefect(this);
+            m_Reports = new Lane_GUI_Reports();
+
+            m_permissionsListener = new Misc.Intellispec.PermissionsListener();
+            m_permissionsListener.PermissionsChanged += Event_PermissionsChanged;
+            m_forcedRejectStateListener = new Misc.Intellispec.ForcedRejectStateListener();
+            m_activeLaneListener = new Misc.Intellispec.ActiveLaneListener();
+            m_activeLaneListener.ActiveLaneChanged += Event_ActiveLaneChanged;
+
+            m_whSystemOverviewStartupComplete = new EventWaitHandle(false, EventResetMode.ManualReset, "SystemOverviewStartupComplete");
+            m_LanePartProgramChangeEvent = new EventWaitHandle(false, EventResetMode.AutoReset,
+                ConstantsLib.SysGUISharedConstants.LANE_PART_PROGRAM_CHANGE_EVENT_NAME + Misc.Intellispec.GlobalSettings.LaneID);
         }
 
         // the window's timer methods (frmLane.17), run on its thread by the timer manager, and the manager
