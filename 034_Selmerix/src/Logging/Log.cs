@@ -79,7 +79,9 @@ namespace Logging
          // Messages of an analysis (of a loaded part program) are diagnostics.
          Analysis =        Diagnostics,
          // What the user interface reports about itself (Lane_GUI: the build, the environment read) is information.
-         UI =              Info
+         UI =              Info,
+         // The results of the start-up self tests (Lane_GUI's Tests) are written as errors.
+         START_ERROR =     Error
       }
 
       public class LogFileBaseName
