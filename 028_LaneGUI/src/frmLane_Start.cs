@@ -49,12 +49,45 @@ namespace Lane_GUI
             m_permissionsListener = new Misc.Intellispec.PermissionsListener();
             m_permissionsListener.PermissionsChanged += Event_PermissionsChanged;
             m_forcedRejectStateListener = new Misc.Intellispec.ForcedRejectStateListener();
+            m_forcedRejectStateListener.ForcedRejectStateChanged += Event_ForcedRejectStateChanged;
+            InspectionManagerLib.InspectionManager.Instance().TreeStateChanged += Event_TreeStateChanged;
             m_activeLaneListener = new Misc.Intellispec.ActiveLaneListener();
             m_activeLaneListener.ActiveLaneChanged += Event_ActiveLaneChanged;
 
             m_whSystemOverviewStartupComplete = new EventWaitHandle(false, EventResetMode.ManualReset, "SystemOverviewStartupComplete");
             m_LanePartProgramChangeEvent = new EventWaitHandle(false, EventResetMode.AutoReset,
                 ConstantsLib.SysGUISharedConstants.LANE_PART_PROGRAM_CHANGE_EVENT_NAME + Misc.Intellispec.GlobalSettings.LaneID);
+        }
+
+        /// <summary>The forced reject state changed (a setup dialog opened or closed, a forced reject ran): the screen shows it at once.</summary>
+        private void Event_ForcedRejectStateChanged(object sender, EventArgs e)
+        {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new EventHandler(Event_ForcedRejectStateChanged), sender, e);
+                return;
+            }
+            m_forceDisplayUpdateOnce = true;
+            Invalidate(true);
+        }
+
+        /// <summary>The part program's inspection tree changed: the lane's and the sensor's chart menus list its inspections anew.</summary>
+        private void Event_TreeStateChanged(object sender, EventArgs e)
+        {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new EventHandler(Event_TreeStateChanged), sender, e);
+                return;
+            }
+            try
+            {
+                UpdateLaneMenus();
+                if (m_ShowSpecificSensor) UpdateSensorMenus();
+            }
+            catch (Exception exc)
+            {
+                if (DefaultExceptionHandler.Handle(exc)) throw;
+            }
         }
 
         // the window's timer methods (frmLane.17), run on its thread by the timer manager, and the manager
