@@ -252,6 +252,9 @@ namespace Lane_GUI
         /// <summary>The SPC measurements last registered with the real-time process (UpdatePartProgramMeasureInspections).</summary>
         private readonly System.Collections.Generic.List<InspectionManagerLib.SPCMeasurement> _RetroSpecPlottedInspections = new System.Collections.Generic.List<InspectionManagerLib.SPCMeasurement>();
 
+        /// <summary>The image auto-save window, made on first use and shown again.</summary>
+        private frmImageAutoSave m_ImageAutoSaveForm;
+
         private readonly SensorSharedStatisticsQueue m_sensorSharedStatisticsQueue = new SensorSharedStatisticsQueue();
 
         /// <summary>

@@ -130,6 +130,18 @@ namespace RemoteClassLib
 				enabled ? "1" : "0", line.ToString(), shift.ToString(), label, path, limit.ToString());
 		}
 
+		/// <summary>
+		/// Starts (or, enabled false, stops) saving the sensor's next images (quantity of them; online: those of
+		/// the running line) into the folder as root + number, named with the date and time or by default,
+		/// registered by the sensor's registration or not.
+		/// </summary>
+		public int ConfigureImageAutoSave(int sensorIndex, bool enabled, bool online, string path, int quantity, string filenameRoot,
+			AutoSaveFilenameMode filenameMode, AutoSaveRegisterMode registerMode)
+		{
+			return SendMessage(_objectID, (int) Commands.ConfigureImageAutoSave, sensorIndex.ToString(), enabled ? "1" : "0", online ? "1" : "0",
+				path ?? "", quantity.ToString(), filenameRoot ?? "", ((int) filenameMode).ToString(), ((int) registerMode).ToString());
+		}
+
 		/// <summary>The machine parts in their standard roles (cavity, spindle, ...) that the camera controls show in their short list.</summary>
 		public unsafe int SetStandardMachinePartIndices(StandardMPIndices indices)
 		{

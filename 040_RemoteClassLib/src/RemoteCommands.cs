@@ -132,7 +132,8 @@ namespace RemoteClassLib
 			SetRejectFirstParts,
 			ConfigureSaveEveryImage,
 			SetStandardMachinePartIndices,
-			SetCorrelation
+			SetCorrelation,
+			ConfigureImageAutoSave
 		}
 
 		/// <summary>The emitters of a mass sensor: which are on (1 inner, 2 middle, 4 outer) and their DAC values.</summary>
