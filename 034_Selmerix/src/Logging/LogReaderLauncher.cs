@@ -14,7 +14,10 @@ namespace Logging
 		public enum Mode
 		{
 			User,
-            Support
+            Support,
+            // the names the lane's and the overview's log reader menus give them: a support technician's and everybody's
+            PRODUCTION = Support,
+            PUBLIC = User
         }
 
 		public delegate void LogReaderReturns();
