@@ -437,11 +437,10 @@ namespace Lane_GUI
 		}
         private static bool isNonCamera(int theSensor)
         {
-            // This relies on the enum order: every sensor type below kImageSensor is treated as a
-            // non-camera sensor.
+            // A non-camera sensor is any sensor type that SensorTypeUtils does not count as a camera.
             return (theSensor >= 0) && 
                 (theSensor < LaneConfiguration.Instance().NumberOfSensors) && 
-                (LaneConfiguration.Instance().SensorConfiguration[theSensor].SensorType < SensorTypes.kImageSensor);
+                !SensorTypeUtils.IsCamera(LaneConfiguration.Instance().SensorConfiguration[theSensor].SensorType);
         }
 
         /// <summary>
