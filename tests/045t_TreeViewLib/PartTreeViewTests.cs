@@ -1,0 +1,308 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using InspectionManagerLib;
+using InspectionManagerLib.Regions;
+using Misc.Intellispec;
+using MsgConnect;
+using PopupDialogLib;
+using RemoteClassLib;
+using TreeViewLib;
+using Xunit;
+using TreeNode = LidorSystems.IntegralUI.Lists.TreeNode;
+using TreeView = LidorSystems.IntegralUI.Lists.TreeView;
+
+namespace Intellispec.Tests
+{
+    // The part tree of Lane_GUI's editing screens on a part program of one camera: a region
+    // "Label" with a region "Cap" under it. The tree is filled from the part program; a node is
+    // selected, added, renamed and removed through the tree's context menu, as the user does.
+    public class PartTreeViewTests : IClassFixture<PartTreeViewTests.LaneDomain>
+    {
+        // The tree runs in an application domain of its own: the lane's command objects (one per
+        // process) reach the real-time side played there, whatever other tests did with theirs.
+        public sealed class LaneDomain : IDisposable
+        {
+            readonly string m_cwd = Directory.GetCurrentDirectory();
+            readonly string m_base = System.Environment.GetEnvironmentVariable("SELMERIX_BASEDRIVE");
+            readonly AppDomain m_domain;
+            public readonly TreeScene Scene;
+
+            public LaneDomain()
+            {
+                string baseFolder = Run.TempFolder();
+                Directory.CreateDirectory(Path.Combine(baseFolder, "Selmerix", "Logs"));
+                System.Environment.SetEnvironmentVariable("SELMERIX_BASEDRIVE", baseFolder);
+                Directory.SetCurrentDirectory(LocalizationTests.Texts);
+                m_domain = AppDomain.CreateDomain("PartTree", null, new AppDomainSetup { ApplicationBase = Run.Bin });
+                m_domain.Load(AssemblyName.GetAssemblyName(Path.Combine(Run.Bin, "Intellispec.dll")));
+                Scene = (TreeScene)m_domain.CreateInstanceFromAndUnwrap(typeof(TreeScene).Assembly.Location, typeof(TreeScene).FullName);
+            }
+
+            public void Dispose()
+            {
+                Scene.Stop();
+                AppDomain.Unload(m_domain);
+                Directory.SetCurrentDirectory(m_cwd);
+                System.Environment.SetEnvironmentVariable("SELMERIX_BASEDRIVE", m_base);
+            }
+        }
+
+        // Lives in the tree's domain: the real-time side of the lane (a messenger with a server
+        // socket on 127.0.0.1:6000+2*lane that creates the remote objects and accepts every
+        // message), the current part program, and the tree on a form.
+        public sealed class TreeScene : MarshalByRefObject
+        {
+            const int Lane = 95;
+            const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+            readonly MCMessenger m_rt = new MCMessenger();
+            readonly MCSocketTransport m_server;
+            readonly Thread m_dispatcher;
+            volatile bool m_stop;
+            InspectionPartProgram m_ipp;
+            Form m_form;
+            TreeView m_tree;
+
+            public TreeScene()
+            {
+                Queue("RemoteFactory", e => e.Message.Result = e.Message.MsgCode);
+                foreach (REMOTE_FACTORY_MSGS id in Enum.GetValues(typeof(REMOTE_FACTORY_MSGS)))
+                    Queue(((int)id).ToString(), e => e.Message.Result = 0);
+                m_server = new MCSocketTransport { MessengerAddress = "127.0.0.1", MessengerPort = 6000 + 2 * Lane, TransportMode = MCInetTransportMode.stmServer };
+                m_server.Messenger = m_rt;
+                m_server.Active = true;
+                m_dispatcher = new Thread(() => { while (!m_stop) { m_rt.IncomingEvent.WaitOne(100); m_rt.DispatchMessages(); } });
+                m_dispatcher.Start();
+                GlobalSettings.LaneID = Lane;
+                InspectionEditCommands.Instance();
+
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(PMessageBoxTests).TypeHandle);
+                CurrentUser._User = User.SelmerixTech;
+            }
+
+            void Queue(string name, Action<MCHandleMessageEventArgs> answer)
+            {
+                var queue = new MCQueue { QueueName = name, Messenger = m_rt };
+                var handler = new MCMessageHandler();
+                handler.OnMessage += (sender, e) => { answer(e); e.Handled = true; };
+                queue.Handlers.Add(handler);
+            }
+
+            public void Stop()
+            {
+                if (m_form != null) m_form.Dispose();
+                Messenger.Instance().Dispose();
+                m_server.Active = false;
+                m_stop = true;
+                m_dispatcher.Join();
+            }
+
+            static List<InspectionPartProgram> LoadedPartPrograms()
+            {
+                return (List<InspectionPartProgram>)typeof(InspectionManager).GetProperty("_LoadedPartPrograms", Private).GetValue(InspectionManager.Instance(), null);
+            }
+
+            // A new part program (Label, Cap under it) becomes current and the tree shows it.
+            public void Start()
+            {
+                if (m_form != null) m_form.Dispose();
+                LoadedPartPrograms().Clear();
+                m_ipp = new InspectionPartProgram() { _PartProgramName = "Bottle", _PartProgramID = (PartProgramID)7 };
+                var sensor = new SensorPartProgram() { _SensorID = SensorID.FromIndex(0), _SensorName = "Camera 1" };
+                m_ipp._SensorPartProgram.Add(sensor);
+                var label = new RectangleRegion() { _InspectionName = "Label", _DependsOn = InspectionID.Root };
+                var cap = new RectangleRegion() { _InspectionName = "Cap", _DependsOn = label._UniqueID };
+                foreach (InspectionBase inspection in new InspectionBase[] { label, cap })
+                {
+                    m_ipp._InspectionList.Add(inspection);
+                    sensor._SensorInspections.Add(inspection._UniqueID);
+                }
+                LoadedPartPrograms().Add(m_ipp);
+                InspectionManager.Instance()._CurrentPartProgramID = m_ipp._PartProgramID;
+
+                m_form = new Form();
+                m_tree = new TreeView();
+                m_form.Controls.Add(m_tree);
+                m_form.Show();
+                PartTreeView.Instance().SetControl(m_form, m_tree);
+                PartTreeView.Instance().SetCurrentSensorIndex(0);
+                // The inspection kinds that fail to initialize are listed in a box (once).
+                foreach (Form box in Application.OpenForms.OfType<Misc.GUI.ScrollableMessageBox>().ToList()) box.Close();
+            }
+
+            // The tree's nodes, each indented by its depth.
+            public string[] Nodes()
+            {
+                return m_tree.FlatNodes.Select(n => new string(' ', Depth(n)) + n.Text).ToArray();
+            }
+
+            static int Depth(TreeNode n) { return n.Parent == null ? 0 : 1 + Depth(n.Parent); }
+
+            // The part program's inspections as "name < the name of the one it depends on".
+            public string[] Inspections()
+            {
+                return m_ipp._InspectionList.Select(i =>
+                {
+                    InspectionBase parent = m_ipp.GetInspection(i._DependsOn);
+                    bool onSensor = m_ipp._SensorPartProgram[0]._SensorInspections.Contains(i._UniqueID);
+                    return i._DisambiguatedDisplayName + " < " + (parent == null ? "root" : parent._DisambiguatedDisplayName) + (onSensor ? "" : " (not on the sensor)");
+                }).ToArray();
+            }
+
+            InspectionBase Named(string name) { return m_ipp._InspectionList.FirstOrDefault(i => i._InspectionName == name); }
+
+            public bool SelectRequest(string name)
+            {
+                InspectionBase inspection = Named(name);
+                return PartTreeView.Instance().SelectInspectionRequest(inspection == null ? new InspectionID(999999) : inspection._UniqueID);
+            }
+
+            public string Selected()
+            {
+                InspectionID id = PartTreeView.Instance()._SelectedInspection;
+                return m_tree.SelectedNode == null ? null : m_tree.SelectedNode.Text + (id == InspectionID.Root ? " (root)" : "");
+            }
+
+            public string NewInspectionKind() { return new RectangleRegion().ObjectDisplayName; }
+
+            // A right click on the node opens its menu; the item (of its sub-menu) is clicked.
+            public void Click(string nodeText, string itemText, string subItemText = null)
+            {
+                // Part programs are saved only under the station's culture.
+                Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+                TreeNode node = m_tree.FlatNodes.Single(n => n.Text == nodeText);
+                var click = new MouseEventArgs(MouseButtons.Right, 1, node.Bounds.X + 2, node.Bounds.Y + 2, 0);
+                typeof(Control).GetMethod("OnMouseClick", Private).Invoke(m_tree, new object[] { click });
+                var menu = (ContextMenuStrip)typeof(PartTreeView).GetField("m_contextMenuInspection", Private).GetValue(PartTreeView.Instance());
+                if (!menu.Visible) throw new InvalidOperationException("no menu");
+                ToolStripMenuItem item = menu.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == itemText);
+                if (subItemText != null) item = item.DropDownItems.OfType<ToolStripMenuItem>().First(i => i.Text == subItemText);
+                menu.Close();
+                item.PerformClick();
+            }
+
+            // The next name dialog is answered with the name (OK).
+            public void AnswerName(string name)
+            {
+                WhenShown<FormEditNameV2>(f =>
+                {
+                    ((TextBox)typeof(FormEditName).GetField("textBoxName", Private).GetValue(f)).Text = name;
+                    typeof(FormEditNameV2).GetMethod("OnOK", Private).Invoke(f, new object[] { f, EventArgs.Empty });
+                });
+            }
+
+            // The next message box is answered with the key.
+            public void AnswerBox(char key)
+            {
+                WhenShown<PMessageBoxDlg>(f => typeof(Control).GetMethod("OnKeyPress", Private).Invoke(f, new object[] { new KeyPressEventArgs(key) }));
+            }
+
+            // Answers the dialog of type T once it is up (again at each tick until it has closed).
+            static void WhenShown<T>(Action<T> answer) where T : Form
+            {
+                var timer = new System.Windows.Forms.Timer { Interval = 200 };
+                bool answered = false;
+                timer.Tick += (s, e) =>
+                {
+                    T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                    if (form != null)
+                    {
+                        answered = true;
+                        answer(form);
+                    }
+                    else if (answered)
+                    {
+                        timer.Dispose();
+                    }
+                };
+                timer.Start();
+            }
+
+            public bool IsNameValid(string name, string forInspection)
+            {
+                return m_ipp.ValidateInspectionName(name, Named(forInspection)._UniqueID).IsOK();
+            }
+        }
+
+        readonly TreeScene m_scene;
+
+        public PartTreeViewTests(LaneDomain lane)
+        {
+            m_scene = lane.Scene;
+            m_scene.Start();
+        }
+
+        [Fact]
+        public void TheTreeShowsThePartProgramsInspections()
+        {
+            Assert.Equal(new[] { "Camera 1", " Label", "  Cap" }, m_scene.Nodes());
+        }
+
+        [Fact]
+        public void ANodeIsSelectedOnRequest()
+        {
+            Assert.True(m_scene.SelectRequest("Cap"));
+            Assert.Equal("Cap", m_scene.Selected());
+
+            Assert.False(m_scene.SelectRequest("Neck"));
+            Assert.Equal("Cap", m_scene.Selected());
+        }
+
+        [Fact]
+        public void AnInspectionIsAddedUnderTheSelectedOne()
+        {
+            string kind = m_scene.NewInspectionKind();
+            m_scene.Click("Cap", "Add Inspection", kind);
+
+            Assert.Equal(new[] { "Label < root", "Cap < Label", kind + " < Cap" }, m_scene.Inspections());
+            Assert.Equal(new[] { "Camera 1", " Label", "  Cap", "   " + kind }, m_scene.Nodes());
+            Assert.Equal(kind, m_scene.Selected());
+        }
+
+        [Fact]
+        public void AnInspectionIsRenamed()
+        {
+            m_scene.AnswerName("Cap top");
+            m_scene.Click("Cap", "Rename");
+
+            Assert.Equal(new[] { "Label < root", "Cap top < Label" }, m_scene.Inspections());
+            Assert.Equal(new[] { "Camera 1", " Label", "  Cap top" }, m_scene.Nodes());
+        }
+
+        // A name another inspection of the part program has is refused; its own name is not.
+        [Fact]
+        public void ANameOfAnotherInspectionIsRefused()
+        {
+            Assert.False(m_scene.IsNameValid("label", "Cap"));
+            Assert.False(m_scene.IsNameValid(" ", "Cap"));
+            Assert.True(m_scene.IsNameValid("Cap", "Cap"));
+        }
+
+        // Removing an inspection takes those that depend on it too; the selection goes to its parent.
+        [Fact]
+        public void AnInspectionIsRemovedWithThoseThatDependOnIt()
+        {
+            m_scene.AnswerBox('y');
+            m_scene.Click("Label", "Delete");
+
+            Assert.Empty(m_scene.Inspections());
+            Assert.Equal(new[] { "Camera 1" }, m_scene.Nodes());
+            Assert.Equal("Camera 1 (root)", m_scene.Selected());
+        }
+
+        // Answering No keeps the inspection.
+        [Fact]
+        public void ARemovalAnsweredNoKeepsTheInspection()
+        {
+            m_scene.AnswerBox('n');
+            m_scene.Click("Cap", "Delete");
+
+            Assert.Equal(new[] { "Label < root", "Cap < Label" }, m_scene.Inspections());
+            Assert.Equal(new[] { "Camera 1", " Label", "  Cap" }, m_scene.Nodes());
+        }
+    }
+}
