@@ -5,6 +5,7 @@ using Misc.GUI;
 using Misc.Intellispec;
 using PSerialization.Attributes;
 using RemoteClassLib;
+using TreeViewLib;
 
 namespace InspectionManagerLib
 {
@@ -105,6 +106,48 @@ namespace InspectionManagerLib
         }
     }
 
+    /// <summary>
+    /// The if blocks of a sensor's inspection tree: a block starts at a logical operation and holds
+    /// the siblings after it up to an EndIfMarker. The marks are left in the nodes' _Tag.
+    /// </summary>
+    public static partial class FlowControlManager
+    {
+        /// <summary>Marks the siblings after the node that a block started there could hold.</summary>
+        public static void MarkBlockCandidateNodes(SimpleInspectionTreeNode start)
+        {
+            MarkBlock(start, IfElseBlockState.NotEvaluatedTrue);
+        }
+
+        /// <summary>Marks the block that starts at the node (its start when markStart).</summary>
+        public static void MarkBlockNodes(SimpleInspectionTreeNode start, bool markStart)
+        {
+            MarkBlock(start, IfElseBlockState.Final);
+            if (!markStart) start._Tag = null;
+        }
+
+        static void MarkBlock(SimpleInspectionTreeNode start, IfElseBlockState inBlock)
+        {
+            start._Tag = IfElseBlockState.NotEvaluatedCandidateIfTrue;
+            if (start._Parent == null) return;
+            List<SimpleInspectionTreeNode> siblings = start._Parent._Children;
+            for (int i = siblings.IndexOf(start) + 1; i < siblings.Count; i++)
+            {
+                siblings[i]._Tag = inBlock;
+                if (siblings[i]._Value is EndIfMarker) break;
+            }
+        }
+
+        /// <summary>Takes the marks off the nodes (and off all nodes under them when recursive).</summary>
+        public static void ClearVolatileTags(List<SimpleInspectionTreeNode> nodes, bool recursive)
+        {
+            foreach (SimpleInspectionTreeNode node in nodes)
+            {
+                if (node == null) continue;
+                node._Tag = null;
+                if (recursive) ClearVolatileTags(node._Children, true);
+            }
+        }
+    }
 }
 
 namespace InspectionManagerLib
