@@ -592,7 +592,7 @@ namespace TreeViewLib
             }
         }
 
-        /// <summary>A right click selects the node under the mouse and opens its menu; a click on a disabled node goes to the if block's setup.</summary>
+        /// <summary>A right click selects the node under the mouse and opens its menu; a click on a disabled inspection goes to the if block's setup.</summary>
         private void Event_TreeControl_MouseClick_(object sender, MouseEventArgs e)
         {
             TreeNode node = m_TreeControl.GetNodeAt(e.X, e.Y);
@@ -604,7 +604,7 @@ namespace TreeViewLib
                 UpdateInspectionMenuItems(inspectionNode);
                 menu.Show(m_TreeControl, e.Location);
             }
-            else if (node != null && node.ForeColor == _InspectionDisabledForeColor)
+            else if (node is InspectionTreeNode && ((InspectionTreeNode)node)._InspectionDisabled)
             {
                 ForwardClickOnDisabledNode(node);
             }
