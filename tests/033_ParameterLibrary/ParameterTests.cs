@@ -1,4 +1,7 @@
 using System.IO;
+using InspectionManagerLib.Enhancements;
+using Misc.Intellispec;
+using ParameterChangeLogging;
 using Misc.PropertyDescriptionCompanion;
 using ParameterLibrary;
 using PSerialization.Attributes;
@@ -12,6 +15,8 @@ namespace Intellispec.Tests
     // otherwise): described by its companion, edited within its limits, saved and loaded back.
     public class ParameterTests
     {
+        public ParameterTests() { Directory.SetCurrentDirectory(LocalizationTests.Texts); }
+
         public class Holder
         {
             [PSerializable] public PAR_AR_RegionOffset Offset = new PAR_AR_RegionOffset();
@@ -49,6 +54,31 @@ namespace Intellispec.Tests
             Document.SimpleReadOrWriteDefault(ref read, path, msgs);
             Assert.False(msgs.NonRecoverableErrorAdded);
             Assert.Equal(-42, ((Holder)read).Offset._Value);
+        }
+    
+        // An inspection's parameter edited between the change log's begin and end is logged with
+        // its value before and after; a parameter left alone is not.
+        [Fact]
+        public void AnEditedParameterIsLoggedAsAChange()
+        {
+            var power = new PowerEnhancement(true, null);
+            power._PowerValue._Value = 2;
+            string log = Path.Combine(Run.TempFolder(), "changes.log");
+            ChangeLogger.Instance._FilePath = log;
+            try
+            {
+                var inspections = new[] { power };
+                ChangeLogger.Instance.BeginChangeLogContext(inspections);
+                power._PowerValue._Value = 3.5;
+                ChangeLogger.Instance.EndChangeLogContext(inspections);
+                ChangeLogger.Instance.LogChanges(inspections, User.NoUser);
+            }
+            finally { ChangeLogger.Instance._FilePath = null; }
+
+            string[] line = Assert.Single(File.ReadAllLines(log)).Split('\t');
+            Assert.Equal(ChangeLogger.EntryType.ParameterChange.ToString(), line[0]);
+            Assert.Contains("2", line[15]);
+            Assert.Contains("3.5", line[16]);
         }
     }
 }

@@ -235,7 +235,7 @@ namespace ParameterChangeLogging
                     insp == null ? "" : insp._InspectionClassType.ToString(),
                     parameterName ?? "", parameterInternalName ?? "", before ?? "", after ?? "", parseInfo ?? "",
                 };
-                foreach (string info in miscInfo)
+                foreach (string info in miscInfo ?? new string[0])
                     if (info != null) columns.Add(info);
 
                 string line = string.Join("\t", columns.ConvertAll(c => (c ?? "").Replace('\t', ' ').Replace('\n', ' ').Replace('\r', ' ')).ToArray());

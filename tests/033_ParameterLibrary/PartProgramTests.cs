@@ -1,0 +1,83 @@
+using System.IO;
+using InspectionManagerLib;
+using InspectionManagerLib.Enhancements;
+using Misc.Intellispec;
+using PSerialization.FileElements;
+using Xunit;
+using Recorder = Misc.Text.Message.Recorder;
+
+namespace Intellispec.Tests
+{
+    // A part program as InspectionManager writes and reads its file: the "PartPrograms" section,
+    // "Single Part Program", the program with its "Inspections".
+    public class PartProgramTests
+    {
+        public PartProgramTests() { Directory.SetCurrentDirectory(LocalizationTests.Texts); }
+
+        static InspectionPartProgram NewProgram(out PowerEnhancement first, out PowerEnhancement second)
+        {
+            var ipp = new InspectionPartProgram() { _PartProgramName = "Bottle 1", _PartProgramID = (PartProgramID)7 };
+            var sensor = new SensorPartProgram() { _SensorID = SensorID.FromIndex(0) };
+            ipp._SensorPartProgram.Add(sensor);
+            first = new PowerEnhancement(true, null) { _DependsOn = InspectionID.Root };
+            second = new PowerEnhancement(true, null) { _DependsOn = first._UniqueID };
+            foreach (PowerEnhancement insp in new[] { first, second })
+            {
+                ipp._InspectionList.Add(insp);
+                sensor._SensorInspections.Add(insp._UniqueID);
+            }
+            return ipp;
+        }
+
+        static void Save(InspectionPartProgram ipp, string path, Recorder msgs)
+        {
+            Document doc = Document.declare(path, msgs);
+            doc.declareSectionType("PartPrograms").declareSingleSection("Single Part Program").serialize(ipp, typeof(InspectionPartProgram), "Inspections", msgs);
+            doc.save(path, 2, msgs);
+        }
+
+        static InspectionPartProgram Load(string path, Recorder msgs)
+        {
+            object read = new InspectionPartProgram();
+            Document doc = Document.declare(path, msgs);
+            doc.declareSectionType("PartPrograms").declareSingleSection("Single Part Program").deserialize(ref read, typeof(InspectionPartProgram), "Inspections", msgs);
+            return (InspectionPartProgram)read;
+        }
+
+        [Fact]
+        public void APartProgramSavedToItsFileLoadsBackEqual()
+        {
+            PowerEnhancement first, second;
+            InspectionPartProgram ipp = NewProgram(out first, out second);
+            second._PowerValue._Value = 4.25;
+            string path = Path.Combine(Run.TempFolder(), "Bottle 1.ipp");
+            var msgs = new Recorder();
+            Save(ipp, path, msgs);
+
+            InspectionPartProgram read = Load(path, msgs);
+            Assert.False(msgs.getHasErrorMessages());
+            Assert.Equal("Bottle 1", read._PartProgramName);
+            Assert.Equal(7, (int)read._PartProgramID);
+            Assert.Equal(new[] { first._UniqueID, second._UniqueID }, read.GetSensorPart(SensorID.FromIndex(0))._SensorInspections);
+            var readSecond = Assert.IsType<PowerEnhancement>(read.GetInspection(second._UniqueID));
+            Assert.Equal(first._UniqueID, readSecond._DependsOn);
+            Assert.Equal(4.25, readSecond._PowerValue._Value);
+            Assert.Equal(1.0, ((PowerEnhancement)read.GetInspection(first._UniqueID))._PowerValue._Value);
+        }
+
+        // The tree holds together until an inspection that another depends on is removed.
+        [Fact]
+        public void RemovingAnInspectionThatAnotherDependsOnIsReported()
+        {
+            PowerEnhancement first, second;
+            InspectionPartProgram ipp = NewProgram(out first, out second);
+            var msgs = new Recorder();
+            ipp.Verify(ref msgs);
+            Assert.Equal(0, msgs.Count);
+
+            ipp._InspectionList.Remove(first);
+            ipp.Verify(ref msgs);
+            Assert.Equal(2, msgs.Count);   // second depends on it, the sensor still lists it
+        }
+    }
+}
