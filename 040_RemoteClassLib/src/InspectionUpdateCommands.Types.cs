@@ -93,7 +93,7 @@ namespace RemoteClassLib {
     }
 
     public enum RegionExtraction {
-        _NONE = 0, Adaptive, Add, Box, ColorBox, ColorLab, E_RE_MEASURE_EDGE_LOCATION, ExtractPixelsNeedingDataChannel, FindCenter, LineFitOrientation, Max, Med, Min, Normal, PartialApprox, RADIAL_EDGE_METHOD_0, StraightMaxSpectrum, eRE_Mask, left, right,
+        Adaptive = 1, Add, Box, ColorBox, ColorLab, E_RE_MEASURE_EDGE_LOCATION, ExtractPixelsNeedingDataChannel, FindCenter, LineFitOrientation, Max, Med, Min, Normal, PartialApprox, RADIAL_EDGE_METHOD_0, StraightMaxSpectrum, eRE_Mask, left, right,
         ExtractCircular = 0x400, ExtractHorizontal = 0x100, ExtractHorizontalAndVertical = 0x300, ExtractNotSet = 0x000, ExtractRadial = 0x800, ExtractVertical = 0x200 }
 
     public enum RegionExtractions { _NONE = 0, AddImageDataAsChannel3, AddProcessedImageAsChannel3, BoundingBox, ColorImageFast, ColorImageSlow, Desired, DesiredMoreColor, KeepImageDataAsChannel0, KeepProcessedImageAsChannel0, MonoImageFast, MonochromeImageSlow, NotSet, Optimal, OptimalMoreColor, PR1DHist, PR1DHist2, PR1DHistOnSpecificColor, PR2DHist }

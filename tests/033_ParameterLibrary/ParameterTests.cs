@@ -15,7 +15,8 @@ namespace Intellispec.Tests
     // otherwise): described by its companion, edited within its limits, saved and loaded back.
     public class ParameterTests
     {
-        public ParameterTests() { Directory.SetCurrentDirectory(LocalizationTests.Texts); }
+        // As the program's start does: the texts beside the programs, the text IDs registered.
+        public ParameterTests() { Directory.SetCurrentDirectory(LocalizationTests.Texts); Selmerix.Localization.StrID.Initialize(); }
 
         public class Holder
         {
@@ -77,8 +78,8 @@ namespace Intellispec.Tests
 
             string[] line = Assert.Single(File.ReadAllLines(log)).Split('\t');
             Assert.Equal(ChangeLogger.EntryType.ParameterChange.ToString(), line[0]);
-            Assert.Contains("2", line[15]);
-            Assert.Contains("3.5", line[16]);
+            Assert.Contains("2", line[14]);
+            Assert.Contains("3.5", line[15]);
         }
     }
 }

@@ -12,7 +12,8 @@ namespace Intellispec.Tests
     // "Single Part Program", the program with its "Inspections".
     public class PartProgramTests
     {
-        public PartProgramTests() { Directory.SetCurrentDirectory(LocalizationTests.Texts); }
+        // As the program's start does: the texts beside the programs, the text IDs registered.
+        public PartProgramTests() { Directory.SetCurrentDirectory(LocalizationTests.Texts); Selmerix.Localization.StrID.Initialize(); }
 
         static InspectionPartProgram NewProgram(out PowerEnhancement first, out PowerEnhancement second)
         {

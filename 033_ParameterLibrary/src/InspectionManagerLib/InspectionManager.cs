@@ -157,7 +157,7 @@ namespace InspectionManagerLib
 		public RemoteClassLib.RegionExtraction GetExtractionsSelectedAfter(InspectionID previousID)
 		{
 			InspectionPartProgram p = _CurrentPartProgram;
-			if (p == null) return RemoteClassLib.RegionExtraction._NONE;
+			if (p == null) return RemoteClassLib.RegionExtraction.ExtractNotSet;
 
 			// If previousID is not in the list, startIndex stays at Count, the second loop does
 			// nothing and the result is 0.
@@ -232,11 +232,11 @@ namespace InspectionManagerLib
 						if (single == RemoteClassLib.RegionExtraction.Max)
 						{
 							maxColor = AllowMaxColor;
-							single = RemoteClassLib.RegionExtraction._NONE;
+							single = RemoteClassLib.RegionExtraction.ExtractNotSet;
 						}
 						// The mapped value is only used when single is not _NONE.
 						RemoteClassLib.RegionExtractions multi = ToRegionExtractions(single);
-						if (single != RemoteClassLib.RegionExtraction._NONE)
+						if (single != RemoteClassLib.RegionExtraction.ExtractNotSet)
 						{
 							regionExtractions |= multi;
 						}

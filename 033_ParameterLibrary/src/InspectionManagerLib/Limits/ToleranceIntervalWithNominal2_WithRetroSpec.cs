@@ -89,6 +89,33 @@ namespace InspectionManagerLib.Limits
 
         #region Useful aliases
 
+        /// <summary>A tolerance (outer: reject, inner: warning) as the grid shows it: its lower and upper side.</summary>
+        [TypeConverter(typeof(ExpandableObjectConverter))]
+        public class Tolerance
+        {
+            readonly Func<decimal> m_getLower, m_getUpper;
+            readonly Action<decimal> m_setLower, m_setUpper;
+
+            public Tolerance(Func<decimal> getLower, Action<decimal> setLower, Func<decimal> getUpper, Action<decimal> setUpper)
+            {
+                m_getLower = getLower; m_setLower = setLower; m_getUpper = getUpper; m_setUpper = setUpper;
+            }
+
+            public decimal _LowerTol { get { return m_getLower(); } set { m_setLower(value); } }
+            public decimal _UpperTol { get { return m_getUpper(); } set { m_setUpper(value); } }
+            public override string ToString() { return _LowerTol + " / " + _UpperTol; }
+        }
+
+        public Tolerance _OuterTolerance
+        {
+            get { return new Tolerance(() => _OuterTol_Lower, v => _OuterTol_Lower = v, () => _OuterTol_Upper, v => _OuterTol_Upper = v); }
+        }
+
+        public Tolerance _InnerTolerance
+        {
+            get { return new Tolerance(() => _InnerTol_Lower, v => _InnerTol_Lower = v, () => _InnerTol_Upper, v => _InnerTol_Upper = v); }
+        }
+
         /// <summary>
         /// IsDefault option from retro-spec
         /// </summary>
