@@ -3,7 +3,7 @@ namespace InspectionManagerLib
     /// <summary>
     /// Keeps the inspections of a sensor in the order their flow control (if/else blocks) needs.
     /// </summary>
-    public static class FlowControlManager
+    public static partial class FlowControlManager
     {
         /// <summary>
         /// Puts the sensor's inspections in flow-control order; true if the order changed. No
