@@ -2,6 +2,8 @@ using System;
 using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Remoting.Channels;
+using System.Runtime.Remoting.Channels.Tcp;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -59,12 +61,18 @@ namespace System_Overview
 
             if (args.Contains("--discovery"))
             {
+                // The window shows what the discovery finds against the saved configuration.
+                DiscoveryLib.Camera.DiscoveredCameras cameras;
+                bool isNewSystem, cancelled, cancelledByUser;
+                int newDevices;
+                DiscoveryLib.Discovery.CheckConfiguration(out cameras, out isNewSystem, out newDevices, out cancelled, out cancelledByUser);
                 Application.Run(new DiscoveryLib.FormDiscoveryOverview());
                 return;
             }
 
             new CrashReporting().Configure();
             SystemConfiguration.Instance().Load();
+            GlobalSettings._SerialNumber = SystemConfiguration.Instance().SerialNumber;
             DiscoveryLib.DiscoveryConfiguration.Load();
             int laneCount = DiscoveryLib.DiscoveryConfiguration.NumberOfLanes;
             GlobalSettings.LaneCount = laneCount;
@@ -89,7 +97,13 @@ namespace System_Overview
                 }
             }
 
+            OverviewControlsLib.OverviewBitmaps.LoadBitmaps();
+            PopupDialogLib.PopupBitmaps.LoadBitmaps();
+            // The window reaches each lane's LaneRemote (tcp://127.0.0.1:8086+index/LaneRemote) through a client channel.
+            ChannelServices.RegisterChannel(new TcpClientChannel("lane client", null), false);
             MainForm = new FormSystemOverview(laneIsRunning);
+            // The lanes reach the overview through RemoteClassLib.SystemRemoteProxy.
+            RemoteClassLib.SystemRemoteService.StartService(typeof(FormSystemOverview.SystemRemote));
             new Thread(MainForm.DispatchGlobalEventsThread) { IsBackground = true, Name = "DispatchGlobalEvents" }.Start();
             s_dispatchGlobalEventsStarted.WaitOne();
             Application.Run(MainForm);

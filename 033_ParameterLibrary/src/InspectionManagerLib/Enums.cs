@@ -23,6 +23,7 @@ namespace InspectionManagerLib
     Undefined_,
     SelectedOnly,
     SelectedAndDependents,
+    EditTeach,
   }
 
   /// <summary>
@@ -59,6 +60,8 @@ namespace InspectionManagerLib
     Always,
     OptionalCurrentlyActive,
     OptionalCurrentlyInactive,
+      // Names the callers use.
+      Inactive = Never, ActiveOptional = OptionalCurrentlyActive, InactiveOptional = OptionalCurrentlyInactive,
   }
 
   public enum InitializationType
