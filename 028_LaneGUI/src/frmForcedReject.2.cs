@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using RemoteClassLib;
-using SystemConfigurationLib;
 using ModelViewLib;
 
 using InspectionManagerLib;

@@ -169,6 +169,8 @@ namespace Lane_GUI
         /// <summary>
         /// Class constructor
         /// </summary>
+#if false // the constructor of the other version (suspenders registered by name, the keypad attached by validity range);
+          // frmForcedReject.2.cs's constructor, which sets up what the rest of the class reads (m_machinePartControls, the saved states), is built
         public frmForcedReject()
         {
             InitializeComponent();
@@ -277,6 +279,8 @@ namespace Lane_GUI
                 Suspender.Register(DISPLAY_SUSPENDER_NAME, INIT_COUNT, ForceAttemptToResume);
             #endregion
         }
+
+#endif
 
         /// <summary>
         /// Class destructor

@@ -31,6 +31,8 @@ namespace PopupDialogLib
 		{
 			Row = row;
 		}
+
+		public CheckedRow AffectedRow { get { return Row; } }
 	}
 
 	/// <summary>

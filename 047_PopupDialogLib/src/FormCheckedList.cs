@@ -51,76 +51,43 @@ namespace PopupDialogLib
 		}
 
 		/// <summary>
-		/// Shows check boxes of a screen as a list beside the control it is attached to; each row
-		/// checks its box and follows it. The master selector buttons are the ones that show it.
+		/// Keeps a list of rows in a FormCheckedList docked beside its owner's button (Show(settings)),
+		/// shows it again where it was last docked (Show()), and tells of each row checked.
 		/// </summary>
-		public class Manager
+		public class Manager : CheckedListManager<CheckedRow>
 		{
-			private readonly Control m_attachTo;
-			private readonly System.Collections.Generic.List<CheckBox> m_checkBoxes = new System.Collections.Generic.List<CheckBox>();
-			private readonly System.Collections.Generic.List<Control> m_selectors = new System.Collections.Generic.List<Control>();
-			private FormCheckedList m_form;
-			private bool m_filling;
+			private Settings m_lastSettings;
 
-			public Manager(Control attachTo)
+			public Manager(IWin32Window owner, Control dockTo)
+				: base(owner)
 			{
-				m_attachTo = attachTo;
 			}
 
-			public void AddCheckBox(CheckBox checkBox)
+			/// <summary>The rows shown (their Checked and ItemA properties are the check and the text).</summary>
+			public void ChangeList<T>(System.Collections.Generic.List<T> rows, string checkedProperty, string specialProperty, string textProperty) where T : CheckedRow
 			{
-				m_checkBoxes.Add(checkBox);
-				checkBox.CheckedChanged += delegate { NotifyDataValuesChanged(); };
+				ChangeList(rows.ConvertAll(row => (CheckedRow)row));
 			}
 
-			public void AddControlMasterSelectorButton(Control button)
+			public new void Show(Settings settings)
 			{
-				m_selectors.Add(button);
-			}
-
-			public FormCheckedList GetControl()
-			{
-				return m_form;
+				m_lastSettings = settings;
+				base.Show(settings);
 			}
 
 			public void Show()
 			{
-				if (m_form == null || m_form.IsDisposed)
-				{
-					m_form = new FormCheckedList();
-					m_form._List.ItemCheck += delegate(object s, ItemCheckEventArgs e)
-					{
-						if (!m_filling) m_checkBoxes[e.Index].Checked = e.NewValue == CheckState.Checked;
-					};
-				}
-				Refresh();
-				m_form.Dock(new Settings { RectangleToDockTo = m_attachTo.RectangleToScreen(m_attachTo.ClientRectangle), Title = m_attachTo.Text });
-				if (!m_form.Visible) m_form.Show(m_attachTo.FindForm());
+				if (m_lastSettings != null) base.Show(m_lastSettings);
 			}
 
-			public void Hide()
+			public void Refresh()
 			{
-				if (m_form != null && !m_form.IsDisposed) m_form.Hide();
+				NotifyDataValuesChanged();
 			}
 
 			public void EnableDisplayedList(bool enable)
 			{
-				if (m_form != null && !m_form.IsDisposed) m_form._List.Enabled = enable;
-			}
-
-			public void NotifyDataValuesChanged()
-			{
-				Refresh();
-			}
-
-			/// <summary>The list shows the boxes' texts and states again.</summary>
-			public void Refresh()
-			{
-				if (m_form == null || m_form.IsDisposed) return;
-				m_filling = true;
-				m_form._List.Items.Clear();
-				foreach (CheckBox box in m_checkBoxes) m_form._List.Items.Add(box.Text, box.Checked);
-				m_filling = false;
+				if (GetControl() != null && !GetControl().IsDisposed) GetControl()._List.Enabled = enable;
 			}
 		}
 	}
