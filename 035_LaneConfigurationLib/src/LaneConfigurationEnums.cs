@@ -10,7 +10,10 @@ namespace LaneConfigurationLib
         RM_AnyPart,
         RM_SingleMachinePart,
         RM_CombinedMachineParts,
-        RM_Sampling
+        RM_Sampling,
+        // Names the forced reject screen uses.
+        AnyMachinePart = RM_AnyPart, SingleMachinePart = RM_SingleMachinePart,
+        CombinedMachineParts = RM_CombinedMachineParts, SamplingInspections = RM_Sampling
     }
 
     /// <summary>How often a forced reject repeats.</summary>
