@@ -177,7 +177,7 @@ namespace Lane_GUI
             // have a selection here, or the cast below fails on null.
             fRet *= selection.Multiplier;
 
-            return (int)(Math.Round(fRet));
+            return (int)(System.Math.Round(fRet));
         }
 
         /// <summary>
@@ -233,7 +233,7 @@ namespace Lane_GUI
 
             // With scale factor 5, a value of 25 gives slider position round(25 / 5) = 5. Values
             // that are not multiples of 5 are rounded to the nearest step.
-            slider.Value = (int)Math.Round(fVal / fSliderScale);
+            slider.Value = (int)System.Math.Round(fVal / fSliderScale);
         }
 
         /// <summary>
@@ -459,9 +459,9 @@ namespace Lane_GUI
 
             //Multiplier combo boxes must all be the same width, as they are layered on top of each other...
             int iWidth = 10;
-            iWidth = Math.Max(iWidth, m_cmbPartCountMultiplier.Width);
-            iWidth = Math.Max(iWidth, m_cmbMaxImagesMultiplier.Width);
-            iWidth = Math.Max(iWidth, m_cmbGoodImagesMultiplier.Width);
+            iWidth = System.Math.Max(iWidth, m_cmbPartCountMultiplier.Width);
+            iWidth = System.Math.Max(iWidth, m_cmbMaxImagesMultiplier.Width);
+            iWidth = System.Math.Max(iWidth, m_cmbGoodImagesMultiplier.Width);
 
             m_cmbPartCountMultiplier._AutoSizeMode = ComboBoxSizeMode.SetToBegin; //makes sure we don't clobber each other now that we've sized the width!
             m_cmbPartCountMultiplier.Width = iWidth;
@@ -488,7 +488,7 @@ namespace Lane_GUI
             int iMinWidth1 = this.m_lblTitle.GetPreferredSize().Width;
             // The form is as wide as the wider of the table with its margins and the title's
             // preferred width.
-            int iFormWidth = Math.Max(iMinWidth0, iMinWidth1);
+            int iFormWidth = System.Math.Max(iMinWidth0, iMinWidth1);
 
             LayoutHelper.PlaceOnScreen(this, iFormWidth, iHeight);
             m_lblTitle.PerformLayoutAsTitleLabel();
@@ -880,6 +880,32 @@ namespace Lane_GUI
                     throw;
                 }
             }
+        }
+
+        /// <summary>
+        /// Combo item for the multiplier of a slider's value, e.g. "x100". Equality and the hash use only the
+        /// multiplier, so a new item selects the one of the same multiplier.
+        /// </summary>
+        private class MultiplierSelection
+        {
+            public readonly int Multiplier;
+            private string m_displayText;
+
+            public MultiplierSelection(int multiplier)
+            {
+                Multiplier = multiplier;
+                UpdateDisplayText();
+            }
+
+            /// <summary>The text in the current language's number format.</summary>
+            public void UpdateDisplayText()
+            {
+                m_displayText = "x" + Misc.Text.Number.Format(Multiplier);
+            }
+
+            public override string ToString() { return m_displayText; }
+            public override bool Equals(object o) { return o is MultiplierSelection && ((MultiplierSelection)o).Multiplier == Multiplier; }
+            public override int GetHashCode() { return Multiplier; }
         }
 
         /// <summary>
@@ -1388,7 +1414,7 @@ namespace Lane_GUI
             0});
             this.m_sliderGoodImagesPerSensor._LayoutVisibility = PopupDialogLib.LayoutVisibility.Default;
             this.m_sliderGoodImagesPerSensor._NumberOfDecimals = ((uint)(0u));
-            this.m_sliderGoodImagesPerSensor._NumberStyle = Misc.GUI.BasicNumberStyle.Unspecified;
+            this.m_sliderGoodImagesPerSensor._NumberStyle = Misc.GUI.BasicNumberStyle.FloatingPoint;
             this.m_sliderGoodImagesPerSensor._PinSliderWidth = false;
             this.m_sliderGoodImagesPerSensor._ShowBounds = PopupDialogLib.ShowMode.Hide;
             this.m_sliderGoodImagesPerSensor._SliderToUpDownGap = 50;
@@ -1490,7 +1516,7 @@ namespace Lane_GUI
             0});
             this.m_sliderMaxImagesPerSensor._LayoutVisibility = PopupDialogLib.LayoutVisibility.Default;
             this.m_sliderMaxImagesPerSensor._NumberOfDecimals = ((uint)(0u));
-            this.m_sliderMaxImagesPerSensor._NumberStyle = Misc.GUI.BasicNumberStyle.Unspecified;
+            this.m_sliderMaxImagesPerSensor._NumberStyle = Misc.GUI.BasicNumberStyle.FloatingPoint;
             this.m_sliderMaxImagesPerSensor._PinSliderWidth = false;
             this.m_sliderMaxImagesPerSensor._ShowBounds = PopupDialogLib.ShowMode.Hide;
             this.m_sliderMaxImagesPerSensor._SliderToUpDownGap = 50;
@@ -1546,7 +1572,7 @@ namespace Lane_GUI
             0});
             this.m_sliderPartCount._LayoutVisibility = PopupDialogLib.LayoutVisibility.Default;
             this.m_sliderPartCount._NumberOfDecimals = ((uint)(0u));
-            this.m_sliderPartCount._NumberStyle = Misc.GUI.BasicNumberStyle.Unspecified;
+            this.m_sliderPartCount._NumberStyle = Misc.GUI.BasicNumberStyle.FloatingPoint;
             this.m_sliderPartCount._PinSliderWidth = false;
             this.m_sliderPartCount._ShowBounds = PopupDialogLib.ShowMode.Hide;
             this.m_sliderPartCount._SliderToUpDownGap = 50;

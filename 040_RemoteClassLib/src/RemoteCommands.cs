@@ -10,7 +10,7 @@ namespace RemoteClassLib
 	/// One object a Lane_GUI process; the real-time process of its lane creates the remote
 	/// counterpart and answers each command.
 	/// </summary>
-	public class RemoteCommands : RemoteClassBase
+	public partial class RemoteCommands : RemoteClassBase
 	{
 		private static readonly object s_lockInstance = new object();
 		private static RemoteCommands s_instance;
@@ -27,6 +27,22 @@ namespace RemoteClassLib
 		private RemoteCommands(int laneNum) : base(laneNum)
 		{
 			CreateRemoteObject(REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW);
+		}
+
+		/// <summary>An error the real-time process reports to the GUI, which logs it (Lane_GUI_RTErrorReports).</summary>
+		public class RTErrorReport
+		{
+			public enum ErrorType { eET_error, eET_file_content_error }
+			public enum Source { eS_default, eS_real_time_error }
+			[Flags] public enum Flags { eF_none = 0, eF_max_count_reached = 1 }
+			public ErrorType _ErrorType;
+			public Source _Source;
+			/// <summary>With eS_real_time_error: the log modes (Lane_GUI_RTErrorReports.MessageDumpMode bits).</summary>
+			public int _Code;
+			public Flags _Flags;
+			public string _Message;
+			public string _File;
+			public int _Line;
 		}
 
 		/// <summary>What a background task started for the real-time process carries: its progress ID.</summary>
@@ -109,7 +125,14 @@ namespace RemoteClassLib
 			SetupLogFunction,
 			AddSensorFilePath,
 			DeleteMassEditBuffer,
-			SetMassEmitterParameters
+			SetMassEmitterParameters,
+			OPCRunTests,
+			// the commands of the lane GUI's main window
+			AddSensorFilePaths,
+			SetRejectFirstParts,
+			ConfigureSaveEveryImage,
+			SetStandardMachinePartIndices,
+			SetCorrelation
 		}
 
 		/// <summary>The emitters of a mass sensor: which are on (1 inner, 2 middle, 4 outer) and their DAC values.</summary>
@@ -225,6 +248,12 @@ namespace RemoteClassLib
 		public int StartOPCServices()
 		{
 			return SendMessage(_objectID, (int) Commands.StartOPCServices, 0);
+		}
+
+		/// <summary>Starts (or stops) the real-time process's OPC test runs; pArgs: the test settings (nSize bytes).</summary>
+		public int OPCRunTests(IntPtr pArgs, int nSize)
+		{
+			return SendSizedMessage(_objectID, (int) Commands.OPCRunTests, pArgs, nSize, 0);
 		}
 
 		public int StopForcedReject()
@@ -396,6 +425,8 @@ namespace RemoteClassLib
 			return SendMessage(_objectID, (int) Commands.SetLogonData, userID);
 		}
 
+		public int SetLogonData(UserID userID) { return SetLogonData(userID.ID); }
+
 		public int SetPartProgramID(int programID)
 		{
 			return SendMessage(_objectID, (int) Commands.SetPartProgramID, programID);
@@ -445,6 +476,8 @@ namespace RemoteClassLib
 		{
 			return SendMessage(_objectID, (int) Commands.SetMachinePartName, name, ndxMachinePart, 0);
 		}
+
+		public int SetMachinePartName(MPJoseIndex ndxMachinePart, string name) { return SetMachinePartName(ndxMachinePart.Index, name); }
 
 		/// <summary>
 		/// The revision travels as major in the high and minor in the low 16 bits of Param2.

@@ -192,6 +192,18 @@ namespace InspectionManagerLib
             return result;
         }
 
+        /// <summary>Whether one of the current part program's inspections on the sensor matches.</summary>
+        public bool ContainsInspectionOnSensor(SensorID sensorID, Predicate<InspectionBase> match)
+        {
+            return GetInspectionsOnSensor(sensorID).Exists(match);
+        }
+
+        /// <summary>The current part program's inspections of one kind on the sensor, in their order.</summary>
+        public List<T> FindInspectionsOnSensor<T>(SensorID sensorID) where T : InspectionBase
+        {
+            return GetInspectionsOnSensor(sensorID).FindAll(inspection => inspection is T).ConvertAll(inspection => (T)inspection);
+        }
+
         #endregion
 
         readonly Dictionary<InspectionID, NewInspectionInfo> _RegisteredNewInspections = new Dictionary<InspectionID, NewInspectionInfo>();
@@ -257,7 +269,7 @@ namespace InspectionManagerLib
         /// Sends the setup of each new and modified inspection to the real-time process, forgets
         /// the registered changes and tells the tree views.
         /// </summary>
-        void UpdateTreeState(EditLock editLock)
+        public void UpdateTreeState(EditLock editLock)
         {
             if (_CurrentPartProgram != null)
             {

@@ -22,6 +22,11 @@ namespace Selmerix.Controls
         LoadPartProgram,
         SavePartProgram,
         ImportPartProgram,
+        TreeView,
+        InspectionEditor,
+        InspectionOptions,
+        InspectionRename,
+        UpdateAutoLearnStatus,
     }
 
     /// <summary>Where in the code a step is reported from.</summary>
