@@ -52,7 +52,19 @@ namespace RemoteClassLib
 			SetXIOConfigWord,
 			SetGlobalRejectControlWord,
 			SetMissedPacketsThreshold,
-			SetExtendedIOGenericInputBitSets
+			SetExtendedIOGenericInputBitSets,
+			GetAlternateProcessingResults
+		}
+
+		/// <summary>Whether each of the last partCount parts processed after a trigger passed (one byte a part), and how many did.</summary>
+		public int GetAlternateProcessingResults(out bool[] results, int partCount, out int passCount)
+		{
+			byte[] data;
+			int rc = SendMessage(_objectID, (int) Commands.GetAlternateProcessingResults, partCount, 0, out data);
+			data = data ?? new byte[0];
+			results = System.Array.ConvertAll(data, b => b != 0);
+			passCount = System.Array.FindAll(results, r => r).Length;
+			return rc;
 		}
 
 		/// <summary>The extended I/O input bits each user takes (a user and its mask a word).</summary>

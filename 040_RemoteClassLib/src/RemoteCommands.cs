@@ -99,6 +99,7 @@ namespace RemoteClassLib
 			SetSimulatedDataValue,
 			SetupNSI,
 			SetAutoLearnGlobalSettings,
+			SetupSkipNextParts,
 			SetRejectMissedAcquisitions,
 			SetDefectDBEnabled,
 			SetExtIOGenericOutputs,
@@ -398,6 +399,27 @@ namespace RemoteClassLib
 		public struct SetupWords4
 		{
 			public int Word0, Word1, Word2, Word3;
+		}
+
+		/// <summary>The processing of the next parts after an extended I/O trigger (alternate part processing).</summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct SkipNextPartsData
+		{
+			public bool ProcessPartsActive;
+			public int NumberOfPartsToSkip;
+			public bool SkipStatisticsProcessing;
+			public bool SkipConsecutiveDefectProcessing;
+			public bool ForceRejectParts;
+			public bool GenerateReport;
+			public int RejecterForForced;
+			/// <summary>The background progress task the real-time process reports on (-1: none).</summary>
+			public int ProgressID;
+			public bool CancelRequested;
+		}
+
+		public unsafe int SetupSkipNextParts(SkipNextPartsData data)
+		{
+			return SendMessage(_objectID, (int) Commands.SetupSkipNextParts, (IntPtr) (&data), typeof (SkipNextPartsData), 0);
 		}
 
 		public unsafe int SetAutoLearnGlobalSettings(AutoLearnGlobalSettings settings)
