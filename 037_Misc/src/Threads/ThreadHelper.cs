@@ -9,8 +9,9 @@ namespace Misc.Threads
 		/// Asks a worker thread to end by setting its shut-down handle, waits for it, and aborts it
 		/// when it has not ended after both waits.
 		/// </summary>
-		/// True when the thread ended (or there was none) without being aborted.
-		public static bool ShutDownThread(Thread thread, EventWaitHandle shutDownHandle, int firstWait_ms, int secondWait_ms, bool debugTrace = false)
+		/// True when the thread ended (or there was none) without being aborted. A thread that
+		/// ends on its own (threadSelfShutdown) is waited for but never aborted.
+		public static bool ShutDownThread(Thread thread, EventWaitHandle shutDownHandle, int firstWait_ms, int secondWait_ms, bool debugTrace = false, bool threadSelfShutdown = false)
 		{
 			if (thread == null)
 				return true;
@@ -18,6 +19,8 @@ namespace Misc.Threads
 				shutDownHandle.Set();
 			if (thread.Join(firstWait_ms) || thread.Join(secondWait_ms))
 				return true;
+			if (threadSelfShutdown)
+				return false;
 			if (debugTrace)
 				Debug.WriteLine("Thread " + thread.Name + " did not end; aborting it");
 			thread.Abort();
