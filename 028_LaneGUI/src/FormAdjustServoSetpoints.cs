@@ -55,7 +55,7 @@ namespace Lane_GUI
 		
     // We also have the general ImageUpdateThread state change event components.
     private int m_ServoIndex = -1;      // Index of the chosen servo, or invalid.
-    private Name m_ServoName = "";       // Name of the chosen servo (for status messages)
+    private Name m_ServoName = (Name)"";       // Name of the chosen servo (for status messages)
     private EventWaitHandle m_ShutdownImageUpdateEvent = new EventWaitHandle(false, EventResetMode.ManualReset);           // Signal ImageUpdateThread to shut down.
     private EventWaitHandle m_ShutdownServoUpdateEvent = new EventWaitHandle(false, EventResetMode.ManualReset);           // Signal ServoUpdateThread to shut down.
     private AutoResetEvent  m_PauseImageUpdateEvent    = new AutoResetEvent(false);    // Signal the ImageUpdateThread to pause for setpoint change.

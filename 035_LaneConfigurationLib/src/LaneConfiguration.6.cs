@@ -233,7 +233,7 @@ namespace LaneConfigurationLib
         public RetroSpecConfiguration RetroSpecConfiguration { get { return m_RetroSpecConfiguration; } }
         public MultiZonePartTrackingConfiguration MultiZonePartTracking { get { return m_multiZonePartTrackingConfiguration; } }
         public AggregateCorrelationConfiguration AggregateCorrelationConfiguration { get { return m_aggregateCorrelationConfiguration; } }
-        public ushort XIOConfigWord_StaticBits { get { return ExtendedIOConfigWordHelpers.GetStaticBits(XIOConfigWord); } }
+        public ushort XIOConfigWord_StaticBits { get { return ExtendedIOConfigWordHelpers.GetStaticBits(XIOConfigWord); } set { XIOConfigWord = ExtendedIOConfigWordHelpers.ApplyStaticBits(XIOConfigWord, value); } }
 
         /// <summary>When the part tracker closed its communication port (DateTime.MinValue: it has not).</summary>
         public DateTime PartTrackerClosedCommunicationPortTime
