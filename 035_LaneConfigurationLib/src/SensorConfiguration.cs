@@ -25,6 +25,8 @@ namespace LaneConfigurationLib
         public int PartPresentDelay { get; set; }
         /// <summary>The delays (10 us units) of the strobe and of the camera trigger after part present.</summary>
         public int FireStrobeDelay { get; set; }
+        /// <summary>How the sensor's images are turned for display.</summary>
+        public DisplayImageTransform _DisplayImageTransform { get; set; }
         public int TriggerDelay { get; set; }
         /// <summary>The rejecter (0-based) this sensor's defects fire.</summary>
         public int RejecterSelection { get; set; }
@@ -141,6 +143,7 @@ namespace LaneConfigurationLib
                             case m_cfg_XML_SensorType: SensorTypes type = SensorType; parser.ParseEnum(LS_Reader, ref type); SensorType = type; break;
                             case m_cfg_XML_PartPresentDelay: PartPresentDelay = parser.Parse(LS_Reader, PartPresentDelay); break;
                             case m_cfg_XML_FireStrobeDelay: FireStrobeDelay = parser.Parse(LS_Reader, FireStrobeDelay); break;
+                            case "display_image_transform": _DisplayImageTransform = (DisplayImageTransform)parser.Parse(LS_Reader, (int)_DisplayImageTransform); break;
                             case m_cfg_XML_TriggerDelay: TriggerDelay = parser.Parse(LS_Reader, TriggerDelay); break;
                             case m_cfg_XML_RejecterSelection: RejecterSelection = parser.Parse(LS_Reader, RejecterSelection); break;
                             case m_cfg_XML_DisableRejecter: DisableRejecter = parser.Parse(LS_Reader, DisableRejecter); break;
@@ -215,6 +218,7 @@ namespace LaneConfigurationLib
             LS_Writer.WriteElementString(m_cfg_XML_SensorType, SensorType.ToString());
             LS_Writer.WriteElementString(m_cfg_XML_PartPresentDelay, PartPresentDelay.ToString());
             LS_Writer.WriteElementString(m_cfg_XML_FireStrobeDelay, FireStrobeDelay.ToString());
+            LS_Writer.WriteElementString("display_image_transform", ((int)_DisplayImageTransform).ToString());
             LS_Writer.WriteElementString(m_cfg_XML_TriggerDelay, TriggerDelay.ToString());
             LS_Writer.WriteElementString(m_cfg_XML_RejecterSelection, RejecterSelection.ToString());
             LS_Writer.WriteElementString(m_cfg_XML_DisableRejecter, DisableRejecter.ToString());

@@ -53,7 +53,15 @@ namespace RemoteClassLib
 			SetGlobalRejectControlWord,
 			SetMissedPacketsThreshold,
 			SetExtendedIOGenericInputBitSets,
-			GetAlternateProcessingResults
+			GetAlternateProcessingResults,
+			SetMultiZoneConfig
+		}
+
+		/// <summary>The zones of the multi-zone part tracking (ZonesConfig).</summary>
+		public unsafe int SetMultiZoneConfig(ref ZonesConfig config)
+		{
+			fixed (ZonesConfig* p = &config)
+				return SendMessage(_objectID, (int) Commands.SetMultiZoneConfig, (IntPtr) p, typeof (ZonesConfig), 0);
 		}
 
 		/// <summary>Whether each of the last partCount parts processed after a trigger passed (one byte a part), and how many did.</summary>

@@ -240,6 +240,7 @@ namespace Misc.Intellispec
         Microns,
         SquarePixels,
         PerPixel,
+        PartTrackerOffsetUnits = Percent,  // the percent the part tracker adds to a calibrated length
         // The names the inspections call units by
         Micron = Microns, SquarePixel = SquarePixels, Area = SquarePixels,
         Angle = AngularDegrees, Degrees = AngularDegrees, PERCENT = Percent,

@@ -13,5 +13,6 @@ namespace Misc.Text
         InternalError = 1 << (int)MsgType.InternalError,
         InternalWarning = 1 << (int)MsgType.InternalWarning,
         Diagnostics = 1 << (int)MsgType.Diagnostics,
+        ERROR = Error, WARNING = Warning,  // names the multi-zone part tracking uses
     }
 }
