@@ -54,7 +54,13 @@ namespace RemoteClassLib
 			SetMissedPacketsThreshold,
 			SetExtendedIOGenericInputBitSets,
 			GetAlternateProcessingResults,
-			SetMultiZoneConfig
+			SetMultiZoneConfig,
+			ConfigureCorrelationTesting
+		}
+
+		public unsafe int ConfigureCorrelationTesting(CorrelationTestingConfig config)
+		{
+			return SendMessage(_objectID, (int) Commands.ConfigureCorrelationTesting, (IntPtr) (&config), typeof (CorrelationTestingConfig), 0);
 		}
 
 		/// <summary>The zones of the multi-zone part tracking (ZonesConfig).</summary>
