@@ -109,6 +109,14 @@ namespace Selmerix.Controls
             return OpenThreadedSession(owner, ProgressBarDisplayMode.MainTask, caller, total);
         }
 
+        /// <summary>Opens a session of the given steps with the first stepsDone of them already done.</summary>
+        public static ProgressBarSession OpenSession(Control owner, ProgressBarCaller caller, int stepsDone, int[] steps)
+        {
+            ProgressBarSession session = OpenSession(owner, caller, steps);
+            for (int i = 0; i < stepsDone; i++) session.Step();
+            return session;
+        }
+
         /// <summary>Moves the task's bar on by one step, reported with what is being done.</summary>
         public static void Report(string what)
         {
