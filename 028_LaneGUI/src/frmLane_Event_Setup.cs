@@ -135,6 +135,13 @@ namespace Lane_GUI
 
         private void Event_tsmiRejectOverview_Click(object sender, EventArgs e) { Event_tsmiRejecterEnable_Click(sender, e); }
 
+        private void Event_tsmiSensorAdvancedPartPresentDelayCalibration_Click(object sender, EventArgs e) { Event_tsmiSensorPartPresentDelayCalibration_Click(sender, e); }
+
+        private void Event_tsmiSensorScalarLighting_Click(object sender, EventArgs e)
+        {
+            RunMenuAction(() => OpenScalarLightingCalibration(m_ndxSensorLastClicked));
+        }
+
         private void Event_tsmiSensorBasicAdjustLighting_Click(object sender, EventArgs e) { Event_tsmiBasicEditLighting_Click(sender, e); }
 
         private void Event_tsmiSensorAdvancedAdjustLighting_Click(object sender, EventArgs e) { Event_tsmiAdvancedEditLighting_Click(sender, e); }
