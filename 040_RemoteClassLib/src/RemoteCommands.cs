@@ -94,12 +94,6 @@ namespace RemoteClassLib
 			SetSensorFileMode,
 			SimulateMissedAcquisitions,
 			SetRejectorDisable,
-			SetSensorRejecter,
-			GetLightMeterAdjustment,
-			SetSimulatedDataValue,
-			SetupNSI,
-			SetAutoLearnGlobalSettings,
-			SetupSkipNextParts,
 			SetRejectMissedAcquisitions,
 			SetDefectDBEnabled,
 			SetExtIOGenericOutputs,
@@ -133,7 +127,14 @@ namespace RemoteClassLib
 			SetRejectFirstParts,
 			ConfigureSaveEveryImage,
 			SetStandardMachinePartIndices,
-			SetCorrelation
+			SetCorrelation,
+			// the set-up screens' commands
+			SetSensorRejecter,
+			GetLightMeterAdjustment,
+			SetSimulatedDataValue,
+			SetupNSI,
+			SetAutoLearnGlobalSettings,
+			SetupSkipNextParts
 		}
 
 		/// <summary>The emitters of a mass sensor: which are on (1 inner, 2 middle, 4 outer) and their DAC values.</summary>
