@@ -127,7 +127,8 @@ namespace RemoteClassLib
 				FormAdjustServoSetpoints,
 				FormCameraGainAndOffset,
 				frmFocusAperture,
-				frmPPD
+				frmPPD,
+				frmOfflineImaging
 			}
 
 			internal static OfflineImagingSession s_current;
