@@ -377,7 +377,7 @@ namespace Lane_GUI
 			rbVisualAlarmRed.Text = GetText("@Red");
 			rbVisualAlarmYellow.Text = GetText("@Yellow");
 			// The exchange settings label is worded differently under the Selmerix theme.
-			lblPelbezoExchangeSettings.Text = ThemesManagerV2.Instance().SelectedTheme == Theme.Selmerix ? GetText("@Exchange Settings") : GetText("@Pelbezo Exchange Settings");
+			lblPelbezoExchangeSettings.Text = ThemesManagerV2.Instance().SelectedTheme == Theme.Default_Selmerix ? GetText("@Exchange Settings") : GetText("@Pelbezo Exchange Settings");
 			rbReadyBitWarning.Text = GetText("@Warning");
 			rbReadyBitCritical.Text = GetText("@Critical (linked to System Ready Bit)");
 			lblTitleAlarmDigitalOutputs.Text = GetText("@Alarm Digital Outputs");

@@ -20,6 +20,7 @@ using IntellispecResources.Themes;
 using PopupDialogLib;
 
 using LaneConfigurationLib;
+using RemoteClassLib;
 
 using IntellispecResources;
 using ThreadTiming;
@@ -503,7 +504,7 @@ namespace Lane_GUI
                     p2.X = tlSliders.Width - p1.X;
 
                     // If the theme gives no fore colour, the line is drawn in blue.
-                    using (Pen pen = new Pen(ThemesManagerV2.Instance().GetForeColor_(ColorSchemeElement.PieceOfEquipment, ColorSchemeElementState.Enabled) ?? Color.Blue, fnWidth))
+                    using (Pen pen = new Pen(ThemesManagerV2.Instance().GetForeColor_(ColorSchemeElement.PieceOfEquipment, ColorSchemeElementState.Normal) ?? Color.Blue, fnWidth))
                     {
                         e.Graphics.DrawLine(pen, p1, p2);
                     }

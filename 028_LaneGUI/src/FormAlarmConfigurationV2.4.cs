@@ -213,6 +213,10 @@ namespace Lane_GUI
 
             public bool SettingsDifferFromEdited;
 
+            public bool IsSeparator;
+
+            public int LaneID { get { return Source.LaneID; } }
+
             /// <summary>
             /// Read-only column. The empty setter only lets the grid bind to the property.
             /// </summary>

@@ -24,7 +24,7 @@ namespace Lane_GUI
 		CheckedListManager<SharingLink> m_checkedListManager;
 		List<SharingLink> m_sharingLinks = new List<SharingLink>();
 		List<SharingLink> m_displayedSharingLinks = new List<SharingLink>();
-		Dictionary<AlarmEnum, SharingPartition> m_sharingPartitionByAlarm = new Dictionary<AlarmEnum, SharingPartition>(PAlarmEnum.Comparer.Singleton);
+		Dictionary<AlarmEnum, SharingPartition> m_sharingPartitionByAlarm = new Dictionary<AlarmEnum, SharingPartition>();
 		GlobalSourceIndex.Factory m_globalSourceIndexFactory;
 		SuspendCondition m_suspendDisplayedSharingLinksChanged = new SuspendCondition();
 

@@ -83,6 +83,43 @@ namespace LaneConfigurationLib
             }
         }
 
+        public AlarmConfiguration Copy()
+        {
+            AlarmConfiguration copy = new AlarmConfiguration();
+            copy.CopyFrom(this);
+            return copy;
+        }
+
+        /// <summary>The file in which another lane's alarm settings edited here wait until that lane merges them.</summary>
+        public static string EditFilePath(int laneID)
+        {
+            return GUIElementsLib.ProjectFileLocations.BuildLaneConfigurationFilePath(laneID) + ".alarms_edit";
+        }
+
+        public void SaveEditFile(int laneID)
+        {
+            using (XmlTextWriter writer = new XmlTextWriter(EditFilePath(laneID), System.Text.Encoding.UTF8))
+            {
+                writer.WriteStartDocument();
+                Save(writer);
+                writer.WriteEndDocument();
+            }
+        }
+
+        /// <summary>Reads the lane's edit file, if there is one, and deletes it; false when there was none.</summary>
+        public bool LoadEditFile(int laneID)
+        {
+            string path = EditFilePath(laneID);
+            if (!System.IO.File.Exists(path)) return false;
+            using (XmlTextReader reader = new XmlTextReader(path))
+            {
+                reader.MoveToContent();
+                Load(reader);
+            }
+            System.IO.File.Delete(path);
+            return true;
+        }
+
         /// <summary>Reads the section up to its closing element; false when a value did not parse.</summary>
         public bool Load(XmlTextReader LS_Reader)
         {

@@ -185,6 +185,13 @@ namespace LaneConfigurationLib
         public int _SampleSize;
         public float _TriggerThreshold;
 
+        public void CopyFrom(AlarmSettingsEx src)
+        {
+            ApplyFrom(src);
+            _SampleSize = src._SampleSize;
+            _TriggerThreshold = src._TriggerThreshold;
+        }
+
         public static AlarmSettingsEx FromBase(AlarmSettings settings)
         {
             AlarmSettingsEx ex = new AlarmSettingsEx();

@@ -22,6 +22,15 @@ namespace PopupDialogLib
 			DropDownStyle = ComboBoxStyle.DropDownList;
 		}
 
+		/// <summary>Raised as the list opens, before the user picks another item.</summary>
+		public event EventHandler<Misc.Collections.SelectedIndexChangingEventArgs> SelectedIndexChanging;
+
+		protected override void OnDropDown(EventArgs e)
+		{
+			SelectedIndexChanging?.Invoke(this, new Misc.Collections.SelectedIndexChangingEventArgs(SelectedIndex, SelectedIndex));
+			base.OnDropDown(e);
+		}
+
 		[DefaultValue(ComboBoxSizeMode.None)]
 		public ComboBoxSizeMode _AutoSizeMode
 		{

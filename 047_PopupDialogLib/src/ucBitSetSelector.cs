@@ -78,6 +78,14 @@ namespace PopupDialogLib
 			set { m_bitSetValue = value; UpdateBoxes(); }
 		}
 
+		public int _BitCount { get { return BitCount; } }
+		public Size _ButtonSize_pix { get { return m_valueBits[0].Size; } }
+		/// <summary>The gap between two bit boxes of a row.</summary>
+		public int _ButtonHGap_pix
+		{
+			get { return m_valueBits[0].Left - m_valueBits[1].Right; }
+			set { for (int i = 0; i < BitCount; i++) m_maskBits[i].Left = m_valueBits[i].Left = 200 + (BitCount - 1 - i) * (_ButtonSize_pix.Width + value); }
+		}
 		public int _DisableBits
 		{
 			get { return m_disableBits; }

@@ -62,6 +62,7 @@ namespace Misc.Intellispec {
 	public class AlarmSourceEx : AlarmSource {
 		public String Name;
 		public Int32 LaneID;
+		public String Source { get { return Name; } }
 		public AlarmSourceEx( AlarmSourceType type, String name, Int32 laneID, Int32 index ) {
 			Type = type;
 			Name = name;
