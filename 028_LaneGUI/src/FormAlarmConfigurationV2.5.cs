@@ -10,6 +10,7 @@ using Misc.Intellispec;
 using Misc.UtilityClasses;
 using PopupDialogLib;
 using PopupDialogLib.PCommonControls;
+using Selmerix.Localization;
 
 namespace Lane_GUI
 {

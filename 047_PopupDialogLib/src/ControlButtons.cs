@@ -88,7 +88,6 @@ namespace PopupDialogLib
         Button5 = None,
         Button7 = None,
         OK_Cancel = OKCancel,
-        DefaultCancelUndoSave = OKCancelUndo,
         Last2 = None,
         Last1 = None,
         Default = None,
