@@ -1,3 +1,7 @@
+using System;
+using System.Text;
+using System.Windows.Forms;
+using Lane_GUI.Alarms;
 using LaneConfigurationLib;
 using Misc.Intellispec;
 
@@ -20,6 +24,33 @@ namespace Lane_GUI
             using (FormAlarmConfigurationV2 form = new FormAlarmConfigurationV2(source))
             {
                 return (form.ShowDialog() == System.Windows.Forms.DialogResult.OK) ? AlarmSourceTypeHelpers.ConvertFrom(source.Type) : AlarmSourceTypes.None;
+            }
+        }
+
+        /// <summary>Lists the settings of every alarm of every source of the lane, read only.</summary>
+        public static void ShowAllAlarmConfigurations()
+        {
+            LaneConfiguration laneConfig = LaneConfiguration.Instance();
+            StringBuilder text = new StringBuilder();
+            foreach (AlarmSourceType type in new[] { AlarmSourceType.Lane, AlarmSourceType.Sensor, AlarmSourceType.Rejector, AlarmSourceType.MachinePart })
+            {
+                AlarmSettingsTranslator translator = AlarmSettingsTranslator.For(type);
+                foreach (AlarmSourceEx source in translator.GetSelectableAlarmSources(laneConfig))
+                {
+                    foreach (Enum alarm in translator.GetSelectableAlarms(source, laneConfig))
+                    {
+                        AlarmSettingsEx settings = translator.GetSettingsForAlarm(new AlarmSettingsContext(alarm, source, laneConfig.AlarmConfiguration));
+                        text.AppendFormat("{0}\t{1}\t{2}", source.Name, Misc.Enumerations.EnumGUITools.EnumGetItemDisplayName(alarm), settings.AlarmEnable ? "On" : "Off");
+                        if (settings.AlarmEnable)
+                            text.AppendFormat("\tAudible: {0}\tVisual: {1}\tOutputs: {2}\tTrigger: {3}\tSample size: {4}", settings.AudibleEnable, settings.VisualEnable, settings.AlarmOutput, settings._TriggerThreshold, settings._SampleSize);
+                        text.AppendLine();
+                    }
+                }
+            }
+            using (Form form = new Form { Text = laneConfig.Name, ClientSize = new System.Drawing.Size(1000, 700) })
+            {
+                form.Controls.Add(new TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, WordWrap = false, Dock = DockStyle.Fill, Text = text.ToString() });
+                form.ShowDialog();
             }
         }
 

@@ -34,7 +34,7 @@ namespace Misc.GUI
         {
             for (int ndxGroup = 0; ndxGroup < m_groups.Count; ndxGroup++)
             {
-                int ndx = Array.IndexOf(m_groups[ndxGroup], chk as IRadioButtonCheckBox);
+                int ndx = System.Array.IndexOf(m_groups[ndxGroup], chk as IRadioButtonCheckBox);
                 if (ndx < 0) continue;
                 foreach (IRadioButtonCheckBox other in m_groups[ndxGroup])
                 {
