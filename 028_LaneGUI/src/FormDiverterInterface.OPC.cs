@@ -579,6 +579,28 @@ namespace Lane_GUI
             InDataChange = wasInDataChange;
         }
 
+        /// <summary>A product's value (by PII) as the PLC holds it; null while there is no connection.</summary>
+        public object ReadProductItem(int productNumber, PII pii)
+        {
+            return ReadOPCItem(ProductItems[(int)pii, productNumber - 1].Tag as OPCItem);
+        }
+
+        /// <summary>The description of a product as the products table shows it.</summary>
+        public string GetProductDescription(int productNumber)
+        {
+            return ProductItems[(int)PII.Description, productNumber - 1].Text;
+        }
+
+        /// <summary>Writes a product's value (by PII) to the PLC, and to its current product's item when it is that product.</summary>
+        public void WriteProductItem(int productNumber, PII pii, object value)
+        {
+            OPCItem item = ProductItems[(int)pii, productNumber - 1].Tag as OPCItem;
+            if (item == null) return;
+            item.Write(value);
+            if (productNumber == CurrentProductNumber && CurrentProductItems[(int)pii] != null)
+                CurrentProductItems[(int)pii].Write(value);
+        }
+
         /// <summary>Starts measuring the product being edited (its distance and width); false when the PLC cannot.</summary>
         public bool StartProductMeasurement()
         {

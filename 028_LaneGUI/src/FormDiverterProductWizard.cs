@@ -82,7 +82,7 @@ namespace Lane_GUI
         {
             txtDescription.MaxLength = 10;
             this.kbdDescription.TargetControl = this.txtDescription;
-            this.txtDescription._Validator = new DescriptionTextValidator();
+            this.txtDescription._Validator = new DescriptionTextValidator().Validate;
         }
 
         private void DoLayout_DescriptionStep()

@@ -30,11 +30,11 @@ namespace Misc.Enumerations // changed from Misc.Enumeration because that confli
 	// for anchored drawing (Tool Table)
 	public enum FromOrTo { From, To }
 	public enum RelativePosition { Above, Below, LeftOf, RightOf, Left_Of = LeftOf }
-	public enum CardinalDirection { Up, Down, Left, Right }
+	public enum CardinalDirection { Up, Down, Left, Right, West = Left, East = Right }
 	/// <summary>
 	/// Rotation in quarter turns.
 	/// </summary>
-	public enum CardinalRotation { None, R90, R180, R270 }
+	public enum CardinalRotation { None, R90, R180, R270, CW_270 = R270 }
 	public enum CardinalWind { North, East, South, West }
 	/// <summary>
 	/// Picks whether inspections run on the edit list or on the run list.

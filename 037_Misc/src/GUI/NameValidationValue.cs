@@ -23,7 +23,8 @@ namespace Misc.GUI {
 		DirectoryNameIsReserved,
 		DirectoryPathIsNotValid,
 		DirectoryDoesNotExist,
-		Other
+		Other,
+		TOO_LONG = NameIsTooLong,  // name 028 uses
 	}
 	#endregion
 }

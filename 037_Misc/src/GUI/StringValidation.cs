@@ -15,7 +15,10 @@ namespace Misc.GUI
         {
             OK = 0,
             Warning = 1,
-            Error = 2
+            Error = 2,
+            // Names the callers use.
+            NONBLANK_REQUIRED = Warning,
+            USER_INVALID = Error,
         }
 
         public bool IsOK()
