@@ -137,7 +137,7 @@ namespace Misc.GUI
 		/// Two-argument form: the only one that covers NameIsTooLong, whose text needs both the
 		/// limit (arg0) and the found length (arg1), e.g. max 8, found 12.
 		/// </summary>
-		private static Msg MakeMsg( NameValidationValue value, ArgBase arg0, ArgBase arg1 )
+		public static Msg MakeMsg( NameValidationValue value, ArgBase arg0, ArgBase arg1 )
 		{
 			Msg msg;
 			try

@@ -42,6 +42,7 @@ namespace Misc.Intellispec
         SIMAN = SIM, FHXRAY = FHXRay, Color = ColorCamera, FRONT_COLOR = ColorCamera,
         // The names the inspections call sensors by
         Mass = MassSensor, Xray = FHXRay, GreyScaleCamera = GrayscaleCamera,
+        LaserScanner = NSI_Laser,  // the alarm configuration's name of the laser sensor
         // The names Lane_GUI's main window gives them, and the two kinds it keeps apart from the scalar sensors
         kMass = MassSensor, kFHCLIPSelfInspect = SIM, kFHCLipInspection = FHCPHF, kFHXRay = FHXRay,
         kTimingChart = 100, kMassBox = 101,

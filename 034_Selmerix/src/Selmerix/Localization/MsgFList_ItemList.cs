@@ -24,6 +24,12 @@ namespace Selmerix.Localization
             AddItem(title, Msg.F(Str.R0.Dflt, value), isNewParagraph);
         }
 
+        /// <summary>A time, with its date where ShowDate is set.</summary>
+        public void AddLine(IMsg title, System.DateTime value, bool ShowDate)
+        {
+            AddLine(title, ShowDate ? new Arg.TimeStamp(value, "G") : (ArgBase)value);
+        }
+
         public void AddLine(IMsg line, bool isNewParagraph = false)
         {
             AddItem(line, SpacingMsg.Empty, isNewParagraph);
