@@ -68,7 +68,8 @@ namespace RemoteClassLib
 			ConfigureSPCReportStatistics,
 			GetMissedPartsMissedResults,
 			GetLaneCorrelationData,
-			GetInspectionRejectRates = 40
+			GetInspectionRejectRates = 40,
+			SetSensorRejectLimits
 		}
 
 		public enum CorrelationSortMethod
@@ -352,6 +353,21 @@ namespace RemoteClassLib
 			public float XDoubleBar, Sigma, Minimum, Maximum, CP, CPK;
 			public fixed float BinValue[Bins];
 			public fixed float BinCount[Bins];
+		}
+
+		/// <summary>The reject and warning limits a sensor's SPC chart draws for a measurement.</summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct SensorRejectLimits
+		{
+			public int InspectionID;
+			public int RetroSpecID;
+			public float LowerRejectLimit, UpperRejectLimit, LowerWarningLimit, UpperWarningLimit;
+		}
+
+		/// <summary>Has the sensor's SPC data evaluated against these limits.</summary>
+		public unsafe int SetSensorRejectLimits(int sensorIndex, SensorRejectLimits limits)
+		{
+			return SendMessage(_objectID, (int) Commands.SetSensorRejectLimits, (IntPtr) (&limits), typeof(SensorRejectLimits), sensorIndex);
 		}
 
 		[StructLayout(LayoutKind.Sequential, Pack = 1)]

@@ -134,7 +134,9 @@ namespace OverviewControlsLib
             SystemOverview,
             // The first values that Lane_GUI's designer gives its charts (its graphs set the shown ones).
             StatisticsGrid,
-            Defect
+            Defect,
+            // The name Lane_GUI's SPC chart gives its display.
+            SensorStatisticalProcessControl = SPC,
 		}
 
 		public enum GraphTypes
@@ -162,7 +164,10 @@ namespace OverviewControlsLib
             SensorCorrelation,
             SensorCorrelationValue,
             NoGraph,
-            Line
+            Line,
+            // The names Lane_GUI's SPC charts give these (its correlation chart plots values, or bars).
+            XBar = SensorXBar, RBar = SensorR, SBar = SensorS, Trends = SensorTrend,
+            PlotChart = SensorCorrelationValue, BarChart = SensorCorrelation,
 		}
 		public enum HorizontalAxisTypes
 		{

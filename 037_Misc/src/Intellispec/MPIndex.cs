@@ -58,6 +58,10 @@ namespace Misc.Intellispec
         public static MPJoseIndex FirstIndex { get { return new MPJoseIndex(0); } }
         public static MPJoseIndex EndIndex { get { return new MPJoseIndex(MPIndex.MPCount); } }
         public static MPJoseIndex InvalidIndex { get { return new MPJoseIndex(-1); } }
+        // The standard machine parts between which the bolt posts carry the parts.
+        public static MPJoseIndex BoltPostInfeed { get { return new MPJoseIndex(GlobalSettings.StandardMachinePartIndices.InfeedIndex); } }
+        public static MPJoseIndex BoltPostOutfeed { get { return new MPJoseIndex(GlobalSettings.StandardMachinePartIndices.OutfeedIndex); } }
+        public MPJoseIndex JoseIndex { get { return this; } }
         /// <summary>False for InvalidIndex and any index past the machine parts.</summary>
         public bool IsValid { get { return (Index >= 0) && (Index < MPIndex.MPCount); } }
         public MPNormalIndex NormalIndex { get { return new MPNormalIndex(Index); } }

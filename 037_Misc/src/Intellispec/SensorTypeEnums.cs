@@ -46,6 +46,8 @@ namespace Misc.Intellispec
         // The names Lane_GUI's main window gives them, and the two kinds it keeps apart from the scalar sensors
         kMass = MassSensor, kFHCLIPSelfInspect = SIM, kFHCLipInspection = FHCPHF, kFHXRay = FHXRay,
         kTimingChart = 100, kMassBox = 101,
+        // A scalar result of a vision inspection, which the SPC charts keep apart from the scalar sensors
+        VisionInspection = 102,
         // Any sensor, or any camera (a condition that matches every one of them)
         Anything = -1,
         Area_or_Line_Camera = -2,
