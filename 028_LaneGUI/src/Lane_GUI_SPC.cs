@@ -8,6 +8,7 @@ using static RemoteClassLib.StatisticsCommands;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using SensorType = Misc.Intellispec.SensorTypes;
 
 namespace Lane_GUI
 {
