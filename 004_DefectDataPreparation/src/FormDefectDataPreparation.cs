@@ -39,7 +39,7 @@ namespace DefectDataPreparation
             {
                 if (e.ButtonClicked == ControlButton.OK)
                 {
-                    Message.Recorder msgs = new Message.Recorder();
+                    Misc.Text.Message.Recorder msgs = new Misc.Text.Message.Recorder();
                     DefectDataFile.PrepareMode mode = rbFullFormat.Checked ? DefectDataFile.PrepareMode.FullFormat : DefectDataFile.PrepareMode.AvailableSpace;
                     if (!new DefectDataFile().TryEnsurePrepared(mode, chkAllowSmallFile.Checked, true, msgs))
                     {
