@@ -43,7 +43,13 @@ namespace DefectDataPreparation
                     DefectDataFile.PrepareMode mode = rbFullFormat.Checked ? DefectDataFile.PrepareMode.FullFormat : DefectDataFile.PrepareMode.AvailableSpace;
                     if (!new DefectDataFile().TryEnsurePrepared(mode, chkAllowSmallFile.Checked, true, msgs))
                     {
-                        PMessageBox.Show(msgs.Entries, MessageBoxIcon.Error);
+                        RecursiveMsgList text = new RecursiveMsgList();
+                        foreach (Msg.ListEntry entry in msgs.Entries.Entries)
+                        {
+                            text.Add(entry.getMsg());
+                            text.Add(SpacingMsg.NewLine);
+                        }
+                        PMessageBox.Show(text, MessageBoxIcon.Error);
                         return;
                     }
                     _DefectDataFile = DefectDataFile.GetFullPath();
