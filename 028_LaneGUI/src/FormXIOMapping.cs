@@ -54,7 +54,7 @@ namespace Lane_GUI
             int y = 20;
             if (settings.Instructions != null)
             {
-                Label instructions = new Label { Text = settings.Instructions.ToTranslatedString(), Bounds = new Rectangle(20, y, 900, 160) };
+                Label instructions = new Label { Text = settings.Instructions.MakeHumanReadableString(Msg.Mode.Translated), Bounds = new Rectangle(20, y, 900, 160) };
                 Controls.Add(instructions);
                 y += 170;
             }
