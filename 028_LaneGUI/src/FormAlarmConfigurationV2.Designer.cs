@@ -157,6 +157,12 @@ namespace Lane_GUI
 			this.tlSliders.SetColumnSpan(this.panelSpacer, 2);
 			this.tlSliders.Controls.Add(this.groupOutputs, 0, 11);
 			this.tlSliders.SetColumnSpan(this.groupOutputs, 2);
+			this.sliderSampleSize.MinValue = 1;
+			this.sliderSampleSize.MaxValue = 100000;
+			this.sliderAudibleDuration.MinValue = 1;
+			this.sliderAudibleDuration.MaxValue = 3600000;
+			this.sliderVisualDuration.MinValue = 1;
+			this.sliderVisualDuration.MaxValue = 3600000;
 			this.tlSliders.Location = new System.Drawing.Point(22, 22);
 			this.tlSliders.Margin = new System.Windows.Forms.Padding(22);
 			this.groupSliders.Controls.Add(this.tlSliders);
