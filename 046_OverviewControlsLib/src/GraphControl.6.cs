@@ -135,7 +135,9 @@ namespace OverviewControlsLib
             // The first values that Lane_GUI's designer gives its charts (its graphs set the shown ones).
             StatisticsGrid,
             Defect,
-            GraphsAndStatistics
+            GraphsAndStatistics,
+            // The name Lane_GUI's SPC chart gives its display.
+            SensorStatisticalProcessControl = SPC,
 		}
 
 		public enum GraphTypes
@@ -164,7 +166,10 @@ namespace OverviewControlsLib
             SensorCorrelationValue,
             NoGraph,
             Line,
-            XBars = SensorXBar
+            XBars = SensorXBar,
+            // The names Lane_GUI's SPC charts give these (its correlation chart plots values, or bars).
+            XBar = SensorXBar, RBar = SensorR, SBar = SensorS, Trends = SensorTrend,
+            PlotChart = SensorCorrelationValue, BarChart = SensorCorrelation,
 		}
 		public enum HorizontalAxisTypes
 		{
