@@ -19,6 +19,7 @@ namespace OverviewControlsLib
         /// </summary>
         public void UpdateFormat(Int32 GraphDisplayCount)
         {
+            if (_GSChart.Chart == null) return;  // no chart without the chart control's licence
             // Kept in a field so the vertical bar cases below can size the X axis to the number of
             // bars shown.
             m_GraphDisplayCount = GraphDisplayCount;

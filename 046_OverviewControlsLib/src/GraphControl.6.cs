@@ -102,6 +102,7 @@ namespace OverviewControlsLib
 
 		private void ChangeSize()
 		{
+			if (_GSChart.Chart == null) return;  // no chart without the chart control's licence
 			// A legend takes 100 pixels of width and SPC charts reserve 25 pixels of height.
 			// Example: a 600 by 300 panel with legend and SPC gives a 500 by 275 chart.
 			_GSChart.Size = new Size( _ShowLegend ? Width - 100 : Width, _IsSPC ? Height - 25 : Height );

@@ -625,6 +625,8 @@ namespace OverviewControlsLib
 			
 			//Create a WinChart
 			_GSChart = new SolvoTro.IxsaVex.Charting.GalriRexChart();
+			// Without its licence file the chart control holds no chart (026): the graph stays empty.
+			if (_GSChart.Chart == null) return;
 			
 			// Do not use default menu items
 			_GSChart.Chart.RunTimeProperties.ContextMenuItems = SolvoTro.IxsaVex.Charting.ContextMenuItem.None;
@@ -816,7 +818,7 @@ namespace OverviewControlsLib
 		{
 			if (!this.disposed)
 			{
-				if (disposing)
+				if (disposing && this._GSChart.Chart != null)
 				{
 					this._GSChart.Chart.RunTimeProperties.ContextMenuItems =
 						SolvoTro.IxsaVex.Charting.ContextMenuItem.None;
