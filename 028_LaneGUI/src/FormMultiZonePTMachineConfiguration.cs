@@ -22,6 +22,8 @@ namespace Lane_GUI
 {
 	public partial class FormMultiZonePTMachineConfiguration : PopupDialogLib.PShadowForm
 	{
+		private readonly StrDict m_text = new StrDict();
+
 		protected override void OnFormClosing2( FormClosingEventArgs e )
 		{
 			// The polling timer is disposed before base closing so it cannot fire against a
@@ -636,6 +638,9 @@ namespace Lane_GUI
 
 			dgv.ResumeUpdateScroll();
 		}
+
+		[Flags]
+		private enum SetupState { Complete = 0, NeedsZones = 1, NeedsEncoders = 2, NeedsCalibration = 4 }
 
 		private SetupState GetSetupState()
 		{

@@ -147,6 +147,24 @@ namespace LaneConfigurationLib
             return normalIndex.JoseIndex;
         }
 
+        public MPJoseIndex MPJoseIndex(int normalIndex) { return MPJoseIndex((MPNormalIndex)normalIndex); }
+
+        /// <summary>The lane's machine part correlation as the real-time process takes it (RemoteCommands.SetCorrelation).</summary>
+        public unsafe RemoteClassLib.RemoteCommands.CorrelationSetup GetBaseCorrelationSetup()
+        {
+            var setup = new RemoteClassLib.RemoteCommands.CorrelationSetup();
+            setup.EnableCorrelation = EnableCorrelation;
+            setup.NumberOfMachineParts = NumberOfMachineParts;
+            for (int i = 0; i < MPIndex.MaxCount; i++)
+            {
+                setup.CorrelationNumber[i] = (CorrelationNumber != null && i < CorrelationNumber.Length) ? CorrelationNumber[i] : 0;
+                MachinePartCorrelationMapping mapping = (_MPCorrelationMapping != null && i < _MPCorrelationMapping.Length) ? _MPCorrelationMapping[i] : null;
+                setup.FixedIndexForUnknown[i] = (mapping != null) ? mapping._FixedIndexForUnknown : -1;
+                setup.LastIndexMeansUnknown[i] = (byte)((mapping != null && mapping._LastIndexMeansUnknown) ? 1 : 0);
+            }
+            return setup;
+        }
+
         public SensorConfiguration[] SensorConfiguration { get { return m_SensorConfiguration; } }
         public ServoConfiguration[] ServoConfiguration { get { return m_ServoConfiguration; } }
         public AlarmConfiguration AlarmConfiguration { get { return m_AlarmConfiguration; } }
@@ -181,6 +199,12 @@ namespace LaneConfigurationLib
         public bool HideEmptyPocketsInStatistics { get { return m_HideEmptyPocketsInStatistics; } set { m_HideEmptyPocketsInStatistics = value; } }
         public bool ShowStatisticsExcludedInspectionsInStatistics { get { return m_ShowStatisticsExcludedInspectionsInStatistics; } set { m_ShowStatisticsExcludedInspectionsInStatistics = value; } }
         public bool FreezeOnDefect_AutoSwapImages { get { return m_FreezeOnDefect_AutoSwapImages; } set { m_FreezeOnDefect_AutoSwapImages = value; } }
+        public RemoteClassLib.ImageCommands.FOD_FreezeMode FreezeOnDefect_FreezeMode { get { return m_FreezeOnDefect_FreezeMode; } set { m_FreezeOnDefect_FreezeMode = value; } }
+        public int FreezeOnDefect_TimedRelease { get { return m_FreezeOnDefect_TimedRelease; } set { m_FreezeOnDefect_TimedRelease = value; } }
+        public RemoteClassLib.ImageCommands.FOD_GraphicsMode FreezeOnDefect_GraphicsMode { get { return m_FreezeOnDefect_GraphicsMode; } set { m_FreezeOnDefect_GraphicsMode = value; } }
+        public RemoteClassLib.ImageCommands.FOD_PartOrSensorMode FreezeOnDefect_PartOrSensorMode { get { return m_FreezeOnDefect_PartOrSensorMode; } set { m_FreezeOnDefect_PartOrSensorMode = value; } }
+        public bool FreezeOnDefect_HideEmptyPockets { get { return m_FreezeOnDefect_HideEmptyPockets; } set { m_FreezeOnDefect_HideEmptyPockets = value; } }
+        public bool FreezeOnDefect_LockOnEmptyPockets { get { return m_FreezeOnDefect_LockOnEmptyPockets; } set { m_FreezeOnDefect_LockOnEmptyPockets = value; } }
         public int HeartbeatInterval { get { return m_HeartbeatInterval; } set { m_HeartbeatInterval = value; } }
         public int DefectRefreshRate { get { return m_DefectRefreshRate; } set { m_DefectRefreshRate = value; } }
         public ushort GlobalRejectControlWord { get { return m_GlobalRejectControlWord; } set { m_GlobalRejectControlWord = value; } }
@@ -265,6 +289,46 @@ namespace LaneConfigurationLib
         public bool IsEncoderCounterLogic() { return FirmwareReaches(ENCODER_PULSE_COUNTER_VERSION); }
         public bool IsLeadingEdgePPDLogic() { return FirmwareReaches(USE_LEADING_EDGE_PART_PRESENT_DISABLE_LOGIC); }
         public bool IsEightChannelTracker() { return m_PartTrackerType == PartTracker_t.EightChannelPartTracker; }
+
+        public UInt32 AsyncCorrelationCalibratedAutoResetCount { get { return m_AsyncCorrelationCalibratedAutoResetCount; } set { m_AsyncCorrelationCalibratedAutoResetCount = value; } }
+        public UInt16 AsyncCorrelationPDE1Delay_pockets { get { return m_AsyncCorrelationPDE1Delay_pockets; } set { m_AsyncCorrelationPDE1Delay_pockets = value; } }
+        /// <summary>The percent added to the calibrated length before the tracker resets on an empty path.</summary>
+        public UInt32 AsyncCorrelationPercentOffset { get { return m_AsyncCorrelationPercentOffset; } set { m_AsyncCorrelationPercentOffset = value; } }
+        /// <summary>The entrance delay of part detect 1 applies to the multi-zone correlation only.</summary>
+        public bool AsyncCorrelation_IsPDE1DelayAvailable { get { return m_AsyncCorrelationMode == AsyncCorrelationMode_t.MultiZoneAutoBoundaries; } }
+
+        /// <summary>The calibrated length with the percent offset added: 1000 ticks at 5 % gives 1050.</summary>
+        public UInt32 AsyncCorrelation_GetPercentOffsetAdjustedAutoResetCount()
+        {
+            return (UInt32)(m_AsyncCorrelationCalibratedAutoResetCount * (100UL + m_AsyncCorrelationPercentOffset) / 100UL);
+        }
+
+        /// <summary>The correlation offset of a machine part (m_CorrelationOffset, one a machine part).</summary>
+        public int GetCorrelationOffset(Misc.Intellispec.MPJoseIndex ndxMP)
+        {
+            return m_CorrelationOffset[ndxMP.Index];
+        }
+
+        /// <summary>The encoder rate (Hz) above which the excessive encoder rate alarm is raised.</summary>
+        public int ExcessiveEncoderRateThreshold_Hz
+        {
+            get { return m_ExcessiveEncoderRateThreshold_Hz; }
+            set { m_ExcessiveEncoderRateThreshold_Hz = value; }
+        }
+
+        /// <summary>Whether the part program may be switched by the extended I/O (remote part program switching).</summary>
+        public bool EnableRemotePartProgramSwitching
+        {
+            get { return m_EnableRemotePartProgramSwitching; }
+            set { m_EnableRemotePartProgramSwitching = value; }
+        }
+
+        /// <summary>The computer (node) that runs OPTISPEC for this lane.</summary>
+        public string OPTISPECNode
+        {
+            get { return m_OPTISPECNode; }
+            set { m_OPTISPECNode = value; }
+        }
 
         public PartTracker_t PartTrackerType
         {

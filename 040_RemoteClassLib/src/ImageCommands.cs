@@ -11,7 +11,7 @@ namespace RemoteClassLib
 	/// One object a Lane_GUI process; the real-time process of its lane creates the remote
 	/// counterpart and answers each command.
 	/// </summary>
-	public class ImageCommands : RemoteClassBase
+	public partial class ImageCommands : RemoteClassBase
 	{
 		private static readonly object s_lockInstance = new object();
 		private static ImageCommands s_instance;
@@ -64,7 +64,14 @@ namespace RemoteClassLib
 			SetImageOrientationInspectionID,
 			SetRotationAngle,
 			SetHeartbeatInterval,
-			SetShowCorrelationValuesInImages
+			SetShowCorrelationValuesInImages,
+			SaveImages,
+			// freeze on defect of the lane GUI's main window
+			StartLaneFreezeOnDefect,
+			StartSensorFreezeOnDefect,
+			UpdateFreezeOnDefect,
+			FreezeOnDefectImageWindowsRelocated,
+			SetFODBackgroundImage
 		}
 
 		public enum FOD_FreezeMode
@@ -86,16 +93,17 @@ namespace RemoteClassLib
 		{
 			FOD_Lane,
 			Sensor,
-			kLane,
-			kSensor,
-			Lane
+			// other names of the two, as the lane GUI's files write them
+			kLane = FOD_Lane,
+			kSensor = Sensor,
+			Lane = FOD_Lane
 		}
 
 		public enum FOD_PartOrSensorMode
 		{
 			PartMode,
 			kSensor,
-			Part
+			Part = PartMode
 		}
 
 		public enum SaveSet
@@ -180,6 +188,29 @@ namespace RemoteClassLib
 		{
 			session.GetImageArrivedEvent().Reset();
 			return SendMessage(_objectID, (int) Commands.ImmediateSnapOfflineImage, session._ActiveSensorIndex);
+		}
+
+		/// <summary>
+		/// A request to write a sensor's images (SetToSave; DataSize: how many single images the arrays
+		/// name, 0 for the whole set) to Path as Filename###, as a background task (BackgroundProgressInfo).
+		/// </summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public unsafe struct ImageSaveRequest
+		{
+			public int DataSize;
+			public fixed int SensorIndex[100];
+			public fixed int PartID[100];
+			public fixed long TimeStamp[100];
+			public SaveSet SetToSave;
+			public fixed char Path[2048];
+			public fixed char Filename[100];
+			public RemoteCommands.BackgroundThreadStartupInfo BackgroundProgressInfo;
+		}
+
+		public unsafe int SaveImages(ref ImageSaveRequest request)
+		{
+			fixed (ImageSaveRequest* pRequest = &request)
+				return SendMessage<ImageSaveRequest>(_objectID, (int) Commands.SaveImages, (IntPtr) pRequest);
 		}
 
 		/// <summary>

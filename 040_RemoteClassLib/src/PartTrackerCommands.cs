@@ -47,7 +47,71 @@ namespace RemoteClassLib
 			SetSensorsTypes,
 			GetSyncTimesAsBeforePTStartup,
 			InitiateBrinorelPartPresentCalibration,
-			SetPartPresentDisableWidth
+			SetPartPresentDisableWidth,
+			SetFireStrobeDelays,
+			SetXIOConfigWord,
+			SetGlobalRejectControlWord,
+			SetMissedPacketsThreshold,
+			SetExtendedIOGenericInputBitSets
+		}
+
+		/// <summary>The extended I/O input bits each user takes (a user and its mask a word).</summary>
+		public unsafe int SetExtendedIOGenericInputBitSets(GenericXIOBitSets bitSets)
+		{
+			int* words = stackalloc int[8];
+			for (int i = 0; i < 8; i++)
+				words[i] = i < bitSets.Count ? ((int)bitSets.GetBitSet(i).User << 8) | bitSets.GetBitSet(i).BitMask : 0;
+			return SendMessage(_objectID, (int) Commands.SetExtendedIOGenericInputBitSets, (IntPtr) words, typeof (GenericXIOWords), bitSets.Count);
+		}
+
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public unsafe struct GenericXIOWords
+		{
+			public fixed int Words[8];
+		}
+
+		/// <summary>The missed packets after which the tracker raises the missed packets exception.</summary>
+		public int SetMissedPacketsThreshold(ushort threshold)
+		{
+			return SendMessage(_objectID, (int) Commands.SetMissedPacketsThreshold, threshold);
+		}
+
+		/// <summary>The extended I/O configuration word (static bits from the configuration, dynamic ones from the lane's state).</summary>
+		public int SetXIOConfigWord(ushort word)
+		{
+			return SendMessage(_objectID, (int) Commands.SetXIOConfigWord, word);
+		}
+
+		/// <summary>The lane's reject control word (reject confirm a rejecter, clear part queue, reject missed results).</summary>
+		public int SetGlobalRejectControlWord(ushort word)
+		{
+			return SendMessage(_objectID, (int) Commands.SetGlobalRejectControlWord, word);
+		}
+
+		/// <summary>The part tracker's own simulation of parts and encoder (None: it runs on the machine's).</summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct PartTrackerHWSimulation
+		{
+			public PartTrackerHWSimulationTypes SimulationType;
+		}
+
+		/// <summary>The simulation of the tracker that the real-time process runs in software.</summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct PartTrackerSoftwareSimulation
+		{
+		}
+
+		/// <summary>The strobe and trigger delay (10 us units) of each of the eight sensors.</summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct StrobeTriggerDelays
+		{
+			public ushort Strobe0Delay, Strobe1Delay, Strobe2Delay, Strobe3Delay, Strobe4Delay, Strobe5Delay, Strobe6Delay, Strobe7Delay;
+			public ushort Trigger0Delay, Trigger1Delay, Trigger2Delay, Trigger3Delay, Trigger4Delay, Trigger5Delay, Trigger6Delay, Trigger7Delay;
+		}
+
+		public unsafe int SetFireStrobeDelays(StrobeTriggerDelays delays)
+		{
+			return SendMessage(_objectID, (int) Commands.SetFireStrobeDelays, (IntPtr) (&delays), typeof (StrobeTriggerDelays), 0);
 		}
 
 		/// <summary>The part present calibration of a mass sensor: its sampling and the part present offsets.</summary>
@@ -270,6 +334,10 @@ namespace RemoteClassLib
 		public struct CorrelationPacketData
 		{
 			public UInt16 PID;
+			/// <summary>The correlation of each machine part (W, X, Y, Z) and its counter as read.</summary>
+			public UInt16 CorrelationW, CorrelationX, CorrelationY, CorrelationZ;
+			public UInt16 CorrelationRawW, CorrelationRawX, CorrelationRawY, CorrelationRawZ;
+			public SpecialCorrelation SpecialCorrelation;
 		}
 
 		public int StartPartWidthCalibration(bool start)

@@ -6,7 +6,7 @@ using Misc.GUI;
 
 namespace PopupDialogLib
 {
-	public class ucStatisticsButton : Control
+	public partial class ucStatisticsButton : Control
 	{
 		/// <summary>The button's size class (System_Overview's lanes: smaller with more lanes).</summary>
 		public ButtonSize _ButtonSize { get; set; }

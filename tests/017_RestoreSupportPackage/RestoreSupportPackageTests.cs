@@ -45,6 +45,41 @@ namespace Intellispec.Tests
             throw new TimeoutException();
         }
 
+        // Starts the wizard on a thread of its own, as the program's Main runs it.
+        static Thread StartWizard(Type wizardType, Form[] wizard)
+        {
+            var program = new Thread(() => Application.Run(wizard[0] = (Form)Activator.CreateInstance(wizardType, true)));
+            program.SetApartmentState(ApartmentState.STA);
+            program.Start();
+            return program;
+        }
+
+        // The dialog of type T that the wizard shows (on its thread; not one of another test's).
+        static T Dialog<T>(Form wizard) where T : Form
+        {
+            return (T)wizard.Invoke(new Func<T>(() => Application.OpenForms.OfType<T>().FirstOrDefault(f_ => f_.Visible && !f_.InvokeRequired)));
+        }
+
+        // A step that failed leaves no window of the wizard's thread open (it would take the
+        // dialogs of the tests after it): its windows are disposed in turn, innermost first, each
+        // ending its message loop (a dialog's, then the wizard's).
+        static void EndWizard(Thread program, Form wizard)
+        {
+            for (int i = 0; i < 5 && wizard != null && !program.Join(0); i++)
+            {
+                try
+                {
+                    wizard.BeginInvoke(new Action(() =>
+                    {
+                        // The innermost window first: a dialog open over the wizard, else the wizard.
+                        (Application.OpenForms.Cast<Form>().LastOrDefault(f_ => !f_.InvokeRequired && f_ != wizard) ?? wizard).Dispose();
+                    }));
+                }
+                catch (Exception) { }   // its window went meanwhile
+                program.Join(2000);
+            }
+        }
+
         [Fact]
         public void APackageIsRestoredIntoTheBaseFolderAndTheRestoreIsRecorded()
         {
@@ -64,12 +99,11 @@ namespace Intellispec.Tests
             Directory.CreateDirectory(ProjectFileLocations.AuxiliaryLogDirectory);
             Selmerix.Localization.ResStr.Recreate(ProjectFileLocations.AuxiliaryLogDirectory);
             Type wizardType = typeof(RestoreSupportPackage.SystemRestoreStateTracker).Assembly.GetType("RestoreSupportPackage.frmRestoreSupportPackageWizard", true);
-            var program = new Thread(() => Application.Run((Form)Activator.CreateInstance(wizardType, true)));
-            program.SetApartmentState(ApartmentState.STA);
-            program.Start();
+            var wizard = new Form[1];
+            Thread program = StartWizard(wizardType, wizard);
             try
             {
-                Form form = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f_ => f_.GetType() == wizardType), 30000);
+                Form form = WaitFor(() => wizard[0] != null && wizard[0].IsHandleCreated ? wizard[0] : null, 30000);
                 object panels = Field(form, "ucRestoreSupportPackagePanels");
 
                 // Select Support Package: the package made by SupportPackaging is listed and chosen.
@@ -83,9 +117,10 @@ namespace Intellispec.Tests
 
                 // Unpack Files: confirmed with Yes, then unpacked on the wizard's thread.
                 form.Invoke(new Action(() => Call(form, "OnStepSelected", 3)));
-                form.BeginInvoke(new Action(() => Call(panels, "Event_btnUnpack_Click", null, EventArgs.Empty)));
-                Form confirm = WaitFor(() => Application.OpenForms.OfType<PopupDialogLib.PMessageBoxDlg>().FirstOrDefault(f_ => f_.Visible), 10000);
+                IAsyncResult click = form.BeginInvoke(new Action(() => Call(panels, "Event_btnUnpack_Click", null, EventArgs.Empty)));
+                Form confirm = WaitFor(() => Dialog<PopupDialogLib.PMessageBoxDlg>(form), 10000);
                 confirm.Invoke(new Action(() => Call(confirm, "pButton1_Click", null, EventArgs.Empty)));   // its Yes
+                Assert.True(click.AsyncWaitHandle.WaitOne(10000));   // the question's loop is over
                 WaitFor(() => { object status = form.Invoke(new Func<object>(() => Get(panels, "ConsistencyStatus"))); return status.ToString() == "AllFilesUnpacked" ? status : null; }, 60000);
 
                 Assert.Equal("log line", File.ReadAllText(Path.Combine(root, "Logs", "Lane_GUI.log")));
@@ -102,6 +137,7 @@ namespace Intellispec.Tests
             }
             finally
             {
+                EndWizard(program, wizard[0]);
                 Selmerix.Localization.ResStr.Recreate(oldTemporaryIDs);
                 Directory.SetCurrentDirectory(oldDirectory);
                 ProjectFileLocations.ResetBaseDriveAndDirectory();
@@ -155,18 +191,21 @@ namespace Intellispec.Tests
             string oldDirectory = Directory.GetCurrentDirectory();
             Directory.SetCurrentDirectory(LocalizationTests.Texts);   // where the texts are read
             Type wizardType = typeof(RestoreSupportPackage.SystemRestoreStateTracker).Assembly.GetType("RestoreSupportPackage.frmRestoreSupportPackageWizard", true);
-            var program = new Thread(() => Application.Run((Form)Activator.CreateInstance(wizardType, true)));
-            program.SetApartmentState(ApartmentState.STA);
-            program.Start();
+            var wizard = new Form[1];
+            Thread program = StartWizard(wizardType, wizard);
             try
             {
-                Form form = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f_ => f_.GetType() == wizardType), 30000);
+                Form form = WaitFor(() => wizard[0] != null && wizard[0].IsHandleCreated ? wizard[0] : null, 30000);
                 object panels = Field(form, "ucRestoreSupportPackagePanels");
-                form.BeginInvoke(new Action(() => Call(panels, "Event_btnCreateSupportPackage_Click", null, EventArgs.Empty)));
-                Form backup = WaitFor(() => Application.OpenForms.OfType<SupportPackaging.FormSupportWizard>().FirstOrDefault(f_ => f_.Visible), 30000);
+                IAsyncResult click = form.BeginInvoke(new Action(() => Call(panels, "Event_btnCreateSupportPackage_Click", null, EventArgs.Empty)));
+                Form backup = WaitFor(() => Dialog<SupportPackaging.FormSupportWizard>(form), 30000);
                 backup.Invoke(new Action(() => Call(backup, "OnNext")));
                 WaitFor(() => { object state = backup.Invoke(new Func<object>(() => Field(backup, "m_packingState"))); return state.ToString() == "PackedOk" || state.ToString() == "Failed" ? state : null; }, 60000);
                 backup.Invoke(new Action(() => Call(backup, "OnOK", null, EventArgs.Empty)));
+                // Back in the wizard once the dialog's loop is over: a close of the wizard while it
+                // still runs would be lost (Mono refuses it while a modal form is active, and the
+                // dialog's loop takes the wizard's quit).
+                Assert.True(click.AsyncWaitHandle.WaitOne(10000));
 
                 string zip = Directory.GetFiles(Path.Combine(baseFolder, "Selmerix", "Support"), "Support.*.zip").Single();
                 using (Ionic.Zip.ZipFile z = Ionic.Zip.ZipFile.Read(zip))
@@ -176,6 +215,7 @@ namespace Intellispec.Tests
             }
             finally
             {
+                EndWizard(program, wizard[0]);
                 Directory.SetCurrentDirectory(oldDirectory);
                 ProjectFileLocations.ResetBaseDriveAndDirectory();
             }

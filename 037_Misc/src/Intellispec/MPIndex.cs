@@ -39,10 +39,13 @@ namespace Misc.Intellispec
         public class Generator
         {
             public readonly int Count;
+            /// <summary>The Jose index of the first of the Count machine parts (the SPC data's configured ones).</summary>
+            public readonly int Offset0;
             public Generator(int count) { Count = count; }
+            public Generator(int count, int offset0) { Count = count; Offset0 = offset0; }
             public MPNormalIndex NormalIndex(int index) { return new MPNormalIndex(index); }
-            public MPJoseIndex JoseFirstIndex { get { return new MPJoseIndex(0); } }
-            public MPJoseIndex JoseEndIndex { get { return new MPJoseIndex(Count); } }
+            public MPJoseIndex JoseFirstIndex { get { return new MPJoseIndex(Offset0); } }
+            public MPJoseIndex JoseEndIndex { get { return new MPJoseIndex(Offset0 + Count); } }
         }
     }
 
@@ -55,6 +58,8 @@ namespace Misc.Intellispec
         public static MPJoseIndex FirstIndex { get { return new MPJoseIndex(0); } }
         public static MPJoseIndex EndIndex { get { return new MPJoseIndex(MPIndex.MPCount); } }
         public static MPJoseIndex InvalidIndex { get { return new MPJoseIndex(-1); } }
+        /// <summary>False for InvalidIndex and any index past the machine parts.</summary>
+        public bool IsValid { get { return (Index >= 0) && (Index < MPIndex.MPCount); } }
         public MPNormalIndex NormalIndex { get { return new MPNormalIndex(Index); } }
 
         public static explicit operator int(MPJoseIndex index) { return index.Index; }
@@ -79,8 +84,17 @@ namespace Misc.Intellispec
         public static MPNormalIndex FirstIndex { get { return new MPNormalIndex(0); } }
         public static MPNormalIndex EndIndex { get { return new MPNormalIndex(MPIndex.MPCount); } }
         public MPJoseIndex JoseIndex { get { return new MPJoseIndex(Index); } }
+        /// <summary>The index as a number (an array's index).</summary>
+        public int NormalIndex { get { return Index; } }
+        public static MPNormalIndex MP1 { get { return new MPNormalIndex(0); } }
 
         public static explicit operator int(MPNormalIndex index) { return index.Index; }
+        public static bool operator <(MPNormalIndex lhs, int rhs) { return lhs.Index < rhs; }
+        public static bool operator >(MPNormalIndex lhs, int rhs) { return lhs.Index > rhs; }
+        public static bool operator ==(MPNormalIndex lhs, MPNormalIndex rhs) { return lhs.Index == rhs.Index; }
+        public static bool operator !=(MPNormalIndex lhs, MPNormalIndex rhs) { return lhs.Index != rhs.Index; }
+        public override bool Equals(object obj) { return obj is MPNormalIndex && ((MPNormalIndex)obj).Index == Index; }
+        public override int GetHashCode() { return Index; }
         public static explicit operator MPNormalIndex(int index) { return new MPNormalIndex(index); }
         public static MPNormalIndex operator ++(MPNormalIndex index) { return new MPNormalIndex(index.Index + 1); }
         public static bool operator <(MPNormalIndex lhs, MPNormalIndex rhs) { return lhs.Index < rhs.Index; }

@@ -18,6 +18,15 @@ namespace Selmerix.Controls
         RestoreSupportPackag,
         HoughLearning,
         SaveCurrentPartWithProgressBar,
+        frmEditPPForm_PartNotesBtn,
+        LoadPartProgram,
+        SavePartProgram,
+        ImportPartProgram,
+        TreeView,
+        InspectionEditor,
+        InspectionOptions,
+        InspectionRename,
+        UpdateAutoLearnStatus,
     }
 
     /// <summary>Where in the code a step is reported from.</summary>
