@@ -79,6 +79,10 @@ namespace Intellispec.Tests
             System.IO.Directory.SetCurrentDirectory(LocalizationTests.Texts);
             GUIElementsLib.ProjectFileLocations.BaseDrive = Run.TempFolder();
             StrID.Initialize();
+            // Texts with temporary IDs of their own: the grid keys its root by its title's text, and
+            // the instance other tests leave (its IDs file "C:\Selmerix\Logs" read relative to changing
+            // folders fails once) hands a new text out under a new ID at each call.
+            ResStr.Recreate(GUIElementsLib.ProjectFileLocations.BaseDrive);
             IntellispecResources.IconPool.EnsureLoaded();
             try
             {
