@@ -18,6 +18,15 @@ namespace LaneConfigurationLib
 
         private readonly SortedDictionary<int, string> m_nameByIndex = new SortedDictionary<int, string>();
 
+        /// <summary>
+        /// How the machine part names a correlation value it could not read: the last index stands for it, or a
+        /// fixed index; the transient index is where the part's reading puts it for now (a forwarding lane's
+        /// master takes its slave's).
+        /// </summary>
+        public bool _LastIndexMeansUnknown { get; set; }
+        public int _FixedIndexForUnknown { get; set; } = -1;
+        public int _TransientIndexForUnknown { get; set; } = -1;
+
         /// <summary>The index's name; an index without one is named by its number.</summary>
         public string GetNameForIndex(int index)
         {
@@ -32,6 +41,15 @@ namespace LaneConfigurationLib
                 m_nameByIndex.Remove(index);
             else
                 m_nameByIndex[index] = name;
+        }
+
+        /// <summary>No index is named any more, and unknown values have no index.</summary>
+        public void Clear()
+        {
+            m_nameByIndex.Clear();
+            _LastIndexMeansUnknown = false;
+            _FixedIndexForUnknown = -1;
+            _TransientIndexForUnknown = -1;
         }
 
         public List<int> GetMappedCorrelationIndices()

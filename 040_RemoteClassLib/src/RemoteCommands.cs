@@ -10,7 +10,7 @@ namespace RemoteClassLib
 	/// One object a Lane_GUI process; the real-time process of its lane creates the remote
 	/// counterpart and answers each command.
 	/// </summary>
-	public class RemoteCommands : RemoteClassBase
+	public partial class RemoteCommands : RemoteClassBase
 	{
 		private static readonly object s_lockInstance = new object();
 		private static RemoteCommands s_instance;
@@ -27,6 +27,22 @@ namespace RemoteClassLib
 		private RemoteCommands(int laneNum) : base(laneNum)
 		{
 			CreateRemoteObject(REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW);
+		}
+
+		/// <summary>An error the real-time process reports to the GUI, which logs it (Lane_GUI_RTErrorReports).</summary>
+		public class RTErrorReport
+		{
+			public enum ErrorType { eET_error, eET_file_content_error }
+			public enum Source { eS_default, eS_real_time_error }
+			[Flags] public enum Flags { eF_none = 0, eF_max_count_reached = 1 }
+			public ErrorType _ErrorType;
+			public Source _Source;
+			/// <summary>With eS_real_time_error: the log modes (Lane_GUI_RTErrorReports.MessageDumpMode bits).</summary>
+			public int _Code;
+			public Flags _Flags;
+			public string _Message;
+			public string _File;
+			public int _Line;
 		}
 
 		/// <summary>What a background task started for the real-time process carries: its progress ID.</summary>
@@ -78,6 +94,11 @@ namespace RemoteClassLib
 			SetSensorFileMode,
 			SimulateMissedAcquisitions,
 			SetRejectorDisable,
+			SetSensorRejecter,
+			GetLightMeterAdjustment,
+			SetSimulatedDataValue,
+			SetupNSI,
+			SetAutoLearnGlobalSettings,
 			SetRejectMissedAcquisitions,
 			SetDefectDBEnabled,
 			SetExtIOGenericOutputs,
@@ -104,7 +125,14 @@ namespace RemoteClassLib
 			SetupLogFunction,
 			AddSensorFilePath,
 			DeleteMassEditBuffer,
-			SetMassEmitterParameters
+			SetMassEmitterParameters,
+			OPCRunTests,
+			// the commands of the lane GUI's main window
+			AddSensorFilePaths,
+			SetRejectFirstParts,
+			ConfigureSaveEveryImage,
+			SetStandardMachinePartIndices,
+			SetCorrelation
 		}
 
 		/// <summary>The emitters of a mass sensor: which are on (1 inner, 2 middle, 4 outer) and their DAC values.</summary>
@@ -222,6 +250,12 @@ namespace RemoteClassLib
 			return SendMessage(_objectID, (int) Commands.StartOPCServices, 0);
 		}
 
+		/// <summary>Starts (or stops) the real-time process's OPC test runs; pArgs: the test settings (nSize bytes).</summary>
+		public int OPCRunTests(IntPtr pArgs, int nSize)
+		{
+			return SendSizedMessage(_objectID, (int) Commands.OPCRunTests, pArgs, nSize, 0);
+		}
+
 		public int StopForcedReject()
 		{
 			return SendMessage(_objectID, (int) Commands.StopForcedReject, 0);
@@ -327,6 +361,50 @@ namespace RemoteClassLib
 			return SendMessage(_objectID, (int) Commands.SetRejectorDisable, sensorIndex, disable ? 1 : 0);
 		}
 
+		/// <summary>The rejecter (0-based) that fires for the sensor's bad parts.</summary>
+		public int SetSensorRejecter(int sensorIndex, int rejecter0)
+		{
+			return SendMessage(_objectID, (int) Commands.SetSensorRejecter, sensorIndex, rejecter0);
+		}
+
+		/// <summary>The light meter's correction (a factor, 0: none) of each sensor's lighting.</summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct LightMeterAdjustment
+		{
+			public double Adjustment1, Adjustment2, Adjustment3, Adjustment4, Adjustment5, Adjustment6, Adjustment7, Adjustment8;
+		}
+
+		public int GetLightMeterAdjustment(out LightMeterAdjustment adjustment)
+		{
+			return SendMessage(_objectID, (int) Commands.GetLightMeterAdjustment, 0, out adjustment);
+		}
+
+		/// <summary>A simulated sensor's value (backlight: its backlight value, else its part value); enable: simulate it.</summary>
+		public unsafe int SetSimulatedDataValue(bool backlight, int sensorIndex, int value, bool enable)
+		{
+			int* data = stackalloc int[] { backlight ? 1 : 0, sensorIndex, value, enable ? 1 : 0 };
+			return SendMessage(_objectID, (int) Commands.SetSimulatedDataValue, (IntPtr) data, typeof (SetupWords4));
+		}
+
+		/// <summary>A set-up command (a letter and its data) for an NSI sensor's interface.</summary>
+		public unsafe int SetupNSI(int sensorIndex, char command, int setupData)
+		{
+			int* data = stackalloc int[] { sensorIndex, command, setupData, 0 };
+			return SendMessage(_objectID, (int) Commands.SetupNSI, (IntPtr) data, typeof (SetupWords4));
+		}
+
+		/// <summary>Four words of a set-up message.</summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct SetupWords4
+		{
+			public int Word0, Word1, Word2, Word3;
+		}
+
+		public unsafe int SetAutoLearnGlobalSettings(AutoLearnGlobalSettings settings)
+		{
+			return SendMessage(_objectID, (int) Commands.SetAutoLearnGlobalSettings, (IntPtr) (&settings), typeof (AutoLearnGlobalSettings), 0);
+		}
+
 		public int SetRejectMissedAcquisitions(int sensorIndex, bool reject)
 		{
 			return SendMessage(_objectID, (int) Commands.SetRejectMissedAcquisitions, sensorIndex, reject ? 1 : 0);
@@ -346,6 +424,8 @@ namespace RemoteClassLib
 		{
 			return SendMessage(_objectID, (int) Commands.SetLogonData, userID);
 		}
+
+		public int SetLogonData(UserID userID) { return SetLogonData(userID.ID); }
 
 		public int SetPartProgramID(int programID)
 		{
@@ -396,6 +476,8 @@ namespace RemoteClassLib
 		{
 			return SendMessage(_objectID, (int) Commands.SetMachinePartName, name, ndxMachinePart, 0);
 		}
+
+		public int SetMachinePartName(MPJoseIndex ndxMachinePart, string name) { return SetMachinePartName(ndxMachinePart.Index, name); }
 
 		/// <summary>
 		/// The revision travels as major in the high and minor in the low 16 bits of Param2.

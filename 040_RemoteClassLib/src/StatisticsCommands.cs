@@ -11,7 +11,7 @@ namespace RemoteClassLib
 	/// One object a Lane_GUI process; the real-time process of its lane creates the remote
 	/// counterpart and answers each command.
 	/// </summary>
-	public class StatisticsCommands : RemoteClassBase
+	public partial class StatisticsCommands : RemoteClassBase
 	{
 		private static readonly object s_lockInstance = new object();
 		private static StatisticsCommands s_instance;
@@ -66,7 +66,9 @@ namespace RemoteClassLib
 			GetCurrentSensorAlarmCheckSampleInfo,
 			GetPartTrackerRejectStatistics,
 			ConfigureSPCReportStatistics,
-			GetMissedPartsMissedResults
+			GetMissedPartsMissedResults,
+			GetLaneCorrelationData,
+			GetInspectionRejectRates = 40
 		}
 
 		public enum CorrelationSortMethod
@@ -130,7 +132,17 @@ namespace RemoteClassLib
 		public struct SPCMeasurementOverall
 		{
 			public SPCMeasurementID ID;
-			public StatisticsValueElement Statistics;
+			public StatisticsValueElementEx Statistics;
+		}
+
+		/// <summary>A measurement's overall statistics: its values', the last value and when the first and last came (Unix seconds).</summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct StatisticsValueElementEx
+		{
+			public StatisticsValueElement Base;
+			public float Last;
+			public long Time_first;
+			public long Time_last;
 		}
 
 		/// <summary>
@@ -158,6 +170,8 @@ namespace RemoteClassLib
 			public readonly List<SPCMeasurementID> MeasurementIDs = new List<SPCMeasurementID>();
 
 			public void Add(SPCMeasurementID id) { MeasurementIDs.Add(id); }
+
+			public void Clear() { Flags = 0; MeasurementIDs.Clear(); }
 
 			public void Add(MPJoseIndex ndxMP) { Flags |= (SPCRequestFlags)(2 << (int)ndxMP); }
 
@@ -288,6 +302,22 @@ namespace RemoteClassLib
 			/// <summary>-1: every correlation position of the machine part.</summary>
 			public int CorrelationIndex;
 			public CorrelationSortMethod SortMethod;
+		}
+
+		/// <summary>A machine part's lane statistics by correlation value: each value and its defect percentage.</summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public unsafe struct ParetoSeriesData
+		{
+			public const int MaxValues = 1024;
+			public int DataSize;
+			public fixed int CorrelationValue[MaxValues];
+			public fixed float DataValue[MaxValues];
+		}
+
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct MultiSeriesParetoData
+		{
+			public ParetoSeriesData Series1Data;
 		}
 
 		/// <summary>The points of a graph (at most MaxPoints).</summary>
@@ -434,6 +464,8 @@ namespace RemoteClassLib
 			return SendMessage(_objectID, (int) Commands.SetCostPerPart, BitConverter.GetBytes(costPerPart), 0, 0);
 		}
 
+		public int SetCostPerPart(double costPerPart) { return SetCostPerPart((float)costPerPart); }
+
 		public int GetGroupRejectRate(int groupIndex, int inspectionID, out RejectData rejectData)
 		{
 			return SendMessage(_objectID, (int) Commands.GetGroupRejectRate, groupIndex, inspectionID, out rejectData);
@@ -503,6 +535,12 @@ namespace RemoteClassLib
 		public int GetMissedPartsMissedResults(out PartTrackerStatistics statistics)
 		{
 			return SendMessage(_objectID, (int) Commands.GetMissedPartsMissedResults, 0, out statistics);
+		}
+
+		/// <summary>The machine part's (MPJoseIndex) defect percentages by correlation value, in the sort order asked for.</summary>
+		public int GetLaneCorrelationData(int machinePart, CorrelationSortMethod sortMethod, out MultiSeriesParetoData data)
+		{
+			return SendMessage(_objectID, (int) Commands.GetLaneCorrelationData, machinePart, (int) sortMethod, out data);
 		}
 	}
 }

@@ -124,7 +124,7 @@ namespace System_Overview
             this.toolStripMenuItemDateTime.Enabled = hasPermissionDateTime;
             this.toolStripMenuItemPrinter.Enabled = hasPermissionPrinter;
             this.tsmiSaveEveryImage.Enabled = hasPermission_System_Hardware && allLanesOnline;
-            tsmiSaveEveryImage.Visible = Environment.SeriesV.SystemConfiguration.Instance().SaveEveryImage_Allowed;
+            tsmiSaveEveryImage.Visible = SystemConfiguration.Instance().SaveEveryImage_Allowed;
 
             this.toolStripMenuItemResetSystemStatistics.Enabled = hasPermission_Statistics_Management_Maintenance;
             this.toolStripMenuItemResetStatisticsOnAllLanes.Enabled = hasPermission_Statistics_Management_Maintenance;
@@ -314,9 +314,9 @@ namespace System_Overview
         {
             try
             {
-                // The argument value true selects an in-memory reload only. Lanes then re-read the
-                // shared values through EnvironmentChanged below.
-                Misc.Intellispec.IntellispecEnvironment.Reload(/* no need to reload from disk*/ true); // This assures an update of environment data only
+                // The environment is read again here; lanes then re-read the shared values
+                // through EnvironmentChanged below.
+                Environment.Environment.readFromRegistry();
 
                 for (int i = 0; i < m_NumberOfLanes; i++)
                 {
@@ -385,7 +385,7 @@ namespace System_Overview
                 {
                     bool non_blocking = true;
                     // Tech users get the PRODUCTION mode and everyone else gets PUBLIC.
-                    LogReaderLauncher.Mode mode = (Misc.Intellispec.CurrentUser._IsSelmerixTech ? LogReaderLauncher.Mode.PRODUCTION : LogReaderLauncher.Mode.PUBLIC);
+                    LogReaderLauncher.Mode mode = (Misc.Intellispec.CurrentUser._IsSelmerixTech ? LogReaderLauncher.Mode.Support : LogReaderLauncher.Mode.User);
                     LogReaderExe = LogReaderLauncher.Launch(this, Event_logReaderReturns, mode, Misc.Intellispec.CurrentLanguageSettings._LanguageSettings._LanguageCode, Misc.Intellispec.CurrentUser._UserName, 0, non_blocking);
                     WindowsActivation.ForceForegroundWindow(LogReaderExe.MainWindowHandle);
                 }
@@ -415,26 +415,26 @@ namespace System_Overview
                 // shows only the "not connected" text.
                 if (ups != null && ups.IsConnected())
                 {
-                    fList.AddLine(Msg.F(Str.Manufacturer_), ups.GetManufacturer());
+                    fList.AddLine(Msg.F(Str.Manufacturer_), (Name)ups.GetManufacturer());
                     // Some models cannot answer certain queries, or stall when asked, so those
                     // fields are skipped for those product IDs instead of querying the device.
                     if (ups.GetConnectedPID() != UPSFactory.ProductId.SMART_OL1000RM2UPnP) // PNP alert does not support serail number & Product Name request.
                     {
-                        fList.AddLine(Msg.F(Str.Product_Name_), ups.GetProductName());
+                        fList.AddLine(Msg.F(Str.Product_Name_), (Name)ups.GetProductName());
                     }
                     if (ups.GetConnectedPID() != UPSFactory.ProductId.SMART_SMART_OL2200RTXL2U_HID)
                     {// There will be stopage while detection so exclude OL2200RTXL2U_HID.
-                        fList.AddLine(Msg.F(Str.Serial_Number_), ups.GetSerialNumberString());
+                        fList.AddLine(Msg.F(Str.Serial_Number_), (Name)ups.GetSerialNumberString());
                     }
-                    fList.AddLine(Msg.F(Str.Output_Source_.UPS), ups.GetOutputSource().GetDisplayName());
-                    fList.AddLine(Msg.F(Str.Battery_Capacity_.UPS), Msg.F(Str.R0_percent_, ups.RemainingBatteryCapacity()));
+                    fList.AddLine(Msg.F(Str.Output_Source_.UPS), (Name)ups.GetOutputSource().GetDisplayName());
+                    fList.AddLine(Msg.F(Str.Battery_Capacity_.UPS), Msg.F(Str.R0_percent_.Dflt, ups.RemainingBatteryCapacity()));
 
                     if (ups.GetConnectedPID() != UPSFactory.ProductId.SMART_SMART_OL2200RTXL2U_HID)
                     {// Shouldn't use function 0x95 Runtime remaining through OpenUPS  for OL2200RTXL2U as it will enter RTN delay from specification. It suggests us not to use.
                         // RunTimeToEmptySec is in seconds. For example, 3725 s becomes 01:02:05.
                         TimeSpan remaining = System.TimeSpan.FromSeconds(ups.RunTimeToEmptySec());
                         string remaining_time_string = Misc.Text.TimeAndDate.FormatHHMMSS(remaining);
-                        fList.AddLine(Msg.F(Str.Battery_time_to_empty_.UPS), remaining_time_string);
+                        fList.AddLine(Msg.F(Str.Battery_time_to_empty_.UPS), (Name)remaining_time_string);
                     }
 
                     // For OL2200RTXL2U_HID epcwo-12848
@@ -447,10 +447,10 @@ namespace System_Overview
 
                     // Without the UPS service running, the UPS can still be read, but automatic
                     // shut-down will not happen, so the dialog warns about it.
-                    if (SystemMonitoring.Instance().GetUPSServiceStatus() != ServiceStatus.RUNNING)
+                    if (SystemMonitoring.Instance().GetUPSServiceStatus() != ServiceStatus.Running)
                     {
                         msgs.Add(SpacingMsg.NewLine);
-                        msgs.Add(Msg.S(Str.UPS_service_is_not_running_));
+                        msgs.Add(Msg.S(Str.UPS_service_is_not_running_.Dflt));
                         msgs.Add(SpacingMsg.Spaces(2));
                         msgs.Add(Msg.S(Str.Automatic_shut_minus_down_is_disabled_.UPS));
                     }
@@ -782,10 +782,10 @@ namespace System_Overview
 
             // Warns only when a UPS is connected, so a system without a UPS gets no warning at
             // startup.
-            if (SystemMonitoring.Instance().IsUpsConnectd() && SystemMonitoring.Instance().GetUPSServiceStatus() != ServiceStatus.RUNNING)
+            if (SystemMonitoring.Instance().IsUpsConnectd() && SystemMonitoring.Instance().GetUPSServiceStatus() != ServiceStatus.Running)
             {
                 if (msgs == null) msgs = new RecursiveMsgList();
-                msgs.Add(Msg.S(Str.UPS_service_is_not_running_));
+                msgs.Add(Msg.S(Str.UPS_service_is_not_running_.Dflt));
                 msgs.Add(SpacingMsg.Spaces(2));
                 msgs.Add(Msg.S(Str.Automatic_shut_minus_down_is_disabled_.UPS));
             }
@@ -809,7 +809,7 @@ namespace System_Overview
                         // The details go to the log. The user sees only a general driver-problem
                         // message.
                         messageRecorder.writeToLog();
-                        PMessageBox.Show(Msg.S(Str.The_system_has_detected_a_driver_problem_Some_features_may_not_function_properly_), Msg.F_Caps(Str.Defect_Database), MessageBoxIcon.Error);
+                        PMessageBox.Show(Msg.S(Str.The_system_has_detected_a_driver_problem_Some_features_may_not_function_properly_.Dflt), Msg.F_Caps(Str.Defect_Database.Dflt), MessageBoxIcon.Error);
                     }
                 }
             }
@@ -823,7 +823,7 @@ namespace System_Overview
         {
             try
             {
-                ScreenCapture.CaptureScreen(this); // call for system overview
+                PopupDialogLib.ScreenCapture.CaptureScreen(this); // call for system overview
             }
             catch (Exception exc)
             {

@@ -8,7 +8,7 @@ namespace InspectionManagerLib
     /// A part program: its ID and name, its settings per sensor, and the list of its inspections
     /// (a tree through each inspection's _DependsOn). It is what the part program file holds.
     /// </summary>
-    public class InspectionPartProgram
+    public partial class InspectionPartProgram
     {
         [PSerializable, PSerializedAs("PartProgramID")]
         public PartProgramID _PartProgramID { get; set; }
@@ -42,6 +42,14 @@ namespace InspectionManagerLib
 
         [PSerializable, PSerializedAs("PartPresentDisable")]
         public int _PartPresentDisable { get; set; }
+
+        /// <summary>The operator's notes on the part (Part setup, Part Notes).</summary>
+        [PSerializable, PSerializedAs("PartNotes")]
+        public string _PartNotes { get; set; }
+
+        /// <summary>The part's widths in the zones of the multi-zone part tracking (null: not calibrated).</summary>
+        [PSerializable, PSerializedAs("MultiZonePartTracking")]
+        public MultiZonePartTrackingPP _MultiZonePartTracking { get; set; }
 
         public InspectionPartProgram()
         {
@@ -105,6 +113,8 @@ namespace InspectionManagerLib
             _CostPerPart = src._CostPerPart;
             _PartWidth = src._PartWidth;
             _PartPresentDisable = src._PartPresentDisable;
+            _PartNotes = src._PartNotes;
+            _MultiZonePartTracking = src._MultiZonePartTracking == null ? null : src._MultiZonePartTracking.Copy();
         }
 
         /// <summary>
@@ -123,6 +133,23 @@ namespace InspectionManagerLib
                 foreach (InspectionID id in sensor._SensorInspections)
                     if (GetInspection(id) == null)
                         msgs.add(Selmerix.Localization.Msg.L("@Sensor {0} lists inspection {1}, which is not in the part program.", sensor._SensorID, id));
+            }
+        }
+
+        /// <summary>
+        /// Warns of each inspection whose tree design conditions do not allow its sensor's type.
+        /// </summary>
+        public void CheckSensorTypes(ref Misc.Text.Message.Recorder msgs)
+        {
+            foreach (SensorPartProgram sensor in _SensorPartProgram)
+            {
+                if (sensor._SensorType == SensorTypes.Undefined) continue;
+                foreach (InspectionID id in sensor._SensorInspections)
+                {
+                    InspectionBase inspection = GetInspection(id);
+                    if (inspection != null && !TreeDesignHandling.TreeDesignUtils.MatchingSensorTypes(inspection._TreeDesignInfo._Infos).Contains(sensor._SensorType))
+                        msgs.add(Misc.Text.MsgType.Warning, 0, Selmerix.Localization.Msg.L("@Inspection {0} cannot run on sensor {1} of type {2}.", inspection._UniqueID, sensor._SensorID, sensor._SensorType));
+                }
             }
         }
 

@@ -14,7 +14,8 @@ namespace Misc.Text
 
     public enum MsgType
     {
-        Info, Warning, Error, InternalError, InternalWarning, Diagnostics, DetailedErr, Support, Config, Log, Domain, FOOTNOTE
+        Info, Warning, Error, InternalError, InternalWarning, Diagnostics, DetailedErr, Support, Config, Log, Domain, FOOTNOTE,
+        StatusLine = Info, Error_User = Error  // names the callers use
     }
 
     /// <summary>
@@ -36,6 +37,8 @@ namespace Misc.Text
         UInt32T,
         UInt64T,
         DecimalT,
+        // Names the callers use.
+        Int = Int32T, int_32 = Int32T, SignedInteger = Int32T, IntegerPositiveNonZero = UInt32T, NaturalNumbers = UInt32T, POSITIVE = DoubleT, PSTGroup_PST = DecimalT,
     }
 
 
