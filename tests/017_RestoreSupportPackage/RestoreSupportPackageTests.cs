@@ -115,8 +115,12 @@ namespace Intellispec.Tests
                 }));
                 Assert.True((bool)form.Invoke(new Func<object>(() => Get(panels, "_FileHasBeenSelected"))));
 
-                // Unpack Files: confirmed with Yes, then unpacked on the wizard's thread.
+                // Unpack Files: the package's zip is listed with its content (the system's files);
+                // confirmed with Yes, then unpacked on the wizard's thread.
                 form.Invoke(new Action(() => Call(form, "OnStepSelected", 3)));
+                var listed = (string[])form.Invoke(new Func<object>(() => ((DataGridView)Field(panels, "dgvUnpackedFiles")).Rows.Cast<DataGridViewRow>().Where(r_ => !r_.IsNewRow)
+                    .Select(r_ => string.Join("|", r_.Cells.Cast<DataGridViewCell>().Select(c_ => c_.FormattedValue))).ToArray()));
+                Assert.EndsWith("|Main", Assert.Single(listed));
                 IAsyncResult click = form.BeginInvoke(new Action(() => Call(panels, "Event_btnUnpack_Click", null, EventArgs.Empty)));
                 Form confirm = WaitFor(() => Dialog<PopupDialogLib.PMessageBoxDlg>(form), 10000);
                 confirm.Invoke(new Action(() => Call(confirm, "pButton1_Click", null, EventArgs.Empty)));   // its Yes
@@ -212,6 +216,42 @@ namespace Intellispec.Tests
                     Assert.Contains(z.Entries, e_ => e_.FileName == "Logs/Lane_GUI.log");
                 form.Invoke(new Action(() => Call(form, "OnOK", null, EventArgs.Empty)));   // OK closes the wizard
                 Assert.True(program.Join(10000));
+            }
+            finally
+            {
+                EndWizard(program, wizard[0]);
+                Directory.SetCurrentDirectory(oldDirectory);
+                ProjectFileLocations.ResetBaseDriveAndDirectory();
+            }
+        }
+
+        // Restart: the last step starts System_Overview (here a script in its place that writes
+        // down its arguments) for the discovery, and the wizard closes.
+        [Fact]
+        public void RestartStartsSystemOverviewForTheDiscoveryAndCloses()
+        {
+            // PShadowForm asks for the program that shows it: the entry exe SupportPackagingTests gives the domain.
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(SupportPackagingTests).TypeHandle);
+            string baseFolder = Run.TempFolder();
+            string bin = Path.Combine(baseFolder, "Selmerix", "bin", "SystemOverview"), started = Path.Combine(baseFolder, "started.txt");
+            Directory.CreateDirectory(bin);
+            File.WriteAllText(Path.Combine(bin, "System_Overview.exe"), "#!/bin/sh\necho \"$@\" > \"" + started + ".new\" && mv \"" + started + ".new\" \"" + started + "\"\n");
+            Process.Start(new ProcessStartInfo("chmod", "+x \"" + Path.Combine(bin, "System_Overview.exe") + "\"") { UseShellExecute = false }).WaitForExit();
+            ProjectFileLocations.BaseDrive = baseFolder;
+            ProjectFileLocations.BaseDirectory = "Selmerix";
+            string oldDirectory = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(LocalizationTests.Texts);   // where the texts are read
+            Type wizardType = typeof(RestoreSupportPackage.SystemRestoreStateTracker).Assembly.GetType("RestoreSupportPackage.frmRestoreSupportPackageWizard", true);
+            var wizard = new Form[1];
+            Thread program = StartWizard(wizardType, wizard);
+            try
+            {
+                Form form = WaitFor(() => wizard[0] != null && wizard[0].IsHandleCreated ? wizard[0] : null, 30000);
+                object panels = Field(form, "ucRestoreSupportPackagePanels");
+                form.Invoke(new Action(() => Call(panels, "Event_btnStartDiscovery_Click", null, EventArgs.Empty)));
+                Assert.True(program.Join(10000));
+                WaitFor(() => File.Exists(started) ? started : null, 10000);
+                Assert.Equal("--discovery", File.ReadAllText(started).Trim());
             }
             finally
             {
