@@ -45,13 +45,26 @@ namespace Intellispec.Tests
             throw new TimeoutException();
         }
 
+        Form m_wizard;                  // the wizard that the test's thread runs
+        Exception m_wizardFailure;      // what ended that thread, if anything did
+
         // Starts the wizard on a thread of its own, as the program's Main runs it.
-        static Thread StartWizard(Type wizardType, Form[] wizard)
+        Thread StartWizard(Type wizardType)
         {
-            var program = new Thread(() => Application.Run(wizard[0] = (Form)Activator.CreateInstance(wizardType, true)));
+            var program = new Thread(() =>
+            {
+                try { Application.Run(m_wizard = (Form)Activator.CreateInstance(wizardType, true)); }
+                catch (Exception e) { m_wizardFailure = e; }   // fails the test, not the whole run
+            });
             program.SetApartmentState(ApartmentState.STA);
             program.Start();
             return program;
+        }
+
+        Form Wizard()
+        {
+            return WaitFor(() => m_wizardFailure != null ? throw new InvalidOperationException("The wizard failed", m_wizardFailure)
+                : m_wizard != null && m_wizard.IsHandleCreated ? m_wizard : null, 30000);
         }
 
         // The dialog of type T that the wizard shows (on its thread; not one of another test's).
@@ -63,8 +76,9 @@ namespace Intellispec.Tests
         // A step that failed leaves no window of the wizard's thread open (it would take the
         // dialogs of the tests after it): its windows are disposed in turn, innermost first, each
         // ending its message loop (a dialog's, then the wizard's).
-        static void EndWizard(Thread program, Form wizard)
+        void EndWizard(Thread program)
         {
+            Form wizard = m_wizard;
             for (int i = 0; i < 5 && wizard != null && !program.Join(0); i++)
             {
                 try
@@ -99,11 +113,10 @@ namespace Intellispec.Tests
             Directory.CreateDirectory(ProjectFileLocations.AuxiliaryLogDirectory);
             Selmerix.Localization.ResStr.Recreate(ProjectFileLocations.AuxiliaryLogDirectory);
             Type wizardType = typeof(RestoreSupportPackage.SystemRestoreStateTracker).Assembly.GetType("RestoreSupportPackage.frmRestoreSupportPackageWizard", true);
-            var wizard = new Form[1];
-            Thread program = StartWizard(wizardType, wizard);
+            Thread program = StartWizard(wizardType);
             try
             {
-                Form form = WaitFor(() => wizard[0] != null && wizard[0].IsHandleCreated ? wizard[0] : null, 30000);
+                Form form = Wizard();
                 object panels = Field(form, "ucRestoreSupportPackagePanels");
 
                 // Select Support Package: the package made by SupportPackaging is listed and chosen.
@@ -141,7 +154,7 @@ namespace Intellispec.Tests
             }
             finally
             {
-                EndWizard(program, wizard[0]);
+                EndWizard(program);
                 Selmerix.Localization.ResStr.Recreate(oldTemporaryIDs);
                 Directory.SetCurrentDirectory(oldDirectory);
                 ProjectFileLocations.ResetBaseDriveAndDirectory();
@@ -195,11 +208,10 @@ namespace Intellispec.Tests
             string oldDirectory = Directory.GetCurrentDirectory();
             Directory.SetCurrentDirectory(LocalizationTests.Texts);   // where the texts are read
             Type wizardType = typeof(RestoreSupportPackage.SystemRestoreStateTracker).Assembly.GetType("RestoreSupportPackage.frmRestoreSupportPackageWizard", true);
-            var wizard = new Form[1];
-            Thread program = StartWizard(wizardType, wizard);
+            Thread program = StartWizard(wizardType);
             try
             {
-                Form form = WaitFor(() => wizard[0] != null && wizard[0].IsHandleCreated ? wizard[0] : null, 30000);
+                Form form = Wizard();
                 object panels = Field(form, "ucRestoreSupportPackagePanels");
                 IAsyncResult click = form.BeginInvoke(new Action(() => Call(panels, "Event_btnCreateSupportPackage_Click", null, EventArgs.Empty)));
                 Form backup = WaitFor(() => Dialog<SupportPackaging.FormSupportWizard>(form), 30000);
@@ -219,7 +231,7 @@ namespace Intellispec.Tests
             }
             finally
             {
-                EndWizard(program, wizard[0]);
+                EndWizard(program);
                 Directory.SetCurrentDirectory(oldDirectory);
                 ProjectFileLocations.ResetBaseDriveAndDirectory();
             }
@@ -242,11 +254,10 @@ namespace Intellispec.Tests
             string oldDirectory = Directory.GetCurrentDirectory();
             Directory.SetCurrentDirectory(LocalizationTests.Texts);   // where the texts are read
             Type wizardType = typeof(RestoreSupportPackage.SystemRestoreStateTracker).Assembly.GetType("RestoreSupportPackage.frmRestoreSupportPackageWizard", true);
-            var wizard = new Form[1];
-            Thread program = StartWizard(wizardType, wizard);
+            Thread program = StartWizard(wizardType);
             try
             {
-                Form form = WaitFor(() => wizard[0] != null && wizard[0].IsHandleCreated ? wizard[0] : null, 30000);
+                Form form = Wizard();
                 object panels = Field(form, "ucRestoreSupportPackagePanels");
                 form.Invoke(new Action(() => Call(panels, "Event_btnStartDiscovery_Click", null, EventArgs.Empty)));
                 Assert.True(program.Join(10000));
@@ -255,7 +266,7 @@ namespace Intellispec.Tests
             }
             finally
             {
-                EndWizard(program, wizard[0]);
+                EndWizard(program);
                 Directory.SetCurrentDirectory(oldDirectory);
                 ProjectFileLocations.ResetBaseDriveAndDirectory();
             }
