@@ -128,7 +128,9 @@ namespace RemoteClassLib
 				FormCameraGainAndOffset,
 				frmFocusAperture,
 				frmPPD,
-				frmOfflineImaging
+				frmOfflineImaging,
+				FormEditLightSettings,
+				frmImageAnalyis
 			}
 
 			internal static OfflineImagingSession s_current;

@@ -135,7 +135,8 @@ namespace RemoteClassLib
 			SetSimulatedDataValue,
 			SetupNSI,
 			SetAutoLearnGlobalSettings,
-			SetupSkipNextParts
+			SetupSkipNextParts,
+			DumpQueuedLogs
 		}
 
 		/// <summary>The emitters of a mass sensor: which are on (1 inner, 2 middle, 4 outer) and their DAC values.</summary>
@@ -459,6 +460,11 @@ namespace RemoteClassLib
 		public int SetCavityDumpEnabled(bool enabled)
 		{
 			return SendMessage(_objectID, (int) Commands.SetCavityDumpEnabled, enabled);
+		}
+
+		public int DumpQueuedLogs(QueuedLogs mode, string reason)
+		{
+			return SendMessage(_objectID, (int) Commands.DumpQueuedLogs, System.Text.Encoding.UTF8.GetBytes(reason), (int) mode, 0);
 		}
 
 		public int SetPPCalibrationEnabled(bool enabled)

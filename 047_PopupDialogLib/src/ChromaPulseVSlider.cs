@@ -25,5 +25,15 @@ namespace PopupDialogLib
 		public bool _IsTracking { get; set; }
 		public bool _ShowSelected { get; set; }
 		public int _Value { get; set; }
+		public Color _Color { get; set; }
+		public int _Index { get; set; }
+		public bool _ShowIndex { get; set; }
+		public bool _ShowGrouped { get; set; }
+		public bool _AutoAdjustFontSize { get; set; }
+		public float _MinFontSize_points { get; set; }
+		public float _FontSizeAtWhichToUseRegularStyle_points { get; set; }
+		private bool m_grouped;
+		public bool _Grouped { get { return m_grouped; } set { if (m_grouped == value) return; m_grouped = value; IsGroupedChanged?.Invoke(this, EventArgs.Empty); } }
+		public Size GetPreferredSize() { return GetPreferredSize(Size.Empty); }
 	}
 }

@@ -16,6 +16,8 @@ namespace PopupDialogLib
 {
     public partial class PTransRadioButtonV2 : PTransCheckBoxV2
     {
+        public System.Windows.Forms.BorderStyle BorderStyle { get; set; }
+
         #region Constructors
 
         /// <inheritdoc />

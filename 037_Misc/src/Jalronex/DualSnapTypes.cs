@@ -11,5 +11,6 @@ namespace Misc.Intellispec
 		None = Not, Unknown = Not, Type_None = Not, DualSnapType_NONE = Not,
 		Primary = RealCamera, Leader = RealCamera, Master = RealCamera, Pseudo = RealCamera, Type_Sharpness = RealCamera,
 		Secondary = VirtualCamera, Follower = VirtualCamera, Slave = VirtualCamera, FrameGrabber = VirtualCamera, Type_Intensity = VirtualCamera,
+		DualSnapSameSensor = RealCamera, DU = RealCamera, COAXIAL = RealCamera,
 		NoDualSnap = Not, ZoomCamera = VirtualCamera }
 }
