@@ -173,7 +173,7 @@ namespace Lane_GUI
             }
             catch (Exception ex)
             {
-                if (Exceptions.DefaultExceptionHandler.HandlePaintException(ex, Environment.SeriesV.Debugging.PaintDebugging.On))
+                if (Misc.Exceptions.DefaultExceptionHandler.HandlePaintException(ex, Environment.SeriesV.Debugging.PaintDebugging.On))
                     throw;
             }
         }
@@ -192,7 +192,7 @@ namespace Lane_GUI
             }
             catch (Exception ex)
             {
-                if (Exceptions.DefaultExceptionHandler.HandlePaintException(ex, Environment.SeriesV.Debugging.PaintDebugging.On))
+                if (Misc.Exceptions.DefaultExceptionHandler.HandlePaintException(ex, Environment.SeriesV.Debugging.PaintDebugging.On))
                     throw;
             }
         }
@@ -295,7 +295,7 @@ namespace Lane_GUI
             }
             catch (Exception ex)
             {
-                if (Exceptions.DefaultExceptionHandler.HandlePaintException(ex, Environment.SeriesV.Debugging.PaintDebugging.On))
+                if (Misc.Exceptions.DefaultExceptionHandler.HandlePaintException(ex, Environment.SeriesV.Debugging.PaintDebugging.On))
                     throw;
             }
         }
@@ -717,7 +717,7 @@ namespace Lane_GUI
             }
             catch (Exception ex)
             {
-                if (Exceptions.DefaultExceptionHandler.HandlePaintException(ex, Environment.SeriesV.Debugging.PaintDebugging.On))
+                if (Misc.Exceptions.DefaultExceptionHandler.HandlePaintException(ex, Environment.SeriesV.Debugging.PaintDebugging.On))
                     throw;
             }
         }
@@ -786,7 +786,7 @@ namespace Lane_GUI
             }
             catch (Exception ex)
             {
-                if (Exceptions.DefaultExceptionHandler.HandlePaintException(ex, Environment.SeriesV.Debugging.PaintDebugging.On))
+                if (Misc.Exceptions.DefaultExceptionHandler.HandlePaintException(ex, Environment.SeriesV.Debugging.PaintDebugging.On))
                     throw;
             }
         }
