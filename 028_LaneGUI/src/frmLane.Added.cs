@@ -303,6 +303,12 @@ namespace Lane_GUI
             return Color.FromArgb(unchecked((int)argb));
         }
 
+        /// <summary>The window's menu items that need a permission follow the current user's permissions (the auto-learn set-up's).</summary>
+        private void UpdatePermissions()
+        {
+            Lane_GUI_AutoLearn.Instance().UpdatePermissions();
+        }
+
         /// <summary>Tells the user which of the action's requirements are not met.</summary>
         private void ShowMissingInteractionRequirement(GUIInteractionRequirements missing)
         {
