@@ -54,9 +54,28 @@ namespace Lane_GUI
             m_activeLaneListener = new Misc.Intellispec.ActiveLaneListener();
             m_activeLaneListener.ActiveLaneChanged += Event_ActiveLaneChanged;
 
+            CreateSensorDisableMenu();
+
             m_whSystemOverviewStartupComplete = new EventWaitHandle(false, EventResetMode.ManualReset, "SystemOverviewStartupComplete");
             m_LanePartProgramChangeEvent = new EventWaitHandle(false, EventResetMode.AutoReset,
                 ConstantsLib.SysGUISharedConstants.LANE_PART_PROGRAM_CHANGE_EVENT_NAME + Misc.Intellispec.GlobalSettings.LaneID);
+        }
+
+        /// <summary>The sensor enable menu's items, one a sensor in the sensors' order (Tag: the sensor's index).</summary>
+        private readonly System.Collections.Generic.List<System.Windows.Forms.ToolStripMenuItem> tsmiSensorDisables = new System.Collections.Generic.List<System.Windows.Forms.ToolStripMenuItem>();
+
+        /// <summary>One item a sensor under the sensor enable menu; a checked item is a disabled sensor (its drop-down sets them).</summary>
+        private void CreateSensorDisableMenu()
+        {
+            LaneConfigurationLib.LaneConfiguration config = LaneConfigurationLib.LaneConfiguration.Instance();
+            for (int iSensor = 0; iSensor < config.NumberOfSensors; iSensor++)
+            {
+                var tsmi = new System.Windows.Forms.ToolStripMenuItem(config.SensorConfiguration[iSensor].Name) { Tag = iSensor };
+                tsmi.Click += Event_tsmiSensorEnables_Click;
+                tsmiSensorDisables.Add(tsmi);
+                tsmiSensorDisableMenu.DropDownItems.Add(tsmi);
+            }
+            tsmiSensorDisableMenu.DropDownOpening += Event_tsmiSensorDisableMenu_DropDownOpening;
         }
 
         /// <summary>The forced reject state changed (a setup dialog opened or closed, a forced reject ran): the screen shows it at once.</summary>
