@@ -309,6 +309,13 @@ namespace Lane_GUI
             Lane_GUI_AutoLearn.Instance().UpdatePermissions();
         }
 
+        /// <summary>The walk-by page shows the lane's walk-by graphic in its middle (the page's size follows the screen).</summary>
+        private void SetWalkbyPosition()
+        {
+            walkByGraphicLane2.Location = new Point(Math.Max(0, (tp_LaneWalkBy.Width - walkByGraphicLane2.Width) / 2),
+                Math.Max(0, (tp_LaneWalkBy.Height - walkByGraphicLane2.Height) / 2));
+        }
+
         /// <summary>Tells the user which of the action's requirements are not met.</summary>
         private void ShowMissingInteractionRequirement(GUIInteractionRequirements missing)
         {
