@@ -309,6 +309,11 @@ namespace LaneConfigurationLib
             return m_CorrelationOffset[ndxMP.Index];
         }
 
+        public void SetCorrelationOffset(Misc.Intellispec.MPJoseIndex ndxMP, int offset)
+        {
+            m_CorrelationOffset[ndxMP.Index] = offset;
+        }
+
         /// <summary>The encoder rate (Hz) above which the excessive encoder rate alarm is raised.</summary>
         public int ExcessiveEncoderRateThreshold_Hz
         {
