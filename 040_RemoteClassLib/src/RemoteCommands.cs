@@ -128,6 +128,7 @@ namespace RemoteClassLib
 			ConfigureSaveEveryImage,
 			SetStandardMachinePartIndices,
 			SetCorrelation,
+			ConfigureImageAutoSave,
 			// the set-up screens' commands
 			SetSensorRejecter,
 			GetLightMeterAdjustment,
