@@ -406,15 +406,15 @@ namespace Lane_GUI
                     {
                         Selmerix.Localization.MsgSList list = new Selmerix.Localization.MsgSList();
                         list.AddLine(Selmerix.Localization.Msg.S(Selmerix.Localization.Str.Timeout_Waiting_for_Mass_Controller));
-                        list.AddLine(Selmerix.Localization.Msg.S(Selmerix.Localization.Str.Lane_R0,
+                        list.AddLine(Selmerix.Localization.Msg.S(Selmerix.Localization.Str.Lane_R0.Dflt,
                                                                  (Selmerix.Localization.Name)LaneConfigurationLib.LaneConfiguration.Instance().Name));
-                        list.AddLine(Selmerix.Localization.Msg.S(Selmerix.Localization.Str.Sensor_R0_Number_R1_,
+                        list.AddLine(Selmerix.Localization.Msg.S(Selmerix.Localization.Str.Sensor_R0_Number_R1_.Dflt,
                                                                  (Selmerix.Localization.Name)sensorName, SensorIndex + 1));
                         list.AddLine(Selmerix.Localization.Msg.S(Selmerix.Localization.Str.Unload_the_application_), true);
                         list.AddLine(Selmerix.Localization.Msg.S(Selmerix.Localization.Str.Cycle_power_to_the_hardware_));
                         list.AddLine(Selmerix.Localization.Msg.S(Selmerix.Localization.Str.Restart_the_application_));
 
-                        PopupDialogLib.PMessageBox.Show(list, Selmerix.Localization.Msg.F_Caps(Selmerix.Localization.Str.Mass_Controller_Exception),
+                        PopupDialogLib.PMessageBox.Show(list, Selmerix.Localization.Msg.F_Caps(Selmerix.Localization.Str.Mass_Controller_Exception.Dflt),
                             System.Windows.Forms.MessageBoxButtons.OK,
                             System.Windows.Forms.MessageBoxIcon.Error,
                             System.Windows.Forms.MessageBoxDefaultButton.Button1);

@@ -251,7 +251,7 @@ namespace Lane_GUI
 		void PerformStopForcedReject()
 		{
 			RemoteCommands.Instance().StopForcedReject();
-			Log.writeInfo(Msg.S(Str.Forced_Reject_has_stopped_));
+			Log.writeInfo(Msg.S(Str.Forced_Reject_has_stopped_.Dflt));
 
 			// When the run is expected to resume after the part program changes, it is logged as
 			// suspended rather than stopped.
@@ -457,7 +457,7 @@ namespace Lane_GUI
 				{
 					box.Show(
 						Msg.S("The diverter is accelerating to operating speed."),
-						Msg.F(Str.Please_Wait_),
+						Msg.F(Str.Please_Wait_.Dflt),
 						MessageBoxIcon.Information);
 					// Blocks the calling thread for the whole spin-up (10 s by default) while the
 					// non-modal box is shown; when this runs on the UI thread, the form stops
@@ -579,7 +579,7 @@ namespace Lane_GUI
 			}
 
 			{
-				var msg = Msg.F(Str.R0, n);
+				var msg = Msg.F(Str.R0.Dflt, n);
 				msg.SetFormatReplacements(
 					new FormatReplacement(0, "D" + nDigitCount, FormatReplacement.PostProcessingType.CumulativeIndex));
 				return msg;
