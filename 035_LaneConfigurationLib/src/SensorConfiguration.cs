@@ -27,6 +27,10 @@ namespace LaneConfigurationLib
         public int FireStrobeDelay { get; set; }
         /// <summary>How the sensor's images are turned for display.</summary>
         public DisplayImageTransform _DisplayImageTransform { get; set; }
+        /// <summary>An X-ray sensor's tube voltage and current and its detector's voltage (X-ray calibration).</summary>
+        public int XRayTubeVoltage { get; set; }
+        public int XRayTubeCurrent { get; set; }
+        public int XRayPMTDetectorVoltage { get; set; }
         public int TriggerDelay { get; set; }
         /// <summary>The rejecter (0-based) this sensor's defects fire.</summary>
         public int RejecterSelection { get; set; }
@@ -144,6 +148,9 @@ namespace LaneConfigurationLib
                             case m_cfg_XML_PartPresentDelay: PartPresentDelay = parser.Parse(LS_Reader, PartPresentDelay); break;
                             case m_cfg_XML_FireStrobeDelay: FireStrobeDelay = parser.Parse(LS_Reader, FireStrobeDelay); break;
                             case "display_image_transform": _DisplayImageTransform = (DisplayImageTransform)parser.Parse(LS_Reader, (int)_DisplayImageTransform); break;
+                            case "xray_tube_voltage": XRayTubeVoltage = parser.Parse(LS_Reader, XRayTubeVoltage); break;
+                            case "xray_tube_current": XRayTubeCurrent = parser.Parse(LS_Reader, XRayTubeCurrent); break;
+                            case "xray_pmt_detector_voltage": XRayPMTDetectorVoltage = parser.Parse(LS_Reader, XRayPMTDetectorVoltage); break;
                             case m_cfg_XML_TriggerDelay: TriggerDelay = parser.Parse(LS_Reader, TriggerDelay); break;
                             case m_cfg_XML_RejecterSelection: RejecterSelection = parser.Parse(LS_Reader, RejecterSelection); break;
                             case m_cfg_XML_DisableRejecter: DisableRejecter = parser.Parse(LS_Reader, DisableRejecter); break;
@@ -219,6 +226,9 @@ namespace LaneConfigurationLib
             LS_Writer.WriteElementString(m_cfg_XML_PartPresentDelay, PartPresentDelay.ToString());
             LS_Writer.WriteElementString(m_cfg_XML_FireStrobeDelay, FireStrobeDelay.ToString());
             LS_Writer.WriteElementString("display_image_transform", ((int)_DisplayImageTransform).ToString());
+            LS_Writer.WriteElementString("xray_tube_voltage", XRayTubeVoltage.ToString());
+            LS_Writer.WriteElementString("xray_tube_current", XRayTubeCurrent.ToString());
+            LS_Writer.WriteElementString("xray_pmt_detector_voltage", XRayPMTDetectorVoltage.ToString());
             LS_Writer.WriteElementString(m_cfg_XML_TriggerDelay, TriggerDelay.ToString());
             LS_Writer.WriteElementString(m_cfg_XML_RejecterSelection, RejecterSelection.ToString());
             LS_Writer.WriteElementString(m_cfg_XML_DisableRejecter, DisableRejecter.ToString());
