@@ -56,22 +56,30 @@ namespace Intellispec.Tests
             }
         }
 
-        [Fact]
-        public void TheOverviewShowsEachLaneOfTheConfiguration()
+        const string Overview = "System_Overview.FormSystemOverview";
+
+        /// <summary>A station of two lanes, "Line A" and "Line B".</summary>
+        static void SaveTwoLanes()
         {
             ProjectFileLocations.ResetBaseDriveAndDirectory();
             DiscoveryConfiguration.NumberOfLanes = 2;
             DiscoveryConfiguration.LaneConfiguration[0] = new LaneDiscoveryConfiguration { Name = "Line A" };
             DiscoveryConfiguration.LaneConfiguration[1] = new LaneDiscoveryConfiguration { Name = "Line B" };
             Assert.True(DiscoveryConfiguration.Save());
+        }
 
+        [Fact]
+        public void TheOverviewShowsTheLanesAndTheSystemsAlarms()
+        {
+            SaveTwoLanes();
             using (var program = new ProgramInDomain("System_Overview.exe"))
             {
-                const string overview = "System_Overview.FormSystemOverview";
+                const string overview = Overview;
+                OverviewProbe probe = ProbeOf(program);
                 Assert.Equal("Line A", program.Probe.Field(overview, "m_LaneButtons", 0));
                 Assert.Equal("Line B", program.Probe.Field(overview, "m_LaneButtons", 1));
                 // Lane_GUI is not there: neither lane runs, and each is shown in alarm.
-                string[] alarms = ProbeOf(program).Alarms(overview);
+                string[] alarms = probe.Alarms(overview);
                 Assert.Contains(alarms, a => a.StartsWith("Line A: "));
                 Assert.Contains(alarms, a => a.StartsWith("Line B: "));
 
@@ -82,8 +90,20 @@ namespace Intellispec.Tests
                 Assert.Equal(2, remote.GetLaneCount());
                 Assert.Equal("Line B", remote.GetLaneName(1));
                 Assert.Equal(0, remote.GetLanesRunning());
-                ProbeOf(program).Exit(overview);
+
+                // The UPS (a stand-in device attached to the station) on its battery raises the system's UPS alarm.
+                Func<bool> upsAlarmShown = () => (bool)program.Probe.Get(overview, "transPictureBoxUPSAlarm", "Visible");
+                Assert.False(upsAlarmShown());
+                probe.SetUps(1);
+                for (int i = 0; i < 100 && !upsAlarmShown(); i++) Thread.Sleep(100);
+                Assert.True(upsAlarmShown());
+                probe.SetUps(0);
+                for (int i = 0; i < 100 && upsAlarmShown(); i++) Thread.Sleep(100);
+                Assert.False(upsAlarmShown());
+
+                probe.Exit(overview);
                 Assert.True(program.Ended(30000));
+                probe.ReleaseChannels();
             }
         }
     }
@@ -126,6 +146,23 @@ namespace Intellispec.Tests
             Form form = Find(formType);
             return (string[])form.Invoke(new Func<string[]>(() =>
                 ((List<string>)form.GetType().GetMethod("GetAlarms", Private).Invoke(form, null)).ToArray()));
+        }
+
+        static UsbHid.HidDevice s_ups;
+
+        /// <summary>A UPS attached to the station, its output from the mains (0) or its battery (1).</summary>
+        public void SetUps(byte outputSource)
+        {
+            if (s_ups == null)
+                s_ups = UsbHid.HidDevice.Attach(UPSLib.TrippLiteSmartOnline.VID, 0x3015);
+            s_ups.OutputSource = outputSource;
+        }
+
+        /// <summary>The program's remoting channels (its port 8184) end with it, as with its process.</summary>
+        public void ReleaseChannels()
+        {
+            foreach (IChannel channel in ChannelServices.RegisteredChannels)
+                ChannelServices.UnregisterChannel(channel);
         }
 
         public void Exit(string formType)
