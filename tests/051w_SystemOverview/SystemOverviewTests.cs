@@ -53,6 +53,8 @@ namespace Intellispec.Tests
                 string[] texts = ProbeOf(program).TreeTexts("DiscoveryLib.FormDiscoveryOverview", "treeViewSystem");
                 Assert.Contains(texts, t => t.EndsWith("00-50-C2-00-00-01"));
                 Assert.Contains(texts, t => t.EndsWith("00-01-0D-C2-00-01"));
+                ProbeOf(program).CloseOwn("DiscoveryLib.FormDiscoveryOverview");
+                Assert.True(program.Ended(30000));
             }
         }
 
@@ -156,6 +158,14 @@ namespace Intellispec.Tests
             if (s_ups == null)
                 s_ups = UsbHid.HidDevice.Attach(UPSLib.TrippLiteSmartOnline.VID, 0x3015);
             s_ups.OutputSource = outputSource;
+        }
+
+        /// <summary>Closes the window by its own Close (the one its close check lets through).</summary>
+        public void CloseOwn(string formType)
+        {
+            Form form = Find(formType);
+            MethodInfo close = form.GetType().GetMethod("Close", BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly);
+            form.BeginInvoke(new Action(() => close.Invoke(form, null)));
         }
 
         /// <summary>The program's remoting channels (its port 8184) end with it, as with its process.</summary>
