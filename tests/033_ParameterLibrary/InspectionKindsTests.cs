@@ -1,0 +1,72 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using InspectionManagerLib;
+using Misc.Intellispec;
+using PSerialization.FileElements;
+using Xunit;
+using Recorder = Misc.Text.Message.Recorder;
+
+namespace Intellispec.Tests
+{
+    // Every inspection kind the part tree's add menu offers: each discovered kind has its
+    // prototype, a new one is created from it, added to a part program, saved and loaded back.
+    public class InspectionKindsTests
+    {
+        public InspectionKindsTests() { Directory.SetCurrentDirectory(LocalizationTests.Texts); Selmerix.Localization.StrID.Initialize(); }
+
+        [Fact]
+        public void EachInspectionKindIsCreatedSavedAndLoadedBack()
+        {
+            IList<Type> types;
+            Misc.Text.Message.Msg.MsgList results = null;
+            InspectionBase.discoverInspections(out types, ref results);
+            List<InspectionClassType> available = InspectionPrototype.Available();
+            foreach (Form box in Application.OpenForms.OfType<Misc.GUI.ScrollableMessageBox>().ToList()) box.Close();
+
+            var failures = new List<string>();
+            foreach (Type type in types)
+            {
+                try
+                {
+                    var inspection = (InspectionBase)Activator.CreateInstance(type, true);
+                    if (!available.Contains(inspection._InspectionClassType)) failures.Add(type.Name + ": no prototype");
+                }
+                catch (Exception ex) { failures.Add(type.Name + ": " + (ex.InnerException ?? ex).GetBaseException()); }
+            }
+
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            foreach (InspectionClassType ict in available)
+            {
+                if (ict == InspectionClassType.CLASS_INSPECTION_TREE_BASE || ict == InspectionClassType.Any) continue;
+                try
+                {
+                    var ipp = new InspectionPartProgram() { _PartProgramName = "Kinds", _PartProgramID = (PartProgramID)3 };
+                    var sensor = new SensorPartProgram() { _SensorID = SensorID.FromIndex(0) };
+                    ipp._SensorPartProgram.Add(sensor);
+                    InspectionBase inspection = InspectionPrototype.CreateInspectionInstance(ict);
+                    inspection._DependsOn = InspectionID.Root;
+                    ipp._InspectionList.Add(inspection);
+                    sensor._SensorInspections.Add(inspection._UniqueID);
+
+                    string path = Path.Combine(Run.TempFolder(), ict + ".ipp");
+                    var msgs = new Recorder();
+                    Document doc = Document.declare(path, msgs);
+                    doc.declareSectionType("PartPrograms").declareSingleSection("Single Part Program").serialize(ipp, typeof(InspectionPartProgram), "Inspections", msgs);
+                    doc.save(path, 2, msgs);
+                    object read = new InspectionPartProgram();
+                    doc = Document.declare(path, msgs);
+                    doc.declareSectionType("PartPrograms").declareSingleSection("Single Part Program").deserialize(ref read, typeof(InspectionPartProgram), "Inspections", msgs);
+
+                    InspectionBase back = ((InspectionPartProgram)read).GetInspection(inspection._UniqueID);
+                    if (msgs.getHasErrorMessages()) failures.Add(ict + ": " + string.Join("; ", msgs.getList().Select(m => { var sb = new System.Text.StringBuilder(); m.getEntry(sb); return sb.ToString(); })));
+                    else if (back == null || back.GetType() != inspection.GetType()) failures.Add(ict + ": not loaded back");
+                }
+                catch (Exception ex) { failures.Add(ict + ": " + ex); }
+            }
+            Assert.Empty(failures);
+        }
+    }
+}
