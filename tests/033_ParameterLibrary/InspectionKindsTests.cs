@@ -21,21 +21,20 @@ namespace Intellispec.Tests
         public void EachInspectionKindIsCreatedSavedAndLoadedBack()
         {
             IList<Type> types;
-            Misc.Text.Message.Msg.MsgList results = null;
+            Selmerix.Localization.Msg.MsgList results = null;
             InspectionBase.discoverInspections(out types, ref results);
-            List<InspectionClassType> available = InspectionPrototype.Available();
-            foreach (Form box in Application.OpenForms.OfType<Misc.GUI.ScrollableMessageBox>().ToList()) box.Close();
-
             var failures = new List<string>();
+            var kinds = new List<InspectionClassType>();
             foreach (Type type in types)
             {
-                try
-                {
-                    var inspection = (InspectionBase)Activator.CreateInstance(type, true);
-                    if (!available.Contains(inspection._InspectionClassType)) failures.Add(type.Name + ": no prototype");
-                }
-                catch (Exception ex) { failures.Add(type.Name + ": " + (ex.InnerException ?? ex).GetBaseException()); }
+                try { kinds.Add(((InspectionBase)Activator.CreateInstance(type, true))._InspectionClassType); }
+                catch (Exception ex) { failures.Add(type.Name + ": " + ex.GetBaseException()); }
             }
+            var available = new List<InspectionClassType>();
+            try { available = InspectionPrototype.Available(); }
+            catch (Exception ex) { failures.Add(ex.GetBaseException().Message); }
+            foreach (Form box in Application.OpenForms.OfType<Misc.GUI.ScrollableMessageBox>().ToList()) box.Close();
+            failures.AddRange(kinds.Except(available).Select(k => k + ": no prototype"));
 
             System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
             foreach (InspectionClassType ict in available)
@@ -66,7 +65,7 @@ namespace Intellispec.Tests
                 }
                 catch (Exception ex) { failures.Add(ict + ": " + ex); }
             }
-            Assert.Empty(failures);
+            Assert.True(failures.Count == 0, string.Join("\n", failures));
         }
     }
 }

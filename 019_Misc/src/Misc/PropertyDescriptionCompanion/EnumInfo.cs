@@ -96,8 +96,8 @@ namespace Misc.PropertyDescriptionCompanion
             foreach (Enum _e in Enum.GetValues(enumType))
             {
                 // Members marked NotDisplayedAsUserSelectable get no entry, so the indexer throws
-                // KeyNotFoundException for them.
-                if(EnumGUITools.EnumGetItemAttribute<NotDisplayedAsUserSelectableAttribute>(_e) == null)
+                // KeyNotFoundException for them. A value under two names gets one entry.
+                if(EnumGUITools.EnumGetItemAttribute<NotDisplayedAsUserSelectableAttribute>(_e) == null && !m_dict.ContainsKey(_e))
                 {
                     MsgInfo _miName = EnumGUITools.GetNameInfo(_e);
                     StringInfo _siName;
