@@ -117,6 +117,7 @@ namespace Lane_GUI
 			InitializeArrayPanel();
 			RegisterEventHandlers();
 
+			m_colorMode = s_colorOverallEqual ? ColorMode.Equal : ColorMode.Proportional;
 			rbColorOverallEqual.Checked = s_colorOverallEqual;
 			rbColorOverallProportional.Checked = !s_colorOverallEqual;
 			rbZoneOverallEqual.Checked = s_zoneOverallEqual;
