@@ -28,9 +28,9 @@ namespace LaneConfigurationLib
         /// <summary>How the sensor's images are turned for display.</summary>
         public DisplayImageTransform _DisplayImageTransform { get; set; }
         /// <summary>An X-ray sensor's tube voltage and current and its detector's voltage (X-ray calibration).</summary>
-        public int XRayTubeVoltage { get; set; }
-        public int XRayTubeCurrent { get; set; }
-        public int XRayPMTDetectorVoltage { get; set; }
+        public decimal XRayTubeVoltage { get; set; }
+        public decimal XRayTubeCurrent { get; set; }
+        public decimal XRayPMTDetectorVoltage { get; set; }
         public int TriggerDelay { get; set; }
         /// <summary>The rejecter (0-based) this sensor's defects fire.</summary>
         public int RejecterSelection { get; set; }
@@ -226,9 +226,9 @@ namespace LaneConfigurationLib
             LS_Writer.WriteElementString(m_cfg_XML_PartPresentDelay, PartPresentDelay.ToString());
             LS_Writer.WriteElementString(m_cfg_XML_FireStrobeDelay, FireStrobeDelay.ToString());
             LS_Writer.WriteElementString("display_image_transform", ((int)_DisplayImageTransform).ToString());
-            LS_Writer.WriteElementString("xray_tube_voltage", XRayTubeVoltage.ToString());
-            LS_Writer.WriteElementString("xray_tube_current", XRayTubeCurrent.ToString());
-            LS_Writer.WriteElementString("xray_pmt_detector_voltage", XRayPMTDetectorVoltage.ToString());
+            LS_Writer.WriteElementString("xray_tube_voltage", XRayTubeVoltage.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            LS_Writer.WriteElementString("xray_tube_current", XRayTubeCurrent.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            LS_Writer.WriteElementString("xray_pmt_detector_voltage", XRayPMTDetectorVoltage.ToString(System.Globalization.CultureInfo.InvariantCulture));
             LS_Writer.WriteElementString(m_cfg_XML_TriggerDelay, TriggerDelay.ToString());
             LS_Writer.WriteElementString(m_cfg_XML_RejecterSelection, RejecterSelection.ToString());
             LS_Writer.WriteElementString(m_cfg_XML_DisableRejecter, DisableRejecter.ToString());
