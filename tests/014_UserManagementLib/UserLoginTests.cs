@@ -89,7 +89,7 @@ namespace Intellispec.Tests
                         Field<TextBox>(login, "textBoxPassword").Text = password;
                         login.DialogResult = DialogResult.OK;
                     }
-                    else if (!(form is FormLogin) && form.Modal)
+                    else if (form is PopupDialogLib.PMessageBoxDlg && form.Modal)
                     {
                         form.Close();
                         timer.Stop();
