@@ -42,6 +42,9 @@ namespace Misc.Intellispec
         [InspectionNodeType(InspectionNodeType.Registration)] ShapeRegistration,
         [InspectionNodeType(InspectionNodeType.Enhancement_Standard)] SmoothingFilterEnhancement,
         [InspectionNodeType(InspectionNodeType.Enhancement_Standard)] StretchGrayshades,
+        // The classes of the registrations that are no CenterlineRegistration (each class of inspection has its own)
+        [InspectionNodeType(InspectionNodeType.Registration)] AdaptiveRegistration,
+        [InspectionNodeType(InspectionNodeType.Registration)] PatternDifference,
     }
 
     /// <summary>

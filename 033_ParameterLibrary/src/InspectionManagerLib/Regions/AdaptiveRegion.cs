@@ -123,7 +123,7 @@ namespace InspectionManagerLib.Regions
             InspectionBase.initStatic(typeof(AdaptiveRegion));
         }
 
-        public override InspectionClassType _InspectionClassType { get { return InspectionClassType.Registration; } }
+        public override InspectionClassType _InspectionClassType { get { return InspectionClassType.AdaptiveRegistration; } }
 
         public override TreeDesignInfo _TreeDesignInfo
         {

@@ -417,7 +417,7 @@ namespace InspectionManagerLib.Registrations
 		{ 
 			get 
 			{
-				return InspectionClassType.Registration;
+				return InspectionClassType.PatternDifference;
 			} 
 		}
 
