@@ -6,8 +6,8 @@ namespace RemoteClassLib
   {
 
     /// <summary>
-    /// Accepts only the listed single values; any OR-ed combination of flags matches none of them
-    /// and fails.
+    /// Accepts the listed single values and the other single members (the registrations' extraction
+    /// methods); an OR-ed combination of flags matches none of them and fails.
     /// </summary>
     private static bool ValidSelection(RegionExtraction re)
     {
@@ -22,6 +22,8 @@ namespace RemoteClassLib
       if(re == RegionExtraction.ExtractVertical)
         return true;
       if(re == RegionExtraction.ExtractHorizontalAndVertical)
+        return true;
+      if(System.Enum.IsDefined(typeof(RegionExtraction), re))
         return true;
       return false;
     }
