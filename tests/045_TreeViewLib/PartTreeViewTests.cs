@@ -78,6 +78,7 @@ namespace Intellispec.Tests
                 m_dispatcher = new Thread(() => { while (!m_stop) { m_rt.IncomingEvent.WaitOne(100); m_rt.DispatchMessages(); } });
                 m_dispatcher.Start();
                 GlobalSettings.LaneID = Lane;
+                Selmerix.Localization.StrID.Initialize();   // as Lane_GUI's start does
                 InspectionEditCommands.Instance();
 
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(PMessageBoxTests).TypeHandle);
@@ -130,8 +131,6 @@ namespace Intellispec.Tests
                 m_form.Show();
                 PartTreeView.Instance().SetControl(m_form, m_tree);
                 PartTreeView.Instance().SetCurrentSensorIndex(0);
-                // The inspection kinds that fail to initialize are listed in a box (once).
-                foreach (Form box in Application.OpenForms.OfType<Misc.GUI.ScrollableMessageBox>().ToList()) box.Close();
             }
 
             // The tree's nodes, each indented by its depth.
