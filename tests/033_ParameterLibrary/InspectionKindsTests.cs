@@ -11,8 +11,9 @@ using Recorder = Misc.Text.Message.Recorder;
 
 namespace Intellispec.Tests
 {
-    // Every inspection kind the part tree's add menu offers: each discovered kind has its
-    // prototype, a new one is created from it, added to a part program, saved and loaded back.
+    // Every inspection kind the part tree's add menu offers: each discovered kind constructs and
+    // has its prototype; two new ones (IDs of their own) are created from it as the menu does,
+    // added to a part program, saved and loaded back.
     public class InspectionKindsTests
     {
         public InspectionKindsTests() { Directory.SetCurrentDirectory(LocalizationTests.Texts); Selmerix.Localization.StrID.Initialize(); }
@@ -45,10 +46,14 @@ namespace Intellispec.Tests
                     var ipp = new InspectionPartProgram() { _PartProgramName = "Kinds", _PartProgramID = (PartProgramID)3 };
                     var sensor = new SensorPartProgram() { _SensorID = SensorID.FromIndex(0) };
                     ipp._SensorPartProgram.Add(sensor);
-                    InspectionBase inspection = InspectionPrototype.CreateInspectionInstance(ict);
-                    inspection._DependsOn = InspectionID.Root;
-                    ipp._InspectionList.Add(inspection);
-                    sensor._SensorInspections.Add(inspection._UniqueID);
+                    // Two of the kind, as two clicks on its menu item add them.
+                    var added = new[] { InspectionPrototype.CreateInspectionInstance(ict), InspectionPrototype.CreateInspectionInstance(ict) };
+                    foreach (InspectionBase inspection in added)
+                    {
+                        inspection._DependsOn = InspectionID.Root;
+                        ipp._InspectionList.Add(inspection);
+                        sensor._SensorInspections.Add(inspection._UniqueID);
+                    }
 
                     string path = Path.Combine(Run.TempFolder(), ict + ".ipp");
                     var msgs = new Recorder();
@@ -59,9 +64,10 @@ namespace Intellispec.Tests
                     doc = Document.declare(path, msgs);
                     doc.declareSectionType("PartPrograms").declareSingleSection("Single Part Program").deserialize(ref read, typeof(InspectionPartProgram), "Inspections", msgs);
 
-                    InspectionBase back = ((InspectionPartProgram)read).GetInspection(inspection._UniqueID);
+                    List<InspectionBase> back = ((InspectionPartProgram)read)._InspectionList;
                     if (msgs.getHasErrorMessages()) failures.Add(ict + ": " + string.Join("; ", msgs.getList().Select(m => { var sb = new System.Text.StringBuilder(); m.getEntry(sb); return sb.ToString(); })));
-                    else if (back == null || back.GetType() != inspection.GetType()) failures.Add(ict + ": not loaded back");
+                    else if (back.Select(i => i._UniqueID).Distinct().Count() != 2 || back.Any(i => i.GetType() != added[0].GetType() || i._InspectionClassType != ict))
+                        failures.Add(ict + ": not loaded back as two of its kind");
                 }
                 catch (Exception ex) { failures.Add(ict + ": " + ex); }
             }
