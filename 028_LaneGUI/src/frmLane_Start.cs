@@ -1,8 +1,12 @@
-// Added: frmLane's constructor and its Load handler, which no file of the first commit declares; written from
-// what Program (new frmLane(), FormLane_Loaded) and the form's own parts (InitializeComponent, InitDelegates,
-// the help menu of Lane_GUI_Manuals, as System_Overview's window sets it up) expect of them.
+// Added: frmLane's constructor, its Load handler and its timers' start, which no file of the first commit
+// declares; written from what Program (new frmLane(), FormLane_Loaded) and the form's own parts
+// (InitializeComponent, InitDelegates, the help menu of Lane_GUI_Manuals, the timer methods of frmLane.17 and
+// their shut-down) expect of them, as System_Overview's window sets them up.
 using System;
+using System.IO;
+using System.Threading;
 using Misc.Exceptions;
+using Misc.GUI;
 
 namespace Lane_GUI
 {
@@ -12,8 +16,127 @@ namespace Lane_GUI
         {
             InitializeComponent();
             InitDelegates();
+            m_whShutDownThreads = new EventWaitHandle(false, EventResetMode.ManualReset);
+            InitializeLane();
             Lane_GUI_Manuals.Instance().InitializeMenu(this, tsmiHelpDocuments);
             Load += Event_FormLoad;
+        }
+
+        private Misc.Intellispec.ActiveLaneListener m_activeLaneListener;
+
+        /// <summary>
+        /// The window's own set-up after its designer's: the lane charts' menus and labels as the arrays its
+        /// parts index, its helpers (statistics grid, freeze on defect, reports), its listeners and the named
+        /// events it shares with System_Overview.
+        /// </summary>
+        private void InitializeLane()
+        {
+            m_chartMenusLaneHAxis = new[] { chartMenuLaneHAxis1, chartMenuLaneHAxis2, chartMenuLaneHAxis3 };
+            m_chartMenusLaneVAxis = new[] { chartMenuLaneVAxis1, chartMenuLaneVAxis2, chartMenuLaneVAxis3 };
+            m_chartMenusLaneInspections = new[] { chartMenuLaneInspections1, chartMenuLaneInspections2, chartMenuLaneInspections3 };
+            m_chartMenusLaneSeries = new[] { chartMenuLaneSeries1, chartMenuLaneSeries2, chartMenuLaneSeries3 };
+            m_labelsLaneHAxis = new[] { labelLaneHAxis1, labelLaneHAxis2, labelLaneHAxis3 };
+            m_labelsLaneVAxis = new[] { labelLaneVAxis1, labelLaneVAxis2, labelLaneVAxis3 };
+            m_labelsLaneInspection = new[] { labelLaneInspection1, labelLaneInspection2, labelLaneInspection3 };
+            m_labelsLaneSeries = new[] { labelLaneSeries1, labelLaneSeries2, labelLaneSeries3 };
+
+            m_StatisticsGrid = new Lane_GUI_StatisticsGrid();
+            m_StatisticsGrid.SetLaneMenus(chartMenuLaneHAxis1, chartMenuLaneVAxis1, chartMenuLaneHAxis2, chartMenuLaneVAxis2, chartMenuLaneHAxis3, chartMenuLaneVAxis3);
+            m_StatisticsGrid.SetLaneStatisticsGrids(statisticsDataGridLane1, statisticsDataGridLane2, statisticsDataGridLane3);
+            m_FOD = new Lane_GUI_FreezeOnDefect(this);
+            m_Reports = new Lane_GUI_Reports();
+
+            m_permissionsListener = new Misc.Intellispec.PermissionsListener();
+            m_permissionsListener.PermissionsChanged += Event_PermissionsChanged;
+            m_forcedRejectStateListener = new Misc.Intellispec.ForcedRejectStateListener();
+            m_forcedRejectStateListener.ForcedRejectStateChanged += Event_ForcedRejectStateChanged;
+            InspectionManagerLib.InspectionManager.Instance().TreeStateChanged += Event_TreeStateChanged;
+            m_activeLaneListener = new Misc.Intellispec.ActiveLaneListener();
+            m_activeLaneListener.ActiveLaneChanged += Event_ActiveLaneChanged;
+
+            CreateSensorDisableMenu();
+
+            m_whSystemOverviewStartupComplete = new EventWaitHandle(false, EventResetMode.ManualReset, "SystemOverviewStartupComplete");
+            m_LanePartProgramChangeEvent = new EventWaitHandle(false, EventResetMode.AutoReset,
+                ConstantsLib.SysGUISharedConstants.LANE_PART_PROGRAM_CHANGE_EVENT_NAME + Misc.Intellispec.GlobalSettings.LaneID);
+        }
+
+        /// <summary>The sensor enable menu's items, one a sensor in the sensors' order (Tag: the sensor's index).</summary>
+        private readonly System.Collections.Generic.List<System.Windows.Forms.ToolStripMenuItem> tsmiSensorDisables = new System.Collections.Generic.List<System.Windows.Forms.ToolStripMenuItem>();
+
+        /// <summary>One item a sensor under the sensor enable menu; a checked item is a disabled sensor (its drop-down sets them).</summary>
+        private void CreateSensorDisableMenu()
+        {
+            LaneConfigurationLib.LaneConfiguration config = LaneConfigurationLib.LaneConfiguration.Instance();
+            for (int iSensor = 0; iSensor < config.NumberOfSensors; iSensor++)
+            {
+                var tsmi = new System.Windows.Forms.ToolStripMenuItem(config.SensorConfiguration[iSensor].Name) { Tag = iSensor };
+                tsmi.Click += Event_tsmiSensorEnables_Click;
+                tsmiSensorDisables.Add(tsmi);
+                tsmiSensorDisableMenu.DropDownItems.Add(tsmi);
+            }
+            tsmiSensorDisableMenu.DropDownOpening += Event_tsmiSensorDisableMenu_DropDownOpening;
+        }
+
+        /// <summary>The forced reject state changed (a setup dialog opened or closed, a forced reject ran): the screen shows it at once.</summary>
+        private void Event_ForcedRejectStateChanged(object sender, EventArgs e)
+        {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new EventHandler(Event_ForcedRejectStateChanged), sender, e);
+                return;
+            }
+            m_forceDisplayUpdateOnce = true;
+            Invalidate(true);
+        }
+
+        /// <summary>The part program's inspection tree changed: the lane's and the sensor's chart menus list its inspections anew.</summary>
+        private void Event_TreeStateChanged(object sender, EventArgs e)
+        {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new EventHandler(Event_TreeStateChanged), sender, e);
+                return;
+            }
+            try
+            {
+                UpdateLaneMenus();
+                if (m_ShowSpecificSensor) UpdateSensorMenus();
+            }
+            catch (Exception exc)
+            {
+                if (DefaultExceptionHandler.Handle(exc)) throw;
+            }
+        }
+
+        // the window's timer methods (frmLane.17), run on its thread by the timer manager, and the manager
+        private TimerManager m_timerManager;
+        private TimerManager.TimerState m_timerStateDisplay;
+        private TimerManager.TimerState m_timerStateUpdate;
+        private TimerManager.TimerState m_timerBackgroundRefresh;
+
+        /// <summary>
+        /// The timers start once the window is shown: update and background refresh run from then on; the
+        /// display timer waits until the lane is the active one (ResumeDisplayUpdate).
+        /// </summary>
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            try
+            {
+                m_timerManager = new TimerManager(this, m_whShutDownThreads, Path.Combine(GUIElementsLib.ProjectFileLocations.SystemLogDirectory, "Timing"),
+                    Environment.SeriesV.UserInterface.TimerUIYieldMilliseconds.Value);
+                m_timerStateDisplay = m_timerManager.AddTimer("Display", Event_timerDisplay_Tick);
+                m_timerStateUpdate = m_timerManager.AddTimer("Update", Event_timerUpdate_Tick);
+                m_timerBackgroundRefresh = m_timerManager.AddTimer("BackgroundRefresh", Event_timerBackgroundRefresh_Tick);
+                m_timerStateUpdate.IsEnabled = true;
+                m_timerBackgroundRefresh.IsEnabled = true;
+                m_timerManager.Start();
+            }
+            catch (Exception exc)
+            {
+                if (DefaultExceptionHandler.Handle(exc)) throw;
+            }
         }
 
         /// <summary>The lane's window is loaded: Program finishes the lane's start (its events to System_Overview).</summary>

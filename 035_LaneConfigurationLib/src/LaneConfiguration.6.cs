@@ -56,7 +56,10 @@ namespace LaneConfigurationLib
             Large,
             Master,
             Type2,
-            PartTracker_NullDevice
+            PartTracker_NullDevice,
+            // the names Lane_GUI's main window and go online give two of them
+            kNoTracker = PartTracker_NullDevice,
+            TWO_MINUS_CHANNEL_PART_TRACKER = TwoChannelPartTracker
         }
 
         /// <summary>The most servos a lane has.</summary>
@@ -233,7 +236,7 @@ namespace LaneConfigurationLib
         public RetroSpecConfiguration RetroSpecConfiguration { get { return m_RetroSpecConfiguration; } }
         public MultiZonePartTrackingConfiguration MultiZonePartTracking { get { return m_multiZonePartTrackingConfiguration; } }
         public AggregateCorrelationConfiguration AggregateCorrelationConfiguration { get { return m_aggregateCorrelationConfiguration; } }
-        public ushort XIOConfigWord_StaticBits { get { return ExtendedIOConfigWordHelpers.GetStaticBits(XIOConfigWord); } }
+        public ushort XIOConfigWord_StaticBits { get { return ExtendedIOConfigWordHelpers.GetStaticBits(XIOConfigWord); } set { XIOConfigWord = ExtendedIOConfigWordHelpers.ApplyStaticBits(XIOConfigWord, value); } }
 
         /// <summary>When the part tracker closed its communication port (DateTime.MinValue: it has not).</summary>
         public DateTime PartTrackerClosedCommunicationPortTime
@@ -307,6 +310,11 @@ namespace LaneConfigurationLib
         public int GetCorrelationOffset(Misc.Intellispec.MPJoseIndex ndxMP)
         {
             return m_CorrelationOffset[ndxMP.Index];
+        }
+
+        public void SetCorrelationOffset(Misc.Intellispec.MPJoseIndex ndxMP, int offset)
+        {
+            m_CorrelationOffset[ndxMP.Index] = offset;
         }
 
         /// <summary>The encoder rate (Hz) above which the excessive encoder rate alarm is raised.</summary>

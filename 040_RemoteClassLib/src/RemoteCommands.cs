@@ -94,11 +94,6 @@ namespace RemoteClassLib
 			SetSensorFileMode,
 			SimulateMissedAcquisitions,
 			SetRejectorDisable,
-			SetSensorRejecter,
-			GetLightMeterAdjustment,
-			SetSimulatedDataValue,
-			SetupNSI,
-			SetAutoLearnGlobalSettings,
 			SetRejectMissedAcquisitions,
 			SetDefectDBEnabled,
 			SetExtIOGenericOutputs,
@@ -132,7 +127,16 @@ namespace RemoteClassLib
 			SetRejectFirstParts,
 			ConfigureSaveEveryImage,
 			SetStandardMachinePartIndices,
-			SetCorrelation
+			SetCorrelation,
+			ConfigureImageAutoSave,
+			// the set-up screens' commands
+			SetSensorRejecter,
+			GetLightMeterAdjustment,
+			SetSimulatedDataValue,
+			SetupNSI,
+			SetAutoLearnGlobalSettings,
+			SetupSkipNextParts,
+			DumpQueuedLogs
 		}
 
 		/// <summary>The emitters of a mass sensor: which are on (1 inner, 2 middle, 4 outer) and their DAC values.</summary>
@@ -400,6 +404,27 @@ namespace RemoteClassLib
 			public int Word0, Word1, Word2, Word3;
 		}
 
+		/// <summary>The processing of the next parts after an extended I/O trigger (alternate part processing).</summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct SkipNextPartsData
+		{
+			public bool ProcessPartsActive;
+			public int NumberOfPartsToSkip;
+			public bool SkipStatisticsProcessing;
+			public bool SkipConsecutiveDefectProcessing;
+			public bool ForceRejectParts;
+			public bool GenerateReport;
+			public int RejecterForForced;
+			/// <summary>The background progress task the real-time process reports on (-1: none).</summary>
+			public int ProgressID;
+			public bool CancelRequested;
+		}
+
+		public unsafe int SetupSkipNextParts(SkipNextPartsData data)
+		{
+			return SendMessage(_objectID, (int) Commands.SetupSkipNextParts, (IntPtr) (&data), typeof (SkipNextPartsData), 0);
+		}
+
 		public unsafe int SetAutoLearnGlobalSettings(AutoLearnGlobalSettings settings)
 		{
 			return SendMessage(_objectID, (int) Commands.SetAutoLearnGlobalSettings, (IntPtr) (&settings), typeof (AutoLearnGlobalSettings), 0);
@@ -435,6 +460,11 @@ namespace RemoteClassLib
 		public int SetCavityDumpEnabled(bool enabled)
 		{
 			return SendMessage(_objectID, (int) Commands.SetCavityDumpEnabled, enabled);
+		}
+
+		public int DumpQueuedLogs(QueuedLogs mode, string reason)
+		{
+			return SendMessage(_objectID, (int) Commands.DumpQueuedLogs, System.Text.Encoding.UTF8.GetBytes(reason), (int) mode, 0);
 		}
 
 		public int SetPPCalibrationEnabled(bool enabled)

@@ -102,6 +102,7 @@ namespace OverviewControlsLib
 
 		private void ChangeSize()
 		{
+			if (_GSChart.Chart == null) return;  // no chart without the chart control's licence
 			// A legend takes 100 pixels of width and SPC charts reserve 25 pixels of height.
 			// Example: a 600 by 300 panel with legend and SPC gives a 500 by 275 chart.
 			_GSChart.Size = new Size( _ShowLegend ? Width - 100 : Width, _IsSPC ? Height - 25 : Height );
@@ -134,7 +135,10 @@ namespace OverviewControlsLib
             SystemOverview,
             // The first values that Lane_GUI's designer gives its charts (its graphs set the shown ones).
             StatisticsGrid,
-            Defect
+            Defect,
+            GraphsAndStatistics,
+            // The name Lane_GUI's SPC chart gives its display.
+            SensorStatisticalProcessControl = SPC,
 		}
 
 		public enum GraphTypes
@@ -162,13 +166,18 @@ namespace OverviewControlsLib
             SensorCorrelation,
             SensorCorrelationValue,
             NoGraph,
-            Line
+            Line,
+            XBars = SensorXBar,
+            // The names Lane_GUI's SPC charts give these (its correlation chart plots values, or bars).
+            XBar = SensorXBar, RBar = SensorR, SBar = SensorS, Trends = SensorTrend,
+            PlotChart = SensorCorrelationValue, BarChart = SensorCorrelation,
 		}
 		public enum HorizontalAxisTypes
 		{
 			Parts,
 			Time,
 			PartsCount = Parts,
+			PartCount = Parts,
 			CurrentPhasePartCount
 		}
 	}
