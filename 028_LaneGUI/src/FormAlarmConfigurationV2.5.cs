@@ -147,7 +147,10 @@ namespace Lane_GUI
 		private bool UsesSampleSizeDisplay_SampleSize { get { return (m_sampleSizeDisplaysUsed & SampleSizeDisplays.SampleSize) != 0; } }
 		private bool UsesSampleSizeDisplay_MinimumCount { get { return (m_sampleSizeDisplaysUsed & SampleSizeDisplays.MinimumCount) != 0; } }
 
-		/// <summary>The selected alarm of the selected source, in the edited configuration of its lane.</summary>
+		/// <summary>
+		/// The selected alarm of the selected source, in the edited configuration of its lane; null
+		/// without a source (the alarm is null until one is selected).
+		/// </summary>
 		private AlarmSettingsContext GetEditContext()
 		{
 			return GetEditContext(_SelectedSource, _SelectedAlarm);
@@ -155,7 +158,7 @@ namespace Lane_GUI
 
 		private AlarmSettingsContext GetEditContext(AlarmSourceEx source, Enum alarm)
 		{
-			if (source == null || alarm == null) return null;
+			if (source == null) return null;
 			return new AlarmSettingsContext(alarm, source, m_editedAlarmConfigurationByLaneIndex[source.LaneID - 1]);
 		}
 
@@ -167,7 +170,7 @@ namespace Lane_GUI
 
 		private AlarmSettingsContext GetOriginalContext(AlarmSourceEx source, Enum alarm)
 		{
-			if (source == null || alarm == null) return null;
+			if (source == null) return null;
 			return new AlarmSettingsContext(alarm, source, m_originalLaneConfigurationByLaneIndex[source.LaneID - 1].AlarmConfiguration);
 		}
 
@@ -192,12 +195,11 @@ namespace Lane_GUI
 			return m_globalSourceIndexFactory.Create(source.LaneID, ndx);
 		}
 
-		// Writing the dialog to the configuration and loading it back both set controls whose
-		// change events would start another write; those events wait until the End call.
-		private void BeginApplyDialogToConfig() { m_suspendOnUIInputChanged.Suspend(); }
-		private void EndApplyDialogToConfig() { m_suspendOnUIInputChanged.Resume_NoAction(); }
-		private void BeginApplyConfigToDialog() { m_suspendOnUIInputChanged.Suspend(); }
-		private void EndApplyConfigToDialog() { m_suspendOnUIInputChanged.Resume_NoAction(); }
+		// The form is laid out once after the dialog and the configuration were applied to each other.
+		private void BeginApplyDialogToConfig() { SuspendLayout(); }
+		private void EndApplyDialogToConfig() { ResumeLayout(); }
+		private void BeginApplyConfigToDialog() { SuspendLayout(); }
+		private void EndApplyConfigToDialog() { ResumeLayout(); }
 
 		/// <summary>Keeps the size the control took by itself and stops it sizing again.</summary>
 		private static void ImprintAutoSize(Control control)

@@ -50,11 +50,15 @@ namespace LaneConfigurationLib
             OkayBitEnable = 1 << 10,
             SampleSize = 1 << 11,
             TriggerThreshold = 1 << 12,
-            /// <summary>The settings of the system error details dialog.</summary>
-            InDetails = (1 << 11) - 1,
+            /// <summary>
+            /// The setting only the system error details dialog edits (each system error's trigger
+            /// mode); the alarm configuration's own controls write all the others.
+            /// </summary>
+            InDetails = TriggerMode,
             /// <summary>The settings only the main dialog shows.</summary>
             InMenu = SampleSize | TriggerThreshold,
-            BeginSettingsFilter = InDetails | InMenu,
+            /// <summary>Every setting (what "apply to all alarms" starts with).</summary>
+            BeginSettingsFilter = (1 << 13) - 1,
         }
 
         /// <summary>One setting, as the configuration dialog shows it.</summary>

@@ -842,7 +842,15 @@ namespace PopupDialogLib
 			switch (this._LayoutVisibility)
 			{
 				case LayoutVisibility.Normal:
+				case LayoutVisibility.Show:
+				case LayoutVisibility.Visible:
 					this._ShowText = ShowMode.DesignerAndRuntime;
+					break;
+				case LayoutVisibility.Hide:
+				case LayoutVisibility.Hidden:
+				case LayoutVisibility.Invisible:
+				case LayoutVisibility.Collapsed:
+					this._ShowText = ShowMode.DontShow;
 					break;
 				case LayoutVisibility.NormalEnabled:
 					this._ShowText = ShowMode.DesignerAndRuntime;

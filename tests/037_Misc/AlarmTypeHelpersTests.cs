@@ -52,7 +52,7 @@ namespace Intellispec.Tests
             Assert.Equal(3, to.AlarmOutput);
             Assert.False(to.AudibleEnable);
             Assert.False(to.SettingsDiffer(from, AlarmSettings.Filter.AlarmOutput));
-            Assert.True(to.SettingsDiffer(from, AlarmSettings.Filter.InDetails));
+            Assert.True(to.SettingsDiffer(from, AlarmSettings.Filter.AudibleEnable));
         }
     }
 }

@@ -8,7 +8,7 @@ using Misc.Intellispec;
 namespace Lane_GUI
 {
     /// <summary>The alarm dialogs that the main window's menus open, and the merge of alarm settings another lane edited for this one.</summary>
-    internal static class Alarms_CommonForControls
+    public static class Alarms_CommonForControls
     {
         public static void ShowViewClearAlarmsDialog()
         {

@@ -72,5 +72,19 @@ namespace Misc.Intellispec {
 		public override String ToString() {
 			return Name;
 		}
+		// The same source (type, lane and index), however often the alarm configuration lists it anew.
+		public override bool Equals( object obj ) {
+			AlarmSourceEx rhs = obj as AlarmSourceEx;
+			return rhs != null && rhs.Type == Type && rhs.LaneID == LaneID && rhs.Index == Index;
+		}
+		public override int GetHashCode() {
+			return ((int)Type << 24) ^ (LaneID << 16) ^ Index;
+		}
+		public static bool operator ==( AlarmSourceEx lhs, AlarmSourceEx rhs ) {
+			return ReferenceEquals( lhs, null ) ? ReferenceEquals( rhs, null ) : lhs.Equals( rhs );
+		}
+		public static bool operator !=( AlarmSourceEx lhs, AlarmSourceEx rhs ) {
+			return !(lhs == rhs);
+		}
 	}
 }
