@@ -90,6 +90,26 @@ namespace LaneConfigurationLib
             return copy;
         }
 
+        /// <summary>The same settings (as the lane's file holds them).</summary>
+        public static bool operator ==(AlarmConfiguration lhs, AlarmConfiguration rhs)
+        {
+            if (ReferenceEquals(lhs, rhs)) return true;
+            if (ReferenceEquals(lhs, null) || ReferenceEquals(rhs, null)) return false;
+            return lhs.ToXml() == rhs.ToXml();
+        }
+
+        public static bool operator !=(AlarmConfiguration lhs, AlarmConfiguration rhs) { return !(lhs == rhs); }
+        public override bool Equals(object obj) { return this == (obj as AlarmConfiguration); }
+        public override int GetHashCode() { return ToXml().GetHashCode(); }
+
+        private string ToXml()
+        {
+            System.IO.StringWriter text = new System.IO.StringWriter();
+            using (XmlTextWriter writer = new XmlTextWriter(text))
+                Save(writer);
+            return text.ToString();
+        }
+
         /// <summary>The file in which another lane's alarm settings edited here wait until that lane merges them.</summary>
         public static string EditFilePath(int laneID)
         {
@@ -98,6 +118,7 @@ namespace LaneConfigurationLib
 
         public void SaveEditFile(int laneID)
         {
+            System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(EditFilePath(laneID)));
             using (XmlTextWriter writer = new XmlTextWriter(EditFilePath(laneID), System.Text.Encoding.UTF8))
             {
                 writer.WriteStartDocument();

@@ -189,6 +189,18 @@ namespace LaneConfigurationLib
         public int _SampleSize;
         public float _TriggerThreshold;
 
+        /// <summary>The same settings, sample size and trigger threshold.</summary>
+        public static bool operator ==(AlarmSettingsEx lhs, AlarmSettingsEx rhs)
+        {
+            if (ReferenceEquals(lhs, rhs)) return true;
+            if (ReferenceEquals(lhs, null) || ReferenceEquals(rhs, null)) return false;
+            return !lhs.SettingsDiffer(rhs) && lhs._SampleSize == rhs._SampleSize && lhs._TriggerThreshold == rhs._TriggerThreshold;
+        }
+
+        public static bool operator !=(AlarmSettingsEx lhs, AlarmSettingsEx rhs) { return !(lhs == rhs); }
+        public override bool Equals(object obj) { return this == (obj as AlarmSettingsEx); }
+        public override int GetHashCode() { return _SampleSize ^ AlarmOutput; }
+
         public void CopyFrom(AlarmSettingsEx src)
         {
             ApplyFrom(src);

@@ -1,0 +1,125 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using GUIElementsLib;
+using Lane_GUI;
+using LaneConfigurationLib;
+using Misc.Intellispec;
+using PopupDialogLib;
+using Xunit;
+
+namespace Intellispec.Tests
+{
+    // Lane_GUI's alarms menus, through the dialogs the menus open, on lane folders made here
+    // (SELMERIX base in a temp folder), lane 1 of two.
+    public class ReportsTests : IDisposable
+    {
+        readonly CultureInfo m_culture = Thread.CurrentThread.CurrentCulture;
+        readonly int m_laneID = GlobalSettings.LaneID;
+        readonly int m_laneCount = GlobalSettings.LaneCount;
+        readonly bool m_laneOnly = GlobalSettings.IsLaneOnly;
+
+        // The dialogs ask for the program that shows them: the empty exe of the dialog tests.
+        static ReportsTests()
+        {
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(PMessageBoxTests).TypeHandle);
+        }
+
+        public ReportsTests()
+        {
+            string cwd = Directory.GetCurrentDirectory();
+            string baseFolder = Run.TempFolder();
+            Directory.SetCurrentDirectory(LocalizationTests.Texts);
+            try
+            {
+                Selmerix.Localization.StrID.Initialize();
+                Selmerix.Localization.ResStr.Recreate(baseFolder);
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(cwd);
+            }
+            ProjectFileLocations.BaseDrive = baseFolder;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            GlobalSettings.LaneID = 1;
+            GlobalSettings.LaneCount = 2;
+            // No System_Overview to tell the other lane: the lane runs alone.
+            GlobalSettings.IsLaneOnly = true;
+            // The two lanes' files, as the discovery writes them.
+            Assert.True(new LaneConfiguration(1) { Name = "Line A" }.Save(1, true));
+            Assert.True(new LaneConfiguration(2) { Name = "Line B" }.Save(2, true));
+            LaneConfiguration.Instance().Load();
+        }
+
+        public void Dispose()
+        {
+            ProjectFileLocations.ResetBaseDriveAndDirectory();
+            Thread.CurrentThread.CurrentCulture = m_culture;
+            GlobalSettings.LaneID = m_laneID;
+            GlobalSettings.LaneCount = m_laneCount;
+            GlobalSettings.IsLaneOnly = m_laneOnly;
+        }
+
+        static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        static void Press(ucTransControlButtonStrip strip, ControlButton button)
+        {
+            Control c = strip.Controls.Cast<Control>().First(c_ => Equals(c_.Tag, button));
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty });
+        }
+
+        // Alarms > Lane Alarm Configuration: the user picks the other lane, switches its shown
+        // alarm on or off and presses OK; the other lane's edit file holds the change (that lane
+        // merges it), this lane's configuration is left as it was.
+        [Fact]
+        public void AnotherLanesAlarmConfiguredGoesToItsEditFile()
+        {
+            Enum alarm = null;
+            Exception failure = null;
+            ThreadExceptionEventHandler onError = (s, e) => failure = failure ?? e.Exception;
+            Application.ThreadException += onError;
+            AlarmSourceTypes changed;
+            using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    Form form = Application.OpenForms.OfType<FormAlarmConfigurationV2>().FirstOrDefault(f_ => f_.Visible);
+                    if (form == null) return;
+                    timer.Stop();
+                    try
+                    {
+                        Field<ComboBox>(form, "cmbSelectedLane").SelectedIndex = 1;
+                        object selection = Field<ComboBox>(form, "cmbSelectedAlarm").SelectedItem;
+                        alarm = (Enum)selection.GetType().GetField("_Alarm").GetValue(selection);
+                        PTransCheckBoxV2 enabled = Field<PTransCheckBoxV2>(form, "chkAlarmEnabled");
+                        enabled.Checked = !enabled.Checked;
+                        Press(Field<ucTransControlButtonStrip>(form, "ucControlButtons"), ControlButton.OK);
+                    }
+                    catch (Exception x)
+                    {
+                        failure = failure ?? x;
+                        form.Close();
+                    }
+                };
+                timer.Start();
+                changed = Alarms_CommonForControls.ShowAlarmConfiguration(new AlarmSource { Type = AlarmSourceType.Lane, Index = 0 });
+            }
+            Application.ThreadException -= onError;
+            Assert.Null(failure);
+            Assert.Equal(AlarmSourceTypes.Lane, changed);
+            bool before = new AlarmConfiguration().GetSettingsForAlarm(alarm).AlarmEnable;
+            var lane2 = new AlarmConfiguration();
+            Assert.True(lane2.LoadEditFile(2));
+            Assert.Equal(!before, lane2.GetSettingsForAlarm(alarm).AlarmEnable);
+            Assert.False(new AlarmConfiguration().LoadEditFile(1));
+            Assert.Equal(before, LaneConfiguration.Instance().AlarmConfiguration.GetSettingsForAlarm(alarm).AlarmEnable);
+        }
+    }
+}
