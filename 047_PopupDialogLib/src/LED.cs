@@ -112,6 +112,7 @@ namespace PopupDialogLib
 				case LEDColor.Green:
 					return on ? PoolIcon.GreenOn : PoolIcon.GreenOff;
 				case LEDColor.Yellow:
+				case LEDColor.Orange:  // a raised alarm (the lamps have no orange of their own)
 					return on ? PoolIcon.YellowOn : PoolIcon.YellowOff;
 				case LEDColor.Red:
 					return on ? PoolIcon.RedOn : PoolIcon.RedOff;

@@ -50,7 +50,9 @@ namespace Intellispec.Tests
             // No System_Overview to tell the other lane: the lane runs alone.
             GlobalSettings.IsLaneOnly = true;
             // The two lanes' files, as the discovery writes them.
-            Assert.True(new LaneConfiguration(1) { Name = "Line A" }.Save(1, true));
+            var lane1 = new LaneConfiguration(1) { Name = "Line A", NumberOfSensors = 1 };
+            lane1.SensorConfiguration[0].Name = "Top";
+            Assert.True(lane1.Save(1, true));
             Assert.True(new LaneConfiguration(2) { Name = "Line B" }.Save(2, true));
             LaneConfiguration.Instance().Load();
         }
@@ -75,32 +77,22 @@ namespace Intellispec.Tests
             typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty });
         }
 
-        // Alarms > Lane Alarm Configuration: the user picks the other lane, switches its shown
-        // alarm on or off and presses OK; the other lane's edit file holds the change (that lane
-        // merges it), this lane's configuration is left as it was.
-        [Fact]
-        public void AnotherLanesAlarmConfiguredGoesToItsEditFile()
+        // Runs the menu's dialog; act answers it once it is up. An exception while it is up fails the test.
+        static void ShowAndAnswer<TForm>(Action show, Action<TForm> act) where TForm : Form
         {
-            Enum alarm = null;
             Exception failure = null;
             ThreadExceptionEventHandler onError = (s, e) => failure = failure ?? e.Exception;
             Application.ThreadException += onError;
-            AlarmSourceTypes changed;
             using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
             {
                 timer.Tick += (s, e) =>
                 {
-                    Form form = Application.OpenForms.OfType<FormAlarmConfigurationV2>().FirstOrDefault(f_ => f_.Visible);
+                    TForm form = Application.OpenForms.OfType<TForm>().FirstOrDefault(f_ => f_.Visible);
                     if (form == null) return;
                     timer.Stop();
                     try
                     {
-                        Field<ComboBox>(form, "cmbSelectedLane").SelectedIndex = 1;
-                        object selection = Field<ComboBox>(form, "cmbSelectedAlarm").SelectedItem;
-                        alarm = (Enum)selection.GetType().GetField("_Alarm").GetValue(selection);
-                        PTransCheckBoxV2 enabled = Field<PTransCheckBoxV2>(form, "chkAlarmEnabled");
-                        enabled.Checked = !enabled.Checked;
-                        Press(Field<ucTransControlButtonStrip>(form, "ucControlButtons"), ControlButton.OK);
+                        act(form);
                     }
                     catch (Exception x)
                     {
@@ -109,10 +101,48 @@ namespace Intellispec.Tests
                     }
                 };
                 timer.Start();
-                changed = Alarms_CommonForControls.ShowAlarmConfiguration(new AlarmSource { Type = AlarmSourceType.Lane, Index = 0 });
+                show();
             }
             Application.ThreadException -= onError;
             Assert.Null(failure);
+        }
+
+        // Alarms > View / Clear Alarms: a raised lane alarm is cleared with "Clear All".
+        [Fact]
+        public void ClearAllClearsARaisedLaneAlarm()
+        {
+            LaneConfiguration.Instance().AlarmConfiguration.GetSettingsForAlarm(LaneAlarmType.ChuteFull).AlarmEnable = true;
+            Lane_GUI_Alarms alarms = Lane_GUI_Alarms.Instance();
+            alarms.RaiseLaneAlarms((LaneAlarmTypes)(1L << (int)LaneAlarmType.ChuteFull));
+            Assert.True(alarms.IsTriggered(LaneAlarmType.ChuteFull, 0));
+            // The view the menu opens (not shown: its lamps need the themes of a running station).
+            using (var form = new frmViewAlarms(alarms))
+            {
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(Field<Control>(form, "btnClearAll"), new object[] { EventArgs.Empty });
+            }
+            Assert.False(alarms.IsTriggered(LaneAlarmType.ChuteFull, 0));
+        }
+
+        // Alarms > Lane Alarm Configuration: the user picks the other lane, switches its shown
+        // alarm on or off and presses OK; the other lane's edit file holds the change (that lane
+        // merges it), this lane's configuration is left as it was.
+        [Fact]
+        public void AnotherLanesAlarmConfiguredGoesToItsEditFile()
+        {
+            Enum alarm = null;
+            AlarmSourceTypes changed = AlarmSourceTypes.None;
+            ShowAndAnswer<FormAlarmConfigurationV2>(
+                () => changed = Alarms_CommonForControls.ShowAlarmConfiguration(new AlarmSource { Type = AlarmSourceType.Lane, Index = 0 }),
+                form =>
+                {
+                    Field<ComboBox>(form, "cmbSelectedLane").SelectedIndex = 1;
+                    object selection = Field<ComboBox>(form, "cmbSelectedAlarm").SelectedItem;
+                    alarm = (Enum)selection.GetType().GetField("_Alarm").GetValue(selection);
+                    PTransCheckBoxV2 enabled = Field<PTransCheckBoxV2>(form, "chkAlarmEnabled");
+                    enabled.Checked = !enabled.Checked;
+                    Press(Field<ucTransControlButtonStrip>(form, "ucControlButtons"), ControlButton.OK);
+                });
             Assert.Equal(AlarmSourceTypes.Lane, changed);
             bool before = new AlarmConfiguration().GetSettingsForAlarm(alarm).AlarmEnable;
             var lane2 = new AlarmConfiguration();
