@@ -127,7 +127,10 @@ namespace RemoteClassLib
 				FormAdjustServoSetpoints,
 				FormCameraGainAndOffset,
 				frmFocusAperture,
-				frmPPD
+				frmPPD,
+				frmOfflineImaging,
+				FormEditLightSettings,
+				frmImageAnalyis
 			}
 
 			internal static OfflineImagingSession s_current;

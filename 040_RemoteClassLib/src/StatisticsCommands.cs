@@ -69,6 +69,7 @@ namespace RemoteClassLib
 			GetMissedPartsMissedResults,
 			GetLaneCorrelationData,
 			GetInspectionRejectRates = 40,
+			GetLaneSummaryTrendData = 41,
 			SetSensorRejectLimits
 		}
 

@@ -102,6 +102,7 @@ namespace OverviewControlsLib
 
 		private void ChangeSize()
 		{
+			if (_GSChart.Chart == null) return;  // no chart without the chart control's licence
 			// A legend takes 100 pixels of width and SPC charts reserve 25 pixels of height.
 			// Example: a 600 by 300 panel with legend and SPC gives a 500 by 275 chart.
 			_GSChart.Size = new Size( _ShowLegend ? Width - 100 : Width, _IsSPC ? Height - 25 : Height );
@@ -135,6 +136,7 @@ namespace OverviewControlsLib
             // The first values that Lane_GUI's designer gives its charts (its graphs set the shown ones).
             StatisticsGrid,
             Defect,
+            GraphsAndStatistics,
             // The name Lane_GUI's SPC chart gives its display.
             SensorStatisticalProcessControl = SPC,
 		}
@@ -165,6 +167,7 @@ namespace OverviewControlsLib
             SensorCorrelationValue,
             NoGraph,
             Line,
+            XBars = SensorXBar,
             // The names Lane_GUI's SPC charts give these (its correlation chart plots values, or bars).
             XBar = SensorXBar, RBar = SensorR, SBar = SensorS, Trends = SensorTrend,
             PlotChart = SensorCorrelationValue, BarChart = SensorCorrelation,
@@ -174,6 +177,7 @@ namespace OverviewControlsLib
 			Parts,
 			Time,
 			PartsCount = Parts,
+			PartCount = Parts,
 			CurrentPhasePartCount
 		}
 	}

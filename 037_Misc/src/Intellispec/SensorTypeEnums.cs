@@ -44,7 +44,7 @@ namespace Misc.Intellispec
         Mass = MassSensor, Xray = FHXRay, GreyScaleCamera = GrayscaleCamera,
         LaserScanner = NSI_Laser,  // the alarm configuration's name of the laser sensor
         // The names Lane_GUI's main window gives them, and the two kinds it keeps apart from the scalar sensors
-        kMass = MassSensor, kFHCLIPSelfInspect = SIM, kFHCLipInspection = FHCPHF, kFHXRay = FHXRay,
+        kMass = MassSensor, Simulator = SIM, kFHCLIPSelfInspect = SIM, kFHCLipInspection = FHCPHF, kFHXRay = FHXRay,
         kTimingChart = 100, kMassBox = 101,
         // A scalar result of a vision inspection, which the SPC charts keep apart from the scalar sensors
         VisionInspection = 102,
@@ -243,6 +243,7 @@ namespace Misc.Intellispec
         Microns,
         SquarePixels,
         PerPixel,
+        PartTrackerOffsetUnits = Percent,  // the percent the part tracker adds to a calibrated length
         // The names the inspections call units by
         Micron = Microns, SquarePixel = SquarePixels, Area = SquarePixels,
         Angle = AngularDegrees, Degrees = AngularDegrees, PERCENT = Percent,
