@@ -124,6 +124,42 @@ namespace Intellispec.Tests
             Assert.False(alarms.IsTriggered(LaneAlarmType.ChuteFull, 0));
         }
 
+        static object Call(object o, string method, params object[] args)
+        {
+            return o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
+        }
+
+        // Diverter Interface > Product Setup Wizard: product 1 gets a description and a speed limit
+        // for segment 9, step by step, and OK writes them to the diverter's PLC (the OPC stand-in).
+        [Fact]
+        public void TheProductWizardWritesTheProductToThePLC()
+        {
+            using (var fdi = new FormDiverterInterface())
+            {
+                fdi.Show();
+                for (int i = 0; i < 100 && !Field<bool>(fdi, "IsConnected"); i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+                Assert.True(Field<bool>(fdi, "IsConnected"));
+                ShowAndAnswer<FormDiverterProductWizard>(() => Call(fdi, "Event_btnProductSetupWizard_Click", fdi, EventArgs.Empty), wizard =>
+                {
+                    Call(wizard, "OnNext");
+                    Field<TextBox>(wizard, "txtDescription").Text = "Bolt";
+                    Call(wizard, "OnNext");
+                    Call(wizard, "OnNext");
+                    Call(wizard, "OnNext");
+                    Field<PNumericUpDownV2>(wizard, "numMaxSpeed9").Value = 12.5M;
+                    Call(wizard, "OnNext");
+                    Call(wizard, "OnOK", null, EventArgs.Empty);
+                });
+                Assert.Equal("Bolt", fdi.ReadProductItem(1, FormDiverterInterface.PII.Description));
+                Assert.Equal((short)125, fdi.ReadProductItem(1, FormDiverterInterface.PII.MaxSpeed9));
+                fdi.Close();
+            }
+        }
+
         // Alarms > Lane Alarm Configuration: the user picks the other lane, switches its shown
         // alarm on or off and presses OK; the other lane's edit file holds the change (that lane
         // merges it), this lane's configuration is left as it was.
