@@ -73,6 +73,8 @@ namespace Lane_GUI
         private Lane_GUI_StatisticsGrid m_StatisticsGrid;
         private Lane_GUI_Reports m_Reports;
         private Lane_GUI_FreezeOnDefect m_FOD;
+        private Lane_GUI_Graphs m_Graphs;
+        private Lane_GUI_RejectImages m_RejectImages;
         private frmForcedReject m_ForcedRejectForm;
         private VncControl m_vncControl;
 

@@ -43,6 +43,8 @@ namespace Lane_GUI
             m_StatisticsGrid = new Lane_GUI_StatisticsGrid();
             m_StatisticsGrid.SetLaneMenus(chartMenuLaneHAxis1, chartMenuLaneVAxis1, chartMenuLaneHAxis2, chartMenuLaneVAxis2, chartMenuLaneHAxis3, chartMenuLaneVAxis3);
             m_StatisticsGrid.SetLaneStatisticsGrids(statisticsDataGridLane1, statisticsDataGridLane2, statisticsDataGridLane3);
+            m_Graphs = new Lane_GUI_Graphs(new[] { graphControlLane1, graphControlLane2, graphControlLane3 }, graphControlSensor1, m_chartMenusLaneHAxis, chartMenuSensorHAxis1);
+            m_RejectImages = new Lane_GUI_RejectImages(defectImageViewerLane1, defectImageViewerSensor1);
             m_FOD = new Lane_GUI_FreezeOnDefect(this);
             m_Reports = new Lane_GUI_Reports();
 
