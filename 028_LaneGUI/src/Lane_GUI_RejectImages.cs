@@ -48,6 +48,7 @@ namespace Lane_GUI
             m_selectedTimeStamp = timeStamp;
             m_selectedPartID = partID;
         }
+        public void SetSelectionOnly(int sensor, long timeStamp, int partID) { SetSelectionOnly(sensor, new TimeStampEx(timeStamp, 0), partID); }
         public void SelectImage(int partID, TimeStampEx timeStamp)
         {
             SetSelectionOnly(CurrentSensorIndex, timeStamp, partID);

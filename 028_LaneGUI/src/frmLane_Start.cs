@@ -57,6 +57,7 @@ namespace Lane_GUI
             m_activeLaneListener.ActiveLaneChanged += Event_ActiveLaneChanged;
 
             CreateSensorDisableMenu();
+            CreateSensorViewControls();
 
             m_whSystemOverviewStartupComplete = new EventWaitHandle(false, EventResetMode.ManualReset, "SystemOverviewStartupComplete");
             m_LanePartProgramChangeEvent = new EventWaitHandle(false, EventResetMode.AutoReset,
