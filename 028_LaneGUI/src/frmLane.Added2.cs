@@ -23,6 +23,12 @@ namespace Lane_GUI
         private readonly InspectionNameDisplayModeListener m_inspectionNameDisplayModeListener = new InspectionNameDisplayModeListener();
         private void Event_InspectionNameDisplayModeChanged(object sender, EventArgs e) { UpdateLaneMenus(); UpdateSensorMenus(); }
 
+        /// <summary>The part program control's manage item opens the part program manager.</summary>
+        private void Event_partProgramControl1_LaunchPartManagement(object sender, EventArgs e) { LaunchManageParts(); }
+
+        /// <summary>The VNC connection timer is one-shot: nothing in the lane starts it again.</summary>
+        private void tmrVncConnect_Tick(object sender, EventArgs e) { tmrVncConnect.Stop(); }
+
         /// <summary>A sensor's thumbnail and grid follow its enable.</summary>
         private void SetSensorEnable(int sensor, bool enable)
         {

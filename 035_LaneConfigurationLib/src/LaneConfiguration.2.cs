@@ -885,6 +885,11 @@ namespace LaneConfigurationLib {
 			}
 		}
 
+		/// <summary>Parts are skipped on a signal of the extended I/O when a valid input pin is set for it.</summary>
+		public bool IsSkipNextNPartsUponEIOsignalEnabled() { return SkipNextPartsEIO_Pin >= 0; }
+
+		public bool OPTISPECEnabled { get { return m_OPTISPECEnabled; } set { m_OPTISPECEnabled = value; } }
+
 		public string SkipNextPartsReportFilename {
 			get {
 				return m_SkipNextPartsReportFilename;

@@ -8,6 +8,8 @@ namespace LaneConfigurationLib
     public class RetroSpecConfiguration
     {
         public const string RootElement = "retrospec_configuration";
+        /// <summary>Whether the reduced-size RetroSpec images can be configured (none of its settings is stored yet).</summary>
+        public bool ReducedSizeAvailable { get; set; }
         public RetroSpecConfiguration(bool initDefaults)
         {
         }

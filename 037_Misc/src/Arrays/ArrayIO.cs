@@ -25,6 +25,19 @@ namespace Misc.Arrays
     /// </summary>
     public static class ArrayIO
     {
+        /// <summary>Self test: an array written by format reads back the same.</summary>
+        public static bool test(Msg.MsgList results)
+        {
+            int[,] a = { { 1, -2 }, { 3, 4 } };
+            string s = format("", a);
+            object back;
+            int next;
+            bool ok = tryParse(s, 0, s.Length, typeof(int[,]), out back, out next, new Message.Recorder())
+                && ((int[,])back).Length == 4 && ((int[,])back)[0, 1] == -2 && ((int[,])back)[1, 0] == 3;
+            if (!ok) results.add(Msg.L("@ArrayIO reads back '{0}' wrong", s));
+            return ok;
+        }
+
         public static string format(string indent, System.Array a)
         {
             var sb = new StringBuilder(indent);

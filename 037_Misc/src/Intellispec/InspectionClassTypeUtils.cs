@@ -7,6 +7,21 @@ namespace Misc.Intellispec
     /// </summary>
     public static class InspectionClassTypeUtils
     {
+        /// <summary>Self test: each inspection class type reads back from its name.</summary>
+        public static bool Test(Selmerix.Localization.Msg.MsgList results)
+        {
+            foreach (InspectionClassType ict in Enum.GetValues(typeof(InspectionClassType)))
+            {
+                InspectionClassType back;
+                if (!TryParse(ict.ToString(), out back) || back != ict)
+                {
+                    results.add(Selmerix.Localization.Msg.L("@Inspection class type {0} does not read back", ict.ToString()));
+                    return false;
+                }
+            }
+            return true;
+        }
+
         /// <summary>
         /// Reads an inspection class type from its name (as written by its ToString()).
         /// </summary>
