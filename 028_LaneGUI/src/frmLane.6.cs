@@ -15,6 +15,7 @@ using Misc.Collections;
 using Misc.MemorySharing;
 using Logging;
 using InspectionManagerLib;
+using InspectionAutoLearn;
 using LaneConfigurationLib;
 using GUIElementsLib;
 using static LidorSystems.IntegralUI.Lists.TreeView;

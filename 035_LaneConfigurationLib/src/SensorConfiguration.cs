@@ -40,6 +40,10 @@ namespace LaneConfigurationLib
 
         // The camera and its hardware, as the discovery (DiscoveryLib) finds and sets them up.
         public int MuxedCameraConfiguration { get; set; }
+        /// <summary>The description of the sensor's data (its depth and size): the configuration itself.</summary>
+        public SensorConfiguration _SensorData { get { return this; } }
+        /// <summary>Whether a device delivers the sensor's data: it has an image size.</summary>
+        public bool IsHardware() { return DataWidth > 0 && DataHeight > 0; }
         public int DataDepth { get; set; }
         public int DataHeight { get; set; }
         public int DataWidth { get; set; }

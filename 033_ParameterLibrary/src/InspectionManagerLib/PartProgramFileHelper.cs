@@ -80,6 +80,16 @@ namespace InspectionManagerLib
             return id;
         }
 
+        /// <summary>Before a lane runs on its own (no System_Overview): each lane's part program archives are read, and
+        /// those whose name is no part program's are traced.</summary>
+        public static void EnsureConsistencyInAllLanes()
+        {
+            StringBuilder errors = new StringBuilder();
+            for (int lane = 1; lane <= Misc.Intellispec.GlobalSettings.LaneCount; lane++)
+                foreach (string dir in GetArchiveDirs(lane)) ExtractInfo(errors, dir);
+            if (errors.Length > 0) System.Diagnostics.Trace.WriteLine(errors.ToString());
+        }
+
         /// <summary>The archive folders of the lane's part programs.</summary>
         public static List<string> GetArchiveDirs(int laneID)
         {
