@@ -81,15 +81,15 @@ namespace Lane_GUI
             m_SensorGrid = new OverviewControlsLib.StatisticsDataGrid[n];
             for (int i = 0; i < n; i++)
             {
-                m_SensorButton[i] = new OverviewControlsLib.SensorButton { Visible = false };
+                m_SensorButton[i] = new OverviewControlsLib.SensorButton(IsMass(i)) { SensorName = config.SensorConfiguration[i].Name, Size = new System.Drawing.Size(250, 150), Visible = false };
                 m_SensorButton[i].MouseClick += Event_SensorButton_MouseClick;
                 m_SensorButton[i].ThumbnailRepaint += Event_SensorButton_ThumbnailRepaint;
-                m_SensorThumbnails[i] = new OverviewControlsLib.SensorThumbnailDisplay { Visible = false };
+                m_SensorThumbnails[i] = new OverviewControlsLib.SensorThumbnailDisplay { Size = new System.Drawing.Size(990, 150), Visible = false };
                 m_SensorThumbnails[i].PositionChanged += Event_SensorThumbnails_PositionChanged;
                 m_SensorThumbnails[i].ImageClick += Event_SensorThumbnails_ImageClick;
                 m_SensorThumbnails[i].ImageRepaint += Event_SensorThumbnails_ImageRepaint;
-                m_SensorGraph[i] = new OverviewControlsLib.GraphControl { Visible = false };
-                m_SensorGrid[i] = new OverviewControlsLib.StatisticsDataGrid { Visible = false };
+                m_SensorGraph[i] = new OverviewControlsLib.GraphControl { Size = new System.Drawing.Size(990, 150), Visible = false };
+                m_SensorGrid[i] = new OverviewControlsLib.StatisticsDataGrid { Size = new System.Drawing.Size(990, 150), Visible = false };
                 transPanelSensors.Controls.AddRange(new Control[] { m_SensorButton[i], m_SensorThumbnails[i], m_SensorGraph[i], m_SensorGrid[i] });
             }
             transPanelSensors.Controls.Add(m_btnTreeView_ViewMode);
