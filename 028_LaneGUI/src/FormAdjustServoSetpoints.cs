@@ -144,7 +144,7 @@ namespace Lane_GUI
       
       m_SensorWidth  = m_SensorConfig.DataWidth;
       m_SensorHeight = m_SensorConfig.DataHeight;
-      m_IsColorImage = m_SensorConfig.SensorType == SensorDataType.Line16K_RGB;
+      m_IsColorImage = m_SensorConfig.SensorType == SensorTypes.ColorCamera;
       m_pixelEncodingType = m_SensorConfig.PixelEncodingType;
       m_PicWidth  = picPart.Width;
       m_PicHeight = picPart.Height;

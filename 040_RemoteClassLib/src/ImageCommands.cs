@@ -71,7 +71,17 @@ namespace RemoteClassLib
 			StartSensorFreezeOnDefect,
 			UpdateFreezeOnDefect,
 			FreezeOnDefectImageWindowsRelocated,
-			SetFODBackgroundImage
+			SetFODBackgroundImage,
+			GetOfflineImage
+		}
+
+		/// <summary>The sensor's last offline image (PNG from the real-time process); blank when it has none.</summary>
+		public System.Drawing.Bitmap GetOfflineImage(int sensorIndex, int width, int height)
+		{
+			byte[] png;
+			SendMessage(_objectID, (int) Commands.GetOfflineImage, sensorIndex, 0, out png);
+			if (png == null || png.Length == 0) return new System.Drawing.Bitmap(System.Math.Max(width, 1), System.Math.Max(height, 1));
+			using (var stream = new System.IO.MemoryStream(png)) return new System.Drawing.Bitmap(stream);
 		}
 
 		public enum FOD_FreezeMode
