@@ -14,6 +14,11 @@ namespace LaneConfigurationLib
         // Names the forced reject screen uses.
         AnyMachinePart = RM_AnyPart, SingleMachinePart = RM_SingleMachinePart,
         CombinedMachineParts = RM_CombinedMachineParts, SamplingInspections = RM_Sampling
+        // The names of the forced reject screen's other versions (frmForcedReject.3 to .6).
+        RejectAll = RM_AnyPart, Off = RM_AnyPart, Inactive = RM_AnyPart, Single = RM_SingleMachinePart,
+        MachinePartRanges = RM_SingleMachinePart, AllMachineParts = RM_CombinedMachineParts,
+        Combined = RM_CombinedMachineParts, MachinePartCombined = RM_CombinedMachineParts, Independent = RM_Sampling,
+        Sampling = RM_Sampling, InspectionSampling = RM_Sampling, SamplingInspection = RM_Sampling
     }
 
     /// <summary>How often a forced reject repeats.</summary>
