@@ -13,7 +13,7 @@ namespace LaneConfigurationLib
         RM_Sampling,
         // Names the forced reject screen uses.
         AnyMachinePart = RM_AnyPart, SingleMachinePart = RM_SingleMachinePart,
-        CombinedMachineParts = RM_CombinedMachineParts, SamplingInspections = RM_Sampling
+        CombinedMachineParts = RM_CombinedMachineParts, SamplingInspections = RM_Sampling,
         // The names of the forced reject screen's other versions (frmForcedReject.3 to .6).
         RejectAll = RM_AnyPart, Off = RM_AnyPart, Inactive = RM_AnyPart, Single = RM_SingleMachinePart,
         MachinePartRanges = RM_SingleMachinePart, AllMachineParts = RM_CombinedMachineParts,
