@@ -241,7 +241,7 @@ namespace Lane_GUI
 				config.MotherboardType == 1;
 			m_asynCorrelationInternal =
 				LaneConfigurationLib.LaneConfiguration.Instance().AsyncCorrelationMode ==
-					LaneConfigurationLib.LaneConfiguration.AsyncCorrelationMode_t.C;
+					LaneConfigurationLib.LaneConfiguration.AsyncCorrelationMode_t.Internal;
 			m_simulatedEncoderRate_Hz = (ushort)LaneConfigurationLib.LaneConfiguration.Instance().PartTrackerSimulatedEncoderRate;
 			m_simulatedPartRate_ppm = (ushort)LaneConfigurationLib.LaneConfiguration.Instance().PartTrackerSimulatedPartRate;
 			InitializeComponent();

@@ -55,7 +55,53 @@ namespace RemoteClassLib
 			SetExtendedIOGenericInputBitSets,
 			GetAlternateProcessingResults,
 			SetMultiZoneConfig,
-			ConfigureCorrelationTesting
+			ConfigureCorrelationTesting,
+			GetConfiguration,
+			GetInputs,
+			SetRejectConfirmSetup
+		}
+
+		/// <summary>The tracker board's configuration (0xABCD: not read yet) and its reject confirm offsets.</summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct DPTConfiguration
+		{
+			public UInt16 MotherboardType;
+			public UInt16 RejectConfirm0Offset, RejectConfirm1Offset, RejectConfirm2Offset, RejectConfirm3Offset;
+		}
+
+		/// <summary>The tracker's outputs (bits 0-19 sensors, strobes, rejecters; 20-25 light tree) and board state.</summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct InputOutputStates
+		{
+			public UInt32 Outputs0;
+			public UInt16 BoardTemperature;
+			public UInt32 TimeStamp;
+		}
+
+		/// <summary>The reject confirm setup of the four rejecters (bit i of the flags: rejecter i).</summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct RejectConfirmParameters
+		{
+			public UInt16 SelectFlag, ModeFlags, InvertFlag;
+			public UInt16 Reject0_Confirm, Reject1_Confirm, Reject2_Confirm, Reject3_Confirm;
+			public UInt16 VerifyGate_0, VerifyGate_1, VerifyGate_2, VerifyGate_3;
+			public UInt16 SensorFilter_0, SensorFilter_1, SensorFilter_2, SensorFilter_3;
+			public UInt16 RCS_Max_Pulse;
+		}
+
+		public int GetConfiguration(out DPTConfiguration configuration)
+		{
+			return SendMessage(_objectID, (int) Commands.GetConfiguration, 0, out configuration);
+		}
+
+		public int GetInputs(out InputOutputStates states)
+		{
+			return SendMessage(_objectID, (int) Commands.GetInputs, 0, out states);
+		}
+
+		public unsafe int SetRejectConfirmSetup(RejectConfirmParameters parameters)
+		{
+			return SendMessage(_objectID, (int) Commands.SetRejectConfirmSetup, (IntPtr) (&parameters), typeof (RejectConfirmParameters), 0);
 		}
 
 		public unsafe int ConfigureCorrelationTesting(CorrelationTestingConfig config)
