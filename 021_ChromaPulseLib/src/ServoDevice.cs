@@ -22,7 +22,9 @@ namespace ChromaPulseLib
         public bool IsConnected, IsDriving, IsCommFailure, IsEmergencyStop, IsForwardLimit, IsReverseLimit,
                     IsOverload, IsAlarm, IsTimeout, IsToleranceExceeded;
         public bool Connect(uint ipAddress) { return IsConnected = true; }
+        public bool Initialize() { return IsConnected; }
         public bool UpdateStatus() { return IsConnected; }
+        public bool FindRange(ref string forwardSetpoint, ref string reverseSetpoint) { forwardSetpoint = reverseSetpoint = CurrentSetpoint; return IsConnected; }
         public bool PrepareToDrive() { return IsConnected; }
         public bool FindHome(bool wait = true) { CurrentSetpoint = "0"; return IsConnected; }
         public bool DriveToSetpoint(string setpoint, bool wait = true) { CurrentSetpoint = setpoint; return IsConnected; }

@@ -70,7 +70,16 @@ namespace RemoteClassLib
 			GetLaneCorrelationData,
 			GetInspectionRejectRates = 40,
 			GetLaneSummaryTrendData = 41,
-			SetSensorRejectLimits
+			SetSensorRejectLimits,
+			// the walk-by groups
+			SetGroupCountAndPartTypeID,
+			SetGroupPriorityLevelEnable,
+			SetGroupName,
+			SetGroupOutputs,
+			SetGroupPriorityLevel,
+			ClearGroupInspections,
+			AddInspectionToGroup,
+			SetGroupToSensorsMapping
 		}
 
 		public enum CorrelationSortMethod
@@ -486,6 +495,18 @@ namespace RemoteClassLib
 		public int GetGroupRejectRate(int groupIndex, int inspectionID, out RejectData rejectData)
 		{
 			return SendMessage(_objectID, (int) Commands.GetGroupRejectRate, groupIndex, inspectionID, out rejectData);
+		}
+
+		public int SetGroupCountAndPartTypeID(int groupCount, GroupPartTypeID partType) { return SendMessage(_objectID, (int) Commands.SetGroupCountAndPartTypeID, groupCount, partType.Index); }
+		public int SetGroupPriorityLevelEnable(bool enable) { return SendMessage(_objectID, (int) Commands.SetGroupPriorityLevelEnable, enable ? 1 : 0); }
+		public int SetGroupName(int groupIndex, string name) { return SendMessage(_objectID, (int) Commands.SetGroupName, name ?? "", System.Text.Encoding.Unicode, groupIndex, 0); }
+		public int SetGroupOutputs(int groupIndex, int outputs) { return SendMessage(_objectID, (int) Commands.SetGroupOutputs, groupIndex, outputs); }
+		public int SetGroupPriorityLevel(int groupIndex, int level) { return SendMessage(_objectID, (int) Commands.SetGroupPriorityLevel, groupIndex, level); }
+		public int ClearGroupInspections(int groupIndex) { return SendMessage(_objectID, (int) Commands.ClearGroupInspections, groupIndex); }
+		public int AddInspectionToGroup(int groupIndex, int inspectionID) { return SendMessage(_objectID, (int) Commands.AddInspectionToGroup, groupIndex, inspectionID); }
+		public unsafe int SetGroupToSensorsMapping(WalkByGroupContainsSensors mapping)
+		{
+			return SendMessage(_objectID, (int) Commands.SetGroupToSensorsMapping, (IntPtr) (&mapping), typeof (WalkByGroupContainsSensors), 0);
 		}
 
 		public int Normalize()

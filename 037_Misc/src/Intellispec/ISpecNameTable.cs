@@ -59,7 +59,13 @@ namespace Misc.Intellispec {
 		public void SetLaneName(string name) { SetName("Lane", name); }
 
 		/// <summary>Sets the name of the lane's part program and saves the table.</summary>
-		public void SetCurrentPartProgram(PartProgramID id, string name) { SetName("PartProgram " + id, name); }
+		public void SetCurrentPartProgram(PartProgramID id, string name) { s_currentPartProgram = id; SetName("PartProgram " + id, name); }
+		private static PartProgramID s_currentPartProgram;
+
+		/// <summary>Sets the name of a walk-by group (from 0) of the current part program and saves the table.</summary>
+		public void SetWalkByName(int group0, string name) { SetName("WalkBy " + s_currentPartProgram + " " + group0, name); }
+
+		public void SetWalkByPartTypeName(GroupPartTypeID id, string name) { SetName("PartType " + id, name); }
 
 		private void SetName(string key, string name) {
 			SingleLane lane = m_lanes.Find(l => l.GetLaneID() == GlobalSettings.LaneID);
