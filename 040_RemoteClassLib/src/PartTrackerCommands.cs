@@ -58,7 +58,8 @@ namespace RemoteClassLib
 			ConfigureCorrelationTesting,
 			GetConfiguration,
 			GetInputs,
-			SetRejectConfirmSetup
+			SetRejectConfirmSetup,
+			SetOutputs
 		}
 
 		/// <summary>The tracker board's configuration (0xABCD: not read yet) and its reject confirm offsets.</summary>
@@ -76,6 +77,15 @@ namespace RemoteClassLib
 			public UInt32 Outputs0;
 			public UInt16 BoardTemperature;
 			public UInt32 TimeStamp;
+			public UInt32 Inputs0;        // bit n: input n of the diagnostics screen
+			public UInt32 EncoderCount;
+			public UInt16 EncoderRate_Hz, PartRate_ppm;
+		}
+
+		/// <summary>Sets the tracker's outputs (bits as InputOutputStates.Outputs0).</summary>
+		public int SetOutputs(uint outputs0)
+		{
+			return SendMessage(_objectID, (int) Commands.SetOutputs, unchecked((int) outputs0));
 		}
 
 		/// <summary>The reject confirm setup of the four rejecters (bit i of the flags: rejecter i).</summary>
