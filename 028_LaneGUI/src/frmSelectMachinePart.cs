@@ -43,7 +43,7 @@ namespace Lane_GUI
             public override string ToString()
             {
                 LaneConfigurationLib.LaneConfiguration cfg = LaneConfigurationLib.LaneConfiguration.Instance();
-                String sName = cfg.MachinePartName;
+                var sName = cfg.MachinePartName;
                 MPJoseIndex ndxJmp = cfg.MPJoseIndex((MPNormalIndex)_Index);
                 if (((MPIndex)ndxJmp).IsValid)
                     return cfg.GetMachinePartName((MPIndex)ndxJmp);

@@ -136,7 +136,12 @@ namespace RemoteClassLib
 			SetupNSI,
 			SetAutoLearnGlobalSettings,
 			SetupSkipNextParts,
-			DumpQueuedLogs
+			DumpQueuedLogs,
+			// the mass sensors' controller
+			SetMassControllerTriggerLock,
+			SetupLogging,
+			SetMassAcquisitionRate,
+			MassNVRam
 		}
 
 		/// <summary>The emitters of a mass sensor: which are on (1 inner, 2 middle, 4 outer) and their DAC values.</summary>
