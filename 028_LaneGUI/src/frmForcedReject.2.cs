@@ -276,7 +276,7 @@ namespace Lane_GUI
         {
             this.cmbRejectMode.SelectedIndexChanged -= Event_cmbRejectMode_SelectedIndexChanged;
 
-            bool hasCorrelation = this.HasCorrelation();
+            bool hasCorrelation = HasCorrelation();
             bool hasMultipleMP = frmForcedReject._NumberOfMachineParts > 1;
             bool hasSamplingInspections; hasSamplingInspections = LaneConfigurationLib.LaneConfiguration.Instance().IsSamplingLogicEnabled() && LaneConfigurationLib.LaneConfiguration.Instance().InspectionSamplingEnabled;
 

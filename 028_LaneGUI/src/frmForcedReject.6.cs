@@ -56,25 +56,25 @@ namespace Lane_GUI
 			lblExampleMPEntry._ShowText = hasCorrelation ? ShowMode.NeverShow : ShowMode.HideET_UpdateOnly;
 
 			int nMachineParts = 4;
-			for (MPJoseIndex ndxMP = 0; ndxMP.Index < nMachineParts; ++ndxMP)
+			for (MPJoseIndex ndxMP = (MPJoseIndex)0; ndxMP.Index < nMachineParts; ++ndxMP)
 			{
 				var mpIsValid = ndxMP.IsValid;
 				var mpHasCorrelation = HasCorrelationLabelMapping(ndxMP);
 
-				m_txtMachineParts[ndxMP].Visible = mpIsValid && !mpHasCorrelation;
-				m_lblMachinePartRanges[ndxMP].Visible = mpIsValid && !mpHasCorrelation;
-				m_lblMPSets[ndxMP].Visible = mpIsValid && mpHasCorrelation;
-				m_btnsMPCombined[ndxMP].Visible = mpIsValid && mpHasCorrelation;
-				m_lblMPStatus0[ndxMP].Visible = mpIsValid && mpHasCorrelation;
+				m_txtMachineParts[(int)ndxMP].Visible = mpIsValid && !mpHasCorrelation;
+				m_lblMachinePartRanges[(int)ndxMP].Visible = mpIsValid && !mpHasCorrelation;
+				m_lblMPSets[(int)ndxMP].Visible = mpIsValid && mpHasCorrelation;
+				m_btnsMPCombined[(int)ndxMP].Visible = mpIsValid && mpHasCorrelation;
+				m_lblMPStatus0[(int)ndxMP].Visible = mpIsValid && mpHasCorrelation;
 				
 				// Only the status label of the last valid machine part gets a minimum height of
 				// 20.
 				var lastSet = ndxMP.Index + 1 == MPJoseIndex.EndIndex.Index;
 				if (lastSet)
 				{
-					var size = m_lblMPStatus0[ndxMP].MinimumSize;
+					var size = m_lblMPStatus0[(int)ndxMP].MinimumSize;
 					size.Height = 20;
-					m_lblMPStatus0[ndxMP].MinimumSize = size;
+					m_lblMPStatus0[(int)ndxMP].MinimumSize = size;
 				}
 			}
 
@@ -640,7 +640,7 @@ namespace Lane_GUI
 			// Set to EndIndex first so that GetMachinePartDisplay, called below, treats every part
 			// as eligible for substitution while it is being measured.
 			m_maxMPToSubstituteForUnknown = MPJoseIndex.EndIndex;
-			MPJoseIndex lastMPToSubstitute = -1;
+			MPJoseIndex lastMPToSubstitute = (MPJoseIndex)(-1);
 
 			// Calculate digit counts for correlation...
 			if ( HasCorrelation() )
@@ -718,7 +718,7 @@ namespace Lane_GUI
 					// A correlation value of -99 on machine part one is treated as the
 					// revolution-count form of the status, and no correlation or bad-part text is
 					// added.
-					if ( correlation.GetCorrelationValue( MPNormalIndex.One ) == -99)
+					if ( correlation.GetCorrelationValue( MPNormalIndex.MP1 ) == -99)
 					{
 						var msg = GetMsg(typeof(MsgF), "@Revolution {0} of {1}", frs.RejectCount, frs.TotalExpected);
 						msg.SetFormatReplacements(fr1);

@@ -182,8 +182,8 @@ namespace Lane_GUI
 			{
 				m_outer = outer;
 				// Both indices come from the same machine part index passed in.
-				_Index = new MPNormalIndex(((MPIndex)ndxMP).NormalIndex);
-				_JoseIndex = new MPJoseIndex(((MPIndex)ndxMP).JoseIndex);
+				_Index = ((MPIndex)ndxMP).NormalIndex;
+				_JoseIndex = ((MPIndex)ndxMP).JoseIndex;
 				if (corrValuesInitiallySelected != null)
 				{
 					// The list is copied, so later changes to the caller's list do not reach this
@@ -196,7 +196,7 @@ namespace Lane_GUI
 
 			public override string ToString()
 			{
-				string machinePartName = LaneConfiguration.Instance().MachinePartName;
+				var machinePartName = LaneConfiguration.Instance().MachinePartName;
 				MPJoseIndex curStationPK = LaneConfiguration.Instance().MPJoseIndex(_Index);
 				// When no valid station index maps from this part, the name falls back to a
 				// one-based number; index 0 shows as "Machine Part 1".
@@ -205,7 +205,7 @@ namespace Lane_GUI
 					return LaneConfiguration.Instance().GetMachinePartName(curStationPK);
 				}
 				else
-					return m_outer.GetText("@Machine Part {0}", 1 + _Index);
+					return m_outer.GetText("@Machine Part {0}", 1 + _Index.Index);
 			}
 			#endregion
 		}

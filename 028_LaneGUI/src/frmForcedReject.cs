@@ -295,6 +295,7 @@ namespace Lane_GUI
                 {
                     { var copy = components; if(null != copy) copy.Dispose(); }
                     { var copy = m_popupManager; if(null != copy) copy.Dispose(); }
+#if false // the other version's managers, progress bars and registered suspenders (its constructor above is out)
                     { var copy = m_checkedListManager; if(null != copy) copy.Dispose(); }
 
                     // Each rejector button is unsubscribed from the paint handler so the disposed
@@ -321,10 +322,11 @@ namespace Lane_GUI
                             m_suspendUpdateSamplingRejectableStatus,
                             m_suspendRedisplayStatus })
                         suspender.Unregister();
+#endif
 
                     // Detaches from remote commands so no more notifications reach a disposed
                     // form.
-                    RemoteCommands.Instance().Detach(this);
+                    RemoteClassLib.RemoteCommands.Instance().Detach(this);
                 }
 
                 disposed = true;
@@ -335,6 +337,8 @@ namespace Lane_GUI
 
         #endregion
 
+#if false // the other version's resume, system reference and Start/Stop handler; nothing of the built version calls them
+          // (frmForcedReject.6.cs's Event_btnStartStop_Click is the one wired)
         /// <summary>
         /// Unregistering comes before TryResume, and only while the suspender is still registered.
         /// A forced resume on an already unregistered suspender then just attempts the resume.
@@ -524,5 +528,6 @@ namespace Lane_GUI
         }
 
         #endregion
+#endif
     }
 }

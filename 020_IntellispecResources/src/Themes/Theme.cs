@@ -20,5 +20,12 @@ namespace IntellispecResources.Themes
         _6i = Default_Selmerix,
         [ThemeFolderName("Selmerix")]
         _3i = Default_Selmerix,
+        // The names the forced reject screen tells its colours apart by.
+        [ThemeFolderName("Pelbezo")]
+        Dark = Default_Pelbezo,
+        [ThemeFolderName("Selmerix")]
+        Default = Default_Selmerix,
+        [ThemeFolderName("Custom")]
+        Classic = Custom,
     }
 }

@@ -14,7 +14,7 @@ namespace Misc.GUI {
 		UnsignedIntegerRange,
 		INTEGER = UnsignedInteger,  // name 051 uses
 		// Names the callers use.
-		Integer = UnsignedInteger, Decimal = UnsignedFloatingPoint, Plain = UnsignedInteger, Normal = UnsignedInteger, Basic = UnsignedInteger, Default = UnsignedInteger, FixedPoint = UnsignedFloatingPoint, General = FloatingPoint, OnlyInt = UnsignedInteger, ScientificNotation = FloatingPoint, Signed = SignedInteger, SignedHexInt = SignedInteger, WHOLE_NUMBERS = UnsignedInteger, COMMA_SEPARATED_WHOLE_NUMBERS = UnsignedInteger, Int = SignedInteger, Float = FloatingPoint,
+		Integer = UnsignedInteger, Decimal = UnsignedFloatingPoint, Plain = UnsignedInteger, Normal = UnsignedInteger, Basic = UnsignedInteger, Default = UnsignedInteger, FixedPoint = UnsignedFloatingPoint, General = FloatingPoint, OnlyInt = UnsignedInteger, ScientificNotation = FloatingPoint, Signed = SignedInteger, SignedHexInt = SignedInteger, WHOLE_NUMBERS = UnsignedInteger, COMMA_SEPARATED_WHOLE_NUMBERS = UnsignedInteger, Int = SignedInteger, Float = FloatingPoint, FormatWholeNumberString = UnsignedInteger, FormatZeroOrUnsignedIntegerString = UnsignedInteger,
 	}
 	#endregion
 }

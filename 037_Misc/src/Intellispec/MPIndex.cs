@@ -75,6 +75,8 @@ namespace Misc.Intellispec
         public override bool Equals(object obj) { return obj is MPJoseIndex && ((MPJoseIndex)obj).Index == Index; }
         public override int GetHashCode() { return Index; }
         public static bool operator >(MPJoseIndex lhs, MPJoseIndex rhs) { return lhs.Index > rhs.Index; }
+        public static bool operator <=(MPJoseIndex lhs, MPJoseIndex rhs) { return lhs.Index <= rhs.Index; }
+        public static bool operator >=(MPJoseIndex lhs, MPJoseIndex rhs) { return lhs.Index >= rhs.Index; }
 
         public override string ToString() { return Index.ToString(); }
     }
