@@ -292,7 +292,7 @@ namespace Lane_GUI
                     else if ((RejectMode)item == RejectMode.SingleMachinePart && hasCorrelation) allow = true;
                     else if ((RejectMode)item == RejectMode.SamplingInspections && hasSamplingInspections) allow = true;
                     else if ((RejectMode)item == RejectMode.AnyMachinePart) allow = true;
-                    if (allow) this.cmbRejectMode.Items.Add(item);
+                    if (allow && !this.cmbRejectMode.Items.Contains(item)) this.cmbRejectMode.Items.Add(item);   // once a mode: its other names give it again
                 }                
             }
 
