@@ -276,7 +276,7 @@ namespace Lane_GUI
         {
             this.cmbRejectMode.SelectedIndexChanged -= Event_cmbRejectMode_SelectedIndexChanged;
 
-            bool hasCorrelation = this.HasCorrelation();
+            bool hasCorrelation = HasCorrelation();
             bool hasMultipleMP = frmForcedReject._NumberOfMachineParts > 1;
             bool hasSamplingInspections; hasSamplingInspections = LaneConfigurationLib.LaneConfiguration.Instance().IsSamplingLogicEnabled() && LaneConfigurationLib.LaneConfiguration.Instance().InspectionSamplingEnabled;
 
@@ -292,7 +292,7 @@ namespace Lane_GUI
                     else if ((RejectMode)item == RejectMode.SingleMachinePart && hasCorrelation) allow = true;
                     else if ((RejectMode)item == RejectMode.SamplingInspections && hasSamplingInspections) allow = true;
                     else if ((RejectMode)item == RejectMode.AnyMachinePart) allow = true;
-                    if (allow) this.cmbRejectMode.Items.Add(item);
+                    if (allow && !this.cmbRejectMode.Items.Contains(item)) this.cmbRejectMode.Items.Add(item);   // once a mode: its other names give it again
                 }                
             }
 
