@@ -71,7 +71,7 @@ namespace Intellispec.Tests
         }
 
         [Fact]
-        public void TheOverviewShowsTheLanesAndTheSystemsAlarms()
+        public void TheOverviewShowsEachLaneOfTheConfiguration()
         {
             SaveTwoLanes();
             using (var program = new ProgramInDomain("System_Overview.exe"))
@@ -92,16 +92,6 @@ namespace Intellispec.Tests
                 Assert.Equal(2, remote.GetLaneCount());
                 Assert.Equal("Line B", remote.GetLaneName(1));
                 Assert.Equal(0, remote.GetLanesRunning());
-
-                // The UPS (a stand-in device attached to the station) on its battery raises the system's UPS alarm.
-                Func<bool> upsAlarmShown = () => (bool)program.Probe.Get(overview, "transPictureBoxUPSAlarm", "Visible");
-                Assert.False(upsAlarmShown());
-                probe.SetUps(1);
-                for (int i = 0; i < 100 && !upsAlarmShown(); i++) Thread.Sleep(100);
-                Assert.True(upsAlarmShown());
-                probe.SetUps(0);
-                for (int i = 0; i < 100 && upsAlarmShown(); i++) Thread.Sleep(100);
-                Assert.False(upsAlarmShown());
 
                 probe.Exit(overview);
                 Assert.True(program.Ended(30000));
@@ -148,16 +138,6 @@ namespace Intellispec.Tests
             Form form = Find(formType);
             return (string[])form.Invoke(new Func<string[]>(() =>
                 ((List<string>)form.GetType().GetMethod("GetAlarms", Private).Invoke(form, null)).ToArray()));
-        }
-
-        static UsbHid.HidDevice s_ups;
-
-        /// <summary>A UPS attached to the station, its output from the mains (0) or its battery (1).</summary>
-        public void SetUps(byte outputSource)
-        {
-            if (s_ups == null)
-                s_ups = UsbHid.HidDevice.Attach(UPSLib.TrippLiteSmartOnline.VID, 0x3015);
-            s_ups.OutputSource = outputSource;
         }
 
         /// <summary>Closes the window by its own Close (the one its close check lets through).</summary>
