@@ -27,6 +27,7 @@ namespace Selmerix.Controls
         InspectionOptions,
         InspectionRename,
         UpdateAutoLearnStatus,
+        SwitchPart_1,
     }
 
     /// <summary>Where in the code a step is reported from.</summary>
@@ -107,6 +108,14 @@ namespace Selmerix.Controls
             int total = 0;
             foreach (int s in steps) total += s;
             return OpenThreadedSession(owner, ProgressBarDisplayMode.MainTask, caller, total);
+        }
+
+        /// <summary>Opens a session of the given steps with the first stepsDone of them already done.</summary>
+        public static ProgressBarSession OpenSession(Control owner, ProgressBarCaller caller, int stepsDone, int[] steps)
+        {
+            ProgressBarSession session = OpenSession(owner, caller, steps);
+            for (int i = 0; i < stepsDone; i++) session.Step();
+            return session;
         }
 
         /// <summary>Moves the task's bar on by one step, reported with what is being done.</summary>
