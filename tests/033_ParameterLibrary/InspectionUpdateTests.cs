@@ -56,6 +56,7 @@ namespace Intellispec.Tests
                 }
                 finally
                 {
+                    Messenger.Instance().Dispose();
                     stop = true;
                     dispatcher.Join();
                     server.Active = false;
@@ -75,26 +76,23 @@ namespace Intellispec.Tests
         public void AnInspectionsSetupIsPackedIntoItsUpdateBlockForItsSensor()
         {
             Directory.SetCurrentDirectory(LocalizationTests.Texts);
+            // Not unloaded (as ProgramInDomain): under Mono an unloaded domain's generic code crashes the next test that runs it.
             AppDomain domain = AppDomain.CreateDomain("InspectionUpdate", null, new AppDomainSetup { ApplicationBase = Run.Bin });
-            try
-            {
-                domain.Load(AssemblyName.GetAssemblyName(Path.Combine(Run.Bin, "Intellispec.dll")));
-                var sender = (Sender)domain.CreateInstanceFromAndUnwrap(typeof(Sender).Assembly.Location, typeof(Sender).FullName);
-                sender.Transmit(2.5, 1);
+            domain.Load(AssemblyName.GetAssemblyName(Path.Combine(Run.Bin, "Intellispec.dll")));
+            var sender = (Sender)domain.CreateInstanceFromAndUnwrap(typeof(Sender).Assembly.Location, typeof(Sender).FullName);
+            sender.Transmit(2.5, 1);
 
-                Assert.Equal((int)InspectionEditCommands.Commands.UpdateInspection, sender.MsgCode);
-                Assert.Equal(SensorID.FromIndex(1).ID, sender.Param1);
-                Assert.Equal(Marshal.SizeOf(typeof(PowerUpdate)), sender.Data.Length);
-                GCHandle pinned = GCHandle.Alloc(sender.Data, GCHandleType.Pinned);
-                PowerUpdate update;
-                try { update = (PowerUpdate)Marshal.PtrToStructure(pinned.AddrOfPinnedObject(), typeof(PowerUpdate)); }
-                finally { pinned.Free(); }
-                Assert.Equal(sender.InspectionID, update.BaseData.InspectionID);
-                Assert.Equal(InspectionTypeDef.ITD_PowerEnhancement, update.BaseData.InspectionType);
-                Assert.Equal(InspectionMessageModifiers.New, update.BaseData.Modifier);
-                Assert.Equal(2.5, update.Data._PowerValue);
-            }
-            finally { AppDomain.Unload(domain); }
+            Assert.Equal((int)InspectionEditCommands.Commands.UpdateInspection, sender.MsgCode);
+            Assert.Equal(SensorID.FromIndex(1).ID, sender.Param1);
+            Assert.Equal(Marshal.SizeOf(typeof(PowerUpdate)), sender.Data.Length);
+            GCHandle pinned = GCHandle.Alloc(sender.Data, GCHandleType.Pinned);
+            PowerUpdate update;
+            try { update = (PowerUpdate)Marshal.PtrToStructure(pinned.AddrOfPinnedObject(), typeof(PowerUpdate)); }
+            finally { pinned.Free(); }
+            Assert.Equal(sender.InspectionID, update.BaseData.InspectionID);
+            Assert.Equal(InspectionTypeDef.ITD_PowerEnhancement, update.BaseData.InspectionType);
+            Assert.Equal(InspectionMessageModifiers.New, update.BaseData.Modifier);
+            Assert.Equal(2.5, update.Data._PowerValue);
         }
     }
 }

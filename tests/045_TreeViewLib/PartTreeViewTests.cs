@@ -46,7 +46,8 @@ namespace Intellispec.Tests
             public void Dispose()
             {
                 Scene.Stop();
-                AppDomain.Unload(m_domain);
+                // The domain is not unloaded (as ProgramInDomain): under Mono an unloaded domain's generic code
+                // crashes the next test that runs it.
                 Directory.SetCurrentDirectory(m_cwd);
                 System.Environment.SetEnvironmentVariable("SELMERIX_BASEDRIVE", m_base);
             }
