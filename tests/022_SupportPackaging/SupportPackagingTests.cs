@@ -108,6 +108,9 @@ namespace Intellispec.Tests
                 System.Environment.CurrentDirectory = oldDirectory;
                 textsPath.SetValue(null, oldTextsPath);
                 ProjectFileLocations.ResetBaseDriveAndDirectory();
+                // Main named the process's shutdown event; under Mono a named event is never seen
+                // set again, so the dialogs of the tests after it could not be closed from outside.
+                Utility.GuiUtility.SetShuttingDownEventName(null);
             }
         }
 
