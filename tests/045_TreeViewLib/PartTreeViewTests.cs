@@ -46,7 +46,8 @@ namespace Intellispec.Tests
             public void Dispose()
             {
                 Scene.Stop();
-                AppDomain.Unload(m_domain);
+                // The domain stays loaded: Mono crashes the later tests that create the parameter
+                // lists the tree's inspection kinds created here once this domain is unloaded.
                 Directory.SetCurrentDirectory(m_cwd);
                 System.Environment.SetEnvironmentVariable("SELMERIX_BASEDRIVE", m_base);
             }
