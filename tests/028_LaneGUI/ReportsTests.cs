@@ -1,0 +1,191 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using GUIElementsLib;
+using Lane_GUI;
+using LaneConfigurationLib;
+using Misc.Intellispec;
+using PopupDialogLib;
+using Xunit;
+
+namespace Intellispec.Tests
+{
+    // Lane_GUI's alarms menus, through the dialogs the menus open, on lane folders made here
+    // (SELMERIX base in a temp folder), lane 1 of two.
+    public class ReportsTests : IDisposable
+    {
+        readonly CultureInfo m_culture = Thread.CurrentThread.CurrentCulture;
+        readonly int m_laneID = GlobalSettings.LaneID;
+        readonly int m_laneCount = GlobalSettings.LaneCount;
+        readonly bool m_laneOnly = GlobalSettings.IsLaneOnly;
+
+        // The dialogs ask for the program that shows them: the empty exe of the dialog tests.
+        static ReportsTests()
+        {
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(PMessageBoxTests).TypeHandle);
+        }
+
+        public ReportsTests()
+        {
+            string cwd = Directory.GetCurrentDirectory();
+            string baseFolder = Run.TempFolder();
+            Directory.SetCurrentDirectory(LocalizationTests.Texts);
+            try
+            {
+                Selmerix.Localization.StrID.Initialize();
+                Selmerix.Localization.ResStr.Recreate(baseFolder);
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(cwd);
+            }
+            ProjectFileLocations.BaseDrive = baseFolder;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            GlobalSettings.LaneID = 1;
+            GlobalSettings.LaneCount = 2;
+            // No System_Overview to tell the other lane: the lane runs alone.
+            GlobalSettings.IsLaneOnly = true;
+            // The two lanes' files, as the discovery writes them.
+            var lane1 = new LaneConfiguration(1) { Name = "Line A", NumberOfSensors = 1 };
+            lane1.SensorConfiguration[0].Name = "Top";
+            Assert.True(lane1.Save(1, true));
+            Assert.True(new LaneConfiguration(2) { Name = "Line B" }.Save(2, true));
+            LaneConfiguration.Instance().Load();
+        }
+
+        public void Dispose()
+        {
+            ProjectFileLocations.ResetBaseDriveAndDirectory();
+            Thread.CurrentThread.CurrentCulture = m_culture;
+            GlobalSettings.LaneID = m_laneID;
+            GlobalSettings.LaneCount = m_laneCount;
+            GlobalSettings.IsLaneOnly = m_laneOnly;
+        }
+
+        static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        static void Press(ucTransControlButtonStrip strip, ControlButton button)
+        {
+            Control c = strip.Controls.Cast<Control>().First(c_ => Equals(c_.Tag, button));
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty });
+        }
+
+        // Runs the menu's dialog; act answers it once it is up. An exception while it is up fails the test.
+        static void ShowAndAnswer<TForm>(Action show, Action<TForm> act) where TForm : Form
+        {
+            Exception failure = null;
+            ThreadExceptionEventHandler onError = (s, e) => failure = failure ?? e.Exception;
+            Application.ThreadException += onError;
+            using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    TForm form = Application.OpenForms.OfType<TForm>().FirstOrDefault(f_ => f_.Visible);
+                    if (form == null) return;
+                    timer.Stop();
+                    try
+                    {
+                        act(form);
+                    }
+                    catch (Exception x)
+                    {
+                        failure = failure ?? x;
+                        form.Close();
+                    }
+                };
+                timer.Start();
+                show();
+            }
+            Application.ThreadException -= onError;
+            Assert.Null(failure);
+        }
+
+        // Alarms > View / Clear Alarms: a raised lane alarm is cleared with "Clear All".
+        [Fact]
+        public void ClearAllClearsARaisedLaneAlarm()
+        {
+            LaneConfiguration.Instance().AlarmConfiguration.GetSettingsForAlarm(LaneAlarmType.ChuteFull).AlarmEnable = true;
+            Lane_GUI_Alarms alarms = Lane_GUI_Alarms.Instance();
+            alarms.RaiseLaneAlarms((LaneAlarmTypes)(1L << (int)LaneAlarmType.ChuteFull));
+            Assert.True(alarms.IsTriggered(LaneAlarmType.ChuteFull, 0));
+            // The view the menu opens (not shown: its lamps need the themes of a running station).
+            using (var form = new frmViewAlarms(alarms))
+            {
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(Field<Control>(form, "btnClearAll"), new object[] { EventArgs.Empty });
+            }
+            Assert.False(alarms.IsTriggered(LaneAlarmType.ChuteFull, 0));
+        }
+
+        static object Call(object o, string method, params object[] args)
+        {
+            return o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
+        }
+
+        // Diverter Interface > Product Setup Wizard: product 1 gets a description and a speed limit
+        // for segment 9, step by step, and OK writes them to the diverter's PLC (the OPC stand-in).
+        [Fact]
+        public void TheProductWizardWritesTheProductToThePLC()
+        {
+            using (var fdi = new FormDiverterInterface())
+            {
+                fdi.Show();
+                for (int i = 0; i < 100 && !Field<bool>(fdi, "IsConnected"); i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+                Assert.True(Field<bool>(fdi, "IsConnected"));
+                ShowAndAnswer<FormDiverterProductWizard>(() => Call(fdi, "Event_btnProductSetupWizard_Click", fdi, EventArgs.Empty), wizard =>
+                {
+                    Call(wizard, "OnNext");
+                    Field<TextBox>(wizard, "txtDescription").Text = "Bolt";
+                    Call(wizard, "OnNext");
+                    Call(wizard, "OnNext");
+                    Call(wizard, "OnNext");
+                    Field<PNumericUpDownV2>(wizard, "numMaxSpeed9").Value = 12.5M;
+                    Call(wizard, "OnNext");
+                    Call(wizard, "OnOK", null, EventArgs.Empty);
+                });
+                Assert.Equal("Bolt", fdi.ReadProductItem(1, FormDiverterInterface.PII.Description));
+                Assert.Equal((short)125, fdi.ReadProductItem(1, FormDiverterInterface.PII.MaxSpeed9));
+                fdi.Close();
+            }
+        }
+
+        // Alarms > Lane Alarm Configuration: the user picks the other lane, switches its shown
+        // alarm on or off and presses OK; the other lane's edit file holds the change (that lane
+        // merges it), this lane's configuration is left as it was.
+        [Fact]
+        public void AnotherLanesAlarmConfiguredGoesToItsEditFile()
+        {
+            Enum alarm = null;
+            AlarmSourceTypes changed = AlarmSourceTypes.None;
+            ShowAndAnswer<FormAlarmConfigurationV2>(
+                () => changed = Alarms_CommonForControls.ShowAlarmConfiguration(new AlarmSource { Type = AlarmSourceType.Lane, Index = 0 }),
+                form =>
+                {
+                    Field<ComboBox>(form, "cmbSelectedLane").SelectedIndex = 1;
+                    object selection = Field<ComboBox>(form, "cmbSelectedAlarm").SelectedItem;
+                    alarm = (Enum)selection.GetType().GetField("_Alarm").GetValue(selection);
+                    PTransCheckBoxV2 enabled = Field<PTransCheckBoxV2>(form, "chkAlarmEnabled");
+                    enabled.Checked = !enabled.Checked;
+                    Press(Field<ucTransControlButtonStrip>(form, "ucControlButtons"), ControlButton.OK);
+                });
+            Assert.Equal(AlarmSourceTypes.Lane, changed);
+            bool before = new AlarmConfiguration().GetSettingsForAlarm(alarm).AlarmEnable;
+            var lane2 = new AlarmConfiguration();
+            Assert.True(lane2.LoadEditFile(2));
+            Assert.Equal(!before, lane2.GetSettingsForAlarm(alarm).AlarmEnable);
+            Assert.False(new AlarmConfiguration().LoadEditFile(1));
+            Assert.Equal(before, LaneConfiguration.Instance().AlarmConfiguration.GetSettingsForAlarm(alarm).AlarmEnable);
+        }
+    }
+}
