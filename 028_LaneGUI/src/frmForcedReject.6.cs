@@ -207,7 +207,7 @@ namespace Lane_GUI
 			}
 			catch ( Exception ex )
 			{
-				if ( Exceptions.DefaultExceptionHandler.Handle(ex) )
+				if ( Misc.Exceptions.DefaultExceptionHandler.Handle(ex) )
 					throw;
 			}
 		}
@@ -231,7 +231,7 @@ namespace Lane_GUI
 			}
 			catch ( Exception ex )
 			{
-				if ( Exceptions.DefaultExceptionHandler.Handle(ex) )
+				if ( Misc.Exceptions.DefaultExceptionHandler.Handle(ex) )
 					throw;
 			}
 		}
@@ -336,7 +336,7 @@ namespace Lane_GUI
 				rtbStatus.ReadOnly = true;
 				rtbStatus.Select(rtbStatus.Text.Length, 0);
 			}
-			string sLine = lineMsg.msgs.MakeHumanReadableString();
+			string sLine = lineMsg.msgs.MakeHumanReadableString(Msg.Mode.Translated);
 			Color color = lineMsg.Color;
 			// Color.Empty is a valid input meaning "default" and is drawn as black.
 			if ( color == Color.Empty )
@@ -679,7 +679,7 @@ namespace Lane_GUI
 			m_maxMPToSubstituteForUnknown = lastMPToSubstitute;
 
 			msgs.Add(SpacingMsg.Spaces(1), GetMsg("@Bad Part"));
-			alist.Add(msgs.MakeHumanReadableString());
+			alist.Add(msgs.MakeHumanReadableString(Msg.Mode.Translated));
 			{
 				var msg = GetMsg(typeof(MsgF), "@Revolution {0} of {1}", 0, 9999);
 				msg.SetFormatReplacements(fr1);
@@ -718,7 +718,7 @@ namespace Lane_GUI
 					// A correlation value of -99 on machine part one is treated as the
 					// revolution-count form of the status, and no correlation or bad-part text is
 					// added.
-					if ( correlation.GetCorrelationValue( MPNormalIndex.MP1 ) == -99)
+					if ( correlation.GetCorrelationValue( MPNormalIndex.MP1.JoseIndex ) == -99)
 					{
 						var msg = GetMsg(typeof(MsgF), "@Revolution {0} of {1}", frs.RejectCount, frs.TotalExpected);
 						msg.SetFormatReplacements(fr1);
@@ -783,7 +783,7 @@ namespace Lane_GUI
 			}
 			catch ( Exception ex )
 			{
-				if ( Exceptions.DefaultExceptionHandler.Handle(ex) )
+				if ( Misc.Exceptions.DefaultExceptionHandler.Handle(ex) )
 					throw;
 			}
 		}
@@ -808,7 +808,7 @@ namespace Lane_GUI
 			}
 			catch ( Exception ex )
 			{
-				if ( Exceptions.DefaultExceptionHandler.Handle(ex) )
+				if ( Misc.Exceptions.DefaultExceptionHandler.Handle(ex) )
 					throw;
 			}
 		}

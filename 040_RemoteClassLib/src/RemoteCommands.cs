@@ -141,7 +141,10 @@ namespace RemoteClassLib
 			SetMassControllerTriggerLock,
 			SetupLogging,
 			SetMassAcquisitionRate,
-			MassNVRam
+			MassNVRam,
+			// the forced reject screen
+			SetupForcedRejectInspectionList,
+			StartForcedReject
 		}
 
 		/// <summary>The emitters of a mass sensor: which are on (1 inner, 2 middle, 4 outer) and their DAC values.</summary>
