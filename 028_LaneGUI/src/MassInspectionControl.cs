@@ -74,7 +74,7 @@ namespace Lane_GUI
                     }
                     // This runs for every inspection of node type Mass, even when the cast to Mass
                     // fails and no limit was written.
-                    im.MarkInspectionsModified(new InspectionManagerLib.InspectionID[] { inspection._UniqueID });
+                    im.MarkInspectionsModified(new System.Collections.Generic.List<InspectionManagerLib.InspectionID> { inspection._UniqueID });
                     modified = true;
 
                      MassTrace.TraceLine("  >>>>>>    Inspection[{0}]._DisambiguatedDisplayName = {1}", i, inspection._DisambiguatedDisplayName);
@@ -147,7 +147,7 @@ namespace Lane_GUI
                             = mass._MassNominalWithTolerance._MassNominalWithTolerance._AbsoluteRange.GetImageRangeMax();
                     }
 
-                    im.MarkInspectionsModified(new InspectionManagerLib.InspectionID[] { inspection._UniqueID });
+                    im.MarkInspectionsModified(new System.Collections.Generic.List<InspectionManagerLib.InspectionID> { inspection._UniqueID });
                     modified = true;
 
                      MassTrace.TraceLine("  >>>>>>    Inspection[{0}]._DisambiguatedDisplayName = {1}", i, inspection._DisambiguatedDisplayName);

@@ -357,7 +357,7 @@ namespace Lane_GUI
 
             TableMsg tmsg = new TableMsg("main");
             const float fltColClassWidth = 45f;
-            tmsg.Add(Msg.F(Str.R0.Dflt, new Literal(m_sColumnKey[0])));
+            tmsg.Add(Msg.F(Str.R0.Dflt, (Literal)m_sColumnKey[0]));
             tmsg.AddColumnSpacer(1f);
             tmsg.Add(Msg.F(Str.Pocket_Number.Ordinal), fltColClassWidth, MsgAppearance.Default);
             //
@@ -378,10 +378,10 @@ namespace Lane_GUI
             tmsg.Add(msgLink, mApp);
 
             tmsg.NextRow();
-            tmsg.Add(Msg.F(Str.R0.Dflt, new Literal(m_sColumnKey[1])));
+            tmsg.Add(Msg.F(Str.R0.Dflt, (Literal)m_sColumnKey[1]));
             tmsg.Skip();
             tmsg.AddRemainingRow(Msg.F(Str.Default_Pocket_Delay_R0_.Dflt, Str.Encoder_Ticks.Dflt), fltColClassWidth, MsgAppearance.Default);
-            tmsg.Add(Msg.F(Str.R0.Dflt, new Literal(m_sColumnKey[2])));
+            tmsg.Add(Msg.F(Str.R0.Dflt, (Literal)m_sColumnKey[2]));
             tmsg.Skip();
             tmsg.AddRemainingRow(Msg.F(Str.Adjustment_to_Pocket_Delay_R0_.Dflt, Str.Encoder_Ticks.Dflt), fltColClassWidth, MsgAppearance.Default);
             tmsg.Complete();
@@ -411,7 +411,7 @@ namespace Lane_GUI
                     {
                         // The keypad is limited to 0..PocketCount-1, the range that the
                         // constructor enforces and that the display modulo expects.
-                        dlg.SetLimitsAndCurrent(0, _EditedDelays.PocketCount - 1, _EditedDelays.PocketIndexDisplayOffset);
+                        dlg.SetLimitsAndCurrent(0, _EditedDelays.PocketCount - 1, _EditedDelays.PocketIndexDisplayOffset, BasicNumberStyle.UnsignedInteger);
                         dlg._Title = Msg.F(Str.Pocket_Display_Offset.EditCaption).ToTranslatedString();
                         dlg.Text = dlg._Title;
 

@@ -18,6 +18,8 @@ namespace RemoteClassLib
     public enum PDX_PocketDelaySource : ushort
     {
         PartTrackerCalculated = 0,
-        PocketDelaysArray = 1
+        PocketDelaysArray = 1,
+        // names the PDX pocket delays screen uses: the tracker's own delays, or corrected by the array
+        Direct = PartTrackerCalculated, TipOffsets = PocketDelaysArray
     };
 }

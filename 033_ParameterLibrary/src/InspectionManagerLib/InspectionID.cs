@@ -10,6 +10,7 @@ namespace InspectionManagerLib
     {
         public static readonly InspectionID Undefined = new InspectionID(-1);
         public static readonly InspectionID Root = new InspectionID(0);
+        public static readonly InspectionID None = Undefined, NoInspection = Undefined;   // names the X-ray and offline data screens use
 
         [PSerializable, PSerializedAs("ID")]
         public int ID { get; set; }
