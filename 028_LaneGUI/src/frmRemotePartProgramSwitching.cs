@@ -292,7 +292,7 @@ namespace Lane_GUI
         {
             try
             {
-                var logList = new LogEntryList(LogType.SystemPermanent);
+                var logList = new LogEntryList(LogType.Change);
 
                 // Each slot is logged only when its ID differs from the saved configuration, with
                 // slot number 1 or 2 as the first argument. For example, changing only slot 2
@@ -315,7 +315,7 @@ namespace Lane_GUI
                 // ProgramTwoPartID are written together and the configuration is saved once.
                 if (logList.Entries.Count > 0)
                 {
-                    Logging.Log.Log.write(logList);
+                    Logging.Log.write(logList);
                     LaneConfiguration.Instance().ProgramOnePartID = _ProgramOnePartID.Value;
                     LaneConfiguration.Instance().ProgramTwoPartID = _ProgramTwoPartID.Value;
                     LaneConfiguration.Instance().Save();
