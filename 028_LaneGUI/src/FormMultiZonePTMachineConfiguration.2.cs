@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using LaneConfigurationLib;
+using static LaneConfigurationLib.MultiZonePartTrackingConfiguration;
 using PermissionsLib;
 using Environment;
 using RemoteClassLib;
