@@ -1,3 +1,4 @@
+using JalronexResources = IntellispecResources;   // the resources under their other version's name
 namespace Lane_GUI {
     public partial class FormRTSimulateInspectionFailure {
         private global::System.ComponentModel.IContainer components;

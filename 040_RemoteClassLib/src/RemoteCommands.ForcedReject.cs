@@ -1,4 +1,5 @@
-// Added: the forced reject screen's start commands (sent as a run of 32-bit words) and the status it shows.
+// Added: the forced reject screen's start commands and the simulated inspection failures (sent as runs of
+// 32-bit words), and the forced reject status the screen shows.
 using System;
 
 namespace RemoteClassLib
@@ -52,6 +53,22 @@ namespace RemoteClassLib
 			public bool IsGoodPart, IsCompleted;
 			public CorrelationInfo Correlation = new CorrelationInfo();
 			public CorrelationInfo GetCorrelation() { return Correlation; }
+		}
+
+		/// <summary>The simulated inspection failures: when and how often, on which inspection categories (-1: unused slot).</summary>
+		public class ForcedInspectionFailureSettings
+		{
+			public int Enabled, TracingEnabled, ForceFirstDelay_parts, ForceTimes_starts, ForceDwell_parts, ForceDelay_parts, ForceFrequency_parts;
+			public readonly int[] InspectionTypes = new int[16];
+			public void SetInspectionType(int slot, int rtCategoryType) { InspectionTypes[slot] = rtCategoryType; }
+		}
+
+		public int ConfigureSimulatedInspectionFailureForcing(ForcedInspectionFailureSettings settings)
+		{
+			var words = new System.Collections.Generic.List<int> { settings.Enabled, settings.TracingEnabled, settings.ForceFirstDelay_parts,
+				settings.ForceTimes_starts, settings.ForceDwell_parts, settings.ForceDelay_parts, settings.ForceFrequency_parts };
+			words.AddRange(settings.InspectionTypes);
+			return SendMessage(_objectID, (int) Commands.ConfigureSimulatedInspectionFailureForcing, WordsToBytes(words.ToArray()), 0, 0);
 		}
 
 		static byte[] WordsToBytes(int[] words)

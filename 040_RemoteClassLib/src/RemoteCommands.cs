@@ -144,7 +144,8 @@ namespace RemoteClassLib
 			MassNVRam,
 			// the forced reject screen
 			SetupForcedRejectInspectionList,
-			StartForcedReject
+			StartForcedReject,
+			ConfigureSimulatedInspectionFailureForcing
 		}
 
 		/// <summary>The emitters of a mass sensor: which are on (1 inner, 2 middle, 4 outer) and their DAC values.</summary>
