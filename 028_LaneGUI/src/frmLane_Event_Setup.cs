@@ -142,6 +142,13 @@ namespace Lane_GUI
             RunMenuAction(() => OpenScalarLightingCalibration(m_ndxSensorLastClicked));
         }
 
+        /// <summary>A mass sensor's lighting (its scalar lighting calibration).</summary>
+        private void OpenScalarLightingCalibration(int ndxSensor)
+        {
+            using (frmMassLighting form = new frmMassLighting(ndxSensor))
+                ShowModalForm(form);
+        }
+
         private void Event_tsmiSensorBasicAdjustLighting_Click(object sender, EventArgs e) { Event_tsmiBasicEditLighting_Click(sender, e); }
 
         private void Event_tsmiSensorAdvancedAdjustLighting_Click(object sender, EventArgs e) { Event_tsmiAdvancedEditLighting_Click(sender, e); }
