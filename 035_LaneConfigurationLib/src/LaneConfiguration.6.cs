@@ -236,6 +236,11 @@ namespace LaneConfigurationLib
         public RetroSpecConfiguration RetroSpecConfiguration { get { return m_RetroSpecConfiguration; } }
         public MultiZonePartTrackingConfiguration MultiZonePartTracking { get { return m_multiZonePartTrackingConfiguration; } }
         public AggregateCorrelationConfiguration AggregateCorrelationConfiguration { get { return m_aggregateCorrelationConfiguration; } }
+        public RemoteClassLib.StatisticsCommands.ConfigExtendedIOMSG CreateExtendedIOConfigMsg()
+        {
+            return new RemoteClassLib.StatisticsCommands.ConfigExtendedIOMSG { XIOConfigWord = XIOConfigWord, PartPresentMask = PartPresentMask,
+                PartGoodBadAtRejectSetMaskA = PartGoodBadAtRejectSetMaskA, PartGoodBadAtRejectSetMaskB = PartGoodBadAtRejectSetMaskB };
+        }
         public ushort XIOConfigWord_StaticBits { get { return ExtendedIOConfigWordHelpers.GetStaticBits(XIOConfigWord); } set { XIOConfigWord = ExtendedIOConfigWordHelpers.ApplyStaticBits(XIOConfigWord, value); } }
 
         /// <summary>When the part tracker closed its communication port (DateTime.MinValue: it has not).</summary>

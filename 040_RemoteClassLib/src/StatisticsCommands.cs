@@ -79,7 +79,20 @@ namespace RemoteClassLib
 			SetGroupPriorityLevel,
 			ClearGroupInspections,
 			AddInspectionToGroup,
-			SetGroupToSensorsMapping
+			SetGroupToSensorsMapping,
+			ConfigExtIO
+		}
+
+		/// <summary>The extended I/O set-up: the configuration word and the part present and good/bad masks.</summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct ConfigExtendedIOMSG
+		{
+			public UInt16 XIOConfigWord, PartPresentMask, PartGoodBadAtRejectSetMaskA, PartGoodBadAtRejectSetMaskB;
+		}
+
+		public unsafe int ConfigExtIO(ConfigExtendedIOMSG msg)
+		{
+			return SendMessage(_objectID, (int) Commands.ConfigExtIO, (IntPtr) (&msg), typeof (ConfigExtendedIOMSG), 0);
 		}
 
 		public enum CorrelationSortMethod
