@@ -1,4 +1,5 @@
 using RemoteClassLib;
+using ISPPSensorTypes = Misc.Intellispec.SensorTypes;
 using LaneConfigurationLib;
 
 using Selmerix.Localization;

@@ -666,7 +666,7 @@ namespace Lane_GUI
 
             for (MPJoseIndex m = MPJoseIndex.FirstIndex; m < MPJoseIndex.EndIndex; m++)
             {
-                SingleMPSaveState sms = forcedRejectConfiguration.SingleMachinePartSaveState[(int)(MPIndex)m];
+                ForcedRejectSaveState sms = forcedRejectConfiguration.SingleMachinePartSaveState[(int)(MPIndex)m];
                 List<int> list = GetInitialCorrelationValuesForSavedState(m, sms._SingleMPValues);
                 cmbMachinePart.Items.Add(new MachinePartInfoTag(this, m, list));
             }

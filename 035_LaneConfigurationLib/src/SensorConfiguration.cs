@@ -84,6 +84,8 @@ namespace LaneConfigurationLib
         /// <summary>A gain or offset of this value was not configured (the part program's stays).</summary>
         public const int GainDefault = 0;
         public const int OffsetDefault = 0;
+        /// <summary>An exposure (µs) below this gives a black image; the camera wizard's default exposure replaces it.</summary>
+        public const int MinimumCameraExposure = 1, DefaultExposure = 250;
         public CameraImageType CameraImageType { get; set; }
         public System.Drawing.Size Dimensions_pix { get { return new System.Drawing.Size(DataWidth, DataHeight); } }
         public int Gain { get; set; } = GainDefault;

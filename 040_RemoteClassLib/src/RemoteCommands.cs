@@ -193,6 +193,11 @@ namespace RemoteClassLib
 			MASS_SENSOR_DATA
 		}
 
+		/// <summary>The simulated data of a part that the real-time process reports to the views as the part passes.</summary>
+		public class SimDataArray
+		{
+		}
+
 		[StructLayout(LayoutKind.Sequential, Pack = 1)]
 		public struct GainRGB
 		{

@@ -32,7 +32,7 @@ namespace PopupDialogLib
 			public float _TitleFontSize = 15.75F;
 			public float _MessageFontSize = 12F;
 
-			public Settings(IMsg text, MsgF caption)
+			public Settings(IMsg text, IMsg caption)
 				: this(text == null ? string.Empty : text.MakeHumanReadableString(Msg.Mode.Translated), caption == null ? string.Empty : caption.MakeHumanReadableString(Msg.Mode.Translated))
 			{
 			}
@@ -92,6 +92,12 @@ namespace PopupDialogLib
 			settings._Icon = icon;
 			settings._DefaultButton = defaultButton;
 			return Show(settings);
+		}
+
+		/// <summary>Several messages, one after the other, in one box.</summary>
+		public static DialogResult Show(System.Collections.Generic.List<LocalizableMsgList> texts, MsgF caption, MessageBoxButtons buttons, MessageBoxIcon icon)
+		{
+			return Show(new RecursiveMsgList().Add(texts.ToArray()), caption, buttons, icon);
 		}
 
 		public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)

@@ -25,7 +25,7 @@ namespace PopupDialogLib
 			{
 			}
 
-			public Settings(IMsg text, MsgF caption, IMsg subCaption)
+			public Settings(IMsg text, IMsg caption, IMsg subCaption)
 				: base(text, caption)
 			{
 				if (subCaption != null)

@@ -37,5 +37,17 @@ namespace InspectionManagerLib
                 }
             }
         }
+
+        /// <summary>The setup problems as above; hasEmptyPocketInspections: each sensor of the part program has an empty pocket inspection.</summary>
+        public static void CheckForEmptyPocketProblemsBeforeOnline(out TableMsg problemMsg, out Log.LogEntryList logEntry, out bool hasEmptyPocketInspections)
+        {
+            CheckForSetupProblemBeforeOnLine(out problemMsg, out logEntry);
+            InspectionPartProgram ipp = InspectionManager.Instance()._CurrentPartProgram;
+            var sensors = new System.Collections.Generic.HashSet<SensorID>();
+            if (ipp != null)
+                foreach (InspectionBase inspection in ipp._InspectionList)
+                    if (inspection._IsEmptyPocket) sensors.Add(InspectionManager.Instance().GetSensorIDByInspectionID(inspection._UniqueID));
+            hasEmptyPocketInspections = ipp != null && ipp.CountSensors() > 0 && sensors.Count >= ipp.CountSensors();
+        }
     }
 }

@@ -21,6 +21,7 @@ namespace InspectionManagerLib
 
         public static explicit operator int(SensorID id) { return id.ID; }
         public static explicit operator SensorID(int id) { return new SensorID(id); }
+        public static SensorID operator +(SensorID a, int n) { return new SensorID(a.ID + n); }
         public static bool operator ==(SensorID a, SensorID b) { return a.ID == b.ID; }
         public static bool operator !=(SensorID a, SensorID b) { return a.ID != b.ID; }
         public override bool Equals(object obj) { return obj is SensorID && ((SensorID)obj).ID == ID; }

@@ -43,6 +43,8 @@ namespace Misc.Intellispec
         // The names the inspections call sensors by
         Mass = MassSensor, Xray = FHXRay, GreyScaleCamera = GrayscaleCamera,
         LaserScanner = NSI_Laser,  // the alarm configuration's name of the laser sensor
+        NSI_Sensor_PackRight = NSI_Laser, NSI_Sensor_Discrete = NSI_Contrast,  // the NSI setup's names of the two NSI cameras
+        AREA_CAMERA = GrayscaleCamera, LINE_CAMERA = ColorCamera,  // the image display configuration's names of the two cameras
         // The names Lane_GUI's main window gives them, and the two kinds it keeps apart from the scalar sensors
         kMass = MassSensor, Simulator = SIM, kFHCLIPSelfInspect = SIM, kFHCLipInspection = FHCPHF, kFHXRay = FHXRay,
         kTimingChart = 100, kMassBox = 101,

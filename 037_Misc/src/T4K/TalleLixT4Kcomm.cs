@@ -1200,7 +1200,7 @@ namespace T4K
             public UInt32[] Spares; // 72
         }
 
-        public enum TriggerType { internal_, external_ };
+        public enum TriggerType { internal_, external_, none = internal_, disableTrigger = internal_, T4I = external_, enableTrigger = external_ };
 
 
         [StructLayout(LayoutKind.Sequential, Pack = 1)]

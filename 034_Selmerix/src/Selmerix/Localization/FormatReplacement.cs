@@ -10,7 +10,7 @@ namespace Selmerix.Localization
         /// <summary>
         /// Each nonzero value here maps to bit (value - 1) of PostProcessingTypes.
         /// </summary>
-        public enum PostProcessingType { None, ReplaceLeadingZerosByFigureSpace };
+        public enum PostProcessingType { None, ReplaceLeadingZerosByFigureSpace, CumulativeIndex = ReplaceLeadingZerosByFigureSpace };
         /// <summary>
         /// Both members keep implicit values 0 and 1, so ReplaceLeadingZerosByFigureSpace is the
         /// flag 1.

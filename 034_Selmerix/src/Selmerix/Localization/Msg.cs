@@ -23,6 +23,8 @@ namespace Selmerix.Localization
     // A line break between messages joined with + (033's descriptions).
     public static readonly SpacingMsg NewLine = SpacingMsg.NewLine;
     public static RecursiveMsgList operator +(Msg msg, IMsg next) { return new RecursiveMsgList(msg, next); }
+    /// <summary>Only a localizable message formats its arguments by replacements; the others keep theirs.</summary>
+    public virtual void SetFormatReplacements(params FormatReplacement[] formatReplacements) { }
 
     public const char MUST_TRANSLATE_TOKEN = '`';
     public const char MUST_NOT_TRANSLATE_TOKEN = '@';
@@ -945,7 +947,7 @@ namespace Selmerix.Localization
     /// but the child class parameter list style makes it difficult to assure
     /// all constructors for all child classes are updated.
     /// </summary>
-    public void SetFormatReplacements(params FormatReplacement[] formatReplacements)
+    public override void SetFormatReplacements(params FormatReplacement[] formatReplacements)
     {
       m_formatReplacements = new FormatReplacements(formatReplacements);
     }
