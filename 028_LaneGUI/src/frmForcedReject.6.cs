@@ -569,9 +569,9 @@ namespace Lane_GUI
 				}
 			}
 
-			// Zero-pads the value to the digit count of the part's correlation count, or to the
-			// wider substitute width. For example, with a count of 250 and a value of 7 the
-			// display is "007".
+			// Pads the value to the digit count of the part's correlation count, or to the
+			// wider substitute width, with figure spaces in place of the leading zeros. For example,
+			// with a count of 250 and a value of 7 the display is two figure spaces and "7".
 			int nDigitCount = DigitCount(LaneConfiguration.Instance().GetCorrelationCount(ndxMP));
 			if ( usesSubstituteDigitCount && m_nSubstituteDigitCountForUnknown > nDigitCount )
 			{
@@ -708,8 +708,8 @@ namespace Lane_GUI
 					RecursiveMsgList msgs = new RecursiveMsgList();
 					
 					var postProcessing = FormatReplacement.PostProcessingType.CumulativeIndex;
-					// Both counters are padded to the digit count of the total. For example, a
-					// total of 120 gives "Reject 007 of 120".
+					// Both counters are padded to the digit count of the total, leading zeros as
+					// figure spaces. For example, a total of 120 gives "Reject   7 of 120".
 					int nDigitsExpected = DigitCount( frs.TotalExpected );
 					var fr1 = new FormatReplacement(0, "D" + nDigitsExpected, postProcessing);
 					var fr2 = new FormatReplacement(1, "D" + nDigitsExpected, postProcessing);
