@@ -41,7 +41,10 @@ namespace RemoteClassLib
 			SetDisplayStyle,
 			UpdateInspection,
 			InvokeLearn,
-			GetMassProfileForPartID
+			GetMassProfileForPartID,
+			GetMassResults,
+			GetNylonDetectionResults,
+			GetMassResultsAndReset
 		}
 
 		public override void CallbackMessageHandler(object Sender, MCHandleMessageEventArgs Args)

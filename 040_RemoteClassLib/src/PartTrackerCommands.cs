@@ -59,7 +59,9 @@ namespace RemoteClassLib
 			GetConfiguration,
 			GetInputs,
 			SetRejectConfirmSetup,
-			SetOutputs
+			SetOutputs,
+			InitializeMassCavityDump,
+			GetMassCavityDumpResults
 		}
 
 		/// <summary>The tracker board's configuration (0xABCD: not read yet) and its reject confirm offsets.</summary>
@@ -446,6 +448,29 @@ namespace RemoteClassLib
 		public bool GetMassCavityDumpStatus()
 		{
 			return SendMessage(_objectID, (int) Commands.GetMassCavityDumpStatus, 0) != 0;
+		}
+
+		/// <summary>The cavities a cavity dump collects (bit n of A: cavity n, of B: cavity 30+n) and which machine part number is the cavity.</summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct MassCavityDumpSetup
+		{
+			public int CavitySelectA, CavitySelectB, WhichMachinePartIsCavity;
+		}
+
+		public unsafe int InitializeMassCavityDump(MassCavityDumpSetup setup)
+		{
+			return SendMessage(_objectID, (int) Commands.InitializeMassCavityDump, (IntPtr) (&setup), typeof (MassCavityDumpSetup), 0);
+		}
+
+		/// <summary>The average mass of each cavity (a double each, cavityCount of them) that the dump collected on a sensor; the selected cavities only are filled.</summary>
+		public int GetMassCavityDumpResults(out double[] results, int cavityCount, int whichSensor, System.Collections.Generic.List<int> colCavitiesSelected)
+		{
+			byte[] data;
+			int rc = SendMessage(_objectID, (int) Commands.GetMassCavityDumpResults, cavityCount, whichSensor, out data);
+			results = new double[cavityCount];
+			for (int i = 0; i < cavityCount && 8 * i + 8 <= (data ?? new byte[0]).Length; i++)
+				if (colCavitiesSelected.Contains(i)) results[i] = BitConverter.ToDouble(data, 8 * i);
+			return rc;
 		}
 
 		public unsafe int AsyncCorrelationSetup(AsyncCorrelationParameters parameters)

@@ -110,6 +110,8 @@ namespace LaneRT
                     break;
                 case REMOTE_FACTORY_MSGS.INSPECTIONEDITCOMMANDS_CLASS_NEW:
                     if (msgCode == 8) return new byte[8 + 4 * 256];   // GetMassProfileForPartID: MassProfile, empty
+                    if (msgCode == 9 || msgCode == 11) return Ints(Array.ConvertAll(new int[6 * 100], i => -1));   // GetMassResults(AndReset): MassRetroResults, every slot empty (-1)
+                    if (msgCode == 10) return Ints(Array.ConvertAll(new int[3 * 100], i => -1));   // GetNylonDetectionResults: NylonDetectionRetroResults, every slot empty
                     break;
                 case REMOTE_FACTORY_MSGS.ALARMCOMMANDS_CLASS_NEW:
                     if (msgCode == 1) return Ints(0);   // GetAlarms: LaneAlarmInfo

@@ -10,5 +10,6 @@ namespace Misc.Brinorel
         public readonly string IniFile_useZeroIntercept = "USE_ZERO_INTERCEPT";
         public readonly string IniFile_True = "True";
         public readonly string IniFile_False = "False";
+        public readonly string Scale_XML_SensorName = "<SensorName>";   // the element of a .history file that holds its sensor's name
     }
 }

@@ -45,6 +45,8 @@ namespace Misc.Intellispec
         // The classes of the registrations that are no CenterlineRegistration (each class of inspection has its own)
         [InspectionNodeType(InspectionNodeType.Registration)] AdaptiveRegistration,
         [InspectionNodeType(InspectionNodeType.Registration)] PatternDifference,
+        // The inspections of the sensors that are no cameras
+        Mass, NylonDetection, LimitCheck, FillHeightHF, FillHeightXRay,
     }
 
     /// <summary>
