@@ -30,6 +30,15 @@ namespace RemoteClassLib
 			return SendMessage(_objectID, (int) Commands.SetMassAcquisitionRate, (System.IntPtr) (&rate), typeof (MassAcqSampleRateData), 0);
 		}
 
+		/// <summary>The gains (master gain values) of a mass sensor's backlight and bottle channels.</summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct MassSensorGains { public int SensorIndex; public int BacklightGain; public int BottleGain; }
+
+		public unsafe int SetMassSensorGains(MassSensorGains gains)
+		{
+			return SendMessage(_objectID, (int) Commands.SetMassSensorGains, (System.IntPtr) (&gains), typeof (MassSensorGains), 0);
+		}
+
 		/// <summary>Writes byteCount bytes of data to the sensor's NV RAM at memoryLocation (toRAM), or reads them into data.</summary>
 		public int MassNVRam(int sensorIndex, int memoryLocation, int byteCount, bool toRAM, ref byte[] data)
 		{

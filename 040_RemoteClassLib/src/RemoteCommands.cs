@@ -145,7 +145,8 @@ namespace RemoteClassLib
 			// the forced reject screen
 			SetupForcedRejectInspectionList,
 			StartForcedReject,
-			ConfigureSimulatedInspectionFailureForcing
+			ConfigureSimulatedInspectionFailureForcing,
+			SetMassSensorGains
 		}
 
 		/// <summary>The emitters of a mass sensor: which are on (1 inner, 2 middle, 4 outer) and their DAC values.</summary>
