@@ -33,8 +33,8 @@ namespace Intellispec.Tests
                 Directory.CreateDirectory(Path.Combine(baseFolder, "Selmerix", "Logs"));
                 System.Environment.SetEnvironmentVariable("SELMERIX_BASEDRIVE", baseFolder);
                 Directory.SetCurrentDirectory(LocalizationTests.Texts);
-                m_domain = AppDomain.CreateDomain("PartSetup", null, new AppDomainSetup { ApplicationBase = Run.Bin });
-                m_domain.Load(AssemblyName.GetAssemblyName(Path.Combine(Run.Bin, "Intellispec.dll")));
+                m_domain = AppDomain.CreateDomain("PartSetup", null, new AppDomainSetup { ApplicationBase = Run.Tests });
+                m_domain.Load(AssemblyName.GetAssemblyName(Path.Combine(Run.Tests, "Intellispec.dll")));
                 Scene = (Scene)m_domain.CreateInstanceFromAndUnwrap(typeof(Scene).Assembly.Location, typeof(Scene).FullName);
             }
 

@@ -77,8 +77,8 @@ namespace Intellispec.Tests
         {
             Directory.SetCurrentDirectory(LocalizationTests.Texts);
             // Not unloaded (as ProgramInDomain): under Mono an unloaded domain's generic code crashes the next test that runs it.
-            AppDomain domain = AppDomain.CreateDomain("InspectionUpdate", null, new AppDomainSetup { ApplicationBase = Run.Bin });
-            domain.Load(AssemblyName.GetAssemblyName(Path.Combine(Run.Bin, "Intellispec.dll")));
+            AppDomain domain = AppDomain.CreateDomain("InspectionUpdate", null, new AppDomainSetup { ApplicationBase = Run.Tests });
+            domain.Load(AssemblyName.GetAssemblyName(Path.Combine(Run.Tests, "Intellispec.dll")));
             var sender = (Sender)domain.CreateInstanceFromAndUnwrap(typeof(Sender).Assembly.Location, typeof(Sender).FullName);
             sender.Transmit(2.5, 1);
 

@@ -38,8 +38,8 @@ namespace Intellispec.Tests
                 Directory.CreateDirectory(Path.Combine(baseFolder, "Selmerix", "Logs"));
                 System.Environment.SetEnvironmentVariable("SELMERIX_BASEDRIVE", baseFolder);
                 Directory.SetCurrentDirectory(LocalizationTests.Texts);
-                m_domain = AppDomain.CreateDomain("PartTree", null, new AppDomainSetup { ApplicationBase = Run.Bin });
-                m_domain.Load(AssemblyName.GetAssemblyName(Path.Combine(Run.Bin, "Intellispec.dll")));
+                m_domain = AppDomain.CreateDomain("PartTree", null, new AppDomainSetup { ApplicationBase = Run.Tests });
+                m_domain.Load(AssemblyName.GetAssemblyName(Path.Combine(Run.Tests, "Intellispec.dll")));
                 Scene = (TreeScene)m_domain.CreateInstanceFromAndUnwrap(typeof(TreeScene).Assembly.Location, typeof(TreeScene).FullName);
             }
 
