@@ -4,6 +4,8 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using LaneConfigurationLib;
+using Misc.GUI;
+using Misc.Intellispec;
 
 namespace Lane_GUI
 {
@@ -12,6 +14,7 @@ namespace Lane_GUI
     {
         public readonly int Index;
         public EncoderIndexItem(int index) { Index = index; }
+        public int EncoderIndex { get { return Index; } }
         public static explicit operator int(EncoderIndexItem item) { return item == null ? -1 : item.Index; }
         public static explicit operator EncoderIndexItem(int index) { return new EncoderIndexItem(index); }
         public int CompareTo(EncoderIndexItem other) { return Index.CompareTo(other.Index); }
@@ -39,7 +42,8 @@ namespace Lane_GUI
         public readonly int ZoneIndex;
         public string ZoneName;
         public ZoneNameItem(int zoneIndex, string zoneName) { ZoneIndex = zoneIndex; ZoneName = zoneName; }
-        public override string ToString() { return string.IsNullOrEmpty(ZoneName) ? "Zone " + (ZoneIndex + 1) : ZoneName; }
+        public string DefaultName { get { return "Zone " + (ZoneIndex + 1); } }
+        public override string ToString() { return string.IsNullOrEmpty(ZoneName) ? DefaultName : ZoneName; }
     }
 
     public partial class FormMultiZonePTMachineConfiguration
@@ -73,6 +77,41 @@ namespace Lane_GUI
             public ZoneRow() { IsScaledPartWidth = ""; }
         }
 
+        /// <summary>One machine part of the correlation grid: the lowest and highest raw correlation the tracker saw.</summary>
+        public class CorrelationRow
+        {
+            public MPJoseIndex MPIndex { get; set; }
+            public int MinSeen { get; set; }
+            public int MaxSeen { get; set; }
+        }
+
+        /// <summary>A page of the tools tab in its mode list.</summary>
+        public class ToolsModeSelection
+        {
+            private readonly Control m_panel;
+            public string DisplayName;
+            public ToolsModeSelection(Control panel) { m_panel = panel; DisplayName = panel.Name; }
+            public Control GetSelection() { return m_panel; }
+            public override string ToString() { return DisplayName; }
+        }
+
+        /// <summary>Checks a new name of the first selected zone: no other zone may have it.</summary>
+        public class ZoneNameValidator
+        {
+            private readonly FormMultiZonePTMachineConfiguration m_form;
+            public readonly ZoneRow SelectedZone;
+            public ZoneNameValidator(FormMultiZonePTMachineConfiguration form) { m_form = form; SelectedZone = form.GetSelectedZones()[0]; }
+            public ValidationResult ValidateZoneName(string text)
+            {
+                foreach (ZoneRow row in m_form.m_zoneList)
+                    if (row != SelectedZone && string.Equals(row.Name.ToString(), text.Trim(), StringComparison.CurrentCultureIgnoreCase)) return ValidationResult.Error;
+                return ValidationResult.OK;
+            }
+        }
+
+        private readonly BindingList<CorrelationRow> m_correlationList = new BindingList<CorrelationRow>();
+        private BindingSource m_bsCorrelationListSource;
+        private BindingSource m_bsCorrelationList { get { return m_bsCorrelationListSource ?? (m_bsCorrelationListSource = new BindingSource(m_correlationList, null)); } }
         private readonly BindingList<ZoneRow> m_zoneList = new BindingList<ZoneRow>();
         private BindingSource m_bsZoneListSource;
         private BindingSource m_bsZoneList { get { return m_bsZoneListSource ?? (m_bsZoneListSource = new BindingSource(m_zoneList, null)); } }

@@ -305,7 +305,7 @@ namespace Lane_GUI
 
 			lblCaptPartWidth_mm.Text = GetText( "@Part Width" ) + 
 				TextHelper.Space + TextHelper.SurroundWith_Brackets(
-					UniversalUnitsHelper.GetUnits( Units.MM ) );
+					UniversalUnitsHelper.GetUnits( Units.Millimeters ) );
 
 			btnResetCounters.Text = GetText( "@Reset Counters" );
 			btnClearDiagnostics.Text = GetText( "@Clear" );
@@ -521,6 +521,7 @@ namespace Lane_GUI
 			//get a hold of the machine configuration instance
 			LaneConfiguration laneConfig = LaneConfiguration.Instance();
 			MultiZonePartTrackingConfiguration mzptConfig = laneConfig.MultiZonePartTracking;
+			MultiZonePartTrackingConfiguration mzptConfigOld = mzptConfig.Copy();
 
 			ApplyUIToConfig( mzptConfig );
 
@@ -529,7 +530,8 @@ namespace Lane_GUI
 			// Either a part-width or a routing change in the transmit result leaves the learned
 			// filters stale, so the learn-condition alarm is raised only when one of those two
 			// flags comes back set.
-			bool filtersOutOfDate = ( Lane_GUI_MultiZonePartTracking.Instance().SendToRT() & ( MultiZonePartTrackingConfiguration.TransmitResult.HasChanges_PartWidth | MultiZonePartTrackingConfiguration.TransmitResult.HasChanges_Routing ) ) != 0;
+			Lane_GUI_MultiZonePartTracking.Instance().SendToRT();
+			bool filtersOutOfDate = ( mzptConfigOld.CompareZones( mzptConfig ) & ( MultiZonePartTrackingConfiguration.TransmitResult.HasChanges_PartWidth | MultiZonePartTrackingConfiguration.TransmitResult.HasChanges_Routing ) ) != 0;
 			if( filtersOutOfDate )
 				Lane_GUI_Alarms.Instance().RaiseLaneAlarms( LaneAlarmTypes.LearnConditionChanged );
 

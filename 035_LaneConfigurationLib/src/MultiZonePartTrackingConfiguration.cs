@@ -31,7 +31,37 @@ namespace LaneConfigurationLib
             public ZoneType ZoneType;
 
             public Zone Copy() { return (Zone)MemberwiseClone(); }
+            public bool SameRouting(Zone z) { return EncoderIndex == z.EncoderIndex && PartDetectIndexForZoneEntrance == z.PartDetectIndexForZoneEntrance && ZoneType == z.ZoneType; }
+            public bool SameAs(Zone z) { return SameRouting(z) && Name == z.Name && ZoneLength_ticks == z.ZoneLength_ticks && ZoneAutoResetLimit_ticks == z.ZoneAutoResetLimit_ticks && GoldenPartWidth_ticks == z.GoldenPartWidth_ticks; }
         }
+
+        /// <summary>What differs between this and other's zones: their part widths (or the multiplier), their routing (count, encoders, part detects, types).</summary>
+        public TransmitResult CompareZones(MultiZonePartTrackingConfiguration other)
+        {
+            TransmitResult result = (ZoneCount != other.ZoneCount) ? TransmitResult.HasChanges_Routing : TransmitResult.None;
+            if (PartWidthMultiplier != other.PartWidthMultiplier) result |= TransmitResult.HasChanges_PartWidth;
+            for (int i = 0; i < System.Math.Max(m_zones.Count, other.m_zones.Count); i++)
+            {
+                Zone a = i < m_zones.Count ? m_zones[i] : new Zone(), b = i < other.m_zones.Count ? other.m_zones[i] : new Zone();
+                if (!a.SameRouting(b)) result |= TransmitResult.HasChanges_Routing;
+                if (a.GoldenPartWidth_ticks != b.GoldenPartWidth_ticks) result |= TransmitResult.HasChanges_PartWidth;
+            }
+            return result;
+        }
+
+        public override bool Equals(object obj)
+        {
+            MultiZonePartTrackingConfiguration o = obj as MultiZonePartTrackingConfiguration;
+            if (ReferenceEquals(o, null) || Enabled != o.Enabled || ZoneCount != o.ZoneCount || PartWidthMultiplier != o.PartWidthMultiplier ||
+                PDE1Delay_pockets != o.PDE1Delay_pockets || !Equals(PartProgramCalibratedOnID, o.PartProgramCalibratedOnID)) return false;
+            for (int i = 0; i < System.Math.Max(m_zones.Count, o.m_zones.Count); i++)
+                if (!(i < m_zones.Count ? m_zones[i] : new Zone()).SameAs(i < o.m_zones.Count ? o.m_zones[i] : new Zone())) return false;
+            return true;
+        }
+
+        public override int GetHashCode() { return ZoneCount; }
+        public static bool operator ==(MultiZonePartTrackingConfiguration a, MultiZonePartTrackingConfiguration b) { return ReferenceEquals(a, null) ? ReferenceEquals(b, null) : a.Equals(b); }
+        public static bool operator !=(MultiZonePartTrackingConfiguration a, MultiZonePartTrackingConfiguration b) { return !(a == b); }
 
         /// <summary>The most zones a tracker takes.</summary>
         public const int MaxZones = 8;

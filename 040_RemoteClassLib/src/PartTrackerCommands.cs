@@ -59,7 +59,10 @@ namespace RemoteClassLib
 			GetConfiguration,
 			GetInputs,
 			SetRejectConfirmSetup,
-			SetOutputs
+			SetOutputs,
+			GetMultiZoneStatus,
+			GetMultiZoneDiagnostics,
+			GetCorrelationSimpleStatistics
 		}
 
 		/// <summary>The tracker board's configuration (0xABCD: not read yet) and its reject confirm offsets.</summary>
@@ -124,6 +127,49 @@ namespace RemoteClassLib
 		{
 			fixed (ZonesConfig* p = &config)
 				return SendMessage(_objectID, (int) Commands.SetMultiZoneConfig, (IntPtr) p, typeof (ZonesConfig), 0);
+		}
+
+		/// <summary>What calibration measured in each zone (a short reply leaves the rest 0).</summary>
+		public unsafe int GetMultiZoneStatus(out ZonesStatus status)
+		{
+			status = new ZonesStatus();
+			fixed (ZonesStatus* p = &status)
+				return SendGetVariableSizeMessage(_objectID, (int) Commands.GetMultiZoneStatus, (IntPtr) p, typeof (ZonesStatus), 0, 0);
+		}
+
+		/// <summary>The zones' counters; flags bit 0: clear them after reading, bit 8: dump raw data to the trace.</summary>
+		public unsafe int GetMultiZoneDiagnostics(ref ZonesDiagnostics diagnostics, int flags)
+		{
+			fixed (ZonesDiagnostics* p = &diagnostics)
+				return SendGetVariableSizeMessage(_objectID, (int) Commands.GetMultiZoneDiagnostics, (IntPtr) p, typeof (ZonesDiagnostics), flags, 0);
+		}
+
+		/// <summary>The lowest and highest raw correlation seen of each machine part (W, X, Y, Z).</summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct CorrelationSimpleStatisticsData
+		{
+			[StructLayout(LayoutKind.Sequential, Pack = 1)]
+			public struct SimpleStatisticsT { public UInt16 MinRaw, MaxRaw; }
+
+			public SimpleStatisticsT W, X, Y, Z;
+
+			public SimpleStatisticsT Get(MPJoseIndex mp)
+			{
+				switch (mp.Index)
+				{
+					case 0: return W;
+					case 1: return X;
+					case 2: return Y;
+					case 3: return Z;
+					default: throw new Misc.Exceptions.IllegalDefaultCase("Machine part {0}", mp.Index);
+				}
+			}
+		}
+
+		public unsafe int GetCorrelationSimpleStatistics(ref CorrelationSimpleStatisticsData data)
+		{
+			fixed (CorrelationSimpleStatisticsData* p = &data)
+				return SendGetVariableSizeMessage(_objectID, (int) Commands.GetCorrelationSimpleStatistics, (IntPtr) p, typeof (CorrelationSimpleStatisticsData), 0, 0);
 		}
 
 		/// <summary>Whether each of the last partCount parts processed after a trigger passed (one byte a part), and how many did.</summary>

@@ -55,4 +55,49 @@ namespace RemoteClassLib
 			fixed (int* types = m_zoneTypes) types[index] = (int)type;
 		}
 	}
+	/// <summary>What the part tracker measured in one zone while calibrating (PartTrackerCommands.GetMultiZoneStatus).</summary>
+	[StructLayout(LayoutKind.Sequential, Pack = 1)]
+	public unsafe struct ZoneStatusElement
+	{
+		public ZoneElement Zone;
+		public uint MeasuredLength;
+		public ushort MeasuredPartWidth;
+		private fixed ushort m_correlationInputs[4];
+
+		public ZoneElement ToZoneElement() { return Zone; }
+		public int GetZoneCorrelationInput(int ndx) { fixed (ushort* p = m_correlationInputs) return p[ndx]; }
+	}
+
+	[StructLayout(LayoutKind.Sequential, Pack = 1)]
+	public unsafe struct ZonesStatus
+	{
+		private ZoneStatusElement Zone0, Zone1, Zone2, Zone3, Zone4, Zone5, Zone6, Zone7;
+
+		public ZoneStatusElement GetZone(int index)
+		{
+			if ((uint)index >= ZonesConfig.MaxZones) throw new Misc.Exceptions.IllegalDefaultCase("Zone index {0}", index);
+			fixed (ZoneStatusElement* p = &Zone0) return p[index];
+		}
+	}
+
+	/// <summary>The part tracker's counters of one zone (PartTrackerCommands.GetMultiZoneDiagnostics).</summary>
+	[StructLayout(LayoutKind.Sequential, Pack = 1)]
+	public struct ZoneDiagnosticsElement
+	{
+		public ZoneElement.ConfigT ZoneConfig;
+		public int Push_PartDetCount, Pop_PartDetCount, ZoneAddCount, AuxData1, AuxData2;
+		public ushort EncoderRate_Hz;
+	}
+
+	[StructLayout(LayoutKind.Sequential, Pack = 1)]
+	public unsafe struct ZonesDiagnostics
+	{
+		private ZoneDiagnosticsElement Zone0, Zone1, Zone2, Zone3, Zone4, Zone5, Zone6, Zone7;
+
+		public ZoneDiagnosticsElement GetZone(int index)
+		{
+			if ((uint)index >= ZonesConfig.MaxZones) throw new Misc.Exceptions.IllegalDefaultCase("Zone index {0}", index);
+			fixed (ZoneDiagnosticsElement* p = &Zone0) return p[index];
+		}
+	}
 }

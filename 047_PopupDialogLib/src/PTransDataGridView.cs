@@ -35,6 +35,9 @@ namespace PopupDialogLib
 		public event EventHandler<CellTextRequestArgs> CellTextNeeded;
 		public event EventHandler<CellColorRequestArgs> ForeColorNeeded;
 		public event EventHandler ColumnGroupSelectionChanged;
+		/// <summary>A cell is pressed, before the grid handles it.</summary>
+		public event DataGridViewCellMouseEventHandler PreCellMouseDown;
+		private int m_rangeSelectAnchorRow = -1;
 
 		public PTransDataGridView()
 		{
@@ -69,6 +72,31 @@ namespace PopupDialogLib
 
 		public bool _HighlighColumnHeaders { get; set; }
 		public bool _ShowTestData { get; set; }
+		public ShowMode _ShowBorder { get; set; }
+
+		/// <summary>The next left click selects the rows from the current row to the clicked one.</summary>
+		public void LeftClickOnly_BeginRowRangeSelect()
+		{
+			m_rangeSelectAnchorRow = CurrentCell != null ? CurrentCell.RowIndex : -1;
+		}
+
+		public void LeftClickOnly_ResetRowRangeSelect()
+		{
+			m_rangeSelectAnchorRow = -1;
+		}
+
+		protected override void OnCellMouseDown(DataGridViewCellMouseEventArgs e)
+		{
+			int anchor = m_rangeSelectAnchorRow;
+			if (PreCellMouseDown != null)
+				PreCellMouseDown(this, e);
+			base.OnCellMouseDown(e);
+			if (anchor < 0 || e.RowIndex < 0 || e.Button != MouseButtons.Left)
+				return;
+			for (int i = Math.Min(anchor, e.RowIndex); i <= Math.Max(anchor, e.RowIndex); i++)
+				Rows[i].Selected = true;
+			m_rangeSelectAnchorRow = -1;
+		}
 		public bool _UseColumnGroupSeparatorColumn { get; set; }
 
 		/// <summary>Keeps the first shown row while rows are rebuilt, until ResumeUpdateScroll.</summary>

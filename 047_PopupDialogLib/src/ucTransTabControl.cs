@@ -24,6 +24,10 @@ namespace PopupDialogLib
 		public event EventHandler SelectedTabChanged;
 		/// <summary>The same change, with the indexes before and after.</summary>
 		public event EventHandler<Misc.Collections.SelectedIndexChangedEventArgs> SelectedPageChanged;
+		/// <summary>Before the change; a receiver may cancel it.</summary>
+		public event EventHandler<Misc.Collections.SelectedIndexChangingEventArgs> SelectedPageChanging;
+		/// <summary>Whether the tab buttons switch pages.</summary>
+		public bool _TabbingEnabled { get; set; } = true;
 
 		public ucTransTabControl()
 		{
@@ -95,6 +99,9 @@ namespace PopupDialogLib
 				if (m_selectedTab == value)
 					return;
 				int indexBefore = SelectedIndex;
+				var changing = new Misc.Collections.SelectedIndexChangingEventArgs(indexBefore, TabPages.IndexOf(value));
+				if (SelectedPageChanging != null) SelectedPageChanging(this, changing);
+				if (changing.Cancel) return;
 				m_selectedTab = value;
 				ShowSelected();
 				if (SelectedTabChanged != null)
@@ -165,7 +172,7 @@ namespace PopupDialogLib
 
 		private void Event_TabButton_Click(object sender, EventArgs e)
 		{
-			SelectedTab = (ucTransTabPage)((Control)sender).Tag;
+			if (_TabbingEnabled) SelectedTab = (ucTransTabPage)((Control)sender).Tag;
 		}
 	}
 }

@@ -18,6 +18,7 @@ namespace PopupDialogLib
 
 		/// <summary>The position of the page among the tabs.</summary>
 		public int InternalPageIndex { get; set; }
+		public bool UserPaint { get; set; }
 
 		public BackgroundMode _BackgroundMode
 		{

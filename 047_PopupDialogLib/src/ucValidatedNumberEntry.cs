@@ -24,12 +24,16 @@ namespace PopupDialogLib
 		private readonly ToolTip m_toolTip = new ToolTip();
 
 		public event EventHandler ValidationResultChanged;
+		/// <summary>Enter was pressed in the box, or the box lost the focus.</summary>
+		public event EventHandler EnterPressedOrLostFocus;
 
 		public ucValidatedNumberEntry()
 		{
 			m_textBox.Dock = DockStyle.Fill;
 			m_textBox.TextChanged += Event_TextBox_TextChanged;
 			m_textBox.Click += Event_TextBox_Click;
+			m_textBox.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter && EnterPressedOrLostFocus != null) EnterPressedOrLostFocus(this, EventArgs.Empty); };
+			m_textBox.LostFocus += (s, e) => { if (EnterPressedOrLostFocus != null) EnterPressedOrLostFocus(this, EventArgs.Empty); };
 			Controls.Add(m_textBox);
 		}
 

@@ -260,7 +260,7 @@ namespace Misc.Intellispec {
     /// <summary>
     /// The text is translated at call time, so it follows whatever language is active then.
     /// </summary>
-    public static string GetUnits(Units units, UnitsDisplay mode) {
+    public static string GetUnits(Units units, UnitsDisplay mode = UnitsDisplay.Terse) {
       Msg msg= GetUnitsMsg(units, mode);
       return msg.ToTranslatedString();
     } // GetUnits
