@@ -34,6 +34,7 @@ namespace Lane_GUI
             m_suspendReDisplayDataTimes = new Suspender(ReDisplayDataTimes);
             m_simulator = new ZoneSimulator(this);
             InitializeComponent();
+            dgv.AllowUserToAddRows = dgvCorrelation.AllowUserToAddRows = false;   // rows are the zones and machine parts
             cmbToolsMode.Items.Add(new ToolsModeSelection(panelDiagnostics));
             cmbToolsMode.Items.Add(new ToolsModeSelection(panelDebug));
             m_pollingTimer.Tick += Event_Poll_Once;

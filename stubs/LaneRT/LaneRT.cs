@@ -121,6 +121,9 @@ namespace LaneRT
                     if (msgCode == 8 || msgCode == 12) return new byte[8];   // AsyncCorrelationParameters, SyncTimeReference
                     if (msgCode == 23) return new byte[10];   // GetConfiguration: DPTConfiguration, motherboard type 0
                     if (msgCode == 24) { var states = new byte[22]; states[6] = 1; return states; }   // GetInputs: InputOutputStates, all off, time stamp 1
+                    if (msgCode == 29) return new byte[8 * 38];   // GetMultiZoneStatus: ZonesStatus, nothing measured
+                    if (msgCode == 30) return new byte[8 * 34];   // GetMultiZoneDiagnostics: ZonesDiagnostics, no parts counted
+                    if (msgCode == 31) return new byte[16];       // GetCorrelationSimpleStatistics: CorrelationSimpleStatisticsData
                     break;
                 case REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW:
                     if (msgCode == 46) return Ints(1, 0, 0, 0);   // GetCameraExposure: CameraIntFeatureInfo, NotSupported
