@@ -18,6 +18,8 @@ namespace Lane_GUI
         public static explicit operator int(EncoderIndexItem item) { return item == null ? -1 : item.Index; }
         public static explicit operator EncoderIndexItem(int index) { return new EncoderIndexItem(index); }
         public int CompareTo(EncoderIndexItem other) { return Index.CompareTo(other.Index); }
+        public static bool operator ==(EncoderIndexItem a, EncoderIndexItem b) { return ReferenceEquals(a, null) || ReferenceEquals(b, null) ? ReferenceEquals(a, b) : a.Index == b.Index; }
+        public static bool operator !=(EncoderIndexItem a, EncoderIndexItem b) { return !(a == b); }
         public override bool Equals(object obj) { return obj is EncoderIndexItem && ((EncoderIndexItem)obj).Index == Index; }
         public override int GetHashCode() { return Index; }
         public override string ToString() { return Index < 0 ? "" : (Index + 1).ToString(); }
@@ -74,7 +76,7 @@ namespace Lane_GUI
             public EncoderIndexItem Diagnostics_EncoderIndex { get; set; }
             public int Diagnostics_EncoderRate_Hz { get; set; }
 
-            public ZoneRow() { IsScaledPartWidth = ""; }
+            public ZoneRow() { IsScaledPartWidth = ""; EncoderIndex = new EncoderIndexItem(-1); }
         }
 
         /// <summary>One machine part of the correlation grid: the lowest and highest raw correlation the tracker saw.</summary>
