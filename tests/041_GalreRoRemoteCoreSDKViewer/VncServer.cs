@@ -37,7 +37,7 @@ namespace Intellispec.Tests
                 listener.Stop();
             }
             _x11vnc = Start("x11vnc", "-display " + Display + " -rfbport " + Port + " -localhost -passwd " + Password
-                + " -forever -shared -noxdamage -nocursor -quiet");
+                + " -forever -shared -noxdamage -nocursor -noshm -quiet");
             for (int i = 0; i < 100; i++)
             {
                 try
