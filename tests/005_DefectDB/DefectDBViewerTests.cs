@@ -143,11 +143,12 @@ namespace Intellispec.Tests
         {
             bool seen = false;
             Exception failed = null;
+            var earlier = Application.OpenForms.OfType<T>().ToList();   // windows other tests left
             using (var timer = new Timer { Interval = 100 })
             {
                 timer.Tick += (s, e) =>
                 {
-                    T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
+                    T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible && !earlier.Contains(x));
                     if (f == null) return;
                     timer.Stop();
                     seen = true;

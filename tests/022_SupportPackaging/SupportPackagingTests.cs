@@ -203,8 +203,9 @@ namespace Intellispec.Tests
                 Assert.All(Entries(imagesZip), e_ => Assert.StartsWith("Lane 1/Images/", e_));
 
                 // Copy: both zips land in the export folder; the message box that reports it is answered with OK.
+                var earlier = Application.OpenForms.OfType<PopupDialogLib.PMessageBoxDlg>().ToList();   // boxes other tests left
                 IAsyncResult copy = form.BeginInvoke(new Action(() => Call(panels, "Event_btnCopy_Click", null, EventArgs.Empty)));
-                Form message = WaitFor(() => Application.OpenForms.OfType<PopupDialogLib.PMessageBoxDlg>().FirstOrDefault(f_ => f_.Visible), 10000);
+                Form message = WaitFor(() => Application.OpenForms.OfType<PopupDialogLib.PMessageBoxDlg>().FirstOrDefault(f_ => f_.Visible && !earlier.Contains(f_)), 10000);
                 message.Invoke(new Action(() => Call(message, "pButton1_Click", null, EventArgs.Empty)));   // its OK
                 // The box's loop is over before OK closes the wizard (it would take the wizard's quit).
                 Assert.True(copy.AsyncWaitHandle.WaitOne(10000));

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Reflection.Emit;
 using System.Windows.Forms;
@@ -56,13 +57,14 @@ namespace Intellispec.Tests
 
         static DialogResult ShowAndAnswerOnce(Func<DialogResult> show, char key)
         {
+            var earlier = Application.OpenForms.OfType<PMessageBoxDlg>().ToList();   // boxes other tests left
             using (var timer = new Timer { Interval = 100 })
             {
                 timer.Tick += (s, e) =>
                 {
                     foreach (Form f in Application.OpenForms)
                     {
-                        if (f is PMessageBoxDlg && f.Visible)
+                        if (f is PMessageBoxDlg && f.Visible && !earlier.Contains(f))
                         {
                             timer.Stop();
                             typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance)
