@@ -187,6 +187,9 @@ namespace Intellispec.Tests
             {
                 GlobalSettings.LaneID = laneID;
                 GlobalSettings.IsLaneOnly = laneOnly;
+                // The console's port ends with the test, as with its process (System_Overview's test binds it next).
+                foreach (IChannel channel in ChannelServices.RegisteredChannels.OfType<TcpServerChannel>().ToArray())
+                    ChannelServices.UnregisterChannel(channel);
             }
         }
     }
