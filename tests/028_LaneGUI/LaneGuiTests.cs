@@ -1,9 +1,12 @@
 using System;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Tcp;
 using System.Threading;
+using DiscoveryLib;
+using GUIElementsLib;
 using Lane_GUI;
 using Misc.Intellispec;
 using Xunit;
@@ -22,10 +25,43 @@ namespace Intellispec.Tests
             return (LaneRemote)Activator.GetObject(typeof(LaneRemote), "tcp://127.0.0.1:" + (8085 + laneID) + "/LaneRemote");
         }
 
+        // A station of one lane with no hardware, as the discovery writes it: its discovery configuration and,
+        // from it, the lane's configuration (saved under the locale it is written in).
+        static void Configure(string baseFolder)
+        {
+            // As the program's start does: the texts of IntellispecResources.exe beside the programs.
+            string cwd = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(LocalizationTests.Texts);
+            try
+            {
+                Selmerix.Localization.StrID.Initialize();
+                Selmerix.Localization.ResStr.Recreate(baseFolder);
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(cwd);
+            }
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            ProjectFileLocations.BaseDrive = baseFolder;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            try
+            {
+                DiscoveryConfiguration.NumberOfLanes = 1;
+                Assert.True(DiscoveryConfiguration.Save());
+                Discovery.UpdateLaneConfigurationFiles();
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+                ProjectFileLocations.ResetBaseDriveAndDirectory();
+            }
+        }
+
         static Process Start(string args)
         {
             string baseFolder = Run.TempFolder();
             Directory.CreateDirectory(Path.Combine(baseFolder, "Selmerix", "Logs"));
+            Configure(baseFolder);
             var info = new ProcessStartInfo("mono", "\"" + Path.Combine(Run.Bin, "Lane_GUI.exe") + "\" " + args)
             {
                 WorkingDirectory = Run.Bin,
