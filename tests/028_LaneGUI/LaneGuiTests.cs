@@ -62,6 +62,10 @@ namespace Intellispec.Tests
             string baseFolder = Run.TempFolder();
             Directory.CreateDirectory(Path.Combine(baseFolder, "Selmerix", "Logs"));
             Configure(baseFolder);
+            // The real-time process where the station has it installed (ProjectFileLocations.LaneRTApp).
+            string laneRT = Path.Combine(baseFolder, "Selmerix", "bin", "LaneRT");
+            Directory.CreateDirectory(laneRT);
+            File.Copy(Path.Combine(Run.Bin, "Lane_RT.exe"), Path.Combine(laneRT, "Lane_RT.exe"));
             var info = new ProcessStartInfo("mono", "\"" + Path.Combine(Run.Bin, "Lane_GUI.exe") + "\" " + args)
             {
                 WorkingDirectory = Run.Bin,
