@@ -202,7 +202,7 @@ namespace LidorSystems.IntegralUI.Lists
 	}
 
 	/// <summary>The list view: details view, full rows, typed items and columns, style objects.</summary>
-	public class ListView : System.Windows.Forms.ListView
+	public class ListView : System.Windows.Forms.ListView, ISupportInitialize
 	{
 		private readonly TypedCollection<ListViewItem> m_items;
 		private readonly TypedCollection<ListViewColumn> m_columns;
@@ -277,6 +277,8 @@ namespace LidorSystems.IntegralUI.Lists
 		public void SuspendUpdate(bool suspendLayout) { if (m_updateLevel++ == 0) BeginUpdate(); }
 		public void ResumeUpdate() { ResumeUpdate(false); }
 		public void ResumeUpdate(bool performLayout) { if (m_updateLevel > 0 && --m_updateLevel == 0) EndUpdate(); }
+		void ISupportInitialize.BeginInit() { SuspendUpdate(); }
+		void ISupportInitialize.EndInit() { ResumeUpdate(); }
 
 		public bool Header { get { return HeaderStyle != ColumnHeaderStyle.None; } set { HeaderStyle = value ? ColumnHeaderStyle.Clickable : ColumnHeaderStyle.None; } }
 		public bool Footer { get; set; }
