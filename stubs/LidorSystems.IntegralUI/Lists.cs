@@ -212,6 +212,7 @@ namespace LidorSystems.IntegralUI.Lists
 
 		public ListView()
 		{
+			SetStyle(ControlStyles.SupportsTransparentBackColor, true);
 			View = View.Details;
 			FullRowSelect = true;
 			MultiSelect = false;
