@@ -212,7 +212,6 @@ namespace LidorSystems.IntegralUI.Lists
 
 		public ListView()
 		{
-			SetStyle(ControlStyles.SupportsTransparentBackColor, true);
 			View = View.Details;
 			FullRowSelect = true;
 			MultiSelect = false;
