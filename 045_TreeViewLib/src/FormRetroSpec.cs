@@ -40,6 +40,11 @@ namespace TreeViewLib
             FormClosing += (s, e) => { if (m_editLock != null) Finish(ApplyOrDiscard.Discard); };
         }
 
+        // Lane_GUI's start-up self-tests call this by reflection to run the static set-up first.
+        private static void ForceStaticConstruction()
+        {
+        }
+
         public bool _LaunchedOnce { get { return m_launchedOnce; } }
 
         public void LaunchEditInspectionTemplate(AssociatedInspections inspections, InspectionID editInspection, List<InspectionID> selection, EditLock editLock)

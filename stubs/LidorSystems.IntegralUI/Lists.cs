@@ -192,7 +192,7 @@ namespace LidorSystems.IntegralUI.Lists
 		public ListViewColumn() { }
 		public ListViewColumn(string headerText) { Text = headerText; }
 
-		public string HeaderText { get { return Text; } set { Text = value; } }
+		public string HeaderText { get { return Text; } set { Text = value ?? string.Empty; } }
 		public ColumnFixedType Fixed { get; set; }
 		public bool FixedWidth { get; set; }
 		public bool StyleFromParent { get; set; } = true;
@@ -229,6 +229,13 @@ namespace LidorSystems.IntegralUI.Lists
 
 		public new TypedCollection<ListViewItem> Items { get { return m_items; } }
 		public new TypedCollection<ListViewColumn> Columns { get { return m_columns; } }
+
+		/// <summary>A see-through colour shows the parent's colour (the native list draws no transparency).</summary>
+		public override Color BackColor
+		{
+			get { return base.BackColor; }
+			set { base.BackColor = value.A < 255 ? Color.Empty : value; }
+		}
 
 		/// <summary>The control that shows the items (here the list itself).</summary>
 		public Control ContentPanel { get; private set; }
