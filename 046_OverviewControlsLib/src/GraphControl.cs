@@ -452,7 +452,7 @@ namespace OverviewControlsLib
 					return String.Empty;
 				return _XAxisLabel.Text;
 			}
-			set { _XAxisLabel.Text = value; }
+			set { if (_GSChart.Chart != null) _XAxisLabel.Text = value; }  // no chart without the chart control's licence
 		}
 		
 		[System.ComponentModel.Browsable(false)]
@@ -470,6 +470,7 @@ namespace OverviewControlsLib
 			// handle.
 			set
 			{
+				if (_GSChart.Chart == null) return;  // no chart without the chart control's licence
 				using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromHwnd(_GSChart.Handle))
 				{
 					value = Misc.GUI.LayoutHelper.WordWrap(graphics, value, _YAxisLabel.TextFormat.Font, _GSChart.Chart.Size.Height);

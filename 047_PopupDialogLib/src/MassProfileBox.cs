@@ -63,9 +63,8 @@ namespace PopupDialogLib
 
 		private void Draw(System.Drawing.Graphics g)
 		{
-			// Division binds before +1, so the spacing is Width / count plus one pixel; a count of
-			// zero throws DivideByZeroException on paint.
-			int nSpacer = Size.Width / m_MassWordCount+1;
+			// count samples split the width into count + 1 equal spaces.
+			int nSpacer = Size.Width / (m_MassWordCount+1);
 			int Posx = nSpacer;
 			double Ht = Size.Height;
 

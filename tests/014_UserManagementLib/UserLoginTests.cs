@@ -79,9 +79,10 @@ namespace Intellispec.Tests
         static IDisposable AnswerLoginForm(string name, string password)
         {
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            Form[] before = Application.OpenForms.Cast<Form>().ToArray();  // other tests' leftovers
             timer.Tick += (s, e) =>
             {
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                foreach (Form form in Application.OpenForms.Cast<Form>().Except(before).ToArray())
                 {
                     if (form is FormLogin login && login.DialogResult == DialogResult.None)
                     {

@@ -15,7 +15,7 @@ namespace Intellispec.Tests
 {
     // Lane_GUI.exe as its README starts it (/LaneID:1 /LaneCount:1, under Mono, its base folder a temporary one): it
     // starts the LaneRT stand-in, opens its main window and serves LaneRemote on 127.0.0.1:8086, as System_Overview
-    // reaches it.
+    // reaches it; a station without sensors can't go online.
     public class LaneGuiTests
     {
         static LaneRemote Lane(int laneID)
@@ -77,21 +77,24 @@ namespace Intellispec.Tests
         }
 
         [Fact]
-        public void TheLaneStartsAndAnswersSystemOverviewOffline()
+        public void TheLaneOpensItsWindowAndAnswersSystemOverview()
         {
             using (Process lane = Start("/LaneID:1 /LaneCount:1"))
             {
                 try
                 {
+                    // CanGoOnline asks the lane's window (it fails until the window is made).
                     OnlineState state = OnlineState.ONLINE;
+                    GoOnlineVetoReason veto = GoOnlineVetoReason.NoVeto;
                     Exception last = null;
                     for (int i = 0; i < 120 && !lane.HasExited; i++, Thread.Sleep(1000))
                     {
-                        try { state = Lane(1).GetOnline(); last = null; break; }
+                        try { veto = Lane(1).CanGoOnline(); state = Lane(1).GetOnline(); last = null; break; }
                         catch (Exception e) { last = e; }
                     }
                     Assert.False(lane.HasExited, "Lane_GUI ended");
                     Assert.Null(last);
+                    Assert.Equal(GoOnlineVetoReason.NoSensorsEnabled, veto);
                     Assert.Equal(OnlineState.OFFLINE, state);
                 }
                 finally

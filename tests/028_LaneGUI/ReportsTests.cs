@@ -115,6 +115,7 @@ namespace Intellispec.Tests
             Lane_GUI_Alarms alarms = Lane_GUI_Alarms.Instance();
             alarms.RaiseLaneAlarms((LaneAlarmTypes)(1L << (int)LaneAlarmType.ChuteFull));
             Assert.True(alarms.IsTriggered(LaneAlarmType.ChuteFull, 0));
+            CurrentUser._User = User.SelmerixTech;  // clearing needs the permission (other tests log users in)
             // The view the menu opens (not shown: its lamps need the themes of a running station).
             using (var form = new frmViewAlarms(alarms))
             {
