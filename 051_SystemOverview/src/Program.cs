@@ -20,6 +20,7 @@ namespace System_Overview
     static class Program
     {
         const string OPC_SERVER_ENABLED = "/OPCServerEnabled:";
+        const int LANE_LOAD_TIMEOUT_S = 180;
 
         /// <summary>The Lane_GUI process of each lane (null where it did not start).</summary>
         internal static Process[] LaneProcess = new Process[0];
@@ -49,12 +50,37 @@ namespace System_Overview
             s_dispatchGlobalEventsStarted.Set();
         }
 
+        /// <summary>
+        /// Waits until the lane's window answers on its LaneRemote (its GUILaneLoadedEvent does not reach
+        /// other processes under Mono); false when its process ends or it does not answer in time.
+        /// </summary>
+        static bool WaitForLaneLoaded(int ndxLane)
+        {
+            var lane = (Lane_GUI.LaneRemote)Activator.GetObject(typeof(Lane_GUI.LaneRemote), "tcp://127.0.0.1:" + (8086 + ndxLane) + "/LaneRemote");
+            for (int second = 0; second < LANE_LOAD_TIMEOUT_S && !LaneProcess[ndxLane].HasExited; second++, Thread.Sleep(1000))
+            {
+                try
+                {
+                    lane.CanGoOnline();
+                    return true;
+                }
+                catch (Exception)
+                {
+                    // not loaded yet
+                }
+            }
+            Trace.WriteLine("Lane " + (ndxLane + 1) + " did not load");
+            return false;
+        }
+
         [STAThread]
         static void Main(string[] args)
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Selmerix.Localization.StrID.Initialize();
+            // The themed images (IconPool) the windows' controls paint with.
+            IntellispecResources.Initializer.InitializeAll();
 
             string opc = args.FirstOrDefault(a => a.StartsWith(OPC_SERVER_ENABLED, StringComparison.OrdinalIgnoreCase));
             s_isOPCServerEnabled = opc != null && bool.TryParse(opc.Substring(OPC_SERVER_ENABLED.Length), out bool enabled) && enabled;
@@ -88,7 +114,8 @@ namespace System_Overview
                     + " " + OPC_SERVER_ENABLED + s_isOPCServerEnabled.ToString().ToLowerInvariant();
                 try
                 {
-                    LaneProcess[i] = Process.Start(ProjectFileLocations.LaneGUIApp, arguments);
+                    // The exe's own path (not one that only MONO_IOMAP maps): its folder is where its assemblies are found.
+                    LaneProcess[i] = Process.Start(ProjectFileLocations.LaneGUIApp.Replace('\\', System.IO.Path.DirectorySeparatorChar), arguments);
                     laneIsRunning[i] = LaneProcess[i] != null;
                 }
                 catch (Exception x)
@@ -97,10 +124,13 @@ namespace System_Overview
                 }
             }
 
-            OverviewControlsLib.OverviewBitmaps.LoadBitmaps();
-            PopupDialogLib.PopupBitmaps.LoadBitmaps();
             // The window reaches each lane's LaneRemote (tcp://127.0.0.1:8086+index/LaneRemote) through a client channel.
             ChannelServices.RegisterChannel(new TcpClientChannel("lane client", null), false);
+            for (int i = 0; i < laneCount; i++)
+                laneIsRunning[i] = laneIsRunning[i] && WaitForLaneLoaded(i);
+
+            OverviewControlsLib.OverviewBitmaps.LoadBitmaps();
+            PopupDialogLib.PopupBitmaps.LoadBitmaps();
             MainForm = new FormSystemOverview(laneIsRunning);
             // The lanes reach the overview through RemoteClassLib.SystemRemoteProxy.
             RemoteClassLib.SystemRemoteService.StartService(typeof(FormSystemOverview.SystemRemote));

@@ -46,6 +46,7 @@ namespace LaneRT
                         e.Message.DataSize = e.Message.Data.Length;
                     }
                     if (remoteObject == REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW && e.Message.MsgCode == PrepareForShutdown) stop.Set();
+                    if (remoteObject == REMOTE_FACTORY_MSGS.STATISTICSCOMMANDS_CLASS_NEW && e.Message.MsgCode == 10) lastReset = DateTime.Now;   // ResetStatistics
                 });
             }
             var server = new MCSocketTransport
@@ -71,6 +72,7 @@ namespace LaneRT
         }
 
         static readonly DateTime started = DateTime.Now;
+        static DateTime lastReset = started;
 
         /// <summary>
         /// The structure that a getter of 040's command objects reads back (its exact size): the
@@ -87,7 +89,7 @@ namespace LaneRT
                         case 1: case 2: case 17:   // GetLaneRejectRate, GetSensorRejectRate, GetGroupRejectRate: RejectData
                             return Ints(0, 0, 0, -333);   // Warnings -333: no data
                         case 21:                   // GetTimeLastReset: a file time
-                            return BitConverter.GetBytes(started.ToFileTime());
+                            return BitConverter.GetBytes(lastReset.ToFileTime());
                         case 22:                   // GetSensorSPCData: SPCGraphData, no points
                             return new byte[4004 + 8 * 4];
                         case 23:                   // GetSensorSPCTrendData: SPCTrendGraphData

@@ -37,7 +37,7 @@ namespace Intellispec.Tests
             ProjectFileLocations.ResetBaseDriveAndDirectory();
         }
 
-        static OverviewProbe ProbeOf(ProgramInDomain program)
+        internal static OverviewProbe ProbeOf(ProgramInDomain program)
         {
             var domain = (AppDomain)typeof(ProgramInDomain).GetField("m_domain", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(program);
             return (OverviewProbe)domain.CreateInstanceFromAndUnwrap(typeof(OverviewProbe).Assembly.Location, typeof(OverviewProbe).FullName);
@@ -58,7 +58,7 @@ namespace Intellispec.Tests
             }
         }
 
-        const string Overview = "System_Overview.FormSystemOverview";
+        internal const string Overview = "System_Overview.FormSystemOverview";
 
         /// <summary>A station of two lanes, "Line A" and "Line B".</summary>
         static void SaveTwoLanes()
@@ -153,6 +153,59 @@ namespace Intellispec.Tests
         {
             foreach (IChannel channel in ChannelServices.RegisteredChannels)
                 ChannelServices.UnregisterChannel(channel);
+        }
+
+        /// <summary>A field of the form (or a property of it), read on its thread.</summary>
+        public object Value(string formType, string field, string property = null)
+        {
+            Form form = Find(formType);
+            return form.Invoke(new Func<object>(() =>
+            {
+                object value = form.GetType().GetField(field, Private).GetValue(form);
+                return property == null ? value : value.GetType().GetProperty(property).GetValue(value);
+            }));
+        }
+
+        /// <summary>Calls an event handler of the form as the control field[index] raises it, and waits for it.</summary>
+        public void Handle(string formType, string handler, string field, int index)
+        {
+            Form form = Find(formType);
+            form.Invoke(new Action(() =>
+            {
+                object sender = ((Array)form.GetType().GetField(field, Private).GetValue(form)).GetValue(index);
+                form.GetType().GetMethod(handler, Private).Invoke(form, new[] { sender, EventArgs.Empty });
+            }));
+        }
+
+        /// <summary>The program's GlobalSettings.ActiveLaneID (of the library the program loaded).</summary>
+        public int ActiveLaneID(string formType)
+        {
+            return (int)Find(formType).GetType().Assembly.GetType("Misc.Intellispec.GlobalSettings").GetProperty("ActiveLaneID").GetValue(null);
+        }
+
+        /// <summary>A login menu's action (LoginControl.Menu) on the form; a login form it opens is answered with the name and password.</summary>
+        public void LoginAction(string formType, string menu, string name = null, string password = null)
+        {
+            Form form = Find(formType);
+            MethodInfo action = form.GetType().GetMethod("DoLoginAction", Private);
+            object item = Enum.Parse(action.GetParameters()[0].ParameterType, menu);
+            IAsyncResult done = form.BeginInvoke(new Action(() => action.Invoke(form, new object[] { item, form })));
+            if (name == null) { form.EndInvoke(done); return; }
+            Form login = Find("OverviewControlsLib.FormLogin");
+            login.Invoke(new Action(() =>
+            {
+                ((ComboBox)login.GetType().GetField("cmbUserName", Private).GetValue(login)).SelectedItem = name;
+                ((TextBox)login.GetType().GetField("textBoxPassword", Private).GetValue(login)).Text = password;
+                login.DialogResult = DialogResult.OK;
+            }));
+            form.EndInvoke(done);
+        }
+
+        /// <summary>The ids of the lanes' processes that the program started.</summary>
+        public int[] LaneProcessIds()
+        {
+            var lanes = (System.Diagnostics.Process[])Type.GetType("System_Overview.Program, Intellispec").GetField("LaneProcess", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            return lanes.Where(p => p != null).Select(p => p.Id).ToArray();
         }
 
         public void Exit(string formType)

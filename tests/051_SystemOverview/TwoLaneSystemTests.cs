@@ -1,0 +1,169 @@
+using System;
+using System.Diagnostics;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Remoting.Channels;
+using System.Runtime.Remoting.Channels.Tcp;
+using System.Threading;
+using System.Windows.Forms;
+using DiscoveryLib;
+using GUIElementsLib;
+using Lane_GUI;
+using Misc.Intellispec;
+using PermissionsLib;
+using UserManagementLib;
+using Xunit;
+using static Misc.Text.Message;
+
+namespace Intellispec.Tests
+{
+    // System_Overview.exe (in a domain of the test's process) on a station of two lanes: it starts
+    // Lane_GUI.exe for each (installed under the base folder, each with its LaneRT stand-in) and
+    // works them through their LaneRemote (ports 8086, 8087). One system for the class; exiting it
+    // (the fixture's end) ends the lanes.
+    public sealed class TwoLaneSystem : IDisposable
+    {
+        public readonly string Base = Run.TempFolder();
+        internal readonly ProgramInDomain Program;
+        public OverviewProbe Probe { get { return SystemOverviewTests.ProbeOf(Program); } }
+
+        public TwoLaneSystem()
+        {
+            Configure();
+            // The programs where the station has them installed (ProjectFileLocations.LaneGUIApp, LaneRTApp).
+            string bin = Path.Combine(Base, "Selmerix", "bin");
+            Directory.CreateDirectory(Path.Combine(bin, "LaneRT"));
+            File.Copy(Path.Combine(Run.Bin, "Lane_RT.exe"), Path.Combine(bin, "LaneRT", "Lane_RT.exe"));
+            Process.Start("ln", "-s \"" + Run.Bin + "\" \"" + Path.Combine(bin, "LaneGUI") + "\"").WaitForExit();
+            System.Environment.SetEnvironmentVariable("SELMERIX_BASEDRIVE", Base);
+            Program = new ProgramInDomain("System_Overview.exe");
+            for (int i = 0; i < 300 && !Program.Probe.IsOpen(SystemOverviewTests.Overview); i++)
+                Thread.Sleep(1000);
+        }
+
+        // Two lanes without hardware, as the discovery writes them, and a user Alice (password "secret").
+        void Configure()
+        {
+            string cwd = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(LocalizationTests.Texts);
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                Selmerix.Localization.StrID.Initialize();
+                Selmerix.Localization.ResStr.Recreate(Base);
+                ProjectFileLocations.BaseDrive = Base;
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+                DiscoveryConfiguration.NumberOfLanes = 2;
+                DiscoveryConfiguration.LaneConfiguration[0] = new LaneDiscoveryConfiguration { Name = "Line A" };
+                DiscoveryConfiguration.LaneConfiguration[1] = new LaneDiscoveryConfiguration { Name = "Line B" };
+                Assert.True(DiscoveryConfiguration.Save());
+                Discovery.UpdateLaneConfigurationFiles();
+
+                var msgs = new Recorder();
+                Users.ReloadInstance(msgs);
+                Users.Instance().BeginRegisterUsers();
+                User alice = Users.Instance().RegisterUser("Alice");
+                Users.Instance().EndRegisterUsers(msgs);
+                var db = new UserDatabaseV2();
+                db.Load();
+                db.AddNewUser(new UserDatabaseV2.UserDatabaseRecord { UserID = alice.ID, Password = "secret" });
+                db.Save(ProjectFileLocations.BuildUserAccountsPath(), msgs);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+                ProjectFileLocations.ResetBaseDriveAndDirectory();
+                Directory.SetCurrentDirectory(cwd);
+            }
+        }
+
+        public static LaneRemote Lane(int laneID)
+        {
+            if (ChannelServices.GetChannel("overview test client") == null)
+                ChannelServices.RegisterChannel(new TcpClientChannel("overview test client", null), false);
+            return (LaneRemote)Activator.GetObject(typeof(LaneRemote), "tcp://127.0.0.1:" + (8085 + laneID) + "/LaneRemote");
+        }
+
+        /// <summary>Exit the system: the overview shuts each lane down and ends.</summary>
+        public void Dispose()
+        {
+            try
+            {
+                int[] lanes = Probe.LaneProcessIds();
+                Probe.Exit(SystemOverviewTests.Overview);
+                Assert.True(Program.Ended(60000), "System_Overview ended");
+                Assert.All(lanes, id => Assert.True(Process.GetProcesses().All(p => p.Id != id), "lane process " + id + " ended"));
+                Probe.ReleaseChannels();
+            }
+            finally
+            {
+                System.Environment.SetEnvironmentVariable("SELMERIX_BASEDRIVE", null);
+                ProjectFileLocations.ResetBaseDriveAndDirectory();
+            }
+        }
+    }
+
+    public class TwoLaneSystemTests : IClassFixture<TwoLaneSystem>
+    {
+        const string Overview = SystemOverviewTests.Overview;
+        readonly TwoLaneSystem m_system;
+
+        public TwoLaneSystemTests(TwoLaneSystem system) { m_system = system; }
+
+        [Fact]
+        public void TheOverviewStartsBothLanesAndShowsTheirState()
+        {
+            OverviewProbe probe = m_system.Probe;
+            Assert.Equal(new[] { true, true }, ((bool[])probe.Value(Overview, "m_LaneIsRunning")).Take(2).ToArray());
+            Assert.Equal("Line A", m_system.Program.Probe.Field(Overview, "m_LaneButtons", 0));
+            Assert.Equal("Line B", m_system.Program.Probe.Field(Overview, "m_LaneButtons", 1));
+            // Each lane's traffic light: offline, as the lane says (a lane without sensors stays offline).
+            Assert.Equal(new[] { OnlineState.Offline, OnlineState.Offline }, ((OnlineState[])probe.Value(Overview, "m_LaneOnlineState")).Take(2).ToArray());
+            Assert.Equal(OnlineState.OFFLINE, TwoLaneSystem.Lane(2).GetOnline());
+        }
+
+        [Fact]
+        public void ALaneButtonOpensThatLane()
+        {
+            OverviewProbe probe = m_system.Probe;
+            probe.Handle(Overview, "Event_LaneButton_Click", "m_LaneButtons", 1);
+            Assert.Equal(2, probe.ActiveLaneID(Overview));
+            Assert.False((bool)probe.Value(Overview, "m_timerStateDisplay", "IsEnabled"));
+        }
+
+        [Fact]
+        public void TheStatisticsMenuResetsALanesStatistics()
+        {
+            DateTime before = TwoLaneSystem.Lane(2).GetStatisticsLastReset();
+            Thread.Sleep(1100);
+            m_system.Probe.Handle(Overview, "Event_toolStripMenuItemStatisticsReset_Click", "m_tsmisStatisticsReset", 1);
+            for (int i = 0; i < 100 && TwoLaneSystem.Lane(2).GetStatisticsLastReset() <= before; i++)
+                Thread.Sleep(100);
+            Assert.True(TwoLaneSystem.Lane(2).GetStatisticsLastReset() > before);
+        }
+
+        // Log in (the login menu's Switch User, answered with Alice's password) and log out: the overview
+        // shows the user and hands it to each lane (the lane logs the change).
+        [Fact]
+        public void LoginAndLogoutReachTheLanes()
+        {
+            OverviewProbe probe = m_system.Probe;
+            probe.LoginAction(Overview, "SwitchUser", "Alice", "secret");
+            Assert.Equal("Alice", probe.Value(Overview, "loginControl1", "UserName"));
+            string log = Path.Combine(m_system.Base, "Selmerix", "Logs", "ISpecV.lane2+0.log");
+            for (int i = 0; i < 100 && !ReadShared(log).Contains("\"Alice\""); i++)
+                Thread.Sleep(100);
+            Assert.Contains("\"Alice\"", ReadShared(log));
+            probe.LoginAction(Overview, "Logout");
+            Assert.Equal("", probe.Value(Overview, "loginControl1", "UserName"));
+        }
+
+        static string ReadShared(string path)
+        {
+            using (var reader = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                return reader.ReadToEnd();
+        }
+    }
+}
