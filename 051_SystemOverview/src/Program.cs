@@ -106,6 +106,10 @@ namespace System_Overview
 
             LaneProcess = new Process[laneCount];
             bool[] laneIsRunning = new bool[laneCount];
+            // The window reaches each lane's LaneRemote (tcp://127.0.0.1:8086+index/LaneRemote) through a client channel.
+            ChannelServices.RegisterChannel(new TcpClientChannel("lane client", null), false);
+            // Each lane starts once the one before has loaded: the lanes' shared log files (temporaryIDs.txt)
+            // are kept apart by file locks that don't reach other processes under Mono.
             for (int i = 0; i < laneCount; i++)
             {
                 string arguments = "/LaneID:" + (i + 1) + " /LaneCount:" + laneCount
@@ -116,18 +120,13 @@ namespace System_Overview
                 {
                     // The exe's own path (not one that only MONO_IOMAP maps): its folder is where its assemblies are found.
                     LaneProcess[i] = Process.Start(ProjectFileLocations.LaneGUIApp.Replace('\\', System.IO.Path.DirectorySeparatorChar), arguments);
-                    laneIsRunning[i] = LaneProcess[i] != null;
+                    laneIsRunning[i] = LaneProcess[i] != null && WaitForLaneLoaded(i);
                 }
                 catch (Exception x)
                 {
                     Trace.WriteLine("Lane " + (i + 1) + " did not start: " + x.Message);
                 }
             }
-
-            // The window reaches each lane's LaneRemote (tcp://127.0.0.1:8086+index/LaneRemote) through a client channel.
-            ChannelServices.RegisterChannel(new TcpClientChannel("lane client", null), false);
-            for (int i = 0; i < laneCount; i++)
-                laneIsRunning[i] = laneIsRunning[i] && WaitForLaneLoaded(i);
 
             OverviewControlsLib.OverviewBitmaps.LoadBitmaps();
             PopupDialogLib.PopupBitmaps.LoadBitmaps();

@@ -155,14 +155,16 @@ namespace Intellispec.Tests
                 ChannelServices.UnregisterChannel(channel);
         }
 
-        /// <summary>A field of the form (or a property of it), read on its thread.</summary>
+        /// <summary>A field of the form (or a property or field of it), read on its thread.</summary>
         public object Value(string formType, string field, string property = null)
         {
             Form form = Find(formType);
             return form.Invoke(new Func<object>(() =>
             {
                 object value = form.GetType().GetField(field, Private).GetValue(form);
-                return property == null ? value : value.GetType().GetProperty(property).GetValue(value);
+                if (property == null) return value;
+                PropertyInfo p = value.GetType().GetProperty(property);
+                return p != null ? p.GetValue(value) : value.GetType().GetField(property).GetValue(value);
             }));
         }
 

@@ -157,7 +157,7 @@ namespace Intellispec.Tests
                 Thread.Sleep(100);
             Assert.Contains("\"Alice\"", ReadShared(log));
             probe.LoginAction(Overview, "Logout");
-            Assert.Equal("", probe.Value(Overview, "loginControl1", "UserName"));
+            Assert.Equal("NoUser", probe.Value(Overview, "loginControl1", "UserName"));
         }
 
         static string ReadShared(string path)
