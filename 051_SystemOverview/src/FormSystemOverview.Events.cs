@@ -755,10 +755,16 @@ namespace System_Overview
       }
     }
 
+    /// <summary>A program's path with this system's separators (a started program finds its assemblies beside it).</summary>
+    internal static string NativePath(string path)
+    {
+      return path.Replace('\\', Path.DirectorySeparatorChar);
+    }
+
     /// <summary>Starts a tool of the LaneGUI folder when it is there, with that folder as working directory.</summary>
     static void StartLaneGUITool(string fileName)
     {
-      string folderPath = Path.GetDirectoryName(ProjectFileLocations.LaneGUIApp);
+      string folderPath = Path.GetDirectoryName(NativePath(ProjectFileLocations.LaneGUIApp));
       string filePath = Path.Combine(folderPath, fileName);
       if (System.IO.File.Exists(filePath))
         Process.Start(new ProcessStartInfo(filePath) { WorkingDirectory = folderPath, UseShellExecute = false });
@@ -826,7 +832,7 @@ namespace System_Overview
     {
       try
       {
-        Process.Start(new ProcessStartInfo(ProjectFileLocations.HangDumpToolApp) { WorkingDirectory = ProjectFileLocations.HangDumpToolDirectory, UseShellExecute = false });
+        Process.Start(new ProcessStartInfo(NativePath(ProjectFileLocations.HangDumpToolApp)) { WorkingDirectory = NativePath(ProjectFileLocations.HangDumpToolDirectory), UseShellExecute = false });
         UpdateHangDumpConfig(false);
       }
       catch (Exception exc)

@@ -119,7 +119,7 @@ namespace System_Overview
                 try
                 {
                     // The exe's own path (not one that only MONO_IOMAP maps): its folder is where its assemblies are found.
-                    LaneProcess[i] = Process.Start(ProjectFileLocations.LaneGUIApp.Replace('\\', System.IO.Path.DirectorySeparatorChar), arguments);
+                    LaneProcess[i] = Process.Start(FormSystemOverview.NativePath(ProjectFileLocations.LaneGUIApp), arguments);
                     laneIsRunning[i] = LaneProcess[i] != null && WaitForLaneLoaded(i);
                 }
                 catch (Exception x)

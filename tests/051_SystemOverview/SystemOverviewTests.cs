@@ -168,21 +168,56 @@ namespace Intellispec.Tests
             }));
         }
 
-        /// <summary>Calls an event handler of the form as the control field[index] raises it, and waits for it.</summary>
+        /// <summary>Calls an event handler of the form as the control field[index] raises it (a menu's: field null), and waits for it.</summary>
         public void Handle(string formType, string handler, string field, int index)
         {
             Form form = Find(formType);
             form.Invoke(new Action(() =>
             {
-                object sender = ((Array)form.GetType().GetField(field, Private).GetValue(form)).GetValue(index);
+                object sender = field == null ? null : ((Array)form.GetType().GetField(field, Private).GetValue(form)).GetValue(index);
                 form.GetType().GetMethod(handler, Private).Invoke(form, new[] { sender, EventArgs.Empty });
             }));
         }
 
-        /// <summary>The program's GlobalSettings.ActiveLaneID (of the library the program loaded).</summary>
-        public int ActiveLaneID(string formType)
+        /// <summary>
+        /// Calls a menu handler of the form; the dialog it opens (of dialogType, or any new form) is read (its
+        /// controls' texts), given text in its target text box where it edits one, and closed (OK or Cancel).
+        /// </summary>
+        public string Dialog(string formType, string handler, string dialogType, bool ok = false, string text = null)
         {
-            return (int)Find(formType).GetType().Assembly.GetType("Misc.Intellispec.GlobalSettings").GetProperty("ActiveLaneID").GetValue(null);
+            Form form = Find(formType);
+            Form[] before = Application.OpenForms.Cast<Form>().ToArray();
+            MethodInfo m = form.GetType().GetMethod(handler, Private);
+            IAsyncResult done = form.BeginInvoke(new Action(() => m.Invoke(form, new object[] { null, EventArgs.Empty })));
+            Form dialog = null;
+            for (int i = 0; i < 300 && dialog == null; i++, Thread.Sleep(100))
+                dialog = Application.OpenForms.Cast<Form>().Except(before).FirstOrDefault(f => f.IsHandleCreated && (dialogType == null || f.GetType().FullName == dialogType));
+            if (dialog == null) throw new TimeoutException(dialogType ?? handler);
+            string texts = (string)dialog.Invoke(new Func<string>(() =>
+            {
+                var all = new List<string> { dialog.Text };
+                var pending = new Stack<Control>(dialog.Controls.Cast<Control>());
+                while (pending.Count > 0)
+                {
+                    Control c = pending.Pop();
+                    all.Add(c.Text);
+                    foreach (Control child in c.Controls) pending.Push(child);
+                }
+                if (text != null)
+                    ((Control)dialog.GetType().GetProperty("TargetControl").GetValue(dialog)).Text = text;
+                dialog.DialogResult = ok ? DialogResult.OK : DialogResult.Cancel;
+                return string.Join("\n", all);
+            }));
+            if (!done.AsyncWaitHandle.WaitOne(30000)) throw new TimeoutException(handler + " returns");
+            return texts;
+        }
+
+        /// <summary>A static member of GlobalSettings as the program has it (of the library the program loaded).</summary>
+        public object Global(string formType, string member)
+        {
+            Type settings = Find(formType).GetType().Assembly.GetType("Misc.Intellispec.GlobalSettings");
+            PropertyInfo p = settings.GetProperty(member);
+            return p != null ? p.GetValue(null) : settings.GetField(member).GetValue(null);
         }
 
         /// <summary>A login menu's action (LoginControl.Menu) on the form; a login form it opens is answered with the name and password.</summary>

@@ -36,7 +36,9 @@ namespace Intellispec.Tests
             string bin = Path.Combine(Base, "Selmerix", "bin");
             Directory.CreateDirectory(Path.Combine(bin, "LaneRT"));
             File.Copy(Path.Combine(Run.Bin, "Lane_RT.exe"), Path.Combine(bin, "LaneRT", "Lane_RT.exe"));
-            Process.Start("ln", "-s \"" + Run.Bin + "\" \"" + Path.Combine(bin, "LaneGUI") + "\"").WaitForExit();
+            Directory.CreateDirectory(Path.Combine(Base, "Selmerix", "Bin", "Tools"));
+            foreach (string folder in new[] { Path.Combine(bin, "LaneGUI"), Path.Combine(Base, "Selmerix", "Bin", "Tools", "HangDump") })
+                Process.Start("ln", "-s \"" + Run.Bin + "\" \"" + folder + "\"").WaitForExit();
             System.Environment.SetEnvironmentVariable("SELMERIX_BASEDRIVE", Base);
             Program = new ProgramInDomain("System_Overview.exe");
             for (int i = 0; i < 300 && !Program.Probe.IsOpen(SystemOverviewTests.Overview); i++)
@@ -79,6 +81,13 @@ namespace Intellispec.Tests
             }
         }
 
+        /// <summary>A process runs (an ended one, not yet reaped, has no command line).</summary>
+        static bool Alive(int id)
+        {
+            try { return File.ReadAllText("/proc/" + id + "/cmdline") != ""; }
+            catch (Exception) { return false; }
+        }
+
         public static LaneRemote Lane(int laneID)
         {
             if (ChannelServices.GetChannel("overview test client") == null)
@@ -94,7 +103,9 @@ namespace Intellispec.Tests
                 int[] lanes = Probe.LaneProcessIds();
                 Probe.Exit(SystemOverviewTests.Overview);
                 Assert.True(Program.Ended(60000), "System_Overview ended");
-                Assert.All(lanes, id => Assert.True(Process.GetProcesses().All(p => p.Id != id), "lane process " + id + " ended"));
+                for (int i = 0; i < 200 && lanes.Any(Alive); i++)
+                    Thread.Sleep(100);
+                Assert.DoesNotContain(lanes, Alive);
                 Probe.ReleaseChannels();
             }
             finally
@@ -129,7 +140,7 @@ namespace Intellispec.Tests
         {
             OverviewProbe probe = m_system.Probe;
             probe.Handle(Overview, "Event_LaneButton_Click", "m_LaneButtons", 1);
-            Assert.Equal(2, probe.ActiveLaneID(Overview));
+            Assert.Equal(2, probe.Global(Overview, "ActiveLaneID"));
             Assert.False((bool)probe.Value(Overview, "m_timerStateDisplay", "IsEnabled"));
         }
 
@@ -164,6 +175,53 @@ namespace Intellispec.Tests
         {
             using (var reader = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
                 return reader.ReadToEnd();
+        }
+    
+
+        [Fact]
+        public void TheToolsMenusOpenTheirDialogs()
+        {
+            OverviewProbe probe = m_system.Probe;
+            probe.Dialog(Overview, "Event_toolStripMenuItemCPUTemperature_Click", "System_Overview.FormCPUTemperature");
+            Assert.Contains("not connected", probe.Dialog(Overview, "Event_toolStripMenuItemUPSInformation_Click", "PopupDialogLib.PMessageBoxDlg"));
+            probe.Dialog(Overview, "Event_MenuCleanTouchScreen_Click", "TouchScreenCleaning.FormSettings");
+            probe.Dialog(Overview, "Event_tsmiRemoteSupport_Click", "PopupDialogLib.FormSelectionDialog");
+        }
+
+        // The serial number entered on the keyboard is the system's, saved in its configuration.
+        [Fact]
+        public void TheSerialNumberIsSetAndSaved()
+        {
+            OverviewProbe probe = m_system.Probe;
+            probe.Dialog(Overview, "Event_MenuItemSerialNumber_Click", "PopupDialogLib.KeyboardPopup", true, "SN-4711");
+            Assert.Equal("SN-4711", probe.Global(Overview, "_SerialNumber"));
+            Assert.Contains("SN-4711", File.ReadAllText(Directory.GetFiles(Path.Combine(m_system.Base, "Selmerix"), "SystemConfiguration.SC", SearchOption.AllDirectories).Single()));
+        }
+
+        static int[] Running(string exe)
+        {
+            return Process.GetProcesses().Where(p =>
+            {
+                try { return File.ReadAllText("/proc/" + p.Id + "/cmdline").Contains(exe); }
+                catch (Exception) { return false; }
+            }).Select(p => p.Id).ToArray();
+        }
+
+        // Each program that a menu starts, started as the station has it installed.
+        [Theory]
+        [InlineData("Event_tsmiCreateSupportPackage_Click", "SupportPackaging.exe")]
+        [InlineData("Event_toolStripMenuItemLogReader_Click", "LogReader.exe")]
+        [InlineData("Event_tsmiConfigureHangDump_Click", "HangDump.exe")]
+        public void AMenuStartsItsProgram(string handler, string exe)
+        {
+            int[] before = Running(exe);
+            m_system.Probe.Handle(Overview, handler, null, 0);
+            int[] started = new int[0];
+            for (int i = 0; i < 100 && (started = Running(exe).Except(before).ToArray()).Length == 0; i++)
+                Thread.Sleep(100);
+            foreach (int id in started)
+                try { Process.GetProcessById(id).Kill(); } catch (Exception) { }
+            Assert.NotEmpty(started);
         }
     }
 }
