@@ -220,22 +220,34 @@ namespace Intellispec.Tests
             return p != null ? p.GetValue(null) : settings.GetField(member).GetValue(null);
         }
 
-        /// <summary>A login menu's action (LoginControl.Menu) on the form; a login form it opens is answered with the name and password.</summary>
-        public void LoginAction(string formType, string menu, string name = null, string password = null)
+        /// <summary>
+        /// A login menu's action (LoginControl.Menu) on the form; the dialog it opens (dialogType) is given the
+        /// values ("field=value": a text box's text, a combo box's item) and confirmed (its OnOK, or OK), or cancelled.
+        /// </summary>
+        public void LoginAction(string formType, string menu, string dialogType = null, bool ok = false, params string[] values)
         {
             Form form = Find(formType);
             MethodInfo action = form.GetType().GetMethod("DoLoginAction", Private);
             object item = Enum.Parse(action.GetParameters()[0].ParameterType, menu);
             IAsyncResult done = form.BeginInvoke(new Action(() => action.Invoke(form, new object[] { item, form })));
-            if (name == null) { form.EndInvoke(done); return; }
-            Form login = Find("OverviewControlsLib.FormLogin");
-            login.Invoke(new Action(() =>
+            if (dialogType != null)
             {
-                ((ComboBox)login.GetType().GetField("cmbUserName", Private).GetValue(login)).SelectedItem = name;
-                ((TextBox)login.GetType().GetField("textBoxPassword", Private).GetValue(login)).Text = password;
-                login.DialogResult = DialogResult.OK;
-            }));
-            form.EndInvoke(done);
+                Form dialog = Find(dialogType);
+                dialog.Invoke(new Action(() =>
+                {
+                    foreach (string value in values)
+                    {
+                        string[] pair = value.Split(new[] { '=' }, 2);
+                        object field = dialog.GetType().GetField(pair[0], Private).GetValue(dialog);
+                        if (field is ComboBox) ((ComboBox)field).SelectedItem = pair[1];
+                        else ((Control)field).Text = pair[1];
+                    }
+                    MethodInfo onOK = dialog.GetType().GetMethod("OnOK", Private, null, Type.EmptyTypes, null);
+                    if (ok && onOK != null) onOK.Invoke(dialog, null);
+                    else dialog.DialogResult = ok ? DialogResult.OK : DialogResult.Cancel;
+                }));
+            }
+            if (!done.AsyncWaitHandle.WaitOne(30000)) throw new TimeoutException(menu);
         }
 
         /// <summary>The ids of the lanes' processes that the program started.</summary>

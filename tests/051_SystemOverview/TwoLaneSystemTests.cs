@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Tcp;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using DiscoveryLib;
@@ -155,20 +156,46 @@ namespace Intellispec.Tests
             Assert.True(TwoLaneSystem.Lane(2).GetStatisticsLastReset() > before);
         }
 
-        // Log in (the login menu's Switch User, answered with Alice's password) and log out: the overview
-        // shows the user and hands it to each lane (the lane logs the change).
+        // The login menu: log in (Switch User, answered with Alice's password), which the overview shows and hands
+        // to each lane (the lane logs the change); change the password; log out, and in with the new password.
         [Fact]
-        public void LoginAndLogoutReachTheLanes()
+        public void TheLoginMenuLogsInChangesThePasswordAndLogsOut()
         {
             OverviewProbe probe = m_system.Probe;
-            probe.LoginAction(Overview, "SwitchUser", "Alice", "secret");
+            const string login = "OverviewControlsLib.FormLogin";
+            probe.LoginAction(Overview, "SwitchUser", login, true, "cmbUserName=Alice", "textBoxPassword=secret");
             Assert.Equal("Alice", probe.Value(Overview, "loginControl1", "UserName"));
             string log = Path.Combine(m_system.Base, "Selmerix", "Logs", "ISpecV.lane2+0.log");
             for (int i = 0; i < 100 && !ReadShared(log).Contains("\"Alice\""); i++)
                 Thread.Sleep(100);
             Assert.Contains("\"Alice\"", ReadShared(log));
+
+            probe.LoginAction(Overview, "ChangePassword", "System_Overview.FormChangePassword", true, "txtOldPassword=secret", "txtNewPassword=newer", "txtConfirm=newer");
             probe.LoginAction(Overview, "Logout");
             Assert.Equal("NoUser", probe.Value(Overview, "loginControl1", "UserName"));
+            probe.LoginAction(Overview, "SwitchUser", login, true, "cmbUserName=Alice", "textBoxPassword=newer");
+            Assert.Equal("Alice", probe.Value(Overview, "loginControl1", "UserName"));
+            probe.LoginAction(Overview, "Logout");
+        }
+
+        // The login menu's users and permissions editors open (014, 038 test what they do).
+        [Fact]
+        public void TheLoginMenuOpensTheUsersAndPermissionsEditors()
+        {
+            m_system.Probe.LoginAction(Overview, "ManageUsers", "System_Overview.FormManageUsersWizard");
+            m_system.Probe.LoginAction(Overview, "ManagePermissions", "PermissionsLib.FormPermissionsEditor");
+        }
+
+        // The system report: each lane opens its statistics report dialog (and logs it).
+        [Fact]
+        public void TheSystemReportOpensEachLanesReport()
+        {
+            string[] logs = new[] { 1, 2 }.Select(lane => Path.Combine(m_system.Base, "Selmerix", "Logs", "ISpecV.lane" + lane + "+0.log")).ToArray();
+            int[] before = logs.Select(log => Regex.Matches(ReadShared(log), "Modal dialog opens").Count).ToArray();
+            m_system.Probe.Handle(Overview, "Event_toolStripMenuItemPrintSystemReport_Click", null, 0);
+            for (int i = 0; i < 100 && Enumerable.Range(0, 2).Any(l => Regex.Matches(ReadShared(logs[l]), "Modal dialog opens").Count == before[l]); i++)
+                Thread.Sleep(100);
+            Assert.All(Enumerable.Range(0, 2), l => Assert.True(Regex.Matches(ReadShared(logs[l]), "Modal dialog opens").Count > before[l], logs[l]));
         }
 
         static string ReadShared(string path)
