@@ -25,6 +25,7 @@ namespace OverviewControlsLib
             double dMaxValue;
             double dMinValue;
             double dStandardDeviation;
+            if (_GSChart.Chart == null) return;  // no chart without the chart control's licence
             switch (_GraphType)
             {
                 case GraphTypes.TrendDefectPercent:

@@ -83,7 +83,7 @@ namespace Misc.Intellispec {
       public Comparator(AscendingOrDescending ascendingOrDescending, CultureInfo culture) {
         m_ascendingOrDescending= ascendingOrDescending;
         m_culture= culture;
-        m_sign= (m_ascendingOrDescending==AscendingOrDescending.Descending)?(+1):(-1);
+        m_sign= (m_ascendingOrDescending==AscendingOrDescending.Descending)?(-1):(+1);
       }
       /// <summary>
       /// Both descriptors must be non-null. Names are compared case-sensitively under m_culture
