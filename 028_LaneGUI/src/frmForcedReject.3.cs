@@ -547,6 +547,12 @@ namespace Lane_GUI
             // sub-panel, then the status label. One extra column is allowed because a sub-panel
             // can spread over several columns.
             Control[,] outTable = new Control[3 * numRows, numCols + 1];
+            // The template's rows come one after another: each machine part's row moves to 2*ndxMP, its status
+            // label's row (2*ndxMP+1) below it, in a table that holds them all.
+            tlCombinedMachineParts.RowCount = 2 * numRows + 1;
+            for (int ndxMP = numRows - 1; ndxMP > 0; ndxMP--)
+                for (int ndx = 0; ndx < numCols; ndx++)
+                    if (table[ndxMP, ndx] != null) tlCombinedMachineParts.SetCellPosition(table[ndxMP, ndx], new TableLayoutPanelCellPosition(ndx, 2 * ndxMP));
 
             for (int ndxMP = 0; ndxMP < numRows; ndxMP++)
             {

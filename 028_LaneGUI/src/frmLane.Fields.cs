@@ -34,7 +34,7 @@ namespace Lane_GUI
         private GraphControl[] m_SensorGraph;
         private StatisticsDataGrid[] m_SensorGrid;
         private ToolStripMenuItem[] m_tsmi_SensorRejectors;
-        private bool[] m_savedSensorRejectStates;
+        private bool[] m_savedSensorRejectStates = new bool[ConstantsLib.SharedConstants.MaximumSensors];
         private bool m_sensorRejectersOverridden;
         private int m_SensorPanelScrollPosition;
         private int m_SensorScrollXPosition;

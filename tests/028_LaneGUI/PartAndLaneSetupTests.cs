@@ -93,6 +93,11 @@ namespace Intellispec.Tests
                 string reply;
                 try
                 {
+                    scene.Failures();
+                }
+                catch (Exception) { }
+                try
+                {
                     reply = "@@" + string.Join("|", (string[])typeof(Scene).GetMethod(line).Invoke(scene, null));
                 }
                 catch (Exception e)
@@ -147,6 +152,9 @@ namespace Intellispec.Tests
                 config.SensorConfiguration[0].SensorType = SensorTypes.ColorCamera;
                 Assert.True(config.Save(Lane, true));
                 Assert.True(LaneConfiguration.Instance().Load());
+                // The lane runs the part program "Bottle".
+                using (EditLock editLock = InspectionEditCommands.Instance().TryLockEditSession(EditSessionCaller.Lane_Manage_Parts))
+                    Assert.True(InspectionManager.Instance().SelectPart(editLock, InspectionManager.Instance().CreatePart("Bottle")));
                 m_lane = new frmLane();
                 typeof(frmLane).Assembly.GetType("Lane_GUI.Program").GetField("FormLane").SetValue(null, m_lane);
             }
@@ -204,6 +212,11 @@ namespace Intellispec.Tests
             // An exception while it is up, or a dialog not answered, fails.
             void Menu<TForm>(string handler, Action<TForm> act) where TForm : Form
             {
+                Menu(() => Call(m_lane, handler, m_lane, EventArgs.Empty), act);
+            }
+
+            void Menu<TForm>(Action show, Action<TForm> act) where TForm : Form
+            {
                 Exception failure = null;
                 bool answered = false;
                 ThreadExceptionEventHandler onError = (s, e) => failure = failure ?? e.Exception;
@@ -235,16 +248,161 @@ namespace Intellispec.Tests
                         if (form.Visible) form.Close();
                     };
                     timer.Start();
-                    Call(m_lane, handler, m_lane, EventArgs.Empty);
+                    show();
                 }
                 Application.ThreadException -= onError;
-                lock (m_handled)
-                {
-                    failure = failure ?? m_handled.FirstOrDefault();
-                    m_handled.Clear();
-                }
                 if (failure == null && !answered) failure = new Exception(typeof(TForm).Name + " did not open");
                 if (failure != null) throw new Exception(failure.ToString());
+                Failures();
+            }
+
+            // An exception handed to the default handler fails the job.
+            public void Failures()
+            {
+                lock (m_handled)
+                {
+                    Exception failure = m_handled.FirstOrDefault();
+                    m_handled.Clear();
+                    if (failure != null) throw new Exception(failure.ToString());
+                }
+            }
+
+            static void Press(Form form, string handler, PopupDialogLib.ControlButton button)
+            {
+                Call(form, handler, form, new PopupDialogLib.ControlButtonClickedEventArgs(button));
+            }
+
+            // The lane's file as saved.
+            static LaneConfiguration Saved()
+            {
+                var saved = new LaneConfiguration(Lane);
+                Assert.True(saved.Load(Lane));
+                return saved;
+            }
+
+            // Change Part Type: another walk-by part type, kept in the current part program.
+            public string[] ChangePartType()
+            {
+                // The station's walk-by part types: two, of two and three groups.
+                string walkBy = Path.Combine(System.Environment.GetEnvironmentVariable("SELMERIX_BASEDRIVE"), "Selmerix", "WalkBy");
+                Directory.CreateDirectory(walkBy);
+                string group = "<group_metrics><start_x>0</start_x><start_y>0</start_y><break_x>10</break_x><break_y>10</break_y></group_metrics>";
+                File.WriteAllText(Path.Combine(walkBy, "WalkByDefinitions.xml"), "<walk_by>" +
+                    "<part_metrics><name>Cap</name><number_of_groups>2</number_of_groups><small_width>100</small_width><medium_width>200</medium_width><large_width>400</large_width>" + group + group + "</part_metrics>" +
+                    "<part_metrics><name>Vial</name><number_of_groups>3</number_of_groups><small_width>100</small_width><medium_width>200</medium_width><large_width>400</large_width>" + group + group + group + "</part_metrics></walk_by>");
+                GroupPartTypeID before = InspectionManager.Instance()._CurrentPartProgram._ConfiguredPartType;
+                GroupPartTypeID chosen = GroupPartTypeID.NotInitialized;
+                Menu<FormChangePartType>("Event_tsmiChangePartType_Click", form =>
+                {
+                    ListBox list = Field<ListBox>(form, "m_list");
+                    list.SelectedIndex = (list.SelectedIndex + 1) % list.Items.Count;
+                    chosen = ImageLib.WalkByBitmaps.GetSelectedPartType(list);
+                    ((Button)form.Controls["btnOK"]).PerformClick();
+                });
+                return new[] { (before != chosen).ToString(), chosen.ToString(), InspectionManager.Instance()._CurrentPartProgram._ConfiguredPartType.ToString(),
+                    (Field<OverviewControlsLib.WalkByGraphic>(m_lane, "walkByGraphicLane1").NumberOfGroups == ImageLib.LaneWalkByBitmaps.NumberOfGroups).ToString() };
+            }
+
+            // Import/Export (from Manage Part Programs): "Jar" is exported to a folder, deleted, and imported back.
+            public string[] ImportExportPartPrograms()
+            {
+                InspectionManager im = InspectionManager.Instance();
+                im.CreatePart("Jar");
+                string folder = Path.Combine(System.Environment.GetEnvironmentVariable("SELMERIX_BASEDRIVE"), "Export");
+                Directory.CreateDirectory(folder);
+                var found = new List<string>();
+                Menu<frmManagePartPrograms>("Event_tsmiManagePartPrograms_Click", manage =>
+                {
+                    Menu(() => Click(manage.Controls["btnImportExport"]), (FormImportExportPartPrograms form) =>
+                    {
+                        Field<PopupDialogLib.ucFolderSelector>(form, "ucFolderSelector")._CurrentDirectory = folder;
+                        ListBox current = Field<ListBox>(form, "listBoxCurrentPartPrograms");
+                        for (int i = 0; i < current.Items.Count; i++)
+                            current.SetSelected(i, current.Items[i].ToString().Contains("Jar"));
+                        Call(form, "Event_btnExportPP_ButtonPressed", form, EventArgs.Empty);
+                        found.AddRange(Directory.GetFiles(folder).Select(Path.GetFileName));
+                        // A store without Jar's file.
+                        string store = GUIElementsLib.ProjectFileLocations.BuildPartProgramPath();
+                        File.Delete(Path.Combine(store, found[0]));
+                        ListBox disk = Field<ListBox>(form, "listBoxDiskPartPrograms");
+                        for (int i = 0; i < disk.Items.Count; i++)
+                            disk.SetSelected(i, true);
+                        Call(form, "Event_btnImportPP_ButtonPressed", form, EventArgs.Empty);
+                    });
+                });
+                found.Add(File.Exists(Path.Combine(GUIElementsLib.ProjectFileLocations.BuildPartProgramPath(), found[0])).ToString());
+                found.Add(im.ListPartProgramDescriptors().Any(p => p._Name == "Jar").ToString());
+                return found.ToArray();
+            }
+
+            // Rejecting > Rejecter Enable/Disable: the sensor's rejecter off, told to the real-time side.
+            public string[] RejecterEnable()
+            {
+                Sent();
+                Menu<frmRejecterEnable>("Event_tsmiRejecterEnable_Click", form =>
+                {
+                    Field<PopupDialogLib.PTransCheckBoxV2[]>(form, "m_checkBoxSensor")[0].Checked = false;
+                    Press(form, "Event_ucControlButtons_ButtonClicked", PopupDialogLib.ControlButton.OK);
+                });
+                return new[]
+                {
+                    LaneConfiguration.Instance().SensorConfiguration[0].DisableRejecter.ToString(),
+                    Sent().Contains(Code(REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW, RemoteCommands.Commands.SetRejectorDisable)).ToString(),
+                };
+            }
+
+            // Rejecting > Reject First Parts: on, for the first 20 parts, saved in the lane's file.
+            public string[] RejectFirstParts()
+            {
+                Menu<frmRejectFirstPartsConfig>("Event_tsmiRejectFirstParts_Click", form =>
+                {
+                    Field<PopupDialogLib.PTransCheckBoxV2>(form, "chkEnableRejectFirstParts").Checked = true;
+                    Field<PopupDialogLib.PNumericUpDownV2>(form, "numNumberOfParts").Value = 20;
+                    Press(form, "Event_ucControlButtons_ButtonClicked", PopupDialogLib.ControlButton.OK);
+                });
+                LaneConfiguration saved = Saved();
+                return new[] { saved.RejectFirstParts.ToString(), saved.NumberOfFirstPartsToReject.ToString() };
+            }
+
+            // Change Lane Name and Change Sensor Name: the names typed, saved in the lane's file.
+            public string[] ChangeNames()
+            {
+                Menu<PopupDialogLib.FormEditNameV2>("Event_tsmiChangeLaneName_Click", form =>
+                {
+                    Field<TextBox>(form, "textBoxName").Text = "Line Z";
+                    Call(form, "OnOK", form, EventArgs.Empty);
+                });
+                Menu<PopupDialogLib.FormEditNameV2>("Event_tsmiChangeSensorName_Click", form =>
+                {
+                    Field<TextBox>(form, "textBoxName").Text = "Side";
+                    Call(form, "OnOK", form, EventArgs.Empty);
+                });
+                LaneConfiguration saved = Saved();
+                return new[] { saved.Name, saved.SensorConfiguration[0].Name };
+            }
+
+            // Start Forced Reject opens the forced reject screen, whose Start sends the start; Stop Forced Reject
+            // stops it and releases the screen's button.
+            public string[] ForcedReject()
+            {
+                Sent();
+                Call(m_lane, "Event_tsmiStartForcedReject_Click", m_lane, EventArgs.Empty);
+                Failures();
+                frmForcedReject form = Field<frmForcedReject>(m_lane, "m_ForcedRejectForm");
+                Assert.True(form.Visible);
+                Application.DoEvents();
+                var start = Field<PopupDialogLib.PTransTextButtonV2>(form, "btnStartStop");
+                start._IsPressed = true;
+                string[] started = Sent();
+                Call(m_lane, "Event_tsmiStopForcedReject_Click", m_lane, EventArgs.Empty);
+                string[] stopped = Sent();
+                Failures();
+                return new[]
+                {
+                    started.Contains(Code(REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW, RemoteCommands.Commands.StartForcedReject)).ToString(),
+                    stopped.Contains(Code(REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW, RemoteCommands.Commands.StopForcedReject)).ToString(),
+                    start._IsPressed.ToString(),
+                };
             }
 
             // Manage Part Programs: "Bottle" is copied to "Can", Can is selected to run and the real-time side
@@ -252,7 +410,6 @@ namespace Intellispec.Tests
             public string[] ManagePartPrograms()
             {
                 InspectionManager im = InspectionManager.Instance();
-                PartProgramDescriptor bottle = im.CreatePart("Bottle");
                 Sent();
                 Menu<frmManagePartPrograms>("Event_tsmiManagePartPrograms_Click", form =>
                 {
@@ -282,6 +439,46 @@ namespace Intellispec.Tests
         {
             string[] r = m_lane.Ask("ManagePartPrograms");
             Assert.Equal(new[] { "Bottle,Can", "Can", "Can", "True" }, r);
+        }
+            [Fact]
+        public void ChangePartType_KeepsTheChosenTypeInThePartProgram()
+        {
+            string[] r = m_lane.Ask("ChangePartType");
+            Assert.Equal("True", r[0]);
+            Assert.Equal(r[1], r[2]);
+            Assert.Equal("True", r[3]);
+        }
+
+        [Fact]
+        public void ImportExportPartPrograms_ExportsAndImportsBack()
+        {
+            string[] r = m_lane.Ask("ImportExportPartPrograms");
+            Assert.Matches(@"^\(Jar\)\[\d+\]\.PPP$", r[0]);
+            Assert.Equal(new[] { "True", "True" }, r.Skip(1));
+        }
+
+        [Fact]
+        public void RejecterEnable_DisablesTheSensorsRejecter()
+        {
+            Assert.Equal(new[] { "True", "True" }, m_lane.Ask("RejecterEnable"));
+        }
+
+        [Fact]
+        public void RejectFirstParts_IsSaved()
+        {
+            Assert.Equal(new[] { "True", "20" }, m_lane.Ask("RejectFirstParts"));
+        }
+
+        [Fact]
+        public void LaneAndSensorNames_AreSaved()
+        {
+            Assert.Equal(new[] { "Line Z", "Side" }, m_lane.Ask("ChangeNames"));
+        }
+
+        [Fact]
+        public void ForcedReject_StartsAndStops()
+        {
+            Assert.Equal(new[] { "True", "True", "False" }, m_lane.Ask("ForcedReject"));
         }
     }
 }

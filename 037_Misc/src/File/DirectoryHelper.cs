@@ -24,11 +24,13 @@ namespace Misc.File
             // filterPattern must not be null. The trimmed pattern is also used for the directory
             // search below.
             filterPattern = filterPattern.Trim();
-            string[] files = Directory.GetFiles(directoryPath, filterPattern, option);
             // Path.GetExtension keeps the dot, so length 4 means a three-letter extension such as
             // ".log". Windows also matches such a pattern against longer extensions like ".logx",
             // so results not ending in the exact extension are dropped, ignoring case.
             string extension = System.IO.Path.GetExtension(filterPattern);
+            // Windows matches names whatever their case; Mono's search does not, so any extension is searched
+            // and the case-blind filter below keeps the pattern's ("*.ppp" finds "(Bolt)[1].PPP").
+            string[] files = Directory.GetFiles(directoryPath, extension.Length == 4 ? filterPattern.Substring(0, filterPattern.Length - 3) + "*" : filterPattern, option);
                 
             // get rid if F:\Jalronex\Program\VFD.Log
             if (extension.Length == 4)

@@ -500,6 +500,7 @@ namespace Misc.Text
                     case MsgType.InternalWarning: lt = LogType.InternalWarning; break;
                     case MsgType.Diagnostics: lt = LogType.Diagnostics; break;
                     case MsgType.DetailedErr: lt = LogType.Diagnostics; break;
+                    case MsgType.Log: lt = LogType.Info; break;  // an entry only for the log (the rejecting changes)
                     default: throw new Misc.Exceptions.IllegalDefaultCase(type);
                 }
                 LogEntry entry = new LogEntry(lt, indentLevel, msg);
