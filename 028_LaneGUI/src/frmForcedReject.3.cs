@@ -617,8 +617,9 @@ namespace Lane_GUI
         }
         private void SetupMachinePartTable()
         {
-            bool[] needCorrellations = new bool[(int)(MPIndex)MPJoseIndex.EndIndex];
-            bool[] hasCorrelationLabelMapping = new bool[(int)(MPIndex)MPJoseIndex.EndIndex];
+            // One a row of the table (4): the lane's machine parts (EndIndex) are filled, the rest stay hidden.
+            bool[] needCorrellations = new bool[MPIndex.MaxCount];
+            bool[] hasCorrelationLabelMapping = new bool[MPIndex.MaxCount];
 
             int[] messageArgs = LaneConfigurationLib.LaneConfiguration.Instance().CorrelationNumber;
 

@@ -229,13 +229,13 @@ namespace Lane_GUI
 						_InputText = Number.Format(1),
 					};
 				}
+				else if (ctrlTemplate is PTransTextButtonV2)  // before PTransLabelV2, whose kind it is in this tree
+				{
+					retValue = new PTransTextButtonV2();
+				}
 				else if (ctrlTemplate is PTransLabelV2)
 				{
 					retValue = new PTransLabelV2();
-				}
-				else if (ctrlTemplate is PTransTextButtonV2)
-				{
-					retValue = new PTransTextButtonV2();
 				}
 				else if (ctrlTemplate is PTransTableLayoutPanel)
 				{
@@ -249,7 +249,7 @@ namespace Lane_GUI
 					controlPanel.GrowStyle = TableLayoutPanelGrowStyle.FixedSize;
 					foreach (Control ctrlTemp in templatePanel.Controls)
 					{
-						TableLayoutPanelCellPosition ndx = controlPanel.GetCellPosition(ctrlTemp);
+						TableLayoutPanelCellPosition ndx = templatePanel.GetCellPosition(ctrlTemp);
 						// The call is recursive, with column 0, so nested controls are built the
 						// same way and take their names from the row.
 						Control ctrlNew = ((ITemplateControlFactory)this).NewControl(row, 0, ctrlTemp);

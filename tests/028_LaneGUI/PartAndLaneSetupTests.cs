@@ -45,7 +45,7 @@ namespace Intellispec.Tests
                 tb.CreateType();
                 ab.SetEntryPoint(main);
                 ab.Save("Lane_GUI.exe");
-                var info = new ProcessStartInfo("mono", "\"" + Path.Combine(dir, "Lane_GUI.exe") + "\"")
+                var info = new ProcessStartInfo("mono", "--debug \"" + Path.Combine(dir, "Lane_GUI.exe") + "\"")
                 {
                     WorkingDirectory = LocalizationTests.Texts,
                     UseShellExecute = false,
