@@ -139,7 +139,7 @@ namespace PopupDialogLib
 			{
 				result = new ValidationResult(ValidationResult.Value.Error, "Whole numbers only");
 			}
-			else if (value < m_min || value > m_max)
+			else if (m_min != m_max && (value < m_min || value > m_max))  // equal limits (the designers' 0 and 0): none
 			{
 				result = new ValidationResult(ValidationResult.Value.Error,
 					string.Format(CultureInfo.CurrentCulture, "From {0} to {1}", m_min, m_max));

@@ -150,6 +150,8 @@ namespace Intellispec.Tests
                 var config = new LaneConfiguration(Lane) { Name = "Line A", NumberOfSensors = 1 };
                 config.SensorConfiguration[0].Name = "Top";
                 config.SensorConfiguration[0].SensorType = SensorTypes.ColorCamera;
+                config.SensorConfiguration[0].DataWidth = 640;
+                config.SensorConfiguration[0].DataHeight = 480;
                 Assert.True(config.Save(Lane, true));
                 Assert.True(LaneConfiguration.Instance().Load());
                 // The lane runs the part program "Bottle".
@@ -405,6 +407,77 @@ namespace Intellispec.Tests
                 };
             }
 
+            // Cost Per Part: the cost typed, kept in the part program and told to the statistics.
+            public string[] CostPerPart()
+            {
+                Sent();
+                Menu<FormCostPerPart>("Event_tsmiCostPerPart_Click", form =>
+                {
+                    Field<PopupDialogLib.ucValidatedNumberEntry>(form, "ucValidatedNumberEntry")._InputText = "2.5";
+                    Call(form, "OnOK", form, EventArgs.Empty);
+                });
+                return new[]
+                {
+                    InspectionManager.Instance()._CurrentPartProgram._CostPerPart.ToString(System.Globalization.CultureInfo.InvariantCulture),
+                    Sent().Contains(Code(REMOTE_FACTORY_MSGS.STATISTICSCOMMANDS_CLASS_NEW, StatisticsCommands.Commands.SetCostPerPart)).ToString(),
+                };
+            }
+
+            // Part Notes: the notes typed, kept in the part program.
+            public string[] PartNotes()
+            {
+                Menu<frmPartNotes>("Event_tsmiPartNotes_Click", form =>
+                {
+                    Field<TextBox>(form, "txtTheText").Text = "Handle with care";
+                    Call(form, "OnOK");
+                });
+                return new[] { InspectionManager.Instance()._CurrentPartProgram._PartNotes };
+            }
+
+            // Machine Part Correlation: two machine parts, the second named, saved in the lane's file.
+            public string[] MachinePartCorrelation()
+            {
+                Menu<frmMachinePartCorrelation>("Event_tsmiMachinePartCorrelation_Click", form =>
+                {
+                    Field<NumericUpDown>(form, "m_numCount").Value = 2;
+                    Field<TextBox[]>(form, "m_txtNames")[1].Text = "Turret";
+                    ((Button)form.Controls["btnOK"]).PerformClick();
+                });
+                LaneConfiguration saved = Saved();
+                return new[] { saved.NumberOfMachineParts.ToString(), saved.MachinePartName[1], CurrentForcedRejectState._State.ToString() };
+            }
+
+            // Image Display Configuration: OK keeps the heartbeat interval and tells the real-time side.
+            public string[] ImageDisplayConfiguration()
+            {
+                Sent();
+                int interval = 0;
+                Menu<FormImageDisplayConfiguration>("Event_tsmiImageDisplayConfig_Click", form =>
+                {
+                    interval = (int)Field<PopupDialogLib.HorizontalNumericSlider>(form, "sliderHeartbeatInterval").Value;
+                    Call(form, "OnOK", form, EventArgs.Empty);
+                });
+                return new[]
+                {
+                    (Saved().HeartbeatInterval == interval).ToString(),
+                    Sent().Contains(Code(REMOTE_FACTORY_MSGS.IMAGECOMMANDS_CLASS_NEW, ImageCommands.Commands.SetHeartbeatInterval)).ToString(),
+                };
+            }
+
+            // Chart Configuration: the currency chosen for the cost trend, saved in the lane's file.
+            public string[] ChartConfiguration()
+            {
+                string chosen = null;
+                Menu<frmChartConfiguration>("Event_tsmiChartConfiguration_Click", form =>
+                {
+                    ListBox units = Field<ListBox>(form, "listBoxCurrencyUnit");
+                    units.SelectedIndex = units.Items.Count - 1;
+                    chosen = (string)units.SelectedItem;
+                    Call(form, "OnOK", form, EventArgs.Empty);
+                });
+                return new[] { (chosen != null).ToString(), (Saved().CostTrendLabel == chosen).ToString() };
+            }
+
             // Manage Part Programs: "Bottle" is copied to "Can", Can is selected to run and the real-time side
             // is told its ID.
             public string[] ManagePartPrograms()
@@ -479,6 +552,37 @@ namespace Intellispec.Tests
         public void ForcedReject_StartsAndStops()
         {
             Assert.Equal(new[] { "True", "True", "False" }, m_lane.Ask("ForcedReject"));
+        }
+            [Fact]
+        public void CostPerPart_IsKeptAndSentToTheStatistics()
+        {
+            Assert.Equal(new[] { "2.5", "True" }, m_lane.Ask("CostPerPart"));
+        }
+
+        [Fact]
+        public void PartNotes_AreKept()
+        {
+            Assert.Equal(new[] { "Handle with care" }, m_lane.Ask("PartNotes"));
+        }
+
+        [Fact]
+        public void MachinePartCorrelation_IsSaved()
+        {
+            string[] r = m_lane.Ask("MachinePartCorrelation");
+            Assert.Equal(new[] { "2", "Turret" }, r.Take(2));
+            Assert.NotEqual(ForcedRejectState.HardwareSetupChangeInProg.ToString(), r[2]);
+        }
+
+        [Fact]
+        public void ImageDisplayConfiguration_IsSavedAndSent()
+        {
+            Assert.Equal(new[] { "True", "True" }, m_lane.Ask("ImageDisplayConfiguration"));
+        }
+
+        [Fact]
+        public void ChartConfiguration_IsSaved()
+        {
+            Assert.Equal(new[] { "True", "True" }, m_lane.Ask("ChartConfiguration"));
         }
     }
 }
