@@ -202,15 +202,15 @@ namespace Lane_GUI
             m_ScaleUnits = GetUnitsSelected();
 
             // Only conversions between inches and mm rescale; any other change keeps the number
-            // and just relabels it. Scale is units per pixel, so 0.1 in/px becomes 0.1 * 0.03937 =
-            // 0.003937, matching the divisor-style factor used here.
+            // and just relabels it. Scale is units per pixel, so 0.1 in/px becomes 0.1 * 25.4 =
+            // 2.54 mm/px.
             switch (oldUnits)
             {
                 case CalibrationUnits.INCHES:
                     switch (m_ScaleUnits)
                     {
                         case CalibrationUnits.MM:
-                            m_Scale *= 0.03937007874016;
+                            m_Scale *= 25.4;
                             break;
                     }
                     break;
@@ -218,7 +218,7 @@ namespace Lane_GUI
                     switch (m_ScaleUnits)
                     {
                         case CalibrationUnits.INCHES:
-                            m_Scale *= 25.4;
+                            m_Scale *= 0.03937007874016;
                             break;
                     }
                     break;

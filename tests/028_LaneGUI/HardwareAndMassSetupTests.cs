@@ -72,7 +72,8 @@ namespace Intellispec.Tests
                         byte[] reply;
                         lock (m_log)
                         {
-                            m_log.Add(key + " " + e.Message.Param1 + " " + e.Message.Param2);
+                            byte[] d = e.Message.Data;
+                            m_log.Add(key + " " + e.Message.Param1 + " " + e.Message.Param2 + (d != null && d.Length >= 4 ? " " + BitConverter.ToInt32(d, 0) : ""));
                             m_replies.TryGetValue(key, out reply);
                         }
                         if (reply != null) { e.Message.Data = reply; e.Message.DataSize = reply.Length; }
@@ -90,7 +91,7 @@ namespace Intellispec.Tests
                 Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
 
                 // The lane's file, as the discovery writes it, loaded as Lane_GUI loads it.
-                var config = new LaneConfiguration(Lane) { NumberOfSensors = 2, NumberOfMachineParts = 1 };
+                var config = new LaneConfiguration(Lane) { NumberOfSensors = 2, NumberOfMachineParts = 1, NumberOfRejecters = 1, RejecterDelay1 = 320 };
                 config.SensorConfiguration[0].Name = "Top";
                 config.SensorConfiguration[0].SensorType = SensorTypes.ColorCamera;
                 config.SensorConfiguration[1].Name = "Mass";
@@ -139,6 +140,14 @@ namespace Intellispec.Tests
                 return states;
             }
 
+            // Runs OK up to the lane file's save, which only a process named Lane_GUI may do.
+            static bool SaveRefused(object form)
+            {
+                try { Call(form, "OnOK"); }
+                catch (TargetInvocationException x) when (x.InnerException is InvalidOperationException && x.InnerException.Message.Contains("not allowed to save")) { return true; }
+                return false;
+            }
+
             static object Call(object o, string method, params object[] args)
             {
                 return o.GetType().GetMethod(method, Private).Invoke(o, args);
@@ -148,7 +157,7 @@ namespace Intellispec.Tests
             {
                 for (Type t = o.GetType(); t != null; t = t.BaseType)
                 {
-                    FieldInfo f = t.GetField(name, Private);
+                    FieldInfo f = t.GetField(name, Private | BindingFlags.Public);
                     if (f != null) return (T)f.GetValue(o);
                 }
                 throw new MissingFieldException(o.GetType().Name, name);
@@ -177,35 +186,136 @@ namespace Intellispec.Tests
                 }
             }
 
-            public string Smoke(string name)
+            static string PT(PartTrackerCommands.Commands code) { return REMOTE_FACTORY_MSGS.PARTTRACKERCOMMANDS_CLASS_NEW + " " + (int)code + " "; }
+            static string RC(RemoteCommands.Commands code) { return REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW + " " + (int)code + " "; }
+
+            // An input on shows on its LED; a rejecter's LED switches its output; closing puts the
+            // outputs back.
+            public string IODiagnostics()
             {
+                using (var form = new frmIODiagnostics())
+                {
+                    Open(form);
+                    Reply(REMOTE_FACTORY_MSGS.PARTTRACKERCOMMANDS_CLASS_NEW, (int)PartTrackerCommands.Commands.GetInputs, Inputs(0, 1u << 3));
+                    Call(form, "Event_timerInputs_Tick", null, EventArgs.Empty);
+                    bool inputOn = Field<PopupDialogLib.LED[]>(form, "_InputLED")[3].IsOn;
+                    Reply(REMOTE_FACTORY_MSGS.PARTTRACKERCOMMANDS_CLASS_NEW, (int)PartTrackerCommands.Commands.GetInputs, Inputs(0, 0));
+                    Sent();
+                    Call(form, "Event_sensorsRejecters_CheckedChanged", Field<PopupDialogLib.LED[]>(form, "_OutputLED")[16], EventArgs.Empty);
+                    Call(form, "Event_ucControlButtons_ButtonClicked", form, new PopupDialogLib.ControlButtonClickedEventArgs(PopupDialogLib.ControlButton.Close));
+                    return inputOn + " " + string.Join(",", Sent().Where(m => m.StartsWith(PT(PartTrackerCommands.Commands.SetOutputs))).Select(m => m.Split(' ')[2]));
+                }
+            }
+
+            // The part present delay goes to the tracker as it changes; OK keeps it in the lane's configuration.
+            public string PartPresentDelay()
+            {
+                using (var form = new frmPartPresentDelayCalibration(0))
+                {
+                    Open(form);
+                    Sent();
+                    Field<PopupDialogLib.PNumericUpDownV2>(form, "numPPD").Value = 1234;
+                    string sent = Sent().Last(m => m.StartsWith(PT(PartTrackerCommands.Commands.SetPartPresentDelays)));
+                    return sent.Split(' ')[4] + " " + SaveRefused(form) + " " + LaneConfiguration.Instance().SensorConfiguration[0].PartPresentDelay;
+                }
+            }
+
+            // Gate based: the confirm sensor 500 ticks after part detect and the reject delay 320 give
+            // a reject confirm delay of 180, kept for the rejecter.
+            public string RejectConfirm()
+            {
+                var board = new byte[10];
+                BitConverter.GetBytes((ushort)1).CopyTo(board, 0);
+                BitConverter.GetBytes((ushort)500).CopyTo(board, 2);
+                Reply(REMOTE_FACTORY_MSGS.PARTTRACKERCOMMANDS_CLASS_NEW, (int)PartTrackerCommands.Commands.GetConfiguration, board);
                 try
                 {
-                    Form form;
-                    switch (name)
+                    using (var form = new frmRejectConfirmAdvanced(0))
                     {
-                        case "io": form = new frmIODiagnostics(); break;
-                        case "corr": form = new frmCorrelationDiagnostics(); break;
-                        case "offline": form = new frmOfflineImaging(0); break;
-                        case "ppd": form = new frmPartPresentDelayCalibration(0); break;
-                        case "rc": form = new frmRejectConfirmAdvanced(0); break;
-                        case "pts": form = new FormPartTrackerTesting(); break;
-                        case "pdx": form = new frmPDXPocketDelays(LaneConfiguration.Instance().GetPocketDelays()); break;
-                        case "missed": form = new frmMissedPacketsException(); break;
-                        case "focus": form = new frmFocusAperture(0); break;
-                        case "gain": form = new FormCameraGainAndOffset(0); break;
-                        case "camcal": form = new FormCameraCalibration(0); break;
-                        case "masscal": form = new frmMassCalibrationWizard(null, 1); break;
-                        case "massval": form = new frmMassValidationWizard(null, 1); break;
-                        case "rec": { var p = new MassScalingPersistence(); form = new frmMassScalingRecorderWizard(1, Lane, ref p, false, null); break; }
-                        case "mgr": form = new frmMassScalingManager(null); break;
-                        default: return "?";
+                        Open(form);
+                        Sent();
+                        Call(form, "ProcessStartCalibrationButton", true, false);
+                        AnswerBoxes(() => Call(form, "ProcessStartCalibrationButton", false, false), DialogResult.OK);
+                        string[] sent = Sent();
+                        return sent.Count(m => m.StartsWith(RC(RemoteCommands.Commands.StartRejectConfirmCalibration))) + " "
+                            + sent.Count(m => m.StartsWith(RC(RemoteCommands.Commands.StopRejectConfirmCalibration))) + " "
+                            + Field<PopupDialogLib.PNumericUpDownV2>(form, "numRejectConfirmDelay").Value + " " + LaneConfiguration.Instance().GetRejectorConfirmDelay(0);
                     }
-                    using (form) Open(form);
-                    return name + " ok " + MPIndex.MPCount + " " + LaneConfiguration.Instance().LaneID;
                 }
-                catch (Exception x) { return name + " " + x; }
+                finally
+                {
+                    Reply(REMOTE_FACTORY_MSGS.PARTTRACKERCOMMANDS_CLASS_NEW, (int)PartTrackerCommands.Commands.GetConfiguration, new byte[10]);
+                }
             }
+
+            // Enabled with 5 parts added: OK configures the tracker's correlation testing and keeps
+            // the settings for the next start.
+            public string PartTrackerSimulation()
+            {
+                using (var form = new FormPartTrackerTesting())
+                {
+                    Open(form);
+                    Sent();
+                    Type mode = typeof(FormPartTrackerTesting).GetNestedType("EnabledMode", BindingFlags.NonPublic);
+                    Field<ComboBox>(form, "cmbEnabled").SelectedItem = Enum.Parse(mode, "Enabled");
+                    Field<PopupDialogLib.PNumericUpDownV2>(form, "udAddingParts").Value = 5;
+                    Call(form, "OnOK");
+                    string file = (string)typeof(FormPartTrackerTesting).GetProperty("LastSettingsFile", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null, null);
+                    return Sent().Count(m => m.StartsWith(PT(PartTrackerCommands.Commands.ConfigureCorrelationTesting))) + " " + File.ReadAllText(file).Contains("Enabled");
+                }
+            }
+
+            // OK keeps an explicit threshold in the lane's configuration.
+            public string MissedPackets()
+            {
+                using (var form = new frmMissedPacketsException())
+                {
+                    Open(form);
+                    Sent();
+                    Type mode = typeof(frmMissedPacketsException).GetNestedType("Mode", BindingFlags.NonPublic);
+                    Field<ComboBox>(form, "cmbMode").SelectedItem = Enum.Parse(mode, "Explicit");
+                    Field<PopupDialogLib.PNumericUpDownV2>(form, "numExceptionThreshold").Value = 77;
+                    return SaveRefused(form) + " " + LaneConfiguration.Instance().MissedPacketsThresholdExplicit + " " + LaneConfiguration.Instance().MissedPacketsThreshold;
+                }
+            }
+
+            // Snap asks the real-time side for one offline image of the sensor.
+            public string OfflineImaging()
+            {
+                using (var form = new frmOfflineImaging(0))
+                {
+                    Open(form);
+                    Sent();
+                    Button snap = form.Controls.OfType<Button>().First(b => b.Name == "btnSnap");
+                    typeof(Control).GetMethod("OnClick", Private).Invoke(snap, new object[] { EventArgs.Empty });
+                    return string.Join(",", Sent().Select(m => string.Join(" ", m.Split(' ').Take(3))));
+                }
+            }
+
+            // Switching a scale of 0.1 inch per pixel to mm makes it 2.54 mm per pixel; OK keeps it.
+            public string CameraCalibration()
+            {
+                InspectionManager.Instance().SetSensorCalibration(InspectionUpdateCommands.CalibrationUnits.INCHES, 0.1, 10, SensorID.FromIndex(0));
+                using (var form = new FormCameraCalibration(0))
+                {
+                    Open(form);
+                    Field<ComboBox>(form, "cmbCalibrationUnits").SelectedIndex = 2;   // MM
+                    Call(form, "OnOK", form, EventArgs.Empty);
+                    InspectionUpdateCommands.CalibrationUnits units; double scale, distance;
+                    InspectionManager.Instance().GetSensorCalibration(out units, out scale, out distance, SensorID.FromIndex(0), true);
+                    return units + " " + scale.ToString("0.00");
+                }
+            }
+
+            // The data log asks the real-time side to log the mass sensor's readings into the next
+            // free SensorData file, and says where.
+            public string MassDataLog()
+            {
+                Sent();
+                AnswerBoxes(() => new sensorLogging().SetLogging(1, true, 50), DialogResult.OK);
+                return Sent().Single(m => m.StartsWith(RC(RemoteCommands.Commands.SetupLogFunction))).Split(' ')[2];
+            }
+
         }
 
         readonly Scene m_scene;
@@ -213,12 +323,52 @@ namespace Intellispec.Tests
         public HardwareAndMassSetupTests(LaneDomain lane) { m_scene = lane.Scene; }
 
         [Fact]
-        public void Smoke()
+        public void IODiagnostics_ShowsInputsAndSwitchesOutputsBack()
         {
-            var r = new List<string>();
-            foreach (string n in "io corr offline ppd rc pts pdx missed focus gain camcal masscal massval rec mgr".Split(' '))
-                r.Add(m_scene.Smoke(n));
-            File.WriteAllLines("/tmp/setupB-smoke.txt", r);
+            Assert.Equal("True 65536,0", m_scene.IODiagnostics());
         }
+
+        [Fact]
+        public void PartPresentDelayCalibration_SendsTheDelayAndOkSavesIt()
+        {
+            Assert.Equal("1234 True 1234", m_scene.PartPresentDelay());
+        }
+
+        [Fact]
+        public void RejectConfirmCalibration_TakesTheConfirmSensorsOffsetLessTheRejectDelay()
+        {
+            Assert.Equal("1 1 180 180", m_scene.RejectConfirm());
+        }
+
+        [Fact]
+        public void PartTrackerSimulation_OkConfiguresTheTrackersTestingAndKeepsIt()
+        {
+            Assert.Equal("1 True", m_scene.PartTrackerSimulation());
+        }
+
+        [Fact]
+        public void MissedPacketsException_KeepsAnExplicitThreshold()
+        {
+            Assert.Equal("True True 77", m_scene.MissedPackets());
+        }
+
+        [Fact]
+        public void OfflineImaging_SnapAsksForOneImage()
+        {
+            Assert.Equal(REMOTE_FACTORY_MSGS.IMAGECOMMANDS_CLASS_NEW + " " + (int)ImageCommands.Commands.SingleSnapOfflineImage + " 0", m_scene.OfflineImaging());
+        }
+
+        [Fact]
+        public void CameraCalibration_InchesToMillimetresKeepsTheLength()
+        {
+            Assert.Equal("MM 2.54", m_scene.CameraCalibration());
+        }
+
+        [Fact]
+        public void MassDataLog_StartsTheSensorsLog()
+        {
+            Assert.Equal("50", m_scene.MassDataLog());
+        }
+
     }
 }
