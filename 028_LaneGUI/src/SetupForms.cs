@@ -1,5 +1,7 @@
 // The setup screens that the Lane_GUI menus open and the first commit does not hold, each in the plainest
 // working form its callers need (written for the build).
+using System.Collections.Generic;
+using System.Drawing;
 using System.Windows.Forms;
 using LaneConfigurationLib;
 using Misc.Intellispec;
@@ -13,19 +15,19 @@ namespace Lane_GUI
     public class frmSetupDialog : PShadowForm
     {
         protected readonly Label m_text = new Label { Dock = DockStyle.Fill };
+        protected readonly FlowLayoutPanel m_buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 40, FlowDirection = FlowDirection.RightToLeft };
+        protected readonly Button m_ok = new Button { Text = "OK", DialogResult = DialogResult.OK };
 
         public frmSetupDialog(string title, string text)
         {
             Text = title;
             m_text.Text = text;
             ClientSize = new System.Drawing.Size(500, 300);
-            var panel = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 40, FlowDirection = FlowDirection.RightToLeft };
-            var ok = new Button { Text = "OK", DialogResult = DialogResult.OK };
             var cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
-            panel.Controls.AddRange(new Control[] { cancel, ok });
+            m_buttons.Controls.AddRange(new Control[] { cancel, m_ok });
             Controls.Add(m_text);
-            Controls.Add(panel);
-            AcceptButton = ok;
+            Controls.Add(m_buttons);
+            AcceptButton = m_ok;
             CancelButton = cancel;
         }
 
@@ -46,14 +48,122 @@ namespace Lane_GUI
         public frmSmartCAL(string title, EditLock editLock) : base(title, title) { }
     }
 
+    /// <summary>
+    /// Calibrates a mass sensor: each standard in turn is measured (the sensor in calibration mode, its
+    /// normalized transmission from the last readings); OK keeps the table in the sensor's memory and
+    /// in the calibration cache.
+    /// </summary>
     public class frmMassCalibrationWizard : frmSetupDialog
     {
-        public frmMassCalibrationWizard(EditLock editLock, int sensorIndex) : base("Mass Calibration", CalibrationText(sensorIndex)) { }
+        protected readonly int m_sensorIndex;
+        protected readonly List<calStandardSpec> m_standards = new List<calStandardSpec>();
+        protected readonly List<double> m_measuredNT = new List<double>();
+        protected readonly Button m_measure = new Button { Text = "Measure" };
+
+        public frmMassCalibrationWizard(EditLock editLock, int sensorIndex) : this("Mass Calibration", sensorIndex)
+        {
+            m_ok.Click += delegate { Save(); };
+        }
+
+        protected frmMassCalibrationWizard(string title, int sensorIndex) : base(title, "")
+        {
+            m_sensorIndex = sensorIndex;
+            // The standards of the default table, their calibrated values in percent.
+            var cs = new Misc.Brinorel.CalibrationSupport();
+            for (int i = 0; i < cs.CalUnits.Length; i++)
+                m_standards.Add(new calStandardSpec("Standard " + (i + 1), cs.CalUnits[i] * 100, 0, 0));
+            m_measure.Click += delegate { Measure(); };
+            m_buttons.Controls.Add(m_measure);
+            ShowStep();
+        }
+
+        protected virtual void ShowStep()
+        {
+            bool done = m_measuredNT.Count == m_standards.Count;
+            m_ok.Enabled = done;
+            m_measure.Enabled = !done;
+            m_text.Text = LaneConfiguration.Instance().SensorConfiguration[m_sensorIndex].Name + "\n" + (done ? "All standards measured."
+                : "Place " + m_standards[m_measuredNT.Count]._standardName + " (" + m_standards[m_measuredNT.Count]._thickness + ") in the sensor, then press Measure.");
+        }
+
+        /// <summary>Measures the next standard; false when the sensor gave no readings.</summary>
+        public bool Measure()
+        {
+            double nt = ReadNT();
+            if (nt <= 0)
+            {
+                m_text.Text = "No readings from the sensor: press Measure again.";
+                return false;
+            }
+            m_measuredNT.Add(nt);
+            ShowStep();
+            return true;
+        }
+
+        /// <summary>The sensor's normalized transmission: its bottle readings over its backlight readings (-1: an empty slot).</summary>
+        protected unsafe double ReadNT()
+        {
+            new MassDataCollection(m_sensorIndex).trigger(0);
+            InspectionEditCommands.MassRetroResults results;
+            InspectionEditCommands.Instance().GetMassResultsAndReset(m_sensorIndex, out results);
+            double bottle = 0, backlight = 0;
+            for (int i = 0; i < 100; i++)
+                if (results.LastMassBottleReadings[i] != -1 && results.LastMassBacklightReadings[i] != -1)
+                {
+                    bottle += results.LastMassBottleReadings[i];
+                    backlight += results.LastMassBacklightReadings[i];
+                }
+            return backlight > 0 ? bottle / backlight : 0;
+        }
+
+        void Save()
+        {
+            int n = m_standards.Count;
+            var msc = new MassSensorCalibration();
+            msc.setCalibrationData(n, m_measuredNT.ToArray(), m_standards.ConvertAll(s_ => s_._thickness).ToArray());
+            msc.whenCalibrated = System.DateTime.Now.Ticks;
+            var values = new massCommon.MassSensorEEPROM_Data_2 { massCalibrationType = massCommon.massCalibrationType2, pointCount = (byte)n, pnt = new PointF[n], whenCalibrated = msc.whenCalibrated };
+            for (int i = 0; i < n; i++)
+                values.pnt[i] = new PointF((float)m_measuredNT[i], (float)m_standards[i]._thickness);
+            var mass = new MassCommands();
+            mass.SaveMassSensorCalibrationDataToEEPROM_CalibrationType_2(m_sensorIndex, ref values);
+            mass.CacheMassCalibrationToDisk(m_sensorIndex, ref msc, 0);
+        }
     }
 
-    public class frmMassValidationWizard : frmSetupDialog
+    /// <summary>
+    /// Verifies a mass sensor's calibration: each standard measured must read its value within the
+    /// tolerance (percent, the lane's mass ini "MassVerTol", 5 by default).
+    /// </summary>
+    public class frmMassValidationWizard : frmMassCalibrationWizard
     {
-        public frmMassValidationWizard(EditLock editLock, int sensorIndex) : base("Mass Validation", CalibrationText(sensorIndex)) { }
+        readonly MassSensorCalibration m_calibration = new MassSensorCalibration();
+        /// <summary>Percent off its standard's value, for each standard measured.</summary>
+        public readonly List<double> _Deviations = new List<double>();
+
+        public frmMassValidationWizard(EditLock editLock, int sensorIndex) : base("Mass Validation", sensorIndex)
+        {
+            new MassCommands().GetMassSensorCalibrationDataFromCache(sensorIndex, ref m_calibration);
+        }
+
+        protected override void ShowStep()
+        {
+            base.ShowStep();
+            if (m_measuredNT.Count < m_standards.Count) return;
+            double tolerance = new Misc.File.iniFileIO(massCommon.massIniFilespec(LaneConfiguration.Instance().LaneNumber_0)).readDouble(massCommon.massIniDiagnosticSection, massCommon.massVerificationTolerance, 5);
+            var text = new System.Text.StringBuilder();
+            bool passed = true;
+            for (int i = 0; i < m_standards.Count; i++)
+            {
+                string error = "";
+                double value = 100 * m_calibration.convertNTtoCalibrated(m_measuredNT[i], ref error);
+                double deviation = 100 * System.Math.Abs(value - m_standards[i]._thickness) / m_standards[i]._thickness;
+                _Deviations.Add(deviation);
+                passed &= deviation <= tolerance;
+                text.AppendLine(m_standards[i]._standardName + "\t" + value.ToString("0.00") + "\t" + deviation.ToString("0.0") + "%");
+            }
+            m_text.Text = text + (passed ? "Passed" : "Failed: calibrate the sensor");
+        }
     }
 
     public class frmPlotStandards : frmSetupDialog

@@ -307,6 +307,56 @@ namespace Intellispec.Tests
                 }
             }
 
+            // The mass sensor's next readings: one part whose bottle reading is nt of its backlight's.
+            void MassReadings(double nt)
+            {
+                var ints = Enumerable.Repeat(-1, 600).ToArray();
+                ints[0] = (int)(nt * 1000);
+                ints[100] = 1000;
+                Reply(REMOTE_FACTORY_MSGS.INSPECTIONEDITCOMMANDS_CLASS_NEW, (int)InspectionEditCommands.Commands.GetMassResultsAndReset, ints.SelectMany(BitConverter.GetBytes).ToArray());
+            }
+
+            // No readings first; then the four standards: OK writes the table to the sensor's memory
+            // and to the cache that the sensor's calibration is read from.
+            public string MassCalibration()
+            {
+                using (var form = new frmMassCalibrationWizard(null, 1))
+                {
+                    Open(form);
+                    Sent();
+                    MassReadings(0);
+                    bool noReadings = form.Measure();
+                    foreach (double nt in new[] { 0.25, 0.45, 0.6, 0.9 })
+                    {
+                        MassReadings(nt);
+                        form.Measure();
+                    }
+                    string[] sent = Sent();
+                    Button ok = Field<Button>(form, "m_ok");
+                    typeof(Button).GetMethod("OnClick", Private).Invoke(ok, new object[] { EventArgs.Empty });
+                    var msc = new MassSensorCalibration();
+                    new MassCommands().GetMassSensorCalibrationDataFromCache(1, ref msc);
+                    return noReadings + " " + sent.Count(m => m.StartsWith(RC(RemoteCommands.Commands.StartMassCalibrationMode))) + " "
+                        + (Sent().Count(m => m.StartsWith(RC(RemoteCommands.Commands.MassNVRam))) > 0) + " "
+                        + string.Join(",", Enumerable.Range(1, 4).Select(i => msc.xNTtoCalibrated[i] + ":" + Math.Round(msc.yNTtoCalibrated[i], 2)));
+                }
+            }
+
+            // Against that calibration: the standards read as calibrated pass, one 20 % off fails.
+            public string MassValidation(double[] nts)
+            {
+                using (var form = new frmMassValidationWizard(null, 1))
+                {
+                    Open(form);
+                    foreach (double nt in nts)
+                    {
+                        MassReadings(nt);
+                        form.Measure();
+                    }
+                    return Field<Label>(form, "m_text").Text.Split('\n').Last();
+                }
+            }
+
             // The data log asks the real-time side to log the mass sensor's readings into the next
             // free SensorData file, and says where.
             public string MassDataLog()
@@ -370,5 +420,12 @@ namespace Intellispec.Tests
             Assert.Equal("50", m_scene.MassDataLog());
         }
 
+        [Fact]
+        public void MassCalibrationWizard_MeasuresEachStandardAndKeepsTheTable()
+        {
+            Assert.Equal("False 5 True 0.25:0.8,0.45:0.6,0.6:0.4,0.9:0.2", m_scene.MassCalibration());
+            Assert.Equal("Passed", m_scene.MassValidation(new[] { 0.25, 0.45, 0.6, 0.9 }));
+            Assert.StartsWith("Failed", m_scene.MassValidation(new[] { 0.25, 0.45, 0.72, 0.9 }));
+        }
     }
 }
