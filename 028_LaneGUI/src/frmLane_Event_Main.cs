@@ -337,7 +337,8 @@ namespace Lane_GUI
         {
             try
             {
-                Lane_GUI_ExtendedIO.Instance().Configure();
+                using (frmExtIOConfig form = new frmExtIOConfig())
+                    if (ShowModalForm(form) == DialogResult.OK) Lane_GUI_ExtendedIO.Instance().Configure();
             }
             catch (Exception exc)
             {
@@ -376,7 +377,11 @@ namespace Lane_GUI
             try
             {
                 using (frmPDXPocketDelays form = new frmPDXPocketDelays(LaneConfiguration.Instance().GetPocketDelays()))
-                    ShowModalForm(form);
+                    if (ShowModalForm(form) == DialogResult.OK)
+                    {
+                        LaneConfiguration.Instance().SetPocketDelays(form._EditedDelays);
+                        LaneConfiguration.Instance().Save();
+                    }
             }
             catch (Exception exc)
             {

@@ -357,6 +357,47 @@ namespace Intellispec.Tests
                 }
             }
 
+            // Clearing the alarms by an input: OK sends the extended I/O set-up to the tracker and
+            // keeps its bit in the lane's configuration.
+            public string ExtendedIO()
+            {
+                using (var form = new frmExtIOConfig())
+                {
+                    Open(form);
+                    Sent();
+                    object check = Field<object>(form, "chkClearAlarmsInterrupt");
+                    check.GetType().GetProperty("Checked").SetValue(check, true, null);
+                    bool refused = SaveRefused(form);
+                    return refused + " " + Sent().Count(m => m.StartsWith(REMOTE_FACTORY_MSGS.STATISTICSCOMMANDS_CLASS_NEW + " " + (int)StatisticsCommands.Commands.ConfigExtIO + " "))
+                        + " " + LaneConfiguration.Instance().XIOConfigWord_StaticBits;
+                }
+            }
+
+            // The tracker reports its correlation (part width) data while the screen is open.
+            public string CorrelationDiagnostics()
+            {
+                Sent();
+                using (var form = new frmCorrelationDiagnostics())
+                {
+                    Open(form);
+                    typeof(Form).GetMethod("OnFormClosing", Private).Invoke(form, new object[] { new FormClosingEventArgs(CloseReason.UserClosing, false) });
+                }
+                return string.Join(",", Sent().Where(m => m.StartsWith(PT(PartTrackerCommands.Commands.StartPartWidthCalibration))).Select(m => m.Split(' ')[2]));
+            }
+
+            // The gain slider sets the camera's gain as it moves; OK keeps it in the part program.
+            public string CameraGain()
+            {
+                using (var form = new FormCameraGainAndOffset(0))
+                {
+                    Open(form);
+                    Sent();
+                    Field<PopupDialogLib.HorizontalNumericSlider>(form, "sliderGain").Value = 33;
+                    string sent = Sent().Last(m => m.StartsWith(RC(RemoteCommands.Commands.SetCameraGain)));
+                    return sent.Split(' ')[2] + " " + sent.Split(' ')[3] + " " + SaveRefused(form) + " " + InspectionManager.Instance()._CurrentPartProgram._SensorPartProgram[0]._Gain;
+                }
+            }
+
             // The data log asks the real-time side to log the mass sensor's readings into the next
             // free SensorData file, and says where.
             public string MassDataLog()
@@ -427,5 +468,23 @@ namespace Intellispec.Tests
             Assert.Equal("Passed", m_scene.MassValidation(new[] { 0.25, 0.45, 0.6, 0.9 }));
             Assert.StartsWith("Failed", m_scene.MassValidation(new[] { 0.25, 0.45, 0.72, 0.9 }));
         }
+        [Fact]
+        public void ExtendedIOConfiguration_OkSendsTheSetUpAndKeepsIt()
+        {
+            Assert.Equal("True 1 2", m_scene.ExtendedIO());
+        }
+
+        [Fact]
+        public void CorrelationDiagnostics_TrackerReportsWhileTheScreenIsOpen()
+        {
+            Assert.Equal("1,0", m_scene.CorrelationDiagnostics());
+        }
+
+        [Fact]
+        public void CameraGainAndOffset_SliderSetsTheGainAndOkKeepsIt()
+        {
+            Assert.Equal("0 33 True 33", m_scene.CameraGain());
+        }
+
     }
 }
