@@ -7,24 +7,22 @@ using Selmerix.Localization;
 namespace PopupDialogLib
 {
 	/// <summary>
-	/// Shows a table message (rows of text) in a scrolling box. Changes between BeginUpdate and
-	/// EndUpdate are shown once, at EndUpdate.
+	/// Shows a table message in a scrolling box, laid out and painted by the table's Formatter at
+	/// the control's width. Changes between BeginUpdate and EndUpdate are shown once, at EndUpdate.
 	/// </summary>
 	public class ucTableText : UserControl
 	{
-		private readonly RichTextBox m_text = new RichTextBox();
 		private IMsg m_msg;
+		private TableMsg.Formatter m_formatter;   // the shown message's table; null for none
+		private int m_measuredWidth = -1;          // the width the table was last measured at
 		private int m_updateLevel;
 
 		public event EventHandler<NavigationLinkEventArgs> NavigationLinkClicked;
 
 		public ucTableText()
 		{
-			m_text.ReadOnly = true;
-			m_text.BorderStyle = BorderStyle.None;
-			m_text.Dock = DockStyle.Fill;
-			m_text.TabStop = false;
-			Controls.Add(m_text);
+			AutoScroll = true;
+			SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer, true);
 		}
 
 		public int ThumbLength { get; set; }
@@ -38,12 +36,16 @@ namespace PopupDialogLib
 			get { return m_updateLevel > 0; }
 		}
 
-		public int _HScrollPosition { get; set; }
+		public int _HScrollPosition
+		{
+			get { return -AutoScrollPosition.X; }
+			set { AutoScrollPosition = new Point(value, -AutoScrollPosition.Y); }
+		}
 
 		public int _VScrollPosition
 		{
-			get { return m_text.GetCharIndexFromPosition(Point.Empty); }
-			set { m_text.Select(Math.Max(0, Math.Min(value, m_text.TextLength)), 0); m_text.ScrollToCaret(); }
+			get { return -AutoScrollPosition.Y; }
+			set { AutoScrollPosition = new Point(-AutoScrollPosition.X, value); }
 		}
 
 		public void SetMsg(IMsg msg)
@@ -67,24 +69,46 @@ namespace PopupDialogLib
 		/// <summary>Where the link is shown, in client coordinates (the whole text here).</summary>
 		public Rectangle GetLinkBounds(LinkToken link)
 		{
-			return m_text.Bounds;
+			return ClientRectangle;
 		}
 
 		private void ShowMsg()
 		{
-			m_text.Text = m_msg == null ? string.Empty : m_msg.ToString();
+			m_formatter = null;
+			if (m_msg != null)
+			{
+				TableMsg table = m_msg as TableMsg ?? TableMsg.CreateFrom(m_msg);
+				table.Complete();
+				m_formatter = new TableMsg.Formatter(table);
+				m_formatter.TranslateTable();
+			}
+			// The new table is measured at its paint; till then the scroll range stays, so a scroll
+			// position set right after SetMsg holds.
+			m_measuredWidth = -1;
+			if (m_formatter == null)
+				AutoScrollMinSize = Size.Empty;
+			Invalidate();
+		}
+
+		/// <summary>The table is measured at the width it is painted at, and scrolls when larger.</summary>
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			base.OnPaint(e);
+			if (m_formatter == null)
+				return;
+			if (m_measuredWidth != ClientSize.Width)
+			{
+				m_measuredWidth = ClientSize.Width;
+				m_formatter.MeasureTable(e.Graphics, Font, LayoutHelper.WordWrap, m_measuredWidth);
+				AutoScrollMinSize = m_formatter.Size;
+			}
+			m_formatter.PaintTable(AutoScrollPosition, e.Graphics, Font, TableMsg.Formatter.PaintWhat.Text, ForeColor);
 		}
 
 		protected override void OnFontChanged(EventArgs e)
 		{
 			base.OnFontChanged(e);
-			m_text.Font = Font;
-		}
-
-		protected override void OnForeColorChanged(EventArgs e)
-		{
-			base.OnForeColorChanged(e);
-			m_text.ForeColor = ForeColor;
+			m_measuredWidth = -1;
 		}
 	}
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -156,6 +157,56 @@ namespace Intellispec.Tests
             {
                 EndWizard(program);
                 Selmerix.Localization.ResStr.Recreate(oldTemporaryIDs);
+                Directory.SetCurrentDirectory(oldDirectory);
+                ProjectFileLocations.ResetBaseDriveAndDirectory();
+            }
+        }
+
+        // Select Support Package: the package's configuration (its lane's rows) is painted in the
+        // information box as the table's formatter lays it out, not as one line of text.
+        [Fact]
+        public void TheSelectedPackageShowsItsConfigurationTable()
+        {
+            string zip = SupportPackagingTests.MakePackage();
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Intellispec\FolderSelector\RestoreSupportPackage"))
+                key.SetValue("LastFolder", Path.GetDirectoryName(zip));
+            ProjectFileLocations.BaseDrive = Run.TempFolder();
+            ProjectFileLocations.BaseDirectory = "Selmerix";
+            string oldDirectory = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(LocalizationTests.Texts);   // where the texts are read
+            Type wizardType = typeof(RestoreSupportPackage.SystemRestoreStateTracker).Assembly.GetType("RestoreSupportPackage.frmRestoreSupportPackageWizard", true);
+            Thread program = StartWizard(wizardType);
+            try
+            {
+                Form form = Wizard();
+                object panels = Field(form, "ucRestoreSupportPackagePanels");
+                var ink = (int[])form.Invoke(new Func<object>(() =>
+                {
+                    Call(form, "OnStepSelected", 1);
+                    var list = (ListBox)Field(Field(panels, "ucZipFileSelector"), "m_list");
+                    list.SelectedItem = list.Items.Cast<object>().First(i_ => i_.ToString() == Path.GetFileName(zip));
+                    // The box painted into a bitmap: the rows of pixels that hold any of its text.
+                    var box = (Control)Field(panels, "ucTableTextZipInfo");
+                    using (var bitmap = new Bitmap(box.ClientSize.Width, box.ClientSize.Height))
+                    {
+                        using (Graphics g = Graphics.FromImage(bitmap))
+                        {
+                            g.Clear(Color.Magenta);
+                            Call(box, "OnPaint", new PaintEventArgs(g, box.ClientRectangle));
+                        }
+                        return Enumerable.Range(0, bitmap.Height).Where(y_ => Enumerable.Range(0, bitmap.Width)
+                            .Any(x_ => bitmap.GetPixel(x_, y_).ToArgb() != Color.Magenta.ToArgb())).ToArray();
+                    }
+                }));
+                int lineHeight = (int)form.Invoke(new Func<object>(() => ((Control)Field(panels, "ucTableTextZipInfo")).Font.Height));
+                Assert.NotEmpty(ink);
+                Assert.True(ink.Last() - ink.First() > lineHeight, "the table's rows reach below its first line");
+                form.Invoke(new Action(() => Call(form, "OnOK", null, EventArgs.Empty)));
+                Assert.True(program.Join(10000));
+            }
+            finally
+            {
+                EndWizard(program);
                 Directory.SetCurrentDirectory(oldDirectory);
                 ProjectFileLocations.ResetBaseDriveAndDirectory();
             }
