@@ -171,15 +171,125 @@ namespace Lane_GUI
         public frmPlotStandards(int sensorIndex) : base("Mass Standards", CalibrationText(sensorIndex)) { }
     }
 
+    /// <summary>
+    /// Records a mass sensor's scaling for the current part program: Record takes the sensor's last
+    /// readings, the operator enters each part's weight from the scale, and OK fits weight = intercept +
+    /// slope * reading and keeps it in the part's scaling file, which the sensors then read.
+    /// </summary>
     public class frmMassScalingRecorderWizard : frmSetupDialog
     {
+        readonly int m_sensorIndex;
+        readonly MassScalingPersistence m_persistence;
+        public readonly DataGridView _Parts = new DataGridView { Dock = DockStyle.Fill, AllowUserToAddRows = false };
+
         public frmMassScalingRecorderWizard(int sensorIndex, int laneID, ref MassScalingPersistence persistence, bool isOnline, frmLane lane)
-            : base("Mass Scale Recorder", LaneConfiguration.Instance().SensorConfiguration[sensorIndex].Name) { }
+            : base("Mass Scale Recorder", LaneConfiguration.Instance().SensorConfiguration[sensorIndex].Name + ": run the parts, press Record, then enter each part's weight.")
+        {
+            m_sensorIndex = sensorIndex;
+            m_persistence = persistence = persistence ?? new MassScalingPersistence();
+            m_text.Dock = DockStyle.Top;
+            _Parts.Columns.Add("Reading", "Reading");
+            _Parts.Columns.Add("Weight", "Weight");
+            _Parts.Columns[0].ReadOnly = true;
+            Controls.Add(_Parts);
+            _Parts.BringToFront();
+            var record = new Button { Text = "Record" };
+            record.Click += delegate { Record(); };
+            m_buttons.Controls.Add(record);
+            m_ok.Click += delegate { Save(); };
+        }
+
+        /// <summary>Lists the sensor's last readings (-1: an empty slot), each with a weight to enter.</summary>
+        public unsafe void Record()
+        {
+            InspectionEditCommands.MassRetroResults results;
+            InspectionEditCommands.Instance().GetMassResults(m_sensorIndex, out results);
+            _Parts.Rows.Clear();
+            for (int i = 0; i < 100; i++)
+                if (results.LastMassProcessedReadings[i] != -1)
+                    _Parts.Rows.Add(results.LastMassProcessedReadings[i], "");
+        }
+
+        void Save()
+        {
+            var readings = new List<int>();
+            var weights = new List<int>();
+            int weight;
+            foreach (DataGridViewRow row in _Parts.Rows)
+                if (int.TryParse(System.Convert.ToString(row.Cells[1].Value), out weight))
+                {
+                    readings.Add((int)row.Cells[0].Value);
+                    weights.Add(weight);
+                }
+            if (readings.Count < 2)
+            {
+                DialogResult = DialogResult.None;
+                m_text.Text = "Enter the weights of two parts or more.";
+                return;
+            }
+            double intercept = 0, slope = 0, r = 0;
+            new LinearRegression().RegressionLin(readings.ToArray(), weights.ToArray(), readings.Count, ref intercept, ref slope, ref r);
+            var keys = new Misc.Brinorel.ScalingSupport();
+            var file = new Misc.File.iniFileIO(m_persistence.buildScalingFilespec(m_sensorIndex));
+            file.writeValue(keys.IniFile_coefKey, keys.IniFile_coefSlope, slope.ToString());
+            file.writeValue(keys.IniFile_coefKey, keys.IniFile_coefInterceptY, intercept.ToString());
+            file.writeValue(keys.IniFile_coefKey, keys.IniFile_coefRsquared, r.ToString());
+            file.writeValue(keys.IniFile_coefKey, keys.IniFile_useZeroIntercept, keys.IniFile_False);
+            m_persistence.readScalingCoefficients();
+        }
     }
 
+    /// <summary>
+    /// The mass sensors' scalings of the current part program; Delete removes the selected sensor's
+    /// (its readings are then no longer scaled) and the dialog answers Yes.
+    /// </summary>
     public class frmMassScalingManager : frmSetupDialog
     {
-        public frmMassScalingManager(EditLock editLock) : base("Mass Scale Manager", "") { }
+        readonly MassScalingPersistence m_persistence = new MassScalingPersistence();
+        public readonly ListBox _Sensors = new ListBox { Dock = DockStyle.Fill };
+
+        public frmMassScalingManager(EditLock editLock) : base("Mass Scale Manager", "")
+        {
+            m_text.Dock = DockStyle.Top;
+            Controls.Add(_Sensors);
+            _Sensors.BringToFront();
+            var delete = new Button { Text = "Delete" };
+            delete.Click += delegate { Delete(); };
+            m_buttons.Controls.Add(delete);
+            ShowScalings();
+        }
+
+        void ShowScalings()
+        {
+            _Sensors.Items.Clear();
+            LaneConfiguration config = LaneConfiguration.Instance();
+            for (int i = 0; i < config.NumberOfSensors; i++)
+                if (config.SensorConfiguration[i].SensorType == SensorTypes.kMass)
+                {
+                    MassSensorScaling scaling = config.SensorConfiguration[i].massSensorScaling;
+                    bool scaled = scaling.massSensorIsScaled(m_persistence.buildScalingFilespec(i));
+                    double intercept = 0, slope = 0, r = 0;
+                    bool zero = false;
+                    scaling.getCoefficients(ref intercept, ref slope, ref r, ref zero);
+                    _Sensors.Items.Add(new ScalingItem { SensorIndex = i, Text = config.SensorConfiguration[i].Name + (scaled ? ": " + slope.ToString("0.####") + " x + " + intercept.ToString("0.####") : ": not scaled") });
+                }
+        }
+
+        public void Delete()
+        {
+            var item = _Sensors.SelectedItem as ScalingItem;
+            if (item == null) return;
+            System.IO.File.Delete(m_persistence.buildScalingFilespec(item.SensorIndex));
+            LaneConfiguration.Instance().SensorConfiguration[item.SensorIndex].massSensorScaling.MassSensorCalibration();
+            DialogResult = DialogResult.Yes;
+        }
+
+        class ScalingItem
+        {
+            public int SensorIndex;
+            public string Text;
+            public override string ToString() { return Text; }
+        }
     }
 
     public class frmAdvancedSimConfig : frmSetupDialog

@@ -398,6 +398,34 @@ namespace Intellispec.Tests
                 }
             }
 
+            // Three parts read 100, 200 and 300 and weigh 12, 22 and 32: the recorder keeps weight =
+            // 2 + 0.1 * reading for the part program; the manager shows it and Delete takes it away.
+            public string MassScaling()
+            {
+                var ints = Enumerable.Repeat(-1, 600).ToArray();
+                ints[200] = 100; ints[201] = 200; ints[202] = 300;   // LastMassProcessedReadings
+                Reply(REMOTE_FACTORY_MSGS.INSPECTIONEDITCOMMANDS_CLASS_NEW, (int)InspectionEditCommands.Commands.GetMassResults, ints.SelectMany(BitConverter.GetBytes).ToArray());
+                MassScalingPersistence persistence = null;
+                string error = "";
+                MassSensorScaling scaling = LaneConfiguration.Instance().SensorConfiguration[1].massSensorScaling;
+                using (var form = new frmMassScalingRecorderWizard(1, Lane, ref persistence, false, null))
+                {
+                    Open(form);
+                    form.Record();
+                    for (int i = 0; i < 3; i++) form._Parts.Rows[i].Cells[1].Value = (12 + 10 * i).ToString();
+                    typeof(Button).GetMethod("OnClick", Private).Invoke(Field<Button>(form, "m_ok"), new object[] { EventArgs.Empty });
+                }
+                string recorded = scaling.convertCalibratedToScaled(250, ref error).ToString("0.##");
+                using (var form = new frmMassScalingManager(null))
+                {
+                    Open(form);
+                    recorded += " " + form._Sensors.Items[0];
+                    form._Sensors.SelectedIndex = 0;
+                    form.Delete();
+                    return recorded + " " + form.DialogResult + " " + scaling.convertCalibratedToScaled(250, ref error) + " " + File.Exists(persistence.buildScalingFilespec(1));
+                }
+            }
+
             // The data log asks the real-time side to log the mass sensor's readings into the next
             // free SensorData file, and says where.
             public string MassDataLog()
@@ -484,6 +512,12 @@ namespace Intellispec.Tests
         public void CameraGainAndOffset_SliderSetsTheGainAndOkKeepsIt()
         {
             Assert.Equal("0 33 True 33", m_scene.CameraGain());
+        }
+
+        [Fact]
+        public void MassScaleRecorderAndManager_KeepAndDeleteTheScaling()
+        {
+            Assert.Equal("27 Mass: 0.1 x + 2 Yes 250 False", m_scene.MassScaling());
         }
 
     }
