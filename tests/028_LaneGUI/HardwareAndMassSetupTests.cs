@@ -426,6 +426,21 @@ namespace Intellispec.Tests
                 }
             }
 
+            // A correction applied to all the wheel's 12 pockets; OK hands them back.
+            public string PDXPocketDelays()
+            {
+                LaneConfiguration.Instance().PDXPartsPerRev = 12;
+                LaneConfiguration.Instance().PDXEncoderResolution = 1200;
+                using (var form = new frmPDXPocketDelays(LaneConfiguration.Instance().GetPocketDelays()))
+                {
+                    Open(form);
+                    Field<PopupDialogLib.ucHSlider>(form, "sliderCorrection").Value = 5;
+                    Call(form, "Event_btnApplyToAll_Click", form, EventArgs.Empty);
+                    Call(form, "OnOK");
+                    return form.DialogResult + " " + form._EditedDelays.PocketCount + " " + string.Join(",", Enumerable.Range(0, 12).Select(i => form._EditedDelays[i].Correction).Distinct());
+                }
+            }
+
             // The data log asks the real-time side to log the mass sensor's readings into the next
             // free SensorData file, and says where.
             public string MassDataLog()
@@ -518,6 +533,12 @@ namespace Intellispec.Tests
         public void MassScaleRecorderAndManager_KeepAndDeleteTheScaling()
         {
             Assert.Equal("27 Mass: 0.1 x + 2 Yes 250 False", m_scene.MassScaling());
+        }
+
+        [Fact]
+        public void PDXConfiguration_AppliesACorrectionToAllPockets()
+        {
+            Assert.Equal("OK 12 5", m_scene.PDXPocketDelays());
         }
 
     }
