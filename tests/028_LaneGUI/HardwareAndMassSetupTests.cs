@@ -426,19 +426,69 @@ namespace Intellispec.Tests
                 }
             }
 
-            // A correction applied to all the wheel's 12 pockets; OK hands them back.
+            // Runs act while answering the first form of type T it shows.
+            static void Answer<T>(Action act, Action<T> answer) where T : Form
+            {
+                using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        T form = Application.OpenForms.OfType<T>().FirstOrDefault(f_ => f_.Visible);
+                        if (form == null) return;
+                        timer.Stop();
+                        answer(form);
+                    };
+                    timer.Start();
+                    act();
+                }
+            }
+
+            frmLane m_lane;
+
+            // The lane window's menu handlers, on the sensor last clicked (the camera).
+            void Menu(string handler)
+            {
+                if (m_lane == null)
+                {
+                    Selmerix.Localization.StrID.Initialize();
+                    Selmerix.Localization.ResStr.Recreate(System.Environment.GetEnvironmentVariable("SELMERIX_BASEDRIVE"));
+                    m_lane = new frmLane();
+                    typeof(frmLane).Assembly.GetType("Lane_GUI.Program").GetField("FormLane").SetValue(null, m_lane);
+                }
+                typeof(frmLane).GetField("m_ndxSensorLastClicked", Private).SetValue(m_lane, 0);
+                Call(m_lane, handler, m_lane, EventArgs.Empty);
+            }
+
+            // Dual snap: the camera's choice is kept; the encoder rate alarm: the threshold entered.
+            public string DualSnapAndEncoderAlarm()
+            {
+                Answer<PopupDialogLib.FormSelectionDialog>(() => Menu("Event_tsmiDualSnapConfiguration_Click"), form =>
+                {
+                    typeof(PopupDialogLib.FormSelectionDialog).GetField("m_selectedIndex", Private).SetValue(form, 2);
+                    form.DialogResult = DialogResult.OK;
+                });
+                Answer<PopupDialogLib.KeypadPopup>(() => Menu("Event_tsmiEncoderRateAlarmThreshold_Click"), form =>
+                {
+                    Field<PopupDialogLib.ucValidatedNumberEntry>(form, "txtEnteredNumber")._InputText = "5000";
+                    form.DialogResult = DialogResult.OK;
+                });
+                return (LaneConfiguration.Instance().SensorConfiguration[0].DualSnapType == DualSnapTypes.VirtualCamera) + " " + LaneConfiguration.Instance().ExcessiveEncoderRateThreshold_Hz;
+            }
+
+            // From the menu: a correction applied to all the wheel's 12 pockets; OK keeps them in the
+            // lane's configuration.
             public string PDXPocketDelays()
             {
                 LaneConfiguration.Instance().PDXPartsPerRev = 12;
                 LaneConfiguration.Instance().PDXEncoderResolution = 1200;
-                using (var form = new frmPDXPocketDelays(LaneConfiguration.Instance().GetPocketDelays()))
+                Answer<frmPDXPocketDelays>(() => Menu("Event_tsmiPDXConfiguration_Click"), form =>
                 {
-                    Open(form);
                     Field<PopupDialogLib.ucHSlider>(form, "sliderCorrection").Value = 5;
                     Call(form, "Event_btnApplyToAll_Click", form, EventArgs.Empty);
                     Call(form, "OnOK");
-                    return form.DialogResult + " " + form._EditedDelays.PocketCount + " " + string.Join(",", Enumerable.Range(0, 12).Select(i => form._EditedDelays[i].Correction).Distinct());
-                }
+                });
+                LaneConfigurationLib.PocketDelays kept = LaneConfiguration.Instance().GetPocketDelays();
+                return kept.PocketCount + " " + string.Join(",", Enumerable.Range(0, 12).Select(i => kept[i].Correction).Distinct());
             }
 
             // The data log asks the real-time side to log the mass sensor's readings into the next
@@ -538,7 +588,13 @@ namespace Intellispec.Tests
         [Fact]
         public void PDXConfiguration_AppliesACorrectionToAllPockets()
         {
-            Assert.Equal("OK 12 5", m_scene.PDXPocketDelays());
+            Assert.Equal("12 5", m_scene.PDXPocketDelays());
+        }
+
+        [Fact]
+        public void DualSnapAndEncoderRateAlarm_KeepTheChoiceAndTheThreshold()
+        {
+            Assert.Equal("True 5000", m_scene.DualSnapAndEncoderAlarm());
         }
 
     }
