@@ -316,30 +316,39 @@ namespace Intellispec.Tests
                 Reply(REMOTE_FACTORY_MSGS.INSPECTIONEDITCOMMANDS_CLASS_NEW, (int)InspectionEditCommands.Commands.GetMassResultsAndReset, ints.SelectMany(BitConverter.GetBytes).ToArray());
             }
 
-            // No readings first; then the four standards: OK writes the table to the sensor's memory
-            // and to the cache that the sensor's calibration is read from.
+            // From the menu, no readings first; then the four standards: OK writes the table to the
+            // sensor's memory and to the cache that the sensor's calibration is read from; the
+            // standards' plot follows.
             public string MassCalibration()
             {
-                using (var form = new frmMassCalibrationWizard(null, 1))
-                {
-                    Open(form);
-                    Sent();
-                    MassReadings(0);
-                    bool noReadings = form.Measure();
-                    foreach (double nt in new[] { 0.25, 0.45, 0.6, 0.9 })
+                // The mass sensor's lighting: its low frequency board's RP channel in use, IR 50.
+                ChromaPulseLib.LightingIntensities lighting = InspectionManager.Instance()._CurrentPartProgram._SensorPartProgram[1]._LightingIntensities;
+                lighting[0, 0] = 50;
+                lighting[1, 0] = 1;
+                Sent();
+                bool noReadings = true, plotted = false;
+                Answer<frmMassCalibrationWizard>(() =>
+                    Answer<frmPlotStandards>(() =>
                     {
-                        MassReadings(nt);
-                        form.Measure();
-                    }
-                    string[] sent = Sent();
-                    Button ok = Field<Button>(form, "m_ok");
-                    typeof(Button).GetMethod("OnClick", Private).Invoke(ok, new object[] { EventArgs.Empty });
-                    var msc = new MassSensorCalibration();
-                    new MassCommands().GetMassSensorCalibrationDataFromCache(1, ref msc);
-                    return noReadings + " " + sent.Count(m => m.StartsWith(RC(RemoteCommands.Commands.StartMassCalibrationMode))) + " "
-                        + (Sent().Count(m => m.StartsWith(RC(RemoteCommands.Commands.MassNVRam))) > 0) + " "
-                        + string.Join(",", Enumerable.Range(1, 4).Select(i => msc.xNTtoCalibrated[i] + ":" + Math.Round(msc.yNTtoCalibrated[i], 2)));
-                }
+                        Menu("Event_tsmiMassSensorCalibration_Click", 1);
+                    }, plot => { plotted = true; plot.DialogResult = DialogResult.OK; }),
+                    form =>
+                    {
+                        MassReadings(0);
+                        noReadings = form.Measure();
+                        foreach (double nt in new[] { 0.25, 0.45, 0.6, 0.9 })
+                        {
+                            MassReadings(nt);
+                            form.Measure();
+                        }
+                        typeof(Button).GetMethod("OnClick", Private).Invoke(Field<Button>(form, "m_ok"), new object[] { EventArgs.Empty });
+                    });
+                string[] sent = Sent();
+                var msc = new MassSensorCalibration();
+                new MassCommands().GetMassSensorCalibrationDataFromCache(1, ref msc);
+                return noReadings + " " + sent.Count(m => m.StartsWith(RC(RemoteCommands.Commands.StartMassCalibrationMode))) + " "
+                    + (sent.Count(m => m.StartsWith(RC(RemoteCommands.Commands.MassNVRam))) > 0) + " " + plotted + " "
+                    + string.Join(",", Enumerable.Range(1, 4).Select(i => msc.xNTtoCalibrated[i] + ":" + Math.Round(msc.yNTtoCalibrated[i], 2)));
             }
 
             // Against that calibration: the standards read as calibrated pass, one 20 % off fails.
@@ -446,7 +455,7 @@ namespace Intellispec.Tests
             frmLane m_lane;
 
             // The lane window's menu handlers, on the sensor last clicked (the camera).
-            void Menu(string handler)
+            void Menu(string handler, int sensorIndex = 0)
             {
                 if (m_lane == null)
                 {
@@ -455,7 +464,7 @@ namespace Intellispec.Tests
                     m_lane = new frmLane();
                     typeof(frmLane).Assembly.GetType("Lane_GUI.Program").GetField("FormLane").SetValue(null, m_lane);
                 }
-                typeof(frmLane).GetField("m_ndxSensorLastClicked", Private).SetValue(m_lane, 0);
+                typeof(frmLane).GetField("m_ndxSensorLastClicked", Private).SetValue(m_lane, sensorIndex);
                 Call(m_lane, handler, m_lane, EventArgs.Empty);
             }
 
@@ -557,7 +566,7 @@ namespace Intellispec.Tests
         [Fact]
         public void MassCalibrationWizard_MeasuresEachStandardAndKeepsTheTable()
         {
-            Assert.Equal("False 5 True 0.25:0.8,0.45:0.6,0.6:0.4,0.9:0.2", m_scene.MassCalibration());
+            Assert.Equal("False 5 True True 0.25:0.8,0.45:0.6,0.6:0.4,0.9:0.2", m_scene.MassCalibration());
             Assert.Equal("Passed", m_scene.MassValidation(new[] { 0.25, 0.45, 0.6, 0.9 }));
             Assert.StartsWith("Failed", m_scene.MassValidation(new[] { 0.25, 0.45, 0.72, 0.9 }));
         }
