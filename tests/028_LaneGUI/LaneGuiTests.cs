@@ -18,7 +18,7 @@ namespace Intellispec.Tests
     // reaches it; a station without sensors can't go online.
     public class LaneGuiTests
     {
-        static LaneRemote Lane(int laneID)
+        internal static LaneRemote Lane(int laneID)
         {
             if (ChannelServices.GetChannel("lane-gui-tests") == null)
                 ChannelServices.RegisterChannel(new TcpClientChannel("lane-gui-tests", null), false);
@@ -57,7 +57,7 @@ namespace Intellispec.Tests
             }
         }
 
-        static Process Start(string args)
+        internal static Process Start(string args)
         {
             string baseFolder = Run.TempFolder();
             Directory.CreateDirectory(Path.Combine(baseFolder, "Selmerix", "Logs"));

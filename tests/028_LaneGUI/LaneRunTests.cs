@@ -1,0 +1,118 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Misc.Intellispec;
+using Xunit;
+
+namespace Intellispec.Tests
+{
+    // Lane_GUI's run and monitor jobs: its start with a bad argument, System_Overview's Remoting calls, and its
+    // exit, which ends the LaneRT stand-in.
+    public class LaneRunTests
+    {
+        [Fact]
+        public void ABadArgumentShowsTheArgumentError()
+        {
+            using (var program = new ProgramInDomain("Lane_GUI.exe", "/Lane:1"))
+            {
+                var domain = (AppDomain)typeof(ProgramInDomain).GetField("m_domain", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(program);
+                var probe = (MessageBoxProbe)domain.CreateInstanceFromAndUnwrap(typeof(MessageBoxProbe).Assembly.Location, typeof(MessageBoxProbe).FullName);
+                Assert.Equal("Argument error to LaneGUI: Unrecognized option: /Lane:1", probe.CloseMessageBox());
+                Assert.True(program.Ended(10000));
+            }
+        }
+
+        /// <summary>The process of the LaneRT stand-in that the lane started (its -p&lt;pid&gt; is the lane's).</summary>
+        static int LaneRT(Process lane)
+        {
+            foreach (string dir in Directory.GetDirectories("/proc"))
+            {
+                try
+                {
+                    string[] args = File.ReadAllText(Path.Combine(dir, "cmdline")).Split('\0');
+                    if (args.Any(a => a.EndsWith("Lane_RT.exe")) && args.Contains("-p" + lane.Id)) return int.Parse(Path.GetFileName(dir));
+                }
+                catch (Exception) { }
+            }
+            return 0;
+        }
+
+        [Fact]
+        public void SystemOverviewsCallsReachTheLaneAndItsExitEndsTheStandIn()
+        {
+            using (Process lane = LaneGuiTests.Start("/LaneID:1 /LaneCount:1"))
+            {
+                try
+                {
+                    DateTime started = DateTime.Now;
+                    Exception last = null;
+                    for (int i = 0; i < 120 && !lane.HasExited; i++, Thread.Sleep(1000))
+                    {
+                        try { LaneGuiTests.Lane(1).CanGoOnline(); last = null; break; }
+                        catch (Exception e) { last = e; }
+                    }
+                    Assert.Null(last);
+                    var remote = LaneGuiTests.Lane(1);
+                    int rt = LaneRT(lane);
+                    Assert.NotEqual(0, rt);
+
+                    // The statistics as the stand-in counts them (no parts), and when it last reset them (its start).
+                    int total, defective;
+                    remote.GetStatistics(out total, out defective);
+                    Assert.Equal(0, total);
+                    Assert.Equal(0, defective);
+                    DateTime reset = remote.GetStatisticsLastReset();
+                    Assert.InRange(reset, started.AddMinutes(-1), DateTime.Now);
+                    float[] values; float increment; int first, size, timePerUpdate;
+                    Assert.False(remote.GetTrendData(RemoteClassLib.StatisticsCommands.TrendGraphType.TimeBasedCount, out values, out increment, out first, out size, out timePerUpdate));
+                    Assert.Equal(0, size);
+
+                    // The lane's configuration: its name, no part programs, no sensors, the walk-by without images.
+                    Assert.Equal("Lane 1", remote.GetLaneName());
+                    List<string> names; List<int> ids; List<bool> loaded;
+                    remote.GetPartProgramDescriptors(out names, out ids, out loaded);
+                    Assert.Empty(names);
+                    Assert.False(remote.AnyEnabledSensors());
+                    ImageLib.GroupStatusType[] walkBy;
+                    remote.GetWalkByStatus(out walkBy);
+                    Assert.Equal(16, walkBy.Length);
+                    Assert.False(remote.IsInAlarm());
+                    Assert.False(remote.ModalFormIsOpen());
+
+                    // System_Overview's shut-down: prepare (the stand-in is told), then exit; both processes end.
+                    remote.PrepareShutDown();
+                    remote.Shutdown();
+                    Assert.True(lane.WaitForExit(60000), "Lane_GUI still runs");
+                    Thread.Sleep(1000);
+                    Assert.Equal(0, LaneRT(lane));
+                }
+                finally
+                {
+                    if (!lane.HasExited) lane.Kill();
+                }
+            }
+        }
+    }
+
+    // Lives in the program's domain: reads and closes the message box (Mono's MessageBoxForm) that it shows.
+    public sealed class MessageBoxProbe : MarshalByRefObject
+    {
+        public string CloseMessageBox()
+        {
+            for (int i = 0; i < 300; i++, Thread.Sleep(100))
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.IsHandleCreated);
+                if (box == null) continue;
+                string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
+                box.Invoke(new Action(box.Close));
+                return text;
+            }
+            throw new TimeoutException("message box");
+        }
+    }
+}
