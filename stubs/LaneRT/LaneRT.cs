@@ -40,6 +40,9 @@ namespace LaneRT
                     byte[] reply = e.Message.DataType == MCBinDataType.MCDT_STRUCT_CLASS ? Reply(remoteObject, e.Message.MsgCode) : null;
                     if (remoteObject == REMOTE_FACTORY_MSGS.STATISTICSCOMMANDS_CLASS_NEW && e.Message.MsgCode == 40 && e.Message.Data != null)
                         reply = InspectionRejectRates(e.Message.Data);
+                    if (remoteObject == REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW && e.Message.MsgCode == ThreadTiming.Command && e.Message.Data != null)
+                        reply = ThreadTiming.Answer(lane, e.Message.Data);
+                    ThreadTiming.Record(ThreadTiming.Commands, 1, 1000 * (int)remoteObject + e.Message.MsgCode);
                     if (reply != null || (e.Message.DataType == MCBinDataType.MCDT_STRUCT_CLASS && e.Message.Data == null))
                     {
                         e.Message.Data = reply ?? new byte[0];
@@ -61,7 +64,9 @@ namespace LaneRT
             while (!stop.WaitOne(0))
             {
                 messenger.IncomingEvent.WaitOne(100);
+                ThreadTiming.Record(ThreadTiming.Loop, 1, 0);
                 messenger.DispatchMessages();
+                ThreadTiming.Record(ThreadTiming.Loop, 2, 0);
                 if (guiProcess != 0 && !Alive(guiProcess)) break;
             }
             Thread.Sleep(200);   // the answer to the last command goes out first

@@ -195,19 +195,19 @@ namespace Intellispec.Tests
             AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(dir, "ThreadTiming.exe"));
         }
 
-        static object Get(object o, string name)
+        internal static object Get(object o, string name)
         {
             FieldInfo f = o.GetType().GetField(name, Any);
             return f != null ? f.GetValue(o) : o.GetType().GetProperty(name, Any).GetValue(o, null);
         }
         static void Set(object o, string name, object value) { o.GetType().GetField(name, Any).SetValue(o, value); }
-        static object Call(object o, string name, params object[] args) { return o.GetType().GetMethod(name, Any).Invoke(o, args); }
-        static void Click(Form form, string handler, string button) { Call(form, handler, Get(form, button), EventArgs.Empty); }
+        internal static object Call(object o, string name, params object[] args) { return o.GetType().GetMethod(name, Any).Invoke(o, args); }
+        internal static void Click(Form form, string handler, string button) { Call(form, handler, Get(form, button), EventArgs.Empty); }
 
         // Runs show() while a timer answers the dialog of type T once it is up; an exception in
         // the viewer's code fails the test instead of opening WinForms' error dialog (those of
         // PopupDialogLib's gdi32 painting under Mono are that library's).
-        static void WithDialog<T>(Action show, Action<T> answer) where T : Form
+        internal static void WithDialog<T>(Action show, Action<T> answer) where T : Form
         {
             Exception failure = null;
             System.Threading.ThreadExceptionEventHandler onError = (s, e) =>
@@ -241,7 +241,7 @@ namespace Intellispec.Tests
 
         // The standalone viewer as its program starts it: it asks for a dump of the Timing
         // folder at once; the user picks the file and confirms.
-        static Form OpenViewer(string path)
+        internal static Form OpenViewer(string path)
         {
             Form form = (Form)Activator.CreateInstance(typeof(FormRTThreadTimingV2), Any, null, new object[] { true }, null);
             WithDialog<FormFolderAndFileSelector>(form.Show, selector =>
