@@ -522,7 +522,7 @@ namespace Intellispec.Tests
         }
 
         [Fact]
-        public void PartPresentDelayCalibration_SendsTheDelayAndOkSavesIt()
+        public void PartPresentDelayCalibration_SendsTheDelayAndOkKeepsIt()
         {
             Assert.Equal("1234 True 1234", m_scene.PartPresentDelay());
         }
