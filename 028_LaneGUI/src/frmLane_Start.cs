@@ -46,6 +46,7 @@ namespace Lane_GUI
             m_Graphs = new Lane_GUI_Graphs(new[] { graphControlLane1, graphControlLane2, graphControlLane3 }, graphControlSensor1, m_chartMenusLaneHAxis, chartMenuSensorHAxis1);
             m_RejectImages = new Lane_GUI_RejectImages(defectImageViewerLane1, defectImageViewerSensor1);
             m_WalkBy.SetControls(walkByGraphicLane1, walkByGraphicLane2);
+            Lane_GUI_AutoLearn.Instance().Initialize(tsmiAutoLearnConfiguration);
             m_FOD = new Lane_GUI_FreezeOnDefect(this);
             m_Reports = new Lane_GUI_Reports();
 

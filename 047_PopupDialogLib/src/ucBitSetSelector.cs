@@ -10,8 +10,12 @@ namespace PopupDialogLib
 	/// Bits in _DisableBits cannot be changed; in the mask row they show
 	/// _DisabledBitsReferenceCharacter. A change raises ValueChanged, telling which row changed.
 	/// </summary>
-	public class ucBitSetSelector : UserControl
+	public class ucBitSetSelector : UserControl, System.ComponentModel.ISupportInitialize
 	{
+		// The designer brackets its settings with BeginInit/EndInit; nothing waits for them.
+		public void BeginInit() { }
+		public void EndInit() { }
+
 		public class ValueChangedEventArgs : EventArgs
 		{
 			public ValueChangedEventArgs(bool isMask) { _IsMask = isMask; }

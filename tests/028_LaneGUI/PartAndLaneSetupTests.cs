@@ -124,10 +124,24 @@ namespace Intellispec.Tests
             public Scene()
             {
                 Queue("RemoteFactory", e => e.Message.Result = e.Message.MsgCode);
+                // (The stand-in's own copy of the library comes with it: its enum is its own.)
+                MethodInfo standIn = Assembly.LoadFrom(Path.Combine(Run.Bin, "Lane_RT.exe")).GetType("LaneRT.Program").GetMethod("Reply", BindingFlags.NonPublic | BindingFlags.Static);
                 foreach (REMOTE_FACTORY_MSGS id in Enum.GetValues(typeof(REMOTE_FACTORY_MSGS)))
                 {
                     REMOTE_FACTORY_MSGS remote = id;
-                    Queue(((int)id).ToString(), e => { lock (m_sent) m_sent.Add(remote + ":" + e.Message.MsgCode); e.Message.Result = 0; });
+                    Queue(((int)id).ToString(), e =>
+                    {
+                        lock (m_sent) m_sent.Add(remote + ":" + e.Message.MsgCode);
+                        e.Message.Result = 0;
+                        // A getter gets the structure the LaneRT stand-in answers it with.
+                        if (e.Message.DataType != MCBinDataType.MCDT_STRUCT_CLASS) return;
+                        var reply = (byte[])standIn.Invoke(null, new[] { Enum.ToObject(standIn.GetParameters()[0].ParameterType, (int)remote), e.Message.MsgCode });
+                        if (remote == REMOTE_FACTORY_MSGS.STATISTICSCOMMANDS_CLASS_NEW && e.Message.MsgCode == 40 && e.Message.Data != null)
+                            reply = (byte[])standIn.DeclaringType.GetMethod("InspectionRejectRates", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { e.Message.Data });
+                        if (reply == null && e.Message.Data != null) return;
+                        e.Message.Data = reply ?? new byte[0];
+                        e.Message.DataSize = e.Message.Data.Length;
+                    });
                 }
                 m_server = new MCSocketTransport { MessengerAddress = "127.0.0.1", MessengerPort = 6000 + 2 * Lane, TransportMode = MCInetTransportMode.stmServer };
                 m_server.Messenger = m_rt;
@@ -253,9 +267,9 @@ namespace Intellispec.Tests
                     show();
                 }
                 Application.ThreadException -= onError;
-                if (failure == null && !answered) failure = new Exception(typeof(TForm).Name + " did not open");
                 if (failure != null) throw new Exception(failure.ToString());
                 Failures();
+                if (!answered) throw new Exception(typeof(TForm).Name + " did not open");
             }
 
             // An exception handed to the default handler fails the job.
@@ -478,6 +492,44 @@ namespace Intellispec.Tests
                 return new[] { (chosen != null).ToString(), (Saved().CostTrendLabel == chosen).ToString() };
             }
 
+            // The Lane setup menu opens, and its Auto-Learn Configuration turns auto-learn on: saved and sent.
+            public string[] AutoLearn()
+            {
+                Call(m_lane, "Event_tsmiLaneSetup_DropDownOpening", m_lane, EventArgs.Empty);
+                Failures();
+                Sent();
+                var item = Field<ToolStripMenuItem>(m_lane, "tsmiAutoLearnConfiguration");
+                Menu<FormAutoLearnConfiguration>(() => typeof(ToolStripItem).GetMethod("OnClick", Private).Invoke(item, new object[] { EventArgs.Empty }), form =>
+                {
+                    Field<PopupDialogLib.PTransCheckBoxV2>(form, "chkAutoLearnEnabled").Checked = true;
+                    Press(form, "Event_ucControlButtons_ButtonClicked", PopupDialogLib.ControlButton.OK);
+                });
+                return new[]
+                {
+                    Saved().AutoLearnEnabled.ToString(),
+                    Sent().Contains(Code(REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW, RemoteCommands.Commands.SetAutoLearnGlobalSettings)).ToString(),
+                };
+            }
+
+            // Statistic Grid Configuration: the total parts column off, saved in the lane's file.
+            public string[] StatisticsGridConfiguration()
+            {
+                Menu<FormStatisticsGridConfiguration>("Event_tsmiStatisticsGridConfiguration_Click", form =>
+                {
+                    Field<PopupDialogLib.PTransCheckBox>(form, "chkShowTotalParts").Checked = false;
+                    Call(form, "OnOK", form, EventArgs.Empty);
+                });
+                return new[] { Saved().ShowTotalParts.ToString() };
+            }
+
+            // SmartCAL opens under the edit session.
+            public string[] SmartCAL()
+            {
+                string title = null;
+                Menu<frmSmartCAL>("Event_tsmiSmartCAL_Click", form => { title = form.Text; form.DialogResult = DialogResult.OK; });
+                return new[] { title };
+            }
+
             // Manage Part Programs: "Bottle" is copied to "Can", Can is selected to run and the real-time side
             // is told its ID.
             public string[] ManagePartPrograms()
@@ -583,6 +635,23 @@ namespace Intellispec.Tests
         public void ChartConfiguration_IsSaved()
         {
             Assert.Equal(new[] { "True", "True" }, m_lane.Ask("ChartConfiguration"));
+        }
+            [Fact]
+        public void AutoLearn_MenuOpensItsConfigurationWhichIsSavedAndSent()
+        {
+            Assert.Equal(new[] { "True", "True" }, m_lane.Ask("AutoLearn"));
+        }
+
+        [Fact]
+        public void StatisticsGridConfiguration_IsSaved()
+        {
+            Assert.Equal(new[] { "False" }, m_lane.Ask("StatisticsGridConfiguration"));
+        }
+
+        [Fact]
+        public void SmartCAL_Opens()
+        {
+            Assert.Equal(new[] { "SmartCAL" }, m_lane.Ask("SmartCAL"));
         }
     }
 }
