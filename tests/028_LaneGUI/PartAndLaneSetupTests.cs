@@ -29,6 +29,7 @@ namespace Intellispec.Tests
         public sealed class LaneProcess : IDisposable
         {
             readonly Process m_lane;
+            readonly System.Text.StringBuilder m_errors = new System.Text.StringBuilder();
 
             // An empty Lane_GUI.exe whose Main runs Host, on the library and tests of out/tests.
             public LaneProcess()
@@ -51,11 +52,14 @@ namespace Intellispec.Tests
                     UseShellExecute = false,
                     RedirectStandardInput = true,
                     RedirectStandardOutput = true,
+                    RedirectStandardError = true,
                 };
                 info.EnvironmentVariables["MONO_PATH"] = Run.Tests;
                 info.EnvironmentVariables["SELMERIX_BASEDRIVE"] = dir;
                 info.EnvironmentVariables["MONO_IOMAP"] = "all";
                 m_lane = Process.Start(info);
+                m_lane.ErrorDataReceived += (s, e) => { lock (m_errors) m_errors.AppendLine(e.Data); };
+                m_lane.BeginErrorReadLine();
                 Ask("Ready");
             }
 
@@ -70,7 +74,7 @@ namespace Intellispec.Tests
                 });
                 if (!read.Wait(120000)) m_lane.Kill();
                 string reply = read.Result;
-                if (reply == null) throw new Exception("the lane ended");
+                if (reply == null) { m_lane.WaitForExit(5000); lock (m_errors) throw new Exception("the lane ended (" + m_lane.ExitCode + "): " + m_errors); }
                 if (reply.StartsWith("@@!")) throw new Exception(reply.Substring(3).Replace("\t", "\n"));
                 return reply.Substring(2).Split('|');
             }
@@ -168,6 +172,13 @@ namespace Intellispec.Tests
                 config.SensorConfiguration[0].DataHeight = 480;
                 Assert.True(config.Save(Lane, true));
                 Assert.True(LaneConfiguration.Instance().Load());
+                // The station's walk-by part types: two, of two and three groups.
+                string walkBy = Path.Combine(System.Environment.GetEnvironmentVariable("SELMERIX_BASEDRIVE"), "Selmerix", "WalkBy");
+                Directory.CreateDirectory(walkBy);
+                string group = "<group_metrics><start_x>0</start_x><start_y>0</start_y><break_x>10</break_x><break_y>10</break_y></group_metrics>";
+                File.WriteAllText(Path.Combine(walkBy, "WalkByDefinitions.xml"), "<walk_by>" +
+                    "<part_metrics><name>Cap</name><number_of_groups>2</number_of_groups><small_width>100</small_width><medium_width>200</medium_width><large_width>400</large_width>" + group + group + "</part_metrics>" +
+                    "<part_metrics><name>Vial</name><number_of_groups>3</number_of_groups><small_width>100</small_width><medium_width>200</medium_width><large_width>400</large_width>" + group + group + group + "</part_metrics></walk_by>");
                 // The lane runs the part program "Bottle".
                 using (EditLock editLock = InspectionEditCommands.Instance().TryLockEditSession(EditSessionCaller.Lane_Manage_Parts))
                     Assert.True(InspectionManager.Instance().SelectPart(editLock, InspectionManager.Instance().CreatePart("Bottle")));
@@ -242,7 +253,7 @@ namespace Intellispec.Tests
                 {
                     timer.Tick += (s, e) =>
                     {
-                        TForm form = Application.OpenForms.OfType<TForm>().FirstOrDefault(f_ => f_.Visible);
+                        TForm form = Application.OpenForms.OfType<TForm>().FirstOrDefault(f_ => f_.Visible && f_.Modal);
                         if (form == null)
                         {
                             if (++ticks < 100) return;
@@ -299,13 +310,6 @@ namespace Intellispec.Tests
             // Change Part Type: another walk-by part type, kept in the current part program.
             public string[] ChangePartType()
             {
-                // The station's walk-by part types: two, of two and three groups.
-                string walkBy = Path.Combine(System.Environment.GetEnvironmentVariable("SELMERIX_BASEDRIVE"), "Selmerix", "WalkBy");
-                Directory.CreateDirectory(walkBy);
-                string group = "<group_metrics><start_x>0</start_x><start_y>0</start_y><break_x>10</break_x><break_y>10</break_y></group_metrics>";
-                File.WriteAllText(Path.Combine(walkBy, "WalkByDefinitions.xml"), "<walk_by>" +
-                    "<part_metrics><name>Cap</name><number_of_groups>2</number_of_groups><small_width>100</small_width><medium_width>200</medium_width><large_width>400</large_width>" + group + group + "</part_metrics>" +
-                    "<part_metrics><name>Vial</name><number_of_groups>3</number_of_groups><small_width>100</small_width><medium_width>200</medium_width><large_width>400</large_width>" + group + group + group + "</part_metrics></walk_by>");
                 GroupPartTypeID before = InspectionManager.Instance()._CurrentPartProgram._ConfiguredPartType;
                 GroupPartTypeID chosen = GroupPartTypeID.NotInitialized;
                 Menu<FormChangePartType>("Event_tsmiChangePartType_Click", form =>
@@ -530,6 +534,57 @@ namespace Intellispec.Tests
                 return new[] { title };
             }
 
+            // Image Source > Simulated (answered Yes) disables every rejecter; From Sensor puts them back.
+            public string[] ImageSource()
+            {
+                bool before = LaneConfiguration.Instance().SensorConfiguration[0].DisableRejecter;
+                Sent();
+                Menu<PopupDialogLib.PMessageBoxDlg>("Event_tsmiImageSourceSimulated_Click", box => box.DialogResult = DialogResult.Yes);
+                string simulated = Saved().SensorConfiguration[0].DisableRejecter + " " + Field<ToolStripMenuItem>(m_lane, "tsmi_ImageSource2_Simulated").Checked;
+                bool told = Sent().Contains(Code(REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW, RemoteCommands.Commands.SetRejectorDisable));
+                Call(m_lane, "Event_tsmiImageSourceFromSensor_Click", m_lane, EventArgs.Empty);
+                Failures();
+                return new[]
+                {
+                    simulated, told.ToString(),
+                    (Saved().SensorConfiguration[0].DisableRejecter == before).ToString(),
+                    Field<ToolStripMenuItem>(m_lane, "tsmi_ImageSource2_FromSensor").Checked.ToString(),
+                };
+            }
+
+            // Skip Next Parts: on, for 12 parts, saved in the lane's file.
+            public string[] SkipNextParts()
+            {
+                Menu<Form>("Event_tsmiSkipNextPartsConfig_Click", form =>  // frmSkipNextPartsConfig (internal)
+                {
+                    Field<CheckBox>(form, "chkActive").Checked = true;
+                    Field<NumericUpDown>(form, "numParts").Value = 12;
+                    ((Button)form.Controls["btnOK"]).PerformClick();
+                });
+                LaneConfiguration saved = Saved();
+                return new[] { saved.SkipNextParts.ToString(), saved.NumberOfPartsToSkip.ToString() };
+            }
+
+            // Walk By Setup: the walk-by shows the groups of the part program's part type.
+            public string[] WalkBy()
+            {
+                Call(m_lane, "Event_tsmiWalkBy_Click", m_lane, EventArgs.Empty);
+                Failures();
+                return new[]
+                {
+                    Field<OverviewControlsLib.WalkByGraphic>(m_lane, "walkByGraphicLane1").NumberOfGroups.ToString(),
+                    ImageLib.LaneWalkByBitmaps.NumberOfGroups.ToString(),
+                };
+            }
+
+            // Select Inspections: OK keeps the trend chart's inspections in the sensor's part program.
+            public string[] SelectInspections()
+            {
+                InspectionManager.Instance()._CurrentPartProgram._SensorPartProgram[0]._TrendChartInspections = null;
+                Menu<frmSelectInspectionsForCharts>("Event_tsmiSelectInspections_Click", form => Call(form, "OnOK", form, EventArgs.Empty));
+                return new[] { (InspectionManager.Instance()._CurrentPartProgram._SensorPartProgram[0]._TrendChartInspections != null).ToString() };
+            }
+
             // Manage Part Programs: "Bottle" is copied to "Can", Can is selected to run and the real-time side
             // is told its ID.
             public string[] ManagePartPrograms()
@@ -652,6 +707,30 @@ namespace Intellispec.Tests
         public void SmartCAL_Opens()
         {
             Assert.Equal(new[] { "SmartCAL" }, m_lane.Ask("SmartCAL"));
+        }
+            [Fact]
+        public void ImageSource_SimulatedDisablesTheRejectersAndFromSensorRestoresThem()
+        {
+            Assert.Equal(new[] { "True True", "True", "True", "True" }, m_lane.Ask("ImageSource"));
+        }
+
+        [Fact]
+        public void SkipNextParts_IsSaved()
+        {
+            Assert.Equal(new[] { "True", "12" }, m_lane.Ask("SkipNextParts"));
+        }
+
+        [Fact]
+        public void WalkBy_ShowsThePartTypesGroups()
+        {
+            string[] r = m_lane.Ask("WalkBy");
+            Assert.Equal(r[1], r[0]);
+        }
+
+        [Fact]
+        public void SelectInspections_KeepsTheTrendChartsInspections()
+        {
+            Assert.Equal(new[] { "True" }, m_lane.Ask("SelectInspections"));
         }
     }
 }
