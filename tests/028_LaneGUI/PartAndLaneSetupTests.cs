@@ -46,6 +46,11 @@ namespace Intellispec.Tests
                 tb.CreateType();
                 ab.SetEntryPoint(main);
                 ab.Save("Lane_GUI.exe");
+                // The station's theme images, as IntellispecResources.exe extracts them.
+                var themes = new ProcessStartInfo("mono", "\"" + Path.Combine(Run.Bin, "IntellispecResources.exe") + "\"") { WorkingDirectory = Run.Bin, UseShellExecute = false };
+                themes.EnvironmentVariables["SELMERIX_BASEDRIVE"] = dir;
+                using (Process extract = Process.Start(themes))
+                    Assert.True(extract.WaitForExit(120000) && extract.ExitCode == 0);
                 var info = new ProcessStartInfo("mono", "--debug \"" + Path.Combine(dir, "Lane_GUI.exe") + "\"")
                 {
                     WorkingDirectory = LocalizationTests.Texts,
@@ -72,7 +77,7 @@ namespace Intellispec.Tests
                     while ((line = m_lane.StandardOutput.ReadLine()) != null && !line.StartsWith("@@")) { }
                     return line;
                 });
-                if (!read.Wait(120000)) m_lane.Kill();
+                if (!read.Wait(60000)) m_lane.Kill();
                 string reply = read.Result;
                 if (reply == null) { m_lane.WaitForExit(5000); lock (m_errors) throw new Exception("the lane ended (" + m_lane.ExitCode + "): " + m_errors); }
                 if (reply.StartsWith("@@!")) throw new Exception(reply.Substring(3).Replace("\t", "\n"));
@@ -170,6 +175,8 @@ namespace Intellispec.Tests
                 config.SensorConfiguration[0].SensorType = SensorTypes.ColorCamera;
                 config.SensorConfiguration[0].DataWidth = 640;
                 config.SensorConfiguration[0].DataHeight = 480;
+                config.NumberOfServos = 1;
+                config.Servo[0].Name = "Height";
                 Assert.True(config.Save(Lane, true));
                 Assert.True(LaneConfiguration.Instance().Load());
                 // The station's walk-by part types: two, of two and three groups.
@@ -585,6 +592,65 @@ namespace Intellispec.Tests
                 return new[] { (InspectionManager.Instance()._CurrentPartProgram._SensorPartProgram[0]._TrendChartInspections != null).ToString() };
             }
 
+            // Clear All Defect Images: the lane's and the camera's defect images are cleared by the real-time side.
+            public string[] ClearAllDefectImages()
+            {
+                Sent();
+                Call(m_lane, "Event_tsmiClearAllDefectImages_Click", m_lane, EventArgs.Empty);
+                Failures();
+                string[] sent = Sent();
+                return new[]
+                {
+                    sent.Contains(Code(REMOTE_FACTORY_MSGS.IMAGECOMMANDS_CLASS_NEW, ImageCommands.Commands.ClearAllDefectImages)).ToString(),
+                    sent.Contains(Code(REMOTE_FACTORY_MSGS.IMAGECOMMANDS_CLASS_NEW, ImageCommands.Commands.ClearLast100Images)).ToString(),
+                };
+            }
+
+            // Adjust Servo Setpoints: OK ends the offline trigger calibration that the screen runs.
+            public string[] ServoSetpoints()
+            {
+                Sent();
+                Menu<FormAdjustServoSetpoints>("Event_tsmiAdjustServoSetpoints_Click", form => Call(form, "OnOK"));
+                return new[] { Sent().Contains(Code(REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW, RemoteCommands.Commands.StopOfflineTriggerCalibration)).ToString() };
+            }
+
+            // Part Width Calibration: Calibrate starts the part tracker's part-width calibration, pressed again stops it.
+            public string[] PartWidthCalibration()
+            {
+                Sent();
+                Menu<frmPartWidthCalibration>("Event_tsmiPartWidthCalibration_Click", form =>
+                {
+                    var calibrate = Field<PopupDialogLib.PTransTextButtonV2>(form, "btnCalibrate");
+                    calibrate._IsPressed = true;
+                    Call(form, "Event_btnCalibrate_Click", calibrate, EventArgs.Empty);
+                    calibrate._IsPressed = false;
+                    Call(form, "Event_btnCalibrate_Click", calibrate, EventArgs.Empty);
+                    Press(form, "Event_ucControlButtons_ButtonClicked", PopupDialogLib.ControlButton.Cancel);
+                });
+                return new[] { Sent().Count(c => c == Code(REMOTE_FACTORY_MSGS.PARTTRACKERCOMMANDS_CLASS_NEW, PartTrackerCommands.Commands.StartPartWidthCalibration)).ToString() };
+            }
+
+            // Select Measurements: its "under construction" box, then the measurements for the SPC charts.
+            public string[] SelectMeasurements()
+            {
+                string shown = null;
+                Menu<PopupDialogLib.PMessageBoxDlg>("Event_tsmiSelectMeasurements_Click", box =>
+                {
+                    var next = new System.Windows.Forms.Timer { Interval = 200 };
+                    next.Tick += (s_, e_) =>
+                    {
+                        var form = Application.OpenForms.OfType<frmSelectMeasurementsForSPC>().FirstOrDefault(f_ => f_.Visible && f_.Modal);
+                        if (form == null) return;
+                        next.Dispose();
+                        shown = form.GetType().Name;
+                        Call(form, "OnOK", form, EventArgs.Empty);
+                    };
+                    next.Start();
+                    box.DialogResult = DialogResult.OK;
+                });
+                return new[] { shown };
+            }
+
             // Manage Part Programs: "Bottle" is copied to "Can", Can is selected to run and the real-time side
             // is told its ID.
             public string[] ManagePartPrograms()
@@ -731,6 +797,29 @@ namespace Intellispec.Tests
         public void SelectInspections_KeepsTheTrendChartsInspections()
         {
             Assert.Equal(new[] { "True" }, m_lane.Ask("SelectInspections"));
+        }
+            [Fact]
+        public void ClearAllDefectImages_ClearsThemInTheRealTimeProcess()
+        {
+            Assert.Equal(new[] { "True", "True" }, m_lane.Ask("ClearAllDefectImages"));
+        }
+
+        [Fact]
+        public void ServoSetpoints_OkEndsTheOfflineCalibration()
+        {
+            Assert.Equal(new[] { "True" }, m_lane.Ask("ServoSetpoints"));
+        }
+
+        [Fact]
+        public void PartWidthCalibration_StartsAndStops()
+        {
+            Assert.Equal(new[] { "2" }, m_lane.Ask("PartWidthCalibration"));
+        }
+
+        [Fact]
+        public void SelectMeasurements_Opens()
+        {
+            Assert.Equal(new[] { "frmSelectMeasurementsForSPC" }, m_lane.Ask("SelectMeasurements"));
         }
     }
 }
