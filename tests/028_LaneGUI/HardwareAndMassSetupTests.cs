@@ -17,7 +17,7 @@ namespace Intellispec.Tests
 {
     // Hardware setup and mass sensor menus of Lane_GUI: the screens the menus open, on a lane of a
     // colour camera and a mass sensor, against a real-time side that records each command it answers.
-    public class HardwareAndMassSetupTests : IClassFixture<HardwareAndMassSetupTests.LaneDomain>
+    public partial class HardwareAndMassSetupTests : IClassFixture<HardwareAndMassSetupTests.LaneDomain>
     {
         public sealed class LaneDomain : IDisposable
         {
@@ -46,7 +46,7 @@ namespace Intellispec.Tests
 
         // Lives in the lane's domain: the real-time side on 127.0.0.1:6000+2*lane (answers 0, hands
         // data back as it came or as a reply set here, and logs "object code param1 param2").
-        public sealed class Scene : MarshalByRefObject
+        public sealed partial class Scene : MarshalByRefObject
         {
             const int Lane = 87;
             const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
@@ -55,7 +55,7 @@ namespace Intellispec.Tests
             readonly Thread m_dispatcher;
             volatile bool m_stop;
             readonly List<string> m_log = new List<string>();
-            readonly Dictionary<string, byte[]> m_replies = new Dictionary<string, byte[]>();
+            readonly Dictionary<string, Func<byte[]>> m_replies = new Dictionary<string, Func<byte[]>>();
 
             public Scene()
             {
@@ -69,14 +69,15 @@ namespace Intellispec.Tests
                     {
                         e.Message.Result = 0;
                         string key = o + " " + e.Message.MsgCode;
-                        byte[] reply;
+                        Func<byte[]> reply;
                         lock (m_log)
                         {
                             byte[] d = e.Message.Data;
                             m_log.Add(key + " " + e.Message.Param1 + " " + e.Message.Param2 + (d != null && d.Length >= 4 ? " " + BitConverter.ToInt32(d, 0) : ""));
                             m_replies.TryGetValue(key, out reply);
                         }
-                        if (reply != null) { e.Message.Data = reply; e.Message.DataSize = reply.Length; }
+                        byte[] data = reply?.Invoke();
+                        if (data != null) { e.Message.Data = data; e.Message.DataSize = data.Length; }
                     });
                 }
                 // The tracker's board (motherboard type 0) and its inputs (all off, time stamp 1).
@@ -128,7 +129,9 @@ namespace Intellispec.Tests
                 lock (m_log) { string[] sent = m_log.ToArray(); m_log.Clear(); return sent; }
             }
 
-            void Reply(REMOTE_FACTORY_MSGS o, int code, byte[] data) { lock (m_log) m_replies[o + " " + code] = data; }
+            void Reply(REMOTE_FACTORY_MSGS o, int code, byte[] data) { Reply(o, code, () => data); }
+            // A reply made as each command comes.
+            void Reply(REMOTE_FACTORY_MSGS o, int code, Func<byte[]> data) { lock (m_log) m_replies[o + " " + code] = data; }
 
             // InputOutputStates: outputs, board temperature 0, time stamp 1, inputs.
             static byte[] Inputs(uint outputs, uint inputs)
