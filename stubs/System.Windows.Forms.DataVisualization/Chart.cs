@@ -49,16 +49,13 @@ namespace System.Windows.Forms.DataVisualization.Charting
 	{
 		public double XValue { get; set; }
 		public double[] YValues { get; set; }
-		public bool IsEmpty { get { return double.IsNaN(YValues[0]); } }
+		internal bool IsEmpty { get { return double.IsNaN(YValues[0]); } }
 	}
 
 	public class DataPointCollection : IEnumerable<DataPoint>
 	{
 		readonly List<DataPoint> m_points = new List<DataPoint>();
 		internal Series Series;
-
-		public int Count { get { return m_points.Count; } }
-		public DataPoint this[int index] { get { return m_points[index]; } }
 
 		public int AddXY(double x, double y)
 		{
@@ -93,18 +90,15 @@ namespace System.Windows.Forms.DataVisualization.Charting
 		internal void Changed() { if (Chart != null) Chart.Invalidate(); }
 	}
 
-	/// <summary>A list whose items are also found by name; Add hands each item to the chart.</summary>
-	public class ChartNamedCollection<T> : IEnumerable<T>
+	/// <summary>The chart's areas, legends or series; Add hands each item to the chart.</summary>
+	public class ChartElementCollection<T> : IEnumerable<T>
 	{
 		readonly List<T> m_items = new List<T>();
-		readonly Func<T, string> m_name;
 		readonly Action<T> m_added;
 
-		internal ChartNamedCollection(Func<T, string> name, Action<T> added) { m_name = name; m_added = added; }
+		internal ChartElementCollection(Action<T> added) { m_added = added; }
 
-		public int Count { get { return m_items.Count; } }
 		public T this[int index] { get { return m_items[index]; } }
-		public T this[string name] { get { return m_items.Find(i => m_name(i) == name); } }
 
 		public void Add(T item)
 		{
@@ -120,15 +114,15 @@ namespace System.Windows.Forms.DataVisualization.Charting
 	{
 		public Chart()
 		{
-			ChartAreas = new ChartNamedCollection<ChartArea>(a => a.Name, a => Invalidate());
-			Legends = new ChartNamedCollection<Legend>(l => l.Name, l => Invalidate());
-			Series = new ChartNamedCollection<Series>(s => s.Name, s => { s.Chart = this; Invalidate(); });
+			ChartAreas = new ChartElementCollection<ChartArea>(a => Invalidate());
+			Legends = new ChartElementCollection<Legend>(l => Invalidate());
+			Series = new ChartElementCollection<Series>(s => { s.Chart = this; Invalidate(); });
 			SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.UserPaint, true);
 		}
 
-		public ChartNamedCollection<ChartArea> ChartAreas { get; }
-		public ChartNamedCollection<Legend> Legends { get; }
-		public ChartNamedCollection<Series> Series { get; }
+		public ChartElementCollection<ChartArea> ChartAreas { get; }
+		public ChartElementCollection<Legend> Legends { get; }
+		public ChartElementCollection<Series> Series { get; }
 		public ChartColorPalette Palette { get; set; }
 
 		public void BeginInit() { }
