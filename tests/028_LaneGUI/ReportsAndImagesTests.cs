@@ -1,0 +1,199 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using ClosedXML.Excel;
+using PopupDialogLib;
+using Lane_GUI;
+using Xunit;
+
+namespace Intellispec.Tests
+{
+    // Lane_GUI's statistics, reports and images menus, pressed in Lane_GUI.exe itself (/LaneID:1 /LaneCount:1),
+    // run in an application domain of the test's process with the LaneRT stand-in as its real-time process.
+    public class ReportsAndImagesTests : IClassFixture<ReportsAndImagesTests.LaneInDomain>
+    {
+        public sealed class LaneInDomain : IDisposable
+        {
+            readonly string m_cwd = Directory.GetCurrentDirectory();
+            readonly string m_base = System.Environment.GetEnvironmentVariable("SELMERIX_BASEDRIVE");
+            readonly Thread m_main;
+            public readonly string BaseFolder = Run.TempFolder();
+            public readonly LaneDriver Driver;
+
+            public LaneInDomain()
+            {
+                Directory.CreateDirectory(Path.Combine(BaseFolder, "Selmerix", "Logs"));
+                // The station of one lane as LaneGuiTests makes it, with the real-time process where it is installed.
+                typeof(LaneGuiTests).GetMethod("Configure", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { BaseFolder });
+                string laneRT = Path.Combine(BaseFolder, "Selmerix", "bin", "LaneRT");
+                Directory.CreateDirectory(laneRT);
+                File.Copy(Path.Combine(Run.Bin, "Lane_RT.exe"), Path.Combine(laneRT, "Lane_RT.exe"));
+                System.Environment.SetEnvironmentVariable("SELMERIX_BASEDRIVE", BaseFolder);
+                Directory.SetCurrentDirectory(LocalizationTests.Texts);
+                AppDomain domain = AppDomain.CreateDomain("Lane_GUI", null, new AppDomainSetup { ApplicationBase = Run.Bin });
+                domain.Load(AssemblyName.GetAssemblyName(Path.Combine(Run.Bin, "Intellispec.dll")));
+                Directory.CreateDirectory("C:/Selmerix/Logs");   // DEBUG
+                m_main = new Thread(() => { try { domain.ExecuteAssembly(Path.Combine(Run.Bin, "Lane_GUI.exe"), new[] { "/LaneID:1", "/LaneCount:1" }); } catch (Exception e) { Console.WriteLine("Lane_GUI: " + e); } });
+                m_main.IsBackground = true;
+                m_main.Start();
+                Driver = (LaneDriver)domain.CreateInstanceFromAndUnwrap(typeof(LaneDriver).Assembly.Location, typeof(LaneDriver).FullName);
+                Driver.WaitForWindow();
+            }
+
+            public void Dispose()
+            {
+                // Not unloaded (as ProgramInDomain): under Mono an unloaded domain's generic code crashes the next test.
+                Driver.Press("Event_tsmiExitSystem_Click", null);
+                m_main.Join(30000);
+                Directory.SetCurrentDirectory(m_cwd);
+                System.Environment.SetEnvironmentVariable("SELMERIX_BASEDRIVE", m_base);
+            }
+        }
+
+        // Lives in Lane_GUI's domain: presses frmLane's menu items on its thread and answers the dialogs they open.
+        public sealed class LaneDriver : MarshalByRefObject
+        {
+            const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
+            // (Found by its type's name: the library the exe loaded may not be the one this assembly names.)
+            static Form Lane { get { return Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().FullName == "Lane_GUI.frmLane"); } }
+
+            public void WaitForWindow()
+            {
+                for (int i = 0; i < 1800 && !(Lane != null && Lane.IsHandleCreated); i++)
+                    Thread.Sleep(100);
+                if (Lane == null || !Lane.IsHandleCreated) throw new TimeoutException("no lane window; open: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " " + f.Text)));
+            }
+
+            static string AllText(Control c)
+            {
+                return c.Text + " " + string.Join(" ", c.Controls.Cast<Control>().Select(AllText));
+            }
+
+            // Presses the menu item (calls its handler on the window's thread). Each dialog it opens is answered by
+            // answer (by its type name, OK if none); returns the dialogs' types and texts, one a line.
+            public string Press(string handler, Dictionary<string, string> answers)
+            {
+                var shown = new StringBuilder();
+                var seen = new HashSet<Form>();
+                MethodInfo m = Lane.GetType().GetMethod(handler, Private);
+                IAsyncResult done = Lane.BeginInvoke(new Action(() => m.Invoke(Lane, new object[] { null, EventArgs.Empty })));
+                while (!done.IsCompleted)
+                {
+                    Thread.Sleep(200);
+                    Form dialog = (Form)Lane.Invoke(new Func<Form>(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != Lane && f.Visible && f.Modal && !seen.Contains(f))));
+                    if (dialog == null) continue;
+                    seen.Add(dialog);
+                    string name = dialog.GetType().Name, answer;
+                    shown.AppendLine(name + ": " + (string)Lane.Invoke(new Func<string>(() => AllText(dialog))));
+                    answers = answers ?? new Dictionary<string, string>();
+                    answers.TryGetValue(name, out answer);
+                    Lane.Invoke(new Action(() => Answer(dialog, answer)));
+                }
+                Lane.EndInvoke(done);
+                return shown.ToString();
+            }
+
+            static void Answer(Form dialog, string answer)
+            {
+                Type selection = dialog.GetType();
+                while (selection != null && selection.Name != "FormSelectionDialog") selection = selection.BaseType;
+                if (selection != null && answer != null)
+                {
+                    // The button of the item answer names.
+                    var buttons = (Control[])selection.GetField("m_buttons", Private).GetValue(dialog);
+                    Control button = buttons.First(b => { object item = b.Tag.GetType().GetField("_Selection").GetValue(b.Tag); return Equals(item, Enum.Parse(item.GetType(), answer)); });
+                    selection.GetMethod("Event_btnSelection_Click", Private).Invoke(dialog, new object[] { button, EventArgs.Empty });
+                    return;
+                }
+                if (dialog.GetType().Name == "FormReportSave" && answer != null)
+                {
+                    dialog.GetType().GetProperty("_SavePath").SetValue(dialog, Path.GetDirectoryName(answer));
+                    dialog.GetType().GetProperty("_Filename").SetValue(dialog, Path.GetFileName(answer));
+                }
+                dialog.DialogResult = DialogResult.OK;
+            }
+        }
+
+        readonly LaneInDomain m_lane;
+
+        public ReportsAndImagesTests(LaneInDomain lane) { m_lane = lane; }
+
+        // Statistics > the reports into Excel: the user picks the Excel output and a file; the .xlsx holds the lane's rows.
+        [Theory]
+        [InlineData("Event_tsmiLaneSummaryReport_Click")]
+        [InlineData("Event_tsmiLaneDetailReport_Click")]
+        [InlineData("Event_tsmiCorrelationReport_Click")]
+        [InlineData("Event_tsmiSPCCorrelationReport_Click")]
+        public void AReportGoesToTheExcelFileChosen(string handler)
+        {
+            string file = Path.Combine(m_lane.BaseFolder, "reports", handler + ".xlsx");
+            string shown = m_lane.Driver.Press(handler, new Dictionary<string, string> { { "FormReportOutput", "ExcelSpreadsheet" }, { "FormReportSave", file } });
+            Assert.True(File.Exists(file), shown);
+            using (var book = new XLWorkbook(file))
+            {
+                IXLWorksheet sheet = book.Worksheets.First();
+                Assert.Equal("", sheet.Cell(1, 1).GetString() + "\n" + shown);
+            }
+        }
+    
+        string Logs()
+        {
+            return string.Join("\n", Directory.GetFiles(Path.Combine(m_lane.BaseFolder, "Selmerix", "Logs"), "*.log").Select(f => { using (var r = new StreamReader(new FileStream(f, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))) return r.ReadToEnd(); }));
+        }
+
+        // Statistics > the resets: each clears its statistics in the real-time process and says so in the lane's log.
+        [Theory]
+        [InlineData("Event_tsmiStatisticsReset_Click", "Statistics cleared by")]
+        [InlineData("Event_tsmiLastNStatisticsReset_Click", "Statistics cleared by")]
+        [InlineData("Event_tsmiMachinePartStatisticsReset_Click", "machine part statistics cleared by")]
+        [InlineData("Event_tsmiSPCStatisticsReset_Click", "SPC displayed statistics cleared by")]
+        [InlineData("Event_tsmiStatisticsResetAndClearDefectImages_Click", "Statistics cleared by")]
+        public void AResetClearsItsStatistics(string handler, string logged)
+        {
+            int before = System.Text.RegularExpressions.Regex.Matches(Logs(), logged).Count;
+            string shown = m_lane.Driver.Press(handler, null);
+            Assert.True(System.Text.RegularExpressions.Regex.Matches(Logs(), logged).Count > before, shown);
+        }
+
+        // Print Screen: the capture is named in its dialog and saved as a .png among the screen shots.
+        [Fact]
+        public void PrintScreenSavesTheCapture()
+        {
+            string shown = m_lane.Driver.Press("Event_tsmiPrintScreen_Click", null);
+            Assert.True(Directory.GetFiles(m_lane.BaseFolder, "*.png", SearchOption.AllDirectories).Length > 0, shown);
+        }
+
+        // Help > About: the program's name and version in a box, and in About.txt for support.
+        [Fact]
+        public void AboutShowsTheVersion()
+        {
+            string shown = m_lane.Driver.Press("Event_tsmiHelpAbout_Click", null);
+            Assert.Contains("Lane_GUI", shown);
+            Assert.NotEmpty(Directory.GetFiles(m_lane.BaseFolder, "About.txt", SearchOption.AllDirectories));
+        }
+
+        // Backup: Create / Restore Support Package start their programs from the lane GUI's folder, there.
+        [Theory]
+        [InlineData("Event_tsmiCreateSupportPackage_Click", "SupportPackaging.exe")]
+        [InlineData("Event_tsmiRestoreSupportPackage_Click", "RestoreSupportPackage.exe")]
+        public void ASupportPackageMenuStartsItsProgram(string handler, string exe)
+        {
+            // The installed program: a script that writes down where it ran.
+            string folder = Path.Combine(m_lane.BaseFolder, "Selmerix", "Bin", "LaneGUI"), ran = Path.Combine(m_lane.BaseFolder, exe + ".txt");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, exe), "#!/bin/sh\npwd > \"" + ran + ".new\" && mv \"" + ran + ".new\" \"" + ran + "\"\n");
+            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("chmod", "+x \"" + Path.Combine(folder, exe) + "\"") { UseShellExecute = false }).WaitForExit();
+            string shown = m_lane.Driver.Press(handler, null);
+            for (int i = 0; i < 100 && !File.Exists(ran); i++)
+                Thread.Sleep(100);
+            Assert.True(File.Exists(ran), shown);
+            Assert.Equal(Path.GetFullPath(folder), File.ReadAllText(ran).Trim());
+        }
+    }
+}
