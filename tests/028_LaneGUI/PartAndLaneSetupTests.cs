@@ -46,11 +46,6 @@ namespace Intellispec.Tests
                 tb.CreateType();
                 ab.SetEntryPoint(main);
                 ab.Save("Lane_GUI.exe");
-                // The station's theme images, as IntellispecResources.exe extracts them.
-                var themes = new ProcessStartInfo("mono", "\"" + Path.Combine(Run.Bin, "IntellispecResources.exe") + "\"") { WorkingDirectory = Run.Bin, UseShellExecute = false };
-                themes.EnvironmentVariables["SELMERIX_BASEDRIVE"] = dir;
-                using (Process extract = Process.Start(themes))
-                    Assert.True(extract.WaitForExit(120000) && extract.ExitCode == 0);
                 var info = new ProcessStartInfo("mono", "--debug \"" + Path.Combine(dir, "Lane_GUI.exe") + "\"")
                 {
                     WorkingDirectory = LocalizationTests.Texts,
@@ -161,6 +156,9 @@ namespace Intellispec.Tests
                 // As the program's start does: the texts (the working folder holds IntellispecResources.exe).
                 Selmerix.Localization.StrID.Initialize();
                 Selmerix.Localization.ResStr.Recreate(System.Environment.GetEnvironmentVariable("SELMERIX_BASEDRIVE"));
+                // and its images, in the station's theme.
+                IntellispecResources.Initializer.InitializeAll();
+                IntellispecResources.Themes.ThemesManagerV2.Instance().SelectTheme(Misc.GUI.ThemesHelper.Is6i ? IntellispecResources.Themes.Theme._6i : IntellispecResources.Themes.Theme._3i);
                 GlobalSettings.LaneID = Lane;
                 GlobalSettings.LaneCount = Lane;
                 GlobalSettings.IsLaneOnly = true;
@@ -651,6 +649,22 @@ namespace Intellispec.Tests
                 return new[] { shown };
             }
 
+            // Rejecting > Reject Missed Results, as the opened menu shows it: switched, saved, told to the sensors.
+            public string[] RejectMissedResults()
+            {
+                Call(m_lane, "Event_tsmiRejecting_DropDownOpening", m_lane, EventArgs.Empty);
+                Failures();
+                var item = Field<ToolStripMenuItem>(m_lane, "tsmiRejectMissedResults");
+                bool before = item.Checked;
+                Sent();
+                Menu<PopupDialogLib.PMessageBoxDlg>(() => item.Checked = !before, box => box.DialogResult = DialogResult.OK);
+                return new[]
+                {
+                    (Saved().RejectMissedResults != before).ToString(),
+                    Sent().Contains(Code(REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW, RemoteCommands.Commands.SetRejectMissedAcquisitions)).ToString(),
+                };
+            }
+
             // Manage Part Programs: "Bottle" is copied to "Can", Can is selected to run and the real-time side
             // is told its ID.
             public string[] ManagePartPrograms()
@@ -820,6 +834,11 @@ namespace Intellispec.Tests
         public void SelectMeasurements_Opens()
         {
             Assert.Equal(new[] { "frmSelectMeasurementsForSPC" }, m_lane.Ask("SelectMeasurements"));
+        }
+            [Fact]
+        public void RejectMissedResults_IsSwitchedSavedAndSent()
+        {
+            Assert.Equal(new[] { "True", "True" }, m_lane.Ask("RejectMissedResults"));
         }
     }
 }
