@@ -1,0 +1,77 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using DiscoveryLib;
+using GUIElementsLib;
+using Xunit;
+
+namespace Intellispec.Tests
+{
+    // The discovery window's wizards for a lane, a camera and a mass (BrinoRel) controller: each
+    // names its device, and the window's OK saves the discovery configuration.
+    public class DiscoveryWizardTests : IDisposable
+    {
+        readonly string m_base = Run.TempFolder();
+
+        public DiscoveryWizardTests()
+        {
+            string cwd = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(LocalizationTests.Texts);
+            try
+            {
+                Selmerix.Localization.StrID.Initialize();
+                Selmerix.Localization.ResStr.Recreate(m_base);
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(cwd);
+            }
+            ProjectFileLocations.BaseDrive = m_base;
+            DiscoveryConfiguration.NumberOfLanes = 1;
+            DiscoveryConfiguration.LaneConfiguration[0] = new LaneDiscoveryConfiguration();
+            DiscoveryConfiguration.LaneConfiguration[0].NumberOfInspectionModules = 1;
+            DiscoveryConfiguration.LaneConfiguration[0].InspectionModuleConfiguration[0].NumberOfSensors = 1;
+        }
+
+        public void Dispose()
+        {
+            DiscoveryConfiguration.LaneConfiguration[0] = new LaneDiscoveryConfiguration();
+            ProjectFileLocations.ResetBaseDriveAndDirectory();
+        }
+
+        // The wizard's first step, its name, answered and confirmed; then the window's OK (its save), and the
+        // configuration read back.
+        static LaneDiscoveryConfiguration NameAndSave(Form wizard, string nameField, string name)
+        {
+            const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
+            using (wizard)
+            {
+                ((TextBox)wizard.GetType().GetField(nameField, Private).GetValue(wizard)).Text = name;
+                wizard.GetType().GetMethod("OnOK", Private).Invoke(wizard, new object[] { wizard, EventArgs.Empty });
+            }
+            Assert.True(DiscoveryConfiguration.Save());
+            DiscoveryConfiguration.LaneConfiguration[0] = new LaneDiscoveryConfiguration();
+            Assert.True(DiscoveryConfiguration.Load());
+            return DiscoveryConfiguration.LaneConfiguration[0];
+        }
+
+        [Fact]
+        public void LaneWizardNamesTheLane()
+        {
+            Assert.Equal("Line A", NameAndSave(new FormLaneWizard(0), "textBoxLaneName", "Line A").Name);
+        }
+
+        [Fact]
+        public void CameraWizardNamesTheCamera()
+        {
+            Assert.Equal("Top", NameAndSave(new FormCameraWizard(0, 0, 0), "textBoxCameraName", "Top").InspectionModuleConfiguration[0].SensorConfiguration[0].Name);
+        }
+
+        [Fact]
+        public void BrinoRelWizardNamesTheMassController()
+        {
+            Assert.Equal("Scale", NameAndSave(new FormBrinoRelControllerWizard(0, 0, 0), "textBoxBrinoRelControllerName", "Scale").InspectionModuleConfiguration[0].SensorConfiguration[0].Name);
+        }
+    }
+}
