@@ -376,9 +376,10 @@ namespace DiscoveryLib
                     TraceLine( $"Launching {filePath}" );
                     // With UseShellExecute false, the executable is started directly, and
                     // WorkingDirectory becomes its current directory.
-                    Process.Start( new ProcessStartInfo( filePath )
+                    // The paths with this system's separators: a program started by another path finds no assemblies beside it.
+                    Process.Start( new ProcessStartInfo( filePath.Replace( '\\', System.IO.Path.DirectorySeparatorChar ) )
                     {
-                        WorkingDirectory = folderPath,
+                        WorkingDirectory = folderPath.Replace( '\\', System.IO.Path.DirectorySeparatorChar ),
                         UseShellExecute = false,
                     } );
                 }
@@ -425,9 +426,10 @@ namespace DiscoveryLib
                 {
                     // Same launch rules as the restore tool: the tool starts only if the file
                     // exists, with its own folder as working directory.
-                    Process.Start( new ProcessStartInfo( filePath )
+                    // The paths with this system's separators: a program started by another path finds no assemblies beside it.
+                    Process.Start( new ProcessStartInfo( filePath.Replace( '\\', System.IO.Path.DirectorySeparatorChar ) )
                     {
-                        WorkingDirectory = folderPath,
+                        WorkingDirectory = folderPath.Replace( '\\', System.IO.Path.DirectorySeparatorChar ),
                         UseShellExecute = false,
                     } );
                 }

@@ -58,6 +58,24 @@ namespace Intellispec.Tests
             }
         }
 
+        // The discovery window's Create Support Package starts SupportPackaging where the station has it (Bin\LaneGUI).
+        [Fact]
+        public void DiscoveryModeStartsSupportPackaging()
+        {
+            string bin = Path.Combine(m_base, "Selmerix", "Bin");
+            Directory.CreateDirectory(bin);
+            System.Diagnostics.Process.Start("ln", "-s \"" + Run.Bin + "\" \"" + Path.Combine(bin, "LaneGUI") + "\"").WaitForExit();
+            var tracker = PdnDevice.Device.Parse("1,00-50-C2-00-00-01,Tracker");
+            using (new PdnDevice.Device(IPAddress.Parse(DeviceAddress), new[] { tracker }))
+            using (var program = new ProgramInDomain("System_Overview.exe", "--discovery"))
+            {
+                const string window = "DiscoveryLib.FormDiscoveryOverview";
+                TwoLaneSystemTests.AssertStarts(() => ProbeOf(program).Handle(window, "Event_tsmiCreateSupportPackage_Click", null, 0), "SupportPackaging.exe");
+                ProbeOf(program).CloseOwn(window);
+                Assert.True(program.Ended(30000));
+            }
+        }
+
         internal const string Overview = "System_Overview.FormSystemOverview";
 
         /// <summary>A station of two lanes, "Line A" and "Line B".</summary>

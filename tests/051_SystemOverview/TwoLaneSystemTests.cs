@@ -225,13 +225,29 @@ namespace Intellispec.Tests
             Assert.Contains("SN-4711", File.ReadAllText(Directory.GetFiles(Path.Combine(m_system.Base, "Selmerix"), "SystemConfiguration.SC", SearchOption.AllDirectories).Single()));
         }
 
-        static int[] Running(string exe)
+        internal static int[] Running(string exe)
         {
             return Process.GetProcesses().Where(p =>
             {
                 try { return File.ReadAllText("/proc/" + p.Id + "/cmdline").Contains(exe); }
                 catch (Exception) { return false; }
             }).Select(p => p.Id).ToArray();
+        }
+
+        /// <summary>The action starts the program, which keeps running (a program started from a path it can't
+        /// load its assemblies from ends at once); it is ended then.</summary>
+        internal static void AssertStarts(Action action, string exe)
+        {
+            int[] before = Running(exe);
+            action();
+            int[] started = new int[0];
+            for (int i = 0; i < 100 && (started = Running(exe).Except(before).ToArray()).Length == 0; i++)
+                Thread.Sleep(100);
+            Thread.Sleep(3000);
+            int[] running = Running(exe).Intersect(started).ToArray();
+            foreach (int id in started)
+                try { Process.GetProcessById(id).Kill(); } catch (Exception) { }
+            Assert.NotEmpty(running);
         }
 
         // Each program that a menu starts, started as the station has it installed.
@@ -241,14 +257,8 @@ namespace Intellispec.Tests
         [InlineData("Event_tsmiConfigureHangDump_Click", "HangDump.exe")]
         public void AMenuStartsItsProgram(string handler, string exe)
         {
-            int[] before = Running(exe);
-            m_system.Probe.Handle(Overview, handler, null, 0);
-            int[] started = new int[0];
-            for (int i = 0; i < 100 && (started = Running(exe).Except(before).ToArray()).Length == 0; i++)
-                Thread.Sleep(100);
-            foreach (int id in started)
-                try { Process.GetProcessById(id).Kill(); } catch (Exception) { }
-            Assert.NotEmpty(started);
+            AssertStarts(() => m_system.Probe.Handle(Overview, handler, null, 0), exe);
         }
+
     }
 }
