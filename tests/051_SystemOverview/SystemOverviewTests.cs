@@ -240,7 +240,7 @@ namespace Intellispec.Tests
 
         /// <summary>
         /// A login menu's action (LoginControl.Menu) on the form; the dialog it opens (dialogType) is given the
-        /// values ("field=value": a text box's text, a combo box's item) and confirmed (its OnOK, or OK), or cancelled.
+        /// values ("field=value": a text box's text, a combo box's item, a check box's or number box's value) and confirmed (its OnOK, or OK), or cancelled.
         /// </summary>
         public void LoginAction(string formType, string menu, string dialogType = null, bool ok = false, params string[] values)
         {
@@ -257,7 +257,9 @@ namespace Intellispec.Tests
                     {
                         string[] pair = value.Split(new[] { '=' }, 2);
                         object field = dialog.GetType().GetField(pair[0], Private).GetValue(dialog);
+                        PropertyInfo state = field.GetType().GetProperty("Checked") ?? field.GetType().GetProperty("Value");
                         if (field is ComboBox) ((ComboBox)field).SelectedItem = pair[1];
+                        else if (state != null && state.CanWrite) state.SetValue(field, Convert.ChangeType(pair[1], state.PropertyType));
                         else ((Control)field).Text = pair[1];
                     }
                     MethodInfo onOK = dialog.GetType().GetMethod("OnOK", Private, null, Type.EmptyTypes, null);

@@ -178,6 +178,22 @@ namespace Intellispec.Tests
             probe.LoginAction(Overview, "Logout");
         }
 
+        // The automatic logout's set-up, saved in the system configuration.
+        [Fact]
+        public void TheLoginMenuSetsUpTheAutomaticLogout()
+        {
+            m_system.Probe.LoginAction(Overview, "AutoLogoutSetup", "System_Overview.FormAutoLogout", true, "chkLogoutOnTimer=True", "numLogoutTimeInMinutes=25");
+            string saved = File.ReadAllText(Directory.GetFiles(Path.Combine(m_system.Base, "Selmerix"), "SystemConfiguration.SC", SearchOption.AllDirectories).Single());
+            Assert.Matches("logout_on_timer\\W+[Tt]rue", saved);
+            Assert.Matches("logout_time_in_minutes\\W+25\\W", saved);
+        }
+
+        [Fact]
+        public void ThePrinterMenuOpensThePrintDialog()
+        {
+            m_system.Probe.Dialog(Overview, "Event_MenuItemPrinter_Click", null);
+        }
+
         // The login menu's users and permissions editors open (014, 038 test what they do).
         [Fact]
         public void TheLoginMenuOpensTheUsersAndPermissionsEditors()
