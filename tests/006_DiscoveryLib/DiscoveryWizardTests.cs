@@ -8,7 +8,8 @@ using Xunit;
 
 namespace Intellispec.Tests
 {
-    // The discovery window's wizards for a lane, a camera and a mass (BrinoRel) controller: each
+    // The discovery window's wizards for a lane, an inspection module, a camera and a mass (BrinoRel)
+    // controller: each
     // names its device, and the window's OK saves the discovery configuration.
     public class DiscoveryWizardTests : IDisposable
     {
@@ -60,6 +61,12 @@ namespace Intellispec.Tests
         public void LaneWizardNamesTheLane()
         {
             Assert.Equal("Line A", NameAndSave(new FormLaneWizard(0), "textBoxLaneName", "Line A").Name);
+        }
+
+        [Fact]
+        public void InspectionModuleWizardNamesItsSensor()
+        {
+            Assert.Equal("Left", NameAndSave(new FormInspectionModuleWizard(0, 0), "textBoxSensorName", "Left").InspectionModuleConfiguration[0].SensorConfiguration[0].Name);
         }
 
         [Fact]
