@@ -63,6 +63,28 @@ namespace Intellispec.Tests
             Assert.Equal("Line A", NameAndSave(new FormLaneWizard(0), "textBoxLaneName", "Line A").Name);
         }
 
+        // The station's one part tracker is the lane's (the wizard's part tracker step takes a lone one).
+        [Fact]
+        public void LaneWizardTakesThePartTracker()
+        {
+            DiscoveredDevices.Clear();
+            DiscoveredDevices.Devices[0].DeviceType = DeviceTypes.PartTracker;
+            DiscoveredDevices.Devices[0].MACAddress.Copy(new byte[] { 0x00, 0x50, 0xC2, 0x00, 0x00, 0x01 });
+            DiscoveredDevices.Devices[0].Name = Selmerix.Localization.Msg.F("@Part Tracker");
+            DiscoveredDevices.Count = 1;
+            try
+            {
+                var wizard = new FormLaneWizard(0);
+                wizard.GetType().GetMethod("OnNext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(wizard, null);
+                LaneDiscoveryConfiguration lane = NameAndSave(wizard, "textBoxLaneName", "Line A");
+                Assert.True(lane.PartTracker_MACAddress.Compare(DiscoveredDevices.Devices[0].MACAddress));
+            }
+            finally
+            {
+                DiscoveredDevices.Clear();
+            }
+        }
+
         [Fact]
         public void InspectionModuleWizardNamesItsSensor()
         {
