@@ -29,6 +29,8 @@ namespace Intellispec.Tests
                 Directory.SetCurrentDirectory(cwd);
             }
             ProjectFileLocations.BaseDrive = m_base;
+            // The shown forms ask for the program that shows them (an empty exe, as 047's tests make).
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(PMessageBoxTests).TypeHandle);
             DiscoveryConfiguration.NumberOfLanes = 1;
             DiscoveryConfiguration.LaneConfiguration[0] = new LaneDiscoveryConfiguration();
             DiscoveryConfiguration.LaneConfiguration[0].NumberOfInspectionModules = 1;
@@ -78,6 +80,32 @@ namespace Intellispec.Tests
                 wizard.GetType().GetMethod("OnNext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(wizard, null);
                 LaneDiscoveryConfiguration lane = NameAndSave(wizard, "textBoxLaneName", "Line A");
                 Assert.True(lane.PartTracker_MACAddress.Compare(DiscoveredDevices.Devices[0].MACAddress));
+            }
+            finally
+            {
+                DiscoveredDevices.Clear();
+            }
+        }
+
+        // The station's one lighting controller board is the module's first (its lighting step takes a lone one).
+        [Fact]
+        public void InspectionModuleWizardTakesTheLightingBoard()
+        {
+            DiscoveredDevices.Clear();
+            DiscoveredDevices.Devices[0].DeviceType = DeviceTypes.LightingController;
+            DiscoveredDevices.Devices[0].MACAddress.Copy(new byte[] { 0x00, 0x50, 0xC2, 0x00, 0x00, 0x02 });
+            DiscoveredDevices.Devices[0].Name = Selmerix.Localization.Msg.F("@Lighting");
+            DiscoveredDevices.Count = 1;
+            DiscoveryConfiguration.LaneConfiguration[0].InspectionModuleConfiguration[0].NumberOfLightingControllerBoards = 1;
+            try
+            {
+                var wizard = new FormInspectionModuleWizard(0, 0);
+                const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
+                wizard.Show();   // the step reads which of its shown device buttons is pressed
+                int lightingStep = (int)wizard.GetType().GetField("SelectLightingDevice1Step", Private).GetValue(wizard);
+                wizard.GetType().GetMethod("OnStepSelected", Private).Invoke(wizard, new object[] { lightingStep });
+                LaneDiscoveryConfiguration lane = NameAndSave(wizard, "textBoxSensorName", "Left");
+                Assert.True(lane.InspectionModuleConfiguration[0].LCB1_MACAddress.Compare(DiscoveredDevices.Devices[0].MACAddress));
             }
             finally
             {
