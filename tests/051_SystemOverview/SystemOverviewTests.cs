@@ -76,6 +76,35 @@ namespace Intellispec.Tests
             }
         }
 
+        // The free memory: below its threshold (here all of the memory) the overview warns.
+        [Fact]
+        public void TheOverviewWarnsOfLowFreeMemory()
+        {
+            SaveTwoLanes();
+            System_Overview.SystemConfiguration cfg = System_Overview.SystemConfiguration.Instance();
+            double threshold = cfg.MemoryLowThreshold_percent;
+            int interval = cfg.Memory_PollingInterval_seconds;
+            cfg.MemoryLowThreshold_percent = 100;
+            cfg.Memory_PollingInterval_seconds = 1;
+            try
+            {
+                Assert.True(cfg.Save());
+            }
+            finally
+            {
+                cfg.MemoryLowThreshold_percent = threshold;
+                cfg.Memory_PollingInterval_seconds = interval;
+            }
+            using (var program = new ProgramInDomain("System_Overview.exe"))
+            {
+                OverviewProbe probe = ProbeOf(program);
+                Assert.Contains("critically low", probe.Opened(null, "PopupDialogLib.PMessageBoxDlg"));
+                probe.Exit(Overview);
+                Assert.True(program.Ended(30000));
+                probe.ReleaseChannels();
+            }
+        }
+
         internal const string Overview = "System_Overview.FormSystemOverview";
 
         /// <summary>A station of two lanes, "Line A" and "Line B".</summary>
@@ -207,11 +236,19 @@ namespace Intellispec.Tests
             Form[] before = Application.OpenForms.Cast<Form>().ToArray();
             MethodInfo m = form.GetType().GetMethod(handler, Private);
             IAsyncResult done = form.BeginInvoke(new Action(() => m.Invoke(form, new object[] { null, EventArgs.Empty })));
+            string texts = Opened(before, dialogType, ok, text);
+            if (!done.AsyncWaitHandle.WaitOne(30000)) throw new TimeoutException(handler + " returns");
+            return texts;
+        }
+
+        /// <summary>A dialog (of dialogType, or any form not among before) that the program opens: read, answered and closed as by Dialog.</summary>
+        public string Opened(Form[] before, string dialogType, bool ok = false, string text = null)
+        {
             Form dialog = null;
             for (int i = 0; i < 300 && dialog == null; i++, Thread.Sleep(100))
-                dialog = Application.OpenForms.Cast<Form>().Except(before).FirstOrDefault(f => f.IsHandleCreated && (dialogType == null || f.GetType().FullName == dialogType));
-            if (dialog == null) throw new TimeoutException(dialogType ?? handler);
-            string texts = (string)dialog.Invoke(new Func<string>(() =>
+                dialog = Application.OpenForms.Cast<Form>().Except(before ?? new Form[0]).FirstOrDefault(f => f.IsHandleCreated && (dialogType == null || f.GetType().FullName == dialogType));
+            if (dialog == null) throw new TimeoutException(dialogType);
+            return (string)dialog.Invoke(new Func<string>(() =>
             {
                 var all = new List<string> { dialog.Text };
                 var pending = new Stack<Control>(dialog.Controls.Cast<Control>());
@@ -226,8 +263,6 @@ namespace Intellispec.Tests
                 dialog.DialogResult = ok ? DialogResult.OK : DialogResult.Cancel;
                 return string.Join("\n", all);
             }));
-            if (!done.AsyncWaitHandle.WaitOne(30000)) throw new TimeoutException(handler + " returns");
-            return texts;
         }
 
         /// <summary>A static member of GlobalSettings as the program has it (of the library the program loaded).</summary>
