@@ -55,6 +55,8 @@ namespace Lane_GUI
             InspectionManagerLib.InspectionManager.Instance().TreeStateChanged += Event_TreeStateChanged;
             m_activeLaneListener = new Misc.Intellispec.ActiveLaneListener();
             m_activeLaneListener.ActiveLaneChanged += Event_ActiveLaneChanged;
+            m_printScreenRequestListener = new Misc.Computer.Computer.PrintScreenRequestListener();
+            m_printScreenRequestListener.PrintScreenRequest += Event_PrintScreenRequest;
 
             CreateSensorDisableMenu();
             CreateSensorViewControls();

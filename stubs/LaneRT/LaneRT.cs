@@ -4,8 +4,9 @@
 // of the real link don't cross processes, so it answers over 030's socket transport only: a server
 // at 127.0.0.1:6000+2*N where 040's command objects (RemoteClassBase) send. Its RemoteFactory
 // gives each command class its object ID; each object answers every command with 0, hands a
-// request structure back as it came and answers a getter with its structure (Reply). It commands nothing, and ends when Lane_GUI asks it to shut
-// down (RemoteCommands.PrepareForShutdown) or when the process -p<pid> is gone.
+// request structure back as it came and answers a getter with its structure (Reply). It commands nothing, and ends when the
+// process -p<pid> is gone: Lane_GUI's clean-up still sends after RemoteCommands.PrepareForShutdown, and the shut-down event
+// it then sets is not shared under Mono.
 using System;
 using System.Diagnostics;
 using System.Threading;
@@ -16,8 +17,6 @@ namespace LaneRT
 {
     static class Program
     {
-        const int PrepareForShutdown = 6;   // RemoteCommands.Commands.PrepareForShutdown
-
         static int Main(string[] args)
         {
             int lane = 1, guiProcess = 0;
@@ -28,7 +27,6 @@ namespace LaneRT
                 else if (int.TryParse(arg.Split('/')[0], out n)) lane = n;
             }
 
-            var stop = new ManualResetEvent(false);
             var messenger = new MCMessenger();
             Queue(messenger, "RemoteFactory", e => e.Message.Result = e.Message.MsgCode);
             foreach (REMOTE_FACTORY_MSGS id in Enum.GetValues(typeof(REMOTE_FACTORY_MSGS)))
@@ -45,7 +43,6 @@ namespace LaneRT
                         e.Message.Data = reply ?? new byte[0];
                         e.Message.DataSize = e.Message.Data.Length;
                     }
-                    if (remoteObject == REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW && e.Message.MsgCode == PrepareForShutdown) stop.Set();
                 });
             }
             var server = new MCSocketTransport
@@ -58,13 +55,12 @@ namespace LaneRT
             server.Active = true;
             Console.WriteLine("Lane_RT stand-in: lane {0}, 127.0.0.1:{1}", lane, server.MessengerPort);
 
-            while (!stop.WaitOne(0))
+            while (true)
             {
                 messenger.IncomingEvent.WaitOne(100);
                 messenger.DispatchMessages();
                 if (guiProcess != 0 && !Alive(guiProcess)) break;
             }
-            Thread.Sleep(200);   // the answer to the last command goes out first
             server.Active = false;
             messenger.Dispose();
             return 0;

@@ -27,7 +27,7 @@ namespace Intellispec.Tests
 
         // A station of one lane with no hardware, as the discovery writes it: its discovery configuration and,
         // from it, the lane's configuration (saved under the locale it is written in).
-        static void Configure(string baseFolder)
+        static void Configure(string baseFolder, int lanes, Action configure)
         {
             // As the program's start does: the texts of IntellispecResources.exe beside the programs.
             string cwd = Directory.GetCurrentDirectory();
@@ -46,7 +46,8 @@ namespace Intellispec.Tests
             Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
             try
             {
-                DiscoveryConfiguration.NumberOfLanes = 1;
+                DiscoveryConfiguration.NumberOfLanes = lanes;
+                if (configure != null) configure();
                 Assert.True(DiscoveryConfiguration.Save());
                 Discovery.UpdateLaneConfigurationFiles();
             }
@@ -57,11 +58,11 @@ namespace Intellispec.Tests
             }
         }
 
-        internal static Process Start(string args)
+        internal static Process Start(string args, int lanes = 1, Action configure = null)
         {
             string baseFolder = Run.TempFolder();
             Directory.CreateDirectory(Path.Combine(baseFolder, "Selmerix", "Logs"));
-            Configure(baseFolder);
+            Configure(baseFolder, lanes, configure);
             // The real-time process where the station has it installed (ProjectFileLocations.LaneRTApp).
             string laneRT = Path.Combine(baseFolder, "Selmerix", "bin", "LaneRT");
             Directory.CreateDirectory(laneRT);
