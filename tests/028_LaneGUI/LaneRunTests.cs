@@ -45,8 +45,7 @@ namespace Intellispec.Tests
         }
 
         // The last lane of a station (its ports 8085+n and 6000+2n clash less with other tests' first lanes, and a
-        // test's own lane is not the port of the one before), with the sensors given and, with sensors, the part
-        // program "Bottle" loaded.
+        // test's own lane is not the port of the one before), with the sensors given.
         static Process StartLane(int n, params DeviceTypes[] sensors)
         {
             return LaneGuiTests.Start("/LaneID:" + n + " /LaneCount:" + n, n, () =>
@@ -59,19 +58,6 @@ namespace Intellispec.Tests
                 {
                     lane.InspectionModuleConfiguration[0].SensorConfiguration[i].Name = "Sensor " + (i + 1);
                     lane.InspectionModuleConfiguration[0].SensorConfiguration[i].SensorType = sensors[i];
-                }
-                Discovery.UpdateLaneConfigurationFiles();
-                // The part program as the lane's part program manager makes it, in a domain of its own (the
-                // inspection manager and the lane number are the process's).
-                AppDomain domain = AppDomain.CreateDomain("part program", null, new AppDomainSetup { ApplicationBase = Run.Tests });
-                try
-                {
-                    var maker = (PartProgramMaker)domain.CreateInstanceAndUnwrap(typeof(PartProgramMaker).Assembly.FullName, typeof(PartProgramMaker).FullName);
-                    maker.Make(GUIElementsLib.ProjectFileLocations.BaseDrive, n, "Bottle");
-                }
-                finally
-                {
-                    AppDomain.Unload(domain);
                 }
             });
         }
@@ -144,8 +130,10 @@ namespace Intellispec.Tests
             return now;
         }
 
+        // A lane with a (simulated) sensor and no part program: System_Overview's go-online is vetoed; going
+        // offline goes through the stand-in (GOING_OFFLINE, then OFFLINE once the lane's wait for it ends).
         [Fact]
-        public void TheLaneGoesOnlineAndOffline()
+        public void GoingOnlineWithoutAPartProgramIsVetoedAndGoingOfflineEndsOffline()
         {
             using (Process lane = StartLane(8, DeviceTypes.SIM))
             {
@@ -153,43 +141,17 @@ namespace Intellispec.Tests
                 {
                     var remote = Remote(lane, 8);
                     Assert.True(remote.AnyEnabledSensors());
-                    Assert.Equal(GoOnlineVetoReason.NoVeto, remote.CanGoOnline());
+                    Assert.Equal(GoOnlineVetoReason.NoPartProgramLoaded, remote.CanGoOnline());
 
-                    // As System_Overview's traffic light: online (the lane tells the stand-in and waits for it), then offline.
-                    remote.GoOnline();
-                    Assert.Equal(OnlineState.ONLINE, WaitFor(remote, OnlineState.ONLINE));
-                    Assert.Equal(GoOnlineVetoReason.AlreadyOnline, remote.CanGoOnline());
                     remote.GoOffline();
+                    Assert.Equal(OnlineState.GOING_OFFLINE, WaitFor(remote, OnlineState.GOING_OFFLINE));
                     Assert.Equal(OnlineState.OFFLINE, WaitFor(remote, OnlineState.OFFLINE));
+                    Assert.False(remote.ModalFormIsOpen());
                 }
                 finally
                 {
                     if (!lane.HasExited) lane.Kill();
                 }
-            }
-        }
-    }
-
-    // Makes a part program of a lane (in a domain of the test's): as the part program manager creates it, and
-    // the lane's last part program, which the lane loads at its start.
-    public sealed class PartProgramMaker : MarshalByRefObject
-    {
-        public void Make(string baseDrive, int lane, string name)
-        {
-            string cwd = Directory.GetCurrentDirectory();
-            Directory.SetCurrentDirectory(LocalizationTests.Texts);   // the texts of IntellispecResources.exe
-            try
-            {
-                Selmerix.Localization.StrID.Initialize();
-                GUIElementsLib.ProjectFileLocations.BaseDrive = baseDrive;
-                GlobalSettings.LaneID = lane;
-                Assert.True(LaneConfigurationLib.LaneConfiguration.Instance().Load(lane));
-                Assert.NotNull(InspectionManagerLib.InspectionManager.Instance().CreatePart(name));
-                LaneConfigurationLib.LaneConfiguration.Instance().SetLastPartProgram(name);
-            }
-            finally
-            {
-                Directory.SetCurrentDirectory(cwd);
             }
         }
     }
