@@ -173,6 +173,12 @@ namespace Intellispec.Tests
                 config.SensorConfiguration[0].SensorType = SensorTypes.ColorCamera;
                 config.SensorConfiguration[0].DataWidth = 640;
                 config.SensorConfiguration[0].DataHeight = 480;
+                config.SensorConfiguration[0].Enabled = true;
+                ChromaPulseLib.LightArray array = config.SensorConfiguration[0].CameraLighting.Arrays[0];
+                array.Enabled = true;
+                array.UserArrayName = "Ring";
+                array.NumberOfActiveZones = 2;
+                for (int z = 0; z < 16; z++) array.ZoneBoardNumber[z] = -1;
                 config.NumberOfServos = 1;
                 config.Servo[0].Name = "Height";
                 Assert.True(config.Save(Lane, true));
@@ -665,6 +671,14 @@ namespace Intellispec.Tests
                 };
             }
 
+            // Image Analysis opens for the lane's camera (LightingAndImageAnalysisTests does its job).
+            public string[] LightingAndImageAnalysis()
+            {
+                var opened = new List<string>();
+                Menu<frmImageAnalyis>("Event_tsmiImageAnalysis_Click", form => { opened.Add(form.GetType().Name); form.Close(); });
+                return opened.ToArray();
+            }
+
             // Manage Part Programs: "Bottle" is copied to "Can", Can is selected to run and the real-time side
             // is told its ID.
             public string[] ManagePartPrograms()
@@ -839,6 +853,11 @@ namespace Intellispec.Tests
         public void RejectMissedResults_IsSwitchedSavedAndSent()
         {
             Assert.Equal(new[] { "True", "True" }, m_lane.Ask("RejectMissedResults"));
+        }
+            [Fact]
+        public void ImageAnalysis_OpensFromTheMenu()
+        {
+            Assert.Equal(new[] { "frmImageAnalyis" }, m_lane.Ask("LightingAndImageAnalysis"));
         }
     }
 }
