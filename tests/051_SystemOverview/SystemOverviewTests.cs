@@ -37,7 +37,7 @@ namespace Intellispec.Tests
             ProjectFileLocations.ResetBaseDriveAndDirectory();
         }
 
-        static OverviewProbe ProbeOf(ProgramInDomain program)
+        internal static OverviewProbe ProbeOf(ProgramInDomain program)
         {
             var domain = (AppDomain)typeof(ProgramInDomain).GetField("m_domain", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(program);
             return (OverviewProbe)domain.CreateInstanceFromAndUnwrap(typeof(OverviewProbe).Assembly.Location, typeof(OverviewProbe).FullName);
@@ -58,7 +58,7 @@ namespace Intellispec.Tests
             }
         }
 
-        const string Overview = "System_Overview.FormSystemOverview";
+        internal const string Overview = "System_Overview.FormSystemOverview";
 
         /// <summary>A station of two lanes, "Line A" and "Line B".</summary>
         static void SaveTwoLanes()
@@ -153,6 +153,96 @@ namespace Intellispec.Tests
         {
             foreach (IChannel channel in ChannelServices.RegisteredChannels)
                 ChannelServices.UnregisterChannel(channel);
+        }
+
+        /// <summary>A field of the form (or a property or field of it), read on its thread.</summary>
+        public object Value(string formType, string field, string property = null)
+        {
+            Form form = Find(formType);
+            return form.Invoke(new Func<object>(() =>
+            {
+                object value = form.GetType().GetField(field, Private).GetValue(form);
+                if (property == null) return value;
+                PropertyInfo p = value.GetType().GetProperty(property);
+                return p != null ? p.GetValue(value) : value.GetType().GetField(property).GetValue(value);
+            }));
+        }
+
+        /// <summary>Calls an event handler of the form as the control field[index] raises it (a menu's: field null), and waits for it.</summary>
+        public void Handle(string formType, string handler, string field, int index)
+        {
+            Form form = Find(formType);
+            form.Invoke(new Action(() =>
+            {
+                object sender = field == null ? null : ((Array)form.GetType().GetField(field, Private).GetValue(form)).GetValue(index);
+                form.GetType().GetMethod(handler, Private).Invoke(form, new[] { sender, EventArgs.Empty });
+            }));
+        }
+
+        /// <summary>
+        /// Calls a menu handler of the form; the dialog it opens (of dialogType, or any new form) is read (its
+        /// controls' texts), given text in its target text box where it edits one, and closed (OK or Cancel).
+        /// </summary>
+        public string Dialog(string formType, string handler, string dialogType, bool ok = false, string text = null)
+        {
+            Form form = Find(formType);
+            Form[] before = Application.OpenForms.Cast<Form>().ToArray();
+            MethodInfo m = form.GetType().GetMethod(handler, Private);
+            IAsyncResult done = form.BeginInvoke(new Action(() => m.Invoke(form, new object[] { null, EventArgs.Empty })));
+            Form dialog = null;
+            for (int i = 0; i < 300 && dialog == null; i++, Thread.Sleep(100))
+                dialog = Application.OpenForms.Cast<Form>().Except(before).FirstOrDefault(f => f.IsHandleCreated && (dialogType == null || f.GetType().FullName == dialogType));
+            if (dialog == null) throw new TimeoutException(dialogType ?? handler);
+            string texts = (string)dialog.Invoke(new Func<string>(() =>
+            {
+                var all = new List<string> { dialog.Text };
+                var pending = new Stack<Control>(dialog.Controls.Cast<Control>());
+                while (pending.Count > 0)
+                {
+                    Control c = pending.Pop();
+                    all.Add(c.Text);
+                    foreach (Control child in c.Controls) pending.Push(child);
+                }
+                if (text != null)
+                    ((Control)dialog.GetType().GetProperty("TargetControl").GetValue(dialog)).Text = text;
+                dialog.DialogResult = ok ? DialogResult.OK : DialogResult.Cancel;
+                return string.Join("\n", all);
+            }));
+            if (!done.AsyncWaitHandle.WaitOne(30000)) throw new TimeoutException(handler + " returns");
+            return texts;
+        }
+
+        /// <summary>A static member of GlobalSettings as the program has it (of the library the program loaded).</summary>
+        public object Global(string formType, string member)
+        {
+            Type settings = Find(formType).GetType().Assembly.GetType("Misc.Intellispec.GlobalSettings");
+            PropertyInfo p = settings.GetProperty(member);
+            return p != null ? p.GetValue(null) : settings.GetField(member).GetValue(null);
+        }
+
+        /// <summary>A login menu's action (LoginControl.Menu) on the form; a login form it opens is answered with the name and password.</summary>
+        public void LoginAction(string formType, string menu, string name = null, string password = null)
+        {
+            Form form = Find(formType);
+            MethodInfo action = form.GetType().GetMethod("DoLoginAction", Private);
+            object item = Enum.Parse(action.GetParameters()[0].ParameterType, menu);
+            IAsyncResult done = form.BeginInvoke(new Action(() => action.Invoke(form, new object[] { item, form })));
+            if (name == null) { form.EndInvoke(done); return; }
+            Form login = Find("OverviewControlsLib.FormLogin");
+            login.Invoke(new Action(() =>
+            {
+                ((ComboBox)login.GetType().GetField("cmbUserName", Private).GetValue(login)).SelectedItem = name;
+                ((TextBox)login.GetType().GetField("textBoxPassword", Private).GetValue(login)).Text = password;
+                login.DialogResult = DialogResult.OK;
+            }));
+            form.EndInvoke(done);
+        }
+
+        /// <summary>The ids of the lanes' processes that the program started.</summary>
+        public int[] LaneProcessIds()
+        {
+            var lanes = (System.Diagnostics.Process[])Type.GetType("System_Overview.Program, Intellispec").GetField("LaneProcess", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            return lanes.Where(p => p != null).Select(p => p.Id).ToArray();
         }
 
         public void Exit(string formType)
