@@ -671,10 +671,18 @@ namespace Intellispec.Tests
                 };
             }
 
-            // Image Analysis opens for the lane's camera (LightingAndImageAnalysisTests does its job).
+            // Basic Edit Lighting and Image Analysis open for the lane's camera (LightingAndImageAnalysisTests does their jobs).
             public string[] LightingAndImageAnalysis()
             {
                 var opened = new List<string>();
+                Menu<FormEditLightSettings>("Event_tsmiBasicEditLighting_Click", form =>
+                {
+                    // Its constructor's zone mode draws the array before the arrays have their pictures (Load makes
+                    // them): the editor logs that and goes on, as on a station.
+                    lock (m_handled) m_handled.Clear();
+                    opened.Add(form.GetType().Name);
+                    Call(form, "OnOK");
+                });
                 Menu<frmImageAnalyis>("Event_tsmiImageAnalysis_Click", form => { opened.Add(form.GetType().Name); form.Close(); });
                 return opened.ToArray();
             }
@@ -855,9 +863,9 @@ namespace Intellispec.Tests
             Assert.Equal(new[] { "True", "True" }, m_lane.Ask("RejectMissedResults"));
         }
             [Fact]
-        public void ImageAnalysis_OpensFromTheMenu()
+        public void LightingAndImageAnalysis_OpenFromTheMenu()
         {
-            Assert.Equal(new[] { "frmImageAnalyis" }, m_lane.Ask("LightingAndImageAnalysis"));
+            Assert.Equal(new[] { "FormEditLightSettings", "frmImageAnalyis" }, m_lane.Ask("LightingAndImageAnalysis"));
         }
     }
 }
