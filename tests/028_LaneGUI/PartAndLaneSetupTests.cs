@@ -671,7 +671,7 @@ namespace Intellispec.Tests
                 };
             }
 
-            // Basic Edit Lighting and Image Analysis open for the lane's camera (LightingAndImageAnalysisTests does their jobs).
+            // Basic and Advanced Edit Lighting and Image Analysis open for the lane's camera (LightingAndImageAnalysisTests does their jobs).
             public string[] LightingAndImageAnalysis()
             {
                 var opened = new List<string>();
@@ -683,8 +683,25 @@ namespace Intellispec.Tests
                     opened.Add(form.GetType().Name);
                     Call(form, "OnOK");
                 });
+                Menu<FormEditLightSettings>("Event_tsmiAdvancedEditLighting_Click", form =>
+                {
+                    lock (m_handled) m_handled.Clear();
+                    opened.Add(Field<bool>(form, "m_isAdvancedMode") ? "advanced" : "basic");
+                    Call(form, "OnOK");
+                });
                 Menu<frmImageAnalyis>("Event_tsmiImageAnalysis_Click", form => { opened.Add(form.GetType().Name); form.Close(); });
                 return opened.ToArray();
+            }
+
+            // OPTISPEC Configuration: the computer that runs OPTISPEC for the lane, saved in the lane's file.
+            public string[] OPTISPEC()
+            {
+                Menu<PopupDialogLib.FormEditNameV2>("Event_tsmiOPTISPECConfiguration_Click", form =>
+                {
+                    Field<TextBox>(form, "textBoxName").Text = "OPTI-PC";
+                    Call(form, "OnOK", form, EventArgs.Empty);
+                });
+                return new[] { Saved().OPTISPECNode };
             }
 
             // Manage Part Programs: "Bottle" is copied to "Can", Can is selected to run and the real-time side
@@ -865,7 +882,12 @@ namespace Intellispec.Tests
             [Fact]
         public void LightingAndImageAnalysis_OpenFromTheMenu()
         {
-            Assert.Equal(new[] { "FormEditLightSettings", "frmImageAnalyis" }, m_lane.Ask("LightingAndImageAnalysis"));
+            Assert.Equal(new[] { "FormEditLightSettings", "advanced", "frmImageAnalyis" }, m_lane.Ask("LightingAndImageAnalysis"));
+        }
+            [Fact]
+        public void OPTISPECNode_IsSaved()
+        {
+            Assert.Equal(new[] { "OPTI-PC" }, m_lane.Ask("OPTISPEC"));
         }
     }
 }
