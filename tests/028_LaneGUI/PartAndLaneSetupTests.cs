@@ -704,6 +704,26 @@ namespace Intellispec.Tests
                 return new[] { Saved().OPTISPECNode };
             }
 
+            // Manage Part Programs: "Lid" is renamed "Cap", then deleted.
+            public string[] RenameAndDeletePartProgram()
+            {
+                InspectionManager im = InspectionManager.Instance();
+                im.CreatePart("Lid");
+                var names = new List<string>();
+                Menu<frmManagePartPrograms>("Event_tsmiManagePartPrograms_Click", form =>
+                {
+                    ListBox list = Field<ListBox>(form, "m_list");
+                    list.SelectedIndex = list.Items.Cast<PartProgramDescriptor>().ToList().FindIndex(p => p._Name == "Lid");
+                    Field<TextBox>(form, "m_txtName").Text = "Cap";
+                    Click(form.Controls["btnRename"]);
+                    names.Add(string.Join(",", im.ListPartProgramDescriptors().Select(p => p._Name).Where(n => n == "Lid" || n == "Cap")));
+                    list.SelectedIndex = list.Items.Cast<PartProgramDescriptor>().ToList().FindIndex(p => p._Name == "Cap");
+                    Click(form.Controls["btnDelete"]);
+                    names.Add(string.Join(",", im.ListPartProgramDescriptors().Select(p => p._Name).Where(n => n == "Lid" || n == "Cap")));
+                });
+                return names.ToArray();
+            }
+
             // Manage Part Programs: "Bottle" is copied to "Can", Can is selected to run and the real-time side
             // is told its ID.
             public string[] ManagePartPrograms()
@@ -888,6 +908,11 @@ namespace Intellispec.Tests
         public void OPTISPECNode_IsSaved()
         {
             Assert.Equal(new[] { "OPTI-PC" }, m_lane.Ask("OPTISPEC"));
+        }
+            [Fact]
+        public void ManagePartPrograms_RenamesAndDeletesAPartProgram()
+        {
+            Assert.Equal(new[] { "Cap", "" }, m_lane.Ask("RenameAndDeletePartProgram"));
         }
     }
 }

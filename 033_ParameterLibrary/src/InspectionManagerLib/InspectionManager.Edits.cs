@@ -112,6 +112,10 @@ namespace InspectionManagerLib
         void RemoveLoadedPartProgram(InspectionPartProgram ipp)
         {
             _LoadedPartPrograms.Remove(ipp);
+            // A program no longer loaded under its ID (a deleted or dropped one) leaves the list of part programs.
+            if (!_LoadedPartPrograms.Exists(ipp_ => ipp_._PartProgramID == ipp._PartProgramID) &&
+                _AvailablePartPrograms.RemoveAll(ppd_ => ppd_._ID == ipp._PartProgramID) > 0)
+                m_partProgramListListeners.NotifyAll(this, EventArgs.Empty);
             UpdateDiscoveredPartProgramStates();
         }
 
