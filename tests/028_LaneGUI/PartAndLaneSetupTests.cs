@@ -173,6 +173,12 @@ namespace Intellispec.Tests
                 config.SensorConfiguration[0].SensorType = SensorTypes.ColorCamera;
                 config.SensorConfiguration[0].DataWidth = 640;
                 config.SensorConfiguration[0].DataHeight = 480;
+                config.SensorConfiguration[0].Enabled = true;
+                ChromaPulseLib.LightArray array = config.SensorConfiguration[0].CameraLighting.Arrays[0];
+                array.Enabled = true;
+                array.UserArrayName = "Ring";
+                array.NumberOfActiveZones = 2;
+                for (int z = 0; z < 16; z++) array.ZoneBoardNumber[z] = -1;
                 config.NumberOfServos = 1;
                 config.Servo[0].Name = "Height";
                 Assert.True(config.Save(Lane, true));
@@ -665,6 +671,59 @@ namespace Intellispec.Tests
                 };
             }
 
+            // Basic and Advanced Edit Lighting and Image Analysis open for the lane's camera (LightingAndImageAnalysisTests does their jobs).
+            public string[] LightingAndImageAnalysis()
+            {
+                var opened = new List<string>();
+                Menu<FormEditLightSettings>("Event_tsmiBasicEditLighting_Click", form =>
+                {
+                    // Its constructor's zone mode draws the array before the arrays have their pictures (Load makes
+                    // them): the editor logs that and goes on, as on a station.
+                    lock (m_handled) m_handled.Clear();
+                    opened.Add(form.GetType().Name);
+                    Call(form, "OnOK");
+                });
+                Menu<FormEditLightSettings>("Event_tsmiAdvancedEditLighting_Click", form =>
+                {
+                    lock (m_handled) m_handled.Clear();
+                    opened.Add(Field<bool>(form, "m_isAdvancedMode") ? "advanced" : "basic");
+                    Call(form, "OnOK");
+                });
+                Menu<frmImageAnalyis>("Event_tsmiImageAnalysis_Click", form => { opened.Add(form.GetType().Name); form.Close(); });
+                return opened.ToArray();
+            }
+
+            // OPTISPEC Configuration: the computer that runs OPTISPEC for the lane, saved in the lane's file.
+            public string[] OPTISPEC()
+            {
+                Menu<PopupDialogLib.FormEditNameV2>("Event_tsmiOPTISPECConfiguration_Click", form =>
+                {
+                    Field<TextBox>(form, "textBoxName").Text = "OPTI-PC";
+                    Call(form, "OnOK", form, EventArgs.Empty);
+                });
+                return new[] { Saved().OPTISPECNode };
+            }
+
+            // Manage Part Programs: "Lid" is renamed "Cap", then deleted.
+            public string[] RenameAndDeletePartProgram()
+            {
+                InspectionManager im = InspectionManager.Instance();
+                im.CreatePart("Lid");
+                var names = new List<string>();
+                Menu<frmManagePartPrograms>("Event_tsmiManagePartPrograms_Click", form =>
+                {
+                    ListBox list = Field<ListBox>(form, "m_list");
+                    list.SelectedIndex = list.Items.Cast<PartProgramDescriptor>().ToList().FindIndex(p => p._Name == "Lid");
+                    Field<TextBox>(form, "m_txtName").Text = "Cap";
+                    Click(form.Controls["btnRename"]);
+                    names.Add(string.Join(",", im.ListPartProgramDescriptors().Select(p => p._Name).Where(n => n == "Lid" || n == "Cap")));
+                    list.SelectedIndex = list.Items.Cast<PartProgramDescriptor>().ToList().FindIndex(p => p._Name == "Cap");
+                    Click(form.Controls["btnDelete"]);
+                    names.Add(string.Join(",", im.ListPartProgramDescriptors().Select(p => p._Name).Where(n => n == "Lid" || n == "Cap")));
+                });
+                return names.ToArray();
+            }
+
             // Manage Part Programs: "Bottle" is copied to "Can", Can is selected to run and the real-time side
             // is told its ID.
             public string[] ManagePartPrograms()
@@ -839,6 +898,21 @@ namespace Intellispec.Tests
         public void RejectMissedResults_IsSwitchedSavedAndSent()
         {
             Assert.Equal(new[] { "True", "True" }, m_lane.Ask("RejectMissedResults"));
+        }
+            [Fact]
+        public void LightingAndImageAnalysis_OpenFromTheMenu()
+        {
+            Assert.Equal(new[] { "FormEditLightSettings", "advanced", "frmImageAnalyis" }, m_lane.Ask("LightingAndImageAnalysis"));
+        }
+            [Fact]
+        public void OPTISPECNode_IsSaved()
+        {
+            Assert.Equal(new[] { "OPTI-PC" }, m_lane.Ask("OPTISPEC"));
+        }
+            [Fact]
+        public void ManagePartPrograms_RenamesAndDeletesAPartProgram()
+        {
+            Assert.Equal(new[] { "Cap", "" }, m_lane.Ask("RenameAndDeletePartProgram"));
         }
     }
 }
