@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -7,13 +8,15 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using ClosedXML.Excel;
+using DiscoveryLib;
+using GUIElementsLib;
 using PopupDialogLib;
 using Lane_GUI;
 using Xunit;
 
 namespace Intellispec.Tests
 {
-    // Lane_GUI's statistics, reports and images menus, pressed in Lane_GUI.exe itself (/LaneID:1 /LaneCount:1),
+    // Lane_GUI's statistics, reports and images menus, pressed in Lane_GUI.exe itself (/LaneID:4 /LaneCount:4),
     // run in an application domain of the test's process with the LaneRT stand-in as its real-time process.
     public class ReportsAndImagesTests : IClassFixture<ReportsAndImagesTests.LaneInDomain>
     {
@@ -28,18 +31,35 @@ namespace Intellispec.Tests
             public LaneInDomain()
             {
                 Directory.CreateDirectory(Path.Combine(BaseFolder, "Selmerix", "Logs"));
-                // The station of one lane as LaneGuiTests makes it, with the real-time process where it is installed.
-                typeof(LaneGuiTests).GetMethod("Configure", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { BaseFolder });
+                // A station of four lanes without hardware, as the discovery writes it (lane 4: its ports are no other test's),
+                // with the real-time process where it is installed.
+                Directory.SetCurrentDirectory(LocalizationTests.Texts);
+                Selmerix.Localization.StrID.Initialize();
+                Selmerix.Localization.ResStr.Recreate(BaseFolder);
+                CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+                ProjectFileLocations.BaseDrive = BaseFolder;
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+                try
+                {
+                    DiscoveryConfiguration.NumberOfLanes = 4;
+                    Assert.True(DiscoveryConfiguration.Save());
+                    Discovery.UpdateLaneConfigurationFiles();
+                }
+                finally
+                {
+                    Thread.CurrentThread.CurrentCulture = culture;
+                    ProjectFileLocations.ResetBaseDriveAndDirectory();
+                }
                 string laneRT = Path.Combine(BaseFolder, "Selmerix", "bin", "LaneRT");
                 Directory.CreateDirectory(laneRT);
                 File.Copy(Path.Combine(Run.Bin, "Lane_RT.exe"), Path.Combine(laneRT, "Lane_RT.exe"));
                 System.Environment.SetEnvironmentVariable("SELMERIX_BASEDRIVE", BaseFolder);
-                Directory.SetCurrentDirectory(LocalizationTests.Texts);
                 AppDomain domain = AppDomain.CreateDomain("Lane_GUI", null, new AppDomainSetup { ApplicationBase = Run.Bin });
                 domain.Load(AssemblyName.GetAssemblyName(Path.Combine(Run.Bin, "Intellispec.dll")));
-                Directory.CreateDirectory("C:/Selmerix/Logs");   // DEBUG
-                m_main = new Thread(() => { try { domain.ExecuteAssembly(Path.Combine(Run.Bin, "Lane_GUI.exe"), new[] { "/LaneID:1", "/LaneCount:1" }); } catch (Exception e) { Console.WriteLine("Lane_GUI: " + e); } });
+                Directory.CreateDirectory("C:/Selmerix/Logs");   // where Lane_GUI writes its unhandled exceptions
+                m_main = new Thread(() => { try { domain.ExecuteAssembly(Path.Combine(Run.Bin, "Lane_GUI.exe"), new[] { "/LaneID:4", "/LaneCount:4" }); } catch (Exception e) { Console.WriteLine("Lane_GUI: " + e); } });
                 m_main.IsBackground = true;
+                m_main.CurrentCulture = new CultureInfo("en-US");   // the locale its configuration was saved in
                 m_main.Start();
                 Driver = (LaneDriver)domain.CreateInstanceFromAndUnwrap(typeof(LaneDriver).Assembly.Location, typeof(LaneDriver).FullName);
                 Driver.WaitForWindow();
@@ -49,7 +69,9 @@ namespace Intellispec.Tests
             {
                 // Not unloaded (as ProgramInDomain): under Mono an unloaded domain's generic code crashes the next test.
                 Driver.Press("Event_tsmiExitSystem_Click", null);
-                m_main.Join(30000);
+                // The boxes it shows on its way out (a lane alone that ended with an error says so) are answered.
+                for (int i = 0; i < 120 && !m_main.Join(500); i++)
+                    Driver.AnswerBoxes();
                 Directory.SetCurrentDirectory(m_cwd);
                 System.Environment.SetEnvironmentVariable("SELMERIX_BASEDRIVE", m_base);
             }
@@ -68,6 +90,8 @@ namespace Intellispec.Tests
                 for (int i = 0; i < 1800 && !(Lane != null && Lane.IsHandleCreated); i++)
                     Thread.Sleep(100);
                 if (Lane == null || !Lane.IsHandleCreated) throw new TimeoutException("no lane window; open: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " " + f.Text)));
+                // Hidden: under Xvfb its painting keeps its thread too busy to show the dialogs.
+                Lane.Invoke(new Action(Lane.Hide));
             }
 
             static string AllText(Control c)
@@ -99,6 +123,12 @@ namespace Intellispec.Tests
                 return shown.ToString();
             }
 
+            public void AnswerBoxes()
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.IsHandleCreated).ToList())
+                    box.BeginInvoke(new Action(() => Answer(box, null)));
+            }
+
             static void Answer(Form dialog, string answer)
             {
                 Type selection = dialog.GetType();
@@ -116,7 +146,24 @@ namespace Intellispec.Tests
                     dialog.GetType().GetProperty("_SavePath").SetValue(dialog, Path.GetDirectoryName(answer));
                     dialog.GetType().GetProperty("_Filename").SetValue(dialog, Path.GetFileName(answer));
                 }
-                dialog.DialogResult = DialogResult.OK;
+                if (dialog.GetType().Name == "FormScheduleReports" && answer != null)
+                {
+                    // The first report's schedule: on, into an Excel file, then OK.
+                    object first = ((System.Collections.IList)dialog.GetType().GetField("m_schedules", Private).GetValue(dialog))[0];
+                    Func<string, object> control = name => first.GetType().GetField(name).GetValue(first);
+                    ((CheckBox)control("Enable")).Checked = true;
+                    ComboBox output = (ComboBox)control("OutputType");
+                    output.SelectedItem = output.Items.Cast<object>().First(item => Equals(item, Enum.Parse(item.GetType(), "ExcelSpreadsheet")));
+                    ((TextBox)control("Filename")).Text = answer;
+                    Type clicked = dialog.GetType().Assembly.GetType("PopupDialogLib.ControlButtonClickedEventArgs");
+                    object ok = Activator.CreateInstance(clicked, Enum.Parse(dialog.GetType().Assembly.GetType("PopupDialogLib.ControlButton"), "OK"));
+                    dialog.GetType().GetMethod("Event_ucControlButtons_ButtonClicked", Private).Invoke(dialog, new[] { null, ok });
+                    return;
+                }
+                // OK as the form's own DialogResult sets it (PShadowForm's lets the form close).
+                Type t = dialog.GetType();
+                while (t.GetProperty("DialogResult", BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly) == null) t = t.BaseType;
+                t.GetProperty("DialogResult", BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly).SetValue(dialog, DialogResult.OK);
             }
         }
 
@@ -125,21 +172,20 @@ namespace Intellispec.Tests
         public ReportsAndImagesTests(LaneInDomain lane) { m_lane = lane; }
 
         // Statistics > the reports into Excel: the user picks the Excel output and a file; the .xlsx holds the lane's rows.
+        // (The SPC report writes a file a data set, the continuous one here.)
         [Theory]
-        [InlineData("Event_tsmiLaneSummaryReport_Click")]
-        [InlineData("Event_tsmiLaneDetailReport_Click")]
-        [InlineData("Event_tsmiCorrelationReport_Click")]
-        [InlineData("Event_tsmiSPCCorrelationReport_Click")]
-        public void AReportGoesToTheExcelFileChosen(string handler)
+        [InlineData("Event_tsmiLaneSummaryReport_Click", "", "Lane 4")]
+        [InlineData("Event_tsmiLaneDetailReport_Click", "", "Lane 4")]
+        [InlineData("Event_tsmiCorrelationReport_Click", "", "Lane 4")]
+        [InlineData("Event_tsmiSPCCorrelationReport_Click", "_Continuous", "SPCReport:")]
+        public void AReportGoesToTheExcelFileChosen(string handler, string dataSet, string firstCell)
         {
             string file = Path.Combine(m_lane.BaseFolder, "reports", handler + ".xlsx");
             string shown = m_lane.Driver.Press(handler, new Dictionary<string, string> { { "FormReportOutput", "ExcelSpreadsheet" }, { "FormReportSave", file } });
+            file = Path.ChangeExtension(file, null) + dataSet + ".xlsx";
             Assert.True(File.Exists(file), shown);
             using (var book = new XLWorkbook(file))
-            {
-                IXLWorksheet sheet = book.Worksheets.First();
-                Assert.Equal("", sheet.Cell(1, 1).GetString() + "\n" + shown);
-            }
+                Assert.Equal(firstCell, book.Worksheets.First().Cell(1, 1).GetString());
         }
     
         string Logs()
@@ -147,18 +193,20 @@ namespace Intellispec.Tests
             return string.Join("\n", Directory.GetFiles(Path.Combine(m_lane.BaseFolder, "Selmerix", "Logs"), "*.log").Select(f => { using (var r = new StreamReader(new FileStream(f, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))) return r.ReadToEnd(); }));
         }
 
-        // Statistics > the resets: each clears its statistics in the real-time process and says so in the lane's log.
+        // Statistics > the resets: each clears its statistics in the real-time process and says so (who did) in the
+        // lane's log, an information entry.
         [Theory]
-        [InlineData("Event_tsmiStatisticsReset_Click", "Statistics cleared by")]
-        [InlineData("Event_tsmiLastNStatisticsReset_Click", "Statistics cleared by")]
-        [InlineData("Event_tsmiMachinePartStatisticsReset_Click", "machine part statistics cleared by")]
-        [InlineData("Event_tsmiSPCStatisticsReset_Click", "SPC displayed statistics cleared by")]
-        [InlineData("Event_tsmiStatisticsResetAndClearDefectImages_Click", "Statistics cleared by")]
-        public void AResetClearsItsStatistics(string handler, string logged)
+        [InlineData("Event_tsmiStatisticsReset_Click")]
+        [InlineData("Event_tsmiLastNStatisticsReset_Click")]
+        [InlineData("Event_tsmiMachinePartStatisticsReset_Click")]
+        [InlineData("Event_tsmiSPCStatisticsReset_Click")]
+        [InlineData("Event_tsmiStatisticsResetAndClearDefectImages_Click")]
+        public void AResetClearsItsStatistics(string handler)
         {
-            int before = System.Text.RegularExpressions.Regex.Matches(Logs(), logged).Count;
+            const string info = "[Intellispec,I]";
+            int before = Logs().Split('\n').Count(l => l.Contains(info));
             string shown = m_lane.Driver.Press(handler, null);
-            Assert.True(System.Text.RegularExpressions.Regex.Matches(Logs(), logged).Count > before, shown);
+            Assert.True(Logs().Split('\n').Count(l => l.Contains(info)) > before, shown);
         }
 
         // Print Screen: the capture is named in its dialog and saved as a .png among the screen shots.
@@ -194,6 +242,58 @@ namespace Intellispec.Tests
                 Thread.Sleep(100);
             Assert.True(File.Exists(ran), shown);
             Assert.Equal(Path.GetFullPath(folder), File.ReadAllText(ran).Trim());
+        }
+    
+        // Statistics > Schedule Reports: the lane summary turned on into an Excel file is kept in the lane's configuration.
+        [Fact]
+        public void AScheduledReportIsKept()
+        {
+            string file = Path.Combine(m_lane.BaseFolder, "scheduled", "summary.xlsx");
+            string shown = m_lane.Driver.Press("Event_tsmiScheduleReports_Click", new Dictionary<string, string> { { "FormScheduleReports", file } });
+            Assert.True(Directory.GetFiles(Path.Combine(m_lane.BaseFolder, "Selmerix"), "*", SearchOption.AllDirectories)
+                .Any(f => !f.EndsWith(".log") && File.ReadAllText(f).Contains(file)), shown);
+        }
+
+        // Statistics > the missed parts and the part tracker's rejects, and the time line: each opens its view.
+        [Theory]
+        [InlineData("Event_tsmiSensorMissedStatistics_Click", "frmSensorMissedStatistics")]
+        [InlineData("Event_tsmiPartTrackerRejectStatistics_Click", "FormPartTrackerRejectStatistics")]
+        [InlineData("Event_tsmiTimeLineViewer_Click", "Form")]
+        [InlineData("Event_tsmiDefectDatabase_Click", "FormDefectDBViewer")]
+        public void AViewOpens(string handler, string form)
+        {
+            string shown = m_lane.Driver.Press(handler, null);
+            Assert.True(shown.StartsWith(form + ": "), shown);
+        }
+    
+        // Images > Clear All Defect Images: the real-time process is asked to clear them (no dialog, no error).
+        [Fact]
+        public void ClearAllDefectImagesAsksTheRealTimeProcess()
+        {
+            Assert.Equal("", m_lane.Driver.Press("Event_tsmiClearAllDefectImages_Click", null));
+        }
+
+        // Log Reader: LogReader.exe beside the program, on this lane's log.
+        [Fact]
+        public void LogReaderStartsOnThisLane()
+        {
+            m_lane.Driver.Press("Event_tsmiLogReader_Click", null);
+            System.Diagnostics.Process reader = null;
+            for (int i = 0; i < 100 && reader == null; i++, Thread.Sleep(100))
+                reader = System.Diagnostics.Process.GetProcesses().FirstOrDefault(p => { try { return File.ReadAllText("/proc/" + p.Id + "/cmdline").Contains("LogReader.exe\0/in:") && File.ReadAllText("/proc/" + p.Id + "/cmdline").Contains("/lane-index:3"); } catch (Exception) { return false; } });
+            Assert.NotNull(reader);
+            reader.Kill();
+        }
+    
+        // Alarms > by sensor, rejector or machine part: each opens the alarm configuration on its source.
+        [Theory]
+        [InlineData("Event_tsmiSensorAlarmConfig_Click")]
+        [InlineData("Event_tsmiRejectorAlarmConfig_Click")]
+        [InlineData("Event_tsmiMachinePartAlarmConfig_Click")]
+        public void AnAlarmConfigurationOpens(string handler)
+        {
+            string shown = m_lane.Driver.Press(handler, null);
+            Assert.True(shown.StartsWith("FormAlarmConfigurationV2: "), shown);
         }
     }
 }

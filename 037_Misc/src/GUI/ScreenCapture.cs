@@ -48,7 +48,9 @@ namespace Misc.GUI
 
 		public void Save(string filename, ImageFormat format)
 		{
-			m_bitmap.Save(filename, format);
+			// Through a stream: under Mono the file name goes to libgdiplus as it is, which takes no Windows path.
+			using (System.IO.FileStream file = System.IO.File.Create(filename))
+				m_bitmap.Save(file, format);
 		}
 	}
 }
