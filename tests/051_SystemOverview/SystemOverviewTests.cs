@@ -58,6 +58,24 @@ namespace Intellispec.Tests
             }
         }
 
+        // The discovery window's Create Support Package starts SupportPackaging where the station has it (Bin\LaneGUI).
+        [Fact]
+        public void DiscoveryModeStartsSupportPackaging()
+        {
+            string bin = Path.Combine(m_base, "Selmerix", "Bin");
+            Directory.CreateDirectory(bin);
+            System.Diagnostics.Process.Start("ln", "-s \"" + Run.Bin + "\" \"" + Path.Combine(bin, "LaneGUI") + "\"").WaitForExit();
+            var tracker = PdnDevice.Device.Parse("1,00-50-C2-00-00-01,Tracker");
+            using (new PdnDevice.Device(IPAddress.Parse(DeviceAddress), new[] { tracker }))
+            using (var program = new ProgramInDomain("System_Overview.exe", "--discovery"))
+            {
+                const string window = "DiscoveryLib.FormDiscoveryOverview";
+                TwoLaneSystemTests.AssertStarts(() => ProbeOf(program).Handle(window, "Event_tsmiCreateSupportPackage_Click", null, 0), "SupportPackaging.exe");
+                ProbeOf(program).CloseOwn(window);
+                Assert.True(program.Ended(30000));
+            }
+        }
+
         internal const string Overview = "System_Overview.FormSystemOverview";
 
         /// <summary>A station of two lanes, "Line A" and "Line B".</summary>
@@ -220,22 +238,36 @@ namespace Intellispec.Tests
             return p != null ? p.GetValue(null) : settings.GetField(member).GetValue(null);
         }
 
-        /// <summary>A login menu's action (LoginControl.Menu) on the form; a login form it opens is answered with the name and password.</summary>
-        public void LoginAction(string formType, string menu, string name = null, string password = null)
+        /// <summary>
+        /// A login menu's action (LoginControl.Menu) on the form; the dialog it opens (dialogType) is given the
+        /// values ("field=value": a text box's text, a combo box's item, a check box's or number box's value) and confirmed (its OnOK, or OK), or cancelled.
+        /// </summary>
+        public void LoginAction(string formType, string menu, string dialogType = null, bool ok = false, params string[] values)
         {
             Form form = Find(formType);
             MethodInfo action = form.GetType().GetMethod("DoLoginAction", Private);
             object item = Enum.Parse(action.GetParameters()[0].ParameterType, menu);
             IAsyncResult done = form.BeginInvoke(new Action(() => action.Invoke(form, new object[] { item, form })));
-            if (name == null) { form.EndInvoke(done); return; }
-            Form login = Find("OverviewControlsLib.FormLogin");
-            login.Invoke(new Action(() =>
+            if (dialogType != null)
             {
-                ((ComboBox)login.GetType().GetField("cmbUserName", Private).GetValue(login)).SelectedItem = name;
-                ((TextBox)login.GetType().GetField("textBoxPassword", Private).GetValue(login)).Text = password;
-                login.DialogResult = DialogResult.OK;
-            }));
-            form.EndInvoke(done);
+                Form dialog = Find(dialogType);
+                dialog.Invoke(new Action(() =>
+                {
+                    foreach (string value in values)
+                    {
+                        string[] pair = value.Split(new[] { '=' }, 2);
+                        object field = dialog.GetType().GetField(pair[0], Private).GetValue(dialog);
+                        PropertyInfo state = field.GetType().GetProperty("Checked") ?? field.GetType().GetProperty("Value");
+                        if (field is ComboBox) ((ComboBox)field).SelectedItem = pair[1];
+                        else if (state != null && state.CanWrite) state.SetValue(field, Convert.ChangeType(pair[1], state.PropertyType));
+                        else ((Control)field).Text = pair[1];
+                    }
+                    MethodInfo onOK = dialog.GetType().GetMethod("OnOK", Private, null, Type.EmptyTypes, null);
+                    if (ok && onOK != null) onOK.Invoke(dialog, null);
+                    else dialog.DialogResult = ok ? DialogResult.OK : DialogResult.Cancel;
+                }));
+            }
+            if (!done.AsyncWaitHandle.WaitOne(30000)) throw new TimeoutException(menu);
         }
 
         /// <summary>The ids of the lanes' processes that the program started.</summary>

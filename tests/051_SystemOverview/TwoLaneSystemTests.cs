@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Tcp;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using DiscoveryLib;
@@ -155,20 +156,62 @@ namespace Intellispec.Tests
             Assert.True(TwoLaneSystem.Lane(2).GetStatisticsLastReset() > before);
         }
 
-        // Log in (the login menu's Switch User, answered with Alice's password) and log out: the overview
-        // shows the user and hands it to each lane (the lane logs the change).
+        // The login menu: log in (Switch User, answered with Alice's password), which the overview shows and hands
+        // to each lane (the lane logs the change); change the password; log out, and in with the new password.
         [Fact]
-        public void LoginAndLogoutReachTheLanes()
+        public void TheLoginMenuLogsInChangesThePasswordAndLogsOut()
         {
             OverviewProbe probe = m_system.Probe;
-            probe.LoginAction(Overview, "SwitchUser", "Alice", "secret");
+            const string login = "OverviewControlsLib.FormLogin";
+            probe.LoginAction(Overview, "SwitchUser", login, true, "cmbUserName=Alice", "textBoxPassword=secret");
             Assert.Equal("Alice", probe.Value(Overview, "loginControl1", "UserName"));
             string log = Path.Combine(m_system.Base, "Selmerix", "Logs", "ISpecV.lane2+0.log");
             for (int i = 0; i < 100 && !ReadShared(log).Contains("\"Alice\""); i++)
                 Thread.Sleep(100);
             Assert.Contains("\"Alice\"", ReadShared(log));
+
+            probe.LoginAction(Overview, "ChangePassword", "System_Overview.FormChangePassword", true, "txtOldPassword=secret", "txtNewPassword=newer", "txtConfirm=newer");
             probe.LoginAction(Overview, "Logout");
             Assert.Equal("NoUser", probe.Value(Overview, "loginControl1", "UserName"));
+            probe.LoginAction(Overview, "SwitchUser", login, true, "cmbUserName=Alice", "textBoxPassword=newer");
+            Assert.Equal("Alice", probe.Value(Overview, "loginControl1", "UserName"));
+            probe.LoginAction(Overview, "Logout");
+        }
+
+        // The automatic logout's set-up, saved in the system configuration.
+        [Fact]
+        public void TheLoginMenuSetsUpTheAutomaticLogout()
+        {
+            m_system.Probe.LoginAction(Overview, "AutoLogoutSetup", "System_Overview.FormAutoLogout", true, "chkLogoutOnTimer=True", "numLogoutTimeInMinutes=25");
+            string saved = File.ReadAllText(Directory.GetFiles(Path.Combine(m_system.Base, "Selmerix"), "SystemConfiguration.SC", SearchOption.AllDirectories).Single());
+            Assert.Matches("logout_on_timer\\W+[Tt]rue", saved);
+            Assert.Matches("logout_time_in_minutes\\W+25\\W", saved);
+        }
+
+        [Fact]
+        public void ThePrinterMenuOpensThePrintDialog()
+        {
+            m_system.Probe.Dialog(Overview, "Event_MenuItemPrinter_Click", null);
+        }
+
+        // The login menu's users and permissions editors open (014, 038 test what they do).
+        [Fact]
+        public void TheLoginMenuOpensTheUsersAndPermissionsEditors()
+        {
+            m_system.Probe.LoginAction(Overview, "ManageUsers", "System_Overview.FormManageUsersWizard");
+            m_system.Probe.LoginAction(Overview, "ManagePermissions", "PermissionsLib.FormPermissionsEditor");
+        }
+
+        // The system report: each lane opens its statistics report dialog (and logs it).
+        [Fact]
+        public void TheSystemReportOpensEachLanesReport()
+        {
+            string[] logs = new[] { 1, 2 }.Select(lane => Path.Combine(m_system.Base, "Selmerix", "Logs", "ISpecV.lane" + lane + "+0.log")).ToArray();
+            int[] before = logs.Select(log => Regex.Matches(ReadShared(log), "Modal dialog opens").Count).ToArray();
+            m_system.Probe.Handle(Overview, "Event_toolStripMenuItemPrintSystemReport_Click", null, 0);
+            for (int i = 0; i < 100 && Enumerable.Range(0, 2).Any(l => Regex.Matches(ReadShared(logs[l]), "Modal dialog opens").Count == before[l]); i++)
+                Thread.Sleep(100);
+            Assert.All(Enumerable.Range(0, 2), l => Assert.True(Regex.Matches(ReadShared(logs[l]), "Modal dialog opens").Count > before[l], logs[l]));
         }
 
         static string ReadShared(string path)
@@ -198,13 +241,29 @@ namespace Intellispec.Tests
             Assert.Contains("SN-4711", File.ReadAllText(Directory.GetFiles(Path.Combine(m_system.Base, "Selmerix"), "SystemConfiguration.SC", SearchOption.AllDirectories).Single()));
         }
 
-        static int[] Running(string exe)
+        internal static int[] Running(string exe)
         {
             return Process.GetProcesses().Where(p =>
             {
                 try { return File.ReadAllText("/proc/" + p.Id + "/cmdline").Contains(exe); }
                 catch (Exception) { return false; }
             }).Select(p => p.Id).ToArray();
+        }
+
+        /// <summary>The action starts the program, which keeps running (a program started from a path it can't
+        /// load its assemblies from ends at once); it is ended then.</summary>
+        internal static void AssertStarts(Action action, string exe)
+        {
+            int[] before = Running(exe);
+            action();
+            int[] started = new int[0];
+            for (int i = 0; i < 100 && (started = Running(exe).Except(before).ToArray()).Length == 0; i++)
+                Thread.Sleep(100);
+            Thread.Sleep(3000);
+            int[] running = Running(exe).Intersect(started).ToArray();
+            foreach (int id in started)
+                try { Process.GetProcessById(id).Kill(); } catch (Exception) { }
+            Assert.NotEmpty(running);
         }
 
         // Each program that a menu starts, started as the station has it installed.
@@ -214,14 +273,8 @@ namespace Intellispec.Tests
         [InlineData("Event_tsmiConfigureHangDump_Click", "HangDump.exe")]
         public void AMenuStartsItsProgram(string handler, string exe)
         {
-            int[] before = Running(exe);
-            m_system.Probe.Handle(Overview, handler, null, 0);
-            int[] started = new int[0];
-            for (int i = 0; i < 100 && (started = Running(exe).Except(before).ToArray()).Length == 0; i++)
-                Thread.Sleep(100);
-            foreach (int id in started)
-                try { Process.GetProcessById(id).Kill(); } catch (Exception) { }
-            Assert.NotEmpty(started);
+            AssertStarts(() => m_system.Probe.Handle(Overview, handler, null, 0), exe);
         }
+
     }
 }
