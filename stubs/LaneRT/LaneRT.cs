@@ -38,11 +38,15 @@ namespace LaneRT
                     byte[] reply = e.Message.DataType == MCBinDataType.MCDT_STRUCT_CLASS ? Reply(remoteObject, e.Message.MsgCode) : null;
                     if (remoteObject == REMOTE_FACTORY_MSGS.STATISTICSCOMMANDS_CLASS_NEW && e.Message.MsgCode == 40 && e.Message.Data != null)
                         reply = InspectionRejectRates(e.Message.Data);
+                    if (remoteObject == REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW && e.Message.MsgCode == ThreadTiming.Command && e.Message.Data != null)
+                        reply = ThreadTiming.Answer(lane, e.Message.Data);
+                    ThreadTiming.Record(ThreadTiming.Commands, 1, 1000 * (int)remoteObject + e.Message.MsgCode);
                     if (reply != null || (e.Message.DataType == MCBinDataType.MCDT_STRUCT_CLASS && e.Message.Data == null))
                     {
                         e.Message.Data = reply ?? new byte[0];
                         e.Message.DataSize = e.Message.Data.Length;
                     }
+                    if (remoteObject == REMOTE_FACTORY_MSGS.STATISTICSCOMMANDS_CLASS_NEW && e.Message.MsgCode == 10) lastReset = DateTime.Now;   // ResetStatistics
                 });
             }
             var server = new MCSocketTransport
@@ -58,7 +62,9 @@ namespace LaneRT
             while (true)
             {
                 messenger.IncomingEvent.WaitOne(100);
+                ThreadTiming.Record(ThreadTiming.Loop, 1, 0);
                 messenger.DispatchMessages();
+                ThreadTiming.Record(ThreadTiming.Loop, 2, 0);
                 if (guiProcess != 0 && !Alive(guiProcess)) break;
             }
             server.Active = false;
@@ -67,6 +73,7 @@ namespace LaneRT
         }
 
         static readonly DateTime started = DateTime.Now;
+        static DateTime lastReset = started;
 
         /// <summary>
         /// The structure that a getter of 040's command objects reads back (its exact size): the
@@ -83,7 +90,7 @@ namespace LaneRT
                         case 1: case 2: case 17:   // GetLaneRejectRate, GetSensorRejectRate, GetGroupRejectRate: RejectData
                             return Ints(0, 0, 0, -333);   // Warnings -333: no data
                         case 21:                   // GetTimeLastReset: a file time
-                            return BitConverter.GetBytes(started.ToFileTime());
+                            return BitConverter.GetBytes(lastReset.ToFileTime());
                         case 22:                   // GetSensorSPCData: SPCGraphData, no points
                             return new byte[4004 + 8 * 4];
                         case 23:                   // GetSensorSPCTrendData: SPCTrendGraphData
