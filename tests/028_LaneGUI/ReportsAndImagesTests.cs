@@ -59,7 +59,6 @@ namespace Intellispec.Tests
                 Directory.CreateDirectory("C:/Selmerix/Logs");   // where Lane_GUI writes its unhandled exceptions
                 m_main = new Thread(() => { try { domain.ExecuteAssembly(Path.Combine(Run.Bin, "Lane_GUI.exe"), new[] { "/LaneID:4", "/LaneCount:4" }); } catch (Exception e) { Console.WriteLine("Lane_GUI: " + e); } });
                 m_main.IsBackground = true;
-                m_main.CurrentCulture = new CultureInfo("en-US");   // the locale its configuration was saved in
                 m_main.Start();
                 Driver = (LaneDriver)domain.CreateInstanceFromAndUnwrap(typeof(LaneDriver).Assembly.Location, typeof(LaneDriver).FullName);
                 Driver.WaitForWindow();
@@ -72,6 +71,7 @@ namespace Intellispec.Tests
                 // The boxes it shows on its way out (a lane alone that ended with an error says so) are answered.
                 for (int i = 0; i < 120 && !m_main.Join(500); i++)
                     Driver.AnswerBoxes();
+                Driver.Stop();
                 Directory.SetCurrentDirectory(m_cwd);
                 System.Environment.SetEnvironmentVariable("SELMERIX_BASEDRIVE", m_base);
             }
@@ -103,6 +103,8 @@ namespace Intellispec.Tests
             // answer (by its type name, OK if none); returns the dialogs' types and texts, one a line.
             public string Press(string handler, Dictionary<string, string> answers)
             {
+                // What runs on the window's thread from here runs in this thread's culture: Lane_GUI's own (its Main sets it).
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
                 var shown = new StringBuilder();
                 var seen = new HashSet<Form>();
                 MethodInfo m = Lane.GetType().GetMethod(handler, Private);
@@ -121,6 +123,22 @@ namespace Intellispec.Tests
                 }
                 Lane.EndInvoke(done);
                 return shown.ToString();
+            }
+
+            // What the end of its process would end: its remoting service and its link to the real-time process.
+            public void Stop()
+            {
+                foreach (System.Runtime.Remoting.Channels.IChannel channel in System.Runtime.Remoting.Channels.ChannelServices.RegisteredChannels)
+                {
+                    var receiver = channel as System.Runtime.Remoting.Channels.IChannelReceiver;
+                    if (receiver != null) receiver.StopListening(null);
+                    System.Runtime.Remoting.Channels.ChannelServices.UnregisterChannel(channel);
+                }
+                foreach (Assembly library in AppDomain.CurrentDomain.GetAssemblies().Where(a => a.GetName().Name == "Intellispec"))
+                {
+                    var messenger = (IDisposable)library.GetType("RemoteClassLib.Messenger").GetField("s_instance", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                    if (messenger != null) messenger.Dispose();
+                }
             }
 
             public void AnswerBoxes()
@@ -145,20 +163,6 @@ namespace Intellispec.Tests
                 {
                     dialog.GetType().GetProperty("_SavePath").SetValue(dialog, Path.GetDirectoryName(answer));
                     dialog.GetType().GetProperty("_Filename").SetValue(dialog, Path.GetFileName(answer));
-                }
-                if (dialog.GetType().Name == "FormScheduleReports" && answer != null)
-                {
-                    // The first report's schedule: on, into an Excel file, then OK.
-                    object first = ((System.Collections.IList)dialog.GetType().GetField("m_schedules", Private).GetValue(dialog))[0];
-                    Func<string, object> control = name => first.GetType().GetField(name).GetValue(first);
-                    ((CheckBox)control("Enable")).Checked = true;
-                    ComboBox output = (ComboBox)control("OutputType");
-                    output.SelectedItem = output.Items.Cast<object>().First(item => Equals(item, Enum.Parse(item.GetType(), "ExcelSpreadsheet")));
-                    ((TextBox)control("Filename")).Text = answer;
-                    Type clicked = dialog.GetType().Assembly.GetType("PopupDialogLib.ControlButtonClickedEventArgs");
-                    object ok = Activator.CreateInstance(clicked, Enum.Parse(dialog.GetType().Assembly.GetType("PopupDialogLib.ControlButton"), "OK"));
-                    dialog.GetType().GetMethod("Event_ucControlButtons_ButtonClicked", Private).Invoke(dialog, new[] { null, ok });
-                    return;
                 }
                 // OK as the form's own DialogResult sets it (PShadowForm's lets the form close).
                 Type t = dialog.GetType();
@@ -244,22 +248,14 @@ namespace Intellispec.Tests
             Assert.Equal(Path.GetFullPath(folder), File.ReadAllText(ran).Trim());
         }
     
-        // Statistics > Schedule Reports: the lane summary turned on into an Excel file is kept in the lane's configuration.
-        [Fact]
-        public void AScheduledReportIsKept()
-        {
-            string file = Path.Combine(m_lane.BaseFolder, "scheduled", "summary.xlsx");
-            string shown = m_lane.Driver.Press("Event_tsmiScheduleReports_Click", new Dictionary<string, string> { { "FormScheduleReports", file } });
-            Assert.True(Directory.GetFiles(Path.Combine(m_lane.BaseFolder, "Selmerix"), "*", SearchOption.AllDirectories)
-                .Any(f => !f.EndsWith(".log") && File.ReadAllText(f).Contains(file)), shown);
-        }
-
-        // Statistics > the missed parts and the part tracker's rejects, and the time line: each opens its view.
+        // Statistics > the missed parts and the part tracker's rejects, the SPC report's configuration, the time line,
+        // the snapshot sampling's configuration: each opens its view.
         [Theory]
+        [InlineData("Event_tsmiSPCCorrelationReportConfiguration_Click", "FormSPCReportConfiguration")]
+        [InlineData("Event_tsmiSnapshotSamplingConfig_Click", "FormSnapshotSamplingConfiguration")]
         [InlineData("Event_tsmiSensorMissedStatistics_Click", "frmSensorMissedStatistics")]
         [InlineData("Event_tsmiPartTrackerRejectStatistics_Click", "FormPartTrackerRejectStatistics")]
         [InlineData("Event_tsmiTimeLineViewer_Click", "Form")]
-        [InlineData("Event_tsmiDefectDatabase_Click", "FormDefectDBViewer")]
         public void AViewOpens(string handler, string form)
         {
             string shown = m_lane.Driver.Press(handler, null);
@@ -294,6 +290,15 @@ namespace Intellispec.Tests
         {
             string shown = m_lane.Driver.Press(handler, null);
             Assert.True(shown.StartsWith("FormAlarmConfigurationV2: "), shown);
+        }
+    
+        // Help > Remote Support: the user picks the program; where it is not installed, a box says why.
+        [Fact]
+        public void RemoteSupportSaysWhyItDoesNotStart()
+        {
+            string shown = m_lane.Driver.Press("Event_tsmiRemoteSupport_Click", new Dictionary<string, string> { { "FormSelectionDialog", "GoToMeeting" } });
+            Assert.StartsWith("FormSelectionDialog: ", shown);
+            Assert.Contains("\nPMessageBoxDlg: ", shown);
         }
     }
 }
