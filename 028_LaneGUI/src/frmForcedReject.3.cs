@@ -547,6 +547,12 @@ namespace Lane_GUI
             // sub-panel, then the status label. One extra column is allowed because a sub-panel
             // can spread over several columns.
             Control[,] outTable = new Control[3 * numRows, numCols + 1];
+            // The template's rows come one after another: each machine part's row moves to 2*ndxMP, its status
+            // label's row (2*ndxMP+1) below it, in a table that holds them all.
+            tlCombinedMachineParts.RowCount = 2 * numRows + 1;
+            for (int ndxMP = numRows - 1; ndxMP > 0; ndxMP--)
+                for (int ndx = 0; ndx < numCols; ndx++)
+                    if (table[ndxMP, ndx] != null) tlCombinedMachineParts.SetCellPosition(table[ndxMP, ndx], new TableLayoutPanelCellPosition(ndx, 2 * ndxMP));
 
             for (int ndxMP = 0; ndxMP < numRows; ndxMP++)
             {
@@ -611,8 +617,9 @@ namespace Lane_GUI
         }
         private void SetupMachinePartTable()
         {
-            bool[] needCorrellations = new bool[(int)(MPIndex)MPJoseIndex.EndIndex];
-            bool[] hasCorrelationLabelMapping = new bool[(int)(MPIndex)MPJoseIndex.EndIndex];
+            // One a row of the table (4): the lane's machine parts (EndIndex) are filled, the rest stay hidden.
+            bool[] needCorrellations = new bool[MPIndex.MaxCount];
+            bool[] hasCorrelationLabelMapping = new bool[MPIndex.MaxCount];
 
             int[] messageArgs = LaneConfigurationLib.LaneConfiguration.Instance().CorrelationNumber;
 

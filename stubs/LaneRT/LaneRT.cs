@@ -4,8 +4,9 @@
 // of the real link don't cross processes, so it answers over 030's socket transport only: a server
 // at 127.0.0.1:6000+2*N where 040's command objects (RemoteClassBase) send. Its RemoteFactory
 // gives each command class its object ID; each object answers every command with 0, hands a
-// request structure back as it came and answers a getter with its structure (Reply). It commands nothing, and ends when Lane_GUI asks it to shut
-// down (RemoteCommands.PrepareForShutdown) or when the process -p<pid> is gone.
+// request structure back as it came and answers a getter with its structure (Reply). It commands nothing, and ends when the
+// process -p<pid> is gone: Lane_GUI's clean-up still sends after RemoteCommands.PrepareForShutdown, and the shut-down event
+// it then sets is not shared under Mono.
 using System;
 using System.Diagnostics;
 using System.Threading;
@@ -16,8 +17,6 @@ namespace LaneRT
 {
     static class Program
     {
-        const int PrepareForShutdown = 6;   // RemoteCommands.Commands.PrepareForShutdown
-
         static int Main(string[] args)
         {
             int lane = 1, guiProcess = 0;
@@ -28,7 +27,6 @@ namespace LaneRT
                 else if (int.TryParse(arg.Split('/')[0], out n)) lane = n;
             }
 
-            var stop = new ManualResetEvent(false);
             var messenger = new MCMessenger();
             Queue(messenger, "RemoteFactory", e => e.Message.Result = e.Message.MsgCode);
             foreach (REMOTE_FACTORY_MSGS id in Enum.GetValues(typeof(REMOTE_FACTORY_MSGS)))
@@ -40,12 +38,15 @@ namespace LaneRT
                     byte[] reply = e.Message.DataType == MCBinDataType.MCDT_STRUCT_CLASS ? Reply(remoteObject, e.Message.MsgCode) : null;
                     if (remoteObject == REMOTE_FACTORY_MSGS.STATISTICSCOMMANDS_CLASS_NEW && e.Message.MsgCode == 40 && e.Message.Data != null)
                         reply = InspectionRejectRates(e.Message.Data);
+                    if (remoteObject == REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW && e.Message.MsgCode == ThreadTiming.Command && e.Message.Data != null)
+                        reply = ThreadTiming.Answer(lane, e.Message.Data);
+                    ThreadTiming.Record(ThreadTiming.Commands, 1, 1000 * (int)remoteObject + e.Message.MsgCode);
                     if (reply != null || (e.Message.DataType == MCBinDataType.MCDT_STRUCT_CLASS && e.Message.Data == null))
                     {
                         e.Message.Data = reply ?? new byte[0];
                         e.Message.DataSize = e.Message.Data.Length;
                     }
-                    if (remoteObject == REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW && e.Message.MsgCode == PrepareForShutdown) stop.Set();
+                    if (remoteObject == REMOTE_FACTORY_MSGS.STATISTICSCOMMANDS_CLASS_NEW && e.Message.MsgCode == 10) lastReset = DateTime.Now;   // ResetStatistics
                 });
             }
             var server = new MCSocketTransport
@@ -58,19 +59,21 @@ namespace LaneRT
             server.Active = true;
             Console.WriteLine("Lane_RT stand-in: lane {0}, 127.0.0.1:{1}", lane, server.MessengerPort);
 
-            while (!stop.WaitOne(0))
+            while (true)
             {
                 messenger.IncomingEvent.WaitOne(100);
+                ThreadTiming.Record(ThreadTiming.Loop, 1, 0);
                 messenger.DispatchMessages();
+                ThreadTiming.Record(ThreadTiming.Loop, 2, 0);
                 if (guiProcess != 0 && !Alive(guiProcess)) break;
             }
-            Thread.Sleep(200);   // the answer to the last command goes out first
             server.Active = false;
             messenger.Dispose();
             return 0;
         }
 
         static readonly DateTime started = DateTime.Now;
+        static DateTime lastReset = started;
 
         /// <summary>
         /// The structure that a getter of 040's command objects reads back (its exact size): the
@@ -87,7 +90,7 @@ namespace LaneRT
                         case 1: case 2: case 17:   // GetLaneRejectRate, GetSensorRejectRate, GetGroupRejectRate: RejectData
                             return Ints(0, 0, 0, -333);   // Warnings -333: no data
                         case 21:                   // GetTimeLastReset: a file time
-                            return BitConverter.GetBytes(started.ToFileTime());
+                            return BitConverter.GetBytes(lastReset.ToFileTime());
                         case 22:                   // GetSensorSPCData: SPCGraphData, no points
                             return new byte[4004 + 8 * 4];
                         case 23:                   // GetSensorSPCTrendData: SPCTrendGraphData
