@@ -146,11 +146,25 @@ namespace Lane_GUI
             }
         }
 
-        /// <summary>The lane's window is loaded: Program finishes the lane's start (its events to System_Overview).</summary>
+        /// <summary>
+        /// The lane's window is loaded: the lane's part programs are found and its last-used one loaded and
+        /// selected, then Program finishes the lane's start (its events to System_Overview).
+        /// </summary>
         private void Event_FormLoad(object sender, EventArgs e)
         {
             try
             {
+                using (RemoteClassLib.EditLock editLock = RemoteClassLib.InspectionEditCommands.Instance().TryLockEditSession(RemoteClassLib.EditSessionCaller.GUI))
+                {
+                    InspectionManagerLib.InspectionManager.Instance().LoadOnStartup(editLock);
+                    UpdatePartProgramControl();
+                    Misc.Intellispec.PartProgramDescriptor last = InspectionManagerLib.InspectionManager.Instance().FindDiscoveredPartProgram(LaneConfigurationLib.LaneConfiguration.Instance().LastPartProgram);
+                    if (editLock != null && last != null && last._IsLoaded)
+                    {
+                        partProgramControl1.PartProgram = last;
+                        UpdatePart(editLock, true);
+                    }
+                }
                 Program.FormLane_Loaded();
             }
             catch (Exception exc)

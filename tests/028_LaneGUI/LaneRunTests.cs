@@ -48,17 +48,28 @@ namespace Intellispec.Tests
         // test's own lane is not the port of the one before), with the sensors given.
         static Process StartLane(int n, params DeviceTypes[] sensors)
         {
+            return StartLane(n, null, sensors);
+        }
+
+        // ... and, if one is named, a part program saved as the lane's last used one.
+        static Process StartLane(int n, string partProgram, params DeviceTypes[] sensors)
+        {
             return LaneGuiTests.Start("/LaneID:" + n + " /LaneCount:" + n, n, () =>
             {
                 var lane = DiscoveryConfiguration.LaneConfiguration[n - 1] = new LaneDiscoveryConfiguration { Name = "Lane " + n };
-                if (sensors.Length == 0) return;
-                lane.NumberOfInspectionModules = 1;
+                lane.NumberOfInspectionModules = sensors.Length > 0 ? 1 : 0;
                 lane.InspectionModuleConfiguration[0].NumberOfSensors = sensors.Length;
                 for (int i = 0; i < sensors.Length; i++)
                 {
                     lane.InspectionModuleConfiguration[0].SensorConfiguration[i].Name = "Sensor " + (i + 1);
                     lane.InspectionModuleConfiguration[0].SensorConfiguration[i].SensorType = sensors[i];
                 }
+                if (partProgram == null) return;
+                Assert.True(DiscoveryConfiguration.Save());
+                Discovery.UpdateLaneConfigurationFiles();
+                AppDomain domain = AppDomain.CreateDomain("PartProgram", null, new AppDomainSetup { ApplicationBase = Run.Tests });
+                var saver = (PartProgramSaver)domain.CreateInstanceFromAndUnwrap(typeof(PartProgramSaver).Assembly.Location, typeof(PartProgramSaver).FullName);
+                saver.Save(GUIElementsLib.ProjectFileLocations.BaseDrive, n, partProgram);
             });
         }
 
@@ -153,6 +164,65 @@ namespace Intellispec.Tests
                     if (!lane.HasExited) lane.Kill();
                 }
             }
+        }
+        // A lane with a (simulated) sensor and a saved part program starts with it loaded and selected; it goes
+        // online through the stand-in and offline again.
+        [Fact]
+        public void ALaneStartsWithItsLastPartProgramAndGoesOnlineAndOffline()
+        {
+            using (Process lane = StartLane(6, "Bottle", DeviceTypes.SIM))
+            {
+                try
+                {
+                    var remote = Remote(lane, 6);
+                    // (the window answers once made; it loads the part program as it loads)
+                    List<string> names = null; List<int> ids; List<bool> loaded = null;
+                    for (int i = 0; i < 60 && (names == null || names.Count == 0); i++, Thread.Sleep(1000))
+                        remote.GetPartProgramDescriptors(out names, out ids, out loaded);
+                    Assert.Equal(new[] { "Bottle" }, names);
+                    Assert.Equal(new[] { true }, loaded);
+                    Assert.Equal(GoOnlineVetoReason.NoVeto, remote.CanGoOnline());
+
+                    remote.GoOnline();
+                    Assert.Equal(OnlineState.ONLINE, WaitFor(remote, OnlineState.ONLINE));
+                    remote.GoOffline();
+                    Assert.Equal(OnlineState.OFFLINE, WaitFor(remote, OnlineState.OFFLINE));
+                }
+                finally
+                {
+                    if (!lane.HasExited) lane.Kill();
+                }
+            }
+        }
+    }
+
+    // Lives in a domain of its own: saves a new part program of the lane as Lane_GUI's Manage Part Programs does,
+    // and makes it the lane's last used one.
+    public sealed class PartProgramSaver : MarshalByRefObject
+    {
+        public void Save(string baseFolder, int lane, string name)
+        {
+            string cwd = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(LocalizationTests.Texts);
+            try
+            {
+                Selmerix.Localization.StrID.Initialize();
+                Selmerix.Localization.ResStr.Recreate(baseFolder);
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(cwd);
+            }
+            GUIElementsLib.ProjectFileLocations.BaseDrive = baseFolder;
+            GlobalSettings.LaneID = lane;
+            GlobalSettings.LaneCount = lane;
+            Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            Assert.True(LaneConfigurationLib.LaneConfiguration.Instance().Load());
+            Assert.NotNull(InspectionManagerLib.InspectionManager.Instance().CreatePart(name));
+            // (as the discovery saves it: only Lane_GUI itself may save its lane's configuration)
+            var config = LaneConfigurationLib.LaneConfiguration.Instance();
+            typeof(LaneConfigurationLib.LaneConfiguration).GetField("m_LastPartProgram", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(config, name);
+            Assert.True(config.Save(lane, true));
         }
     }
 

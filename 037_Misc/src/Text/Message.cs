@@ -501,6 +501,8 @@ namespace Misc.Text
                     case MsgType.Diagnostics: lt = LogType.Diagnostics; break;
                     case MsgType.DetailedErr: lt = LogType.Diagnostics; break;
                     case MsgType.Log: lt = LogType.Info; break;  // an entry only for the log (the rejecting changes)
+                    case MsgType.Support: case MsgType.Config: lt = LogType.Diagnostics; break;  // details for support: the log's
+                    case MsgType.Domain: case MsgType.FOOTNOTE: lt = LogType.Info; break;
                     default: throw new Misc.Exceptions.IllegalDefaultCase(type);
                 }
                 LogEntry entry = new LogEntry(lt, indentLevel, msg);
