@@ -148,7 +148,8 @@ namespace Lane_GUI
 
         /// <summary>
         /// The lane's window is loaded: the lane's part programs are found and its last-used one loaded and
-        /// selected, then Program finishes the lane's start (its events to System_Overview).
+        /// selected, its lighting adjustment starts, then Program finishes the lane's start (its events to
+        /// System_Overview).
         /// </summary>
         private void Event_FormLoad(object sender, EventArgs e)
         {
@@ -165,6 +166,8 @@ namespace Lane_GUI
                         UpdatePart(editLock, true);
                     }
                 }
+                // its lighting adjustment thread (the update timer triggers it online; going offline pauses it)
+                Lane_GUI_LightMeter.LightingAdjuster.Instance().Startup();
                 Program.FormLane_Loaded();
             }
             catch (Exception exc)

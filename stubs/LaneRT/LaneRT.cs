@@ -131,6 +131,7 @@ namespace LaneRT
                 case REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW:
                     if (msgCode == 46) return Ints(1, 0, 0, 0);   // GetCameraExposure: CameraIntFeatureInfo, NotSupported
                     if (msgCode == 48) return Ints(0, 0, 0);      // GetCameraRGBGain: GainRGB
+                    if (msgCode == 64) return new byte[8 * 8];    // GetLightMeterAdjustment: LightMeterAdjustment, no correction (0)
                     break;
             }
             return null;
