@@ -16,7 +16,7 @@ using Xunit;
 
 namespace Intellispec.Tests
 {
-    // Lane_GUI's statistics, reports and images menus, pressed in Lane_GUI.exe itself (/LaneID:4 /LaneCount:4),
+    // Lane_GUI's statistics, reports and images menus, pressed in Lane_GUI.exe itself (/LaneID:5 /LaneCount:5),
     // run in an application domain of the test's process with the LaneRT stand-in as its real-time process.
     public class ReportsAndImagesTests : IClassFixture<ReportsAndImagesTests.LaneInDomain>
     {
@@ -31,7 +31,7 @@ namespace Intellispec.Tests
             public LaneInDomain()
             {
                 Directory.CreateDirectory(Path.Combine(BaseFolder, "Selmerix", "Logs"));
-                // A station of four lanes without hardware, as the discovery writes it (lane 4: its ports are no other test's),
+                // A station of five lanes without hardware, as the discovery writes it (lane 5: its ports are no other test's),
                 // with the real-time process where it is installed.
                 Directory.SetCurrentDirectory(LocalizationTests.Texts);
                 Selmerix.Localization.StrID.Initialize();
@@ -41,7 +41,7 @@ namespace Intellispec.Tests
                 Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
                 try
                 {
-                    DiscoveryConfiguration.NumberOfLanes = 4;
+                    DiscoveryConfiguration.NumberOfLanes = 5;
                     Assert.True(DiscoveryConfiguration.Save());
                     Discovery.UpdateLaneConfigurationFiles();
                 }
@@ -57,7 +57,7 @@ namespace Intellispec.Tests
                 AppDomain domain = AppDomain.CreateDomain("Lane_GUI", null, new AppDomainSetup { ApplicationBase = Run.Bin });
                 domain.Load(AssemblyName.GetAssemblyName(Path.Combine(Run.Bin, "Intellispec.dll")));
                 Directory.CreateDirectory("C:/Selmerix/Logs");   // where Lane_GUI writes its unhandled exceptions
-                m_main = new Thread(() => { try { domain.ExecuteAssembly(Path.Combine(Run.Bin, "Lane_GUI.exe"), new[] { "/LaneID:4", "/LaneCount:4" }); } catch (Exception e) { Console.WriteLine("Lane_GUI: " + e); } });
+                m_main = new Thread(() => { try { domain.ExecuteAssembly(Path.Combine(Run.Bin, "Lane_GUI.exe"), new[] { "/LaneID:5", "/LaneCount:5" }); } catch (Exception e) { Console.WriteLine("Lane_GUI: " + e); } });
                 m_main.IsBackground = true;
                 m_main.Start();
                 Driver = (LaneDriver)domain.CreateInstanceFromAndUnwrap(typeof(LaneDriver).Assembly.Location, typeof(LaneDriver).FullName);
@@ -178,9 +178,9 @@ namespace Intellispec.Tests
         // Statistics > the reports into Excel: the user picks the Excel output and a file; the .xlsx holds the lane's rows.
         // (The SPC report writes a file a data set, the continuous one here.)
         [Theory]
-        [InlineData("Event_tsmiLaneSummaryReport_Click", "", "Lane 4")]
-        [InlineData("Event_tsmiLaneDetailReport_Click", "", "Lane 4")]
-        [InlineData("Event_tsmiCorrelationReport_Click", "", "Lane 4")]
+        [InlineData("Event_tsmiLaneSummaryReport_Click", "", "Lane 5")]
+        [InlineData("Event_tsmiLaneDetailReport_Click", "", "Lane 5")]
+        [InlineData("Event_tsmiCorrelationReport_Click", "", "Lane 5")]
         [InlineData("Event_tsmiSPCCorrelationReport_Click", "_Continuous", "SPCReport:")]
         public void AReportGoesToTheExcelFileChosen(string handler, string dataSet, string firstCell)
         {
@@ -276,7 +276,7 @@ namespace Intellispec.Tests
             m_lane.Driver.Press("Event_tsmiLogReader_Click", null);
             System.Diagnostics.Process reader = null;
             for (int i = 0; i < 100 && reader == null; i++, Thread.Sleep(100))
-                reader = System.Diagnostics.Process.GetProcesses().FirstOrDefault(p => { try { return File.ReadAllText("/proc/" + p.Id + "/cmdline").Contains("LogReader.exe\0/in:") && File.ReadAllText("/proc/" + p.Id + "/cmdline").Contains("/lane-index:3"); } catch (Exception) { return false; } });
+                reader = System.Diagnostics.Process.GetProcesses().FirstOrDefault(p => { try { return File.ReadAllText("/proc/" + p.Id + "/cmdline").Contains("LogReader.exe\0/in:") && File.ReadAllText("/proc/" + p.Id + "/cmdline").Contains("/lane-index:4"); } catch (Exception) { return false; } });
             Assert.NotNull(reader);
             reader.Kill();
         }
