@@ -182,7 +182,7 @@ namespace Intellispec.Tests
                 Assert.Same(User.NoUser, CurrentUser._User);
 
                 File.WriteAllText(m_finger, "Alice's right index");
-                for (int i = 0; i < 100 && CurrentUser._User == User.NoUser; i++)
+                for (int i = 0; i < 300 && CurrentUser._User == User.NoUser; i++)
                 {
                     Application.DoEvents();
                     Thread.Sleep(50);

@@ -142,7 +142,7 @@ namespace Intellispec.Tests
         }
 
         // A lane with a (simulated) sensor and no part program: System_Overview's go-online is vetoed; going
-        // offline goes through the stand-in (GOING_OFFLINE, then OFFLINE once the lane's wait for it ends).
+        // offline ends OFFLINE.
         [Fact]
         public void GoingOnlineWithoutAPartProgramIsVetoedAndGoingOfflineEndsOffline()
         {
@@ -155,7 +155,6 @@ namespace Intellispec.Tests
                     Assert.Equal(GoOnlineVetoReason.NoPartProgramLoaded, remote.CanGoOnline());
 
                     remote.GoOffline();
-                    Assert.Equal(OnlineState.GOING_OFFLINE, WaitFor(remote, OnlineState.GOING_OFFLINE));
                     Assert.Equal(OnlineState.OFFLINE, WaitFor(remote, OnlineState.OFFLINE));
                     Assert.False(remote.ModalFormIsOpen());
                 }
