@@ -57,6 +57,8 @@ namespace Lane_GUI
             InspectionManagerLib.InspectionManager.Instance().TreeStateChanged += Event_TreeStateChanged;
             m_activeLaneListener = new Misc.Intellispec.ActiveLaneListener();
             m_activeLaneListener.ActiveLaneChanged += Event_ActiveLaneChanged;
+            m_printScreenRequestListener = new Misc.Computer.Computer.PrintScreenRequestListener();
+            m_printScreenRequestListener.PrintScreenRequest += Event_PrintScreenRequest;
 
             CreateSensorDisableMenu();
             CreateSensorViewControls();
@@ -144,11 +146,28 @@ namespace Lane_GUI
             }
         }
 
-        /// <summary>The lane's window is loaded: Program finishes the lane's start (its events to System_Overview).</summary>
+        /// <summary>
+        /// The lane's window is loaded: the lane's part programs are found and its last-used one loaded and
+        /// selected, its lighting adjustment starts, then Program finishes the lane's start (its events to
+        /// System_Overview).
+        /// </summary>
         private void Event_FormLoad(object sender, EventArgs e)
         {
             try
             {
+                using (RemoteClassLib.EditLock editLock = RemoteClassLib.InspectionEditCommands.Instance().TryLockEditSession(RemoteClassLib.EditSessionCaller.GUI))
+                {
+                    InspectionManagerLib.InspectionManager.Instance().LoadOnStartup(editLock);
+                    UpdatePartProgramControl();
+                    Misc.Intellispec.PartProgramDescriptor last = InspectionManagerLib.InspectionManager.Instance().FindDiscoveredPartProgram(LaneConfigurationLib.LaneConfiguration.Instance().LastPartProgram);
+                    if (editLock != null && last != null && last._IsLoaded)
+                    {
+                        partProgramControl1.PartProgram = last;
+                        UpdatePart(editLock, true);
+                    }
+                }
+                // its lighting adjustment thread (the update timer triggers it online; going offline pauses it)
+                Lane_GUI_LightMeter.LightingAdjuster.Instance().Startup();
                 Program.FormLane_Loaded();
             }
             catch (Exception exc)

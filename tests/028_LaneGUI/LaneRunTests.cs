@@ -6,6 +6,8 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using DiscoveryLib;
+using Lane_GUI;
 using Misc.Intellispec;
 using Xunit;
 
@@ -42,22 +44,56 @@ namespace Intellispec.Tests
             return 0;
         }
 
+        // The last lane of a station (its ports 8085+n and 6000+2n clash less with other tests' first lanes, and a
+        // test's own lane is not the port of the one before), with the sensors given.
+        static Process StartLane(int n, params DeviceTypes[] sensors)
+        {
+            return StartLane(n, null, sensors);
+        }
+
+        // ... and, if one is named, a part program saved as the lane's last used one.
+        static Process StartLane(int n, string partProgram, params DeviceTypes[] sensors)
+        {
+            return LaneGuiTests.Start("/LaneID:" + n + " /LaneCount:" + n, n, () =>
+            {
+                var lane = DiscoveryConfiguration.LaneConfiguration[n - 1] = new LaneDiscoveryConfiguration { Name = "Lane " + n };
+                lane.NumberOfInspectionModules = sensors.Length > 0 ? 1 : 0;
+                lane.InspectionModuleConfiguration[0].NumberOfSensors = sensors.Length;
+                for (int i = 0; i < sensors.Length; i++)
+                {
+                    lane.InspectionModuleConfiguration[0].SensorConfiguration[i].Name = "Sensor " + (i + 1);
+                    lane.InspectionModuleConfiguration[0].SensorConfiguration[i].SensorType = sensors[i];
+                }
+                if (partProgram == null) return;
+                Assert.True(DiscoveryConfiguration.Save());
+                Discovery.UpdateLaneConfigurationFiles();
+                AppDomain domain = AppDomain.CreateDomain("PartProgram", null, new AppDomainSetup { ApplicationBase = Run.Tests });
+                var saver = (PartProgramSaver)domain.CreateInstanceFromAndUnwrap(typeof(PartProgramSaver).Assembly.Location, typeof(PartProgramSaver).FullName);
+                saver.Save(GUIElementsLib.ProjectFileLocations.BaseDrive, n, partProgram);
+            });
+        }
+
+        /// <summary>Waits until the lane answers System_Overview (its window is made).</summary>
+        static LaneRemote Remote(Process lane, int n)
+        {
+            Exception last = null;
+            for (int i = 0; i < 120 && !lane.HasExited; i++, Thread.Sleep(1000))
+            {
+                try { LaneGuiTests.Lane(n).CanGoOnline(); return LaneGuiTests.Lane(n); }
+                catch (Exception e) { last = e; }
+            }
+            throw new Exception("Lane_GUI does not answer", last);
+        }
+
         [Fact]
         public void SystemOverviewsCallsReachTheLaneAndItsExitEndsTheStandIn()
         {
-            using (Process lane = LaneGuiTests.Start("/LaneID:1 /LaneCount:1"))
+            DateTime started = DateTime.Now;
+            using (Process lane = StartLane(7))
             {
                 try
                 {
-                    DateTime started = DateTime.Now;
-                    Exception last = null;
-                    for (int i = 0; i < 120 && !lane.HasExited; i++, Thread.Sleep(1000))
-                    {
-                        try { LaneGuiTests.Lane(1).CanGoOnline(); last = null; break; }
-                        catch (Exception e) { last = e; }
-                    }
-                    Assert.Null(last);
-                    var remote = LaneGuiTests.Lane(1);
+                    var remote = Remote(lane, 7);
                     int rt = LaneRT(lane);
                     Assert.NotEqual(0, rt);
 
@@ -73,7 +109,7 @@ namespace Intellispec.Tests
                     Assert.Equal(0, size);
 
                     // The lane's configuration: its name, no part programs, no sensors, the walk-by without images.
-                    Assert.Equal("Lane 1", remote.GetLaneName());
+                    Assert.Equal("Lane 7", remote.GetLaneName());
                     List<string> names; List<int> ids; List<bool> loaded;
                     remote.GetPartProgramDescriptors(out names, out ids, out loaded);
                     Assert.Empty(names);
@@ -96,6 +132,96 @@ namespace Intellispec.Tests
                     if (!lane.HasExited) lane.Kill();
                 }
             }
+        }
+
+        static OnlineState WaitFor(LaneRemote remote, OnlineState state)
+        {
+            OnlineState now = remote.GetOnline();
+            for (int i = 0; i < 60 && now != state; i++, Thread.Sleep(1000)) now = remote.GetOnline();
+            return now;
+        }
+
+        // A lane with a (simulated) sensor and no part program: System_Overview's go-online is vetoed; going
+        // offline ends OFFLINE.
+        [Fact]
+        public void GoingOnlineWithoutAPartProgramIsVetoedAndGoingOfflineEndsOffline()
+        {
+            using (Process lane = StartLane(8, DeviceTypes.SIM))
+            {
+                try
+                {
+                    var remote = Remote(lane, 8);
+                    Assert.True(remote.AnyEnabledSensors());
+                    Assert.Equal(GoOnlineVetoReason.NoPartProgramLoaded, remote.CanGoOnline());
+
+                    remote.GoOffline();
+                    Assert.Equal(OnlineState.OFFLINE, WaitFor(remote, OnlineState.OFFLINE));
+                    Assert.False(remote.ModalFormIsOpen());
+                }
+                finally
+                {
+                    if (!lane.HasExited) lane.Kill();
+                }
+            }
+        }
+        // A lane with a (simulated) sensor and a saved part program starts with it loaded and selected; it goes
+        // online through the stand-in and offline again.
+        [Fact]
+        public void ALaneStartsWithItsLastPartProgramAndGoesOnlineAndOffline()
+        {
+            using (Process lane = StartLane(6, "Bottle", DeviceTypes.SIM))
+            {
+                try
+                {
+                    var remote = Remote(lane, 6);
+                    // (the window answers once made; it loads the part program as it loads)
+                    List<string> names = null; List<int> ids; List<bool> loaded = null;
+                    for (int i = 0; i < 60 && (names == null || names.Count == 0); i++, Thread.Sleep(1000))
+                        remote.GetPartProgramDescriptors(out names, out ids, out loaded);
+                    Assert.Equal(new[] { "Bottle" }, names);
+                    Assert.Equal(new[] { true }, loaded);
+                    Assert.Equal(GoOnlineVetoReason.NoVeto, remote.CanGoOnline());
+
+                    remote.GoOnline();
+                    Assert.Equal(OnlineState.ONLINE, WaitFor(remote, OnlineState.ONLINE));
+                    remote.GoOffline();
+                    Assert.Equal(OnlineState.OFFLINE, WaitFor(remote, OnlineState.OFFLINE));
+                }
+                finally
+                {
+                    if (!lane.HasExited) lane.Kill();
+                }
+            }
+        }
+    }
+
+    // Lives in a domain of its own: saves a new part program of the lane as Lane_GUI's Manage Part Programs does,
+    // and makes it the lane's last used one.
+    public sealed class PartProgramSaver : MarshalByRefObject
+    {
+        public void Save(string baseFolder, int lane, string name)
+        {
+            string cwd = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(LocalizationTests.Texts);
+            try
+            {
+                Selmerix.Localization.StrID.Initialize();
+                Selmerix.Localization.ResStr.Recreate(baseFolder);
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(cwd);
+            }
+            GUIElementsLib.ProjectFileLocations.BaseDrive = baseFolder;
+            GlobalSettings.LaneID = lane;
+            GlobalSettings.LaneCount = lane;
+            Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            Assert.True(LaneConfigurationLib.LaneConfiguration.Instance().Load());
+            Assert.NotNull(InspectionManagerLib.InspectionManager.Instance().CreatePart(name));
+            // (as the discovery saves it: only Lane_GUI itself may save its lane's configuration)
+            var config = LaneConfigurationLib.LaneConfiguration.Instance();
+            typeof(LaneConfigurationLib.LaneConfiguration).GetField("m_LastPartProgram", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(config, name);
+            Assert.True(config.Save(lane, true));
         }
     }
 
