@@ -201,10 +201,13 @@ namespace Intellispec.Tests
                 WhenShown<PMessageBoxDlg>(f => typeof(Control).GetMethod("OnKeyPress", Private).Invoke(f, new object[] { new KeyPressEventArgs(key) }));
             }
 
+            static System.Windows.Forms.Timer s_answering;
+
             // Answers the dialog of type T once it is up (again at each tick until it has closed).
             static void WhenShown<T>(Action<T> answer) where T : Form
             {
-                var timer = new System.Windows.Forms.Timer { Interval = 200 };
+                if (s_answering != null) s_answering.Dispose();  // an earlier test's answer is not this one's
+                var timer = s_answering = new System.Windows.Forms.Timer { Interval = 200 };
                 bool answered = false;
                 timer.Tick += (s, e) =>
                 {
