@@ -138,6 +138,9 @@ namespace Intellispec.Tests
                 {
                     var messenger = (IDisposable)library.GetType("RemoteClassLib.Messenger").GetField("s_instance", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
                     if (messenger != null) messenger.Dispose();
+                    // (the lighting adjuster's thread, which the lane's own end stops, when the domain's lane was cut short)
+                    object adjuster = library.GetType("Lane_GUI.Lane_GUI_LightMeter+LightingAdjuster").GetMethod("Instance").Invoke(null, null);
+                    adjuster.GetType().GetMethod("ShutDown").Invoke(adjuster, null);
                 }
             }
 
