@@ -167,6 +167,44 @@ namespace Lane_GUI
                 eraseInfo);
         }
 
+        // Under Mono the real-time process can't draw into this process's windows: it shares each sensor's
+        // last heartbeat image in the block "Heartbeat Image <lane>.<sensor>" (037's ImageObject), and the
+        // sensor's lane thumbnail shows it.
+        readonly System.Collections.Generic.Dictionary<int, Misc.MemorySharing.ImageObject> m_laneThumbnailImages
+            = new System.Collections.Generic.Dictionary<int, Misc.MemorySharing.ImageObject>();
+
+        public unsafe void
+            ShowLaneThumbnail(
+                int sensorIndex,
+                System.Windows.Forms.Control thumbnail
+            )
+        {
+            Misc.MemorySharing.ImageObject block;
+            if (!m_laneThumbnailImages.TryGetValue(sensorIndex, out block))
+            {
+                block = new Misc.MemorySharing.ImageObject("Heartbeat Image " + Misc.Intellispec.GlobalSettings.LaneID + "." + sensorIndex,
+                    1 << 22, Misc.MemorySharing.AccessMode.Read, Misc.MemorySharing.CreationFlags.None);
+                block.init(block.Name, false);
+                m_laneThumbnailImages[sensorIndex] = block;
+            }
+            Misc.Imaging.ImageBuffer image = block.refMap_rd().GetImageBuffer();
+            if (!image.IsValid() || image.Info.BitsPerPixel != 24 || thumbnail.Width <= 0 || thumbnail.Height <= 0)
+                return;
+            using (Bitmap shared = new Bitmap(image.Info.Width_pixels, image.Info.Height_pixels, System.Drawing.Imaging.PixelFormat.Format24bppRgb))
+            {
+                System.Drawing.Imaging.BitmapData bits = shared.LockBits(new Rectangle(Point.Empty, shared.Size),
+                    System.Drawing.Imaging.ImageLockMode.WriteOnly, shared.PixelFormat);
+                for (int y = 0; y < shared.Height; y++)
+                    Buffer.MemoryCopy((byte*)image.ImageData + y * image.Info.GetBytesPerScanLine(), (byte*)bits.Scan0 + y * bits.Stride,
+                        bits.Stride, 3 * shared.Width);
+                shared.UnlockBits(bits);
+                Image old = thumbnail.BackgroundImage;
+                thumbnail.BackgroundImage = new Bitmap(shared, thumbnail.Size);
+                if (old != null)
+                    old.Dispose();
+            }
+        }
+
         //*******************************************************************************************
         public void
             RestartLaneThumbnails()

@@ -602,6 +602,7 @@ namespace Lane_GUI
 					this.pPopupMenuAlarms.ShowImageMargin = showImage2;
 
 					UpdatePartRateDisplay();
+					if (_IsOnline) ShowLaneThumbnails();
 					OptionalTestDelay();
 
 					if(!isGateLeakDetectorLane())
@@ -715,7 +716,8 @@ namespace Lane_GUI
 				DateTime start = DateTime.Now;
 				using (TimerEntryState tes = new TimerEntryState(this, TimerEntryState.WhichTimer.Update))
 				{
-					if (GlobalSettings.IsLaneOnly || m_whSystemOverviewStartupComplete.WaitOne(0))
+					// (under Mono the named event is not shared between processes: System_Overview's LaneRemote.SetSystemStartupComplete says it too)
+					if (GlobalSettings.IsLaneOnly || m_whSystemOverviewStartupComplete.WaitOne(0) || Misc.Intellispec.Startup.StartupInfo.Instance()._SystemStartupComplete)
 					{
 						if (GlobalSettings.ActiveLaneID == GlobalSettings.LaneID)
 						{

@@ -259,13 +259,13 @@ namespace Lane_GUI
 
         /// <summary>
         /// Shows the statistics anew in the views that are up (sensor and lane graphs and grids); the part rate
-        /// while online, or when forced (after a reset).
+        /// when forced (after a reset; the display timer updates it on each tick).
         /// </summary>
         private void UpdateStatisticsDisplay(bool forced)
         {
             UpdateSensorDisplayData(true);
             UpdateLaneDisplayData(true);
-            if (forced || _IsOnline) UpdatePartRateDisplay();
+            if (forced) UpdatePartRateDisplay();
         }
 
         /// <summary>Each mass sensor's last sample count that the real-time process reported (simulated encoder only), under dataLock.</summary>

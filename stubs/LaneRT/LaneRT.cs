@@ -4,7 +4,8 @@
 // of the real link don't cross processes, so it answers over 030's socket transport only: a server
 // at 127.0.0.1:6000+2*N where 040's command objects (RemoteClassBase) send. Its RemoteFactory
 // gives each command class its object ID; each object answers every command with 0, hands a
-// request structure back as it came and answers a getter with its structure (Reply). It commands nothing, and ends when the
+// request structure back as it came and answers a getter with its structure (Reply). While online it makes
+// parts (Parts). It commands nothing, and ends when the
 // process -p<pid> is gone: Lane_GUI's clean-up still sends after RemoteCommands.PrepareForShutdown, and the shut-down event
 // it then sets is not shared under Mono.
 using System;
@@ -35,7 +36,7 @@ namespace LaneRT
                 Queue(messenger, ((int)id).ToString(), e =>
                 {
                     e.Message.Result = 0;
-                    byte[] reply = e.Message.DataType == MCBinDataType.MCDT_STRUCT_CLASS ? Reply(remoteObject, e.Message.MsgCode) : null;
+                    byte[] reply = e.Message.DataType == MCBinDataType.MCDT_STRUCT_CLASS ? Reply(remoteObject, e.Message.MsgCode, e.Message.Param1, e.Message.Param2) : null;
                     if (remoteObject == REMOTE_FACTORY_MSGS.STATISTICSCOMMANDS_CLASS_NEW && e.Message.MsgCode == 40 && e.Message.Data != null)
                         reply = InspectionRejectRates(e.Message.Data);
                     if (remoteObject == REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW && e.Message.MsgCode == ThreadTiming.Command && e.Message.Data != null)
@@ -46,7 +47,10 @@ namespace LaneRT
                         e.Message.Data = reply ?? new byte[0];
                         e.Message.DataSize = e.Message.Data.Length;
                     }
-                    if (remoteObject == REMOTE_FACTORY_MSGS.STATISTICSCOMMANDS_CLASS_NEW && e.Message.MsgCode == 10) lastReset = DateTime.Now;   // ResetStatistics
+                    if (remoteObject == REMOTE_FACTORY_MSGS.STATISTICSCOMMANDS_CLASS_NEW && e.Message.MsgCode == 10) { lastReset = DateTime.Now; Parts.Reset(); }   // ResetStatistics
+                    if (remoteObject == REMOTE_FACTORY_MSGS.STATISTICSCOMMANDS_CLASS_NEW && e.Message.MsgCode == 3) Parts.ClearLastN();   // ClearLastNStatistics
+                    if (remoteObject == REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW && (e.Message.MsgCode == 2 || e.Message.MsgCode == 3)) Parts.GoOnline(e.Message.MsgCode == 3);   // GoOffline, GoOnline
+                    if (remoteObject == REMOTE_FACTORY_MSGS.PARTTRACKERCOMMANDS_CLASS_NEW && e.Message.MsgCode == 5) Parts.ResetBurstRate();
                 });
             }
             var server = new MCSocketTransport
@@ -64,6 +68,7 @@ namespace LaneRT
                 messenger.IncomingEvent.WaitOne(100);
                 ThreadTiming.Record(ThreadTiming.Loop, 1, 0);
                 messenger.DispatchMessages();
+                Parts.Show(lane);
                 ThreadTiming.Record(ThreadTiming.Loop, 2, 0);
                 if (guiProcess != 0 && !Alive(guiProcess)) break;
             }
@@ -77,18 +82,20 @@ namespace LaneRT
 
         /// <summary>
         /// The structure that a getter of 040's command objects reads back (its exact size): the
-        /// lane has no parts counted, no alarms, no camera features, no SPC points; null for the
+        /// parts counted (Parts), no alarms, no camera features, no SPC points; null for the
         /// other messages (a request structure goes back as it came, a getter of no data gets none).
         /// </summary>
-        static byte[] Reply(REMOTE_FACTORY_MSGS remoteObject, int msgCode)
+        static byte[] Reply(REMOTE_FACTORY_MSGS remoteObject, int msgCode, int param1, int param2)
         {
             switch (remoteObject)
             {
                 case REMOTE_FACTORY_MSGS.STATISTICSCOMMANDS_CLASS_NEW:
                     switch (msgCode)
                     {
-                        case 1: case 2: case 17:   // GetLaneRejectRate, GetSensorRejectRate, GetGroupRejectRate: RejectData
-                            return Ints(0, 0, 0, -333);   // Warnings -333: no data
+                        case 1:                    // GetLaneRejectRate: RejectData
+                            return Ints(Parts.RejectData(Parts.Lane));
+                        case 2: case 17:           // GetSensorRejectRate, GetGroupRejectRate (sensor or group, inspection ID or -1)
+                            return Ints(Parts.RejectData(param2 >= 0 ? Inspection(param2) : msgCode == 2 ? param1 : -2 - param1));
                         case 21:                   // GetTimeLastReset: a file time
                             return BitConverter.GetBytes(lastReset.ToFileTime());
                         case 22:                   // GetSensorSPCData: SPCGraphData, no points
@@ -138,7 +145,7 @@ namespace LaneRT
         }
 
         /// <summary>
-        /// GetInspectionRejectRates: each inspection of the list (ID, then RejectData) has no parts counted; the
+        /// GetInspectionRejectRates: each inspection of the list (ID, then RejectData) gets its counts; the
         /// last entry, the guard, gets the marks that say the list was filled.
         /// </summary>
         static byte[] InspectionRejectRates(byte[] request)
@@ -149,10 +156,13 @@ namespace LaneRT
             {
                 bool guard = at + 2 * entry > reply.Length;
                 // RejectData: Total, Rejected, LastNRejected, Warnings (-333: no data)
-                Ints(guard ? new[] { -111, -222, -444, -333 } : new[] { 0, 0, 0, -333 }).CopyTo(reply, at + 4);
+                Ints(guard ? new[] { -111, -222, -444, -333 } : Parts.RejectData(Inspection(BitConverter.ToInt32(reply, at)))).CopyTo(reply, at + 4);
             }
             return reply;
         }
+
+        /// <summary>The key an inspection's flaws are drawn by (the lane is -1, a sensor its index, a group -2-index).</summary>
+        static int Inspection(int id) { return 1000 + id; }
 
         static byte[] Ints(params int[] values)
         {

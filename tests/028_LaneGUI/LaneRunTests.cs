@@ -52,7 +52,7 @@ namespace Intellispec.Tests
         }
 
         // ... and, if one is named, a part program saved as the lane's last used one.
-        static Process StartLane(int n, string partProgram, params DeviceTypes[] sensors)
+        internal static Process StartLane(int n, string partProgram, params DeviceTypes[] sensors)
         {
             return LaneGuiTests.Start("/LaneID:" + n + " /LaneCount:" + n, n, () =>
             {
@@ -74,7 +74,7 @@ namespace Intellispec.Tests
         }
 
         /// <summary>Waits until the lane answers System_Overview (its window is made).</summary>
-        static LaneRemote Remote(Process lane, int n)
+        internal static LaneRemote Remote(Process lane, int n)
         {
             Exception last = null;
             for (int i = 0; i < 120 && !lane.HasExited; i++, Thread.Sleep(1000))
@@ -134,7 +134,7 @@ namespace Intellispec.Tests
             }
         }
 
-        static OnlineState WaitFor(LaneRemote remote, OnlineState state)
+        internal static OnlineState WaitFor(LaneRemote remote, OnlineState state)
         {
             OnlineState now = remote.GetOnline();
             for (int i = 0; i < 60 && now != state; i++, Thread.Sleep(1000)) now = remote.GetOnline();

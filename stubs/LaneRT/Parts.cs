@@ -1,0 +1,123 @@
+// Stand-in for the real-time process's inspection of parts (cameras, part tracker and inspections that these
+// machines lack): while the lane is online a part comes every Interval_ms, seen by every sensor. What inspects
+// it (the lane, a sensor, a group, an inspection by its ID) finds a flaw on it when the part's number and its own
+// key hash so; a part with a flaw is rejected. It counts the parts and rejects since the last reset (and since
+// the last "last N" clear) as StatisticsCommands' RejectData, draws each sensor's last part (a plain picture,
+// a flaw a dark spot) into that sensor's heartbeat image block and the burst rate into the generic shared
+// structure: the blocks of 037's MemoryMap in /dev/shm/Intellispec that Lane_GUI maps (the image block only
+// where Lane_GUI made it).
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Runtime.InteropServices;
+
+namespace LaneRT
+{
+    static unsafe class Parts
+    {
+        public const int Interval_ms = 200;
+        public const int Lane = -1;   // the key of the lane's own count
+        static readonly Stopwatch clock = Stopwatch.StartNew();
+        static long onlineSince_ms = -1, madeBefore, reset, lastNCleared, drawn = -1;
+        static uint burstRate_ppm;
+
+        static long Made { get { return madeBefore + (onlineSince_ms < 0 ? 0 : (clock.ElapsedMilliseconds - onlineSince_ms) / Interval_ms); } }
+
+        public static void GoOnline(bool online)
+        {
+            if (online == onlineSince_ms >= 0) return;
+            if (!online) madeBefore = Made;
+            onlineSince_ms = online ? clock.ElapsedMilliseconds - Interval_ms + 1 : -1;
+        }
+
+        public static void Reset() { reset = lastNCleared = Made; }
+        public static void ClearLastN() { lastNCleared = Made; }
+        public static void ResetBurstRate() { burstRate_ppm = 0; }
+
+        static bool Flaw(long part, int key)
+        {
+            uint h = unchecked((uint)part * 2654435761u ^ (uint)key * 40503u);
+            h ^= h >> 15;
+            return unchecked(h * 2246822519u) >> 29 == 0;   // one part in eight
+        }
+
+        static int Rejects(long from, long to, int key)
+        {
+            int n = 0;
+            for (long part = from; part < to; part++) if (Flaw(part, key)) n++;
+            return n;
+        }
+
+        /// <summary>RejectData (Total, Rejected, LastNRejected, Warnings) of what the key names.</summary>
+        public static int[] RejectData(int key)
+        {
+            long made = Made;
+            return new[] { (int)(made - reset), Rejects(reset, made, key), Rejects(Math.Max(reset, lastNCleared), made, key), 0 };
+        }
+
+        /// <summary>Once a new part came: its picture into each sensor's heartbeat block, the burst rate.</summary>
+        public static void Show(int lane)
+        {
+            long part = Made - 1;
+            if (part == drawn) return;
+            drawn = part;
+            if (part >= 1) burstRate_ppm = 60000 / Interval_ms;   // two parts Interval_ms apart
+            string folder = Path.Combine(Directory.Exists("/dev/shm") ? "/dev/shm" : Path.GetTempPath(), "Intellispec");
+            // BurstRateField: SessionMarker0, BurstRate_ppm, SessionMarker1 (the markers equal: not being written)
+            Write(Path.Combine(folder, "Generic Shared Structure " + lane), BitConverter.GetBytes(0), BitConverter.GetBytes(burstRate_ppm), BitConverter.GetBytes(0));
+            for (int sensor = 0; sensor < 16 && part >= 0; sensor++)
+            {
+                string block = Path.Combine(folder, "Heartbeat Image " + lane + "." + sensor);
+                if (File.Exists(block)) Write(block, Picture(part, sensor));
+            }
+        }
+
+        /// <summary>A 160x120 picture of the part: a disc that moves along the belt, a dark spot where it has a flaw.</summary>
+        static byte[][] Picture(long part, int sensor)
+        {
+            using (var bitmap = new Bitmap(160, 120, PixelFormat.Format24bppRgb))
+            {
+                using (Graphics g = Graphics.FromImage(bitmap))
+                {
+                    g.Clear(Color.FromArgb(40, 60, 80));
+                    int x = 10 + (int)(part * 17 % 80);
+                    g.FillEllipse(Brushes.Gainsboro, x, 25, 70, 70);
+                    if (Flaw(part, sensor)) g.FillEllipse(Brushes.Black, x + 25, 45, 18, 18);
+                    g.DrawString("#" + part, SystemFonts.DefaultFont, Brushes.White, 2, 2);
+                }
+                BitmapData bits = bitmap.LockBits(new Rectangle(0, 0, 160, 120), ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);
+                try
+                {
+                    var descriptor = new SharedImage { Buffer = new ImageBuffer { Info = new ImageInfo { MagicID = -2091470893, Width = 160, Height = 120, BitsPerPixel = 24, HPadding = bits.Stride - 3 * 160 }, ImageData = (IntPtr)64 } };
+                    byte[] head = new byte[64], data = new byte[bits.Stride * 120];
+                    fixed (byte* p = head) *(SharedImage*)p = descriptor;
+                    Marshal.Copy(bits.Scan0, data, 0, data.Length);
+                    return new[] { head, data };
+                }
+                finally { bitmap.UnlockBits(bits); }
+            }
+        }
+
+        /// <summary>Writes the parts one after the other at the start of the block.</summary>
+        static void Write(string file, params byte[][] parts)
+        {
+            try
+            {
+                using (var fs = new FileStream(file, FileMode.Open, FileAccess.Write, FileShare.ReadWrite))
+                {
+                    foreach (byte[] part in parts) fs.Write(part, 0, part.Length);
+                }
+            }
+            catch (IOException) { }   // Lane_GUI has not made the block yet
+        }
+
+        // 037's SharedImageBuffer (its session markers, ImageBuffer and ImageInfo) as ImageMemoryMap reads it;
+        // the pixels follow 64 bytes into the block.
+        [StructLayout(LayoutKind.Sequential, Pack = 1)]
+        struct ImageInfo { public int MagicID, Width, Height, BitsPerPixel, HPadding; }
+        struct ImageBuffer { public ImageInfo Info; public IntPtr ImageData; }
+        struct SharedImage { public int SessionMarker0; public ImageBuffer Buffer; public int SessionMarker1; }
+    }
+}
