@@ -50,7 +50,7 @@ namespace LaneRT
                     if (remoteObject == REMOTE_FACTORY_MSGS.STATISTICSCOMMANDS_CLASS_NEW && e.Message.MsgCode == 10) { lastReset = DateTime.Now; Parts.Reset(); }   // ResetStatistics
                     if (remoteObject == REMOTE_FACTORY_MSGS.STATISTICSCOMMANDS_CLASS_NEW && e.Message.MsgCode == 3) Parts.ClearLastN();   // ClearLastNStatistics
                     if (remoteObject == REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW && (e.Message.MsgCode == 2 || e.Message.MsgCode == 3)) Parts.GoOnline(e.Message.MsgCode == 3);   // GoOffline, GoOnline
-                    if (remoteObject == REMOTE_FACTORY_MSGS.PARTTRACKERCOMMANDS_CLASS_NEW && e.Message.MsgCode == 5) Parts.ResetBurstRate();
+                    if (remoteObject == REMOTE_FACTORY_MSGS.PARTTRACKERCOMMANDS_CLASS_NEW && e.Message.MsgCode == 3) Parts.ResetBurstRate();   // ResetBurstRate
                 });
             }
             var server = new MCSocketTransport

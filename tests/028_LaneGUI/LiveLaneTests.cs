@@ -105,7 +105,6 @@ namespace Intellispec.Tests
             using (var thumbnail = new PopupDialogLib.PaintlessImagePanel { Size = new Size(120, 90) })
             {
                 Bitmap last = null;
-                thumbnail.CreateControl();
                 for (int i = 0; i < 20 && last == null; i++, Thread.Sleep(500))
                 {
                     heartbeat.GetMethod("ShowLaneThumbnail").Invoke(images, new object[] { 0, thumbnail });
