@@ -393,6 +393,8 @@ namespace Lane_GUI
             // 
             // tsmiSelectFeatures
             // 
+            this.tsmiSelectFeatures.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.tsmiDefectRecording});
             this.tsmiSelectFeatures.Font = new System.Drawing.Font("Arial Unicode MS", 15.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.tsmiSelectFeatures.Name = "tsmiSelectFeatures";
             this.tsmiSelectFeatures.Size = new System.Drawing.Size(505, 32);
@@ -804,6 +806,7 @@ namespace Lane_GUI
             this.tsmiDefectRecording.Name = "tsmiDefectRecording";
             this.tsmiDefectRecording.Size = new System.Drawing.Size(408, 32);
             this.tsmiDefectRecording.Text = "`Defect Recording";
+            this.tsmiDefectRecording.Click += new System.EventHandler(this.Event_tsmiDefectRecording_Click);
             // 
             // tsmiTreeViewConfiguration
             // 

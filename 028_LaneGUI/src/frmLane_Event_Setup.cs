@@ -78,9 +78,6 @@ namespace Lane_GUI
 
         private void Event_tsmiSensorPartPresentDelayWithEncoder_Click(object sender, EventArgs e) { Event_tsmiSensorPartPresentDelayCalibration_Click(sender, e); }
 
-        /// <summary>The reject delays are calibrated by forcing rejects (frmForcedReject sets each rejecter's delay).</summary>
-        private void Event_tsmiRejectDelayCalibration_Click(object sender, EventArgs e) { Event_tsmiStartForcedReject_Click(sender, e); }
-
         private void Event_tsmiPartTrackerSimulation_Click(object sender, EventArgs e)
         {
             RunMenuAction(() =>

@@ -24,7 +24,7 @@ namespace Intellispec.Tests
     // a lane window made (not shown) in a process of the lane's name (only Lane_GUI may save its lane's
     // configuration), with the real-time side a messenger on 127.0.0.1:6000+2*lane that answers every command
     // and keeps what it was sent. The test asks that process for a job by name and reads its outcome.
-    public class PartAndLaneSetupTests : IClassFixture<PartAndLaneSetupTests.LaneProcess>
+    public partial class PartAndLaneSetupTests : IClassFixture<PartAndLaneSetupTests.LaneProcess>
     {
         public sealed class LaneProcess : IDisposable
         {
@@ -113,7 +113,7 @@ namespace Intellispec.Tests
             scene.Stop();
         }
 
-        public sealed class Scene
+        public sealed partial class Scene
         {
             const int Lane = 94;
             const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
