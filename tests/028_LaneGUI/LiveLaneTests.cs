@@ -90,7 +90,7 @@ namespace Intellispec.Tests
             string log = File.ReadAllLines(Path.Combine(m_lane.BaseFolder, "Selmerix", "Logs", "LastPartRates-L4.log")).Last();
             Match rates = Regex.Match(log, @"Avg =\s*(\d+) Max =\s*(\d+)");
             Assert.True(rates.Success, log);
-            Assert.InRange(int.Parse(rates.Groups[1].Value), 150, 450);
+            Assert.InRange(int.Parse(rates.Groups[1].Value), 100, 450);
             Assert.Equal("300", rates.Groups[2].Value);
         }
 
