@@ -139,6 +139,8 @@ namespace Lane_GUI
                 m_timerStateUpdate.IsEnabled = true;
                 m_timerBackgroundRefresh.IsEnabled = true;
                 m_timerManager.Start();
+                // the scheduled reports' check (every 20 s; the shut-down stops it)
+                timerSchedule.Enabled = true;
             }
             catch (Exception exc)
             {

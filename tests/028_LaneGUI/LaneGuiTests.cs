@@ -27,7 +27,7 @@ namespace Intellispec.Tests
 
         // A station of one lane with no hardware, as the discovery writes it: its discovery configuration and,
         // from it, the lane's configuration (saved under the locale it is written in).
-        static void Configure(string baseFolder, int lanes, Action configure)
+        internal static void Configure(string baseFolder, int lanes, Action configure)
         {
             // As the program's start does: the texts of IntellispecResources.exe beside the programs.
             string cwd = Directory.GetCurrentDirectory();

@@ -1,0 +1,367 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Reflection.Emit;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using BackgroundProgressHandling;
+using ClosedXML.Excel;
+using DiscoveryLib;
+using GUIElementsLib;
+using LaneConfigurationLib;
+using Lane_GUI;
+using PopupDialogLib;
+using Xunit;
+
+namespace Intellispec.Tests
+{
+    // Lane_GUI's scheduled reports, image saves, time line, snapshot samples and diverter interface, pressed in
+    // Lane_GUI itself: lane 3 of 3 (ports 8088/6006: a station has at most 8 lanes, 3 is no other test's), with a simulated sensor, the part program "Bottle" and the
+    // LaneRT stand-in as its real-time process. The process is a Lane_GUI.exe of the test's own (only a process of
+    // that name may save its lane's configuration) whose Main runs the program's own Main and, beside it, the jobs
+    // the test names on its input (the static methods below, run in the lane).
+    public class ReportsRestTests : IClassFixture<ReportsRestTests.LaneProcess>
+    {
+        const int Lane = 3;
+        const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        public sealed class LaneProcess : IDisposable
+        {
+            public readonly string BaseFolder = Run.TempFolder();
+            readonly Process m_lane;
+
+            public LaneProcess()
+            {
+                Directory.CreateDirectory(Path.Combine(BaseFolder, "Selmerix", "Logs"));
+                LaneGuiTests.Configure(BaseFolder, Lane, () =>
+                {
+                    var lane = DiscoveryConfiguration.LaneConfiguration[Lane - 1] = new LaneDiscoveryConfiguration { Name = "Lane " + Lane };
+                    lane.NumberOfInspectionModules = 1;
+                    lane.InspectionModuleConfiguration[0].NumberOfSensors = 1;
+                    lane.InspectionModuleConfiguration[0].SensorConfiguration[0].Name = "Top";
+                    lane.InspectionModuleConfiguration[0].SensorConfiguration[0].SensorType = DeviceTypes.SIM;
+                    Assert.True(DiscoveryConfiguration.Save());
+                    Discovery.UpdateLaneConfigurationFiles();
+                    AppDomain domain = AppDomain.CreateDomain("PartProgram", null, new AppDomainSetup { ApplicationBase = Run.Tests });
+                    ((PartProgramSaver)domain.CreateInstanceFromAndUnwrap(typeof(PartProgramSaver).Assembly.Location, typeof(PartProgramSaver).FullName)).Save(BaseFolder, Lane, "Bottle");
+                });
+                string laneRT = Path.Combine(BaseFolder, "Selmerix", "bin", "LaneRT");
+                Directory.CreateDirectory(laneRT);
+                File.Copy(Path.Combine(Run.Bin, "Lane_RT.exe"), Path.Combine(laneRT, "Lane_RT.exe"));
+
+                // An empty Lane_GUI.exe whose Main runs Host, on the library and tests of out/tests.
+                string dir = Path.Combine(BaseFolder, "exe");
+                AssemblyBuilder ab = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("Lane_GUI"), AssemblyBuilderAccess.Save, dir);
+                TypeBuilder tb = ab.DefineDynamicModule("Lane_GUI.exe", "Lane_GUI.exe").DefineType("Entry", TypeAttributes.Public | TypeAttributes.Class);
+                MethodBuilder main = tb.DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(void), new[] { typeof(string[]) });
+                ILGenerator il = main.GetILGenerator();
+                il.Emit(OpCodes.Ldarg_0);
+                il.Emit(OpCodes.Call, typeof(ReportsRestTests).GetMethod("Host"));
+                il.Emit(OpCodes.Ret);
+                tb.CreateType();
+                ab.SetEntryPoint(main);
+                Directory.CreateDirectory(dir);
+                ab.Save("Lane_GUI.exe");
+                var info = new ProcessStartInfo("mono", "--debug \"" + Path.Combine(dir, "Lane_GUI.exe") + "\" /LaneID:" + Lane + " /LaneCount:" + Lane)
+                {
+                    WorkingDirectory = Run.Bin,
+                    UseShellExecute = false,
+                    RedirectStandardInput = true,
+                    RedirectStandardOutput = true,
+                };
+                info.EnvironmentVariables["MONO_PATH"] = Run.Tests;
+                info.EnvironmentVariables["SELMERIX_BASEDRIVE"] = BaseFolder;
+                info.EnvironmentVariables["MONO_IOMAP"] = "all";
+                m_lane = Process.Start(info);
+                Ask("Ready");
+            }
+
+            // Runs the job in the lane; its answer, or its failure as the test's.
+            public string Ask(string job)
+            {
+                m_lane.StandardInput.WriteLine(job);
+                var read = Task.Run(() =>
+                {
+                    string line;
+                    while ((line = m_lane.StandardOutput.ReadLine()) != null && !line.StartsWith("@@")) { }
+                    return line;
+                });
+                Assert.True(read.Wait(120000), job + ": no answer");
+                Assert.True(read.Result != null, "the lane ended");
+                Assert.False(read.Result.StartsWith("@@!"), read.Result.Replace('\t', '\n'));
+                return read.Result.Substring(2);
+            }
+
+            public void Dispose()
+            {
+                // (its real-time stand-in ends with it)
+                if (!m_lane.HasExited) m_lane.Kill();
+                m_lane.Dispose();
+            }
+        }
+
+        // The lane process: Lane_GUI's own Main, and the jobs named on its input, each answered "@@" and its
+        // outcome ("@@!" and the error; an exception that the lane hands to its default handler fails the job).
+        public static void Host(string[] args)
+        {
+            var jobs = new Thread(() =>
+            {
+                // (what it runs on the window's thread runs in this thread's culture, as with ReportsAndImagesTests.LaneDriver)
+                Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+                var handled = new List<Exception>();
+                string line;
+                while ((line = Console.ReadLine()) != null)
+                {
+                    string reply;
+                    try
+                    {
+                        reply = "@@" + (string)typeof(ReportsRestTests).GetMethod(line, BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+                        if (line == "Ready")
+                        {
+                            Action<Exception> log = Misc.Exceptions.DefaultExceptionHandler.LogException;
+                            Misc.Exceptions.DefaultExceptionHandler.LogException = e => { lock (handled) handled.Add(e); if (log != null) log(e); };
+                        }
+                        lock (handled)
+                            if (handled.Count > 0) throw handled[0];
+                    }
+                    catch (Exception e)
+                    {
+                        reply = "@@!" + (e.InnerException ?? e).ToString().Replace("\n", "\t");
+                    }
+                    lock (handled) handled.Clear();
+                    Console.WriteLine(reply);
+                }
+            });
+            jobs.IsBackground = true;
+            jobs.Start();
+            typeof(frmLane).Assembly.GetType("Lane_GUI.Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { args });
+        }
+
+        static string Ready()
+        {
+            new ReportsAndImagesTests.LaneDriver().WaitForWindow();
+            return "";
+        }
+
+        static frmLane Window { get { return Application.OpenForms.OfType<frmLane>().First(); } }
+
+        static object F(object o, string field)
+        {
+            return o.GetType().GetField(field, Private | BindingFlags.Public).GetValue(o);
+        }
+
+        static void OK(Form form)
+        {
+            form.GetType().GetMethod("Event_ucControlButtons_ButtonClicked", Private).Invoke(form, new object[] { form, new ControlButtonClickedEventArgs(ControlButton.OK) });
+        }
+
+        // Presses frmLane's menu item (its handler, on the window's thread); answer acts on each dialog it opens, on
+        // that thread (a dialog it fails on is closed).
+        static void Press(string handler, Action<Form> answer)
+        {
+            frmLane lane = Window;
+            var seen = new HashSet<Form>();
+            IAsyncResult done = lane.BeginInvoke(new Action(() => typeof(frmLane).GetMethod(handler, Private).Invoke(lane, new object[] { null, EventArgs.Empty })));
+            while (!done.IsCompleted)
+            {
+                Thread.Sleep(200);
+                lane.Invoke(new Action(() =>
+                {
+                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != lane && f.Visible && f.Modal && !seen.Contains(f));
+                    if (dialog == null) return;
+                    seen.Add(dialog);
+                    try
+                    {
+                        answer(dialog);
+                    }
+                    catch (Exception)
+                    {
+                        Close(dialog);
+                        throw;
+                    }
+                }));
+            }
+            lane.EndInvoke(done);
+        }
+
+        // Closes the dialog as its Cancel does (a PShadowForm closes once its own DialogResult is set).
+        static void Close(Form dialog)
+        {
+            Type t = dialog.GetType();
+            while (t.GetProperty("DialogResult", BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly) == null) t = t.BaseType;
+            t.GetProperty("DialogResult", BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly).SetValue(dialog, DialogResult.Cancel);
+        }
+
+        readonly LaneProcess m_lane;
+
+        public ReportsRestTests(LaneProcess lane) { m_lane = lane; }
+
+        // Schedule Reports: the lane summary every minute, into an Excel file kept by its name; OK saves it in the
+        // lane's file.
+        static string ScheduleTheLaneSummary()
+        {
+            string file = Path.Combine(ProjectFileLocations.BaseDrive, "reports", "Summary.xlsx");
+            Press("Event_tsmiScheduleReports_Click", form =>
+            {
+                foreach (object c in (IList)F(form, "m_schedules"))
+                    if (((ScheduleSettings)F(c, "Schedule")).WhichReport == ReportTypes.LaneSummary)
+                    {
+                        ((CheckBox)F(c, "Enable")).Checked = true;
+                        ((ComboBox)F(c, "OutputType")).SelectedItem = ReportOutputTypes.ExcelSpreadsheet;
+                        ((TextBox)F(c, "Filename")).Text = file;
+                        ((CheckBox)F(c, "KeepFilename")).Checked = true;
+                        ((NumericUpDown)F(c, "Interval_min")).Value = 1;
+                    }
+                OK(form);
+            });
+            var saved = new LaneConfiguration(Lane);
+            Assert.True(saved.Load(Lane));
+            ScheduleSettings summary = saved.ScheduleConfiguration.LaneSummaryReportSettings;
+            return summary.Enable + " " + summary.OutputType + " " + summary.Filename;
+        }
+
+        // ... and the lane's schedule check writes the report once it is due (the next minute).
+        [Fact]
+        public void AScheduledReportIsWrittenWhenDue()
+        {
+            string file = Path.Combine(m_lane.BaseFolder, "reports", "Summary.xlsx");
+            Assert.Equal("True " + ReportOutputTypes.ExcelSpreadsheet + " " + file, m_lane.Ask("ScheduleTheLaneSummary"));
+            Exception last = null;
+            for (int i = 0; i < 150; i++, Thread.Sleep(1000))
+            {
+                try
+                {
+                    using (var book = new XLWorkbook(file))
+                        Assert.Equal("Lane " + Lane, book.Worksheets.First().Cell(1, 1).GetString());
+                    return;
+                }
+                catch (Exception e) { last = e; }
+            }
+            throw new Exception("no report", last);
+        }
+
+        // Images > Save Last 100 / Save Sensor Defects on the sensor's menu: the user names the folder and file; the
+        // save is handed to the real-time process as a background task of that name and place.
+        static string Save(string handler)
+        {
+            string folder = Path.Combine(ProjectFileLocations.BaseDrive, "images");
+            Window.Invoke(new Action(() => typeof(frmLane).GetField("m_ndxSensorLastClicked", Private).SetValue(Window, 0)));
+            Press(handler, form =>
+            {
+                ((FormImageSave)form)._SavePath = folder;
+                ((FormImageSave)form)._Filename = "Top";
+                OK(form);
+            });
+            BackgroundTaskInfo task = BackgroundProgressManager.Instance().GetTasks().Last();
+            return task.Name.ToTranslatedString() + " | " + task.Details.MakeHumanReadableString(Selmerix.Localization.Msg.Mode.Translated);
+        }
+
+        static string SaveLast100() { return Save("Event_tsmiSaveLast100Images_Click"); }
+        static string SaveLatestDefects() { return Save("Event_tsmiSaveLatestDefects_Click"); }
+
+        [Theory]
+        [InlineData("SaveLast100", "Save Last 100 Images for Top")]
+        [InlineData("SaveLatestDefects", "Save Latest Defects for Top")]
+        public void AnImageSaveIsHandedToTheRealTimeProcess(string job, string task)
+        {
+            string started = m_lane.Ask(job);
+            Assert.StartsWith(task + " | ", started);
+            Assert.EndsWith("Top", started);   // (the folder and file, shortened to fit)
+        }
+
+        // Images > Auto-Save Images: the window for the clicked sensor; Start hands its settings to the real-time process.
+        static string AutoSave()
+        {
+            Window.Invoke(new Action(() => typeof(frmLane).GetField("m_ndxSensorLastClicked", Private).SetValue(Window, 0)));
+            Press("Event_tsmiAutoSaveImages_Click", form => { throw new Exception("a dialog: " + form.Text); });
+            return (string)Window.Invoke(new Func<string>(() =>
+            {
+                frmImageAutoSave form = Application.OpenForms.OfType<frmImageAutoSave>().Single(f => f.Visible);
+                form._SetSavePath = Path.Combine(ProjectFileLocations.BaseDrive, "auto");
+                typeof(Control).GetMethod("OnClick", Private).Invoke(F(form, "m_start"), new object[] { EventArgs.Empty });
+                string shown = form._SelectedSensor + " " + form._HideLocation + " " + form._FilenameMode;
+                form.Close();
+                return shown;
+            }));
+        }
+
+        [Fact]
+        public void AutoSaveStartsForTheClickedSensor()
+        {
+            Assert.Equal("0 False FilenameIncludesDateTime", m_lane.Ask("AutoSave"));
+        }
+
+        // Time Line Viewer: the day files of the lane's time line, the one picked shown.
+        static string TimeLine()
+        {
+            Directory.CreateDirectory(ProjectFileLocations.TimeLineDirectory);
+            File.WriteAllText(Path.Combine(ProjectFileLocations.TimeLineDirectory, "2026-12-13.txt"), "08:00 Online");
+            string shown = null;
+            Press("Event_tsmiTimeLineViewer_Click", form =>
+            {
+                ListBox days = form.Controls.OfType<ListBox>().Single();
+                days.SelectedIndex = days.Items.IndexOf("2026-12-13.txt");
+                shown = form.Text + ": " + form.Controls.OfType<TextBox>().Single().Text;
+                Close(form);
+            });
+            return shown;
+        }
+
+        [Fact]
+        public void TheTimeLineViewerShowsADay()
+        {
+            Assert.Equal("Time Line - Lane " + Lane + ": 08:00 Online", m_lane.Ask("TimeLine"));
+        }
+
+        // Snapshot Sampling > Manage Snapshot Samples: 043's reports on the lane's snapshots on disk.
+        static string ManageSnapshots()
+        {
+            Directory.CreateDirectory(Path.Combine(SnapshotSampling.SnapshotFileLocations.GetSnapshotSystemRoot(), "Snapshot_L" + Lane + "_#001"));
+            string shown = null;
+            Press("Event_tsmiSnapshotSamplingManage_Click", form =>
+            {
+                shown = form.GetType().Name + ": " + string.Join(", ", ((ListBox)form.Controls.Find("lstSnapshots", true).Single()).Items.Cast<object>());
+                Close(form);
+            });
+            return shown;
+        }
+
+        [Fact]
+        public void ManageSnapshotSamplesListsTheLanesSnapshots()
+        {
+            Assert.StartsWith("FormGenerateSnapshotReport: L" + Lane + ", #001", m_lane.Ask("ManageSnapshots"));
+        }
+
+        // Diverter Interface: the diverter's window connects to its PLC's OPC server and shows the lane's part program.
+        static string Diverter()
+        {
+            string shown = null;
+            Press("Event_tsmiDiverterInterface_Click", form =>
+            {
+                // (it connects once shown, on its timer)
+                var wait = new System.Windows.Forms.Timer { Interval = 100 };
+                int ticks = 0;
+                wait.Tick += (s, e) =>
+                {
+                    if (!(bool)F(form, "IsConnected") && ++ticks < 100) return;
+                    wait.Dispose();
+                    shown = F(form, "IsConnected") + " " + ((Control)F(form, "lblPartProgramName")).Text;
+                    Close(form);
+                };
+                wait.Start();
+            });
+            return shown;
+        }
+
+        [Fact]
+        public void TheDiverterInterfaceConnectsToItsPLC()
+        {
+            Assert.Equal("True Bottle", m_lane.Ask("Diverter"));
+        }
+    }
+}
