@@ -16,6 +16,7 @@ namespace Intellispec.Tests
         readonly string m_base = System.Environment.GetEnvironmentVariable("SELMERIX_BASEDRIVE");
         readonly AppDomain m_domain;
         readonly Thread m_main;
+        Exception m_failure;
         public readonly Probe Probe;
 
         public ProgramInDomain(string exe, params string[] args)
@@ -28,7 +29,12 @@ namespace Intellispec.Tests
             m_domain = AppDomain.CreateDomain(exe, null, new AppDomainSetup { ApplicationBase = Run.Bin });
             // The library from out/bin, as the exe loads it, before the probe's assembly (out/tests) could bring its own.
             m_domain.Load(AssemblyName.GetAssemblyName(Path.Combine(Run.Bin, "Intellispec.dll")));
-            m_main = new Thread(() => m_domain.ExecuteAssembly(Path.Combine(Run.Bin, exe), args));
+            // An exception out of the program's Main fails the test (at Dispose) instead of ending the runner's process.
+            m_main = new Thread(() =>
+            {
+                try { m_domain.ExecuteAssembly(Path.Combine(Run.Bin, exe), args); }
+                catch (Exception x) { m_failure = x; }
+            });
             m_main.Start();
             Probe = (Probe)m_domain.CreateInstanceFromAndUnwrap(typeof(Probe).Assembly.Location, typeof(Probe).FullName);
         }
@@ -47,8 +53,11 @@ namespace Intellispec.Tests
         {
             Probe.CloseAll();
             m_main.Join(10000);
+            // The program's ports (its remoting channels) end with it, as with its process: the next test binds them.
+            Probe.ReleaseChannels();
             Directory.SetCurrentDirectory(m_cwd);
             System.Environment.SetEnvironmentVariable("SELMERIX_BASEDRIVE", m_base);
+            if (m_failure != null) throw new Exception("The program ended with an exception", m_failure);
         }
     }
 
@@ -114,6 +123,12 @@ namespace Intellispec.Tests
         public bool IsOpen(string formType)
         {
             return Application.OpenForms.Cast<Form>().Any(f => f.GetType().FullName == formType);
+        }
+
+        public void ReleaseChannels()
+        {
+            foreach (System.Runtime.Remoting.Channels.IChannel channel in System.Runtime.Remoting.Channels.ChannelServices.RegisteredChannels)
+                System.Runtime.Remoting.Channels.ChannelServices.UnregisterChannel(channel);
         }
 
         public void CloseAll()

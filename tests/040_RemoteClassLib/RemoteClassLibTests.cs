@@ -170,6 +170,7 @@ namespace Intellispec.Tests
         {
             // The lane's own TcpChannel is its client side (Lane_GUI registers one at start).
             ChannelServices.RegisterChannel(new TcpClientChannel("lane client", null), false);
+            Run.WaitForFreePorts(SystemRemoteService._Port);
             SystemRemoteService.StartService(typeof(SystemConsole));
             int laneID = GlobalSettings.LaneID;
             bool laneOnly = GlobalSettings.IsLaneOnly;

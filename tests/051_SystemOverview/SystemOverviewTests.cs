@@ -95,17 +95,23 @@ namespace Intellispec.Tests
                 cfg.MemoryLowThreshold_percent = threshold;
                 cfg.Memory_PollingInterval_seconds = interval;
             }
-            using (var program = new ProgramInDomain("System_Overview.exe"))
+            using (var program = Start())
             {
                 OverviewProbe probe = ProbeOf(program);
                 Assert.Contains("critically low", probe.Opened(null, "PopupDialogLib.PMessageBoxDlg"));
                 probe.Exit(Overview);
                 Assert.True(program.Ended(30000));
-                probe.ReleaseChannels();
             }
         }
 
         internal const string Overview = "System_Overview.FormSystemOverview";
+
+        /// <summary>System_Overview, once the port of its SystemRemote service (8184) is free of an earlier test's.</summary>
+        static ProgramInDomain Start()
+        {
+            Run.WaitForFreePorts(SystemRemoteService._Port);
+            return new ProgramInDomain("System_Overview.exe");
+        }
 
         /// <summary>A station of two lanes, "Line A" and "Line B".</summary>
         static void SaveTwoLanes()
@@ -121,7 +127,7 @@ namespace Intellispec.Tests
         public void TheOverviewShowsEachLaneOfTheConfiguration()
         {
             SaveTwoLanes();
-            using (var program = new ProgramInDomain("System_Overview.exe"))
+            using (var program = Start())
             {
                 const string overview = Overview;
                 OverviewProbe probe = ProbeOf(program);
@@ -142,7 +148,6 @@ namespace Intellispec.Tests
 
                 probe.Exit(overview);
                 Assert.True(program.Ended(30000));
-                probe.ReleaseChannels();
             }
         }
     }
@@ -193,13 +198,6 @@ namespace Intellispec.Tests
             Form form = Find(formType);
             MethodInfo close = form.GetType().GetMethod("Close", BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly);
             form.BeginInvoke(new Action(() => close.Invoke(form, null)));
-        }
-
-        /// <summary>The program's remoting channels (its port 8184) end with it, as with its process.</summary>
-        public void ReleaseChannels()
-        {
-            foreach (IChannel channel in ChannelServices.RegisteredChannels)
-                ChannelServices.UnregisterChannel(channel);
         }
 
         /// <summary>A field of the form (or a property or field of it), read on its thread.</summary>

@@ -41,8 +41,10 @@ namespace Intellispec.Tests
             foreach (string folder in new[] { Path.Combine(bin, "LaneGUI"), Path.Combine(Base, "Selmerix", "Bin", "Tools", "HangDump") })
                 Process.Start("ln", "-s \"" + Run.Bin + "\" \"" + folder + "\"").WaitForExit();
             System.Environment.SetEnvironmentVariable("SELMERIX_BASEDRIVE", Base);
+            // The ports of the overview, the lanes and their LaneRT stand-ins, free of an earlier test's programs.
+            Run.WaitForFreePorts(Ports);
             Program = new ProgramInDomain("System_Overview.exe");
-            for (int i = 0; i < 300 && !Program.Probe.IsOpen(SystemOverviewTests.Overview); i++)
+            for (int i = 0; i < 300 && !Program.Probe.IsOpen(SystemOverviewTests.Overview) && !Program.Ended(0); i++)
                 Thread.Sleep(1000);
         }
 
@@ -96,21 +98,28 @@ namespace Intellispec.Tests
             return (LaneRemote)Activator.GetObject(typeof(LaneRemote), "tcp://127.0.0.1:" + (8085 + laneID) + "/LaneRemote");
         }
 
+        static readonly int[] Ports = { RemoteClassLib.SystemRemoteService._Port, 8086, 8087, 6002, 6004 };
+
         /// <summary>Exit the system: the overview shuts each lane down and ends.</summary>
         public void Dispose()
         {
+            int[] lanes = new int[0];
             try
             {
-                int[] lanes = Probe.LaneProcessIds();
+                lanes = Probe.LaneProcessIds();
                 Probe.Exit(SystemOverviewTests.Overview);
                 Assert.True(Program.Ended(60000), "System_Overview ended");
                 for (int i = 0; i < 200 && lanes.Any(Alive); i++)
                     Thread.Sleep(100);
                 Assert.DoesNotContain(lanes, Alive);
-                Probe.ReleaseChannels();
             }
             finally
             {
+                // Whatever failed, the system's ports are free for the next class.
+                foreach (int id in lanes.Where(Alive))
+                    try { Process.GetProcessById(id).Kill(); } catch (Exception) { }
+                Program.Dispose();
+                Run.WaitForFreePorts(Ports);
                 System.Environment.SetEnvironmentVariable("SELMERIX_BASEDRIVE", null);
                 ProjectFileLocations.ResetBaseDriveAndDirectory();
             }
