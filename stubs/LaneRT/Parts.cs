@@ -119,5 +119,41 @@ namespace LaneRT
         struct ImageInfo { public int MagicID, Width, Height, BitsPerPixel, HPadding; }
         struct ImageBuffer { public ImageInfo Info; public IntPtr ImageData; }
         struct SharedImage { public int SessionMarker0; public ImageBuffer Buffer; public int SessionMarker1; }
+
+        // ImageCommands' SaveImages and ClearAllDefectImages (the lane's Save Images and Clear All Defect Images menus): a
+        // sensor's pictures of the last 100 parts, or of its latest parts (at most 100) with a flaw since its defect
+        // images were last cleared, saved as Filename###.bmp (### the part's number) into Path.
+        static long defectsCleared;
+
+        public static void ClearDefectImages() { defectsCleared = Made; }
+
+        /// <summary>ImageSaveRequest (packed): DataSize, SensorIndex[100], PartID[100], TimeStamp[100], SetToSave, Path[2048], Filename[100] (UTF-16).</summary>
+        public static void SaveImages(byte[] request)
+        {
+            int sensor = BitConverter.ToInt32(request, 4);
+            bool defects = BitConverter.ToInt32(request, 1604) == 1;   // SaveSet.LatestDefects
+            string folder = Text(request, 1608, 2048), name = Text(request, 5704, 100);
+            Directory.CreateDirectory(folder);
+            int saved = 0;
+            for (long part = Made - 1; part >= (defects ? defectsCleared : Math.Max(0, Made - 100)) && saved < 100; part--)
+            {
+                if (defects && !Flaw(part, sensor)) continue;
+                byte[] pixels = Picture(part, sensor)[1];
+                using (var bitmap = new Bitmap(160, 120, PixelFormat.Format24bppRgb))
+                {
+                    BitmapData bits = bitmap.LockBits(new Rectangle(0, 0, 160, 120), ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb);
+                    Marshal.Copy(pixels, 0, bits.Scan0, pixels.Length);
+                    bitmap.UnlockBits(bits);
+                    bitmap.Save(Path.Combine(folder, name + part.ToString("D3") + ".bmp"), ImageFormat.Bmp);
+                }
+                saved++;
+            }
+        }
+
+        static string Text(byte[] bytes, int at, int chars)
+        {
+            string text = System.Text.Encoding.Unicode.GetString(bytes, at, 2 * chars);
+            return text.IndexOf('\0') < 0 ? text : text.Substring(0, text.IndexOf('\0'));
+        }
     }
 }

@@ -15,6 +15,7 @@ using DiscoveryLib;
 using GUIElementsLib;
 using LaneConfigurationLib;
 using Lane_GUI;
+using Misc.Intellispec;
 using PopupDialogLib;
 using Xunit;
 
@@ -107,13 +108,14 @@ namespace Intellispec.Tests
 
         // The lane process: Lane_GUI's own Main, and the jobs named on its input, each answered "@@" and its
         // outcome ("@@!" and the error; an exception that the lane hands to its default handler fails the job).
+        static readonly List<Exception> handled = new List<Exception>();
+
         public static void Host(string[] args)
         {
             var jobs = new Thread(() =>
             {
                 // (what it runs on the window's thread runs in this thread's culture, as with ReportsAndImagesTests.LaneDriver)
                 Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
-                var handled = new List<Exception>();
                 string line;
                 while ((line = Console.ReadLine()) != null)
                 {
@@ -148,7 +150,9 @@ namespace Intellispec.Tests
             return "";
         }
 
-        static frmLane Window { get { return Application.OpenForms.OfType<frmLane>().First(); } }
+        static string AllText(Control c) { return c.Text + " " + string.Join(" ", c.Controls.Cast<Control>().Select(AllText)); }
+
+        static frmLane Window { get { return (frmLane)typeof(frmLane).Assembly.GetType("Lane_GUI.Program").GetField("FormLane").GetValue(null); } }
 
         static object F(object o, string field)
         {
@@ -245,33 +249,48 @@ namespace Intellispec.Tests
             throw new Exception("no report", last);
         }
 
-        // Images > Save Last 100 / Save Sensor Defects on the sensor's menu: the user names the folder and file; the
-        // save is handed to the real-time process as a background task of that name and place.
-        static string Save(string handler)
+        // Images > Save Last 100 / Save Sensor Defects on the sensor's menu, after the lane ran online a while (the stand-in
+        // makes a part every 200 ms): the user names the folder and file; the save runs as a background task of that
+        // name, the real-time process writes the pictures of the set as the file name and the part's number.
+        static string Save(string handler, string saveTo)
         {
-            string folder = Path.Combine(ProjectFileLocations.BaseDrive, "images");
+            var remote = new LaneRemote();
+            remote.GoOnline();
+            for (int i = 0; i < 60 && remote.GetOnline() != OnlineState.ONLINE; i++) Thread.Sleep(1000);
+            Thread.Sleep(3000);
+            remote.GoOffline();
+            for (int i = 0; i < 60 && remote.GetOnline() != OnlineState.OFFLINE; i++) Thread.Sleep(1000);
+            // (under Mono the real-time process's "gone offline" event does not reach the lane: its wait times out)
+            lock (handled) handled.RemoveAll(e => e.Message.StartsWith("Smart Offline: timeout"));
+            // (the box that warned of the sensor's part present delay and its missing inspections is answered)
+            for (int i = 0; i < 20 && (bool)Window.Invoke(new Func<bool>(() => Application.OpenForms.Cast<Form>().Any(f => f.Visible && f.Modal))); i++, Thread.Sleep(500))
+                new ReportsAndImagesTests.LaneDriver().AnswerBoxes();
+            string folder = Path.Combine(ProjectFileLocations.BaseDrive, saveTo);
             Window.Invoke(new Action(() => typeof(frmLane).GetField("m_ndxSensorLastClicked", Private).SetValue(Window, 0)));
             Press(handler, form =>
             {
+                if (!(form is FormImageSave)) throw new Exception(form.GetType().Name + ": " + AllText(form));
                 ((FormImageSave)form)._SavePath = folder;
                 ((FormImageSave)form)._Filename = "Top";
                 OK(form);
             });
             BackgroundTaskInfo task = BackgroundProgressManager.Instance().GetTasks().Last();
-            return task.Name.ToTranslatedString() + " | " + task.Details.MakeHumanReadableString(Selmerix.Localization.Msg.Mode.Translated);
+            return task.Name.ToTranslatedString() + " | " + string.Join(" ", Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(f => f));
         }
 
-        static string SaveLast100() { return Save("Event_tsmiSaveLast100Images_Click"); }
-        static string SaveLatestDefects() { return Save("Event_tsmiSaveLatestDefects_Click"); }
+        static string SaveLast100() { return Save("Event_tsmiSaveLast100Images_Click", "Last100"); }
+        static string SaveLatestDefects() { return Save("Event_tsmiSaveLatestDefects_Click", "LatestDefects"); }
 
+        // (the stand-in's parts 0, 3, 6, 11 and 12 have a flaw on sensor 0)
         [Theory]
-        [InlineData("SaveLast100", "Save Last 100 Images for Top")]
-        [InlineData("SaveLatestDefects", "Save Latest Defects for Top")]
-        public void AnImageSaveIsHandedToTheRealTimeProcess(string job, string task)
+        [InlineData("SaveLast100", "Save Last 100 Images for Top | Top000.bmp Top001.bmp Top002.bmp Top003.bmp ")]
+        [InlineData("SaveLatestDefects", "Save Latest Defects for Top | Top000.bmp Top003.bmp Top006.bmp Top011.bmp ")]
+        public void AnImageSaveWritesTheSetsPictures(string job, string saved)
         {
-            string started = m_lane.Ask(job);
-            Assert.StartsWith(task + " | ", started);
-            Assert.EndsWith("Top", started);   // (the folder and file, shortened to fit)
+            string shown = m_lane.Ask(job);
+            Assert.StartsWith(saved, shown);
+            using (var picture = new System.Drawing.Bitmap(Path.Combine(m_lane.BaseFolder, job.Substring(4), "Top000.bmp")))
+                Assert.Equal(160, picture.Width);
         }
 
         // Images > Auto-Save Images: the window for the clicked sensor; Start hands its settings to the real-time process.
