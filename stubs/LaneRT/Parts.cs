@@ -138,16 +138,44 @@ namespace LaneRT
             for (long part = Made - 1; part >= (defects ? defectsCleared : Math.Max(0, Made - 100)) && saved < 100; part--)
             {
                 if (defects && !Flaw(part, sensor)) continue;
-                byte[] pixels = Picture(part, sensor)[1];
-                using (var bitmap = new Bitmap(160, 120, PixelFormat.Format24bppRgb))
-                {
-                    BitmapData bits = bitmap.LockBits(new Rectangle(0, 0, 160, 120), ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb);
-                    Marshal.Copy(pixels, 0, bits.Scan0, pixels.Length);
-                    bitmap.UnlockBits(bits);
-                    bitmap.Save(Path.Combine(folder, name + part.ToString("D3") + ".bmp"), ImageFormat.Bmp);
-                }
+                SavePicture(part, sensor, folder, name);
                 saved++;
             }
+        }
+
+        static void SavePicture(long part, int sensor, string folder, string name)
+        {
+            byte[] pixels = Picture(part, sensor)[1];
+            using (var bitmap = new Bitmap(160, 120, PixelFormat.Format24bppRgb))
+            {
+                BitmapData bits = bitmap.LockBits(new Rectangle(0, 0, 160, 120), ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb);
+                Marshal.Copy(pixels, 0, bits.Scan0, pixels.Length);
+                bitmap.UnlockBits(bits);
+                bitmap.Save(Path.Combine(folder, name + part.ToString("D3") + ".bmp"), ImageFormat.Bmp);
+            }
+        }
+
+        // RemoteCommands' ConfigureImageAutoSave (Auto-Save Images' Start and Stop): the sensor's pictures of the parts made
+        // from Start on, at most the quantity asked, saved into the folder as root [+ date and time] + part number (.bmp)
+        // as the lane's next messages come (SaveAutoSaved).
+        static string[] autoSave;
+        static long autoSaveFrom, autoSaved;
+
+        /// <summary>Its strings: sensor, enabled, online, path, quantity, root, file name mode, register mode (UTF-16, each ended by a 0).</summary>
+        public static void ConfigureImageAutoSave(byte[] data)
+        {
+            SaveAutoSaved();
+            string[] values = System.Text.Encoding.Unicode.GetString(data).Split('\0');
+            autoSave = values[1] == "1" ? values : null;
+            autoSaveFrom = autoSaved = Made;
+            if (autoSave != null) Directory.CreateDirectory(autoSave[3]);
+        }
+
+        public static void SaveAutoSaved()
+        {
+            if (autoSave == null) return;
+            for (; autoSaved < Made && autoSaved < autoSaveFrom + int.Parse(autoSave[4]); autoSaved++)
+                SavePicture(autoSaved, int.Parse(autoSave[0]), autoSave[3], autoSave[5] + (autoSave[6] == "0" ? DateTime.Now.ToString("_yyyyMMdd_HHmmss_") : ""));   // 0: FilenameIncludesDateTime
         }
 
         static string Text(byte[] bytes, int at, int chars)

@@ -249,10 +249,8 @@ namespace Intellispec.Tests
             throw new Exception("no report", last);
         }
 
-        // Images > Save Last 100 / Save Sensor Defects on the sensor's menu, after the lane ran online a while (the stand-in
-        // makes a part every 200 ms): the user names the folder and file; the save runs as a background task of that
-        // name, the real-time process writes the pictures of the set as the file name and the part's number.
-        static string Save(string handler, string saveTo)
+        // The lane runs online for a while: the stand-in makes a part every 200 ms.
+        static void RunOnline()
         {
             var remote = new LaneRemote();
             remote.GoOnline();
@@ -265,6 +263,13 @@ namespace Intellispec.Tests
             // (the box that warned of the sensor's part present delay and its missing inspections is answered)
             for (int i = 0; i < 20 && (bool)Window.Invoke(new Func<bool>(() => Application.OpenForms.Cast<Form>().Any(f => f.Visible && f.Modal))); i++, Thread.Sleep(500))
                 new ReportsAndImagesTests.LaneDriver().AnswerBoxes();
+        }
+
+        // Images > Save Last 100 / Save Sensor Defects on the sensor's menu, after the lane ran online a while: the user names the folder and file; the save runs as a background task of that
+        // name, the real-time process writes the pictures of the set as the file name and the part's number.
+        static string Save(string handler, string saveTo)
+        {
+            RunOnline();
             string folder = Path.Combine(ProjectFileLocations.BaseDrive, saveTo);
             Window.Invoke(new Action(() => typeof(frmLane).GetField("m_ndxSensorLastClicked", Private).SetValue(Window, 0)));
             Press(handler, form =>
@@ -293,26 +298,36 @@ namespace Intellispec.Tests
                 Assert.Equal(160, picture.Width);
         }
 
-        // Images > Auto-Save Images: the window for the clicked sensor; Start hands its settings to the real-time process.
+        // Images > Auto-Save Images: the window for the clicked sensor; Start hands its settings to the real-time process,
+        // which saves the sensor's pictures of the next parts (5 asked) as the root, the date and time and the part's number.
         static string AutoSave()
         {
+            string folder = Path.Combine(ProjectFileLocations.BaseDrive, "AutoSave");
             Window.Invoke(new Action(() => typeof(frmLane).GetField("m_ndxSensorLastClicked", Private).SetValue(Window, 0)));
             Press("Event_tsmiAutoSaveImages_Click", form => { throw new Exception("a dialog: " + form.Text); });
-            return (string)Window.Invoke(new Func<string>(() =>
+            Func<frmImageAutoSave> form = () => Application.OpenForms.OfType<frmImageAutoSave>().Single();
+            string shown = (string)Window.Invoke(new Func<string>(() =>
             {
-                frmImageAutoSave form = Application.OpenForms.OfType<frmImageAutoSave>().Single(f => f.Visible);
-                form._SetSavePath = Path.Combine(ProjectFileLocations.BaseDrive, "auto");
-                typeof(Control).GetMethod("OnClick", Private).Invoke(F(form, "m_start"), new object[] { EventArgs.Empty });
-                string shown = form._SelectedSensor + " " + form._HideLocation + " " + form._FilenameMode;
-                form.Close();
-                return shown;
+                form()._SetSavePath = folder;
+                form()._InitialQuantity = 5;
+                form()._AutoSaveFilenameRoot = "Auto";
+                typeof(Control).GetMethod("OnClick", Private).Invoke(F(form(), "m_start"), new object[] { EventArgs.Empty });
+                return form()._SelectedSensor + " " + form()._HideLocation + " " + form()._FilenameMode;
             }));
+            RunOnline();
+            Window.Invoke(new Action(() =>
+            {
+                typeof(Control).GetMethod("OnClick", Private).Invoke(F(form(), "m_stop"), new object[] { EventArgs.Empty });
+                form().Close();
+            }));
+            string[] saved = Directory.GetFiles(folder, "Auto_*.bmp");
+            return shown + " | " + saved.Length;
         }
 
         [Fact]
-        public void AutoSaveStartsForTheClickedSensor()
+        public void AutoSaveSavesTheClickedSensorsNextPictures()
         {
-            Assert.Equal("0 False FilenameIncludesDateTime", m_lane.Ask("AutoSave"));
+            Assert.Equal("0 False FilenameIncludesDateTime | 5", m_lane.Ask("AutoSave"));
         }
 
         // Time Line Viewer: the day files of the lane's time line, the one picked shown.
