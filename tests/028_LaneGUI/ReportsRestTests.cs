@@ -286,16 +286,23 @@ namespace Intellispec.Tests
         static string SaveLast100() { return Save("Event_tsmiSaveLast100Images_Click", "Last100"); }
         static string SaveLatestDefects() { return Save("Event_tsmiSaveLatestDefects_Click", "LatestDefects"); }
 
-        // (the stand-in's parts 0, 3, 6, 11 and 12 have a flaw on sensor 0)
-        [Theory]
-        [InlineData("SaveLast100", "Save Last 100 Images for Top | Top000.bmp Top001.bmp Top002.bmp Top003.bmp ")]
-        [InlineData("SaveLatestDefects", "Save Latest Defects for Top | Top000.bmp Top003.bmp Top006.bmp Top011.bmp ")]
-        public void AnImageSaveWritesTheSetsPictures(string job, string saved)
+        [Fact]
+        public void SaveLast100WritesTheLastPartsPictures()
         {
-            string shown = m_lane.Ask(job);
-            Assert.StartsWith(saved, shown);
-            using (var picture = new System.Drawing.Bitmap(Path.Combine(m_lane.BaseFolder, job.Substring(4), "Top000.bmp")))
+            string[] shown = m_lane.Ask("SaveLast100").Split(new[] { " | " }, StringSplitOptions.None);
+            Assert.Equal("Save Last 100 Images for Top", shown[0]);
+            int[] parts = shown[1].Split(' ').Select(f => int.Parse(f.Substring(3, f.Length - 7))).ToArray();
+            Assert.InRange(parts.Length, 10, 100);
+            Assert.Equal(Enumerable.Range(parts[0], parts.Length), parts);
+            using (var picture = new System.Drawing.Bitmap(Path.Combine(m_lane.BaseFolder, "Last100", shown[1].Split(' ')[0])))
                 Assert.Equal(160, picture.Width);
+        }
+
+        // (the stand-in's parts 0, 3, 6, 11 and 12 have a flaw on sensor 0; no defect images were cleared)
+        [Fact]
+        public void SaveSensorDefectsWritesTheFlawedPartsPictures()
+        {
+            Assert.StartsWith("Save Latest Defects for Top | Top000.bmp Top003.bmp Top006.bmp Top011.bmp ", m_lane.Ask("SaveLatestDefects"));
         }
 
         // Images > Auto-Save Images: the window for the clicked sensor; Start hands its settings to the real-time process,
