@@ -18,9 +18,12 @@ namespace Lane_GUI
 
         public void Update()
         {
+            long now_ms = m_clock.ElapsedMilliseconds;
+            // a figure over a second at least (the display timer ticks faster than parts may come)
+            if ((m_lastTotal >= 0) && (now_ms - m_lastUpdate_ms < 1000))
+                return;
             StatisticsCommands.RejectData lane;
             StatisticsCommands.Instance().GetLaneRejectRate(out lane);
-            long now_ms = m_clock.ElapsedMilliseconds;
             PartRateStatistics statistics = new PartRateStatistics();
             // The first update, and one after the counts were reset, only sets the starting point.
             if ((m_lastTotal >= 0) && (lane.Total >= m_lastTotal))

@@ -168,6 +168,12 @@ namespace Lane_GUI
                 }
                 // its lighting adjustment thread (the update timer triggers it online; going offline pauses it)
                 Lane_GUI_LightMeter.LightingAdjuster.Instance().Startup();
+                // the window's first view: the lane's details on top (their texts), its sensors below; then view
+                // changes show themselves
+                Event_LaneDetails_TopView_SelectionChanged(this, EventArgs.Empty);
+                ReturnFromSensorView();
+                EnsureMainViewVisible();
+                m_isStartupComplete = true;
                 Program.FormLane_Loaded();
             }
             catch (Exception exc)

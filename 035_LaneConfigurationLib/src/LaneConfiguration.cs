@@ -509,7 +509,7 @@ namespace LaneConfigurationLib
         private int m_HeartbeatInterval;
 
         // auto defect refresh on lane configuration.  2/26/2019
-        private int m_DefectRefreshRate;
+        private int m_DefectRefreshRate = 1;   // (its setting's least value: the display timer refreshes the defect images every n-th tick)
 
         // make these viewing defaults lane-configurable.
         private bool m_HideRegionsInGrids;
