@@ -55,6 +55,11 @@ namespace Intellispec.Tests
             m_main.Join(10000);
             // The program's ports (its remoting channels) end with it, as with its process: the next test binds them.
             Probe.ReleaseChannels();
+            // System_Overview's close sets the system's shut-down event, which under Mono the process's domains share and
+            // which may outlive the program (on Windows it ends with the program's process): it is reset, or the programs
+            // started after it (another overview, a biometric login) would take it as theirs and shut down as they start.
+            using (var shutDown = new EventWaitHandle(false, EventResetMode.ManualReset, ConstantsLib.SysGUISharedConstants.SYSTEM_SHUTDOWN))
+                shutDown.Reset();
             Directory.SetCurrentDirectory(m_cwd);
             System.Environment.SetEnvironmentVariable("SELMERIX_BASEDRIVE", m_base);
             if (m_failure != null) throw new Exception("The program ended with an exception", m_failure);

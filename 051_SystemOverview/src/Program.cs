@@ -13,9 +13,8 @@ using Misc.Intellispec;
 namespace System_Overview
 {
     /// <summary>
-    /// System_Overview.exe [--discovery] [/OPCServerEnabled:true]: starts Lane_GUI for each lane of
-    /// the discovery configuration and opens the overview over them; with --discovery it opens
-    /// the discovery window instead.
+    /// System_Overview.exe [--discovery]: starts Lane_GUI for each lane of the discovery configuration
+    /// and opens the overview over them; with --discovery it opens the discovery window instead.
     /// </summary>
     static class Program
     {
@@ -30,12 +29,12 @@ namespace System_Overview
         /// <summary>The hardware monitor that the CPU temperature dialog reads.</summary>
         internal static HardwareMonitorSDK.SDK pSDK = new HardwareMonitorSDK.SDK();
 
-        static bool s_isOPCServerEnabled;
         static readonly ManualResetEvent s_dispatchGlobalEventsStarted = new ManualResetEvent(false);
 
+        /// <summary>OPC is on where the station's OPC server is registered (its enable key); the lanes are told so.</summary>
         internal static bool IsOPCServerEnabled()
         {
-            return s_isOPCServerEnabled;
+            return Misc.OPCInterface.OPCInterface.IsEnabled;
         }
 
         internal static string GetShortVersionString()
@@ -82,9 +81,6 @@ namespace System_Overview
             // The themed images (IconPool) the windows' controls paint with.
             IntellispecResources.Initializer.InitializeAll();
 
-            string opc = args.FirstOrDefault(a => a.StartsWith(OPC_SERVER_ENABLED, StringComparison.OrdinalIgnoreCase));
-            s_isOPCServerEnabled = opc != null && bool.TryParse(opc.Substring(OPC_SERVER_ENABLED.Length), out bool enabled) && enabled;
-
             if (args.Contains("--discovery"))
             {
                 // The window shows what the discovery finds against the saved configuration.
@@ -115,7 +111,7 @@ namespace System_Overview
                 string arguments = "/LaneID:" + (i + 1) + " /LaneCount:" + laneCount
                     + " /Language:" + CurrentLanguageSettings._LanguageSettings._LanguageCode
                     + " /ReportLanguage:" + CurrentLanguageSettings._ReportLanguageSettings._LanguageCode
-                    + " " + OPC_SERVER_ENABLED + s_isOPCServerEnabled.ToString().ToLowerInvariant();
+                    + " " + OPC_SERVER_ENABLED + IsOPCServerEnabled().ToString().ToLowerInvariant();
                 try
                 {
                     // The exe's own path (not one that only MONO_IOMAP maps): its folder is where its assemblies are found.

@@ -106,10 +106,10 @@ namespace Intellispec.Tests
 
         internal const string Overview = "System_Overview.FormSystemOverview";
 
-        /// <summary>System_Overview, once the port of its SystemRemote service (8184) is free of an earlier test's.</summary>
-        static ProgramInDomain Start()
+        /// <summary>System_Overview, once its SystemRemote service's port (8184) and the other ports given are free of an earlier test's programs.</summary>
+        internal static ProgramInDomain Start(params int[] ports)
         {
-            Run.WaitForFreePorts(SystemRemoteService._Port);
+            Run.WaitForFreePorts(ports.Concat(new[] { SystemRemoteService._Port }).ToArray());
             return new ProgramInDomain("System_Overview.exe");
         }
 
@@ -301,6 +301,13 @@ namespace Intellispec.Tests
                 }));
             }
             if (!done.AsyncWaitHandle.WaitOne(30000)) throw new TimeoutException(menu);
+        }
+
+        /// <summary>A value the program handed to the OPC server, as it reads it.</summary>
+        public object OPCValue(string item)
+        {
+            using (Microsoft.Win32.RegistryKey values = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(TwoLaneSystem.OPCValues))
+                return values == null ? null : values.GetValue(item);
         }
 
         /// <summary>The ids of the lanes' processes that the program started.</summary>

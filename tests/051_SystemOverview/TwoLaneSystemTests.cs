@@ -12,6 +12,7 @@ using System.Windows.Forms;
 using DiscoveryLib;
 using GUIElementsLib;
 using Lane_GUI;
+using Microsoft.Win32;
 using Misc.Intellispec;
 using PermissionsLib;
 using UserManagementLib;
@@ -22,8 +23,8 @@ namespace Intellispec.Tests
 {
     // System_Overview.exe (in a domain of the test's process) on a station of two lanes: it starts
     // Lane_GUI.exe for each (installed under the base folder, each with its LaneRT stand-in) and
-    // works them through their LaneRemote (ports 8086, 8087). One system for the class; exiting it
-    // (the fixture's end) ends the lanes.
+    // works them through their LaneRemote (ports 8086, 8087). The station's OPC server is registered
+    // (OPC on). One system for the class; exiting it (the fixture's end) ends the lanes.
     public sealed class TwoLaneSystem : IDisposable
     {
         public readonly string Base = Run.TempFolder();
@@ -41,9 +42,9 @@ namespace Intellispec.Tests
             foreach (string folder in new[] { Path.Combine(bin, "LaneGUI"), Path.Combine(Base, "Selmerix", "Bin", "Tools", "HangDump") })
                 Process.Start("ln", "-s \"" + Run.Bin + "\" \"" + folder + "\"").WaitForExit();
             System.Environment.SetEnvironmentVariable("SELMERIX_BASEDRIVE", Base);
-            // The ports of the overview, the lanes and their LaneRT stand-ins, free of an earlier test's programs.
-            Run.WaitForFreePorts(Ports);
-            Program = new ProgramInDomain("System_Overview.exe");
+            Registry.ClassesRoot.CreateSubKey(OPCServerKey).Close();
+            Registry.LocalMachine.DeleteSubKeyTree(OPCValues, false);
+            Program = SystemOverviewTests.Start(Ports);
             for (int i = 0; i < 300 && !Program.Probe.IsOpen(SystemOverviewTests.Overview) && !Program.Ended(0); i++)
                 Thread.Sleep(1000);
         }
@@ -98,6 +99,13 @@ namespace Intellispec.Tests
             return (LaneRemote)Activator.GetObject(typeof(LaneRemote), "tcp://127.0.0.1:" + (8085 + laneID) + "/LaneRemote");
         }
 
+        /// <summary>The OPC server's class registration, OPC's enable key (Misc.OPCInterface.OPCInterface.IsEnabled).</summary>
+        static readonly string OPCServerKey = (Misc.Win32.OperatingSystemInfo.BitCount == 64 ? @"Wow6432Node\" : "") + @"CLSID\{031BBBE9-A552-4175-9135-FB217604378C}";
+
+        /// <summary>Where the programs hand values to the OPC server (Misc.OPCInterface.OPCInterface.SetValue).</summary>
+        internal static readonly string OPCValues = (Misc.Win32.OperatingSystemInfo.BitCount == 64 ? @"SOFTWARE\Wow6432Node" : "SOFTWARE") + @"\SelmerixTechnology\Intellispec\OPC Server\Values";
+
+        /// <summary>The ports of the overview, the lanes and their LaneRT stand-ins.</summary>
         static readonly int[] Ports = { RemoteClassLib.SystemRemoteService._Port, 8086, 8087, 6002, 6004 };
 
         /// <summary>Exit the system: the overview shuts each lane down and ends.</summary>
@@ -120,6 +128,7 @@ namespace Intellispec.Tests
                     try { Process.GetProcessById(id).Kill(); } catch (Exception) { }
                 Program.Dispose();
                 Run.WaitForFreePorts(Ports);
+                Registry.ClassesRoot.DeleteSubKeyTree(OPCServerKey, false);
                 System.Environment.SetEnvironmentVariable("SELMERIX_BASEDRIVE", null);
                 ProjectFileLocations.ResetBaseDriveAndDirectory();
             }
@@ -238,6 +247,23 @@ namespace Intellispec.Tests
             Assert.Contains("not connected", probe.Dialog(Overview, "Event_toolStripMenuItemUPSInformation_Click", "PopupDialogLib.PMessageBoxDlg"));
             probe.Dialog(Overview, "Event_MenuCleanTouchScreen_Click", "TouchScreenCleaning.FormSettings");
             probe.Dialog(Overview, "Event_tsmiRemoteSupport_Click", "PopupDialogLib.FormSelectionDialog");
+        }
+
+        // OPC on: the lanes run with OPC (each its own numbered real-time process, told so), the overview offers
+        // the OPC menus and hands the system's version to the OPC server.
+        [Fact]
+        public void WithTheOPCServerRegisteredTheSystemRunsWithOPC()
+        {
+            OverviewProbe probe = m_system.Probe;
+            int[] lanes = probe.LaneProcessIds();
+            for (int i = 0; i < 2; i++)
+            {
+                Assert.Contains("/OPCServerEnabled:true", File.ReadAllText("/proc/" + lanes[i] + "/cmdline"));
+                Assert.NotEmpty(Running("Lane" + (i + 1) + "_RT.exe\0" + (i + 1) + "/2\0-p" + lanes[i] + "\0NODEBUG\0OPCServer"));
+            }
+            Assert.True((bool)probe.Value(Overview, "toolStripMenuItemOPCConfiguration", "Available"));
+            Assert.True((bool)probe.Value(Overview, "tsmiOPCTestClient", "Available"));
+            Assert.Equal(TwoLaneSystem.Lane(1).GetVersion(), probe.OPCValue("System.Version"));
         }
 
         // The serial number entered on the keyboard is the system's, saved in its configuration.
