@@ -91,7 +91,15 @@ namespace Intellispec.Tests
         public string Field(string formType, string field, int index = -1)
         {
             Form form = Find(formType);
-            return (string)form.Invoke(new Func<string>(() => ((Control)Member(form, field, index)).Text));
+            return (string)On(form, new Func<string>(() => ((Control)Member(form, field, index)).Text));
+        }
+
+        /// <summary>Runs the call on the form's thread and waits for it at most a minute: a program that stops answering fails its test, not the run.</summary>
+        internal static object On(Form form, Delegate call)
+        {
+            IAsyncResult done = form.BeginInvoke(call);
+            if (!done.AsyncWaitHandle.WaitOne(60000)) throw new TimeoutException(form.GetType().FullName + " does not answer");
+            return form.EndInvoke(done);
         }
 
         public void Set(string formType, string field, string property, object value)

@@ -171,7 +171,7 @@ namespace Intellispec.Tests
         public string[] TreeTexts(string formType, string treeField)
         {
             Form form = Find(formType);
-            return (string[])form.Invoke(new Func<string[]>(() =>
+            return (string[])Probe.On(form, new Func<string[]>(() =>
             {
                 var texts = new List<string>();
                 var pending = new Stack<TreeNode>(((TreeView)form.GetType().GetField(treeField, Private).GetValue(form)).Nodes.Cast<TreeNode>());
@@ -188,7 +188,7 @@ namespace Intellispec.Tests
         public string[] Alarms(string formType)
         {
             Form form = Find(formType);
-            return (string[])form.Invoke(new Func<string[]>(() =>
+            return (string[])Probe.On(form, new Func<string[]>(() =>
                 ((List<string>)form.GetType().GetMethod("GetAlarms", Private).Invoke(form, null)).ToArray()));
         }
 
@@ -204,7 +204,7 @@ namespace Intellispec.Tests
         public object Value(string formType, string field, string property = null)
         {
             Form form = Find(formType);
-            return form.Invoke(new Func<object>(() =>
+            return Probe.On(form, new Func<object>(() =>
             {
                 object value = form.GetType().GetField(field, Private).GetValue(form);
                 if (property == null) return value;
@@ -217,7 +217,7 @@ namespace Intellispec.Tests
         public void Handle(string formType, string handler, string field, int index)
         {
             Form form = Find(formType);
-            form.Invoke(new Action(() =>
+            Probe.On(form, new Action(() =>
             {
                 object sender = field == null ? null : ((Array)form.GetType().GetField(field, Private).GetValue(form)).GetValue(index);
                 form.GetType().GetMethod(handler, Private).Invoke(form, new[] { sender, EventArgs.Empty });
