@@ -106,10 +106,10 @@ namespace Intellispec.Tests
 
         internal const string Overview = "System_Overview.FormSystemOverview";
 
-        /// <summary>System_Overview, once the port of its SystemRemote service (8184) is free of an earlier test's.</summary>
-        static ProgramInDomain Start()
+        /// <summary>System_Overview, once its SystemRemote service's port (8184) and the other ports given are free of an earlier test's programs.</summary>
+        internal static ProgramInDomain Start(params int[] ports)
         {
-            Run.WaitForFreePorts(SystemRemoteService._Port);
+            Run.WaitForFreePorts(ports.Concat(new[] { SystemRemoteService._Port }).ToArray());
             return new ProgramInDomain("System_Overview.exe");
         }
 
@@ -171,7 +171,7 @@ namespace Intellispec.Tests
         public string[] TreeTexts(string formType, string treeField)
         {
             Form form = Find(formType);
-            return (string[])form.Invoke(new Func<string[]>(() =>
+            return (string[])Probe.On(form, new Func<string[]>(() =>
             {
                 var texts = new List<string>();
                 var pending = new Stack<TreeNode>(((TreeView)form.GetType().GetField(treeField, Private).GetValue(form)).Nodes.Cast<TreeNode>());
@@ -188,7 +188,7 @@ namespace Intellispec.Tests
         public string[] Alarms(string formType)
         {
             Form form = Find(formType);
-            return (string[])form.Invoke(new Func<string[]>(() =>
+            return (string[])Probe.On(form, new Func<string[]>(() =>
                 ((List<string>)form.GetType().GetMethod("GetAlarms", Private).Invoke(form, null)).ToArray()));
         }
 
@@ -204,7 +204,7 @@ namespace Intellispec.Tests
         public object Value(string formType, string field, string property = null)
         {
             Form form = Find(formType);
-            return form.Invoke(new Func<object>(() =>
+            return Probe.On(form, new Func<object>(() =>
             {
                 object value = form.GetType().GetField(field, Private).GetValue(form);
                 if (property == null) return value;
@@ -217,7 +217,7 @@ namespace Intellispec.Tests
         public void Handle(string formType, string handler, string field, int index)
         {
             Form form = Find(formType);
-            form.Invoke(new Action(() =>
+            Probe.On(form, new Action(() =>
             {
                 object sender = field == null ? null : ((Array)form.GetType().GetField(field, Private).GetValue(form)).GetValue(index);
                 form.GetType().GetMethod(handler, Private).Invoke(form, new[] { sender, EventArgs.Empty });
@@ -301,6 +301,13 @@ namespace Intellispec.Tests
                 }));
             }
             if (!done.AsyncWaitHandle.WaitOne(30000)) throw new TimeoutException(menu);
+        }
+
+        /// <summary>A value the program handed to the OPC server, as it reads it.</summary>
+        public object OPCValue(string item)
+        {
+            using (Microsoft.Win32.RegistryKey values = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(TwoLaneSystem.OPCValues))
+                return values == null ? null : values.GetValue(item);
         }
 
         /// <summary>The ids of the lanes' processes that the program started.</summary>
