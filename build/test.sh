@@ -16,7 +16,7 @@ runner_pid=$!
 while kill -0 $runner_pid 2>/dev/null && ! grep -qE "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+" /tmp/xunit-$$.log 2>/dev/null; do sleep 5; done
 for i in $(seq 12); do kill -0 $runner_pid 2>/dev/null || break; sleep 5; done
 killed=0
-if kill -0 $runner_pid 2>/dev/null; then killed=1; pkill -f "xunit.console.exe ../tests/Intellispec.Tests.dll"; fi
+if kill -0 $runner_pid 2>/dev/null; then killed=1; echo "WATCHDOG KILL"; pkill -f "xunit.console.exe ../tests/Intellispec.Tests.dll"; fi
 wait $runner_pid
 rc=$?
 set -e

@@ -68,6 +68,9 @@ namespace Intellispec.Tests
             {
                 // Not unloaded (as ProgramInDomain): under Mono an unloaded domain's generic code crashes the next test.
                 Driver.Press("Event_tsmiExitSystem_Click", null);
+                // Its save of the lane configuration is refused to a process not named Lane_GUI (this one), which ends the
+                // handler before its ShutDown: that follows here.
+                Driver.ShutDown();
                 // The boxes it shows on its way out (a lane alone that ended with an error says so) are answered.
                 for (int i = 0; i < 120 && !m_main.Join(500); i++)
                     Driver.AnswerBoxes();
@@ -142,6 +145,11 @@ namespace Intellispec.Tests
                     object adjuster = library.GetType("Lane_GUI.Lane_GUI_LightMeter+LightingAdjuster").GetMethod("Instance").Invoke(null, null);
                     adjuster.GetType().GetMethod("ShutDown").Invoke(adjuster, null);
                 }
+            }
+
+            public void ShutDown()
+            {
+                if (Lane != null) Lane.GetType().GetMethod("ShutDown").Invoke(Lane, null);
             }
 
             public void AnswerBoxes()
