@@ -156,6 +156,13 @@ namespace Intellispec.Tests
             {
                 foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.IsHandleCreated).ToList())
                     box.BeginInvoke(new Action(() => Answer(box, null)));
+                // Once the window is closed, its real-time process ends, as the lane's shut-down event (not shared under Mono) ends it.
+                if (Lane == null)
+                    foreach (Assembly library in AppDomain.CurrentDomain.GetAssemblies().Where(a => a.GetName().Name == "Intellispec"))
+                    {
+                        var rt = (System.Diagnostics.Process)library.GetType("Lane_GUI.Program").GetField("s_processRT", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                        if (rt != null && !rt.HasExited) rt.Kill();
+                    }
             }
 
             static void Answer(Form dialog, string answer)
