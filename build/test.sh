@@ -16,7 +16,9 @@ runner_pid=$!
 while kill -0 $runner_pid 2>/dev/null && ! grep -qE "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+" /tmp/xunit-$$.log 2>/dev/null; do sleep 5; done
 for i in $(seq 12); do kill -0 $runner_pid 2>/dev/null || break; sleep 5; done
 killed=0
-if kill -0 $runner_pid 2>/dev/null; then killed=1; echo "WATCHDOG KILL"; pkill -f "xunit.console.exe ../tests/Intellispec.Tests.dll"; fi
+# (its own mono processes only, found under it: other runs of the tests may share the machine)
+mono_under() { for c in $(pgrep -P $1); do [ "$(cat /proc/$c/comm 2>/dev/null)" = mono ] && echo $c; mono_under $c; done; }
+if kill -0 $runner_pid 2>/dev/null; then killed=1; echo "The runner did not end 60 s after its summary: stopped."; kill $(mono_under $runner_pid); fi
 wait $runner_pid
 rc=$?
 set -e
