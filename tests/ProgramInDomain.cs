@@ -55,6 +55,11 @@ namespace Intellispec.Tests
             m_main.Join(10000);
             // The program's ports (its remoting channels) end with it, as with its process: the next test binds them.
             Probe.ReleaseChannels();
+            // System_Overview's close sets the system's shut-down event, which under Mono the process's domains share and
+            // which may outlive the program (on Windows it ends with the program's process): it is reset, or the programs
+            // started after it (another overview, a biometric login) would take it as theirs and shut down as they start.
+            using (var shutDown = new EventWaitHandle(false, EventResetMode.ManualReset, ConstantsLib.SysGUISharedConstants.SYSTEM_SHUTDOWN))
+                shutDown.Reset();
             Directory.SetCurrentDirectory(m_cwd);
             System.Environment.SetEnvironmentVariable("SELMERIX_BASEDRIVE", m_base);
             if (m_failure != null) throw new Exception("The program ended with an exception", m_failure);
@@ -86,7 +91,15 @@ namespace Intellispec.Tests
         public string Field(string formType, string field, int index = -1)
         {
             Form form = Find(formType);
-            return (string)form.Invoke(new Func<string>(() => ((Control)Member(form, field, index)).Text));
+            return (string)On(form, new Func<string>(() => ((Control)Member(form, field, index)).Text));
+        }
+
+        /// <summary>Runs the call on the form's thread and waits for it at most a minute: a program that stops answering fails its test, not the run.</summary>
+        internal static object On(Form form, Delegate call)
+        {
+            IAsyncResult done = form.BeginInvoke(call);
+            if (!done.AsyncWaitHandle.WaitOne(60000)) throw new TimeoutException(form.GetType().FullName + " does not answer");
+            return form.EndInvoke(done);
         }
 
         public void Set(string formType, string field, string property, object value)

@@ -68,6 +68,9 @@ namespace Intellispec.Tests
             {
                 // Not unloaded (as ProgramInDomain): under Mono an unloaded domain's generic code crashes the next test.
                 Driver.Press("Event_tsmiExitSystem_Click", null);
+                // Its save of the lane configuration is refused to a process not named Lane_GUI (this one), which ends the
+                // handler before its ShutDown: that follows here.
+                Driver.ShutDown();
                 // The boxes it shows on its way out (a lane alone that ended with an error says so) are answered.
                 for (int i = 0; i < 120 && !m_main.Join(500); i++)
                     Driver.AnswerBoxes();
@@ -144,10 +147,22 @@ namespace Intellispec.Tests
                 }
             }
 
+            public void ShutDown()
+            {
+                if (Lane != null) Lane.GetType().GetMethod("ShutDown").Invoke(Lane, null);
+            }
+
             public void AnswerBoxes()
             {
                 foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.IsHandleCreated).ToList())
                     box.BeginInvoke(new Action(() => Answer(box, null)));
+                // Once the window is closed, its real-time process ends, as the lane's shut-down event (not shared under Mono) ends it.
+                if (Lane == null)
+                    foreach (Assembly library in AppDomain.CurrentDomain.GetAssemblies().Where(a => a.GetName().Name == "Intellispec"))
+                    {
+                        var rt = (System.Diagnostics.Process)library.GetType("Lane_GUI.Program").GetField("s_processRT", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                        if (rt != null && !rt.HasExited) rt.Kill();
+                    }
             }
 
             static void Answer(Form dialog, string answer)
