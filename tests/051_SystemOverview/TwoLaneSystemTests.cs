@@ -250,7 +250,7 @@ namespace Intellispec.Tests
         }
 
         // OPC on: the lanes run with OPC (each its own numbered real-time process, told so), the overview offers
-        // the OPC menus and hands the system's version to the OPC server.
+        // the OPC menus (the OPC test client opens) and hands the system's version to the OPC server.
         [Fact]
         public void WithTheOPCServerRegisteredTheSystemRunsWithOPC()
         {
@@ -263,6 +263,7 @@ namespace Intellispec.Tests
             }
             Assert.True((bool)probe.Value(Overview, "toolStripMenuItemOPCConfiguration", "Available"));
             Assert.True((bool)probe.Value(Overview, "tsmiOPCTestClient", "Available"));
+            probe.Dialog(Overview, "Event_tsmiOPCTestClient_Click", "Lane_GUI.FormOPCTests");
             Assert.Equal(TwoLaneSystem.Lane(1).GetVersion(), probe.OPCValue("System.Version"));
         }
 
