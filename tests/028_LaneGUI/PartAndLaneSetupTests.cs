@@ -18,9 +18,6 @@ using Xunit;
 namespace Intellispec.Tests
 {
     // Lane_GUI's Part setup and Lane setup menus: each job through the handler its menu item is wired to, on
-    // a lane window made (not shown) in a domain of its own, with the real-time side a messenger on
-    // 127.0.0.1:6000+2*lane that answers every command and keeps what it was sent.
-    // Lane_GUI's Part setup and Lane setup menus: each job through the handler its menu item is wired to, on
     // a lane window made (not shown) in a process of the lane's name (only Lane_GUI may save its lane's
     // configuration), with the real-time side a messenger on 127.0.0.1:6000+2*lane that answers every command
     // and keeps what it was sent. The test asks that process for a job by name and reads its outcome.
@@ -31,36 +28,43 @@ namespace Intellispec.Tests
             readonly Process m_lane;
             readonly System.Text.StringBuilder m_errors = new System.Text.StringBuilder();
 
-            // An empty Lane_GUI.exe whose Main runs Host, on the library and tests of out/tests.
             public LaneProcess()
             {
                 string dir = Run.TempFolder();
                 Directory.CreateDirectory(Path.Combine(dir, "Selmerix", "Logs"));
+                ProcessStartInfo info = HostExe(dir, typeof(PartAndLaneSetupTests), "", dir);
+                info.WorkingDirectory = LocalizationTests.Texts;
+                info.RedirectStandardError = true;
+                m_lane = Process.Start(info);
+                m_lane.ErrorDataReceived += (s, e) => { lock (m_errors) m_errors.AppendLine(e.Data); };
+                m_lane.BeginErrorReadLine();
+                Ask("Ready");
+            }
+
+            /// <summary>An empty Lane_GUI.exe in dir whose Main runs host's Host, on the library and tests of out/tests.</summary>
+            internal static ProcessStartInfo HostExe(string dir, Type host, string arguments, string baseFolder)
+            {
                 AssemblyBuilder ab = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("Lane_GUI"), AssemblyBuilderAccess.Save, dir);
                 TypeBuilder tb = ab.DefineDynamicModule("Lane_GUI.exe", "Lane_GUI.exe").DefineType("Entry", TypeAttributes.Public | TypeAttributes.Class);
                 MethodBuilder main = tb.DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(void), new[] { typeof(string[]) });
                 ILGenerator il = main.GetILGenerator();
                 il.Emit(OpCodes.Ldarg_0);
-                il.Emit(OpCodes.Call, typeof(PartAndLaneSetupTests).GetMethod("Host"));
+                il.Emit(OpCodes.Call, host.GetMethod("Host"));
                 il.Emit(OpCodes.Ret);
                 tb.CreateType();
                 ab.SetEntryPoint(main);
+                Directory.CreateDirectory(dir);
                 ab.Save("Lane_GUI.exe");
-                var info = new ProcessStartInfo("mono", "--debug \"" + Path.Combine(dir, "Lane_GUI.exe") + "\"")
+                var info = new ProcessStartInfo("mono", "--debug \"" + Path.Combine(dir, "Lane_GUI.exe") + "\"" + arguments)
                 {
-                    WorkingDirectory = LocalizationTests.Texts,
                     UseShellExecute = false,
                     RedirectStandardInput = true,
                     RedirectStandardOutput = true,
-                    RedirectStandardError = true,
                 };
                 info.EnvironmentVariables["MONO_PATH"] = Run.Tests;
-                info.EnvironmentVariables["SELMERIX_BASEDRIVE"] = dir;
+                info.EnvironmentVariables["SELMERIX_BASEDRIVE"] = baseFolder;
                 info.EnvironmentVariables["MONO_IOMAP"] = "all";
-                m_lane = Process.Start(info);
-                m_lane.ErrorDataReceived += (s, e) => { lock (m_errors) m_errors.AppendLine(e.Data); };
-                m_lane.BeginErrorReadLine();
-                Ask("Ready");
+                return info;
             }
 
             public string[] Ask(string job)
@@ -139,7 +143,7 @@ namespace Intellispec.Tests
                         e.Message.Result = 0;
                         // A getter gets the structure the LaneRT stand-in answers it with.
                         if (e.Message.DataType != MCBinDataType.MCDT_STRUCT_CLASS) return;
-                        var reply = (byte[])standIn.Invoke(null, new[] { Enum.ToObject(standIn.GetParameters()[0].ParameterType, (int)remote), e.Message.MsgCode });
+                        var reply = (byte[])standIn.Invoke(null, new[] { Enum.ToObject(standIn.GetParameters()[0].ParameterType, (int)remote), e.Message.MsgCode, e.Message.Param1, e.Message.Param2 });
                         if (remote == REMOTE_FACTORY_MSGS.STATISTICSCOMMANDS_CLASS_NEW && e.Message.MsgCode == 40 && e.Message.Data != null)
                             reply = (byte[])standIn.DeclaringType.GetMethod("InspectionRejectRates", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { e.Message.Data });
                         if (reply == null && e.Message.Data != null) return;

@@ -5,7 +5,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Reflection.Emit;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -56,28 +55,8 @@ namespace Intellispec.Tests
                 File.Copy(Path.Combine(Run.Bin, "Lane_RT.exe"), Path.Combine(laneRT, "Lane_RT.exe"));
 
                 // An empty Lane_GUI.exe whose Main runs Host, on the library and tests of out/tests.
-                string dir = Path.Combine(BaseFolder, "exe");
-                AssemblyBuilder ab = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("Lane_GUI"), AssemblyBuilderAccess.Save, dir);
-                TypeBuilder tb = ab.DefineDynamicModule("Lane_GUI.exe", "Lane_GUI.exe").DefineType("Entry", TypeAttributes.Public | TypeAttributes.Class);
-                MethodBuilder main = tb.DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(void), new[] { typeof(string[]) });
-                ILGenerator il = main.GetILGenerator();
-                il.Emit(OpCodes.Ldarg_0);
-                il.Emit(OpCodes.Call, typeof(ReportsRestTests).GetMethod("Host"));
-                il.Emit(OpCodes.Ret);
-                tb.CreateType();
-                ab.SetEntryPoint(main);
-                Directory.CreateDirectory(dir);
-                ab.Save("Lane_GUI.exe");
-                var info = new ProcessStartInfo("mono", "--debug \"" + Path.Combine(dir, "Lane_GUI.exe") + "\" /LaneID:" + Lane + " /LaneCount:" + Lane)
-                {
-                    WorkingDirectory = Run.Bin,
-                    UseShellExecute = false,
-                    RedirectStandardInput = true,
-                    RedirectStandardOutput = true,
-                };
-                info.EnvironmentVariables["MONO_PATH"] = Run.Tests;
-                info.EnvironmentVariables["SELMERIX_BASEDRIVE"] = BaseFolder;
-                info.EnvironmentVariables["MONO_IOMAP"] = "all";
+                ProcessStartInfo info = PartAndLaneSetupTests.LaneProcess.HostExe(Path.Combine(BaseFolder, "exe"), typeof(ReportsRestTests), " /LaneID:" + Lane + " /LaneCount:" + Lane, BaseFolder);
+                info.WorkingDirectory = Run.Bin;
                 m_lane = Process.Start(info);
                 Ask("Ready");
             }
