@@ -66,9 +66,9 @@ namespace Lane_GUI
             if (m_sensorViewer == null || m_ctrUpdate > 0) return;
             m_sensorViewer.SelectedSensor = CurrentSensorIndex;
             if (m_selectedPartID != -1) m_sensorViewer.SetSelection(m_selectedTimeStamp, m_selectedPartID, DefectImageViewer.HighlightColor.HighlightGreen);
-            if (repaint) m_sensorViewer.Invalidate();
+            if (repaint) m_sensorViewer.FinishRepainting();
         }
-        public void UpdateLaneDefectViewer(bool repaint) { if (repaint && m_laneViewer != null) m_laneViewer.Invalidate(); }
+        public void UpdateLaneDefectViewer(bool repaint) { if (repaint && m_laneViewer != null) m_laneViewer.FinishRepainting(); }
         public void UpdateLaneDefects() { UpdateLaneDefectViewer(true); }
         public void ClearLaneDefects() { RemoteClassLib.ImageCommands.Instance().ClearAllDefectImages(); UpdateLaneDefects(); }
         public void GetLaneDefects() { }

@@ -82,7 +82,14 @@ namespace Intellispec.Tests
                 try { LaneGuiTests.Lane(n).CanGoOnline(); return LaneGuiTests.Lane(n); }
                 catch (Exception e) { last = e; }
             }
-            throw new Exception("Lane_GUI does not answer", last);
+            throw new Exception("Lane_GUI does not answer" + (lane.HasExited ? "; it ended: " + LaneGuiTests.Exceptions(lane, n) : ""), last);
+        }
+
+        /// <summary>Ends the lane if it still runs; the unhandled exceptions it logged (a crash) fail the test with their text.</summary>
+        internal static void End(Process lane, int n)
+        {
+            if (!lane.HasExited) lane.Kill();
+            Assert.True(LaneGuiTests.Exceptions(lane, n) == "", "Lane_GUI " + n + " logged: " + LaneGuiTests.Exceptions(lane, n));
         }
 
         [Fact]
@@ -129,7 +136,7 @@ namespace Intellispec.Tests
                 }
                 finally
                 {
-                    if (!lane.HasExited) lane.Kill();
+                    End(lane, 7);
                 }
             }
         }
@@ -160,7 +167,7 @@ namespace Intellispec.Tests
                 }
                 finally
                 {
-                    if (!lane.HasExited) lane.Kill();
+                    End(lane, 8);
                 }
             }
         }
@@ -189,7 +196,7 @@ namespace Intellispec.Tests
                 }
                 finally
                 {
-                    if (!lane.HasExited) lane.Kill();
+                    End(lane, 6);
                 }
             }
         }
