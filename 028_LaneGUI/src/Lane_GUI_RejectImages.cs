@@ -77,7 +77,9 @@ namespace Lane_GUI
         public int GetSensorDefectPartID(int sensor, DefectBufferIndex position) { return m_selectedPartID; }
         public TimeStampEx GetSensorDefectTimeStamp(int sensor, DefectBufferIndex position) { return m_selectedTimeStamp; }
         public bool IsSensorDefectAvailable(int sensor, DefectBufferIndex position) { return position.Index >= 0; }
-        public void UpdateSensorThumbnailViewer(SensorThumbnailDisplay thumbnails, int sensor, bool repaint) { if (repaint && thumbnails != null) thumbnails.Invalidate(); }
+        // The thumbnails paint all they hold themselves (the real-time process draws the images); this is asked from
+        // their paint (ImageRepaint) too, where an Invalidate would queue the next paint without end.
+        public void UpdateSensorThumbnailViewer(SensorThumbnailDisplay thumbnails, int sensor, bool repaint) { }
         public void UpdateSensorsRejectImages(SensorThumbnailDisplay[] thumbnails, bool repaint) { if (thumbnails != null) for (int i = 0; i < thumbnails.Length; i++) UpdateSensorThumbnailViewer(thumbnails[i], i, repaint); }
         public void RunInspections() { UpdateSensorDefectViewer(true); }
 
