@@ -20,7 +20,7 @@ namespace LaneRT
         public const int Interval_ms = 200;
         public const int Lane = -1;   // the key of the lane's own count
         static readonly Stopwatch clock = Stopwatch.StartNew();
-        static long onlineSince_ms = -1, madeBefore, reset, lastNCleared, drawn = -1;
+        static long onlineSince_ms = -1, madeBefore, reset, lastNCleared, drawn = -2;   // (-2: the burst rate is written at the start)
         static uint burstRate_ppm;
 
         static long Made { get { return madeBefore + (onlineSince_ms < 0 ? 0 : (clock.ElapsedMilliseconds - onlineSince_ms) / Interval_ms); } }
