@@ -95,17 +95,23 @@ namespace Intellispec.Tests
                 cfg.MemoryLowThreshold_percent = threshold;
                 cfg.Memory_PollingInterval_seconds = interval;
             }
-            using (var program = new ProgramInDomain("System_Overview.exe"))
+            using (var program = Start())
             {
                 OverviewProbe probe = ProbeOf(program);
                 Assert.Contains("critically low", probe.Opened(null, "PopupDialogLib.PMessageBoxDlg"));
                 probe.Exit(Overview);
                 Assert.True(program.Ended(30000));
-                probe.ReleaseChannels();
             }
         }
 
         internal const string Overview = "System_Overview.FormSystemOverview";
+
+        /// <summary>System_Overview, once its SystemRemote service's port (8184) and the other ports given are free of an earlier test's programs.</summary>
+        internal static ProgramInDomain Start(params int[] ports)
+        {
+            Run.WaitForFreePorts(ports.Concat(new[] { SystemRemoteService._Port }).ToArray());
+            return new ProgramInDomain("System_Overview.exe");
+        }
 
         /// <summary>A station of two lanes, "Line A" and "Line B".</summary>
         static void SaveTwoLanes()
@@ -121,7 +127,7 @@ namespace Intellispec.Tests
         public void TheOverviewShowsEachLaneOfTheConfiguration()
         {
             SaveTwoLanes();
-            using (var program = new ProgramInDomain("System_Overview.exe"))
+            using (var program = Start())
             {
                 const string overview = Overview;
                 OverviewProbe probe = ProbeOf(program);
@@ -142,7 +148,6 @@ namespace Intellispec.Tests
 
                 probe.Exit(overview);
                 Assert.True(program.Ended(30000));
-                probe.ReleaseChannels();
             }
         }
     }
@@ -166,7 +171,7 @@ namespace Intellispec.Tests
         public string[] TreeTexts(string formType, string treeField)
         {
             Form form = Find(formType);
-            return (string[])form.Invoke(new Func<string[]>(() =>
+            return (string[])Probe.On(form, new Func<string[]>(() =>
             {
                 var texts = new List<string>();
                 var pending = new Stack<TreeNode>(((TreeView)form.GetType().GetField(treeField, Private).GetValue(form)).Nodes.Cast<TreeNode>());
@@ -183,7 +188,7 @@ namespace Intellispec.Tests
         public string[] Alarms(string formType)
         {
             Form form = Find(formType);
-            return (string[])form.Invoke(new Func<string[]>(() =>
+            return (string[])Probe.On(form, new Func<string[]>(() =>
                 ((List<string>)form.GetType().GetMethod("GetAlarms", Private).Invoke(form, null)).ToArray()));
         }
 
@@ -195,18 +200,11 @@ namespace Intellispec.Tests
             form.BeginInvoke(new Action(() => close.Invoke(form, null)));
         }
 
-        /// <summary>The program's remoting channels (its port 8184) end with it, as with its process.</summary>
-        public void ReleaseChannels()
-        {
-            foreach (IChannel channel in ChannelServices.RegisteredChannels)
-                ChannelServices.UnregisterChannel(channel);
-        }
-
         /// <summary>A field of the form (or a property or field of it), read on its thread.</summary>
         public object Value(string formType, string field, string property = null)
         {
             Form form = Find(formType);
-            return form.Invoke(new Func<object>(() =>
+            return Probe.On(form, new Func<object>(() =>
             {
                 object value = form.GetType().GetField(field, Private).GetValue(form);
                 if (property == null) return value;
@@ -219,7 +217,7 @@ namespace Intellispec.Tests
         public void Handle(string formType, string handler, string field, int index)
         {
             Form form = Find(formType);
-            form.Invoke(new Action(() =>
+            Probe.On(form, new Action(() =>
             {
                 object sender = field == null ? null : ((Array)form.GetType().GetField(field, Private).GetValue(form)).GetValue(index);
                 form.GetType().GetMethod(handler, Private).Invoke(form, new[] { sender, EventArgs.Empty });
@@ -303,6 +301,13 @@ namespace Intellispec.Tests
                 }));
             }
             if (!done.AsyncWaitHandle.WaitOne(30000)) throw new TimeoutException(menu);
+        }
+
+        /// <summary>A value the program handed to the OPC server, as it reads it.</summary>
+        public object OPCValue(string item)
+        {
+            using (Microsoft.Win32.RegistryKey values = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(TwoLaneSystem.OPCValues))
+                return values == null ? null : values.GetValue(item);
         }
 
         /// <summary>The ids of the lanes' processes that the program started.</summary>
