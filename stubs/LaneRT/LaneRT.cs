@@ -36,9 +36,7 @@ namespace LaneRT
                 Queue(messenger, ((int)id).ToString(), e =>
                 {
                     e.Message.Result = 0;
-                    byte[] reply = e.Message.DataType == MCBinDataType.MCDT_STRUCT_CLASS ? Reply(remoteObject, e.Message.MsgCode) : null;
-                    if (remoteObject == REMOTE_FACTORY_MSGS.STATISTICSCOMMANDS_CLASS_NEW && (e.Message.MsgCode == 2 || e.Message.MsgCode == 17))   // a sensor's or a group's (inspection ID or -1)
-                        reply = Ints(Parts.RejectData(e.Message.Param2 >= 0 ? Inspection(e.Message.Param2) : e.Message.MsgCode == 2 ? e.Message.Param1 : -2 - e.Message.Param1));
+                    byte[] reply = e.Message.DataType == MCBinDataType.MCDT_STRUCT_CLASS ? Reply(remoteObject, e.Message.MsgCode, e.Message.Param1, e.Message.Param2) : null;
                     if (remoteObject == REMOTE_FACTORY_MSGS.STATISTICSCOMMANDS_CLASS_NEW && e.Message.MsgCode == 40 && e.Message.Data != null)
                         reply = InspectionRejectRates(e.Message.Data);
                     if (remoteObject == REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW && e.Message.MsgCode == ThreadTiming.Command && e.Message.Data != null)
@@ -91,15 +89,17 @@ namespace LaneRT
         /// parts counted (Parts), no alarms, no camera features, no SPC points; null for the
         /// other messages (a request structure goes back as it came, a getter of no data gets none).
         /// </summary>
-        static byte[] Reply(REMOTE_FACTORY_MSGS remoteObject, int msgCode)
+        static byte[] Reply(REMOTE_FACTORY_MSGS remoteObject, int msgCode, int param1, int param2)
         {
             switch (remoteObject)
             {
                 case REMOTE_FACTORY_MSGS.STATISTICSCOMMANDS_CLASS_NEW:
                     switch (msgCode)
                     {
-                        case 1: case 2: case 17:   // GetLaneRejectRate, GetSensorRejectRate, GetGroupRejectRate: RejectData (the lane's; a sensor's or group's: Main)
+                        case 1:                    // GetLaneRejectRate: RejectData
                             return Ints(Parts.RejectData(Parts.Lane));
+                        case 2: case 17:           // GetSensorRejectRate, GetGroupRejectRate (sensor or group, inspection ID or -1)
+                            return Ints(Parts.RejectData(param2 >= 0 ? Inspection(param2) : msgCode == 2 ? param1 : -2 - param1));
                         case 21:                   // GetTimeLastReset: a file time
                             return BitConverter.GetBytes(lastReset.ToFileTime());
                         case 22:                   // GetSensorSPCData: SPCGraphData, no points
