@@ -711,6 +711,8 @@ namespace System_Overview
                 // Signals that startup is complete only after the warnings are dismissed, because
                 // PMessageBox is modal.
                 m_whStartupComplete.Set();
+                for (int i = 0; i < m_NumberOfLanes; i++)
+                    if (CanAccessLane(i)) m_LaneRemoteObject[i].SetSystemStartupComplete();
                 m_shown = true;
                 TraceLine(TracingFlags.SYSTEM_OVERVIEW_STARTUP, "Form_Shown exits");
             }
