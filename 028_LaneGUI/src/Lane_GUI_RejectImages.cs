@@ -77,7 +77,8 @@ namespace Lane_GUI
         public int GetSensorDefectPartID(int sensor, DefectBufferIndex position) { return m_selectedPartID; }
         public TimeStampEx GetSensorDefectTimeStamp(int sensor, DefectBufferIndex position) { return m_selectedTimeStamp; }
         public bool IsSensorDefectAvailable(int sensor, DefectBufferIndex position) { return position.Index >= 0; }
-        public void UpdateSensorThumbnailViewer(SensorThumbnailDisplay thumbnails, int sensor, bool repaint) { if (repaint && thumbnails != null) thumbnails.Invalidate(); }
+        // (the real-time process draws the images into the thumbnails; they call this from their own paint: an Invalidate here painted them without end)
+        public void UpdateSensorThumbnailViewer(SensorThumbnailDisplay thumbnails, int sensor, bool repaint) { }
         public void UpdateSensorsRejectImages(SensorThumbnailDisplay[] thumbnails, bool repaint) { if (thumbnails != null) for (int i = 0; i < thumbnails.Length; i++) UpdateSensorThumbnailViewer(thumbnails[i], i, repaint); }
         public void RunInspections() { UpdateSensorDefectViewer(true); }
 
