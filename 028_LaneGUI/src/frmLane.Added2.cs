@@ -93,6 +93,9 @@ namespace Lane_GUI
                 transPanelSensors.Controls.AddRange(new Control[] { m_SensorButton[i], m_SensorThumbnails[i], m_SensorGraph[i], m_SensorGrid[i] });
             }
             transPanelSensors.Controls.Add(m_btnTreeView_ViewMode);
+            // Under Mono a sensor button whose window its constructor made (CreateGraphics) before the panel had one stays
+            // parked outside the panel: it is put in again once the panel's window is made.
+            transPanelSensors.HandleCreated += (s, e) => { foreach (Control c in m_SensorButton) { transPanelSensors.Controls.Remove(c); transPanelSensors.Controls.Add(c); } };
             m_tsmi_SensorRejectors = new ToolStripMenuItem[config.NumberOfRejecters];
             for (int r = 0; r < m_tsmi_SensorRejectors.Length; r++)
             {
