@@ -98,6 +98,10 @@ namespace Intellispec.Tests
         public void TheSensorsLaneThumbnailShowsItsLastPart()
         {
             m_lane.Online();
+            // frmLane's window paints only as asked (its sensor thumbnails' own paint asked for a paint again: its UI thread did nothing else)
+            TimeSpan cpu = m_lane.Lane.TotalProcessorTime;
+            Thread.Sleep(4000);
+            Assert.InRange((m_lane.Lane.TotalProcessorTime - cpu).TotalMilliseconds, 0, 1000);
             // The thumbnail of lane 4's first sensor as frmLane's display timer fills it, here in a panel of the test.
             GlobalSettings.LaneID = 4;
             var heartbeat = typeof(frmLane).Assembly.GetType("Lane_GUI.Lane_GUI_HeartbeatImages");
