@@ -99,9 +99,11 @@ namespace Intellispec.Tests
         {
             m_lane.Online();
             // frmLane's window paints only as asked (its sensor thumbnails' own paint asked for a paint again: its UI thread did nothing else)
-            TimeSpan cpu = m_lane.Lane.TotalProcessorTime;
+            // (its processor time in 1/100 s from Linux's /proc: Mono's Process tells none for a process it started)
+            Func<long> cpu = () => File.ReadAllText("/proc/" + m_lane.Lane.Id + "/stat").Split(')')[1].Split(' ').Skip(12).Take(2).Sum(long.Parse);
+            long before = cpu();
             Thread.Sleep(4000);
-            Assert.InRange((m_lane.Lane.TotalProcessorTime - cpu).TotalMilliseconds, 0, 1000);
+            Assert.InRange(cpu() - before, 0, 100);
             // The thumbnail of lane 4's first sensor as frmLane's display timer fills it, here in a panel of the test.
             GlobalSettings.LaneID = 4;
             var heartbeat = typeof(frmLane).Assembly.GetType("Lane_GUI.Lane_GUI_HeartbeatImages");
