@@ -143,7 +143,7 @@ namespace Misc.Intellispec
     public enum SensorAlarmType
     {
         [AlarmGroups(AlarmGroup.IndividualAlarms)] None = -1,
-        [AlarmGroups(AlarmGroup.IndividualAlarms)] Unknown = -2,
+        Unknown = -2,
         [AlarmGroups(AlarmGroup.Error)] AnySystemError = -3,
         [AlarmGroups(AlarmGroup.IndividualAlarms)] SystemErrorMulti = -4,
         [AlarmGroups(AlarmGroup.Error)] Enabled = 0,
