@@ -33,17 +33,7 @@ namespace Intellispec.Tests
 
         public DefectDBViewerTests()
         {
-            string cwd = Directory.GetCurrentDirectory();
-            Directory.SetCurrentDirectory(LocalizationTests.Texts);
-            try
-            {
-                Selmerix.Localization.StrID.Initialize();
-                Selmerix.Localization.ResStr.Recreate(m_base);
-            }
-            finally
-            {
-                Directory.SetCurrentDirectory(cwd);
-            }
+            LocalizationTests.UseTexts(m_base);
             ProjectFileLocations.BaseDrive = m_base;
             ProjectFileLocations.BaseDirectory = "Selmerix";
             m_root = Path.Combine(m_base, "DefectDrive");

@@ -19,17 +19,7 @@ namespace Intellispec.Tests
 
         public DiscoveryOverviewTests()
         {
-            string cwd = Directory.GetCurrentDirectory();
-            Directory.SetCurrentDirectory(LocalizationTests.Texts);
-            try
-            {
-                Selmerix.Localization.StrID.Initialize();
-                Selmerix.Localization.ResStr.Recreate(m_base);
-            }
-            finally
-            {
-                Directory.SetCurrentDirectory(cwd);
-            }
+            LocalizationTests.UseTexts(m_base);
             ProjectFileLocations.BaseDrive = m_base;
             ProjectFileLocations.BaseDirectory = "Selmerix";
             System.Environment.SetEnvironmentVariable("SELMERIX_DISCOVERY_ADDRESS", DeviceAddress);

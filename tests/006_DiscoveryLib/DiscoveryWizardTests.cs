@@ -17,17 +17,7 @@ namespace Intellispec.Tests
 
         public DiscoveryWizardTests()
         {
-            string cwd = Directory.GetCurrentDirectory();
-            Directory.SetCurrentDirectory(LocalizationTests.Texts);
-            try
-            {
-                Selmerix.Localization.StrID.Initialize();
-                Selmerix.Localization.ResStr.Recreate(m_base);
-            }
-            finally
-            {
-                Directory.SetCurrentDirectory(cwd);
-            }
+            LocalizationTests.UseTexts(m_base);
             ProjectFileLocations.BaseDrive = m_base;
             // The shown forms ask for the program that shows them (an empty exe, as 047's tests make).
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(PMessageBoxTests).TypeHandle);

@@ -30,18 +30,7 @@ namespace Intellispec.Tests
         // from it, the lane's configuration (saved under the locale it is written in).
         internal static void Configure(string baseFolder, int lanes, Action configure)
         {
-            // As the program's start does: the texts of IntellispecResources.exe beside the programs.
-            string cwd = Directory.GetCurrentDirectory();
-            Directory.SetCurrentDirectory(LocalizationTests.Texts);
-            try
-            {
-                Selmerix.Localization.StrID.Initialize();
-                Selmerix.Localization.ResStr.Recreate(baseFolder);
-            }
-            finally
-            {
-                Directory.SetCurrentDirectory(cwd);
-            }
+            LocalizationTests.UseTexts(baseFolder);
             CultureInfo culture = Thread.CurrentThread.CurrentCulture;
             ProjectFileLocations.BaseDrive = baseFolder;
             Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");

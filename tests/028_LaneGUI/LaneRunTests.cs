@@ -208,17 +208,7 @@ namespace Intellispec.Tests
     {
         public void Save(string baseFolder, int lane, string name)
         {
-            string cwd = Directory.GetCurrentDirectory();
-            Directory.SetCurrentDirectory(LocalizationTests.Texts);
-            try
-            {
-                Selmerix.Localization.StrID.Initialize();
-                Selmerix.Localization.ResStr.Recreate(baseFolder);
-            }
-            finally
-            {
-                Directory.SetCurrentDirectory(cwd);
-            }
+            LocalizationTests.UseTexts(baseFolder);
             GUIElementsLib.ProjectFileLocations.BaseDrive = baseFolder;
             GlobalSettings.LaneID = lane;
             GlobalSettings.LaneCount = lane;

@@ -31,18 +31,8 @@ namespace Intellispec.Tests
 
         public ReportsTests()
         {
-            string cwd = Directory.GetCurrentDirectory();
             string baseFolder = Run.TempFolder();
-            Directory.SetCurrentDirectory(LocalizationTests.Texts);
-            try
-            {
-                Selmerix.Localization.StrID.Initialize();
-                Selmerix.Localization.ResStr.Recreate(baseFolder);
-            }
-            finally
-            {
-                Directory.SetCurrentDirectory(cwd);
-            }
+            LocalizationTests.UseTexts(baseFolder);
             ProjectFileLocations.BaseDrive = baseFolder;
             Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
             GlobalSettings.LaneID = 1;

@@ -51,6 +51,22 @@ namespace Intellispec.Tests
             }
         }
 
+        /// <summary>As a program's start does: the text tables of IntellispecResources.exe beside the programs, for a station under baseFolder.</summary>
+        internal static void UseTexts(string baseFolder)
+        {
+            string cwd = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(Texts);
+            try
+            {
+                StrID.Initialize();
+                ResStr.Recreate(baseFolder);
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(cwd);
+            }
+        }
+
         // Runs body in the folder that holds the resource assemblies, with the tables read from there.
         static void WithTexts(Action body)
         {

@@ -18,19 +18,8 @@ namespace Intellispec.Tests
 
         public LaneConfigurationTests()
         {
-            // As the program's start does: the texts of IntellispecResources.exe beside the programs.
-            string cwd = Directory.GetCurrentDirectory();
             string baseFolder = Run.TempFolder();
-            Directory.SetCurrentDirectory(LocalizationTests.Texts);
-            try
-            {
-                Selmerix.Localization.StrID.Initialize();
-                Selmerix.Localization.ResStr.Recreate(baseFolder);
-            }
-            finally
-            {
-                Directory.SetCurrentDirectory(cwd);
-            }
+            LocalizationTests.UseTexts(baseFolder);
             ProjectFileLocations.BaseDrive = baseFolder;
             // The configuration is saved only under the locale it is written in.
             Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");

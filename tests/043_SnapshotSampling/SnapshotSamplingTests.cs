@@ -20,18 +20,7 @@ namespace Intellispec.Tests
 
         public SnapshotSamplingTests()
         {
-            // As the program's start does: the texts of IntellispecResources.exe beside the programs.
-            string cwd = Directory.GetCurrentDirectory();
-            Directory.SetCurrentDirectory(LocalizationTests.Texts);
-            try
-            {
-                Selmerix.Localization.StrID.Initialize();
-                Selmerix.Localization.ResStr.Recreate(m_base);
-            }
-            finally
-            {
-                Directory.SetCurrentDirectory(cwd);
-            }
+            LocalizationTests.UseTexts(m_base);
             ProjectFileLocations.BaseDrive = m_base;
             ProjectFileLocations.BaseDirectory = "Selmerix";
             m_snapshot = Path.Combine(m_base, "Selmerix", "DataExport", "SnapshotSampling", "Snapshot_L1_#001");
