@@ -42,7 +42,7 @@ typedef struct {            /* AuthentecP5200.ABS_IMAGE */
     uint8_t ImageData[IMAGE_WIDTH * IMAGE_HEIGHT];
 } ABS_IMAGE;
 
-static volatile int s_cancel;
+static volatile uint32_t s_cancel;   /* the operation ID that CancelOperation named (0: none) */
 static int s_initialized;
 
 static const char *finger_file(void)
@@ -76,7 +76,7 @@ static int wait_finger(const ABS_OPERATION *op, int present, char *buf, int *len
     int waited = 0;
     char tmp[MAX_FINGER];
     for (;;) {
-        if (s_cancel) {
+        if (s_cancel != 0 && (!op || s_cancel == op->OperationID)) {
             s_cancel = 0;
             return ABS_STATUS_CANCELED;
         }
@@ -110,8 +110,8 @@ void ABSFree(void *p) { free(p); }
 
 int ABSCancelOperation(uint32_t conn, uint32_t operationId)
 {
-    (void)conn; (void)operationId;
-    s_cancel = 1;
+    (void)conn;
+    s_cancel = operationId;
     return ABS_STATUS_OK;
 }
 
