@@ -265,6 +265,9 @@ namespace DiscoveryLib
     {
       bool is1080p = Screens.WindowSizes.Is1080pMonitor();
 
+      // As high as the screen, as the overview: a 1200-px form centred on a 1080-px screen has its top
+      // row (the toolbox buttons) above the screen under Mono.
+      ClientSize = new Size(1920, is1080p ? 1080 : 1200);
       lblHeader.Location = is1080p ? new Point(835, 5) :  new Point(835, 23);
       lblDateTime.ForeColor = is1080p ? Color.DarkGreen : Color.White;
       // This runs after the 1080p colour choice, so the 6i theme colour always wins.

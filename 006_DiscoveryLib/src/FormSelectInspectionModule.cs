@@ -21,6 +21,8 @@ namespace DiscoveryLib
         {
             Title = Text = title;
             buttonUndo.Visible = false;
+            // Its own size, as the other selection dialogs: the base places OK and Cancel at its foot then.
+            ClientSize = new Size(620, 667);
 
             listBoxPresets.Font = ProjectFonts.SelmerixDefaultFont14;
             listBoxPresets.Location = new Point(20, 80);

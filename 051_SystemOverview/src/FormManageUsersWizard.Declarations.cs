@@ -146,6 +146,11 @@ namespace System_Overview
         public FormManageUsersWizard(UserLogin userLogin, User loggedInUser)
         {
             InitializeComponent();
+            // The steps go where the designer placed ucTransMultiPanel (the base's step area is laid out for
+            // its own smaller form), and Back/Next, OK and Cancel to the corner of the designer's size.
+            _pTransGroupBox1.Bounds = ucTransMultiPanel.Bounds;
+            ucTransMultiPanel.Visible = false;
+            ReSetDisplayParameters();
             m_userLogin = userLogin;
             m_loggedInUser = loggedInUser;
             userLogin.EnsureInitializeUsers();

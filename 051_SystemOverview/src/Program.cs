@@ -88,7 +88,11 @@ namespace System_Overview
                 bool isNewSystem, cancelled, cancelledByUser;
                 int newDevices;
                 DiscoveryLib.Discovery.CheckConfiguration(out cameras, out isNewSystem, out newDevices, out cancelled, out cancelledByUser);
-                Application.Run(new DiscoveryLib.FormDiscoveryOverview());
+                // Its OK (the Close below the tree) checks and saves the configuration and closes the modal
+                // window; the lanes' folders and configuration files are then written from it.
+                using (var discovery = new DiscoveryLib.FormDiscoveryOverview())
+                    if (discovery.ShowDialog() == DialogResult.OK)
+                        DiscoveryLib.Discovery.UpdateLaneConfigurationFiles();
                 return;
             }
 

@@ -325,6 +325,7 @@ namespace LidorSystems.IntegralUI.Lists
 		public TreeNode(string text) : base(text)
 		{
 			m_nodes = new TypedCollection<TreeNode>((n, i) => base.Nodes.Insert(i, n), n => base.Nodes.Remove(n), () => base.Nodes.Clear());
+			m_normalStyle.Changed = ApplyNormalStyle;
 		}
 
 		public new TypedCollection<TreeNode> Nodes { get { return m_nodes; } }
@@ -351,9 +352,16 @@ namespace LidorSystems.IntegralUI.Lists
 			set
 			{
 				m_normalStyle = value ?? new ListItemColorStyle();
-				if (!m_normalStyle.BackColor.IsEmpty) BackColor = m_normalStyle.BackColor;
-				if (!m_normalStyle.TextColor.IsEmpty) ForeColor = m_normalStyle.TextColor;
+				m_normalStyle.Changed = ApplyNormalStyle;
+				ApplyNormalStyle();
 			}
+		}
+
+		/// <summary>The node is drawn in its normal style's colours (empty: the tree's), also as they change later.</summary>
+		private void ApplyNormalStyle()
+		{
+			BackColor = m_normalStyle.BackColor;
+			ForeColor = m_normalStyle.TextColor;
 		}
 	}
 
@@ -373,8 +381,17 @@ namespace LidorSystems.IntegralUI.Lists
 		{
 			m_nodes = new TypedCollection<TreeNode>((n, i) => base.Nodes.Insert(i, n), n => base.Nodes.Remove(n), () => base.Nodes.Clear());
 			ContentPanel = this;
-			// The library's tree draws over a transparent background (the forms set it so).
-			SetStyle(ControlStyles.SupportsTransparentBackColor, true);
+		}
+
+		/// <summary>
+		/// The library's tree draws over a transparent background (the forms set it so, over their
+		/// background images); Mono's TreeView draws none, so a transparent colour keeps the window's
+		/// own, on which the nodes' text shows.
+		/// </summary>
+		public override Color BackColor
+		{
+			get { return base.BackColor; }
+			set { if (value.A == 255) base.BackColor = value; }
 		}
 
 		/// <summary>The licence key of the library; the stand-in keeps it and checks nothing.</summary>

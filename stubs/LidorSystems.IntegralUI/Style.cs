@@ -48,15 +48,21 @@ namespace LidorSystems.IntegralUI.Style
 		/// <summary>The style holds no drawing resources of its own.</summary>
 		public void Dispose() { }
 
-		public Color BackColor { get; set; } = Color.Empty;
+		private Color m_backColor = Color.Empty;
+		private Color m_textColor = Color.Empty;
+
+		/// <summary>Told of a new back or text colour (the tree node whose normal style this is takes it).</summary>
+		internal Action Changed;
+
+		public Color BackColor { get { return m_backColor; } set { m_backColor = value; if (Changed != null) Changed(); } }
 		public Color BackFadeColor { get; set; } = Color.Empty;
-		public Color TextColor { get; set; } = Color.Empty;
+		public Color TextColor { get { return m_textColor; } set { m_textColor = value; if (Changed != null) Changed(); } }
 		public Color BorderColor { get; set; } = Color.Empty;
 		public Color LineColor { get; set; } = Color.Empty;
 		public FillStyle FillStyle { get; set; }
 		public int Transparency { get; set; }
 
-		public object Clone() { return MemberwiseClone(); }
+		public object Clone() { ColorStyle clone = (ColorStyle)MemberwiseClone(); clone.Changed = null; return clone; }
 	}
 
 	/// <summary>Font, alignment and text rendering of a list part.</summary>
