@@ -16,10 +16,9 @@ namespace PopupDialogLib
         Redo,       // When pressed, what used to be on the screen before Undo was pressed is restored.
         Help,       // When pressed, the screen's help is (should be) displayed.
         Legend,     // When pressed, the symbols legend is (should be) displayed.
-        /// <summary>
-        /// World is 7, the highest bit in ControlButtons (0x80).
-        /// </summary>
         World,       // When pressed, to switch back to normal WAVEView :)
+        Close,      // When pressed, the dialog is done with and closes (0x100 in ControlButtons).
+        Enter,      // When pressed, what was entered is taken (0x200, the highest bit in ControlButtons).
         // Names the callers use.
         Ok = OK,
         Back = Cancel,
@@ -39,7 +38,6 @@ namespace PopupDialogLib
         ForceHeadTrigger = 108,
         No = 113,
         Yes = 114,
-        Enter = 115,
         Exit = 116,
         Cancel_AntiClockwiseArrow = Cancel,
         eCancel = Cancel,
@@ -55,7 +53,6 @@ namespace PopupDialogLib
         Aux_4 = 116,
         Accept = 143,
         Default = 117,
-        Close = 144,
         Delete = 118,
         NTail = 119,
         PartReview = 120,
@@ -76,7 +73,7 @@ namespace PopupDialogLib
         PreviousPage = 133,
         NextPage = 134,
         btnCANCEL = Cancel,
-        btnDEFAULT = 135,
+        btnDEFAULT = OK,
         btnMODE = 136,
         btnEDIT = 137,
         btnOPTIONS = 138,

@@ -15,7 +15,8 @@ namespace PopupDialogLib
 		/// </summary>
 		private static readonly ControlButton[] s_buttons = {
 			ControlButton.Cancel, ControlButton.OK, ControlButton.Apply, ControlButton.Undo,
-			ControlButton.Redo, ControlButton.Help, ControlButton.Legend, ControlButton.World };
+			ControlButton.Redo, ControlButton.Help, ControlButton.Legend, ControlButton.World,
+			ControlButton.Close, ControlButton.Enter };
 
 		#region Public Methods
 		/// <summary>

@@ -9,14 +9,15 @@ namespace PopupDialogLib
 {
 	/// <summary>
 	/// The row of control buttons at the foot of a dialog (Help, Legend, World, Undo, Redo, Apply,
-	/// Cancel, OK from left to right): _ShowButtons says which are there, _EnableButtons which of
-	/// them can be pressed. A press raises ButtonClicked with the button.
+	/// Cancel, OK, Enter, Close from left to right): _ShowButtons says which are there,
+	/// _EnableButtons which of them can be pressed. A press raises ButtonClicked with the button.
 	/// </summary>
 	public class ucTransControlButtonStrip : UserControl
 	{
 		private static readonly ControlButton[] s_order = {
 			ControlButton.Help, ControlButton.Legend, ControlButton.World, ControlButton.Undo,
-			ControlButton.Redo, ControlButton.Apply, ControlButton.Cancel, ControlButton.OK };
+			ControlButton.Redo, ControlButton.Apply, ControlButton.Cancel, ControlButton.OK,
+			ControlButton.Enter, ControlButton.Close };
 
 		private readonly Dictionary<ControlButton, Control> m_buttons = new Dictionary<ControlButton, Control>();
 		private ControlButtons m_showButtons = ControlButtons.OKCancel;
@@ -101,7 +102,7 @@ namespace PopupDialogLib
 		public void EnableButton(ControlButton button, bool enable)
 		{
 			// Only the buttons of the strip have a bit.
-			if ((int)button > (int)ControlButton.World)
+			if (!m_buttons.ContainsKey(button))
 				return;
 			EnableButtons(ControlButtonsHelper.ButtonsFromButton(button), enable);
 		}
@@ -113,7 +114,7 @@ namespace PopupDialogLib
 
 		public bool ButtonEnabled(ControlButton button)
 		{
-			if ((int)button > (int)ControlButton.World)
+			if (!m_buttons.ContainsKey(button))
 				return false;
 			ControlButtons flag = ControlButtonsHelper.ButtonsFromButton(button);
 			return (m_enableButtons & flag) == flag;
