@@ -382,6 +382,8 @@ namespace DiscoveryLib {
                 switch (e.ButtonClicked) {
                     case ControlButton.Cancel: OnCancel(); break;
                     case ControlButton.OK: OnOK(); break;
+                    // The window's one button below ("When you are done click on the OK button below").
+                    case ControlButton.Close: OnOK(); break;
                     default: throw new IllegalDefaultCase(e.ButtonClicked);
                 }
             } catch (Exception exc) {

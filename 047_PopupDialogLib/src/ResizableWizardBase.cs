@@ -96,6 +96,9 @@ namespace PopupDialogLib
 			m_navigationMode = _NavigationMode;
 			_EchoCurrentStepInNavigationBar = true;
 			SuspendLayout();
+			// On the screen's middle (Mono's default places each new form a step further down and right,
+			// which took the OK of a screen-high wizard below the screen).
+			StartPosition = FormStartPosition.CenterScreen;
 			ClientSize = new Size(1100, 800);
 			lblWizardName.Bounds = new Rectangle(12, 9, 800, 45);
 			lblWizardName.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
