@@ -98,7 +98,10 @@ namespace Intellispec.Tests
             using (var program = Start())
             {
                 OverviewProbe probe = ProbeOf(program);
-                Assert.Contains("critically low", probe.Opened(null, "PopupDialogLib.PMessageBoxDlg"));
+                // Answered, and its modal loop left, before the exit: under Mono the exit's call would else run inside
+                // that loop (which waits for its next window message), and the overview closed there leaves the
+                // program's Application.Run waiting for ever.
+                Assert.Contains("critically low", probe.Opened(null, "PopupDialogLib.PMessageBoxDlg", returned: true));
                 probe.Exit(Overview);
                 Assert.True(program.Ended(30000));
             }
@@ -239,14 +242,17 @@ namespace Intellispec.Tests
             return texts;
         }
 
-        /// <summary>A dialog (of dialogType, or any form not among before) that the program opens: read, answered and closed as by Dialog.</summary>
-        public string Opened(Form[] before, string dialogType, bool ok = false, string text = null)
+        /// <summary>
+        /// A dialog (of dialogType, or any form not among before) that the program opens: read, answered and closed as by Dialog;
+        /// returned: also waits until the program's call that showed it has returned (its message box is disposed then).
+        /// </summary>
+        public string Opened(Form[] before, string dialogType, bool ok = false, string text = null, bool returned = false)
         {
             Form dialog = null;
             for (int i = 0; i < 300 && dialog == null; i++, Thread.Sleep(100))
                 dialog = Application.OpenForms.Cast<Form>().Except(before ?? new Form[0]).FirstOrDefault(f => f.IsHandleCreated && (dialogType == null || f.GetType().FullName == dialogType));
             if (dialog == null) throw new TimeoutException(dialogType);
-            return (string)dialog.Invoke(new Func<string>(() =>
+            string texts = (string)dialog.Invoke(new Func<string>(() =>
             {
                 var all = new List<string> { dialog.Text };
                 var pending = new Stack<Control>(dialog.Controls.Cast<Control>());
@@ -261,6 +267,9 @@ namespace Intellispec.Tests
                 dialog.DialogResult = ok ? DialogResult.OK : DialogResult.Cancel;
                 return string.Join("\n", all);
             }));
+            for (int i = 0; i < 300 && returned && !dialog.IsDisposed; i++)
+                Thread.Sleep(100);
+            return texts;
         }
 
         /// <summary>A static member of GlobalSettings as the program has it (of the library the program loaded).</summary>
