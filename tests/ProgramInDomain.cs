@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -19,7 +20,12 @@ namespace Intellispec.Tests
         Exception m_failure;
         public readonly Probe Probe;
 
-        public ProgramInDomain(string exe, params string[] args)
+        public ProgramInDomain(string exe, params string[] args) : this(null, exe, args)
+        {
+        }
+
+        /// <summary>The program under a culture of its own (the station's en-US, under which alone it saves a lane's configuration).</summary>
+        public ProgramInDomain(CultureInfo culture, string exe, params string[] args)
         {
             // The station's folders (its logs first) under a base folder of the test's.
             string baseFolder = m_base ?? Run.TempFolder();
@@ -35,8 +41,10 @@ namespace Intellispec.Tests
                 try { m_domain.ExecuteAssembly(Path.Combine(Run.Bin, exe), args); }
                 catch (Exception x) { m_failure = x; }
             });
-            m_main.Start();
             Probe = (Probe)m_domain.CreateInstanceFromAndUnwrap(typeof(Probe).Assembly.Location, typeof(Probe).FullName);
+            if (culture != null)
+                Probe.UseCulture(culture.Name);
+            m_main.Start();
         }
 
         public bool Ended(int timeoutMs) { return m_main.Join(timeoutMs); }
@@ -131,6 +139,12 @@ namespace Intellispec.Tests
                 box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().FullName != overFormType && f.Modal && f.IsHandleCreated);
             if (box == null) throw new TimeoutException("question");
             box.Invoke(new Action(() => box.DialogResult = answer));
+        }
+
+        /// <summary>The culture of the program's threads (its Main's too, started after this).</summary>
+        public void UseCulture(string name)
+        {
+            CultureInfo.DefaultThreadCurrentCulture = new CultureInfo(name);
         }
 
         public bool IsOpen(string formType)

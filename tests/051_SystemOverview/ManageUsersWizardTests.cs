@@ -1,10 +1,12 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using GUIElementsLib;
 using Misc.Intellispec;
 using PermissionsLib;
+using PopupDialogLib;
 using System_Overview;
 using UserManagementLib;
 using Xunit;
@@ -46,32 +48,51 @@ namespace Intellispec.Tests
 
         static T Field<T>(object o, string name) { return (T)o.GetType().GetField(name, Private).GetValue(o); }
 
-        static void Call(object o, string method, params object[] args)
+        /// <summary>
+        /// A user's press: the control is enabled and is what the wizard shows at its middle (not clipped by its step,
+        /// not under another control), and is clicked.
+        /// </summary>
+        static void Press(Form wizard, Control control)
         {
-            o.GetType().GetMethod(method, Private, null, Array.ConvertAll(args, a => a.GetType() == typeof(EventArgs) ? typeof(EventArgs) : a.GetType()), null)
-                .Invoke(o, args);
+            Point screen = control.PointToScreen(new Point(control.Width / 2, control.Height / 2));
+            Control hit = wizard, under;
+            while ((under = hit.GetChildAtPoint(hit.PointToClient(screen), GetChildAtPointSkip.Invisible)) != null)
+                hit = under;
+            Assert.True(hit == control || control.Contains(hit), control.Name + " is under " + hit.Name);
+            Assert.True(control.Enabled, control.Name + " is enabled");
+            typeof(Control).GetMethod("OnClick", Private).Invoke(control, new object[] { EventArgs.Empty });
         }
 
-        static void Press(FormManageUsersWizard wizard, string handler) { Call(wizard, handler, new object(), EventArgs.Empty); }
+        static Control Next(ResizableWizardBase wizard)
+        {
+            object bar = typeof(ResizableWizardBase).GetField("_pTransNavigationBar", Private).GetValue(wizard);
+            return (Control)bar.GetType().GetField("btnNext", Private).GetValue(bar);
+        }
 
-        // Alice adds Bob with a password, skipping the fingerprint (saved with OK: Bob is a user
-        // with that password), then removes him again (he is gone from the users and the database).
+        static Control OK(ResizableWizardBase wizard) { return (Control)typeof(ResizableWizardBase).GetField("transButtonOK", Private).GetValue(wizard); }
+
+        // Alice adds Bob through the wizard's buttons, as the overview's Manage Users opens it: her own name is
+        // refused, Bob with a password, skipping the fingerprint, is saved with OK (a user with that password);
+        // then she removes him again (he is gone from the users and the database).
         [Fact]
-        public void AddAndRemoveAUser()
+        public void AddRefuseAndRemoveAUser()
         {
             using (UserLogin login = UserLoginTests.Begin(new UserLoginTests.Client()))
             using (var wizard = new FormManageUsersWizard(login, m_alice))
             {
                 wizard.Show();
-                Press(wizard, "Event_btnAddUser_Click");
+                Press(wizard, Field<Control>(wizard, "btnAddUser"));
+                Field<TextBox>(wizard, "txtUserName").Text = "Alice";
+                Assert.True(Field<Control>(wizard, "lblError_UserName").Visible);
+                Assert.False(Next(wizard).Enabled);
                 Field<TextBox>(wizard, "txtUserName").Text = "Bob";
-                Call(wizard, "OnNext");
+                Press(wizard, Next(wizard));
                 Field<TextBox>(wizard, "txtPassword").Text = "bobs";
                 Field<TextBox>(wizard, "txtConfirmPassword").Text = "bobs";
-                Call(wizard, "OnNext");
-                Press(wizard, "Event_btnSkipBiometric_Click");
-                Call(wizard, "OnNext");
-                Call(wizard, "OnOK", new object(), EventArgs.Empty);
+                Press(wizard, Next(wizard));
+                Press(wizard, Field<Control>(wizard, "btnSkipBiometric"));
+                Press(wizard, Next(wizard));
+                Press(wizard, OK(wizard));
             }
             var msgs = new Recorder();
             Users.ReloadInstance(msgs);
@@ -88,8 +109,8 @@ namespace Intellispec.Tests
                 ComboBox users = Field<ComboBox>(wizard, "cmbUsers");
                 foreach (object item in users.Items)
                     if (item is User u && u.Name == "Bob") users.SelectedItem = item;
-                Press(wizard, "Event_btnRemoveUser_Click");
-                Call(wizard, "OnOK", new object(), EventArgs.Empty);
+                Press(wizard, Field<Control>(wizard, "btnRemoveUser"));
+                Press(wizard, OK(wizard));
             }
             Users.ReloadInstance(msgs);
             Assert.Null(Users.Instance().FindUser("Bob"));

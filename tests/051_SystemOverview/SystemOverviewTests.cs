@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -56,6 +57,41 @@ namespace Intellispec.Tests
                 ProbeOf(program).CloseOwn("DiscoveryLib.FormDiscoveryOverview");
                 Assert.True(program.Ended(30000));
             }
+        }
+
+        // The discovery window's Close (its one button below the tree) checks and saves the configuration
+        // and closes it; the program then writes each lane's folder and configuration.
+        [Fact]
+        public void DiscoveryModesCloseSavesTheConfigurationAndTheLanes()
+        {
+            ProjectFileLocations.ResetBaseDriveAndDirectory();
+            DiscoveryConfiguration.NumberOfLanes = 1;
+            var lane = DiscoveryConfiguration.LaneConfiguration[0] = new LaneDiscoveryConfiguration { Name = "Line A" };
+            lane.PartTracker_MACAddress.Copy(new byte[] { 0x00, 0x50, 0xC2, 0x00, 0x00, 0x01 });
+            lane.NumberOfInspectionModules = 1;
+            lane.InspectionModuleConfiguration[0] = new InspectionModuleDiscoveryConfiguration { Name = "Bottle check", NumberOfSensors = 1 };
+            lane.InspectionModuleConfiguration[0].SensorConfiguration[0].Name = "Base";
+            lane.InspectionModuleConfiguration[0].SensorConfiguration[0].SensorType = DeviceTypes.MonochromeCamera;
+            lane.InspectionModuleConfiguration[0].SensorConfiguration[0].MACAddress = new MACAddress(new byte[] { 0x00, 0x01, 0x0D, 0xC2, 0x00, 0x01 });
+            Assert.True(DiscoveryConfiguration.Save());
+            string configuration = ProjectFileLocations.BuildDiscoveryConfigurationFilePath().Replace('\\', '/');
+            DateTime written = File.GetLastWriteTimeUtc(configuration);
+
+            var tracker = PdnDevice.Device.Parse("1,00-50-C2-00-00-01,Tracker");
+            using (new PdnDevice.Device(IPAddress.Parse(DeviceAddress), new[] { tracker }))
+            using (var program = new ProgramInDomain(new CultureInfo("en-US"), "System_Overview.exe", "--discovery"))
+            {
+                ProbeOf(program).Press("DiscoveryLib.FormDiscoveryOverview", "ucControlButtons", "Close");
+                Assert.True(program.Ended(30000));
+            }
+
+            Assert.True(File.GetLastWriteTimeUtc(configuration) > written);
+            LocalizationTests.UseTexts(m_base);
+            var saved = new LaneConfigurationLib.LaneConfiguration(1);
+            Assert.True(saved.Load(1));
+            Assert.Equal("Line A", saved.Name);
+            Assert.Equal("Base", saved.SensorConfiguration[0].Name);
+            Assert.Equal("127.0.0.3", DiscoveredDevices.IPAddressToString(saved.SensorConfiguration[0].SensorIPAddress));
         }
 
         // The discovery window's Create Support Package starts SupportPackaging where the station has it (Bin\LaneGUI).
@@ -201,6 +237,18 @@ namespace Intellispec.Tests
             Form form = Find(formType);
             MethodInfo close = form.GetType().GetMethod("Close", BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly);
             form.BeginInvoke(new Action(() => close.Invoke(form, null)));
+        }
+
+        /// <summary>Presses a button of the form's control button strip (field strip) as a click on it, and waits for its handler.</summary>
+        public void Press(string formType, string strip, string button)
+        {
+            Form form = Find(formType);
+            Probe.On(form, new Action(() =>
+            {
+                Control pressed = ((Control)form.GetType().GetField(strip, Private).GetValue(form)).Controls.Cast<Control>().First(c => c.Tag.ToString() == button);
+                if (!pressed.Visible) throw new InvalidOperationException(button + " is not shown");
+                typeof(Control).GetMethod("OnClick", Private).Invoke(pressed, new object[] { EventArgs.Empty });
+            }));
         }
 
         /// <summary>A field of the form (or a property or field of it), read on its thread.</summary>
