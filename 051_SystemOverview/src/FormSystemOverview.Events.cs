@@ -244,9 +244,18 @@ namespace System_Overview
         DateTime start = DateTime.Now;
         for (int i = 0; i < m_NumberOfLanes; i++)
         {
-          if (!CanAccessLane(i) || IsLaneBusy(i))
+          if (!CanAccessLane(i))
             continue;
           LaneRemote lane = m_LaneRemoteObject[i];
+          if (IsLaneBusy(i))
+          {
+            // A lane ends its online transition with a named event, which does not reach this process under
+            // Mono: once the lane is no longer going on- or offline, the transition ends here.
+            OnlineState state = lane.GetOnline();
+            if (state == OnlineState.TransitionToOnline || state == OnlineState.TransitionToOffline)
+              continue;
+            EndRemoteUpdate(i);
+          }
           m_LaneOnlineState[i] = lane.GetOnline();
           m_TrafficLights[i].OnLineState = m_LaneOnlineState[i];
           m_LaneHasAlarm[i] = lane.IsInAlarm();
