@@ -41,6 +41,7 @@ namespace Lane_GUI
                 if (string.IsNullOrEmpty(name)) return;
                 LaneConfiguration.Instance().Name = name;
                 LaneConfiguration.Instance().Save();
+                SetText();
             });
         }
 

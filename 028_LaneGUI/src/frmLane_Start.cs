@@ -15,7 +15,15 @@ namespace Lane_GUI
         public frmLane()
         {
             InitializeComponent();
+            // The window is made enabled and the form disabled once it is shown, until SetUser: Mono makes the
+            // window of Application.Run's form as its Enabled is then and changes it no more (the form's clicks).
+            Enabled = true;
             InitDelegates();
+            // the screen's layout for its resolution, and the tool bar's buttons laid out in the strip it gives
+            System.Drawing.Rectangle rectMenuIcons;
+            AdjustFor1080p(out rectMenuIcons);
+            ConfigureMenuIconStrip(rectMenuIcons);
+            SetText();
             m_whShutDownThreads = new EventWaitHandle(false, EventResetMode.ManualReset);
             InitializeLane();
             Lane_GUI_Manuals.Instance().InitializeMenu(this, tsmiHelpDocuments);
@@ -23,6 +31,23 @@ namespace Lane_GUI
         }
 
         private Misc.Intellispec.ActiveLaneListener m_activeLaneListener;
+
+        /// <summary>
+        /// The texts that the designer leaves as placeholders: the window's title and the lane's name on its
+        /// button and in its header (until the part rates show there), as the lane's configuration names it,
+        /// and the alarms menu's title.
+        /// </summary>
+        private void SetText()
+        {
+            m_text.Clear();
+            m_text.Add("@Lane {0} Overview", Selmerix.Localization.Str.Lane_R0_Overview.Dflt);
+            m_text.Add("@Alarms Menu", Selmerix.Localization.Str.Alarms_Menu.Dflt);
+            string name = LaneConfigurationLib.LaneConfiguration.Instance().Name;
+            Text = GetText("@Lane {0} Overview", (Selmerix.Localization.Name)name);
+            laneButton1.Text = name;
+            labelHeader.Text = name;
+            tslAlarmsTitle.Text = GetText("@Alarms Menu");
+        }
 
         /// <summary>
         /// The window's own set-up after its designer's: the lane charts' menus and labels as the arrays its
@@ -129,6 +154,7 @@ namespace Lane_GUI
         protected override void OnShown(EventArgs e)
         {
             base.OnShown(e);
+            Enabled = m_Login.IsActive;
             try
             {
                 m_timerManager = new TimerManager(this, m_whShutDownThreads, Path.Combine(GUIElementsLib.ProjectFileLocations.SystemLogDirectory, "Timing"),

@@ -295,7 +295,7 @@ namespace Lane_GUI
 			this.ucControlButtons._ButtonSize = 85;
 			this.ucControlButtons._EnableButtons = ((PopupDialogLib.ControlButtons)((PopupDialogLib.ControlButtons.ExitWithOk | PopupDialogLib.ControlButtons.Help)
 						| PopupDialogLib.ControlButtons.Print));
-			this.ucControlButtons._ShowButtons = PopupDialogLib.ControlButtons.Help;
+			this.ucControlButtons._ShowButtons = PopupDialogLib.ControlButtons.ExitWithOk | PopupDialogLib.ControlButtons.Help;
 			this.ucControlButtons.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right))));
 			this.ucControlButtons.AutoSize = true;
 			this.ucControlButtons.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
