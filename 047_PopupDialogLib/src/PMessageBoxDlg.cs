@@ -190,6 +190,10 @@ namespace PopupDialogLib
 				}
 			}
 
+			// The captions, as the buttons' clicks answer (pButton1_Click, pButton2_Click).
+			pButton1.Text = Msg.F(_buttons == MessageBoxButtons.OKCancel || _buttons == MessageBoxButtons.OK ? Str.OK.Dflt : Str.Yes.Dflt).ToTranslatedString();
+			pButton2.Text = Msg.F(_buttons == MessageBoxButtons.OKCancel || _settings._CancelOnly ? Str.Cancel.Dflt : Str.No.Dflt).ToTranslatedString();
+
 			// Non-modal display returns at once, so the result stays None.
 			DialogResult result = DialogResult.None;
 			if(_Modal)

@@ -18,6 +18,7 @@ namespace PopupDialogLib
             UnpressedImage = ThemesHelper.GetSixiImage("Cancel", global::PopupDialogLib.Properties.Resources.Cancel);
             PressedImage = ThemesHelper.GetSixiImage("CancelPressed", global::PopupDialogLib.Properties.Resources.CancelPressed);
             DisabledImage = ThemesHelper.GetSixiImage("CancelDisabled", global::PopupDialogLib.Properties.Resources.CancelDisabled);
+            Text = Selmerix.Localization.Msg.F(Selmerix.Localization.Str.Cancel.Dflt).ToTranslatedString();
         }
     }
 }

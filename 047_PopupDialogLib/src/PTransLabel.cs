@@ -17,11 +17,25 @@ namespace PopupDialogLib
 		private BackgroundMode m_backgroundMode = BackgroundMode.Transparent;
 		private bool m_autoAdjustFontSize;
 		private float m_lineSkip_em;
+		private readonly BackgroundPainter m_painter;
 
 		public PTransLabel()
 		{
 			SetStyle(ControlStyles.SupportsTransparentBackColor | ControlStyles.OptimizedDoubleBuffer, true);
 			BackColor = Color.Transparent;
+			m_painter = new BackgroundPainter(this);
+		}
+
+		/// <summary>
+		/// See-through over a parent that paints its own background (IBackground), the label
+		/// copies that background as the first commit's controls do (PTransLabelV2).
+		/// </summary>
+		protected override void OnPaintBackground(PaintEventArgs e)
+		{
+			if (BackColor.A < 255 && Parent is IBackground)
+				m_painter.Paint(e.Graphics, null);
+			else
+				base.OnPaintBackground(e);
 		}
 
 		[DefaultValue(BackgroundMode.Transparent)]
@@ -50,6 +64,15 @@ namespace PopupDialogLib
 		{
 			get { return m_lineSkip_em; }
 			set { m_lineSkip_em = value; Invalidate(); }
+		}
+
+		/// <summary>With a maximum width the text wraps, and the label is as high as its lines.</summary>
+		public override Size GetPreferredSize(Size proposedSize)
+		{
+			if (MaximumSize.Width <= 0)
+				return base.GetPreferredSize(proposedSize);
+			Size text = TextRenderer.MeasureText(Text, Font, new Size(MaximumSize.Width - Padding.Horizontal, int.MaxValue), TextFormatFlags.WordBreak);
+			return new Size(Math.Min(text.Width + Padding.Horizontal, MaximumSize.Width), text.Height + Padding.Vertical);
 		}
 
 		protected override void OnPaint(PaintEventArgs e)

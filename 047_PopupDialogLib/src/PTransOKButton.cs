@@ -19,6 +19,7 @@ namespace PopupDialogLib
             UnpressedImage = ThemesHelper.GetSixiImage("Okay", Resources.Okay);
             PressedImage = ThemesHelper.GetSixiImage("OkayPressed", Resources.OkayPressed);
             DisabledImage = ThemesHelper.GetSixiImage("OkayDisabled", Resources.OkayDisabled);
+            Text = Selmerix.Localization.Msg.F(Selmerix.Localization.Str.OK.Dflt).ToTranslatedString();
 
         }
     }

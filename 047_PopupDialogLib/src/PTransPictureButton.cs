@@ -9,7 +9,8 @@ namespace PopupDialogLib
 {
 	/// <summary>
 	/// A button drawn from three images: unpressed, pressed (while the mouse is down, or for good
-	/// when HoldDown is set) and disabled. The area around the image shows the parent.
+	/// when HoldDown is set) and disabled, with its Text (OK, Cancel …) over it. The area around
+	/// the image shows the parent.
 	/// </summary>
 	public class PTransPictureButton : Control
 	{
@@ -18,6 +19,7 @@ namespace PopupDialogLib
 		private Image m_disabledImage;
 		private bool m_isPressed;
 		private bool m_mouseDown;
+		private readonly BackgroundPainter m_painter;
 
 		/// <summary>Raised when the button is clicked.</summary>
 		public event EventHandler ButtonPressed;
@@ -28,6 +30,7 @@ namespace PopupDialogLib
 				ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint | ControlStyles.ResizeRedraw, true);
 			BackColor = Color.Transparent;
 			Cursor = Cursors.Hand;
+			m_painter = new BackgroundPainter(this);
 		}
 
 		public Image UnpressedImage
@@ -113,11 +116,32 @@ namespace PopupDialogLib
 			Invalidate();
 		}
 
+		/// <summary>The caption drawn over the image.</summary>
+		protected virtual string CurrentText
+		{
+			get { return Text; }
+		}
+
+		protected virtual TextFormatFlags TextFlags
+		{
+			get { return TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak; }
+		}
+
+		/// <summary>Over an IBackground parent the area around the image is a copy of its background.</summary>
+		protected override void OnPaintBackground(PaintEventArgs e)
+		{
+			if (BackColor.A < 255 && Parent is IBackground)
+				m_painter.Paint(e.Graphics, null);
+			else
+				base.OnPaintBackground(e);
+		}
+
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			Image image = CurrentImage;
 			if (image != null)
 				e.Graphics.DrawImage(image, ClientRectangle);
+			TextRenderer.DrawText(e.Graphics, CurrentText, Font, ClientRectangle, Enabled ? ForeColor : SystemColors.GrayText, TextFlags);
 			base.OnPaint(e);
 		}
 	}

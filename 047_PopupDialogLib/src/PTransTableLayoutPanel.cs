@@ -9,19 +9,35 @@ namespace PopupDialogLib
 {
 	/// <summary>
 	/// A table layout that lets its parent show through (Transparent) or fills with its BackColor
-	/// (Opaque), with an optional border.
+	/// (Opaque), with an optional border. Over an IBackground parent it copies that background and
+	/// hands it on to its cells (IBackground), as the first commit's PTransPanel does.
 	/// </summary>
-	public class PTransTableLayoutPanel : TableLayoutPanel
+	public class PTransTableLayoutPanel : TableLayoutPanel, IBackground
 	{
 		private BackgroundMode m_backgroundMode = BackgroundMode.Transparent;
 		private ShowMode m_showBorder = ShowMode.DontShow;
 		private Color m_borderColor = Color.Empty;
 		private float m_borderThickness = 1F;
+		private readonly BackgroundPainter m_painter;
 
 		public PTransTableLayoutPanel()
 		{
 			SetStyle(ControlStyles.SupportsTransparentBackColor | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw, true);
 			BackColor = Color.Transparent;
+			m_painter = new BackgroundPainter(this);
+		}
+
+		protected override void OnPaintBackground(PaintEventArgs e)
+		{
+			if (BackColor.A < 255 && Parent is IBackground)
+				m_painter.Paint(e.Graphics, null);
+			else
+				base.OnPaintBackground(e);
+		}
+
+		IntPtr IBackground.GetBackgroundBitmap()
+		{
+			return m_painter.GetHBackgroundBitmap();
 		}
 
 		[DefaultValue(BackgroundMode.Transparent)]

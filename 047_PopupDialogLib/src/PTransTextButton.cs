@@ -58,14 +58,18 @@ namespace PopupDialogLib
 			Invalidate();
 		}
 
-		protected override void OnPaint(PaintEventArgs e)
+		protected override string CurrentText
 		{
-			base.OnPaint(e);
-			string text = IsPressed ? m_pressedText : m_unpressedText;
-			if (string.IsNullOrEmpty(text))
-				text = Text;
-			TextRenderer.DrawText(e.Graphics, text, Font, ClientRectangle, Enabled ? ForeColor : SystemColors.GrayText,
-				LabelTextFlags(m_textAlign) | TextFormatFlags.WordBreak);
+			get
+			{
+				string text = IsPressed ? m_pressedText : m_unpressedText;
+				return string.IsNullOrEmpty(text) ? Text : text;
+			}
+		}
+
+		protected override TextFormatFlags TextFlags
+		{
+			get { return LabelTextFlags(m_textAlign) | TextFormatFlags.WordBreak; }
 		}
 
 		internal static TextFormatFlags LabelTextFlags(ContentAlignment align)

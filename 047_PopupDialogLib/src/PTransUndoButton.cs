@@ -14,6 +14,7 @@ namespace PopupDialogLib
             UnpressedImage = Misc.GUI.ThemesHelper.GetSixiImage("undo", Properties.Resources.undo);
             PressedImage = Misc.GUI.ThemesHelper.GetSixiImage("UndoPressed", Properties.Resources.UndoPressed);
             DisabledImage = Misc.GUI.ThemesHelper.GetSixiImage("UndoDisabled", Properties.Resources.UndoDisabled);
+            Text = "Undo";
         }
     }
 }

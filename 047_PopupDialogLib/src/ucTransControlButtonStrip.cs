@@ -12,7 +12,7 @@ namespace PopupDialogLib
 	/// Cancel, OK, Enter, Close from left to right): _ShowButtons says which are there,
 	/// _EnableButtons which of them can be pressed. A press raises ButtonClicked with the button.
 	/// </summary>
-	public class ucTransControlButtonStrip : UserControl
+	public class ucTransControlButtonStrip : UserControl, IBackground
 	{
 		private static readonly ControlButton[] s_order = {
 			ControlButton.Help, ControlButton.Legend, ControlButton.World, ControlButton.Undo,
@@ -25,6 +25,7 @@ namespace PopupDialogLib
 		private int m_buttonSize = 70;
 		private int m_buttonGap = 10;
 		private BackgroundMode m_backgroundMode = BackgroundMode.Transparent;
+		private readonly BackgroundPainter m_painter;
 
 		public event EventHandler<ControlButtonClickedEventArgs> ButtonClicked;
 
@@ -32,6 +33,7 @@ namespace PopupDialogLib
 		{
 			SetStyle(ControlStyles.SupportsTransparentBackColor | ControlStyles.OptimizedDoubleBuffer, true);
 			BackColor = Color.Transparent;
+			m_painter = new BackgroundPainter(this);
 			foreach (ControlButton button in s_order)
 			{
 				Control c = CreateButton(button);
@@ -138,6 +140,23 @@ namespace PopupDialogLib
 			}
 			if (AutoSize)
 				Size = GetPreferredSize(Size.Empty);
+		}
+
+		/// <summary>
+		/// See-through over an IBackground parent, the strip copies its background and hands it on
+		/// to its buttons, as the first commit's ucTransControlBase does.
+		/// </summary>
+		protected override void OnPaintBackground(PaintEventArgs e)
+		{
+			if (BackColor.A < 255 && Parent is IBackground)
+				m_painter.Paint(e.Graphics, null);
+			else
+				base.OnPaintBackground(e);
+		}
+
+		IntPtr IBackground.GetBackgroundBitmap()
+		{
+			return m_painter.GetHBackgroundBitmap();
 		}
 
 		public override Size GetPreferredSize(Size proposedSize)
