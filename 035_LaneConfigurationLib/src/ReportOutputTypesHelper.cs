@@ -91,7 +91,7 @@ namespace LaneConfigurationLib
             var toReturn = new List<ReportOutputTypes>(6);
             foreach (ReportOutputTypes set in Enum.GetValues(typeof (ReportOutputTypes)))
             {
-                if (Contains(types, set) && EnumGUITools.IsDisplayable(set))
+                if (Contains(types, set) && EnumGUITools.IsDisplayable(set) && !toReturn.Contains(set))
                 {
                     toReturn.Add(set);
                 }

@@ -151,7 +151,9 @@ namespace LaneRT
                 BitmapData bits = bitmap.LockBits(new Rectangle(0, 0, 160, 120), ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb);
                 Marshal.Copy(pixels, 0, bits.Scan0, pixels.Length);
                 bitmap.UnlockBits(bits);
-                bitmap.Save(Path.Combine(folder, name + part.ToString("D3") + ".bmp"), ImageFormat.Bmp);
+                // (through a file stream: Lane_GUI's backslash folders reach GDI+ only as MONO_IOMAP maps them)
+                using (FileStream file = File.Create(Path.Combine(folder, name + part.ToString("D3") + ".bmp")))
+                    bitmap.Save(file, ImageFormat.Bmp);
             }
         }
 
