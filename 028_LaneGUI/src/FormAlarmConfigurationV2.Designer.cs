@@ -96,6 +96,17 @@ namespace Lane_GUI
 			this.lblNoSourceOnLane = new PopupDialogLib.PTransLabelV2();
 			this.ucControlButtons = new PopupDialogLib.ucTransControlButtonStrip();
 			this.SuspendLayout();
+			// the labels and check boxes take the size of their texts (DoLayout measures them), in the dialogs' fonts
+			foreach (System.Windows.Forms.Control text in new System.Windows.Forms.Control[] { this.lblTitle, this.lblShareTitle, this.lblSelectedLane, this.lblSelectedSource,
+				this.lblSelectedAlarm, this.chkAlarmEnabled, this.lblSampleSize, this.lblTrigger, this.chkAudibleEnabled, this.lblAudibleDuration, this.chkVisualEnabled,
+				this.lblVisualDuration, this.lblVisualAlarmColor, this.rbVisualAlarmRed, this.rbVisualAlarmYellow, this.lblPelbezoExchangeSettings,
+				this.rbReadyBitWarning, this.rbReadyBitCritical, this.lblTitleAlarmDigitalOutputs })
+			{
+				text.AutoSize = true;
+				text.Font = new System.Drawing.Font("Arial Unicode MS", 15.75F, System.Drawing.FontStyle.Bold);
+			}
+			this.lblTitle.Font = new System.Drawing.Font("Arial Unicode MS", 21.75F, System.Drawing.FontStyle.Bold);
+			this.ucControlButtons.AutoSize = true;
 			this.tlSelectedSource.AutoSize = true;
 			this.tlSelectedSource.ColumnCount = 2;
 			this.tlSelectedSource.Controls.Add(this.lblSelectedLane, 0, 0);

@@ -86,6 +86,8 @@ namespace Lane_GUI
             m_printScreenRequestListener.PrintScreenRequest += Event_PrintScreenRequest;
 
             CreateSensorDisableMenu();
+            // the image sensor's menu is titled with its name, as the scalar sensor's (Event_pPopupMenuScalarSensor_Opening)
+            pPopupMenuImageSensor.Opening += delegate { tslSensorMenuSensorName.Text = m_SensorButton[m_ndxSensorLastClicked].SensorName; };
             CreateSensorViewControls();
 
             m_whSystemOverviewStartupComplete = new EventWaitHandle(false, EventResetMode.ManualReset, "SystemOverviewStartupComplete");
