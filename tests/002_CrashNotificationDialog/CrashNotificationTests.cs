@@ -15,6 +15,25 @@ namespace Intellispec.Tests
     // lane's real-time process (Lane1_RT.exe) stands for lane 1's process.
     public class CrashNotificationTests
     {
+        // With two lanes the table gets a second lane row (037's TableLayoutTemplate), a copy of the first lane's
+        // row after a spacer row: its labels as the first lane's, the row as high.
+        [Fact]
+        public void EachLaneHasItsRow()
+        {
+            LocalizationTests.UseTexts(Run.TempFolder());
+            using (var form = new CrashNotificationDialog.FormCrashNotification(2, null))
+            {
+                form.CreateControl();
+                var lanes = (Control[])form.GetType().GetField("m_statusLabels", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                var table = (TableLayoutPanel)lanes[0].Parent;
+                table.PerformLayout();
+                int[] rows = table.GetRowHeights();
+                Assert.Equal(lanes[0].Size, lanes[1].Size);
+                Assert.Equal(rows[table.GetRow(lanes[0])], rows[table.GetRow(lanes[1])]);
+                Assert.True(lanes[1].Top > lanes[0].Bottom);
+            }
+        }
+
         [Fact]
         public void TheDialogFollowsEachLanesCrashDump()
         {

@@ -4,31 +4,43 @@ namespace Misc.GUI
 {
 	/// <summary>
 	/// Grows a TableLayoutPanel by copies of one of its rows or columns: each new cell gets the
-	/// control the factory makes from the template row's (or column's) control.
+	/// control the factory makes from the template row's (or column's) control, made like it
+	/// (ControlHelper.ApplyControlTemplate2).
 	/// </summary>
 	public class TableLayoutTemplate
 	{
 		/// <summary>
-		/// Adds rowsToAdd rows after the template row; returns the controls of the template row and
-		/// the new rows, [row, column].
+		/// Adds rowsToAdd rows after the template row, each of the template row's style and, given a
+		/// spacer row style, after an empty spacer row of that style; returns the controls of the
+		/// template row and the new rows, [row, column].
 		/// </summary>
-		public Control[,] ExtendTableRows(TableLayoutPanel table, int rowsToAdd, int templateRow, ITemplateControlFactory factory, RowStyle rowStyle = null)
+		public Control[,] ExtendTableRows(TableLayoutPanel table, int rowsToAdd, int templateRow, ITemplateControlFactory factory, RowStyle spacerRowStyle = null)
 		{
 			table.SuspendLayout();
 			Control[,] cells = new Control[rowsToAdd + 1, table.ColumnCount];
 			for (int column = 0; column < table.ColumnCount; column++)
 				cells[0, column] = table.GetControlFromPosition(column, templateRow);
+			RowStyle templateStyle = table.RowStyles[templateRow];
 			for (int r = 1; r <= rowsToAdd; r++)
 			{
-				int row = templateRow + r;
+				int row = templateRow + (spacerRowStyle != null ? 2 * r : r);
+				if (spacerRowStyle != null)
+				{
+					table.RowCount++;
+					table.RowStyles.Insert(row - 1, new RowStyle(spacerRowStyle.SizeType, spacerRowStyle.Height));
+				}
 				table.RowCount++;
-				table.RowStyles.Insert(row, rowStyle != null ? new RowStyle(rowStyle.SizeType, rowStyle.Height) : new RowStyle(table.RowStyles[templateRow].SizeType, table.RowStyles[templateRow].Height));
+				table.RowStyles.Insert(row, new RowStyle(templateStyle.SizeType, templateStyle.Height));
 				for (int column = 0; column < table.ColumnCount; column++)
 				{
 					Control template = cells[0, column];
 					Control ctrl = template == null ? null : factory.NewControl(r, column, template);
 					if (ctrl != null)
+					{
 						table.Controls.Add(ctrl, column, row);
+						// The new control takes the template's looks (size, font, colours …).
+						ControlHelper.ApplyControlTemplate2(template, ctrl);
+					}
 					cells[r, column] = ctrl;
 				}
 			}
@@ -56,7 +68,10 @@ namespace Misc.GUI
 					Control template = cells[row, 0];
 					Control ctrl = template == null ? null : factory.NewControl(row, c, template);
 					if (ctrl != null)
+					{
 						table.Controls.Add(ctrl, column, row);
+						ControlHelper.ApplyControlTemplate2(template, ctrl);
+					}
 					cells[row, c] = ctrl;
 				}
 			}
