@@ -128,6 +128,50 @@ namespace Intellispec.Tests
         {
             var snapshot = (SnapshotLocation)typeof(FormGenerateSnapshotReport).GetProperty("SelectedSnapshot", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
             typeof(FormGenerateSnapshotReport).GetMethod("SaveAs", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { snapshot, folder });
+            return Downloaded(form);
+        }
+
+        // Save As as the user does it: the button opens the folder dialog (047's FormSelectReportFolder), painted
+        // as on screen, where the folder is chosen and OK pressed; then waits for the download thread. A failure
+        // while the dialog is up fails the test.
+        static string SaveAsInTheDialog(FormGenerateSnapshotReport form, string folder)
+        {
+            PMessageBoxTests.AsAProgram();
+            const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+            Exception failure = null;
+            System.Threading.ThreadExceptionEventHandler onError = (s, e) => failure = failure ?? e.Exception;
+            Application.ThreadException += onError;
+            using (var timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var dialog = Application.OpenForms.OfType<PopupDialogLib.FormSelectReportFolder>().FirstOrDefault(f => f.Visible);
+                    if (dialog == null) return;
+                    timer.Stop();
+                    try
+                    {
+                        dialog.Refresh();
+                        dialog.SelectedPath = folder;   // as choosing it in the folder tree does
+                        var strip = Find<PopupDialogLib.ucTransControlButtonStrip>(dialog, "tcbs_ControlButtons");
+                        Control ok = strip.Controls.Cast<Control>().First(c => Equals(c.Tag, PopupDialogLib.ControlButton.OK));
+                        typeof(Control).GetMethod("OnClick", Private).Invoke(ok, new object[] { EventArgs.Empty });
+                    }
+                    catch (Exception x)
+                    {
+                        failure = failure ?? x;
+                        dialog.Close();
+                    }
+                };
+                timer.Start();
+                typeof(Control).GetMethod("OnClick", Private).Invoke(Find<Control>(form, "btnSaveAs"), new object[] { EventArgs.Empty });
+            }
+            Application.ThreadException -= onError;
+            Assert.Null(failure);
+            return Downloaded(form);
+        }
+
+        static string Downloaded(FormGenerateSnapshotReport form)
+        {
             var status = Find<Control>(form, "lblStatus");
             var deadline = DateTime.Now.AddSeconds(30);
             while (!Find<Control>(form, "btnSaveAs").Enabled && DateTime.Now < deadline)
@@ -194,7 +238,7 @@ namespace Intellispec.Tests
             Directory.CreateDirectory(target);
             using (var form = Open())
             {
-                string status = SaveAs(form, target);
+                string status = SaveAsInTheDialog(form, target);
                 Assert.Contains("saved to " + target, status);
             }
             string report = Directory.GetFiles(target, "*.txt", SearchOption.AllDirectories).Single();

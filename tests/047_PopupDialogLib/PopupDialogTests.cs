@@ -22,6 +22,11 @@ namespace Intellispec.Tests
         // only); in the test's domain that is an empty exe.
         static PMessageBoxTests()
         {
+            AsAProgram();
+        }
+
+        internal static void AsAProgram()
+        {
             if (Assembly.GetEntryAssembly() != null) return;
             string dir = Run.TempFolder();
             AssemblyBuilder ab = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("PopupDialogTests"), AssemblyBuilderAccess.Save, dir);
