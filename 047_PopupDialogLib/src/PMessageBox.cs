@@ -32,9 +32,13 @@ namespace PopupDialogLib
 			public float _TitleFontSize = 15.75F;
 			public float _MessageFontSize = 12F;
 
+			/// <summary>A table message (TableMsg), which the box shows as a table.</summary>
+			public TableMsg _Table;
+
 			public Settings(IMsg text, IMsg caption)
 				: this(text == null ? string.Empty : text.MakeHumanReadableString(Msg.Mode.Translated), caption == null ? string.Empty : caption.MakeHumanReadableString(Msg.Mode.Translated))
 			{
+				_Table = text as TableMsg;
 			}
 
 			public Settings(string text, string caption)

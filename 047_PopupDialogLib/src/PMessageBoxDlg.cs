@@ -91,6 +91,7 @@ namespace PopupDialogLib
 			int lt = lblMessage.Top - lblTitle.Bottom;
 			int tp = picBox.Top - lblTitle.Bottom;
 
+			lblMessage._Table = settings._Table;
 			lblMessage.Text = settings._Text;
 			lblTitle.Text = settings._Caption;
 

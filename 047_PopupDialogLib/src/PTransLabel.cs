@@ -4,13 +4,14 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Text;
 using Misc.GUI;
+using Selmerix.Localization;
 
 namespace PopupDialogLib
 {
 	/// <summary>
 	/// A label over its parent's background (Transparent) or its own BackColor (Opaque). With
 	/// _AutoAdjustFontSize the font shrinks until the text fits; _LineSkip_em adds space between
-	/// lines, in ems.
+	/// lines, in ems. Given a table message (_Table) it shows that table instead of its Text.
 	/// </summary>
 	public class PTransLabel : Label
 	{
@@ -18,6 +19,7 @@ namespace PopupDialogLib
 		private bool m_autoAdjustFontSize;
 		private float m_lineSkip_em;
 		private readonly BackgroundPainter m_painter;
+		private TableMsg.Formatter m_table;
 
 		public PTransLabel()
 		{
@@ -66,9 +68,35 @@ namespace PopupDialogLib
 			set { m_lineSkip_em = value; Invalidate(); }
 		}
 
+		/// <summary>
+		/// A table message shown as a table, laid out and painted by its Formatter as ucTableText
+		/// does (its plain-string form is no text); null: the label shows its Text.
+		/// </summary>
+		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public TableMsg _Table
+		{
+			set
+			{
+				m_table = null;
+				if (value != null)
+				{
+					value.Complete();
+					m_table = new TableMsg.Formatter(value);
+					m_table.TranslateTable();
+				}
+				Invalidate();
+			}
+		}
+
 		/// <summary>With a maximum width the text wraps, and the label is as high as its lines.</summary>
 		public override Size GetPreferredSize(Size proposedSize)
 		{
+			if (m_table != null)
+			{
+				using (Graphics g = CreateGraphics())
+					m_table.MeasureTable(g, Font, LayoutHelper.WordWrap, (MaximumSize.Width > 0 ? MaximumSize.Width : Screen.PrimaryScreen.Bounds.Width) - Padding.Horizontal);
+				return new Size(m_table.Width + Padding.Horizontal, m_table.Height + Padding.Vertical);
+			}
 			if (MaximumSize.Width <= 0)
 				return base.GetPreferredSize(proposedSize);
 			Size text = TextRenderer.MeasureText(Text, Font, new Size(MaximumSize.Width - Padding.Horizontal, int.MaxValue), TextFormatFlags.WordBreak);
@@ -77,6 +105,11 @@ namespace PopupDialogLib
 
 		protected override void OnPaint(PaintEventArgs e)
 		{
+			if (m_table != null)
+			{
+				m_table.PaintTable(new Point(Padding.Left, Padding.Top), e.Graphics, Font, TableMsg.Formatter.PaintWhat.Text, ForeColor);
+				return;
+			}
 			if (!m_autoAdjustFontSize && m_lineSkip_em == 0F)
 			{
 				base.OnPaint(e);

@@ -1948,6 +1948,12 @@ namespace PopupDialogLib
 			if (this.m_backgroundMode == BackgroundMode.UseParentImage)
 			{
 			}
+			else if (BackColor.A < 255 && Parent is IBackground)
+			{
+				// See-through over a parent that paints its own background: a copy of it, as in
+				// UseParentImage (a transparent BackColor shows black there under Mono).
+				m_painter.Paint(e.Graphics, null);
+			}
 			else
 			{
 				base.OnPaintBackground(e);

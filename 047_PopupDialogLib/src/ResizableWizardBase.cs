@@ -44,8 +44,8 @@ namespace PopupDialogLib
 			Unlocked
 		}
 
-		/// <summary>The Back and Next buttons of the wizard.</summary>
-		public class NavigationBar : Panel
+		/// <summary>The Back and Next buttons of the wizard (see-through: a PTransPanel).</summary>
+		public class NavigationBar : PTransPanel
 		{
 			internal readonly PTransTextButtonV2 btnBack = new PTransTextButtonV2();
 			internal readonly PTransTextButtonV2 btnNext = new PTransTextButtonV2();
@@ -74,7 +74,8 @@ namespace PopupDialogLib
 		private readonly PTransLabelV2 lblWizardName = new PTransLabelV2();
 		private readonly PTransLabelV2 lblFunctionalArea = new PTransLabelV2();
 		private readonly Panel panelNavigation = new Panel();
-		private readonly Panel panelContent = new Panel();
+		// See-through over the form: a PTransPanel, which hands the form's background on to the steps.
+		private readonly PTransPanel panelContent = new PTransPanel();
 		protected readonly NavigationBar _pTransNavigationBar = new NavigationBar();
 		protected readonly PTransOKButton transButtonOK = new PTransOKButton();
 		protected readonly PTransCancelButton transButtonCancel = new PTransCancelButton();

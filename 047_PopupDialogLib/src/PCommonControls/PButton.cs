@@ -43,6 +43,7 @@ namespace PopupDialogLib.PCommonControls
 		private OperationMode m_operationMode = OperationMode.Normal;
 		private bool m_mouseDown;
 		private int m_updateLevel;
+		private readonly BackgroundPainter m_painter;
 
 		public PButton()
 		{
@@ -51,6 +52,7 @@ namespace PopupDialogLib.PCommonControls
 			BackColor = Color.Transparent;
 			BackgroundImageLayout = ImageLayout.Stretch;
 			Cursor = Cursors.Hand;
+			m_painter = new BackgroundPainter(this);
 		}
 
 		public PoolIcon _BackgroundImage_Unpressed { get; set; }
@@ -156,6 +158,15 @@ namespace PopupDialogLib.PCommonControls
 		{
 			base.OnEnabledChanged(e);
 			Repaint();
+		}
+
+		/// <summary>Over an IBackground parent the area around the image is a copy of its background.</summary>
+		protected override void OnPaintBackground(PaintEventArgs e)
+		{
+			if (BackColor.A < 255 && Parent is IBackground)
+				m_painter.Paint(e.Graphics, null);
+			else
+				base.OnPaintBackground(e);
 		}
 
 		protected override void OnPaint(PaintEventArgs e)
