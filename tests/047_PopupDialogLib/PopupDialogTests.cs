@@ -43,14 +43,14 @@ namespace Intellispec.Tests
         // Shows a box and answers it with a key press once it is up, as the user's keyboard would.
         // An exception while the box is up (painting it, say) fails the test instead of opening
         // WinForms' error dialog.
-        static DialogResult ShowAndAnswer(Func<DialogResult> show, char key)
+        static DialogResult ShowAndAnswer(Func<DialogResult> show, char key, Action<PMessageBoxDlg> look = null)
         {
             Exception failure = null;
             System.Threading.ThreadExceptionEventHandler onError = (s, e) => failure = failure ?? e.Exception;
             Application.ThreadException += onError;
             try
             {
-                DialogResult result = ShowAndAnswerOnce(show, key);
+                DialogResult result = ShowAndAnswerOnce(show, key, look);
                 Assert.Null(failure);
                 return result;
             }
@@ -60,7 +60,7 @@ namespace Intellispec.Tests
             }
         }
 
-        static DialogResult ShowAndAnswerOnce(Func<DialogResult> show, char key)
+        static DialogResult ShowAndAnswerOnce(Func<DialogResult> show, char key, Action<PMessageBoxDlg> look)
         {
             var earlier = Application.OpenForms.OfType<PMessageBoxDlg>().ToList();   // boxes other tests left
             using (var timer = new Timer { Interval = 100 })
@@ -72,6 +72,7 @@ namespace Intellispec.Tests
                         if (f is PMessageBoxDlg && f.Visible && !earlier.Contains(f))
                         {
                             timer.Stop();
+                            if (look != null) look((PMessageBoxDlg)f);
                             typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance)
                                 .Invoke(f, new object[] { new KeyPressEventArgs(key) });
                             return;
@@ -96,6 +97,36 @@ namespace Intellispec.Tests
                 MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
             Assert.Equal(DialogResult.Cancel, ShowAndAnswer(okCancel, (char)27));
             Assert.Equal(DialogResult.OK, ShowAndAnswer(okCancel, '\r'));
+        }
+
+        // A table message (022's Copy message: the files copied, a row each) shows as its table, its rows one
+        // under the other, each painted.
+        [Fact]
+        public void ATableMessageShowsItsRows()
+        {
+            var table = new TableMsg();
+            table.AddRemainingRow(Msg.S(Str.The_following_files_were_copied_.Dflt));
+            table.AddColumnSpacer(2f);
+            table.AddRemainingRow(Msg.F(Str.R0.Dflt, (Name)"Support.vm.1.zip"));
+            table.Skip();
+            table.AddRemainingRow(Msg.F(Str.R0.Dflt, (Name)"Support.vm.2.zip"));
+            int inkedLines = 0;
+            Func<DialogResult> show = () => PMessageBoxV2.Show(table, Msg.F("`Copy Succeeded"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            Assert.Equal(DialogResult.OK, ShowAndAnswer(show, '\r', box =>
+            {
+                using (var shot = new System.Drawing.Bitmap(box.lblMessage.Width, box.lblMessage.Height))
+                {
+                    box.lblMessage.DrawToBitmap(shot, new System.Drawing.Rectangle(System.Drawing.Point.Empty, shot.Size));
+                    bool inLine = false;
+                    for (int y = 0; y < shot.Height; y++)
+                    {
+                        bool ink = Enumerable.Range(0, shot.Width).Select(x => shot.GetPixel(x, y)).Any(c => c.R + c.G + c.B < 300);
+                        if (ink && !inLine) inkedLines++;
+                        inLine = ink;
+                    }
+                }
+            }));
+            Assert.Equal(3, inkedLines);
         }
 
         [Fact]
