@@ -35,18 +35,24 @@ namespace Lane_GUI
         /// <summary>
         /// The texts that the designer leaves as placeholders: the window's title and the lane's name on its
         /// button and in its header (until the part rates show there), as the lane's configuration names it,
-        /// and the alarms menu's title.
+        /// and the titles of the tool bar's menus (as System_Overview's).
         /// </summary>
         private void SetText()
         {
             m_text.Clear();
             m_text.Add("@Lane {0} Overview", Selmerix.Localization.Str.Lane_R0_Overview.Dflt);
             m_text.Add("@Alarms Menu", Selmerix.Localization.Str.Alarms_Menu.Dflt);
+            m_text.Add("@Tools Menu", Selmerix.Localization.Str.Tools_Menu.Dflt);
+            m_text.Add("@Backup and Restore Menu", Selmerix.Localization.Str.Backup_and_Restore_Menu.Dflt);
+            m_text.Add("@Help Menu", Selmerix.Localization.Str.Help_Menu.Dflt);
             string name = LaneConfigurationLib.LaneConfiguration.Instance().Name;
             Text = GetText("@Lane {0} Overview", (Selmerix.Localization.Name)name);
             laneButton1.Text = name;
             labelHeader.Text = name;
             tslAlarmsTitle.Text = GetText("@Alarms Menu");
+            tslToolBoxTitle.Text = GetText("@Tools Menu");
+            tslBackupRestoreTitle.Text = GetText("@Backup and Restore Menu");
+            tslHelpMenuTitle.Text = GetText("@Help Menu");
         }
 
         /// <summary>

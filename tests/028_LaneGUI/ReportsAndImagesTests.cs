@@ -16,8 +16,9 @@ using Xunit;
 
 namespace Intellispec.Tests
 {
-    // Lane_GUI's statistics, reports and images menus, pressed in Lane_GUI.exe itself (/LaneID:5 /LaneCount:5),
-    // run in an application domain of the test's process with the LaneRT stand-in as its real-time process.
+    // Lane_GUI's window (its tool bar, its texts, the user's clicks) and its statistics, reports and images menus,
+    // pressed in Lane_GUI.exe itself (/LaneID:5 /LaneCount:5), run in an application domain of the test's process
+    // with the LaneRT stand-in as its real-time process.
     public class ReportsAndImagesTests : IClassFixture<ReportsAndImagesTests.LaneInDomain>
     {
         public sealed class LaneInDomain : IDisposable
@@ -95,6 +96,30 @@ namespace Intellispec.Tests
                 if (Lane == null || !Lane.IsHandleCreated) throw new TimeoutException("no lane window; open: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " " + f.Text)));
                 // Hidden: under Xvfb its painting keeps its thread too busy to show the dialogs.
                 Lane.Invoke(new Action(Lane.Hide));
+            }
+
+            // The tool bar's buttons, Home to Help: where each is and whether it has its picture.
+            public System.Drawing.Rectangle[] ToolBar(out bool[] pictured)
+            {
+                Control[] buttons = new[] { "pushButtonHome", "pushButtonAlarms", "pushButtonConfiguration", "pushButtonFavorites", "pushButtonBackupRestore", "pushButtonLanguage", "pushButtonHelp" }
+                    .Select(name => (Control)Lane.GetType().GetField(name, Private).GetValue(Lane)).ToArray();
+                pictured = buttons.Select(b => b.GetType().GetProperty("UnpressedImage").GetValue(b) != null).ToArray();
+                return buttons.Select(b => b.Bounds).ToArray();
+            }
+
+            // The window's title, the lane button's text and the alarms menu's title.
+            public string[] Texts()
+            {
+                return (string[])Lane.Invoke(new Func<string[]>(() => new[] { Lane.Text, ((Control)Lane.GetType().GetField("laneButton1", Private).GetValue(Lane)).Text,
+                    ((ToolStripItem)Lane.GetType().GetField("tslAlarmsTitle", Private).GetValue(Lane)).Text }));
+            }
+
+            // Whether the window takes a user's clicks: the form is enabled, and so is its X window (under Mono the
+            // X server's clicks on a disabled window's controls go to the form).
+            public bool[] TakesClicks()
+            {
+                MethodInfo isEnabled = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("IsEnabled", BindingFlags.Static | BindingFlags.NonPublic);
+                return (bool[])Lane.Invoke(new Func<bool[]>(() => new[] { Lane.Enabled, (bool)isEnabled.Invoke(null, new object[] { Lane.Handle }) }));
             }
 
             static string AllText(Control c)
@@ -229,6 +254,38 @@ namespace Intellispec.Tests
             int before = Logs().Split('\n').Count(l => l.Contains(info));
             string shown = m_lane.Driver.Press(handler, null);
             Assert.True(Logs().Split('\n').Count(l => l.Contains(info)) > before, shown);
+        }
+
+        // The tool bar: its seven buttons side by side along the top of the window, in order, each with its picture.
+        [Fact]
+        public void TheToolBarsButtonsAreLaidOutWithTheirPictures()
+        {
+            bool[] pictured;
+            System.Drawing.Rectangle[] buttons = m_lane.Driver.ToolBar(out pictured);
+            for (int i = 1; i < buttons.Length; i++)
+                Assert.True(buttons[i].Left >= buttons[i - 1].Right, buttons[i - 1] + " " + buttons[i]);
+            Assert.All(buttons, b => Assert.InRange(b.Top, 1, 20));
+            Assert.DoesNotContain(false, pictured);
+        }
+
+        // The lane's name as its configuration gives it on its button and in the window's title, and the alarms menu's
+        // title from the text tables.
+        [Fact]
+        public void TheWindowShowsTheLanesName()
+        {
+            Assert.Equal(new[] { "Lane Lane 5 Overview", "Lane 5", "Alarms Menu" }, m_lane.Driver.Texts());
+        }
+
+        // The window takes no clicks until System_Overview hands it the user (LaneRemote.SetUser), then it takes them.
+        [Fact]
+        public void TheWindowTakesClicksOnceTheUserIsSet()
+        {
+            Assert.False(m_lane.Driver.TakesClicks()[0]);
+            LaneGuiTests.Lane(5).SetUser(0, null);
+            bool[] clicks = null;
+            for (int i = 0; i < 50 && !(clicks = m_lane.Driver.TakesClicks())[0]; i++)
+                Thread.Sleep(100);
+            Assert.Equal(new[] { true, true }, clicks);
         }
 
         // Print Screen: the capture is named in its dialog and saved as a .png among the screen shots.
