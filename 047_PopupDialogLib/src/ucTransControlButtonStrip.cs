@@ -55,6 +55,8 @@ namespace PopupDialogLib
 				default:
 					PTransTextButtonV2 btn = new PTransTextButtonV2();
 					btn.AutoSize = false;
+					// Drawn over the parent's background (no face), in the picture buttons' colour.
+					btn.ForeColor = SystemColors.ControlText;
 					btn.Text = button == ControlButton.Help ? "?" : button.ToString();
 					return btn;
 			}
