@@ -244,25 +244,29 @@ namespace Intellispec.Tests
                 new ReportsAndImagesTests.LaneDriver().AnswerBoxes();
         }
 
-        // Images > Save Last 100 / Save Sensor Defects on the sensor's menu, after the lane ran online a while: the user names the folder and file; the save runs as a background task of that
-        // name, the real-time process writes the pictures of the set as the file name and the part's number.
+        // Images > Save Last 100 / Save Sensor Defects on the sensor's menu, after the lane ran online a while: the user names the folder (or keeps
+        // the one offered, the sensor's images folder, a path of backslashes) and file; the save runs as a background task of that name, the
+        // real-time process writes the pictures of the set as the file name and the part's number.
         static string Save(string handler, string saveTo)
         {
             RunOnline();
-            string folder = Path.Combine(ProjectFileLocations.BaseDrive, saveTo);
+            string folder = saveTo == null ? null : Path.Combine(ProjectFileLocations.BaseDrive, saveTo);
             Window.Invoke(new Action(() => typeof(frmLane).GetField("m_ndxSensorLastClicked", Private).SetValue(Window, 0)));
+            FormImageSave dialog = null;
             Press(handler, form =>
             {
                 if (!(form is FormImageSave)) throw new Exception(form.GetType().Name + ": " + AllText(form));
-                ((FormImageSave)form)._SavePath = folder;
+                dialog = (FormImageSave)form;
+                if (folder != null) dialog._SavePath = folder;
                 ((FormImageSave)form)._Filename = "Top";
                 OK(form);
             });
+            folder = folder ?? dialog._SavePath;
             BackgroundTaskInfo task = BackgroundProgressManager.Instance().GetTasks().Last();
             return task.Name.ToTranslatedString() + " | " + string.Join(" ", Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(f => f));
         }
 
-        static string SaveLast100() { return Save("Event_tsmiSaveLast100Images_Click", "Last100"); }
+        static string SaveLast100() { return Save("Event_tsmiSaveLast100Images_Click", null); }
         static string SaveLatestDefects() { return Save("Event_tsmiSaveLatestDefects_Click", "LatestDefects"); }
 
         [Fact]
@@ -273,7 +277,7 @@ namespace Intellispec.Tests
             int[] parts = shown[1].Split(' ').Select(f => int.Parse(f.Substring(3, f.Length - 7))).ToArray();
             Assert.InRange(parts.Length, 10, 100);
             Assert.Equal(Enumerable.Range(parts[0], parts.Length), parts);
-            using (var picture = new System.Drawing.Bitmap(Path.Combine(m_lane.BaseFolder, "Last100", shown[1].Split(' ')[0])))
+            using (var picture = new System.Drawing.Bitmap(Path.Combine(m_lane.BaseFolder, "Selmerix", "Lane " + Lane, "Images", "Sensor 1", shown[1].Split(' ')[0])))
                 Assert.Equal(160, picture.Width);
         }
 
