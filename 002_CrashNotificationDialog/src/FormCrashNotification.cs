@@ -142,7 +142,7 @@ namespace CrashNotificationDialog
 			{
 				try
 				{
-					string sProcessName = proc.ProcessName;
+					string sProcessName = Misc.UtilityClasses.ProcessUtility.GetProcessName(proc);
 					// Only processes named "Lane…RT" are checked. If reading the name throws, the
 					// process is not skipped and goes on to the title check.
 					if( !sProcessName.StartsWith("Lane") || !sProcessName.EndsWith("RT") )
@@ -163,9 +163,10 @@ namespace CrashNotificationDialog
 				try
 				{
 					sMainWindowTitle = procMainForm.MainWindowTitle ?? "";
-					// Mono gives no window titles: the lane then comes from the process name
-					// (Lane1_RT reads as "Lane 1_RT").
-					if( sMainWindowTitle.IndexOf("Lane ") < 0 ) sMainWindowTitle = procMainForm.ProcessName.Replace("Lane", "Lane ");
+					// Mono gives no window titles: the lane then comes from the RT process's
+					// command line (Lane_RT.exe 2/3 … reads as "Lane 2/3").
+					string[] commandLine = Misc.UtilityClasses.ProcessUtility.GetProgramCommandLine(procMainForm);
+					if( sMainWindowTitle.IndexOf("Lane ") < 0 && commandLine != null && commandLine.Length > 1 ) sMainWindowTitle = "Lane " + commandLine[1];
 				}
 				catch( Exception)
 				{

@@ -423,7 +423,7 @@ namespace DefectDB
         public static bool IsDefectDBViewerRunning()
         {
             // Matches by process name without ".exe". Instances of every session and user count.
-            var instances = Process.GetProcessesByName("DefectDBViewerV2");
+            var instances = Misc.UtilityClasses.ProcessUtility.GetProcessesByName("DefectDBViewerV2");
             return instances.Length > 0;
         }
 

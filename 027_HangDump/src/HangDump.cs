@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using Misc.Exceptions;
+using Misc.UtilityClasses;
 
 namespace HangDump
 {
@@ -55,9 +56,9 @@ namespace HangDump
                         sModuleName = "";
                     try
                     {
-                        // MainModule throws for processes this one cannot open, such as system or
-                        // higher-privilege processes; those keep an empty name and never match.
-                        sModuleName = proc.MainModule.ModuleName;
+                        // Processes whose name can't be read (gone meanwhile) keep an empty name and
+                        // never match.
+                        sModuleName = ProcessUtility.GetProcessName(proc) + ".exe";
                     }
                     catch (Exception) 
                     {
@@ -115,9 +116,9 @@ namespace HangDump
                     if (null != Echo)
                     {
                         Echo(this, new EchoArgs("----------------------------------------------------------"));
-                        // MainModule is read again here; if it throws, the outer catch ends the
+                        // The name is read again here; if it throws, the outer catch ends the
                         // whole run and the remaining processes get no dump.
-                        Echo(this, new EchoArgs("Creating dump for: [" + proc.Id + "] " + proc.MainWindowTitle + " (" + proc.MainModule.ModuleName + ")"));
+                        Echo(this, new EchoArgs("Creating dump for: [" + proc.Id + "] " + proc.MainWindowTitle + " (" + ProcessUtility.GetProcessName(proc) + ".exe)"));
                     }
 
                     int nExitCode = CreateDumpForProcess(proc, sDumpPath);
@@ -158,7 +159,7 @@ namespace HangDump
         {
             // Dumps are named after the module with a counter, for example Lane_GUI.exe.1.dmp,
             // then .2.dmp if that exists; the lowest free number is used.
-            string sFullTitle = proc.MainModule.ModuleName;
+            string sFullTitle = ProcessUtility.GetProcessName(proc) + ".exe";
             string sLeaf = sFullTitle + ".1.dmp";
             string sPath = Path.Combine(m_sDumpDir, sLeaf);
 

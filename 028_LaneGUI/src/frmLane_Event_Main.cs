@@ -48,7 +48,7 @@ namespace Lane_GUI
         {
             try
             {
-                Process[] processes = Process.GetProcessesByName("System_Overview");
+                Process[] processes = Misc.UtilityClasses.ProcessUtility.GetProcessesByName("System_Overview");
                 if (processes.Length > 0)
                     WindowsActivation.ForceForegroundWindow(processes[0].MainWindowHandle);
             }
@@ -454,7 +454,7 @@ namespace Lane_GUI
         {
             try
             {
-                Process[] processes = Process.GetProcessesByName("LogReader");
+                Process[] processes = Misc.UtilityClasses.ProcessUtility.GetProcessesByName("LogReader");
                 if (processes.Length > 0)
                 {
                     WindowsActivation.ForceForegroundWindow(processes[0].MainWindowHandle);

@@ -376,7 +376,7 @@ namespace System_Overview
             {
                 // Matches by process name, so a Log Reader started from anywhere is reused instead
                 // of a second one being launched.
-                Process[] processes = Process.GetProcessesByName("LogReader");
+                Process[] processes = Misc.UtilityClasses.ProcessUtility.GetProcessesByName("LogReader");
                 if (processes.Length > 0)
                 {
                     WindowsActivation.ForceForegroundWindow(processes[0].MainWindowHandle);

@@ -37,7 +37,7 @@ namespace ProcessKillTool
         {
             List<Process> found = new List<Process>();
             foreach (string name in GetSeriesVProcessNames())
-                found.AddRange(Process.GetProcessesByName(name));
+                found.AddRange(Misc.UtilityClasses.ProcessUtility.GetProcessesByName(name));
             processes = found.ToArray();
             return processes.Length > 0;
         }
@@ -57,7 +57,7 @@ namespace ProcessKillTool
                 }
                 catch (Exception ex)
                 {
-                    Trace.WriteLine("ProcessKiller: " + process.ProcessName + " [" + process.Id + "]: " + ex.Message);
+                    Trace.WriteLine("ProcessKiller: " + Misc.UtilityClasses.ProcessUtility.GetProcessName(process) + " [" + process.Id + "]: " + ex.Message);
                 }
             }
         }

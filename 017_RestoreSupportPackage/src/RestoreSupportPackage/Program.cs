@@ -27,7 +27,7 @@ namespace RestoreSupportPackage
         {
             Process[] processes;
             String processName = Path.GetFileNameWithoutExtension(Application.ExecutablePath);
-            processes = Process.GetProcessesByName(processName);
+            processes = Misc.UtilityClasses.ProcessUtility.GetProcessesByName(processName);
             bool anotherRunning = processes.Length > 1;
             return anotherRunning;
         }

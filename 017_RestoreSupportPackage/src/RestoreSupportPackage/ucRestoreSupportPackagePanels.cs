@@ -2371,7 +2371,7 @@ namespace RestoreSupportPackage
         public bool DiscoveryIsRunning(out System.Diagnostics.Process[] processes)
         {
             string processName = "System_Overview";
-            processes = System.Diagnostics.Process.GetProcessesByName(processName);
+            processes = Misc.UtilityClasses.ProcessUtility.GetProcessesByName(processName);
             bool processRunning = processes.Length > 0;
             TraceLine("ucRestor.DiscoveryIsRunning processRunning = {0}", processRunning);
             return processRunning;

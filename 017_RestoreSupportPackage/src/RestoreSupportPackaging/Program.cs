@@ -56,7 +56,7 @@ namespace RestoreSupportPackaging
         {
             //-- Any instance of our app, including this instance.
             String executableNameWithoutExtension = Path.GetFileNameWithoutExtension(Application.ExecutablePath);
-            Process[] processes = Process.GetProcessesByName(executableNameWithoutExtension);
+            Process[] processes = Misc.UtilityClasses.ProcessUtility.GetProcessesByName(executableNameWithoutExtension);
             // The list includes this process, so a count above 1 means another copy is running.
             bool bIsAnotherCopyOfThanAppRunning = processes.Length > 1;
             return bIsAnotherCopyOfThanAppRunning;
