@@ -210,8 +210,10 @@ namespace PopupDialogLib
 				OnFolderChanged();
 				return;
 			}
+			// Added last: an insert before the selected item keeps its index under Mono, which then
+			// selects the new folder without a change.
 			if (!m_cmbFolder.Items.Contains(folder))
-				m_cmbFolder.Items.Insert(0, folder);
+				m_cmbFolder.Items.Add(folder);
 			if ((m_cmbFolder.SelectedItem as string) == folder)
 				UpdateAvailability();
 			else

@@ -450,6 +450,16 @@ namespace LidorSystems.IntegralUI.Lists
 				AfterSelect(this, new ObjectEventArgs(e.Node));
 		}
 
+		/// <summary>A clicked node is selected as the button goes down, as the library's tree does
+		/// (Mono's selects it only after raising Click, whose handlers then read the old node).</summary>
+		protected override void OnMouseDown(MouseEventArgs e)
+		{
+			TreeNode node = GetNodeAt(e.Location);
+			if (e.Button == MouseButtons.Left && node != null && node.Bounds.Contains(e.Location))
+				SelectedNode = node;
+			base.OnMouseDown(e);
+		}
+
 		public void SuspendUpdate() { if (m_updateLevel++ == 0) BeginUpdate(); }
 		/// <summary>Painting held back while the nodes' styles change (as SuspendUpdate).</summary>
 		public void SuspendPaint() { SuspendUpdate(); }
