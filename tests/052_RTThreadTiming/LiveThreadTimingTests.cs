@@ -82,6 +82,7 @@ namespace Intellispec.Tests
                     Array.Sort(dumps);
                     Assert.Equal(2, dumps.Length);
                     Assert.EndsWith("_eWFQR_DumpRequest.ttd", dumps[1]);
+                    GUIElementsLib.ProjectFileLocations.BaseDrive = baseFolder; // the viewer asks in the folder the lane dumps into
                     using (Form viewer = RTThreadTimingTests.OpenViewer(dumps[1]))
                     {
                         TimingTable table = (TimingTable)RTThreadTimingTests.Get(viewer, "m_timingTable");
@@ -92,6 +93,7 @@ namespace Intellispec.Tests
                 }
                 finally
                 {
+                    GUIElementsLib.ProjectFileLocations.ResetBaseDriveAndDirectory();
                     if (!laneRT.HasExited) laneRT.Kill();
                 }
             }

@@ -239,13 +239,15 @@ namespace Intellispec.Tests
             finally { Application.ThreadException -= onError; }
         }
 
-        // The standalone viewer as its program starts it: it asks for a dump of the Timing
-        // folder at once; the user picks the file and confirms.
+        // The standalone viewer as its program starts it: it asks for a dump of the base folder's
+        // Logs\Timing folder at once; the user picks the file and confirms.
         internal static Form OpenViewer(string path)
         {
             Form form = (Form)Activator.CreateInstance(typeof(FormRTThreadTimingV2), Any, null, new object[] { true }, null);
             WithDialog<FormFolderAndFileSelector>(form.Show, selector =>
             {
+                Assert.Equal(GUIElementsLib.ProjectFileLocations.SystemLogDirectory + @"\Timing",
+                    ((ucFolderSelector)Get(selector, "ucFolderSelector"))._DefaultDirectory);
                 ucFileSelector files = (ucFileSelector)Get(selector, "ucFileSelector");
                 files._Folder = Path.GetDirectoryName(path);
                 ListBox list = (ListBox)Get(files, "m_list");

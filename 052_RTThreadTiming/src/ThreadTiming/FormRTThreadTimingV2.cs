@@ -355,7 +355,7 @@ namespace ThreadTiming
 					_AllowRenameFolders = false,
 					_AllowSelectFolder = true,
 					_AutoSwitchToUSB = true,
-					_DefaultDirectory = @"C:\Selmerix\Logs\Timing",
+					_DefaultDirectory = GUIElementsLib.ProjectFileLocations.SystemLogDirectory + @"\Timing",
 					_FilterPatterns = new string[] { "*.ttd" },
 					_FolderType = PopupDialogLib.FolderType.Timing,
 					_HideExtensions = false,
