@@ -44,7 +44,7 @@ namespace DefectDB
             Controls.Add(pbImage);
             Controls.Add(btnOK);
 
-            AddField("@Time", TimeAndDate.Format(UnixTime.ToDateTime(accResults._TimeBase + record.PartTimeStamp)));
+            AddField("@Time", TimeAndDate.Format(UnixTime.ToDateTime(record.PartTimeStamp)));
             AddField("@Part Program", nameTable.GetName(record.PartProgramNameID));
             AddField("@Sensor", nameTable.GetName(record.SensorNameID));
             AddField("@Inspection", nameTable.GetName(record.InspectionNameID));

@@ -80,7 +80,7 @@ namespace DefectDB
             }
 
             this.chkWholeDaySearch.Checked = settings.SearchTab.TimeSpan.WholeDay;
-            this.ApplyTimeSpanSelection(this.ucTimeSpanSearch, settings.SearchTab.TimeSpan);
+            this.ApplyTimeSpanSelection(this.ucTimeSpanSearch, settings.SearchTab.TimeSpan, this.cmbTimeSpanQuickSelectSearch);
         }
 
         /// <summary>

@@ -106,6 +106,21 @@ namespace DefectDB
             }
         }
 
+        private class TimeSpanQuickSelectionItem
+        {
+            public readonly TimeSpanQuickSelection Selection;
+
+            public TimeSpanQuickSelectionItem(TimeSpanQuickSelection selection)
+            {
+                Selection = selection;
+            }
+
+            public override string ToString()
+            {
+                return EnumGUITools.GetDisplayName(Selection).ToTranslatedString();
+            }
+        }
+
         /// <summary>
         /// Wraps a named sensor, part program or inspection entry for display in a selection list.
         /// Each subclass decides whether the numeric ID is shown and which setting controls that.

@@ -136,6 +136,7 @@ namespace DefectDB
                 m_dbConnection.Close();
                 return false;
             }
+            _DBContent._AccumulatedReadResults._SnapshotTime = m_snapshotTime;
             _DBSearch = new DefectDBSearch(_DBContent._AccumulatedReadResults, m_dbConnection);
 
             FillSelectionLists();
@@ -176,8 +177,8 @@ namespace DefectDB
                 cmbTimeStepReports.Items.Add(new TimeStepItem(step));
             foreach (TimeSpanQuickSelection q in Enum.GetValues(typeof(TimeSpanQuickSelection)))
             {
-                cmbTimeSpanQuickSelectReports.Items.Add(q);
-                cmbTimeSpanQuickSelectSearch.Items.Add(q);
+                cmbTimeSpanQuickSelectReports.Items.Add(new TimeSpanQuickSelectionItem(q));
+                cmbTimeSpanQuickSelectSearch.Items.Add(new TimeSpanQuickSelectionItem(q));
             }
 
             cmbPPReports.SelectedIndex = 0;
@@ -187,8 +188,9 @@ namespace DefectDB
             cmbInspectionTypeSearch.SelectedIndex = 0;
             cmbTimeStepReports.SelectedIndex = (int)ReportPreparer.TimeStep.Hour;
 
-            ApplyQuickSelection(ucTimeSpanReports, TimeSpanQuickSelection.AllAvailable);
-            ApplyQuickSelection(ucTimeSpanSearch, TimeSpanQuickSelection.AllAvailable);
+            // Applied by their handlers.
+            cmbTimeSpanQuickSelectReports.SelectedIndex = (int)TimeSpanQuickSelection.AllAvailable;
+            cmbTimeSpanQuickSelectSearch.SelectedIndex = (int)TimeSpanQuickSelection.AllAvailable;
 
             // One row of machine part filters per machine part that has values.
             int nMP = acc._MachinePartMaxIndex + 1;
@@ -302,7 +304,7 @@ namespace DefectDB
             try
             {
                 if (cmbTimeSpanQuickSelectReports.SelectedItem != null)
-                    ApplyQuickSelection(ucTimeSpanReports, (TimeSpanQuickSelection)cmbTimeSpanQuickSelectReports.SelectedItem);
+                    ApplyQuickSelection(ucTimeSpanReports, ((TimeSpanQuickSelectionItem)cmbTimeSpanQuickSelectReports.SelectedItem).Selection);
             }
             catch (Exception x)
             {
@@ -316,7 +318,7 @@ namespace DefectDB
             try
             {
                 if (cmbTimeSpanQuickSelectSearch.SelectedItem != null)
-                    ApplyQuickSelection(ucTimeSpanSearch, (TimeSpanQuickSelection)cmbTimeSpanQuickSelectSearch.SelectedItem);
+                    ApplyQuickSelection(ucTimeSpanSearch, ((TimeSpanQuickSelectionItem)cmbTimeSpanQuickSelectSearch.SelectedItem).Selection);
             }
             catch (Exception x)
             {

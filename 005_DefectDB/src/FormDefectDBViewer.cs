@@ -684,7 +684,7 @@ namespace DefectDB
             }
         }
 
-        private void ApplyTimeSpanSelection(PopupDialogLib.ucTimeSpan timeSpan, TimeSpanSettings settings)
+        private void ApplyTimeSpanSelection(PopupDialogLib.ucTimeSpan timeSpan, TimeSpanSettings settings, ComboBox quickSelect)
         {
             DateTime from = settings.FromTime;
             // MinValue, MaxValue and the default value mean "not set", and the control keeps its
@@ -701,6 +701,9 @@ namespace DefectDB
             {
                 timeSpan._EditedDateAndTimeTo = to;
             }
+            // A restored time span is none of the quick selections.
+            if (!isDefaultFrom || !isDefaultTo)
+                quickSelect.SelectedIndex = -1;
         }
         private void ApplyDialogSettings_ReportsTab(DefectDBViewerDialogSettings settings)
         {
@@ -725,7 +728,7 @@ namespace DefectDB
                 cmbTimeStepReports.SelectedItem = selectedTimeStepItem;
 
             chkWholeDayReports.Checked = settings.ReportsTab.TimeSpan.WholeDay;
-            ApplyTimeSpanSelection(ucTimeSpanReports, settings.ReportsTab.TimeSpan);
+            ApplyTimeSpanSelection(ucTimeSpanReports, settings.ReportsTab.TimeSpan, cmbTimeSpanQuickSelectReports);
         }
     }
 }

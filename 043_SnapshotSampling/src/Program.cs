@@ -191,9 +191,9 @@ namespace SnapshotSampling
             catch
             { }
 
-            // The file time in the name keeps each crash log distinct; SystemLogDirectory must
-            // already end with a separator since plain concatenation is used.
-            string sPostMortemFile = sPostMortem + "post_mortem-snapshot-sampling-" + DateTime.Now.ToFileTime() + ".log";
+            // The file time in the name keeps each crash log distinct; SystemLogDirectory ends
+            // without a separator.
+            string sPostMortemFile = sPostMortem + "\\post_mortem-snapshot-sampling-" + DateTime.Now.ToFileTime() + ".log";
             using (StreamWriter sw = new StreamWriter(sPostMortemFile))
             {
                 sw.WriteLine("Fatal crash on Snaphot Sampling Reports, Time = " + DateTime.Now);

@@ -16,6 +16,8 @@ namespace PopupDialogLib
 
 		private readonly DateTimePicker m_from = new DateTimePicker();
 		private readonly DateTimePicker m_to = new DateTimePicker();
+		private readonly Label m_lblFrom = new Label { AutoSize = true, Text = Selmerix.Localization.Msg.S("`From").ToTranslatedString() };
+		private readonly Label m_lblTo = new Label { AutoSize = true, Text = Selmerix.Localization.Msg.S("`To").ToTranslatedString() };
 
 		public ucTimeSpan()
 		{
@@ -24,12 +26,27 @@ namespace PopupDialogLib
 				picker.Format = DateTimePickerFormat.Custom;
 				picker.CustomFormat = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern + " " +
 					System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortTimePattern;
-				picker.Dock = DockStyle.Top;
 				Controls.Add(picker);
 			}
-			m_to.BringToFront();
+			Controls.Add(m_lblFrom);
+			Controls.Add(m_lblTo);
 			m_from.Value = DateTime.Today;
 			m_to.Value = DateTime.Now;
+		}
+
+		/// <summary>
+		/// From above To, each picker as wide as its longest text, its caption left of it.
+		/// </summary>
+		protected override void OnLayout(LayoutEventArgs e)
+		{
+			m_lblFrom.Visible = m_lblTo.Visible = _ShowCaptions;
+			int x = _ShowCaptions ? Math.Max(m_lblFrom.PreferredWidth, m_lblTo.PreferredWidth) + _HGap : 0;
+			int width = TextRenderer.MeasureText(new DateTime(2000, 12, 27, 23, 59, 59).ToString(m_from.CustomFormat), m_from.Font).Width + 2 * m_from.Height;
+			m_from.SetBounds(x, 0, width, m_from.PreferredHeight);
+			m_to.SetBounds(x, m_from.Bottom + _VGap, width, m_to.PreferredHeight);
+			m_lblFrom.Location = new Point(0, m_from.Top + (m_from.Height - m_lblFrom.Height) / 2);
+			m_lblTo.Location = new Point(0, m_to.Top + (m_to.Height - m_lblTo.Height) / 2);
+			base.OnLayout(e);
 		}
 
 		public LayoutType _Layout { get; set; }
@@ -85,7 +102,7 @@ namespace PopupDialogLib
 		protected override void OnFontChanged(EventArgs e)
 		{
 			base.OnFontChanged(e);
-			m_from.Font = m_to.Font = Font;
+			m_from.Font = m_to.Font = m_lblFrom.Font = m_lblTo.Font = Font;
 		}
 	}
 }

@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using DefectDB;
 using GUIElementsLib;
 using Misc.DateAndTime;
+using Misc.Text;
 using PopupDialogLib;
 using Xunit;
 
@@ -58,6 +59,7 @@ namespace Intellispec.Tests
             new[] { 6, 10, 0, 0, 59, 400 },
             new[] { 1, 11, 20, 30, 70, 450 },
             new[] { 1, 11, 21, 31, 90, 600 },
+            new[] { 1, 11, 20, 31, 150, 900 },
         };
 
         void MakeDatabase()
@@ -206,6 +208,7 @@ namespace Intellispec.Tests
                     Assert.Contains("Bottle B", text);
                     Assert.Contains("Camera 2", text);
                     Assert.Contains("Label Check", text);
+                    Assert.Contains(TimeAndDate.Format(T0.AddMinutes(90)), text);
                     Assert.Equal(new System.Drawing.Size(640, 480), details.Controls.OfType<PictureBox>().Single().Image.Size);
                 });
             }
@@ -229,6 +232,45 @@ namespace Intellispec.Tests
                     Assert.Equal(new object[] { 300, 3, "Bottle A" }, page.Rows[0].ItemArray.Skip(2).ToArray());
                     Assert.Equal(2, page.Rows.Count);
                     Assert.Equal(0, page.Rows[1]["RejectCount"]);
+                });
+            }
+        }
+
+        [Fact]
+        public void TheSearchTakesTheTimeSpanSetInItsPickers()
+        {
+            MakeDatabase();
+            using (var form = Open())
+            {
+                var span = (ucTimeSpan)Field(form, "ucTimeSpanSearch");
+                Assert.Equal("All Available Data", ((ComboBox)Field(form, "cmbTimeSpanQuickSelectSearch")).SelectedItem.ToString());
+                var pickers = span.Controls.OfType<DateTimePicker>().ToList();
+                Assert.Equal(2, pickers.Count);
+                Assert.All(pickers, p => Assert.True(p.Width > 100 && p.Height > 10 && span.ClientRectangle.Contains(p.Bounds), p.Bounds.ToString()));
+                pickers[0].Value = T0.AddMinutes(60);
+                pickers[1].Value = T0.AddMinutes(120);
+                Click(form, "Event_btnSearch_Click");
+                var dgv = (DataGridView)Field(form, "dgv");
+                Assert.Equal(new[] { T0.AddMinutes(70), T0.AddMinutes(90) }, dgv.Rows.Cast<DataGridViewRow>().Select(r => ((DefectDBRecord)r.DataBoundItem).TimeStamp));
+            }
+        }
+
+        [Fact]
+        public void QuickReportOfAllPartProgramsCountsEachHoursOwnPartsAndRejects()
+        {
+            MakeDatabase();
+            using (var form = Open())
+            {
+                var span = (ucTimeSpan)Field(form, "ucTimeSpanReports");
+                span._EditedDateAndTimeFrom = T0;
+                span._EditedDateAndTimeTo = T0.AddHours(3);
+                WithDialog<DefectDBReports.FormReportViewer>(() => Click(form, "Event_btnViewReport_Click"), viewer =>
+                {
+                    var report = viewer.Controls.Find("reportViewer", true).OfType<Microsoft.Reporting.WinForms.ReportViewer>().Single();
+                    // Bottle B's run from 9:10 to 10:30: its parts 450..600 and two rejects in
+                    // 9:00, 600..900 and one reject in 10:00.
+                    Assert.Equal(new[] { "300 3 Bottle A", "150 2 Bottle B", "300 1 Bottle B" },
+                        report.CurrentPageData.Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray.Skip(2))));
                 });
             }
         }

@@ -107,22 +107,27 @@ namespace DefectDBReports
         }
 
         /// <summary>
-        /// One element per run of a part program: a row of another part program starts the next.
-        /// Parts are the growth of the TotalParts counter within the run.
+        /// One element per run of a part program: a row of another part program starts the next,
+        /// and a row of the next time element the run's next piece. Parts are the growth of the
+        /// TotalParts counter within the run (a piece from the last counter of the piece before).
         /// </summary>
-        private static List<DefectDataElement> BuildRuns(List<Row> rows)
+        private static List<DefectDataElement> BuildRuns(List<Row> rows, TimeStep step)
         {
             var runs = new List<DefectDataElement>();
             DefectDataElement run = null;
             int firstTotal = 0;
+            int lastTotal = 0;
             foreach (Row r in rows)
             {
-                if (run == null || run.PartProgramNameID != r.PartProgramNameID)
+                bool samePP = run != null && run.PartProgramNameID == r.PartProgramNameID;
+                if (!samePP || (step != TimeStep.UnrunTime
+                    && StepStart(UnixTime.ToDateTime(r.Time), step) != StepStart(run.dtTimeElementStart, step)))
                 {
                     run = new DefectDataElement { tsFirst = r.Time, tsLast = r.Time, PartProgramNameID = r.PartProgramNameID, dtTimeElementStart = UnixTime.ToDateTime(r.Time) };
                     runs.Add(run);
-                    firstTotal = r.TotalParts;
+                    firstTotal = samePP ? lastTotal : r.TotalParts;
                 }
+                lastTotal = r.TotalParts;
                 run.tsLast = r.Time;
                 if (r.RecordType == (int)DefectDBSchema.RecordType.Inspection)
                     ++run.DefectCount;
@@ -144,7 +149,7 @@ namespace DefectDBReports
             {
                 DateTime t = from; from = to; to = t;
             }
-            List<DefectDataElement> runs = BuildRuns(ReadRows(partProgramNameID, from, to));
+            List<DefectDataElement> runs = BuildRuns(ReadRows(partProgramNameID, from, to), step);
 
             // The time elements, each with its part program runs as children.
             var elements = new List<DefectDataElement>();
