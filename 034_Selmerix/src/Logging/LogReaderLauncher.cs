@@ -91,9 +91,10 @@ namespace Logging
 			var startInfo = new ProcessStartInfo();
 			startInfo.FileName = sAssemblyPath;
 
-			// A missing language falls back to en-US; a user name is quoted so spaces survive, and
+			// The log path is quoted, so its backslashes survive Mono's split of the arguments. A
+			// missing language falls back to en-US; a user name is quoted so spaces survive, and
 			// an empty name yields "/user:" with no value.
-			startInfo.Arguments = string.Format("/in:{0} /language:{1} /user:{2} /lane-index:{3}  {4} {5} {6}", ISpecLog.LogPath,
+			startInfo.Arguments = string.Format("/in:\"{0}\" /language:{1} /user:{2} /lane-index:{3}  {4} {5} {6}", ISpecLog.LogPath,
 												languageCode ?? "en-US",
 												userName != null ? '"' + userName + '"' : "",
 												laneIndex,

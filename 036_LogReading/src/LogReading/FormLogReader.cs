@@ -22,9 +22,16 @@ namespace LogReading
         readonly ToolStripButton btnConfiguration = new ToolStripButton();
         readonly ToolStripTextBox txtSearch = new ToolStripTextBox();
         LogTable m_table;
+        string m_logFile;
+        readonly int m_laneIndex;
 
-        public FormLogReader(string logFile)
+        /// <summary>
+        /// The log named logFile, of the lane of laneIndex (0 for lane 1) or, with -1, as
+        /// LogFileReader.LogFiles finds it.
+        /// </summary>
+        public FormLogReader(string logFile, int laneIndex)
         {
+            m_laneIndex = laneIndex;
             Size = new Size(1200, 800);
             StartPosition = FormStartPosition.CenterScreen;
             m_dgv.Dock = DockStyle.Fill;
@@ -47,11 +54,23 @@ namespace LogReading
 
         public System.Data.DataTable _Table { get { return m_table; } }
 
+        /// <summary>
+        /// Reads the log; the grid shows it once it exists (the columns it binds are made with its
+        /// handle), from OnLoad on.
+        /// </summary>
         public void LoadLog(string logFile)
         {
-            m_table = LogFileReader.Read(logFile);
+            m_logFile = logFile;
+            m_table = LogFileReader.Read(logFile, m_laneIndex);
             Text = Msg.L("@Log Reader").ToTranslatedString() + " - " + logFile;
             m_view.Attach(m_dgv, m_table);
+            if (IsHandleCreated)
+                m_view.Populate();
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
             m_view.Populate();
         }
 
@@ -69,8 +88,15 @@ namespace LogReading
         {
             using (var tools = new FormTools())
             {
-                if (tools.ShowDialog(this) == DialogResult.OK && tools._LogFileSelected != null)
-                    LoadLog(tools._LogFileSelected.ToString());
+                if (tools.ShowDialog(this) != DialogResult.OK)
+                    return;
+                if (tools._ToolUsed == FormTools.ToolUsed.LoadFrom && tools._LogFileSelected != null)
+                    LoadLog(tools._LogFileSelected.Base);
+                else if (tools._ToolUsed == FormTools.ToolUsed.Load)
+                {
+                    ReaderConfiguration.Instance()._ReadAmount = tools._ReadAmountSelected;
+                    LoadLog(m_logFile);
+                }
             }
         }
 
@@ -84,7 +110,8 @@ namespace LogReading
                     ViewConfiguration.Instance()._DetailsLevel = configuration._ViewConfiguration._DetailsLevel;
                     ReaderConfiguration.Instance()._ReadAmount = configuration._ReaderConfiguration._ReadAmount;
                     ReaderConfiguration.Instance()._MaxTimeBeforeLatestEntry = configuration._ReaderConfiguration._MaxTimeBeforeLatestEntry;
-                    m_view.Populate();
+                    // The read amount is applied by reading the log again.
+                    LoadLog(m_logFile);
                 }
             }
         }

@@ -56,14 +56,14 @@ namespace LogReading
             if (options._WaitForDebugger)
                 MessageBox.Show("LogReader waits: attach the debugger now, then press OK.");
 
-            MsgS problem = LogFileReader.CheckLogFile(options._LogFile);
+            MsgS problem = LogFileReader.CheckLogFile(options._LogFile, options._LaneIndex);
             if (problem != null)
             {
                 PMessageBox.Show(Msg.L("@{0} {1}", problem.ToTranslatedString(), options._LogFile), MessageBoxIcon.Stop);
                 return 1;
             }
 
-            var form = new FormLogReader(options._LogFile);
+            var form = new FormLogReader(options._LogFile, options._LaneIndex);
             form.TopMost = options._TopMost;
             Application.Run(form);
             return 0;
