@@ -31,6 +31,8 @@ namespace PopupDialogLib
 			m_track.Dock = DockStyle.Fill;
 			m_track.TickStyle = TickStyle.None;
 			m_track.ValueChanged += (s, e) => Raise(ValueChanged);
+			// The track fills the slider, so the release of a drag is the slider's own MouseUp.
+			m_track.MouseUp += (s, e) => OnMouseUp(e);
 			Controls.Add(m_track);
 		}
 

@@ -287,7 +287,8 @@ namespace Intellispec.Tests
             Assert.Equal("", m_lane.Driver.Press("Event_tsmiClearAllDefectImages_Click", null));
         }
 
-        // Log Reader: LogReader.exe beside the program, on this lane's log.
+        // Log Reader: LogReader.exe beside the program, on this lane's log: the reader's Main, with the arguments as the
+        // started reader got them, shows the entries that the lane wrote (ISpecV.lane5+0.log).
         [Fact]
         public void LogReaderStartsOnThisLane()
         {
@@ -296,7 +297,14 @@ namespace Intellispec.Tests
             for (int i = 0; i < 100 && reader == null; i++, Thread.Sleep(100))
                 reader = System.Diagnostics.Process.GetProcesses().FirstOrDefault(p => { try { return File.ReadAllText("/proc/" + p.Id + "/cmdline").Contains("LogReader.exe\0/in:") && File.ReadAllText("/proc/" + p.Id + "/cmdline").Contains("/lane-index:4"); } catch (Exception) { return false; } });
             Assert.NotNull(reader);
+            string cmdline = File.ReadAllText("/proc/" + reader.Id + "/cmdline");
             reader.Kill();
+            string[] args = cmdline.Substring(cmdline.IndexOf("LogReader.exe\0") + "LogReader.exe\0".Length).TrimEnd('\0').Split('\0');
+            using (var program = new ProgramInDomain("LogReader.exe", args))
+            {
+                Assert.EndsWith(@"\Selmerix\Logs\ISpecV.log", program.Probe.Field("LogReading.FormLogReader", "this"));
+                Assert.True((int)program.Probe.Get("LogReading.FormLogReader", "m_dgv", "RowCount") > 0);
+            }
         }
     
         // Alarms > by sensor, rejector or machine part: each opens the alarm configuration on its source.

@@ -38,7 +38,7 @@ namespace Intellispec.Tests
             Assert.Equal("Reject gate jammed", entry.Message);
             Assert.NotNull(LogParser.parseLine(8, "no header here").ParseError);
 
-            var form = new FormLogReader(WriteLog());
+            var form = new FormLogReader(WriteLog(), -1);
             Assert.Equal(2, form._Table.Rows.Count);
             Assert.Contains("Reject gate jammed", form._Table.Rows[1][(int)LogColumn.Message].ToString());
             form.Dispose();
@@ -54,7 +54,8 @@ namespace Intellispec.Tests
             view._DailyTimeSpanTo = today.AddHours(16);
             try
             {
-                var form = new FormLogReader(WriteLog());
+                var form = new FormLogReader(WriteLog(), -1);
+                form.Show();
                 var grid = (DataGridView)form.Controls[0];
                 Assert.Equal(1, grid.Rows.Count);
                 form.Dispose();
@@ -65,11 +66,46 @@ namespace Intellispec.Tests
             }
         }
 
+        // A lane's log as Log writes it (ISpecV.lane2+0.log, after its header): the read amount's days (7 by default) before
+        // the latest entry are shown, an entry 43 days older is not; with the read amount All it is.
+        [Fact]
+        public void ReadAmountShowsTheDaysBeforeTheLatestEntry()
+        {
+            string folder = Run.TempFolder();
+            File.WriteAllLines(Path.Combine(folder, "ISpecV.lane2+0.log"), new[]
+            {
+                "Version=1.0",
+                "Time=2026-10-31 08:00:00:000",
+                "TemporaryIDs=0123",
+                "E[2026-10-31 08:00:00:000][01][Lane,E][0] Reject gate jammed",
+                "I[2026-12-13 08:00:00:000][02][Camera,I][0] Camera ready",
+            });
+            var reader = ReaderConfiguration.Instance();
+            try
+            {
+                var form = new FormLogReader(Path.Combine(folder, "ISpecV.log"), 1);
+                form.Show();
+                var grid = (DataGridView)form.Controls[0];
+                Assert.Equal(1, grid.Rows.Count);
+                Assert.Contains("Camera ready", grid.Rows[0].Cells[(int)LogColumn.Message].Value.ToString());
+                Assert.Equal("2", grid.Rows[0].Cells[(int)LogColumn.Lane].Value.ToString());
+
+                reader._ReadAmount = ReadAmount.All;
+                form.LoadLog(Path.Combine(folder, "ISpecV.log"), 1);
+                Assert.Equal(2, grid.Rows.Count);
+                form.Dispose();
+            }
+            finally
+            {
+                reader.RestoreDefaults();
+            }
+        }
+
         [Fact]
         public void MissingLogHasItsMessage()
         {
-            Assert.Null(LogFileReader.CheckLogFile(WriteLog()));
-            Assert.NotNull(LogFileReader.CheckLogFile(Path.Combine(Run.TempFolder(), "missing.log")));
+            Assert.Null(LogFileReader.CheckLogFile(WriteLog(), -1));
+            Assert.NotNull(LogFileReader.CheckLogFile(Path.Combine(Run.TempFolder(), "missing.log"), -1));
         }
     }
 }

@@ -663,9 +663,9 @@ namespace LogReading
         void ReSetText()
         {
           lblTitle.Text = this.Text = GetText("@Log Reader Configuration");
-          btnColumns.Text = btnColumns._PressedText = GetText("@Columns");
-          btnReader.Text = btnReader._PressedText = GetText("@Reader");
-          btnDiagnostics.Text = btnDiagnostics._PressedText = GetText("@Diagnostics");
+          btnColumns.Text = btnColumns._PressedText = btnColumns._UnpressedText = GetText("@Columns");
+          btnReader.Text = btnReader._PressedText = btnReader._UnpressedText = GetText("@Reader");
+          btnDiagnostics.Text = btnDiagnostics._PressedText = btnDiagnostics._UnpressedText = GetText("@Diagnostics");
           btnRestoreDefaults.Text = GetText("@Restore Defaults");
           m_toolTips.SetToolTipText(btnRestoreDefaults, GetText("@Restores all values to the initial defaults."));
           

@@ -23,7 +23,7 @@ namespace LogReading
         readonly ToolStripTextBox txtSearch = new ToolStripTextBox();
         LogTable m_table;
         string m_logFile;
-        readonly int m_laneIndex;
+        int m_laneIndex;
 
         /// <summary>
         /// The log named logFile, of the lane of laneIndex (0 for lane 1) or, with -1, as
@@ -31,7 +31,6 @@ namespace LogReading
         /// </summary>
         public FormLogReader(string logFile, int laneIndex)
         {
-            m_laneIndex = laneIndex;
             Size = new Size(1200, 800);
             StartPosition = FormStartPosition.CenterScreen;
             m_dgv.Dock = DockStyle.Fill;
@@ -49,7 +48,7 @@ namespace LogReading
             m_toolStrip.Items.AddRange(new ToolStripItem[] { btnTools, btnConfiguration, new ToolStripSeparator(), txtSearch });
             Controls.Add(m_dgv);
             Controls.Add(m_toolStrip);
-            LoadLog(logFile);
+            LoadLog(logFile, laneIndex);
         }
 
         public System.Data.DataTable _Table { get { return m_table; } }
@@ -58,10 +57,11 @@ namespace LogReading
         /// Reads the log; the grid shows it once it exists (the columns it binds are made with its
         /// handle), from OnLoad on.
         /// </summary>
-        public void LoadLog(string logFile)
+        public void LoadLog(string logFile, int laneIndex)
         {
             m_logFile = logFile;
-            m_table = LogFileReader.Read(logFile, m_laneIndex);
+            m_laneIndex = laneIndex;
+            m_table = LogFileReader.Read(logFile, laneIndex);
             Text = Msg.L("@Log Reader").ToTranslatedString() + " - " + logFile;
             m_view.Attach(m_dgv, m_table);
             if (IsHandleCreated)
@@ -91,11 +91,14 @@ namespace LogReading
                 if (tools.ShowDialog(this) != DialogResult.OK)
                     return;
                 if (tools._ToolUsed == FormTools.ToolUsed.LoadFrom && tools._LogFileSelected != null)
-                    LoadLog(tools._LogFileSelected.Base);
+                {
+                    // The browser lists a log by its name without the lane: every lane of it.
+                    LoadLog(tools._LogFileSelected.Base, -1);
+                }
                 else if (tools._ToolUsed == FormTools.ToolUsed.Load)
                 {
                     ReaderConfiguration.Instance()._ReadAmount = tools._ReadAmountSelected;
-                    LoadLog(m_logFile);
+                    LoadLog(m_logFile, m_laneIndex);
                 }
             }
         }
@@ -111,7 +114,7 @@ namespace LogReading
                     ReaderConfiguration.Instance()._ReadAmount = configuration._ReaderConfiguration._ReadAmount;
                     ReaderConfiguration.Instance()._MaxTimeBeforeLatestEntry = configuration._ReaderConfiguration._MaxTimeBeforeLatestEntry;
                     // The read amount is applied by reading the log again.
-                    LoadLog(m_logFile);
+                    LoadLog(m_logFile, m_laneIndex);
                 }
             }
         }
