@@ -541,7 +541,8 @@ namespace RestoreSupportPackage
                 // error and keeps the wizard open.
                 if (File.Exists(exe))
                 {
-                    ProcessStartInfo psi = new ProcessStartInfo(exe, args);
+                    // By the path with this system's separators: a program started by another path finds no assemblies beside it.
+                    ProcessStartInfo psi = new ProcessStartInfo(exe.Replace('\\', System.IO.Path.DirectorySeparatorChar), args);
                     Process.Start(psi);
                     Close();
                 }

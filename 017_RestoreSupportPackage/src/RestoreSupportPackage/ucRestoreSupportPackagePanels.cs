@@ -2441,6 +2441,9 @@ namespace RestoreSupportPackage
             m_bsUnpackedFilesRows.DataSource = m_unpackedFilesRows;
             m_bsUnpackedFilesRows.ResumeBinding();
             dgvUnpackedFiles.DataSource = m_bsUnpackedFilesRows;
+            // Each column is headed by its LocalizedDisplayName's text (the attribute's DisplayName is the marked "$$@Status$$").
+            foreach (DataGridViewColumn column in dgvUnpackedFiles.Columns)
+                column.HeaderText = ((Misc.Attributes.LocalizedDisplayNameAttribute)System.ComponentModel.TypeDescriptor.GetProperties(typeof(UnpackedFilesRow))[column.DataPropertyName].Attributes[typeof(Misc.Attributes.LocalizedDisplayNameAttribute)])._MsgInfo.GetDisplayString();
             dgvUnpackedFiles.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
 
             // total column width, and the last text column which may be shrunk

@@ -411,7 +411,8 @@ namespace RestoreSupportPackaging
             string strSysOvExe = GUIElementsLib.ProjectFileLocations.SystemOverviewApp;
             if (System.IO.File.Exists(strSysOvExe))
             {
-                ProcessStartInfo psi = new ProcessStartInfo(strSysOvExe, "0");
+                // By the path with this system's separators: a program started by another path finds no assemblies beside it.
+                ProcessStartInfo psi = new ProcessStartInfo(strSysOvExe.Replace('\\', System.IO.Path.DirectorySeparatorChar), "0");
                 Process.Start(psi);
             }
             Close();
