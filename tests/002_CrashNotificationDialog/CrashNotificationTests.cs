@@ -11,8 +11,8 @@ namespace Intellispec.Tests
 {
     // The crash notification follows the lanes' named events RTCrashDumpInProgressEvent<n>.
     // Mono shares named events only inside one process, so CrashNotificationDialog.exe runs in an
-    // application domain of the test's process (ProgramInDomain), and a small program named as a
-    // lane's real-time process (Lane1_RT.exe) stands for lane 1's process.
+    // application domain of the test's process (ProgramInDomain); lane 2's real-time process is the
+    // LaneRT stand-in run by mono as Lane_GUI starts it (Lane_RT.exe 2/2 …: its lane is in its command line).
     public class CrashNotificationTests
     {
         // With two lanes the table gets a second lane row (037's TableLayoutTemplate), a copy of the first lane's
@@ -37,33 +37,30 @@ namespace Intellispec.Tests
         [Fact]
         public void TheDialogFollowsEachLanesCrashDump()
         {
-            string folder = Run.TempFolder();
-            string rt = Path.Combine(folder, "Lane1_RT.exe");
-            Process.Start(new ProcessStartInfo("cp", "/bin/sleep \"" + rt + "\"") { UseShellExecute = false }).WaitForExit();
-            Process lane1 = Process.Start(new ProcessStartInfo(rt, "120") { UseShellExecute = false });
-            var crashDump = new EventWaitHandle(false, EventResetMode.ManualReset, "RTCrashDumpInProgressEvent1");
+            Process lane2 = HangDumpTests.StartLaneRT(2, 2);
+            var crashDump = new EventWaitHandle(false, EventResetMode.ManualReset, "RTCrashDumpInProgressEvent2");
             using (var program = new ProgramInDomain("CrashNotificationDialog.exe", "/LaneCount:2"))
             {
                 try
                 {
                     Func<int, string> status = lane => program.Probe.Field("CrashNotificationDialog.FormCrashNotification", "m_statusLabels", lane);
-                    program.WaitFor(() => status(0), "Running");
-                    program.WaitFor(() => status(1), "Not Alive - No Crash Dump");
+                    program.WaitFor(() => status(1), "Running");
+                    program.WaitFor(() => status(0), "Not Alive - No Crash Dump");
 
                     crashDump.Set();
-                    program.WaitFor(() => status(0), "Recording Crash Info");
-                    Assert.NotEqual("Never", program.Probe.Field("CrashNotificationDialog.FormCrashNotification", "m_timeLabels", 0));
+                    program.WaitFor(() => status(1), "Recording Crash Info");
+                    Assert.NotEqual("Never", program.Probe.Field("CrashNotificationDialog.FormCrashNotification", "m_timeLabels", 1));
 
-                    lane1.Kill();
-                    lane1.WaitForExit();
-                    program.WaitFor(() => status(0), "Exited");
+                    lane2.Kill();
+                    lane2.WaitForExit();
+                    program.WaitFor(() => status(1), "Exited");
 
                     crashDump.Reset();
-                    program.WaitFor(() => status(0), "Not Alive - No Crash Dump");
+                    program.WaitFor(() => status(1), "Not Alive - No Crash Dump");
                 }
                 finally
                 {
-                    if (!lane1.HasExited) lane1.Kill();
+                    if (!lane2.HasExited) lane2.Kill();
                     crashDump.Reset();
                 }
             }

@@ -104,7 +104,7 @@ namespace Intellispec.Tests
             Directory.CreateDirectory(Path.Combine(root, "Logs"));
             File.WriteAllText(Path.Combine(root, "Logs", "old.log"), "before the restore");
             using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Intellispec\FolderSelector\RestoreSupportPackage"))
-                key.SetValue("LastFolder", Path.GetDirectoryName(zip));
+                key.SetValue("LastFolder", Run.TempFolder());   // another folder: the package's is chosen by browsing
             ProjectFileLocations.BaseDrive = restoreBase;
             ProjectFileLocations.BaseDirectory = "Selmerix";
             // As RestoreSupportPackage's Main: the texts' temporary IDs live beside its log, out of the restored folders.
@@ -120,10 +120,11 @@ namespace Intellispec.Tests
                 Form form = Wizard();
                 object panels = Field(form, "ucRestoreSupportPackagePanels");
 
-                // Select Support Package: the package made by SupportPackaging is listed and chosen.
+                // Select Support Package: the folder browsed to lists the package made by SupportPackaging, which is chosen.
                 form.Invoke(new Action(() =>
                 {
                     Call(form, "OnStepSelected", 1);   // the step chosen in the navigation bar
+                    ((PopupDialogLib.ucFolderSelector)Field(panels, "ucZipFolderSelector"))._CurrentDirectory = Path.GetDirectoryName(zip);   // as its browse sets it
                     var list = (ListBox)Field(Field(panels, "ucZipFileSelector"), "m_list");
                     list.SelectedItem = list.Items.Cast<object>().First(i_ => i_.ToString() == Path.GetFileName(zip));
                 }));
@@ -135,6 +136,7 @@ namespace Intellispec.Tests
                 var listed = (string[])form.Invoke(new Func<object>(() => ((DataGridView)Field(panels, "dgvUnpackedFiles")).Rows.Cast<DataGridViewRow>().Where(r_ => !r_.IsNewRow)
                     .Select(r_ => string.Join("|", r_.Cells.Cast<DataGridViewCell>().Select(c_ => c_.FormattedValue))).ToArray()));
                 Assert.EndsWith("|Main", Assert.Single(listed));
+                Assert.Equal("Status|Files|Content", (string)form.Invoke(new Func<object>(() => string.Join("|", ((DataGridView)Field(panels, "dgvUnpackedFiles")).Columns.Cast<DataGridViewColumn>().Select(c_ => c_.HeaderText)))));
                 IAsyncResult click = form.BeginInvoke(new Action(() => Call(panels, "Event_btnUnpack_Click", null, EventArgs.Empty)));
                 Form confirm = WaitFor(() => Dialog<PopupDialogLib.PMessageBoxDlg>(form), 10000);
                 confirm.Invoke(new Action(() => Call(confirm, "pButton1_Click", null, EventArgs.Empty)));   // its Yes
@@ -212,7 +214,7 @@ namespace Intellispec.Tests
             }
         }
 
-        // Both programs open their wizard and keep running until it is closed; RestoreSupportPackage.exe
+        // Both programs open their wizard and keep running until it is closed (a second copy ends at once, with 0); RestoreSupportPackage.exe
         // logs to Logs2\RestoreISpecV.Log under the base folder (Log names its files by lane and part).
         [Theory]
         [InlineData("RestoreSupportPackage.exe", "RestoreISpecV.*.Log")]
@@ -233,6 +235,8 @@ namespace Intellispec.Tests
                 {
                     Thread.Sleep(15000);
                     Assert.False(program.HasExited);
+                    string output;
+                    Assert.Equal(0, Run.Program(exe, "/language:en-US", Run.Bin, out output, 20000));
                     if (log != null)
                         Assert.NotEmpty(Directory.GetFiles(Path.Combine(baseFolder, "Selmerix", "Logs2"), log));
                 }
@@ -326,12 +330,8 @@ namespace Intellispec.Tests
         [Fact]
         public void ProcessKillerStopsTheRunningProgramsOfTheSystem()
         {
-            string exe = Path.Combine(Run.TempFolder(), "Lane_RT");
-            File.Copy("/bin/sleep", exe);
-            Process.Start(new ProcessStartInfo("chmod", "+x \"" + exe + "\"") { UseShellExecute = false }).WaitForExit();
-            using (Process laneRT = Process.Start(new ProcessStartInfo(exe, "120") { UseShellExecute = false }))
+            using (Process laneRT = HangDumpTests.StartLaneRT(7, 8))
             {
-                Thread.Sleep(300);
                 Process[] running;
                 Assert.True(ProcessKillTool.ProcessKiller.CheckForAnyProcessesRunning(out running));
                 Assert.Contains(laneRT.Id, running.Select(p_ => p_.Id));

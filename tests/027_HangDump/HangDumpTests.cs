@@ -9,15 +9,20 @@ using Xunit;
 
 namespace Intellispec.Tests
 {
-    // HangDump.exe dumps the line's programs that run (here a copy of a small program named
-    // Lane_GUI.exe) with the ProcDump.exe stand-in beside it; it is started from out/bin.
+    // HangDump.exe dumps the line's programs that run (here the lane's real-time process, the
+    // LaneRT stand-in run by mono as Lane_GUI starts it) with the ProcDump.exe stand-in beside it;
+    // it is started from out/bin.
     public class HangDumpTests
     {
-        static Process StartLaneGui(string folder)
+        /// <summary>Lane n's real-time process as Lane_GUI starts it (Lane_RT.exe n/count -p&lt;its pid&gt;, under
+        /// Mono a "mono-sgen" process): the LaneRT stand-in, for the test's process as its Lane_GUI.</summary>
+        internal static Process StartLaneRT(int lane, int count)
         {
-            string exe = Path.Combine(folder, "Lane_GUI.exe");
-            Process.Start(new ProcessStartInfo("cp", "/bin/sleep \"" + exe + "\"") { UseShellExecute = false }).WaitForExit();
-            return Process.Start(new ProcessStartInfo(exe, "120") { UseShellExecute = false });
+            Run.WaitForFreePorts(6000 + 2 * lane);   // its messenger's
+            Process rt = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(Run.Bin, "Lane_RT.exe") + "\" " + lane + "/" + count + " -p" + Process.GetCurrentProcess().Id)
+                { UseShellExecute = false, RedirectStandardOutput = true });
+            Assert.StartsWith("Lane_RT stand-in", rt.StandardOutput.ReadLine());   // it runs
+            return rt;
         }
 
         static string LogFolder(string baseFolder)
@@ -29,7 +34,7 @@ namespace Intellispec.Tests
         public void AutomaticModeDumpsTheRunningProgramsWithoutAsking()
         {
             string folder = Run.TempFolder();
-            using (Process laneGui = StartLaneGui(folder))
+            using (Process laneRT = StartLaneRT(7, 8))
             {
                 try
                 {
@@ -40,16 +45,18 @@ namespace Intellispec.Tests
                 finally
                 {
                     System.Environment.SetEnvironmentVariable("SELMERIX_BASEDRIVE", null);
-                    laneGui.Kill();
+                    laneRT.Kill();
                 }
                 string dumps = Path.Combine(LogFolder(folder), "HangDumps");
-                Assert.True(new FileInfo(Path.Combine(dumps, "Lane_GUI.exe.1.dmp")).Length > 0);
-                string dumpLog = File.ReadAllText(Path.Combine(dumps, "Lane_GUI.exe.1.log"));
-                Assert.Contains("Process ID: " + laneGui.Id, dumpLog);
+                Assert.True(new FileInfo(Path.Combine(dumps, "Lane_RT.exe.1.dmp")).Length > 0);
+                File.Delete(Path.Combine(dumps, "Lane_RT.exe.1.dmp"));   // a mono process's core: some 300 MB
+                string dumpLog = File.ReadAllText(Path.Combine(dumps, "Lane_RT.exe.1.log"));
+                Assert.Contains("Process ID: " + laneRT.Id, dumpLog);
                 Assert.Contains("Exit Code = 0", dumpLog);
                 string log = File.ReadAllText(Path.Combine(LogFolder(folder), "CreateHangDump.log"));
                 Assert.Contains("Mode = Automatic", log);
-                Assert.Contains("Creating dump for: [" + laneGui.Id + "]", log);
+                Assert.Contains("Creating dump for: [" + laneRT.Id + "]", log);
+                Assert.Contains("(Lane_RT.exe)", log);
                 Assert.Contains("SUCCESS", log);
             }
         }
@@ -83,7 +90,7 @@ namespace Intellispec.Tests
             var oldLogException = Misc.Exceptions.DefaultExceptionHandler.LogException;
             HangDump.ProjectFileLocations.BaseDrive = folder;
             System.Environment.CurrentDirectory = Run.Bin;   // where ProcDump.exe is found
-            Process laneGui = StartLaneGui(folder);
+            Process laneRT = StartLaneRT(7, 8);
             try
             {
                 MethodInfo main = typeof(HangDump.FormHangDump).Assembly.GetType("HangDump.Program", true)
@@ -105,14 +112,15 @@ namespace Intellispec.Tests
                 form.Invoke(new Action(form.Close));
                 Assert.True(program.Join(10000));
 
-                Assert.True(File.Exists(Path.Combine(dumps, "Lane_GUI.exe.1.dmp")));
+                Assert.True(File.Exists(Path.Combine(dumps, "Lane_RT.exe.1.dmp")));
+                File.Delete(Path.Combine(dumps, "Lane_RT.exe.1.dmp"));
                 string log = File.ReadAllText(Path.Combine(LogFolder(folder), "CreateHangDump.log"));
                 Assert.Contains("Mode = Interactive", log);
-                Assert.Contains("Creating dump for: [" + laneGui.Id + "]", log);
+                Assert.Contains("Creating dump for: [" + laneRT.Id + "]", log);
             }
             finally
             {
-                laneGui.Kill();
+                laneRT.Kill();
                 System.Environment.CurrentDirectory = oldDirectory;
                 HangDump.ProjectFileLocations.BaseDrive = oldBase;
                 Misc.Exceptions.DefaultExceptionHandler.LogException = oldLogException;

@@ -204,6 +204,9 @@ namespace RestoreSupportPackage
                 Size = new System.Drawing.Size(1490, 775);
                 _pTransGroupBox1.Size = new Size(1065, 645);
                 _pTransNavigationBar.Location = new Point((_pTransGroupBox1.Width - _pTransNavigationBar.Width) - 20, (_pTransGroupBox1.Height - _pTransNavigationBar.Height));
+                // Its place is reckoned in the steps' box: the bar stands there, over the step (beside the form it lay under the box).
+                _pTransGroupBox1.Controls.Add(_pTransNavigationBar);
+                _pTransNavigationBar.BringToFront();
 
                 _StepPanelSize = new Size(1045, 485);
                 transButtonOK.Location = new Point(this.Width - 200, this.Height - 100);
