@@ -151,9 +151,13 @@ namespace LaneRT
                 BitmapData bits = bitmap.LockBits(new Rectangle(0, 0, 160, 120), ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb);
                 Marshal.Copy(pixels, 0, bits.Scan0, pixels.Length);
                 bitmap.UnlockBits(bits);
-                // (through a file stream: Lane_GUI's backslash folders reach GDI+ only as MONO_IOMAP maps them)
-                using (FileStream file = File.Create(Path.Combine(folder, name + part.ToString("D3") + ".bmp")))
+                // (through a file stream: Lane_GUI's backslash folders reach GDI+ only as MONO_IOMAP maps them;
+                // written whole under another name first, so that no reader sees a half-written picture)
+                string path = Path.Combine(folder, name + part.ToString("D3") + ".bmp");
+                using (FileStream file = File.Create(path + ".part"))
                     bitmap.Save(file, ImageFormat.Bmp);
+                File.Delete(path);
+                File.Move(path + ".part", path);
             }
         }
 
