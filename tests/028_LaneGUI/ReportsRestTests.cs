@@ -244,26 +244,23 @@ namespace Intellispec.Tests
                 new ReportsAndImagesTests.LaneDriver().AnswerBoxes();
         }
 
-        // Images > Save Last 100 / Save Sensor Defects on the sensor's menu, after the lane ran online a while: the user names the folder (or keeps
-        // the one offered, the sensor's images folder, a path of backslashes) and file; the save runs as a background task of that name, the
+        // Images > Save Last 100 / Save Sensor Defects on the sensor's menu, after the lane ran online a while: the user names the folder (or the sensor's
+        // images folder, a path of backslashes, as a new station offers it) and file; the save runs as a background task of that name, the
         // real-time process writes the pictures of the set as the file name and the part's number.
         static string Save(string handler, string saveTo)
         {
             RunOnline();
-            string folder = saveTo == null ? null : Path.Combine(ProjectFileLocations.BaseDrive, saveTo);
+            string folder = saveTo == null ? ProjectFileLocations.BuildSensorImagesPath(0) : Path.Combine(ProjectFileLocations.BaseDrive, saveTo);
             Window.Invoke(new Action(() => typeof(frmLane).GetField("m_ndxSensorLastClicked", Private).SetValue(Window, 0)));
-            FormImageSave dialog = null;
             Press(handler, form =>
             {
                 if (!(form is FormImageSave)) throw new Exception(form.GetType().Name + ": " + AllText(form));
-                dialog = (FormImageSave)form;
-                if (folder != null) dialog._SavePath = folder;
+                ((FormImageSave)form)._SavePath = folder;
                 ((FormImageSave)form)._Filename = "Top";
                 OK(form);
             });
-            folder = folder ?? dialog._SavePath;
             BackgroundTaskInfo task = BackgroundProgressManager.Instance().GetTasks().Last();
-            return task.Name.ToTranslatedString() + " | " + string.Join(" ", Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(f => f));
+            return task.Name.ToTranslatedString() + " | " + string.Join(" ", Directory.GetFiles(folder, "*.bmp").Select(Path.GetFileName).OrderBy(f => f));
         }
 
         static string SaveLast100() { return Save("Event_tsmiSaveLast100Images_Click", null); }
