@@ -50,7 +50,7 @@ namespace Lane_GUI
             {
                 Process[] processes = Misc.UtilityClasses.ProcessUtility.GetProcessesByName("System_Overview");
                 if (processes.Length > 0)
-                    WindowsActivation.ForceForegroundWindow(processes[0].MainWindowHandle);
+                    WindowsActivation.ForceForegroundWindow(processes[0]);
             }
             catch (Exception exc)
             {
@@ -457,7 +457,7 @@ namespace Lane_GUI
                 Process[] processes = Misc.UtilityClasses.ProcessUtility.GetProcessesByName("LogReader");
                 if (processes.Length > 0)
                 {
-                    WindowsActivation.ForceForegroundWindow(processes[0].MainWindowHandle);
+                    WindowsActivation.ForceForegroundWindow(processes[0]);
                 }
                 else
                 {

@@ -253,7 +253,7 @@ namespace System_Overview
                 }
                 // Runs after the BeginInvoke calls are queued, so the lane window comes to the
                 // foreground before the queued dialog opens on top of it.
-                WindowsActivation.ForceForegroundWindow(Program.LaneProcess[LaneIndex].MainWindowHandle); // request the lane take focus so it can then put the login dialog on top
+                WindowsActivation.ForceForegroundWindow(Program.LaneProcess[LaneIndex]); // request the lane take focus so it can then put the login dialog on top
 
             }
             catch (Exception e)
@@ -379,7 +379,7 @@ namespace System_Overview
                 Process[] processes = Misc.UtilityClasses.ProcessUtility.GetProcessesByName("LogReader");
                 if (processes.Length > 0)
                 {
-                    WindowsActivation.ForceForegroundWindow(processes[0].MainWindowHandle);
+                    WindowsActivation.ForceForegroundWindow(processes[0]);
                 }
                 else
                 {
@@ -387,7 +387,7 @@ namespace System_Overview
                     // Tech users get the PRODUCTION mode and everyone else gets PUBLIC.
                     LogReaderLauncher.Mode mode = (Misc.Intellispec.CurrentUser._IsSelmerixTech ? LogReaderLauncher.Mode.Support : LogReaderLauncher.Mode.User);
                     LogReaderExe = LogReaderLauncher.Launch(this, Event_logReaderReturns, mode, Misc.Intellispec.CurrentLanguageSettings._LanguageSettings._LanguageCode, Misc.Intellispec.CurrentUser._UserName, 0, non_blocking);
-                    WindowsActivation.ForceForegroundWindow(LogReaderExe.MainWindowHandle);
+                    WindowsActivation.ForceForegroundWindow(LogReaderExe);
                 }
             }
             catch (Exception exc)

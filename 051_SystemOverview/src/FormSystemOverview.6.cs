@@ -255,7 +255,7 @@ namespace System_Overview{
                 ShowWindowAsync(Process.GetCurrentProcess().MainWindowHandle, WindowShowStyle.ShowMaximized);//for force the sysOver form to be the top app
             }
             else{
-                Misc.Win32.WindowsActivation.ForceForegroundWindow(Process.GetCurrentProcess().MainWindowHandle);
+                Misc.Win32.WindowsActivation.ForceForegroundWindow(Process.GetCurrentProcess());
             }
             if (Misc.Win32.OperatingSystemInfo.IsXP()){
                 // On XP each lane window is shown minimised without activation so the overview

@@ -32,7 +32,7 @@ namespace System_Overview
       if (!CanAccessLane(ndxLane)) return;
       GlobalSettings.ActiveLaneID = ndxLane + 1;
       if (ndxLane < Program.LaneProcess.Length && Program.LaneProcess[ndxLane] != null)
-        WindowsActivation.ForceForegroundWindow(Program.LaneProcess[ndxLane].MainWindowHandle);
+        WindowsActivation.ForceForegroundWindow(Program.LaneProcess[ndxLane]);
     }
 
     private void Event_LaneButton_Click(object sender, EventArgs e)
