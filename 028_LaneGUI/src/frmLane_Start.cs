@@ -35,7 +35,8 @@ namespace Lane_GUI
         /// <summary>
         /// The texts that the designer leaves as placeholders: the window's title and the lane's name on its
         /// button and in its header (until the part rates show there), as the lane's configuration names it,
-        /// and the titles of the tool bar's menus (as System_Overview's).
+        /// and the titles of the tool bar's menus (as System_Overview's); the other controls' and menu items' texts
+        /// as the designer names them, translated.
         /// </summary>
         private void SetText()
         {
@@ -45,6 +46,8 @@ namespace Lane_GUI
             m_text.Add("@Tools Menu", Selmerix.Localization.Str.Tools_Menu.Dflt);
             m_text.Add("@Backup and Restore Menu", Selmerix.Localization.Str.Backup_and_Restore_Menu.Dflt);
             m_text.Add("@Help Menu", Selmerix.Localization.Str.Help_Menu.Dflt);
+            SetDesignerTexts(Controls);
+            SetDesignerTexts(components.Components);
             string name = LaneConfigurationLib.LaneConfiguration.Instance().Name;
             Text = GetText("@Lane {0} Overview", (Selmerix.Localization.Name)name);
             laneButton1.Text = name;
@@ -53,6 +56,30 @@ namespace Lane_GUI
             tslToolBoxTitle.Text = GetText("@Tools Menu");
             tslBackupRestoreTitle.Text = GetText("@Backup and Restore Menu");
             tslHelpMenuTitle.Text = GetText("@Help Menu");
+        }
+
+        /// <summary>
+        /// The designer's must-translate texts (Msg.MUST_TRANSLATE_TOKEN first) of the controls, the menus and their
+        /// items, each translated through the text tables as a literal (TextHelper.Format).
+        /// </summary>
+        private static void SetDesignerTexts(System.Collections.IEnumerable items)
+        {
+            foreach (object item in items)
+            {
+                System.Windows.Forms.Control control = item as System.Windows.Forms.Control;
+                System.Windows.Forms.ToolStripItem menuItem = item as System.Windows.Forms.ToolStripItem;
+                System.Windows.Forms.ToolStripDropDownItem subMenu = item as System.Windows.Forms.ToolStripDropDownItem;
+                string text = control != null ? control.Text : menuItem != null ? menuItem.Text : null;
+                if (text != null && text.StartsWith(Selmerix.Localization.Msg.MUST_TRANSLATE_TOKEN.ToString()))
+                {
+                    if (control != null) control.Text = Selmerix.Localization.TextHelper.Format(text);
+                    else menuItem.Text = Selmerix.Localization.TextHelper.Format(text);
+                }
+                if (control != null)
+                    SetDesignerTexts(control is System.Windows.Forms.ToolStrip ? (System.Collections.IEnumerable)((System.Windows.Forms.ToolStrip)control).Items : control.Controls);
+                if (subMenu != null && subMenu.HasDropDownItems)
+                    SetDesignerTexts(subMenu.DropDownItems);
+            }
         }
 
         /// <summary>
@@ -204,8 +231,9 @@ namespace Lane_GUI
                 }
                 // its lighting adjustment thread (the update timer triggers it online; going offline pauses it)
                 Lane_GUI_LightMeter.LightingAdjuster.Instance().Startup();
-                // the window's first view: the lane's details on top (their texts), its sensors below; then view
-                // changes show themselves
+                // the window's first view: the lane's details on top (their selection panels and texts), its sensors
+                // below; then view changes show themselves
+                SetupLaneSelectionPanels();
                 Event_LaneDetails_TopView_SelectionChanged(this, EventArgs.Empty);
                 ReturnFromSensorView();
                 EnsureMainViewVisible();

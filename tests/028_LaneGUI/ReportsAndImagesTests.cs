@@ -107,11 +107,15 @@ namespace Intellispec.Tests
                 return buttons.Select(b => b.Bounds).ToArray();
             }
 
-            // The window's title, the lane button's text and the alarms menu's title.
+            // The window's title, the lane button's text, the alarms menu's title, an item of it and of a sub-menu, a label
+            // and the first of the lane details' selections.
             public string[] Texts()
             {
-                return (string[])Lane.Invoke(new Func<string[]>(() => new[] { Lane.Text, ((Control)Lane.GetType().GetField("laneButton1", Private).GetValue(Lane)).Text,
-                    ((ToolStripItem)Lane.GetType().GetField("tslAlarmsTitle", Private).GetValue(Lane)).Text }));
+                Func<string, object> field = name => Lane.GetType().GetField(name, Private).GetValue(Lane);
+                return (string[])Lane.Invoke(new Func<string[]>(() => new[] { Lane.Text, ((Control)field("laneButton1")).Text,
+                    ((ToolStripItem)field("tslAlarmsTitle")).Text, ((ToolStripItem)field("tsmiViewClearAlarms")).Text,
+                    ((ToolStripItem)field("tsmiLaneSummaryReport")).Text, ((Control)field("labelLaneInspection1")).Text,
+                    ((Control)field("punchPanel_LaneDetailsTopView")).Controls[0].Text }));
             }
 
             // Whether the window takes a user's clicks: the form is enabled, and so is its X window (under Mono the
@@ -269,11 +273,13 @@ namespace Intellispec.Tests
         }
 
         // The lane's name as its configuration gives it on its button and in the window's title, and the alarms menu's
-        // title from the text tables.
+        // title from the text tables; the menus' items and the labels as the designer names them, translated (without
+        // its must-translate mark), and the lane details' selections named.
         [Fact]
         public void TheWindowShowsTheLanesName()
         {
-            Assert.Equal(new[] { "Lane Lane 5 Overview", "Lane 5", "Alarms Menu" }, m_lane.Driver.Texts());
+            Assert.Equal(new[] { "Lane Lane 5 Overview", "Lane 5", "Alarms Menu", "View/Clear Alarms", "Lane Summary Report", "Inspection:", "Trend Graphs" },
+                m_lane.Driver.Texts());
         }
 
         // The window takes no clicks until System_Overview hands it the user (LaneRemote.SetUser), then it takes them.

@@ -4,6 +4,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Tcp;
 using System.Text.RegularExpressions;
@@ -154,14 +155,35 @@ namespace Intellispec.Tests
             Assert.Equal(OnlineState.OFFLINE, TwoLaneSystem.Lane(2).GetOnline());
         }
 
+        // A lane's button makes it the active lane and brings its window (another process's) in front of the others.
         [Fact]
         public void ALaneButtonOpensThatLane()
         {
             OverviewProbe probe = m_system.Probe;
+            probe.Handle(Overview, "Event_LaneButton_Click", "m_LaneButtons", 0);
+            Assert.Equal("Lane Line A Overview", TopWindowName(300, 300));
             probe.Handle(Overview, "Event_LaneButton_Click", "m_LaneButtons", 1);
+            Assert.Equal("Lane Line B Overview", TopWindowName(300, 300));
             Assert.Equal(2, probe.Global(Overview, "ActiveLaneID"));
             Assert.False((bool)probe.Value(Overview, "m_timerStateDisplay", "IsEnabled"));
         }
+
+        /// <summary>The name of the window the X server shows on top at a point of the screen.</summary>
+        static string TopWindowName(int x, int y)
+        {
+            IntPtr display = XOpenDisplay(IntPtr.Zero), child, name;
+            int childX, childY;
+            XTranslateCoordinates(display, XDefaultRootWindow(display), XDefaultRootWindow(display), x, y, out childX, out childY, out child);
+            XFetchName(display, child, out name);
+            XCloseDisplay(display);
+            return Marshal.PtrToStringAnsi(name);
+        }
+
+        [DllImport("libX11.so.6")] static extern IntPtr XOpenDisplay(IntPtr name);
+        [DllImport("libX11.so.6")] static extern IntPtr XDefaultRootWindow(IntPtr display);
+        [DllImport("libX11.so.6")] static extern int XTranslateCoordinates(IntPtr display, IntPtr source, IntPtr destination, int x, int y, out int destinationX, out int destinationY, out IntPtr child);
+        [DllImport("libX11.so.6")] static extern int XFetchName(IntPtr display, IntPtr w, out IntPtr name);
+        [DllImport("libX11.so.6")] static extern int XCloseDisplay(IntPtr display);
 
         [Fact]
         public void TheStatisticsMenuResetsALanesStatistics()
