@@ -238,6 +238,7 @@ namespace SupportPackaging {
       m_text.Add("@Export", Str.Export.File);
       m_text.Add("@Gather Information", Str.Gather_Information.Dflt);
       m_text.Add("@Support Packaging", Str.Support_Packaging.Dflt);
+      m_text.Add("@Language Settings", Str.Language_Settings.Dflt);
       ReSetText();
     }
 
@@ -247,6 +248,9 @@ namespace SupportPackaging {
       SetStepName(1, GetText("@Gather Information"));
       SetStepName(2, GetText("@Export"));
       SetWizardName2(GetText("@Support Packaging"));
+      // The language button's caption, in two lines of its width (its art is a blank placeholder).
+      btnWorld.Font = new Font(Font.FontFamily, 9.75F, FontStyle.Bold);
+      btnWorld.Text = GetText("@Language Settings");
       BaseReSetText();
       ucSupportWizardPanels.ReSetText();
       // Translated labels can resize the form, so its old bounds are restored.

@@ -135,7 +135,7 @@ namespace PopupDialogLib
 				}
 
 			Image image = ThemesManagerV2.Instance().GetImage(this.GetIcon());
-			e.Graphics.DrawImage(image, new Rectangle(Point.Empty, this.Size));
+			e.Graphics.DrawImage(image, this.LampBounds);
 
 			if(this.IsSelected)
 				{
@@ -151,6 +151,12 @@ namespace PopupDialogLib
 					e.Graphics.DrawArc(whitePen, 2, 2, size.Width - 4, size.Height - 4, 0, 360);
 					}
 				}
+			}
+
+		/// <summary>Where the lamp is drawn: the whole control (LEDV2 writes its text beside it).</summary>
+		protected virtual Rectangle LampBounds
+			{
+			get { return new Rectangle(Point.Empty, this.Size); }
 			}
 
 		private void OnLayoutVisibilityChanged()

@@ -46,5 +46,35 @@ namespace PopupDialogLib
 		public PopupDialogLib.ShowMode _ShowBounds { get; set; }
 		public System.Windows.Forms.Padding _TextPadding { get; set; }
 		public System.Drawing.ContentAlignment _TextPosition { get; set; }
+
+		/// <summary>The lamp in a square of the LED's height at the left, its text right of it.</summary>
+		protected override Rectangle LampBounds
+		{
+			get { return new Rectangle(0, 0, Height, Height); }
+		}
+
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			base.OnPaint(e);
+			if (LayoutVisibility == LayoutVisibility.PlaceHolder)
+				return;
+			int left = Height + _LEDToTextHGap;
+			TextRenderer.DrawText(e.Graphics, Text, Font, new Rectangle(left, 0, Width - left, Height), ForeColor,
+				TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.EndEllipsis);
+		}
+
+		/// <summary>As wide as its lamp and text.</summary>
+		public override Size GetPreferredSize(Size proposedSize)
+		{
+			return new Size(Height + _LEDToTextHGap + TextRenderer.MeasureText(Text, Font).Width, Height);
+		}
+
+		protected override void OnTextChanged(EventArgs e)
+		{
+			base.OnTextChanged(e);
+			if (Parent != null)
+				Parent.PerformLayout(this, "Text");
+			Invalidate();
+		}
 	}
 }

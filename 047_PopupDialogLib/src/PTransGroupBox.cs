@@ -4,14 +4,17 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using GUIElementsLib;
+using Misc.GUI;
 
 namespace PopupDialogLib
 {
 	/// <summary>
 	/// A rounded panel that groups controls over a vertical gradient of its BackGroundColor.
-	/// RadioButtonsUpdated is raised when a check box or radio button inside it changes.
+	/// RadioButtonsUpdated is raised when a check box or radio button inside it changes. Its
+	/// background is handed on to the see-through controls inside it (IBackground): the gradient's
+	/// bitmap, or with an image the parent's background (as PTransPanel).
 	/// </summary>
-	public class PTransGroupBox : Panel
+	public class PTransGroupBox : Panel, IBackground
 	{
 		public enum BackColors
 		{
@@ -44,6 +47,9 @@ namespace PopupDialogLib
 		}
 
 		private BackColors m_backGroundColor = BackColors.LightGreen;
+		private readonly BackgroundPainter m_painter;
+		private Bitmap m_background;
+		private IntPtr m_hBackground = IntPtr.Zero;
 
 		public event EventHandler RadioButtonsUpdated;
 
@@ -51,13 +57,14 @@ namespace PopupDialogLib
 		{
 			SetStyle(ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.UserPaint |
 				ControlStyles.AllPaintingInWmPaint, true);
+			m_painter = new BackgroundPainter(this);
 		}
 
 		[DefaultValue(BackColors.LightGreen)]
 		public BackColors BackGroundColor
 		{
 			get { return m_backGroundColor; }
-			set { m_backGroundColor = value; Invalidate(true); }
+			set { m_backGroundColor = value; FreeBackground(); Invalidate(true); }
 		}
 
 		protected override void OnControlAdded(ControlEventArgs e)
@@ -101,9 +108,26 @@ namespace PopupDialogLib
 				return;
 			if (BackgroundImage != null || m_backGroundColor == BackColors.Image)
 			{
-				base.OnPaintBackground(e);
+				if (!(Parent is IBackground))
+					base.OnPaintBackground(e);
+				else
+				{
+					// The image over a copy of the parent's background, which the controls inside copy too.
+					m_painter.Paint(e.Graphics, null);
+					if (BackgroundImage != null)
+						e.Graphics.DrawImage(BackgroundImage, ClientRectangle);
+				}
 				return;
 			}
+			e.Graphics.DrawImage(GetBackground(), 0, 0);
+		}
+
+		/// <summary>The gradient of BackGroundColor at the group's size, drawn once per size.</summary>
+		private Bitmap GetBackground()
+		{
+			if (m_background != null && m_background.Size == Size)
+				return m_background;
+			FreeBackground();
 			Color top, bottom;
 			if (m_backGroundColor == BackColors.LightBlue)
 			{
@@ -115,8 +139,38 @@ namespace PopupDialogLib
 				top = ProjectColors.LightGreenBackFadeColor;
 				bottom = ProjectColors.LightGreenBackColor;
 			}
+			m_background = new Bitmap(Width, Height);
+			using (Graphics g = Graphics.FromImage(m_background))
 			using (LinearGradientBrush brush = new LinearGradientBrush(ClientRectangle, top, bottom, LinearGradientMode.Vertical))
-				e.Graphics.FillRectangle(brush, ClientRectangle);
+				g.FillRectangle(brush, ClientRectangle);
+			m_hBackground = m_background.GetHbitmap();
+			return m_background;
+		}
+
+		private void FreeBackground()
+		{
+			if (m_hBackground != IntPtr.Zero)
+				GDI.DeleteObject(m_hBackground);
+			m_hBackground = IntPtr.Zero;
+			if (m_background != null)
+				m_background.Dispose();
+			m_background = null;
+		}
+
+		IntPtr IBackground.GetBackgroundBitmap()
+		{
+			if (BackgroundImage != null || m_backGroundColor == BackColors.Image || Width <= 0 || Height <= 0)
+				return m_painter.GetHBackgroundBitmap();
+			GetBackground();
+			return m_hBackground;
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			FreeBackground();
+			if (disposing)
+				m_painter.Dispose();
+			base.Dispose(disposing);
 		}
 	}
 }

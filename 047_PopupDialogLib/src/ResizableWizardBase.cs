@@ -122,13 +122,17 @@ namespace PopupDialogLib
 			ResumeLayout(false);
 		}
 
-		/// <summary>Places Back/Next, OK and Cancel in the bottom right corner of the form as it is sized now.</summary>
+		/// <summary>
+		/// Places Back/Next, OK and Cancel in the bottom right corner of the form as it is sized now: OK
+		/// left of Cancel (as 017 places them), and room left of OK for a wizard's own button of OK's
+		/// size (017's and 022's language button stand there).
+		/// </summary>
 		protected void ReSetDisplayParameters()
 		{
 			int x = ClientSize.Width - 12;
-			foreach (Control b in new Control[] { transButtonOK, transButtonCancel, _pTransNavigationBar })
+			foreach (Control b in new Control[] { transButtonCancel, transButtonOK, _pTransNavigationBar })
 			{
-				x -= b.Width + 10;
+				x -= b.Width + (b == _pTransNavigationBar ? transButtonOK.Width + 20 : 10);
 				b.Location = new Point(x, ClientSize.Height - 90);
 				b.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
 			}
@@ -284,8 +288,11 @@ namespace PopupDialogLib
 			m_stepLabels[index].Enabled = enable;
 		}
 
-		/// <summary>Whether the wizard may be closed with OK and with Cancel.</summary>
-		public void AllowClose(bool allowOK, bool allowCancel)
+		/// <summary>
+		/// Whether the wizard may be closed with Cancel and with OK (the wizards allow Cancel unless a
+		/// job runs, OK once their work is done: 022's once the package is copied).
+		/// </summary>
+		public void AllowClose(bool allowCancel, bool allowOK)
 		{
 			transButtonOK.Enabled = allowOK;
 			transButtonCancel.Enabled = allowCancel;

@@ -19,6 +19,7 @@ namespace PopupDialogLib
 		private int m_upDownWidth;
 		private bool m_syncing;
 		private bool m_isTrackingOrSpinning;
+		private readonly BackgroundPainter m_painter;
 
 		public event EventHandler ValueChanged;
 		public event EventHandler IsTrackingOrSpinningChanged;
@@ -33,6 +34,19 @@ namespace PopupDialogLib
 			m_upDown.IsSpinningChanged += (s, e) => SetTracking(m_upDown._IsSpinning);
 			Controls.Add(m_track);
 			Controls.Add(m_upDown);
+			m_painter = new BackgroundPainter(this);
+		}
+
+		/// <summary>
+		/// See-through over an IBackground parent, the slider copies that background as the other
+		/// see-through controls do (under Mono the parent painted it at the parent's own offset).
+		/// </summary>
+		protected override void OnPaintBackground(PaintEventArgs e)
+		{
+			if (BackColor.A < 255 && Parent is IBackground)
+				m_painter.Paint(e.Graphics, null);
+			else
+				base.OnPaintBackground(e);
 		}
 
 		public decimal MinValue

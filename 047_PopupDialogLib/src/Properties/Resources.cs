@@ -25,6 +25,26 @@ namespace PopupDialogLib.Properties
 			return image;
 		}
 
+		/// <summary>
+		/// A drop-down list's row (DropDownList draws its rows on it and has no background of its
+		/// own): an opaque light face, a row of text high, as blank art showed black rows.
+		/// </summary>
+		private static Bitmap ItemFace(string name)
+		{
+			Bitmap image;
+			lock (s_images)
+			{
+				if (!s_images.TryGetValue(name, out image))
+				{
+					image = new Bitmap(88, 40);
+					using (Graphics g = Graphics.FromImage(image))
+						g.Clear(GUIElementsLib.ProjectColors.LightBlueBackFadeColor);
+					s_images[name] = image;
+				}
+			}
+			return image;
+		}
+
 		internal static Bitmap Back { get { return Placeholder("Back"); } }
 		internal static Bitmap Back_grayed { get { return Placeholder("Back_grayed"); } }
 		internal static Bitmap Back_pressed { get { return Placeholder("Back_pressed"); } }
@@ -37,8 +57,8 @@ namespace PopupDialogLib.Properties
 		internal static Bitmap CancelDisabled { get { return Placeholder("CancelDisabled"); } }
 		internal static Bitmap CancelPressed { get { return Placeholder("CancelPressed"); } }
 		internal static Bitmap Cancel_SM { get { return Placeholder("Cancel_SM"); } }
-		internal static Bitmap ComboBoxMenuItem_LG { get { return Placeholder("ComboBoxMenuItem_LG"); } }
-		internal static Bitmap ComboBoxMenuItem_XL { get { return Placeholder("ComboBoxMenuItem_XL"); } }
+		internal static Bitmap ComboBoxMenuItem_LG { get { return ItemFace("ComboBoxMenuItem_LG"); } }
+		internal static Bitmap ComboBoxMenuItem_XL { get { return ItemFace("ComboBoxMenuItem_XL"); } }
 		internal static Bitmap KeyboardBackgroundBitmap { get { return Placeholder("KeyboardBackgroundBitmap"); } }
 		internal static Bitmap Next { get { return Placeholder("Next"); } }
 		internal static Bitmap Next_grayed { get { return Placeholder("Next_grayed"); } }
