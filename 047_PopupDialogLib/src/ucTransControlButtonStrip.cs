@@ -57,6 +57,8 @@ namespace PopupDialogLib
 					btn.AutoSize = false;
 					// Drawn over the parent's background (no face), in the picture buttons' colour.
 					btn.ForeColor = SystemColors.ControlText;
+					// A caption wider than the button ("Language") takes a smaller font, as it fits.
+					btn._AutoAdjustFontSize = true;
 					btn.Text = button == ControlButton.Help ? "?" : button.ToString();
 					return btn;
 			}

@@ -11,7 +11,7 @@ namespace PopupDialogLib
 	/// InternalPageIndex order); the page of the pressed button is shown, the others hidden.
 	/// </summary>
 	[Designer(typeof(DesignUcTransTabControl))]
-	public class ucTransTabControl : UserControl, System.ComponentModel.ISupportInitialize
+	public class ucTransTabControl : UserControl, System.ComponentModel.ISupportInitialize, IBackground
 	{
 		// Designer code brackets its settings with BeginInit/EndInit; nothing waits for them here.
 		void System.ComponentModel.ISupportInitialize.BeginInit() { }
@@ -33,6 +33,26 @@ namespace PopupDialogLib
 		{
 			SetStyle(ControlStyles.SupportsTransparentBackColor | ControlStyles.OptimizedDoubleBuffer, true);
 			BackColor = Color.Transparent;
+			m_painter = new BackgroundPainter(this);
+		}
+
+		private readonly BackgroundPainter m_painter;
+
+		/// <summary>
+		/// See-through over an IBackground parent, the control copies its background and hands it on
+		/// to its pages (IBackground), as PTransPanel does.
+		/// </summary>
+		protected override void OnPaintBackground(PaintEventArgs e)
+		{
+			if (BackColor.A < 255 && Parent is IBackground)
+				m_painter.Paint(e.Graphics, null);
+			else
+				base.OnPaintBackground(e);
+		}
+
+		IntPtr IBackground.GetBackgroundBitmap()
+		{
+			return m_painter.GetHBackgroundBitmap();
 		}
 
 		public BackgroundMode _BackgroundMode { get; set; }
@@ -151,6 +171,8 @@ namespace PopupDialogLib
 			{
 				PTransTextButtonV2 btn = new PTransTextButtonV2();
 				btn.AutoSize = false;
+				// Drawn over the parent's background (no face), in the picture buttons' dark colour (as the button strip's).
+				btn.ForeColor = SystemColors.ControlText;
 				btn.Text = page.Text;
 				btn.Tag = page;
 				btn.Bounds = new Rectangle(x, 0, m_buttonMinimumSize.Width, m_buttonMinimumSize.Height);

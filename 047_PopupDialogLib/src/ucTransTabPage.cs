@@ -6,7 +6,7 @@ namespace PopupDialogLib
 {
 	/// <summary>A page of ucTransTabControl; its Text is the caption of its tab button.</summary>
 	[Designer(typeof(DesignUcTransTabPage))]
-	public class ucTransTabPage : Panel
+	public class ucTransTabPage : Panel, IBackground
 	{
 		private BackgroundMode m_backgroundMode = BackgroundMode.Transparent;
 
@@ -14,6 +14,27 @@ namespace PopupDialogLib
 		{
 			SetStyle(ControlStyles.SupportsTransparentBackColor, true);
 			BackColor = Color.Transparent;
+			m_painter = new BackgroundPainter(this);
+		}
+
+		private readonly BackgroundPainter m_painter;
+
+		/// <summary>
+		/// Transparent, over an IBackground parent the page is a copy of its background whatever its
+		/// BackColor (the designers colour the pages only to tell them apart), and hands it on to the
+		/// controls on it (IBackground).
+		/// </summary>
+		protected override void OnPaintBackground(PaintEventArgs e)
+		{
+			if ((m_backgroundMode == BackgroundMode.Transparent || m_backgroundMode == BackgroundMode.UseParentImage) && Parent is IBackground)
+				m_painter.Paint(e.Graphics, null);
+			else
+				base.OnPaintBackground(e);
+		}
+
+		System.IntPtr IBackground.GetBackgroundBitmap()
+		{
+			return m_painter.GetHBackgroundBitmap();
 		}
 
 		/// <summary>The position of the page among the tabs.</summary>

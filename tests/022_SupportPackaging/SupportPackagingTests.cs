@@ -145,6 +145,24 @@ namespace Intellispec.Tests
             return zip;
         }
 
+        // Standalone the wizard shows its language button left of OK: a click at Cancel, at the
+        // language button and at OK each reaches that button (the language button lay over Cancel),
+        // and Cancel may close the wizard before a package is copied.
+        [Fact]
+        public void CancelAndTheLanguageButtonCanEachBeClicked()
+        {
+            WithWizard(Run.TempFolder(), (form, panels) => form.Invoke(new Action(() =>
+            {
+                foreach (string name in new[] { "transButtonCancel", "btnWorld", "transButtonOK" })
+                {
+                    var button = (Control)Field(form, name);
+                    Assert.True(button.Visible, name);
+                    Assert.Same(button, form.GetChildAtPoint(new System.Drawing.Point(button.Left + button.Width / 2, button.Top + button.Height / 2)));
+                }
+                Assert.True(((Control)Field(form, "transButtonCancel")).Enabled);
+            })));
+        }
+
         [Fact]
         public void ThePackageHoldsTheGatheredFilesAndTheIssueDescription()
         {

@@ -209,4 +209,77 @@ namespace Intellispec.Tests
             }
         }
     }
+
+    // The see-through controls copy the background of the IBackground parent they stand in (a
+    // transparent BackColor paints black under Mono).
+    public class SeeThroughControlsTests : IDisposable
+    {
+        // The lamps' images come from IntellispecResources.exe in the working folder, as in the programs.
+        readonly string m_cwd = Directory.GetCurrentDirectory();
+        public SeeThroughControlsTests() { Directory.SetCurrentDirectory(Run.Bin); }
+        public void Dispose() { Directory.SetCurrentDirectory(m_cwd); }
+
+        static System.Drawing.Bitmap Shot(Control c)
+        {
+            var shot = new System.Drawing.Bitmap(c.Width, c.Height);
+            c.DrawToBitmap(shot, new System.Drawing.Rectangle(System.Drawing.Point.Empty, shot.Size));
+            return shot;
+        }
+
+        // FormAlarmConfigurationV2's sliders: labels in a table in a group box (its green gradient).
+        [Fact]
+        public void AControlInAGroupBoxGetsTheGroupsBackground()
+        {
+            using (var form = new Form { ClientSize = new System.Drawing.Size(400, 300) })
+            {
+                var group = new PTransGroupBox { Bounds = new System.Drawing.Rectangle(10, 10, 380, 280) };
+                var table = new PTransTableLayoutPanel { Bounds = new System.Drawing.Rectangle(20, 30, 300, 200) };
+                var label = new PTransLabelV2 { AutoSize = false, Size = new System.Drawing.Size(200, 40) };
+                table.Controls.Add(label);
+                group.Controls.Add(table);
+                form.Controls.Add(group);
+                form.Show();
+                using (var groupShot = Shot(group))
+                using (var labelShot = Shot(label))
+                {
+                    // The label's corner is the group's pixel where the label lies (the table lays it out).
+                    System.Drawing.Color expected = groupShot.GetPixel(table.Left + label.Left + 2, table.Top + label.Top + 2), actual = labelShot.GetPixel(2, 2);
+                    Assert.True(expected.G > 200, expected.ToString());
+                    Assert.True(Math.Abs(expected.R - actual.R) + Math.Abs(expected.G - actual.G) + Math.Abs(expected.B - actual.B) < 12, expected + " " + actual);
+                }
+            }
+        }
+
+        // frmViewAlarms: an alarm's LED shows its name beside the lamp, and is as wide as both.
+        [Fact]
+        public void AnLEDShowsItsTextBesideItsLamp()
+        {
+            using (var form = new Form { ClientSize = new System.Drawing.Size(600, 200) })
+            {
+                var group = new PTransGroupBox { Bounds = new System.Drawing.Rectangle(10, 10, 580, 180), BackGroundColor = PTransGroupBox.BackColors.LightBlue };
+                var led = new LEDV2 { Location = new System.Drawing.Point(10, 10), Height = 65, _LEDToTextHGap = 10, Text = "TooManyRejects",
+                    Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericSansSerif, 18f, System.Drawing.FontStyle.Bold) };
+                led.Width = led.GetPreferredSize(System.Drawing.Size.Empty).Width;
+                group.Controls.Add(led);
+                form.Controls.Add(group);
+                form.Show();
+                Assert.True(led.Width > 65 + 10 + 150, led.Width.ToString());
+                GUIElementsLib.ProjectFileLocations.BaseDrive = Run.TempFolder();   // the themes' folder
+                try
+                {
+                    IntellispecResources.IconPool.EnsureLoaded();
+                    using (var shot = Shot(led))
+                    {
+                        var textArea = Enumerable.Range(75, shot.Width - 75).SelectMany(x => Enumerable.Range(0, shot.Height).Select(y => shot.GetPixel(x, y))).ToList();
+                        Assert.Contains(textArea, c_ => c_.R + c_.G + c_.B < 200);     // the text's ink
+                        Assert.True(shot.GetPixel(shot.Width - 1, 1).B > 200);          // over the group's light blue, not black
+                    }
+                }
+                finally
+                {
+                    GUIElementsLib.ProjectFileLocations.ResetBaseDriveAndDirectory();
+                }
+            }
+        }
+    }
 }
