@@ -212,7 +212,7 @@ namespace Intellispec.Tests
 
             probe.LoginAction(Overview, "ChangePassword", "System_Overview.FormChangePassword", true, "txtOldPassword=secret", "txtNewPassword=newer", "txtConfirm=newer");
             probe.LoginAction(Overview, "Logout");
-            Assert.Equal("NoUser", probe.Value(Overview, "loginControl1", "UserName"));
+            Assert.Equal("", probe.Value(Overview, "loginControl1", "UserName"));
             probe.LoginAction(Overview, "SwitchUser", login, true, "cmbUserName=Alice", "textBoxPassword=newer");
             Assert.Equal("Alice", probe.Value(Overview, "loginControl1", "UserName"));
             probe.LoginAction(Overview, "Logout");

@@ -85,7 +85,7 @@ namespace Misc.Intellispec
         public UserID ID { get { return m_id; } }
 
         public static readonly User SelmerixTech = BuiltIn(BuiltInUsers.SelmerixTech);
-        public static readonly User NoUser = BuiltIn(BuiltInUsers.NoUser);
+        public static readonly User NoUser = new User("", (UserID)BuiltInUsers.NoUser); // (nameless: the login control offers "Log In")
         public static readonly User AutoLearn = BuiltIn(BuiltInUsers.AutoLearn);
         public static readonly User ExtendedIO = BuiltIn(BuiltInUsers.ExtendedIO);
         public static readonly User ScheduledReport = BuiltIn(BuiltInUsers.ScheduledReport);
