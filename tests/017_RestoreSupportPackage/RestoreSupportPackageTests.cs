@@ -62,10 +62,11 @@ namespace Intellispec.Tests
             return program;
         }
 
+        // (Mono marks a window as its thread's only once its handle is made: till then Invoke would run on the caller's thread.)
         Form Wizard()
         {
             return WaitFor(() => m_wizardFailure != null ? throw new InvalidOperationException("The wizard failed", m_wizardFailure)
-                : m_wizard != null && m_wizard.IsHandleCreated && m_wizard.Visible ? m_wizard : null, 30000);
+                : m_wizard != null && m_wizard.IsHandleCreated && m_wizard.Visible && m_wizard.InvokeRequired ? m_wizard : null, 30000);
         }
 
         // The dialog of type T that the wizard shows (on its thread; not one of another test's).

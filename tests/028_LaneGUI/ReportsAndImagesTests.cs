@@ -91,7 +91,7 @@ namespace Intellispec.Tests
 
             public void WaitForWindow()
             {
-                for (int i = 0; i < 1800 && !(Lane != null && Lane.IsHandleCreated); i++)
+                for (int i = 0; i < 1800 && !(Lane != null && Lane.IsHandleCreated && Lane.InvokeRequired); i++)
                     Thread.Sleep(100);
                 if (Lane == null || !Lane.IsHandleCreated) throw new TimeoutException("no lane window; open: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " " + f.Text)));
                 // Hidden: under Xvfb its painting keeps its thread too busy to show the dialogs.

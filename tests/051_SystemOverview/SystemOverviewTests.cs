@@ -200,7 +200,7 @@ namespace Intellispec.Tests
         {
             for (int i = 0; i < 300; i++)
             {
-                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().FullName == formType && f.IsHandleCreated);
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().FullName == formType && f.IsHandleCreated && f.InvokeRequired);
                 if (form != null) return form;
                 Thread.Sleep(100);
             }
