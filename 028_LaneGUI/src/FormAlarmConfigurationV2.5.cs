@@ -170,7 +170,7 @@ namespace Lane_GUI
 
 		private AlarmSettingsContext GetOriginalContext(AlarmSourceEx source, Enum alarm)
 		{
-			if (source == null) return null;
+			if (source == null || alarm == null) return null;   // (no alarm selected yet: nothing to edit)
 			return new AlarmSettingsContext(alarm, source, m_originalLaneConfigurationByLaneIndex[source.LaneID - 1].AlarmConfiguration);
 		}
 

@@ -71,7 +71,7 @@ namespace LaneConfigurationLib
                         // unfinished save may have left the file in a bad state.
                         if ((mutex == null) || mutex.AcquiredFromAbandonded)
                         {
-                            string sName = Process.GetCurrentProcess().ProcessName;
+                            string sName = Misc.UtilityClasses.ProcessUtility.GetProcessName(Process.GetCurrentProcess());
                             // This if ends up being true the first time LaneConfiguration.Load is called by Lane_GUI, to find out what the lane ID is.
                             if ((sName == "Lane_GUI") && (Misc.Intellispec.GlobalSettings.LaneID == laneID))
                             {

@@ -63,7 +63,7 @@ namespace LaneConfigurationLib
 
             // The check is on the process name only, so any executable named Lane_GUI passes the
             // first half of the test.
-            string p = System.Diagnostics.Process.GetCurrentProcess().ProcessName;
+            string p = Misc.UtilityClasses.ProcessUtility.GetProcessName(System.Diagnostics.Process.GetCurrentProcess());
 
             // A Lane_GUI process may write only the file of the lane it runs for. For example,
             // with GlobalSettings.LaneID at 2, a call with laneID 3 is refused unless

@@ -196,6 +196,18 @@ namespace Intellispec.Tests
             Assert.True(TwoLaneSystem.Lane(2).GetStatisticsLastReset() > before);
         }
 
+        // A lane that the overview started (as /usr/bin/mono-sgen …/Lane_GUI.exe) may save its own configuration.
+        [Fact]
+        public void ALaneSavesItsConfiguration()
+        {
+            ProjectFileLocations.BaseDrive = m_system.Base;
+            string path = ProjectFileLocations.BuildLaneConfigurationFilePath(2);
+            ProjectFileLocations.ResetBaseDriveAndDirectory();
+            bool recording = !File.ReadAllText(path).Contains("<save_defective_images>True<");
+            TwoLaneSystem.Lane(2).SetDefectWritingInfo(new DefectWritingInfo { DefectRecordingEnabled = recording });
+            Assert.Contains("<save_defective_images>" + recording + "</save_defective_images>", File.ReadAllText(path));
+        }
+
         // The login menu: log in (Switch User, answered with Alice's password), which the overview shows and hands
         // to each lane (the lane logs the change); change the password; log out, and in with the new password.
         [Fact]

@@ -155,7 +155,7 @@ namespace RestoreSupportPackage
                                 // those apps to pick up.
                                 if( GlobalSettings.LaneID == 0 || GlobalSettings.IsLaneOnly )
                                 {
-                                    string processName = Process.GetCurrentProcess().ProcessName.Trim().ToLowerInvariant();
+                                    string processName = Misc.UtilityClasses.ProcessUtility.GetProcessName(Process.GetCurrentProcess()).Trim().ToLowerInvariant();
 
                                     bool doLog = false;
                                     if( GlobalSettings.LaneID == 0 )

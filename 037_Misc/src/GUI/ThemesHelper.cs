@@ -37,7 +37,7 @@ namespace Misc.GUI
         /// <summary>True when the running program is System_Overview.</summary>
         public static bool SystemOverviewApp()
         {
-            return string.Equals(System.Diagnostics.Process.GetCurrentProcess().ProcessName, "System_Overview", StringComparison.OrdinalIgnoreCase)
+            return string.Equals(Misc.UtilityClasses.ProcessUtility.GetProcessName(System.Diagnostics.Process.GetCurrentProcess()), "System_Overview", StringComparison.OrdinalIgnoreCase)
                 || string.Equals(AppDomain.CurrentDomain.FriendlyName, "System_Overview.exe", StringComparison.OrdinalIgnoreCase);
         }
 
