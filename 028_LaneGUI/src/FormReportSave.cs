@@ -35,7 +35,7 @@ namespace Lane_GUI
             ucTransControlButtonStrip buttons = new ucTransControlButtonStrip { Dock = DockStyle.Right, _ShowButtons = ControlButtons.OK | ControlButtons.Cancel };
             buttons.ButtonClicked += (sender, e) => DialogResult = e.ButtonClicked == ControlButton.OK ? DialogResult.OK : DialogResult.Cancel;
 
-            TableLayoutPanel layout = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 1 };
+            TableLayoutPanel layout = new PTransTableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 1 };   // (hands the form's background on to the buttons)
             layout.RowStyles.Add(new RowStyle(SizeType.AutoSize));
             layout.RowStyles.Add(new RowStyle(SizeType.Percent, 100));
             layout.RowStyles.Add(new RowStyle(SizeType.Absolute, 60));

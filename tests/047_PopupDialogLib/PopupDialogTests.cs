@@ -250,6 +250,26 @@ namespace Intellispec.Tests
             }
         }
 
+        // Lane_GUI's report save dialog (Lane Summary's file): its Cancel and OK stand on the dialog's background.
+        [Fact]
+        public void TheReportSaveDialogsButtonsAreNotBlack()
+        {
+            Type type = typeof(Lane_GUI.DefectWritingInfo).Assembly.GetType("Lane_GUI.FormReportSave", true);
+            string folder = Run.TempFolder();
+            using (var form = (Form)Activator.CreateInstance(type, "LaneSummary", Path.Combine(folder, "LaneSummary.xlsx"), "LaneSummary.xlsx", 0))
+            {
+                form.CreateControl();   // (not shown: a shown PShadowForm logs under its entry assembly's name, which the tests lack)
+                form.PerformLayout();
+                Control strip = form.Controls[0].Controls.OfType<ucTransControlButtonStrip>().Single();
+                Control button = strip.Controls.Cast<Control>().First(c_ => c_.Text == "OK");
+                using (var shot = Shot(button))
+                {
+                    System.Drawing.Color corner = shot.GetPixel(2, 2);
+                    Assert.True(corner.R + corner.G + corner.B > 300, corner.ToString());
+                }
+            }
+        }
+
         // frmViewAlarms: an alarm's LED shows its name beside the lamp, and is as wide as both.
         [Fact]
         public void AnLEDShowsItsTextBesideItsLamp()
