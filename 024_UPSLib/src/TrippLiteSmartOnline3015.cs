@@ -85,6 +85,9 @@ namespace UPSLib
             // Add the handler to the Activated event, to hide the window as soon as it appears.
             // This is needed because the window has to be visible for device messages to work normally.
             this.Activated += new EventHandler(HiddenWindow_Activated);
+            // Under Mono a window that takes no activation is never activated: hidden once shown as well (it lay over
+            // System_Overview's tool bar).
+            this.Shown += new EventHandler(HiddenWindow_Activated);
         }
 
         /// <summary>

@@ -6,6 +6,16 @@ namespace Intellispec.Tests
 {
     public class UPSTests
     {
+        // The hidden window that watches for device changes leaves the screen once shown (it lay over System_Overview's tool bar).
+        [Fact]
+        public void TheDeviceWatchWindowDoesNotStayOnTheScreen()
+        {
+            var window = (System.Windows.Forms.Form)typeof(TrippLiteSmartOnline3015).GetField("_hiddenWindow", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .GetValue(TrippLiteSmartOnline3015.Instance());
+            System.Windows.Forms.Application.DoEvents();
+            Assert.False(window.Visible);
+        }
+
         [Fact]
         public void TheUpsStateAndItsChangesAreReadAndARemovedUpsIsNoticed()
         {
