@@ -95,7 +95,8 @@ namespace Intellispec.Tests
             program.Start();
             try
             {
-                Form form = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f_ => f_.GetType() == wizardType), 30000);
+                // (once Mono has made its window on the wizard's thread: till then Invoke would run on this thread)
+                Form form = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f_ => f_.GetType() == wizardType && f_.IsHandleCreated && f_.InvokeRequired), 30000);
                 Control panels = (Control)Field(form, "ucSupportWizardPanels");
                 test(form, panels);
                 // OK closes the wizard (a close from outside the wizard's buttons is refused).
