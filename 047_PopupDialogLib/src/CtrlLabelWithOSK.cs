@@ -91,18 +91,21 @@ namespace PopupDialogLib
 				UserStringChanged(this, m_txtUser.Text);
 		}
 
+		/// <summary>The keyboard types into the text the user sees; its OK sets the text typed, else the text stays.</summary>
 		private void Event_txtUser_Click(object sender, EventArgs e)
 		{
+			string before = m_txtUser.Text;
 			using (KeyboardPopup keyboard = new KeyboardPopup())
-			using (TextBox edit = new TextBox())
 			{
-				edit.Text = m_txtUser.Text;
 				keyboard.Text = _OSKTitle ?? _LabelTitle;
 				keyboard._DisabledCharacters = _DisabledCharacters;
 				keyboard.AddAllowedCharacters(m_allowedCharacters);
-				keyboard.TargetControl = edit;
-				if (keyboard.ShowDialog(FindForm()) == DialogResult.OK)
-					SetUserString(edit.Text);
+				keyboard.TargetControl = m_txtUser;
+				bool ok = keyboard.ShowDialog(FindForm()) == DialogResult.OK;
+				string typed = m_txtUser.Text;
+				m_txtUser.Text = before;
+				if (ok)
+					SetUserString(typed);
 			}
 		}
 	}

@@ -43,7 +43,7 @@ namespace Intellispec.Tests
         // Shows a box and answers it with a key press once it is up, as the user's keyboard would.
         // An exception while the box is up (painting it, say) fails the test instead of opening
         // WinForms' error dialog.
-        static DialogResult ShowAndAnswer(Func<DialogResult> show, char key, Action<PMessageBoxDlg> look = null)
+        internal static DialogResult ShowAndAnswer(Func<DialogResult> show, char key, Action<PMessageBoxDlg> look = null)
         {
             Exception failure = null;
             System.Threading.ThreadExceptionEventHandler onError = (s, e) => failure = failure ?? e.Exception;
@@ -206,6 +206,45 @@ namespace Intellispec.Tests
                 keyboard.AddAllowedCharacters("h");
                 keyboard.Letter(2, 5);
                 Assert.Equal("i.h", box.Text);
+            }
+        }
+
+        // The name box of Lane_GUI's report and picture dialogs: a click opens the keyboard on the text the box shows,
+        // each key touched shows there at once, and Enter makes the name typed the box's own.
+        [Fact]
+        public void TheNameBoxShowsEachKeyAsItIsTyped()
+        {
+            PMessageBoxTests.AsAProgram();   // (a shown PShadowForm asks for its program)
+            using (var form = new Form())
+            {
+                var name = new CtrlLabelWithOSK { _UserString = "LaneSummary.xlsx" };
+                form.Controls.Add(name);
+                form.Show();
+                TextBox shown = name.Controls.OfType<TextBox>().Single();
+                string changed = null, failure = null;
+                name.UserStringChanged += (c_, s_) => changed = s_;
+                var timer = new Timer { Interval = 100 };
+                timer.Tick += (s_, e_) =>
+                {
+                    KeyboardPopup keyboard = Application.OpenForms.OfType<KeyboardPopup>().FirstOrDefault(f_ => f_.Visible);
+                    if (keyboard == null) return;
+                    timer.Dispose();
+                    Action<int, int> touch = (x, y) =>
+                    {
+                        foreach (string m in new[] { "OnMouseDown", "OnMouseUp" })
+                            typeof(Control).GetMethod(m, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(keyboard.kybd, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+                    };
+                    touch(65 + 104 + 5 * 72 + 36, 25 + 2 * 72 + 36);   // h
+                    string afterH = shown.Text;
+                    touch(29 + 104 + 7 * 72 + 36, 25 + 72 + 36);       // i
+                    if (afterH != "h" || shown.Text != "hi") failure = afterH + " / " + shown.Text;
+                    touch(65 + 104 + 9 * 72 + 20, 25 + 2 * 72 + 36);   // Enter
+                };
+                timer.Start();
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(shown, new object[] { EventArgs.Empty });
+                Assert.Null(failure);
+                Assert.Equal("hi", name._UserString);
+                Assert.Equal("hi", changed);
             }
         }
     }
