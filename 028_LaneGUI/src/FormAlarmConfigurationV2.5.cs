@@ -29,10 +29,10 @@ namespace Lane_GUI
 		private readonly List<List<AlarmSourceEx>> m_allAlarmSourcesByLaneIndex = new List<List<AlarmSourceEx>>();
 		private readonly List<Dictionary<Enum, List<AlarmSourceEx>>> m_alarmSourcesByAlarmByLaneIndex = new List<Dictionary<Enum, List<AlarmSourceEx>>>();
 		private readonly List<AlarmSourceEx> m_lastSelectedAlarmSourceByLaneIndex = new List<AlarmSourceEx>();
-		private readonly SuspendCondition m_suspendApplyDialogToConfig = new SuspendCondition();
-		private readonly SuspendCondition m_suspendApplyConfigToDialog = new SuspendCondition();
-		private readonly SuspendCondition m_suspendConfigureDisplayForSelectedAlarm = new SuspendCondition();
-		private readonly SuspendCondition m_suspendUpdateIndicateChanges = new SuspendCondition();
+		private readonly Suspender m_suspendApplyDialogToConfig;
+		private readonly Suspender m_suspendApplyConfigToDialog;
+		private readonly Suspender m_suspendConfigureDisplayForSelectedAlarm;
+		private readonly Suspender m_suspendUpdateIndicateChanges;
 		private readonly SuspendCondition m_suspendOnUIInputChanged = new SuspendCondition();
 		private readonly RadioButtonGroupHandler m_radioButtonGroupHandler = new RadioButtonGroupHandler();
 		private readonly RadioButtonGroupID m_rbGroupReadyBit;
@@ -44,6 +44,12 @@ namespace Lane_GUI
 		/// <summary>Opens on the alarms of the source's type, with the source selected.</summary>
 		public FormAlarmConfigurationV2(AlarmSource initialSource)
 		{
+			// Each runs what it held back once its last Resume comes (the change buttons' update, the
+			// selected alarm's settings shown, ...).
+			m_suspendApplyDialogToConfig = new Suspender(ApplyDialogToConfig);
+			m_suspendApplyConfigToDialog = new Suspender(ApplyConfigToDialog);
+			m_suspendConfigureDisplayForSelectedAlarm = new Suspender(ConfigureDisplayForSelectedAlarm);
+			m_suspendUpdateIndicateChanges = new Suspender(UpdateIndicateChanges);
 			InitializeComponent();
 			m_alarmSettingsTranslator = AlarmSettingsTranslator.For(initialSource.Type);
 			m_checkedListManager = new CheckedListManager<SharingLink>(this);

@@ -178,5 +178,36 @@ namespace Intellispec.Tests
             Assert.False(new AlarmConfiguration().LoadEditFile(1));
             Assert.Equal(before, LaneConfiguration.Instance().AlarmConfiguration.GetSettingsForAlarm(alarm).AlarmEnable);
         }
+
+        // Alarms > Lane Alarm Configuration: a change (Audible Enabled clicked) enables Undo and Cancel; Undo, confirmed,
+        // puts the old value back and greys them again; Cancel, not saving, closes and leaves the lane's configuration as it was.
+        [Fact]
+        public void AChangeIsUndoneOrCancelled()
+        {
+            Enum alarm = null;
+            bool before = false;
+            ShowAndAnswer<FormAlarmConfigurationV2>(
+                () => Alarms_CommonForControls.ShowAlarmConfiguration(new AlarmSource { Type = AlarmSourceType.Lane, Index = 0 }),
+                form =>
+                {
+                    object selection = Field<ComboBox>(form, "cmbSelectedAlarm").SelectedItem;
+                    alarm = (Enum)selection.GetType().GetField("_Alarm").GetValue(selection);
+                    var strip = Field<ucTransControlButtonStrip>(form, "ucControlButtons");
+                    Func<ControlButton, bool> enabled = b => strip.Controls.Cast<Control>().First(c_ => Equals(c_.Tag, b)).Enabled;
+                    PTransCheckBoxV2 audible = Field<PTransCheckBoxV2>(form, "chkAudibleEnabled");
+                    before = audible.Checked;
+                    Assert.False(enabled(ControlButton.Undo) || enabled(ControlButton.Cancel));
+                    audible.Checked = !before;
+                    Assert.True(enabled(ControlButton.Undo) && enabled(ControlButton.Cancel));
+                    PMessageBoxTests.ShowAndAnswer(() => { Press(strip, ControlButton.Undo); return DialogResult.None; }, 'y');
+                    Assert.Equal(before, audible.Checked);
+                    Assert.False(enabled(ControlButton.Undo) || enabled(ControlButton.Cancel));
+                    audible.Checked = !before;
+                    PMessageBoxTests.ShowAndAnswer(() => { Press(strip, ControlButton.Cancel); return DialogResult.None; }, 'n');
+                    Assert.False(form.Visible);
+                });
+            Assert.Equal(before, LaneConfiguration.Instance().AlarmConfiguration.GetSettingsForAlarm(alarm).AudibleEnable);
+            Assert.Equal(before, new LaneConfiguration(1).AlarmConfiguration.GetSettingsForAlarm(alarm).AudibleEnable);
+        }
     }
 }
