@@ -167,14 +167,27 @@ namespace LaneRT
         static string[] autoSave;
         static long autoSaveFrom, autoSaved;
 
-        /// <summary>Its strings: sensor, enabled, online, path, quantity, root, file name mode, register mode (UTF-16, each ended by a 0).</summary>
-        public static void ConfigureImageAutoSave(byte[] data)
+        /// <summary>
+        /// Its strings: sensor, enabled, online, path, quantity, root, file name mode, register mode (UTF-16, each ended by a 0).
+        /// The answer: 0, or 1 (a failure, as the lane's commands are answered one) for a folder that can't be made (none,
+        /// say): then nothing is saved.
+        /// </summary>
+        public static int ConfigureImageAutoSave(byte[] data)
         {
             SaveAutoSaved();
             string[] values = System.Text.Encoding.Unicode.GetString(data).Split('\0');
             autoSave = values[1] == "1" ? values : null;
             autoSaveFrom = autoSaved = Made;
-            if (autoSave != null) Directory.CreateDirectory(autoSave[3]);
+            try
+            {
+                if (autoSave != null) Directory.CreateDirectory(autoSave[3]);
+                return 0;
+            }
+            catch (Exception x) when (x is ArgumentException || x is IOException || x is UnauthorizedAccessException || x is NotSupportedException)
+            {
+                autoSave = null;
+                return 1;
+            }
         }
 
         public static void SaveAutoSaved()
