@@ -122,6 +122,8 @@ namespace Lane_GUI
             // the image sensor's menu is titled with its name, as the scalar sensor's (Event_pPopupMenuScalarSensor_Opening)
             pPopupMenuImageSensor.Opening += delegate { tslSensorMenuSensorName.Text = m_SensorButton[m_ndxSensorLastClicked].SensorName; };
             CreateSensorViewControls();
+            // the sensor view's part program tree, as the tree view asks of its application
+            TreeViewLib.PartTreeView.Instance().SetControl(this, treeViewPartProgram);
 
             m_whSystemOverviewStartupComplete = new EventWaitHandle(false, EventResetMode.ManualReset, "SystemOverviewStartupComplete");
             m_LanePartProgramChangeEvent = new EventWaitHandle(false, EventResetMode.AutoReset,

@@ -641,7 +641,11 @@ namespace TreeViewLib
             }
             UpdatePermissions();
             InspectionTreeViewMode mode;
-            if (!m_viewModeByUser.TryGetValue(user, out mode))
+            if (user == null)
+            {
+                mode = InspectionTreeViewMode.NoUser;
+            }
+            else if (!m_viewModeByUser.TryGetValue(user, out mode))
             {
                 mode = m_CanDesign ? InspectionTreeViewMode.Design : InspectionTreeViewMode.Standard;
             }

@@ -163,6 +163,7 @@ namespace Intellispec.Tests
                 // and its images, in the station's theme.
                 IntellispecResources.Initializer.InitializeAll();
                 IntellispecResources.Themes.ThemesManagerV2.Instance().SelectTheme(Misc.GUI.ThemesHelper.Is6i ? IntellispecResources.Themes.Theme._6i : IntellispecResources.Themes.Theme._3i);
+                OverviewControlsLib.OverviewBitmaps.LoadBitmaps();
                 GlobalSettings.LaneID = Lane;
                 GlobalSettings.LaneCount = Lane;
                 GlobalSettings.IsLaneOnly = true;
@@ -397,6 +398,23 @@ namespace Intellispec.Tests
                 });
                 LaneConfiguration saved = Saved();
                 return new[] { saved.RejectFirstParts.ToString(), saved.NumberOfFirstPartsToReject.ToString() };
+            }
+
+            // The sensor view's part program tree: the current part program's sensor and its inspection (Label, taken out
+            // again); and the nodes expected, the sensor as the part program names it.
+            public string[] PartProgramTree()
+            {
+                var label = new InspectionManagerLib.Regions.RectangleRegion { _InspectionName = "Label", _DependsOn = InspectionID.Root };
+                SensorID sensor = SensorID.FromIndex(0);
+                using (EditLock editLock = InspectionEditCommands.Instance().TryLockEditSession(EditSessionCaller.GUI))
+                    InspectionManager.Instance().AddInspection(editLock, sensor, label);
+                Call(m_lane, "OpenSensorView", 0);
+                string[] nodes = Field<LidorSystems.IntegralUI.Lists.TreeView>(m_lane, "treeViewPartProgram").FlatNodes.Select(n => n.Text).ToArray();
+                Call(m_lane, "ReturnFromSensorView");
+                using (EditLock editLock = InspectionEditCommands.Instance().TryLockEditSession(EditSessionCaller.GUI))
+                    InspectionManager.Instance().DeleteInspection(editLock, sensor, label._UniqueID);
+                Failures();
+                return new[] { string.Join(",", nodes), InspectionManager.Instance()._CurrentPartProgram.GetSensorPart(sensor)._SensorName + ",Label" };
             }
 
             // Change Lane Name and Change Sensor Name: the names typed, saved in the lane's file.
@@ -790,6 +808,13 @@ namespace Intellispec.Tests
         public void RejectFirstParts_IsSaved()
         {
             Assert.Equal(new[] { "True", "20" }, m_lane.Ask("RejectFirstParts"));
+        }
+
+        [Fact]
+        public void PartProgramTree_ShowsTheSensorAndItsInspections()
+        {
+            string[] r = m_lane.Ask("PartProgramTree");
+            Assert.Equal(r[1], r[0]);
         }
 
         [Fact]
