@@ -81,7 +81,7 @@ namespace Lane_GUI
             m_SensorGrid = new OverviewControlsLib.StatisticsDataGrid[n];
             for (int i = 0; i < n; i++)
             {
-                m_SensorButton[i] = new OverviewControlsLib.SensorButton(IsMass(i)) { SensorName = config.SensorConfiguration[i].Name, Size = new System.Drawing.Size(250, 150), Visible = false };
+                m_SensorButton[i] = new OverviewControlsLib.SensorButton(IsMass(i)) { SensorName = config.SensorConfiguration[i].Name, Enabled = config.SensorConfiguration[i].Enabled, Size = new System.Drawing.Size(250, 150), Visible = false };
                 m_SensorButton[i].MouseClick += Event_SensorButton_MouseClick;
                 m_SensorButton[i].ThumbnailRepaint += Event_SensorButton_ThumbnailRepaint;
                 m_SensorThumbnails[i] = new OverviewControlsLib.SensorThumbnailDisplay { Size = new System.Drawing.Size(990, 150), Visible = false };

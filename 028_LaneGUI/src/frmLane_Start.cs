@@ -35,8 +35,8 @@ namespace Lane_GUI
         /// <summary>
         /// The texts that the designer leaves as placeholders: the window's title and the lane's name on its
         /// button and in its header (until the part rates show there), as the lane's configuration names it,
-        /// and the titles of the tool bar's menus (as System_Overview's); the other controls' and menu items' texts
-        /// as the designer names them, translated.
+        /// the titles of the tool bar's menus (as System_Overview's) and of the sensor enable menu; the other controls'
+        /// and menu items' texts as the designer names them, translated.
         /// </summary>
         private void SetText()
         {
@@ -46,6 +46,7 @@ namespace Lane_GUI
             m_text.Add("@Tools Menu", Selmerix.Localization.Str.Tools_Menu.Dflt);
             m_text.Add("@Backup and Restore Menu", Selmerix.Localization.Str.Backup_and_Restore_Menu.Dflt);
             m_text.Add("@Help Menu", Selmerix.Localization.Str.Help_Menu.Dflt);
+            m_text.Add("@Disable Sensor", Selmerix.Localization.Str.Disable_Sensor.Command);
             SetDesignerTexts(Controls);
             SetDesignerTexts(components.Components);
             string name = LaneConfigurationLib.LaneConfiguration.Instance().Name;
@@ -56,6 +57,7 @@ namespace Lane_GUI
             tslToolBoxTitle.Text = GetText("@Tools Menu");
             tslBackupRestoreTitle.Text = GetText("@Backup and Restore Menu");
             tslHelpMenuTitle.Text = GetText("@Help Menu");
+            tsmiSensorDisableMenu.Text = GetText("@Disable Sensor");
         }
 
         /// <summary>
@@ -139,7 +141,7 @@ namespace Lane_GUI
             LaneConfigurationLib.LaneConfiguration config = LaneConfigurationLib.LaneConfiguration.Instance();
             for (int iSensor = 0; iSensor < config.NumberOfSensors; iSensor++)
             {
-                var tsmi = new System.Windows.Forms.ToolStripMenuItem(config.SensorConfiguration[iSensor].Name) { Tag = iSensor };
+                var tsmi = new System.Windows.Forms.ToolStripMenuItem(config.SensorConfiguration[iSensor].Name) { Tag = iSensor, CheckOnClick = true };
                 tsmi.Click += Event_tsmiSensorEnables_Click;
                 tsmiSensorDisables.Add(tsmi);
                 tsmiSensorDisableMenu.DropDownItems.Add(tsmi);

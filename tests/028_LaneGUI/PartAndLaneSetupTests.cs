@@ -417,6 +417,21 @@ namespace Intellispec.Tests
                 return new[] { string.Join(",", nodes), InspectionManager.Instance()._CurrentPartProgram.GetSensorPart(sensor)._SensorName + ",Label" };
             }
 
+            // Hardware Setup > Disable Sensor: the sensor's item disables it, then enables it again; each click asks for a
+            // restart and is saved in the lane's file.
+            public string[] SensorEnableMenu()
+            {
+                var menu = Field<ToolStripMenuItem>(m_lane, "tsmiSensorDisableMenu");
+                var saved = new List<string> { menu.Text };
+                for (int i = 0; i < 2; i++)
+                {
+                    Call(m_lane, "Event_tsmiSensorDisableMenu_DropDownOpening", menu, EventArgs.Empty);
+                    Menu(() => menu.DropDownItems[0].PerformClick(), (PopupDialogLib.PMessageBoxDlg box) => { });
+                    saved.Add(Saved().SensorConfiguration[0].Enabled.ToString());
+                }
+                return saved.ToArray();
+            }
+
             // Change Lane Name and Change Sensor Name: the names typed, saved in the lane's file.
             public string[] ChangeNames()
             {
@@ -815,6 +830,12 @@ namespace Intellispec.Tests
         {
             string[] r = m_lane.Ask("PartProgramTree");
             Assert.Equal(r[1], r[0]);
+        }
+
+        [Fact]
+        public void SensorEnableMenu_DisablesAndEnablesTheSensor()
+        {
+            Assert.Equal(new[] { "Disable Sensor", "False", "True" }, m_lane.Ask("SensorEnableMenu"));
         }
 
         [Fact]
