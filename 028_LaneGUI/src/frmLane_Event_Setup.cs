@@ -54,6 +54,9 @@ namespace Lane_GUI
                 if (string.IsNullOrEmpty(name)) return;
                 sensor.Name = name;
                 LaneConfiguration.Instance().Save();
+                // the sensor's button shows its new name at once
+                m_SensorButton[m_ndxSensorLastClicked].SensorName = name;
+                m_SensorButton[m_ndxSensorLastClicked].Invalidate();
             });
         }
 
