@@ -21,7 +21,8 @@ namespace Misc.Intellispec
         // The names Lane_GUI's files (028) give these states.
         OnLine = Online, OffLine = Offline, ONLINE = Online, OFFLINE = Offline,
         GOING_ONLINE = TransitionToOnline, GOING_OFFLINE = TransitionToOffline, GoingOnline = TransitionToOnline, GoingOffline = TransitionToOffline,
-        Running = Online, OnlinePreferred = Online,
+        // OnlinePreferred: the state 028's designer starts the lane's traffic light in; the lane starts offline.
+        Running = Online, OnlinePreferred = Offline,
         /// <summary>Online with inspection disabled (System_Overview counts it as online on its traffic light).</summary>
         ONLINE_DISABLED
     }
