@@ -33,8 +33,8 @@ namespace Lane_GUI
         private Misc.Intellispec.ActiveLaneListener m_activeLaneListener;
 
         /// <summary>
-        /// The texts that the designer leaves as placeholders: the window's title and the lane's name on its
-        /// button and in its header (until the part rates show there), as the lane's configuration names it,
+        /// The texts that the designer leaves as placeholders: the window's title with the lane's number, the lane's
+        /// name on its button and in its header (until the part rates show there), as the lane's configuration names it,
         /// the titles of the tool bar's menus (as System_Overview's) and of the sensor enable menu; the other controls'
         /// and menu items' texts as the designer names them, translated.
         /// </summary>
@@ -50,7 +50,7 @@ namespace Lane_GUI
             SetDesignerTexts(Controls);
             SetDesignerTexts(components.Components);
             string name = LaneConfigurationLib.LaneConfiguration.Instance().Name;
-            Text = GetText("@Lane {0} Overview", (Selmerix.Localization.Name)name);
+            Text = GetText("@Lane {0} Overview", Misc.Intellispec.GlobalSettings.LaneID);
             laneButton1.Text = name;
             labelHeader.Text = name;
             tslAlarmsTitle.Text = GetText("@Alarms Menu");

@@ -272,13 +272,13 @@ namespace Intellispec.Tests
             Assert.DoesNotContain(false, pictured);
         }
 
-        // The lane's name as its configuration gives it on its button and in the window's title, and the alarms menu's
+        // The lane's number in the window's title and its name as its configuration gives it on its button, and the alarms menu's
         // title from the text tables; the menus' items and the labels as the designer names them, translated (without
         // its must-translate mark), and the lane details' selections named.
         [Fact]
         public void TheWindowShowsTheLanesName()
         {
-            Assert.Equal(new[] { "Lane Lane 5 Overview", "Lane 5", "Alarms Menu", "View/Clear Alarms", "Lane Summary Report", "Inspection:", "Trend Graphs" },
+            Assert.Equal(new[] { "Lane 5 Overview", "Lane 5", "Alarms Menu", "View/Clear Alarms", "Lane Summary Report", "Inspection:", "Trend Graphs" },
                 m_lane.Driver.Texts());
         }
 

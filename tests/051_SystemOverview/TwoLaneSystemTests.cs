@@ -161,10 +161,10 @@ namespace Intellispec.Tests
         {
             OverviewProbe probe = m_system.Probe;
             probe.Handle(Overview, "Event_LaneButton_Click", "m_LaneButtons", 0);
-            Assert.Equal("Lane Line A Overview", TopWindowName(300, 300));
+            Assert.Equal("Lane 1 Overview", TopWindowName(300, 300));
             Thread.Sleep(1000);   // (a lane brought in front tells the overview so: Line A's word comes before the click on Line B)
             probe.Handle(Overview, "Event_LaneButton_Click", "m_LaneButtons", 1);
-            Assert.Equal("Lane Line B Overview", TopWindowName(300, 300));
+            Assert.Equal("Lane 2 Overview", TopWindowName(300, 300));
             Assert.Equal(2, probe.Global(Overview, "ActiveLaneID"));
             Assert.False((bool)probe.Value(Overview, "m_timerStateDisplay", "IsEnabled"));
         }
