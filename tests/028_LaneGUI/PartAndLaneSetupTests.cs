@@ -163,6 +163,7 @@ namespace Intellispec.Tests
                 // and its images, in the station's theme.
                 IntellispecResources.Initializer.InitializeAll();
                 IntellispecResources.Themes.ThemesManagerV2.Instance().SelectTheme(Misc.GUI.ThemesHelper.Is6i ? IntellispecResources.Themes.Theme._6i : IntellispecResources.Themes.Theme._3i);
+                OverviewControlsLib.OverviewBitmaps.LoadBitmaps();
                 GlobalSettings.LaneID = Lane;
                 GlobalSettings.LaneCount = Lane;
                 GlobalSettings.IsLaneOnly = true;
@@ -397,6 +398,38 @@ namespace Intellispec.Tests
                 });
                 LaneConfiguration saved = Saved();
                 return new[] { saved.RejectFirstParts.ToString(), saved.NumberOfFirstPartsToReject.ToString() };
+            }
+
+            // The sensor view's part program tree: the current part program's sensor and its inspection (Label, taken out
+            // again); and the nodes expected, the sensor as the part program names it.
+            public string[] PartProgramTree()
+            {
+                var label = new InspectionManagerLib.Regions.RectangleRegion { _InspectionName = "Label", _DependsOn = InspectionID.Root };
+                SensorID sensor = SensorID.FromIndex(0);
+                using (EditLock editLock = InspectionEditCommands.Instance().TryLockEditSession(EditSessionCaller.GUI))
+                    InspectionManager.Instance().AddInspection(editLock, sensor, label);
+                Call(m_lane, "OpenSensorView", 0);
+                string[] nodes = Field<LidorSystems.IntegralUI.Lists.TreeView>(m_lane, "treeViewPartProgram").FlatNodes.Select(n => n.Text).ToArray();
+                Call(m_lane, "ReturnFromSensorView");
+                using (EditLock editLock = InspectionEditCommands.Instance().TryLockEditSession(EditSessionCaller.GUI))
+                    InspectionManager.Instance().DeleteInspection(editLock, sensor, label._UniqueID);
+                Failures();
+                return new[] { string.Join(",", nodes), InspectionManager.Instance()._CurrentPartProgram.GetSensorPart(sensor)._SensorName + ",Label" };
+            }
+
+            // Hardware Setup > Disable Sensor: the sensor's item disables it, then enables it again; each click asks for a
+            // restart and is saved in the lane's file.
+            public string[] SensorEnableMenu()
+            {
+                var menu = Field<ToolStripMenuItem>(m_lane, "tsmiSensorDisableMenu");
+                var saved = new List<string> { menu.Text };
+                for (int i = 0; i < 2; i++)
+                {
+                    Call(m_lane, "Event_tsmiSensorDisableMenu_DropDownOpening", menu, EventArgs.Empty);
+                    Menu(() => menu.DropDownItems[0].PerformClick(), (PopupDialogLib.PMessageBoxDlg box) => { });
+                    saved.Add(Saved().SensorConfiguration[0].Enabled.ToString());
+                }
+                return saved.ToArray();
             }
 
             // Change Lane Name and Change Sensor Name: the names typed, saved in the lane's file.
@@ -790,6 +823,19 @@ namespace Intellispec.Tests
         public void RejectFirstParts_IsSaved()
         {
             Assert.Equal(new[] { "True", "20" }, m_lane.Ask("RejectFirstParts"));
+        }
+
+        [Fact]
+        public void PartProgramTree_ShowsTheSensorAndItsInspections()
+        {
+            string[] r = m_lane.Ask("PartProgramTree");
+            Assert.Equal(r[1], r[0]);
+        }
+
+        [Fact]
+        public void SensorEnableMenu_DisablesAndEnablesTheSensor()
+        {
+            Assert.Equal(new[] { "Disable Sensor", "False", "True" }, m_lane.Ask("SensorEnableMenu"));
         }
 
         [Fact]
