@@ -169,6 +169,31 @@ namespace Intellispec.Tests
             Assert.False((bool)probe.Value(Overview, "m_timerStateDisplay", "IsEnabled"));
         }
 
+        /// <summary>The overview brought in front again, as a lane's Home does it (this process holds its windows): it is the
+        /// active screen once more and its display reads the lanes (their state, which Exit System's enabling follows).</summary>
+        void BackToTheOverview()
+        {
+            Misc.Win32.WindowsActivation.ForceForegroundWindow(Process.GetCurrentProcess());
+            for (int i = 0; i < 100 && !(bool)m_system.Probe.Value(Overview, "m_timerStateDisplay", "IsEnabled"); i++)
+                Thread.Sleep(100);
+            Assert.True((bool)m_system.Probe.Value(Overview, "m_timerStateDisplay", "IsEnabled"));
+            Assert.Equal(0, m_system.Probe.Global(Overview, "ActiveLaneID"));
+        }
+
+        // Back from each lane the overview is active again (under Mono it was activated only when another of its own
+        // windows had been active: after the second lane its lanes' states stood still, Exit System stayed disabled).
+        [Fact]
+        public void BackFromALaneTheOverviewReadsTheLanesAgain()
+        {
+            for (int lane = 0; lane < 2; lane++)
+            {
+                m_system.Probe.Handle(Overview, "Event_LaneButton_Click", "m_LaneButtons", lane);
+                Thread.Sleep(1000);   // (the lane's word that it is in front comes first)
+                Assert.False((bool)m_system.Probe.Value(Overview, "m_timerStateDisplay", "IsEnabled"));
+                BackToTheOverview();
+            }
+        }
+
         /// <summary>The name of the window the X server shows on top at a point of the screen.</summary>
         static string TopWindowName(int x, int y)
         {

@@ -45,7 +45,11 @@ namespace Misc.Win32
                     XRaiseWindow(display, top = spec.client);
             }
             if (top != IntPtr.Zero)
+            {
                 XSetInputFocus(display, top, 2, IntPtr.Zero); // RevertToParent, CurrentTime
+                // As a window manager tells the active window (Mono activates the form of its own window and deactivates the others')
+                XChangeProperty(display, XDefaultRootWindow(display), XInternAtom(display, "_NET_ACTIVE_WINDOW", false), (IntPtr)33, 32, 0, ref top, 1); // XA_WINDOW, PropModeReplace
+            }
             XFree(children);
             XCloseDisplay(display);
         }
@@ -66,6 +70,8 @@ namespace Misc.Win32
         [DllImport("libX11.so.6")] static extern int XRaiseWindow(IntPtr display, IntPtr w);
         [DllImport("libX11.so.6")] static extern int XSetInputFocus(IntPtr display, IntPtr w, int revertTo, IntPtr time);
         [DllImport("libX11.so.6")] static extern int XFree(IntPtr data);
+        [DllImport("libX11.so.6")] static extern IntPtr XInternAtom(IntPtr display, string name, bool onlyIfExists);
+        [DllImport("libX11.so.6")] static extern int XChangeProperty(IntPtr display, IntPtr w, IntPtr property, IntPtr type, int format, int mode, ref IntPtr data, int count);
         [DllImport("libX11.so.6")] static extern int XCloseDisplay(IntPtr display);
         [DllImport("libXRes.so.1")] static extern int XResQueryClientIds(IntPtr display, long specCount, ref XResClientIdSpec specs, out long idCount, out IntPtr ids);
         [DllImport("libXRes.so.1")] static extern int XResGetClientPid(IntPtr id);
