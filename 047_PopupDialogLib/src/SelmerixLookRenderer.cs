@@ -270,6 +270,9 @@ namespace PopupDialogLib
             }
             else
             {
+                // Mono writes a disabled item in its own ForeColor where one is set (System_Overview's Exit System looked enabled)
+                if (!e.Item.Enabled)
+                    e.TextColor = SystemColors.GrayText;
                 base.OnRenderItemText(e);
             }
         }
