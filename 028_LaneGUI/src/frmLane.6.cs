@@ -477,6 +477,7 @@ namespace Lane_GUI {
                     using (EditLock editLock = InspectionEditCommands.Instance().TryLockEditSession(EditSessionCaller.GUI)) {
                         try {
                             if (editLock != null) {
+                                SystemRemoteProxy.NotifyPartProgramChanging(ActionSource.Local, PartProgramChangeType.Select, idOld.Value, idNew.Value);
 			                    partProgramControl1.Items._SelectedIndex = Selection;
                                 UpdatePart(editLock, false);
                             }

@@ -673,7 +673,7 @@ namespace System_Overview
                                 {
                                     // lane2 goes online first and then lane1. Each lane's traffic
                                     // light is set here directly.
-                                    BeginRemoteUpdate(lane2);
+                                    BeginRemoteUpdate(lane2, OnlineState.Online);
                                     if (Tracing.FlagsSet(TracingFlags.OnlineProcess))
                                     {
                                         DebugOut.TraceLine("Event_TrafficLight_SystemOverView() MASTER GoOnline Lane #{0} ONLINE", lane2 + 1);
@@ -681,7 +681,7 @@ namespace System_Overview
                                     m_LaneRemoteObject[lane2].GoOnline();
                                     m_TrafficLights[lane2].OnLineState = OnlineState.OnLine;
 
-                                    BeginRemoteUpdate(lane1);
+                                    BeginRemoteUpdate(lane1, OnlineState.Online);
                                     if (Tracing.FlagsSet(TracingFlags.OnlineProcess))
                                     {
                                         DebugOut.TraceLine("Event_TrafficLight_SystemOverView() SLAVE GoOnline Lane #{0}  ONLINE", lane1 + 1);
@@ -705,7 +705,7 @@ namespace System_Overview
                     trafficLight.OnLineState = OnlineState.OffLine;
                     UpdatePermissions();
 
-                    BeginRemoteUpdate(lane1);
+                    BeginRemoteUpdate(lane1, OnlineState.Offline);
                     if (Tracing.FlagsSet(TracingFlags.OnlineProcess))
                     {
                         DebugOut.TraceLine("Event_TrafficLight_SystemOverView() SLAVE GoOffline Lane #{0} OFFLINE", lane1 + 1);
@@ -716,7 +716,7 @@ namespace System_Overview
                     trafficLight.OnLineState = OnlineState.OffLine;
                     UpdatePermissions();
 
-                    BeginRemoteUpdate(lane2);
+                    BeginRemoteUpdate(lane2, OnlineState.Offline);
                     if (Tracing.FlagsSet(TracingFlags.OnlineProcess))
                     {
                         DebugOut.TraceLine("Event_TrafficLight_SystemOverView() MASTER GoOffline Lane #{0} OFFLINE", lane2 + 1);

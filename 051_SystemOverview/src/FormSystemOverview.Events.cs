@@ -93,7 +93,7 @@ namespace System_Overview
       {
         int ndxLane = ((TrafficLightTag)((Control)sender).Tag)._LaneIndex;
         if (!CanAccessLane(ndxLane)) return;
-        BeginRemoteUpdate(ndxLane);
+        BeginRemoteUpdate(ndxLane, OnlineState.Online);
         m_LaneRemoteObject[ndxLane].GoOnline();
       }
       catch (Exception exc)
@@ -108,7 +108,7 @@ namespace System_Overview
       {
         int ndxLane = ((TrafficLightTag)((Control)sender).Tag)._LaneIndex;
         if (!CanAccessLane(ndxLane)) return;
-        BeginRemoteUpdate(ndxLane);
+        BeginRemoteUpdate(ndxLane, OnlineState.Offline);
         m_LaneRemoteObject[ndxLane].GoOffline();
       }
       catch (Exception exc)
@@ -250,10 +250,11 @@ namespace System_Overview
           if (IsLaneBusy(i))
           {
             // A lane ends its online transition with a named event, which does not reach this process under
-            // Mono: once the lane is no longer going on- or offline, the transition ends here.
-            OnlineState state = lane.GetOnline();
-            if (state == OnlineState.TransitionToOnline || state == OnlineState.TransitionToOffline)
+            // Mono: the online or offline update that the overview started ends here once the lane is in the
+            // state asked for (GoOnline and GoOffline are one-way: the lane may not have begun yet).
+            if (m_LaneOnlineRequested[i] == OnlineState._undefined || lane.GetOnline() != m_LaneOnlineRequested[i])
               continue;
+            m_LaneOnlineRequested[i] = OnlineState._undefined;
             EndRemoteUpdate(i);
           }
           m_LaneOnlineState[i] = lane.GetOnline();

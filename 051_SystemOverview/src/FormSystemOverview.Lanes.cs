@@ -78,10 +78,15 @@ namespace System_Overview
         m_LaneRemoteObject[ndxLane].SetPartProgramSelection(index);
     }
 
-    /// <summary>A remote update of the lane (going online or offline) begins; the lane counts as busy until it ends.</summary>
-    void BeginRemoteUpdate(int ndxLane)
+    /// <summary>The state each lane was told to go to by the overview (_undefined: none), until the lane is in it.</summary>
+    readonly OnlineState[] m_LaneOnlineRequested = new OnlineState[MaxNumberLanes];
+
+    /// <summary>A remote update of the lane (going online or offline: goingTo, the state asked for; a part program change) begins; the lane counts as busy until it ends.</summary>
+    void BeginRemoteUpdate(int ndxLane, OnlineState goingTo = OnlineState._undefined)
     {
       Interlocked.Increment(ref m_ctrBeginRemoteUpdate[ndxLane]);
+      if (goingTo != OnlineState._undefined)
+        m_LaneOnlineRequested[ndxLane] = goingTo;
     }
 
     void EndRemoteUpdate(int ndxLane)
@@ -127,7 +132,7 @@ namespace System_Overview
         if (SystemConfiguration.Instance().GoOnlineAtStartup && m_LaneOnlineState[ndxLane] != OnlineState.Online
             && CanGoOnline(ndxLane) == GoOnlineVetoReason.None)
         {
-          BeginRemoteUpdate(ndxLane);
+          BeginRemoteUpdate(ndxLane, OnlineState.Online);
           m_LaneRemoteObject[ndxLane].GoOnline();
         }
       }

@@ -194,6 +194,22 @@ namespace Intellispec.Tests
             }
         }
 
+        // A lane changing its part program is busy until it tells the change done, whatever state it is in meanwhile
+        // (the display ended any busy state of a lane that was not going on- or offline).
+        [Fact]
+        public void ALaneIsBusyWhileItsPartProgramChanges()
+        {
+            BackToTheOverview();
+            if (ChannelServices.GetChannel("overview test client") == null)
+                ChannelServices.RegisterChannel(new TcpClientChannel("overview test client", null), false);
+            var remote = (RemoteClassLib.ISystemRemote)Activator.GetObject(typeof(RemoteClassLib.ISystemRemote), RemoteClassLib.SystemRemoteService._URL);
+            remote.NotifyPartProgramChanging(RemoteClassLib.ActionSource.Local, 1, RemoteClassLib.PartProgramChangeType.Select, new[] { 1, 2 });
+            Thread.Sleep(3000);
+            Assert.Equal(new[] { 0, 1 }, ((int[])m_system.Probe.Value(Overview, "m_ctrBeginRemoteUpdate")).Take(2).ToArray());
+            remote.NotifyPartProgramChanged(RemoteClassLib.ActionSource.Local, 1, RemoteClassLib.PartProgramChangeType.Select, new[] { 1, 2 });
+            Assert.Equal(new[] { 0, 0 }, ((int[])m_system.Probe.Value(Overview, "m_ctrBeginRemoteUpdate")).Take(2).ToArray());
+        }
+
         /// <summary>The name of the window the X server shows on top at a point of the screen.</summary>
         static string TopWindowName(int x, int y)
         {
