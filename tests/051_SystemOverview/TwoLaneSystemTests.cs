@@ -169,6 +169,47 @@ namespace Intellispec.Tests
             Assert.False((bool)probe.Value(Overview, "m_timerStateDisplay", "IsEnabled"));
         }
 
+        /// <summary>The overview brought in front again, as a lane's Home does it (this process holds its windows): it is the
+        /// active screen once more and its display reads the lanes (their state, which Exit System's enabling follows).</summary>
+        void BackToTheOverview()
+        {
+            Misc.Win32.WindowsActivation.ForceForegroundWindow(Process.GetCurrentProcess());
+            for (int i = 0; i < 100 && !(bool)m_system.Probe.Value(Overview, "m_timerStateDisplay", "IsEnabled"); i++)
+                Thread.Sleep(100);
+            Assert.True((bool)m_system.Probe.Value(Overview, "m_timerStateDisplay", "IsEnabled"));
+            Assert.Equal(0, m_system.Probe.Global(Overview, "ActiveLaneID"));
+        }
+
+        // Back from each lane the overview is active again (under Mono it was activated only when another of its own
+        // windows had been active: after the second lane its lanes' states stood still, Exit System stayed disabled).
+        [Fact]
+        public void BackFromALaneTheOverviewReadsTheLanesAgain()
+        {
+            for (int lane = 0; lane < 2; lane++)
+            {
+                m_system.Probe.Handle(Overview, "Event_LaneButton_Click", "m_LaneButtons", lane);
+                Thread.Sleep(1000);   // (the lane's word that it is in front comes first)
+                Assert.False((bool)m_system.Probe.Value(Overview, "m_timerStateDisplay", "IsEnabled"));
+                BackToTheOverview();
+            }
+        }
+
+        // A lane changing its part program is busy until it tells the change done, whatever state it is in meanwhile
+        // (the display ended any busy state of a lane that was not going on- or offline).
+        [Fact]
+        public void ALaneIsBusyWhileItsPartProgramChanges()
+        {
+            BackToTheOverview();
+            if (ChannelServices.GetChannel("overview test client") == null)
+                ChannelServices.RegisterChannel(new TcpClientChannel("overview test client", null), false);
+            var remote = (RemoteClassLib.ISystemRemote)Activator.GetObject(typeof(RemoteClassLib.ISystemRemote), RemoteClassLib.SystemRemoteService._URL);
+            remote.NotifyPartProgramChanging(RemoteClassLib.ActionSource.Local, 1, RemoteClassLib.PartProgramChangeType.Select, new[] { 1, 2 });
+            Thread.Sleep(3000);
+            Assert.Equal(new[] { 0, 1 }, ((int[])m_system.Probe.Value(Overview, "m_ctrBeginRemoteUpdate")).Take(2).ToArray());
+            remote.NotifyPartProgramChanged(RemoteClassLib.ActionSource.Local, 1, RemoteClassLib.PartProgramChangeType.Select, new[] { 1, 2 });
+            Assert.Equal(new[] { 0, 0 }, ((int[])m_system.Probe.Value(Overview, "m_ctrBeginRemoteUpdate")).Take(2).ToArray());
+        }
+
         /// <summary>The name of the window the X server shows on top at a point of the screen.</summary>
         static string TopWindowName(int x, int y)
         {
