@@ -226,12 +226,14 @@ namespace Misc.Enumerations
 
         public static object[] EnumGetItemAttributes(System.Enum Value, Type tAttr)
         {
-            // GetField finds a field only when the value equals a single named member. Combined
-            // flag values and undefined numbers yield null, and callers then get empty results.
-            FieldInfo fInfo = Value.GetType().GetField(Value.ToString());
+            // The member of that value that carries the attribute: a value with several names
+            // prints as any of them under Mono (AREA_CAMERA for GrayscaleCamera). Combined flag
+            // values and undefined numbers match no member and yield null, and callers then get
+            // empty results. A null attribute type returns every attribute on the member.
+            FieldInfo fInfo = System.Array.Find(Value.GetType().GetFields(BindingFlags.Public | BindingFlags.Static),
+                f_ => f_.GetValue(null).Equals(Value) && f_.IsDefined(tAttr ?? typeof(Attribute), false));
             if (fInfo == null)
                 return null;
-            // A null attribute type returns every attribute on the member.
             if (tAttr == null)
                 return fInfo.GetCustomAttributes(false);
             return fInfo.GetCustomAttributes(tAttr, false);
@@ -258,12 +260,8 @@ namespace Misc.Enumerations
         /// <returns>null if not found; first found attribute of type otherwise</returns>
         public static object EnumGetItemAttribute(System.Enum Value, Type tAttr)
         {
-            FieldInfo fInfo = Value.GetType().GetField(Value.ToString());
-            if (fInfo == null)
-                return null;
-
-            object[] objAttrs = fInfo.GetCustomAttributes(tAttr, false);
-            if (objAttrs.Length <= 0)
+            object[] objAttrs = EnumGetItemAttributes(Value, tAttr);
+            if (objAttrs == null)
                 return null;
 
             return objAttrs[0];

@@ -106,10 +106,7 @@ namespace Misc.Intellispec
         /// <summary>The attribute of an alarm's member (of any of its names where a value has several).</summary>
         public static T Get<T>(Enum alarm) where T : Attribute
         {
-            return alarm.GetType().GetFields(BindingFlags.Public | BindingFlags.Static)
-                .Where(f => f.GetValue(null).Equals(alarm))
-                .Select(f => (T)System.Attribute.GetCustomAttribute(f, typeof(T)))
-                .FirstOrDefault(a => a != null);
+            return (T)EnumGUITools.EnumGetItemAttribute(alarm, typeof(T));
         }
 
         /// <summary>Whether the alarm is raised from the statistics (IsStatisticsBasedAlarm), so it has sample details.</summary>
