@@ -196,7 +196,13 @@ namespace Lane_GUI
             var record = new Button { Text = "Record" };
             record.Click += delegate { Record(); };
             m_buttons.Controls.Add(record);
-            m_ok.Click += delegate { Save(); };
+        }
+
+        /// <summary>OK keeps the scaling; with fewer than two weights the dialog stays open.</summary>
+        protected override void OnFormClosing2(FormClosingEventArgs e)
+        {
+            if (DialogResult == DialogResult.OK && !Save()) e.Cancel = true;
+            else base.OnFormClosing2(e);
         }
 
         /// <summary>Lists the sensor's last readings (-1: an empty slot), each with a weight to enter.</summary>
@@ -210,7 +216,7 @@ namespace Lane_GUI
                     _Parts.Rows.Add(results.LastMassProcessedReadings[i], "");
         }
 
-        void Save()
+        bool Save()
         {
             var readings = new List<int>();
             var weights = new List<int>();
@@ -223,9 +229,8 @@ namespace Lane_GUI
                 }
             if (readings.Count < 2)
             {
-                DialogResult = DialogResult.None;
                 m_text.Text = "Enter the weights of two parts or more.";
-                return;
+                return false;
             }
             double intercept = 0, slope = 0, r = 0;
             new LinearRegression().RegressionLin(readings.ToArray(), weights.ToArray(), readings.Count, ref intercept, ref slope, ref r);
@@ -236,6 +241,7 @@ namespace Lane_GUI
             file.writeValue(keys.IniFile_coefKey, keys.IniFile_coefRsquared, r.ToString());
             file.writeValue(keys.IniFile_coefKey, keys.IniFile_useZeroIntercept, keys.IniFile_False);
             m_persistence.readScalingCoefficients();
+            return true;
         }
     }
 

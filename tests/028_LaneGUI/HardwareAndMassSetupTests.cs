@@ -410,24 +410,46 @@ namespace Intellispec.Tests
                 }
             }
 
-            // Three parts read 100, 200 and 300 and weigh 12, 22 and 32: the recorder keeps weight =
-            // 2 + 0.1 * reading for the part program; the manager shows it and Delete takes it away.
+            // Under Lane_GUI's shut-down event name (a close the user starts is refused), from their menus: the
+            // mass lighting closes with its Cancel; three parts read 100, 200 and 300 and weigh 12, 22 and 32: the
+            // recorder's OK with one weight stays open, with three it closes and keeps weight = 2 + 0.1 * reading
+            // for the part program; the manager shows it and Delete takes it away.
             public string MassScaling()
             {
                 var ints = Enumerable.Repeat(-1, 600).ToArray();
                 ints[200] = 100; ints[201] = 200; ints[202] = 300;   // LastMassProcessedReadings
                 Reply(REMOTE_FACTORY_MSGS.INSPECTIONEDITCOMMANDS_CLASS_NEW, (int)InspectionEditCommands.Commands.GetMassResults, ints.SelectMany(BitConverter.GetBytes).ToArray());
-                MassScalingPersistence persistence = null;
-                string error = "";
+                string error = "", refused = null;
+                bool stuck = false;
                 MassSensorScaling scaling = LaneConfiguration.Instance().SensorConfiguration[1].massSensorScaling;
-                using (var form = new frmMassScalingRecorderWizard(1, Lane, ref persistence, false, null))
+                // A screen still open 5 s after its button is closed from code (the test goes on, and fails).
+                Action<Form> unstick = form =>
                 {
-                    Open(form);
-                    form.Record();
-                    for (int i = 0; i < 3; i++) form._Parts.Rows[i].Cells[1].Value = (12 + 10 * i).ToString();
-                    typeof(Button).GetMethod("OnClick", Private).Invoke(Field<Button>(form, "m_ok"), new object[] { EventArgs.Empty });
+                    var guard = new System.Windows.Forms.Timer { Interval = 5000 };
+                    guard.Tick += delegate { guard.Stop(); if (form.Visible) { stuck = true; ((PopupDialogLib.PShadowForm)form).Close(); } };
+                    guard.Start();
+                };
+                Utility.GuiUtility.SetShuttingDownEventName("GUIProcessShutdownStartedEvent" + Lane);
+                try
+                {
+                    Answer<frmMassLighting>(() => Menu("Event_tsmiSensorScalarLighting_Click", 1), form => { form.CancelButton.PerformClick(); unstick(form); });
+                    Answer<frmMassScalingRecorderWizard>(() => Menu("Event_tsmiMassScaleRecorder_Click", 1), form =>
+                    {
+                        form.Record();
+                        form._Parts.Rows[0].Cells[1].Value = "12";
+                        Field<Button>(form, "m_ok").PerformClick();
+                        refused = Field<Label>(form, "m_text").Text;
+                        for (int i = 1; i < 3; i++) form._Parts.Rows[i].Cells[1].Value = (12 + 10 * i).ToString();
+                        Field<Button>(form, "m_ok").PerformClick();
+                        unstick(form);
+                    });
                 }
-                string recorded = scaling.convertCalibratedToScaled(250, ref error).ToString("0.##");
+                finally
+                {
+                    Utility.GuiUtility.SetShuttingDownEventName(null);
+                }
+                var persistence = new MassScalingPersistence();
+                string recorded = (stuck ? "stuck " : "") + refused + " " + scaling.convertCalibratedToScaled(250, ref error).ToString("0.##");
                 using (var form = new frmMassScalingManager(null))
                 {
                     Open(form);
@@ -594,7 +616,7 @@ namespace Intellispec.Tests
         [Fact]
         public void MassScaleRecorderAndManager_KeepAndDeleteTheScaling()
         {
-            Assert.Equal("27 Mass: 0.1 x + 2 Yes 250 False", m_scene.MassScaling());
+            Assert.Equal("Enter the weights of two parts or more. 27 Mass: 0.1 x + 2 Yes 250 False", m_scene.MassScaling());
         }
 
         [Fact]

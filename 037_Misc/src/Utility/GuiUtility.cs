@@ -260,8 +260,11 @@ namespace Utility
         // okay -- but if process is shutting down this could be because
         // we realized another form wanted to close the app and this
         // form got an event from its owner; in this case 'closeCalled'
-        // won't be true but .Owner of e will so CheckAllowFormClosing returns true
+        // won't be true but .Owner of e will so CheckAllowFormClosing returns true;
+        // a modal form whose DialogResult is set (its OK or Cancel button) closes from code too,
+        // which Mono reports as UserClosing
         bool bCanClose = closeCalled ||
+          caller != null && caller.Modal && caller.DialogResult != DialogResult.None ||
           e.CloseReason == CloseReason.FormOwnerClosing ||
           e.CloseReason == CloseReason.ApplicationExitCall ||
           e.CloseReason == CloseReason.WindowsShutDown;
