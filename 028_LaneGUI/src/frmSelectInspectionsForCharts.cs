@@ -24,6 +24,8 @@ namespace Lane_GUI
             StrDict text = new StrDict();
             text.Add("@Select Inspections", Str.Select_Inspections.Dflt);
             Title = Text = text.GetText("@Select Inspections");
+            // (a size of its own moves OK, Cancel and Undo below the list, as PopupDialogBase places them)
+            ClientSize = new Size(600, 700);
 
             checkedListBoxInspections.Font = new Font("Arial Unicode MS", 15.75F, FontStyle.Bold);
             checkedListBoxInspections.CheckOnClick = true;
