@@ -57,19 +57,19 @@ namespace DefectDB
 			bmpData.Width = width;
 			bmpData.Height = height;
 
-			int padding = width % 4;
-			bmpData.Stride = step * (width * 4 + padding);
-
 			//> Copy the sensor data into the panel
 			//
 			byte* pDst = (byte*)(bmpData.Scan0.ToPointer());
 			byte* pSrc = (byte*)(buffer.ToPointer()) + nMetaDataSize_bytes;
 
-			byte* p = pDst;
-			// The pixels are copied as one contiguous run of width * height bytes starting right
-			// after the metadata.
-			for (int i = 0; i < width * height; i++)
-				*p++ = *pSrc++;
+			// The sensor's rows of width bytes follow the metadata; the bitmap's rows are
+			// bmpData.Stride bytes apart (padded to four bytes).
+			for (int y = 0; y < height; y++)
+			{
+				byte* p = pDst + y * bmpData.Stride;
+				for (int x = 0; x < width; x++)
+					*p++ = *pSrc++;
+			}
 
 			bmp.UnlockBits(bmpData);
 

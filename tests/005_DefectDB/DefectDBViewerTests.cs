@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using DefectDB;
 using GUIElementsLib;
@@ -100,6 +101,32 @@ namespace Intellispec.Tests
             Assert.True(written.WaitOne(30000));
         }
 
+        // A grayscale picture of 638 x 480 in that item, as the camera records it: its metadata,
+        // then its rows of 638 bytes each (a bitmap's rows are padded to 640).
+        static byte Gray(int x, int y) { return (byte)(x + 2 * y); }
+
+        void WriteGrayscalePicture()
+        {
+            var meta = new SDDCameraMetaDataV1();
+            meta.Base.SensorType = Misc.Intellispec.SensorDataType.eGrayscale;
+            meta.PixelsPerScanLine = 638;
+            meta.NumberOfScanLines = 480;
+            int size = Marshal.SizeOf(meta);
+            byte[] item = new byte[size + 638 * 480];
+            IntPtr p = Marshal.AllocHGlobal(size);
+            Marshal.StructureToPtr(meta, p, false);
+            Marshal.Copy(p, item, 0, size);
+            Marshal.FreeHGlobal(p);
+            for (int y = 0; y < 480; y++)
+                for (int x = 0; x < 638; x++)
+                    item[size + y * 638 + x] = Gray(x, y);
+            using (var fs = new FileStream(Path.Combine(m_root, "DefectData.dat"), FileMode.Open, FileAccess.Write, FileShare.ReadWrite))
+            {
+                fs.Position = DataRangeFirst + Marshal.SizeOf(typeof(DefectDataFile.ItemHeader));
+                fs.Write(item, 0, item.Length);
+            }
+        }
+
         static void Exec(SQLiteConnection con, string sql)
         {
             using (var cmd = con.CreateCommand())
@@ -189,10 +216,11 @@ namespace Intellispec.Tests
         }
 
         [Fact]
-        public void DetailsShowTheChosenRecordAndItsImage()
+        public void DetailsShowTheChosenRecordAndItsGrayscalePicture()
         {
             MakeDatabase();
             MakeDefectDataFile();
+            WriteGrayscalePicture();
             using (var form = Open())
             {
                 Select(form, "cmbInspectionSearch", "Label Check");
@@ -209,7 +237,10 @@ namespace Intellispec.Tests
                     Assert.Contains("Camera 2", text);
                     Assert.Contains("Label Check", text);
                     Assert.Contains(TimeAndDate.Format(T0.AddMinutes(90)), text);
-                    Assert.Equal(new System.Drawing.Size(640, 480), details.Controls.OfType<PictureBox>().Single().Image.Size);
+                    var picture = (System.Drawing.Bitmap)details.Controls.OfType<PictureBox>().Single().Image;
+                    Assert.Equal(new System.Drawing.Size(638, 480), picture.Size);
+                    foreach (var pt in new[] { new System.Drawing.Point(0, 0), new System.Drawing.Point(637, 0), new System.Drawing.Point(1, 1), new System.Drawing.Point(637, 479) })
+                        Assert.Equal(Gray(pt.X, pt.Y), picture.GetPixel(pt.X, pt.Y).R);
                 });
             }
         }
