@@ -88,6 +88,18 @@ namespace PopupDialogLib
 			set { m_unpressedText = value; ApplyStateText(); }
 		}
 
+		/// <summary>A caption set while not pressed is also the caption it shows again when unpressed.</summary>
+		public override string Text
+		{
+			get { return base.Text; }
+			set
+			{
+				base.Text = value;
+				if (!m_isPressed)
+					m_unpressedText = value;
+			}
+		}
+
 		public string _Text
 		{
 			get { return Text; }

@@ -245,6 +245,27 @@ namespace Intellispec.Tests
             }
         }
 
+        // Search, Export, Details and View Report are toggles: each click presses or unpresses them.
+        [Fact]
+        public void TheButtonsKeepTheirCaptionsThroughTheirClicks()
+        {
+            MakeDatabase();
+            using (var form = Open())
+            {
+                foreach (var name in new[] { "btnSearch", "btnExport", "btnDetails", "btnViewReport" })
+                {
+                    var button = (PTransTextButtonV2)Field(form, name);
+                    string caption = button.Text;
+                    Assert.DoesNotContain("btn", caption);
+                    for (int i = 0; i < 2; i++)
+                    {
+                        button._IsPressed = !button._IsPressed;
+                        Assert.Equal(caption, button.Text);
+                    }
+                }
+            }
+        }
+
         [Fact]
         public void QuickReportCountsPartsAndDefectsPerHourInTheReportViewer()
         {
