@@ -296,7 +296,7 @@ namespace SnapshotSampling
             if (snapshot.SnapshotID.MachineName == (string)GlobalSettings.GetMachineName())
             {
                 Name nameLocal = FindLocalLaneName(snapshot.SnapshotID.LaneID);
-                if (nameLocal != null) m_discoveredBySnapshot[snapshot.SnapshotID].LaneName = nameLocal;
+                if (nameLocal != null && nameLocal._Name != "") m_discoveredBySnapshot[snapshot.SnapshotID].LaneName = nameLocal;
             }
         }
 
@@ -430,7 +430,7 @@ namespace SnapshotSampling
             string nameFromConfig = null;
 
             var sConfigurationFile = GUIElementsLib.ProjectFileLocations.BuildLaneConfigurationFilePath(laneID);
-            // A missing file, a mutex timeout or no matching element all give a null name.
+            // A missing file, a mutex timeout or no matching element all give an empty name.
             if (!File.Exists(sConfigurationFile)) return (Name)nameFromConfig;
 
             using (AutoMutex mutex = AutoMutex.AcquireMutex("Mutex_LaneConfig_" + laneID, 2000))

@@ -95,7 +95,7 @@ namespace SnapshotSampling
             this.txtReport.Name = "txtReport";
             this.txtReport.Font = new Font(FontFamily.GenericMonospace, 10F);
             this.txtReport.Location = new Point(272, 48);
-            this.txtReport.Size = new Size(516, 430);
+            this.txtReport.Size = new Size(516, 406);
             this.txtReport.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             this.txtReport.Multiline = true;
             this.txtReport.ReadOnly = true;
@@ -105,8 +105,8 @@ namespace SnapshotSampling
             this.lblStatus = new PTransLabelV2();
             this.lblStatus.Name = "lblStatus";
             this.lblStatus.Font = new Font("Arial Unicode MS", 12F, FontStyle.Regular, GraphicsUnit.Point);
-            this.lblStatus.Location = new Point(272, 484);
-            this.lblStatus.Size = new Size(516, 28);
+            this.lblStatus.Location = new Point(272, 460);
+            this.lblStatus.Size = new Size(516, 52);
             this.lblStatus.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 
             this.btnSaveAs = NewButton("btnSaveAs", "`Save As", 12, new EventHandler(this.Event_btnSaveAs_Click));

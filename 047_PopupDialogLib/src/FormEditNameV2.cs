@@ -110,7 +110,7 @@ namespace PopupDialogLib
 				ValidationResult result = m_validator(textBoxName.Text);
 				if (result != null && result.IsError())
 				{
-					PMessageBox.Show(result._Text, Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+					PMessageBox.Show(result._Text, Title, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					return;
 				}
 			}

@@ -93,7 +93,7 @@ namespace PopupDialogLib
 
 			lblMessage._Table = settings._Table;
 			lblMessage.Text = settings._Text;
-			lblTitle.Text = settings._Caption;
+			Text = lblTitle.Text = settings._Caption;
 
 			lblMessage.PerformLayout();
 			lblTitle.PerformLayout();
