@@ -15,6 +15,7 @@ namespace PopupDialogLib
 	public class HorizontalNumericSlider : UserControl, INumericInput
 	{
 		private readonly TrackBar m_track = new TrackBar();
+		private readonly Label m_value = new Label();
 		private int m_fixedPoint;
 		private BasicNumberStyle m_numberStyle;
 
@@ -30,10 +31,21 @@ namespace PopupDialogLib
 		{
 			m_track.Dock = DockStyle.Fill;
 			m_track.TickStyle = TickStyle.None;
-			m_track.ValueChanged += (s, e) => Raise(ValueChanged);
+			m_track.ValueChanged += (s, e) => { ShowValue(); Raise(ValueChanged); };
 			// The track fills the slider, so the release of a drag is the slider's own MouseUp.
 			m_track.MouseUp += (s, e) => OnMouseUp(e);
+			// The number, in the slider's font, right of the track.
+			m_value.AutoSize = true;
+			m_value.Dock = DockStyle.Right;
+			m_value.TextAlign = ContentAlignment.MiddleCenter;
+			ShowValue();
 			Controls.Add(m_track);
+			Controls.Add(m_value);
+		}
+
+		private void ShowValue()
+		{
+			m_value.Text = ExternalValue.ToString();
 		}
 
 		private void Raise(EventHandler handler)
@@ -47,13 +59,13 @@ namespace PopupDialogLib
 		public int Minimum
 		{
 			get { return m_track.Minimum; }
-			set { m_track.Minimum = value; Raise(m_minValueChanged); }
+			set { m_track.Minimum = value; ShowValue(); Raise(m_minValueChanged); }
 		}
 
 		public int Maximum
 		{
 			get { return m_track.Maximum; }
-			set { m_track.Maximum = value; Raise(m_maxValueChanged); }
+			set { m_track.Maximum = value; ShowValue(); Raise(m_maxValueChanged); }
 		}
 
 		public int Value
@@ -72,7 +84,7 @@ namespace PopupDialogLib
 		public int FixedPoint
 		{
 			get { return m_fixedPoint; }
-			set { m_fixedPoint = value; Raise(m_numberOfDecimalsChanged); }
+			set { m_fixedPoint = value; ShowValue(); Raise(m_numberOfDecimalsChanged); }
 		}
 
 		public int Precision { get; set; }

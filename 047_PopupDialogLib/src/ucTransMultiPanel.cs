@@ -11,7 +11,7 @@ namespace PopupDialogLib
 	/// child controls in order, _SelectedPanel the index of the one shown.
 	/// </summary>
 	[Designer(typeof(DesignUcMultiPanel))]
-	public class ucTransMultiPanel : UserControl
+	public class ucTransMultiPanel : UserControl, IBackground
 	{
 		private int m_selectedPanel = -1;
 		private BackgroundMode m_backgroundMode = BackgroundMode.Transparent;
@@ -22,6 +22,26 @@ namespace PopupDialogLib
 		{
 			SetStyle(ControlStyles.SupportsTransparentBackColor | ControlStyles.OptimizedDoubleBuffer, true);
 			BackColor = Color.Transparent;
+			m_painter = new BackgroundPainter(this);
+		}
+
+		private readonly BackgroundPainter m_painter;
+
+		/// <summary>
+		/// See-through over an IBackground parent, the control copies its background and hands it on
+		/// to its panels (IBackground), as ucTransTabControl does.
+		/// </summary>
+		protected override void OnPaintBackground(PaintEventArgs e)
+		{
+			if (BackColor.A < 255 && Parent is IBackground)
+				m_painter.Paint(e.Graphics, null);
+			else
+				base.OnPaintBackground(e);
+		}
+
+		IntPtr IBackground.GetBackgroundBitmap()
+		{
+			return m_painter.GetHBackgroundBitmap();
 		}
 
 		[Browsable(false)]
