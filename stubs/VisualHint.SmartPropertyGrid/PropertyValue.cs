@@ -196,7 +196,7 @@ namespace VisualHint.SmartPropertyGrid
         public ICollection GetStandardValues()
         {
             TypeConverter tc = TypeConverter;
-            PropertyTypeDescriptorContext ctx = GetTypeDescriptorContext(null);
+            PropertyTypeDescriptorContext ctx = GetTypeDescriptorContext(m_property.Siblings());
             return tc.GetStandardValuesSupported(ctx) ? tc.GetStandardValues(ctx) : null;
         }
 

@@ -121,6 +121,12 @@ namespace Regions
             _Height = new LimitedNumber2(src._Height);
         }
 
+        /// <summary>The corner, width and height as the grid's row shows them ("50, 50, 100 x 100").</summary>
+        public override string ToString()
+        {
+            return _CornerX._PValue + ", " + _CornerY._PValue + ", " + _Width._PValue + " x " + _Height._PValue;
+        }
+
         /// <summary>
         /// Child states in the order corner X, corner Y, width, height; restoreState reads them
         /// back in that order.

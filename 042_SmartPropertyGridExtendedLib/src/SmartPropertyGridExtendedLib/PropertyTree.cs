@@ -2214,6 +2214,12 @@ namespace SmartPropertyGridExtendedLib {
 				if (valPropAttr != null) {
 					this.ValueNode = this.Children.Find(node => node.Property.Descriptor.Name == valPropAttr.PropertyName);
 					if (this.ValueNode == null) {
+						// A value property hidden as a row of its own (not browsable) is still the node's value.
+						PropertyDescriptor valDesc = TypeDescriptor.GetProperties(this.getValue(), false)[valPropAttr.PropertyName];
+						if (valDesc != null)
+							this.Children.Add(this.ValueNode = new PreNode(this.Tree, this, new PropertyItem(this.Property, valDesc)));
+					}
+					if (this.ValueNode == null) {
 						throw new InvalidStateException("Expected to find a property with name '{0}' in type '{1}'", valPropAttr.PropertyName, Misc.Reflection.Reflection.Name.get(this.Property.Descriptor.PropertyType, Misc.Reflection.Reflection.Name.Mode.Compile));
 					}
 
@@ -4166,6 +4172,8 @@ namespace SmartPropertyGridExtendedLib {
 
 			private void clearProcessed(PreNode node) {
 				if (node == null)
+					return;
+				if (node.AssociatedGridProperty == null)
 					return;
 				PropertyGrid.GridTag tag = node.AssociatedGridProperty.Tag as PropertyGrid.GridTag;
 				if (tag == null)

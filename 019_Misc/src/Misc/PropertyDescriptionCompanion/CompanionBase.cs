@@ -269,12 +269,16 @@ namespace Misc.PropertyDescriptionCompanion
             }
 
             /// <summary>
-            /// The companion of a described property: a new instance of the companion type
-            /// registered for the type or its nearest registered base (null if none).
+            /// The companion of a described property (of the described object itself when isRoot,
+            /// else of one of its members): a new instance of the companion type that the parameter
+            /// holding the described object names, else the one registered for the type or its
+            /// nearest registered base (null if none).
             /// </summary>
             public static CompanionBase Instantiate(Type describedType, PropertyItem prop, bool isRoot)
             {
-                Type companionType = _GetClassForDescribedType(describedType);
+                PropertyItem described = prop == null || isRoot ? prop : prop.Parent;
+                IPropertyValueCompanionPair parameter = described == null ? null : described.Owner as IPropertyValueCompanionPair;
+                Type companionType = parameter != null && parameter._PropertyDescriptionCompanion != null ? parameter._PropertyDescriptionCompanion.GetType() : _GetClassForDescribedType(describedType);
                 if (companionType == null) return null;
                 return (CompanionBase)Activator.CreateInstance(companionType, new object[] { prop, isRoot });
             }
