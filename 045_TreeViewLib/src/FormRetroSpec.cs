@@ -1,23 +1,40 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
+using InspectionEditorLib;
 using InspectionManagerLib;
+using Misc.Attributes;
 using Misc.Enumerations;
+using Misc.PropertyDescriptionCompanion;
+using PropertyGridDescriptionCompanion;
+using RegionOfInterestLib;
 using RemoteClassLib;
+using SmartPropertyGridExtendedLib;
+using Grid = SmartPropertyGridExtendedLib.PropertyGrid;
 
 namespace TreeViewLib
 {
     /// <summary>
-    /// The inspection editor that the part tree opens: the edited inspection's parameters in a
-    /// property grid; OK applies the edit (sent and saved), Cancel discards it.
+    /// The inspection editor that the part tree opens: the edited inspection's parameters in the
+    /// extended property grid (names and visibility from their companions), a selected number set
+    /// on the floating numpad within its limits, a rectangle region moved or sized on the sensor's
+    /// image; OK applies the edit (sent and saved), Cancel discards it.
     /// </summary>
     public class FormRetroSpec : Form
     {
         readonly PartTreeView m_owner;
-        readonly PropertyGrid m_grid = new PropertyGrid();
+        readonly PopupDialogLib.ImageBox m_image = new PopupDialogLib.ImageBox() { Dock = DockStyle.Right, Width = 640, SizeMode = PictureBoxSizeMode.Normal, BackColor = Color.Black };
         readonly Button m_btnOK = new Button();
         readonly Button m_btnCancel = new Button();
+        Grid m_grid;
+        TabControl m_tabs;
+        XPG_MultiViewBinder m_binder;
+        NumericEntryGroup m_numericEntry;
+        RectangularRingRegionOverlay m_region;
+        InspectionManagerLib.Regions.RectangleRegion m_regionInspection;
+        FormFloatingNumPad m_numPad;
         AssociatedInspections m_inspections;
         EditLock m_editLock;
         bool m_launchedOnce;
@@ -25,19 +42,58 @@ namespace TreeViewLib
         public FormRetroSpec(PartTreeView owner)
         {
             m_owner = owner;
-            Size = new Size(600, 700);
+            Size = new Size(1300, 750);
             StartPosition = FormStartPosition.Manual;
-            m_grid.Dock = DockStyle.Fill;
+            Location = new Point(300, 150);
             FlowLayoutPanel buttons = new FlowLayoutPanel() { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 40 };
             m_btnOK.Text = "OK";
             m_btnCancel.Text = "Cancel";
             buttons.Controls.Add(m_btnCancel);
             buttons.Controls.Add(m_btnOK);
-            Controls.Add(m_grid);
+            Controls.Add(m_image);
             Controls.Add(buttons);
             m_btnOK.Click += (s, e) => Finish(ApplyOrDiscard.Apply);
             m_btnCancel.Click += (s, e) => Finish(ApplyOrDiscard.Discard);
             FormClosing += (s, e) => { if (m_editLock != null) Finish(ApplyOrDiscard.Discard); };
+        }
+
+        /// <summary>
+        /// A grid of its own for each inspection edited (a grid's tree tags the objects it shows, under
+        /// node numbers that each tree starts anew), in the tabs of its views.
+        /// </summary>
+        void NewGrid()
+        {
+            if (m_tabs != null) m_tabs.Dispose();
+            if (m_numPad != null) m_numPad.Close();
+            m_numPad = null;
+            m_tabs = new TabControl() { Dock = DockStyle.Fill };
+            Controls.Add(m_tabs);
+            m_tabs.BringToFront();
+            m_grid = new Grid();
+            m_grid.create((o, prop) => true, (o, prop) => prop == null ? null : prop.DisplayName, (o, prop) => prop == null ? null : prop.Description, Grid.NumericLook.InPlaceTrackbars);
+            m_binder = new XPG_MultiViewBinder(m_grid, m_tabs, true);
+            m_grid.Dock = DockStyle.Fill;
+            m_numericEntry = new NumericEntryGroup(m_binder);
+            // A number selected in the grid is typed on the numpad, which refuses a value outside its limits.
+            m_grid._PropertySelectedVirtually += propE =>
+            {
+                if (!m_binder._TrackbarInfo._SelectedPropertyHasTrackbar)
+                {
+                    if (m_numPad != null) m_numPad.Hide();
+                    return;
+                }
+                m_numPad = m_numericEntry.ShowNumPad(NumericEntryEditors.All);
+                if (m_numPad.Owner != this)
+                {
+                    // At the top right of the editor's image, in front of the editor.
+                    m_numPad.Owner = this;
+                    m_numPad.Location = new Point(Right - m_numPad.Width, Top + 40);
+                }
+            };
+            m_grid.PropertyChanged += (s, e) => ShowRegionValues();
+            // A parameter's companion describes its value, not the parameter (the grid finds it through the value).
+            m_grid.RegisterDescriptionCompanion(CompanionBase.Provider.DescribedTypes.Where(t => !typeof(IPropertyValueCompanionPair).IsAssignableFrom(t)),
+                CompanionBase.Provider.Factory, new CompanionEditor(m_grid), null);
         }
 
         // Lane_GUI's start-up self-tests call this by reflection to run the static set-up first.
@@ -63,8 +119,50 @@ namespace TreeViewLib
 
         public void SwitchInspection(InspectionBase inspection)
         {
-            m_grid.SelectedObject = inspection;
+            NewGrid();
+            IGridRootObject root = inspection as IGridRootObject;
+            m_grid.SetObjects(root == null ? new GridRootObjectInfo[0] : new[] { new GridRootObjectInfo(root) }, null, null);
+            m_grid.endSetup();
+            ShowRegion(inspection as InspectionManagerLib.Regions.RectangleRegion);
             Text = inspection == null ? string.Empty : inspection._FullInspectionNameDisplay;
+        }
+
+        /// <summary>The region's outer and inner rectangles over the sensor's image, moved or sized there.</summary>
+        void ShowRegion(InspectionManagerLib.Regions.RectangleRegion region)
+        {
+            if (m_region != null) m_region.Remove();
+            m_region = null;
+            m_regionInspection = region;
+            if (region == null) return;
+            Size size = region._CameraDimensions_pix.IsEmpty ? new Size(640, 480) : region._CameraDimensions_pix;
+            m_image.Image = new Bitmap(size.Width, size.Height);
+            m_region = new RectangularRingRegionOverlay(m_image, Rect(region._RectangleRing_Outer._Rectangle), Rect(region._RectangleRing_Inner._Rectangle), size);
+            m_region.RegionChanged += (s, e) =>
+            {
+                SetRect(region._RectangleRing_Outer._Rectangle, m_region.OuterRect);
+                SetRect(region._RectangleRing_Inner._Rectangle, m_region.InnerRect);
+                ShowRegionValues();
+                RefreshChart();
+            };
+        }
+
+        /// <summary>The overlay shows the rectangles as the parameters hold them (within their limits).</summary>
+        void ShowRegionValues()
+        {
+            if (m_region != null) m_region.Set(Rect(m_regionInspection._RectangleRing_Outer._Rectangle), Rect(m_regionInspection._RectangleRing_Inner._Rectangle));
+        }
+
+        static Rectangle Rect(Regions.RectangleROI2 r)
+        {
+            return new Rectangle((int)r._CornerX._PValue, (int)r._CornerY._PValue, (int)r._Width._PValue, (int)r._Height._PValue);
+        }
+
+        static void SetRect(Regions.RectangleROI2 r, Rectangle rect)
+        {
+            r._CornerX._Value = rect.X;
+            r._CornerY._Value = rect.Y;
+            r._Width._Value = rect.Width;
+            r._Height._Value = rect.Height;
         }
 
         public void RefreshChart()
@@ -81,6 +179,7 @@ namespace TreeViewLib
         {
             EditLock editLock = m_editLock;
             m_editLock = null;
+            if (m_numPad != null) m_numPad.Hide();
             if (editLock != null)
             {
                 InspectionManager manager = InspectionManager.Instance();

@@ -417,6 +417,45 @@ namespace Intellispec.Tests
                 return new[] { string.Join(",", nodes), InspectionManager.Instance()._CurrentPartProgram.GetSensorPart(sensor)._SensorName + ",Label" };
             }
 
+            // The sensor view's tree: Edit on an inspection opens its editor; its threshold limit typed on the numpad
+            // is set, a value past the limit refused, and OK saves it in the part program's file.
+            public string[] InspectionEditor()
+            {
+                var binary = new InspectionManagerLib.Enhancements.BinaryEnhancement(true, null) { _DependsOn = InspectionID.Root };
+                SensorID sensor = SensorID.FromIndex(0);
+                using (EditLock editLock = InspectionEditCommands.Instance().TryLockEditSession(EditSessionCaller.GUI))
+                    InspectionManager.Instance().AddInspection(editLock, sensor, binary);
+                Call(m_lane, "OpenSensorView", 0);
+                var tree = Field<LidorSystems.IntegralUI.Lists.TreeView>(m_lane, "treeViewPartProgram");
+                LidorSystems.IntegralUI.Lists.TreeNode node = tree.FlatNodes.Single(n => n.Text == binary.ObjectDisplayName);
+                typeof(Control).GetMethod("OnMouseClick", Private).Invoke(tree, new object[] { new MouseEventArgs(MouseButtons.Right, 1, node.Bounds.X + 2, node.Bounds.Y + 2, 0) });
+                var menu = Field<ContextMenuStrip>(TreeViewLib.PartTreeView.Instance(), "m_contextMenuInspection");
+                menu.Close();
+                menu.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "Edit").PerformClick();
+
+                var editor = Application.OpenForms.OfType<TreeViewLib.FormRetroSpec>().Single(f => f.Visible);
+                var grid = Field<SmartPropertyGridExtendedLib.PropertyGrid>(editor, "m_grid");
+                VisualHint.SmartPropertyGrid.PropertyEnumerator row = grid.FirstProperty;
+                while (row.Property == null || row.Property.Name != "_BinaryFixedLevel") row.MoveNext();
+                grid.SelectAndFocusProperty(row, true);
+                var pad = Field<InspectionEditorLib.FormFloatingNumPad>(editor, "m_numPad");
+                Control keys = pad.Controls.OfType<InspectionEditorLib.ButtonGrid>().Single();
+                foreach (string key in new[] { "Clear", "7", "0", "Apply", "Clear", "3", "0", "0", "Apply" })
+                    Click(keys.Controls.Cast<Control>().Single(b => (string)b.Tag == key));
+                string shown = binary._BinaryFixedLimit._Value.ToString();
+                Click(Field<Button>(editor, "m_btnOK"));
+
+                object read = new InspectionPartProgram();
+                PSerialization.FileElements.Document.declare(Directory.GetFiles(GUIElementsLib.ProjectFileLocations.BuildPartProgramPath(), "(" + InspectionManager.Instance()._CurrentPartProgram._PartProgramName + ")*.PPP").Single(), new Misc.Text.Message.Recorder())
+                    .declareSectionType("PartPrograms").declareSingleSection("Single Part Program").deserialize(ref read, typeof(InspectionPartProgram), "Inspections", new Misc.Text.Message.Recorder());
+                string saved = ((InspectionManagerLib.Enhancements.BinaryEnhancement)((InspectionPartProgram)read).GetInspection(binary._UniqueID))._BinaryFixedLimit._Value.ToString();
+                Call(m_lane, "ReturnFromSensorView");
+                using (EditLock editLock = InspectionEditCommands.Instance().TryLockEditSession(EditSessionCaller.GUI))
+                    InspectionManager.Instance().DeleteInspection(editLock, sensor, binary._UniqueID);
+                Failures();
+                return new[] { shown, saved };
+            }
+
             // Hardware Setup > Disable Sensor: the sensor's item disables it, then enables it again; each click asks for a
             // restart and is saved in the lane's file.
             public string[] SensorEnableMenu()
@@ -830,6 +869,12 @@ namespace Intellispec.Tests
         {
             string[] r = m_lane.Ask("PartProgramTree");
             Assert.Equal(r[1], r[0]);
+        }
+
+        [Fact]
+        public void InspectionEditor_SetsALimitWithinItsRangeAndSavesIt()
+        {
+            Assert.Equal(new[] { "70", "70" }, m_lane.Ask("InspectionEditor"));
         }
 
         [Fact]
