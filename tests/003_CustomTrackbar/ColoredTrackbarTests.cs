@@ -26,7 +26,7 @@ namespace Intellispec.Tests
     public class ColoredTrackbarTests
     {
         // The pins' labels are formatted in the chosen language.
-        public ColoredTrackbarTests() { System.IO.Directory.SetCurrentDirectory(LocalizationTests.Texts); }
+        public ColoredTrackbarTests() { LocalizationTests.UseTexts(Run.TempFolder()); }
 
         // The settings come from the limit the trackbar edits, pin by pin, as the floating
         // trackbar builds them.

@@ -14,9 +14,11 @@ namespace Intellispec.Tests
     // Every inspection kind the part tree's add menu offers: each discovered kind constructs and
     // has its prototype; two new ones (IDs of their own) are created from it as the menu does,
     // added to a part program, saved and loaded back.
-    public class InspectionKindsTests
+    public class InspectionKindsTests : IDisposable
     {
-        public InspectionKindsTests() { Directory.SetCurrentDirectory(LocalizationTests.Texts); Selmerix.Localization.StrID.Initialize(); }
+        readonly System.Globalization.CultureInfo m_culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+        public InspectionKindsTests() { LocalizationTests.UseTexts(Run.TempFolder()); }
+        public void Dispose() { System.Threading.Thread.CurrentThread.CurrentCulture = m_culture; }
 
         [Fact]
         public void EachInspectionKindIsCreatedSavedAndLoadedBack()

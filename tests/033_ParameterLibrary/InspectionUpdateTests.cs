@@ -28,7 +28,7 @@ namespace Intellispec.Tests
 
             public void Transmit(double powerValue, int sensorIndex)
             {
-                Selmerix.Localization.StrID.Initialize();
+                LocalizationTests.UseTexts(Run.TempFolder());
                 GlobalSettings.LaneID = Lane;
                 var rt = new MCMessenger();
                 Queue(rt, "RemoteFactory", e => e.Message.Result = e.Message.MsgCode);
@@ -75,7 +75,6 @@ namespace Intellispec.Tests
         [Fact]
         public void AnInspectionsSetupIsPackedIntoItsUpdateBlockForItsSensor()
         {
-            Directory.SetCurrentDirectory(LocalizationTests.Texts);
             // Not unloaded (as ProgramInDomain): under Mono an unloaded domain's generic code crashes the next test that runs it.
             AppDomain domain = AppDomain.CreateDomain("InspectionUpdate", null, new AppDomainSetup { ApplicationBase = Run.Tests });
             domain.Load(AssemblyName.GetAssemblyName(Path.Combine(Run.Tests, "Intellispec.dll")));

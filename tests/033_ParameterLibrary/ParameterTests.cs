@@ -16,7 +16,7 @@ namespace Intellispec.Tests
     public class ParameterTests
     {
         // As the program's start does: the texts beside the programs, the text IDs registered.
-        public ParameterTests() { Directory.SetCurrentDirectory(LocalizationTests.Texts); Selmerix.Localization.StrID.Initialize(); }
+        public ParameterTests() { LocalizationTests.UseTexts(Run.TempFolder()); }
 
         public class Holder
         {

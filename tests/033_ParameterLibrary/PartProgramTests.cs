@@ -13,7 +13,7 @@ namespace Intellispec.Tests
     public class PartProgramTests
     {
         // As the program's start does: the texts beside the programs, the text IDs registered.
-        public PartProgramTests() { Directory.SetCurrentDirectory(LocalizationTests.Texts); Selmerix.Localization.StrID.Initialize(); }
+        public PartProgramTests() { LocalizationTests.UseTexts(Run.TempFolder()); }
 
         static InspectionPartProgram NewProgram(out PowerEnhancement first, out PowerEnhancement second)
         {

@@ -15,7 +15,7 @@ namespace Intellispec.Tests
     public class ResultJudgementTests
     {
         // As the program's start does: the texts beside the programs, the text IDs registered.
-        public ResultJudgementTests() { Directory.SetCurrentDirectory(LocalizationTests.Texts); Selmerix.Localization.StrID.Initialize(); }
+        public ResultJudgementTests() { LocalizationTests.UseTexts(Run.TempFolder()); }
 
         static Color AreaColor(int area)
         {

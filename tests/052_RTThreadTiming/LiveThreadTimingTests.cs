@@ -28,6 +28,7 @@ namespace Intellispec.Tests
             public string GetAndSave()
             {
                 RuntimeHelpers.RunClassConstructor(typeof(RTThreadTimingTests).TypeHandle);   // the program that shows the forms
+                LocalizationTests.UseTexts(Run.TempFolder());   // this domain's texts, as the lane's start loads them
                 GlobalSettings.LaneID = Lane;
                 try
                 {

@@ -239,10 +239,11 @@ namespace Intellispec.Tests
             finally { Application.ThreadException -= onError; }
         }
 
-        // The standalone viewer as its program starts it: it asks for a dump of the base folder's
+        // The standalone viewer as its program starts it (its texts loaded): it asks for a dump of the base folder's
         // Logs\Timing folder at once; the user picks the file and confirms.
         internal static Form OpenViewer(string path)
         {
+            LocalizationTests.UseTexts(Run.TempFolder());
             Form form = (Form)Activator.CreateInstance(typeof(FormRTThreadTimingV2), Any, null, new object[] { true }, null);
             WithDialog<FormFolderAndFileSelector>(form.Show, selector =>
             {
