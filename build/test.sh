@@ -5,6 +5,8 @@
 set -e
 cd "$(dirname "$0")/.."
 export MONO_IOMAP=all
+# The tests set the station's variables they need themselves: none comes from the caller's shell.
+unset ${!SELMERIX_*} CORAPI_CAMERAS BSAPI_FINGER_FILE
 dotnet build build/All.proj -nologo -v:q -clp:ErrorsOnly $BUILD_ARGS
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe)
 set +e

@@ -20,7 +20,8 @@ namespace Intellispec.Tests
                 File.Copy(Path.Combine(Run.Bin, "libcorapi.so"), Path.Combine(library, "libcorapi.so"));
             System.Environment.SetEnvironmentVariable("CORAPI_CAMERAS", Cameras);
             var cameras = new Camera.DiscoveredCameras();
-            Camera.FindCameras(cameras);
+            try { Camera.FindCameras(cameras); }
+            finally { System.Environment.SetEnvironmentVariable("CORAPI_CAMERAS", null); }
 
             Assert.Equal(2, cameras.NumberOfCameras);
             Camera.CameraData mono = cameras.Data[0], color = cameras.Data[1];

@@ -31,6 +31,11 @@ namespace Intellispec.Tests
 
         public void Dispose()
         {
+            // The discovery's lists are static: the next test starts from a station with none.
+            DiscoveredDevices.Clear();
+            DiscoveryConfiguration.RebuildUnassignedDevices();
+            foreach (string variable in new[] { "SELMERIX_DISCOVERY_ADDRESS", "CORAPI_CAMERAS" })
+                System.Environment.SetEnvironmentVariable(variable, null);
             ProjectFileLocations.ResetBaseDriveAndDirectory();
         }
 

@@ -30,6 +30,8 @@ namespace Intellispec.Tests
             DiscoveryConfiguration.RebuildUnassignedDevices();
             DiscoveryConfiguration.LaneConfiguration[0] = new LaneDiscoveryConfiguration();
             ProjectFileLocations.ResetBaseDriveAndDirectory();
+            foreach (string variable in new[] { "SELMERIX_DISCOVERY_ADDRESS", "CORAPI_CAMERAS" })
+                System.Environment.SetEnvironmentVariable(variable, null);
         }
 
         static T Field<T>(object form, string name)

@@ -25,6 +25,8 @@ namespace Intellispec.Tests
 
         public void Dispose()
         {
+            DiscoveredDevices.Clear();
+            System.Environment.SetEnvironmentVariable("SELMERIX_DISCOVERY_ADDRESS", null);
             ProjectFileLocations.ResetBaseDriveAndDirectory();
         }
 

@@ -59,6 +59,7 @@ namespace Intellispec.Tests
         public void Dispose()
         {
             File.Delete(m_finger);
+            System.Environment.SetEnvironmentVariable("BSAPI_FINGER_FILE", null);
             ProjectFileLocations.ResetBaseDriveAndDirectory();
             Directory.SetCurrentDirectory(m_cwd);
         }

@@ -37,6 +37,7 @@ namespace Intellispec.Tests
             try
             {
                 DiscoveryConfiguration.NumberOfLanes = lanes;
+                for (int i = 0; i < lanes; i++) DiscoveryConfiguration.LaneConfiguration[i] = new LaneDiscoveryConfiguration { Name = "Lane " + (i + 1) };
                 if (configure != null) configure();
                 Assert.True(DiscoveryConfiguration.Save());
                 Discovery.UpdateLaneConfigurationFiles();

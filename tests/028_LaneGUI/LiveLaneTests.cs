@@ -16,7 +16,7 @@ namespace Intellispec.Tests
     // Lane_GUI.exe online (/LaneID:4 /LaneCount:4 (a station has at most 8 lanes; 4 is no other test's), a simulated sensor, its last part program loaded): the LaneRT
     // stand-in makes a part every 200 ms, which the lane's statistics count, its part rate rates and its sensor's
     // lane thumbnail shows.
-    public class LiveLaneTests : IClassFixture<LiveLaneTests.OnlineLane>
+    public class LiveLaneTests : IClassFixture<LiveLaneTests.OnlineLane>, IDisposable
     {
         public sealed class OnlineLane : IDisposable
         {
@@ -51,11 +51,14 @@ namespace Intellispec.Tests
         }
 
         readonly OnlineLane m_lane;
+        readonly int m_laneID = GlobalSettings.LaneID;
 
         public LiveLaneTests(OnlineLane lane)
         {
             m_lane = lane;
         }
+
+        public void Dispose() { GlobalSettings.LaneID = m_laneID; }
 
         [Fact]
         public void TheStatisticsCountThePartsMadeOnlineSinceTheLastReset()

@@ -35,22 +35,7 @@ namespace Intellispec.Tests
                 // A station of five lanes without hardware, as the discovery writes it (lane 5: its ports are no other test's),
                 // with the real-time process where it is installed.
                 Directory.SetCurrentDirectory(LocalizationTests.Texts);
-                Selmerix.Localization.StrID.Initialize();
-                Selmerix.Localization.ResStr.Recreate(BaseFolder);
-                CultureInfo culture = Thread.CurrentThread.CurrentCulture;
-                ProjectFileLocations.BaseDrive = BaseFolder;
-                Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
-                try
-                {
-                    DiscoveryConfiguration.NumberOfLanes = 5;
-                    Assert.True(DiscoveryConfiguration.Save());
-                    Discovery.UpdateLaneConfigurationFiles();
-                }
-                finally
-                {
-                    Thread.CurrentThread.CurrentCulture = culture;
-                    ProjectFileLocations.ResetBaseDriveAndDirectory();
-                }
+                LaneGuiTests.Configure(BaseFolder, 5, null);
                 string laneRT = Path.Combine(BaseFolder, "Selmerix", "bin", "LaneRT");
                 Directory.CreateDirectory(laneRT);
                 File.Copy(Path.Combine(Run.Bin, "Lane_RT.exe"), Path.Combine(laneRT, "Lane_RT.exe"));

@@ -13,7 +13,7 @@ namespace Intellispec.Tests
         const string Tree = Company + @"\Jalronex\Environment";
 
         public EnvironmentSettingsTests() { Clean(); }
-        public void Dispose() { Clean(); }
+        public void Dispose() { Clean(); Environment.Environment.readFromRegistry(); }
 
         static void Clean()
         {

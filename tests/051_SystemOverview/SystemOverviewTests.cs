@@ -34,7 +34,8 @@ namespace Intellispec.Tests
 
         public void Dispose()
         {
-            System.Environment.SetEnvironmentVariable("SELMERIX_BASEDRIVE", null);
+            foreach (string variable in new[] { "SELMERIX_BASEDRIVE", "SELMERIX_DISCOVERY_ADDRESS", "CORAPI_CAMERAS" })
+                System.Environment.SetEnvironmentVariable(variable, null);
             ProjectFileLocations.ResetBaseDriveAndDirectory();
         }
 
