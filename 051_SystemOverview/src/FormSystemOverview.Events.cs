@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using Misc.Exceptions;
 using Misc.GUI;
@@ -135,7 +136,9 @@ namespace System_Overview
       Event_trafficLight_PermissionNeeded(sender, e);
     }
 
-    /// <summary>A part program chosen on the overview is selected on its lane.</summary>
+    /// <summary>A part program chosen on the overview (for an online lane) is selected on its lane: the lane changes it
+    /// only offline, so it goes offline, selects it and goes online again (as it does an OPC request's SelectPart), busy
+    /// on the overview until it is back online.</summary>
     private void Event_partProgramControl_MenuSelected(object sender, EventArgs e)
     {
       try
@@ -143,8 +146,38 @@ namespace System_Overview
         PartProgramControl control = (PartProgramControl)sender;
         int ndxLane = ((PartProgramControlTag)control.Tag)._LaneIndex;
         int selection = control.Items.IndexOf(control.PartProgram);
-        if (CanAccessLane(ndxLane) && selection >= 0)
-          m_LaneRemoteObject[ndxLane].SetPartProgramSelection(selection);
+        if (!CanAccessLane(ndxLane) || selection < 0)
+          return;
+        LaneRemote lane = m_LaneRemoteObject[ndxLane];
+        BeginRemoteUpdate(ndxLane);
+        m_TrafficLights[ndxLane].OnLineState = m_LaneOnlineState[ndxLane] = OnlineState.GoingOffline;
+        UpdatePermissions();
+        new Thread(() =>
+        {
+          try
+          {
+            lane.GoOffline();
+            for (int i = 0; i < 120 && lane.GetOnline() != OnlineState.Offline; i++)
+              Thread.Sleep(500);
+            lane.SetPartProgramSelection(selection);
+            // (the lane answers once the change is done; the overview reads the lane's new part program, which the
+            // lane answers on its own thread, before the lane goes online and holds that thread until it is online)
+            lane.GetPartProgramSelection();
+            Invoke((Action)(() =>
+            {
+              BeginRemoteUpdate(ndxLane, OnlineState.Online);
+              lane.GoOnline();
+            }));
+          }
+          catch (Exception exc)
+          {
+            if (DefaultExceptionHandler.Handle(exc)) throw;
+          }
+          finally
+          {
+            EndRemoteUpdate(ndxLane);
+          }
+        }) { IsBackground = true }.Start();
       }
       catch (Exception exc)
       {

@@ -275,6 +275,19 @@ namespace Intellispec.Tests
             }));
         }
 
+        /// <summary>Picks the item (by its text) of the menu control field[index] as its drop list does, and waits for its handler.</summary>
+        public void Pick(string formType, string field, int index, string item)
+        {
+            Form form = Find(formType);
+            Probe.On(form, new Action(() =>
+            {
+                object menu = ((Array)form.GetType().GetField(field, Private).GetValue(form)).GetValue(index);
+                object items = menu.GetType().GetProperty("Items").GetValue(menu);
+                items.GetType().GetProperty("_SelectedIndex").SetValue(items, ((System.Collections.IEnumerable)items).Cast<object>().Select(o => o.ToString()).ToList().IndexOf(item));
+                menu.GetType().GetMethod("RaiseMenuSelected").Invoke(menu, null);
+            }));
+        }
+
         /// <summary>
         /// Calls a menu handler of the form; the dialog it opens (of dialogType, or any new form) is read (its
         /// controls' texts), given text in its target text box where it edits one, and closed (OK or Cancel).

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Globalization;
 using System.IO;
@@ -64,9 +65,18 @@ namespace Intellispec.Tests
                 Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
                 DiscoveryConfiguration.NumberOfLanes = 2;
                 DiscoveryConfiguration.LaneConfiguration[0] = new LaneDiscoveryConfiguration { Name = "Line A" };
-                DiscoveryConfiguration.LaneConfiguration[1] = new LaneDiscoveryConfiguration { Name = "Line B" };
+                LaneDiscoveryConfiguration lineB = DiscoveryConfiguration.LaneConfiguration[1] = new LaneDiscoveryConfiguration { Name = "Line B" };
+                // Line B with a (simulated) sensor and two part programs, Bottle selected: it can go online.
+                lineB.NumberOfInspectionModules = 1;
+                lineB.InspectionModuleConfiguration[0].NumberOfSensors = 1;
+                lineB.InspectionModuleConfiguration[0].SensorConfiguration[0].Name = "Sensor 1";
+                lineB.InspectionModuleConfiguration[0].SensorConfiguration[0].SensorType = DeviceTypes.SIM;
                 Assert.True(DiscoveryConfiguration.Save());
                 Discovery.UpdateLaneConfigurationFiles();
+                AppDomain domain = AppDomain.CreateDomain("PartProgram", null, new AppDomainSetup { ApplicationBase = Run.Tests });
+                var saver = (PartProgramSaver)domain.CreateInstanceFromAndUnwrap(typeof(PartProgramSaver).Assembly.Location, typeof(PartProgramSaver).FullName);
+                saver.Save(Base, 2, "Jar");
+                saver.Save(Base, 2, "Bottle");
 
                 var msgs = new Recorder();
                 Users.ReloadInstance(msgs);
@@ -150,7 +160,7 @@ namespace Intellispec.Tests
             Assert.Equal(new[] { true, true }, ((bool[])probe.Value(Overview, "m_LaneIsRunning")).Take(2).ToArray());
             Assert.Equal("Line A", m_system.Program.Probe.Field(Overview, "m_LaneButtons", 0));
             Assert.Equal("Line B", m_system.Program.Probe.Field(Overview, "m_LaneButtons", 1));
-            // Each lane's traffic light: offline, as the lane says (a lane without sensors stays offline).
+            // Each lane's traffic light: offline, as the lane says (none goes online at start-up).
             Assert.Equal(new[] { OnlineState.Offline, OnlineState.Offline }, ((OnlineState[])probe.Value(Overview, "m_LaneOnlineState")).Take(2).ToArray());
             Assert.Equal(OnlineState.OFFLINE, TwoLaneSystem.Lane(2).GetOnline());
         }
@@ -208,6 +218,36 @@ namespace Intellispec.Tests
             Assert.Equal(new[] { 0, 1 }, ((int[])m_system.Probe.Value(Overview, "m_ctrBeginRemoteUpdate")).Take(2).ToArray());
             remote.NotifyPartProgramChanged(RemoteClassLib.ActionSource.Local, 1, RemoteClassLib.PartProgramChangeType.Select, new[] { 1, 2 });
             Assert.Equal(new[] { 0, 0 }, ((int[])m_system.Probe.Value(Overview, "m_ctrBeginRemoteUpdate")).Take(2).ToArray());
+        }
+
+        // A part program chosen on the overview for an online lane: the lane (which changes it only offline) goes offline,
+        // selects it and goes online again, busy on the overview until then (it refused the change: the overview offers
+        // the choice only while the lane is online).
+        [Fact]
+        public void APartProgramChosenOnTheOverviewForAnOnlineLaneIsSelectedOnIt()
+        {
+            BackToTheOverview();
+            LaneRemote lane = TwoLaneSystem.Lane(2);
+            lane.GoOnline();
+            for (int i = 0; i < 300 && lane.GetOnline() != OnlineState.Online; i++)
+                Thread.Sleep(100);
+            try
+            {
+                m_system.Probe.Pick(Overview, "m_PartProgramControls", 1, "Jar");
+                Assert.Equal(1, ((int[])m_system.Probe.Value(Overview, "m_ctrBeginRemoteUpdate"))[1]);
+                for (int i = 0; i < 600 && ((int[])m_system.Probe.Value(Overview, "m_ctrBeginRemoteUpdate"))[1] > 0; i++)
+                    Thread.Sleep(100);
+                Assert.Equal(OnlineState.Online, lane.GetOnline());
+                List<string> names; List<int> ids; List<bool> loaded;
+                lane.GetPartProgramDescriptors(out names, out ids, out loaded);
+                Assert.Equal("Jar", names[lane.GetPartProgramSelection()]);
+            }
+            finally
+            {
+                lane.GoOffline();
+                for (int i = 0; i < 300 && lane.GetOnline() != OnlineState.Offline; i++)
+                    Thread.Sleep(100);
+            }
         }
 
         /// <summary>The name of the window the X server shows on top at a point of the screen.</summary>
