@@ -70,23 +70,42 @@ namespace PopupDialogLib
 		protected override void OnControlAdded(ControlEventArgs e)
 		{
 			base.OnControlAdded(e);
+			Event_ControlAdded(this, e);
+		}
+
+		protected override void OnControlRemoved(ControlEventArgs e)
+		{
+			base.OnControlRemoved(e);
+			Event_ControlRemoved(this, e);
+		}
+
+		/// <summary>A control added at any depth inside (a table layout's radio buttons): its own and its children's changes are listened to.</summary>
+		private void Event_ControlAdded(object sender, ControlEventArgs e)
+		{
 			if (e.Control is PCommonControls.PCheckBox)
 				((PCommonControls.PCheckBox)e.Control).CheckedChanged += Event_CheckedChanged;
 			else if (e.Control is RadioButton)
 				((RadioButton)e.Control).CheckedChanged += Event_CheckedChanged;
 			else if (e.Control is CheckBox)
 				((CheckBox)e.Control).CheckedChanged += Event_CheckedChanged;
+			e.Control.ControlAdded += Event_ControlAdded;
+			e.Control.ControlRemoved += Event_ControlRemoved;
+			foreach (Control child in e.Control.Controls)
+				Event_ControlAdded(e.Control, new ControlEventArgs(child));
 		}
 
-		protected override void OnControlRemoved(ControlEventArgs e)
+		private void Event_ControlRemoved(object sender, ControlEventArgs e)
 		{
-			base.OnControlRemoved(e);
 			if (e.Control is PCommonControls.PCheckBox)
 				((PCommonControls.PCheckBox)e.Control).CheckedChanged -= Event_CheckedChanged;
 			else if (e.Control is RadioButton)
 				((RadioButton)e.Control).CheckedChanged -= Event_CheckedChanged;
 			else if (e.Control is CheckBox)
 				((CheckBox)e.Control).CheckedChanged -= Event_CheckedChanged;
+			e.Control.ControlAdded -= Event_ControlAdded;
+			e.Control.ControlRemoved -= Event_ControlRemoved;
+			foreach (Control child in e.Control.Controls)
+				Event_ControlRemoved(e.Control, new ControlEventArgs(child));
 		}
 
 		private void Event_CheckedChanged(object sender, EventArgs e)

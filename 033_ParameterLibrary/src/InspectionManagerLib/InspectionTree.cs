@@ -154,10 +154,16 @@ namespace InspectionManagerLib
 {
     public partial class InspectionManager
     {
-        /// <summary>Adds the inspection to the current part program on the sensor; it is sent at the next Update.</summary>
+        /// <summary>
+        /// Adds the inspection to the current part program on the sensor; it is sent at the next Update.
+        /// A new inspection without a name is named as the tree shows it (its kind), unique in the program.
+        /// </summary>
         public void AddInspection(EditLock editLock, SensorID sensorID, InspectionBase inspection)
         {
             InspectionPartProgram ipp = _CurrentPartProgram;
+            if (string.IsNullOrEmpty(inspection._InspectionName))
+                inspection._InspectionName = Misc.Text.NamingHelpers.MakeUniqueNameUsingTrailingNumbers(
+                    ipp._InspectionList.ConvertAll(i => i._InspectionName), inspection.ObjectDisplayName, true);
             ipp._InspectionList.Add(inspection);
             ipp.GetSensorPart(sensorID)._SensorInspections.Add(inspection._UniqueID);
             _RegisteredNewInspections[inspection._UniqueID] = new NewInspectionInfo(sensorID, false);
