@@ -55,13 +55,13 @@ namespace DefectDB
 	    							      												pixelFormat);
 			bmpData.Width = width;
 			bmpData.Height = height;
-			bmpData.Stride = step * ((width * 3 * 4)/4);
 
 			byte* pDst = (byte*)(void*)bmpData.Scan0;
 
 			byte* pBayer = (byte*)(pBuffer.ToPointer()) + nMetaDataSize_bytes;
 
-			// The converter writes RGB output directly into the locked bitmap memory, and the
+			// The converter writes RGB output directly into the locked bitmap memory, in rows of
+			// width * 3 + width % 4 bytes (the bitmap's own stride), and the
 			// bitmap stays locked until UnlockBits.
 			Misc.Imaging.ImageFormatConverters.BayerConverter.ConvertBayer(pBayer, pDst, width, height, isBayerBGGR);
 

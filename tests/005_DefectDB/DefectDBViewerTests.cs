@@ -101,14 +101,14 @@ namespace Intellispec.Tests
             Assert.True(written.WaitOne(30000));
         }
 
-        // A grayscale picture of 638 x 480 in that item, as the camera records it: its metadata,
-        // then its rows of 638 bytes each (a bitmap's rows are padded to 640).
+        // A grayscale (or Bayer colour) picture of 638 x 480 in that item, as the camera records it:
+        // its metadata, then its rows of 638 bytes each (a bitmap's rows are padded to 640 pixels).
         static byte Gray(int x, int y) { return (byte)(x + 2 * y); }
 
-        void WriteGrayscalePicture()
+        void WritePicture(Misc.Intellispec.SensorDataType type, Func<int, int, byte> pixel)
         {
             var meta = new SDDCameraMetaDataV1();
-            meta.Base.SensorType = Misc.Intellispec.SensorDataType.eGrayscale;
+            meta.Base.SensorType = type;
             meta.PixelsPerScanLine = 638;
             meta.NumberOfScanLines = 480;
             int size = Marshal.SizeOf(meta);
@@ -119,7 +119,7 @@ namespace Intellispec.Tests
             Marshal.FreeHGlobal(p);
             for (int y = 0; y < 480; y++)
                 for (int x = 0; x < 638; x++)
-                    item[size + y * 638 + x] = Gray(x, y);
+                    item[size + y * 638 + x] = pixel(x, y);
             using (var fs = new FileStream(Path.Combine(m_root, "DefectData.dat"), FileMode.Open, FileAccess.Write, FileShare.ReadWrite))
             {
                 fs.Position = DataRangeFirst + Marshal.SizeOf(typeof(DefectDataFile.ItemHeader));
@@ -220,7 +220,24 @@ namespace Intellispec.Tests
         {
             MakeDatabase();
             MakeDefectDataFile();
-            WriteGrayscalePicture();
+            WritePicture(Misc.Intellispec.SensorDataType.eGrayscale, Gray);
+            Details(details =>
+            {
+                string text = string.Join(" ", details.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
+                Assert.Contains("Bottle B", text);
+                Assert.Contains("Camera 2", text);
+                Assert.Contains("Label Check", text);
+                Assert.Contains(TimeAndDate.Format(T0.AddMinutes(90)), text);
+                var picture = (System.Drawing.Bitmap)details.Controls.OfType<PictureBox>().Single().Image;
+                Assert.Equal(new System.Drawing.Size(638, 480), picture.Size);
+                foreach (var pt in new[] { new System.Drawing.Point(0, 0), new System.Drawing.Point(637, 0), new System.Drawing.Point(1, 1), new System.Drawing.Point(637, 479) })
+                    Assert.Equal(Gray(pt.X, pt.Y), picture.GetPixel(pt.X, pt.Y).R);
+            });
+        }
+
+        // The Details of the data file's item (Label Check's second record), handed to look.
+        void Details(Action<FormDBRecordItemDetails> look)
+        {
             using (var form = Open())
             {
                 Select(form, "cmbInspectionSearch", "Label Check");
@@ -230,19 +247,24 @@ namespace Intellispec.Tests
                 var content = (DefectDBContent)Field(form, "_DBContent");
                 for (int i = 0; i < 300 && !content._DefectDataFileOpener.IsOpenComplete; i++)
                     System.Threading.Thread.Sleep(20);
-                WithDialog<FormDBRecordItemDetails>(() => Click(form, "Event_btnDetails_Click"), details =>
-                {
-                    string text = string.Join(" ", details.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
-                    Assert.Contains("Bottle B", text);
-                    Assert.Contains("Camera 2", text);
-                    Assert.Contains("Label Check", text);
-                    Assert.Contains(TimeAndDate.Format(T0.AddMinutes(90)), text);
-                    var picture = (System.Drawing.Bitmap)details.Controls.OfType<PictureBox>().Single().Image;
-                    Assert.Equal(new System.Drawing.Size(638, 480), picture.Size);
-                    foreach (var pt in new[] { new System.Drawing.Point(0, 0), new System.Drawing.Point(637, 0), new System.Drawing.Point(1, 1), new System.Drawing.Point(637, 479) })
-                        Assert.Equal(Gray(pt.X, pt.Y), picture.GetPixel(pt.X, pt.Y).R);
-                });
+                WithDialog(() => Click(form, "Event_btnDetails_Click"), look);
             }
+        }
+
+        [Fact]
+        public void DetailsShowAColourPictureStraight()
+        {
+            MakeDatabase();
+            MakeDefectDataFile();
+            WritePicture(Misc.Intellispec.SensorDataType.eColorBayer, (x, y) => 200);
+            Details(details =>
+            {
+                var picture = (System.Drawing.Bitmap)details.Controls.OfType<PictureBox>().Single().Image;
+                Assert.Equal(new System.Drawing.Size(638, 480), picture.Size);
+                for (int y = 0; y < 480; y++)
+                    for (int x = 0; x < 638; x++)
+                        Assert.Equal(System.Drawing.Color.FromArgb(200, 200, 200), picture.GetPixel(x, y));
+            });
         }
 
         // Search, Export, Details and View Report are toggles: each click presses or unpresses them.
