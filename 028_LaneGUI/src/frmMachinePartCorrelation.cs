@@ -66,7 +66,10 @@ namespace Lane_GUI
 				for (int i = 0; i < MPIndex.MaxCount; i++)
 				{
 					lc.MachinePartName[i] = m_txtNames[i].Text.Trim();
-					lc.SetCorrelationOffset(new MPJoseIndex(i), (int)m_numOffsets[i].Value);
+					// (Mono's Value misses a number typed over the box's first text: the box's text is read.)
+					decimal offset;
+					if (!decimal.TryParse(m_numOffsets[i].Text, out offset)) offset = m_numOffsets[i].Value;
+					lc.SetCorrelationOffset(new MPJoseIndex(i), (int)Math.Max(m_numOffsets[i].Minimum, Math.Min(m_numOffsets[i].Maximum, offset)));
 				}
 				lc.Save();
 			}
