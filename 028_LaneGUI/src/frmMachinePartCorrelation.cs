@@ -29,7 +29,7 @@ namespace Lane_GUI
 			Controls.Add(new Label { Text = "Machine parts", Bounds = new Rectangle(12, 15, 180, 24) });
 			m_numCount.Bounds = new Rectangle(200, 12, 80, 24);
 			m_numCount.Value = Math.Max(1, Math.Min(MPIndex.MaxCount, lc.NumberOfMachineParts));
-			m_numCount.ValueChanged += delegate { UpdateRows(); };
+			m_numCount.TextChanged += delegate { UpdateRows(); };
 			Controls.Add(m_numCount);
 			for (int i = 0; i < MPIndex.MaxCount; i++)
 			{
@@ -54,7 +54,15 @@ namespace Lane_GUI
 		private void UpdateRows()
 		{
 			for (int i = 0; i < MPIndex.MaxCount; i++)
-				m_txtNames[i].Enabled = m_numOffsets[i].Enabled = i < m_numCount.Value;
+				m_txtNames[i].Enabled = m_numOffsets[i].Enabled = i < Number(m_numCount);
+		}
+
+		/// <summary>The number a box shows, in its limits (under Mono its Value misses a number typed over the
+		/// box's text); its value where the text is no number.</summary>
+		private static int Number(NumericUpDown box)
+		{
+			decimal typed;
+			return (int)(decimal.TryParse(box.Text, out typed) ? Math.Max(box.Minimum, Math.Min(box.Maximum, typed)) : box.Value);
 		}
 
 		private void Event_btnOK_Click(object sender, EventArgs e)
@@ -62,14 +70,11 @@ namespace Lane_GUI
 			try
 			{
 				LaneConfiguration lc = LaneConfiguration.Instance();
-				lc.NumberOfMachineParts = (int)m_numCount.Value;
+				lc.NumberOfMachineParts = Number(m_numCount);
 				for (int i = 0; i < MPIndex.MaxCount; i++)
 				{
 					lc.MachinePartName[i] = m_txtNames[i].Text.Trim();
-					// (Mono's Value misses a number typed over the box's first text: the box's text is read.)
-					decimal offset;
-					if (!decimal.TryParse(m_numOffsets[i].Text, out offset)) offset = m_numOffsets[i].Value;
-					lc.SetCorrelationOffset(new MPJoseIndex(i), (int)Math.Max(m_numOffsets[i].Minimum, Math.Min(m_numOffsets[i].Maximum, offset)));
+					lc.SetCorrelationOffset(new MPJoseIndex(i), Number(m_numOffsets[i]));
 				}
 				lc.Save();
 			}
