@@ -5,7 +5,7 @@
 // at 127.0.0.1:6000+2*N where 040's command objects (RemoteClassBase) send. Its RemoteFactory
 // gives each command class its object ID; each object answers every command with 0, hands a
 // request structure back as it came and answers a getter with its structure (Reply). While online it makes
-// parts (Parts). It commands nothing, and ends when the
+// parts (Parts), which its mass sensors read (Mass). It commands nothing, and ends when the
 // process -p<pid> is gone: Lane_GUI's clean-up still sends after RemoteCommands.PrepareForShutdown, and the shut-down event
 // it then sets is not shared under Mono.
 using System;
@@ -53,6 +53,8 @@ namespace LaneRT
                     if (remoteObject == REMOTE_FACTORY_MSGS.PARTTRACKERCOMMANDS_CLASS_NEW && e.Message.MsgCode == 3) Parts.ResetBurstRate();   // ResetBurstRate
                     if (remoteObject == REMOTE_FACTORY_MSGS.IMAGECOMMANDS_CLASS_NEW && e.Message.MsgCode == 2) Parts.ClearDefectImages();   // ClearAllDefectImages
                     if (remoteObject == REMOTE_FACTORY_MSGS.IMAGECOMMANDS_CLASS_NEW && e.Message.MsgCode == 31 && e.Message.Data != null) Parts.SaveImages(e.Message.Data);   // SaveImages
+                    if (remoteObject == REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW && e.Message.MsgCode == 14) Parts.ReadPlaced(e.Message.Param1);   // StartMassCalibrationMode
+                    if (remoteObject == REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW && e.Message.MsgCode == 55 && e.Message.Data != null) Parts.SetMassEmitters(e.Message.Data);   // SetMassEmitterParameters
                     if (remoteObject == REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW && e.Message.MsgCode == 62 && e.Message.Data != null) e.Message.Result = Parts.ConfigureImageAutoSave(e.Message.Data);   // ConfigureImageAutoSave
                     Parts.SaveAutoSaved();
                 });
@@ -124,7 +126,7 @@ namespace LaneRT
                     break;
                 case REMOTE_FACTORY_MSGS.INSPECTIONEDITCOMMANDS_CLASS_NEW:
                     if (msgCode == 8) return new byte[8 + 4 * 256];   // GetMassProfileForPartID: MassProfile, empty
-                    if (msgCode == 9 || msgCode == 11) return Ints(Array.ConvertAll(new int[6 * 100], i => -1));   // GetMassResults(AndReset): MassRetroResults, every slot empty (-1)
+                    if (msgCode == 9 || msgCode == 11) return Ints(Parts.MassResults(param1, msgCode == 11));   // GetMassResults(AndReset): MassRetroResults
                     if (msgCode == 10) return Ints(Array.ConvertAll(new int[3 * 100], i => -1));   // GetNylonDetectionResults: NylonDetectionRetroResults, every slot empty
                     break;
                 case REMOTE_FACTORY_MSGS.ALARMCOMMANDS_CLASS_NEW:

@@ -15,7 +15,7 @@ using System.Runtime.InteropServices;
 
 namespace LaneRT
 {
-    static unsafe class Parts
+    static unsafe partial class Parts
     {
         public const int Interval_ms = 200;
         public const int Lane = -1;   // the key of the lane's own count

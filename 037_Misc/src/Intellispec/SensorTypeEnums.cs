@@ -30,9 +30,6 @@ namespace Misc.Intellispec
         NSI_Laser,
         [IsProperSensor, SensorTypeInfo(SensorTypeNode.Camera)]
         NSI_Contrast,
-        // A backlit profile camera, calibrated with its own backlight delay.
-        [IsProperSensor, SensorTypeInfo(SensorTypeNode.Camera)]
-        ProfileBackLight,
         [IsProperSensor, SensorTypeInfo(SensorTypeNode.Camera)]
         ColorBackLight,
         [IsProperSensor, SensorTypeInfo(SensorTypeNode.Scalar)]
@@ -40,8 +37,8 @@ namespace Misc.Intellispec
         [IsProperSensor, SensorTypeInfo(SensorTypeNode.Scalar)]
         GravelySensor,
         SIMAN = SIM, FHXRAY = FHXRay, Color = ColorCamera, FRONT_COLOR = ColorCamera,
-        // The names the inspections call sensors by
-        Mass = MassSensor, Xray = FHXRay, GreyScaleCamera = GrayscaleCamera,
+        // The names the inspections call sensors by (the part program loader's: the mass sensor reads a part against its backlight)
+        Mass = MassSensor, ProfileBackLight = MassSensor, Xray = FHXRay, GreyScaleCamera = GrayscaleCamera,
         LaserScanner = NSI_Laser,  // the alarm configuration's name of the laser sensor
         NSI_Sensor_PackRight = NSI_Laser, NSI_Sensor_Discrete = NSI_Contrast,  // the NSI setup's names of the two NSI cameras
         AREA_CAMERA = GrayscaleCamera, LINE_CAMERA = ColorCamera,  // the image display configuration's names of the two cameras
