@@ -1075,7 +1075,7 @@ namespace Lane_GUI
         {
             string retStr = "";
 
-            string path = @"C:\selmerix\logs\massEeprom.ini";
+            string path = massCommon.massEepromIniFilespec;
             retStr = path.Replace(".ini", String.Format("_{0}.ini", whichSensor));
 
             return retStr;

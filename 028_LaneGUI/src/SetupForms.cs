@@ -329,14 +329,3 @@ namespace Lane_GUI
         public string _LaneImageListFile { get { return SelectedFiles.Count > 0 ? SelectedFiles[0] : SelectedPath; } }
     }
 }
-
-namespace Lane_GUI
-{
-    /// <summary>The mass sensor's lighting screen; the lighting profile (zoneProfile) traces through it.</summary>
-    public class frmMassLighting : frmSetupDialog
-    {
-        public frmMassLighting(int sensorIndex) : base("Mass Lighting", LaneConfiguration.Instance().SensorConfiguration[sensorIndex].Name) { }
-
-        public static void TraceLine(string fmt, params object[] args) { MassTrace.TraceLine(fmt, args); }
-    }
-}

@@ -376,7 +376,7 @@ namespace Lane_GUI
             {
                 // The file is opened in append mode and closed again for every line. A write
                 // failure goes to the default handler rather than stopping the dialog.
-                string logFile = "C:\\selmerix\\logs\\massSensorOfflineDisplayStats.log";
+                string logFile = massCommon.massSensorOfflineDisplayStats;
                 using (System.IO.StreamWriter f = new System.IO.StreamWriter(logFile, true))
                 {
                     f.WriteLine(msg);

@@ -72,17 +72,17 @@ namespace Lane_GUI
         public const string PP_1 = "";
         public const string PP_2 = "";
 
-        public const string massSensorVerificationLogFile = @"C:\selmerix\logs\massVerification.log";
-        public const string massValidationLogFile = @"C:\selmerix\logs\massValidationLogFile.log";
-        public const string massSensorOfflineDisplayStats = @"C:\selmerix\logs\massSensorOfflineDisplayStats.log";
-        public const string massSensorCalibrationLogFile = @"C:\selmerix\logs\massCalibration.log";
-        public const string massEepromIniFilespec = @"C:\selmerix\logs\massEeprom.ini";
+        public static string massSensorVerificationLogFile { get { return GUIElementsLib.ProjectFileLocations.SystemLogDirectory + @"\massVerification.log"; } }
+        public static string massValidationLogFile { get { return GUIElementsLib.ProjectFileLocations.SystemLogDirectory + @"\massValidationLogFile.log"; } }
+        public static string massSensorOfflineDisplayStats { get { return GUIElementsLib.ProjectFileLocations.SystemLogDirectory + @"\massSensorOfflineDisplayStats.log"; } }
+        public static string massSensorCalibrationLogFile { get { return GUIElementsLib.ProjectFileLocations.SystemLogDirectory + @"\massCalibration.log"; } }
+        public static string massEepromIniFilespec { get { return GUIElementsLib.ProjectFileLocations.SystemLogDirectory + @"\massEeprom.ini"; } }
 
         public const string eepromSection = "eepromSection";
         public const string massEepromValueValueKey = "location";
 
-        private const string massIniFilespecByLane = @"C:\selmerix\logs\mass_LANE_NUMBER.ini";
-        private const string massIniFilespec0 = @"C:\selmerix\logs\mass.ini";
+        private static string massIniFilespecByLane { get { return GUIElementsLib.ProjectFileLocations.SystemLogDirectory + @"\mass_LANE_NUMBER.ini"; } }
+        private static string massIniFilespec0 { get { return GUIElementsLib.ProjectFileLocations.SystemLogDirectory + @"\mass.ini"; } }
         public const string massIniDiagnosticSection = "DIAG";
         public const string massLogDataCountKey = "logDataCount";
 
