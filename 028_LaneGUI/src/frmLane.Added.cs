@@ -258,13 +258,20 @@ namespace Lane_GUI
         private readonly SensorSharedStatisticsQueue m_sensorSharedStatisticsQueue = new SensorSharedStatisticsQueue();
 
         /// <summary>
-        /// Shows the statistics anew in the views that are up (sensor and lane graphs and grids); the part rate
-        /// when forced (after a reset; the display timer updates it on each tick).
+        /// Shows the statistics anew in the views that are up (sensor and lane graphs and grids) and on the sensor
+        /// buttons (each sensor's defects and defect percent); the part rate when forced (after a reset; the display
+        /// timer updates it on each tick).
         /// </summary>
         private void UpdateStatisticsDisplay(bool forced)
         {
             UpdateSensorDisplayData(true);
             UpdateLaneDisplayData(true);
+            for (int i = 0; m_SensorButton != null && i < m_SensorButton.Length; i++)
+            {
+                StatisticsCommands.RejectData rejectData;
+                StatisticsCommands.Instance().GetSensorRejectRate(i, -1, out rejectData);
+                m_SensorButton[i].SetStatistics(rejectData.Total, rejectData.Rejected);
+            }
             if (forced) UpdatePartRateDisplay();
         }
 

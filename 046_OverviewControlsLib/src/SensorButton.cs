@@ -389,12 +389,13 @@ namespace OverviewControlsLib
 				m_totalDefectsCaptionNeedsRedraw = true;
 				_DefectPercentNeedsRedraw = true;
 				_TotalDefectsNeedsRedraw = true;
-				// A copy of the background stretched to the control size is made and disposed on
-				// every paint.
-				using (Image bStretchedImage = new Bitmap(OverviewBitmaps.SensorButton, new Size(Width, Height)))
+				// The background stretched to the control size, kept: SetStatistics erases the old
+				// numbers from it (the unstretched one covers them only where it has the tile's size).
+				if (_BackgroundBitmap == null || _BackgroundBitmap.Size != Size)
 				{
-					graphics.DrawImage(bStretchedImage, 0, 0);
+					_BackgroundBitmap = new Bitmap(OverviewBitmaps.SensorButton, Size);
 				}
+				graphics.DrawImage(_BackgroundBitmap, 0, 0);
 				PaintName(graphics);
 				PaintText(graphics);
 				if (m_thumbnailRepaint != null)

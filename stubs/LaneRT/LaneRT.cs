@@ -51,7 +51,7 @@ namespace LaneRT
                     if (remoteObject == REMOTE_FACTORY_MSGS.STATISTICSCOMMANDS_CLASS_NEW && e.Message.MsgCode == 3) Parts.ClearLastN();   // ClearLastNStatistics
                     if (remoteObject == REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW && (e.Message.MsgCode == 2 || e.Message.MsgCode == 3)) Parts.GoOnline(e.Message.MsgCode == 3);   // GoOffline, GoOnline
                     if (remoteObject == REMOTE_FACTORY_MSGS.PARTTRACKERCOMMANDS_CLASS_NEW && e.Message.MsgCode == 3) Parts.ResetBurstRate();   // ResetBurstRate
-                    if (remoteObject == REMOTE_FACTORY_MSGS.IMAGECOMMANDS_CLASS_NEW && e.Message.MsgCode == 2) Parts.ClearDefectImages();   // ClearAllDefectImages
+                    if (remoteObject == REMOTE_FACTORY_MSGS.IMAGECOMMANDS_CLASS_NEW && e.Message.MsgCode == 2) Parts.ClearDefectImages(lane);   // ClearAllDefectImages
                     if (remoteObject == REMOTE_FACTORY_MSGS.IMAGECOMMANDS_CLASS_NEW && e.Message.MsgCode == 31 && e.Message.Data != null) Parts.SaveImages(e.Message.Data);   // SaveImages
                     if (remoteObject == REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW && e.Message.MsgCode == 62 && e.Message.Data != null) e.Message.Result = Parts.ConfigureImageAutoSave(e.Message.Data);   // ConfigureImageAutoSave
                     Parts.SaveAutoSaved();

@@ -3,9 +3,9 @@
 // it (the lane, a sensor, a group, an inspection by its ID) finds a flaw on it when the part's number and its own
 // key hash so; a part with a flaw is rejected. It counts the parts and rejects since the last reset (and since
 // the last "last N" clear) as StatisticsCommands' RejectData, draws each sensor's last part (a plain picture,
-// a flaw a dark spot) into that sensor's heartbeat image block and the burst rate into the generic shared
-// structure: the blocks of 037's MemoryMap in /dev/shm/Intellispec that Lane_GUI maps (the image block only
-// where Lane_GUI made it).
+// a flaw a dark spot) into that sensor's heartbeat image block, its latest parts with a flaw into its defect
+// images block, and the burst rate into the generic shared structure: the blocks of 037's MemoryMap in
+// /dev/shm/Intellispec that Lane_GUI maps (the image blocks only where Lane_GUI made them).
 using System;
 using System.Diagnostics;
 using System.Drawing;
@@ -62,6 +62,7 @@ namespace LaneRT
         {
             long part = Made - 1;
             if (part == drawn) return;
+            long previous = drawn;
             drawn = part;
             if (part >= 1) burstRate_ppm = 60000 / Interval_ms;   // two parts Interval_ms apart
             string folder = Path.Combine(Directory.Exists("/dev/shm") ? "/dev/shm" : Path.GetTempPath(), "Intellispec");
@@ -72,6 +73,33 @@ namespace LaneRT
                 string block = Path.Combine(folder, "Heartbeat Image " + lane + "." + sensor);
                 if (File.Exists(block)) Write(block, Picture(part, sensor));
             }
+            for (long flawed = Math.Max(previous + 1, defectsCleared); flawed <= part; flawed++)
+                for (int sensor = 0; sensor < 16; sensor++)
+                    if (Flaw(flawed, sensor)) AddDefect(lane, sensor, flawed);
+        }
+
+        // Each sensor's latest defects (its parts with a flaw since its defect images were last cleared), as Lane_GUI's
+        // reject images show them, in the block "Defect Images <lane>.<sensor>" (only where Lane_GUI made it): int Count
+        // (the defects since the clear), int Capacity, int Width, int Height, then Capacity slots, defect n in slot
+        // n % Capacity: int PartID, int (0), long TimeStamp (Unix time, s), long HighResCounterTicks (Stopwatch), the
+        // picture (Height rows top down, 24 bits a pixel, each row padded to 4 bytes). Count is written last.
+        const int DefectCapacity = 100;
+        static readonly int[] defectCount = new int[16];
+
+        static string DefectBlock(int lane, int sensor)
+        {
+            return Path.Combine(Directory.Exists("/dev/shm") ? "/dev/shm" : Path.GetTempPath(), "Intellispec", "Defect Images " + lane + "." + sensor);
+        }
+
+        static void AddDefect(int lane, int sensor, long part)
+        {
+            string block = DefectBlock(lane, sensor);
+            if (!File.Exists(block)) return;
+            byte[] picture = Picture(part, sensor)[1];
+            long slot = 16 + defectCount[sensor] % DefectCapacity * (24L + picture.Length);
+            WriteAt(block, slot, BitConverter.GetBytes((int)part), new byte[4], BitConverter.GetBytes(DateTimeOffset.UtcNow.ToUnixTimeSeconds()),
+                BitConverter.GetBytes(Stopwatch.GetTimestamp()), picture);
+            WriteAt(block, 0, BitConverter.GetBytes(++defectCount[sensor]), BitConverter.GetBytes(DefectCapacity), BitConverter.GetBytes(160), BitConverter.GetBytes(120));
         }
 
         /// <summary>A 160x120 picture of the part: a disc that moves along the belt, a dark spot where it has a flaw.</summary>
@@ -101,12 +129,15 @@ namespace LaneRT
         }
 
         /// <summary>Writes the parts one after the other at the start of the block.</summary>
-        static void Write(string file, params byte[][] parts)
+        static void Write(string file, params byte[][] parts) { WriteAt(file, 0, parts); }
+
+        static void WriteAt(string file, long at, params byte[][] parts)
         {
             try
             {
                 using (var fs = new FileStream(file, FileMode.Open, FileAccess.Write, FileShare.ReadWrite))
                 {
+                    fs.Position = at;
                     foreach (byte[] part in parts) fs.Write(part, 0, part.Length);
                 }
             }
@@ -125,7 +156,13 @@ namespace LaneRT
         // images were last cleared, saved as Filename###.bmp (### the part's number) into Path.
         static long defectsCleared;
 
-        public static void ClearDefectImages() { defectsCleared = Made; }
+        public static void ClearDefectImages(int lane)
+        {
+            defectsCleared = Made;
+            Array.Clear(defectCount, 0, defectCount.Length);
+            for (int sensor = 0; sensor < 16; sensor++)
+                if (File.Exists(DefectBlock(lane, sensor))) WriteAt(DefectBlock(lane, sensor), 0, new byte[4]);
+        }
 
         /// <summary>ImageSaveRequest (packed): DataSize, SensorIndex[100], PartID[100], TimeStamp[100], SetToSave, Path[2048], Filename[100] (UTF-16).</summary>
         public static void SaveImages(byte[] request)
