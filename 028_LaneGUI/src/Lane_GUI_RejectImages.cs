@@ -94,7 +94,10 @@ namespace Lane_GUI
             m_laneDefects = lane.GetRange(0, System.Math.Min(lane.Count, 100));   // (the lane's last 100, as its viewer's MaxIndex)
         }
 
-        /// <summary>Reads the sensor's defects from its block, the newest first (pictures already read are kept).</summary>
+        /// <summary>
+        /// Reads the sensor's defects from its block, the newest first (pictures already read are kept); not the oldest
+        /// slot's, which the next defect is written over.
+        /// </summary>
         public unsafe void GetSensorDefects(int sensor)
         {
             DefectBlock block;
@@ -103,7 +106,7 @@ namespace Lane_GUI
             int* header = (int*)block.refMemory_rd();
             int count = header[0], capacity = header[1], width = header[2], height = header[3], stride = (3 * width + 3) & ~3;
             List<Defect> known = SensorDefects(sensor), defects = new List<Defect>();
-            for (int n = count - 1; n >= 0 && n >= count - capacity && 16 + (long)capacity * (24 + stride * height) <= DefectBlock.Size; n--)
+            for (int n = count - 1; n >= 0 && n > count - capacity && 16 + (long)capacity * (24 + stride * height) <= DefectBlock.Size; n--)
             {
                 byte* slot = (byte*)header + 16 + (long)(n % capacity) * (24 + stride * height);
                 var defect = new Defect { Sensor = sensor, PartID = *(int*)slot, TimeStamp = new TimeStampEx(*(long*)(slot + 8), *(long*)(slot + 16)) };
@@ -198,6 +201,7 @@ namespace Lane_GUI
         {
             viewer.ClearTimestamps();
             viewer.LastRow = System.Math.Max(0, (defects.Count - 1) / viewer.RowSize);
+            viewer.Position = System.Math.Min(viewer.Position, System.Math.Max(0, (defects.Count - 1) / viewer.RowSize - 1));
             viewer.MaxIndex = defects.Count;
             string shown = defects.Count + ":" + viewer.Position + ":" + selectedPartID;
             for (int cell = 0; cell < 2 * viewer.RowSize; cell++)
