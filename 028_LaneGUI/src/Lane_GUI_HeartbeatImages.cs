@@ -169,23 +169,25 @@ namespace Lane_GUI
 
         // Under Mono the real-time process can't draw into this process's windows: it shares each sensor's
         // last heartbeat image in the block "Heartbeat Image <lane>.<sensor>" (037's ImageObject), and the
-        // sensor's lane thumbnail shows it.
-        readonly System.Collections.Generic.Dictionary<int, Misc.MemorySharing.ImageObject> m_laneThumbnailImages
-            = new System.Collections.Generic.Dictionary<int, Misc.MemorySharing.ImageObject>();
+        // sensor's lane thumbnail shows it; System_Overview's image of the lane laneID too.
+        readonly System.Collections.Generic.Dictionary<string, Misc.MemorySharing.ImageObject> m_laneThumbnailImages
+            = new System.Collections.Generic.Dictionary<string, Misc.MemorySharing.ImageObject>();
 
         public unsafe void
             ShowLaneThumbnail(
                 int sensorIndex,
-                System.Windows.Forms.Control thumbnail
+                System.Windows.Forms.Control thumbnail,
+                int laneID = 0
             )
         {
+            string name = "Heartbeat Image " + (laneID > 0 ? laneID : Misc.Intellispec.GlobalSettings.LaneID) + "." + sensorIndex;
             Misc.MemorySharing.ImageObject block;
-            if (!m_laneThumbnailImages.TryGetValue(sensorIndex, out block))
+            if (!m_laneThumbnailImages.TryGetValue(name, out block))
             {
-                block = new Misc.MemorySharing.ImageObject("Heartbeat Image " + Misc.Intellispec.GlobalSettings.LaneID + "." + sensorIndex,
+                block = new Misc.MemorySharing.ImageObject(name,
                     1 << 22, Misc.MemorySharing.AccessMode.Read, Misc.MemorySharing.CreationFlags.None);
                 block.init(block.Name, false);
-                m_laneThumbnailImages[sensorIndex] = block;
+                m_laneThumbnailImages[name] = block;
             }
             Misc.Imaging.ImageBuffer image = block.refMap_rd().GetImageBuffer();
             if (!image.IsValid() || image.Info.BitsPerPixel != 24 || thumbnail.Width <= 0 || thumbnail.Height <= 0)

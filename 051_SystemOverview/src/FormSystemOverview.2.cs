@@ -577,6 +577,8 @@ namespace System_Overview
           }
         }
         m_SystemImageControls[systemStartupLoopVariable].DisplaySelection = 0;
+        LaneDiscoveryConfiguration discoLane = DiscoveryConfiguration.LaneConfiguration[systemStartupLoopVariable];
+        m_NumberOfSensors[systemStartupLoopVariable] = discoLane.InspectionModuleConfiguration.Take(discoLane.NumberOfInspectionModules).Sum(m => m.NumberOfSensors);
         m_SystemImageControls[systemStartupLoopVariable].NumberOfSensors = m_NumberOfSensors[systemStartupLoopVariable];
         m_SystemImageControls[systemStartupLoopVariable].DisplaySelectionChange += Event_systemImageControl_DisplaySelectionChange;
         m_SystemImageControls[systemStartupLoopVariable].Enabled = m_LaneIsRunning[systemStartupLoopVariable];

@@ -316,6 +316,9 @@ namespace System_Overview
             m_SystemImageControls[i].ShowCycledSensorTab(m_CurrentSensor[i]);
             lane.ChangeSystemThumbnailSensor(m_CurrentSensor[i], m_SystemImageControls[i].ThumbnailImageSize);
           }
+          // (under Mono the lane can't draw into this window: the image shows its sensor's heartbeat image block)
+          if (m_NumberOfSensors[i] > 0)
+            Lane_GUI_HeartbeatImages.Instance().ShowLaneThumbnail(m_CurrentSensor[i], m_SystemImageControls[i]._ThumbnailImage, i + 1);
         }
         m_CycleCount++;
         UpdatePermissions();
