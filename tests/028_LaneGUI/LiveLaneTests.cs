@@ -116,7 +116,7 @@ namespace Intellispec.Tests
                 Bitmap last = null;
                 for (int i = 0; i < 20 && last == null; i++, Thread.Sleep(500))
                 {
-                    heartbeat.GetMethod("ShowLaneThumbnail").Invoke(images, new object[] { 0, thumbnail });
+                    heartbeat.GetMethod("ShowLaneThumbnail").Invoke(images, new object[] { 0, thumbnail, 0 });
                     last = thumbnail.BackgroundImage == null ? null : new Bitmap(thumbnail.BackgroundImage);   // (the next call disposes it)
                 }
                 Assert.NotNull(last);
@@ -127,7 +127,7 @@ namespace Intellispec.Tests
                 Assert.True(shades.Count >= 2);
                 // the next parts, further on
                 Thread.Sleep(1000);
-                heartbeat.GetMethod("ShowLaneThumbnail").Invoke(images, new object[] { 0, thumbnail });
+                heartbeat.GetMethod("ShowLaneThumbnail").Invoke(images, new object[] { 0, thumbnail, 0 });
                 var next = (Bitmap)thumbnail.BackgroundImage;
                 Assert.Contains(Enumerable.Range(0, last.Width), x => next.GetPixel(x, last.Height / 2) != last.GetPixel(x, last.Height / 2));
             }
