@@ -173,14 +173,19 @@ namespace Lane_GUI
         readonly System.Collections.Generic.Dictionary<string, Misc.MemorySharing.ImageObject> m_laneThumbnailImages
             = new System.Collections.Generic.Dictionary<string, Misc.MemorySharing.ImageObject>();
 
-        public unsafe void
+        public void
             ShowLaneThumbnail(
                 int sensorIndex,
                 System.Windows.Forms.Control thumbnail,
                 int laneID = 0
             )
         {
-            string name = "Heartbeat Image " + (laneID > 0 ? laneID : Misc.Intellispec.GlobalSettings.LaneID) + "." + sensorIndex;
+            ShowSharedImage("Heartbeat Image " + (laneID > 0 ? laneID : Misc.Intellispec.GlobalSettings.LaneID) + "." + sensorIndex, thumbnail);
+        }
+
+        /// <summary>The picture of the shared block name (made here the first time) in the control, as the lane thumbnails show theirs; the offline images too.</summary>
+        public unsafe void ShowSharedImage(string name, System.Windows.Forms.Control thumbnail)
+        {
             Misc.MemorySharing.ImageObject block;
             if (!m_laneThumbnailImages.TryGetValue(name, out block))
             {

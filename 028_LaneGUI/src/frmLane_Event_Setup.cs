@@ -99,6 +99,7 @@ namespace Lane_GUI
                 using (FormSelectionDialog form = new FormSelectionDialog(tsmiDualSnapConfiguration.Text, sensor.Name,
                            DualSnapTypes.Not, DualSnapTypes.RealCamera, DualSnapTypes.VirtualCamera))
                 {
+                    form._AllowCancel = true;
                     if (ShowModalForm(form) != DialogResult.OK) return;
                     sensor.DualSnapType = (DualSnapTypes)form._SelectedItem;
                     LaneConfiguration.Instance().Save();

@@ -24,6 +24,8 @@ namespace Lane_GUI
             AdjustFor1080p(out rectMenuIcons);
             ConfigureMenuIconStrip(rectMenuIcons);
             SetText();
+            // the lane's colour indicator and its menu item, as the lane's configuration sets them
+            ConfigureColorIndicator();
             m_whShutDownThreads = new EventWaitHandle(false, EventResetMode.ManualReset);
             InitializeLane();
             Lane_GUI_Manuals.Instance().InitializeMenu(this, tsmiHelpDocuments);

@@ -34,14 +34,20 @@ namespace Lane_GUI
 			m_picImage.SetBounds(12, 12, 636, 480);
 			m_picImage.BackColor = Color.Black;
 			Controls.Add(m_picImage);
-			AddButton("Snap", 12, delegate { ImageCommands.Instance().SingleSnapOfflineImage(m_session); });
+			AddButton("Snap", 12, delegate { ImageCommands.Instance().SingleSnapOfflineImage(m_session); ShowImage(); });
 			m_btnRun.Text = "Run";
 			m_btnRun.Name = "btnRun";
 			m_btnRun.Bounds = new Rectangle(124, 504, 100, 44);
 			m_btnRun.Click += Event_btnRun_Click;
 			Controls.Add(m_btnRun);
 			AddButton("Close", 548, delegate { Close(); });
-			m_timer.Tick += delegate { ImageCommands.Instance().ImmediateSnapOfflineImage(m_session); };
+			m_timer.Tick += delegate { ImageCommands.Instance().ImmediateSnapOfflineImage(m_session); ShowImage(); };
+		}
+
+		/// <summary>The sensor's last offline image: under Mono the real-time process can't draw into the picture's window, it shares the image.</summary>
+		private void ShowImage()
+		{
+			Lane_GUI_HeartbeatImages.Instance().ShowSharedImage("Offline Image " + Misc.Intellispec.GlobalSettings.LaneID + "." + m_sensorIndex, m_picImage);
 		}
 
 		private void AddButton(string text, int left, EventHandler click)
@@ -65,6 +71,7 @@ namespace Lane_GUI
 		{
 			base.OnShown(e);
 			ImageCommands.Instance().SetOfflineImageWindow(m_session, m_sensorIndex, m_picImage.Handle);
+			ShowImage();
 		}
 
 		protected override void OnClosed(EventArgs e)

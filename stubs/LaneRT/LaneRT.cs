@@ -41,6 +41,10 @@ namespace LaneRT
                         reply = InspectionRejectRates(e.Message.Data);
                     if (remoteObject == REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW && e.Message.MsgCode == ThreadTiming.Command && e.Message.Data != null)
                         reply = ThreadTiming.Answer(lane, e.Message.Data);
+                    if (remoteObject == REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW && e.Message.MsgCode == 46) reply = Ints(Camera.Exposure(lane, e.Message.Param1));   // GetCameraExposure
+                    if (remoteObject == REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW && e.Message.MsgCode == 24) e.Message.Result = Camera.SetExposure(e.Message.Param1, e.Message.Param2);   // SetCameraExposure
+                    if (remoteObject == REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW && e.Message.MsgCode == 23) Camera.SetMux(e.Message.Param1, e.Message.Param2);   // SetMuxCamera
+                    if (remoteObject == REMOTE_FACTORY_MSGS.IMAGECOMMANDS_CLASS_NEW && (e.Message.MsgCode == 4 || e.Message.MsgCode == 5)) Parts.SnapOffline(lane, e.Message.Param1);   // Single/ImmediateSnapOfflineImage
                     ThreadTiming.Record(ThreadTiming.Commands, 1, 1000 * (int)remoteObject + e.Message.MsgCode);
                     if (reply != null || (e.Message.DataType == MCBinDataType.MCDT_STRUCT_CLASS && e.Message.Data == null))
                     {
@@ -142,7 +146,6 @@ namespace LaneRT
                     if (msgCode == 31) return new byte[16];       // GetCorrelationSimpleStatistics: CorrelationSimpleStatisticsData
                     break;
                 case REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW:
-                    if (msgCode == 46) return Ints(1, 0, 0, 0);   // GetCameraExposure: CameraIntFeatureInfo, NotSupported
                     if (msgCode == 48) return Ints(0, 0, 0);      // GetCameraRGBGain: GainRGB
                     if (msgCode == 64) return new byte[8 * 8];    // GetLightMeterAdjustment: LightMeterAdjustment, no correction (0)
                     break;
