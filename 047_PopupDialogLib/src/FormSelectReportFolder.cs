@@ -100,6 +100,9 @@ namespace PopupDialogLib {
                 // example, a caption at X 3 with width 183 puts the path at X 196.
                 lblReportFolder.Location = new Point(lblSelectedReportFolder.Location.X + lblSelectedReportFolder.Size.Width + 10 , lblReportFolder.Location.Y );
                 lblReportFolder.Text = SelectedPath;
+                if (lvFiles != null) {
+                    UpdateFileList();
+                }
                 // OK is enabled or disabled on every assignment, including those made while
                 // navigating the tree.
                 CheckPathValidity();
@@ -167,6 +170,7 @@ namespace PopupDialogLib {
         private PCommonControls.PButton btnGotoParentFolder;
         private PTransTableLayoutPanel tlFolderSelect;
         private PTransTableLayoutPanel tlDeviceSelect;
+        private PListView lvFiles;
 
         private List<string> m_selectedFiles = new List<string>();
         private string m_previousDirectory = "";
@@ -781,6 +785,11 @@ namespace PopupDialogLib {
             base.OnLoad(e);
             // Runs after base.OnLoad so the controls already have their loaded sizes.
             DoLayout();
+            // The files the caller selected after the constructor (AddSelectedFile) show selected.
+            if (lvFiles != null) {
+                UpdateFileList();
+                CheckPathValidity();
+            }
         }
 
 
@@ -835,6 +844,8 @@ namespace PopupDialogLib {
                 m_text.Add("@Create Directory", Str.Create_Directory.Command);
                 m_text.Add("@Directory Name",   Str.Directory_Name.FileSystem);
                 m_text.Add("@Selected Folder",  Str.Selected_Folder.Dflt);
+                m_text.Add("@Image File",       Str.Image_File.Dflt);
+                m_text.Add("@Time Stamp",       Str.Time_Stamp.Dflt);
                 ReSetText();
             } catch (Exception exc) {
                 if (DefaultExceptionHandler.Handle(exc)) {
@@ -932,6 +943,7 @@ namespace PopupDialogLib {
                 // sets SelectedPath and SelectedDevice and builds the tree. When no entry matches,
                 // none of that happens here.
                 Event_cmbDeviceSelection_SelectedIndexChanged(null, new EventArgs());
+                NavigateToFolder(DirectoryPath);
             }
         }
         private void ConfigureTreeView() {
@@ -958,6 +970,58 @@ namespace PopupDialogLib {
         }
         private void ConfigureControls() {
             btnCreateDirectory.Visible = m_settings._AllowCreateFolders;
+            // Where files are chosen, the selected folder's files are listed below the folders.
+            if (m_AllowFileSelection == FileSelectionMode.FSM_OnlyAllowDirectories || m_AllowFileSelection == FileSelectionMode.FSM_NoSelection) {
+                return;
+            }
+            lvFiles = new PListView() {
+                Name = "lvFiles",
+                Size = new Size(tvFolders.Width, 200),
+                Font = ProjectFonts.SelmerixDefaultFont12,
+                MultiSelect = m_AllowFileSelection == FileSelectionMode.FSM_SelectMultiple || m_AllowFileSelection == FileSelectionMode.FilesAndFolders,
+                HideSelection = false,
+            };
+            lvFiles.SubItemFormatStyle.Font = lvFiles.Font;
+            lvFiles.Columns.Add(new ListViewColumn(GetText("@Image File")) { Name = Key_ImageFile, FormatStyle = { HeaderFont = lvFiles.Font } });
+            lvFiles.Columns.Add(new ListViewColumn(GetText("@Time Stamp")) { Name = Key_Timestamp, FormatStyle = { HeaderFont = lvFiles.Font } });
+            lvFiles.SelectedIndexChanged += Event_lvFiles_SelectedIndexChanged;
+            tvFolders.Height -= lvFiles.Height + 6;
+            tlFolders.Controls.Add(lvFiles, 0, 4);
+        }
+
+        /// <summary>
+        /// The selected folder's files (of the filter patterns); the selected files outside it are no longer
+        /// selected, those in it show selected.
+        /// </summary>
+        private void UpdateFileList() {
+            lvFiles.SelectedIndexChanged -= Event_lvFiles_SelectedIndexChanged;
+            lvFiles.SuspendUpdate();
+            lvFiles.Items.Clear();
+            SelectedFiles.RemoveAll(file => !string.Equals(Path.GetDirectoryName(file), SelectedPath, StringComparison.OrdinalIgnoreCase));
+            if (Directory.Exists(SelectedPath)) {
+                foreach (string pattern in _GenericFilterPatterns ?? new string[] { "*.*" }) {
+                    foreach (string file in Directory.GetFiles(SelectedPath, pattern)) {
+                        ImageListViewItem item = new ImageListViewItem(this, file);
+                        lvFiles.Items.Add(item);
+                        item.Selected = SelectedFiles.Contains(file);
+                    }
+                }
+            }
+            lvFiles.ResumeUpdate();
+            AutoSizeColumns(lvFiles);
+            m_selectedPathImageCount = SelectedFiles.Count;
+            lvFiles.SelectedIndexChanged += Event_lvFiles_SelectedIndexChanged;
+        }
+
+        private void Event_lvFiles_SelectedIndexChanged(object sender, EventArgs e) {
+            SelectedFiles.Clear();
+            foreach (ImageListViewItem item in lvFiles.Items) {
+                if (item.Selected) {
+                    SelectedFiles.Add(item._ImageFullPath);
+                }
+            }
+            m_selectedPathImageCount = SelectedFiles.Count;
+            CheckPathValidity();
         }
         private void UpdateFolderTree() {
             try {
@@ -1006,12 +1070,12 @@ namespace PopupDialogLib {
             PartLength = DevicePath.Length;
             if (GivenPath.Length > PartLength) {
                 GivenPath = GivenPath.Remove(0, PartLength);
-                while (!string.IsNullOrEmpty(GivenPath) && (GivenPath[0] == '\\'))
+                while (!string.IsNullOrEmpty(GivenPath) && (GivenPath[0] == '\\' || GivenPath[0] == '/'))
                     GivenPath = GivenPath.Remove(0, 1);
             }
 
             while (GivenPath.Length > 0) {
-                int BackslashIndex = GivenPath.IndexOf('\\');
+                int BackslashIndex = GivenPath.IndexOfAny(new char[] { '\\', '/' });
                 if (BackslashIndex > 0) {
                     SubDirectoryName = GivenPath.Substring(0, BackslashIndex);
                 } else {
@@ -1023,7 +1087,7 @@ namespace PopupDialogLib {
                 }
                 GivenPath = GivenPath.Remove(0, PartLength);
 
-                while (!string.IsNullOrEmpty(GivenPath) && (GivenPath[0] == '\\')) {
+                while (!string.IsNullOrEmpty(GivenPath) && (GivenPath[0] == '\\' || GivenPath[0] == '/')) {
                     GivenPath = GivenPath.Remove(0, 1);
                 }
 
