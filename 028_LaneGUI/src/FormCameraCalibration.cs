@@ -73,10 +73,10 @@ namespace Lane_GUI
         private void SetUnits()
         {
             cmbCalibrationUnits.Items.Clear();
-            cmbCalibrationUnits.Items.Add(UnitsHelper.GetUnitsString(CalibrationUnits.PIXELS, UnitsDisplay.Long) + " [" + UnitsHelper.GetUnitsString(CalibrationUnits.PIXELS, UnitsDisplay.Short) + "]");
-            cmbCalibrationUnits.Items.Add(UnitsHelper.GetUnitsString(CalibrationUnits.INCHES, UnitsDisplay.Long) + " [" + UnitsHelper.GetUnitsString(CalibrationUnits.INCHES, UnitsDisplay.Short) + "]");
-            cmbCalibrationUnits.Items.Add(UnitsHelper.GetUnitsString(CalibrationUnits.MM, UnitsDisplay.Long) + " [" + UnitsHelper.GetUnitsString(CalibrationUnits.MM, UnitsDisplay.Short) + "]");
-            cmbCalibrationUnits.Items.Add(UnitsHelper.GetUnitsString(CalibrationUnits.ML, UnitsDisplay.Long) + " [" + UnitsHelper.GetUnitsString(CalibrationUnits.ML, UnitsDisplay.Short) + "]");
+            cmbCalibrationUnits.Items.Add(UnitsHelper.GetUnitsString(CalibrationUnits.Pixels, UnitsDisplay.Long) + " [" + UnitsHelper.GetUnitsString(CalibrationUnits.Pixels, UnitsDisplay.Short) + "]");
+            cmbCalibrationUnits.Items.Add(UnitsHelper.GetUnitsString(CalibrationUnits.Inches, UnitsDisplay.Long) + " [" + UnitsHelper.GetUnitsString(CalibrationUnits.Inches, UnitsDisplay.Short) + "]");
+            cmbCalibrationUnits.Items.Add(UnitsHelper.GetUnitsString(CalibrationUnits.Millimeters, UnitsDisplay.Long) + " [" + UnitsHelper.GetUnitsString(CalibrationUnits.Millimeters, UnitsDisplay.Short) + "]");
+            cmbCalibrationUnits.Items.Add(UnitsHelper.GetUnitsString(CalibrationUnits.Microns, UnitsDisplay.Long) + " [" + UnitsHelper.GetUnitsString(CalibrationUnits.Microns, UnitsDisplay.Short) + "]");
         }
         /// <summary>
         /// Indices must stay in step with the insertion order in SetUnits and with
@@ -86,16 +86,16 @@ namespace Lane_GUI
         {
             switch (Units)
             {
-                case CalibrationUnits.PIXELS:
+                case CalibrationUnits.Pixels:
                     cmbCalibrationUnits.SelectedIndex = 0;
                     break;
-                case CalibrationUnits.INCHES:
+                case CalibrationUnits.Inches:
                     cmbCalibrationUnits.SelectedIndex = 1;
                     break;
-                case CalibrationUnits.MM:
+                case CalibrationUnits.Millimeters:
                     cmbCalibrationUnits.SelectedIndex = 2;
                     break;
-                case CalibrationUnits.ML:
+                case CalibrationUnits.Microns:
                     cmbCalibrationUnits.SelectedIndex = 3;
                     break;
                 default:
@@ -108,22 +108,22 @@ namespace Lane_GUI
         /// </summary>
         private CalibrationUnits GetUnitsSelected()
         {
-            CalibrationUnits Units = CalibrationUnits.PIXELS;
+            CalibrationUnits Units = CalibrationUnits.Pixels;
             if (cmbCalibrationUnits.SelectedIndex == 0)
             {
-                Units = CalibrationUnits.PIXELS;
+                Units = CalibrationUnits.Pixels;
             }
             if (cmbCalibrationUnits.SelectedIndex == 1)
             {
-                Units = CalibrationUnits.INCHES;
+                Units = CalibrationUnits.Inches;
             }
             if (cmbCalibrationUnits.SelectedIndex == 2)
             {
-                Units = CalibrationUnits.MM;
+                Units = CalibrationUnits.Millimeters;
             }
             if (cmbCalibrationUnits.SelectedIndex == 3)
             {
-                Units = CalibrationUnits.ML;
+                Units = CalibrationUnits.Microns;
             }
             return Units;
         }
@@ -133,7 +133,7 @@ namespace Lane_GUI
             // value is still passed through unchanged.
             switch (m_ScaleUnits)
             {
-                case CalibrationUnits.PIXELS:
+                case CalibrationUnits.Pixels:
                     lblScaleValue.Text = Number.Format(1.0, "{0:#0.0###}");
                     break;
                 default:
@@ -187,7 +187,7 @@ namespace Lane_GUI
         /// </summary>
         private void Event_btnResetScale_Click(object sender, EventArgs e)
         {
-            m_ScaleUnits = CalibrationUnits.PIXELS;
+            m_ScaleUnits = CalibrationUnits.Pixels;
             m_Scale = 1;
             // Because m_ScaleUnits is set to PIXELS first, the index change handler sees old equal
             // to new and leaves m_Scale at 1.
@@ -206,18 +206,18 @@ namespace Lane_GUI
             // 2.54 mm/px.
             switch (oldUnits)
             {
-                case CalibrationUnits.INCHES:
+                case CalibrationUnits.Inches:
                     switch (m_ScaleUnits)
                     {
-                        case CalibrationUnits.MM:
+                        case CalibrationUnits.Millimeters:
                             m_Scale *= 25.4;
                             break;
                     }
                     break;
-                case CalibrationUnits.MM:
+                case CalibrationUnits.Millimeters:
                     switch (m_ScaleUnits)
                     {
-                        case CalibrationUnits.INCHES:
+                        case CalibrationUnits.Inches:
                             m_Scale *= 0.03937007874016;
                             break;
                     }

@@ -90,6 +90,9 @@ namespace Lane_GUI
 			if (_IsDualSnap)
 				m_sensorIndex2 = sc.DualSnapType == DualSnapTypes.RealCamera ? sensorIndex + 1 : sensorIndex - 1;
 			m_sensorIndexByImageIndex = new int[] { m_sensorIndex, m_sensorIndex2, m_sensorIndex3 };
+			lblSensor1.Text = sc.Name;
+			if (m_sensorIndex2 != -1)
+				lblSensor2.Text = lc.SensorConfiguration[m_sensorIndex2].Name;
 			picImage2.Visible = lblSensor2.Visible = m_sensorIndex2 != -1;
 			picImage3.Visible = lblSensor3.Visible = m_sensorIndex3 != -1;
 			m_sizeByImageIndex = new Size[] { picImage1.Size, picImage2.Size, picImage3.Size };
@@ -101,6 +104,13 @@ namespace Lane_GUI
 
 			m_cameraLighting[0] = sc.CameraLighting;
 			LoadIntensities();
+			// the editor works on copies: the part program keeps its light until OK saves it, and Cancel loads it again
+			for (int i = 0; i < 2 && m_currentIntensities[i] != null; i++)
+			{
+				m_currentIntensities[i] = new LightingIntensities(m_currentIntensities[i]);
+				m_lightingDelays[i] = new LightingDelays(m_lightingDelays[i]);
+				m_lightMeterEnables[i] = new LightMeterEnables(m_lightMeterEnables[i]);
+			}
 			m_lightingController.OpenEditSession(sc.LCB1_IPAddress, sc.LCB2_IPAddress, sc.LCB3_IPAddress, sc.LCB4_IPAddress, m_cameraLighting[0]);
 			m_lightingController.SetDelays(m_lightingDelays[0]);
 			m_lightArrayGraphics = new LightArrayGraphics(m_cameraLighting[0], true);
@@ -120,11 +130,15 @@ namespace Lane_GUI
 			m_colorMode = s_colorOverallEqual ? ColorMode.Equal : ColorMode.Proportional;
 			rbColorOverallEqual.Checked = s_colorOverallEqual;
 			rbColorOverallProportional.Checked = !s_colorOverallEqual;
+			// (without its handler: the zone sliders get the array's values only when the array is shown)
+			rbZoneOverallEqual.CheckedChanged -= Event_rbZoneOverallEqual_CheckedChanged;
 			rbZoneOverallEqual.Checked = s_zoneOverallEqual;
 			rbZoneOverallProportional.Checked = !s_zoneOverallEqual;
+			rbZoneOverallEqual.CheckedChanged += Event_rbZoneOverallEqual_CheckedChanged;
 			chkBoxImmediateSnap.Checked = s_immediateSnap;
 			chkEnableNormalization.Checked = sc.CameraLighting.Calibration.NormalizationLocal ?? sc.CameraLighting.Calibration.Normalization;
 			SetText();
+			ucControlButtons._ShowButtons |= ControlButtons.OK;
 
 			Load += delegate
 			{

@@ -417,7 +417,7 @@ namespace Lane_GUI
 
                 switch (oldScaleUnits)
                 {
-                    case CalibrationUnits.MilliMeters:
+                    case CalibrationUnits.Millimeters:
                         switch (m_ScaleUnits)
                         {
                             case CalibrationUnits.Inches:
@@ -426,10 +426,10 @@ namespace Lane_GUI
                                 m_Scale *= 0.03937007874016;
                                 break;
 
-                            case CalibrationUnits.MicroMeters:
+                            case CalibrationUnits.Microns:
                                 break;
 
-                            case CalibrationUnits.MilliMeters:
+                            case CalibrationUnits.Millimeters:
                                 break;
 
                             case CalibrationUnits.Pixels:
@@ -444,10 +444,10 @@ namespace Lane_GUI
                             case CalibrationUnits.Inches:
                                 break;
 
-                            case CalibrationUnits.MicroMeters:
+                            case CalibrationUnits.Microns:
                                 break;
 
-                            case CalibrationUnits.MilliMeters:
+                            case CalibrationUnits.Millimeters:
                                 // Example: 0.004 inch per pixel becomes 0.1016 mm per pixel.
                                 m_Scale *= 25.4;
                                 break;

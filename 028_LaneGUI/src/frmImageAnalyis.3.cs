@@ -65,7 +65,7 @@ namespace Lane_GUI
             cmbLinePoint.SelectedItem = m_linePointSelected;
             cmbCirclePoint.SelectedItem = m_circlePointSelected;
             cmbCirclePoint.Visible = false;
-            cmbCalibrationUnits.Items.AddRange(new object[] { CalibrationUnits.Pixels, CalibrationUnits.MilliMeters, CalibrationUnits.Inches, CalibrationUnits.MicroMeters });
+            cmbCalibrationUnits.Items.AddRange(new object[] { CalibrationUnits.Pixels, CalibrationUnits.Millimeters, CalibrationUnits.Inches, CalibrationUnits.Microns });
             txtMeasuredDistance.GetTextInputBox().KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) Event_txtMeasuredDistance_EnterPressed(s, e); };
             kpdNumericKeypad.TargetControl = txtMeasuredDistance.GetTextInputBox();
 

@@ -150,9 +150,20 @@ namespace Lane_GUI
                 ShowModalForm(form);
         }
 
-        private void Event_tsmiSensorBasicAdjustLighting_Click(object sender, EventArgs e) { Event_tsmiBasicEditLighting_Click(sender, e); }
+        private void Event_tsmiSensorBasicAdjustLighting_Click(object sender, EventArgs e) { OpenSensorLighting(false); }
 
-        private void Event_tsmiSensorAdvancedAdjustLighting_Click(object sender, EventArgs e) { Event_tsmiAdvancedEditLighting_Click(sender, e); }
+        private void Event_tsmiSensorAdvancedAdjustLighting_Click(object sender, EventArgs e) { OpenSensorLighting(true); }
+
+        /// <summary>The lighting editor of the camera whose menu is open (Part Setup's items ask which sensor).</summary>
+        private void OpenSensorLighting(bool isAdvancedMode)
+        {
+            RunMenuAction(() =>
+            {
+                if (!checkForPartProgram() || !SensorIsEnabled(m_ndxSensorLastClicked)) return;
+                using (FormEditLightSettings dialog = new FormEditLightSettings(GlobalSettings.LaneID - 1, m_ndxSensorLastClicked, isAdvancedMode))
+                    ShowModalForm(dialog);
+            });
+        }
 
         /// <summary>Switches the rejecting of the sensor whose menu is open on or off.</summary>
         private void Event_tsmiSensorRejectEnabled_Click(object sender, EventArgs e)

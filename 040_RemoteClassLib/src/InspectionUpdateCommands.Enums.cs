@@ -56,7 +56,7 @@ namespace RemoteClassLib
         public enum BarcodeReportMode {  }
         public enum BinaryTechnique { BinaryTechnique_Adaptive, BinaryTechnique_Fixed, BinaryTechniqueAdaptive }
         public enum CalibrationMode { ROI }
-        public enum CalibrationUnits { Pixels, AngularDegrees, Millimeters, Inches, Microns, CU_MILLIMETERS, MilliMeters, MicroMeters, PIXELS, INCHES, MM, ML }
+        public enum CalibrationUnits { Pixels, AngularDegrees, Millimeters, Inches, Microns }
         public enum CenterOfMassTechnique { Consensus }
         public enum ClippingModes { ECM_OFF, OUTSIDE }
         public enum CodeReaderCorrelationType { _Default }

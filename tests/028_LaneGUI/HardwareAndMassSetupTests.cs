@@ -295,19 +295,23 @@ namespace Intellispec.Tests
                 }
             }
 
-            // Switching a scale of 0.1 inch per pixel to mm makes it 2.54 mm per pixel; OK keeps it.
+            // Switching a scale of 0.1 inch per pixel to mm makes it 2.54 mm per pixel, shown in mm; OK keeps it,
+            // and the screen opens on it again.
             public string CameraCalibration()
             {
-                InspectionManager.Instance().SetSensorCalibration(InspectionUpdateCommands.CalibrationUnits.INCHES, 0.1, 10, SensorID.FromIndex(0));
+                InspectionManager.Instance().SetSensorCalibration(InspectionUpdateCommands.CalibrationUnits.Inches, 0.1, 10, SensorID.FromIndex(0));
+                string shown;
                 using (var form = new FormCameraCalibration(0))
                 {
                     Open(form);
-                    Field<ComboBox>(form, "cmbCalibrationUnits").SelectedIndex = 2;   // MM
+                    Field<ComboBox>(form, "cmbCalibrationUnits").SelectedIndex = 2;   // mm
+                    shown = Field<ComboBox>(form, "cmbCalibrationUnits").Text + " " + Field<Control>(form, "lblScaleValue").Text;
                     Call(form, "OnOK", form, EventArgs.Empty);
-                    InspectionUpdateCommands.CalibrationUnits units; double scale, distance;
-                    InspectionManager.Instance().GetSensorCalibration(out units, out scale, out distance, SensorID.FromIndex(0), true);
-                    return units + " " + scale.ToString("0.00");
                 }
+                InspectionUpdateCommands.CalibrationUnits units; double scale, distance;
+                InspectionManager.Instance().GetSensorCalibration(out units, out scale, out distance, SensorID.FromIndex(0), true);
+                using (var form = new FormCameraCalibration(0))
+                    return units + " " + scale.ToString("0.00") + ", " + shown + ", " + Field<ComboBox>(form, "cmbCalibrationUnits").Text;
             }
 
             // The mass sensor's next readings: one part whose bottle reading is nt of its backlight's.
@@ -579,7 +583,7 @@ namespace Intellispec.Tests
         [Fact]
         public void CameraCalibration_InchesToMillimetresKeepsTheLength()
         {
-            Assert.Equal("MM 2.54", m_scene.CameraCalibration());
+            Assert.Equal("Millimeters 2.54, XX", m_scene.CameraCalibration());
         }
 
         [Fact]

@@ -1,6 +1,8 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
+using System.Net;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -77,13 +79,17 @@ namespace Intellispec.Tests
                 config.NumberOfSensors = 1;
                 config.SensorConfiguration[0].Name = "Top";
                 config.SensorConfiguration[0].SensorType = SensorTypes.ColorCamera;
+                // its two zones on outputs 3 and 4 of strobe 2 of the board on 127.0.0.1
+                config.SensorConfiguration[0].LCB1_IPAddress = BitConverter.ToUInt32(IPAddress.Loopback.GetAddressBytes(), 0);
+                config.SensorConfiguration[0].CameraLighting.Calibration.MaxPulse = 200;
                 LightArray array = config.SensorConfiguration[0].CameraLighting.Arrays[0];
                 array.Enabled = true;
                 array.UserArrayName = "Ring";
                 array.NumberOfActiveZones = 2;
                 array.ZoneColor[0] = array.ZoneColor[1] = LightingConstants.LightColorRed;
                 array.ActiveColor[LightingConstants.LightColorRed] = true;
-                for (int z = 0; z < 16; z++) array.ZoneBoardNumber[z] = -1;
+                for (int z = 0; z < 16; z++) array.ZoneBoardNumber[z] = z < 2 ? 0 : -1;
+                for (int z = 0; z < 2; z++) { array.ZoneStrobeNumber[z] = 1; array.ZoneOutputNumber[z] = 3 + z; }
 
                 var loaded = (System.Collections.Generic.List<InspectionPartProgram>)typeof(InspectionManager).GetProperty("_LoadedPartPrograms", Private).GetValue(InspectionManager.Instance(), null);
                 m_ipp = new InspectionPartProgram() { _PartProgramName = "Bottle", _PartProgramID = (PartProgramID)7 };
@@ -125,20 +131,36 @@ namespace Intellispec.Tests
                 return (T)o.GetType().GetField(name, Private).GetValue(o);
             }
 
-            // The basic editor opens in overall mode; the colour slider sets both red zones, and
-            // OK keeps the levels in the part program.
-            public int[] EditLighting(int level)
+            // The basic editor opens in overall mode on the saved light; the colour slider sets both red zones,
+            // which the editor's timer sends to the board. The strip's OK keeps them in the part program and
+            // on the board; a change cancelled leaves the part program and puts the board back.
+            public string EditLighting(int level)
             {
-                using (var form = new FormEditLightSettings(Lane - 1, 0, false))
+                var logged = new System.Collections.Generic.List<Exception>();
+                Action<Exception> log = Misc.Exceptions.DefaultExceptionHandler.LogException;
+                Misc.Exceptions.DefaultExceptionHandler.LogException = logged.Add;
+                string result = "";
+                using (var board = new ChromaPulseBoard.Board(IPAddress.Loopback))
                 {
-                    Open(form);
-                    var slider = Field<PopupDialogLib.ChromaPulseVSlider[]>(form, "m_cpVSlidersColor")[0];
-                    slider._Value = level;
-                    Call(form, "Event_sliderColor_Scroll", slider, EventArgs.Empty);
-                    Call(form, "OnOK");
-                    LightingIntensities saved = m_ipp._SensorPartProgram[0]._LightingIntensities;
-                    return new[] { saved[0, 0], saved[0, 1], (int)form.DialogResult };
+                    foreach (var button in new[] { PopupDialogLib.ControlButton.OK, PopupDialogLib.ControlButton.Cancel })
+                        using (var form = new FormEditLightSettings(Lane - 1, 0, false))
+                        {
+                            Open(form);
+                            var slider = Field<PopupDialogLib.ChromaPulseVSlider[]>(form, "m_cpVSlidersColor")[0];
+                            result += slider._Value + ":";
+                            slider._Value = button == PopupDialogLib.ControlButton.OK ? level : level / 2;
+                            Call(form, "Event_sliderColor_Scroll", slider, EventArgs.Empty);
+                            Call(form, "Event_tmr_Tick", form, EventArgs.Empty);
+                            result += board.Dwells[1][3] + " ";
+                            var strip = Field<PopupDialogLib.ucTransControlButtonStrip>(form, "ucControlButtons");
+                            Assert.True(strip._ShowButtons.HasFlag((PopupDialogLib.ControlButtons)(1 << (int)button)));
+                            typeof(Control).GetMethod("OnClick", Private).Invoke(strip.Controls.Cast<Control>().First(c => Equals(c.Tag, button)), new object[] { EventArgs.Empty });
+                            LightingIntensities saved = m_ipp._SensorPartProgram[0]._LightingIntensities;
+                            result += form.DialogResult + " " + saved[0, 0] + "," + saved[0, 1] + " " + board.Dwells[1][3] + "," + board.Dwells[1][4] + "; ";
+                        }
                 }
+                Misc.Exceptions.DefaultExceptionHandler.LogException = log;
+                return result + logged.Count;
             }
 
             // A dark-to-light ramp under the line: the profile rises along it; a known length of 100
@@ -157,7 +179,7 @@ namespace Intellispec.Tests
                     picPart.Image = ramp;
                     Call(form, "GetSelectedPixels");
                     var values = Field<System.Collections.Generic.List<int>>(form, "m_iMeasuredValues");
-                    Field<ComboBox>(form, "cmbCalibrationUnits").SelectedItem = CalibrationUnits.MilliMeters;
+                    Field<ComboBox>(form, "cmbCalibrationUnits").SelectedItem = CalibrationUnits.Millimeters;
                     Field<PopupDialogLib.ucValidatedNumberEntry>(form, "txtMeasuredDistance")._InputText = "100";
                     Call(form, "Event_btnComputeScale_Click", form, EventArgs.Empty);
                     Call(form, "Event_btnSaveScale_Click", form, EventArgs.Empty);
@@ -174,10 +196,9 @@ namespace Intellispec.Tests
         public LightingAndImageAnalysisTests(LaneDomain lane) { m_scene = lane.Scene; }
 
         [Fact]
-        public void EditLighting_OverallColourSetsItsZonesAndOkKeepsThem()
+        public void EditLighting_OkKeepsTheLightAndCancelPutsTheBoardBack()
         {
-            int[] result = m_scene.EditLighting(42);
-            Assert.Equal(new[] { 42, 42, (int)DialogResult.OK }, result);
+            Assert.Equal("0:84 OK 42,42 84,84; 42:42 Cancel 42,42 84,84; 0", m_scene.EditLighting(42));
         }
 
         [Fact]
@@ -188,7 +209,7 @@ namespace Intellispec.Tests
             Assert.True(r[1] < r[2]);
             Assert.Equal(r[4], r[3], 6);
             Assert.Equal(100.0, r[5]);
-            Assert.Equal((double)(int)CalibrationUnits.MilliMeters, r[6]);
+            Assert.Equal((double)(int)CalibrationUnits.Millimeters, r[6]);
         }
     }
 }
