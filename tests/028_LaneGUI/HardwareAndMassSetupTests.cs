@@ -583,7 +583,7 @@ namespace Intellispec.Tests
         [Fact]
         public void CameraCalibration_InchesToMillimetresKeepsTheLength()
         {
-            Assert.Equal("Millimeters 2.54, XX", m_scene.CameraCalibration());
+            Assert.Equal("Millimeters 2.54, millimeters [mm] 2.54 millimeters / pixel, millimeters [mm]", m_scene.CameraCalibration());
         }
 
         [Fact]

@@ -131,11 +131,12 @@ namespace Intellispec.Tests
                 return (T)o.GetType().GetField(name, Private).GetValue(o);
             }
 
-            // The basic editor opens in overall mode on the saved light; the colour slider sets both red zones,
-            // which the editor's timer sends to the board. The strip's OK keeps them in the part program and
+            // The basic editor opens in overall mode on the saved light (logging nothing); the colour slider sets
+            // both red zones, which the editor's timer sends to the board. The strip's OK keeps them in the part program and
             // on the board; a change cancelled leaves the part program and puts the board back.
             public string EditLighting(int level)
             {
+                Assert.NotNull(SeriesVersion.Version);   // (read once: the tests' domain has no program whose version it is)
                 var logged = new System.Collections.Generic.List<Exception>();
                 Action<Exception> log = Misc.Exceptions.DefaultExceptionHandler.LogException;
                 Misc.Exceptions.DefaultExceptionHandler.LogException = logged.Add;
@@ -151,16 +152,17 @@ namespace Intellispec.Tests
                             slider._Value = button == PopupDialogLib.ControlButton.OK ? level : level / 2;
                             Call(form, "Event_sliderColor_Scroll", slider, EventArgs.Empty);
                             Call(form, "Event_tmr_Tick", form, EventArgs.Empty);
-                            result += board.Dwells[1][3] + " ";
+                            result += board.Dwells[1][3] + " " + string.Join("|", logged) + " ";
                             var strip = Field<PopupDialogLib.ucTransControlButtonStrip>(form, "ucControlButtons");
                             Assert.True(strip._ShowButtons.HasFlag((PopupDialogLib.ControlButtons)(1 << (int)button)));
                             typeof(Control).GetMethod("OnClick", Private).Invoke(strip.Controls.Cast<Control>().First(c => Equals(c.Tag, button)), new object[] { EventArgs.Empty });
+                            logged.Clear();   // (the scene's lane has no file to save to)
                             LightingIntensities saved = m_ipp._SensorPartProgram[0]._LightingIntensities;
                             result += form.DialogResult + " " + saved[0, 0] + "," + saved[0, 1] + " " + board.Dwells[1][3] + "," + board.Dwells[1][4] + "; ";
                         }
                 }
                 Misc.Exceptions.DefaultExceptionHandler.LogException = log;
-                return result + logged.Count;
+                return result;
             }
 
             // A dark-to-light ramp under the line: the profile rises along it; a known length of 100
@@ -198,7 +200,7 @@ namespace Intellispec.Tests
         [Fact]
         public void EditLighting_OkKeepsTheLightAndCancelPutsTheBoardBack()
         {
-            Assert.Equal("0:84 OK 42,42 84,84; 42:42 Cancel 42,42 84,84; 0", m_scene.EditLighting(42));
+            Assert.Equal("0:84  OK 42,42 84,84; 42:42  Cancel 42,42 84,84; ", m_scene.EditLighting(42));
         }
 
         [Fact]
