@@ -753,15 +753,11 @@ namespace Intellispec.Tests
                 var opened = new List<string>();
                 Menu<FormEditLightSettings>("Event_tsmiBasicEditLighting_Click", form =>
                 {
-                    // Its constructor's zone mode draws the array before the arrays have their pictures (Load makes
-                    // them): the editor logs that and goes on, as on a station.
-                    lock (m_handled) m_handled.Clear();
                     opened.Add(form.GetType().Name);
                     Call(form, "OnOK");
                 });
                 Menu<FormEditLightSettings>("Event_tsmiAdvancedEditLighting_Click", form =>
                 {
-                    lock (m_handled) m_handled.Clear();
                     opened.Add(Field<bool>(form, "m_isAdvancedMode") ? "advanced" : "basic");
                     Call(form, "OnOK");
                 });
