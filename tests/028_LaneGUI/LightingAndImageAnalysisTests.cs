@@ -142,6 +142,7 @@ namespace Intellispec.Tests
                 Misc.Exceptions.DefaultExceptionHandler.LogException = logged.Add;
                 string result = "";
                 using (var board = new ChromaPulseBoard.Board(IPAddress.Loopback))
+                try
                 {
                     foreach (var button in new[] { PopupDialogLib.ControlButton.OK, PopupDialogLib.ControlButton.Cancel })
                         using (var form = new FormEditLightSettings(Lane - 1, 0, false))
@@ -154,14 +155,17 @@ namespace Intellispec.Tests
                             Call(form, "Event_tmr_Tick", form, EventArgs.Empty);
                             result += board.Dwells[1][3] + " " + string.Join("|", logged) + " ";
                             var strip = Field<PopupDialogLib.ucTransControlButtonStrip>(form, "ucControlButtons");
-                            Assert.True(strip._ShowButtons.HasFlag((PopupDialogLib.ControlButtons)(1 << (int)button)));
+                            if (!strip._ShowButtons.HasFlag((PopupDialogLib.ControlButtons)(1 << (int)button))) return result + button + " not shown";
                             typeof(Control).GetMethod("OnClick", Private).Invoke(strip.Controls.Cast<Control>().First(c => Equals(c.Tag, button)), new object[] { EventArgs.Empty });
                             logged.Clear();   // (the scene's lane has no file to save to)
                             LightingIntensities saved = m_ipp._SensorPartProgram[0]._LightingIntensities;
                             result += form.DialogResult + " " + saved[0, 0] + "," + saved[0, 1] + " " + board.Dwells[1][3] + "," + board.Dwells[1][4] + "; ";
                         }
                 }
-                Misc.Exceptions.DefaultExceptionHandler.LogException = log;
+                finally
+                {
+                    Misc.Exceptions.DefaultExceptionHandler.LogException = log;
+                }
                 return result;
             }
 
