@@ -104,7 +104,7 @@ namespace Lane_GUI
             }
         }
         /// <summary>
-        /// Returns PIXELS for any index outside 0 to 3, including -1 before a selection exists.
+        /// Returns Pixels for any index outside 0 to 3, including -1 before a selection exists.
         /// </summary>
         private CalibrationUnits GetUnitsSelected()
         {
@@ -189,7 +189,7 @@ namespace Lane_GUI
         {
             m_ScaleUnits = CalibrationUnits.Pixels;
             m_Scale = 1;
-            // Because m_ScaleUnits is set to PIXELS first, the index change handler sees old equal
+            // Because m_ScaleUnits is set to Pixels first, the index change handler sees old equal
             // to new and leaves m_Scale at 1.
             SetUnitsSelected(m_ScaleUnits);
             SetScaleText(m_Scale);
