@@ -52,6 +52,7 @@ namespace Lane_GUI
             string name = LaneConfigurationLib.LaneConfiguration.Instance().Name;
             Text = GetText("@Lane {0} Overview", Misc.Intellispec.GlobalSettings.LaneID);
             laneButton1.Text = name;
+            laneButton1._AlarmText = Selmerix.Localization.Msg.F_Caps(Selmerix.Localization.Str.Alarm.Notify).ToTranslatedString();   // (as System_Overview's lane buttons)
             labelHeader.Text = name;
             tslAlarmsTitle.Text = GetText("@Alarms Menu");
             tslToolBoxTitle.Text = GetText("@Tools Menu");

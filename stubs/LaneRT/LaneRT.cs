@@ -75,6 +75,7 @@ namespace LaneRT
                 ThreadTiming.Record(ThreadTiming.Loop, 1, 0);
                 messenger.DispatchMessages();
                 Parts.Show(lane);
+                Parts.CheckAlarms(lane);
                 ThreadTiming.Record(ThreadTiming.Loop, 2, 0);
                 if (guiProcess != 0 && !Alive(guiProcess)) break;
             }
@@ -114,8 +115,8 @@ namespace LaneRT
                             return new byte[4004];
                         case 26:                   // GetSPCCoherentData: SPCCoherentData, no measurements
                             return new byte[52];
-                        case 28: case 29:          // GetCurrent*AlarmCheckSampleInfo: StatisticsAlarmCheckSampleInfo
-                            return new byte[24];
+                        case 28: case 29:          // GetCurrent*AlarmCheckSampleInfo: StatisticsAlarmCheckSampleInfo (Alarms)
+                            return Parts.AlarmCheckSampleInfo(msgCode == 28 ? 0 : 1, param1, msgCode == 28 ? 0 : param2);
                         case 30:                   // GetPartTrackerRejectStatistics: RejectStatistics
                             return new byte[28];
                         case 32:                   // GetMissedPartsMissedResults: PartTrackerStatistics
@@ -130,8 +131,8 @@ namespace LaneRT
                     if (msgCode == 10) return Ints(Array.ConvertAll(new int[3 * 100], i => -1));   // GetNylonDetectionResults: NylonDetectionRetroResults, every slot empty
                     break;
                 case REMOTE_FACTORY_MSGS.ALARMCOMMANDS_CLASS_NEW:
-                    if (msgCode == 1) return Ints(0);   // GetAlarms: LaneAlarmInfo
-                    if (msgCode == 2) return new byte[32];   // GetAlarmTriggerInfo: AlarmTriggerInfo, never triggered
+                    if (msgCode == 1) return Ints(Parts.AlarmTrips);   // GetAlarms: LaneAlarmInfo (Alarms)
+                    if (msgCode == 2) return Parts.AlarmTriggerInfo(param1, param2);   // GetAlarmTriggerInfo: AlarmTriggerInfo
                     break;
                 case REMOTE_FACTORY_MSGS.PARTTRACKERCOMMANDS_CLASS_NEW:
                     if (msgCode == 8 || msgCode == 12) return new byte[8];   // AsyncCorrelationParameters, SyncTimeReference

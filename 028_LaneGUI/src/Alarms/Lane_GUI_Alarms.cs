@@ -93,11 +93,47 @@ namespace Lane_GUI
             lock (m_records) m_records.Clear();
         }
 
-        /// <summary>Logs the system errors raised since the last log.</summary>
+        /// <summary>
+        /// Raises the statistics alarms whose checks in the real-time process tripped since the last look (the count
+        /// of its trips changed), then logs the system errors raised since the last log.
+        /// </summary>
         public void TimerUpdate()
         {
+            int trips = AlarmCommands.Instance().GetAlarms().AlarmCount;
+            if (trips != m_rtTrips)
+            {
+                m_rtTrips = trips;
+                RaiseTrippedStatisticsAlarms();
+            }
             if (m_systemErrorsChanged && m_suspendLog == 0 && m_updateDepth == 0)
                 LogSystemErrorAlarms("Alarms Raised");
+        }
+
+        private int m_rtTrips;
+        private readonly Dictionary<Tuple<Enum, int>, int> m_rtTimesTriggered = new Dictionary<Tuple<Enum, int>, int>();
+
+        private void RaiseTrippedStatisticsAlarms()
+        {
+            LaneConfiguration config = LaneConfiguration.Instance();
+            foreach (LaneAlarmType alarm in LaneAlarmTypeHelpers.GetProperAlarms().Where(a => a.IsStatisticsBased()))
+                if (Tripped(alarm, 0)) RaiseLaneAlarms(LaneAlarmTypeHelpers.ConvertFrom(alarm));
+            for (int i = 0; i < config.NumberOfSensors; i++)
+                foreach (SensorAlarmType alarm in SensorAlarmTypeHelpers.GetProperAlarms().Where(a => a.IsStatisticsBased()))
+                    if (Tripped(alarm, i)) RaiseSensorAlarms(SensorAlarmTypeHelpers.ConvertFrom(alarm), i);
+            for (int i = 0; i < config.NumberOfMachineParts; i++)
+                foreach (MachinePartAlarmType alarm in MachinePartAlarmTypeHelpers.GetProperAlarms().Where(a => a.IsStatisticsBased()))
+                    if (Tripped(alarm, i)) RaiseMachinePartAlarms(MachinePartAlarmTypeHelpers.ConvertFrom(alarm), (MPJoseIndex)i);
+        }
+
+        /// <summary>Whether the real-time process's record of the alarm counts more triggers than the last look.</summary>
+        private bool Tripped(Enum alarm, int index)
+        {
+            int times = AlarmCommands.Instance().GetAlarmTriggerInfo(SourceOf(alarm), Convert.ToInt32(alarm), index)._TimesTriggered;
+            var key = Tuple.Create(alarm, index);
+            int seen;
+            m_rtTimesTriggered.TryGetValue(key, out seen);
+            m_rtTimesTriggered[key] = times;
+            return times > seen;
         }
 
         public void BeginUpdate() { m_updateDepth++; }
@@ -154,7 +190,7 @@ namespace Lane_GUI
             lock (m_records) return m_records.Where(r => r.Value.Triggered).Select(r => r.Key).ToList();
         }
 
-        /// <summary>Counts the alarm's trigger; an enabled alarm is raised.</summary>
+        /// <summary>Counts the alarm's trigger; an enabled alarm is raised (the alarm views are told).</summary>
         private void Raise(Enum alarm, int index)
         {
             if (Convert.ToInt32(alarm) < 0) return;
@@ -174,6 +210,7 @@ namespace Lane_GUI
                 record.Triggered = SettingsFor(alarm, index).AlarmEnable;
                 if (record.Triggered && IsSystemError(key)) m_systemErrorsChanged = true;
             }
+            AlarmRaisedNotifier.Instance().TriggerNotifyAll();
         }
 
         private void Clear(Enum alarm, int index, UserID user)
@@ -186,6 +223,7 @@ namespace Lane_GUI
                 record.Info._TimeCleared = DateTime.Now.ToFileTime();
                 record.Info._ClearedBy_userID = (int)user;
             }
+            AlarmRaisedNotifier.Instance().TriggerNotifyAll();
         }
 
         private void ClearAll(Func<Tuple<Enum, int>, bool> which, UserID user)

@@ -148,7 +148,7 @@ namespace Misc.Intellispec
         [AlarmGroups(AlarmGroup.Error | AlarmGroup.IndividualAlarms), IsStatisticsBasedAlarm] TooManyRejects,
         [AlarmGroups(AlarmGroup.Error | AlarmGroup.IndividualAlarms), IsStatisticsBasedAlarm] ExcessiveRejectTriggersBySensor,
         [AlarmGroups(AlarmGroup.Error | AlarmGroup.IndividualAlarms), IsStatisticsBasedAlarm] ExcessiveWarningTriggersBySensor,
-        [AlarmGroups(AlarmGroup.Error | AlarmGroup.IndividualAlarms)] ConsecutiveDefects,
+        [AlarmGroups(AlarmGroup.Error | AlarmGroup.IndividualAlarms), IsStatisticsBasedAlarm] ConsecutiveDefects,
         [AlarmGroups(AlarmGroup.Error | AlarmGroup.IndividualAlarms, Conditional = true)] DefectStatusOther,
         [AlarmGroups(AlarmGroup.Error | AlarmGroup.IndividualAlarms)] NoPackageControl,
         [AlarmGroups(AlarmGroup.Error | AlarmGroup.IndividualAlarms)] NotCounting,
@@ -242,10 +242,10 @@ namespace Misc.Intellispec
         DEFAULT_DUMMY_VALUE = -1,
         [AlarmGroups(AlarmGroup.IndividualAlarms)] SYSTEM_ERROR = -2,
         SYSTEM_CONDITIONAL = -3,
-        [AlarmGroups(AlarmGroup.Error | AlarmGroup.IndividualAlarms)] ConsecutiveDefectsError = 0,
-        [AlarmGroups(AlarmGroup.Error | AlarmGroup.IndividualAlarms)] ExcessiveDefectsError,
-        [AlarmGroups(AlarmGroup.Error | AlarmGroup.IndividualAlarms)] PercentDefectsError,
-        [AlarmGroups(AlarmGroup.Error | AlarmGroup.IndividualAlarms)] ExcessiveWarningsError,
+        [AlarmGroups(AlarmGroup.Error | AlarmGroup.IndividualAlarms), IsStatisticsBasedAlarm] ConsecutiveDefectsError = 0,
+        [AlarmGroups(AlarmGroup.Error | AlarmGroup.IndividualAlarms), IsStatisticsBasedAlarm] ExcessiveDefectsError,
+        [AlarmGroups(AlarmGroup.Error | AlarmGroup.IndividualAlarms), IsStatisticsBasedAlarm] PercentDefectsError,
+        [AlarmGroups(AlarmGroup.Error | AlarmGroup.IndividualAlarms), IsStatisticsBasedAlarm] ExcessiveWarningsError,
         [AlarmGroups(AlarmGroup.Error | AlarmGroup.IndividualAlarms)] CorrelationValueOutOfRangeError,
     }
 
