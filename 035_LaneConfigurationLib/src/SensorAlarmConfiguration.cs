@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
+using Misc.Intellispec;
 using System.Xml;
 
 namespace LaneConfigurationLib
@@ -21,6 +23,9 @@ namespace LaneConfigurationLib
         public int ConsecutiveDefectsConsecutiveTrigger = 5;
         public int CorrelationValueOutOfRangeTrigger = 5;
         public int CorrelationValueOutOfRangeSampleSize = 100;
+        /// <summary>The lane's too few good parts: fewer good parts than the trigger in each sample of parts.</summary>
+        public int GoodPartsTrigger = 50;
+        public int GoodPartsSampleSize = 100;
 
         private readonly Dictionary<string, AlarmSettings> m_settingsByAlarm = new Dictionary<string, AlarmSettings>();
 
@@ -43,9 +48,29 @@ namespace LaneConfigurationLib
             return null;
         }
 
+        /// <summary>Whether the alarm's settings differ, its trigger and sample size included.</summary>
         public static bool SettingsDiffer(Enum alarm, SensorAlarmConfiguration lhs, SensorAlarmConfiguration rhs)
         {
-            return lhs.GetSettingsForAlarm(alarm).SettingsDiffer(rhs.GetSettingsForAlarm(alarm));
+            return lhs.GetSettingsForAlarm(alarm).SettingsDiffer(rhs.GetSettingsForAlarm(alarm))
+                || !lhs.TriggerOf(alarm).SequenceEqual(rhs.TriggerOf(alarm));
+        }
+
+        /// <summary>The trigger and sample size that this group keeps for the alarm (none for an alarm without).</summary>
+        private float[] TriggerOf(Enum alarm)
+        {
+            if (Equals(alarm, SensorAlarmType.TooManyRejects) || Equals(alarm, LaneAlarmType.TooManyRejects) || Equals(alarm, MachinePartAlarmType.PercentDefectsError))
+                return new[] { PercentDefectsPercentTrigger, PercentDefectsMinimumOverallCount };
+            if (Equals(alarm, SensorAlarmType.ExcessiveRejectTriggersBySensor) || Equals(alarm, MachinePartAlarmType.ExcessiveDefectsError))
+                return new[] { ExcessiveDefectsPercentTrigger, ExcessiveDefectsSampleSize };
+            if (Equals(alarm, SensorAlarmType.ExcessiveWarningTriggersBySensor) || Equals(alarm, MachinePartAlarmType.ExcessiveWarningsError))
+                return new[] { ExcessiveWarningsPercentTrigger, ExcessiveWarningsSampleSize };
+            if (Equals(alarm, SensorAlarmType.ConsecutiveDefects) || Equals(alarm, MachinePartAlarmType.ConsecutiveDefectsError))
+                return new float[] { ConsecutiveDefectsConsecutiveTrigger };
+            if (Equals(alarm, MachinePartAlarmType.CorrelationValueOutOfRangeError))
+                return new float[] { CorrelationValueOutOfRangeTrigger, CorrelationValueOutOfRangeSampleSize };
+            if (Equals(alarm, LaneAlarmType.TooFewGoodParts))
+                return new float[] { GoodPartsTrigger, GoodPartsSampleSize };
+            return new float[0];
         }
 
         public void CopyFrom(SensorAlarmConfiguration src)
@@ -59,6 +84,8 @@ namespace LaneConfigurationLib
             ConsecutiveDefectsConsecutiveTrigger = src.ConsecutiveDefectsConsecutiveTrigger;
             CorrelationValueOutOfRangeTrigger = src.CorrelationValueOutOfRangeTrigger;
             CorrelationValueOutOfRangeSampleSize = src.CorrelationValueOutOfRangeSampleSize;
+            GoodPartsTrigger = src.GoodPartsTrigger;
+            GoodPartsSampleSize = src.GoodPartsSampleSize;
             m_settingsByAlarm.Clear();
             foreach (KeyValuePair<string, AlarmSettings> pair in src.m_settingsByAlarm)
             {
@@ -80,6 +107,8 @@ namespace LaneConfigurationLib
             Read(LS_Reader, "consecutive_defects_consecutive_trigger", ref ConsecutiveDefectsConsecutiveTrigger, parser);
             Read(LS_Reader, "correlation_value_out_of_range_trigger", ref CorrelationValueOutOfRangeTrigger, parser);
             Read(LS_Reader, "correlation_value_out_of_range_sample_size", ref CorrelationValueOutOfRangeSampleSize, parser);
+            Read(LS_Reader, "good_parts_trigger", ref GoodPartsTrigger, parser);
+            Read(LS_Reader, "good_parts_sample_size", ref GoodPartsSampleSize, parser);
         }
 
         private static void Read<T>(XmlReader LS_Reader, string attribute, ref T value, ConfigValueParser parser)
@@ -115,6 +144,8 @@ namespace LaneConfigurationLib
             LS_Writer.WriteAttributeString("consecutive_defects_consecutive_trigger", ConsecutiveDefectsConsecutiveTrigger.ToString());
             LS_Writer.WriteAttributeString("correlation_value_out_of_range_trigger", CorrelationValueOutOfRangeTrigger.ToString());
             LS_Writer.WriteAttributeString("correlation_value_out_of_range_sample_size", CorrelationValueOutOfRangeSampleSize.ToString());
+            LS_Writer.WriteAttributeString("good_parts_trigger", GoodPartsTrigger.ToString());
+            LS_Writer.WriteAttributeString("good_parts_sample_size", GoodPartsSampleSize.ToString());
         }
 
         internal void SaveAlarms(XmlTextWriter LS_Writer)

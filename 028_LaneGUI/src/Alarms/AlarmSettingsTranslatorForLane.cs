@@ -59,7 +59,20 @@ namespace Lane_GUI.Alarms
 
         protected override AlarmSettingsEx GetSettingsForAlarmImpl(AlarmSettingsContext context)
         {
-            return AlarmSettingsEx.FromBase(context.Config.GetSettingsForAlarm(context.Alarm));
+            AlarmConfiguration config = context.Config;
+            AlarmSettingsEx settings = AlarmSettingsEx.FromBase(config.GetSettingsForAlarm(context.Alarm));
+            // (the lane's statistics alarms keep their trigger and sample size in the lane's alarm configuration)
+            if ((LaneAlarmType)context.Alarm == LaneAlarmType.TooManyRejects)
+            {
+                settings._SampleSize = config.PercentDefectsMinimumOverallCount;
+                settings._TriggerThreshold = config.PercentDefectsPercentTrigger;
+            }
+            else if ((LaneAlarmType)context.Alarm == LaneAlarmType.TooFewGoodParts)
+            {
+                settings._SampleSize = config.GoodPartsSampleSize;
+                settings._TriggerThreshold = config.GoodPartsTrigger;
+            }
+            return settings;
         }
 
         protected override object GetReadOnlySettingValueImpl(AlarmSettingsContext context, AlarmSettings.SingleSetting setting)
@@ -83,6 +96,16 @@ namespace Lane_GUI.Alarms
             AlarmSettingsEx applyFrom, AlarmSettings.Filter filter)
         {
             acfApplyTo.GetSettingsForAlarm(alarm).ApplyFrom(applyFrom, GetEffectiveFilter(filter, alarm));
+            if ((LaneAlarmType)alarm == LaneAlarmType.TooManyRejects)
+            {
+                acfApplyTo.PercentDefectsMinimumOverallCount = applyFrom._SampleSize;
+                acfApplyTo.PercentDefectsPercentTrigger = applyFrom._TriggerThreshold;
+            }
+            else if ((LaneAlarmType)alarm == LaneAlarmType.TooFewGoodParts)
+            {
+                acfApplyTo.GoodPartsSampleSize = applyFrom._SampleSize;
+                acfApplyTo.GoodPartsTrigger = (int)applyFrom._TriggerThreshold;
+            }
         }
 
         public override void ApplySettingsToAllAlarms(AlarmSource applyToItem, LaneConfiguration lcfContextTo, AlarmConfiguration afcApplyTo,
@@ -99,11 +122,16 @@ namespace Lane_GUI.Alarms
 
         protected override TriggerDisplay GetTriggerDisplayImpl(AlarmSettingsContext context)
         {
+            if ((LaneAlarmType)context.Alarm == LaneAlarmType.TooManyRejects) return TriggerDisplay.Percent;
+            if ((LaneAlarmType)context.Alarm == LaneAlarmType.TooFewGoodParts) return TriggerDisplay.Parts;
             return TriggerDisplay.Hide;
         }
 
         protected override SampleSizeDisplay GetSampleSizeDisplayImpl(AlarmSettingsContext context)
         {
+            if (context == null) return SampleSizeDisplay.Hide;
+            if ((LaneAlarmType)context.Alarm == LaneAlarmType.TooManyRejects) return SampleSizeDisplay.MinimumCount;
+            if ((LaneAlarmType)context.Alarm == LaneAlarmType.TooFewGoodParts) return SampleSizeDisplay.SampleSize;
             return SampleSizeDisplay.Hide;
         }
 
