@@ -145,6 +145,7 @@ namespace Lane_GUI
 			this.ucDigitalOut.Location = new System.Drawing.Point(10, 40);
 			this.ucDigitalOut.Size = new System.Drawing.Size(600, 100);
 			this.panelSpacer.Size = new System.Drawing.Size(100, 20);
+			this.btnDetails.Size = new System.Drawing.Size(200, 50);
 			this.tlSliders.AutoSize = true;
 			this.tlSliders.ColumnCount = 2;
 			this.tlSliders.Controls.Add(this.chkAlarmEnabled, 0, 0);
