@@ -30,7 +30,7 @@ namespace PopupDialogLib
 			{
 				if (subCaption != null)
 				{
-					_SubCaption = subCaption.ToString();
+					_SubCaption = subCaption.MakeHumanReadableString(Msg.Mode.Translated);
 					// The sub caption heads the message.
 					_Text = _SubCaption + System.Environment.NewLine + System.Environment.NewLine + _Text;
 				}
