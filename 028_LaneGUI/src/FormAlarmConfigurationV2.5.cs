@@ -106,6 +106,13 @@ namespace Lane_GUI
 			DoLayout();
 		}
 
+		/// <summary>Shown: the editor or "no sources" as the lane's sources say (UpdateNoSourceDisplay switches from what is visible).</summary>
+		protected override void OnShown(EventArgs e)
+		{
+			base.OnShown(e);
+			UpdateNoSourceDisplay();
+		}
+
 		private AlarmSourceType SourceType { get { return m_alarmSettingsTranslator.SourceType; } }
 
 		private AlarmSelection _SelectedAlarm { get { return (AlarmSelection)cmbSelectedAlarm.SelectedItem; } }
