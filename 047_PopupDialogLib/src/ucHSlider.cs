@@ -100,7 +100,7 @@ namespace PopupDialogLib
 				string low = MinValue.ToString("F" + _NumberOfDecimals);
 				if (low.Length > widest.Length)
 					widest = low;
-				return TextRenderer.MeasureText(widest + "0", Font).Width + 36 + 8;
+				return TextRenderer.MeasureText(widest + "0", Font).Width + 2 * 36 + 8;   // (its two buttons, side by side)
 			}
 		}
 
