@@ -821,14 +821,15 @@ namespace Lane_GUI
         }
 
         /// <summary>
-        /// Only area and line cameras get rotation settings. Out-of-range indices count as not a
-        /// camera.
+        /// Area and line cameras, and SIM sensors (listed with their rotation off), get rotation settings.
+        /// Out-of-range indices count as not a camera.
         /// </summary>
         private bool IsCamera(int sensor)
         {
             return (sensor >= 0 && sensor < LaneConfiguration.Instance().NumberOfSensors 
                 && (   LaneConfiguration.Instance().SensorConfiguration[sensor].SensorType == SensorTypes.AREA_CAMERA
-                    || LaneConfiguration.Instance().SensorConfiguration[sensor].SensorType == SensorTypes.LINE_CAMERA));
+                    || LaneConfiguration.Instance().SensorConfiguration[sensor].SensorType == SensorTypes.LINE_CAMERA
+                    || LaneConfiguration.Instance().SensorConfiguration[sensor].SensorType == SensorTypes.SIM));
         }
 
         protected override void OnLoad(EventArgs e)

@@ -49,11 +49,13 @@ namespace Lane_GUI
                 AddRow("Part or sensor", cbPartOrSensorMode);
                 AddRow("Switch images automatically", chkAutoSwitchDisplay);
             }
+            // Its own size: the base then places OK and Cancel at its foot, below the rows.
+            ClientSize = new Size(720, m_nextTop + 110);
         }
 
         private void AddRow(string caption, Control editor)
         {
-            Label label = new Label { Text = caption, AutoSize = true, Location = new Point(27, m_nextTop), BackColor = Color.Transparent };
+            PTransLabelV2 label = new PTransLabelV2 { Text = caption, AutoSize = true, Location = new Point(27, m_nextTop) };
             editor.Location = new Point(380, m_nextTop);
             editor.Width = 300;
             if (editor is ComboBox) ((ComboBox)editor).DropDownStyle = ComboBoxStyle.DropDownList;

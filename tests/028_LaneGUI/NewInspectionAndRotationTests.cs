@@ -61,6 +61,30 @@ namespace Intellispec.Tests
                 });
                 return turned;
             }
+
+            // Image Display Configuration on a SIM sensor: it lists the sensor with its rotation off, OK keeps the heartbeat interval.
+            public string[] ImageDisplayOfASim()
+            {
+                LaneConfigurationLib.SensorConfiguration sensor = LaneConfigurationLib.LaneConfiguration.Instance().SensorConfiguration[0];
+                sensor.SensorType = Misc.Intellispec.SensorTypes.SIM;
+                try
+                {
+                    string[] shown = null;
+                    Menu<FormImageDisplayConfiguration>("Event_tsmiImageDisplayConfig_Click", form =>
+                    {
+                        var slider = Field<PopupDialogLib.HorizontalNumericSlider>(form, "sliderHeartbeatInterval");
+                        slider.Value = slider.Value == 3 ? 4 : 3;
+                        shown = new[] { Field<ComboBox>(form, "cmbSensor").Items.Count.ToString(), Field<Control>(form, "rb90").Enabled.ToString(), slider.Value.ToString() };
+                        Call(form, "OnOK", form, EventArgs.Empty);
+                    });
+                    return shown.Concat(new[] { Saved().HeartbeatInterval.ToString() }).ToArray();
+                }
+                finally
+                {
+                    sensor.SensorType = Misc.Intellispec.SensorTypes.ColorCamera;
+                    LaneConfigurationLib.LaneConfiguration.Instance().Save();
+                }
+            }
         }
 
         [Fact]
@@ -73,6 +97,14 @@ namespace Intellispec.Tests
         public void ImageDisplayConfiguration_TheAfterPreviewFollowsEachRotationClicked()
         {
             Assert.Equal(new[] { "True", "True", "True", "True" }, m_lane.Ask("RotationPreview"));
+        }
+
+        [Fact]
+        public void ImageDisplayConfiguration_OpensOnASimSensor()
+        {
+            string[] r = m_lane.Ask("ImageDisplayOfASim");
+            Assert.Equal(new[] { "1", "False" }, r.Take(2));
+            Assert.Equal(r[2], r[3]);
         }
     }
 }
