@@ -4,6 +4,7 @@
 // The part-or-sensor mode and the automatic image switch are lane settings, shown only for the lane.
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Misc.Intellispec;
 using PopupDialogLib;
@@ -29,9 +30,9 @@ namespace Lane_GUI
             bool isLane = laneOrSensor == ImageCommands.FOD_LaneOrSensor.Lane || laneOrSensor == ImageCommands.FOD_LaneOrSensor.FOD_Lane
                 || laneOrSensor == ImageCommands.FOD_LaneOrSensor.kLane;
             Title = Text = "Freeze on Defect";
-            cbFreezeMode.DataSource = Enum.GetValues(typeof(ImageCommands.FOD_FreezeMode));
-            cbGraphicsMode.DataSource = Enum.GetValues(typeof(ImageCommands.FOD_GraphicsMode));
-            cbPartOrSensorMode.DataSource = Enum.GetValues(typeof(ImageCommands.FOD_PartOrSensorMode));
+            cbFreezeMode.Items.AddRange(Enum.GetValues(typeof(ImageCommands.FOD_FreezeMode)).Cast<object>().Distinct().ToArray());
+            cbGraphicsMode.Items.AddRange(Enum.GetValues(typeof(ImageCommands.FOD_GraphicsMode)).Cast<object>().Distinct().ToArray());
+            cbPartOrSensorMode.Items.AddRange(Enum.GetValues(typeof(ImageCommands.FOD_PartOrSensorMode)).Cast<object>().Distinct().ToArray());
             nudTimedRelease.Minimum = -1;
             nudTimedRelease.Maximum = 3600;
             nudMachinePart.Maximum = MPIndex.MPCount;
