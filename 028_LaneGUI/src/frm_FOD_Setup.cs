@@ -4,6 +4,7 @@
 // The part-or-sensor mode and the automatic image switch are lane settings, shown only for the lane.
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Misc.Intellispec;
 using PopupDialogLib;
@@ -29,9 +30,9 @@ namespace Lane_GUI
             bool isLane = laneOrSensor == ImageCommands.FOD_LaneOrSensor.Lane || laneOrSensor == ImageCommands.FOD_LaneOrSensor.FOD_Lane
                 || laneOrSensor == ImageCommands.FOD_LaneOrSensor.kLane;
             Title = Text = "Freeze on Defect";
-            cbFreezeMode.DataSource = Enum.GetValues(typeof(ImageCommands.FOD_FreezeMode));
-            cbGraphicsMode.DataSource = Enum.GetValues(typeof(ImageCommands.FOD_GraphicsMode));
-            cbPartOrSensorMode.DataSource = Enum.GetValues(typeof(ImageCommands.FOD_PartOrSensorMode));
+            cbFreezeMode.Items.AddRange(Enum.GetValues(typeof(ImageCommands.FOD_FreezeMode)).Cast<object>().Distinct().ToArray());
+            cbGraphicsMode.Items.AddRange(Enum.GetValues(typeof(ImageCommands.FOD_GraphicsMode)).Cast<object>().Distinct().ToArray());
+            cbPartOrSensorMode.Items.AddRange(Enum.GetValues(typeof(ImageCommands.FOD_PartOrSensorMode)).Cast<object>().Distinct().ToArray());
             nudTimedRelease.Minimum = -1;
             nudTimedRelease.Maximum = 3600;
             nudMachinePart.Maximum = MPIndex.MPCount;
@@ -49,11 +50,13 @@ namespace Lane_GUI
                 AddRow("Part or sensor", cbPartOrSensorMode);
                 AddRow("Switch images automatically", chkAutoSwitchDisplay);
             }
+            // Its own size: the base then places OK and Cancel at its foot, below the rows.
+            ClientSize = new Size(720, m_nextTop + 110);
         }
 
         private void AddRow(string caption, Control editor)
         {
-            Label label = new Label { Text = caption, AutoSize = true, Location = new Point(27, m_nextTop), BackColor = Color.Transparent };
+            PTransLabelV2 label = new PTransLabelV2 { Text = caption, AutoSize = true, Location = new Point(27, m_nextTop) };
             editor.Location = new Point(380, m_nextTop);
             editor.Width = 300;
             if (editor is ComboBox) ((ComboBox)editor).DropDownStyle = ComboBoxStyle.DropDownList;
