@@ -159,6 +159,7 @@ namespace System_Overview
       // controls read from it.
       SystemConfiguration cfg = SystemConfiguration.Instance();
       cfg.Load();
+      toolStripMenuItemGoOnlineAtStartup.Checked = cfg.GoOnlineAtStartup;
 
       GlobalSettings.InvalidImageDisplaySettings =
         new InvalidImageDisplaySettings(cfg.InvalidImage_Background_Enabled,

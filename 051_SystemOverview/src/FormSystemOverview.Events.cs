@@ -267,7 +267,7 @@ namespace System_Overview
       m_timerStateUpdate.TimerMethodDoneEvent.Set();
     }
 
-    /// <summary>While the overview is in front: each running lane's online state, alarm and trend graph.</summary>
+    /// <summary>While the overview is in front: each running lane's online state, alarm, statistics and trend graph.</summary>
     private void Event_timerDisplay_Tick()
     {
       if (m_timerStateDisplay.IsTimerInUse)
@@ -293,6 +293,10 @@ namespace System_Overview
           m_LaneOnlineState[i] = lane.GetOnline();
           m_TrafficLights[i].OnLineState = m_LaneOnlineState[i];
           m_LaneHasAlarm[i] = lane.IsInAlarm();
+          int totalParts, defectiveParts;
+          lane.GetStatistics(out totalParts, out defectiveParts);
+          m_StatisticsButtons[i]._TotalParts = totalParts;
+          m_StatisticsButtons[i]._Defects = defectiveParts;
 
           GroupStatusType[] walkByStatus;
           lane.GetWalkByStatus(out walkByStatus);
