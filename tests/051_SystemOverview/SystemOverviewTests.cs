@@ -167,12 +167,18 @@ namespace Intellispec.Tests
         public void TheOverviewShowsEachLaneOfTheConfiguration()
         {
             SaveTwoLanes();
+            // Going online at start-up, saved on: its System menu item shows it checked.
+            System_Overview.SystemConfiguration cfg = System_Overview.SystemConfiguration.Instance();
+            cfg.GoOnlineAtStartup = true;
+            Assert.True(cfg.Save());
+            cfg.GoOnlineAtStartup = false;
             using (var program = Start())
             {
                 const string overview = Overview;
                 OverviewProbe probe = ProbeOf(program);
                 Assert.Equal("Line A", program.Probe.Field(overview, "m_LaneButtons", 0));
                 Assert.Equal("Line B", program.Probe.Field(overview, "m_LaneButtons", 1));
+                Assert.Equal(true, probe.Value(overview, "toolStripMenuItemGoOnlineAtStartup", "Checked"));
                 // Lane_GUI is not there: neither lane runs, and each is shown in alarm.
                 string[] alarms = probe.Alarms(overview);
                 Assert.Contains(alarms, a => a.StartsWith("Line A: "));
