@@ -59,7 +59,7 @@ namespace Lane_GUI
 
 		/// <summary>The number a box shows, in its limits (under Mono its Value misses a number typed over the
 		/// box's text); its value where the text is no number.</summary>
-		private static int Number(NumericUpDown box)
+		internal static int Number(NumericUpDown box)
 		{
 			decimal typed;
 			return (int)(decimal.TryParse(box.Text, out typed) ? Math.Max(box.Minimum, Math.Min(box.Maximum, typed)) : box.Value);

@@ -86,19 +86,19 @@ namespace Lane_GUI
         /// <summary>Seconds until a lock is released; -1 for none.</summary>
         public int _TimedRelease
         {
-            get { return (int)nudTimedRelease.Value; }
+            get { return frmMachinePartCorrelation.Number(nudTimedRelease); }
             set { nudTimedRelease.Value = Math.Max(nudTimedRelease.Minimum, Math.Min(nudTimedRelease.Maximum, value)); }
         }
 
         public MPNormalIndex _SelectedMachinePart
         {
-            get { return new MPNormalIndex((int)nudMachinePart.Value); }
+            get { return new MPNormalIndex(frmMachinePartCorrelation.Number(nudMachinePart)); }
             set { nudMachinePart.Value = Math.Max(0, Math.Min(nudMachinePart.Maximum, value.Index)); }
         }
 
         public int _SelectedMachinePartValue
         {
-            get { return (int)nudMachinePartValue.Value; }
+            get { return frmMachinePartCorrelation.Number(nudMachinePartValue); }
             set { nudMachinePartValue.Value = Math.Max(-1, value); }
         }
 
