@@ -423,7 +423,7 @@ namespace LaneConfigurationLib
         private static Misc.Delegates.Initializer<MachinePartCorrelationMapping[]> j;
 
         private int m_NumberOfTrendPoints;
-        private int m_LastN;
+        private int m_LastN = 100;   // (the window of the statistics grids, 046's StatisticsDataGrid)
 
         private bool m_ShowTotalParts;
         private bool m_ShowDefectCount;

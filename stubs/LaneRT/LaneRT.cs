@@ -49,6 +49,8 @@ namespace LaneRT
                     }
                     if (remoteObject == REMOTE_FACTORY_MSGS.STATISTICSCOMMANDS_CLASS_NEW && e.Message.MsgCode == 10) { lastReset = DateTime.Now; Parts.Reset(); }   // ResetStatistics
                     if (remoteObject == REMOTE_FACTORY_MSGS.STATISTICSCOMMANDS_CLASS_NEW && e.Message.MsgCode == 3) Parts.ClearLastN();   // ClearLastNStatistics
+                    if (remoteObject == REMOTE_FACTORY_MSGS.STATISTICSCOMMANDS_CLASS_NEW && (e.Message.MsgCode == 7 || e.Message.MsgCode == 8)) Parts.ClearSPCReport();   // ResetSPCReport(Continuous|LastN)Statistics
+                    if (remoteObject == REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW && e.Message.MsgCode == 63) Parts.SetRejector(e.Message.Param1, e.Message.Param2);   // SetSensorRejecter
                     if (remoteObject == REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW && (e.Message.MsgCode == 2 || e.Message.MsgCode == 3)) Parts.GoOnline(e.Message.MsgCode == 3);   // GoOffline, GoOnline
                     if (remoteObject == REMOTE_FACTORY_MSGS.PARTTRACKERCOMMANDS_CLASS_NEW && e.Message.MsgCode == 3) Parts.ResetBurstRate();   // ResetBurstRate
                     if (remoteObject == REMOTE_FACTORY_MSGS.IMAGECOMMANDS_CLASS_NEW && e.Message.MsgCode == 2) Parts.ClearDefectImages(lane);   // ClearAllDefectImages
@@ -68,6 +70,7 @@ namespace LaneRT
             server.Messenger = messenger;
             server.Active = true;
             Console.WriteLine("Lane_RT stand-in: lane {0}, 127.0.0.1:{1}", lane, server.MessengerPort);
+            Parts.ReadConfiguration(lane);
 
             while (true)
             {
@@ -113,11 +116,11 @@ namespace LaneRT
                         case 25:                   // GetSPCSensorCorrelationData: CorrelationGraphData
                             return new byte[4004];
                         case 26:                   // GetSPCCoherentData: SPCCoherentData, no measurements
-                            return new byte[52];
+                            return Parts.SPCReportHead();
                         case 28: case 29:          // GetCurrent*AlarmCheckSampleInfo: StatisticsAlarmCheckSampleInfo
                             return new byte[24];
-                        case 30:                   // GetPartTrackerRejectStatistics: RejectStatistics
-                            return new byte[28];
+                        case 30:                   // GetPartTrackerRejectStatistics: RejectStatistics (1: cleared)
+                            return Parts.RejectStatistics(param1 == 1);
                         case 32:                   // GetMissedPartsMissedResults: PartTrackerStatistics
                             return new byte[80];
                         case 41:                   // GetLaneSummaryTrendData: TrendSeriesData, no points

@@ -1,8 +1,8 @@
 // Stand-in for the real-time process's inspection of parts (cameras, part tracker and inspections that these
 // machines lack): while the lane is online a part comes every Interval_ms, seen by every sensor. What inspects
 // it (the lane, a sensor, a group, an inspection by its ID) finds a flaw on it when the part's number and its own
-// key hash so; a part with a flaw is rejected. It counts the parts and rejects since the last reset (and since
-// the last "last N" clear) as StatisticsCommands' RejectData, draws each sensor's last part (a plain picture,
+// key hash so; a part with a flaw is rejected. It counts the parts and rejects since the last reset (and in the
+// last N parts since the last "last N" clear) as StatisticsCommands' RejectData, draws each sensor's last part (a plain picture,
 // a flaw a dark spot) into that sensor's heartbeat image block, its latest parts with a flaw into its defect
 // images block, and the burst rate into the generic shared structure: the blocks of 037's MemoryMap in
 // /dev/shm/Intellispec that Lane_GUI maps (the image blocks only where Lane_GUI made them).
@@ -54,7 +54,7 @@ namespace LaneRT
         public static int[] RejectData(int key)
         {
             long made = Made;
-            return new[] { (int)(made - reset), Rejects(reset, made, key), Rejects(Math.Max(reset, lastNCleared), made, key), 0 };
+            return new[] { (int)(made - reset), Rejects(reset, made, key), Rejects(Math.Max(Math.Max(reset, lastNCleared), made - lastN), made, key), 0 };
         }
 
         /// <summary>Once a new part came: its picture into each sensor's heartbeat block, the burst rate.</summary>

@@ -144,11 +144,13 @@ namespace LidorSystems.IntegralUI.Lists
 				Native.Text = m_subItems[0].Text;
 			for (int i = 1; i < m_subItems.Count; i++)
 				Native.SubItems.Add(m_subItems[i].Text);
+			Native.UseItemStyleForSubItems = false;   // each sub item drawn in its own colours, the row's where it has none
 			for (int i = 0; i < m_subItems.Count && i < Native.SubItems.Count; i++)
 			{
 				ListItemColorStyle style = m_subItems[i].StyleFromParent ? m_normalStyle : m_subItems[i].NormalStyle;
-				if (!style.TextColor.IsEmpty) Native.SubItems[i].ForeColor = style.TextColor;
-				if (!style.BackColor.IsEmpty) Native.SubItems[i].BackColor = style.BackColor;
+				Color text = style.TextColor.IsEmpty ? m_normalStyle.TextColor : style.TextColor, back = style.BackColor.IsEmpty ? m_normalStyle.BackColor : style.BackColor;
+				if (!text.IsEmpty) Native.SubItems[i].ForeColor = text;
+				if (!back.IsEmpty) Native.SubItems[i].BackColor = back;
 			}
 		}
 

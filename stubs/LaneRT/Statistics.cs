@@ -1,0 +1,74 @@
+// Stand-in for the real-time process's statistics besides RejectData's counts (Parts): the window of its "last N"
+// counts (the lane configuration's last_n), the part tracker's reject statistics (the parts passed and those sent
+// to each rejector since its last clear) and the head of the SPC report's data (its parts since its last clear).
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+
+namespace LaneRT
+{
+    static partial class Parts
+    {
+        static int lastN = 100;   // (the window of the lane's statistics grid, where the configuration names none)
+        static int[] rejector = { 0 };   // each sensor's rejector (0: the first)
+
+        /// <summary>The lane's configuration file (its folder under SELMERIX_BASEDRIVE), as the real-time process starts: last_n, each sensor's rejector.</summary>
+        public static void ReadConfiguration(int lane)
+        {
+            string file = Path.Combine(Environment.GetEnvironmentVariable("SELMERIX_BASEDRIVE") ?? "C:",
+                Environment.GetEnvironmentVariable("SELMERIX_BASEDIRECTORY") ?? "Selmerix", "Lane " + lane, "Configuration", "Configuration.SC");
+            if (!File.Exists(file)) return;
+            string xml = File.ReadAllText(file);
+            Match n = Regex.Match(xml, "<last_n>(\\d+)</last_n>");
+            if (n.Success) lastN = int.Parse(n.Groups[1].Value);
+            int[] rejectors = Regex.Matches(xml, "<rejecter_selection>(\\d+)</rejecter_selection>").Cast<Match>().Select(m => int.Parse(m.Groups[1].Value)).ToArray();
+            if (rejectors.Length > 0) rejector = rejectors;
+        }
+
+        /// <summary>RemoteCommands' SetSensorRejecter.</summary>
+        public static void SetRejector(int sensor, int rejector0)
+        {
+            if (sensor >= rejector.Length) Array.Resize(ref rejector, sensor + 1);
+            rejector[sensor] = rejector0;
+        }
+
+        // GetPartTrackerRejectStatistics: a part the lane rejects goes to the rejector of its first sensor that found a
+        // flaw on it (of the first sensor where none did).
+        static long trackerCleared, trackerClearedTicks = Stopwatch.GetTimestamp();
+
+        /// <summary>RejectStatistics: TimeLastCleared_highResTicks, Rejected[4], Passed; cleared after the read-out if asked.</summary>
+        public static byte[] RejectStatistics(bool clear)
+        {
+            long made = Made;
+            int[] counts = new int[5];
+            for (long part = trackerCleared; part < made; part++)
+                counts[Flaw(part, Lane) ? rejector[Enumerable.Range(0, rejector.Length).FirstOrDefault(s => Flaw(part, s))] : 4]++;
+            byte[] data = new byte[28];
+            BitConverter.GetBytes(trackerClearedTicks).CopyTo(data, 0);
+            for (int i = 0; i < counts.Length; i++) BitConverter.GetBytes(counts[i]).CopyTo(data, 8 + 4 * i);
+            if (clear) { trackerCleared = made; trackerClearedTicks = Stopwatch.GetTimestamp(); }
+            return data;
+        }
+
+        // ResetSPCReportContinuousStatistics and ResetSPCReportLastNStatistics: the SPC report's data counts the parts
+        // from then on (the lane asks the same data for its continuous and its last N report).
+        static long spcCleared, spcClearedAt;   // (Unix time, s; 0: never)
+
+        public static void ClearSPCReport()
+        {
+            spcCleared = Made;
+            spcClearedAt = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+        }
+
+        /// <summary>SPCCoherentData: RequestFlags, MeasurementCount (none), TimeCleared, TotalParts, the machine parts (none).</summary>
+        public static byte[] SPCReportHead()
+        {
+            byte[] head = new byte[52];
+            BitConverter.GetBytes(spcClearedAt).CopyTo(head, 8);
+            BitConverter.GetBytes(Made - spcCleared).CopyTo(head, 16);
+            return head;
+        }
+    }
+}
