@@ -54,7 +54,7 @@ namespace LaneRT
 
         // ResetSPCReportContinuousStatistics and ResetSPCReportLastNStatistics: the SPC report's data counts the parts
         // from then on (the lane asks the same data for its continuous and its last N report).
-        static long spcCleared, spcClearedAt;   // (Unix time, s; 0: never)
+        static long spcCleared, spcClearedAt = DateTimeOffset.UtcNow.ToUnixTimeSeconds();   // (Unix time, s; they start with the process)
 
         public static void ClearSPCReport()
         {
