@@ -30,25 +30,30 @@ namespace LaneRT
         /// <summary>RemoteCommands' SetSensorRejecter.</summary>
         public static void SetRejector(int sensor, int rejector0)
         {
+            CountTracked();   // (the parts before went to the rejector before)
             if (sensor >= rejector.Length) Array.Resize(ref rejector, sensor + 1);
             rejector[sensor] = rejector0;
         }
 
         // GetPartTrackerRejectStatistics: a part the lane rejects goes to the rejector of its first sensor that found a
         // flaw on it (of the first sensor where none did).
-        static long trackerCleared, trackerClearedTicks = Stopwatch.GetTimestamp();
+        static long tracked, trackerClearedTicks = Stopwatch.GetTimestamp();
+        static readonly int[] trackerCounts = new int[5];   // Rejected[4], Passed
+
+        static void CountTracked()
+        {
+            for (long made = Made; tracked < made; tracked++)
+                trackerCounts[Flaw(tracked, Lane) ? rejector[Enumerable.Range(0, rejector.Length).FirstOrDefault(s => Flaw(tracked, s))] : 4]++;
+        }
 
         /// <summary>RejectStatistics: TimeLastCleared_highResTicks, Rejected[4], Passed; cleared after the read-out if asked.</summary>
         public static byte[] RejectStatistics(bool clear)
         {
-            long made = Made;
-            int[] counts = new int[5];
-            for (long part = trackerCleared; part < made; part++)
-                counts[Flaw(part, Lane) ? rejector[Enumerable.Range(0, rejector.Length).FirstOrDefault(s => Flaw(part, s))] : 4]++;
+            CountTracked();
             byte[] data = new byte[28];
             BitConverter.GetBytes(trackerClearedTicks).CopyTo(data, 0);
-            for (int i = 0; i < counts.Length; i++) BitConverter.GetBytes(counts[i]).CopyTo(data, 8 + 4 * i);
-            if (clear) { trackerCleared = made; trackerClearedTicks = Stopwatch.GetTimestamp(); }
+            for (int i = 0; i < trackerCounts.Length; i++) BitConverter.GetBytes(trackerCounts[i]).CopyTo(data, 8 + 4 * i);
+            if (clear) { Array.Clear(trackerCounts, 0, trackerCounts.Length); trackerClearedTicks = Stopwatch.GetTimestamp(); }
             return data;
         }
 
