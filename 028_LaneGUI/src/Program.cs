@@ -541,18 +541,18 @@ namespace Lane_GUI
 				outputName = "Thread crash on Lane_GUI, lane = " + GlobalSettings.LaneID + ", Time = " + timestamp;
 				if (exceptionArgs.IsTerminating)
 				{
-					logFilename = @"C:\Selmerix\Logs\post-mortem-lane-gui-lane-" + GlobalSettings.LaneID + "-" + timestamp + ".log";
+					logFilename = ProjectFileLocations.SystemLogDirectory + @"\post-mortem-lane-gui-lane-" + GlobalSettings.LaneID + "-" + timestamp + ".log";
 					outputName = "Fatal " + outputName + ", terminating";
 				}
 				else
 				{
-					logFilename = @"C:\Selmerix\Logs\thread-exception-lane-gui-lane-" + GlobalSettings.LaneID + "-" + timestamp + ".log";
+					logFilename = ProjectFileLocations.SystemLogDirectory + @"\thread-exception-lane-gui-lane-" + GlobalSettings.LaneID + "-" + timestamp + ".log";
 				}
 				exceptionObj = exceptionArgs.ExceptionObject;
 			}
 			else
 			{
-				logFilename = @"C:\Selmerix\Logs\ui-exception-lane-gui-lane-" + GlobalSettings.LaneID + "-" + timestamp + ".log";
+				logFilename = ProjectFileLocations.SystemLogDirectory + @"\ui-exception-lane-gui-lane-" + GlobalSettings.LaneID + "-" + timestamp + ".log";
 				outputName = "Unhandled UI exception on Lane_GUI, lane = " + GlobalSettings.LaneID + ", Time = " + timestamp;
 				exceptionObj = args is ThreadExceptionEventArgs ? ((ThreadExceptionEventArgs)args).Exception : null;
 			}

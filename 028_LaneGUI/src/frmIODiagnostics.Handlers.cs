@@ -15,6 +15,8 @@ namespace Lane_GUI
 			lblTitleOutputs.Text = "Outputs";
 			lblCaptPartRate.Text = "Part Rate (ppm)";
 			lblCaptEncoderRate.Text = "Encoder Rate (Hz)";
+			lblEncoderCounts.Text = "Encoder Counts";
+			lblEncoderCountValue.Text = "0";
 			btnReset._UnpressedText = "Reset";
 			btnStartStop._UnpressedText = "Start";
 			btnStartStop._PressedText = "Stop";
@@ -26,7 +28,7 @@ namespace Lane_GUI
 			PerformLayout();
 		}
 
-		/// <summary>Shows the inputs, the encoder rate (or its count since Reset while started) and the part rate.</summary>
+		/// <summary>Shows the inputs, the encoder rate, its count since Reset while started and the part rate.</summary>
 		private void Event_timerInputs_Tick(object sender, EventArgs e)
 		{
 			PartTrackerCommands.InputOutputStates states;
@@ -43,8 +45,9 @@ namespace Lane_GUI
 			for (int nIndex = 0; nIndex < NUM_OF_INPUTS; ++nIndex)
 				_InputLED[nIndex].IsOn = (states.Inputs0 & (1u << nIndex)) != 0;
 			m_lastEncoderCountReported = states.EncoderCount;
-			lblEncoderRateValue.Text = m_displayEncoderPulses
-				? unchecked(states.EncoderCount - m_encoderCountOffset).ToString() : states.EncoderRate_Hz.ToString();
+			lblEncoderRateValue.Text = states.EncoderRate_Hz.ToString();
+			if (m_displayEncoderPulses)
+				lblEncoderCountValue.Text = unchecked(states.EncoderCount - m_encoderCountOffset).ToString();
 			lblPartRateValue.Text = states.PartRate_ppm.ToString();
 		}
 

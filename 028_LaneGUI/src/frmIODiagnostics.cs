@@ -468,6 +468,7 @@ namespace Lane_GUI
             // configured.
             btnReset.Visible = encoderCounterLogic;
 			btnStartStop.Visible = encoderCounterLogic;
+			lblEncoderCounts.Visible = lblEncoderCountValue.Visible = encoderCounterLogic;
             lblSimulatedMode.Visible = m_isSimulated;
         }
 

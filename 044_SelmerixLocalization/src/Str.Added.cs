@@ -1803,7 +1803,7 @@ namespace Selmerix.Localization
         }
         public static class MPR0
         {
-            public static readonly StrID_F Dflt = new StrID_F(1873, 0);
+            public static readonly StrID_F Dflt = new StrID_F(1873, 1);
         }
         public static class Tools
         {

@@ -49,21 +49,17 @@ namespace Intellispec.Tests
             }
         }
 
-        /// <summary>Where Lane_GUI, run from out/bin, logs its unhandled exceptions (Program.LogException's C:\Selmerix\Logs
-        /// under MONO_IOMAP): the folder must exist, else a crash leaves no text.</summary>
-        internal static readonly string ExceptionLogs = Path.Combine(Run.Bin, "C:/Selmerix/Logs");
-
-        /// <summary>The unhandled exceptions that the lane (lane n) logged since it started.</summary>
+        /// <summary>The unhandled exceptions that the lane (lane n) logged since it started (Program.LogException: the station's Logs folder).</summary>
         internal static string Exceptions(Process lane, int n)
         {
-            return string.Join("\n", Directory.GetFiles(ExceptionLogs, "*-lane-gui-lane-" + n + "-*").Where(f => File.GetLastWriteTime(f) >= lane.StartTime).Select(File.ReadAllText));
+            string logs = Path.Combine(lane.StartInfo.EnvironmentVariables["SELMERIX_BASEDRIVE"], "Selmerix", "Logs");
+            return string.Join("\n", Directory.GetFiles(logs, "*-lane-gui-lane-" + n + "-*").Where(f => File.GetLastWriteTime(f) >= lane.StartTime).Select(File.ReadAllText));
         }
 
         internal static Process Start(string args, int lanes = 1, Action configure = null)
         {
             string baseFolder = Run.TempFolder();
             Directory.CreateDirectory(Path.Combine(baseFolder, "Selmerix", "Logs"));
-            Directory.CreateDirectory(ExceptionLogs);
             Configure(baseFolder, lanes, configure);
             // The real-time process where the station has it installed (ProjectFileLocations.LaneRTApp).
             string laneRT = Path.Combine(baseFolder, "Selmerix", "bin", "LaneRT");

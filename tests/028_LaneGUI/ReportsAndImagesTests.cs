@@ -42,7 +42,6 @@ namespace Intellispec.Tests
                 System.Environment.SetEnvironmentVariable("SELMERIX_BASEDRIVE", BaseFolder);
                 AppDomain domain = AppDomain.CreateDomain("Lane_GUI", null, new AppDomainSetup { ApplicationBase = Run.Bin });
                 domain.Load(AssemblyName.GetAssemblyName(Path.Combine(Run.Bin, "Intellispec.dll")));
-                Directory.CreateDirectory(LaneGuiTests.ExceptionLogs);
                 m_main = new Thread(() => { try { domain.ExecuteAssembly(Path.Combine(Run.Bin, "Lane_GUI.exe"), new[] { "/LaneID:5", "/LaneCount:5" }); } catch (Exception e) { Console.WriteLine("Lane_GUI: " + e); } });
                 m_main.IsBackground = true;
                 m_main.Start();

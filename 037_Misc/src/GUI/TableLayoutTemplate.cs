@@ -12,14 +12,21 @@ namespace Misc.GUI
 		/// <summary>
 		/// Adds rowsToAdd rows after the template row, each of the template row's style and, given a
 		/// spacer row style, after an empty spacer row of that style; returns the controls of the
-		/// template row and the new rows, [row, column].
+		/// template row and the new rows, [row, column]. With -1 rows to add (no item) the template
+		/// row's controls are hidden and no row is returned.
 		/// </summary>
 		public Control[,] ExtendTableRows(TableLayoutPanel table, int rowsToAdd, int templateRow, ITemplateControlFactory factory, RowStyle spacerRowStyle = null)
 		{
 			table.SuspendLayout();
-			Control[,] cells = new Control[rowsToAdd + 1, table.ColumnCount];
+			Control[,] cells = new Control[System.Math.Max(rowsToAdd + 1, 0), table.ColumnCount];
 			for (int column = 0; column < table.ColumnCount; column++)
-				cells[0, column] = table.GetControlFromPosition(column, templateRow);
+			{
+				Control template = table.GetControlFromPosition(column, templateRow);
+				if (rowsToAdd >= 0)
+					cells[0, column] = template;
+				else if (template != null)
+					template.Visible = false;
+			}
 			RowStyle templateStyle = table.RowStyles[templateRow];
 			for (int r = 1; r <= rowsToAdd; r++)
 			{
