@@ -486,7 +486,7 @@ namespace Lane_GUI
 			if(Number.TryParse(selectedItem.Substring(0, 2), out selectedValue))
 			{
 			    MyOPCItem = cmbCurrentProduct.Tag as OPCItem;
-			    MyOPCItem.Write(selectedValue);
+			    MyOPCItem.Write((byte)selectedValue);
 			}
             
         } // Event_cmbCurrentProduct_SelectedIndexChanged()

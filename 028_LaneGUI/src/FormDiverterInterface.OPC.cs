@@ -385,6 +385,24 @@ namespace Lane_GUI
                 for (int t = 0; t < 10; t++)
                     CalibrationItems[t, s] = (PTransLabelV2)Field("lblSegment" + (s + 1) + "Timing" + (t < 5 ? "Start" : "Travel") + timings[t % 5]);
             }
+            SetText();
+            tabControl1.SelectedPageChanged += Event_tabControl1_SelectedPageChanged;
+        }
+
+        /// <summary>
+        /// The form's title, its designer's must-translate captions through the text tables (as frmLane's), and
+        /// no value of the PLC (the designer's samples) until the PLC reports it.
+        /// </summary>
+        void SetText()
+        {
+            lblTitle.Text = Text = TextHelper.Format(Str.Diverter_Interface.Dflt);
+            frmLane.SetDesignerTexts(Controls);
+            foreach (Control value in new Control[] { lblSpeedFPM, lblSpeedMPM, lblStatus, lblFirmwareValue, lblPhotocellValue, lblGoodPartPresentValue, lblBadPartPresentValue, lblAirPressureValue, lblCalRequired })
+                value.Text = "";
+            foreach (Control value in ProductItems) value.Text = "";
+            foreach (Control value in CalibrationItems) value.Text = "";
+            for (int s = 0; s < 9; s++)
+                SegmentItems[(int)SII.CylinderCycles, s].Text = SegmentItems[(int)SII.ValveCycles, s].Text = "";
         }
 
         /// <summary>The designer's control of that name.</summary>
@@ -496,6 +514,7 @@ namespace Lane_GUI
                     group.DataChange += MyOPCGroup_DataChange;
                 }
                 MyGeneralGroup.IsActive = true;
+                IsConnected = true;
                 Event_tabControl1_SelectedPageChanged(this, null);
                 return true;
             }

@@ -16,6 +16,12 @@ namespace Lane_GUI
         {
             InitializeComponent();
             m_FDI = fdi;
+            // The steps keep the size the designer gave their panels (the base's step area is laid out for its own
+            // smaller form), with Back/Next, OK and Cancel below them.
+            ClientSize = new System.Drawing.Size(_pTransGroupBox1.Left + pnlDescription.Width + 12, _pTransGroupBox1.Top + pnlDescription.Height + 100);
+            _pTransGroupBox1.Size = pnlDescription.Size;
+            ReSetDisplayParameters();
+            SetText();
             AddStep(pnlSelectProduct, GetText("@Select Product"));
             AddStep(pnlDescription, GetText("@Description"));
             AddStep(pnlDimensions, GetText("@Dimensions"));
@@ -42,6 +48,29 @@ namespace Lane_GUI
                 cmbSelectProduct.Items.Add(string.Format("{0:00} - {1}", p, m_FDI.GetProductDescription(p)));
             cmbSelectProduct.SelectedIndex = 0;
             SetWizardName(GetText("@Setup Product"));
+        }
+
+        /// <summary>The steps' captions and help texts (the designer's are the controls' names) and its must-translate captions.</summary>
+        private void SetText()
+        {
+            frmLane.SetDesignerTexts(Controls);
+            hlpSelectProduct.Text = TextHelper.Format(Str.Select_which_of_the_12_available_products_the_wizard_will_be_setting_up_.Dflt);
+            lblDescription.Text = TextHelper.Format(Str.Description.Caption);
+            hlpDescription.Text = TextHelper.Format(Str.Enter_a_short_description_maximum_R0_characters_to_identify_this_product_.Dflt, 10);
+            lblValidateDescription.Text = "";
+            lblDistance.Text = TextHelper.Format(Str.Distance.Offset);
+            lblWidth.Text = TextHelper.Format(Str.Width.Rectangle);
+            hlpDimensions.Text = TextHelper.Format(Str._R0_is_the_distance_between_receiving_the_signal_from_the_INTELLISPEC_and_the_product_arriving_at_the_.first_segment_.Dflt, (Name)lblDistance.Text)
+                + "\n\n" + TextHelper.Format(Str._R0_is_the_width_of_the_product_i_e_the_distance_from_beginning_to_end_of_product_detected_.Dflt, (Name)lblWidth.Text);
+            btnAutoMeasure.Text = GetText("@Start Measurement");
+            lblExtension.Text = TextHelper.Format(Str.Extension.DiverterAppliesTo);
+            lblRetraction.Text = TextHelper.Format(Str.Retraction.DiverterAppliesTo);
+            hlpAnticipation.Text = TextHelper.Format(Str._R0_is_the_distance_of_the_bottle_to_the_first_segment_at_which_the_segments_start_extending_when_the_.bottle_is_being_diverted_.Dflt, (Name)lblExtension.Text)
+                + "\n\n" + TextHelper.Format(Str._R0_is_the_distance_of_the_bottle_to_the_first_segment_at_which_the_segments_start_retracting_when_the_.bottle_is_not_being_diverted_.Dflt, (Name)lblRetraction.Text);
+            lblCurrentSpeed.Text = TextHelper.Format(Str.Current_Speed.Transport);
+            lblSegmentsExtended.Text = TextHelper.Format(Str.Segments_Out.DiverterCaption);
+            hlpMaxSpeeds.Text = TextHelper.Format(Str.Set_the_speeds_above_which_certain_segments_will_no_longer_be_used_to_divert_the_product_.Dflt)
+                + "\n\n" + TextHelper.Format(Str._R0_indicates_the_segment_will_always_be_used_while_R1_indicates_the_segment_will_never_be_used_.Diverter, (Name)m_FDI.FormatMaxSpeed(9999), (Name)m_FDI.FormatMaxSpeed(0));
         }
 
         /// <summary>The line speed (tenths of a m/min) that "apply current speed" takes.</summary>

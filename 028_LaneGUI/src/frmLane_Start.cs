@@ -64,7 +64,7 @@ namespace Lane_GUI
         /// The designer's must-translate texts (Msg.MUST_TRANSLATE_TOKEN first) of the controls, the menus and their
         /// items, each translated through the text tables as a literal (TextHelper.Format).
         /// </summary>
-        private static void SetDesignerTexts(System.Collections.IEnumerable items)
+        internal static void SetDesignerTexts(System.Collections.IEnumerable items)
         {
             foreach (object item in items)
             {

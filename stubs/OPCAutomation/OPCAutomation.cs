@@ -1,6 +1,8 @@
 // Stand-in for the OPC DA Automation wrapper (COM OPCDAAuto.dll): no OPC server runs here, so the server is a
-// plain one in this process. Its items keep the values written to them, and each write is reported to the
-// active groups holding the item through DataChange (1-based arrays, as the wrapper hands them).
+// plain one in this process. Its items keep the values written to them (the server's, by its name: they outlast
+// a connection, as the PLC behind it does), each write is reported to the active groups holding the item
+// through DataChange (1-based arrays, as the wrapper hands them), and a group made active is told the values
+// its items hold.
 using System;
 using System.Collections.Generic;
 
@@ -13,13 +15,21 @@ namespace OPCAutomation
 
     public class OPCServerClass
     {
-        internal readonly Dictionary<string, object> Values = new Dictionary<string, object>();
+        static readonly Dictionary<string, Dictionary<string, object>> s_servers = new Dictionary<string, Dictionary<string, object>>();
+        internal Dictionary<string, object> Values = new Dictionary<string, object>();
         public string ServerName { get; private set; }
         public OPCGroups OPCGroups { get; private set; }
 
         public OPCServerClass() { OPCGroups = new OPCGroups(this); }
 
-        public void Connect(string progID, object node = null) { ServerName = progID; }
+        public void Connect(string progID, object node = null)
+        {
+            ServerName = progID;
+            lock (s_servers)
+            {
+                if (!s_servers.TryGetValue(progID, out Values)) s_servers[progID] = Values = new Dictionary<string, object>();
+            }
+        }
         public void Disconnect() { OPCGroups.RemoveAll(); ServerName = null; }
     }
 
@@ -37,7 +47,17 @@ namespace OPCAutomation
     {
         internal readonly OPCServerClass Server;
         public readonly string Name;
-        public bool IsActive { get; set; }
+        bool m_isActive;
+        public bool IsActive
+        {
+            get { return m_isActive; }
+            set
+            {
+                bool activated = value && !m_isActive;
+                m_isActive = value;
+                if (activated) RaiseDataChange(OPCItems.Items.FindAll(item => item.Value != null));
+            }
+        }
         public bool IsSubscribed { get; set; }
         public int UpdateRate { get; set; }
         public OPCItems OPCItems { get; private set; }

@@ -57,6 +57,7 @@ namespace InspectionManagerLib
             _SensorPartProgram = new List<SensorPartProgram>();
             _InspectionList = new List<InspectionBase>();
             _Setpoints = new List<Setpoint>();
+            _Diverter = new Diverter();
         }
 
         public int CountSensors() { return _SensorPartProgram.Count; }
