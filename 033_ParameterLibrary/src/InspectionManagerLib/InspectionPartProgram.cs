@@ -25,8 +25,10 @@ namespace InspectionManagerLib
         [PSerializable, PSerializedAs("SystemInfo")]
         public SystemInfo _SystemInfo { get; set; }
 
+        /// <summary>The diverter's current product; a part program saved without one (null) gets a new one.</summary>
         [PSerializable, PSerializedAs("Diverter")]
-        public Diverter _Diverter { get; set; }
+        public Diverter _Diverter { get { return m_diverter ?? (m_diverter = new Diverter()); } set { m_diverter = value; } }
+        private Diverter m_diverter;
 
         [PSerializable, PSerializedAs("Setpoints")]
         public List<Setpoint> _Setpoints { get; set; }
@@ -57,7 +59,6 @@ namespace InspectionManagerLib
             _SensorPartProgram = new List<SensorPartProgram>();
             _InspectionList = new List<InspectionBase>();
             _Setpoints = new List<Setpoint>();
-            _Diverter = new Diverter();
         }
 
         public int CountSensors() { return _SensorPartProgram.Count; }
