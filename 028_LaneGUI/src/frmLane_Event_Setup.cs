@@ -178,6 +178,18 @@ namespace Lane_GUI
             });
         }
 
+        /// <summary>The rejecters that the sensor may fire, as FormSelectSensorRejecter offers them (Rejector 1 and 2, 3 and 4 on a
+        /// lane of more), the sensor's checked.</summary>
+        private void ShowSensorRejecter()
+        {
+            ToolStripMenuItem[] rejecters = { tsmiSensorRejector1, tsmiSensorRejector2, tsmiSensorRejector3, tsmiSensorRejector4 };
+            for (int i = 0; i < rejecters.Length; i++)
+            {
+                rejecters[i].Visible = i < Math.Max(2, LaneConfiguration.Instance().NumberOfRejecters);
+                rejecters[i].Checked = i == LaneConfiguration.Instance().SensorConfiguration[m_ndxSensorLastClicked].RejecterSelection;
+            }
+        }
+
         private void Event_tsmiRejector1_Click(object sender, EventArgs e) { SelectSensorRejecter(0); }
         private void Event_tsmiRejector2_Click(object sender, EventArgs e) { SelectSensorRejecter(1); }
         private void Event_tsmiRejector3_Click(object sender, EventArgs e) { SelectSensorRejecter(2); }

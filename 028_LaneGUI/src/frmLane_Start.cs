@@ -49,6 +49,8 @@ namespace Lane_GUI
             m_text.Add("@Disable Sensor", Selmerix.Localization.Str.Disable_Sensor.Command);
             SetDesignerTexts(Controls);
             SetDesignerTexts(components.Components);
+            // the Rejecting menu's items, which no menu holds until its opening puts them in (Event_tsmiRejecting_DropDownOpening)
+            SetDesignerTexts(new System.Windows.Forms.ToolStripItem[] { tsmiRejectOverview, tsmiSelectSensorRejecter, tsmiRejecterEnableDisable, tsmiRejectMissedResults, tsmiRejectFirstParts, tsmiRejectConfirmCalibration3 });
             string name = LaneConfigurationLib.LaneConfiguration.Instance().Name;
             Text = GetText("@Lane {0} Overview", Misc.Intellispec.GlobalSettings.LaneID);
             laneButton1.Text = name;
@@ -121,8 +123,8 @@ namespace Lane_GUI
             m_printScreenRequestListener.PrintScreenRequest += Event_PrintScreenRequest;
 
             CreateSensorDisableMenu();
-            // the image sensor's menu is titled with its name, as the scalar sensor's (Event_pPopupMenuScalarSensor_Opening)
-            pPopupMenuImageSensor.Opening += delegate { tslSensorMenuSensorName.Text = m_SensorButton[m_ndxSensorLastClicked].SensorName; };
+            // the image sensor's menu is titled with its name, as the scalar sensor's (Event_pPopupMenuScalarSensor_Opening), and shows its rejecter
+            pPopupMenuImageSensor.Opening += delegate { tslSensorMenuSensorName.Text = m_SensorButton[m_ndxSensorLastClicked].SensorName; ShowSensorRejecter(); };
             CreateSensorViewControls();
             // the sensor view's part program tree, as the tree view asks of its application
             TreeViewLib.PartTreeView.Instance().SetControl(this, treeViewPartProgram);

@@ -91,6 +91,9 @@ namespace Lane_GUI
 					_sensorModuleIndexMask[_sensorModuleIndex] |= 1 << i;
 				}			
 			}
+			// A scalar sensor (a mass sensor …) is in no camera's module: its delay is its own.
+			if (!SensorTypeUtils.IsCamera(C.SensorConfiguration[_sensorIndex].SensorType))
+				_sensorModuleIndexMask[_currentSensorModuleIndex = _sensorModuleIndex + 1] = 1 << _sensorIndex;
 
 			numPPD.Value = _ppdValues[_sensorIndex];
 			numStrobeDelay.Value = _strobeDelays[_sensorIndex];
@@ -310,8 +313,7 @@ namespace Lane_GUI
 			int ppdValue = _ppdValues[_sensorIndex];
 			for (int sensor = 0; sensor < LaneConfiguration.Instance().NumberOfSensors; sensor++)
 			{
-				if (SensorTypeUtils.IsCamera(LaneConfiguration.Instance().SensorConfiguration[sensor].SensorType) &&
-					(_sensorModuleIndexMask[_currentSensorModuleIndex] & (1 << sensor)) != 0)
+				if ((_sensorModuleIndexMask[_currentSensorModuleIndex] & (1 << sensor)) != 0)
 				{
 					_ppdValues[sensor] = ppdValue;
 				}
@@ -322,8 +324,7 @@ namespace Lane_GUI
 		{			
 			for (int sensor = 0; sensor < LaneConfiguration.Instance().NumberOfSensors; sensor++)
 			{
-				if (SensorTypeUtils.IsCamera(LaneConfiguration.Instance().SensorConfiguration[sensor].SensorType) &&
-					(_sensorModuleIndexMask[_currentSensorModuleIndex] & (1 << sensor)) != 0)
+				if ((_sensorModuleIndexMask[_currentSensorModuleIndex] & (1 << sensor)) != 0)
 				{
 					LaneConfiguration.Instance().SensorConfiguration[sensor].PartPresentDelay = _ppdValues[sensor];
 				}

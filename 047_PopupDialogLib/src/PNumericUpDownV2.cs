@@ -260,6 +260,7 @@ namespace PopupDialogLib
 				return;
 			using (KeypadPopup keypad = new KeypadPopup())
 			{
+				keypad._Title = FindForm().Text;   // (the window's title names the number)
 				keypad.SetLimitsAndCurrent(m_minValue, m_maxValue, m_value, m_numberStyle);
 				_IsUpDownOpen = true;
 				if (keypad.ShowDialog(FindForm()) == DialogResult.OK)

@@ -66,6 +66,11 @@ namespace PopupDialogLib
 
 		protected virtual void OnAdditionalPaint(BackgroundPainter.AdditionalPaintInfo info)
 		{
+			// A new background (a new level's first, or after a resize): the children that copy it (and under Mono may
+			// have painted before it) copy it again.
+			if (info._IsNewBackground)
+				foreach (Control child in Controls)
+					child.Invalidate();
 		}
 
 		protected override void OnPaintBackground(PaintEventArgs e)
