@@ -270,6 +270,12 @@ namespace PopupDialogLib
 			Raise(DropDownClosed);
 		}
 
+		/// <summary>(AutoSize) as wide as it is set, as high as its entry's text.</summary>
+		public override Size GetPreferredSize(Size proposedSize)
+		{
+			return new Size(Width, m_entry.GetTextInputBox().PreferredHeight);
+		}
+
 		protected override void OnFontChanged(EventArgs e)
 		{
 			base.OnFontChanged(e);
