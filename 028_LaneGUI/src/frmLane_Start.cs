@@ -35,8 +35,8 @@ namespace Lane_GUI
         /// <summary>
         /// The texts that the designer leaves as placeholders: the window's title with the lane's number, the lane's
         /// name on its button and in its header (until the part rates show there), as the lane's configuration names it,
-        /// the titles of the tool bar's menus (as System_Overview's) and of the sensor enable menu; the other controls'
-        /// and menu items' texts as the designer names them, translated.
+        /// the titles of the tool bar's menus (as System_Overview's), of the sensor enable menu and of the reject missed results and
+        /// first parts items; the other controls' and menu items' texts as the designer names them, translated.
         /// </summary>
         private void SetText()
         {
@@ -47,6 +47,8 @@ namespace Lane_GUI
             m_text.Add("@Backup and Restore Menu", Selmerix.Localization.Str.Backup_and_Restore_Menu.Dflt);
             m_text.Add("@Help Menu", Selmerix.Localization.Str.Help_Menu.Dflt);
             m_text.Add("@Disable Sensor", Selmerix.Localization.Str.Disable_Sensor.Command);
+            m_text.Add("@Reject Missed Results", Selmerix.Localization.Str.Reject_Missed_Results.Dflt);
+            m_text.Add("@Reject First Parts", Selmerix.Localization.Str.Reject_First_Parts.Dflt);
             SetDesignerTexts(Controls);
             SetDesignerTexts(components.Components);
             // the Rejecting menu's items, which no menu holds until its opening puts them in (Event_tsmiRejecting_DropDownOpening)
@@ -60,6 +62,9 @@ namespace Lane_GUI
             tslBackupRestoreTitle.Text = GetText("@Backup and Restore Menu");
             tslHelpMenuTitle.Text = GetText("@Help Menu");
             tsmiSensorDisableMenu.Text = GetText("@Disable Sensor");
+            // (the designer names these two by their code names)
+            tsmiRejectMissedResults.Text = GetText("@Reject Missed Results");
+            tsmiRejectFirstParts.Text = GetText("@Reject First Parts");
         }
 
         /// <summary>

@@ -223,6 +223,22 @@ namespace Intellispec.Tests
                 }
             }
 
+            // A mass sensor's delay is its own: the camera's goes to the tracker and stays as it was, OK keeps the mass sensor's.
+            public string MassPartPresentDelay()
+            {
+                int camera = LaneConfiguration.Instance().SensorConfiguration[0].PartPresentDelay;
+                using (var form = new frmPartPresentDelayCalibration(1))
+                {
+                    Open(form);
+                    Sent();
+                    Field<PopupDialogLib.PNumericUpDownV2>(form, "numPPD").Value = 420;
+                    string sent = Sent().Last(m => m.StartsWith(PT(PartTrackerCommands.Commands.SetPartPresentDelays)));
+                    int sentCamera = int.Parse(sent.Split(' ')[4]) - InspectionManager.Instance()._CurrentPartProgram._PartWidth / 2;
+                    return (sentCamera == camera) + " " + SaveRefused(form) + " " + (LaneConfiguration.Instance().SensorConfiguration[0].PartPresentDelay == camera)
+                        + " " + LaneConfiguration.Instance().SensorConfiguration[1].PartPresentDelay;
+                }
+            }
+
             // Gate based: the confirm sensor 500 ticks after part detect and the reject delay 320 give
             // a reject confirm delay of 180, kept for the rejecter.
             public string RejectConfirm()
@@ -550,6 +566,12 @@ namespace Intellispec.Tests
         public void PartPresentDelayCalibration_SendsTheDelayAndOkKeepsIt()
         {
             Assert.Equal("1234 True 1234", m_scene.PartPresentDelay());
+        }
+
+        [Fact]
+        public void MassSensorsPartPresentDelay_IsItsOwn()
+        {
+            Assert.Equal("True True True 420", m_scene.MassPartPresentDelay());
         }
 
         [Fact]
