@@ -37,8 +37,8 @@ namespace Lane_GUI
         /// <summary>
         /// The texts that the designer leaves as placeholders: the window's title with the lane's number, the lane's
         /// name on its button and in its header (until the part rates show there), as the lane's configuration names it,
-        /// the titles of the tool bar's menus (as System_Overview's) and of the sensor enable menu; the other controls'
-        /// and menu items' texts as the designer names them, translated.
+        /// the titles of the tool bar's menus (as System_Overview's), of the sensor enable menu and of the reject missed results and
+        /// first parts items; the other controls' and menu items' texts as the designer names them, translated.
         /// </summary>
         private void SetText()
         {
@@ -49,8 +49,12 @@ namespace Lane_GUI
             m_text.Add("@Backup and Restore Menu", Selmerix.Localization.Str.Backup_and_Restore_Menu.Dflt);
             m_text.Add("@Help Menu", Selmerix.Localization.Str.Help_Menu.Dflt);
             m_text.Add("@Disable Sensor", Selmerix.Localization.Str.Disable_Sensor.Command);
+            m_text.Add("@Reject Missed Results", Selmerix.Localization.Str.Reject_Missed_Results.Dflt);
+            m_text.Add("@Reject First Parts", Selmerix.Localization.Str.Reject_First_Parts.Dflt);
             SetDesignerTexts(Controls);
             SetDesignerTexts(components.Components);
+            // the Rejecting menu's items, which no menu holds until its opening puts them in (Event_tsmiRejecting_DropDownOpening)
+            SetDesignerTexts(new System.Windows.Forms.ToolStripItem[] { tsmiRejectOverview, tsmiSelectSensorRejecter, tsmiRejecterEnableDisable, tsmiRejectMissedResults, tsmiRejectFirstParts, tsmiRejectConfirmCalibration3 });
             string name = LaneConfigurationLib.LaneConfiguration.Instance().Name;
             Text = GetText("@Lane {0} Overview", Misc.Intellispec.GlobalSettings.LaneID);
             laneButton1.Text = name;
@@ -61,6 +65,9 @@ namespace Lane_GUI
             tslBackupRestoreTitle.Text = GetText("@Backup and Restore Menu");
             tslHelpMenuTitle.Text = GetText("@Help Menu");
             tsmiSensorDisableMenu.Text = GetText("@Disable Sensor");
+            // (the designer names these two by their code names)
+            tsmiRejectMissedResults.Text = GetText("@Reject Missed Results");
+            tsmiRejectFirstParts.Text = GetText("@Reject First Parts");
         }
 
         /// <summary>
@@ -124,8 +131,8 @@ namespace Lane_GUI
             m_printScreenRequestListener.PrintScreenRequest += Event_PrintScreenRequest;
 
             CreateSensorDisableMenu();
-            // the image sensor's menu is titled with its name, as the scalar sensor's (Event_pPopupMenuScalarSensor_Opening)
-            pPopupMenuImageSensor.Opening += delegate { tslSensorMenuSensorName.Text = m_SensorButton[m_ndxSensorLastClicked].SensorName; };
+            // the image sensor's menu is titled with its name, as the scalar sensor's (Event_pPopupMenuScalarSensor_Opening), and shows its rejecter
+            pPopupMenuImageSensor.Opening += delegate { tslSensorMenuSensorName.Text = m_SensorButton[m_ndxSensorLastClicked].SensorName; ShowSensorRejecter(); };
             CreateSensorViewControls();
             // the sensor view's part program tree, as the tree view asks of its application
             TreeViewLib.PartTreeView.Instance().SetControl(this, treeViewPartProgram);

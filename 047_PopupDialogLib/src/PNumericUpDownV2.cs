@@ -260,6 +260,7 @@ namespace PopupDialogLib
 				return;
 			using (KeypadPopup keypad = new KeypadPopup())
 			{
+				keypad._Title = FindForm().Text;   // (the window's title names the number)
 				keypad.SetLimitsAndCurrent(m_minValue, m_maxValue, m_value, m_numberStyle);
 				_IsUpDownOpen = true;
 				if (keypad.ShowDialog(FindForm()) == DialogResult.OK)
@@ -267,6 +268,12 @@ namespace PopupDialogLib
 				_IsUpDownOpen = false;
 			}
 			Raise(DropDownClosed);
+		}
+
+		/// <summary>(AutoSize) as wide as it is set, as high as its entry's text.</summary>
+		public override Size GetPreferredSize(Size proposedSize)
+		{
+			return new Size(Width, m_entry.GetTextInputBox().PreferredHeight);
 		}
 
 		protected override void OnFontChanged(EventArgs e)
