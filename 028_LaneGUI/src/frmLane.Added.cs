@@ -259,8 +259,8 @@ namespace Lane_GUI
 
         /// <summary>
         /// Shows the statistics anew in the views that are up (sensor and lane graphs and grids) and on the sensor
-        /// buttons (each sensor's defects and defect percent); the part rate when forced (after a reset; the display
-        /// timer updates it on each tick).
+        /// buttons (each sensor's defects and defect percent) and on the lane's statistics button (the lane's); the part
+        /// rate when forced (after a reset; the display timer updates it on each tick).
         /// </summary>
         private void UpdateStatisticsDisplay(bool forced)
         {
@@ -272,6 +272,10 @@ namespace Lane_GUI
                 StatisticsCommands.Instance().GetSensorRejectRate(i, -1, out rejectData);
                 m_SensorButton[i].SetStatistics(rejectData.Total, rejectData.Rejected);
             }
+            StatisticsCommands.RejectData laneData;
+            StatisticsCommands.Instance().GetLaneRejectRate(out laneData);
+            statisticsButton1._TotalParts = laneData.Total;
+            statisticsButton1._Defects = laneData.Rejected;
             if (forced) UpdatePartRateDisplay();
         }
 

@@ -755,6 +755,7 @@ namespace Lane_GUI
             this.statisticsButton1._ShowOutlines = PopupDialogLib.ShowMode.ShowOnMouseover;
             this.statisticsButton1._TotalParts = 0;
             this.statisticsButton1.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("statisticsButton1.BackgroundImage")));
+            this.statisticsButton1.ContextMenuStrip = this.pPopupMenuStatistics;
             this.statisticsButton1.Font = new System.Drawing.Font("Arial Unicode MS", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.statisticsButton1.Location = new System.Drawing.Point(149, 162);
             this.statisticsButton1.Margin = new System.Windows.Forms.Padding(7, 6, 7, 6);

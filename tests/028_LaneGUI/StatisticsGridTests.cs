@@ -36,6 +36,27 @@ namespace Intellispec.Tests
                     made.SetValue(null, 0L);
                 }
             }
+
+            // The lane's statistics button after the lane's statistics update, with 2000 parts made: its total and defects,
+            // the lane's, and whether its menu is the lane's statistics menu.
+            public string[] StatisticsButton()
+            {
+                FieldInfo made = Assembly.LoadFrom(Path.Combine(Run.Bin, "Lane_RT.exe")).GetType("LaneRT.Parts").GetField("madeBefore", BindingFlags.NonPublic | BindingFlags.Static);
+                made.SetValue(null, 2000L);
+                try
+                {
+                    Call(m_lane, "UpdateStatisticsDisplay", false);
+                    var button = Field<PopupDialogLib.ucStatisticsButton>(m_lane, "statisticsButton1");
+                    RemoteClassLib.StatisticsCommands.RejectData lane;
+                    RemoteClassLib.StatisticsCommands.Instance().GetLaneRejectRate(out lane);
+                    return new[] { button._TotalParts + " " + button._Defects, lane.Total + " " + lane.Rejected,
+                        (button.ContextMenuStrip == Field<PopupDialogLib.PPopupMenu>(m_lane, "pPopupMenuStatistics")).ToString() };
+                }
+                finally
+                {
+                    made.SetValue(null, 0L);
+                }
+            }
         }
 
         [Fact]
@@ -49,6 +70,14 @@ namespace Intellispec.Tests
                 Assert.InRange(int.Parse(cells[0], CultureInfo.InvariantCulture), 1, int.Parse(rows[0]));
                 Assert.InRange(float.Parse(cells[1], CultureInfo.InvariantCulture), 0.5f, 100f);
             }
+        }
+
+        [Fact]
+        public void StatisticsButton_ShowsLaneTotalsAndOpensStatisticsMenu()
+        {
+            string[] button = m_lane.Ask("StatisticsButton");
+            Assert.NotEqual("0 0", button[1]);
+            Assert.Equal(new[] { button[1], button[1], "True" }, button);
         }
     }
 }
