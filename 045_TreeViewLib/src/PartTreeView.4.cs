@@ -341,6 +341,12 @@ namespace TreeViewLib
                 item.Visible = proper;
             }
             UpdateCopyMenuItems();
+            // Add Inspection offers the kinds that the sensor's type takes
+            SensorPartProgram sensor = GetCurrentSensorPart();
+            foreach (ToolStripMenuItem item in _inspectionInsertLists)
+            {
+                item.Visible = sensor != null && InspectionPrototype.CanAddToSensorType((InspectionClassType)item.Tag, sensor._SensorType);
+            }
             if (!proper) return;
             m_toolStripLabelInspectionTitle.Text = node._Inspection._FullInspectionNameDisplay;
             _inspectionEnabled.Checked = !node._InspectionDisabled;

@@ -338,7 +338,7 @@ namespace VisualHint.SmartPropertyGrid
         /// <summary>A list for values with standard values (enums, bool), else the default feel.</summary>
         internal PropertyFeel DefaultFeelFor(PropertyValue value)
         {
-            return value.GetStandardValues() != null && value.TypeConverter.GetStandardValuesExclusive() ? m_listFeel : DefaultFeel;
+            return value.GetStandardValues() != null && value.TypeConverter.GetStandardValuesExclusive(value.GetTypeDescriptorContext(null)) ? m_listFeel : DefaultFeel;
         }
         #endregion
 

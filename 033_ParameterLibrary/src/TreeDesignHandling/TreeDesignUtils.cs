@@ -9,14 +9,14 @@ namespace TreeDesignHandling
     {
         /// <summary>
         /// The sensor types an inspection with these conditions may be added to: the allowed
-        /// cameras and scalar sensors (every sensor type when no condition names one), less the
-        /// denied ones.
+        /// cameras and scalar sensors (the cameras when no condition names one: the inspection is one
+        /// of an image's tree), less the denied ones.
         /// </summary>
         public static List<SensorTypes> MatchingSensorTypes(List<TreeDesignConditionInfo> infos)
         {
             List<SensorTypes> all = SensorTypeUtils.ToList(true);
             bool anyAllowing = infos.Exists(i => !i._Inverted && IsSensorCondition(i));
-            return all.FindAll(st => (!anyAllowing || infos.Exists(i => !i._Inverted && Matches(i, st)))
+            return all.FindAll(st => (anyAllowing ? infos.Exists(i => !i._Inverted && Matches(i, st)) : SensorTypeUtils.IsCamera(st))
                                      && !infos.Exists(i => i._Inverted && Matches(i, st)));
         }
 

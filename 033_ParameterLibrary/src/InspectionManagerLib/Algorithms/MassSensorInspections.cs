@@ -8,6 +8,17 @@ namespace InspectionManagerLib.Algorithms
     // The inspections of the sensors that are no cameras (mass, nylon, SIM, FHCPHF and X-ray fill
     // height): one reading a part, judged by the sensor against the limits that these hold.
 
+    static class SensorInspections
+    {
+        /// <summary>A sensor's inspection goes to the sensors of its type only.</summary>
+        public static TreeDesignInfo TreeDesignFor(SensorTypes sensorType)
+        {
+            var conditions = new System.Collections.Generic.List<TreeDesignHandling.TreeDesignConditionInfo>();
+            TreeDesignHandling.TreeDesignConditionInfo.Add_CanMakeChildOfScalarSensorType(conditions, sensorType);
+            return new TreeDesignInfo(conditions);
+        }
+    }
+
     /// <summary>The mass of a part, read by a mass sensor, judged against its nominal and tolerances.</summary>
     public class Mass : InspectionBase, ICopyable<Mass>, ICopyable
     {
@@ -20,7 +31,7 @@ namespace InspectionManagerLib.Algorithms
 
         public override InspectionClassType _InspectionClassType { get { return InspectionClassType.Mass; } }
         public override InspectionNodeType _InspectionNodeType { get { return InspectionNodeType.Mass; } }
-        public override TreeDesignInfo _TreeDesignInfo { get { return GetDefaultTreeDesignInfo(); } }
+        public override TreeDesignInfo _TreeDesignInfo { get { return SensorInspections.TreeDesignFor(SensorTypes.MassSensor); } }
         protected override InspectionBase NewInstance() { return new Mass(); }
         protected override InspectionBase NewInstance(bool init, Size? sensorDimensions_pix_) { return new Mass(init, sensorDimensions_pix_); }
         protected override InspectionBase NewInstance(InspectionBase src) { return new Mass((Mass)src); }
@@ -40,7 +51,7 @@ namespace InspectionManagerLib.Algorithms
 
         public override InspectionClassType _InspectionClassType { get { return InspectionClassType.NylonDetection; } }
         public override InspectionNodeType _InspectionNodeType { get { return InspectionNodeType.Mass; } }
-        public override TreeDesignInfo _TreeDesignInfo { get { return GetDefaultTreeDesignInfo(); } }
+        public override TreeDesignInfo _TreeDesignInfo { get { return SensorInspections.TreeDesignFor(SensorTypes.MassSensor); } }
         protected override InspectionBase NewInstance() { return new NylonDetection(); }
         protected override InspectionBase NewInstance(bool init, Size? sensorDimensions_pix_) { return new NylonDetection(init, sensorDimensions_pix_); }
         protected override InspectionBase NewInstance(InspectionBase src) { return new NylonDetection((NylonDetection)src); }
@@ -60,7 +71,7 @@ namespace InspectionManagerLib.Algorithms
 
         public override InspectionClassType _InspectionClassType { get { return InspectionClassType.LimitCheck; } }
         public override InspectionNodeType _InspectionNodeType { get { return InspectionNodeType.Mass; } }
-        public override TreeDesignInfo _TreeDesignInfo { get { return GetDefaultTreeDesignInfo(); } }
+        public override TreeDesignInfo _TreeDesignInfo { get { return SensorInspections.TreeDesignFor(SensorTypes.SIM); } }
         protected override InspectionBase NewInstance() { return new LimitCheck(); }
         protected override InspectionBase NewInstance(bool init, Size? sensorDimensions_pix_) { return new LimitCheck(init, sensorDimensions_pix_); }
         protected override InspectionBase NewInstance(InspectionBase src) { return new LimitCheck((LimitCheck)src); }
@@ -80,7 +91,7 @@ namespace InspectionManagerLib.Algorithms
 
         public override InspectionClassType _InspectionClassType { get { return InspectionClassType.FillHeightHF; } }
         public override InspectionNodeType _InspectionNodeType { get { return InspectionNodeType.Mass; } }
-        public override TreeDesignInfo _TreeDesignInfo { get { return GetDefaultTreeDesignInfo(); } }
+        public override TreeDesignInfo _TreeDesignInfo { get { return SensorInspections.TreeDesignFor(SensorTypes.FHCPHF); } }
         protected override InspectionBase NewInstance() { return new FillHeightHF(); }
         protected override InspectionBase NewInstance(bool init, Size? sensorDimensions_pix_) { return new FillHeightHF(init, sensorDimensions_pix_); }
         protected override InspectionBase NewInstance(InspectionBase src) { return new FillHeightHF((FillHeightHF)src); }
@@ -100,7 +111,7 @@ namespace InspectionManagerLib.Algorithms
 
         public override InspectionClassType _InspectionClassType { get { return InspectionClassType.FillHeightXRay; } }
         public override InspectionNodeType _InspectionNodeType { get { return InspectionNodeType.Mass; } }
-        public override TreeDesignInfo _TreeDesignInfo { get { return GetDefaultTreeDesignInfo(); } }
+        public override TreeDesignInfo _TreeDesignInfo { get { return SensorInspections.TreeDesignFor(SensorTypes.FHXRay); } }
         protected override InspectionBase NewInstance() { return new FillHeightXRay(); }
         protected override InspectionBase NewInstance(bool init, Size? sensorDimensions_pix_) { return new FillHeightXRay(init, sensorDimensions_pix_); }
         protected override InspectionBase NewInstance(InspectionBase src) { return new FillHeightXRay((FillHeightXRay)src); }
