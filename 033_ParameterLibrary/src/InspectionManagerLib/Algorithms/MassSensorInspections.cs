@@ -1,26 +1,40 @@
+using System.Collections.Generic;
 using System.Drawing;
 using Misc.Copying;
+using Misc.GUI;
 using Misc.Intellispec;
 using ParameterLibrary;
+using Selmerix.Localization;
+using SmartPropertyGridExtendedLib;
 
 namespace InspectionManagerLib.Algorithms
 {
     // The inspections of the sensors that are no cameras (mass, nylon, SIM, FHCPHF and X-ray fill
     // height): one reading a part, judged by the sensor against the limits that these hold.
 
-    static class SensorInspections
+    /// <summary>Their common part: the sensor's node, the sensors they go to, their grid in the inspection editor.</summary>
+    public abstract class SensorInspectionBase : InspectionBase, IGridRootObject
     {
+        protected SensorInspectionBase(SensorInspectionBase src) : base(src) { }
+        protected SensorInspectionBase(Size? cameraDimensions_pix_) : base(cameraDimensions_pix_) { }
+
+        public override InspectionNodeType _InspectionNodeType { get { return InspectionNodeType.Mass; } }
+
         /// <summary>A sensor's inspection goes to the sensors of its type only.</summary>
-        public static TreeDesignInfo TreeDesignFor(SensorTypes sensorType)
+        protected static TreeDesignInfo TreeDesignFor(SensorTypes sensorType)
         {
-            var conditions = new System.Collections.Generic.List<TreeDesignHandling.TreeDesignConditionInfo>();
+            var conditions = new List<TreeDesignHandling.TreeDesignConditionInfo>();
             TreeDesignHandling.TreeDesignConditionInfo.Add_CanMakeChildOfScalarSensorType(conditions, sensorType);
             return new TreeDesignInfo(conditions);
         }
+
+        MsgF IGridRootObject.GridRootObjectCategoryTitle { get { return Msg.F(Str.Analyses.Inspection); } }
+        List<IUserDisplayable> IGridRootObject.UserDisplayableItems { get { return getLiveEditors(); } }
+        List<string> IGridRootObject.SortViewRoots(List<string> keys) { return SortViewRoots(keys); }
     }
 
     /// <summary>The mass of a part, read by a mass sensor, judged against its nominal and tolerances.</summary>
-    public class Mass : InspectionBase, ICopyable<Mass>, ICopyable
+    public class Mass : SensorInspectionBase, ICopyable<Mass>, ICopyable
     {
         public PAR_MassNominalWithTolerance _MassNominalWithTolerance { get; set; }
 
@@ -30,8 +44,7 @@ namespace InspectionManagerLib.Algorithms
         static Mass() { InspectionBase.initStatic(typeof(Mass)); }
 
         public override InspectionClassType _InspectionClassType { get { return InspectionClassType.Mass; } }
-        public override InspectionNodeType _InspectionNodeType { get { return InspectionNodeType.Mass; } }
-        public override TreeDesignInfo _TreeDesignInfo { get { return SensorInspections.TreeDesignFor(SensorTypes.MassSensor); } }
+        public override TreeDesignInfo _TreeDesignInfo { get { return TreeDesignFor(SensorTypes.MassSensor); } }
         protected override InspectionBase NewInstance() { return new Mass(); }
         protected override InspectionBase NewInstance(bool init, Size? sensorDimensions_pix_) { return new Mass(init, sensorDimensions_pix_); }
         protected override InspectionBase NewInstance(InspectionBase src) { return new Mass((Mass)src); }
@@ -40,7 +53,7 @@ namespace InspectionManagerLib.Algorithms
     }
 
     /// <summary>The nylon barrier of a part, read by a mass sensor in nylon mode, judged against its threshold.</summary>
-    public class NylonDetection : InspectionBase, ICopyable<NylonDetection>, ICopyable
+    public class NylonDetection : SensorInspectionBase, ICopyable<NylonDetection>, ICopyable
     {
         public PAR_NylonDetectionThreshold _NylonDetectionRange { get; set; }
 
@@ -50,8 +63,7 @@ namespace InspectionManagerLib.Algorithms
         static NylonDetection() { InspectionBase.initStatic(typeof(NylonDetection)); }
 
         public override InspectionClassType _InspectionClassType { get { return InspectionClassType.NylonDetection; } }
-        public override InspectionNodeType _InspectionNodeType { get { return InspectionNodeType.Mass; } }
-        public override TreeDesignInfo _TreeDesignInfo { get { return SensorInspections.TreeDesignFor(SensorTypes.MassSensor); } }
+        public override TreeDesignInfo _TreeDesignInfo { get { return TreeDesignFor(SensorTypes.MassSensor); } }
         protected override InspectionBase NewInstance() { return new NylonDetection(); }
         protected override InspectionBase NewInstance(bool init, Size? sensorDimensions_pix_) { return new NylonDetection(init, sensorDimensions_pix_); }
         protected override InspectionBase NewInstance(InspectionBase src) { return new NylonDetection((NylonDetection)src); }
@@ -60,7 +72,7 @@ namespace InspectionManagerLib.Algorithms
     }
 
     /// <summary>The value a SIM sensor reports for a part, judged against its nominal and tolerances.</summary>
-    public class LimitCheck : InspectionBase, ICopyable<LimitCheck>, ICopyable
+    public class LimitCheck : SensorInspectionBase, ICopyable<LimitCheck>, ICopyable
     {
         public PAR_LimitCheckNominalWithTolerance _LimitCheckNominalWithTolerance { get; set; }
 
@@ -70,8 +82,7 @@ namespace InspectionManagerLib.Algorithms
         static LimitCheck() { InspectionBase.initStatic(typeof(LimitCheck)); }
 
         public override InspectionClassType _InspectionClassType { get { return InspectionClassType.LimitCheck; } }
-        public override InspectionNodeType _InspectionNodeType { get { return InspectionNodeType.Mass; } }
-        public override TreeDesignInfo _TreeDesignInfo { get { return SensorInspections.TreeDesignFor(SensorTypes.SIM); } }
+        public override TreeDesignInfo _TreeDesignInfo { get { return TreeDesignFor(SensorTypes.SIM); } }
         protected override InspectionBase NewInstance() { return new LimitCheck(); }
         protected override InspectionBase NewInstance(bool init, Size? sensorDimensions_pix_) { return new LimitCheck(init, sensorDimensions_pix_); }
         protected override InspectionBase NewInstance(InspectionBase src) { return new LimitCheck((LimitCheck)src); }
@@ -80,7 +91,7 @@ namespace InspectionManagerLib.Algorithms
     }
 
     /// <summary>The fill height an FHCPHF (high-frequency) sensor reports for a part, judged against its nominal and tolerances.</summary>
-    public class FillHeightHF : InspectionBase, ICopyable<FillHeightHF>, ICopyable
+    public class FillHeightHF : SensorInspectionBase, ICopyable<FillHeightHF>, ICopyable
     {
         public PAR_LimitCheckNominalWithTolerance _LimitCheckNominalWithTolerance { get; set; }
 
@@ -90,8 +101,7 @@ namespace InspectionManagerLib.Algorithms
         static FillHeightHF() { InspectionBase.initStatic(typeof(FillHeightHF)); }
 
         public override InspectionClassType _InspectionClassType { get { return InspectionClassType.FillHeightHF; } }
-        public override InspectionNodeType _InspectionNodeType { get { return InspectionNodeType.Mass; } }
-        public override TreeDesignInfo _TreeDesignInfo { get { return SensorInspections.TreeDesignFor(SensorTypes.FHCPHF); } }
+        public override TreeDesignInfo _TreeDesignInfo { get { return TreeDesignFor(SensorTypes.FHCPHF); } }
         protected override InspectionBase NewInstance() { return new FillHeightHF(); }
         protected override InspectionBase NewInstance(bool init, Size? sensorDimensions_pix_) { return new FillHeightHF(init, sensorDimensions_pix_); }
         protected override InspectionBase NewInstance(InspectionBase src) { return new FillHeightHF((FillHeightHF)src); }
@@ -100,7 +110,7 @@ namespace InspectionManagerLib.Algorithms
     }
 
     /// <summary>The fill height an X-ray sensor reports for a part, judged against its nominal and tolerances.</summary>
-    public class FillHeightXRay : InspectionBase, ICopyable<FillHeightXRay>, ICopyable
+    public class FillHeightXRay : SensorInspectionBase, ICopyable<FillHeightXRay>, ICopyable
     {
         public PAR_LimitCheckNominalWithTolerance _LimitCheckNominalWithTolerance { get; set; }
 
@@ -110,8 +120,7 @@ namespace InspectionManagerLib.Algorithms
         static FillHeightXRay() { InspectionBase.initStatic(typeof(FillHeightXRay)); }
 
         public override InspectionClassType _InspectionClassType { get { return InspectionClassType.FillHeightXRay; } }
-        public override InspectionNodeType _InspectionNodeType { get { return InspectionNodeType.Mass; } }
-        public override TreeDesignInfo _TreeDesignInfo { get { return SensorInspections.TreeDesignFor(SensorTypes.FHXRay); } }
+        public override TreeDesignInfo _TreeDesignInfo { get { return TreeDesignFor(SensorTypes.FHXRay); } }
         protected override InspectionBase NewInstance() { return new FillHeightXRay(); }
         protected override InspectionBase NewInstance(bool init, Size? sensorDimensions_pix_) { return new FillHeightXRay(init, sensorDimensions_pix_); }
         protected override InspectionBase NewInstance(InspectionBase src) { return new FillHeightXRay((FillHeightXRay)src); }
