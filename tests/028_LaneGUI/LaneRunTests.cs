@@ -54,6 +54,12 @@ namespace Intellispec.Tests
         // ... and, if one is named, a part program saved as the lane's last used one.
         internal static Process StartLane(int n, string partProgram, params DeviceTypes[] sensors)
         {
+            return StartLane(n, partProgram, false, sensors);
+        }
+
+        // ... with a Registration and a ShapeRegistration on its first sensor if registrations is set.
+        static Process StartLane(int n, string partProgram, bool registrations, params DeviceTypes[] sensors)
+        {
             return LaneGuiTests.Start("/LaneID:" + n + " /LaneCount:" + n, n, () =>
             {
                 var lane = DiscoveryConfiguration.LaneConfiguration[n - 1] = new LaneDiscoveryConfiguration { Name = "Lane " + n };
@@ -69,7 +75,7 @@ namespace Intellispec.Tests
                 Discovery.UpdateLaneConfigurationFiles();
                 AppDomain domain = AppDomain.CreateDomain("PartProgram", null, new AppDomainSetup { ApplicationBase = Run.Tests });
                 var saver = (PartProgramSaver)domain.CreateInstanceFromAndUnwrap(typeof(PartProgramSaver).Assembly.Location, typeof(PartProgramSaver).FullName);
-                saver.Save(GUIElementsLib.ProjectFileLocations.BaseDrive, n, partProgram);
+                saver.Save(GUIElementsLib.ProjectFileLocations.BaseDrive, n, partProgram, registrations);
             });
         }
 
@@ -200,13 +206,36 @@ namespace Intellispec.Tests
                 }
             }
         }
+
+        // A part program with a Registration and a ShapeRegistration on its camera loads again at the lane's start.
+        [Fact]
+        public void APartProgramWithRegistrationsLoadsAgainAtTheLanesStart()
+        {
+            using (Process lane = StartLane(2, "Bottle", true, DeviceTypes.MonochromeCamera))
+            {
+                try
+                {
+                    var remote = Remote(lane, 2);
+                    List<string> names = null; List<int> ids; List<bool> loaded = null;
+                    for (int i = 0; i < 60 && (names == null || names.Count == 0); i++, Thread.Sleep(1000))
+                        remote.GetPartProgramDescriptors(out names, out ids, out loaded);
+                    Assert.Equal(new[] { "Bottle" }, names);
+                    Assert.Equal(new[] { true }, loaded);
+                    Assert.Equal(GoOnlineVetoReason.NoVeto, remote.CanGoOnline());
+                }
+                finally
+                {
+                    End(lane, 2);
+                }
+            }
+        }
     }
 
     // Lives in a domain of its own: saves a new part program of the lane as Lane_GUI's Manage Part Programs does,
     // and makes it the lane's last used one.
     public sealed class PartProgramSaver : MarshalByRefObject
     {
-        public void Save(string baseFolder, int lane, string name)
+        public void Save(string baseFolder, int lane, string name, bool registrations)
         {
             LocalizationTests.UseTexts(baseFolder);
             GUIElementsLib.ProjectFileLocations.BaseDrive = baseFolder;
@@ -214,7 +243,20 @@ namespace Intellispec.Tests
             GlobalSettings.LaneCount = lane;
             Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
             Assert.True(LaneConfigurationLib.LaneConfiguration.Instance().Load());
-            Assert.NotNull(InspectionManagerLib.InspectionManager.Instance().CreatePart(name));
+            PartProgramDescriptor created = InspectionManagerLib.InspectionManager.Instance().CreatePart(name);
+            Assert.NotNull(created);
+            if (registrations)
+            {
+                InspectionManagerLib.InspectionPartProgram ipp = InspectionManagerLib.InspectionManager.Instance().GetPartProgram(created._ID);
+                foreach (InspectionManagerLib.InspectionBase registration in new InspectionManagerLib.InspectionBase[] {
+                    new InspectionManagerLib.Registrations.CenterlineRegistration(true, null), new InspectionManagerLib.Registrations.CenterOfMassRegistration(true, null) })
+                {
+                    registration._DependsOn = InspectionManagerLib.InspectionID.Root;
+                    ipp._InspectionList.Add(registration);
+                    ipp._SensorPartProgram[0]._SensorInspections.Add(registration._UniqueID);
+                }
+                InspectionManagerLib.InspectionManager.Instance().SavePartProgram(ipp, false);
+            }
             // (as the discovery saves it: only Lane_GUI itself may save its lane's configuration)
             var config = LaneConfigurationLib.LaneConfiguration.Instance();
             typeof(LaneConfigurationLib.LaneConfiguration).GetField("m_LastPartProgram", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(config, name);
