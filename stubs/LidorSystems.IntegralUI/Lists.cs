@@ -261,17 +261,20 @@ namespace LidorSystems.IntegralUI.Lists
 			set { m_sorter = value; }
 		}
 
-		/// <summary>Sorts the items with ListItemSorter (which compares the list's own items).</summary>
+		/// <summary>Sorts the items with ListItemSorter (which compares the list's own items), at the same scroll position.</summary>
 		public new void Sort()
 		{
 			if (m_sorter == null)
 				return;
 			m_items.Sort(m_sorter);
+			int top = base.TopItem != null ? base.TopItem.Index : 0;
 			BeginUpdate();
 			base.Items.Clear();
 			foreach (ListViewItem item in m_items)
 				base.Items.Add(item.Native);
 			EndUpdate();
+			if (top > 0 && top < base.Items.Count)
+				base.TopItem = base.Items[top];
 		}
 
 		public new ListViewItem GetItemAt(int x, int y)
