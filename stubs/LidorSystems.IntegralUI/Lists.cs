@@ -267,6 +267,11 @@ namespace LidorSystems.IntegralUI.Lists
 			if (m_sorter == null)
 				return;
 			m_items.Sort(m_sorter);
+			bool unchanged = base.Items.Count == m_items.Count;
+			for (int i = 0; unchanged && i < m_items.Count; i++)
+				unchanged = base.Items[i] == m_items[i].Native;
+			if (unchanged)
+				return;
 			int top = base.TopItem != null ? base.TopItem.Index : 0;
 			BeginUpdate();
 			base.Items.Clear();

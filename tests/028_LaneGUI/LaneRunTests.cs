@@ -235,7 +235,7 @@ namespace Intellispec.Tests
     // and makes it the lane's last used one.
     public sealed class PartProgramSaver : MarshalByRefObject
     {
-        public void Save(string baseFolder, int lane, string name, bool registrations)
+        public void Save(string baseFolder, int lane, string name, bool registrations = false)
         {
             LocalizationTests.UseTexts(baseFolder);
             GUIElementsLib.ProjectFileLocations.BaseDrive = baseFolder;
