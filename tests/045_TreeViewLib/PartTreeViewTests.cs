@@ -114,7 +114,7 @@ namespace Intellispec.Tests
                 if (m_form != null) m_form.Dispose();
                 LoadedPartPrograms().Clear();
                 m_ipp = new InspectionPartProgram() { _PartProgramName = "Bottle", _PartProgramID = (PartProgramID)7 };
-                var sensor = new SensorPartProgram() { _SensorID = SensorID.FromIndex(0), _SensorName = "Camera 1" };
+                var sensor = new SensorPartProgram() { _SensorID = SensorID.FromIndex(0), _SensorName = "Camera 1", _SensorType = SensorTypes.GrayscaleCamera };
                 m_ipp._SensorPartProgram.Add(sensor);
                 var label = new RectangleRegion() { _InspectionName = "Label", _DependsOn = InspectionID.Root };
                 var cap = new RectangleRegion() { _InspectionName = "Cap", _DependsOn = label._UniqueID };
