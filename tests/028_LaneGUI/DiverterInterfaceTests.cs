@@ -40,7 +40,7 @@ namespace Intellispec.Tests
                     Products(form);
                     reopened = Product1(form);
                 });
-                string file = Directory.GetFiles(Path.Combine(System.Environment.GetEnvironmentVariable("SELMERIX_BASEDRIVE"), "Selmerix", "Lane " + Lane, "Part Programs"), "(Bottle)*.PPP").Single();
+                string file = Directory.GetFiles(GUIElementsLib.ProjectFileLocations.BuildPartProgramPath(), "(" + InspectionManagerLib.InspectionManager.Instance()._CurrentPartProgram._PartProgramName + ")*.PPP").Single();
                 string diverter = File.ReadAllText(file).Split(new[] { "<Diverter>", "</Diverter>" }, StringSplitOptions.None)[1];
                 return new[] { shown, string.Join(" ", Regex.Replace(diverter, "<[^>]+>", " ").Split(new char[0], StringSplitOptions.RemoveEmptyEntries)), reopened };
             }
