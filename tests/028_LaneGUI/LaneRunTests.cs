@@ -177,12 +177,12 @@ namespace Intellispec.Tests
                 }
             }
         }
-        // A lane with a (simulated) sensor and a saved part program starts with it loaded and selected; it goes
-        // online through the stand-in and offline again.
+        // A lane with a camera and a saved part program (with a Registration and a ShapeRegistration) starts with it
+        // loaded and selected; it goes online through the stand-in and offline again.
         [Fact]
         public void ALaneStartsWithItsLastPartProgramAndGoesOnlineAndOffline()
         {
-            using (Process lane = StartLane(6, "Bottle", DeviceTypes.SIM))
+            using (Process lane = StartLane(6, "Bottle", true, DeviceTypes.MonochromeCamera))
             {
                 try
                 {
@@ -203,29 +203,6 @@ namespace Intellispec.Tests
                 finally
                 {
                     End(lane, 6);
-                }
-            }
-        }
-
-        // A part program with a Registration and a ShapeRegistration on its camera loads again at the lane's start.
-        [Fact]
-        public void APartProgramWithRegistrationsLoadsAgainAtTheLanesStart()
-        {
-            using (Process lane = StartLane(2, "Bottle", true, DeviceTypes.MonochromeCamera))
-            {
-                try
-                {
-                    var remote = Remote(lane, 2);
-                    List<string> names = null; List<int> ids; List<bool> loaded = null;
-                    for (int i = 0; i < 60 && (names == null || names.Count == 0); i++, Thread.Sleep(1000))
-                        remote.GetPartProgramDescriptors(out names, out ids, out loaded);
-                    Assert.Equal(new[] { "Bottle" }, names);
-                    Assert.Equal(new[] { true }, loaded);
-                    Assert.Equal(GoOnlineVetoReason.NoVeto, remote.CanGoOnline());
-                }
-                finally
-                {
-                    End(lane, 2);
                 }
             }
         }
