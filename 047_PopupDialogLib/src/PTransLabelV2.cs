@@ -1831,7 +1831,7 @@ namespace PopupDialogLib
 						{
 							// Digits are placed at the bottom of their box, or at the top for
 							// TopRight, without wrapping or clipping.
-							using(StringFormat sf = StringFormat.GenericTypographic)
+							using(StringFormat sf = new StringFormat(StringFormat.GenericTypographic))   // (a copy: under Mono the generic format is one shared object, which its text boxes draw with)
 							{
 								sf.LineAlignment = StringAlignment.Far;
 								sf.Alignment = StringAlignment.Near;

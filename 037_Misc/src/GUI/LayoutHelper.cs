@@ -1442,7 +1442,7 @@ namespace Misc.GUI
             float digitTop = measures.DigitTop;
             float digitHeight = measures.NumberHeight;
             RectangleF rv;
-            using (StringFormat format =  StringFormat.GenericTypographic)
+            using (StringFormat format = new StringFormat(StringFormat.GenericTypographic))
             {
                 format.Trimming = StringTrimming.None;
                 format.LineAlignment = StringAlignment.Far;

@@ -45,7 +45,7 @@ namespace Misc.Printing
         /// </summary>
         RectangleF MeasureText(Graphics g, string s, Font font)
         {
-            StringFormat fmt = StringFormat.GenericTypographic;
+            StringFormat fmt = new StringFormat(StringFormat.GenericTypographic);
             fmt.Alignment = StringAlignment.Center;
             return new RectangleF(Point.Empty, g.MeasureString(s, font, PointF.Empty, fmt));
         }
@@ -158,7 +158,7 @@ namespace Misc.Printing
                         // Line bounds are relative to the block, so each is shifted by the block
                         // origin before drawing.
                         linfo[i].Bounds.Offset(rectTextBounds.Location);
-                        using (StringFormat sf = StringFormat.GenericTypographic)
+                        using (StringFormat sf = new StringFormat(StringFormat.GenericTypographic))
                         {
                             sf.Alignment = alignment;
                             g.DrawString(linfo[i].Text, ftFinal, Brushes.Black, linfo[i].Bounds, sf);
