@@ -115,6 +115,7 @@ namespace Lane_GUI
                 {
                     keypad._Title = tsmiEncoderRateAlarmThreshold.Text;
                     keypad.SetLimitsAndCurrent(1, 1000000, LaneConfiguration.Instance().ExcessiveEncoderRateThreshold_Hz, Misc.GUI.BasicNumberStyle.UnsignedInteger);
+                    keypad.SetClearOnNextKey(true);
                     DialogResult result = ShowModalForm(keypad);
                     if (result != DialogResult.OK && result != DialogResult.Yes) return;
                     LaneConfiguration.Instance().ExcessiveEncoderRateThreshold_Hz = keypad.GetValueAsInt();

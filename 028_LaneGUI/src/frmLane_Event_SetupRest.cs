@@ -36,6 +36,7 @@ namespace Lane_GUI
                 {
                     keypad._Title = tsmiRejectDelayCalibration.Text + " " + (rejecter + 1);
                     keypad.SetLimitsAndCurrent(0, 750000, lc.GetRejectorDelay(rejecter), Misc.GUI.BasicNumberStyle.UnsignedInteger);
+                    keypad.SetClearOnNextKey(true);
                     DialogResult result = ShowModalForm(keypad);
                     if (result != DialogResult.OK && result != DialogResult.Yes) return;
                     lc.SetRejectorDelay(rejecter, keypad.GetValueAsInt());

@@ -262,6 +262,7 @@ namespace PopupDialogLib
 			{
 				keypad._Title = FindForm().Text;   // (the window's title names the number)
 				keypad.SetLimitsAndCurrent(m_minValue, m_maxValue, m_value, m_numberStyle);
+				keypad.SetClearOnNextKey(true);   // (the first key typed replaces the value, as the other keypads' callers set)
 				_IsUpDownOpen = true;
 				if (keypad.ShowDialog(FindForm()) == DialogResult.OK)
 					Value = (decimal)keypad.GetValueAsDouble();
