@@ -53,8 +53,7 @@ namespace LaneRT
         /// <summary>Checks the parts made since the last call (the checks of the settings saved last).</summary>
         public static void CheckAlarms(int lane)
         {
-            string file = Path.Combine(System.Environment.GetEnvironmentVariable("SELMERIX_BASEDRIVE") ?? "C:",
-                System.Environment.GetEnvironmentVariable("SELMERIX_BASEDIRECTORY") ?? "Selmerix", "Lane " + lane, "Configuration", "Configuration.SC");
+            string file = ConfigurationFile(lane);
             DateTime saved = File.Exists(file) ? File.GetLastWriteTimeUtc(file) : DateTime.MinValue;
             long made = Made;
             if (reset != checkedReset) triggered.Clear();   // (the trips before a statistics reset are gone with it)

@@ -39,8 +39,7 @@ namespace LaneRT
 
         static int Configured(int lane, int sensor)
         {
-            string file = Path.Combine(Environment.GetEnvironmentVariable("SELMERIX_BASEDRIVE") ?? "C:",
-                Environment.GetEnvironmentVariable("SELMERIX_BASEDIRECTORY") ?? "Selmerix", "Lane " + lane, "Configuration", "Configuration.SC");
+            string file = Parts.ConfigurationFile(lane);
             try
             {
                 XElement config = XDocument.Load(file).Descendants("sensor").ElementAtOrDefault(sensor);

@@ -14,11 +14,17 @@ namespace LaneRT
         static int lastN = 100;   // (the window of the lane's statistics grid, where the configuration names none)
         static int[] rejector = { 0 };   // each sensor's rejector (0: the first)
 
-        /// <summary>The lane's configuration file (its folder under SELMERIX_BASEDRIVE), as the real-time process starts: last_n, each sensor's rejector.</summary>
+        /// <summary>The lane's configuration file (its folder under SELMERIX_BASEDRIVE).</summary>
+        public static string ConfigurationFile(int lane)
+        {
+            return Path.Combine(Environment.GetEnvironmentVariable("SELMERIX_BASEDRIVE") ?? "C:",
+                Environment.GetEnvironmentVariable("SELMERIX_BASEDIRECTORY") ?? "Selmerix", "Lane " + lane, "Configuration", "Configuration.SC");
+        }
+
+        /// <summary>The lane's configuration file, as the real-time process starts: last_n, each sensor's rejector.</summary>
         public static void ReadConfiguration(int lane)
         {
-            string file = Path.Combine(Environment.GetEnvironmentVariable("SELMERIX_BASEDRIVE") ?? "C:",
-                Environment.GetEnvironmentVariable("SELMERIX_BASEDIRECTORY") ?? "Selmerix", "Lane " + lane, "Configuration", "Configuration.SC");
+            string file = ConfigurationFile(lane);
             if (!File.Exists(file)) return;
             string xml = File.ReadAllText(file);
             Match n = Regex.Match(xml, "<last_n>(\\d+)</last_n>");
