@@ -9,8 +9,8 @@ using Xunit;
 namespace Intellispec.Tests
 {
     // Lane_GUI.exe (/LaneID:2 /LaneCount:2, a simulated sensor, its last part program loaded) whose sensor's Percent
-    // alarm is enabled at 1 % of at least 25 parts: online, the LaneRT stand-in's check of it trips and the lane raises
-    // it; the statistics reset clears it, and it trips again.
+    // alarm is enabled at 1 % of at least 50 parts: online, the LaneRT stand-in's check of it trips and the lane raises
+    // it; the statistics reset clears it, and its first trip after (at about 50 parts, 10 s) is raised.
     public class AlarmTests
     {
         public sealed class AlarmSaver : MarshalByRefObject
@@ -21,7 +21,7 @@ namespace Intellispec.Tests
                 LaneConfigurationLib.SensorAlarmConfiguration sensor = config.AlarmConfiguration.GetSensorAlarmConfiguration(0);
                 sensor.GetSettingsForAlarm(SensorAlarmType.Percent).AlarmEnable = true;
                 sensor.PercentDefectsPercentTrigger = 1;
-                sensor.PercentDefectsMinimumOverallCount = 25;
+                sensor.PercentDefectsMinimumOverallCount = 50;
                 Assert.True(config.Save(lane, true));
             }
         }
@@ -67,7 +67,7 @@ namespace Intellispec.Tests
 
                     remote.ResetStatistics();
                     Assert.True(Within(3, () => !remote.IsInAlarm()), "the statistics reset did not clear the alarm");
-                    Assert.True(Within(30, remote.IsInAlarm), "the Percent alarm did not trip again");
+                    Assert.True(Within(15, remote.IsInAlarm), "the Percent alarm's first trip after the reset was not raised");
                 }
                 finally
                 {

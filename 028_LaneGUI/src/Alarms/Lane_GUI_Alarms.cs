@@ -110,7 +110,7 @@ namespace Lane_GUI
         }
 
         private int m_rtTrips;
-        private readonly Dictionary<Tuple<Enum, int>, int> m_rtTimesTriggered = new Dictionary<Tuple<Enum, int>, int>();
+        private readonly Dictionary<Tuple<Enum, int>, long> m_rtLastTriggered = new Dictionary<Tuple<Enum, int>, long>();
 
         private void RaiseTrippedStatisticsAlarms()
         {
@@ -125,15 +125,18 @@ namespace Lane_GUI
                     if (Tripped(alarm, i)) RaiseMachinePartAlarms(MachinePartAlarmTypeHelpers.ConvertFrom(alarm), (MPJoseIndex)i);
         }
 
-        /// <summary>Whether the real-time process's record of the alarm counts more triggers than the last look.</summary>
+        /// <summary>
+        /// Whether the real-time process's record of the alarm was triggered later than at the last look (its count of
+        /// triggers starts again with a statistics reset, so the first trips after it would not count more).
+        /// </summary>
         private bool Tripped(Enum alarm, int index)
         {
-            int times = AlarmCommands.Instance().GetAlarmTriggerInfo(SourceOf(alarm), Convert.ToInt32(alarm), index)._TimesTriggered;
+            long last = AlarmCommands.Instance().GetAlarmTriggerInfo(SourceOf(alarm), Convert.ToInt32(alarm), index)._TimeLastTriggered;
             var key = Tuple.Create(alarm, index);
-            int seen;
-            m_rtTimesTriggered.TryGetValue(key, out seen);
-            m_rtTimesTriggered[key] = times;
-            return times > seen;
+            long seen;
+            m_rtLastTriggered.TryGetValue(key, out seen);
+            m_rtLastTriggered[key] = last;
+            return last > seen;
         }
 
         public void BeginUpdate() { m_updateDepth++; }
