@@ -21,10 +21,9 @@ namespace Lane_GUI
             for (int i = 0; i < 4; i++)
                 list.Columns.Add(Msg.L("@Rejector {0}", i + 1).ToTranslatedString(), 90);
             list.Columns.Add(Msg.L("@Total").ToTranslatedString(), 90);
-            RejectStatisticsFile.Record[] records = rejectFile.Records ?? new RejectStatisticsFile.Record[0];
-            for (int r = records.Length - 1; r >= 0; r--)
+            for (int r = rejectFile.Header.NumEntries - 1; r >= 0; r--)   // (Records has a spare slot for the next readout)
             {
-                RejectStatisticsFile.Record record = records[r];
+                RejectStatisticsFile.Record record = rejectFile.Records[r];
                 ListViewItem item = new ListViewItem(new DateTime(record.Header.CurrentTime_NetTicks).ToString());
                 item.SubItems.Add(record.Header.Annotations.ToString());
                 item.SubItems.Add(record.Data.Passed.ToString());
