@@ -172,7 +172,8 @@ namespace LaneRT
             string folder = Text(request, 1608, 2048), name = Text(request, 5704, 100);
             Directory.CreateDirectory(folder);
             int saved = 0;
-            for (long part = Made - 1; part >= (defects ? defectsCleared : Math.Max(0, Made - 100)) && saved < 100; part--)
+            long made = Made;   // (parts keep coming while it saves)
+            for (long part = made - 1; part >= (defects ? defectsCleared : Math.Max(0, made - 100)) && saved < 100; part--)
             {
                 if (defects && !Flaw(part, sensor)) continue;
                 SavePicture(part, sensor, folder, name);
