@@ -53,7 +53,7 @@ namespace LaneRT
                     }
                     if (remoteObject == REMOTE_FACTORY_MSGS.STATISTICSCOMMANDS_CLASS_NEW && e.Message.MsgCode == 10) { lastReset = DateTime.Now; Parts.Reset(); }   // ResetStatistics
                     if (remoteObject == REMOTE_FACTORY_MSGS.STATISTICSCOMMANDS_CLASS_NEW && e.Message.MsgCode == 3) Parts.ClearLastN();   // ClearLastNStatistics
-                    if (remoteObject == REMOTE_FACTORY_MSGS.STATISTICSCOMMANDS_CLASS_NEW && (e.Message.MsgCode == 7 || e.Message.MsgCode == 8)) Parts.ClearSPCReport();   // ResetSPCReport(Continuous|LastN)Statistics
+                    if (remoteObject == REMOTE_FACTORY_MSGS.STATISTICSCOMMANDS_CLASS_NEW && e.Message.MsgCode == 7) Parts.ClearSPCReport();   // ResetSPCReportContinuousStatistics
                     if (remoteObject == REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW && e.Message.MsgCode == 63) Parts.SetRejector(e.Message.Param1, e.Message.Param2);   // SetSensorRejecter
                     if (remoteObject == REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW && (e.Message.MsgCode == 2 || e.Message.MsgCode == 3)) Parts.GoOnline(e.Message.MsgCode == 3);   // GoOffline, GoOnline
                     if (remoteObject == REMOTE_FACTORY_MSGS.PARTTRACKERCOMMANDS_CLASS_NEW && e.Message.MsgCode == 3) Parts.ResetBurstRate();   // ResetBurstRate

@@ -63,8 +63,8 @@ namespace LaneRT
             return data;
         }
 
-        // ResetSPCReportContinuousStatistics and ResetSPCReportLastNStatistics: the SPC report's data counts the parts
-        // from then on (the lane asks the same data for its continuous and its last N report).
+        // ResetSPCReportContinuousStatistics: the SPC report's data counts the parts from then on (the lane asks the same
+        // data for its continuous and its last N report; ResetSPCReportLastNStatistics leaves it).
         static long spcCleared, spcClearedAt = DateTimeOffset.UtcNow.ToUnixTimeSeconds();   // (Unix time, s; they start with the process)
 
         public static void ClearSPCReport()
