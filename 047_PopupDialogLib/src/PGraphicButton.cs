@@ -34,8 +34,8 @@ namespace PopupDialogLib
 		public ButtonGraphic _ButtonGraphic { get { return m_graphic; } set { m_graphic = value; Invalidate(); } }
 		public CardinalDirection _GraphicDirection { get { return m_direction; } set { m_direction = value; Invalidate(); } }
 		public Color _ExteriorColor { get { return m_exteriorColor; } set { m_exteriorColor = value; Invalidate(); } }
-		/// <summary>Shows the color (Lane_GUI's lane color indicator).</summary>
-		public void UseAsColorIndicator(Color color) { _ExteriorColor = color; }
+		/// <summary>Shows the color, the circle and its ring (Lane_GUI's lane color indicator).</summary>
+		public void UseAsColorIndicator(Color color) { ForeColor = _ExteriorColor = color; }
 
 		protected override void OnMouseDown(MouseEventArgs e)
 		{
