@@ -198,11 +198,13 @@ namespace Lane_GUI
                                 // UInt32
                                 PulsesPerShift              = (int) ItemValue;
                                 txtPulsesPerShift.Value     = PulsesPerShift;
+                                txtPulsesPerShift.Visible = true;
                                 break;
                             case ItemHandles.DistanceCorrection:
                                 // Int16
                                 DistanceCorrection          = (short) ItemValue;
                                 txtDistanceCorrection.Value = DistanceCorrection;
+                                txtDistanceCorrection.Visible = true;
                                 break;
                             case ItemHandles.GoodPartPresent:
                                 // Bool
@@ -381,6 +383,7 @@ namespace Lane_GUI
                             case ItemHandles.MaxCylinderCycles:
                                 MaxCylinderCycles           = (int) ItemValue;
                                 txtMaxCylinderCycles.Value  = MaxCylinderCycles;
+                                txtMaxCylinderCycles.Visible = true;
 
                                 UpdateCycles();
                                 break;
@@ -426,6 +429,7 @@ namespace Lane_GUI
                             case ItemHandles.MaxValveCycles:
                                 MaxValveCycles                  = (int) ItemValue;
                                 txtMaxValveCycles.Value         = MaxValveCycles;
+                                txtMaxValveCycles.Visible = true;
                                 txtMaxValveCycles.Text          = MaxValveCycles.Format();
                                 
                                 UpdateCycles();

@@ -391,7 +391,7 @@ namespace Lane_GUI
 
         /// <summary>
         /// The form's title, its designer's must-translate captions through the text tables (as frmLane's), and
-        /// no value of the PLC (the designer's samples) until the PLC reports it.
+        /// no value of the PLC (the designer's samples) until the PLC reports it (the PLC's settings' boxes hidden).
         /// </summary>
         void SetText()
         {
@@ -399,6 +399,8 @@ namespace Lane_GUI
             frmLane.SetDesignerTexts(Controls);
             foreach (Control value in new Control[] { lblSpeedFPM, lblSpeedMPM, lblStatus, lblFirmwareValue, lblPhotocellValue, lblGoodPartPresentValue, lblBadPartPresentValue, lblAirPressureValue, lblCalRequired })
                 value.Text = "";
+            foreach (Control value in new Control[] { txtMaxCylinderCycles, txtMaxValveCycles, txtPulsesPerShift, txtDistanceCorrection })
+                value.Visible = false;
             foreach (Control value in ProductItems) value.Text = "";
             foreach (Control value in CalibrationItems) value.Text = "";
             for (int s = 0; s < 9; s++)
@@ -456,8 +458,9 @@ namespace Lane_GUI
 
         /// <summary>
         /// Connects to the PLC's OPC server: a group a tab (only the shown tab's is active) and one for the
-        /// items every tab shows, an item a handle (the controls that write them keep it in their Tag) and the
-        /// items only written. The values come in through MyOPCGroup_DataChange.
+        /// items every tab shows (the products' names too: the current product's choice), an item a handle (the
+        /// controls that write them keep it in their Tag) and the items only written. The values come in through
+        /// MyOPCGroup_DataChange.
         /// </summary>
         bool Connect()
         {
@@ -472,7 +475,7 @@ namespace Lane_GUI
                 foreach (ItemHandles handle in Enum.GetValues(typeof(ItemHandles)))
                 {
                     string name = handle.ToString();
-                    OPCGroup group = name.StartsWith("Product") && name != "ProductIsValid" || name == "ProductEditMode" || name.StartsWith("Measure") || name == "StartMeasurement" ? MyProductsGroup
+                    OPCGroup group = name.StartsWith("Product") && name != "ProductIsValid" && !name.EndsWith("Description") || name == "ProductEditMode" || name.StartsWith("Measure") || name == "StartMeasurement" ? MyProductsGroup
                         : name.Contains("Timing") || name.Contains("Calibration") || name == "ReadyToCalibrate" ? MyCalibrationGroup
                         : name.StartsWith("Segment") || name.StartsWith("Max") || name == "ManualSegmentsActive" ? MySegmentsGroup : MyGeneralGroup;
                     items[handle] = group.OPCItems.AddItem(name, (int)handle);
