@@ -347,8 +347,8 @@ namespace TreeViewLib
             {
                 item.Visible = sensor != null && InspectionPrototype.CanAddToSensorType((InspectionClassType)item.Tag, sensor._SensorType);
             }
+            if (node != null) m_toolStripLabelInspectionTitle.Text = proper ? node._Inspection._FullInspectionNameDisplay : node.Text;
             if (!proper) return;
-            m_toolStripLabelInspectionTitle.Text = node._Inspection._FullInspectionNameDisplay;
             _inspectionEnabled.Checked = !node._InspectionDisabled;
             _tsmiSamplingInspection.Checked = node._IsSamplingInspection;
             _inspectionRejectEnabled.Checked = !node._RejecterDisabled;
