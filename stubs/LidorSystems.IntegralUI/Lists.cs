@@ -256,6 +256,11 @@ namespace LidorSystems.IntegralUI.Lists
 		public ListViewColumn SelectedColumn { get; set; }
 
 		private IComparer m_sorter;
+		private SortOrder m_sorting;
+
+		/// <summary>The library's sort order: a new one sorts with ListItemSorter (the native list's own sorting, by text,
+		/// stays off: it undid the sorter's order, so each Sort rebuilt the list and a scrolled list showed rows twice).</summary>
+		public new SortOrder Sorting { get { return m_sorting; } set { bool sort = value != m_sorting && value != SortOrder.None; m_sorting = value; if (sort) Sort(); } }
 
 		public IComparer ListItemSorter
 		{
