@@ -60,7 +60,7 @@ namespace PopupDialogLib
 			box._ImageUncheckedDisabled = _Img_UncheckedDisabled;
 			box.Padding = new Padding(_CheckboxSize + _HorizontalGap, 0, 0, 0);
 			box.Height = _CheckboxSize;
-			box.Width = Math.Max(ClientSize.Width, _CheckboxSize);
+			box.AutoSize = true;   // the box and the whole name (the list, AutoSize itself, has no width yet)
 			box.Top = m_items.Count * (_CheckboxSize + _VerticalGap);
 			box.Tag = item;
 			box.CheckedChanged += Event_Box_CheckedChanged;
@@ -71,7 +71,8 @@ namespace PopupDialogLib
 
 		public bool GetItemChecked(object item)
 		{
-			return m_boxes[item].Checked;
+			// An item not (yet) in the list is not checked (the list is asked while it is filled).
+			return m_boxes.ContainsKey(item) && m_boxes[item].Checked;
 		}
 
 		public void SetItemChecked(object item, bool isChecked)

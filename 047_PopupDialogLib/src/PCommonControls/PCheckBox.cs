@@ -59,6 +59,20 @@ namespace PopupDialogLib.PCommonControls
 			}
 		}
 
+		/// <summary>
+		/// Never smaller than the box with the Padding: sized by itself (AutoSize), a box without a
+		/// text is the box.
+		/// </summary>
+		public override Size MinimumSize
+		{
+			get
+			{
+				Size size = base.MinimumSize;
+				return new Size(Math.Max(size.Width, m_checkboxSize + Padding.Horizontal), Math.Max(size.Height, m_checkboxSize + Padding.Vertical));
+			}
+			set { base.MinimumSize = value; }
+		}
+
 		public AutoSizeMode AutoSizeMode
 		{
 			get { return GetAutoSizeMode(); }
