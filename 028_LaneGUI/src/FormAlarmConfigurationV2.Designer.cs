@@ -146,6 +146,7 @@ namespace Lane_GUI
 			this.ucDigitalOut.Size = new System.Drawing.Size(600, 100);
 			this.panelSpacer.Size = new System.Drawing.Size(100, 20);
 			this.btnDetails.Size = new System.Drawing.Size(200, 50);
+			this.btnDetails.Font = new System.Drawing.Font("Arial Unicode MS", 16F, System.Drawing.FontStyle.Bold);   // as the alarm dialogs' buttons (frmAlarmDialogBase)
 			this.tlSliders.AutoSize = true;
 			this.tlSliders.ColumnCount = 2;
 			this.tlSliders.Controls.Add(this.chkAlarmEnabled, 0, 0);
