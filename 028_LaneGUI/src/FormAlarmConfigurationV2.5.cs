@@ -91,7 +91,10 @@ namespace Lane_GUI
 				?? (laneSources.Count > 0 ? laneSources[0] : (m_allAlarmSources.Count > 0 ? m_allAlarmSources[0] : null));
 			PopulateLaneSelection(initial ?? new AlarmSourceEx(initialSource.Type, "", GlobalSettings.LaneID, initialSource.Index));
 			PopulateAlarmSourceSelection(initial);
+			// SetText resets the duration selectors before any alarm is selected: that is no user input to write back
+			m_suspendOnUIInputChanged.Suspend();
 			SetText();
+			m_suspendOnUIInputChanged.Resume_NoAction();
 			ConfigureDisplayForSelectedAlarm();
 			ChangeDisplayedCheckedList();
 			UpdateControlButtonsEnabled();
