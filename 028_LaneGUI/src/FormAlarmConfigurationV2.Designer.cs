@@ -107,6 +107,8 @@ namespace Lane_GUI
 			}
 			this.lblTitle.Font = new System.Drawing.Font("Arial Unicode MS", 21.75F, System.Drawing.FontStyle.Bold);
 			this.ucControlButtons.AutoSize = true;
+			this.ucControlButtons._ButtonSize = 85;   // as the alarm dialogs' strip (frmAlarmDialogBase), in their form's font
+			this.ucControlButtons.Font = new System.Drawing.Font("Arial Unicode MS", 12F, System.Drawing.FontStyle.Bold);
 			this.tlSelectedSource.AutoSize = true;
 			this.tlSelectedSource.ColumnCount = 2;
 			this.tlSelectedSource.Controls.Add(this.lblSelectedLane, 0, 0);
@@ -120,6 +122,10 @@ namespace Lane_GUI
 			this.tlTop.Controls.Add(this.lblSelectedAlarm, 0, 1);
 			this.tlTop.Controls.Add(this.cmbSelectedAlarm, 1, 1);
 			this.tlTop.Controls.Add(this.btnApplyToAllAlarms, 2, 1);
+			this.btnApplyToAllAlarms.AutoSize = true;   // as frmAlarmDialogBase's buttons (its btnDisableAllAlarms)
+			this.btnApplyToAllAlarms.Font = new System.Drawing.Font("Arial Unicode MS", 16F, System.Drawing.FontStyle.Bold);
+			this.btnApplyToAllAlarms.MinimumSize = this.btnApplyToAllAlarms.MaximumSize = new System.Drawing.Size(0, 47);
+			this.btnApplyToAllAlarms.Padding = new System.Windows.Forms.Padding(14);
 			this.tlTop.Location = new System.Drawing.Point(23, 60);
 			this.tlAudibleDuration.AutoSize = true;
 			this.tlAudibleDuration.ColumnCount = 2;
