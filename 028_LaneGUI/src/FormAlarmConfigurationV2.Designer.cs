@@ -170,12 +170,13 @@ namespace Lane_GUI
 			this.tlSliders.Controls.Add(this.panelVisualColorParent, 1, 7);
 			this.tlSliders.Controls.Add(this.lblPelbezoExchangeSettings, 0, 8);
 			this.tlSliders.SetColumnSpan(this.lblPelbezoExchangeSettings, 2);
-			this.tlSliders.Controls.Add(this.tlReadyBit, 0, 9);
-			this.tlSliders.SetColumnSpan(this.tlReadyBit, 2);
+			this.tlSliders.Controls.Add(this.tlReadyBit, 1, 9);   // under the sliders: DoLayout measures column 0 by its controls' right sides (Mono stretches a table to the cells it spans)
 			this.tlSliders.Controls.Add(this.panelSpacer, 0, 10);
 			this.tlSliders.SetColumnSpan(this.panelSpacer, 2);
 			this.tlSliders.Controls.Add(this.groupOutputs, 0, 11);
 			this.tlSliders.SetColumnSpan(this.groupOutputs, 2);
+			foreach (System.Windows.Forms.Control slider in new System.Windows.Forms.Control[] { this.sliderSampleSize, this.sliderTrigger, this.sliderAudibleDuration, this.sliderVisualDuration })
+				slider.Size = new System.Drawing.Size(844, 40);   // as frmAlarmDialogBase's sliders (a UserControl's default is 150 px high)
 			this.sliderSampleSize.MinValue = 1;
 			this.sliderSampleSize.MaxValue = 100000;
 			this.sliderAudibleDuration.MinValue = 1;
@@ -186,7 +187,10 @@ namespace Lane_GUI
 			this.tlSliders.Margin = new System.Windows.Forms.Padding(22);
 			this.groupSliders.Controls.Add(this.tlSliders);
 			this.groupSliders.Location = new System.Drawing.Point(23, 220);
+			this.groupSliders.Margin = new System.Windows.Forms.Padding(27, 3, 30, 0);   // (DoLayout sizes the dialog by it)
 			this.groupSliders.MaximumSize = new System.Drawing.Size(1400, 0);
+			this.groupSliders.AutoSize = true;   // DoLayout keeps the size it took by itself (ImprintAutoSize), as frmAlarmDialogBase's group
+			this.groupSliders.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
 			this.groupSliders.Size = new System.Drawing.Size(1193, 631);
 			this.lblTitle.Location = new System.Drawing.Point(23, 10);
 			this.lblShareTitle.Location = new System.Drawing.Point(600, 10);
