@@ -107,6 +107,8 @@ namespace Lane_GUI
 			}
 			this.lblTitle.Font = new System.Drawing.Font("Arial Unicode MS", 21.75F, System.Drawing.FontStyle.Bold);
 			this.ucControlButtons.AutoSize = true;
+			this.ucControlButtons._ButtonSize = 85;   // as the alarm dialogs' strip (frmAlarmDialogBase), in their form's font
+			this.ucControlButtons.Font = new System.Drawing.Font("Arial Unicode MS", 12F, System.Drawing.FontStyle.Bold);
 			this.tlSelectedSource.AutoSize = true;
 			this.tlSelectedSource.ColumnCount = 2;
 			this.tlSelectedSource.Controls.Add(this.lblSelectedLane, 0, 0);
@@ -120,6 +122,10 @@ namespace Lane_GUI
 			this.tlTop.Controls.Add(this.lblSelectedAlarm, 0, 1);
 			this.tlTop.Controls.Add(this.cmbSelectedAlarm, 1, 1);
 			this.tlTop.Controls.Add(this.btnApplyToAllAlarms, 2, 1);
+			this.btnApplyToAllAlarms.AutoSize = true;   // as frmAlarmDialogBase's buttons (its btnDisableAllAlarms)
+			this.btnApplyToAllAlarms.Font = new System.Drawing.Font("Arial Unicode MS", 16F, System.Drawing.FontStyle.Bold);
+			this.btnApplyToAllAlarms.MinimumSize = this.btnApplyToAllAlarms.MaximumSize = new System.Drawing.Size(0, 47);
+			this.btnApplyToAllAlarms.Padding = new System.Windows.Forms.Padding(14);
 			this.tlTop.Location = new System.Drawing.Point(23, 60);
 			this.tlAudibleDuration.AutoSize = true;
 			this.tlAudibleDuration.ColumnCount = 2;
@@ -146,6 +152,7 @@ namespace Lane_GUI
 			this.ucDigitalOut.Size = new System.Drawing.Size(600, 100);
 			this.panelSpacer.Size = new System.Drawing.Size(100, 20);
 			this.btnDetails.Size = new System.Drawing.Size(200, 50);
+			this.btnDetails.Font = new System.Drawing.Font("Arial Unicode MS", 16F, System.Drawing.FontStyle.Bold);   // as the alarm dialogs' buttons (frmAlarmDialogBase)
 			this.tlSliders.AutoSize = true;
 			this.tlSliders.ColumnCount = 2;
 			this.tlSliders.Controls.Add(this.chkAlarmEnabled, 0, 0);
@@ -163,12 +170,13 @@ namespace Lane_GUI
 			this.tlSliders.Controls.Add(this.panelVisualColorParent, 1, 7);
 			this.tlSliders.Controls.Add(this.lblPelbezoExchangeSettings, 0, 8);
 			this.tlSliders.SetColumnSpan(this.lblPelbezoExchangeSettings, 2);
-			this.tlSliders.Controls.Add(this.tlReadyBit, 0, 9);
-			this.tlSliders.SetColumnSpan(this.tlReadyBit, 2);
+			this.tlSliders.Controls.Add(this.tlReadyBit, 1, 9);   // under the sliders: DoLayout measures column 0 by its controls' right sides (Mono stretches a table to the cells it spans)
 			this.tlSliders.Controls.Add(this.panelSpacer, 0, 10);
 			this.tlSliders.SetColumnSpan(this.panelSpacer, 2);
 			this.tlSliders.Controls.Add(this.groupOutputs, 0, 11);
 			this.tlSliders.SetColumnSpan(this.groupOutputs, 2);
+			foreach (System.Windows.Forms.Control slider in new System.Windows.Forms.Control[] { this.sliderSampleSize, this.sliderTrigger, this.sliderAudibleDuration, this.sliderVisualDuration })
+				slider.Size = new System.Drawing.Size(844, 40);   // as frmAlarmDialogBase's sliders (a UserControl's default is 150 px high)
 			this.sliderSampleSize.MinValue = 1;
 			this.sliderSampleSize.MaxValue = 100000;
 			this.sliderAudibleDuration.MinValue = 1;
@@ -179,7 +187,10 @@ namespace Lane_GUI
 			this.tlSliders.Margin = new System.Windows.Forms.Padding(22);
 			this.groupSliders.Controls.Add(this.tlSliders);
 			this.groupSliders.Location = new System.Drawing.Point(23, 220);
+			this.groupSliders.Margin = new System.Windows.Forms.Padding(27, 3, 30, 0);   // (DoLayout sizes the dialog by it)
 			this.groupSliders.MaximumSize = new System.Drawing.Size(1400, 0);
+			this.groupSliders.AutoSize = true;   // DoLayout keeps the size it took by itself (ImprintAutoSize), as frmAlarmDialogBase's group
+			this.groupSliders.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
 			this.groupSliders.Size = new System.Drawing.Size(1193, 631);
 			this.lblTitle.Location = new System.Drawing.Point(23, 10);
 			this.lblShareTitle.Location = new System.Drawing.Point(600, 10);
