@@ -5,7 +5,7 @@
 // at 127.0.0.1:6000+2*N where 040's command objects (RemoteClassBase) send. Its RemoteFactory
 // gives each command class its object ID; each object answers every command with 0, hands a
 // request structure back as it came and answers a getter with its structure (Reply). While online it makes
-// parts (Parts), which its mass sensors read (Mass). It commands nothing, and ends when the
+// parts (Parts), which its mass sensors read (Mass) and its part tracker's encoder and inputs follow. It commands nothing, and ends when the
 // process -p<pid> is gone: Lane_GUI's clean-up still sends after RemoteCommands.PrepareForShutdown, and the shut-down event
 // it then sets is not shared under Mono.
 using System;
@@ -144,7 +144,7 @@ namespace LaneRT
                 case REMOTE_FACTORY_MSGS.PARTTRACKERCOMMANDS_CLASS_NEW:
                     if (msgCode == 8 || msgCode == 12) return new byte[8];   // AsyncCorrelationParameters, SyncTimeReference
                     if (msgCode == 23) return new byte[10];   // GetConfiguration: DPTConfiguration, motherboard type 0
-                    if (msgCode == 24) { var states = new byte[22]; states[6] = 1; return states; }   // GetInputs: InputOutputStates, all off, time stamp 1
+                    if (msgCode == 24) return Parts.InputOutputStates();   // GetInputs: InputOutputStates
                     if (msgCode == 29) return new byte[8 * 38];   // GetMultiZoneStatus: ZonesStatus, nothing measured
                     if (msgCode == 30) return new byte[8 * 34];   // GetMultiZoneDiagnostics: ZonesDiagnostics, no parts counted
                     if (msgCode == 31) return new byte[16];       // GetCorrelationSimpleStatistics: CorrelationSimpleStatisticsData

@@ -32,6 +32,27 @@ namespace LaneRT
             onlineSince_ms = online ? clock.ElapsedMilliseconds - Interval_ms + 1 : -1;
         }
 
+        // PartTrackerCommands' GetInputs, InputOutputStates (packed): Outputs0, BoardTemperature, TimeStamp, Inputs0, EncoderCount,
+        // EncoderRate_Hz, PartRate_ppm. The belt's encoder counts EncoderPulsesPerPart pulses from one part to the next, so its count
+        // (the parts made, and how far the last has come), its rate and the part rate are the parts'; its A and B inputs (0, 1) are
+        // the count's quadrature phases, and the part-present eye PDE(0) (input 3) sees each part for its first PartPulses pulses.
+        const int EncoderPulsesPerPart = 50, PartPulses = 20;
+
+        public static byte[] InputOutputStates()
+        {
+            bool online = onlineSince_ms >= 0;
+            long pulse = online ? (clock.ElapsedMilliseconds - onlineSince_ms) % Interval_ms * EncoderPulsesPerPart / Interval_ms : 0;
+            uint count = unchecked((uint)(Made * EncoderPulsesPerPart + pulse));
+            uint inputs = (count + 1) / 2 % 2 | count / 2 % 2 << 1 | (online && pulse < PartPulses ? 1u << 3 : 0);
+            var states = new byte[22];
+            BitConverter.GetBytes(unchecked((uint)clock.ElapsedMilliseconds + 1)).CopyTo(states, 6);   // (a time stamp, not 0: the tracker answered)
+            BitConverter.GetBytes(inputs).CopyTo(states, 10);
+            BitConverter.GetBytes(count).CopyTo(states, 14);
+            BitConverter.GetBytes((ushort)(online ? EncoderPulsesPerPart * 1000 / Interval_ms : 0)).CopyTo(states, 18);
+            BitConverter.GetBytes((ushort)(online ? 60000 / Interval_ms : 0)).CopyTo(states, 20);
+            return states;
+        }
+
         public static void Reset() { reset = lastNCleared = Made; }
         public static void ClearLastN() { lastNCleared = Made; }
         public static void ResetBurstRate() { burstRate_ppm = 0; }
