@@ -12,7 +12,7 @@ namespace PopupDialogLib
 	/// A text box for a number: each change of the text is validated against the number type and
 	/// the limits. _LastValidationResult tells the outcome and _InputValue the number when it is OK.
 	/// </summary>
-	public class ucValidatedNumberEntry : UserControl
+	public class ucValidatedNumberEntry : UserControl, ICanApplyAsControlTemplate
 	{
 		private readonly TextBox m_textBox = new TextBox();
 		private ValidationResult m_lastValidationResult = ValidationResult.OK;
@@ -109,6 +109,21 @@ namespace PopupDialogLib
 			set { m_textBox.TextAlign = value; }
 		}
 
+		/// <summary>A row made from this entry (TableLayoutTemplate) takes its looks and its number type, limits and style.</summary>
+		public void ApplyAsControlTemplate(Control target)
+		{
+			ControlHelper.ApplyControlTemplate(this, target);
+			ucValidatedNumberEntry entry = target as ucValidatedNumberEntry;
+			if (entry == null) return;
+			entry._NumberStyle = _NumberStyle;
+			entry.TextAlign = TextAlign;
+			entry._SelectAllOnNextClick = _SelectAllOnNextClick;
+			entry._ShowInfoToolTip = _ShowInfoToolTip;
+			entry.m_min = m_min;
+			entry.m_max = m_max;
+			entry._NumberType = m_numberType;   // (validates its text against them)
+		}
+
 		/// <summary>A control whose text shows the validation message.</summary>
 		public void SetInfoTextControl(Control control)
 		{
@@ -125,6 +140,21 @@ namespace PopupDialogLib
 			}
 		}
 
+		/// <summary>The whole-number types' limits, SByteT to UInt64T in their order: a number beyond them doesn't fit the field.</summary>
+		private static readonly decimal[,] s_integralLimits = { { sbyte.MinValue, sbyte.MaxValue }, { short.MinValue, short.MaxValue },
+			{ int.MinValue, int.MaxValue }, { long.MinValue, long.MaxValue }, { byte.MinValue, byte.MaxValue }, { ushort.MinValue, ushort.MaxValue },
+			{ uint.MinValue, uint.MaxValue }, { ulong.MinValue, ulong.MaxValue } };
+
+		private bool IsIntegralType
+		{
+			get { return m_numberType >= SelectableNumberType.SByteT && m_numberType <= SelectableNumberType.UInt64T; }
+		}
+
+		private decimal IntegralLimit(int maximum)
+		{
+			return s_integralLimits[m_numberType - SelectableNumberType.SByteT, maximum];
+		}
+
 		public void ForceValidate()
 		{
 			ValidationResult result;
@@ -138,6 +168,11 @@ namespace PopupDialogLib
 			else if (IsIntegral && decimal.Truncate(value) != value)
 			{
 				result = new ValidationResult(ValidationResult.Value.Error, "Whole numbers only");
+			}
+			else if (IsIntegralType && (value < IntegralLimit(0) || value > IntegralLimit(1)))
+			{
+				result = new ValidationResult(ValidationResult.Value.Error,
+					string.Format(CultureInfo.CurrentCulture, "From {0} to {1}", IntegralLimit(0), IntegralLimit(1)));
 			}
 			else if (m_min != m_max && (value < m_min || value > m_max))  // equal limits (the designers' 0 and 0): none
 			{
