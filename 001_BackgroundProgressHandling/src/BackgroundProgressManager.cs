@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Misc.Intellispec;
+using Misc.MemorySharing;
 using PopupDialogLib;
 using RemoteClassLib;
 using Selmerix.Localization;
@@ -31,7 +32,8 @@ namespace BackgroundProgressHandling
 
     /// <summary>
     /// The lane's background tasks (image saves, alternate part processing): each started under a
-    /// name no other running task has, its progress updated, cancelled through its listeners.
+    /// name no other running task has, its progress updated (by the lane, or as the real-time process reports it),
+    /// cancelled through its listeners or the real-time process.
     /// </summary>
     public class BackgroundProgressManager
     {
@@ -79,6 +81,32 @@ namespace BackgroundProgressHandling
         private readonly List<AskCancelListener> m_listeners = new List<AskCancelListener>();
         private int m_lastID;
 
+        // The real-time process reports the tasks it runs for the lane (the image saves, handed the task's ID) in the
+        // lane's block "Background Progress <lane>", a slot of four ints a task (slot ID % Slots): the ID, the count done,
+        // the state (0 until the real-time process reports; an end: cancelled, error, completed) and the lane's cancel
+        // request (1), which the real-time process ends the task on.
+        private class ProgressBlock : MemoryObject
+        {
+            public const int Slots = 64;
+            public ProgressBlock() : base("Background Progress " + GlobalSettings.LaneID, 16 * Slots, false, AccessMode.Read | AccessMode.Write) { Init(); }
+            public unsafe int* Slot(int id) { return (int*)refMemory_rdwr() + 4 * (id % Slots); }
+        }
+
+        private ProgressBlock m_progress;
+
+        /// <summary>The running tasks take what the real-time process reported of them.</summary>
+        private unsafe void Refresh()
+        {
+            if (m_progress == null) return;
+            foreach (BackgroundTaskInfo task in m_tasks)
+            {
+                int* slot = m_progress.Slot(task.ID);
+                if (slot[0] != task.ID || slot[2] == 0 || !IsRunning(task)) continue;
+                task.Last_Count = slot[1];
+                if (slot[2] > (int)BackgroundProgressState.eBPSCancelRequested) task.State = (BackgroundProgressState)slot[2];
+            }
+        }
+
         private static bool IsRunning(BackgroundTaskInfo task)
         {
             return task.State == BackgroundProgressState.eBPSRunning || task.State == BackgroundProgressState.eBPSPaused
@@ -88,12 +116,20 @@ namespace BackgroundProgressHandling
         private BackgroundTaskInfo Running(MsgF name)
         {
             string text = name.ToTranslatedString();
-            lock (m_tasks) return m_tasks.FirstOrDefault(t => IsRunning(t) && t.Name.ToTranslatedString() == text);
+            lock (m_tasks)
+            {
+                Refresh();
+                return m_tasks.FirstOrDefault(t => IsRunning(t) && t.Name.ToTranslatedString() == text);
+            }
         }
 
         public List<BackgroundTaskInfo> GetTasks()
         {
-            lock (m_tasks) return new List<BackgroundTaskInfo>(m_tasks);
+            lock (m_tasks)
+            {
+                Refresh();
+                return new List<BackgroundTaskInfo>(m_tasks);
+            }
         }
 
         /// <summary>Whether a task of the name runs; if so, the message (and its title) that tells the user.</summary>
@@ -118,7 +154,7 @@ namespace BackgroundProgressHandling
             return StartBackgroundTask(start, maxCount, CurrentUser._ID);
         }
 
-        public RemoteCommands.BackgroundThreadStartupInfo StartBackgroundTask(StartInfo start, int maxCount, UserID startedBy)
+        public unsafe RemoteCommands.BackgroundThreadStartupInfo StartBackgroundTask(StartInfo start, int maxCount, UserID startedBy)
         {
             var task = new BackgroundTaskInfo
             {
@@ -129,6 +165,10 @@ namespace BackgroundProgressHandling
             {
                 task.ID = ++m_lastID;
                 m_tasks.Add(task);
+                if (m_progress == null) m_progress = new ProgressBlock();
+                int* slot = m_progress.Slot(task.ID);
+                slot[1] = slot[2] = slot[3] = 0;
+                slot[0] = task.ID;
             }
             return new RemoteCommands.BackgroundThreadStartupInfo { BackgroundProgressID = task.ID };
         }
@@ -152,8 +192,8 @@ namespace BackgroundProgressHandling
             lock (m_tasks) m_tasks.RemoveAll(t => t.ID == id);
         }
 
-        /// <summary>Asks the listeners to cancel the task; true when one did.</summary>
-        public bool CancelBackgroundTask(int id)
+        /// <summary>Asks the listeners to cancel the task; true when one did, or when none took it up and the real-time process is asked to.</summary>
+        public unsafe bool CancelBackgroundTask(int id)
         {
             BackgroundTaskInfo task = Find(id);
             if (task == null) return false;
@@ -164,6 +204,13 @@ namespace BackgroundProgressHandling
                 if (args.Handled) break;
             }
             if (args.Cancel) task.State = BackgroundProgressState.eBPSStoppedCancelled;
+            else if (!args.Handled && IsRunning(task))
+                lock (m_tasks)
+                {
+                    m_progress.Slot(id)[3] = 1;
+                    task.State = BackgroundProgressState.eBPSCancelRequested;
+                    return true;
+                }
             return args.Cancel;
         }
 

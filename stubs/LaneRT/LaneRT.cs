@@ -58,7 +58,7 @@ namespace LaneRT
                     if (remoteObject == REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW && (e.Message.MsgCode == 2 || e.Message.MsgCode == 3)) Parts.GoOnline(e.Message.MsgCode == 3);   // GoOffline, GoOnline
                     if (remoteObject == REMOTE_FACTORY_MSGS.PARTTRACKERCOMMANDS_CLASS_NEW && e.Message.MsgCode == 3) Parts.ResetBurstRate();   // ResetBurstRate
                     if (remoteObject == REMOTE_FACTORY_MSGS.IMAGECOMMANDS_CLASS_NEW && e.Message.MsgCode == 2) Parts.ClearDefectImages(lane);   // ClearAllDefectImages
-                    if (remoteObject == REMOTE_FACTORY_MSGS.IMAGECOMMANDS_CLASS_NEW && e.Message.MsgCode == 31 && e.Message.Data != null) Parts.SaveImages(e.Message.Data);   // SaveImages
+                    if (remoteObject == REMOTE_FACTORY_MSGS.IMAGECOMMANDS_CLASS_NEW && e.Message.MsgCode == 31 && e.Message.Data != null) Parts.SaveImages(lane, e.Message.Data);   // SaveImages
                     if (remoteObject == REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW && e.Message.MsgCode == 14) Parts.ReadPlaced(e.Message.Param1);   // StartMassCalibrationMode
                     if (remoteObject == REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW && e.Message.MsgCode == 55 && e.Message.Data != null) Parts.SetMassEmitters(e.Message.Data);   // SetMassEmitterParameters
                     if (remoteObject == REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW && e.Message.MsgCode == 62 && e.Message.Data != null) e.Message.Result = Parts.ConfigureImageAutoSave(e.Message.Data);   // ConfigureImageAutoSave
@@ -82,6 +82,7 @@ namespace LaneRT
                 ThreadTiming.Record(ThreadTiming.Loop, 1, 0);
                 messenger.DispatchMessages();
                 Parts.Show(lane);
+                Parts.SaveNext(lane);
                 Parts.CheckAlarms(lane);
                 ThreadTiming.Record(ThreadTiming.Loop, 2, 0);
                 if (guiProcess != 0 && !Alive(guiProcess)) break;

@@ -7,6 +7,7 @@
 // images block, and the burst rate into the generic shared structure: the blocks of 037's MemoryMap in
 // /dev/shm/Intellispec that Lane_GUI maps (the image blocks only where Lane_GUI made them).
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -153,7 +154,11 @@ namespace LaneRT
 
         // ImageCommands' SaveImages and ClearAllDefectImages (the lane's Save Images and Clear All Defect Images menus): a
         // sensor's pictures of the last 100 parts, or of its latest parts (at most 100) with a flaw since its defect
-        // images were last cleared, saved as Filename###.bmp (### the part's number) into Path.
+        // images were last cleared, saved as Filename###.bmp (### the part's number) into Path, in the background: a
+        // picture each pass of the loop (SaveNext). The save reports its count and its end for the lane's task that the
+        // request names (BackgroundProgressInfo), in the lane's block "Background Progress <lane>" (where the lane made it):
+        // the task's slot (ID % 64, four ints: ID, count, state, cancel request) takes the count and the state (1 running,
+        // 4 cancelled, 6 completed); the lane's cancel request (1) ends the save.
         static long defectsCleared;
 
         public static void ClearDefectImages(int lane)
@@ -164,21 +169,67 @@ namespace LaneRT
                 if (File.Exists(DefectBlock(lane, sensor))) WriteAt(DefectBlock(lane, sensor), 0, new byte[4]);
         }
 
-        /// <summary>ImageSaveRequest (packed): DataSize, SensorIndex[100], PartID[100], TimeStamp[100], SetToSave, Path[2048], Filename[100] (UTF-16).</summary>
-        public static void SaveImages(byte[] request)
+        class Save { public int Task, Sensor, Saved; public string Folder, Name; public Queue<long> Parts = new Queue<long>(); }
+        static readonly List<Save> saves = new List<Save>();
+
+        /// <summary>ImageSaveRequest (packed): DataSize, SensorIndex[100], PartID[100], TimeStamp[100], SetToSave, Path[2048], Filename[100] (UTF-16), BackgroundProgressInfo.</summary>
+        public static void SaveImages(int lane, byte[] request)
         {
-            int sensor = BitConverter.ToInt32(request, 4);
+            var save = new Save { Sensor = BitConverter.ToInt32(request, 4), Folder = Text(request, 1608, 2048), Name = Text(request, 5704, 100), Task = BitConverter.ToInt32(request, 5904) };
             bool defects = BitConverter.ToInt32(request, 1604) == 1;   // SaveSet.LatestDefects
-            string folder = Text(request, 1608, 2048), name = Text(request, 5704, 100);
-            Directory.CreateDirectory(folder);
-            int saved = 0;
+            Directory.CreateDirectory(save.Folder);
             long made = Made;   // (parts keep coming while it saves)
-            for (long part = made - 1; part >= (defects ? defectsCleared : Math.Max(0, made - 100)) && saved < 100; part--)
+            for (long part = made - 1; part >= (defects ? defectsCleared : Math.Max(0, made - 100)) && save.Parts.Count < 100; part--)
+                if (!defects || Flaw(part, save.Sensor)) save.Parts.Enqueue(part);
+            saves.Add(save);
+            Report(lane, save, 1);
+        }
+
+        /// <summary>Each save writes its next picture, or ends (all written, or the lane asked it to stop).</summary>
+        public static void SaveNext(int lane)
+        {
+            foreach (Save save in saves.ToArray())
             {
-                if (defects && !Flaw(part, sensor)) continue;
-                SavePicture(part, sensor, folder, name);
-                saved++;
+                int[] slot = ProgressSlot(lane, save.Task);
+                bool cancelled = slot != null && slot[3] == 1;
+                if (!cancelled && save.Parts.Count > 0)
+                {
+                    SavePicture(save.Parts.Dequeue(), save.Sensor, save.Folder, save.Name);
+                    save.Saved++;
+                }
+                bool ended = cancelled || save.Parts.Count == 0;
+                Report(lane, save, ended ? (cancelled ? 4 : 6) : 1);
+                if (ended) saves.Remove(save);
             }
+        }
+
+        static string ProgressBlock(int lane)
+        {
+            return Path.Combine(Directory.Exists("/dev/shm") ? "/dev/shm" : Path.GetTempPath(), "Intellispec", "Background Progress " + lane);
+        }
+
+        /// <summary>The task's slot (ID, count, state, cancel request), while the lane keeps it for the task; else null.</summary>
+        static int[] ProgressSlot(int lane, int task)
+        {
+            var slot = new int[4];
+            try
+            {
+                using (var fs = new FileStream(ProgressBlock(lane), FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                {
+                    var bytes = new byte[16];
+                    fs.Position = 16 * (task % 64);
+                    if (fs.Read(bytes, 0, 16) < 16) return null;
+                    Buffer.BlockCopy(bytes, 0, slot, 0, 16);
+                }
+            }
+            catch (IOException) { return null; }   // the lane made no block
+            return slot[0] == task ? slot : null;
+        }
+
+        static void Report(int lane, Save save, int state)
+        {
+            if (ProgressSlot(lane, save.Task) != null)
+                WriteAt(ProgressBlock(lane), 16 * (save.Task % 64) + 4, BitConverter.GetBytes(save.Saved), BitConverter.GetBytes(state));
         }
 
         static void SavePicture(long part, int sensor, string folder, string name)

@@ -246,7 +246,7 @@ namespace Intellispec.Tests
 
         // Images > Save Last 100 / Save Sensor Defects on the sensor's menu, after the lane ran online a while: the user names the folder (or the sensor's
         // images folder, a path of backslashes, as a new station offers it) and file; the save runs as a background task of that name, the
-        // real-time process writes the pictures of the set as the file name and the part's number.
+        // real-time process writes the pictures of the set as the file name and the part's number, and reports the task's count and its end.
         static string Save(string handler, string saveTo)
         {
             RunOnline();
@@ -259,8 +259,9 @@ namespace Intellispec.Tests
                 ((FormImageSave)form)._Filename = "Top";
                 OK(form);
             });
-            BackgroundTaskInfo task = BackgroundProgressManager.Instance().GetTasks().Last();
-            return task.Name.ToTranslatedString() + " | " + string.Join(" ", Directory.GetFiles(folder, "*.bmp").Select(Path.GetFileName).OrderBy(f => f));
+            BackgroundTaskInfo task = null;
+            for (int i = 0; i < 150 && (task = BackgroundProgressManager.Instance().GetTasks().Last()).State == BackgroundProgressState.eBPSRunning; i++) Thread.Sleep(200);
+            return task.Name.ToTranslatedString() + " | " + task.State + " " + task.Last_Count + " | " + string.Join(" ", Directory.GetFiles(folder, "*.bmp").Select(Path.GetFileName).OrderBy(f => f));
         }
 
         static string SaveLast100() { return Save("Event_tsmiSaveLast100Images_Click", null); }
@@ -271,10 +272,11 @@ namespace Intellispec.Tests
         {
             string[] shown = m_lane.Ask("SaveLast100").Split(new[] { " | " }, StringSplitOptions.None);
             Assert.Equal("Save Last 100 Images for Top", shown[0]);
-            int[] parts = shown[1].Split(' ').Select(f => int.Parse(f.Substring(3, f.Length - 7))).ToArray();
+            int[] parts = shown[2].Split(' ').Select(f => int.Parse(f.Substring(3, f.Length - 7))).ToArray();
             Assert.InRange(parts.Length, 10, 100);
             Assert.Equal(Enumerable.Range(parts[0], parts.Length), parts);
-            using (var picture = new System.Drawing.Bitmap(Path.Combine(m_lane.BaseFolder, "Selmerix", "Lane " + Lane, "Images", "Sensor 1", shown[1].Split(' ')[0])))
+            Assert.Equal("eBPSCompleted " + parts.Length, shown[1]);
+            using (var picture = new System.Drawing.Bitmap(Path.Combine(m_lane.BaseFolder, "Selmerix", "Lane " + Lane, "Images", "Sensor 1", shown[2].Split(' ')[0])))
                 Assert.Equal(160, picture.Width);
         }
 
@@ -282,7 +284,7 @@ namespace Intellispec.Tests
         [Fact]
         public void SaveSensorDefectsWritesTheFlawedPartsPictures()
         {
-            Assert.StartsWith("Save Latest Defects for Top | Top000.bmp Top003.bmp Top006.bmp Top011.bmp ", m_lane.Ask("SaveLatestDefects"));
+            Assert.Matches(@"^Save Latest Defects for Top \| eBPSCompleted \d+ \| Top000.bmp Top003.bmp Top006.bmp Top011.bmp ", m_lane.Ask("SaveLatestDefects"));
         }
 
         // Images > Auto-Save Images: the window for the clicked sensor; Start hands its settings to the real-time process,
