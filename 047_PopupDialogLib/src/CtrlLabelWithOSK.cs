@@ -91,7 +91,7 @@ namespace PopupDialogLib
 				UserStringChanged(this, m_txtUser.Text);
 		}
 
-		/// <summary>The keyboard types into the text the user sees; its OK sets the text typed, else the text stays.</summary>
+		/// <summary>The keyboard types into the text the user sees; its OK (its Enter key, or Return) sets the text typed, else (Escape) the text stays.</summary>
 		private void Event_txtUser_Click(object sender, EventArgs e)
 		{
 			string before = m_txtUser.Text;
@@ -101,6 +101,8 @@ namespace PopupDialogLib
 				keyboard._DisabledCharacters = _DisabledCharacters;
 				keyboard.AddAllowedCharacters(m_allowedCharacters);
 				keyboard.TargetControl = m_txtUser;
+				// (as KeyboardPopup.Manager closes it: Return takes the name typed, Escape leaves the old one)
+				keyboard.KeyDown += (s, k) => { if (k.KeyCode == Keys.Return || k.KeyCode == Keys.Escape) keyboard.DialogResult = k.KeyCode == Keys.Return ? DialogResult.OK : DialogResult.Cancel; };
 				bool ok = keyboard.ShowDialog(FindForm()) == DialogResult.OK;
 				string typed = m_txtUser.Text;
 				m_txtUser.Text = before;

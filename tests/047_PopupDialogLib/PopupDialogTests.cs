@@ -210,7 +210,7 @@ namespace Intellispec.Tests
         }
 
         // The name box of Lane_GUI's report and picture dialogs: a click opens the keyboard on the text the box shows,
-        // each key touched shows there at once, and Enter makes the name typed the box's own.
+        // each key touched shows there at once, and Enter makes the name typed the box's own; Escape closes it, the name as it was.
         [Fact]
         public void TheNameBoxShowsEachKeyAsItIsTyped()
         {
@@ -222,22 +222,32 @@ namespace Intellispec.Tests
                 form.Show();
                 TextBox shown = name.Controls.OfType<TextBox>().Single();
                 string changed = null, failure = null;
+                bool escaped = false;
                 name.UserStringChanged += (c_, s_) => changed = s_;
                 var timer = new Timer { Interval = 100 };
                 timer.Tick += (s_, e_) =>
                 {
                     KeyboardPopup keyboard = Application.OpenForms.OfType<KeyboardPopup>().FirstOrDefault(f_ => f_.Visible);
-                    if (keyboard == null) return;
-                    timer.Dispose();
+                    if (keyboard == null || keyboard.DialogResult != DialogResult.None) return;
                     Action<int, int> touch = (x, y) =>
                     {
                         foreach (string m in new[] { "OnMouseDown", "OnMouseUp" })
                             typeof(Control).GetMethod(m, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(keyboard.kybd, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
                     };
-                    touch(65 + 104 + 5 * 72 + 36, 25 + 2 * 72 + 36);   // h
-                    string afterH = shown.Text;
-                    touch(29 + 104 + 7 * 72 + 36, 25 + 72 + 36);       // i
-                    if (afterH != "h" || shown.Text != "hi") failure = afterH + " / " + shown.Text;
+                    if (changed == null)
+                    {
+                        touch(65 + 104 + 5 * 72 + 36, 25 + 2 * 72 + 36);   // h
+                        string afterH = shown.Text;
+                        touch(29 + 104 + 7 * 72 + 36, 25 + 72 + 36);       // i
+                        if (afterH != "h" || shown.Text != "hi") failure = afterH + " / " + shown.Text;
+                    }
+                    else if (!escaped)
+                    {
+                        touch(65 + 104 + 5 * 72 + 36, 25 + 2 * 72 + 36);   // h, then Escape
+                        escaped = true;
+                        typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(keyboard, new object[] { new KeyEventArgs(Keys.Escape) });
+                        return;
+                    }
                     touch(65 + 104 + 9 * 72 + 20, 25 + 2 * 72 + 36);   // Enter
                 };
                 timer.Start();
@@ -245,6 +255,9 @@ namespace Intellispec.Tests
                 Assert.Null(failure);
                 Assert.Equal("hi", name._UserString);
                 Assert.Equal("hi", changed);
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(shown, new object[] { EventArgs.Empty });
+                timer.Dispose();
+                Assert.Equal("hi", name._UserString);
             }
         }
     }
