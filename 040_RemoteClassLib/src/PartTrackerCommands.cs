@@ -269,17 +269,19 @@ namespace RemoteClassLib
 			return SendMessage(_objectID, (int) Commands.SetPartPresentDisableWidth, width);
 		}
 
+		/// <summary>The callers name one setting by several names: each name of "no simulation" and
+		/// of "simulated parts and encoder" is the same value.</summary>
 		public enum PartTrackerHWSimulationTypes
 		{
 			NO_SIMULATION,
 			PartTrackerPartAndEncoderSimulation,
-			PartTrackerNoSimulation,
-			OldPartTrackerEncoderSimulation,
-			NoSimulation,
-			UseSimulatedPartsAndEncoder,
-			None,
-			PARTTRACKER_SIMTYPE_NONE,
-			NONE
+			PartTrackerNoSimulation = NO_SIMULATION,
+			OldPartTrackerEncoderSimulation = 3,
+			NoSimulation = NO_SIMULATION,
+			UseSimulatedPartsAndEncoder = PartTrackerPartAndEncoderSimulation,
+			None = NO_SIMULATION,
+			PARTTRACKER_SIMTYPE_NONE = NO_SIMULATION,
+			NONE = NO_SIMULATION
 		}
 
 		/// <summary>The adaptive reject delay type of each rejecter, packed one bit a rejecter (bit

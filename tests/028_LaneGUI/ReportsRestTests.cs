@@ -238,7 +238,7 @@ namespace Intellispec.Tests
             remote.GoOffline();
             for (int i = 0; i < 60 && remote.GetOnline() != OnlineState.OFFLINE; i++) Thread.Sleep(1000);
             // (under Mono the real-time process's "gone offline" event does not reach the lane: its wait times out)
-            lock (handled) handled.RemoveAll(e => e.Message.StartsWith("Smart Offline: timeout"));
+            lock (handled) handled.RemoveAll(e => e.Message.StartsWith("Smart Offline: unexpected timeout"));
             // (the box that warned of the sensor's part present delay and its missing inspections is answered)
             for (int i = 0; i < 20 && (bool)Window.Invoke(new Func<bool>(() => Application.OpenForms.Cast<Form>().Any(f => f.Visible && f.Modal))); i++, Thread.Sleep(500))
                 new ReportsAndImagesTests.LaneDriver().AnswerBoxes();
