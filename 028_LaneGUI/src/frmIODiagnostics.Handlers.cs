@@ -23,8 +23,13 @@ namespace Lane_GUI
 			lblSimulatedMode.Text = "Simulated";
 		}
 
+		/// <summary>The designer's form is 1108 px high: on a lower screen (1080p) it is the screen's height, at its top, so the
+		/// rates (ending at 1071) and the control buttons (anchored to its bottom) are on it.</summary>
 		private void DoLayout()
 		{
+			System.Drawing.Rectangle screen = System.Windows.Forms.Screen.FromControl(this).Bounds;
+			if (Height > screen.Height)
+				Bounds = new System.Drawing.Rectangle(Left, screen.Top, Width, screen.Height);
 			PerformLayout();
 		}
 
