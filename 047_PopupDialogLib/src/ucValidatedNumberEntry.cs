@@ -140,7 +140,8 @@ namespace PopupDialogLib
 			}
 		}
 
-		/// <summary>The whole-number types' limits, SByteT to UInt64T in their order: a number beyond them doesn't fit the field.</summary>
+		/// <summary>The whole-number types' limits, SByteT to UInt64T in their order: a number beyond them doesn't fit the field.
+		/// Whole numbers of another type (POSITIVE) are read as an int (GetValidInputAsInt): they take Int32T's.</summary>
 		private static readonly decimal[,] s_integralLimits = { { sbyte.MinValue, sbyte.MaxValue }, { short.MinValue, short.MaxValue },
 			{ int.MinValue, int.MaxValue }, { long.MinValue, long.MaxValue }, { byte.MinValue, byte.MaxValue }, { ushort.MinValue, ushort.MaxValue },
 			{ uint.MinValue, uint.MaxValue }, { ulong.MinValue, ulong.MaxValue } };
@@ -152,7 +153,7 @@ namespace PopupDialogLib
 
 		private decimal IntegralLimit(int maximum)
 		{
-			return s_integralLimits[m_numberType - SelectableNumberType.SByteT, maximum];
+			return s_integralLimits[IsIntegralType ? m_numberType - SelectableNumberType.SByteT : SelectableNumberType.Int32T - SelectableNumberType.SByteT, maximum];
 		}
 
 		public void ForceValidate()
@@ -169,7 +170,7 @@ namespace PopupDialogLib
 			{
 				result = new ValidationResult(ValidationResult.Value.Error, "Whole numbers only");
 			}
-			else if (IsIntegralType && (value < IntegralLimit(0) || value > IntegralLimit(1)))
+			else if (IsIntegral && (value < IntegralLimit(0) || value > IntegralLimit(1)))
 			{
 				result = new ValidationResult(ValidationResult.Value.Error,
 					string.Format(CultureInfo.CurrentCulture, "From {0} to {1}", IntegralLimit(0), IntegralLimit(1)));
