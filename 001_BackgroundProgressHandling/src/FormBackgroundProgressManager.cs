@@ -4,6 +4,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using Misc.Enumerations;
 using Selmerix.Localization;
 
 namespace BackgroundProgressHandling
@@ -52,7 +53,7 @@ namespace BackgroundProgressHandling
             {
                 string name = (task.Name != null) ? task.Name.MakeHumanReadableString(Msg.Mode.Visual) : "";
                 string progress = (task.Max_Count > 0) ? string.Format("{0} / {1}", task.Last_Count, task.Max_Count) : task.Last_Count.ToString();
-                ListViewItem item = new ListViewItem(new[] { name, progress, task.State.ToString(), task.Started.ToString("g") }) { Tag = task.ID };
+                ListViewItem item = new ListViewItem(new[] { name, progress, task.State.GetDisplayName().ToTranslatedString(), task.Started.ToString("g") }) { Tag = task.ID };
                 m_tasks.Items.Add(item);
                 item.Selected = (task.ID == selected);
             }

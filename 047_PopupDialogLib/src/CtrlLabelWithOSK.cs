@@ -91,7 +91,7 @@ namespace PopupDialogLib
 				UserStringChanged(this, m_txtUser.Text);
 		}
 
-		/// <summary>The keyboard types into the text the user sees; its OK (its Enter key, or Return) sets the text typed, else (Escape) the text stays.</summary>
+		/// <summary>The keyboard (touched, or the computer's keys typed) types into the text the user sees; its OK (its Enter key, or Return) sets the text typed, else (Escape) the text stays.</summary>
 		private void Event_txtUser_Click(object sender, EventArgs e)
 		{
 			string before = m_txtUser.Text;
@@ -103,12 +103,29 @@ namespace PopupDialogLib
 				keyboard.TargetControl = m_txtUser;
 				// (as KeyboardPopup.Manager closes it: Return takes the name typed, Escape leaves the old one)
 				keyboard.KeyDown += (s, k) => { if (k.KeyCode == Keys.Return || k.KeyCode == Keys.Escape) keyboard.DialogResult = k.KeyCode == Keys.Return ? DialogResult.OK : DialogResult.Cancel; };
+				keyboard.KeyPress += (s, k) => Type(k.KeyChar, keyboard._DisabledCharacters + keyboard._HiddenCharacters);
 				bool ok = keyboard.ShowDialog(FindForm()) == DialogResult.OK;
 				string typed = m_txtUser.Text;
 				m_txtUser.Text = before;
 				if (ok)
 					SetUserString(typed);
 			}
+		}
+
+		/// <summary>A key typed on the computer's keyboard while the keyboard is shown (the box can't take the focus from it): its character replaces the selection, as a key touched does; Backspace takes one back.</summary>
+		private void Type(char key, string disabledCharacters)
+		{
+			if (key != '\b' && (char.IsControl(key) || disabledCharacters.IndexOf(key) >= 0))
+				return;
+			int start = m_txtUser.SelectionStart, length = m_txtUser.SelectionLength;
+			if (key == '\b' && length == 0 && start > 0)
+			{
+				start--;
+				length = 1;
+			}
+			string typed = key == '\b' ? string.Empty : key.ToString();
+			m_txtUser.Text = m_txtUser.Text.Remove(start, length).Insert(start, typed);
+			m_txtUser.Select(start + typed.Length, 0);
 		}
 	}
 }

@@ -21,7 +21,7 @@ namespace LaneRT
         public const int Interval_ms = 200;
         public const int Lane = -1;   // the key of the lane's own count
         static readonly Stopwatch clock = Stopwatch.StartNew();
-        static long onlineSince_ms = -1, madeBefore, reset, lastNCleared, drawn = -2;   // (-2: the burst rate is written at the start)
+        static long onlineSince_ms = -1, madeBefore, pulseBefore, reset, lastNCleared, drawn = -2;   // (-2: the burst rate is written at the start)
         static uint burstRate_ppm;
 
         static long Made { get { return madeBefore + (onlineSince_ms < 0 ? 0 : (clock.ElapsedMilliseconds - onlineSince_ms) / Interval_ms); } }
@@ -29,7 +29,7 @@ namespace LaneRT
         public static void GoOnline(bool online)
         {
             if (online == onlineSince_ms >= 0) return;
-            if (!online) madeBefore = Made;
+            if (!online) { pulseBefore = Pulse; madeBefore = Made; }   // (the belt stops where it is)
             onlineSince_ms = online ? clock.ElapsedMilliseconds - Interval_ms + 1 : -1;
         }
 
@@ -39,10 +39,12 @@ namespace LaneRT
         // the count's quadrature phases, and the part-present eye PDE(0) (input 3) sees each part for its first PartPulses pulses.
         const int EncoderPulsesPerPart = 50, PartPulses = 20;
 
+        static long Pulse { get { return onlineSince_ms >= 0 ? (clock.ElapsedMilliseconds - onlineSince_ms) % Interval_ms * EncoderPulsesPerPart / Interval_ms : pulseBefore; } }
+
         public static byte[] InputOutputStates()
         {
             bool online = onlineSince_ms >= 0;
-            long pulse = online ? (clock.ElapsedMilliseconds - onlineSince_ms) % Interval_ms * EncoderPulsesPerPart / Interval_ms : 0;
+            long pulse = Pulse;
             uint count = unchecked((uint)(Made * EncoderPulsesPerPart + pulse));
             uint inputs = (count + 1) / 2 % 2 | count / 2 % 2 << 1 | (online && pulse < PartPulses ? 1u << 3 : 0);
             var states = new byte[22];
@@ -179,7 +181,7 @@ namespace LaneRT
         // picture each pass of the loop (SaveNext). The save reports its count and its end for the lane's task that the
         // request names (BackgroundProgressInfo), in the lane's block "Background Progress <lane>" (where the lane made it):
         // the task's slot (ID % 64, four ints: ID, count, state, cancel request) takes the count and the state (1 running,
-        // 4 cancelled, 6 completed); the lane's cancel request (1) ends the save.
+        // 4 cancelled, 5 failed: the folder takes no picture, 6 completed); the lane's cancel request (1) ends the save.
         static long defectsCleared;
 
         public static void ClearDefectImages(int lane)
@@ -198,7 +200,6 @@ namespace LaneRT
         {
             var save = new Save { Sensor = BitConverter.ToInt32(request, 4), Folder = Text(request, 1608, 2048), Name = Text(request, 5704, 100), Task = BitConverter.ToInt32(request, 5904) };
             bool defects = BitConverter.ToInt32(request, 1604) == 1;   // SaveSet.LatestDefects
-            Directory.CreateDirectory(save.Folder);
             long made = Made;   // (parts keep coming while it saves)
             for (long part = made - 1; part >= (defects ? defectsCleared : Math.Max(0, made - 100)) && save.Parts.Count < 100; part--)
                 if (!defects || Flaw(part, save.Sensor)) save.Parts.Enqueue(part);
@@ -213,13 +214,14 @@ namespace LaneRT
             {
                 int[] slot = ProgressSlot(lane, save.Task);
                 bool cancelled = slot != null && slot[3] == 1;
+                bool failed = false;
                 if (!cancelled && save.Parts.Count > 0)
                 {
-                    SavePicture(save.Parts.Dequeue(), save.Sensor, save.Folder, save.Name);
-                    save.Saved++;
+                    failed = !SavePicture(save.Parts.Dequeue(), save.Sensor, save.Folder, save.Name);
+                    if (!failed) save.Saved++;
                 }
-                bool ended = cancelled || save.Parts.Count == 0;
-                Report(lane, save, ended ? (cancelled ? 4 : 6) : 1);
+                bool ended = cancelled || failed || save.Parts.Count == 0;
+                Report(lane, save, ended ? (cancelled ? 4 : failed ? 5 : 6) : 1);
                 if (ended) saves.Remove(save);
             }
         }
@@ -253,7 +255,8 @@ namespace LaneRT
                 WriteAt(ProgressBlock(lane), 16 * (save.Task % 64) + 4, BitConverter.GetBytes(save.Saved), BitConverter.GetBytes(state));
         }
 
-        static void SavePicture(long part, int sensor, string folder, string name)
+        /// <summary>False when the folder takes no picture (the save ends with an error).</summary>
+        static bool SavePicture(long part, int sensor, string folder, string name)
         {
             byte[] pixels = Picture(part, sensor)[1];
             using (var bitmap = new Bitmap(160, 120, PixelFormat.Format24bppRgb))
@@ -264,16 +267,22 @@ namespace LaneRT
                 // (through a file stream: Lane_GUI's backslash folders reach GDI+ only as MONO_IOMAP maps them;
                 // written whole under another name first, so that no reader sees a half-written picture)
                 string path = Path.Combine(folder, name + part.ToString("D3") + ".bmp");
-                using (FileStream file = File.Create(path + ".part"))
-                    bitmap.Save(file, ImageFormat.Bmp);
-                File.Delete(path);
-                File.Move(path + ".part", path);
+                try
+                {
+                    Directory.CreateDirectory(folder);
+                    using (FileStream file = File.Create(path + ".part"))
+                        bitmap.Save(file, ImageFormat.Bmp);
+                    File.Delete(path);
+                    File.Move(path + ".part", path);
+                }
+                catch (Exception x) when (x is ArgumentException || x is IOException || x is UnauthorizedAccessException || x is NotSupportedException) { return false; }
             }
+            return true;
         }
 
         // RemoteCommands' ConfigureImageAutoSave (Auto-Save Images' Start and Stop): the sensor's pictures of the parts made
         // from Start on, at most the quantity asked, saved into the folder as root [+ date and time] + part number (.bmp)
-        // as the lane's next messages come (SaveAutoSaved).
+        // as the lane's next messages come (SaveAutoSaved); a folder that takes no picture stops it.
         static string[] autoSave;
         static long autoSaveFrom, autoSaved;
 
@@ -303,8 +312,9 @@ namespace LaneRT
         public static void SaveAutoSaved()
         {
             if (autoSave == null) return;
-            for (; autoSaved < Made && autoSaved < autoSaveFrom + int.Parse(autoSave[4]); autoSaved++)
-                SavePicture(autoSaved, int.Parse(autoSave[0]), autoSave[3], autoSave[5] + (autoSave[6] == "0" ? DateTime.Now.ToString("_yyyyMMdd_HHmmss_") : ""));   // 0: FilenameIncludesDateTime
+            for (; autoSave != null && autoSaved < Made && autoSaved < autoSaveFrom + int.Parse(autoSave[4]); autoSaved++)
+                if (!SavePicture(autoSaved, int.Parse(autoSave[0]), autoSave[3], autoSave[5] + (autoSave[6] == "0" ? DateTime.Now.ToString("_yyyyMMdd_HHmmss_") : "")))   // 0: FilenameIncludesDateTime
+                    autoSave = null;   // the folder takes no picture: the auto-save stops
         }
 
         static string Text(byte[] bytes, int at, int chars)

@@ -210,7 +210,7 @@ namespace Intellispec.Tests
         }
 
         // The name box of Lane_GUI's report and picture dialogs: a click opens the keyboard on the text the box shows,
-        // each key touched shows there at once, and Enter makes the name typed the box's own; Escape closes it, the name as it was.
+        // each key touched or typed shows there at once, and Enter makes the name typed the box's own; Escape closes it, the name as it was.
         [Fact]
         public void TheNameBoxShowsEachKeyAsItIsTyped()
         {
@@ -238,7 +238,7 @@ namespace Intellispec.Tests
                     {
                         touch(65 + 104 + 5 * 72 + 36, 25 + 2 * 72 + 36);   // h
                         string afterH = shown.Text;
-                        touch(29 + 104 + 7 * 72 + 36, 25 + 72 + 36);       // i
+                        typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(keyboard, new object[] { new KeyPressEventArgs('i') });   // i, on the computer's keys
                         if (afterH != "h" || shown.Text != "hi") failure = afterH + " / " + shown.Text;
                     }
                     else if (!escaped)

@@ -84,7 +84,7 @@ namespace Misc.Intellispec
         public string Name { get { return m_name; } }
         public UserID ID { get { return m_id; } }
 
-        public static readonly User SelmerixTech = BuiltIn(BuiltInUsers.SelmerixTech);
+        public static readonly User SelmerixTech = new User("Selmerix Tech", (UserID)BuiltInUsers.SelmerixTech);   // (the name Users.FindUser knows it by)
         public static readonly User NoUser = new User("", (UserID)BuiltInUsers.NoUser); // (nameless: the login control offers "Log In")
         public static readonly User AutoLearn = BuiltIn(BuiltInUsers.AutoLearn);
         public static readonly User ExtendedIO = BuiltIn(BuiltInUsers.ExtendedIO);
