@@ -152,6 +152,11 @@ namespace Selmerix.Localization
         public static class Running
         {
             public static readonly StrID_F DefectDB = new StrID_F(1109, 0, 1);
+            public static readonly StrID_F BackgroundProgress = new StrID_F(3972, 0, 1);
+        }
+        public static class Paused
+        {
+            public static readonly StrID_F BackgroundProgress = new StrID_F(3974, 0, 1);
         }
         public static class Never
         {
@@ -188,7 +193,7 @@ namespace Selmerix.Localization
         }
         public static class Finished
         {
-            public static readonly StrID_F Dflt = new StrID_F(1473, 0);
+            public static readonly StrID_F Dflt = new StrID_F(1711, 0);
         }
         public static class Mass_Sensor_Configuration
         {
@@ -720,11 +725,11 @@ namespace Selmerix.Localization
         }
         public static class R0
         {
-            public static readonly StrID_F Dflt = new StrID_F(1602, 1);
+            public static readonly StrID_F Dflt = new StrID_F(7023, 1);
         }
         public static class Part_Tracker_R0
         {
-            public static readonly StrID_F Dflt = new StrID_F(1603, 1);
+            public static readonly StrID_F Dflt = new StrID_F(7024, 1);
         }
         public static class Mass_R0
         {
@@ -1158,7 +1163,7 @@ namespace Selmerix.Localization
         }
         public static class Hardware_R0_
         {
-            public static readonly StrID_F Dflt = new StrID_F(1711, 1);
+            public static readonly StrID_F Dflt = new StrID_F(7025, 1);
         }
         public static class Time_Stamp
         {
@@ -1244,11 +1249,11 @@ namespace Selmerix.Localization
         }
         public static class Cancelling_
         {
-            public static readonly StrID_F Dflt = new StrID_F(1732, 0);
+            public static readonly StrID_F Dflt = new StrID_F(1602, 0);
         }
         public static class Cancelled
         {
-            public static readonly StrID_F Dflt = new StrID_F(1733, 0);
+            public static readonly StrID_F Dflt = new StrID_F(1603, 0);
         }
         public static class Do_you_really_want_to_exit_
         {
