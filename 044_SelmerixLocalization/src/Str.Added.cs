@@ -135,6 +135,7 @@ namespace Selmerix.Localization
         public static readonly StrID_F DS_Settings_Category = new StrID_F(2709, 0);
         public static readonly StrID_F DS_Settings_Category_Settings = new StrID_F(2710, 0);
         public static readonly StrID_F Select_Inspection = new StrID_F(2711, 0);
+        public static readonly StrID_F Select_Inspection_FeatureRegistration = new StrID_F(2531, 0, 1);
         public static readonly StrID_S Advanced_Settings_ = new StrID_S(2713, 0);
         public static readonly StrID_F Class_LimitsLib__LimitStatus__Category = new StrID_F(2715, 0);
         public static readonly StrID_F Class_LimitsLib__LimitStatus__Category_Dflt = new StrID_F(2716, 0);
@@ -307,7 +308,7 @@ namespace Selmerix.Localization
         }
         public static class Assign_Lighting_Controller
         {
-            public static readonly StrID_F Dflt = new StrID_F(1501, 0);
+            public static readonly StrID_F Dflt = new StrID_F(7026, 0);
         }
         public static class Assign_Mass_Sensor
         {
@@ -1789,6 +1790,7 @@ namespace Selmerix.Localization
         public static class Diagnostics
         {
             public static readonly StrID_F Dflt = new StrID_F(1868, 0);
+            public static readonly StrID_F Category = new StrID_F(1501, 0);
         }
         public static class Debugging
         {
@@ -2275,9 +2277,13 @@ namespace Selmerix.Localization
         {
             public static readonly StrID_F Dflt = new StrID_F(2027, 0);
         }
+        public static class Training
+        {
+            public static readonly StrID_F Dflt = new StrID_F(2028, 0);
+        }
         public static class Mass_Controller_Error_on_Sensor_R0_on_Lane_R1_Error_code_eq_R2_R3_
         {
-            public static readonly StrID_S Dflt = new StrID_S(2028, 4);
+            public static readonly StrID_S Dflt = new StrID_S(7027, 4);
         }
         public static class Backlight_on_sensor_R0_on_Lane_R1_is_too_low_
         {
@@ -4228,7 +4234,7 @@ namespace Selmerix.Localization
         }
         public static class Check_Feature_Area
         {
-            public static readonly StrID_F FeatureRegistration = new StrID_F(2531, 0, 1);
+            public static readonly StrID_F FeatureRegistration = new StrID_F(7028, 0, 1);
         }
         public static class Allowed_Area
         {
