@@ -5,12 +5,13 @@ namespace Selmerix.Localization
     static partial class IdInitializer
     {
         /// <summary>
-        /// Registers every id that Str declares (each StrID field of its nested classes), so
+        /// Registers every id that Str and Term declare (each StrID field of their nested classes), so
         /// StrID.GetLocalized finds them by number and context.
         /// </summary>
         internal static void RegisterAll()
         {
             RegisterFieldsOf(typeof(Str));
+            RegisterFieldsOf(typeof(Term));
         }
 
         private static void RegisterFieldsOf(System.Type type)

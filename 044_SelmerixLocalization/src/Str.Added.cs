@@ -136,6 +136,8 @@ namespace Selmerix.Localization
         public static readonly StrID_F DS_Settings_Category_Settings = new StrID_F(2710, 0);
         public static readonly StrID_F Select_Inspection = new StrID_F(2711, 0);
         public static readonly StrID_F Select_Inspection_FeatureRegistration = new StrID_F(2531, 0, 1);
+        public static readonly StrID_F Advanced_Settings_Inspection = new StrID_F(3745, 0);
+        public static readonly StrID_F Select_Angle_Button = new StrID_F(3955, 0);
         public static readonly StrID_S Advanced_Settings_ = new StrID_S(2713, 0);
         public static readonly StrID_F Class_LimitsLib__LimitStatus__Category = new StrID_F(2715, 0);
         public static readonly StrID_F Class_LimitsLib__LimitStatus__Category_Dflt = new StrID_F(2716, 0);
@@ -165,6 +167,7 @@ namespace Selmerix.Localization
         }
         public static class All
         {
+            public static readonly StrID_F MPFilter = new StrID_F(2086, 0, 1);
             public static readonly StrID_F Groups = new StrID_F(1466, 0, 1);
             public static readonly StrID_F Sensor = new StrID_F(1466, 0, 2);
         }
@@ -573,6 +576,7 @@ namespace Selmerix.Localization
         }
         public static class System
         {
+            public static readonly StrID_F ContentTypeMain = new StrID_F(5609, 0, 1);
             public static readonly StrID_F Discovery = new StrID_F(1566, 0, 1);
             public static readonly StrID_F Lane = new StrID_F(1566, 0, 2);
             public static readonly StrID_F ContentType = new StrID_F(1566, 0, 3);
@@ -902,6 +906,7 @@ namespace Selmerix.Localization
         }
         public static class Calibration
         {
+            public static readonly StrID_F ScaleCalibration = new StrID_F(2372, 0, 1);
             public static readonly StrID_F Camera = new StrID_F(1647, 0, 1);
             public static readonly StrID_F MultiZonePartTracking = new StrID_F(1647, 0, 2);
         }
@@ -1242,6 +1247,7 @@ namespace Selmerix.Localization
         }
         public static class R0_x_R1
         {
+            public static readonly StrID_F RegionSize = new StrID_F(3879, 2, 1);
             public static readonly StrID_F RectangularDimension = new StrID_F(1730, 2, 1);
         }
         public static class Cancel
@@ -1938,6 +1944,7 @@ namespace Selmerix.Localization
         }
         public static class Show
         {
+            public static readonly StrID_F TemplateSource = new StrID_F(2019, 0);
             public static readonly StrID_F ListCaption = new StrID_F(1911, 0, 1);
         }
         public static class Sigma
@@ -2357,6 +2364,7 @@ namespace Selmerix.Localization
         }
         public static class Default
         {
+            public static readonly StrID_F MissedPacketsMode = new StrID_F(3020, 0, 1);
             public static readonly StrID_F Dflt = new StrID_F(2048, 0);
         }
         public static class Exception_Threshold_missed_packets_
@@ -2892,6 +2900,7 @@ namespace Selmerix.Localization
         }
         public static class Search_Settings
         {
+            public static readonly StrID_F FinishLocation = new StrID_F(3198, 0);
             public static readonly StrID_F Dflt = new StrID_F(2217, 0);
         }
         public static class Area_Largest_Feature_
@@ -3292,6 +3301,7 @@ namespace Selmerix.Localization
         }
         public static class Delta_E
         {
+            public static readonly StrID_F Category = new StrID_F(5639, 0, 1);
             public static readonly StrID_F CIE = new StrID_F(2311, 0, 1);
         }
         public static class Template_Region_Size
@@ -3797,6 +3807,7 @@ namespace Selmerix.Localization
         }
         public static class Learn_Calibration
         {
+            public static readonly StrID_F CrossSection = new StrID_F(3298, 0);
             public static readonly StrID_F Dflt = new StrID_F(2430, 0);
         }
         public static class Click_to_automatically_determine_the_scale_factor_which_converts_the_value_to_the_desired_units_
@@ -4047,6 +4058,7 @@ namespace Selmerix.Localization
         }
         public static class Learn
         {
+            public static readonly StrID_F Button = new StrID_F(3383, 0);
             public static readonly StrID_F Dflt = new StrID_F(2487, 0);
         }
         public static class Learns_the_nominal_color_or_gray_scale_distribution_
@@ -4055,6 +4067,7 @@ namespace Selmerix.Localization
         }
         public static class Learn_More
         {
+            public static readonly StrID_F Button = new StrID_F(3365, 0);
             public static readonly StrID_F Dflt = new StrID_F(2489, 0);
         }
         public static class Learns_additional_parts_for_the_nominal_color_or_gray_scale_distribution_
@@ -4234,6 +4247,7 @@ namespace Selmerix.Localization
         }
         public static class Check_Feature_Area
         {
+            public static readonly StrID_F AreaCheck = new StrID_F(3439, 0, 1);
             public static readonly StrID_F FeatureRegistration = new StrID_F(7028, 0, 1);
         }
         public static class Allowed_Area
@@ -4333,6 +4347,7 @@ namespace Selmerix.Localization
         }
         public static class Check_Consistency
         {
+            public static readonly StrID_F Inspection = new StrID_F(3718, 0, 1);
             public static readonly StrID_F Label = new StrID_F(2552, 0, 1);
         }
         public static class Enable_to_check_for_label_consistency_defects_such_as_a_mismatched_label_
@@ -4567,6 +4582,7 @@ namespace Selmerix.Localization
         }
         public static class Check_Scale
         {
+            public static readonly StrID_F Inspection = new StrID_F(3647, 0);
             public static readonly StrID_F Dflt = new StrID_F(2600, 0);
         }
         public static class Inner_Rectangle
@@ -4649,6 +4665,7 @@ namespace Selmerix.Localization
         }
         public static class Save_Calibration
         {
+            public static readonly StrID_F CrossSection = new StrID_F(3810, 0);
             public static readonly StrID_F Dflt = new StrID_F(2621, 0);
         }
         public static class Enable_this_option_to_perform_checks_on_the_relative_size_minus_adjustment_between_inspected_and_template_
@@ -4666,7 +4683,7 @@ namespace Selmerix.Localization
         {
             public static class much_will_be_eliminated_marked_in_red_A_value_of_R0_accepts_only_vertices_that_lie_on_a_perfect_line_
             {
-                public static readonly StrID_S a_value_of_R1_accepts_all_vertices_ = new StrID_S(2630, 1, 1);
+                public static readonly StrID_S a_value_of_R1_accepts_all_vertices_ = new StrID_S(2630, 2, 1);
             }
         }
         public static class Enable_R0_to_display_the_edges_in_the_overlay_
@@ -4950,6 +4967,7 @@ namespace Selmerix.Localization
         }
         public static class Setup
         {
+            public static readonly StrID_F Inspection = new StrID_F(3789, 0);
             public static readonly StrID_F Dflt = new StrID_F(2922, 0);
         }
         public static class Calibration_Calibration
@@ -4970,6 +4988,7 @@ namespace Selmerix.Localization
         }
         public static class Template
         {
+            public static readonly StrID_F Inspection = new StrID_F(3254, 0, 1);
             public static readonly StrID_F TemplateMatch = new StrID_F(2721, 0, 1);
         }
         public static class Main_Mask
@@ -5757,5 +5776,89 @@ namespace Selmerix.Localization
         public static class Keep_the_difference_between_inner_and_outer_tolerance_ { public static readonly StrID_S ToleranceLimits = new StrID_S(7020, 0, 1); }
         public static class Select_whether_tolerances_are_symmetric_such_as_50_plus_minus_1_or_independent_such_as_50_plus_1_minus_3_ { public static readonly StrID_S ToleranceLimits = new StrID_S(7021, 0, 1); }
         public static class Indicates_that_this_is_to_be_used_as_the_initial_RetroSpec_parameter_when_opening_the_editor_ { public static readonly StrID_S Dflt = new StrID_S(7022, 0); }
+        public static class Start_Point
+        {
+            public static readonly StrID_F Dflt = new StrID_F(2169, 0);
+        }
+        public static class Independent_Tolerances
+        {
+            public static readonly StrID_F ToleranceSymmetry = new StrID_F(3065, 0, 1);
+        }
+        public static class Positive_and_negative_tolerance_can_vary_independently_
+        {
+            public static readonly StrID_S ToleranceSymmetry = new StrID_S(3066, 0, 1);
+        }
+        public static class Symmetric_Tolerances
+        {
+            public static readonly StrID_F ToleranceSymmetry = new StrID_F(3067, 0, 1);
+        }
+        public static class The_tolerances_have_the_same_magnitude_
+        {
+            public static readonly StrID_S ToleranceSymmetry = new StrID_S(3068, 0, 1);
+        }
+        public static class Settings
+        {
+            public static readonly StrID_F Inspection = new StrID_F(3253, 0, 1);
+        }
+        public static class Calibrate_On_Part
+        {
+            public static readonly StrID_F Dflt = new StrID_F(3305, 0);
+        }
+        public static class Calibrate_On_Set_A
+        {
+            public static readonly StrID_F Dflt = new StrID_F(3307, 0);
+        }
+        public static class Target_Circle_Setup
+        {
+            public static readonly StrID_F Dflt = new StrID_F(3737, 0);
+        }
+        public static class Cross_Section_Check
+        {
+            public static readonly StrID_F Dflt = new StrID_F(3741, 0);
+        }
+        public static class Area_Check
+        {
+            public static readonly StrID_F Dflt = new StrID_F(3742, 0);
+        }
+        public static class Angle_Check
+        {
+            public static readonly StrID_F Dflt = new StrID_F(3743, 0);
+        }
+        public static class Area_Settings
+        {
+            public static readonly StrID_F Dflt = new StrID_F(3746, 0);
+        }
+        public static class Reject_Limits
+        {
+            public static readonly StrID_F Dflt = new StrID_F(3747, 0);
+        }
+        public static class Finish_Settings
+        {
+            public static readonly StrID_F Dflt = new StrID_F(3795, 0);
+        }
+        public static class Corner_Settings
+        {
+            public static readonly StrID_F Dflt = new StrID_F(3796, 0);
+        }
+        public static class Get_Region
+        {
+            public static readonly StrID_F Dflt = new StrID_F(3801, 0);
+        }
+        public static class Optimize
+        {
+            public static readonly StrID_F Dflt = new StrID_F(3807, 0);
+        }
+        public static class Moves_the_vertices_away_from_or_toward_to_the_polygon_center_by_an_amount_proportional_to_the_distance_of_the_vertex_farthest_away_from_the_center_This_distorts_the_shape_less_than_R0_in_particular_for_close_to_circular_shapes_
+        {
+            public static readonly StrID_S Dflt = new StrID_S(3949, 1);
+        }
+        public static class Moves_the_vertices_away_from_the_polygon_center_a_given_offset_this_distorts_the_shape_and_is_used_for_mirrored_or_repeated_shapes_
+        {
+            public static readonly StrID_S Dflt = new StrID_S(3950, 0);
+        }
+        public static class Select_Center
+        {
+            public static readonly StrID_F Dflt = new StrID_F(3956, 0);
+        }
     }
 }

@@ -468,6 +468,7 @@ namespace Selmerix.Localization {
             public static readonly StrID_F Assignment = new StrID_F(1121, 0, 3);
         }
         public static class OK {
+            public static readonly StrID_F AccessStatus = new StrID_F(1122, 0, 1);
             public static readonly StrID_F Dflt = new StrID_F(1122, 0);
         }
         public static class Measure_ROI_s_ {

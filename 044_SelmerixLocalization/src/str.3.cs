@@ -561,9 +561,11 @@ namespace Selmerix.Localization {
       public static readonly StrID_S Dflt = new StrID_S(4392, 1);
     }
     public static class Permission_Denied {
+      public static readonly StrID_F AccessStatus = new StrID_F(4393, 0, 2);
       public static readonly StrID_F OperatingSystem = new StrID_F(4393, 0, 1);
     }
     public static class Registry_Key_not_Found {
+      public static readonly StrID_F AccessStatus = new StrID_F(4394, 0, 1);
       public static readonly StrID_F Dflt = new StrID_F(4394, 0);
     }
     /// <summary>
@@ -573,12 +575,15 @@ namespace Selmerix.Localization {
       public static readonly StrID_S Dflt = new StrID_S(4395, 1);
     }
     public static class Log_file_could_not_be_opened_ {
+      public static readonly StrID_S CopyStatus = new StrID_S(4396, 0, 1);
       public static readonly StrID_S Dflt = new StrID_S(4396, 0);
     }
     public static class Log_file_is_corrupted_ {
+      public static readonly StrID_S CopyStatus = new StrID_S(4397, 0, 1);
       public static readonly StrID_S Dflt = new StrID_S(4397, 0);
     }
     public static class Log_file_could_not_be_deleted_ {
+      public static readonly StrID_S CopyStatus = new StrID_S(4398, 0, 1);
       public static readonly StrID_S Dflt = new StrID_S(4398, 0);
     }
     public static class Defect_Writing {

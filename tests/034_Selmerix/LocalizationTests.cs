@@ -91,7 +91,7 @@ namespace Intellispec.Tests
         {
             WithTexts(() =>
             {
-                Assert.Equal("Alarm level 12.5 %", Msg.F(Str.Alarm_level_R0_percent_.Dflt, 12.5).ToTranslatedString());
+                Assert.Equal("Alarm level 12.500%", Msg.F(Str.Alarm_level_R0_percent_.Dflt, 12.5).ToTranslatedString());
                 Assert.Equal("Setting default printer to Lab failed.",
                     Msg.S(Str.Setting_default_printer_to_R0_failed_.Dflt, (Name)"Lab").ToTranslatedString());
 
@@ -101,7 +101,32 @@ namespace Intellispec.Tests
                 Assert.Equal("Setting default printer to Lab failed.",
                     Msg.S(Str.Setting_default_printer_to_R0_failed_.Dflt, (Name)"Lab").ToTranslatedString());
                 // The log keeps English whatever the language.
-                Assert.Equal("Alarm level 12.5 %", Msg.F(Str.Alarm_level_R0_percent_.Dflt, 12.5).ToEnglishString());
+                Assert.Equal("Alarm level 12.500%", Msg.F(Str.Alarm_level_R0_percent_.Dflt, 12.5).ToEnglishString());
+            });
+        }
+
+        // The categories, descriptions, display names and buttons that the code names by id (its attributes'
+        // MsgInfo) show their text: each id is declared and in the table, with the placeholders it is given.
+        [Fact]
+        public void EveryIdThatAnAttributeNamesShowsItsText()
+        {
+            WithTexts(() =>
+            {
+                var wrong = new List<string>();
+                const BindingFlags all = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static | BindingFlags.DeclaredOnly;
+                foreach (Type type in typeof(Str).Assembly.GetTypes())
+                    foreach (MemberInfo member in new MemberInfo[] { type }.Concat(type.GetMembers(all)))
+                        foreach (object attribute in member.GetCustomAttributes(false))
+                        {
+                            FieldInfo field = attribute.GetType().GetField("_MsgInfo");
+                            PropertyInfo property = attribute.GetType().GetProperty("_MsgInfo");
+                            var info = (MsgInfo)(field != null ? field.GetValue(attribute) : property != null ? property.GetValue(attribute, null) : null);
+                            if (info == null || info._ID < 0) continue;
+                            string shown = info.GetDisplayString();
+                            if (StrID.GetLocalized(info._ID, info._ContextID) == null || shown.Contains("ERROR") || shown.Contains("Error:"))
+                                wrong.Add(info._ID + "-" + info._ContextID + " " + info._SrcInfo + ": " + shown);
+                        }
+                Assert.Empty(wrong);
             });
         }
 
@@ -125,7 +150,7 @@ namespace Intellispec.Tests
                     Assert.Null(err);
                     return Log.parseLogType(l[0]) + ": " + msg.ToEnglishString();
                 }).ToList();
-                Assert.Equal(new[] { "Warning: Alarm level 12.5 %", "InternalError: Camera 2 lost 17 frames" }, read);
+                Assert.Equal(new[] { "Warning: Alarm level 12.500%", "InternalError: Camera 2 lost 17 frames" }, read);
             });
         }
 
