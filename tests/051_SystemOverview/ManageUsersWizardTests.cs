@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using GUIElementsLib;
@@ -73,7 +74,7 @@ namespace Intellispec.Tests
 
         // Alice adds Bob through the wizard's buttons, as the overview's Manage Users opens it: her own name is
         // refused, Bob with a password, skipping the fingerprint, is saved with OK (a user with that password);
-        // then she removes him again (he is gone from the users and the database).
+        // then the list shows the users by name and she removes him again (he is gone from the users and the database).
         [Fact]
         public void AddRefuseAndRemoveAUser()
         {
@@ -107,6 +108,7 @@ namespace Intellispec.Tests
             {
                 wizard.Show();
                 ComboBox users = Field<ComboBox>(wizard, "cmbUsers");
+                Assert.Equal(new[] { "Alice", "Bob", "Selmerix Tech" }, users.Items.Cast<object>().Select(users.GetItemText));
                 foreach (object item in users.Items)
                     if (item is User u && u.Name == "Bob") users.SelectedItem = item;
                 Press(wizard, Field<Control>(wizard, "btnRemoveUser"));

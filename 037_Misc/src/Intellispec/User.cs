@@ -124,6 +124,6 @@ namespace Misc.Intellispec
         /// <summary>True for the built-in accounts (negative ids), which can't be removed.</summary>
         public bool IsBuiltIn() { return m_id.ID < 0; }
 
-        public override string ToString() { return m_name + "[" + m_id + "]"; }
+        public override string ToString() { return m_name; }   // (the users' lists show it: 051 FormManageUsersWizard, 038 ucUserPermissions)
     }
 }
