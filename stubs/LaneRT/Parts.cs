@@ -24,13 +24,15 @@ namespace LaneRT
         static long onlineSince_ms = -1, madeBefore, pulseBefore, reset, lastNCleared, drawn = -2;   // (-2: the burst rate is written at the start)
         static uint burstRate_ppm;
 
-        static long Made { get { return madeBefore + (onlineSince_ms < 0 ? 0 : (clock.ElapsedMilliseconds - onlineSince_ms) / Interval_ms); } }
+        static long Made { get { return MadeAt(clock.ElapsedMilliseconds); } }
+        static long MadeAt(long ms) { return madeBefore + (onlineSince_ms < 0 ? 0 : (ms - onlineSince_ms) / Interval_ms); }
 
         public static void GoOnline(bool online)
         {
             if (online == onlineSince_ms >= 0) return;
-            if (!online) { pulseBefore = Pulse; madeBefore = Made; }   // (the belt stops where it is)
-            onlineSince_ms = online ? clock.ElapsedMilliseconds - Interval_ms + 1 : -1;
+            long now = clock.ElapsedMilliseconds;   // (read once: the pulse and the part of one moment)
+            if (!online) { pulseBefore = PulseAt(now); madeBefore = MadeAt(now); }   // (the belt stops where it is)
+            onlineSince_ms = online ? now - Interval_ms + 1 : -1;
         }
 
         // PartTrackerCommands' GetInputs, InputOutputStates (packed): Outputs0, BoardTemperature, TimeStamp, Inputs0, EncoderCount,
@@ -39,16 +41,17 @@ namespace LaneRT
         // the count's quadrature phases, and the part-present eye PDE(0) (input 3) sees each part for its first PartPulses pulses.
         const int EncoderPulsesPerPart = 50, PartPulses = 20;
 
-        static long Pulse { get { return onlineSince_ms >= 0 ? (clock.ElapsedMilliseconds - onlineSince_ms) % Interval_ms * EncoderPulsesPerPart / Interval_ms : pulseBefore; } }
+        static long PulseAt(long ms) { return onlineSince_ms >= 0 ? (ms - onlineSince_ms) % Interval_ms * EncoderPulsesPerPart / Interval_ms : pulseBefore; }
 
         public static byte[] InputOutputStates()
         {
             bool online = onlineSince_ms >= 0;
-            long pulse = Pulse;
-            uint count = unchecked((uint)(Made * EncoderPulsesPerPart + pulse));
+            long now = clock.ElapsedMilliseconds;   // (read once: the pulse and the part of one moment, so the count never steps back)
+            long pulse = PulseAt(now);
+            uint count = unchecked((uint)(MadeAt(now) * EncoderPulsesPerPart + pulse));
             uint inputs = (count + 1) / 2 % 2 | count / 2 % 2 << 1 | (online && pulse < PartPulses ? 1u << 3 : 0);
             var states = new byte[22];
-            BitConverter.GetBytes(unchecked((uint)clock.ElapsedMilliseconds + 1)).CopyTo(states, 6);   // (a time stamp, not 0: the tracker answered)
+            BitConverter.GetBytes(unchecked((uint)now + 1)).CopyTo(states, 6);   // (a time stamp, not 0: the tracker answered)
             BitConverter.GetBytes(inputs).CopyTo(states, 10);
             BitConverter.GetBytes(count).CopyTo(states, 14);
             BitConverter.GetBytes((ushort)(online ? EncoderPulsesPerPart * 1000 / Interval_ms : 0)).CopyTo(states, 18);
