@@ -94,9 +94,9 @@ namespace Lane_GUI
             m_config.DataColumns = (SPCColumns)columns;
             foreach (KeyValuePair<int, CheckBox> machinePart in m_machineParts)
                 m_config.SetIsReportingOnMachinePart((MPJoseIndex)machinePart.Key, machinePart.Value.Checked);
-            m_config.LastNSize = (int)m_lastN.Value;
-            m_config.PrintFontSize = (float)m_fontSize.Value;
-            m_config.TextMaxWidth_chars = (int)m_textWidth.Value;
+            m_config.LastNSize = frmMachinePartCorrelation.Number(m_lastN);
+            m_config.PrintFontSize = frmMachinePartCorrelation.Number(m_fontSize);
+            m_config.TextMaxWidth_chars = frmMachinePartCorrelation.Number(m_textWidth);
             m_config.PrintColumnSeparator = (ReportColumnSeparator)m_printSeparator.SelectedItem;
             m_config.TextColumnSeparator = (ReportColumnSeparator)m_textSeparator.SelectedItem;
             LaneConfiguration.Instance().Save();

@@ -103,8 +103,8 @@ namespace Lane_GUI
                         c.Schedule.OutputType = (ReportOutputTypes)c.OutputType.SelectedItem;
                     c.Schedule.Filename = c.Filename.Text;
                     c.Schedule.KeepFilename = c.KeepFilename.Checked;
-                    c.Schedule.ReferenceTime_min = (int)c.ReferenceTime_min.Value;
-                    c.Schedule.Interval_min = (int)c.Interval_min.Value;
+                    c.Schedule.ReferenceTime_min = frmMachinePartCorrelation.Number(c.ReferenceTime_min);
+                    c.Schedule.Interval_min = frmMachinePartCorrelation.Number(c.Interval_min);
                     c.Schedule.PrintOnChangeover = c.OnChangeover.Checked;
                     c.Schedule.PrintOnClearStatistics = c.OnClearStatistics.Checked;
                     c.Schedule.PrintOnShutdown = c.OnShutdown.Checked;

@@ -52,7 +52,7 @@ namespace Lane_GUI
             string path = new IntellispecResources.LocalizedDocumentFinder().FindManual(whichManual, language, out alternative);
             if (string.IsNullOrEmpty(path) || !(File.Exists(path) || Directory.Exists(path)))
             {
-                PMessageBox.Show(Msg.L("@The manual '{0}' was not found.", whichManual.ToString()), MessageBoxIcon.Error);
+                PMessageBox.Show(Msg.L("@The manual '{0}' was not found.", Misc.Enumerations.EnumGUITools.EnumGetItemDisplayName(whichManual)), MessageBoxIcon.Error);
                 return;
             }
             Process.Start(path);

@@ -147,9 +147,15 @@ namespace Intellispec.Tests
         // that thread (a dialog it fails on is closed).
         static void Press(string handler, Action<Form> answer)
         {
+            Press(() => typeof(frmLane).GetMethod(handler, Private).Invoke(Window, new object[] { null, EventArgs.Empty }), answer);
+        }
+
+        // ... or does what press does there.
+        static void Press(Action press, Action<Form> answer)
+        {
             frmLane lane = Window;
             var seen = new HashSet<Form>();
-            IAsyncResult done = lane.BeginInvoke(new Action(() => typeof(frmLane).GetMethod(handler, Private).Invoke(lane, new object[] { null, EventArgs.Empty })));
+            IAsyncResult done = lane.BeginInvoke(press);
             while (!done.IsCompleted)
             {
                 Thread.Sleep(200);
@@ -206,6 +212,64 @@ namespace Intellispec.Tests
             Assert.True(saved.Load(Lane));
             ScheduleSettings summary = saved.ScheduleConfiguration.LaneSummaryReportSettings;
             return summary.Enable + " " + summary.OutputType + " " + summary.Filename;
+        }
+
+        // A number typed into the box again after the box was left once (its text, as typing leaves it).
+        static void Retype(NumericUpDown box, string first, string then)
+        {
+            box.Text = first;
+            box.Value.ToString();   // (as leaving the box takes its text)
+            box.Text = then;
+        }
+
+        // Schedule Reports (the lane details' time of day and interval) and SPC Report Configuration (last N, font
+        // size): numbers typed again after their box was left; OK saves them so in the lane's file.
+        static string RetypedNumbers()
+        {
+            Press("Event_tsmiScheduleReports_Click", form =>
+            {
+                foreach (object c in (IList)F(form, "m_schedules"))
+                    if (((ScheduleSettings)F(c, "Schedule")).WhichReport == ReportTypes.LaneDetails)
+                    {
+                        Retype((NumericUpDown)F(c, "ReferenceTime_min"), "30", "5");
+                        Retype((NumericUpDown)F(c, "Interval_min"), "30", "5");
+                    }
+                OK(form);
+            });
+            Press("Event_tsmiSPCCorrelationReportConfiguration_Click", form =>
+            {
+                Retype((NumericUpDown)F(form, "m_lastN"), "400", "7");
+                Retype((NumericUpDown)F(form, "m_fontSize"), "10", "6");
+                OK(form);
+            });
+            var saved = new LaneConfiguration(Lane);
+            Assert.True(saved.Load(Lane));
+            ScheduleSettings details = saved.ScheduleConfiguration.LaneDetailReportSettings;
+            return details.ReferenceTime_min + " " + details.Interval_min + " " + saved.SPCReportConfiguration.LastNSize + " " + saved.SPCReportConfiguration.PrintFontSize;
+        }
+
+        [Fact]
+        public void RetypedNumbersOfTheReportDialogsAreSaved()
+        {
+            Assert.Equal("5 5 7 6", m_lane.Ask("RetypedNumbers"));
+        }
+
+        // Help > Help Documents > Operator's Guide, no manual on the station: the box names the manual as the menu does.
+        static string MissingManual()
+        {
+            string shown = null;
+            Press(() =>
+            {
+                typeof(frmLane).GetMethod("Event_tsmiHelpDocuments_DropDownOpening", Private).Invoke(Window, new object[] { null, EventArgs.Empty });
+                ((ToolStripMenuItem)F(Window, "tsmiHelpDocuments")).DropDownItems["tsmiOperatorGuide"].PerformClick();
+            }, box => { shown = AllText(box); Close(box); });
+            return shown;
+        }
+
+        [Fact]
+        public void AMissingManualIsNamedAsTheMenuNamesIt()
+        {
+            Assert.Contains("The manual 'Operator's Guide' was not found.", m_lane.Ask("MissingManual"));
         }
 
         // ... and the lane's schedule check writes the report once it is due (the next minute).
