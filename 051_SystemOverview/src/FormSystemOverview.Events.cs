@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Misc.Exceptions;
@@ -725,28 +726,31 @@ namespace System_Overview
       }
     }
 
-    /// <summary>The system's serial number.</summary>
+    /// <summary>The system's serial number, edited as the name boxes are (CtrlLabelWithOSK): its field shows under the keyboard (958 x 411, which opens at the screen's top left), the keys touched or typed go in, Return saves the number typed, Escape leaves it.</summary>
     private void Event_MenuItemSerialNumber_Click(object sender, EventArgs e)
     {
       try
       {
-        using (KeyboardPopup keyboard = new KeyboardPopup())
-        using (TextBox edit = new TextBox())
+        using (CtrlLabelWithOSK serialNumber = new CtrlLabelWithOSK { _LabelTitle = GetText("@Set Serial Number"), _UserString = GlobalSettings._SerialNumber, _DisabledCharacters = "", Bounds = new Rectangle(0, 420, 958, 100) })
         {
-          edit.Text = GlobalSettings._SerialNumber;
-          keyboard.Text = GetText("@Set Serial Number");
-          keyboard.TargetControl = edit;
-          if (ShowModalForm(keyboard) == DialogResult.OK)
+          serialNumber.UserStringChanged += (field, number) =>
           {
-            GlobalSettings._SerialNumber = SystemConfiguration.Instance().SerialNumber = edit.Text;
+            GlobalSettings._SerialNumber = SystemConfiguration.Instance().SerialNumber = number;
             SystemConfiguration.Instance().Save();
             if (Program.IsOPCServerEnabled())
               Misc.OPCInterface.OPCInterface.SetValue("System.SerialNumber", GlobalSettings._SerialNumber);
-          }
+          };
+          Controls.Add(serialNumber);
+          serialNumber.BringToFront();
+          UserHasInteractedDirectly();
+          m_ModalFormIsOpen = true;
+          InvokeOnClick(serialNumber.Controls.OfType<TextBox>().Single(), EventArgs.Empty);   // (a click on its field opens the keyboard)
+          m_ModalFormIsOpen = false;
         }
       }
       catch (Exception exc)
       {
+        m_ModalFormIsOpen = false;
         if (DefaultExceptionHandler.Handle(exc)) throw;
       }
     }

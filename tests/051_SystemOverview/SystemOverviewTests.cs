@@ -297,7 +297,8 @@ namespace Intellispec.Tests
 
         /// <summary>
         /// Calls a menu handler of the form; the dialog it opens (of dialogType, or any new form) is read (its
-        /// controls' texts), given text in its target text box where it edits one, and closed (OK or Cancel).
+        /// controls' texts), and closed (OK or Cancel); a keyboard (text given) is read with the text its target box shows on a
+        /// form, given the text on the computer's keys and closed by Return (OK) or Escape (a keyboard the keys don't close: Cancel).
         /// </summary>
         public string Dialog(string formType, string handler, string dialogType, bool ok = false, string text = null)
         {
@@ -331,8 +332,15 @@ namespace Intellispec.Tests
                     foreach (Control child in c.Controls) pending.Push(child);
                 }
                 if (text != null)
-                    ((Control)dialog.GetType().GetProperty("TargetControl").GetValue(dialog)).Text = text;
-                dialog.DialogResult = ok ? DialogResult.OK : DialogResult.Cancel;
+                {
+                    Control target = (Control)dialog.GetType().GetProperty("TargetControl").GetValue(dialog);
+                    if (target.FindForm() != null) all.Add(target.Text);   // (the text it edits, where it is shown)
+                    foreach (char key in text)
+                        typeof(Control).GetMethod("OnKeyPress", Private).Invoke(dialog, new object[] { new KeyPressEventArgs(key) });
+                    typeof(Control).GetMethod("OnKeyDown", Private).Invoke(dialog, new object[] { new KeyEventArgs(ok ? Keys.Return : Keys.Escape) });
+                }
+                if (dialog.DialogResult == DialogResult.None)
+                    dialog.DialogResult = ok && text == null ? DialogResult.OK : DialogResult.Cancel;
                 return string.Join("\n", all);
             }));
             for (int i = 0; i < 300 && returned && !dialog.IsDisposed; i++)

@@ -383,7 +383,8 @@ namespace Intellispec.Tests
             Assert.Equal(TwoLaneSystem.Lane(1).GetVersion(), probe.OPCValue("System.Version"));
         }
 
-        // The serial number entered on the keyboard is the system's, saved in its configuration.
+        // The serial number typed on the computer's keys with Return is the system's, saved in its configuration; the next
+        // opening shows it in its field, and Escape leaves it.
         [Fact]
         public void TheSerialNumberIsSetAndSaved()
         {
@@ -391,6 +392,8 @@ namespace Intellispec.Tests
             probe.Dialog(Overview, "Event_MenuItemSerialNumber_Click", "PopupDialogLib.KeyboardPopup", true, "SN-4711");
             Assert.Equal("SN-4711", probe.Global(Overview, "_SerialNumber"));
             Assert.Contains("SN-4711", File.ReadAllText(Directory.GetFiles(Path.Combine(m_system.Base, "Selmerix"), "SystemConfiguration.SC", SearchOption.AllDirectories).Single()));
+            Assert.Contains("SN-4711", probe.Dialog(Overview, "Event_MenuItemSerialNumber_Click", "PopupDialogLib.KeyboardPopup", false, "X").Split('\n'));
+            Assert.Equal("SN-4711", probe.Global(Overview, "_SerialNumber"));
         }
 
         internal static int[] Running(string exe)
