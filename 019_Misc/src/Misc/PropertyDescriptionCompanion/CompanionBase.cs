@@ -121,11 +121,12 @@ namespace Misc.PropertyDescriptionCompanion
             internal readonly StringArrayMap defaultBoolValueLabels = new StringArrayMap();
             internal readonly EnumMap<string> enumDefaults = new EnumMap<string>();
 
-            public void AddDefaultDisplayName(string name, string literal) { defaultDisplayName.Add(name, new StringInfo(literal)); }
+            /// <summary>A literal's leading "`" or "@" is stripped, as EnumInfo strips its items' ("`Defect Size" shows "Defect Size").</summary>
+            public void AddDefaultDisplayName(string name, string literal) { defaultDisplayName.Add(name, new StringInfo(EnumInfo.StripNoTranslateMarker(literal))); }
             public void AddDefaultDisplayName(string name, StrID id) { defaultDisplayName.Add(name, new StringInfo(Msg.F(id))); }
             public void AddDefaultDisplayName(string name, IMsg msg) { defaultDisplayName.Add(name, new StringInfo(msg)); }
 
-            public void AddDefaultDescription(string name, string literal) { defaultDescription.Add(name, new StringInfo(literal)); }
+            public void AddDefaultDescription(string name, string literal) { defaultDescription.Add(name, new StringInfo(EnumInfo.StripNoTranslateMarker(literal))); }
             public void AddDefaultDescription(string name, StrID id) { defaultDescription.Add(name, new StringInfo(Msg.F(id))); }
             public void AddDefaultDescription(string name, IMsg msg) { defaultDescription.Add(name, new StringInfo(msg)); }
 
@@ -270,15 +271,18 @@ namespace Misc.PropertyDescriptionCompanion
 
             /// <summary>
             /// The companion of a described property (of the described object itself when isRoot,
-            /// else of one of its members): a new instance of the companion type that the parameter
-            /// holding the described object names, else the one registered for the type or its
-            /// nearest registered base (null if none).
+            /// else of one of its members): the parameter's own companion when a parameter holds the
+            /// described object (with the names and states its owner set for that parameter, e.g.
+            /// AdaptiveRegion's "Show Found Edges"), else a new instance of the one registered for
+            /// the type or its nearest registered base (null if none).
             /// </summary>
             public static CompanionBase Instantiate(Type describedType, PropertyItem prop, bool isRoot)
             {
                 PropertyItem described = prop == null || isRoot ? prop : prop.Parent;
                 IPropertyValueCompanionPair parameter = described == null ? null : described.Owner as IPropertyValueCompanionPair;
-                Type companionType = parameter != null && parameter._PropertyDescriptionCompanion != null ? parameter._PropertyDescriptionCompanion.GetType() : _GetClassForDescribedType(describedType);
+                CompanionBase own = parameter == null ? null : parameter._PropertyDescriptionCompanion as CompanionBase;
+                if (own != null) { own.m_prop = prop; own.m_isRoot = isRoot; return own; }
+                Type companionType = _GetClassForDescribedType(describedType);
                 if (companionType == null) return null;
                 return (CompanionBase)Activator.CreateInstance(companionType, new object[] { prop, isRoot });
             }
@@ -380,8 +384,8 @@ namespace Misc.PropertyDescriptionCompanion
 
         #region instance
 
-        private readonly PropertyItem m_prop;
-        private readonly bool m_isRoot;
+        private PropertyItem m_prop;
+        private bool m_isRoot;
         private bool m_editMode;
         private IPropertyDescriptionVisibilityContextProvider m_visibilityContextProvider;
 

@@ -73,7 +73,7 @@ namespace Misc.PropertyDescriptionCompanion
             return new EnumInfo(enumType, displayNameAndDescriptionByItem);
         }
 
-        private static String StripNoTranslateMarker(String s)
+        internal static String StripNoTranslateMarker(String s)
         {
             // The leading marker is only removed when MarkUntranslated.Off is set; otherwise it
             // stays visible in the text.

@@ -611,8 +611,15 @@ namespace SmartPropertyGridExtendedLib.Utilities
     public static string GetCategoryDisplayName(CategoryAttribute catAttr)
     {
       LocalizedCategoryAttribute locCatAttr = catAttr as LocalizedCategoryAttribute;
+      // A plain category's leading "@" or "`" is not shown, as a localized category's is not
+      // ("@Centerline Settings" shows "Centerline Settings").
       if (null == locCatAttr)
-        return catAttr.Category;
+      {
+        string name = catAttr.Category;
+        if ((name.StartsWith("@") || name.StartsWith("`")) && Environment.SeriesV.Localization.MarkUntranslated.Off)
+          return name.Substring(1);
+        return name;
+      }
 
       return locCatAttr.GetDisplayString();
     }
