@@ -195,6 +195,7 @@ namespace VisualHint.SmartPropertyGrid
         /// <summary>The values the user picks from (enum, bool or a converter's standard values); null for free text.</summary>
         public ICollection GetStandardValues()
         {
+            if (UnderlyingType == typeof(bool)) return new object[] { false, true };   // (the grid's order, which its displayed strings follow)
             TypeConverter tc = TypeConverter;
             PropertyTypeDescriptorContext ctx = GetTypeDescriptorContext(m_property.Siblings());
             return tc.GetStandardValuesSupported(ctx) ? tc.GetStandardValues(ctx) : null;

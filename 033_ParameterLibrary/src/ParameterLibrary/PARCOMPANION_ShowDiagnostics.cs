@@ -77,12 +77,13 @@ namespace ParameterLibrary
         }
 
         /// <summary>
-        /// Only the base part is copied; the override messages of src are not passed on by this
-        /// constructor.
+        /// The base part and the override messages of src are copied.
         /// </summary>
         public PARCOMPANION_ShowDiagnostics(PARCOMPANION_ShowDiagnostics src)
             :base(src)
         {
+            m_displayName = src.m_displayName;
+            m_description = src.m_description;
         }
 
         public PARCOMPANION_ShowDiagnostics()

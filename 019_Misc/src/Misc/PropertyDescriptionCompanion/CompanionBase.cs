@@ -412,6 +412,8 @@ namespace Misc.PropertyDescriptionCompanion
             if (src.m_boolValueLabels != null) m_boolValueLabels = new StringArrayMap(src.m_boolValueLabels);
             if (src.m_enumItems != null) m_enumItems = new EnumMap<string>(src.m_enumItems);
             if (src.m_visibilityRule != null) m_visibilityRule = new Dictionary<string, object>(src.m_visibilityRule);
+            m_dynamicInstanceDisplayName = src.m_dynamicInstanceDisplayName;
+            m_dynamicInstanceDescription = src.m_dynamicInstanceDescription;
         }
 
         /// <summary>Used by factories; the companion describes no property yet.</summary>
