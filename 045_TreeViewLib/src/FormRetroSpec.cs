@@ -55,6 +55,8 @@ namespace TreeViewLib
             m_btnOK.Click += (s, e) => Finish(ApplyOrDiscard.Apply);
             m_btnCancel.Click += (s, e) => Finish(ApplyOrDiscard.Discard);
             FormClosing += (s, e) => { if (m_editLock != null) Finish(ApplyOrDiscard.Discard); };
+            // A grid from the start: the edit session, opened before its inspection is shown, refreshes it.
+            NewGrid();
         }
 
         /// <summary>

@@ -79,7 +79,9 @@ namespace Intellispec.Tests
                 m_dispatcher = new Thread(() => { while (!m_stop) { m_rt.IncomingEvent.WaitOne(100); m_rt.DispatchMessages(); } });
                 m_dispatcher.Start();
                 GlobalSettings.LaneID = Lane;
-                Selmerix.Localization.StrID.Initialize();   // as Lane_GUI's start does
+                Selmerix.Localization.StrID.Initialize();   // as Lane_GUI's start does, and its images (the editor's grid shows them)
+                IntellispecResources.Initializer.InitializeAll();
+                IntellispecResources.Themes.ThemesManagerV2.Instance().SelectTheme(IntellispecResources.Themes.Theme._3i);
                 InspectionEditCommands.Instance();
 
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(PMessageBoxTests).TypeHandle);
@@ -183,6 +185,16 @@ namespace Intellispec.Tests
                 if (subItemText != null) item = item.DropDownItems.OfType<ToolStripMenuItem>().First(i => i.Text == subItemText);
                 menu.Close();
                 item.PerformClick();
+            }
+
+            // Edit on the node: whether its editor opened (Cancel closes it again).
+            public bool Edit(string nodeText)
+            {
+                Click(nodeText, "Edit");
+                FormRetroSpec editor = Application.OpenForms.OfType<FormRetroSpec>().FirstOrDefault(f => f.Visible);
+                if (editor == null) return false;
+                typeof(Control).GetMethod("OnClick", Private).Invoke(typeof(FormRetroSpec).GetField("m_btnCancel", Private).GetValue(editor), new object[] { EventArgs.Empty });
+                return true;
             }
 
             // The next name dialog is answered with the name (OK).
@@ -306,6 +318,29 @@ namespace Intellispec.Tests
 
             Assert.Equal(new[] { "Label < root", "Cap < Label" }, m_scene.Inspections());
             Assert.Equal(new[] { "Camera 1", " Label", "  Cap" }, m_scene.Nodes());
+        }
+    }
+
+    // The inspection editor, in a tree of its own (an editor that failed to open refuses every later one).
+    public class PartTreeEditorTests : IClassFixture<PartTreeViewTests.LaneDomain>
+    {
+        readonly PartTreeViewTests.TreeScene m_scene;
+
+        public PartTreeEditorTests(PartTreeViewTests.LaneDomain lane)
+        {
+            m_scene = lane.Scene;
+            m_scene.Start();
+        }
+
+        // A Feature inspection's edit session, started before the editor shows it, refreshes the editor: the first
+        // editor of the lane opens on it, and another inspection's after it.
+        [Fact]
+        public void AFeatureInspectionEditedFirstOpensItsEditor()
+        {
+            m_scene.Click("Camera 1", "Add Inspection", "Feature");
+
+            Assert.True(m_scene.Edit("Feature"));
+            Assert.True(m_scene.Edit("Cap"));
         }
     }
 }
