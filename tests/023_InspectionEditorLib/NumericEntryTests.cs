@@ -19,16 +19,7 @@ namespace Intellispec.Tests
     {
         static void WithSelectedSpeed(Action<XPG_MultiViewBinder, Station> body)
         {
-            string cwd = System.IO.Directory.GetCurrentDirectory();
-            System.IO.Directory.SetCurrentDirectory(LocalizationTests.Texts);
-            GUIElementsLib.ProjectFileLocations.BaseDrive = Run.TempFolder();
-            StrID.Initialize();
-            // Texts with temporary IDs of their own: the grid keys its root by its title's text, and
-            // the instance other tests leave (its IDs file "C:\Selmerix\Logs" read relative to changing
-            // folders fails once) hands a new text out under a new ID at each call.
-            ResStr.Recreate(GUIElementsLib.ProjectFileLocations.BaseDrive);
-            IntellispecResources.IconPool.EnsureLoaded();
-            try
+            LocalizationTests.InAStation(() =>
             {
                 using (var form = new Form())
                 {
@@ -51,12 +42,7 @@ namespace Intellispec.Tests
                     grid.SelectAndFocusProperty(row, true);
                     body(binder, station);
                 }
-            }
-            finally
-            {
-                GUIElementsLib.ProjectFileLocations.ResetBaseDriveAndDirectory();
-                System.IO.Directory.SetCurrentDirectory(cwd);
-            }
+            });
         }
 
         static void Click(Control c)

@@ -51,6 +51,31 @@ namespace Intellispec.Tests
             }
         }
 
+        /// <summary>
+        /// Runs body in the folder of the resource assemblies with the program's images loaded, for a station in a
+        /// folder of its own. Texts with temporary IDs of their own: the grid keys its root by its title's text, and
+        /// the instance other tests leave (its IDs file "C:\Selmerix\Logs" read relative to changing folders fails
+        /// once) hands a new text out under a new ID at each call.
+        /// </summary>
+        internal static void InAStation(Action body)
+        {
+            string cwd = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(Texts);
+            GUIElementsLib.ProjectFileLocations.BaseDrive = Run.TempFolder();
+            StrID.Initialize();
+            ResStr.Recreate(GUIElementsLib.ProjectFileLocations.BaseDrive);
+            IntellispecResources.IconPool.EnsureLoaded();
+            try
+            {
+                body();
+            }
+            finally
+            {
+                GUIElementsLib.ProjectFileLocations.ResetBaseDriveAndDirectory();
+                Directory.SetCurrentDirectory(cwd);
+            }
+        }
+
         /// <summary>As a program's start does: the text tables of IntellispecResources.exe beside the programs, for a station under baseFolder.</summary>
         internal static void UseTexts(string baseFolder)
         {

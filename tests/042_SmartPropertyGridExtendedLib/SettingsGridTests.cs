@@ -75,16 +75,7 @@ namespace Intellispec.Tests
         // Shows the station in a grid on a form (with the program's resources loaded) and runs body.
         static void WithGrid(Action<Grid, Station> body)
         {
-            string cwd = System.IO.Directory.GetCurrentDirectory();
-            System.IO.Directory.SetCurrentDirectory(LocalizationTests.Texts);
-            GUIElementsLib.ProjectFileLocations.BaseDrive = Run.TempFolder();
-            StrID.Initialize();
-            // Texts with temporary IDs of their own: the grid keys its root by its title's text, and
-            // the instance other tests leave (its IDs file "C:\Selmerix\Logs" read relative to changing
-            // folders fails once) hands a new text out under a new ID at each call.
-            ResStr.Recreate(GUIElementsLib.ProjectFileLocations.BaseDrive);
-            IntellispecResources.IconPool.EnsureLoaded();
-            try
+            LocalizationTests.InAStation(() =>
             {
                 using (var form = new Form())
                 {
@@ -99,12 +90,7 @@ namespace Intellispec.Tests
                     grid.endSetup();
                     body(grid, station);
                 }
-            }
-            finally
-            {
-                GUIElementsLib.ProjectFileLocations.ResetBaseDriveAndDirectory();
-                System.IO.Directory.SetCurrentDirectory(cwd);
-            }
+            });
         }
 
         // Selects the row of a property and returns its in-place control.

@@ -29,13 +29,7 @@ namespace Intellispec.Tests
         [Fact]
         public void InspectionEditor_ShowsTheNamesWithoutMarksAndAsTheInspectionGivesThem()
         {
-            string cwd = System.IO.Directory.GetCurrentDirectory();
-            System.IO.Directory.SetCurrentDirectory(LocalizationTests.Texts);
-            GUIElementsLib.ProjectFileLocations.BaseDrive = Run.TempFolder();
-            StrID.Initialize();
-            ResStr.Recreate(GUIElementsLib.ProjectFileLocations.BaseDrive);
-            IntellispecResources.IconPool.EnsureLoaded();
-            try
+            LocalizationTests.InAStation(() =>
             {
                 var patternDifference = typeof(CenterlineRegistration).Assembly.GetType("InspectionManagerLib.Registrations.HALCON_PatternDifference");
                 List<string> pattern = Rows((InspectionManagerLib.InspectionBase)System.Activator.CreateInstance(patternDifference));
@@ -46,12 +40,7 @@ namespace Intellispec.Tests
                 Assert.Contains("Adaptive Region", adaptive);
                 foreach (StrID name in new StrID[] { Str.Show_Found_Edges, Str.Show_Corrected_Edges, Str.Show_Region_Edges, Str.Edge_Offset_Side_2_ })
                     Assert.Contains(Msg.F(name).ToTranslatedString(), adaptive);
-            }
-            finally
-            {
-                GUIElementsLib.ProjectFileLocations.ResetBaseDriveAndDirectory();
-                System.IO.Directory.SetCurrentDirectory(cwd);
-            }
+            });
         }
     }
 }
