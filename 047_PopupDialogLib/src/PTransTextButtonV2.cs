@@ -174,10 +174,15 @@ namespace PopupDialogLib
 			if (!m_mouseDown)
 				return;
 			m_mouseDown = false;
-			if (m_behavior == ButtonBehavior.PressAndUnpress && ClientRectangle.Contains(e.Location))
+			OnButtonStateChanged();
+		}
+
+		/// <summary>A toggle changes its state before Click is raised, so Click's handlers read the new state.</summary>
+		protected override void OnClick(EventArgs e)
+		{
+			if (m_behavior == ButtonBehavior.PressAndUnpress)
 				SetPressed(!m_isPressed, ButtonPressedChangedSource.MouseUp, e);
-			else
-				OnButtonStateChanged();
+			base.OnClick(e);
 		}
 
 		protected override void OnMouseLeave(EventArgs e)

@@ -694,20 +694,24 @@ namespace Intellispec.Tests
                 return new[] { Sent().Contains(Code(REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW, RemoteCommands.Commands.StopOfflineTriggerCalibration)).ToString() };
             }
 
-            // Part Width Calibration: Calibrate starts the part tracker's part-width calibration, pressed again stops it.
+            // Part Width Calibration: Calibrate starts the part tracker's part-width calibration, clicked again stops it;
+            // each click's state (calibrating, caption) after it.
             public string[] PartWidthCalibration()
             {
                 Sent();
+                var states = new List<string>();
                 Menu<frmPartWidthCalibration>("Event_tsmiPartWidthCalibration_Click", form =>
                 {
                     var calibrate = Field<PopupDialogLib.PTransTextButtonV2>(form, "btnCalibrate");
-                    calibrate._IsPressed = true;
-                    Call(form, "Event_btnCalibrate_Click", calibrate, EventArgs.Empty);
-                    calibrate._IsPressed = false;
-                    Call(form, "Event_btnCalibrate_Click", calibrate, EventArgs.Empty);
+                    for (int i = 0; i < 2; i++)
+                    {
+                        Click(calibrate);
+                        states.Add(Field<bool>(form, "m_isCalibrating") + " " + calibrate.Text);
+                    }
                     Press(form, "Event_ucControlButtons_ButtonClicked", PopupDialogLib.ControlButton.Cancel);
                 });
-                return new[] { Sent().Count(c => c == Code(REMOTE_FACTORY_MSGS.PARTTRACKERCOMMANDS_CLASS_NEW, PartTrackerCommands.Commands.StartPartWidthCalibration)).ToString() };
+                states.Insert(0, Sent().Count(c => c == Code(REMOTE_FACTORY_MSGS.PARTTRACKERCOMMANDS_CLASS_NEW, PartTrackerCommands.Commands.StartPartWidthCalibration)).ToString());
+                return states.ToArray();
             }
 
             // Select Measurements: its "under construction" box, then the measurements for the SPC charts.
@@ -977,7 +981,7 @@ namespace Intellispec.Tests
         [Fact]
         public void PartWidthCalibration_StartsAndStops()
         {
-            Assert.Equal(new[] { "2" }, m_lane.Ask("PartWidthCalibration"));
+            Assert.Equal(new[] { "2", "True Stop Calibration", "False Start Calibration" }, m_lane.Ask("PartWidthCalibration"));
         }
 
         [Fact]
