@@ -27,9 +27,13 @@ namespace ParameterLib
         [PSerializedAs("Ring")]
         public RingROI2 _Ring { get; set; }
 
+        [System.ComponentModel.Browsable(false)]
         public int _XValue { get { return (int)_Ring._XOffset._PValue; } }
+        [System.ComponentModel.Browsable(false)]
         public int _YValue { get { return (int)_Ring._YOffset._PValue; } }
+        [System.ComponentModel.Browsable(false)]
         public int _InnerRadiusValue { get { return (int)_Ring._InnerRadius._PValue; } }
+        [System.ComponentModel.Browsable(false)]
         public int _ThicknessValue { get { return (int)_Ring._Thickness._PValue; } }
 
         protected override object GetParamterObject()

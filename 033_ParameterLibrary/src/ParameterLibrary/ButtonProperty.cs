@@ -19,9 +19,13 @@ namespace ParameterLibrary
         /// <summary>Raised when the pressed state changed (a kept-pressed button popped).</summary>
         public event ButtonStateChangedHandler PressedStateChanged;
 
+        [System.ComponentModel.Browsable(false)]
         public ButtonBehavior _Behavior { get; set; }
+        [System.ComponentModel.Browsable(false)]
         public bool _UnpressWhenUnselected { get; set; }
+        [System.ComponentModel.Browsable(false)]
         public bool _IsPressed { get; set; }
+        [System.ComponentModel.Browsable(false)]
         public string _CaptionText { get; set; }
 
         public ButtonProperty() { _Behavior = ButtonBehavior.CommandButton; }

@@ -18,9 +18,13 @@ namespace ParameterLibrary
         [PSerializedAs("Rectangle")]
         public RectangleROI2 _Rectangle { get; set; }
 
+        [System.ComponentModel.Browsable(false)]
         public int _XValue { get { return (int)_Rectangle._CornerX._PValue; } }
+        [System.ComponentModel.Browsable(false)]
         public int _YValue { get { return (int)_Rectangle._CornerY._PValue; } }
+        [System.ComponentModel.Browsable(false)]
         public int _WidthValue { get { return (int)_Rectangle._Width._PValue; } }
+        [System.ComponentModel.Browsable(false)]
         public int _HeightValue { get { return (int)_Rectangle._Height._PValue; } }
 
         protected override object GetParamterObject()

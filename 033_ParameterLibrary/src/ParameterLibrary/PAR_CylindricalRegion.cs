@@ -19,11 +19,17 @@ namespace ParameterLibrary
         [PSerializedAs("CylindricalRegion")]
         public CylindricalRectangle _CylindricalRegion { get; set; }
 
+        [System.ComponentModel.Browsable(false)]
         public int _EndPoint1X { get { return (int)_CylindricalRegion._EndPoint1X._PValue; } }
+        [System.ComponentModel.Browsable(false)]
         public int _EndPoint1Y { get { return (int)_CylindricalRegion._EndPoint1Y._PValue; } }
+        [System.ComponentModel.Browsable(false)]
         public int _EndPoint2X { get { return (int)_CylindricalRegion._EndPoint2X._PValue; } }
+        [System.ComponentModel.Browsable(false)]
         public int _EndPoint2Y { get { return (int)_CylindricalRegion._EndPoint2Y._PValue; } }
+        [System.ComponentModel.Browsable(false)]
         public int _Width { get { return (int)_CylindricalRegion._Width._PValue; } }
+        [System.ComponentModel.Browsable(false)]
         public int _Sampling { get { return (int)_CylindricalRegion._Sampling._PValue; } }
 
         protected override object GetParamterObject()

@@ -18,10 +18,15 @@ namespace ParameterLibrary
         [PSerializedAs("RibbonRectangle")]
         public RibbonRectangle _RibbonRectangle { get; set; }
 
+        [System.ComponentModel.Browsable(false)]
         public int _EndPoint1X { get { return (int)_RibbonRectangle._EndPoint1X._PValue; } set { _RibbonRectangle._EndPoint1X._Value = value; } }
+        [System.ComponentModel.Browsable(false)]
         public int _EndPoint1Y { get { return (int)_RibbonRectangle._EndPoint1Y._PValue; } set { _RibbonRectangle._EndPoint1Y._Value = value; } }
+        [System.ComponentModel.Browsable(false)]
         public int _EndPoint2X { get { return (int)_RibbonRectangle._EndPoint2X._PValue; } set { _RibbonRectangle._EndPoint2X._Value = value; } }
+        [System.ComponentModel.Browsable(false)]
         public int _EndPoint2Y { get { return (int)_RibbonRectangle._EndPoint2Y._PValue; } set { _RibbonRectangle._EndPoint2Y._Value = value; } }
+        [System.ComponentModel.Browsable(false)]
         public int _Width { get { return (int)_RibbonRectangle._Width._PValue; } set { _RibbonRectangle._Width._Value = value; } }
 
         protected override object GetParamterObject()
