@@ -1,7 +1,9 @@
 using System.IO;
 using InspectionManagerLib;
 using InspectionManagerLib.Enhancements;
+using InspectionManagerLib.Regions;
 using Misc.Intellispec;
+using ParameterLibrary;
 using PSerialization.FileElements;
 using Xunit;
 using Recorder = Misc.Text.Message.Recorder;
@@ -64,6 +66,28 @@ namespace Intellispec.Tests
             Assert.Equal(first._UniqueID, readSecond._DependsOn);
             Assert.Equal(4.25, readSecond._PowerValue._Value);
             Assert.Equal(1.0, ((PowerEnhancement)read.GetInspection(first._UniqueID))._PowerValue._Value);
+        }
+
+        // A copy of an adaptive region (as Paste makes it) is saved beside its original, each with its own polygon.
+        [Fact]
+        public void ACopiedAdaptiveRegionIsSavedBesideItsOriginal()
+        {
+            PowerEnhancement first, second;
+            InspectionPartProgram ipp = NewProgram(out first, out second);
+            var original = new AdaptiveRegion(true, null) { _DependsOn = first._UniqueID };
+            original._PolygonPoints._PolygonPoints.Add(new P_Point(10, 10));   // (as its setup fills an empty polygon)
+            var copy = (AdaptiveRegion)original.CloneOf();
+            copy._PolygonPoints._PolygonPoints[0].X = 20;
+            ipp._InspectionList.Add(original);
+            ipp._InspectionList.Add(copy);
+            string path = Path.Combine(Run.TempFolder(), "Bottle 1.ipp");
+            var msgs = new Recorder();
+            Save(ipp, path, msgs);
+
+            InspectionPartProgram read = Load(path, msgs);
+            Assert.False(msgs.getHasErrorMessages());
+            Assert.Equal(10, ((AdaptiveRegion)read.GetInspection(original._UniqueID))._PolygonPoints._PolygonPoints[0].X);
+            Assert.Equal(20, ((AdaptiveRegion)read.GetInspection(copy._UniqueID))._PolygonPoints._PolygonPoints[0].X);
         }
 
         // The tree holds together until an inspection that another depends on is removed.

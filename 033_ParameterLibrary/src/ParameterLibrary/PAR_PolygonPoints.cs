@@ -26,7 +26,7 @@ namespace ParameterLibrary
 
         public PAR_PolygonPoints(PAR_PolygonPoints src)
         {
-            _PolygonPoints = new List<P_Point>(src._PolygonPoints);
+            _PolygonPoints = src._PolygonPoints.ConvertAll(p => new P_Point(p.X, p.Y));
         }
 
         public override SavedState saveState(SavedState.Mode mode)
