@@ -617,7 +617,7 @@ namespace VisualHint.SmartPropertyGrid
                     DrawManager.DrawPropertyValueBackground(g, value, pe, PropertyValue.DrawValueIn.Grid);
                     DrawValue(g, p, pe, value, p.Value.Look);
                 }
-                if (p.m_children.Count > 0)
+                if (p.m_children.Any(c => c.Visible))
                     DrawManager.DrawPlusMinusSign(g, this, item, pe);
                 DrawManager.DrawSeparationLines(g, item, label, pe);
                 y += item.Height;
