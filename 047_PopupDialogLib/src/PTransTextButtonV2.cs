@@ -88,14 +88,17 @@ namespace PopupDialogLib
 			set { m_unpressedText = value; ApplyStateText(); }
 		}
 
-		/// <summary>A caption set while not pressed is also the caption it shows again when unpressed.</summary>
+		/// <summary>
+		/// A caption set while not pressed, or while pressed with no pressed caption, is also the
+		/// caption it shows again when unpressed.
+		/// </summary>
 		public override string Text
 		{
 			get { return base.Text; }
 			set
 			{
 				base.Text = value;
-				if (!m_isPressed)
+				if (!m_isPressed || string.IsNullOrEmpty(m_pressedText))
 					m_unpressedText = value;
 			}
 		}

@@ -354,4 +354,24 @@ namespace Intellispec.Tests
             }
         }
     }
+
+    // FormRTSimulateInspectionFailure's Force Now, a toggle with no pressed caption, reads its
+    // caption to know whether it is forcing: a caption set while pressed stays on release.
+    public class TextButtonTests
+    {
+        [Fact]
+        public void ACaptionSetWhilePressedStaysWhenReleased()
+        {
+            using (var button = new PTransTextButtonV2 { _Behavior = ButtonBehavior.Toggle, Text = "Force Now" })
+            {
+                int starts = 0;
+                button.Click += (s, e) => { if (button.Text == "Force Now") { starts++; button.Text = "Stop Forcing"; } else button.Text = "Force Now"; };
+                MethodInfo click = typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance);
+                click.Invoke(button, new object[] { EventArgs.Empty });
+                click.Invoke(button, new object[] { EventArgs.Empty });
+                Assert.Equal(1, starts);
+                Assert.Equal("Force Now", button.Text);
+            }
+        }
+    }
 }
