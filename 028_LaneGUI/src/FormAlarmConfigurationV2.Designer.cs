@@ -148,6 +148,7 @@ namespace Lane_GUI
 			this.groupOutputs.Controls.Add(this.lblTitleAlarmDigitalOutputs);
 			this.groupOutputs.Controls.Add(this.ucDigitalOut);
 			this.groupOutputs.Size = new System.Drawing.Size(900, 160);
+			this.ucDigitalOut._ValueOnly = true;   // the alarm's outputs are one value: no mask row
 			this.ucDigitalOut.Location = new System.Drawing.Point(10, 40);
 			this.ucDigitalOut.Size = new System.Drawing.Size(600, 100);
 			this.panelSpacer.Size = new System.Drawing.Size(100, 20);

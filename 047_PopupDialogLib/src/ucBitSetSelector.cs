@@ -32,6 +32,7 @@ namespace PopupDialogLib
 		private int m_disableBits;
 		private char m_disabledBitsReferenceCharacter;
 		private bool m_showValue = true;
+		private bool m_valueOnly;
 		private int m_updateLevel;
 
 		public event EventHandler<ValueChangedEventArgs> ValueChanged;
@@ -108,6 +109,13 @@ namespace PopupDialogLib
 			set { m_showValue = value; UpdateBoxes(); }
 		}
 
+		/// <summary>No mask row: each value box sets or clears its bit directly (the alarm's digital outputs).</summary>
+		public bool _ValueOnly
+		{
+			get { return m_valueOnly; }
+			set { m_valueOnly = value; UpdateBoxes(); }
+		}
+
 		public void BeginUpdate()
 		{
 			m_updateLevel++;
@@ -140,9 +148,10 @@ namespace PopupDialogLib
 				bool disabled = (m_disableBits & bit) != 0;
 				m_maskBits[i].Checked = (m_maskValue & bit) != 0;
 				m_maskBits[i].Enabled = !disabled;
+				m_maskBits[i].Visible = !m_valueOnly;
 				m_maskBits[i].Text = disabled && m_disabledBitsReferenceCharacter != '\0' ? m_disabledBitsReferenceCharacter.ToString() : string.Empty;
 				m_valueBits[i].Checked = (m_bitSetValue & bit) != 0;
-				m_valueBits[i].Enabled = !disabled && (m_maskValue & bit) != 0;
+				m_valueBits[i].Enabled = !disabled && (m_valueOnly || (m_maskValue & bit) != 0);
 				m_valueBits[i].Visible = m_showValue;
 			}
 			m_lblValue.Visible = m_showValue;

@@ -209,5 +209,26 @@ namespace Intellispec.Tests
             Assert.Equal(before, LaneConfiguration.Instance().AlarmConfiguration.GetSettingsForAlarm(alarm).AudibleEnable);
             Assert.Equal(before, new LaneConfiguration(1).AlarmConfiguration.GetSettingsForAlarm(alarm).AudibleEnable);
         }
+
+        // Alarms > Lane Alarm Configuration > Alarm Digital Outputs: a saved output's box (output 3: bits 0 and 1) is
+        // shown ticked and can be clicked; one click clears that output (2 left).
+        [Fact]
+        public void AnAlarmsSavedOutputIsClearedByOneClick()
+        {
+            var config = LaneConfiguration.Instance();
+            config.AlarmConfiguration.GetSettingsForAlarm(LaneAlarmType.TooManyRejects).AlarmOutput = 3;
+            Assert.True(config.Save(1, true));
+            ShowAndAnswer<FormAlarmConfigurationV2>(
+                () => Alarms_CommonForControls.ShowAlarmConfiguration(new AlarmSource { Type = AlarmSourceType.Lane, Index = 0 }),
+                form =>
+                {
+                    var outputs = Field<ucBitSetSelector>(form, "ucDigitalOut");
+                    PTransCheckBoxV2 bit0 = Field<PTransCheckBoxV2[]>(outputs, "m_valueBits")[0];
+                    Assert.True(bit0.Checked && bit0.Enabled);
+                    typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(bit0, new object[] { EventArgs.Empty });
+                    Assert.Equal(2, outputs._BitSetValue);
+                    PMessageBoxTests.ShowAndAnswer(() => { Press(Field<ucTransControlButtonStrip>(form, "ucControlButtons"), ControlButton.Cancel); return DialogResult.None; }, 'n');
+                });
+        }
     }
 }
