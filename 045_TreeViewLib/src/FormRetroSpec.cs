@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using InspectionEditorLib;
 using InspectionManagerLib;
+using InspectionManagerLib.Inspection;
 using Misc.Attributes;
 using Misc.Enumerations;
 using Misc.PropertyDescriptionCompanion;
@@ -28,6 +29,13 @@ namespace TreeViewLib
         readonly PopupDialogLib.ImageBox m_image = new PopupDialogLib.ImageBox() { Dock = DockStyle.Right, Width = 640, SizeMode = PictureBoxSizeMode.Normal, BackColor = Color.Black };
         readonly Button m_btnOK = new Button();
         readonly Button m_btnCancel = new Button();
+        readonly Panel m_instructions = new Panel() { Dock = DockStyle.Bottom, Height = 130, Visible = false };
+        readonly PopupDialogLib.ucTableText m_instructionsText = new PopupDialogLib.ucTableText() { Dock = DockStyle.Fill };
+        readonly Button m_btnApplyInstructions = new Button() { Dock = DockStyle.Right, Width = 130 };
+        readonly Button m_btnCancelInstructions = new Button() { Dock = DockStyle.Right, Width = 130 };
+        InstructionsDisplaySettings m_shownInstructions;
+        InspectionBase.RootEditor.NotifyImagePosition m_imagePositionSelected;
+        int m_sensorIndex;
         Grid m_grid;
         TabControl m_tabs;
         XPG_MultiViewBinder m_binder;
@@ -50,8 +58,14 @@ namespace TreeViewLib
             m_btnCancel.Text = "Cancel";
             buttons.Controls.Add(m_btnCancel);
             buttons.Controls.Add(m_btnOK);
+            m_instructions.Controls.AddRange(new Control[] { m_instructionsText, m_btnApplyInstructions, m_btnCancelInstructions });
             Controls.Add(m_image);
+            Controls.Add(m_instructions);
             Controls.Add(buttons);
+            m_btnApplyInstructions.Click += (s, e) => CloseInstructionsByUser(InstructionsResult.Applied);
+            m_btnCancelInstructions.Click += (s, e) => CloseInstructionsByUser(InstructionsResult.Cancelled);
+            // A click in the picture, while an inspection asks for one, is its point in the image's pixels (shown unscaled).
+            m_image.MouseClick += (s, e) => { if (m_imagePositionSelected != null) m_imagePositionSelected(e.X, e.Y); };
             m_btnOK.Click += (s, e) => Finish(ApplyOrDiscard.Apply);
             m_btnCancel.Click += (s, e) => Finish(ApplyOrDiscard.Discard);
             FormClosing += (s, e) => { if (m_editLock != null) Finish(ApplyOrDiscard.Discard); };
@@ -115,8 +129,13 @@ namespace TreeViewLib
             m_launchedOnce = true;
             m_inspections = inspections;
             m_editLock = editLock;
+            m_sensorIndex = m_owner._CurrentSensorID.ToIndex();
+            InspectionBase inspection = editInspection.getInspection();
+            // (a seed image is checked against the camera's size, which nothing else gives an inspection)
+            if (inspection != null && inspection._CameraDimensions_pix.IsEmpty)
+                inspection._CameraDimensions_pix = Lane_GUI.Lane_GUI_HeartbeatImages.GetSensorImageDisplayInfo(m_sensorIndex).SensorImageSize_pix;
             InspectionManager.Instance().OpenEditSession(editLock, m_owner._CurrentSensorID, editInspection);
-            SwitchInspection(editInspection.getInspection());
+            SwitchInspection(inspection);
         }
 
         public void SwitchInspection(InspectionBase inspection)
@@ -125,8 +144,69 @@ namespace TreeViewLib
             IGridRootObject root = inspection as IGridRootObject;
             m_grid.SetObjects(root == null ? new GridRootObjectInfo[0] : new[] { new GridRootObjectInfo(root) }, null, null);
             m_grid.endSetup();
+            m_imagePositionSelected = null;
+            ShowPicture(inspection == null || inspection._CameraDimensions_pix.IsEmpty ? new Size(640, 480) : inspection._CameraDimensions_pix);
             ShowRegion(inspection as InspectionManagerLib.Regions.RectangleRegion);
             Text = inspection == null ? string.Empty : inspection._FullInspectionNameDisplay;
+        }
+
+        /// <summary>
+        /// The sensor's current picture as its view in the lane shows it (the last part the real-time process shares in the
+        /// sensor's heartbeat image), in the camera's size; none before the sensor's first part.
+        /// </summary>
+        void ShowPicture(Size size)
+        {
+            using (Control picture = new Control() { Size = size })
+            {
+                Lane_GUI.Lane_GUI_HeartbeatImages.Instance().ShowLaneThumbnail(m_sensorIndex, picture);
+                Image old = m_image.Image;
+                m_image.Image = picture.BackgroundImage;
+                picture.BackgroundImage = null;
+                if (old != null) old.Dispose();
+            }
+        }
+
+        /// <summary>The editor's picture of the sensor, as a bitmap file (false when it has none).</summary>
+        public bool SaveImage(string fullPath)
+        {
+            if (m_image.Image == null) return false;
+            // (through a file stream: the station's paths are written with backslashes, which only the file streams map)
+            using (System.IO.FileStream file = System.IO.File.Create(fullPath))
+                m_image.Image.Save(file, System.Drawing.Imaging.ImageFormat.Bmp);
+            return true;
+        }
+
+        /// <summary>An inspection's instructions with its Apply and Cancel buttons, at the foot of the editor.</summary>
+        public void ShowInstructions(InstructionsDisplaySettings instructions)
+        {
+            m_shownInstructions = instructions;
+            m_instructionsText.SetMsg(instructions.Instructions);
+            m_btnApplyInstructions.Text = instructions.MsgApplyButtonCaption == null ? null : instructions.MsgApplyButtonCaption.ToTranslatedString();
+            m_btnApplyInstructions.Visible = instructions.MsgApplyButtonCaption != null;
+            m_btnCancelInstructions.Text = instructions.MsgCancelButtonCaption == null ? null : instructions.MsgCancelButtonCaption.ToTranslatedString();
+            m_btnCancelInstructions.Visible = instructions.MsgCancelButtonCaption != null;
+            m_instructions.Visible = true;
+        }
+
+        public void HideInstructions()
+        {
+            m_instructions.Visible = false;
+            m_shownInstructions = null;
+        }
+
+        /// <summary>The user's Apply or Cancel: the instructions go and their inspection is told (a Cancel asks no more clicks).</summary>
+        void CloseInstructionsByUser(InstructionsResult result)
+        {
+            InstructionsDisplaySettings instructions = m_shownInstructions;
+            HideInstructions();
+            if (result == InstructionsResult.Cancelled) m_imagePositionSelected = null;
+            if (instructions != null && instructions.Inspection != null) instructions.Inspection.NotifyInstructionsClosedByUser(result);
+        }
+
+        /// <summary>Enabled: a click in the picture calls back with its point in the image (disabled: none).</summary>
+        public void SetupImagePositionSelected(bool enabled, InspectionBase.RootEditor.NotifyImagePosition imagePositionSelected)
+        {
+            m_imagePositionSelected = enabled ? imagePositionSelected : null;
         }
 
         /// <summary>The region's outer and inner rectangles over the sensor's image, moved or sized there.</summary>
@@ -137,7 +217,6 @@ namespace TreeViewLib
             m_regionInspection = region;
             if (region == null) return;
             Size size = region._CameraDimensions_pix.IsEmpty ? new Size(640, 480) : region._CameraDimensions_pix;
-            m_image.Image = new Bitmap(size.Width, size.Height);
             m_region = new RectangularRingRegionOverlay(m_image, Rect(region._RectangleRing_Outer._Rectangle), Rect(region._RectangleRing_Inner._Rectangle), size);
             m_region.RegionChanged += (s, e) =>
             {

@@ -1018,7 +1018,7 @@ namespace TreeViewLib
         void IInspectionRootEditor.UpdateEditor(EditorRefreshs refreshs) { if (m_FormRetroSpec != null) m_FormRetroSpec.RefreshChart(); }
         void IInspectionRootEditor.SuspendRefreshs() { m_TreeControl.SuspendPaint(); }
         void IInspectionRootEditor.ResumeRefreshs() { m_TreeControl.ResumePaint(); }
-        bool IInspectionRootEditor.SaveImage(string FullPath) { return false; }
+        bool IInspectionRootEditor.SaveImage(string FullPath) { return m_FormRetroSpec != null && m_FormRetroSpec.SaveImage(FullPath); }
         bool IInspectionRootEditor.IsEditorActive() { return Editing(); }
         int IInspectionRootEditor.GetRegionToDisplay() { return 0; }
         IInspectionResultsBase[] IInspectionRootEditor.GetResultsFor(InspectionID[] inspectionIDs) { return new IInspectionResultsBase[inspectionIDs.Length]; }
@@ -1052,7 +1052,7 @@ namespace TreeViewLib
         }
 
         void IInspectionRootEditor.SetupRegionChangedCallback(InspectionBase.RootEditor.NotifyRegionChanged RegionChanged) { }
-        void IInspectionRootEditor.SetupImagePositionSelected(bool Enabled, InspectionBase.RootEditor.NotifyImagePosition CenterOffsetChanged) { }
+        void IInspectionRootEditor.SetupImagePositionSelected(bool Enabled, InspectionBase.RootEditor.NotifyImagePosition CenterOffsetChanged) { if (m_FormRetroSpec != null) m_FormRetroSpec.SetupImagePositionSelected(Enabled, CenterOffsetChanged); }
         void IInspectionRootEditor.SetupImagePositionSelected2(bool Enabled, InspectionBase.RootEditor.NotifyImagePosition2 ImageOrROIClicked) { }
         RegionOfInterestLib.FourPointRectangle IInspectionRootEditor.GetDisplayRegion() { return null; }
 
@@ -1069,9 +1069,9 @@ namespace TreeViewLib
         void IInspectionRootEditor.UnregisterRingRegionEditor() { }
         void IInspectionRootEditor.RegisterPolygonRegionEditor(InspectionManagerLib.Regions.PolygonRegion Region, PopupDialogLib.ImageBox ImageViewer, Size ImageDimensions) { }
         void IInspectionRootEditor.UnregisterPolygonRegionEditor() { }
-        void IInspectionRootEditor.ShowInstructions(InstructionsDisplaySettings instructions) { }
-        void IInspectionRootEditor.HideInstructions() { }
-        void IInspectionRootEditor.CloseInstructions() { }
+        void IInspectionRootEditor.ShowInstructions(InstructionsDisplaySettings instructions) { if (m_FormRetroSpec != null) m_FormRetroSpec.ShowInstructions(instructions); }
+        void IInspectionRootEditor.HideInstructions() { if (m_FormRetroSpec != null) m_FormRetroSpec.HideInstructions(); }
+        void IInspectionRootEditor.CloseInstructions() { if (m_FormRetroSpec != null) m_FormRetroSpec.HideInstructions(); }
         Form IInspectionRootEditor.FindForm() { return m_FormParent; }
 
         #endregion

@@ -1285,7 +1285,7 @@ namespace InspectionManagerLib.Registrations
 		                // A Bitmap built from a path keeps the file open until disposed. It is
 		                // therefore disposed right after the dialog closes, and the dialog must
 		                // not use DisplayImage after that.
-		                Bitmap bitmap = new Bitmap(fileLocation);
+		                Bitmap bitmap = new Bitmap(new MemoryStream(File.ReadAllBytes(fileLocation)));
 		                int width = bitmap.Width;
 		                int height = bitmap.Height;
 		                DialogResult dr = DialogResult.Cancel;
@@ -1393,7 +1393,7 @@ namespace InspectionManagerLib.Registrations
 		            if (seedFile != null)
 		            {
 		                string fileLocation = Path.Combine(m_rootFolder, seedFile);
-		                Bitmap bitmap = new Bitmap(fileLocation);
+		                Bitmap bitmap = new Bitmap(new MemoryStream(File.ReadAllBytes(fileLocation)));
 		                int width = bitmap.Width;
 		                int height = bitmap.Height;
 		                switch (_InspectionRegionType._RegionType)
@@ -1642,7 +1642,7 @@ namespace InspectionManagerLib.Registrations
 		            if (seedFile != null)
 		            {
 		                string fileLocation = Path.Combine(m_rootFolder, seedFile);
-		                Bitmap bitmap = new Bitmap(fileLocation);
+		                Bitmap bitmap = new Bitmap(new MemoryStream(File.ReadAllBytes(fileLocation)));
 		                int width = bitmap.Width;
 		                int height = bitmap.Height;
 		                using (FormRegion_CircleEditor regionDialog = new FormRegion_CircleEditor())
@@ -1696,8 +1696,8 @@ namespace InspectionManagerLib.Registrations
                     // validate that the dimensions of the image match that of the current inspection sensor configuration
 				    isValid = true;
 
-                    // The using block disposes the bitmap, so the seed file is not left open.
-                    using (Bitmap bitmap = new Bitmap(fileLocation))
+                    // Read whole through the file functions (GDI+ opens none of the station's paths, written with backslashes), so the seed file is not left open.
+                    using (Bitmap bitmap = new Bitmap(new MemoryStream(File.ReadAllBytes(fileLocation))))
                     {
 				        if (bitmap.Width != _CameraDimensions_pix.Width || bitmap.Height != _CameraDimensions_pix.Height)
 				        {
