@@ -23,6 +23,19 @@ namespace Intellispec.Tests
             [PSerializable] public PAR_AR_RegionOffset Offset = new PAR_AR_RegionOffset();
         }
 
+        // A click on a button that keeps its state (PatternDifference's Select Center) reaches the handlers of its state, as
+        // the grid's button left it.
+        [Fact]
+        public void AClickOnAButtonThatKeepsItsStateReachesItsStateHandlers()
+        {
+            ButtonProperty button = new PAR_PD_SelectCenterOffset()._Button;
+            var states = new System.Collections.Generic.List<bool>();
+            button.PressedStateChanged += b => states.Add(b._IsPressed);
+            button._IsPressed = true;   // (the grid's button pressed)
+            button.ButtonClicked(null, null);
+            Assert.Equal(new[] { true }, states);
+        }
+
         [Fact]
         public void AParameterIsDescribedByItsCompanion()
         {

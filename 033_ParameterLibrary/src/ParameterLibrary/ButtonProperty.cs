@@ -33,6 +33,8 @@ namespace ParameterLibrary
         public void ButtonClicked(Control clickedButton, IEditContext context)
         {
             if (Clicked != null) Clicked(this, clickedButton, context);
+            // (the grid's button of one that keeps its state has set _IsPressed as the click left it)
+            if (_Behavior != ButtonBehavior.CommandButton) StateChanged();
         }
 
         public void StateChanged()
