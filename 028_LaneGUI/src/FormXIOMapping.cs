@@ -64,7 +64,7 @@ namespace Lane_GUI
                 bool isOwn = user == settings.User;
                 if (flags == 0 || (!isOwn && !settings.InitiallyShowOthers)) continue;
                 bool inConflict = (settings.ConflictUsers & (GenericXIOUsers)(1 << ((int)user - 1))) != 0;
-                Label title = new Label { Text = xio.GetTitle(user).ToTranslatedString(), Bounds = new Rectangle(20, y, 900, 30), ForeColor = inConflict ? Color.Red : ForeColor };
+                Label title = new Label { Text = xio.GetTitle(user)?.ToTranslatedString() ?? user.ToString(), Bounds = new Rectangle(20, y, 900, 30), ForeColor = inConflict ? Color.Red : ForeColor };
                 Row row = new Row { User = user, MaskBefore = xio.GetMaskBits(user), ValueBefore = xio.GetSelectedBits(user) };
                 row.Bits = new ucBitSetSelector { Bounds = new Rectangle(20, y + 35, 600, 100), _MaskValue = row.MaskBefore, _BitSetValue = row.ValueBefore };
                 row.Bits.Enabled = (isOwn ? settings.AllowEdit : settings.AllowEditOthers) && (flags & BitEditFlags.FixedBitMask) != BitEditFlags.FixedBitMask;

@@ -405,6 +405,22 @@ namespace Intellispec.Tests
                 }
             }
 
+            // Resolve Conflicts with the asynchronous correlation input and remote program selection on
+            // the same bits: the conflicting functions' rows are red, one with no title by its name.
+            public string ResolveConflicts()
+            {
+                LaneConfiguration config = LaneConfiguration.Instance();
+                var mode = config.AsyncCorrelationMode;
+                config.AsyncCorrelationMode = LaneConfiguration.AsyncCorrelationMode_t.ExtendedIO;
+                config.EnableRemotePartProgramSwitching = true;
+                try
+                {
+                    using (var form = new FormXIOMapping(new FormXIOMapping.Settings(PartTrackerCommands.GenericXIOUser.AI_SYSTEM_PC) { InitiallyShowOthers = true, ConflictUsers = PartTrackerCommands.GenericXIOUsers.RemoteProgramSelect | PartTrackerCommands.GenericXIOUsers.AsynchronousCorrelationInput }))
+                        return string.Join("|", form.Controls.OfType<Label>().Where(l => l.ForeColor == System.Drawing.Color.Red).Select(l => l.Text));
+                }
+                finally { config.AsyncCorrelationMode = mode; config.EnableRemotePartProgramSwitching = false; }
+            }
+
             // The tracker reports its correlation (part width) data while the screen is open.
             public string CorrelationDiagnostics()
             {
@@ -625,6 +641,12 @@ namespace Intellispec.Tests
         public void ExtendedIOConfiguration_OkSendsTheSetUpAndKeepsIt()
         {
             Assert.Equal("True 1 2", m_scene.ExtendedIO());
+        }
+
+        [Fact]
+        public void ResolveConflicts_ShowsAFunctionWithNoTitleByItsName()
+        {
+            Assert.Equal("Either bit selects which part program to switch to.|AsynchronousCorrelationInput", m_scene.ResolveConflicts());
         }
 
         [Fact]
