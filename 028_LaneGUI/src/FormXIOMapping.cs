@@ -80,7 +80,8 @@ namespace Lane_GUI
                 Close();
             };
             Controls.Add(buttons);
-            ClientSize = new Size(960, y + 80);
+            ClientSize = new Size(960, Math.Min(y + 80, Screen.PrimaryScreen.WorkingArea.Height - 80));
+            AutoScroll = true;
         }
 
         /// <summary>Logs each change made here and applies it to the lane's configuration; true when something changed.</summary>
