@@ -406,7 +406,7 @@ namespace Intellispec.Tests
             }
 
             // Resolve Conflicts with the asynchronous correlation input and remote program selection on
-            // the same bits: the conflicting functions' rows are red, one with no title by its name.
+            // the same bits: the conflicting functions' rows are red, one with no title by its name; it fits the screen.
             public string ResolveConflicts()
             {
                 LaneConfiguration config = LaneConfiguration.Instance();
@@ -416,7 +416,7 @@ namespace Intellispec.Tests
                 try
                 {
                     using (var form = new FormXIOMapping(new FormXIOMapping.Settings(PartTrackerCommands.GenericXIOUser.AI_SYSTEM_PC) { InitiallyShowOthers = true, ConflictUsers = PartTrackerCommands.GenericXIOUsers.RemoteProgramSelect | PartTrackerCommands.GenericXIOUsers.AsynchronousCorrelationInput }))
-                        return string.Join("|", form.Controls.OfType<Label>().Where(l => l.ForeColor == System.Drawing.Color.Red).Select(l => l.Text));
+                        return string.Join("|", form.Controls.OfType<Label>().Where(l => l.ForeColor == System.Drawing.Color.Red).Select(l => l.Text)) + " " + (form.Height <= Screen.PrimaryScreen.WorkingArea.Height);
                 }
                 finally { config.AsyncCorrelationMode = mode; config.EnableRemotePartProgramSwitching = false; }
             }
@@ -644,9 +644,9 @@ namespace Intellispec.Tests
         }
 
         [Fact]
-        public void ResolveConflicts_ShowsAFunctionWithNoTitleByItsName()
+        public void ResolveConflicts_ShowsAFunctionWithNoTitleByItsNameAndFitsTheScreen()
         {
-            Assert.Equal("Either bit selects which part program to switch to.|AsynchronousCorrelationInput", m_scene.ResolveConflicts());
+            Assert.Equal("Either bit selects which part program to switch to.|AsynchronousCorrelationInput True", m_scene.ResolveConflicts());
         }
 
         [Fact]
