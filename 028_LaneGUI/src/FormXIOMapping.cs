@@ -64,7 +64,7 @@ namespace Lane_GUI
                 bool isOwn = user == settings.User;
                 if (flags == 0 || (!isOwn && !settings.InitiallyShowOthers)) continue;
                 bool inConflict = (settings.ConflictUsers & (GenericXIOUsers)(1 << ((int)user - 1))) != 0;
-                Label title = new Label { Text = xio.GetTitle(user).ToTranslatedString(), Bounds = new Rectangle(20, y, 900, 30), ForeColor = inConflict ? Color.Red : ForeColor };
+                Label title = new Label { Text = xio.GetTitle(user)?.ToTranslatedString() ?? user.ToString(), Bounds = new Rectangle(20, y, 900, 30), ForeColor = inConflict ? Color.Red : ForeColor };
                 Row row = new Row { User = user, MaskBefore = xio.GetMaskBits(user), ValueBefore = xio.GetSelectedBits(user) };
                 row.Bits = new ucBitSetSelector { Bounds = new Rectangle(20, y + 35, 600, 100), _MaskValue = row.MaskBefore, _BitSetValue = row.ValueBefore };
                 row.Bits.Enabled = (isOwn ? settings.AllowEdit : settings.AllowEditOthers) && (flags & BitEditFlags.FixedBitMask) != BitEditFlags.FixedBitMask;
@@ -80,7 +80,8 @@ namespace Lane_GUI
                 Close();
             };
             Controls.Add(buttons);
-            ClientSize = new Size(960, y + 80);
+            ClientSize = new Size(960, Math.Min(y + 80, Screen.PrimaryScreen.WorkingArea.Height - 80));
+            AutoScroll = true;
         }
 
         /// <summary>Logs each change made here and applies it to the lane's configuration; true when something changed.</summary>
