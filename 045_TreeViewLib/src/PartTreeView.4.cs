@@ -308,7 +308,15 @@ namespace TreeViewLib
         private void UpdatePasteMenuItems()
         {
             _inspectionPasteInspection.Visible = m_CopyEnabled;
-            _inspectionPasteInspection.Enabled = m_CopyEnabled && m_CanDesign && m_copiedInspection.isProperInspection();
+            InspectionBase copied = m_copiedInspection.getInspection();
+            _inspectionPasteInspection.Enabled = m_CopyEnabled && m_CanDesign && copied != null && CurrentSensorTakes(copied._InspectionClassType);
+        }
+
+        /// <summary>Whether the current sensor's type takes inspections of the kind (Add Inspection offers it).</summary>
+        private bool CurrentSensorTakes(InspectionClassType ict)
+        {
+            SensorPartProgram sensor = GetCurrentSensorPart();
+            return sensor != null && InspectionPrototype.CanAddToSensorType(ict, sensor._SensorType);
         }
 
         /// <summary>Enables the menu items the user's permissions allow.</summary>
@@ -336,16 +344,17 @@ namespace TreeViewLib
             bool proper = node != null && !node._IsRoot && node._IsProperInspection;
             foreach (ToolStripItem item in new ToolStripItem[] { _inspectionEdit, _inspectionEditTemplate, _inspectionEnabled, _tsmiSamplingInspection,
                                                                  _inspectionRejectEnabled, _inspectionEmptyPocketEnabled, _inspectionExcludeFromStatistics,
-                                                                 _inspectionRename, _inspectionDeleteInspection, _inspectionCopyInspection })
+                                                                 _inspectionRename, _inspectionDeleteInspection })
             {
                 item.Visible = proper;
             }
             UpdateCopyMenuItems();
+            if (!proper) _inspectionCopyInspection.Visible = false;   // not on the sensor root
+            UpdatePasteMenuItems();
             // Add Inspection offers the kinds that the sensor's type takes
-            SensorPartProgram sensor = GetCurrentSensorPart();
             foreach (ToolStripMenuItem item in _inspectionInsertLists)
             {
-                item.Visible = sensor != null && InspectionPrototype.CanAddToSensorType((InspectionClassType)item.Tag, sensor._SensorType);
+                item.Visible = CurrentSensorTakes((InspectionClassType)item.Tag);
             }
             if (node != null) m_toolStripLabelInspectionTitle.Text = proper ? node._Inspection._FullInspectionNameDisplay : node.Text;
             if (!proper) return;

@@ -118,6 +118,7 @@ namespace Intellispec.Tests
                 m_ipp = new InspectionPartProgram() { _PartProgramName = "Bottle", _PartProgramID = (PartProgramID)7 };
                 var sensor = new SensorPartProgram() { _SensorID = SensorID.FromIndex(0), _SensorName = "Camera 1", _SensorType = SensorTypes.GrayscaleCamera };
                 m_ipp._SensorPartProgram.Add(sensor);
+                m_ipp._SensorPartProgram.Add(new SensorPartProgram() { _SensorID = SensorID.FromIndex(1), _SensorName = "Mass 2", _SensorType = SensorTypes.MassSensor });
                 var label = new RectangleRegion() { _InspectionName = "Label", _DependsOn = InspectionID.Root };
                 var cap = new RectangleRegion() { _InspectionName = "Cap", _DependsOn = label._UniqueID };
                 foreach (InspectionBase inspection in new InspectionBase[] { label, cap })
@@ -134,6 +135,20 @@ namespace Intellispec.Tests
                 m_form.Show();
                 PartTreeView.Instance().SetControl(m_form, m_tree);
                 PartTreeView.Instance().SetCurrentSensorIndex(0);
+                PartTreeView.Instance().EnableCopyPaste();   // as Lane_GUI's login does
+            }
+
+            public void ShowSensor(int index) { PartTreeView.Instance().SetCurrentSensorIndex(index); }
+
+            // The items the node's menu shows, "(off)" after a disabled one.
+            public string[] Menu(string nodeText)
+            {
+                TreeNode node = m_tree.FlatNodes.Single(n => n.Text == nodeText);
+                typeof(Control).GetMethod("OnMouseClick", Private).Invoke(m_tree, new object[] { new MouseEventArgs(MouseButtons.Right, 1, node.Bounds.X + 2, node.Bounds.Y + 2, 0) });
+                var menu = (ContextMenuStrip)typeof(PartTreeView).GetField("m_contextMenuInspection", Private).GetValue(PartTreeView.Instance());
+                string[] items = menu.Items.OfType<ToolStripMenuItem>().Where(i => i.Available).Select(i => i.Text + (i.Enabled ? "" : " (off)")).ToArray();
+                menu.Close();
+                return items;
             }
 
             // The tree's nodes, each indented by its depth.
@@ -307,6 +322,16 @@ namespace Intellispec.Tests
             Assert.Empty(m_scene.Inspections());
             Assert.Equal(new[] { "Camera 1" }, m_scene.Nodes());
             Assert.Equal("Camera 1 (root)", m_scene.Selected());
+        }
+
+        // A copy is pasted only on a sensor whose type takes its kind (Add Inspection offers it); a sensor's root has no Copy.
+        [Fact]
+        public void ACopyIsOfferedOnlyWhereItsKindCanBeAdded()
+        {
+            m_scene.Click("Cap", "Copy");
+            Assert.Equal(new[] { "Add Inspection", "Paste", "Collapse All" }, m_scene.Menu("Camera 1"));
+            m_scene.ShowSensor(1);
+            Assert.Equal(new[] { "Add Inspection", "Paste (off)", "Collapse All" }, m_scene.Menu("Mass 2"));
         }
 
         // Answering No keeps the inspection.
