@@ -178,6 +178,22 @@ namespace MsgConnect
 			DoSendMessage(Address, CreateInfo(ref Message, Credentials, false));
 		}
 
+		/// <summary>
+		/// The address of the messenger that sent a message being handled ("TRANSPORT:messenger"):
+		/// a message posted to it and a queue's name goes back over the connection the message came by.
+		/// </summary>
+		public string GetMessageSource(MCMessage Message)
+		{
+			lock (FProcessing)
+				foreach (MCMessageInfo Info in FProcessing)
+					if (Info.Message == Message && Info.Transport != null)
+					{
+						MCMessageInfo Source = Info;
+						return Info.Transport.GetMessageSource(ref Source);
+					}
+			return null;
+		}
+
 		private void CleanupMessages()
 		{
 			MCBaseTransport[] Transports;

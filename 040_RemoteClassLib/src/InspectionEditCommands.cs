@@ -44,7 +44,8 @@ namespace RemoteClassLib
 			GetMassProfileForPartID,
 			GetMassResults,
 			GetNylonDetectionResults,
-			GetMassResultsAndReset
+			GetMassResultsAndReset,
+			ReRunInspections
 		}
 
 		public override void CallbackMessageHandler(object Sender, MCHandleMessageEventArgs Args)
@@ -172,6 +173,36 @@ namespace RemoteClassLib
 			data.InspectionID = inspectionID;
 			data.Flags = learnMask;
 			return SendMessage(_objectID, (int) Commands.InvokeLearn, inspectionID, (int) learnMask, out data);
+		}
+
+		/// <summary>
+		/// How an inspection's re-run ended: its execution code, its verdict and its result code (the
+		/// inspection's own result codes, e.g. HoughResultCodes).
+		/// </summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		public struct ReRunResult
+		{
+			public int InspectionID;
+			public ExecutionCode ExecutionCode;
+			public InspectionResult Result;
+			public int InspectionStatus;
+		}
+
+		/// <summary>
+		/// Has the real-time process run the sensor's inspections again (on its last image); it
+		/// answers a ReRunResult for each inspection ID asked.
+		/// </summary>
+		public ReRunResult[] ReRunInspections(int sensorID, int[] inspectionIDs)
+		{
+			byte[] data = new byte[4 * inspectionIDs.Length];
+			Buffer.BlockCopy(inspectionIDs, 0, data, 0, data.Length);
+			SendMessageInOut(_objectID, (int) Commands.ReRunInspections, ref data, sensorID, 0);
+			int size = Marshal.SizeOf(typeof (ReRunResult));
+			ReRunResult[] results = new ReRunResult[data.Length / size];
+			GCHandle pinned = GCHandle.Alloc(results, GCHandleType.Pinned);
+			Marshal.Copy(data, 0, pinned.AddrOfPinnedObject(), results.Length * size);
+			pinned.Free();
+			return results;
 		}
 
 		public void ClearGenericSensorData()

@@ -1010,7 +1010,30 @@ namespace TreeViewLib
 
         #region IInspectionRootEditor: the host of the inspection editor
 
-        InspectionResultsSet IInspectionRootEditor.ReRunInspections() { return null; }
+        /// <summary>
+        /// The real-time process runs the edited sensor's inspections again; each inspection with a results class (named
+        /// after it: HoughRegistration's HoughResults, FinishLocationRegistration's FinishResults) gets its result of the run.
+        /// </summary>
+        InspectionResultsSet IInspectionRootEditor.ReRunInspections()
+        {
+            InspectionPartProgram ipp = InspectionManager.Instance()._CurrentPartProgram;
+            List<InspectionBase> inspections = ipp._InspectionList.FindAll(i => ipp.GetSensorPart(m_EditSensor)._SensorInspections.Contains(i._UniqueID));
+            InspectionResultsSet results = new InspectionResultsSet();
+            foreach (InspectionEditCommands.ReRunResult run in InspectionEditCommands.Instance().ReRunInspections(m_EditSensor.ID, inspections.ConvertAll(i => i._UniqueID.ID).ToArray()))
+            {
+                Type type = typeof(InspectionEditCommands).GetNestedType(inspections.Find(i => i._UniqueID.ID == run.InspectionID).GetType().Name.Replace("LocationRegistration", "").Replace("Registration", "") + "Results");
+                if (type == null) continue;
+                InspectionEditCommands.InspectionResults result = (InspectionEditCommands.InspectionResults)Activator.CreateInstance(type);
+                result._InspectionID = run.InspectionID;
+                result._ExecutionCode = run.ExecutionCode;
+                result._CommonResults = new InspectionEditCommands.CommonResults { Result = run.Result };
+                System.Reflection.FieldInfo status = type.GetField("InspectionStatus");
+                status.SetValue(result, Enum.ToObject(status.FieldType, run.InspectionStatus));
+                results.add(result);
+            }
+            return results;
+        }
+
         void IInspectionRootEditor.RefreshAnyHasChangedState() { Refresh(); }
         void IInspectionRootEditor.RefreshModifiedAppearance() { Refresh(); }
         void IInspectionRootEditor.RefreshAllParameters() { if (m_FormRetroSpec != null) m_FormRetroSpec.RefreshChart(); }

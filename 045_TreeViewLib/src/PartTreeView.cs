@@ -338,7 +338,7 @@ namespace TreeViewLib
 
 			// The view is attached to the root editor last, once the control, menus and listeners
 			// are ready.
-			InspectionBase.RootEditor.Attach( this );
+			InspectionBase.RootEditor.Attach( this, m_TreeControl );
 		}
 
 		#endregion

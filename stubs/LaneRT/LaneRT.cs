@@ -4,12 +4,14 @@
 // of the real link don't cross processes, so it answers over 030's socket transport only: a server
 // at 127.0.0.1:6000+2*N where 040's command objects (RemoteClassBase) send. Its RemoteFactory
 // gives each command class its object ID; each object answers every command with 0, hands a
-// request structure back as it came and answers a getter with its structure (Reply). While online it makes
+// request structure back as it came and answers a getter with its structure (Reply); a learn's progress it posts back to
+// Lane_GUI's InspectionEditCommands queue over the connection the learn came by. While online it makes
 // parts (Parts), which its mass sensors read (Mass) and its part tracker's encoder and inputs follow. It commands nothing, and ends when the
 // process -p<pid> is gone: Lane_GUI's clean-up still sends after RemoteCommands.PrepareForShutdown, and the shut-down event
 // it then sets is not shared under Mono.
 using System;
 using System.Diagnostics;
+using System.Linq;
 using System.Threading;
 using MsgConnect;
 using RemoteClassLib;
@@ -41,6 +43,9 @@ namespace LaneRT
                         reply = InspectionRejectRates(e.Message.Data);
                     if (remoteObject == REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW && e.Message.MsgCode == ThreadTiming.Command && e.Message.Data != null)
                         reply = ThreadTiming.Answer(lane, e.Message.Data);
+                    if (remoteObject == REMOTE_FACTORY_MSGS.INSPECTIONEDITCOMMANDS_CLASS_NEW && e.Message.MsgCode == 12 && e.Message.Data != null) reply = ReRun(e.Message.Data);   // ReRunInspections
+                    if (remoteObject == REMOTE_FACTORY_MSGS.INSPECTIONEDITCOMMANDS_CLASS_NEW && e.Message.MsgCode == 7)   // InvokeLearn: its progress goes to the views of Lane_GUI's InspectionEditCommands
+                        messenger.PostMessage(messenger.GetMessageSource(e.Message) + "|InspectionEditCommands", new MCMessage { MsgCode = 7, Data = reply, DataSize = reply.Length, DataType = MCBinDataType.MCDT_STRUCT_CLASS }, null);
                     if (remoteObject == REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW && e.Message.MsgCode == 46) reply = Ints(Camera.Exposure(lane, e.Message.Param1));   // GetCameraExposure
                     if (remoteObject == REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW && e.Message.MsgCode == 24) e.Message.Result = Camera.SetExposure(e.Message.Param1, e.Message.Param2);   // SetCameraExposure
                     if (remoteObject == REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW && e.Message.MsgCode == 23) Camera.SetMux(e.Message.Param1, e.Message.Param2);   // SetMuxCamera
@@ -134,6 +139,7 @@ namespace LaneRT
                     }
                     break;
                 case REMOTE_FACTORY_MSGS.INSPECTIONEDITCOMMANDS_CLASS_NEW:
+                    if (msgCode == 7) return Ints(param1, param2, 1, 1).Concat(new byte[100000]).ToArray();   // InvokeLearn: InspectionUpdateLearn, complete (step 1 of 1), nothing learned
                     if (msgCode == 8) return new byte[8 + 4 * 256];   // GetMassProfileForPartID: MassProfile, empty
                     if (msgCode == 9 || msgCode == 11) return Ints(Parts.MassResults(param1, msgCode == 11));   // GetMassResults(AndReset): MassRetroResults
                     if (msgCode == 10) return Ints(Array.ConvertAll(new int[3 * 100], i => -1));   // GetNylonDetectionResults: NylonDetectionRetroResults, every slot empty
@@ -172,6 +178,18 @@ namespace LaneRT
                 // RejectData: Total, Rejected, LastNRejected, Warnings (-333: no data)
                 Ints(guard ? new[] { -111, -222, -444, -333 } : Parts.RejectData(Inspection(BitConverter.ToInt32(reply, at)))).CopyTo(reply, at + 4);
             }
+            return reply;
+        }
+
+        /// <summary>
+        /// ReRunInspections: with no image processing, no inspection asked (its ID) ran: each gets a ReRunResult
+        /// EC_Failed, IR_InspectionNotComplete and the fail bit (1) of its result codes.
+        /// </summary>
+        static byte[] ReRun(byte[] inspectionIDs)
+        {
+            byte[] reply = new byte[4 * inspectionIDs.Length];
+            for (int at = 0; at + 4 <= inspectionIDs.Length; at += 4)
+                Ints(BitConverter.ToInt32(inspectionIDs, at), 1, 3, 1).CopyTo(reply, 4 * at);
             return reply;
         }
 

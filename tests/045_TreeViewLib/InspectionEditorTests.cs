@@ -1,8 +1,18 @@
+using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using InspectionManagerLib;
 using InspectionManagerLib.Regions;
 using InspectionManagerLib.Registrations;
+using Misc.Intellispec;
+using RemoteClassLib;
 using Selmerix.Localization;
+using TreeViewLib;
 using Xunit;
 
 namespace Intellispec.Tests
@@ -70,6 +80,129 @@ namespace Intellispec.Tests
                     Assert.DoesNotContain(shown, row => row.DisplayName.StartsWith("_"));
                 }
             });
+        }
+    }
+
+    // Learn and re-run with the LaneRT stand-in as the lane's real-time process (lane 91): 040's command objects are
+    // one a process, so the lane's side runs in an application domain of its own.
+    public class InspectionLearnTests : IClassFixture<InspectionLearnTests.LaneDomain>
+    {
+        public sealed class LaneDomain : IDisposable
+        {
+            readonly string m_cwd = Directory.GetCurrentDirectory();
+            readonly string m_base = System.Environment.GetEnvironmentVariable("SELMERIX_BASEDRIVE");
+            public readonly Scene Scene;
+
+            public LaneDomain()
+            {
+                string baseFolder = Run.TempFolder();
+                Directory.CreateDirectory(Path.Combine(baseFolder, "Selmerix", "Logs"));
+                System.Environment.SetEnvironmentVariable("SELMERIX_BASEDRIVE", baseFolder);
+                Directory.SetCurrentDirectory(LocalizationTests.Texts);
+                AppDomain domain = AppDomain.CreateDomain("InspectionLearn", null, new AppDomainSetup { ApplicationBase = Run.Tests });
+                domain.Load(AssemblyName.GetAssemblyName(Path.Combine(Run.Tests, "Intellispec.dll")));
+                Scene = (Scene)domain.CreateInstanceFromAndUnwrap(typeof(Scene).Assembly.Location, typeof(Scene).FullName);
+            }
+
+            public void Dispose()
+            {
+                Scene.Stop();
+                Directory.SetCurrentDirectory(m_cwd);
+                System.Environment.SetEnvironmentVariable("SELMERIX_BASEDRIVE", m_base);
+            }
+        }
+
+        // Lives in the lane's domain: the tree of a part program of one camera, with a Feature (area nominal 1000)
+        // and a Hough (target radius 100), the camera's inspections being edited.
+        public sealed class Scene : MarshalByRefObject
+        {
+            const int Lane = 91;
+            const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+            readonly Process m_rt = HangDumpTests.StartLaneRT(Lane, Lane);
+            Form m_form;
+            FeatureRegistration m_feature;
+            HoughRegistration m_hough;
+
+            public Scene()
+            {
+                GlobalSettings.LaneID = Lane;
+                StrID.Initialize();
+                IntellispecResources.Initializer.InitializeAll();
+                CurrentUser._User = User.SelmerixTech;
+            }
+
+            public void Stop()
+            {
+                if (m_form != null) m_form.Dispose();
+                Messenger.Instance().Dispose();
+                if (!m_rt.HasExited) m_rt.Kill();
+            }
+
+            // (in the thread of the test, which the tree's form belongs to)
+            void Edit()
+            {
+                if (m_form != null) m_form.Dispose();
+                m_feature = (FeatureRegistration)new FeatureRegistration(true, null).CloneOf();
+                m_hough = (HoughRegistration)new HoughRegistration(true, null).CloneOf();
+                var ipp = new InspectionPartProgram() { _PartProgramName = "Bottle", _PartProgramID = (PartProgramID)7 };
+                ipp._SensorPartProgram.Add(new SensorPartProgram() { _SensorID = SensorID.FromIndex(0), _SensorName = "Camera 1", _SensorType = SensorTypes.GrayscaleCamera });
+                foreach (InspectionBase inspection in new InspectionBase[] { m_feature, m_hough })
+                {
+                    ipp._InspectionList.Add(inspection);
+                    ipp._SensorPartProgram[0]._SensorInspections.Add(inspection._UniqueID);
+                }
+                var loaded = (List<InspectionPartProgram>)typeof(InspectionManager).GetProperty("_LoadedPartPrograms", Private).GetValue(InspectionManager.Instance(), null);
+                loaded.Clear();
+                loaded.Add(ipp);
+                InspectionManager.Instance()._CurrentPartProgramID = ipp._PartProgramID;
+                m_form = new Form();
+                var tree = new LidorSystems.IntegralUI.Lists.TreeView();
+                m_form.Controls.Add(tree);
+                m_form.Show();
+                PartTreeView.Instance().SetControl(m_form, tree);
+                typeof(PartTreeView).GetField("m_EditSensor", Private).SetValue(PartTreeView.Instance(), SensorID.FromIndex(0));
+            }
+
+            // Hough's Learn is clicked: whether its hourglass went once the learn's progress came, and the radius after it.
+            public string[] LearnTarget()
+            {
+                Edit();
+                typeof(HoughRegistration).GetMethod("Event_TargetLearnClicked", Private).Invoke(m_hough, new object[] { null, null, null });
+                FieldInfo hourGlass = typeof(HoughRegistration).GetField("_hourGlass", Private);
+                for (int i = 0; i < 100 && hourGlass.GetValue(m_hough) != null; i++) { Application.DoEvents(); Thread.Sleep(100); }
+                return new[] { (hourGlass.GetValue(m_hough) == null).ToString(), m_hough._CommonCircularRegistration._TargetRadius._Value.ToString() };
+            }
+
+            // Feature's Learn Area is clicked: the nominal after it, then each one's result of a re-run (its kind,
+            // whether the run failed, the verdict).
+            public string[] LearnArea()
+            {
+                Edit();
+                typeof(FeatureRegistration).GetMethod("Event_LearnAreaClicked", Private).Invoke(m_feature, new object[] { null, null, null });
+                InspectionResultsSet results = InspectionBase.RootEditor.requestReRunInspections();
+                return new[] { m_feature._AreaTolerance._MassRange._Nominal.ToString() }.Concat(new InspectionBase[] { m_feature, m_hough }.SelectMany(i =>
+                    new[] { results.find(i._UniqueID).GetType().Name, results.find(i._UniqueID).executionFailed().ToString(), results.find(i._UniqueID).GetInspectionResult(0).ToString() })).ToArray();
+            }
+        }
+
+        readonly Scene m_scene;
+
+        public InspectionLearnTests(LaneDomain lane) { m_scene = lane.Scene; }
+
+        // The real-time process answers a learn with the learn block (complete, nothing learned) and reports its progress
+        // to the attached views: Hough's learn ends on it, its radius kept.
+        [Fact]
+        public void AHoughLearnEndsOnTheProgressReportedToItsView()
+        {
+            Assert.Equal(new[] { "True", "100" }, m_scene.LearnTarget());
+        }
+
+        // A re-run gives each inspection a result of its kind; with no image processing each says its run failed,
+        // so Feature's Learn Area keeps the nominal.
+        [Fact]
+        public void AReRunGivesEachInspectionAFailedResultOfItsKind()
+        {
+            Assert.Equal(new[] { "1000", "FeatureResults", "True", "IR_InspectionNotComplete", "HoughResults", "True", "IR_InspectionNotComplete" }, m_scene.LearnArea());
         }
     }
 }
