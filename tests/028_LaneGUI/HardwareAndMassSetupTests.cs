@@ -19,34 +19,11 @@ namespace Intellispec.Tests
     // colour camera and a mass sensor, against a real-time side that records each command it answers.
     public partial class HardwareAndMassSetupTests : IClassFixture<HardwareAndMassSetupTests.LaneDomain>
     {
-        public sealed class LaneDomain : IDisposable
-        {
-            readonly string m_cwd = Directory.GetCurrentDirectory();
-            readonly string m_base = System.Environment.GetEnvironmentVariable("SELMERIX_BASEDRIVE");
-            public readonly Scene Scene;
-
-            public LaneDomain()
-            {
-                string baseFolder = Run.TempFolder();
-                Directory.CreateDirectory(Path.Combine(baseFolder, "Selmerix", "Logs"));
-                System.Environment.SetEnvironmentVariable("SELMERIX_BASEDRIVE", baseFolder);
-                Directory.SetCurrentDirectory(LocalizationTests.Texts);
-                AppDomain domain = AppDomain.CreateDomain("HardwareSetup", null, new AppDomainSetup { ApplicationBase = Run.Tests });
-                domain.Load(AssemblyName.GetAssemblyName(Path.Combine(Run.Tests, "Intellispec.dll")));
-                Scene = (Scene)domain.CreateInstanceFromAndUnwrap(typeof(Scene).Assembly.Location, typeof(Scene).FullName);
-            }
-
-            public void Dispose()
-            {
-                Scene.Stop();
-                Directory.SetCurrentDirectory(m_cwd);
-                System.Environment.SetEnvironmentVariable("SELMERIX_BASEDRIVE", m_base);
-            }
-        }
+        public sealed class LaneDomain : SceneDomain<Scene> { }
 
         // Lives in the lane's domain: the real-time side on 127.0.0.1:6000+2*lane (answers 0, hands
         // data back as it came or as a reply set here, and logs "object code param1 param2").
-        public sealed partial class Scene : MarshalByRefObject
+        public sealed partial class Scene : MarshalByRefObject, IScene
         {
             const int Lane = 87;
             const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;

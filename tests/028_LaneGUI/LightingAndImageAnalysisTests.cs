@@ -22,37 +22,11 @@ namespace Intellispec.Tests
     // the menu opens them, on a lane of one colour camera whose first light array has two zones.
     public class LightingAndImageAnalysisTests : IClassFixture<LightingAndImageAnalysisTests.LaneDomain>
     {
-        public sealed class LaneDomain : IDisposable
-        {
-            readonly string m_cwd = Directory.GetCurrentDirectory();
-            readonly string m_base = System.Environment.GetEnvironmentVariable("SELMERIX_BASEDRIVE");
-            readonly AppDomain m_domain;
-            public readonly Scene Scene;
-
-            public LaneDomain()
-            {
-                string baseFolder = Run.TempFolder();
-                Directory.CreateDirectory(Path.Combine(baseFolder, "Selmerix", "Logs"));
-                System.Environment.SetEnvironmentVariable("SELMERIX_BASEDRIVE", baseFolder);
-                Directory.SetCurrentDirectory(LocalizationTests.Texts);
-                m_domain = AppDomain.CreateDomain("PartSetup", null, new AppDomainSetup { ApplicationBase = Run.Tests });
-                m_domain.Load(AssemblyName.GetAssemblyName(Path.Combine(Run.Tests, "Intellispec.dll")));
-                Scene = (Scene)m_domain.CreateInstanceFromAndUnwrap(typeof(Scene).Assembly.Location, typeof(Scene).FullName);
-            }
-
-            public void Dispose()
-            {
-                Scene.Stop();
-                // The domain is not unloaded (as ProgramInDomain): under Mono an unloaded domain's generic code
-                // crashes the next test that runs it.
-                Directory.SetCurrentDirectory(m_cwd);
-                System.Environment.SetEnvironmentVariable("SELMERIX_BASEDRIVE", m_base);
-            }
-        }
+        public sealed class LaneDomain : SceneDomain<Scene> { }
 
         // Lives in the lane's domain: the real-time side (a messenger on 127.0.0.1:6000+2*lane that
         // accepts every message), the lane configuration and the current part program.
-        public sealed class Scene : MarshalByRefObject
+        public sealed class Scene : MarshalByRefObject, IScene
         {
             const int Lane = 93;
             const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;

@@ -20,33 +20,10 @@ namespace Intellispec.Tests
     // calibration measures and the scale recorder records.
     public class MassReadingsTests : IClassFixture<MassReadingsTests.LaneDomain>
     {
-        public sealed class LaneDomain : IDisposable
-        {
-            readonly string m_cwd = Directory.GetCurrentDirectory();
-            readonly string m_base = System.Environment.GetEnvironmentVariable("SELMERIX_BASEDRIVE");
-            public readonly Scene Scene;
-
-            public LaneDomain()
-            {
-                string baseFolder = Run.TempFolder();
-                Directory.CreateDirectory(Path.Combine(baseFolder, "Selmerix", "Logs"));
-                System.Environment.SetEnvironmentVariable("SELMERIX_BASEDRIVE", baseFolder);
-                Directory.SetCurrentDirectory(LocalizationTests.Texts);
-                AppDomain domain = AppDomain.CreateDomain("MassReadings", null, new AppDomainSetup { ApplicationBase = Run.Tests });
-                domain.Load(AssemblyName.GetAssemblyName(Path.Combine(Run.Tests, "Intellispec.dll")));
-                Scene = (Scene)domain.CreateInstanceFromAndUnwrap(typeof(Scene).Assembly.Location, typeof(Scene).FullName);
-            }
-
-            public void Dispose()
-            {
-                Scene.Stop();
-                Directory.SetCurrentDirectory(m_cwd);
-                System.Environment.SetEnvironmentVariable("SELMERIX_BASEDRIVE", m_base);
-            }
-        }
+        public sealed class LaneDomain : SceneDomain<Scene> { }
 
         // Lives in the lane's domain.
-        public sealed class Scene : MarshalByRefObject
+        public sealed class Scene : MarshalByRefObject, IScene
         {
             const int Lane = 89;
             const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;

@@ -176,34 +176,11 @@ namespace Intellispec.Tests
     // one a process, so the lane's side runs in an application domain of its own.
     public class InspectionLearnTests : IClassFixture<InspectionLearnTests.LaneDomain>
     {
-        public sealed class LaneDomain : IDisposable
-        {
-            readonly string m_cwd = Directory.GetCurrentDirectory();
-            readonly string m_base = System.Environment.GetEnvironmentVariable("SELMERIX_BASEDRIVE");
-            public readonly Scene Scene;
-
-            public LaneDomain()
-            {
-                string baseFolder = Run.TempFolder();
-                Directory.CreateDirectory(Path.Combine(baseFolder, "Selmerix", "Logs"));
-                System.Environment.SetEnvironmentVariable("SELMERIX_BASEDRIVE", baseFolder);
-                Directory.SetCurrentDirectory(LocalizationTests.Texts);
-                AppDomain domain = AppDomain.CreateDomain("InspectionLearn", null, new AppDomainSetup { ApplicationBase = Run.Tests });
-                domain.Load(AssemblyName.GetAssemblyName(Path.Combine(Run.Tests, "Intellispec.dll")));
-                Scene = (Scene)domain.CreateInstanceFromAndUnwrap(typeof(Scene).Assembly.Location, typeof(Scene).FullName);
-            }
-
-            public void Dispose()
-            {
-                Scene.Stop();
-                Directory.SetCurrentDirectory(m_cwd);
-                System.Environment.SetEnvironmentVariable("SELMERIX_BASEDRIVE", m_base);
-            }
-        }
+        public sealed class LaneDomain : SceneDomain<Scene> { }
 
         // Lives in the lane's domain: the tree of a part program of one camera, with a Feature (area nominal 1000)
         // and a Hough (target radius 100), the camera's inspections being edited.
-        public sealed class Scene : MarshalByRefObject
+        public sealed class Scene : MarshalByRefObject, IScene
         {
             const int Lane = 91;
             const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;

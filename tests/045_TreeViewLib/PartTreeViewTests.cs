@@ -25,38 +25,12 @@ namespace Intellispec.Tests
     {
         // The tree runs in an application domain of its own: the lane's command objects (one per
         // process) reach the real-time side played there, whatever other tests did with theirs.
-        public sealed class LaneDomain : IDisposable
-        {
-            readonly string m_cwd = Directory.GetCurrentDirectory();
-            readonly string m_base = System.Environment.GetEnvironmentVariable("SELMERIX_BASEDRIVE");
-            readonly AppDomain m_domain;
-            public readonly TreeScene Scene;
-
-            public LaneDomain()
-            {
-                string baseFolder = Run.TempFolder();
-                Directory.CreateDirectory(Path.Combine(baseFolder, "Selmerix", "Logs"));
-                System.Environment.SetEnvironmentVariable("SELMERIX_BASEDRIVE", baseFolder);
-                Directory.SetCurrentDirectory(LocalizationTests.Texts);
-                m_domain = AppDomain.CreateDomain("PartTree", null, new AppDomainSetup { ApplicationBase = Run.Tests });
-                m_domain.Load(AssemblyName.GetAssemblyName(Path.Combine(Run.Tests, "Intellispec.dll")));
-                Scene = (TreeScene)m_domain.CreateInstanceFromAndUnwrap(typeof(TreeScene).Assembly.Location, typeof(TreeScene).FullName);
-            }
-
-            public void Dispose()
-            {
-                Scene.Stop();
-                // The domain is not unloaded (as ProgramInDomain): under Mono an unloaded domain's generic code
-                // crashes the next test that runs it.
-                Directory.SetCurrentDirectory(m_cwd);
-                System.Environment.SetEnvironmentVariable("SELMERIX_BASEDRIVE", m_base);
-            }
-        }
+        public sealed class LaneDomain : SceneDomain<TreeScene> { }
 
         // Lives in the tree's domain: the real-time side of the lane (a messenger with a server
         // socket on 127.0.0.1:6000+2*lane that creates the remote objects and accepts every
         // message), the current part program, and the tree on a form.
-        public sealed class TreeScene : MarshalByRefObject
+        public sealed class TreeScene : MarshalByRefObject, IScene
         {
             const int Lane = 95;
             const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
