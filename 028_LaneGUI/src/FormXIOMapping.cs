@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using LaneConfigurationLib;
 using Misc.Exceptions;
@@ -58,7 +59,7 @@ namespace Lane_GUI
                 Controls.Add(instructions);
                 y += 170;
             }
-            foreach (GenericXIOUser user in Enum.GetValues(typeof(GenericXIOUser)))
+            foreach (GenericXIOUser user in Enum.GetValues(typeof(GenericXIOUser)).Cast<GenericXIOUser>().Distinct())
             {
                 BitEditFlags flags = xio.GetBitEditFlags(user);
                 bool isOwn = user == settings.User;
@@ -81,6 +82,7 @@ namespace Lane_GUI
             };
             Controls.Add(buttons);
             ClientSize = new Size(960, Math.Min(y + 80, Screen.PrimaryScreen.WorkingArea.Height - 80));
+            StartPosition = FormStartPosition.CenterScreen;
             AutoScroll = true;
         }
 
@@ -92,7 +94,7 @@ namespace Lane_GUI
             foreach (Row row in m_rows)
             {
                 int mask = row.Bits._MaskValue;
-                int value = row.Bits._BitSetValue;
+                int value = row.Bits._BitSetValue & mask; // as ApplyChanges keeps it
                 if ((mask == row.MaskBefore && value == row.ValueBefore) || !xio.ChangeAllowedForUser(row.User, mask)) continue;
                 LogChange(xio.GetMaskChangeMsg(row.User, row.MaskBefore, mask));
                 LogChange(xio.GetValueChangeMsg(row.User, row.ValueBefore, value));

@@ -353,8 +353,8 @@ namespace RemoteClassLib
 			EmergencyStop,
 			HighSpeedDiverterFault,
 			RejectorAirPressureFault,
-			AutoLearn,
-			Unused
+			AutoLearn = AutoLearning,
+			Unused = RejectorAirPressureFault + 2
 		}
 
 		/// <summary>A set of extended I/O users: user u is bit u-1.</summary>
@@ -369,7 +369,7 @@ namespace RemoteClassLib
 			EmergencyStop = 1 << (GenericXIOUser.EmergencyStop - 1),
 			HighSpeedDiverterFault = 1 << (GenericXIOUser.HighSpeedDiverterFault - 1),
 			RejectorAirPressureFault = 1 << (GenericXIOUser.RejectorAirPressureFault - 1),
-			AutoLearn = 1 << (GenericXIOUser.AutoLearn - 1)
+			AutoLearn = AutoLearning
 		}
 
 		/// <summary>The extended I/O bits one user takes.</summary>

@@ -398,6 +398,45 @@ namespace Intellispec.Tests
                 finally { config.AsyncCorrelationMode = mode; config.EnableRemotePartProgramSwitching = false; }
             }
 
+            // Resolve Conflicts opened twice stands at one place; Auto-Learn moved from bit 0 (default value 1) to bit 2
+            // saves default value 0 and logs that change. The lane's log lines that name the change are returned.
+            public string ResolveConflictsMovesAutoLearn()
+            {
+                LaneConfiguration config = LaneConfiguration.Instance();
+                config.AutoLearnEnabled = true;
+                config.AutoLearnXIOMask = config.AutoLearnXIODefaultValue = 1;
+                var at = new List<System.Drawing.Point>();
+                bool refused = false;
+                for (int i = 0; i < 2; i++)
+                    using (var form = new FormXIOMapping(new FormXIOMapping.Settings(PartTrackerCommands.GenericXIOUser.AutoLearn) { AllowEdit = true }))
+                    {
+                        form.Show();
+                        Application.DoEvents();
+                        at.Add(form.Location);
+                        form.Controls.OfType<PopupDialogLib.ucBitSetSelector>().Single()._MaskValue = 4;
+                        // (applied up to the lane file's save, which only a process named Lane_GUI may do)
+                        if (i == 1) try { form.ConfirmLogAndApply(); } catch (InvalidOperationException x) when (x.Message.Contains("not allowed to save")) { refused = true; }
+                        form.Close();
+                    }
+                string logs = string.Join("\n", Directory.GetFiles(Path.Combine(System.Environment.GetEnvironmentVariable("SELMERIX_BASEDRIVE"), "Selmerix", "Logs"), "*.log").Select(f => { using (var r = new StreamReader(new FileStream(f, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))) return r.ReadToEnd(); }));
+                config.AutoLearnEnabled = false;
+                return (at[0] == at[1]) + " " + refused + " " + config.AutoLearnXIOMask + " " + config.AutoLearnXIODefaultValue + " " + logs.Contains("0x01 to 0x00");
+            }
+
+            // Auto-Learn's own bits (0 and 2) are not disabled in its configuration as another user's.
+            public int AutoLearnsOwnBitsDisabled()
+            {
+                LaneConfiguration config = LaneConfiguration.Instance();
+                config.AutoLearnEnabled = true;
+                config.AutoLearnXIOMask = 5;
+                try
+                {
+                    using (var form = new FormAutoLearnConfiguration())
+                        return Field<PopupDialogLib.ucBitSetSelector>(form, "ucBitSetSelector")._DisableBits & 5;
+                }
+                finally { config.AutoLearnEnabled = false; }
+            }
+
             // The tracker reports its correlation (part width) data while the screen is open.
             public string CorrelationDiagnostics()
             {
@@ -624,6 +663,18 @@ namespace Intellispec.Tests
         public void ResolveConflicts_ShowsAFunctionWithNoTitleByItsNameAndFitsTheScreen()
         {
             Assert.Equal("Either bit selects which part program to switch to.|AsynchronousCorrelationInput True", m_scene.ResolveConflicts());
+        }
+
+        [Fact]
+        public void ResolveConflicts_StandsInOnePlaceAndLogsTheDefaultValueItSaves()
+        {
+            Assert.Equal("True True 4 0 True", m_scene.ResolveConflictsMovesAutoLearn());
+        }
+
+        [Fact]
+        public void AutoLearnConfiguration_DisablesNoneOfItsOwnBits()
+        {
+            Assert.Equal(0, m_scene.AutoLearnsOwnBitsDisabled());
         }
 
         [Fact]
