@@ -131,9 +131,6 @@ namespace TreeViewLib
             m_editLock = editLock;
             m_sensorIndex = m_owner._CurrentSensorID.ToIndex();
             InspectionBase inspection = editInspection.getInspection();
-            // (a seed image is checked against the camera's size, which nothing else gives an inspection)
-            if (inspection != null && inspection._CameraDimensions_pix.IsEmpty)
-                inspection._CameraDimensions_pix = Lane_GUI.Lane_GUI_HeartbeatImages.GetSensorImageDisplayInfo(m_sensorIndex).SensorImageSize_pix;
             InspectionManager.Instance().OpenEditSession(editLock, m_owner._CurrentSensorID, editInspection);
             SwitchInspection(inspection);
         }

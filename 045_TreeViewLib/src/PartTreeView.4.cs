@@ -691,7 +691,7 @@ namespace TreeViewLib
             {
                 InspectionTreeNode parent = m_TreeControl.SelectedNode as InspectionTreeNode;
                 if (parent == null) return;
-                InspectionBase inspection = InspectionPrototype.CreateInspectionInstance((InspectionClassType)((ToolStripItem)sender).Tag);
+                InspectionBase inspection = InspectionPrototype.For((InspectionClassType)((ToolStripItem)sender).Tag).CreateNew(false, CurrentSensorDimensions());
                 AddInspectionUnder(inspection, parent._InspectionID);
             }
             catch (Exception ex)
@@ -699,6 +699,12 @@ namespace TreeViewLib
                 if (DefaultExceptionHandler.Handle(ex)) { throw; }
                 Misc.ErrorReporting.CommonErrorReports.showInternalErrorMessage();
             }
+        }
+
+        /// <summary>The camera's size of the current sensor, as its configuration gives it.</summary>
+        private Size CurrentSensorDimensions()
+        {
+            return Lane_GUI.Lane_GUI_HeartbeatImages.GetSensorImageDisplayInfo(m_CurrentSensorID.ToIndex()).SensorImageSize_pix;
         }
 
         /// <summary>Adds the inspection to the current sensor under the one it is to depend on, sends it and selects it.</summary>
@@ -777,6 +783,7 @@ namespace TreeViewLib
                 if (parent == null || copied == null) return;
                 InspectionBase copy = copied.Clone();
                 copy._UniqueID = InspectionBase.GenerateUniqueInspectionID();
+                copy.SetCameraDimensions(CurrentSensorDimensions());
                 AddInspectionUnder(copy, parent._InspectionID);
             }
             catch (Exception ex)

@@ -93,6 +93,13 @@ namespace Intellispec.Tests
                 var sensor = new SensorPartProgram() { _SensorID = SensorID.FromIndex(0), _SensorName = "Camera 1", _SensorType = SensorTypes.GrayscaleCamera };
                 m_ipp._SensorPartProgram.Add(sensor);
                 m_ipp._SensorPartProgram.Add(new SensorPartProgram() { _SensorID = SensorID.FromIndex(1), _SensorName = "Mass 2", _SensorType = SensorTypes.MassSensor });
+                m_ipp._SensorPartProgram.Add(new SensorPartProgram() { _SensorID = SensorID.FromIndex(2), _SensorName = "Camera 3", _SensorType = SensorTypes.GrayscaleCamera });
+                LaneConfigurationLib.LaneConfiguration lane = LaneConfigurationLib.LaneConfiguration.Instance();   // the cameras' sizes
+                lane.NumberOfSensors = 3;
+                lane.SensorConfiguration[0].DataWidth = 640;
+                lane.SensorConfiguration[0].DataHeight = 480;
+                lane.SensorConfiguration[2].DataWidth = 1280;
+                lane.SensorConfiguration[2].DataHeight = 1024;
                 var label = new RectangleRegion() { _InspectionName = "Label", _DependsOn = InspectionID.Root };
                 var cap = new RectangleRegion() { _InspectionName = "Cap", _DependsOn = label._UniqueID };
                 foreach (InspectionBase inspection in new InspectionBase[] { label, cap })
@@ -226,6 +233,23 @@ namespace Intellispec.Tests
                 timer.Start();
             }
 
+            // Offset Center X of the sensor's (its index) Pattern Difference as it holds each value set.
+            public string[] CenterOffsetX(int sensorIndex, params int[] values)
+            {
+                InspectionBase pattern = m_ipp._InspectionList.First(i => i.GetType().Name == "HALCON_PatternDifference" && m_ipp._SensorPartProgram[sensorIndex]._SensorInspections.Contains(i._UniqueID));
+                var offset = (ParameterLibrary.PAR_PD_CenterOffsetX)pattern.GetType().GetProperty("_PatternCenterOffsetX").GetValue(pattern, null);
+                return values.Select(v => { offset._Value = v; return offset._Value.ToString(); }).ToArray();
+            }
+
+            // As after the lane's restart: the current part program is read again from its file (as its selection reads it).
+            public void Reload()
+            {
+                LoadedPartPrograms().Clear();
+                typeof(InspectionManager).GetMethod("LoadDelayLoadedPartProgram", Private, null, new[] { typeof(PartProgramDescriptor) }, null)
+                    .Invoke(InspectionManager.Instance(), new object[] { new PartProgramDescriptor(m_ipp._PartProgramName, m_ipp._PartProgramID) });
+                m_ipp = InspectionManager.Instance()._CurrentPartProgram;
+            }
+
             public bool IsNameValid(string name, string forInspection)
             {
                 return m_ipp.ValidateInspectionName(name, Named(forInspection)._UniqueID).IsOK();
@@ -306,6 +330,29 @@ namespace Intellispec.Tests
             Assert.Equal(new[] { "Add Inspection", "Paste", "Collapse All" }, m_scene.Menu("Camera 1"));
             m_scene.ShowSensor(1);
             Assert.Equal(new[] { "Add Inspection", "Paste (off)", "Collapse All" }, m_scene.Menu("Mass 2"));
+        }
+
+        // A Pattern Difference added on the 640 x 480 camera takes offsets within it (Offset Center X 700 is held at 639), a copy
+        // pasted on the 1280 x 1024 camera within that one.
+        [Fact]
+        public void APatternDifferenceTakesOffsetsWithinItsCamera()
+        {
+            m_scene.Click("Cap", "Add Inspection", "PatternDifference");
+            Assert.Equal(new[] { "50", "-20", "639" }, m_scene.CenterOffsetX(0, 50, -20, 700));
+
+            m_scene.Click("PatternDifference", "Copy");
+            m_scene.ShowSensor(2);
+            m_scene.Click("Camera 3", "Paste");
+            Assert.Equal(new[] { "700", "1279" }, m_scene.CenterOffsetX(2, 700, 1300));
+        }
+
+        // Read again from the part program's file, as after a restart of the lane, it takes them as well.
+        [Fact]
+        public void ALoadedPatternDifferenceTakesOffsetsWithinItsCamera()
+        {
+            m_scene.Click("Cap", "Add Inspection", "PatternDifference");
+            m_scene.Reload();
+            Assert.Equal(new[] { "25", "639" }, m_scene.CenterOffsetX(0, 25, 700));
         }
 
         // Answering No keeps the inspection.

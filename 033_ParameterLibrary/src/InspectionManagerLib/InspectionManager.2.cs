@@ -460,6 +460,9 @@ namespace InspectionManagerLib
                     {
                         try
                         {
+                            // (made before its sensor was known, it takes its sensor's camera size now)
+                            SensorPartProgram sensor = GetSensorPartByInspectionID(this._LoadedPartPrograms[PartProgramIndex], insp._UniqueID);
+                            if (sensor != null) insp.SetCameraDimensions(LaneConfigurationLib.LaneConfiguration.Instance().SensorConfiguration[sensor._SensorID.ToIndex()].Dimensions_pix);
                             SerializationResponse res = insp.HandleSerializationState(SerializationHandler.State.Deserialize_After_Inspection_Data_Load, this._LoadedPartPrograms[PartProgramIndex]);
                             if (res == SerializationResponse.ResaveAfterLoad)
                             {
