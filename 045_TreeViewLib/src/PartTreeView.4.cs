@@ -691,7 +691,8 @@ namespace TreeViewLib
             {
                 InspectionTreeNode parent = m_TreeControl.SelectedNode as InspectionTreeNode;
                 if (parent == null) return;
-                InspectionBase inspection = InspectionPrototype.For((InspectionClassType)((ToolStripItem)sender).Tag).CreateNew(false, CurrentSensorDimensions());
+                InspectionBase inspection = InspectionPrototype.CreateInspectionInstance((InspectionClassType)((ToolStripItem)sender).Tag);
+                inspection.SetCameraDimensions(CurrentSensorDimensions());
                 AddInspectionUnder(inspection, parent._InspectionID);
             }
             catch (Exception ex)
