@@ -399,7 +399,8 @@ namespace Intellispec.Tests
             }
 
             // Resolve Conflicts opened twice stands at one place; Auto-Learn moved from bit 0 (default value 1) to bit 2
-            // saves default value 0 and logs that change. The lane's log lines that name the change are returned.
+            // saves default value 0 and logs that change: whether it stood in one place, its save was reached, the mask and
+            // value kept, and whether the lane's log names the value's change.
             public string ResolveConflictsMovesAutoLearn()
             {
                 LaneConfiguration config = LaneConfiguration.Instance();
@@ -407,20 +408,23 @@ namespace Intellispec.Tests
                 config.AutoLearnXIOMask = config.AutoLearnXIODefaultValue = 1;
                 var at = new List<System.Drawing.Point>();
                 bool refused = false;
-                for (int i = 0; i < 2; i++)
-                    using (var form = new FormXIOMapping(new FormXIOMapping.Settings(PartTrackerCommands.GenericXIOUser.AutoLearn) { AllowEdit = true }))
-                    {
-                        form.Show();
-                        Application.DoEvents();
-                        at.Add(form.Location);
-                        form.Controls.OfType<PopupDialogLib.ucBitSetSelector>().Single()._MaskValue = 4;
-                        // (applied up to the lane file's save, which only a process named Lane_GUI may do)
-                        if (i == 1) try { form.ConfirmLogAndApply(); } catch (InvalidOperationException x) when (x.Message.Contains("not allowed to save")) { refused = true; }
-                        form.Close();
-                    }
-                string logs = string.Join("\n", Directory.GetFiles(Path.Combine(System.Environment.GetEnvironmentVariable("SELMERIX_BASEDRIVE"), "Selmerix", "Logs"), "*.log").Select(f => { using (var r = new StreamReader(new FileStream(f, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))) return r.ReadToEnd(); }));
-                config.AutoLearnEnabled = false;
-                return (at[0] == at[1]) + " " + refused + " " + config.AutoLearnXIOMask + " " + config.AutoLearnXIODefaultValue + " " + logs.Contains("0x01 to 0x00");
+                try
+                {
+                    for (int i = 0; i < 2; i++)
+                        using (var form = new FormXIOMapping(new FormXIOMapping.Settings(PartTrackerCommands.GenericXIOUser.AutoLearn) { AllowEdit = true }))
+                        {
+                            form.Show();
+                            Application.DoEvents();
+                            at.Add(form.Location);
+                            form.Controls.OfType<PopupDialogLib.ucBitSetSelector>().Single()._MaskValue = 4;
+                            // (applied up to the lane file's save, which only a process named Lane_GUI may do)
+                            if (i == 1) try { form.ConfirmLogAndApply(); } catch (InvalidOperationException x) when (x.Message.Contains("not allowed to save")) { refused = true; }
+                            form.Close();
+                        }
+                    string logs = string.Join("\n", Directory.GetFiles(Path.Combine(System.Environment.GetEnvironmentVariable("SELMERIX_BASEDRIVE"), "Selmerix", "Logs"), "*.log").Select(f => { using (var r = new StreamReader(new FileStream(f, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))) return r.ReadToEnd(); }));
+                    return (at[0] == at[1]) + " " + refused + " " + config.AutoLearnXIOMask + " " + config.AutoLearnXIODefaultValue + " " + logs.Contains("0x01 to 0x00");
+                }
+                finally { config.AutoLearnEnabled = false; config.AutoLearnXIOMask = config.AutoLearnXIODefaultValue = 0; }
             }
 
             // Auto-Learn's own bits (0 and 2) are not disabled in its configuration as another user's.
@@ -434,7 +438,7 @@ namespace Intellispec.Tests
                     using (var form = new FormAutoLearnConfiguration())
                         return Field<PopupDialogLib.ucBitSetSelector>(form, "ucBitSetSelector")._DisableBits & 5;
                 }
-                finally { config.AutoLearnEnabled = false; }
+                finally { config.AutoLearnEnabled = false; config.AutoLearnXIOMask = 0; }
             }
 
             // The tracker reports its correlation (part width) data while the screen is open.
