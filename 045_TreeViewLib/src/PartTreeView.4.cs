@@ -691,8 +691,7 @@ namespace TreeViewLib
             {
                 InspectionTreeNode parent = m_TreeControl.SelectedNode as InspectionTreeNode;
                 if (parent == null) return;
-                InspectionBase inspection = InspectionPrototype.CreateInspectionInstance((InspectionClassType)((ToolStripItem)sender).Tag);
-                inspection.SetCameraDimensions(CurrentSensorDimensions());
+                InspectionBase inspection = InspectionPrototype.For((InspectionClassType)((ToolStripItem)sender).Tag).CreateNew(true, CurrentSensorDimensions());
                 AddInspectionUnder(inspection, parent._InspectionID);
             }
             catch (Exception ex)

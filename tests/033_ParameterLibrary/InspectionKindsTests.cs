@@ -49,7 +49,8 @@ namespace Intellispec.Tests
                     var sensor = new SensorPartProgram() { _SensorID = SensorID.FromIndex(0) };
                     ipp._SensorPartProgram.Add(sensor);
                     // Two of the kind, as two clicks on its menu item add them.
-                    var added = new[] { InspectionPrototype.CreateInspectionInstance(ict), InspectionPrototype.CreateInspectionInstance(ict) };
+                    var size = new System.Drawing.Size(640, 480);
+                    var added = new[] { InspectionPrototype.For(ict).CreateNew(true, size), InspectionPrototype.For(ict).CreateNew(true, size) };
                     foreach (InspectionBase inspection in added)
                     {
                         inspection._DependsOn = InspectionID.Root;

@@ -58,7 +58,7 @@ namespace Intellispec.Tests
                 Assert.Contains("Defect Size", pattern);
                 Assert.DoesNotContain(pattern, n => n != null && (n.StartsWith("@") || n.StartsWith("`")));
 
-                List<string> adaptive = Rows(new AdaptiveRegion(true, null).CloneOf());   // (as the program adds one: a copy of its prototype)
+                List<string> adaptive = Rows(new AdaptiveRegion(true, null).CloneOf());   // (a copy, as Paste makes one)
                 Assert.Contains("Adaptive Region", adaptive);
                 foreach (StrID name in new StrID[] { Str.Show_Found_Edges, Str.Show_Corrected_Edges, Str.Show_Region_Edges, Str.Edge_Offset_Side_2_ })
                     Assert.Contains(Msg.F(name).ToTranslatedString(), adaptive);

@@ -241,6 +241,14 @@ namespace Intellispec.Tests
                 return values.Select(v => { offset._Value = v; return offset._Value.ToString(); }).ToArray();
             }
 
+            // A value of the part program's first inspection of the type, reached by its properties' names in turn.
+            public string Value(string type, params string[] properties)
+            {
+                object value = m_ipp._InspectionList.First(i => i.GetType().Name == type);
+                foreach (string name in properties) value = value.GetType().GetProperty(name).GetValue(value, null);
+                return value.ToString();
+            }
+
             // As after the lane's restart: the current part program is read again from its file (as its selection reads it).
             public void Reload()
             {
@@ -353,6 +361,18 @@ namespace Intellispec.Tests
             m_scene.Click("Cap", "Add Inspection", "PatternDifference");
             m_scene.Reload();
             Assert.Equal(new[] { "25", "639" }, m_scene.CenterOffsetX(0, 25, 700));
+        }
+
+        // Inspections added have their starting values in the part program's file: a Pattern Difference on the 640 x 480
+        // camera its pattern rectangle of 200 x 200 around the camera's centre, a Hough Registration its only region extraction.
+        [Fact]
+        public void AnInspectionAddedHasItsStartingValues()
+        {
+            m_scene.Click("Cap", "Add Inspection", "PatternDifference");
+            m_scene.Click("Cap", "Add Inspection", "HoughRegistration");
+            m_scene.Reload();
+            Assert.Equal(new[] { "220", "140", "200", "200" }, new[] { "TopLeftX", "TopLeftY", "Width", "Height" }.Select(p => m_scene.Value("HALCON_PatternDifference", "_PatternRectangle_" + p, "_Value")));
+            Assert.Equal("FindCenter", m_scene.Value("HoughRegistration", "_RegionExtractMethod", "_RegionExtractMethod"));
         }
 
         // Answering No keeps the inspection.
