@@ -73,6 +73,11 @@ namespace Intellispec.Tests
             private Tolerance Current() { return new Tolerance(42); }
         }
 
+        public class Seeds
+        {
+            [PSerializable] public Misc.Collections.SelectableList<string> List = new Misc.Collections.SelectableList<string>();
+        }
+
         static Document.Section SectionOf(Document document)
         {
             return document.declareSectionType("Settings").declareSection(new Document.SectionLabel.Name("Lane 1"));
@@ -118,6 +123,24 @@ namespace Intellispec.Tests
             Assert.Equal(new[] { "x", null }, back.m_parts.ConvertAll(p => p.Label));
             Assert.Equal(3, back.Grid.GetLength(1));
             Assert.Equal(9, back.Grid[1, 2]);
+        }
+
+        [Fact]
+        public void AListReadBackKeepsItsChoiceThoughTheFileHoldsItBeforeTheItems()
+        {
+            string path = Path.Combine(Run.TempFolder(), "seeds.xml");
+            var msgs = new Recorder();
+            var seeds = new Seeds();
+            seeds.List.AddRange(new[] { "seed2.bmp", "seed1.bmp" });
+            seeds.List._SelectedIndex = 1;
+            Document.SimpleWrite(seeds, path, msgs);
+            string text = File.ReadAllText(path);
+            Assert.True(text.IndexOf("<_SelectedIndex>1<") < text.IndexOf("<Items>"));   // as files were always written
+
+            object read = new Seeds();
+            Document.SimpleReadOrWriteDefault(ref read, path, msgs);
+            Assert.Equal("seed1.bmp", ((Seeds)read).List._SelectedItem);
+            Assert.False(msgs.MessageAdded);
         }
 
         [Fact]

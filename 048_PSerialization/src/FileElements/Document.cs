@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Xml;
@@ -468,7 +469,9 @@ namespace PSerialization.FileElements
               _byName.Add( child.EffectiveName, new Queue< PSerializationNode >() );
             _byName[ child.EffectiveName ].Enqueue( child );
           }
-          foreach( XElement c in element.Elements() )
+          // The items (or lengths) come before the members, which may refer to them (a
+          // SelectableList's _SelectedIndex), whatever their order in the file.
+          foreach( XElement c in element.Elements().OrderBy( e => !node.Children.Any( ch => ch.Variable is VariableMember.ProxyMember && ch.EffectiveName == e.Name.LocalName ) ) )
           {
             Queue< PSerializationNode > _queue;
             if( !_byName.TryGetValue( c.Name.LocalName, out _queue ) || _queue.Count == 0 )
