@@ -335,10 +335,10 @@ namespace VisualHint.SmartPropertyGrid
             return name != null && m_feels.TryGetValue(name, out f) ? f : null;
         }
 
-        /// <summary>A list for values with standard values (enums, bool), else the default feel.</summary>
+        /// <summary>A list for values with standard values (enums, bool; a set not exclusive too, for the grid's edit list, unless the type has its own editor, as Color), else the default feel.</summary>
         internal PropertyFeel DefaultFeelFor(PropertyValue value)
         {
-            return value.GetStandardValues() != null && value.TypeConverter.GetStandardValuesExclusive(value.GetTypeDescriptorContext(null)) ? m_listFeel : DefaultFeel;
+            return value.GetStandardValues() != null && (value.TypeConverter.GetStandardValuesExclusive(value.GetTypeDescriptorContext(null)) || TypeDescriptor.GetEditor(value.UnderlyingType, typeof(System.Drawing.Design.UITypeEditor)) == null) ? m_listFeel : DefaultFeel;
         }
         #endregion
 

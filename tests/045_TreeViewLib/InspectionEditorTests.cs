@@ -85,6 +85,37 @@ namespace Intellispec.Tests
             });
         }
 
+        // A click on Select Seed Image's value drops down the seeds saved, as the grid's enum rows drop down theirs; the one
+        // picked is the inspection's seed.
+        [Fact]
+        public void InspectionEditor_OffersTheSavedSeedsInAList()
+        {
+            LocalizationTests.InAStation(() =>
+            {
+                var patternDifference = (InspectionManagerLib.InspectionBase)System.Activator.CreateInstance(typeof(CenterlineRegistration).Assembly.GetType("InspectionManagerLib.Registrations.HALCON_PatternDifference"));
+                var seeds = ((ParameterLibrary.PAR_PD_SeedSelectionList)patternDifference.GetType().GetProperty("_PatternSeedSelectionList").GetValue(patternDifference, null))._SeedSelectionList;
+                seeds.Add("seed1.bmp");   // (as the seed folder's pictures are listed)
+                seeds.Add("seed2.bmp");
+                seeds._SelectedIndex = 1;
+                using (var editor = new TreeViewLib.FormRetroSpec(null))
+                {
+                    editor.Show();
+                    editor.SwitchInspection(patternDifference);
+                    var grid = (SmartPropertyGridExtendedLib.PropertyGrid)typeof(TreeViewLib.FormRetroSpec).GetField("m_grid", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(editor);
+                    var row = grid.FirstProperty;
+                    while (row != row.RightBound && row.Property.DisplayName != "Select Seed Image") row.MoveNext();
+                    grid.SelectAndFocusProperty(row, true);
+                    var list = Assert.IsType<VisualHint.SmartPropertyGrid.PropInPlaceList>(grid.InPlaceControl);
+                    typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list.TextBox, new object[] { System.EventArgs.Empty });
+                    var offered = (ListBox)list.GetDropDownContainer();
+                    Assert.True(offered.Visible);
+                    Assert.Equal(new[] { "seed1.bmp", "seed2.bmp" }, offered.Items.Cast<string>());
+                    offered.SelectedIndex = 0;
+                    Assert.Equal("seed1.bmp", seeds._SelectedItem);
+                }
+            });
+        }
+
         // The editor shows the sensor's current picture (its heartbeat image, which the lane's view of the sensor shows) in the
         // camera's size, and saves that picture as a bitmap (PatternDifference's Save Seed).
         [Fact]
