@@ -51,23 +51,35 @@ namespace PopupDialogLib
 
 		public decimal MinValue
 		{
-			get { return m_upDown.MinValue; }
-			set { m_upDown.MinValue = value; UpdateTrack(); }
+			get { return Unscaled(m_upDown.MinValue); }
+			set { m_upDown.MinValue = Scaled(value); UpdateTrack(); }
 		}
 
 		public decimal MaxValue
 		{
-			get { return m_upDown.MaxValue; }
-			set { m_upDown.MaxValue = value; UpdateTrack(); }
+			get { return Unscaled(m_upDown.MaxValue); }
+			set { m_upDown.MaxValue = Scaled(value); UpdateTrack(); }
 		}
 
 		public decimal Value
 		{
-			get { return m_upDown.Value; }
-			set { m_upDown.Value = value; }
+			get { return Unscaled(m_upDown.Value); }
+			set { m_upDown.Value = Scaled(value); }
 		}
 
-		public IScaleMapping ScaleMapping { get; set; }
+		private IScaleMapping m_scaleMapping;
+
+		/// <summary>The up-down holds the mapped numbers: set, it maps the limits, steps and value (set before) anew.</summary>
+		public IScaleMapping ScaleMapping
+		{
+			get { return m_scaleMapping; }
+			set
+			{
+				decimal min = MinValue, max = MaxValue, slow = _SlowStep, fast = _FastStep, v = Value;
+				m_scaleMapping = value;
+				MaxValue = max; MinValue = min; _SlowStep = slow; _FastStep = fast; Value = v;
+			}
+		}
 
 		/// <summary>The value as the mapping shows it (the value itself without a mapping).</summary>
 		public decimal ScaledValue
@@ -76,8 +88,11 @@ namespace PopupDialogLib
 			set { Value = ScaleMapping != null && ScaleMapping.CanGetScaledToUnscaled(value) ? ScaleMapping.GetScaledToUnscaled(value) : value; }
 		}
 
-		public decimal _SlowStep { get { return m_upDown._SlowStep; } set { m_upDown._SlowStep = value; UpdateTrack(); } }
-		public decimal _FastStep { get { return m_upDown._FastStep; } set { m_upDown._FastStep = value; } }
+		private decimal Scaled(decimal v) { return m_scaleMapping != null ? m_scaleMapping.GetUnscaledToScaled(v) : v; }
+		private decimal Unscaled(decimal v) { return m_scaleMapping != null && m_scaleMapping.CanGetScaledToUnscaled(v) ? m_scaleMapping.GetScaledToUnscaled(v) : v; }
+
+		public decimal _SlowStep { get { return Unscaled(m_upDown._SlowStep); } set { m_upDown._SlowStep = Scaled(value); UpdateTrack(); } }
+		public decimal _FastStep { get { return Unscaled(m_upDown._FastStep); } set { m_upDown._FastStep = Scaled(value); } }
 		public uint _NumberOfDecimals { get { return m_upDown._NumberOfDecimals; } set { m_upDown._NumberOfDecimals = value; UpdateTrack(); } }
 		public BasicNumberStyle _NumberStyle { get { return m_upDown._NumberStyle; } set { m_upDown._NumberStyle = value; } }
 
@@ -96,8 +111,8 @@ namespace PopupDialogLib
 		{
 			get
 			{
-				string widest = MaxValue.ToString("F" + _NumberOfDecimals);
-				string low = MinValue.ToString("F" + _NumberOfDecimals);
+				string widest = m_upDown.MaxValue.ToString("F" + _NumberOfDecimals);
+				string low = m_upDown.MinValue.ToString("F" + _NumberOfDecimals);
 				if (low.Length > widest.Length)
 					widest = low;
 				return TextRenderer.MeasureText(widest + "0", Font).Width + 2 * 36 + 8;   // (its two buttons, side by side)

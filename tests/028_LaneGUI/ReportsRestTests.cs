@@ -424,6 +424,36 @@ namespace Intellispec.Tests
             Assert.StartsWith("FormGenerateSnapshotReport: L" + Lane + ", #001", m_lane.Ask("ManageSnapshots"));
         }
 
+        // Snapshot Sampling > Configuration, 1000 parts saved: the number beside the slider shows 10 (x100), a click up
+        // 15 and OK saves 1500; 20 typed into it saves 2000.
+        static string SnapshotPartCount()
+        {
+            LaneConfiguration.Instance().SnapshotSamplingConfiguration.NumberOfParts = 1000;
+            string shown = "";
+            foreach (Action<PNumericUpDownV2, TextBox> edit in new Action<PNumericUpDownV2, TextBox>[] { (n, box) => n.Step(1, false), (n, box) => box.Text = "20" })
+            {
+                Press("Event_tsmiSnapshotSamplingConfig_Click", form =>
+                {
+                    var number = ((Control)F(form, "m_sliderPartCount")).Controls.OfType<PNumericUpDownV2>().Single();
+                    TextBox box = number.Controls.OfType<ucValidatedNumberEntry>().Single().GetTextInputBox();
+                    shown += box.Text + " ";
+                    edit(number, box);
+                    shown += box.Text + " ";
+                    OK(form);
+                });
+                var saved = new LaneConfiguration(Lane);
+                Assert.True(saved.Load(Lane));
+                shown += saved.SnapshotSamplingConfiguration.NumberOfParts + ", ";
+            }
+            return shown;
+        }
+
+        [Fact]
+        public void SnapshotSamplingConfigurationShowsAndTakesTheNumberOfParts()
+        {
+            Assert.Equal("10 15 1500, 15 20 2000, ", m_lane.Ask("SnapshotPartCount"));
+        }
+
         // Diverter Interface: the diverter's window connects to its PLC's OPC server and shows the lane's part program.
         static string Diverter()
         {
