@@ -90,6 +90,28 @@ namespace Intellispec.Tests
             Assert.Equal(20, ((AdaptiveRegion)read.GetInspection(copy._UniqueID))._PolygonPoints._PolygonPoints[0].X);
         }
 
+        // A dual rectangles region added on the 640 x 480 camera as Add Inspection adds it has region 2 from (50,-25) to (150,-25),
+        // width 50, as the editor and its setup read it, and keeps a Y1 of -30 in its file.
+        [Fact]
+        public void AnAddedDualRectanglesRegionKeepsItsRegion2EndPoints()
+        {
+            PowerEnhancement first, second;
+            InspectionPartProgram ipp = NewProgram(out first, out second);
+            var added = (DualRectanglesRegion)InspectionPrototype.For(InspectionClassType.DualRectanglesRegion).CreateNew(true, new System.Drawing.Size(640, 480));
+            PAR_RibbonRectangle r2 = added._Region2;
+            Assert.Equal(new[] { 50, -25, 150, -25, 50 }, new[] { r2._EndPoint1X, r2._EndPoint1Y, r2._EndPoint2X, r2._EndPoint2Y, r2._Width });
+            r2._EndPoint1Y = -30;
+            added._DependsOn = first._UniqueID;
+            ipp._InspectionList.Add(added);
+            string path = Path.Combine(Run.TempFolder(), "Bottle 1.ipp");
+            var msgs = new Recorder();
+            Save(ipp, path, msgs);
+
+            InspectionPartProgram read = Load(path, msgs);
+            Assert.False(msgs.getHasErrorMessages());
+            Assert.Equal(-30, ((DualRectanglesRegion)read.GetInspection(added._UniqueID))._Region2._EndPoint1Y);
+        }
+
         // The tree holds together until an inspection that another depends on is removed.
         [Fact]
         public void RemovingAnInspectionThatAnotherDependsOnIsReported()

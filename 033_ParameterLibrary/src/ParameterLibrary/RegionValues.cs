@@ -30,10 +30,10 @@ namespace Regions
 
         public RibbonRectangle()
         {
-            _EndPoint1X = Number(0, 4096, 50);
-            _EndPoint1Y = Number(0, 4096, 100);
-            _EndPoint2X = Number(0, 4096, 150);
-            _EndPoint2Y = Number(0, 4096, 100);
+            _EndPoint1X = Number(-4096, 4096, 50);
+            _EndPoint1Y = Number(-4096, 4096, 100);
+            _EndPoint2X = Number(-4096, 4096, 150);
+            _EndPoint2Y = Number(-4096, 4096, 100);
             _Width = Number(1, 4096, 20);
             _CenterOffsetX = Number(-4096, 4096, 0);
             _CenterOffsetY = Number(-4096, 4096, 0);
