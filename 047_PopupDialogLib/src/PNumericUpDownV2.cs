@@ -27,6 +27,7 @@ namespace PopupDialogLib
 		private readonly PTransTextButtonV2 m_btnDown = new PTransTextButtonV2();
 		private readonly Timer m_spinTimer = new Timer();
 		private decimal m_value;
+		private decimal m_committedValue;   // (the value before the typing: text the box refuses gives it back)
 		private decimal m_minValue;
 		private decimal m_maxValue = 100;
 		private decimal m_slowStep = 1;
@@ -66,6 +67,7 @@ namespace PopupDialogLib
 			m_entry.Dock = DockStyle.Fill;
 			m_entry.TextChanged += Event_Entry_TextChanged;
 			m_entry.ValidationResultChanged += Event_Entry_ValidationResultChanged;
+			m_entry.EnterPressedOrLostFocus += Event_Entry_EnterPressedOrLostFocus;
 			m_entry.GetTextInputBox().Click += Event_Entry_Click;
 			Controls.Add(m_entry);
 			m_entry.BringToFront();
@@ -190,6 +192,7 @@ namespace PopupDialogLib
 		private void UpdateEntry()
 		{
 			m_settingText = true;
+			m_committedValue = m_value;
 			m_entry._InputText = m_value.ToString("F" + m_numberOfDecimals, CultureInfo.CurrentCulture);
 			m_settingText = false;
 		}
@@ -247,6 +250,15 @@ namespace PopupDialogLib
 				m_value = v;
 				Raise(ValueChanged);
 			}
+		}
+
+		/// <summary>Enter, or the box left: a number past a limit, or no number, is refused as a whole (the value before the typing comes back); a valid one is kept.</summary>
+		private void Event_Entry_EnterPressedOrLostFocus(object sender, EventArgs e)
+		{
+			if (!m_entry._LastValidationResult.IsOK())
+				Value = m_committedValue;
+			else
+				m_committedValue = m_value;
 		}
 
 		private void Event_Entry_ValidationResultChanged(object sender, EventArgs e)

@@ -454,6 +454,34 @@ namespace Intellispec.Tests
             Assert.Equal("10 15 1500, 15 20 2000, ", m_lane.Ask("SnapshotPartCount"));
         }
 
+        // Good Images, 15 saved (at most 100): 500 typed (taken as 5, then 50), then Enter: the number is refused as a
+        // whole, the box and the slider are back at 15, and OK saves 15 (text that is no number takes the same way).
+        static string SnapshotGoodImagesPastTheLimit()
+        {
+            LaneConfiguration.Instance().SnapshotSamplingConfiguration.GoodResultDataBuffersSavedPerSensor = 15;
+            string shown = "";
+            Press("Event_tsmiSnapshotSamplingConfig_Click", form =>
+            {
+                var slider = (ucHSlider)F(form, "m_sliderGoodImagesPerSensor");
+                TextBox box = slider.Controls.OfType<PNumericUpDownV2>().Single().Controls.OfType<ucValidatedNumberEntry>().Single().GetTextInputBox();
+                foreach (string typed in new[] { "5", "50", "500" })
+                    box.Text = typed;
+                shown += box.Text + " ";
+                typeof(TextBox).GetMethod("OnKeyDown", Private).Invoke(box, new object[] { new KeyEventArgs(Keys.Enter) });
+                shown += box.Text + " " + slider.ScaledValue + " ";
+                OK(form);
+            });
+            var saved = new LaneConfiguration(Lane);
+            Assert.True(saved.Load(Lane));
+            return shown + saved.SnapshotSamplingConfiguration.GoodResultDataBuffersSavedPerSensor;
+        }
+
+        [Fact]
+        public void SnapshotSamplingConfigurationRefusesANumberTypedPastItsLimit()
+        {
+            Assert.Equal("500 15 15 15", m_lane.Ask("SnapshotGoodImagesPastTheLimit"));
+        }
+
         // Diverter Interface: the diverter's window connects to its PLC's OPC server and shows the lane's part program.
         static string Diverter()
         {
