@@ -35,21 +35,29 @@ namespace InspectionEditorLib
 
         public NumericEntryGroup(XPG_MultiViewBinder binder) { m_binder = binder; }
 
+        /// <summary>
+        /// Each form is made for the property selected when it was made (its value, limits, "." key): one open for
+        /// another property gives way to one of the selected property, in its place; an open trackbar follows.
+        /// </summary>
         public FormFloatingNumPad ShowNumPad(NumericEntryEditors allowedEditors)
         {
-            if (m_numPad == null || m_numPad.IsDisposed)
+            FormFloatingNumPad before = m_numPad;
+            if (m_numPad == null || m_numPad.IsDisposed || m_numPad._PropertyID != m_binder._SelectedPropertyID)
             {
                 m_numPad = new FormFloatingNumPad(m_binder, this, allowedEditors);
                 m_numPad._OpenTrackbarClicked += (sender, editors) => ShowTrackbar(editors);
                 Watch(m_numPad, Element.NumPad);
             }
             m_numPad.Show();
+            Replace(before, m_numPad);
+            if (_TrackbarVisible) ShowTrackbar(allowedEditors);
             return m_numPad;
         }
 
         public FormFloatingTrackbar ShowTrackbar(NumericEntryEditors allowedEditors)
         {
-            if (m_trackbar == null || m_trackbar.IsDisposed)
+            FormFloatingTrackbar before = m_trackbar;
+            if (m_trackbar == null || m_trackbar.IsDisposed || m_trackbar._PropertyID != m_binder._SelectedPropertyID)
             {
                 m_trackbar = new FormFloatingTrackbar(m_binder, this, allowedEditors);
                 m_trackbar._OpenNumPadClicked += (sender, editors) => ShowNumPad(editors);
@@ -57,7 +65,16 @@ namespace InspectionEditorLib
                 Watch(m_trackbar, Element.TrackbarControl);
             }
             m_trackbar.Show();
+            Replace(before, m_trackbar);
             return m_trackbar;
+        }
+
+        static void Replace(Form before, Form made)
+        {
+            if (before == null || before == made || before.IsDisposed) return;
+            made.Owner = before.Owner;
+            made.Location = before.Location;
+            before.Close();
         }
 
         void Watch(Form form, Element element)

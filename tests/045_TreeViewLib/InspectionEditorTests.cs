@@ -201,6 +201,49 @@ namespace Intellispec.Tests
                 }
             });
         }
+
+        // Each number row selected is typed on a numpad of its own: Offset Center X's 50 applied, Offset Center Y's numpad
+        // shows Y's 0 and Apply leaves it 0, and the slider opened for X nudges Y; after Defect Sensitivity (a fraction)
+        // Offset Center X's numpad has no "." key.
+        [Fact]
+        public void InspectionEditor_ShowsTheNumPadOfTheRowSelected()
+        {
+            LocalizationTests.InAStation(() =>
+            {
+                // (as Add Inspection makes one on the 640 x 480 camera)
+                var patternDifference = (InspectionManagerLib.InspectionBase)System.Activator.CreateInstance(typeof(CenterlineRegistration).Assembly.GetType("InspectionManagerLib.Registrations.HALCON_PatternDifference"), true, new Size(640, 480));
+                System.Func<string, string> offset = name => { object p = patternDifference.GetType().GetProperty(name).GetValue(patternDifference, null); return p.GetType().GetProperty("_Value").GetValue(p, null).ToString(); };
+                MethodInfo onClick = typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance);
+                using (var editor = new TreeViewLib.FormRetroSpec(null))
+                {
+                    editor.Show();
+                    editor.SwitchInspection(patternDifference);
+                    var grid = (SmartPropertyGridExtendedLib.PropertyGrid)typeof(TreeViewLib.FormRetroSpec).GetField("m_grid", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(editor);
+                    System.Func<string, InspectionEditorLib.FormFloatingNumPad> select = name =>
+                    {
+                        var row = grid.FirstProperty;
+                        while (row != row.RightBound && row.Property.DisplayName != name) row.MoveNext();
+                        grid.SelectAndFocusProperty(row, true);
+                        return (InspectionEditorLib.FormFloatingNumPad)typeof(TreeViewLib.FormRetroSpec).GetField("m_numPad", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(editor);
+                    };
+                    System.Func<InspectionEditorLib.FormFloatingNumPad, string, Control> key = (pad, tag) => pad.Controls.OfType<InspectionEditorLib.ButtonGrid>().Single().Controls.Cast<Control>().Single(b => (string)b.Tag == tag);
+
+                    var padX = select("Offset Center X");
+                    foreach (string tag in new[] { "Clear", "5", "0", "Apply" }) onClick.Invoke(key(padX, tag), new object[] { System.EventArgs.Empty });
+                    padX.ContextMenuStrip.Items[0].PerformClick();
+                    var padY = select("Offset Center Y");
+                    Assert.Equal("0", padY.Controls.OfType<Label>().Single().Text);
+                    onClick.Invoke(key(padY, "Apply"), new object[] { System.EventArgs.Empty });
+                    var slider = Application.OpenForms.OfType<InspectionEditorLib.FormFloatingTrackbar>().Single(f => f.Visible);
+                    onClick.Invoke(slider.Controls.OfType<PopupDialogLib.PCommonControls.PButton>().Single(b => b.Controls.Cast<Control>().Any(l => l.Text == "+")), new object[] { System.EventArgs.Empty });
+                    Assert.Equal(new[] { "50", "1" }, new[] { offset("_PatternCenterOffsetX"), offset("_PatternCenterOffsetY") });
+
+                    Assert.True(key(select("Defect Sensitivity"), ".").Visible);
+                    Assert.False(key(select("Offset Center X"), ".").Visible);
+                    Application.OpenForms.OfType<InspectionEditorLib.FormFloatingTrackbar>().Single().Close();   // (it has no owner)
+                }
+            });
+        }
     }
 
     // Learn and re-run with the LaneRT stand-in as the lane's real-time process (lane 91): 040's command objects are
