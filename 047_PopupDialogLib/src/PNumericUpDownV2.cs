@@ -19,7 +19,6 @@ namespace PopupDialogLib
 		public void BeginInit() { }
 		public void EndInit() { }
 
-		private const int ButtonWidth = 36;
 		private const int FastAfterSteps = 5;
 
 		private readonly ucValidatedNumberEntry m_entry = new ucValidatedNumberEntry();
@@ -58,19 +57,16 @@ namespace PopupDialogLib
 			foreach (PTransTextButtonV2 btn in new[] { m_btnUp, m_btnDown })
 			{
 				btn.AutoSize = false;
-				btn.Dock = DockStyle.Right;
-				btn.Width = ButtonWidth;
+				btn._AutoAdjustFontSize = true;   // (the arrow shrinks to its button)
 				btn.MouseDown += Event_Button_MouseDown;
 				btn.MouseUp += Event_Button_MouseUp;
 				Controls.Add(btn);
 			}
-			m_entry.Dock = DockStyle.Fill;
 			m_entry.TextChanged += Event_Entry_TextChanged;
 			m_entry.ValidationResultChanged += Event_Entry_ValidationResultChanged;
 			m_entry.EnterPressedOrLostFocus += Event_Entry_EnterPressedOrLostFocus;
 			m_entry.GetTextInputBox().Click += Event_Entry_Click;
 			Controls.Add(m_entry);
-			m_entry.BringToFront();
 			m_spinTimer.Interval = 150;
 			m_spinTimer.Tick += Event_SpinTimer_Tick;
 			UpdateEntry();
@@ -281,6 +277,17 @@ namespace PopupDialogLib
 				_IsUpDownOpen = false;
 			}
 			Raise(DropDownClosed);
+		}
+
+		/// <summary>The number, and at its right the up button over the down one, in a column a quarter of the box's height wide (as an up-down box has them).</summary>
+		protected override void OnLayout(LayoutEventArgs e)
+		{
+			base.OnLayout(e);
+			Size size = ClientSize;
+			int w = size.Height / 4;
+			m_entry.SetBounds(0, 0, size.Width - w, size.Height);
+			m_btnUp.SetBounds(size.Width - w, 0, w, size.Height / 2);
+			m_btnDown.SetBounds(size.Width - w, size.Height / 2, w, size.Height - size.Height / 2);
 		}
 
 		/// <summary>(AutoSize) as wide as it is set, as high as its entry's text.</summary>

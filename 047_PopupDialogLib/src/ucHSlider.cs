@@ -115,7 +115,7 @@ namespace PopupDialogLib
 				string low = m_upDown.MinValue.ToString("F" + _NumberOfDecimals);
 				if (low.Length > widest.Length)
 					widest = low;
-				return TextRenderer.MeasureText(widest + "0", Font).Width + 2 * 36 + 8;   // (its two buttons, side by side)
+				return TextRenderer.MeasureText(widest + "0", Font).Width + 2 * 36 + 8;   // (room for its buttons: the width two buttons side by side took, so the sliders keep their length)
 			}
 		}
 

@@ -261,6 +261,24 @@ namespace Intellispec.Tests
                 }
             }
 
+            // The "N=" box (51x43): its largest number fits its text box in the designer's font, the up button
+            // stands over the down one inside the box at the right of the number, and a press on the up button raises N.
+            public string PartTrackerSimulationNBox()
+            {
+                using (var form = new FormPartTrackerTesting())
+                {
+                    Open(form);
+                    var box = Field<PopupDialogLib.PNumericUpDownV2>(form, "udAddingParts");
+                    Control entry = Field<Control>(box, "m_entry"), up = Field<Control>(box, "m_btnUp"), down = Field<Control>(box, "m_btnDown");
+                    decimal n = box.Value;
+                    typeof(Control).GetMethod("OnMouseDown", Private).Invoke(up, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+                    typeof(Control).GetMethod("OnMouseUp", Private).Invoke(up, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+                    return (TextRenderer.MeasureText(box.MaxValue.ToString(), box.Font).Width <= entry.ClientSize.Width) + " "
+                        + (box.ClientRectangle.Contains(up.Bounds) && box.ClientRectangle.Contains(down.Bounds)) + " "
+                        + (up.Bottom <= down.Top && up.Left == down.Left && up.Left >= entry.Right) + " " + (box.Value - n);
+                }
+            }
+
             // OK keeps an explicit threshold in the lane's configuration.
             public string MissedPackets()
             {
@@ -624,6 +642,12 @@ namespace Intellispec.Tests
         public void PartTrackerSimulation_OkConfiguresTheTrackersTestingAndKeepsIt()
         {
             Assert.Equal("1 True", m_scene.PartTrackerSimulation());
+        }
+
+        [Fact]
+        public void PartTrackerSimulation_NBoxShowsItsNumberAndBothButtons()
+        {
+            Assert.Equal("True True True 1", m_scene.PartTrackerSimulationNBox());
         }
 
         [Fact]
