@@ -27,7 +27,6 @@ namespace PopupDialogLib
 		private readonly PTransTextButtonV2 m_btnDown = new PTransTextButtonV2();
 		private readonly Timer m_spinTimer = new Timer();
 		private decimal m_value;
-		private decimal m_committedValue;   // (the value before the typing: text the box refuses gives it back)
 		private decimal m_minValue;
 		private decimal m_maxValue = 100;
 		private decimal m_slowStep = 1;
@@ -38,7 +37,6 @@ namespace PopupDialogLib
 		private bool m_isSpinning;
 		private int m_spinDirection;
 		private int m_spinSteps;
-		private bool m_settingText;
 
 		public event EventHandler MinValueChanged;
 		public event EventHandler MaxValueChanged;
@@ -65,7 +63,6 @@ namespace PopupDialogLib
 				Controls.Add(btn);
 			}
 			m_entry.Dock = DockStyle.Fill;
-			m_entry.TextChanged += Event_Entry_TextChanged;
 			m_entry.ValidationResultChanged += Event_Entry_ValidationResultChanged;
 			m_entry.EnterPressedOrLostFocus += Event_Entry_EnterPressedOrLostFocus;
 			m_entry.GetTextInputBox().Click += Event_Entry_Click;
@@ -191,10 +188,7 @@ namespace PopupDialogLib
 
 		private void UpdateEntry()
 		{
-			m_settingText = true;
-			m_committedValue = m_value;
 			m_entry._InputText = m_value.ToString("F" + m_numberOfDecimals, CultureInfo.CurrentCulture);
-			m_settingText = false;
 		}
 
 		/// <summary>One step up (+1) or down (-1), stopping or wrapping at the limits.</summary>
@@ -240,25 +234,10 @@ namespace PopupDialogLib
 			Step(m_spinDirection, m_spinSteps > FastAfterSteps);
 		}
 
-		private void Event_Entry_TextChanged(object sender, EventArgs e)
-		{
-			if (m_settingText || !m_entry._LastValidationResult.IsOK())
-				return;
-			decimal v = m_entry._InputValue;
-			if (v != m_value)
-			{
-				m_value = v;
-				Raise(ValueChanged);
-			}
-		}
-
-		/// <summary>Enter, or the box left: a number past a limit, or no number, is refused as a whole (the value before the typing comes back); a valid one is kept.</summary>
+		/// <summary>Enter, or the box left: the number typed is taken (one ValueChanged); a number past a limit, or no number, is refused as a whole (the value comes back). While it is typed, nothing is taken.</summary>
 		private void Event_Entry_EnterPressedOrLostFocus(object sender, EventArgs e)
 		{
-			if (!m_entry._LastValidationResult.IsOK())
-				Value = m_committedValue;
-			else
-				m_committedValue = m_value;
+			Value = m_entry._LastValidationResult.IsOK() ? m_entry._InputValue : m_value;
 		}
 
 		private void Event_Entry_ValidationResultChanged(object sender, EventArgs e)

@@ -200,6 +200,25 @@ namespace Intellispec.Tests
                 }
             }
 
+            // Part Present Delay, 250 saved: 400 typed (4, 40, 400) is taken on Enter as one change, sent once; Undo gives 250 back.
+            public string PartPresentDelayTyped()
+            {
+                LaneConfiguration.Instance().SensorConfiguration[0].PartPresentDelay = 250;
+                using (var form = new frmPartPresentDelayCalibration(0))
+                {
+                    Open(form);
+                    Sent();
+                    var number = Field<PopupDialogLib.PNumericUpDownV2>(form, "numPPD");
+                    TextBox box = number.Controls.OfType<PopupDialogLib.ucValidatedNumberEntry>().Single().GetTextInputBox();
+                    foreach (string typed in new[] { "4", "40", "400" })
+                        box.Text = typed;
+                    typeof(TextBox).GetMethod("OnKeyDown", Private).Invoke(box, new object[] { new KeyEventArgs(Keys.Enter) });
+                    string shown = number.Value + " " + Sent().Count(m => m.StartsWith(PT(PartTrackerCommands.Commands.SetPartPresentDelays)));
+                    Call(form, "Event_ucControlButtons_ButtonClicked", form, new PopupDialogLib.ControlButtonClickedEventArgs(PopupDialogLib.ControlButton.Undo));
+                    return shown + " " + number.Value;
+                }
+            }
+
             // A mass sensor's delay is its own: the camera's goes to the tracker and stays as it was, OK keeps the mass sensor's.
             public string MassPartPresentDelay()
             {
@@ -606,6 +625,12 @@ namespace Intellispec.Tests
         public void PartPresentDelayCalibration_SendsTheDelayAndOkKeepsIt()
         {
             Assert.Equal("1234 True 1234", m_scene.PartPresentDelay());
+        }
+
+        [Fact]
+        public void PartPresentDelayCalibration_TakesATypedNumberOnEnterAsOneUndoStep()
+        {
+            Assert.Equal("400 1 250", m_scene.PartPresentDelayTyped());
         }
 
         [Fact]

@@ -425,12 +425,12 @@ namespace Intellispec.Tests
         }
 
         // Snapshot Sampling > Configuration, 1000 parts saved: the number beside the slider shows 10 (x100), a click up
-        // 15 and OK saves 1500; 20 typed into it saves 2000.
+        // 15 and OK saves 1500; 20 typed into it, then Enter, saves 2000.
         static string SnapshotPartCount()
         {
             LaneConfiguration.Instance().SnapshotSamplingConfiguration.NumberOfParts = 1000;
             string shown = "";
-            foreach (Action<PNumericUpDownV2, TextBox> edit in new Action<PNumericUpDownV2, TextBox>[] { (n, box) => n.Step(1, false), (n, box) => box.Text = "20" })
+            foreach (Action<PNumericUpDownV2, TextBox> edit in new Action<PNumericUpDownV2, TextBox>[] { (n, box) => n.Step(1, false), (n, box) => { box.Text = "20"; typeof(TextBox).GetMethod("OnKeyDown", Private).Invoke(box, new object[] { new KeyEventArgs(Keys.Enter) }); } })
             {
                 Press("Event_tsmiSnapshotSamplingConfig_Click", form =>
                 {
@@ -454,7 +454,7 @@ namespace Intellispec.Tests
             Assert.Equal("10 15 1500, 15 20 2000, ", m_lane.Ask("SnapshotPartCount"));
         }
 
-        // Good Images, 15 saved (at most 100): 500 typed (taken as 5, then 50), then Enter: the number is refused as a
+        // Good Images, 15 saved (at most 100): 500 typed (5, 50, 500), then Enter: the number is refused as a
         // whole, the box and the slider are back at 15, and OK saves 15 (text that is no number takes the same way).
         static string SnapshotGoodImagesPastTheLimit()
         {
