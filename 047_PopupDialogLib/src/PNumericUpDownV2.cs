@@ -263,10 +263,10 @@ namespace PopupDialogLib
 		{
 			base.OnLayout(e);
 			Size size = ClientSize;
-			int w = size.Height / 4;
+			int w = size.Height / 4, h = Math.Min(size.Height, m_entry.GetTextInputBox().PreferredHeight);   // (beside the number's text)
 			m_entry.SetBounds(0, 0, size.Width - w, size.Height);
-			m_btnUp.SetBounds(size.Width - w, 0, w, size.Height / 2);
-			m_btnDown.SetBounds(size.Width - w, size.Height / 2, w, size.Height - size.Height / 2);
+			m_btnUp.SetBounds(size.Width - w, 0, w, h / 2);
+			m_btnDown.SetBounds(size.Width - w, h / 2, w, h - h / 2);
 		}
 
 		/// <summary>(AutoSize) as wide as it is set, as high as its entry's text.</summary>
