@@ -43,6 +43,8 @@ namespace PopupDialogLib
 				Controls.Add(c);
 			}
 			UpdateButtons();
+			// A press on a greyed button reaches the strip; where it made the button pressable (a number typed in a box is taken as the box loses the focus), it is that button's click.
+			MouseUp += (s, e) => { Control c = GetChildAtPoint(PointToClient(MousePosition)); if (c != null && c.Enabled && c.Tag is ControlButton) Event_Button_Click(c, e); };
 		}
 
 		private static Control CreateButton(ControlButton button)

@@ -200,7 +200,8 @@ namespace Intellispec.Tests
                 }
             }
 
-            // Part Present Delay, 250 saved: 400 typed (4, 40, 400) is taken on Enter as one change, sent once; Undo gives 250 back.
+            // Part Present Delay, 250 saved: 400 typed (4, 40, 400) is taken on Enter as one change, sent once; Undo gives 250 back;
+            // 420 typed and a click on OK (greyed until the box is left) is saved.
             public string PartPresentDelayTyped()
             {
                 LaneConfiguration.Instance().SensorConfiguration[0].PartPresentDelay = 250;
@@ -215,7 +216,16 @@ namespace Intellispec.Tests
                     typeof(TextBox).GetMethod("OnKeyDown", Private).Invoke(box, new object[] { new KeyEventArgs(Keys.Enter) });
                     string shown = number.Value + " " + Sent().Count(m => m.StartsWith(PT(PartTrackerCommands.Commands.SetPartPresentDelays)));
                     Call(form, "Event_ucControlButtons_ButtonClicked", form, new PopupDialogLib.ControlButtonClickedEventArgs(PopupDialogLib.ControlButton.Undo));
-                    return shown + " " + number.Value;
+                    shown += " " + number.Value;
+                    // 420 typed, then a press on the greyed OK: the box loses the focus (420 taken, OK pressable) and the release on OK is OK's click.
+                    form.Show();
+                    Application.DoEvents();
+                    box.Text = "420";
+                    typeof(Control).GetMethod("OnLostFocus", Private).Invoke(box, new object[] { EventArgs.Empty });
+                    var strip = Field<PopupDialogLib.ucTransControlButtonStrip>(form, "ucControlButtons");
+                    Cursor.Position = strip.Controls.OfType<PopupDialogLib.PTransOKButton>().Single().PointToScreen(new System.Drawing.Point(5, 5));
+                    typeof(Control).GetMethod("OnMouseUp", Private).Invoke(strip, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+                    return shown + " " + LaneConfiguration.Instance().SensorConfiguration[0].PartPresentDelay;
                 }
             }
 
@@ -648,7 +658,7 @@ namespace Intellispec.Tests
         [Fact]
         public void PartPresentDelayCalibration_TakesATypedNumberOnEnterAsOneUndoStep()
         {
-            Assert.Equal("400 1 250", m_scene.PartPresentDelayTyped());
+            Assert.Equal("400 1 250 420", m_scene.PartPresentDelayTyped());
         }
 
         [Fact]
