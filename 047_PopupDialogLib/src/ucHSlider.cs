@@ -11,7 +11,7 @@ namespace PopupDialogLib
 	/// A slider with a number up-down beside it, both on the same value (MinValue to MaxValue).
 	/// With a ScaleMapping the number shown is the mapped one (ScaledValue).
 	/// </summary>
-	public class ucHSlider : UserControl
+	public class ucHSlider : UserControl, ICanApplyAsControlTemplate
 	{
 		private readonly TrackBar m_track = new TrackBar();
 		private readonly PNumericUpDownV2 m_upDown = new PNumericUpDownV2();
@@ -35,6 +35,27 @@ namespace PopupDialogLib
 			Controls.Add(m_track);
 			Controls.Add(m_upDown);
 			m_painter = new BackgroundPainter(this);
+		}
+
+		/// <summary>
+		/// A row made from this slider (TableLayoutTemplate) takes its looks and the settings its designer sets
+		/// (not _LayoutVisibility: it reads Visible, false while the form is not shown).
+		/// </summary>
+		public void ApplyAsControlTemplate(Control target)
+		{
+			ControlHelper.ApplyControlTemplate(this, target);
+			ucHSlider slider = target as ucHSlider;
+			if (slider == null) return;
+			slider.MaxValue = MaxValue;
+			slider.MinValue = MinValue;
+			slider.Value = Value;
+			slider._FastStep = _FastStep;
+			slider._SlowStep = _SlowStep;
+			slider._NumberOfDecimals = _NumberOfDecimals;
+			slider._NumberStyle = _NumberStyle;
+			slider._SliderToUpDownGap = _SliderToUpDownGap;
+			slider._PinSliderWidth = _PinSliderWidth;
+			slider._ShowBounds = _ShowBounds;
 		}
 
 		/// <summary>

@@ -308,6 +308,30 @@ namespace Intellispec.Tests
                 }
             }
 
+            // On a lane of two machine parts (four correlation values each) MP2's slider is made as MP1's:
+            // least value 1, gap 60 and track as long; a value set on MP2 and OK is there when reopened.
+            public string PartTrackerSimulationTwoParts()
+            {
+                var config = LaneConfiguration.Instance();
+                config.NumberOfMachineParts = 2;
+                for (int i = 1; i <= 4; i++) { config._MPCorrelationMapping[0].SetNameForIndex(i, "C" + i); config._MPCorrelationMapping[1].SetNameForIndex(i, "C" + i); }
+                try
+                {
+                    string shown;
+                    using (var form = new FormPartTrackerTesting())
+                    {
+                        Open(form);
+                        var sliders = Field<PopupDialogLib.ucHSlider[]>(form, "m_slidersInjectZero");
+                        shown = sliders[1].MinValue + " " + sliders[1]._SliderToUpDownGap + " " + (Field<Control>(sliders[1], "m_track").Width == Field<Control>(sliders[0], "m_track").Width);
+                        sliders[1].Value = 3;
+                        Call(form, "OnOK");
+                    }
+                    using (var form = new FormPartTrackerTesting())
+                        return shown + " " + Field<PopupDialogLib.ucHSlider[]>(form, "m_slidersInjectZero")[1].Value;
+                }
+                finally { config.NumberOfMachineParts = 1; config._MPCorrelationMapping[0].Clear(); config._MPCorrelationMapping[1].Clear(); }
+            }
+
             // OK keeps an explicit threshold in the lane's configuration.
             public string MissedPackets()
             {
@@ -683,6 +707,12 @@ namespace Intellispec.Tests
         public void PartTrackerSimulation_NBoxShowsItsNumberAndBothButtons()
         {
             Assert.Equal("True True True 1", m_scene.PartTrackerSimulationNBox());
+        }
+
+        [Fact]
+        public void PartTrackerSimulation_SecondMachinePartsSliderIsMadeAsTheFirsts()
+        {
+            Assert.Equal("1 60 True 3", m_scene.PartTrackerSimulationTwoParts());
         }
 
         [Fact]
