@@ -69,6 +69,9 @@ namespace InspectionEditorLib
             return m_trackbar;
         }
 
+        /// <summary>Closes the numpad and the trackbar (their editor closes; the next Show makes them anew).</summary>
+        public void Close() { if (m_numPad != null) m_numPad.Close(); if (m_trackbar != null) m_trackbar.Close(); }
+
         static void Replace(Form before, Form made)
         {
             if (before == null || before == made || before.IsDisposed) return;

@@ -257,7 +257,7 @@ namespace TreeViewLib
         {
             EditLock editLock = m_editLock;
             m_editLock = null;
-            if (m_numPad != null) m_numPad.Hide();
+            m_numericEntry.Close();
             if (editLock != null)
             {
                 InspectionManager manager = InspectionManager.Instance();

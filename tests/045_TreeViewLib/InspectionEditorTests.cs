@@ -244,6 +244,35 @@ namespace Intellispec.Tests
                 }
             });
         }
+
+        // The slider opened from a number row's numpad ("Show Slider") goes with the numpad on OK and on Cancel;
+        // the editor reopened, "Show Slider" shows one again.
+        [Fact]
+        public void InspectionEditor_TakesTheSliderAwayWithTheNumPad()
+        {
+            LocalizationTests.InAStation(() =>
+            {
+                var patternDifference = (InspectionManagerLib.InspectionBase)System.Activator.CreateInstance(typeof(CenterlineRegistration).Assembly.GetType("InspectionManagerLib.Registrations.HALCON_PatternDifference"), true, new Size(640, 480));
+                using (var editor = new TreeViewLib.FormRetroSpec(PartTreeView.Instance()))
+                {
+                    foreach (string close in new[] { "m_btnOK", "m_btnCancel" })
+                    {
+                        editor.Show();
+                        editor.SwitchInspection(patternDifference);
+                        var grid = (SmartPropertyGridExtendedLib.PropertyGrid)typeof(TreeViewLib.FormRetroSpec).GetField("m_grid", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(editor);
+                        var row = grid.FirstProperty;
+                        while (row != row.RightBound && row.Property.DisplayName != "Offset Center X") row.MoveNext();
+                        grid.SelectAndFocusProperty(row, true);
+                        var pad = (Form)typeof(TreeViewLib.FormRetroSpec).GetField("m_numPad", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(editor);
+                        pad.ContextMenuStrip.Items[0].PerformClick();
+                        Assert.Single(Application.OpenForms.OfType<InspectionEditorLib.FormFloatingTrackbar>(), f => f.Visible);
+                        typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(typeof(TreeViewLib.FormRetroSpec).GetField(close, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(editor), new object[] { System.EventArgs.Empty });
+                        Assert.False(pad.Visible);
+                        Assert.DoesNotContain(Application.OpenForms.OfType<InspectionEditorLib.FormFloatingTrackbar>(), f => f.Visible);
+                    }
+                }
+            });
+        }
     }
 
     // Learn and re-run with the LaneRT stand-in as the lane's real-time process (lane 91): 040's command objects are
