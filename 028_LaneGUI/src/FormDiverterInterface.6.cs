@@ -81,9 +81,11 @@ namespace Lane_GUI
                                 break;
                             case ItemHandles.AlternateNumberDiverted:
                                 txtAlternateNumberDiverted.Value = (byte) ItemValue;
+                                txtAlternateNumberDiverted.Visible = true;
                                 break;
                             case ItemHandles.AlternateNumberStraight:
                                 txtAlternateNumberStraight.Value = (byte) ItemValue;
+                                txtAlternateNumberStraight.Visible = true;
                                 break;
                             case ItemHandles.AlternateAddDiverted_UI:
                                 AlternateAddDiverted = (byte) ItemValue;

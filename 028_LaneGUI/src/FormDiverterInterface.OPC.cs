@@ -399,7 +399,7 @@ namespace Lane_GUI
             frmLane.SetDesignerTexts(Controls);
             foreach (Control value in new Control[] { lblSpeedFPM, lblSpeedMPM, lblStatus, lblFirmwareValue, lblPhotocellValue, lblGoodPartPresentValue, lblBadPartPresentValue, lblAirPressureValue, lblCalRequired })
                 value.Text = "";
-            foreach (Control value in new Control[] { txtMaxCylinderCycles, txtMaxValveCycles, txtPulsesPerShift, txtDistanceCorrection })
+            foreach (Control value in new Control[] { txtMaxCylinderCycles, txtMaxValveCycles, txtPulsesPerShift, txtDistanceCorrection, txtAlternateNumberDiverted, txtAlternateNumberStraight })
                 value.Visible = false;
             foreach (Control value in ProductItems) value.Text = "";
             foreach (Control value in CalibrationItems) value.Text = "";

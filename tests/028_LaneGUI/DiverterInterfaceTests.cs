@@ -56,12 +56,35 @@ namespace Intellispec.Tests
             {
                 return string.Join(" ", new[] { "Description", "Distance", "Width" }.Select(v => Field<Control>(form, "txtProduct1" + v).Text));
             }
+
+            // The alternate numbers' boxes (Diverted, Straight) before the PLC reports them, and as it reports 7 and 3.
+            public string[] DiverterAlternateNumbers()
+            {
+                var shown = new System.Collections.Generic.List<string>();
+                Menu<FormDiverterInterface>("Event_tsmiDiverterInterface_Click", form =>
+                {
+                    for (int i = 0; i < 50 && !Field<bool>(form, "IsConnected"); i++, Thread.Sleep(100)) Application.DoEvents();
+                    Func<string> boxes = () => string.Join(" ", new[] { "Diverted", "Straight" }.Select(v => Field<PopupDialogLib.PNumericUpDownV2>(form, "txtAlternateNumber" + v)).Select(b => b.Visible ? b.Value.ToString() : "hidden"));
+                    shown.Add(boxes());
+                    OPCAutomation.OPCItems plc = Field<OPCAutomation.OPCServerClass>(form, "MyOPCServer").OPCGroups.Add("PLC").OPCItems;
+                    plc.AddItem("AlternateNumberDiverted", 0).Write((byte)7);
+                    plc.AddItem("AlternateNumberStraight", 0).Write((byte)3);
+                    shown.Add(boxes());
+                });
+                return shown.ToArray();
+            }
         }
 
         [Fact]
         public void DiverterInterface_AProductSetUpInTheWizardIsKeptInThePartProgram()
         {
             Assert.Equal(new[] { "Cola 120 45", "1 Cola", "Cola 120 45" }, m_lane.Ask("DiverterProduct"));
+        }
+
+        [Fact]
+        public void DiverterInterface_TheAlternateNumbersShowOnlyOnceThePLCReportsThem()
+        {
+            Assert.Equal(new[] { "hidden hidden", "7 3" }, m_lane.Ask("DiverterAlternateNumbers"));
         }
     }
 }
