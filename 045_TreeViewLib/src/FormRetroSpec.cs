@@ -95,7 +95,7 @@ namespace TreeViewLib
             {
                 if (!m_binder._TrackbarInfo._SelectedPropertyHasTrackbar)
                 {
-                    if (m_numPad != null) m_numPad.Hide();
+                    m_numericEntry.Close();
                     return;
                 }
                 m_numPad = m_numericEntry.ShowNumPad(NumericEntryEditors.All);

@@ -273,6 +273,42 @@ namespace Intellispec.Tests
                 }
             });
         }
+
+        // A row that is no number selected takes the numpad and the slider away; Offset Center X selected again shows
+        // X's numpad, and its slider's + nudges X.
+        [Fact]
+        public void InspectionEditor_TakesTheSliderAwayOnARowThatIsNoNumber()
+        {
+            LocalizationTests.InAStation(() =>
+            {
+                var patternDifference = (InspectionManagerLib.InspectionBase)System.Activator.CreateInstance(typeof(CenterlineRegistration).Assembly.GetType("InspectionManagerLib.Registrations.HALCON_PatternDifference"), true, new Size(640, 480));
+                using (var editor = new TreeViewLib.FormRetroSpec(null))
+                {
+                    editor.Show();
+                    editor.SwitchInspection(patternDifference);
+                    var grid = (SmartPropertyGridExtendedLib.PropertyGrid)typeof(TreeViewLib.FormRetroSpec).GetField("m_grid", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(editor);
+                    System.Func<string, Form> select = name =>
+                    {
+                        var row = grid.FirstProperty;
+                        while (row != row.RightBound && row.Property.DisplayName != name) row.MoveNext();
+                        grid.SelectAndFocusProperty(row, true);
+                        return (Form)typeof(TreeViewLib.FormRetroSpec).GetField("m_numPad", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(editor);
+                    };
+                    select("Offset Center X").ContextMenuStrip.Items[0].PerformClick();
+                    Assert.False(select("Region Type").Visible);
+                    Assert.DoesNotContain(Application.OpenForms.OfType<InspectionEditorLib.FormFloatingTrackbar>(), f => f.Visible);
+
+                    var pad = select("Offset Center X");
+                    Assert.True(pad.Visible);
+                    pad.ContextMenuStrip.Items[0].PerformClick();
+                    var slider = Application.OpenForms.OfType<InspectionEditorLib.FormFloatingTrackbar>().Single(f => f.Visible);
+                    typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(slider.Controls.OfType<PopupDialogLib.PCommonControls.PButton>().Single(b => b.Controls.Cast<Control>().Any(l => l.Text == "+")), new object[] { System.EventArgs.Empty });
+                    object x = patternDifference.GetType().GetProperty("_PatternCenterOffsetX").GetValue(patternDifference, null);
+                    Assert.Equal("1", x.GetType().GetProperty("_Value").GetValue(x, null).ToString());
+                    slider.Close();
+                }
+            });
+        }
     }
 
     // Learn and re-run with the LaneRT stand-in as the lane's real-time process (lane 91): 040's command objects are
