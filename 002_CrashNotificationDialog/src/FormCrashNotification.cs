@@ -223,10 +223,10 @@ namespace CrashNotificationDialog
 					// While the signal is set, a live process is still writing its dump; a missing
 					// one has exited.
 					newStatuses[iLane] = laneAlive[iLane] ? ProcessStatus.Dumping : ProcessStatus.Exited;
-					if( oldStatus == ProcessStatus.Running)
+					if( oldStatus == ProcessStatus.Running || oldStatus == ProcessStatus.NotAliveNoDump)
 					{
-						// The crash time is stamped only on the change away from Running, so later
-						// polls keep the first time.
+						// The crash time is stamped only on the change away from Running or
+						// NotAliveNoDump, so later polls keep the first time.
 						m_crashTimes[iLane] = DateTime.Now;
 					}
 					m_statusLabels[iLane].ForeColor = Color.DarkRed;
