@@ -349,7 +349,7 @@ namespace CustomTrackbar
         private INumberFormatter m_formatter = DefaultNumberFormatter._Instance;
         private TrackbarPinBarringInfo m_barringInfo = new TrackbarPinBarringInfo();
         private TrackBarPin m_selectedPin = TrackBarPin.PinLowerOuter;
-        private readonly BarColor[] m_fenceColors = new BarColor[5];
+        private readonly BarColor[] m_fenceColors = new BarColor[6];
 
         public bool UseSinglePin
         {
@@ -1295,6 +1295,12 @@ namespace CustomTrackbar
                         _SelectedPin = TrackBarPin.PinInnerLower;
                         CheckAndUpdateLeftInnerValue(fLeftInnerValue);
                         m_fLeftInnerClickOffset = e.X - m_fLeftInnerPosition;
+                    }
+                    if (_UsePinSet && m_bClickedOnCenterPin)
+                    {
+                        _SelectedPin = TrackBarPin.PinCenter;
+                        CheckAndUpdateCenterValue(fCenterValue);
+                        m_fCenterClickOffset = e.X - m_fCenterPosition;
                     }
                     if (m_bClickedOnRightInnerPin)
                     {
@@ -2427,11 +2433,15 @@ namespace CustomTrackbar
             }
         }
         /// <summary>
-        /// This calls into _TrackbarValuesProvider without a null check, so painting requires a
-        /// provider to have been supplied through ResetTrackBarSettings.
+        /// Without a provider supplied through ResetTrackBarSettings, the value is shown through
+        /// Convert.ToString.
         /// </summary>
         private string GetFormattedString(object oValue)
         {
+            if (_TrackbarValuesProvider == null)
+            {
+                return Convert.ToString(oValue);
+            }
             return m_formatter.FormatDisplayString(oValue, m_oDataType, _TrackbarValuesProvider._Rounding);
         }
         /// <summary>
