@@ -1012,10 +1012,16 @@ namespace CustomTrackbar {
         }
 
         private void Event_btnApply_Click(object sender, EventArgs e) {
-            tbTrack.SetValue(Misc.GUI.TrackBarPin.enLeftOuterPin, Convert.ToDouble(txtLeftOuter.Text));
-            tbTrack.SetValue(Misc.GUI.TrackBarPin.enLeftInnerPin, Convert.ToDouble(txtLeftInner.Text));
-            tbTrack.SetValue(Misc.GUI.TrackBarPin.enRightOuterPin, Convert.ToDouble(txtRightOuter.Text));
-            tbTrack.SetValue(Misc.GUI.TrackBarPin.enRightInnerPin, Convert.ToDouble(txtRightInner.Text));
+            double dLO, dLI, dRO, dRI;
+            if (!double.TryParse(txtLeftOuter.Text, out dLO) || !double.TryParse(txtLeftInner.Text, out dLI)
+                || !double.TryParse(txtRightOuter.Text, out dRO) || !double.TryParse(txtRightInner.Text, out dRI)) {
+                ColorTextBoxes();
+                return;
+            }
+            tbTrack.SetValue(Misc.GUI.TrackBarPin.enLeftOuterPin, dLO);
+            tbTrack.SetValue(Misc.GUI.TrackBarPin.enLeftInnerPin, dLI);
+            tbTrack.SetValue(Misc.GUI.TrackBarPin.enRightOuterPin, dRO);
+            tbTrack.SetValue(Misc.GUI.TrackBarPin.enRightInnerPin, dRI);
             ColorTextBoxes();
         }
         /// <summary>
@@ -1024,18 +1030,15 @@ namespace CustomTrackbar {
         /// equality.
         /// </summary>
         private void ColorTextBoxes() {
-            double dValue = Convert.ToDouble(txtLeftOuter.Text);
+            double dValue;
             double dCorecValue = Convert.ToDouble(tbTrack.GetValue(Misc.GUI.TrackBarPin.enLeftOuterPin));
-            txtLeftOuter.BackColor = (dValue == dCorecValue)?Color.White:Color.Red;
-            dValue = Convert.ToDouble(txtLeftInner.Text);
+            txtLeftOuter.BackColor = (double.TryParse(txtLeftOuter.Text, out dValue) && dValue == dCorecValue)?Color.White:Color.Red;
             dCorecValue = Convert.ToDouble(tbTrack.GetValue(Misc.GUI.TrackBarPin.enLeftInnerPin));
-            txtLeftInner.BackColor = (dValue == dCorecValue) ? Color.White : Color.Red;
-            dValue = Convert.ToDouble(txtRightOuter.Text);
+            txtLeftInner.BackColor = (double.TryParse(txtLeftInner.Text, out dValue) && dValue == dCorecValue) ? Color.White : Color.Red;
             dCorecValue = Convert.ToDouble(tbTrack.GetValue(Misc.GUI.TrackBarPin.enRightOuterPin));
-            txtRightOuter.BackColor = (dValue == dCorecValue) ? Color.White : Color.Red;
-            dValue = Convert.ToDouble(txtRightInner.Text);
+            txtRightOuter.BackColor = (double.TryParse(txtRightOuter.Text, out dValue) && dValue == dCorecValue) ? Color.White : Color.Red;
             dCorecValue = Convert.ToDouble(tbTrack.GetValue(Misc.GUI.TrackBarPin.enRightInnerPin));
-            txtRightInner.BackColor = (dValue == dCorecValue) ? Color.White : Color.Red;
+            txtRightInner.BackColor = (double.TryParse(txtRightInner.Text, out dValue) && dValue == dCorecValue) ? Color.White : Color.Red;
 
         }
         /// <summary>
