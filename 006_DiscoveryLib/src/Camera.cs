@@ -1356,11 +1356,10 @@ namespace DiscoveryLib
 				uint enumCount;
 				ERRORCHECK_LOGGED(CorFeatureGetEnumCount(hPixelFormatFeature, &enumCount));
 
-				// Guards the loop bound below. enumCount is unsigned, so with 0 the expression
-				// enumCount - 1 would wrap to uint.MaxValue.
+				// Skips the enumeration when the feature reports no entries.
 				if (enumCount != 0)
 				{
-					for (uint loop = 0; loop < enumCount - 1; loop++)
+					for (uint loop = 0; loop < enumCount; loop++)
 					{
 						ERRORCHECK_LOGGED(CorFeatureGetEnumString(hPixelFormatFeature, loop, featureValue, 80));
 						
@@ -1434,6 +1433,23 @@ namespace DiscoveryLib
 		{
 			if (!this.disposed)
 			{
+				if (_hBuf != null)
+				{
+					Cleanup();
+				}
+
+				if (_hAcq != IntPtr.Zero)
+				{
+					ERRORCHECK_LOGGED(CorAcqDeviceRelease(_hAcq));
+					_hAcq = IntPtr.Zero;
+				}
+
+				if (_hCamera != IntPtr.Zero)
+				{
+					ERRORCHECK_LOGGED(CorManReleaseServer(_hCamera));
+					_hCamera = IntPtr.Zero;
+				}
+
 				if (disposing)
 				{
 					this._endOfFrameEvent?.Close();
