@@ -226,7 +226,7 @@ namespace DiscoveryLib
             }
             else
             {
-                str = "(GetStatusText failed, corstatus = " + ShowStatus(corStatus) + ")";
+                str = "(GetStatusText failed, corstatus = " + ShowStatusCodes(corStatus) + ")";
             }
 
             // The buffers are freed on both paths, after the strings have been copied out.
