@@ -122,7 +122,7 @@ namespace DiscoveryLib
                   var inspection_configuraiton = lane_configuration.InspectionModuleConfiguration[ idx_Inspect ];
 
                   var nInspectionModuleSensors = inspection_configuraiton.NumberOfSensors;
-                  for( int idx_MIS = 0; idx_MIS < nInspectionModuleSensors; ++idx_MIS ) {
+                  for( int idx_MIS = 0; idx_MIS < nInspectionModuleSensors && idx_Sensor < nSensors; ++idx_MIS ) {
                      var sensor_configuration = inspection_configuraiton.SensorConfiguration[ idx_MIS ];
                      var lc_sensor_configuration = lc.SensorConfiguration[ idx_Sensor ];
 
