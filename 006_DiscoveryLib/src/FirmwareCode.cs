@@ -20,8 +20,8 @@ namespace DiscoveryLib
       private static string resetAppFilespec = GUIElementsLib.ProjectFileLocations.BaseDrive + "\\" + GUIElementsLib.ProjectFileLocations.BaseDirectory + @"\bin\SystemOverview\DPTFS\FirmwareUpgradeSettings.exe";
 
       /// <summary>
-      /// Each line starts with the DateTime.Now text. PurgeLogFile reads that first space-separated
-      /// token as month/day/year, so the log depends on that date form.
+      /// Each line starts with the DateTime.Now text. PurgeLogFile parses that first space-separated
+      /// token as a date in the current culture and keeps any line it cannot parse.
       /// </summary>
       private static string logFilespec = GUIElementsLib.ProjectFileLocations.SystemLogDirectory + @"\FWUG.log";
 
@@ -108,9 +108,12 @@ namespace DiscoveryLib
             {
                string s = file.ReadLine();
                string[] splitResult = s.Split(' ');
-               string[] resultMdy = splitResult[0].Split('/');
-
-               DateTime dt = new DateTime(int.Parse(resultMdy[2]), int.Parse(resultMdy[0]), int.Parse(resultMdy[1]));
+               DateTime dt;
+               if (!DateTime.TryParse(splitResult[0], out dt))
+               {
+                  lines.Add(s);
+                  continue;
+               }
 
                TimeSpan ts = DateTime.Now - dt;
 
@@ -167,7 +170,7 @@ namespace DiscoveryLib
 
             // A failed write is reported to the operator in a message box with the file attributes
             // and is not rethrown.
-            System.IO.FileAttributes attr = System.IO.File.GetAttributes(logFilespec);
+            string attr = System.IO.File.Exists(logFilespec) ? System.IO.File.GetAttributes(logFilespec).ToString() : "";
 
             string msg = Msg.S(Str.Failed_to_write_to_file_R0_.Dflt, (Name)logFilespec).ToTranslatedString() + System.Environment.NewLine + System.Environment.NewLine +
                 Msg.S(Str.Message_R0_.Dflt, (Literal)ex.Message).ToTranslatedString() + System.Environment.NewLine + System.Environment.NewLine +
