@@ -389,7 +389,7 @@ namespace DiscoveryLib
                             }
                         }
                     }
-                    if (!bIsAssigned)
+                    if (!bIsAssigned && m_BrinoRelControllerDeviceCount < m_pTransDeviceBrinoRelControllerDevice.Length)
                     {
                         // Each free device fills the next of the eight buttons in discovery order.
                         // m_BrinoRelControllerDeviceIndex maps the button slot back to its position
