@@ -659,6 +659,8 @@ namespace DiscoveryLib
             this.pTransDeviceFocus8.Size = new System.Drawing.Size(250, 70);
             this.pTransDeviceFocus8.TabIndex = 66;
             this.pTransDeviceFocus8.Text = "\r\n";
+            this.pTransDeviceFocus8.DoubleClick += new System.EventHandler(this.pTransDeviceFocus8_DoubleClick);
+            this.pTransDeviceFocus8.ButtonPressed += new System.EventHandler(this.pTransDeviceFocus8_ButtonPressed);
             // 
             // pTransDeviceFocus7
             // 
@@ -672,6 +674,8 @@ namespace DiscoveryLib
             this.pTransDeviceFocus7.Size = new System.Drawing.Size(250, 70);
             this.pTransDeviceFocus7.TabIndex = 65;
             this.pTransDeviceFocus7.Text = "\r\n";
+            this.pTransDeviceFocus7.DoubleClick += new System.EventHandler(this.pTransDeviceFocus7_DoubleClick);
+            this.pTransDeviceFocus7.ButtonPressed += new System.EventHandler(this.pTransDeviceFocus7_ButtonPressed);
             // 
             // pTransDeviceFocus6
             // 
@@ -685,6 +689,8 @@ namespace DiscoveryLib
             this.pTransDeviceFocus6.Size = new System.Drawing.Size(250, 70);
             this.pTransDeviceFocus6.TabIndex = 64;
             this.pTransDeviceFocus6.Text = "\r\n";
+            this.pTransDeviceFocus6.DoubleClick += new System.EventHandler(this.pTransDeviceFocus6_DoubleClick);
+            this.pTransDeviceFocus6.ButtonPressed += new System.EventHandler(this.pTransDeviceFocus6_ButtonPressed);
             // 
             // pTransDeviceFocus5
             // 
@@ -698,6 +704,8 @@ namespace DiscoveryLib
             this.pTransDeviceFocus5.Size = new System.Drawing.Size(250, 70);
             this.pTransDeviceFocus5.TabIndex = 63;
             this.pTransDeviceFocus5.Text = "\r\n";
+            this.pTransDeviceFocus5.DoubleClick += new System.EventHandler(this.pTransDeviceFocus5_DoubleClick);
+            this.pTransDeviceFocus5.ButtonPressed += new System.EventHandler(this.pTransDeviceFocus5_ButtonPressed);
             // 
             // pTransDeviceFocus4
             // 
@@ -711,6 +719,8 @@ namespace DiscoveryLib
             this.pTransDeviceFocus4.Size = new System.Drawing.Size(250, 70);
             this.pTransDeviceFocus4.TabIndex = 62;
             this.pTransDeviceFocus4.Text = "\r\n";
+            this.pTransDeviceFocus4.DoubleClick += new System.EventHandler(this.pTransDeviceFocus4_DoubleClick);
+            this.pTransDeviceFocus4.ButtonPressed += new System.EventHandler(this.pTransDeviceFocus4_ButtonPressed);
             // 
             // pTransDeviceFocus3
             // 
@@ -724,6 +734,8 @@ namespace DiscoveryLib
             this.pTransDeviceFocus3.Size = new System.Drawing.Size(250, 70);
             this.pTransDeviceFocus3.TabIndex = 61;
             this.pTransDeviceFocus3.Text = "\r\n";
+            this.pTransDeviceFocus3.DoubleClick += new System.EventHandler(this.pTransDeviceFocus3_DoubleClick);
+            this.pTransDeviceFocus3.ButtonPressed += new System.EventHandler(this.pTransDeviceFocus3_ButtonPressed);
             // 
             // pTransDeviceFocus2
             // 
@@ -737,6 +749,8 @@ namespace DiscoveryLib
             this.pTransDeviceFocus2.Size = new System.Drawing.Size(250, 70);
             this.pTransDeviceFocus2.TabIndex = 60;
             this.pTransDeviceFocus2.Text = "\r\n";
+            this.pTransDeviceFocus2.DoubleClick += new System.EventHandler(this.pTransDeviceFocus2_DoubleClick);
+            this.pTransDeviceFocus2.ButtonPressed += new System.EventHandler(this.pTransDeviceFocus2_ButtonPressed);
             // 
             // pTransDeviceFocus1
             // 
@@ -750,6 +764,8 @@ namespace DiscoveryLib
             this.pTransDeviceFocus1.Size = new System.Drawing.Size(250, 70);
             this.pTransDeviceFocus1.TabIndex = 59;
             this.pTransDeviceFocus1.Text = "\r\n";
+            this.pTransDeviceFocus1.DoubleClick += new System.EventHandler(this.pTransDeviceFocus1_DoubleClick);
+            this.pTransDeviceFocus1.ButtonPressed += new System.EventHandler(this.pTransDeviceFocus1_ButtonPressed);
             // 
             // FormCameraWizard
             // 
@@ -1067,6 +1083,7 @@ namespace DiscoveryLib
 			// The wizard later changes m_CameraConfig.MACAddress in place with Copy and Clear.
 			// Copying into a separate object keeps the saved address from following those edits.
 			m_SaveConfig.MACAddress.Copy(m_CameraConfig.MACAddress);
+			m_SaveConfig.Gateway_MACAddress.Copy(m_CameraConfig.Gateway_MACAddress);
 			m_SaveConfig.Width = m_CameraConfig.Width;
 			m_SaveConfig.Height = m_CameraConfig.Height;
 			m_SaveConfig.Depth = m_CameraConfig.Depth;
@@ -1086,6 +1103,7 @@ namespace DiscoveryLib
 			m_CameraConfig.Name = m_SaveConfig.Name;
 			m_CameraConfig.SensorType = m_SaveConfig.SensorType;
 			m_CameraConfig.MACAddress.Copy(m_SaveConfig.MACAddress);
+			m_CameraConfig.Gateway_MACAddress.Copy(m_SaveConfig.Gateway_MACAddress);
 			m_CameraConfig.Width = m_SaveConfig.Width;
 			m_CameraConfig.Height = m_SaveConfig.Height;
 			m_CameraConfig.Depth = m_SaveConfig.Depth;
@@ -1184,7 +1202,7 @@ namespace DiscoveryLib
 					}
 					// Only devices not bound to another sensor get a button. Their slot index is
 					// what the ButtonPressed and DoubleClick handlers receive.
-					if(bUsedElsewhere == false)
+					if(bUsedElsewhere == false && m_CameraDeviceCount < m_pTransDeviceCameraDevice.Length)
 					{
 						m_pTransDeviceCameraDevice[m_CameraDeviceCount].Address = DiscoveredDevices.Devices[i].MACAddress.MACToString();
 						m_pTransDeviceCameraDevice[m_CameraDeviceCount].DeviceName = DiscoveredDevices.Devices[i].Name;
@@ -1212,9 +1230,13 @@ namespace DiscoveryLib
 			// meta-convenience...if there's only one device available to select, select it
 			if(m_CameraDeviceCount == 1)
 			{
+				bool bSameCamera = DiscoveredDevices.Devices[m_CameraDeviceIndex[0]].MACAddress.Compare(m_CameraConfig.MACAddress);
 				m_CameraConfig.MACAddress.Copy(DiscoveredDevices.Devices[m_CameraDeviceIndex[0]].MACAddress);
-				m_CameraConfig.Exposure = 250;
-				m_CameraConfig.Depth = 1;
+				if(bSameCamera == false)
+				{
+					m_CameraConfig.Exposure = 250;
+					m_CameraConfig.Depth = 1;
+				}
 				m_CameraConfig.SensorType= DiscoveredDevices.Devices[m_CameraDeviceIndex[0]].DeviceType;
 				m_CameraConfig.Width = DiscoveredDevices.Devices[m_CameraDeviceIndex[0]].SensorWidth;
 				m_CameraConfig.Height = DiscoveredDevices.Devices[m_CameraDeviceIndex[0]].SensorHeight;
@@ -1423,7 +1445,7 @@ namespace DiscoveryLib
 								}
 							}
 						}
-						if(bUsedElsewhere == false)
+						if(bUsedElsewhere == false && m_FocusDeviceCount < m_pTransDeviceFocus.Length)
 						{
 							m_pTransDeviceFocus[m_FocusDeviceCount].Address = DiscoveredDevices.Devices[i].MACAddress.MACToString();
 							m_pTransDeviceFocus[m_FocusDeviceCount].DeviceName = DiscoveredDevices.Devices[i].Name;
