@@ -490,6 +490,8 @@ namespace DiscoveryLib
             m_SaveConfig.Exposure = m_CameraConfig.Exposure;
             m_SaveConfig.ImageFlip = m_CameraConfig.ImageFlip;
             m_SaveConfig.CameraModel = m_CameraConfig.CameraModel;
+            m_SaveConfig.ImageFlipMux2 = m_CameraConfig.ImageFlipMux2;
+            m_SaveConfig.Gateway_MACAddress.Copy( m_CameraConfig.Gateway_MACAddress );
 
          }
          catch ( Exception ex )
@@ -514,6 +516,8 @@ namespace DiscoveryLib
          m_CameraConfig.Exposure = m_SaveConfig.Exposure;
          m_CameraConfig.ImageFlip = m_SaveConfig.ImageFlip;
          m_CameraConfig.CameraModel = m_SaveConfig.CameraModel;
+         m_CameraConfig.ImageFlipMux2 = m_SaveConfig.ImageFlipMux2;
+         m_CameraConfig.Gateway_MACAddress.Copy( m_SaveConfig.Gateway_MACAddress );
       }
 
       #endregion
@@ -637,7 +641,7 @@ namespace DiscoveryLib
                }
 
                // show the camera if it's not already assigned, or if it's assigned but it's our partner that is assigned
-               if ( !deviceAlreadyAssigned )
+               if ( !deviceAlreadyAssigned && m_CameraDeviceCount < m_pTransDeviceCameraDevice.Length )
                {
                   m_pTransDeviceCameraDevice[m_CameraDeviceCount].Address = DiscoveredDevices.Devices[i].MACAddress.MACToString();
                   m_pTransDeviceCameraDevice[m_CameraDeviceCount].DeviceName = (Selmerix.Localization.MsgF)DiscoveredDevices.Devices[i].Name;
@@ -990,7 +994,14 @@ namespace DiscoveryLib
                            {
                               if ( Lane != m_LaneNumber || Inspect != m_InspectNumber ) // skip if this lane and sensor
                               {
-                                 DeviceAlreadyAssigned = true;
+                                 InspectionModuleDiscoveryConfiguration AnInspectionModule = DiscoveryConfiguration.LaneConfiguration[ Lane ].InspectionModuleConfiguration[ Inspect ];
+                                 for ( int Sensor = 0; Sensor < AnInspectionModule.NumberOfSensors; ++Sensor )
+                                 {
+                                    if ( DiscoveredDevices.Devices[i].MACAddress.Compare( AnInspectionModule.SensorConfiguration[ Sensor ].Gateway_MACAddress ) )
+                                    {
+                                       DeviceAlreadyAssigned = true;
+                                    }
+                                 }
                               }
                            }
                         }
