@@ -486,11 +486,11 @@ namespace DiscoveryLib
                         Event_toolStripMenuItemSelectLCB_Click(this, new EventArgs());
                         break;
 
-                    // Only the lane and module are stored for a gateway, so m_ndxSelectedSensor
-                    // keeps its earlier value.
+                    // A gateway's DeviceIndex goes to m_ndxSelectedSensor, as on right-click.
                     case NodeType.GatewayNode:
                         m_ndxSelectedLane = MyDeviceNode.LaneIndex;
                         m_ndxSelectedModule = MyDeviceNode.ModuleIndex;
+                        m_ndxSelectedSensor = MyDeviceNode.DeviceIndex;
                         Event_toolStripMenuItemSelectGateway_Click(this, new EventArgs());
                         break;
 
