@@ -380,6 +380,7 @@ namespace DiscoveryLib
             // first device, and m_SwapPending stays set until the other focus device is clicked.
             m_SwapLane = m_ndxSelectedLane;
             m_SwapModule = m_ndxSelectedModule;
+            m_SwapSensor = m_ndxSelectedSensor;
             m_SwapType = NodeType.GatewayNode;
             m_SwapPending = true;
             ReRegisterControl("@Click on the other focus device to complete the swap.", hlpContext);
@@ -501,7 +502,7 @@ namespace DiscoveryLib
 
         private void Event_toolStripMenuItemSwapCamera_Click(object sender, EventArgs e)
         {
-            // Unlike the focus device swap, a camera swap also records the sensor index, so the
+            // As in the focus device swap, a camera swap records the sensor index, so the
             // first camera is identified down to its sensor slot.
             m_SwapLane = m_ndxSelectedLane;
             m_SwapModule = m_ndxSelectedModule;
