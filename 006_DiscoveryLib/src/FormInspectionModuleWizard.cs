@@ -1196,10 +1196,10 @@ namespace DiscoveryLib
                         DiscoveryConfiguration.RemoveUnassignedDevice(m_InspectConfig.SensorConfiguration[i].MACAddress);
                     }
 
-                    if (!m_InspectConfig.SensorConfiguration[i].MACAddress2.Compare(m_SaveConfig.SensorConfiguration[i].MACAddress))
+                    if (!m_InspectConfig.SensorConfiguration[i].MACAddress2.Compare(m_SaveConfig.SensorConfiguration[i].MACAddress2))
                     {
-                        DiscoveryConfiguration.AddUnassignedDevice(m_SaveConfig.SensorConfiguration[i].MACAddress);
-                        DiscoveryConfiguration.RemoveUnassignedDevice(m_InspectConfig.SensorConfiguration[i].MACAddress);
+                        DiscoveryConfiguration.AddUnassignedDevice(m_SaveConfig.SensorConfiguration[i].MACAddress2);
+                        DiscoveryConfiguration.RemoveUnassignedDevice(m_InspectConfig.SensorConfiguration[i].MACAddress2);
                     }
 
                     // Gateway addresses are only reconciled for sensors that use a gateway.
@@ -1804,8 +1804,8 @@ namespace DiscoveryLib
             {
                 m_InspectConfig.SensorConfiguration[m_CurrentSensor].SensorType = WhatMuxDeviceType(DiscoveredDevices.Devices[_SensorDeviceIndex[Index]]);
 
-                // Pixel encoding is read only for camera devices.
-                if (DeviceTypesHelper.IsCamera(DiscoveredDevices.Devices[_SensorDeviceIndex[Index]].DeviceType))
+                // Pixel encoding is read only for camera devices that report camera data.
+                if (DeviceTypesHelper.IsCamera(DiscoveredDevices.Devices[_SensorDeviceIndex[Index]].DeviceType) && DiscoveredDevices.Devices[_SensorDeviceIndex[Index]].CameraData_.HasValue)
                 {
                     m_InspectConfig.SensorConfiguration[m_CurrentSensor].PixelEncodingType = DiscoveredDevices.Devices[_SensorDeviceIndex[Index]].CameraData_.Value.PixelEncodingType;
                 }
@@ -1914,7 +1914,7 @@ namespace DiscoveryLib
         {
             if (m_isMuxedCamera && CurrentStep == this.SelectSensorDevice2Step)
             {
-                m_InspectConfig.SensorConfiguration[m_CurrentSensor].MACAddress2.Copy(DiscoveredDevices.Devices[_SensorDeviceIndex[Index]].MACAddress);
+                m_InspectConfig.SensorConfiguration[0].MACAddress2.Copy(DiscoveredDevices.Devices[_SensorDeviceIndex[Index]].MACAddress);
             }
             else
             {
@@ -1978,7 +1978,7 @@ namespace DiscoveryLib
                     }
                     m_InspectConfig.SensorConfiguration[m_CurrentSensor].SensorWidth = DiscoveredDevices.Devices[_SensorDeviceIndex[Index]].SensorWidth;
                     m_InspectConfig.SensorConfiguration[m_CurrentSensor].SensorHeight = DiscoveredDevices.Devices[_SensorDeviceIndex[Index]].SensorHeight;
-                    if (DeviceTypesHelper.IsCamera(DiscoveredDevices.Devices[_SensorDeviceIndex[Index]].DeviceType))
+                    if (DeviceTypesHelper.IsCamera(DiscoveredDevices.Devices[_SensorDeviceIndex[Index]].DeviceType) && DiscoveredDevices.Devices[_SensorDeviceIndex[Index]].CameraData_.HasValue)
                     {
                         m_InspectConfig.SensorConfiguration[m_CurrentSensor].Width = DiscoveredDevices.Devices[_SensorDeviceIndex[Index]].CameraData_.Value.FOVWidth;
                         m_InspectConfig.SensorConfiguration[m_CurrentSensor].Height = DiscoveredDevices.Devices[_SensorDeviceIndex[Index]].CameraData_.Value.FOVHeight;
