@@ -259,9 +259,6 @@ namespace DiscoveryLib
 
                 case WizardStep.RejectersStep:
                     CloseRejectersStep();
-                    // The snapshot is refreshed when leaving the rejectors step. From here on,
-                    // Cancel and OK use these values instead of the ones the wizard opened with.
-                    SaveLaneConfiguration();
                     OpenFinishStep();
                     CurrentStep = (int)WizardStep.FinishStep;
                     break;
