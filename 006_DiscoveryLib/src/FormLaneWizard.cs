@@ -597,6 +597,7 @@ namespace DiscoveryLib
 				m_SaveConfig.EnableCorrelationForwardingMaster = m_LaneConfig.EnableCorrelationForwardingMaster;
 				m_SaveConfig.CorrelationForwardingMachinePartAlignment = m_LaneConfig.CorrelationForwardingMachinePartAlignment;
 				m_SaveConfig.PartTrackerType = m_LaneConfig.PartTrackerType;
+				m_SaveConfig.ServoProfile = m_LaneConfig.ServoProfile;
 			}
 			catch (Exception exc)
 			{
@@ -625,6 +626,7 @@ namespace DiscoveryLib
 			m_LaneConfig.EnableCorrelationForwardingMaster = m_SaveConfig.EnableCorrelationForwardingMaster;
 			m_LaneConfig.CorrelationForwardingMachinePartAlignment = m_SaveConfig.CorrelationForwardingMachinePartAlignment;
 			m_LaneConfig.PartTrackerType = m_SaveConfig.PartTrackerType;
+			m_LaneConfig.ServoProfile = m_SaveConfig.ServoProfile;
 		}
 		
 		private void InitLaneNameStep()
@@ -697,7 +699,7 @@ namespace DiscoveryLib
 							}
 						}
 					}
-					if (!bInUse)
+					if (!bInUse && m_PTDeviceCount < MAXIMUM_PART_TRACKERS)
 					{
 						if (DiscoveredDevices.Devices[i].DeviceType == DeviceTypes.GateLeakDetector)
 						{
@@ -787,7 +789,7 @@ namespace DiscoveryLib
 							}
 						}
 					}
-					if (!bInUse)
+					if (!bInUse && m_PDNIODeviceCount < MAXIMUM_PDNIOS)
 					{
 						m_devicesPDNIO[m_PDNIODeviceCount].Address = DiscoveredDevices.Devices[i].MACAddress.MACToString();
 						m_devicesPDNIO[m_PDNIODeviceCount].DeviceName = DiscoveredDevices.Devices[i].Name;
@@ -859,7 +861,7 @@ namespace DiscoveryLib
 							}
 						}
 					}
-					if (!bInUse)
+					if (!bInUse && m_GatewayDeviceCount < MAXIMUM_GATEWAYS)
 					{
 						m_devicesGateway[m_GatewayDeviceCount].Address = DiscoveredDevices.Devices[i].MACAddress.MACToString();
 						m_devicesGateway[m_GatewayDeviceCount].DeviceName = DiscoveredDevices.Devices[i].Name;
