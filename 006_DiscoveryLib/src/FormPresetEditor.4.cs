@@ -23,7 +23,10 @@ namespace DiscoveryLib
             try
             {
                 if (!ConfirmDiscardChangesIfAny())
+                {
+                    ResumeUpdateButtonsEnabled();
                     return;
+                }
 
                 pTransPunchPanel1.Enabled = true;
                 panelModule.Enabled = true;
@@ -564,34 +567,34 @@ namespace DiscoveryLib
                 {
                     // Base and Neck get the same eight-zone colour pattern.
                     case 7:
-                        m_CameraLighting.Arrays[m_CurrentArray].ZoneColor[0] = 2;
-                        m_CameraLighting.Arrays[m_CurrentArray].ZoneColor[1] = 4;
-                        m_CameraLighting.Arrays[m_CurrentArray].ZoneColor[2] = 0;
-                        m_CameraLighting.Arrays[m_CurrentArray].ZoneColor[3] = 0;
-                        m_CameraLighting.Arrays[m_CurrentArray].ZoneColor[4] = 2;
-                        m_CameraLighting.Arrays[m_CurrentArray].ZoneColor[5] = 4;
-                        m_CameraLighting.Arrays[m_CurrentArray].ZoneColor[6] = 2;
-                        m_CameraLighting.Arrays[m_CurrentArray].ZoneColor[7] = 4;
-                        m_CameraLighting.Arrays[m_CurrentArray].NumberOfActiveZones = 8;
+                        m_CameraLighting.Arrays[Tag._NdxArray].ZoneColor[0] = 2;
+                        m_CameraLighting.Arrays[Tag._NdxArray].ZoneColor[1] = 4;
+                        m_CameraLighting.Arrays[Tag._NdxArray].ZoneColor[2] = 0;
+                        m_CameraLighting.Arrays[Tag._NdxArray].ZoneColor[3] = 0;
+                        m_CameraLighting.Arrays[Tag._NdxArray].ZoneColor[4] = 2;
+                        m_CameraLighting.Arrays[Tag._NdxArray].ZoneColor[5] = 4;
+                        m_CameraLighting.Arrays[Tag._NdxArray].ZoneColor[6] = 2;
+                        m_CameraLighting.Arrays[Tag._NdxArray].ZoneColor[7] = 4;
+                        m_CameraLighting.Arrays[Tag._NdxArray].NumberOfActiveZones = 8;
                         break;
                     case 8:
-                        m_CameraLighting.Arrays[m_CurrentArray].ZoneColor[0] = 2;
-                        m_CameraLighting.Arrays[m_CurrentArray].ZoneColor[1] = 4;
-                        m_CameraLighting.Arrays[m_CurrentArray].ZoneColor[2] = 0;
-                        m_CameraLighting.Arrays[m_CurrentArray].ZoneColor[3] = 0;
-                        m_CameraLighting.Arrays[m_CurrentArray].ZoneColor[4] = 2;
-                        m_CameraLighting.Arrays[m_CurrentArray].ZoneColor[5] = 4;
-                        m_CameraLighting.Arrays[m_CurrentArray].ZoneColor[6] = 2;
-                        m_CameraLighting.Arrays[m_CurrentArray].ZoneColor[7] = 4;
-                        m_CameraLighting.Arrays[m_CurrentArray].NumberOfActiveZones = 8;
+                        m_CameraLighting.Arrays[Tag._NdxArray].ZoneColor[0] = 2;
+                        m_CameraLighting.Arrays[Tag._NdxArray].ZoneColor[1] = 4;
+                        m_CameraLighting.Arrays[Tag._NdxArray].ZoneColor[2] = 0;
+                        m_CameraLighting.Arrays[Tag._NdxArray].ZoneColor[3] = 0;
+                        m_CameraLighting.Arrays[Tag._NdxArray].ZoneColor[4] = 2;
+                        m_CameraLighting.Arrays[Tag._NdxArray].ZoneColor[5] = 4;
+                        m_CameraLighting.Arrays[Tag._NdxArray].ZoneColor[6] = 2;
+                        m_CameraLighting.Arrays[Tag._NdxArray].ZoneColor[7] = 4;
+                        m_CameraLighting.Arrays[Tag._NdxArray].NumberOfActiveZones = 8;
                         break;
                     // Seal uses four zones, all colour 2.
                     case 9:
-                        m_CameraLighting.Arrays[m_CurrentArray].ZoneColor[0] = 2;
-                        m_CameraLighting.Arrays[m_CurrentArray].ZoneColor[1] = 2;
-                        m_CameraLighting.Arrays[m_CurrentArray].ZoneColor[2] = 2;
-                        m_CameraLighting.Arrays[m_CurrentArray].ZoneColor[3] = 2;
-                        m_CameraLighting.Arrays[m_CurrentArray].NumberOfActiveZones = 4;
+                        m_CameraLighting.Arrays[Tag._NdxArray].ZoneColor[0] = 2;
+                        m_CameraLighting.Arrays[Tag._NdxArray].ZoneColor[1] = 2;
+                        m_CameraLighting.Arrays[Tag._NdxArray].ZoneColor[2] = 2;
+                        m_CameraLighting.Arrays[Tag._NdxArray].ZoneColor[3] = 2;
+                        m_CameraLighting.Arrays[Tag._NdxArray].NumberOfActiveZones = 4;
                         break;
                     case 17:
                         m_CameraLighting.Arrays[m_CurrentArray].ZoneColor[0] = 2;
