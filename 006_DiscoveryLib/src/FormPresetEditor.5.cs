@@ -115,9 +115,9 @@ namespace DiscoveryLib
 				// value.
 				int configurationNumber = m_InspectionModule.ConfigurationNumber;
 				m_InspectionModule.Reset();
-				if(configurationNumber < 0)
+				if(configurationNumber >= 0)
 				{
-                    PresetDatabase.LoadPreset(m_InspectionModule.ConfigurationNumber, m_InspectionModule);
+                    PresetDatabase.LoadPreset(configurationNumber, m_InspectionModule);
 				}
 				DisplayConfiguration();
                 DisplayCalibrationSettings();
