@@ -92,7 +92,7 @@ namespace DiscoveryLib
 							}
 						}
 					}
-					if (!bAssigned)
+					if (!bAssigned && (m_BrinoRelControllerDeviceCount < m_pTransDeviceBrinoRelControllerDevice.Length))
 					{
 						m_pTransDeviceBrinoRelControllerDevice[m_BrinoRelControllerDeviceCount].Address = DiscoveredDevices.Devices[i].MACAddress.MACToString();
 						m_pTransDeviceBrinoRelControllerDevice[m_BrinoRelControllerDeviceCount].DeviceName = DiscoveredDevices.Devices[i].Name;
