@@ -36,11 +36,11 @@ namespace DiscoveryLib
         public FormSelectCamera(int Lane, int Inspect, int Sensor)
         {
             InitializeComponent();
-            SetText();
 
             m_LaneNumber = Lane;
             m_InspectNumber = Inspect;
             m_SensorNumber = Sensor;
+            SetText();
 
             m_pTransDeviceCameraDevice = new PopupDialogLib.PTransDevice[] {pTransDeviceCameraDevice1, 
                                           pTransDeviceCameraDevice2, pTransDeviceCameraDevice3, 
@@ -97,7 +97,7 @@ namespace DiscoveryLib
                         }
                     }
 
-                    if (!already_used)
+                    if (!already_used && m_CameraDeviceCount < m_pTransDeviceCameraDevice.Length)
                     {
                         // Buttons are filled in discovery order, with no gaps.
                         m_pTransDeviceCameraDevice[m_CameraDeviceCount].Address = DiscoveredDevices.Devices[i].MACAddress.MACToString();
