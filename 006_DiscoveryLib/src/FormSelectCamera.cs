@@ -106,7 +106,7 @@ namespace DiscoveryLib
                                 }
                             }
                         }
-                        if (!foundDevice)
+                        if (!foundDevice && m_CameraDeviceCount < m_pTransDeviceCameraDevice.Length)
                         {
                             m_pTransDeviceCameraDevice[m_CameraDeviceCount].Address = DiscoveredDevices.Devices[i1].MACAddress.MACToString ();
                             m_pTransDeviceCameraDevice[m_CameraDeviceCount].DeviceName = DiscoveredDevices.Devices[i1].Name;
@@ -634,6 +634,15 @@ namespace DiscoveryLib
                     m_SaveConfig.SensorConfiguration[i1].Height = m_InspectConfig.SensorConfiguration[i1].Height;
                     m_SaveConfig.SensorConfiguration[i1].CameraXOffset = m_InspectConfig.SensorConfiguration[i1].CameraXOffset;
                     m_SaveConfig.SensorConfiguration[i1].CameraYOffset = m_InspectConfig.SensorConfiguration[i1].CameraYOffset;
+                    m_SaveConfig.SensorConfiguration[i1].SensorType = m_InspectConfig.SensorConfiguration[i1].SensorType;
+                    m_SaveConfig.SensorConfiguration[i1].Exposure = m_InspectConfig.SensorConfiguration[i1].Exposure;
+                    m_SaveConfig.SensorConfiguration[i1].ImageFlip = m_InspectConfig.SensorConfiguration[i1].ImageFlip;
+                    m_SaveConfig.SensorConfiguration[i1].Depth = m_InspectConfig.SensorConfiguration[i1].Depth;
+                    m_SaveConfig.SensorConfiguration[i1].CameraModel = m_InspectConfig.SensorConfiguration[i1].CameraModel;
+                    m_SaveConfig.SensorConfiguration[i1].PixelEncodingType = m_InspectConfig.SensorConfiguration[i1].PixelEncodingType;
+                    m_SaveConfig.SensorConfiguration[i1].SensorWidth = m_InspectConfig.SensorConfiguration[i1].SensorWidth;
+                    m_SaveConfig.SensorConfiguration[i1].SensorHeight = m_InspectConfig.SensorConfiguration[i1].SensorHeight;
+                    m_SaveConfig.SensorConfiguration[i1].DualSnapCapable = m_InspectConfig.SensorConfiguration[i1].DualSnapCapable;
                 }
             }
             catch (Exception ex)
@@ -669,6 +678,15 @@ namespace DiscoveryLib
                 m_InspectConfig.SensorConfiguration[i1].Height = m_SaveConfig.SensorConfiguration[i1].Height;
                 m_InspectConfig.SensorConfiguration[i1].CameraXOffset = m_SaveConfig.SensorConfiguration[i1].CameraXOffset;
                 m_InspectConfig.SensorConfiguration[i1].CameraYOffset = m_SaveConfig.SensorConfiguration[i1].CameraYOffset;
+                m_InspectConfig.SensorConfiguration[i1].SensorType = m_SaveConfig.SensorConfiguration[i1].SensorType;
+                m_InspectConfig.SensorConfiguration[i1].Exposure = m_SaveConfig.SensorConfiguration[i1].Exposure;
+                m_InspectConfig.SensorConfiguration[i1].ImageFlip = m_SaveConfig.SensorConfiguration[i1].ImageFlip;
+                m_InspectConfig.SensorConfiguration[i1].Depth = m_SaveConfig.SensorConfiguration[i1].Depth;
+                m_InspectConfig.SensorConfiguration[i1].CameraModel = m_SaveConfig.SensorConfiguration[i1].CameraModel;
+                m_InspectConfig.SensorConfiguration[i1].PixelEncodingType = m_SaveConfig.SensorConfiguration[i1].PixelEncodingType;
+                m_InspectConfig.SensorConfiguration[i1].SensorWidth = m_SaveConfig.SensorConfiguration[i1].SensorWidth;
+                m_InspectConfig.SensorConfiguration[i1].SensorHeight = m_SaveConfig.SensorConfiguration[i1].SensorHeight;
+                m_InspectConfig.SensorConfiguration[i1].DualSnapCapable = m_SaveConfig.SensorConfiguration[i1].DualSnapCapable;
             }
         }
 
