@@ -85,7 +85,7 @@ namespace           DiscoveryLib
                             }
                         }
 
-                        if(!KeepDevice)
+                        if(!KeepDevice && m_FocusDeviceCount < m_pTransDeviceFocus.Length)
                         {
                             m_pTransDeviceFocus[m_FocusDeviceCount].Address = DiscoveredDevices.Devices[i].MACAddress.MACToString();
                             m_pTransDeviceFocus[m_FocusDeviceCount].DeviceName = DiscoveredDevices.Devices[i].Name;
@@ -125,6 +125,11 @@ namespace           DiscoveryLib
                     // With exactly one free controller, it is written into this sensor's
                     // configuration as soon as the dialog is built, before the operator presses
                     // anything.
+                    if(DiscoveredDevices.Devices[m_FocusDeviceIndex[0]].MACAddress.Compare(DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].InspectionModuleConfiguration[m_InspectNumber].SensorConfiguration[m_SensorNumber].Gateway_MACAddress)==false)
+                    {
+                        DiscoveryConfiguration.AddUnassignedDevice(DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].InspectionModuleConfiguration[m_InspectNumber].SensorConfiguration[m_SensorNumber].Gateway_MACAddress);
+                        DiscoveryConfiguration.RemoveUnassignedDevice(DiscoveredDevices.Devices[m_FocusDeviceIndex[0]].MACAddress);
+                    }
                     DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].InspectionModuleConfiguration[m_InspectNumber].SensorConfiguration[m_SensorNumber].Gateway_MACAddress.Copy(DiscoveredDevices.Devices[m_FocusDeviceIndex[0]].MACAddress);
                     m_pTransDeviceFocus[0].IsPressed = true;
                 }
