@@ -186,7 +186,41 @@ namespace DiscoveryLib
 			// presses anything, and its button is shown pressed.
 			if(m_LCBDeviceCount == 1)
 			{
-				DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].InspectionModuleConfiguration[m_InspectNumber].LCB1_MACAddress.Copy(DiscoveredDevices.Devices[m_LCBDeviceIndex[0]].MACAddress);
+				switch(m_LCBNumber)
+				{
+					case 0:
+						if(!DiscoveredDevices.Devices[m_LCBDeviceIndex[0]].MACAddress.Compare(DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].InspectionModuleConfiguration[m_InspectNumber].LCB1_MACAddress))
+						{
+							DiscoveryConfiguration.AddUnassignedDevice(DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].InspectionModuleConfiguration[m_InspectNumber].LCB1_MACAddress);
+							DiscoveryConfiguration.RemoveUnassignedDevice(DiscoveredDevices.Devices[m_LCBDeviceIndex[0]].MACAddress);
+							DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].InspectionModuleConfiguration[m_InspectNumber].LCB1_MACAddress.Copy(DiscoveredDevices.Devices[m_LCBDeviceIndex[0]].MACAddress);
+						}
+						break;
+					case 1:
+						if(!DiscoveredDevices.Devices[m_LCBDeviceIndex[0]].MACAddress.Compare(DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].InspectionModuleConfiguration[m_InspectNumber].LCB2_MACAddress))
+						{
+							DiscoveryConfiguration.AddUnassignedDevice(DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].InspectionModuleConfiguration[m_InspectNumber].LCB2_MACAddress);
+							DiscoveryConfiguration.RemoveUnassignedDevice(DiscoveredDevices.Devices[m_LCBDeviceIndex[0]].MACAddress);
+							DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].InspectionModuleConfiguration[m_InspectNumber].LCB2_MACAddress.Copy(DiscoveredDevices.Devices[m_LCBDeviceIndex[0]].MACAddress);
+						}
+						break;
+					case 2:
+						if(!DiscoveredDevices.Devices[m_LCBDeviceIndex[0]].MACAddress.Compare(DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].InspectionModuleConfiguration[m_InspectNumber].LCB3_MACAddress))
+						{
+							DiscoveryConfiguration.AddUnassignedDevice(DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].InspectionModuleConfiguration[m_InspectNumber].LCB3_MACAddress);
+							DiscoveryConfiguration.RemoveUnassignedDevice(DiscoveredDevices.Devices[m_LCBDeviceIndex[0]].MACAddress);
+							DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].InspectionModuleConfiguration[m_InspectNumber].LCB3_MACAddress.Copy(DiscoveredDevices.Devices[m_LCBDeviceIndex[0]].MACAddress);
+						}
+						break;
+					case 3:
+						if(!DiscoveredDevices.Devices[m_LCBDeviceIndex[0]].MACAddress.Compare(DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].InspectionModuleConfiguration[m_InspectNumber].LCB4_MACAddress))
+						{
+							DiscoveryConfiguration.AddUnassignedDevice(DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].InspectionModuleConfiguration[m_InspectNumber].LCB4_MACAddress);
+							DiscoveryConfiguration.RemoveUnassignedDevice(DiscoveredDevices.Devices[m_LCBDeviceIndex[0]].MACAddress);
+							DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].InspectionModuleConfiguration[m_InspectNumber].LCB4_MACAddress.Copy(DiscoveredDevices.Devices[m_LCBDeviceIndex[0]].MACAddress);
+						}
+						break;
+				}
 				
 				m_pTransDeviceLCB[0].IsPressed = true;
 			}
