@@ -100,7 +100,16 @@ namespace DiscoveryLib
 
             if (m_PTDeviceCount == 1)
             {
-                DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].PartTracker_MACAddress.Copy(DiscoveredDevices.Devices[m_PTDeviceIndex[0]].MACAddress);
+                if (!DiscoveredDevices.Devices[m_PTDeviceIndex[0]].MACAddress.Compare(DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].PartTracker_MACAddress))
+                {
+                    // add the current part tracker MAC address to the unassigned list
+                    DiscoveryConfiguration.AddUnassignedDevice(DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].PartTracker_MACAddress);
+
+                    // remove the new part tracker from the unassigned list
+                    DiscoveryConfiguration.RemoveUnassignedDevice(DiscoveredDevices.Devices[m_PTDeviceIndex[0]].MACAddress);
+
+                    DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].PartTracker_MACAddress.Copy(DiscoveredDevices.Devices[m_PTDeviceIndex[0]].MACAddress);
+                }
                 m_pTransDevicePT[0].IsPressed = true;
             }
 
