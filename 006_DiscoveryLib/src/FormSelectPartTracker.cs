@@ -218,7 +218,7 @@ namespace DiscoveryLib
                             }
                         }
                     }
-                    if (AlreadyAssigned == false)
+                    if ((AlreadyAssigned == false) && (m_PTDeviceCount < m_pTransDevicePT.Length))
                     {
                         m_pTransDevicePT[m_PTDeviceCount].Address = DiscoveredDevices.Devices[i].MACAddress.MACToString();
                         m_pTransDevicePT[m_PTDeviceCount].DeviceName = DiscoveredDevices.Devices[i].Name;
@@ -246,6 +246,11 @@ namespace DiscoveryLib
             {
                 // With a single candidate the lane's configuration is written here, at
                 // construction, so it is set even if the operator then cancels.
+                if (!DiscoveredDevices.Devices[m_PTDeviceIndex[0]].MACAddress.Compare(DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].PartTracker_MACAddress))
+                {
+                    DiscoveryConfiguration.AddUnassignedDevice(DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].PartTracker_MACAddress);
+                    DiscoveryConfiguration.RemoveUnassignedDevice(DiscoveredDevices.Devices[m_PTDeviceIndex[0]].MACAddress);
+                }
                 DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].PartTracker_MACAddress.Copy(DiscoveredDevices.Devices[m_PTDeviceIndex[0]].MACAddress);
                 m_pTransDevicePT[0].IsPressed = true;
             }
