@@ -103,7 +103,7 @@ namespace DiscoveryLib
                         }
                     }
 
-                    if (!bInUse)
+                    if (!bInUse && m_T4KSensorInterfaceDeviceCount < m_pTransDeviceT4KSensorInterfaceDevice.Length)
                     {
                         m_pTransDeviceT4KSensorInterfaceDevice[m_T4KSensorInterfaceDeviceCount].Address = DiscoveredDevices.Devices[i].MACAddress.MACToString();
                         m_pTransDeviceT4KSensorInterfaceDevice[m_T4KSensorInterfaceDeviceCount].DeviceName = DiscoveredDevices.Devices[i].Name;
