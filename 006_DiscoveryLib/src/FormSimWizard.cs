@@ -707,7 +707,7 @@ namespace DiscoveryLib
                             }
                         }
                     }
-                    if (!UsedBySensor)
+                    if (!UsedBySensor && m_ControllerDeviceCount < m_pTransDeviceSimDevice.Length)
                     {
                         m_pTransDeviceSimDevice[m_ControllerDeviceCount].Address = DiscoveredDevices.Devices[D].MACAddress.MACToString();
                         m_pTransDeviceSimDevice[m_ControllerDeviceCount].DeviceName = DiscoveredDevices.Devices[D].Name;
