@@ -469,9 +469,10 @@ namespace DiscoveryLib {
         }
 
         /// <summary>
-        /// Puts back only the three snapshot fields.
+        /// Puts back the three snapshot fields and the module name captured at construction.
         /// </summary>
         private void RestoreT4kInterfaceConfiguration() {
+            DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].InspectionModuleConfiguration[m_InspectNumber].Name = m_InspectionModuleConfigurationName;
             m_T4kInterfaceConfig.Name = m_SaveConfig.Name;
             m_T4kInterfaceConfig.SensorType = m_SaveConfig.SensorType;
             m_T4kInterfaceConfig.MACAddress.Copy(m_SaveConfig.MACAddress);
@@ -572,7 +573,7 @@ namespace DiscoveryLib {
                                     if (CurrInspect.NumberOfSensors > 0) {
                                         for (int k = 0; k < CurrInspect.NumberOfSensors; k++) {
                                             if (DiscoveredDevices.Devices[x].MACAddress.Compare(CurrInspect.SensorConfiguration[k].MACAddress)) {
-                                                if ((i != m_LaneNumber) || (j != m_InspectNumber) || (k != m_SensorNumber))
+                                                if ((i != m_LaneNumber) || (j != m_InspectNumber) || (k != Math.Max(m_SensorNumber, 0)))
                                                     DeviceAssigned = true;
                                             }
                                         }
@@ -581,7 +582,7 @@ namespace DiscoveryLib {
                             }
                         }
                     }
-                    if (!DeviceAssigned) {
+                    if (!DeviceAssigned && m_T4kInterfaceDeviceCount < m_pTransDeviceT4kInterfaceDevices.Length) {
                         m_pTransDeviceT4kInterfaceDevices[m_T4kInterfaceDeviceCount].Address = DiscoveredDevices.Devices[x].MACAddress.MACToString();
                         m_pTransDeviceT4kInterfaceDevices[m_T4kInterfaceDeviceCount].DeviceName = DiscoveredDevices.Devices[x].Name;
                         m_pTransDeviceT4kInterfaceDevices[m_T4kInterfaceDeviceCount].Visible = true;
