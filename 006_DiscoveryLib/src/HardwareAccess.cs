@@ -130,6 +130,11 @@ namespace DiscoveryLib
                // Check for success
                if (_connected)
                   _socketClient.EndConnect(result);
+               else
+               {
+                  _socketClient.Close();
+                  _socketClient = new TcpClient();
+               }
             }
 
             // The message reports a single attempt's timeout, not the total.
@@ -234,12 +239,14 @@ namespace DiscoveryLib
             }
             else if (_deviceAccessType == DeviceAcessType.Gateway)
             {
-               if (_newDataFIFO.Count > 0)
+               UInt32 gatewayVersion = 0;
+               string gatewayReply = _newDataFIFO.Count > 0 ? _newDataFIFO[_newDataFIFO.Count - 1] : String.Empty;
+               if (gatewayReply.Length > 26 && UInt32.TryParse(gatewayReply.Substring(22, 5), out gatewayVersion))
                {
                   // Five decimal digits from offset 22 of the newest reply, split into high and
                   // low byte and repacked. For example 8204 gives upper 0x20 and lower 0x0C, so
                   // version 0x200C and text "20.00C".
-                  version = UInt32.Parse(_newDataFIFO[_newDataFIFO.Count - 1].Substring(22, 5));
+                  version = gatewayVersion;
                   UInt32 upper = version / 256;
                   UInt32 lower = version % 256;
                   version = upper * 0x1000 + lower;
@@ -270,6 +277,8 @@ namespace DiscoveryLib
                   // Closing the socket in Dispose ends a pending read with an exception, which the
                   // catch below handles.
                   int readLength = _streamReader.BaseStream.Read(recvBuffer, 0, recvBuffer.Length - 1);
+                  if (readLength == 0)
+                     break;
                   // Parsing and the Set run under the same lock Dispose takes to raise
                   // m_isDisposing.
                   lock (m_disposeLock)
@@ -333,6 +342,7 @@ namespace DiscoveryLib
                                        // We only handle Interrupted exception codes here, although others may also occur.  Rather than assert or throw
                                        // we'll just log it as a warning.
                      Log.writeIntWrn(Msg.L("@Unexpected socket exception code in FirmwareCode.ReceiveThread(): " + socketEx.SocketErrorCode));
+                     break;
                   }
                }
             }            // ends "while(!m_isDisposing)"
