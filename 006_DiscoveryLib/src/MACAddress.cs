@@ -314,7 +314,7 @@ namespace DiscoveryLib
 		}
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return ToInt64().GetHashCode();
 		}
 
 
