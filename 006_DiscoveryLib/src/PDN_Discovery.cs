@@ -784,7 +784,11 @@ namespace DiscoveryLib
 					upnpResp = upnpResp.Substring(upnpResp.ToLower().IndexOf("location:") + 9);
 					upnpResp = upnpResp.Substring(0, upnpResp.IndexOf("\r")).Trim(); // the trim gets rid of the spaces
 					string ipStr = upnpResp.Replace("http://", "");
-					ipStr = ipStr.Substring(0, ipStr.IndexOf(":"));
+					int hostEnd = ipStr.IndexOfAny(new[] { ':', '/' });
+					if (hostEnd >= 0)
+					{
+						ipStr = ipStr.Substring(0, hostEnd);
+					}
 
 					if (!_foundIpAdrs.Contains(ipStr))
 					{
