@@ -23,6 +23,7 @@ public class PresetDatabase
     private const string m_cfg_XML_Number = "number";
     private const string m_cfg_XML_SkipDisplayInList = "NoDisplay";
     private const string ConfigurationPresetsFilename = "ConfigurationPresets.xml";
+    private static bool m_LastLoadFailed = false;
     //---------------------------------------------------------------------------------------------
     public static bool PresetsAreAvailable()
     {
@@ -37,6 +38,7 @@ public class PresetDatabase
             // first count the existing presets and record the next ID to use
             PresetsSummary presets = new PresetsSummary();
             LoadPresets(out presets);
+            if (m_LastLoadFailed) return;
             // The post-increment gives this preset the old NextID, and the index stores the next
             // one; for example, NextID 105 gives the preset 105 and leaves 106 in the file.
             int ConfigurationNumber = presets.NextID++;
@@ -179,6 +181,7 @@ public class PresetDatabase
     private static void LoadPresets(out PresetsSummary presets)
     {
         PresetsSummary thesePresets = new PresetsSummary();
+        m_LastLoadFailed = false;
         try
         {
             string Filename = ProjectFileLocations.BuildInspectionModulePresetsPath() + "\\" +
@@ -258,6 +261,7 @@ public class PresetDatabase
             if (Misc.Exceptions.DefaultExceptionHandler.Handle(excep)) throw;
             // The one-element array keeps Presets non-null, and since Count is 0, loops bounded by
             // Count never read the dummy slot.
+            m_LastLoadFailed = true;
             thesePresets.NextID = 100;
             thesePresets.Count = 0;
             thesePresets.Presets = new PresetDescription[1];
@@ -301,6 +305,8 @@ public class PresetDatabase
                 {
                     XmlFile.WriteStartElement(m_cfg_XML_Preset);
                     XmlFile.WriteElementString(m_cfg_XML_Name, presets.Presets[i].Name);
+                    if (!presets.Presets[i].DisplayThisInList)
+                        XmlFile.WriteElementString(m_cfg_XML_SkipDisplayInList, "true");
                     XmlFile.WriteElementString(m_cfg_XML_Number, presets.Presets[i].Number.ToString());
                     XmlFile.WriteEndElement();
                 }
@@ -336,6 +342,8 @@ public class PresetDatabase
                 {
                     XmlFile.WriteStartElement(m_cfg_XML_Preset);
                     XmlFile.WriteElementString(m_cfg_XML_Name, presets.Presets[i].Name);
+                    if (!presets.Presets[i].DisplayThisInList)
+                        XmlFile.WriteElementString(m_cfg_XML_SkipDisplayInList, "true");
                     XmlFile.WriteElementString(m_cfg_XML_Number, presets.Presets[i].Number.ToString());
                     XmlFile.WriteEndElement();
                 }
