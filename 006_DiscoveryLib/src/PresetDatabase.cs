@@ -456,6 +456,7 @@ namespace DiscoveryLib
       {
          try
          {
+            Dictionary<int, XmlNode> existing = ReadExistingPresetRecords();
             string FullPath;
 
             #region Ensure that the directory exists
@@ -479,10 +480,16 @@ namespace DiscoveryLib
                xmlWriter.WriteElementString(m_cfg_XML_Count, presets.Count.ToString());
                xmlWriter.WriteElementString(m_cfg_XML_NextID, presets.NextID.ToString());
 
-               // Each record is written with only its name and number. Any minVersion, NoDisplay
-               // or notes elements in the existing file are not carried into the rewritten one.
+               // A record already in the existing file is copied whole, keeping any minVersion,
+               // NoDisplay or notes elements. Other records are written with only name and number.
                for (int i = 0; i < presets.Count; ++i)
                {
+                  XmlNode record;
+                  if (existing.TryGetValue(presets.Presets[i].Number, out record))
+                  {
+                     record.WriteTo(xmlWriter);
+                     continue;
+                  }
                   xmlWriter.WriteStartElement(m_cfg_XML_Preset);
                   xmlWriter.WriteElementString(m_cfg_XML_Name, presets.Presets[i].Name);
                   xmlWriter.WriteElementString(m_cfg_XML_Number, presets.Presets[i].Number.ToString());
@@ -503,6 +510,7 @@ namespace DiscoveryLib
       {
          try
          {
+            Dictionary<int, XmlNode> existing = ReadExistingPresetRecords();
             string FullPath;
 
             #region Ensure that the directory exists
@@ -531,6 +539,12 @@ namespace DiscoveryLib
 
                for (int i = 0; i < presets.Count; ++i)
                {
+                  XmlNode record;
+                  if (existing.TryGetValue(presets.Presets[i].Number, out record))
+                  {
+                     record.WriteTo(xmlWriter);
+                     continue;
+                  }
                   xmlWriter.WriteStartElement(m_cfg_XML_Preset);
                   xmlWriter.WriteElementString(m_cfg_XML_Name, presets.Presets[i].Name);
                   xmlWriter.WriteElementString(m_cfg_XML_Number, presets.Presets[i].Number.ToString());
@@ -558,6 +572,40 @@ namespace DiscoveryLib
       private static string BuildConfigurationPresetFilename(int PresetNumber)
       {
          return "InspectionModulePreset_" + PresetNumber.ToString() + ".xml";
+      }
+
+      /// <summary>
+      /// Read the preset records of the existing master file, keyed by preset number.
+      /// </summary>
+      private static Dictionary<int, XmlNode> ReadExistingPresetRecords()
+      {
+         Dictionary<int, XmlNode> records = new Dictionary<int, XmlNode>();
+         String FullPath = ProjectFileLocations.BuildInspectionModulePresetsPath() + "\\" +
+                           ConfigurationPresetsFilename;
+         if (File.Exists(FullPath))
+         {
+            try
+            {
+               XmlDocument doc = new XmlDocument();
+               doc.XmlResolver = null;
+               doc.Load(FullPath);
+               foreach (XmlNode node in doc.GetElementsByTagName(m_cfg_XML_Preset))
+               {
+                  XmlNode numberNode = node[m_cfg_XML_Number];
+                  int presetNumber;
+                  if (numberNode != null && Int32.TryParse(numberNode.InnerText, out presetNumber) &&
+                      !records.ContainsKey(presetNumber))
+                  {
+                     records.Add(presetNumber, node);
+                  }
+               }
+            }
+            catch (XmlException)
+            {
+               records.Clear();
+            }
+         }
+         return records;
       }
 
       //  the master filename where the presets information is saved...
