@@ -215,6 +215,9 @@ namespace DiscoveryLib
 			// The lighting and each MAC address get a new object built from the source's, so the
 			// copy does not share these references with src.
 			this.m_CameraLighting = new CameraLightingModule(src.m_CameraLighting);
+			this.m_ExposureMux2 = src.m_ExposureMux2;
+			this.m_ImageFlipMux2 = src.m_ImageFlipMux2;
+			this.m_MuxedCameraConfiguration = src.m_MuxedCameraConfiguration;
 			this.m_Depth = src.m_Depth;
 			this.T4KAnalogInputNumber = src.T4KAnalogInputNumber;
 			this.m_Exposure = src.m_Exposure;
@@ -266,6 +269,9 @@ namespace DiscoveryLib
 			// The lighting comes from clmSrc. What happens when clmSrc is null depends on
 			// CameraLightingModule.
 			this.m_CameraLighting = new CameraLightingModule(clmSrc);
+			this.m_ExposureMux2 = src.m_ExposureMux2;
+			this.m_ImageFlipMux2 = src.m_ImageFlipMux2;
+			this.m_MuxedCameraConfiguration = src.m_MuxedCameraConfiguration;
 			this.m_Depth = src.m_Depth;
 			this.T4KAnalogInputNumber = src.T4KAnalogInputNumber;
 			this.m_Exposure = src.m_Exposure;
@@ -328,6 +334,9 @@ namespace DiscoveryLib
 			// The lighting and the addresses are compared with their own != operators, so how they
 			// compare depends on those types.
 			if (lhs.m_CameraLighting != rhs.m_CameraLighting)     { return false; }
+			if (lhs.m_ExposureMux2 != rhs.m_ExposureMux2)         { return false; }
+			if (lhs.m_ImageFlipMux2 != rhs.m_ImageFlipMux2)       { return false; }
+			if (lhs.m_MuxedCameraConfiguration != rhs.m_MuxedCameraConfiguration) { return false; }
 			if (lhs.m_Depth != rhs.m_Depth)                       { return false; }
 			if (lhs.T4KAnalogInputNumber != rhs.T4KAnalogInputNumber) { return false; }
 			if (lhs.m_Exposure != rhs.m_Exposure)                 { return false; }
