@@ -247,7 +247,7 @@ namespace DefectDB
                 // is left as it is. OK is returned even when the parent key is missing.
                 if ( sPreparedPath == null )
                 {
-                    using ( var key = Registry.LocalMachine.OpenSubKey(keyName) )
+                    using ( var key = Registry.LocalMachine.OpenSubKey(keyName, true) )
                     {
                         openedKey = key != null;
                         if ( openedKey )
