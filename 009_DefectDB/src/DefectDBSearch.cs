@@ -127,10 +127,11 @@ namespace DefectDB
 
                     if (mpf.IsFiltering())
                     {
+                        List<string> colConds = new List<string>();
                         for (int i = 0; i < mpf.IndividualNameIDs.Count; i++)
                         {
                             string expr = " " + col_names[mpIndex] + " = " + mpf.IndividualNameIDs[i];
-                            mpFilterConds.Add(expr);
+                            colConds.Add(expr);
                         }
 
                         // NameIDRanges holds flat lower/upper pairs, so [3,7,10,12] gives 3..7 and
@@ -139,14 +140,17 @@ namespace DefectDB
                         {
                             string expr = "(" + col_names[mpIndex] + " >= " + (mpf.NameIDRanges[2 * i])
                                         + " AND " + col_names[mpIndex] + " <= " + (mpf.NameIDRanges[2 * i + 1]) + ")";
-                            mpFilterConds.Add(expr);
+                            colConds.Add(expr);
                         }
+
+                        if (colConds.Count > 0)
+                            mpFilterConds.Add("(" + String.Join(" OR ", colConds) + ")");
                     }
                 }
 
                 string mpCond = "";
-                // Every individual ID and every range is joined with AND across all machine parts.
-                // Two IDs for the same column can therefore match no row together.
+                // The alternatives for one machine part are joined with OR, and the machine parts
+                // are joined with AND.
                 for (int i = 0; i < mpFilterConds.Count; i++)
                 {
                     mpCond += mpFilterConds[i];
