@@ -422,8 +422,8 @@ namespace DefectDB
 			string sWhere = filter.CreateSQLText();
 			// The row holds five fixed columns plus one per machine part in use. The index list
 			// has ten slots, six fixed and four MP, so subtracting four and the MPCount slot
-			// leaves five. For example, with two machine parts the row has 10 - 4 + 2 = 8 columns.
-			int iMaxColumn = iCol - 4 + iMaxMPCount;
+			// leaves five. For example, with two machine parts the row has 10 - 5 + 2 = 7 columns.
+			int iMaxColumn = iCol - 5 + iMaxMPCount;
 			var columns = new string[iMaxColumn];
 			using(var cmd = SqlDataContext.dbConnection.CreateCommand())
 			{
