@@ -480,8 +480,15 @@ namespace DefectDB
 
                     // The stored int offsets are shifted by _TimeBase before being converted to
                     // DateTime.
-                    dtFirst = Misc.DateAndTime.UnixTime.ToDateTime(minPartTimeStamp + accResults._TimeBase);
-                    dtLast = Misc.DateAndTime.UnixTime.ToDateTime(maxPartTimeStamp + accResults._TimeBase);
+                    if (minPartTimeStamp <= maxPartTimeStamp)
+                    {
+                        dtFirst = Misc.DateAndTime.UnixTime.ToDateTime(minPartTimeStamp + accResults._TimeBase);
+                        dtLast = Misc.DateAndTime.UnixTime.ToDateTime(maxPartTimeStamp + accResults._TimeBase);
+                    }
+                    else
+                    {
+                        dtLast = dtFirst = DateTime.Now;
+                    }
                     // This loop writes slots 0 to 3, so machineParts needs at least four entries.
                     for (int i = 0; i < MPCount; i++)
                     {
