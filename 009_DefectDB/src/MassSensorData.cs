@@ -133,8 +133,9 @@ namespace DefectDB
 		}
 		protected MassSensorData(MassSensorData src) : base(src)
 		{
-			// The copy constructor leaves m_metaData at its default, so _SensorType on a copy
-			// reads the default metadata.
+			// The copy constructor carries over the source metadata, so _SensorType on a copy
+			// reads the source's metadata.
+			m_metaData = src.m_metaData;
 			m_sensorData = src.m_sensorData;
 		}
 
