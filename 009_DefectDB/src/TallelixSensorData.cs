@@ -42,13 +42,15 @@ namespace DefectDB
 				mpb.ArrowState = OverviewControlsLib.MassPictureBox.arrowState.linear;
 				mpb.units = Msg.F(Str.Value.Dflt);
 
-				Bitmap bmp = new Bitmap(W0, H0, g);
-				using (Graphics bmpgrx = Graphics.FromImage(bmp))
+				using (Bitmap bmp = new Bitmap(W0, H0, g))
 				{
-					bmpgrx.TextRenderingHint = TextRenderingHint.ClearTypeGridFit;
-					mpb.Render(bmpgrx, true);
+					using (Graphics bmpgrx = Graphics.FromImage(bmp))
+					{
+						bmpgrx.TextRenderingHint = TextRenderingHint.ClearTypeGridFit;
+						mpb.Render(bmpgrx, true);
+					}
+					g.DrawImage(bmp, new Rectangle(0, 0, W, H));
 				}
-				g.DrawImage(bmp, new Rectangle(0, 0, W, H));
 			}
 		}
 
@@ -90,7 +92,8 @@ namespace DefectDB
 
 		protected TallelixSensorData(TallelixSensorData src) : base(src)
 		{
-			// As in the mass case, a copy does not carry m_metaData.
+			// A copy carries both the metadata and the sensor data.
+			m_metaData = src.m_metaData;
 			m_sensorData = src.m_sensorData;
 		}
 
