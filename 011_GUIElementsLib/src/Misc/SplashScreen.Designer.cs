@@ -161,6 +161,19 @@ namespace Misc
         private readonly object m_closeLock = new object();
         public void Close()
         {
+            Form parent = _frmParent;
+            if (parent != null)
+            {
+                _frmParent = null;
+                if (parent.InvokeRequired)
+                {
+                    parent.BeginInvoke(new Action(() => parent.Enabled = true));
+                }
+                else
+                {
+                    parent.Enabled = true;
+                }
+            }
             try
             {
                 if (InvokeRequired)
