@@ -60,6 +60,8 @@ namespace MemoryMonitor
         return;
       }
       m_insideTick = true;
+      try
+      {
       m_memoryMonitor.PollOnce();
       ulong num = m_memoryMonitor._CurrentFreePhysicalMemory_kb;
       // Converts KB to MB and truncates the result. For example, 2097152 KB gives 2048 MB.
@@ -125,7 +127,11 @@ namespace MemoryMonitor
       {
         streamWriter.WriteLine(DateTime.Now.ToString("s") + "  " + text2 + " MB");
       }
+      }
+      finally
+      {
       m_insideTick = false;
+      }
     }
 
     protected override void Dispose(bool disposing)
