@@ -176,6 +176,8 @@ namespace UserManagementLib
 
         [DllImport("bsapi.dll")]
         static extern void ABSGetLastErrorInfo(ref uint pErrorCode, ref string ppErrorMessage);
+        [DllImport("bsapi.dll")]
+        static extern void ABSGetLastErrorInfo(ref uint pErrorCode, ref IntPtr ppErrorMessage);
 
         [DllImport("bsgui.dll")]
         static extern void ABSDefaultCallback(IntPtr pOperation, uint dwMsgID, IntPtr pMsgData);
@@ -339,7 +341,9 @@ namespace UserManagementLib
             AuthentecP5200.Tr("ABSGetLastErrorInfo");
             try
             {
-                ABSGetLastErrorInfo(ref m_code, ref m_message);
+                IntPtr msg = IntPtr.Zero;
+                ABSGetLastErrorInfo(ref m_code, ref msg);
+                m_message = Marshal.PtrToStringAnsi(msg);
             }
             catch (Exception caught)
             {
@@ -350,9 +354,9 @@ namespace UserManagementLib
         public string ShowLastError()
         {
             UInt32 err_code = 0;
-            string cs = "";
-            ABSGetLastErrorInfo(ref err_code, ref cs);
-            return cs;
+            IntPtr msg = IntPtr.Zero;
+            ABSGetLastErrorInfo(ref err_code, ref msg);
+            return Marshal.PtrToStringAnsi(msg);
         }
 
         public unsafe struct ABS_IMAGE
