@@ -832,6 +832,8 @@ namespace UserManagementLib
                             returnTemplate.uiTemplateSize = 0;
                             returnTemplate.uwTemplateQuality = 0;
                             short retcode = m_Authentec.EndVerify(ref results, ref returnTemplate);
+                            Marshal.FreeHGlobal(results.pImageItem);
+                            Marshal.FreeHGlobal(returnTemplate.pTemplateBfr);
                             // A return code of 1 means a match here. uiMatchedTemplateIndex then
                             // picks the user for login.
                             if (retcode == 1)
