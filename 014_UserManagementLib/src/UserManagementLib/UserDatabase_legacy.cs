@@ -324,7 +324,7 @@ namespace UserManagementLib
             string[] putFiles = DirectoryHelper.GetDirectoryFiles(STORAGE_PATH, "*.put");
             if (putFiles.Length > 0)
             {
-                found = true;
+                foundPut = true;
             }
 
             string[] perFiles = DirectoryHelper.GetDirectoryFiles(STORAGE_PATH, "*.per");
