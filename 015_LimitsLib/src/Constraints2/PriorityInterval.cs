@@ -202,11 +202,14 @@ namespace LimitsLib.Constraints2
                 this._Priority = priority;
             }
 
-            // The base parser searches from just inside the first bracket. It then finds the
-            // nested "MIN:[...]" pair, because the priority pair's brackets were already skipped.
-            ndxStart = ndxOpenStart + 1;
+            // The base text is the inside of the second bracket pair, "Base:[...]", so the base
+            // parser finds the nested "MIN:[...]" pair first.
+            if (!Strings.FindBracketPair(s, ndxCloseStart + 1, ndxEnd, '[', ']', 0, out ndxOpenStart, out ndxCloseStart))
+            {
+                return false;
+            }
 
-            if(!base.UndoSupport_TryParseValueAndRestore(s, ndxStart, ndxEnd))
+            if(!base.UndoSupport_TryParseValueAndRestore(s, ndxOpenStart + 1, ndxCloseStart))
             {
                 return false;
             }
