@@ -269,12 +269,12 @@ namespace LimitsLib.Constraints2
                     return false;
             }
 
-            // This writes the projected values of this instance into its own cache. A side effect
-            // is that the cache now reflects the present values and not the last values that were
-            // notified.
+            // The projected values of this instance go into a separate array, so the cache keeps
+            // the last values that were notified.
+            decimal[] thisProjectedValues = new decimal[this.m_scalars.Length];
             src.GetProjectedScalarValues(m_tmpProjectedValue_scalarValues);
-            this.GetProjectedScalarValues(m_prevProjectedScalarValues);
-            if (!EqualScalarValues(m_prevProjectedScalarValues, m_tmpProjectedValue_scalarValues))
+            this.GetProjectedScalarValues(thisProjectedValues);
+            if (!EqualScalarValues(thisProjectedValues, m_tmpProjectedValue_scalarValues))
                 return false;
 
             return true;
@@ -364,9 +364,9 @@ namespace LimitsLib.Constraints2
             bool sStreamChanged = ! ReferenceEquals(m_scalars[ndx], s);
 
             decimal prevProjectedVal = this.m_prevProjectedScalarValues[ndx];
-            // This is read from the incoming scalar, not the one it replaces. So freeValChanged is
-            // always false here; the values are read twice from the same object.
-            decimal prevVal = s._Value;
+            // This is read from the scalar being replaced. An empty slot falls back to the
+            // incoming scalar.
+            decimal prevVal = m_scalars[ndx] != null ? m_scalars[ndx]._Value : s._Value;
 
 
             //
