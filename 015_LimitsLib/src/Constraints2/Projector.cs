@@ -135,12 +135,17 @@ namespace LimitsLib.Constraints2
                 throw new InvalidOperationException("Already saving state");
 
             _InsideSaveState = true;
-            // If SaveState throws, the flag is never cleared and every later save on this instance
-            // fails with "Already saving state".
-            SavedState state = SaveState(mode, 0);
-            _InsideSaveState = false;
-
-            return state;
+            // The flag is cleared even if SaveState throws, so later saves on this instance still
+            // work.
+            try
+            {
+                SavedState state = SaveState(mode, 0);
+                return state;
+            }
+            finally
+            {
+                _InsideSaveState = false;
+            }
         }
 
         void ICanSaveState.restoreState(SavedState state)
