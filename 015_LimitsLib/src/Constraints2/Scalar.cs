@@ -392,8 +392,14 @@ namespace LimitsLib.Constraints2
 		}
 		void IHasTrackbarSupport.GetDirectEntryRange(TrackBarPin pin, out decimal min, out decimal max)
 		{
-			// Only IntervalProjector supplies a direct-entry range. Any other projector, including
-			// none, ends in an exception.
+			// Only IntervalProjector supplies a direct-entry range. Without a projector the
+			// constraint limits are used; any other projector ends in an exception.
+			if (_Projector == null)
+			{
+				min = TrackbarGetConstraintMin();
+				max = TrackbarGetConstraintMax();
+				return;
+			}
 			IntervalProjector intervalProj = _Projector as IntervalProjector;
 			if (intervalProj != null)
 			{
