@@ -59,7 +59,8 @@ namespace RangeTrackbar
                     // trackbar is not created or recreated and nothing is committed.
                     if (_ownerPropertyEnum.Property.ParentGrid.IsInsideRefreshProperties)
                     {
-                        ResetTrackBarValue();
+                        if (this._trackbar != null)
+                            ResetTrackBarValue();
                         return;
                     }
                     // A hidden control starts with no pending validation error carried over from
@@ -89,10 +90,14 @@ namespace RangeTrackbar
                     }
                     else
                     {
-                        // In read-only mode the trackbar reference is dropped and only the value
-                        // text is shown. The dropped trackbar is not unparented here.
+                        // In read-only mode the trackbar is unsubscribed, disposed and dropped,
+                        // and only the value text is shown.
                         if (this._trackbar != null)
+                        {
+                            _trackbar.ValueChanged -= new CDualPinTrackBar.ValueChangedEventHandler(OnTrackBarValueChanged);
+                            _trackbar.Dispose();
                             _trackbar = null;
+                        }
                         Text = this._ownerPropertyEnum.Property.Value.DisplayString;
                         if (_realtimeChange)
                             this.CommitChanges(false);
@@ -262,7 +267,7 @@ namespace RangeTrackbar
         /// <summary>
         /// Paints the background, icon and both value strings. The left string starts after the
         /// text margin plus the icon. The right string starts one text margin past the trackbar's
-        /// right edge. This path dereferences _trackbar, so it assumes a trackbar exists.
+        /// right edge, or past the left string when there is no trackbar.
         /// </summary>
         protected override void OnPaint(PaintEventArgs pevent)
         {
@@ -287,7 +292,7 @@ namespace RangeTrackbar
                 ((pv.Grid.EllipsisMode & PropertyGrid.EllipsisModes.EllipsisOnValues) != 0 ? Win32Calls.DRAW_TEXT.DT_END_ELLIPSIS : 0) |
                 (pv.Grid.RightToLeft == RightToLeft.Yes ? Win32Calls.DRAW_TEXT.DT_RTLREADING | Win32Calls.DRAW_TEXT.DT_RIGHT : Win32Calls.DRAW_TEXT.DT_LEFT)));
             Size textMetric2 = Win32Calls.GetTextExtent(pevent.Graphics, TextRight, this.Font);
-            int left2 = this._trackbar.Right + pv.Grid.GlobalTextMargin;
+            int left2 = (this._trackbar != null ? this._trackbar.Right : textRect1.Right) + pv.Grid.GlobalTextMargin;
             Rectangle textRect2 = new Rectangle(left2, 0, bounds.Right - left2, bounds.Height + 1);
             Win32Calls.DrawText(pevent.Graphics,
                 TextRight,
