@@ -189,6 +189,7 @@ namespace RestoreSupportPackage
             if (markAsExtracingAll)
             {
                 LastExtractAllCompleted = false;
+                m_lastExtractAllCancelled = false;
             }
 
  
@@ -264,8 +265,8 @@ namespace RestoreSupportPackage
 
                     if(CEA.Cancel)
                     {
-                        // m_lastExtractAllCancelled is not reset here, so a cancel left from an
-                        // earlier run also stops the completed mark below.
+                        // m_lastExtractAllCancelled is cleared when a whole-package run starts, so
+                        // only a cancel in this run stops the completed mark below.
                         m_lastExtractAllCancelled = true;
                         break;
                     }
