@@ -2607,9 +2607,9 @@ namespace RestoreSupportPackage
                             if (File.Exists(failInfo.FullPath))
                             {
                                 FileInfo fi = new FileInfo(failInfo.FullPath);
-                                fi.Attributes &= ~FileAttributes.ReadOnly;
                                 try
                                 {
+                                    fi.Attributes &= ~FileAttributes.ReadOnly;
                                     fi.Delete();
                                     isOk = true;
                                 }
@@ -2688,9 +2688,8 @@ namespace RestoreSupportPackage
 
                 // The entries are lower-cased because DetermineProcessing compares them against
                 // zip root folders that are trimmed and lower-cased. The first entry is taken from
-                // a literal path and is not lower-cased, so it only matches when its case already
-                // agrees.
-                NoDeleteFolders.Add(Path.GetFileName("C:\\Selmerix\\Deco"));
+                // a literal path and is lower-cased the same way.
+                NoDeleteFolders.Add(Path.GetFileName("C:\\Selmerix\\Deco").Trim().ToLowerInvariant());
                 NoDeleteFolders.Add(Path.GetFileName(GUIElementsLib.ProjectFileLocations.DiscoveryDirectory).Trim().ToLowerInvariant());
                 NoDeleteFolders.Add(Path.GetFileName(GUIElementsLib.ProjectFileLocations.BinDirectory).Trim().ToLowerInvariant());
                 NoDeleteFolders.Add(Path.GetFileName(GUIElementsLib.ProjectFileLocations.DataExportDirectory).Trim().ToLowerInvariant());
@@ -2717,7 +2716,7 @@ namespace RestoreSupportPackage
 
                 // Folders listed here are still deleted unless they are also in NoDeleteFolders.
                 // They are only kept out of the restore set used when unpacking the main zip.
-                NoRestoreFolders.Add(Path.GetFileName("C:\\Selmerix\\Deco"));
+                NoRestoreFolders.Add(Path.GetFileName("C:\\Selmerix\\Deco").Trim().ToLowerInvariant());
                 NoRestoreFolders.Add(Path.GetFileName(GUIElementsLib.ProjectFileLocations.BinDirectory).Trim().ToLowerInvariant());
                 NoRestoreFolders.Add(Path.GetFileName(GUIElementsLib.ProjectFileLocations.UserAccountsDirectory).Trim().ToLowerInvariant());
                 NoRestoreFolders.Add(Path.GetFileName(GUIElementsLib.ProjectFileLocations.SupportDirectory).Trim().ToLowerInvariant());
