@@ -387,12 +387,16 @@ namespace RestoreSupportPackaging
             // through; UnzipComplete unlocks them.
             EnableSteps(false, false, false, false, false, false);
             EnableBack(false);
+            m_packingState = UnpackingState.Started;
+            SetCloseButtonsEnable();
         }
         private void Event_UnzipComplete(object sender, EventArgs e)
         {
             EnableSteps(true, true, true, true, true, true);
             EnableBack(true);
             ucRestoreSupportPackagePanels._FileHasBeenUnpacked = true;
+            m_packingState = default(UnpackingState);
+            SetCloseButtonsEnable();
         }
         private void Event_FileSelected(object sender, EventArgs e)
         {
