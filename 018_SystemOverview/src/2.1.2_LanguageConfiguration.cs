@@ -24,12 +24,17 @@ namespace System_Overview
                 // The GUI section is written first and the report section second. Load accepts
                 // either order.
                 SubLanguageConfiguration guiLanguageConfiguration = new SubLanguageConfiguration(false);
-                // A false result from a section is ignored, so Save can return true even when a
-                // section failed.
-                guiLanguageConfiguration.Save(LS_Writer);
+                // A false result from a section ends the save, and Save returns false.
+                if (!guiLanguageConfiguration.Save(LS_Writer))
+                {
+                    return false;
+                }
 
                 SubLanguageConfiguration reportLanguageConfiguration = new SubLanguageConfiguration(true);
-                reportLanguageConfiguration.Save(LS_Writer);
+                if (!reportLanguageConfiguration.Save(LS_Writer))
+                {
+                    return false;
+                }
 
                 LS_Writer.WriteEndElement();
 
