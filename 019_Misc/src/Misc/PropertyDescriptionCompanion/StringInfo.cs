@@ -90,7 +90,9 @@ namespace Misc.PropertyDescriptionCompanion
         /// <returns></returns>
         public MsgInfo ToMsgInfo()
         {
-            // An override takes precedence over both the message and the literal text.
+            // An explicit text comes first; then an override takes precedence over both the
+            // message and the literal text.
+            if (_IsExplicit) return new MsgInfo(Msg.L(_CurrentString));
             if (_OverrideBy != null) return _OverrideBy.ToMsgInfo();
             if (_Msg != null) return new MsgInfo(_Msg);
             return new MsgInfo(Msg.L(_CurrentString));
