@@ -51,9 +51,9 @@ namespace PropertyDescriptionCompanion
 
 		public override string ToString()
 		{
-			// This throws if _MsgDisplayName is null, unlike _DisplayName, which handles a null
+			// Like _DisplayName, this handles a null
 			// message.
-			return string.Format("{0} '{1}'", _Key ?? "(null)", _MsgDisplayName.ToEnglishString() ?? "(null)" );
+			return string.Format("{0} '{1}'", _Key ?? "(null)", (_MsgDisplayName == null ? null : _MsgDisplayName.ToEnglishString()) ?? "(null)" );
 		}
 	}
 }
