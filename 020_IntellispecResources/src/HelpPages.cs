@@ -82,9 +82,9 @@ namespace IntellispecResources
         {
             switch (page)
             {
-                case (HelpPage.SmartCalHome): PlaceSmartCalIcons(whereToPlace.AbsolutePath); return;
-                case (HelpPage.PermissionsHome): PlacePermissionIcons(whereToPlace.AbsolutePath); return;
-                case (HelpPage.DDBDatabaseSpillsHome): PlaceDatabaseSpillsIcons(whereToPlace.AbsolutePath); return;
+                case (HelpPage.SmartCalHome): PlaceSmartCalIcons(whereToPlace.LocalPath); return;
+                case (HelpPage.PermissionsHome): PlacePermissionIcons(whereToPlace.LocalPath); return;
+                case (HelpPage.DDBDatabaseSpillsHome): PlaceDatabaseSpillsIcons(whereToPlace.LocalPath); return;
             }
         }
 
@@ -225,10 +225,9 @@ namespace IntellispecResources
                 string key = s.Substring(startPos, endPos - startPos);
                 keysFound.Add(key);
 
-                // With no end marker, this moves past the end of the string and IndexOf throws
-                // ArgumentOutOfRangeException.
+                // With no end marker, this moves past the end of the string and the search stops.
                 endPos += KEYEND.Length;
-                startPos = s.IndexOf(KEYSTART, endPos);
+                startPos = endPos <= s.Length ? s.IndexOf(KEYSTART, endPos) : -1;
             }
         }
 
@@ -283,7 +282,7 @@ namespace IntellispecResources
         /// </summary>
         private static string GenerateDynamicFilename(Uri uriTemplateAndLocation)
         {
-            string sTemplateAndLocation = uriTemplateAndLocation.AbsolutePath;
+            string sTemplateAndLocation = uriTemplateAndLocation.LocalPath;
             string templateFilename = System.IO.Path.GetFileName(sTemplateAndLocation);
             string templateFolder = System.IO.Path.GetDirectoryName(sTemplateAndLocation);
             const int MAXATTEMPTS = 1000;
@@ -308,7 +307,7 @@ namespace IntellispecResources
         {
             bool deletion = false;
 
-            string sFinalPageAndLocation = uriFinalPage.AbsolutePath;
+            string sFinalPageAndLocation = uriFinalPage.LocalPath;
             string finalFilename = System.IO.Path.GetFileName(sFinalPageAndLocation);
 
             // Deletes only files named like the generated pages, "D" followed by three digits and
@@ -359,7 +358,7 @@ namespace IntellispecResources
         /// </summary>
         public static Uri GenerateFullPage(HelpPage helpPage, Uri uriTemplateAndLocation)
         {
-            string sTemplateAndLocation = uriTemplateAndLocation.AbsolutePath;
+            string sTemplateAndLocation = uriTemplateAndLocation.LocalPath;
             if (!System.IO.File.Exists(sTemplateAndLocation))
             {
                 return null;
@@ -379,7 +378,7 @@ namespace IntellispecResources
                 string foundFile = GenerateDynamicFilename(uriTemplateAndLocation);
                 if (foundFile != null)
                 {
-                    using (StreamReader rdTemplate = new StreamReader(uriTemplateAndLocation.AbsolutePath))
+                    using (StreamReader rdTemplate = new StreamReader(uriTemplateAndLocation.LocalPath))
                     {
                         using (StreamWriter wrFinal = new StreamWriter(foundFile, false, System.Text.Encoding.UTF8))
                         {
