@@ -279,6 +279,9 @@ namespace IntellispecResources {
 					errors.Add(string.Format("The culture {0} is not valid, falling back to {1}", alternativeLanguage, "en-US"));
 					alternativeLanguage = "en-US";
 					path = Path.Combine(basePath, alternativeLanguage);
+					if (SeriesVersion.Version >= SeriesVersion.V5_6) {
+						path = Path.Combine(path, sDocumentKey);
+					}
 					usingAlternativeCulture = CultureInfo.GetCultureInfo(alternativeLanguage);
 				}
 			}
