@@ -308,7 +308,7 @@ namespace IntellispecResources {
 		//64px, red circle with X in it, cancel large normal
 		[ResourceName("Cancel_LG")] Cancel_RedCircle_Unpressed_LG,
 		[ResourceName("CancelPressed_LG")] Cancel_RedCircle_Pressed_LG,
-		[ResourceName("CancelDisabled_SM")] Cancel_RedCircle_Disabled_LG,
+		[ResourceName("CancelDisabled_LG")] Cancel_RedCircle_Disabled_LG,
 
 
 		//Onscreen keyboard
