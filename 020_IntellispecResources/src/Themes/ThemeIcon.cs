@@ -31,6 +31,7 @@ namespace IntellispecResources.Themes
         public void ResetToDefault(Icon defaultIcon)
         {
             Icon = defaultIcon;
+            m_Bitmap = null;
             IsThemeStale = false;
         }
 
@@ -59,8 +60,8 @@ namespace IntellispecResources.Themes
 
         Bitmap GetBitmap()
         {
-            // The cache is cleared only when a themed icon loads; ResetToDefault leaves the bitmap
-            // of the previous icon in place.
+            // The cache is cleared when a themed icon loads and when ResetToDefault is called, so
+            // the bitmap is rebuilt from the current icon.
             if (m_Bitmap == null)
             {
                 Icon icon = GetIcon();
