@@ -468,7 +468,7 @@ namespace IntellispecResources.Themes
                 else
                 {
                     // Fallback icon when IconNotFound is missing from the resources.
-                    m_defaultIcon = new Icon((Icon)null, 16, 16);
+                    m_defaultIcon = new Icon(SystemIcons.Application, 16, 16);
                 }
             }
         }
