@@ -465,9 +465,14 @@ namespace ChromaPulseLib
         {
             using (Graphics graphics = Graphics.FromImage(pictureBox.Image))
             {
+                float CenterX;
+                float CenterY;
+
+                SetupForPanelArray(graphics, ArrayNumber, Selected, pictureBox.Width, pictureBox.Height, out CenterX, out CenterY);
+
                 using (SolidBrush fill = new SolidBrush(DisplayColors.GetFillColor(_CurrentIntensities[ArrayNumber, 0], _CameraLighting.Arrays[ArrayNumber].ZoneColor[0])))
                 {
-                    graphics.FillRectangle(fill, new Rectangle(0, 2700, 0, 2700));
+                    graphics.FillRectangle(fill, (CenterX - 1400), (CenterY - 1400), 2800, 2800);
                 }
             }
         }
