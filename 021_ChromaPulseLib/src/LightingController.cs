@@ -351,6 +351,8 @@ namespace ChromaPulseLib
 			try
 			{
 				// Open ethernet port
+				_TcpClients[BoardNumber] = new TcpClient();
+				_TcpClients[BoardNumber].NoDelay = true;	// Disable Nagle algorithm
 				IPEndPoint	hostEP = new IPEndPoint (IPAddress, 3828);
 				// Boards always listen on port 3828. A failed connect leaves the board marked as
 				// not connected unless the handler asks for a rethrow.
