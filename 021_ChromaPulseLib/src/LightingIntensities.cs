@@ -95,6 +95,7 @@ namespace ChromaPulseLib
         {
             int arrays = m_lightingIntensities.GetLength(0);
             int zones = m_lightingIntensities.GetLength(1);
+            m_preciseIntensities = new double[arrays, zones];
             for (int array = 0; array < arrays; array++)
                 for (int zone = 0; zone < zones; zone++)
                     m_preciseIntensities[array, zone] = m_lightingIntensities[array, zone];
