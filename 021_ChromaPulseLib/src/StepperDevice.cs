@@ -348,6 +348,8 @@ namespace ChromaPulseLib
                     {
                         // Reads at most 1023 bytes per call, one less than the buffer.
                         int n = _streamReader.BaseStream.Read(rbuf, 0, rbuf.Length - 1);
+                        if (n == 0)
+                            break;
          
                         lock (m_disposeLock)
                         {
@@ -660,7 +662,7 @@ namespace ChromaPulseLib
                 bool status = Reset();
                 SetStepSize(step, zAxis_timeout_ms);
                 EnableLimitSwitches(limit);
-                SetZAxisCurrentLevel_mA(_current_mA, zAxis_timeout_ms);
+                SetZAxisCurrentLevel_mA(current, zAxis_timeout_ms);
                 SetYSlew(slew);
                 TraceLine("END InitZAxis ({0})", status ? "OK" : "ERROR");
             }
