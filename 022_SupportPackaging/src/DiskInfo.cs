@@ -111,6 +111,8 @@ namespace SupportPackaging
 
       // Waits at most 10 seconds; on timeout the process is left running.
       bool processIsFinished = diskPart.WaitForExit(10000);
+      if(processIsFinished)
+        diskPart.WaitForExit();
       if(!processIsFinished)
       {
         // Unsubscribing stops late lines from changing the list while it is written out below.
