@@ -28,7 +28,7 @@ public class MSPackagePackager : ZipPackager
                 Uri partUri = RelativeFilePathToURI(fileRelativePath);
                 ZipPackagePart part = (ZipPackagePart)package.CreatePart(partUri, System.Net.Mime.MediaTypeNames.Application.Zip, compression);
                 Stream stream = part.GetStream();
-                using (FileStream f = new FileStream(filePath, FileMode.Open))
+                using (FileStream f = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
                     int nRead;
                     do
@@ -67,12 +67,12 @@ public class MSPackagePackager : ZipPackager
                 foundFilePaths.Add(path);
                 if (!skipped.Contains(path))
                 {
-                    using (FileStream f = new FileStream(path, FileMode.Open))
+                    using (FileStream f = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                     using (Stream s = pp.GetStream(FileMode.Open))
                     {
                         // Only the first read of up to 4 MiB from each side is compared.
-                        int n1 = s.Read(buf1, 0, c_uiBufferSize);
-                        int n2 = f.Read(buf2, 0, c_uiBufferSize);
+                        int n1 = ReadFull(s, buf1, c_uiBufferSize);
+                        int n2 = ReadFull(f, buf2, c_uiBufferSize);
                         if (!ZipPackager.CompareBuffers(buf1, n1, buf2, n2))
                         {
                             // The first content mismatch ends the whole check.
@@ -98,6 +98,17 @@ public class MSPackagePackager : ZipPackager
     private static string ToUriPath(string path)
     {
         return path.Trim().Replace('\\', '/');
+    }
+
+    private static int ReadFull(Stream stream, byte[] buffer, int count)
+    {
+        int total = 0;
+        int n;
+        while (total < count && (n = stream.Read(buffer, total, count - total)) > 0)
+        {
+            total += n;
+        }
+        return total;
     }
 
     private Uri RelativeFilePathToURI(string relativePath)
