@@ -26,6 +26,13 @@ namespace SupportPackaging
             return path.Replace('\\', '/');
         }
 
+        private static string ToEntryName(FilePackageInfo packageInfo)
+        {
+            // Same naming as PackageFiles_: folder of the relative path plus file name of the source.
+            string fileName = Path.GetFileName(packageInfo._InputAbsolutePath ?? packageInfo._ArchiveRelativePath);
+            return ToNormalizedPath(Path.Combine(Path.GetDirectoryName(packageInfo._ArchiveRelativePath), fileName));
+        }
+
         protected override IEnumerable<FilePackageInfo> GetSkippedFiles_(IEnumerable<FilePackageInfo> inputFiles)
         {
             List<FilePackageInfo> skipped = new List<FilePackageInfo>();
@@ -33,10 +40,10 @@ namespace SupportPackaging
             {
                 foreach (FilePackageInfo pfi in inputFiles)
                 {
-                    // ffi holds the zip entry name, which uses '/'. The match therefore holds only
-                    // when _ArchiveRelativePath uses '/' too. Each match also sets _FailInfo on
+                    // ffi holds the zip entry name, which uses '/'. The match therefore compares it
+                    // with the entry name built for the input. Each match also sets _FailInfo on
                     // the input.
-                    if (pfi._ArchiveRelativePath == ffi._RelativePath)
+                    if (ToEntryName(pfi) == ffi._RelativePath)
                     {
                         pfi._FailInfo = ffi;
                         skipped.Add(pfi);
@@ -125,7 +132,7 @@ namespace SupportPackaging
                         // found under rootInputPath.
                         if (packageInfo._InputAbsolutePath != null)
                         {
-                            lookupInputFilesByPath.Add(packageInfo._ArchiveRelativePath, packageInfo);
+                            lookupInputFilesByPath.Add(ToEntryName(packageInfo), packageInfo);
                         }
                     }
                 }
@@ -191,7 +198,7 @@ namespace SupportPackaging
                                 string zipFileName = ToNormalizedPath(zippedEntry.FileName);
                                 if (lookupInputFilesByPath.ContainsKey(zipFileName))
                                 {
-                                    sourceFilePath = lookupInputFilesByPath[zipFileName]._InputAbsolutePath;
+                                    sourceFilePath = ToNormalizedPath(lookupInputFilesByPath[zipFileName]._InputAbsolutePath);
                                 }
                             }
                             // Recorded even when the content check is skipped or fails, so the
@@ -259,8 +266,8 @@ namespace SupportPackaging
             }
             catch (Exception e)
             {
-                // Any failure here is logged, and the result then depends on shouldRepack as set
-                // so far.
+                // Any failure here is logged, and the package is then flagged for repack.
+                shouldRepack = true;
                 Log.Write(e, "Failed to compare zip file to expected contents.");
             }
 
