@@ -111,10 +111,16 @@ namespace SupportPackaging
             ZipPackager packager = GetPackager(kind);
             // Adding a null handler leaves the event unchanged, so reportProgress may be null.
             packager._SaveProgress += reportProgress;
-            packager.PackageFiles_(outputFullPath, rootInputPath, inputFiles);
-            // The instance is shared by every later call of this kind. Removing the handler keeps
-            // later runs from reporting to this caller.
-            packager._SaveProgress -= reportProgress;
+            try
+            {
+                packager.PackageFiles_(outputFullPath, rootInputPath, inputFiles);
+            }
+            finally
+            {
+                // The instance is shared by every later call of this kind. Removing the handler keeps
+                // later runs from reporting to this caller.
+                packager._SaveProgress -= reportProgress;
+            }
         }
 
         /// <summary>
@@ -133,9 +139,14 @@ namespace SupportPackaging
             // Same pattern as PackageFiles: the handler is attached only while this one check
             // runs.
             packager._ReadProgress += reportProgress;
-            bool success = packager.CheckPackagedFiles_(outputFullPath, rootInputPath, inputFiles, skipCompare);
-            packager._ReadProgress -= reportProgress;
-            return success;
+            try
+            {
+                return packager.CheckPackagedFiles_(outputFullPath, rootInputPath, inputFiles, skipCompare);
+            }
+            finally
+            {
+                packager._ReadProgress -= reportProgress;
+            }
         }
         #endregion cloud-callable members
 
