@@ -945,6 +945,7 @@ namespace SupportPackaging {
             if (!disposed) {
 
                 if (m_keyboard != null) {
+                    m_keyboard.FormClosed -= Event_KeyboardPopup_FormClosed;
                     if (m_keyboard.Visible)
                         m_keyboard.Close();
                     m_keyboard.Dispose();
