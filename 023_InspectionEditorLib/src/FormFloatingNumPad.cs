@@ -467,7 +467,7 @@ namespace InspectionEditorLib
 			if(m_startEdit) {return;}
 
 			decimal leValue;
-			if(!decimal.TryParse(lblEcho.Text, out leValue)) { leValue = 0; }
+			if(!Number.TryParse(lblEcho.Text, out leValue)) { leValue = 0; }
 
 			if(leValue == 0) {return;}
 
@@ -614,6 +614,7 @@ namespace InspectionEditorLib
 				m_xpg_multiViewBinder._PropertyChanged -= new VisualHint.SmartPropertyGrid.PropertyGrid.PropertyChangedEventHandler(Event_PropertyChanged);
 				m_xpg_multiViewBinder._Master.ExternalPropertyChanged -= new EventHandler(Event_ExternalPropertyChanged);
                 m_xpg_multiViewBinder._TrackbarInfo._SelectedPinChanged -= Event_TrackbarInfo_SelectedPinChanged;
+                m_numericEntryGroup._ItemVisibilityChanged -= Event_NumericEntryGroup_ItemVisibilityChanged;
 			}
 
 			m_disposed = true;
