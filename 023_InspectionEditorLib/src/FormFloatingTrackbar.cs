@@ -541,17 +541,18 @@ namespace InspectionEditorLib
 
             //- determine which pins will receive the distance warp
             TrackbarPins pinsGettingWarped = TrackbarPins.Nill;
-            bool warpPush = false;
+            bool warpPushLeft = false;
+            bool warpPushRight = false;
             if (leftNeighbor != null)
             {
-               warpPush = TrackbarHelper.PinContainedInSet(leftNeighbor.Value, item._PinsKeepingDistanceWhenPushedByRightNeighbor);
+               warpPushLeft = TrackbarHelper.PinContainedInSet(leftNeighbor.Value, item._PinsKeepingDistanceWhenPushedByRightNeighbor);
                if (TrackbarHelper.PinContainedInSet(leftNeighbor.Value, pinsModified))
                   pinsGettingWarped = TrackbarHelper.Union(leftNeighbor.Value, pinsGettingWarped);
             }
 
             if (rightNeighbor != null)
             {
-               warpPush = TrackbarHelper.PinContainedInSet(rightNeighbor.Value, item._PinsKeepingDistanceWhenPushedByLeftNeighbor);
+               warpPushRight = TrackbarHelper.PinContainedInSet(rightNeighbor.Value, item._PinsKeepingDistanceWhenPushedByLeftNeighbor);
                if (TrackbarHelper.PinContainedInSet(rightNeighbor.Value, pinsModified))
                   pinsGettingWarped = TrackbarHelper.Union(rightNeighbor.Value, pinsGettingWarped);
             }
@@ -561,6 +562,7 @@ namespace InspectionEditorLib
             // The warped neighbours are written first and the dragged pin last, at 536.
             foreach (TrackBarPin pinGettingWarped in seqPinsGettingWarped)
             {
+               bool warpPush = (pinGettingWarped == leftNeighbor) ? warpPushLeft : warpPushRight;
                double min = trackBar.GetMinDuringMouseDown(pinGettingWarped).Value;
                double max = trackBar.GetMaxDuringMouseDown(pinGettingWarped).Value;
                double valStart = trackBar.GetValueAtMouseDown(pinGettingWarped).Value;
