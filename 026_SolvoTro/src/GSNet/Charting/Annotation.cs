@@ -769,9 +769,11 @@ namespace SolvoTro.GSNet.Charting
             Annotation oldAnnotation = GetAnnotation(index);
             if (oldAnnotation != null)
             {
-                oldAnnotation.PropertyChangedEvent -= new Annotation.PropertyChangedEventHandler(consumer.PropertyChangedHandler);
+                if (consumer != null)
+                    oldAnnotation.PropertyChangedEvent -= new Annotation.PropertyChangedEventHandler(consumer.PropertyChangedHandler);
                 base[index] = annotation;
-                annotation.PropertyChangedEvent += new Annotation.PropertyChangedEventHandler(consumer.PropertyChangedHandler);
+                if (consumer != null)
+                    annotation.PropertyChangedEvent += new Annotation.PropertyChangedEventHandler(consumer.PropertyChangedHandler);
                 FireAnnotationAddEvent(annotation);
             }
             else
@@ -814,7 +816,8 @@ namespace SolvoTro.GSNet.Charting
             Annotation oldAnnotation = GetAnnotation(index);
             if (oldAnnotation != null)
             {
-                oldAnnotation.PropertyChangedEvent -= new Annotation.PropertyChangedEventHandler(consumer.PropertyChangedHandler);
+                if (consumer != null)
+                    oldAnnotation.PropertyChangedEvent -= new Annotation.PropertyChangedEventHandler(consumer.PropertyChangedHandler);
                 RemoveAt(index);
             }
         }
