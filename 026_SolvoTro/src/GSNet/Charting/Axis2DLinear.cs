@@ -1111,13 +1111,13 @@ namespace SolvoTro.GSNet.Charting
 				// the hit test offset enables a user to tap near a display item
 				if(isHorizontal)
 				{
-					// Width and height are given as end coordinates here, so the rectangle is not
-					// the exact band around the line.
-					axisHitTest = new RectangleF(startPoint.X,startPoint.Y-this.GetHitTestOffset(),endPoint.X,endPoint.Y+this.GetHitTestOffset());
+					// The rectangle is given by its edges, forming a band of the hit test offset
+					// on each side of the line.
+					axisHitTest = RectangleF.FromLTRB(startPoint.X,startPoint.Y-this.GetHitTestOffset(),endPoint.X,endPoint.Y+this.GetHitTestOffset());
 				}
 				else
 				{
-					axisHitTest = new RectangleF(startPoint.X-this.GetHitTestOffset(),startPoint.Y,endPoint.X+this.GetHitTestOffset(),endPoint.Y);
+					axisHitTest = RectangleF.FromLTRB(startPoint.X-this.GetHitTestOffset(),startPoint.Y,endPoint.X+this.GetHitTestOffset(),endPoint.Y);
 				}
 				
 				visualAxisObject = new AxisVisualLinear(this,startPoint,endPoint,axisHitTest,Offset,this.AxisLineVisible);						
