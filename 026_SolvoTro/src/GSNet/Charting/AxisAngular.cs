@@ -605,8 +605,8 @@ namespace SolvoTro.GSNet.Charting
 				
 				if (AngularUnits.Radians == this.AngularUnits)
 				{   
-					//----Convert radians into degrees
-					degree_in_rads *= (180 / Math.PI);
+					//----Convert degrees into radians
+					degree_in_rads *= (Math.PI / 180);
 				}
 
 				//---convert angle from radians to degrees
@@ -714,7 +714,7 @@ namespace SolvoTro.GSNet.Charting
 						//---Check quadrants
 						if (1 == quadrantNumber)
 						{
-							angleval = activeMinValue + startAngle + degree_in_rads + rads_x;
+							angleval = activeMinValue - startAngle + degree_in_rads + rads_x;
 						}
 						else if (2 == quadrantNumber)
 						{
@@ -897,14 +897,14 @@ namespace SolvoTro.GSNet.Charting
 
 						// small ellipse
 						Rectangle smallellipse = new Rectangle(worldExtent.Location, worldExtent.Size);
-						largeellipse.Inflate(-hitTestOffset, -hitTestOffset);
+						smallellipse.Inflate(-hitTestOffset, -hitTestOffset);
 						path.AddEllipse(smallellipse);
 
 						using (Region smallEllipseRegion = new Region(path))
 						{
-							// After the intersection, the region passed to the visual is what the
-							// visual uses for hit testing.
-							largeEllipseRegion.Intersect(smallEllipseRegion);
+							// After the exclusion, the region passed to the visual is the band of
+							// hitTestOffset on each side of the axis circle.
+							largeEllipseRegion.Exclude(smallEllipseRegion);
 																		
 							// Now create the axis object using the bounding rect
 							AxisVisual2DAngular visaxis = new AxisVisual2DAngular(this, worldExtent, largeEllipseRegion);
