@@ -514,8 +514,8 @@ namespace SolvoTro.GSNet.Charting
 			int rectDimExtent = System.Math.Min(rect.Width, rect.Height);
 			maxPieRadius = rectDimExtent/2;
 			
-			worldExtent.X = originWorldPoint.X - rectDimExtent;
-			worldExtent.Y = originWorldPoint.Y - rectDimExtent;
+			worldExtent.X = originWorldPoint.X - maxPieRadius;
+			worldExtent.Y = originWorldPoint.Y - maxPieRadius;
 			worldExtent.Width = rectDimExtent;
 			worldExtent.Height = rectDimExtent;
 		}
