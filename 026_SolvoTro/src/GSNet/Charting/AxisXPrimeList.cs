@@ -72,7 +72,14 @@ namespace SolvoTro.GSNet.Charting
         AxisXPrime axis = this.GetAxis(name);
         if (axis == null)
           return;
-        axis = value;
+        for (int index = 0; index < this.Count; ++index)
+        {
+          if (base[index] == axis)
+          {
+            base[index] = value;
+            break;
+          }
+        }
       }
     }
 
