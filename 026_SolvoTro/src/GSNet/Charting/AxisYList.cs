@@ -74,7 +74,14 @@ namespace SolvoTro.GSNet.Charting
         AxisY axis = this.GetAxis(name);
         if (axis == null)
           return;
-        axis = value;
+        for (int index = 0; index < this.Count; ++index)
+        {
+          if (object.ReferenceEquals(base[index], axis))
+          {
+            base[index] = value;
+            break;
+          }
+        }
       }
     }
 
