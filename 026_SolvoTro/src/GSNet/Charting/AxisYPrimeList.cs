@@ -74,7 +74,7 @@ namespace SolvoTro.GSNet.Charting
         AxisYPrime axis = this.GetAxis(name);
         if (axis == null)
           return;
-        axis = value;
+        base[this.IndexOf(axis)] = value;
       }
     }
 
