@@ -1280,7 +1280,10 @@ namespace SolvoTro.GSNet.Charting
             {
               if (objImageStream != null)
               {
-                bkgImage = new Bitmap(objImageStream);
+                using (Bitmap streamImage = new Bitmap(objImageStream))
+                {
+                  bkgImage = new Bitmap(streamImage);
+                }
               }
             }
           }
