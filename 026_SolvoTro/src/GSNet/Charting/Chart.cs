@@ -221,6 +221,8 @@ namespace SolvoTro.GSNet.Charting
 
 		private void layoutList_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
+			if (layoutList.SelectedIndex < 0)
+				return;
 			LayoutItem item = (LayoutItem)layoutList.Items[layoutList.SelectedIndex];
 
 			// Layout values are fractions of the chart size, truncated to whole pixels; e.g.
