@@ -386,7 +386,7 @@ namespace SolvoTro.GSNet.Charting {
 						angle	+= 180f;
 					}
 				}
-				else if (angle<0 && deltaX<0f) {
+				else if (angle<=0 && deltaX<0f) {
 					angle	+= 180f;									// there are touched (clicked) in the bottom left quadrant (3)
 				}
 				
