@@ -81,11 +81,10 @@ namespace SolvoTro.GSNet.Charting
             // The cage runs along Z, and each series becomes its own section (ribbon) inside it.
             marker3DSingleFileCage = CreateCage(ref ctx, SolvoTro.IxsaVex.Engine3D.AxisOrientation.zAxis);
 
-            // iSection counts every series in SeriesDrawingList, but the section total passed in
-            // is only the reconciled count.
+            // iSection counts only the reconciled series, matching the section total passed in.
             int iSection = 0;
             SeriesDrawingCollection reconciledList = ctx.SeriesDrawingList.FetchAllReconciledSeriesDrawingObjects();
-            foreach (SeriesDrawing seriesDrawing in ctx.SeriesDrawingList)
+            foreach (SeriesDrawing seriesDrawing in reconciledList)
             {
                 Marker3DSingleFile series3DSingleFileRibbonOpen = ConstructSeriesAndItsTape(
                     ref ctx,
