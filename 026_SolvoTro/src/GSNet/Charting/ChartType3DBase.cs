@@ -151,12 +151,13 @@ namespace SolvoTro.GSNet.Charting
           // Example: cage 0..100 and bar origin 80, height 40 gives height 20. A bar starting
           // above ymax gets height 0.
           newHeight = ymax - vertex1Value;
+          vertex0Value = ymax;
         } else {
           newHeight = 0;
         }
       }
-      // This runs after the top clip and measures from the unclipped top. If both margins cut the
-      // bar, the height computed here (vertex0Value - ymin) replaces the top clip's height.
+      // This runs after the top clip and measures from the clipped top. If both margins cut the
+      // bar, the height computed here (vertex0Value - ymin) spans ymin..ymax.
       if (grid.ClipToBottomMargin && vertex1Value < ymin) {
         if (vertex0Value > ymin) {
           newOrginY = ymin;
