@@ -110,7 +110,7 @@ namespace SolvoTro.GSNet.Charting
 
 					foreach(SeriesDrawing seriesDrawing in seriesDrawingList)								// for THIS series
 					{
-						if (CanMarkerCoexist(seriesDrawing.MarkerType) == true)				// if THIS series is chart-ZStacked
+						if (seriesDrawing.IsReconciled == true && CanMarkerCoexist(seriesDrawing.MarkerType) == true)				// if THIS series is chart-ZStacked
 						{
 							Series series = seriesDrawing.GetSeries();
 							for(int i=0;i<iReconciledDP;i++)									//  and for all its data points
