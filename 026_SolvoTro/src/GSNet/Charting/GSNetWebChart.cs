@@ -1110,6 +1110,7 @@ namespace SolvoTro.GSNet.Charting
 					string strChart = this.Page.Request.QueryString[strChartLookup];
 					if (strChart != this.ID) return;
 					ExportChart((int)this.Width.Value, (int)this.Height.Value);
+					this.Page.Response.End();
 				}
 			}
 		}
@@ -1165,8 +1166,8 @@ namespace SolvoTro.GSNet.Charting
 				using (MemoryStream outStream = new MemoryStream())
 				{
 					theChart.WriteChartProperties(outStream, flags);
-					UnicodeEncoding encoding = new UnicodeEncoding();
-					byte[] buffer = outStream.GetBuffer();
+					UTF8Encoding encoding = new UTF8Encoding();
+					byte[] buffer = outStream.ToArray();
 					string json;
 					json = encoding.GetString(buffer);
 					ViewState[name] = json;
@@ -1200,7 +1201,7 @@ namespace SolvoTro.GSNet.Charting
 				// A missing or empty entry leaves the chart unchanged.
 				if (json != null && json.Length > 0)
 				{
-					UnicodeEncoding encoding = new UnicodeEncoding();
+					UTF8Encoding encoding = new UTF8Encoding();
 					byte[] buffer;
 					buffer = encoding.GetBytes(json);
 					using (MemoryStream inStream = new MemoryStream())
