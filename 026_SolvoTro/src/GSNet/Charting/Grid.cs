@@ -1569,8 +1569,8 @@ namespace SolvoTro.GSNet.Charting {
             case AxisTypes.YPrime :   
               if ((seriesDrawing != null) && (ab.DoesSeriesBelongToAxis(seriesDrawing)))
               {
-                // A YPrime hit writes into XValue, not YValue.
-                axisValues.XValue = ab.TransformToValue(pt);
+                // A YPrime hit writes into YValue.
+                axisValues.YValue = ab.TransformToValue(pt);
               }
               break;
             case AxisTypes.Radius :   
