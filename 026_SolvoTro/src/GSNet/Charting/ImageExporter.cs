@@ -489,6 +489,7 @@ namespace SolvoTro.GSNet.Charting
 				}
 				
 				pe.Dispose();
+				gTemp.Dispose();
 				// The metafile is disposed before the file stream is flushed and closed, so its
 				// records are complete before the stream ends.
 				wmf.Dispose();
