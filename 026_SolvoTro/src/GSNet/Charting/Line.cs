@@ -261,6 +261,7 @@ namespace SolvoTro.GSNet.Charting
 			propThickness = thickness;
 			propTransparency = transparency;
 			propDashStyle = ds;
+			SetAlphaColor();
 		}
 
 		#endregion
