@@ -581,9 +581,10 @@ namespace SolvoTro.GSNet.Charting
                         
                         theChart.Paint(newPaintEvent , true );
 
-                        // Disposing the PaintEventArgs also disposes gBitmap, so the flag prevents
-                        // a second dispose below.
+                        // Disposing the PaintEventArgs does not dispose gBitmap, so it is disposed
+                        // here and the flag prevents a second dispose below.
                         newPaintEvent.Dispose();
+                        gBitmap.Dispose();
                         bGraphicsDisposed = true; 
                     }
                     else
