@@ -122,6 +122,8 @@ namespace SolvoTro.GSNet.Charting
 				// The coordinates are truncated toward zero, so (10.9, 4.2) tests as (10, 4).
 				Point ptTest2 = new Point((int)(ptTest.X), (int)(ptTest.Y));
 
+				this.markerBase.UpdateHitTestingForPoint( ptSpot);
+
 				if (this.markerBase.IsPointInObject( ptTest2))
 				{
 					// A hit is always reported as the front exterior surface.
