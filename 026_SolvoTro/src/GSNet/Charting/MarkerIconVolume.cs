@@ -59,15 +59,15 @@ namespace SolvoTro.GSNet.Charting
 			{
 				if(i < peak)
 				{
-					// The x positions start at 0 rather than at the icon's left edge, so the bars
-					// are drawn relative to the surface origin.
-					line.PaintLine(e, new PointF(i*step, bottom),
-						new PointF(i*step, start + i*coef));
+					// The x positions start at the icon's left edge, so the bars
+					// are drawn inside the icon area.
+					line.PaintLine(e, new PointF(iconLocation.X + i*step, bottom),
+						new PointF(iconLocation.X + i*step, start + i*coef));
 				}
 				else
 				{ 
-					line.PaintLine(e, new PointF(i*step, bottom), 
-						new PointF(i*step, start + i*coef -2*(i-peak)*coef));
+					line.PaintLine(e, new PointF(iconLocation.X + i*step, bottom), 
+						new PointF(iconLocation.X + i*step, start + i*coef -2*(i-peak)*coef));
 				}
 			}
 		}
