@@ -1734,10 +1734,10 @@ namespace SolvoTro.GSNet.Charting
 			int retT = 255;// alpha: 0=transparent 255=opaque
 			MarkerType mType = this.MarkerType;
 			// If this is "CURRENT" then just use the default for the chart type...no need to "reconcile"
-			if(mType == MarkerType.CurChartType)
+			if((mType == MarkerType.CurChartType) && (chartTypeHelper != null))
 			{
-				// This path needs chartTypeHelper to be set. It is dereferenced without a null
-				// check when the marker type is CurChartType.
+				// Without a chartTypeHelper the marker type stays CurChartType, and the default
+				// case below uses the marker line colour.
 				mType = chartTypeHelper.GetDefaultMarkerType();
 			}
 			switch(mType)
