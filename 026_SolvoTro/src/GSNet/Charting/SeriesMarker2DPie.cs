@@ -91,15 +91,15 @@ namespace SolvoTro.GSNet.Charting
 
                 for (int i = 0; i < numPts; i++)
                 {
-                    // If every value is zero, totalY is zero and this gives NaN; NaN <= 0 is
-                    // false, so such slices are not skipped by the test below.
+                    // If every value is zero, totalY is zero and this gives NaN; the test below
+                    // skips NaN spans as well as zero ones.
                     slicePercents[i] = adjustedDataPoints[i] / totalY * 100f;
 
                     angleSpan = (slicePercents[i] / 100f) * 360f;
 
                     // Zero-sized slices get no marker, so markerList can hold fewer entries than
                     // numPts.
-                    if (angleSpan <= 0f)
+                    if (!(angleSpan > 0f))
                     {
                         continue;
                     }
