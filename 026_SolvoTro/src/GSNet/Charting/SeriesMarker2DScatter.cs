@@ -97,14 +97,14 @@ namespace SolvoTro.GSNet.Charting
                 }
                 else
                 {
-                    dX = seriesDrawing.GetSeries().GetValue(SeriesData.SeriesComponent.X, ptIndex);
+                    dX = seriesDrawing.GetSeries().GetValue(SeriesData.SeriesComponent.X, axisX.GetSortedDataPoint(ptIndex));
                     double dXAdjusted = dX - axisX.drawingOriginAdjustment;
                     ptDrawing.X = axisX.TransformPoint(dXAdjusted);                  
                     this.CreateMarkerLabel(dX, this.seriesDrawing, this.axisX, markerLabelData);
                 }
 
-                // Y is read through the sorted index while X uses ptIndex as given, so X and Y
-                // line up only through the X axis order.
+                // Y is read through the sorted index, as X is for a time-series axis, so X and Y
+                // come from the same data point.
                 double doubleYValue = seriesDrawing.GetSeries().GetValue(SeriesData.SeriesComponent.Y, axisX.GetSortedDataPoint(ptIndex));
                 double doubleYValueAdjusted = doubleYValue - axisY.drawingOriginAdjustment;
                 ptDrawing.Y = axisY.TransformPoint(doubleYValueAdjusted);
