@@ -107,13 +107,13 @@ namespace SolvoTro.GSNet.Charting
                 }
                 else
                 {
-                    dX = seriesDrawing.GetSeries().GetValue(SeriesData.SeriesComponent.X, ptIndex);
+                    dX = seriesDrawing.GetSeries().GetValue(SeriesData.SeriesComponent.X, axisX.GetSortedDataPoint(ptIndex));
                     double dXAdjusted = dX - axisX.drawingOriginAdjustment;
                     ptDrawing.X = axisX.TransformPoint(dXAdjusted); 
                     this.CreateMarkerLabel(dX, this.seriesDrawing, this.axisX, markerLabelData);
                 }
 
-                // Y is read at the sorted index while X was read at ptIndex.
+                // Y is read at the sorted index, the same one X was read at.
                 double doubleYValue = seriesDrawing.GetSeries().GetValue(SeriesData.SeriesComponent.Y, axisX.GetSortedDataPoint(ptIndex));
                 double doubleYValueAdjusted = doubleYValue - axisY.drawingOriginAdjustment;
                 ptDrawing.Y = axisY.TransformPoint(doubleYValueAdjusted);
