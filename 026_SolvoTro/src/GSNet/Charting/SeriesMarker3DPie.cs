@@ -127,7 +127,7 @@ namespace SolvoTro.GSNet.Charting
 
                     angleSpan = (slicePercents[i] / 100f) * 360f;
 
-                    if (angleSpan <= 0f)
+                    if (!(angleSpan > 0f))
                     {
                         continue;
                     }
