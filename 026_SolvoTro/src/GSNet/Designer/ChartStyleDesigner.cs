@@ -459,9 +459,13 @@ namespace SolvoTro.GSNet.Designer
 			try {
 				XmlDocument doc = new XmlDocument();
 				XmlTextReader reader = new System.Xml.XmlTextReader(filename);
-				// Keeps the reader from resolving external resources referenced by the file.
-				reader.XmlResolver = null;
-				doc.Load(reader);
+				try {
+					// Keeps the reader from resolving external resources referenced by the file.
+					reader.XmlResolver = null;
+					doc.Load(reader);
+				} finally {
+					reader.Close();
+				}
 
 				XmlElement root = doc.DocumentElement;
 				// Positions must match the append order in SaveStylePickersToXml: backgrounds,
