@@ -286,6 +286,7 @@ namespace SolvoTro.GSNet.Designer
 					Graphics g = CreateGraphics();
 					Stream stream = new MemoryStream();
 					widget.Export(g, stream, ImageFormat.Bmp);
+					stream.Position = 0;
 					// Image.FromStream needs its stream kept open while the image is used, so the
 					// stream is left undisposed.
 					devicePreview.Image = Image.FromStream(stream); 
