@@ -931,6 +931,7 @@ namespace SolvoTro.GSNet.Widgets
 						return;
 
                     ExportWidget((int)Width.Value, (int)Height.Value);
+					this.Page.Response.End();
 				}
 			}
 		}
@@ -959,13 +960,12 @@ namespace SolvoTro.GSNet.Widgets
 				return;
 			using(MemoryStream strmWidget = new MemoryStream())
 			{
-				// The widget properties are serialized to bytes and stored in ViewState as a
-				// UTF-16 string.
+				// The widget properties are serialized to bytes and stored in ViewState as the
+				// UTF-8 text they encode.
 				theWidget.WriteWidgetProperties(strmWidget, flags);
-				UnicodeEncoding unicode = new UnicodeEncoding();
-				// GetBuffer returns the entire internal buffer, which can include unused bytes
-				// past the written length.
-				byte[] ret = strmWidget.GetBuffer();
+				UTF8Encoding unicode = new UTF8Encoding();
+				// ToArray returns only the bytes that were written.
+				byte[] ret = strmWidget.ToArray();
 				string strm = unicode.GetString(ret);
 				this.ViewState[name] = strm;
 			}
@@ -989,7 +989,7 @@ namespace SolvoTro.GSNet.Widgets
 			if((vstring == null) || (vstring.Length == 0))
 				return;
 
-			UnicodeEncoding unicode = new UnicodeEncoding();
+			UTF8Encoding unicode = new UTF8Encoding();
 			byte[] ret = unicode.GetBytes(vstring);
 			MemoryStream strm = new MemoryStream();
 			// After the write, the stream position is at the end of the data; ReadWidgetProperties
