@@ -163,7 +163,7 @@ namespace SolvoTro.GSNet.Widgets
 			XmlElement node = doc.CreateElement(nodeName);
 			try
 			{
-				base.WriteProperties(doc, nodeName);
+				node = base.WriteProperties(doc, nodeName);
 				// bool.ToString writes "True" or "False". ReadProperties reads the same element
 				// names back through ReadElementBoolean.
 				XmlHelper.WriteElementString(doc, node, "ignoreDeviceLayout", IgnoreDeviceLayout.ToString());
