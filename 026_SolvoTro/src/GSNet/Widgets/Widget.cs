@@ -526,9 +526,8 @@ namespace SolvoTro.GSNet.Widgets {
         }
 
         public void WriteWidgetProperties(string filename, TemplateWidgetFlags flags) {
-            FileStream fs = new FileStream(filename, FileMode.Create);
-            WriteWidgetProperties(fs, flags);
-            fs.Close();
+            using (FileStream fs = new FileStream(filename, FileMode.Create))
+                WriteWidgetProperties(fs, flags);
         }
 
         public void WriteWidgetProperties(Stream stream, TemplateWidgetFlags flags) {
@@ -554,6 +553,7 @@ namespace SolvoTro.GSNet.Widgets {
                     writer.Close();
                 }
             } catch (Exception) {
+                throw;
             }
         }
 
