@@ -100,8 +100,8 @@ namespace SolvoTro.IxsaVex.Charting
 		/// <summary>
 		/// Writes every frame in FrameList into one GIF file. Each frame is disposed by the using
 		/// block, so the images can't be used again after this call. An empty list creates the file
-		/// but writes no bytes to it. Any exception is swallowed, which can leave a partial file
-		/// behind.
+		/// but writes no bytes to it. Any exception is passed on to the caller, which can leave a
+		/// partial file behind.
 		/// </summary>
 		public void ExportAnimatedGif(string fileName)
 		{
@@ -202,6 +202,7 @@ namespace SolvoTro.IxsaVex.Charting
             }
 			catch (Exception)
 			{
+				throw;
 			}
 		}
 
