@@ -704,6 +704,11 @@ namespace SolvoTro.IxsaVex.Charting
 				// ticks gives calc 900 and j 2.
 				double delta = max - min;
 				double calc = delta/tickCount;
+				if (double.IsNaN(calc))
+				{
+					// Cannot auto-round a range that has no numeric size.
+					return;
+				}
 				int j = 0;
 				bool found = false;
 				bool inReverse = false;
