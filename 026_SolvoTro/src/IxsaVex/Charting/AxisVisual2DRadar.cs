@@ -267,11 +267,10 @@ namespace SolvoTro.IxsaVex.Charting
 
 						if(((AxisRadar)this.axis).AxisMode == AxisMode.ValueLog)
 						{
-							// A log axis whose minimum is zero or negative never grows here; only
-							// the final break beyond maxValue ends the walk, so a non-positive
-							// minimum does not terminate.
+							// A log axis whose minimum is zero or negative never grows here, so
+							// the walk ends at a non-positive value as well as beyond maxValue.
 							axisStartValue *= 10;
-							if(axisStartValue > maxValue)
+							if(axisStartValue > maxValue || axisStartValue <= 0)
 								break;
 						}
 						else
