@@ -110,11 +110,16 @@ namespace SolvoTro.IxsaVex.Charting
 			}
 			set
 			{
-				// The setter only changes the local variable, so assigning through this indexer
-				// leaves the list as it was.
-				AxisX axis = GetAxis(name);
-				if (axis != null)
-					axis = value;
+				// The setter replaces the first axis with the given name; the list is left as it
+				// was when no axis has that name.
+				for (int i = 0; i < this.Count; i++)
+				{
+					if (GetAxis(i).Name == name)
+					{
+						this[i] = value;
+						break;
+					}
+				}
 			}
 		}
 
