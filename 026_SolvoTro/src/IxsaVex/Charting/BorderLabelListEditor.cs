@@ -34,13 +34,14 @@ namespace SolvoTro.IxsaVex.Charting
 			return false;
 		}
 		/// <summary>
-		/// Clearing with RemoveRange bypasses the Remove override, so old labels stay subscribed to
+		/// Clearing goes through the Remove override, so old labels are unsubscribed from
 		/// the change proxy.
 		/// </summary>
 		protected override object SetItems(object editValue, object[] value)
 		{
 			BorderLabelList list = (BorderLabelList)editValue;
-			list.RemoveRange(0, list.Count);
+			while (list.Count > 0)
+				list.Remove(list[list.Count - 1]);
 			for(int i=0; i < value.Length; i++)
 			{
 				BorderLabel borderLabel = (BorderLabel)value[i];
