@@ -104,7 +104,7 @@ namespace SolvoTro.IxsaVex.Charting
 
             // The region is shared by all drawing routines and disposed once every special effect
             // has painted. Effects must not keep it beyond this call.
-            using(Region splEfxRegion=new Region())
+            using(Region splEfxRegion=new Region(RectangleF.Empty))
             {
 				switch(BorderType)
 				{
@@ -225,7 +225,7 @@ namespace SolvoTro.IxsaVex.Charting
 							g.SetClip(gp, CombineMode.Replace);
 							g.SetClip(propOutlinePath, CombineMode.Exclude);
 							splEfxShape=ClipShape.Region;
-							splEfxRegion=g.Clip.Clone();
+							splEfxRegion.Union(g.Clip);
 
 							//restore clip
 							g.SetClip(savedClip, CombineMode.Replace);
@@ -304,7 +304,7 @@ namespace SolvoTro.IxsaVex.Charting
                         //save outline path for clipping in future operations
                         g.SetClip(propOutlinePath, CombineMode.Exclude);
                         splEfxShape=ClipShape.Region;
-                        splEfxRegion=g.Clip.Clone();
+                        splEfxRegion.Union(g.Clip);
 						
                         //restore clip
                         g.SetClip(savedClip, CombineMode.Replace);
