@@ -552,6 +552,7 @@ namespace SolvoTro.IxsaVex.Charting
 		/// Protected character data to support properties
 		/// </summary>
 		private 		bool		propIsVisible;
+		private 		bool		propDefaultIsVisible;
 		private 		Background	propInteriorBackground = null;
 		private 		Background	propExteriorBackground = null;
 
@@ -571,6 +572,7 @@ namespace SolvoTro.IxsaVex.Charting
         	
 			// Set object properties from passed parameters
         	propIsVisible = bIsVisible;
+        	propDefaultIsVisible = bIsVisible;
         }
 
         /// <summary>
@@ -648,9 +650,9 @@ namespace SolvoTro.IxsaVex.Charting
         {
             try
             {
-				// Visibility is written only when the flags don't drop default values; a missing
-				// element on read keeps the constructor's per-wall default.
-				if (!XmlHelper.IgnoreDefaultValue(flags, this, "IsVisible")) 
+				// Visibility is written unless the flags drop default values and it matches the
+				// constructor's setting; a missing element on read keeps the constructor's per-wall default.
+				if (IsVisible != propDefaultIsVisible || !XmlHelper.IgnoreDefaultValue(flags, this, "IsVisible")) 
 	                XmlHelper.WriteElementString(doc, element, "isVisible", IsVisible.ToString());
 
                 XmlNode node = InteriorBackground.WriteProperties(doc, flags, "interiorBackground");
