@@ -1298,6 +1298,7 @@ namespace SolvoTro.IxsaVex.Charting
 					{
 						if(reader != null)
 							reader.Close();
+						AutoInvalidate = priorAutoInvalidateState;
 						return;
 					}
 					
@@ -1580,20 +1581,20 @@ namespace SolvoTro.IxsaVex.Charting
 				{
 					output.Write("HREF=");
 					output.Write('"');
-					output.Write(propImageMapUrl);
+					output.Write(System.Web.HttpUtility.HtmlAttributeEncode(propImageMapUrl));
 					output.Write('"');
 					output.Write(' ');
 				}
 
 				output.Write("ALT=");
 				output.Write('"');
-				output.Write(propTooltipText);
+				output.Write(System.Web.HttpUtility.HtmlAttributeEncode(propTooltipText));
 				output.Write('"');
 
 				output.Write(' ');
 				output.Write("TITLE=");
 				output.Write('"');
-				output.Write(propTooltipText);
+				output.Write(System.Web.HttpUtility.HtmlAttributeEncode(propTooltipText));
 				output.Write('"');
 				// The extra string is written as is, just before the closing '>'. It can add
 				// further attributes to the AREA tag.
@@ -3846,7 +3847,7 @@ namespace SolvoTro.IxsaVex.Charting
 				else if (!isInObject && Grid.IsPointInObject(p, chartEventArgs))
 				{
 					isInObject = true;
-					isInAnnotation = true;
+					isInAnnotation = false;
 					if (Grid.IsPointInObject(p, markerEventArgs))
 					{
 						isInAnnotation = true;
