@@ -135,7 +135,7 @@ namespace SolvoTro.IxsaVex.Charting
 							double[] calcRow = ((double[])dataPointPercentCalcArray[t]);
 							// Worked example: values 1, 3 and 4 give a total of 8, so the shares
 							// are 12.5, 25 and 50.
-							calcRow[forwardIndex] = (srcSeriesValues[t]/totalForDataPoint)*100.0;
+							calcRow[forwardIndex] = totalForDataPoint > 0.0 ? (srcSeriesValues[t]/totalForDataPoint)*100.0 : 0.0;
 						}
 					}
         
