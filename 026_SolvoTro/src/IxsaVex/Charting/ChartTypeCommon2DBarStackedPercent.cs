@@ -144,7 +144,7 @@ namespace SolvoTro.IxsaVex.Charting
 						{
 							// Worked example: values 2 and 6 give a total of 8, so the shares are
 							// 25 and 75.
-							dataPointPercentCalculatedValues[t] = (srcSeriesValues[t]/totalForDataPoint)*100.0;
+							dataPointPercentCalculatedValues[t] = (totalForDataPoint > 0.0) ? (srcSeriesValues[t]/totalForDataPoint)*100.0 : 0.0;
 						}
 
 						int tmpSeriesInd=0;
