@@ -515,7 +515,9 @@ namespace SolvoTro.IxsaVex.Charting
 				RemoveRange(0,Count);
 				foreach(XmlNode n in itemList)
 				{
-					Add(XmlHelper.ReadElementColor(n));
+					CustomXLabelData labelData = new CustomXLabelData();
+					labelData.Text = n.InnerText;
+					Add(labelData);
 				}
 			}
 			catch(Exception)
