@@ -417,7 +417,7 @@ namespace SolvoTro.IxsaVex.Charting.Designer
 					flag = true;
 					break;			
 			}
-			return flag;
+			return flag || base.ProcessDialogKey(keyData);
 		}
 
 		#endregion 
@@ -480,7 +480,6 @@ namespace SolvoTro.IxsaVex.Charting.Designer
 			this.Load +=new EventHandler(ChartTypeDropDown_Load);
 			this.pnlBorder.ResumeLayout(false);
 			this.Enter +=new EventHandler(ChartTypeDropDown_Enter);
-			this.KeyUp +=new KeyEventHandler(ChartTypeDropDown_KeyDown);
 			this.KeyDown +=new KeyEventHandler(ChartTypeDropDown_KeyDown);
 			this.Leave +=new EventHandler(ChartTypeDropDown_Leave);
 			this.ResumeLayout(false);
