@@ -484,9 +484,9 @@ namespace SolvoTro.IxsaVex.Charting
 					{
 						// Label code is emitted only when there is at least one series and the X
 						// axis has a label series whose label source is a real field name, not
-						// "@randomize" or "@userdata" in any case. The generated statements always
-						// target series drawing 0, both for the label binding and for all four
-						// axis assignments. This block has its own try so a failure here does not
+						// "@randomize" or "@userdata" in any case. The generated statements target
+						// the series drawing that holds the label series, both for the label binding
+						// and for all four axis assignments. This block has its own try so a failure here does not
 						// lose the recalc statement already added.
 						if (sdc != null && sdc.Count > 0 && labelSeries != null)
 						{
@@ -499,9 +499,19 @@ namespace SolvoTro.IxsaVex.Charting
 								string.Compare("@randomize", labelFieldSrc.ToLower()) != 0 && 
 								string.Compare("@userdata", labelFieldSrc.ToLower()) != 0)
 							{
+								int labelIndex = 0;
+								for (int j = 0; j < sdc.Count; j++)
+								{
+									if (((SeriesDrawing)sdc[j]).GetSeries() == labelSeries)
+									{
+										labelIndex = j;
+										break;
+									}
+								}
+
 								CodeStatement codeState = null;
 								codeState = CodeGenSeriesComponent(
-										0, SolvoTro.IxsaVex.SeriesData.SeriesComponent.Label, 
+										labelIndex, SolvoTro.IxsaVex.SeriesData.SeriesComponent.Label, 
 										"Label", labelSeries, targetObject);
 
 								if (codeState != null)
@@ -509,7 +519,7 @@ namespace SolvoTro.IxsaVex.Charting
 
 								// AxisX + Label
 								codeState = CodeGenAxisXComponent (
-											0, SolvoTro.IxsaVex.SeriesData.SeriesComponent.Label, 
+											labelIndex, SolvoTro.IxsaVex.SeriesData.SeriesComponent.Label, 
 											"Label", labelSeries, targetObject, "AxisX");
 
 								if (codeState != null)
@@ -517,7 +527,7 @@ namespace SolvoTro.IxsaVex.Charting
 
 								// Axis3DX + Label
 								codeState = CodeGenAxisXComponent (
-									0, SolvoTro.IxsaVex.SeriesData.SeriesComponent.Label, 
+									labelIndex, SolvoTro.IxsaVex.SeriesData.SeriesComponent.Label, 
 									"Label", labelSeries, targetObject, "Axis3DX");
 
 								if (codeState != null)
@@ -525,7 +535,7 @@ namespace SolvoTro.IxsaVex.Charting
 
 								// AxisRadar + Label
 								codeState = CodeGenAxisXComponent (
-									0, SolvoTro.IxsaVex.SeriesData.SeriesComponent.Label, 
+									labelIndex, SolvoTro.IxsaVex.SeriesData.SeriesComponent.Label, 
 									"Label", labelSeries, targetObject, "AxisRadar");
 
 								if (codeState != null)
@@ -533,7 +543,7 @@ namespace SolvoTro.IxsaVex.Charting
 
 								// AxisFunnel + Label
 								codeState = CodeGenAxisXComponent (
-									0, SolvoTro.IxsaVex.SeriesData.SeriesComponent.Label, 
+									labelIndex, SolvoTro.IxsaVex.SeriesData.SeriesComponent.Label, 
 									"Label", labelSeries, targetObject, "AxisFunnel");
 
 								if (codeState != null)
