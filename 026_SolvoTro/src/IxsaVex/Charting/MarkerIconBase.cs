@@ -187,9 +187,9 @@ namespace SolvoTro.IxsaVex.Charting
                     e.Graphics.DrawRectangle(p, Point.X, Point.Y, Size.Width, Size.Height);
                 }
 
-                // Unlike the first bar, the later X positions are not offset by boxLeft, so they
-                // are relative to the graphics origin rather than to the box.
-                Point.X = boxWidth + gap + 2;
+                // Like the first bar, the later X positions are offset by boxLeft, so they
+                // are relative to the box.
+                Point.X = boxLeft + boxWidth + gap + 2;
                 Point.Y = boxBottom - 5 * boxHeight;
                 Size.Width = boxWidth;
                 Size.Height = 5 * boxHeight;
@@ -200,7 +200,7 @@ namespace SolvoTro.IxsaVex.Charting
                     e.Graphics.DrawRectangle(p, Point.X, Point.Y, Size.Width, Size.Height);
                 }
 
-                Point.X = 2 * (boxWidth + gap) + 1;
+                Point.X = boxLeft + 2 * (boxWidth + gap) + 1;
                 Point.Y = boxBottom - 10 * boxHeight;
                 Size.Width = boxWidth;
                 Size.Height = 7 * boxHeight;
@@ -211,7 +211,7 @@ namespace SolvoTro.IxsaVex.Charting
                     e.Graphics.DrawRectangle(p, Point.X, Point.Y, Size.Width, Size.Height);
                 }
 
-                Point.X = 3 * (boxWidth + gap) + 1;
+                Point.X = boxLeft + 3 * (boxWidth + gap) + 1;
                 Point.Y = boxBottom - 6 * boxHeight;
                 Size.Width = boxWidth;
                 Size.Height = 4 * boxHeight;
@@ -556,14 +556,14 @@ namespace SolvoTro.IxsaVex.Charting
 
                     if (legendObject.GetLegend().IconOutlineEnabled)
                     {
-                        // The full-width frame starts at the fill's X rather than at boxLeft, so
-                        // it reaches past the right edge of the box.
-                        e.Graphics.DrawRectangle(p, Point.X, Point.Y, width, Size.Height);
+                        // The full-width frame starts at boxLeft, so it spans the whole row of
+                        // the box.
+                        e.Graphics.DrawRectangle(p, boxLeft, Point.Y, width, Size.Height);
                         e.Graphics.DrawRectangle(p, Point.X, Point.Y, Size.Width, Size.Height);
                     }
                     else
                     {
-                        e.Graphics.DrawRectangle(p2, Point.X, Point.Y, width, Size.Height - 1);
+                        e.Graphics.DrawRectangle(p2, boxLeft, Point.Y, width, Size.Height - 1);
                     }     
 
 
@@ -577,12 +577,12 @@ namespace SolvoTro.IxsaVex.Charting
 
                     if (legendObject.GetLegend().IconOutlineEnabled)
                     {
-                        e.Graphics.DrawRectangle(p, Point.X, Point.Y, width, Size.Height);
+                        e.Graphics.DrawRectangle(p, boxLeft, Point.Y, width, Size.Height);
                         e.Graphics.DrawRectangle(p, Point.X, Point.Y, Size.Width, Size.Height);
                     }
                     else
                     {
-                        e.Graphics.DrawRectangle(p2, Point.X, Point.Y, width, Size.Height - 1);
+                        e.Graphics.DrawRectangle(p2, boxLeft, Point.Y, width, Size.Height - 1);
                     }
 
                     Point.X = boxLeft;
@@ -595,12 +595,12 @@ namespace SolvoTro.IxsaVex.Charting
 
                     if (legendObject.GetLegend().IconOutlineEnabled)
                     {
-                        e.Graphics.DrawRectangle(p, Point.X, Point.Y, width, Size.Height);
+                        e.Graphics.DrawRectangle(p, boxLeft, Point.Y, width, Size.Height);
                         e.Graphics.DrawRectangle(p, Point.X, Point.Y, Size.Width, Size.Height);
                     }
                     else
                     {
-                        e.Graphics.DrawRectangle(p2, Point.X, Point.Y, width, Size.Height - 1);
+                        e.Graphics.DrawRectangle(p2, boxLeft, Point.Y, width, Size.Height - 1);
                     }
 
                     p.Dispose();
@@ -675,9 +675,9 @@ namespace SolvoTro.IxsaVex.Charting
                     }
 
 
-                    // These X positions use a constant offset of 3 and not boxLeft, so they are
-                    // relative to the graphics origin.
-                    Point.X = boxWidth + gap + 3;
+                    // These X positions use boxLeft plus a constant offset of 3, so they are
+                    // relative to the box.
+                    Point.X = boxLeft + boxWidth + gap + 3;
                     Point.Y = boxBottom - thirdHeight;
                     Size.Width = boxWidth;
                     Size.Height = thirdHeight;
@@ -697,7 +697,7 @@ namespace SolvoTro.IxsaVex.Charting
                     }
 
 
-                    Point.X = 2 * (boxWidth + gap) + 3;
+                    Point.X = boxLeft + 2 * (boxWidth + gap) + 3;
                     Point.Y = boxTop + 3 * fiveHeight;
                     Size.Width = boxWidth;
                     Size.Height = 7 * fiveHeight;
@@ -717,7 +717,7 @@ namespace SolvoTro.IxsaVex.Charting
                     }
 
 
-                    Point.X = 3 * (boxWidth + gap) + 3;
+                    Point.X = boxLeft + 3 * (boxWidth + gap) + 3;
                     Point.Y = boxBottom - quarterHeight;
                     Size.Width = boxWidth;
                     Size.Height = quarterHeight;
