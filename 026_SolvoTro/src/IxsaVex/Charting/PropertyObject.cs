@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Xml;
 using System.CodeDom;
+using System.Globalization;
 using SolvoTro.GSNet.Charting;
 
 
@@ -143,9 +144,9 @@ namespace SolvoTro.IxsaVex.Charting
 				{
 					writer.WriteStartElement("font");
 					writer.WriteElementString("fontFamilyName", font.FontFamily.Name);
-					// Size is formatted with the current culture. A reader using a different
-					// decimal separator may fail to parse it.
-					writer.WriteElementString("size", font.Size.ToString());
+					// Size is formatted with the invariant culture, so the decimal separator
+					// does not depend on the machine.
+					writer.WriteElementString("size", font.Size.ToString(CultureInfo.InvariantCulture));
 					writer.WriteElementString("style", font.Style.ToString());
 					writer.WriteElementString("unit", font.Unit.ToString());
 					writer.WriteEndElement();
@@ -166,7 +167,10 @@ namespace SolvoTro.IxsaVex.Charting
 			{
 				reader.ReadStartElement("font");
 				string familyName = reader.ReadElementString("fontFamilyName");
-				float size = Convert.ToSingle(reader.ReadElementString("size"));
+				string sizeText = reader.ReadElementString("size");
+				float size;
+				if(!float.TryParse(sizeText, NumberStyles.Float, CultureInfo.InvariantCulture, out size))
+					size = Convert.ToSingle(sizeText);
 				// Parsing ignores case. A combined style such as "Bold, Italic" parses back from
 				// the text ToString produced.
 				FontStyle style = (FontStyle) Enum.Parse(typeof(FontStyle), reader.ReadElementString("style"), true);
