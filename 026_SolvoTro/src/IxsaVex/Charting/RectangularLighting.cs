@@ -189,17 +189,16 @@ namespace SolvoTro.IxsaVex.Charting
                 }
                 int alpha = Background.ConvertTransparencyToAlpha(this.Transparency);
                 Color color = Color.FromArgb(alpha, this.Color);
-                // The gradient path is built at the origin with only the rectangle's size. It
-                // ignores rect.X and rect.Y, so with EdgeColorEnabled the patch is drawn at the
-                // top-left of paintRect, not at XPercent and YPercent.
+                // The gradient path is built from the rectangle's position and size, so with
+                // EdgeColorEnabled the patch is drawn at XPercent and YPercent.
                 if (this.EdgeColorEnabled)
                 {
                     using (GraphicsPath path = new GraphicsPath())
                     {
                         // The two lines join through the right side, and CloseFigure adds the left
                         // side, giving a full rectangle outline.
-                        path.AddLine(0f, 0f, rect.Width, 0f);
-                        path.AddLine(rect.Width, rect.Height, 0f, rect.Height);
+                        path.AddLine(rect.X, rect.Y, rect.Right, rect.Y);
+                        path.AddLine(rect.Right, rect.Bottom, rect.X, rect.Bottom);
                         path.CloseFigure();
                         using (PathGradientBrush brush2 = new PathGradientBrush(path))
                         {
