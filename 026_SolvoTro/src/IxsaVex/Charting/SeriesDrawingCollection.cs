@@ -283,7 +283,7 @@ namespace SolvoTro.IxsaVex.Charting
 
 				for (int i = 0; i < count; i++)
 				{
-					string seriesDrawingName = "seriesDrawing" + i.ToString();
+					string seriesDrawingName = "seriesDrawing";
 
 					SeriesDrawing seriesDrawing = new SeriesDrawing();
 					seriesDrawing.SerializeFromTemplate(reader, flags, seriesDrawingName);
@@ -469,6 +469,7 @@ namespace SolvoTro.IxsaVex.Charting
 					// is seeded from the existing count in GetItems and reset to the committed
 					// length in SetItems.
 					chart.SeriesDefaults.SetDefaultSeriesDrawingProperties(newSd, colorCount, chart.ChartType);
+					colorCount++;
 				}
 
 				newSd.IsReconciled = true;
