@@ -96,7 +96,7 @@ namespace SolvoTro.IxsaVex.Charting
 				}
 				else
 				{
-					double ptSource = seriesDrawing.GetSeries().GetValue(SolvoTro.IxsaVex.SeriesData.SeriesComponent.X, ptIndex);
+					double ptSource = seriesDrawing.GetSeries().GetValue(SolvoTro.IxsaVex.SeriesData.SeriesComponent.X, axisX.GetSortedDataPoint(ptIndex));
 					double ptX = ptSource - axisX.drawingOriginAdjustment;
 					dataPt.X= axisX.TransformPoint(ptX);
 					CreateMarkerLabel(ptSource, this.seriesDrawing, axisX, markerLabelData);
