@@ -65,12 +65,12 @@ namespace SolvoTro.IxsaVex.Charting
 				}
 				else
 				{
-					double xVal = this.seriesDrawing.GetSeries().GetValue(SeriesComponent.X, ptIndex);
+					double xVal = this.seriesDrawing.GetSeries().GetValue(SeriesComponent.X, this.axisX.GetSortedDataPoint(ptIndex));
 					double xAdjustedVal = xVal - axisX.drawingOriginAdjustment;
 					drawingPoint.X = axisX.TransformPoint(xAdjustedVal);
 					CreateMarkerLabel(xVal, seriesDrawing, axisX, markerLabelData);
 				}
-				// Y is read at the sorted index, while X above uses ptIndex unsorted.
+				// Y is read at the sorted index, as X is above.
 				double yVal = this.seriesDrawing.GetSeries().GetValue(SeriesComponent.Y, this.axisX.GetSortedDataPoint(ptIndex));
 				double yAdjustedVal = yVal - axisY.drawingOriginAdjustment;
 				drawingPoint.Y = axisY.TransformPoint(yAdjustedVal);
