@@ -33,11 +33,13 @@ namespace SolvoTro.IxsaVex.Charting
             }
             if ((destinationType == typeof(InstanceDescriptor)) && (value is SpecialEffectBase))
             {
-                // This looks up the parameterless constructor of SpecialEffectBase itself rather
-                // than the runtime type. If that constructor is not public, GetConstructor returns
-                // null.
-                ConstructorInfo constructor = typeof(SpecialEffectBase).GetConstructor(Type.EmptyTypes);
-                return new InstanceDescriptor(constructor, new object[0], false);
+                // This looks up the public parameterless constructor of the runtime type. If that
+                // constructor is not public, GetConstructor returns null.
+                ConstructorInfo constructor = value.GetType().GetConstructor(Type.EmptyTypes);
+                if (constructor != null)
+                {
+                    return new InstanceDescriptor(constructor, new object[0], false);
+                }
             }
             return base.ConvertTo(context, culture, value, destinationType);
         }
