@@ -247,6 +247,7 @@ namespace SolvoTro.IxsaVex.Charting
 			if(sf.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 			{
 				this.exportFileExtIndex = sf.FilterIndex;
+				this.exportFileExtType = new ImageFormat[] { ImageFormat.Bmp, ImageFormat.Emf, ImageFormat.Exif, ImageFormat.Gif, ImageFormat.Icon, ImageFormat.Jpeg, ImageFormat.Png, ImageFormat.Tiff, ImageFormat.Wmf }[sf.FilterIndex - 1];
 				this.exportFilename = sf.FileName;
 				// The graphics object is disposed as soon as the export finishes.
 				using(Graphics g = this.CreateGraphics ())
