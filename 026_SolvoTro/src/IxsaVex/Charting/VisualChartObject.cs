@@ -550,7 +550,7 @@ namespace SolvoTro.IxsaVex.Charting
 				{
 					if (foundPos == 0)
 					{
-						foundPos = text.IndexOf(System.Environment.NewLine, 0);
+						foundPos = text.IndexOf(System.Environment.NewLine, Math.Min(1, text.Length));
 						if (foundPos > 0)
 						{
 							linecount += 1;
