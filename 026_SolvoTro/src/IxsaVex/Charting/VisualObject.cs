@@ -544,14 +544,14 @@ namespace SolvoTro.IxsaVex.Charting {
       System.Text.StringBuilder stringBuilder;
       System.String theArgs;
 			
-      // The circle's coordinates are the corners of its bounding box, in the same "x1,y1 x2,y2"
-      // form used for a rectangle.
-      start = new Point(rect.Location.X, rect.Location.Y);
+      // The circle's coordinates are the centre of its bounding box and a radius of half the
+      // box's smaller side, in the "x,y,r" form.
+      start = new Point(rect.Location.X + rect.Size.Width / 2, rect.Location.Y + rect.Size.Height / 2);
       end = new Point(rect.Location.X + rect.Size.Width,
         rect.Location.Y + rect.Size.Height);
 
       stringBuilder = new System.Text.StringBuilder();
-      theArgs = stringBuilder.AppendFormat("{0},{1} {2},{3}", start.X, start.Y, end.X, end.Y).ToString();
+      theArgs = stringBuilder.AppendFormat("{0},{1},{2}", start.X, start.Y, Math.Min(rect.Size.Width, rect.Size.Height) / 2).ToString();
 			
       stringBuilder.Length = 0;
       if (url.Length == 0) {
