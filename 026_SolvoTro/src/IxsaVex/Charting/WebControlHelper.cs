@@ -17,6 +17,7 @@ namespace SolvoTro.IxsaVex.Charting
 	internal class WebControlHelper
 	{
 		internal static string ASPNetTempLog = "IxsaVexWebChartNames.log";
+		private static readonly object aspNetTempLogLock = new object();
 
 		#region " Methods called for designtime and runtime "
 
@@ -86,13 +87,16 @@ namespace SolvoTro.IxsaVex.Charting
 					// AllTempFiles mode.
 					string ixsaVexTempLog = Path.GetTempPath() + ASPNetTempLog;
 					FileInfo logFile = new FileInfo(ixsaVexTempLog);
-					FileStream appendTempLogFileName = new FileStream(ixsaVexTempLog, System.IO.FileMode.Append);
+					lock (aspNetTempLogLock)
+					{
+						FileStream appendTempLogFileName = new FileStream(ixsaVexTempLog, System.IO.FileMode.Append);
 
-					StreamWriter streamWriter = new StreamWriter(appendTempLogFileName);
+						StreamWriter streamWriter = new StreamWriter(appendTempLogFileName);
 
-					streamWriter.WriteLine(filename);
-					streamWriter.Close();
-					appendTempLogFileName.Close();
+						streamWriter.WriteLine(filename);
+						streamWriter.Close();
+						appendTempLogFileName.Close();
+					}
 
 					set.Deny();
 
