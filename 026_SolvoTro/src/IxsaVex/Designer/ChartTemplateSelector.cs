@@ -223,8 +223,10 @@ namespace SolvoTro.IxsaVex.Designer
 					Chart.ApplySeriesDefaultsToAllSeries();
 				}
 			}
-			catch(Exception )
+			catch(Exception ex)
 			{
+				MessageBox.Show("The selected template could not be applied. The chart properties may have been partly changed.\n\n" + ex.Message,"Error",MessageBoxButtons.OK,MessageBoxIcon.Error);
+				this.DialogResult = DialogResult.None;
 			}
 		}
 
