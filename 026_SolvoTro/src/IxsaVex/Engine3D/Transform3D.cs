@@ -218,7 +218,7 @@ namespace SolvoTro.IxsaVex.Engine3D
 					);
 			}
 			else
-				dotProduct = pt.Z * pt.Z;
+				dotProduct = pt.Z;
 
 			return dotProduct;
 		}
