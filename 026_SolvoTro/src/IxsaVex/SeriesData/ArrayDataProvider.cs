@@ -65,9 +65,11 @@ namespace SolvoTro.IxsaVex.SeriesData
 					double doubleValue = double.NaN;
 					try
 					{
-						// Only boxed doubles unbox to double; an int element throws here and stays
-						// NaN.
-						doubleValue = (double)propDataArray.GetValue(index);
+						// Numeric elements of any type convert to double; dates, strings and nulls
+						// stay NaN.
+						object element = propDataArray.GetValue(index);
+						if (element != null && !(element is string))
+							doubleValue = Convert.ToDouble(element);
 					}
 					catch{}
 					DateTime timeValue = new DateTime(0);
@@ -151,9 +153,15 @@ namespace SolvoTro.IxsaVex.SeriesData
 			{
 				try
 				{
-					// An unboxing cast to double, so elements of other numeric types count as
+					// Elements of any numeric type convert to double; strings and nulls count as
 					// non-numeric here.
-					double d = (double)propDataArray.GetValue(0);
+					object first = propDataArray.GetValue(0);
+					if (first == null || first is string)
+						boolVal = false;
+					else
+					{
+						double d = Convert.ToDouble(first);
+					}
 				}
 				catch
 				{
