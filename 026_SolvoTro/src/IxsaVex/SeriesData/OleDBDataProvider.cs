@@ -76,7 +76,8 @@ namespace SolvoTro.IxsaVex.SeriesData
 
 			try
 			{
-				OleDbConnection theConnection = new OleDbConnection();
+				using(OleDbConnection theConnection = new OleDbConnection())
+				{
                 theConnection.ConnectionString = connectionString;
 				theConnection.Open();
 
@@ -119,6 +120,7 @@ namespace SolvoTro.IxsaVex.SeriesData
 					// Set last, so a failed open leaves the provider unconnected and the accessors
 					// return their defaults.
 					connectionIsOpen = true;
+				}
 				}
 			}
 			catch(DPConnectionException ex)
@@ -302,6 +304,9 @@ namespace SolvoTro.IxsaVex.SeriesData
 			maxValue = 0.0;
 			int startPoint = 0;
 			int endPoint = 0;
+
+			if(rows == null)
+				return;
 
 			// A negative start or end means the whole table is scanned.
 			if(startDataPoint < 0 || endDataPoint < 0)
