@@ -293,11 +293,11 @@ namespace SolvoTro.IxsaVex.Widgets
 		protected override object SetItems ( object editValue, object[] value )
 		{
 			// Clears the list and re-adds each edited item, so every needle goes through Add and
-			// is re-subscribed. RemoveRange skips the unsubscribe that Remove does, so the needles
-			// being replaced keep their handlers.
+			// is re-subscribed. RemoveNeedle unsubscribes each needle before it is taken out.
 			MeterNeedleList nlist = (MeterNeedleList) editValue;
 
-			nlist.RemoveRange( 0, nlist.Count );
+			for ( int i=nlist.Count-1; i>=0; i-- )
+				nlist.RemoveNeedle( i );
 
 			for ( int i=0; i<value.Length; i++ )
 			{
