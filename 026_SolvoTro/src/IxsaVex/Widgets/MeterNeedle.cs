@@ -534,13 +534,20 @@ namespace SolvoTro.IxsaVex.Widgets
 		#region PaintPinWithCap(e)
 		protected void PaintPinWithCap(PaintEventArgs e)
 		{
-			// The default needle is painted first and the base cap over it, so the cap covers the
+			// The pin is painted first and the base cap over it, so the cap covers the
 			// needle's base.
-			this.PaintDefaultNeedle(e);
 			using(GraphicsPath needlePath = new GraphicsPath())
 			using(GraphicsPath baseCapPath = new GraphicsPath())
 			{
 				GeneratePinWithCapPaths(needlePath, baseCapPath);
+				foreach (SpecialEffectBase specialEffect in this.Background.SpecialEffectList)
+				{
+					specialEffect.propClipShape = ClipShape.Path;
+					specialEffect.propClipPath = needlePath;
+				}
+				this.Background.FillPath(e, needlePath);
+				if (this.OutlineEnabled)
+					this.Outline.PaintPath(e, needlePath);
 				// Base cap effects are clipped to the cap path, not to the needle.
 				foreach (SpecialEffectBase specialEffect in this.BaseCapBackground.SpecialEffectList)
 				{
