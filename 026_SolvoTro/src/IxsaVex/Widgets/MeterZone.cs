@@ -439,16 +439,19 @@ namespace SolvoTro.IxsaVex.Widgets
 			try 
 			{
 
+				// Values are read under the invariant culture, as written; a template written under
+				// the current culture before that falls back to it.
+				double v;
 				// Read in value start
 				if (XmlHelper.DoesElementExist(node, "valueStart")) 
 				{
-					ValueStart = XmlHelper.ReadElementDouble(node, "valueStart");
+					ValueStart = double.TryParse(XmlHelper.ReadElementString(node, "valueStart"), NumberStyles.Float, CultureInfo.InvariantCulture, out v) ? v : XmlHelper.ReadElementDouble(node, "valueStart");
 				}
 
 				// Read in value end
 				if (XmlHelper.DoesElementExist(node, "valueEnd")) 
 				{
-					ValueEnd = XmlHelper.ReadElementDouble(node, "valueEnd");
+					ValueEnd = double.TryParse(XmlHelper.ReadElementString(node, "valueEnd"), NumberStyles.Float, CultureInfo.InvariantCulture, out v) ? v : XmlHelper.ReadElementDouble(node, "valueEnd");
 				}
 
 				// Read in thickness percent
@@ -525,14 +528,14 @@ namespace SolvoTro.IxsaVex.Widgets
 				// Write out value start
 				if (!XmlHelper.IgnoreDefaultValue(flags, this, "ValueStart")) 
 				{
-					// Numbers are written with ToString under the current culture.
-					XmlHelper.WriteElementString(doc, element, "valueStart", ValueStart.ToString());
+					// Numbers are written with ToString under the invariant culture.
+					XmlHelper.WriteElementString(doc, element, "valueStart", ValueStart.ToString(CultureInfo.InvariantCulture));
 				}
 
 				// Write out value end
 				if (!XmlHelper.IgnoreDefaultValue(flags, this, "ValueEnd")) 
 				{
-					XmlHelper.WriteElementString(doc, element, "valueEnd", ValueEnd.ToString());
+					XmlHelper.WriteElementString(doc, element, "valueEnd", ValueEnd.ToString(CultureInfo.InvariantCulture));
 				}
 
 				// Write out thickness percent
