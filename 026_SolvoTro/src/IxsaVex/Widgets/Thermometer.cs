@@ -330,11 +330,10 @@ namespace SolvoTro.IxsaVex.Widgets
 				if (XmlHelper.DoesElementExist(node, "labelFormatMask"))
 					this.LabelFormatMask = XmlHelper.ReadElementString(node, "labelFormatMask");
 
-				// ReadElementInt reads the value as an integer, so a fractional Value written by
-				// WriteDeviceToXmlNode comes back without its fraction, or fails to parse and the
-				// outer catch ends the read there.
+				// The value is parsed as a double, matching the text written by
+				// WriteDeviceToXmlNode, so a fractional Value keeps its fraction.
 				if (XmlHelper.DoesElementExist(node, "value"))
-					this.Value = XmlHelper.ReadElementInt(node, "value");
+					this.Value = double.Parse(XmlHelper.ReadElementString(node, "value"));
 
 				if (XmlHelper.DoesElementExist(node, "thermometerOffset"))
 					this.ThermometerOffset = XmlHelper.ReadElementInt(node, "thermometerOffset");
