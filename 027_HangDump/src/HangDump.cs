@@ -123,26 +123,25 @@ namespace HangDump
 
                     int nExitCode = CreateDumpForProcess(proc, sDumpPath);
 
-                    if (null != Echo)
+                    // The success count and failure flag are updated whether or not anyone
+                    // subscribes to Echo.
+                    if (nExitCode != 0)
                     {
-                        // The success count and failure flag are updated only inside the Echo
-                        // check, so with no subscriber the method always returns false.
-                        if (nExitCode != 0)
-                        {
+                        if (null != Echo)
                             Echo(this, new EchoArgs("FAILED!"));
-                            bSuccess = false;
-                        }
-                        else
-                        {
+                        bSuccess = false;
+                    }
+                    else
+                    {
+                        if (null != Echo)
                             Echo(this, new EchoArgs("SUCCESS"));
-                            ++ctrWritten;
-                        }
+                        ++ctrWritten;
                     }
                     // Runs after the dumper's output has been appended to hangdump.log, so the
                     // per-dump log gets the same captured lines.
                     WriteProcInfo(proc, sDumpPath, nExitCode);
                 }
-                if (ctrWritten == 0)
+                if (ctrWritten == 0 && null != Echo)
                 {
                     Echo(this, new EchoArgs("No dumps were written.", true /* warning */));
                 }
