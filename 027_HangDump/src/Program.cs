@@ -78,16 +78,15 @@ namespace HangDump
                     // Sort screens, smallest X and Y first.
                     screens.Sort((lhs,rhs) =>
                         {
-                            // Orders by Left, with Top breaking ties only loosely; the comparer is
-                            // not consistent for screens that differ on both axes.
+                            // Orders by Left, with Top breaking ties.
                             if (ReferenceEquals(lhs,rhs)) 
                                 return  0;
-                            else if(lhs.Bounds.Left < rhs.Bounds.Left)
-                                return  -1;
-                            else if(lhs.Bounds.Top < rhs.Bounds.Top)
-                                return  -1;
+                            else if(lhs.Bounds.Left != rhs.Bounds.Left)
+                                return  lhs.Bounds.Left.CompareTo(rhs.Bounds.Left);
+                            else if(lhs.Bounds.Top != rhs.Bounds.Top)
+                                return  lhs.Bounds.Top.CompareTo(rhs.Bounds.Top);
                             else
-                                return 1;
+                                return 0;
                         });
 
                     desiredScreen = screens[nStartupScreen];
