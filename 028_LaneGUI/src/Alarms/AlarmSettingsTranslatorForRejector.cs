@@ -226,7 +226,7 @@ namespace Lane_GUI.Alarms
                 // That list must not contain AllSystemRejectorAlarms, or the recursion would not
                 // end.
                 case RejectorAlarmType.AllSystemRejectorAlarms:
-                    foreach (RejectorAlarmType cur in AlarmTypeHelpers<RejectorAlarmType, RejectorAlarmTypes>.GetSystemErrorAlarms())
+                    foreach (RejectorAlarmType cur in AlarmTypeHelpers<RejectorAlarmType, RejectorAlarmTypes>.GetSystemErrorAlarms(AlarmsWithIndividualSettingsMode.Exclude))
                     {
                         ApplySettingsToAlarm(cur, applyToItem, acfApplyTo, applyFrom, filter);
                     }
