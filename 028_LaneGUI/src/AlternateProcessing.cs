@@ -93,7 +93,13 @@ namespace Lane_GUI
 
                 // Disposes every job still tracked. A job that finished has already removed itself
                 // through JobComplete.
-                foreach (ReportJob job in m_reportJobs)
+                List<ReportJob> jobs;
+                lock (m_reportJobs)
+                {
+                    jobs = new List<ReportJob>(m_reportJobs);
+                }
+
+                foreach (ReportJob job in jobs)
                 {
                     job.Dispose();
                 }
