@@ -1420,12 +1420,9 @@ namespace DiscoveryLib
 				if(DiscoveredDevices.Devices[i].DeviceType == DeviceTypes.StepperController)
 				{
 					{
-						// if there are any inspection modules on other lanes,
+						// if a sensor on another lane has it as its gateway,
 						// it's treated as already used elsewhere
 						bool bUsedElsewhere = false;
-						// A controller is marked as used elsewhere whenever any other lane has at
-						// least one inspection module. In that case no controller is offered,
-						// whatever this lane holds.
 						if(DiscoveryConfiguration.NumberOfLanes > 0)
 						{
 							for(int j=0 ; j<DiscoveryConfiguration.NumberOfLanes ; j++)
@@ -1438,7 +1435,14 @@ namespace DiscoveryLib
 										{
 											if(j != m_LaneNumber || k != m_InspectNumber)
 											{
-												bUsedElsewhere = true;
+												InspectionModuleDiscoveryConfiguration Cfg = DiscoveryConfiguration.LaneConfiguration[j].InspectionModuleConfiguration[k];
+												for(int m=0;m<Cfg.NumberOfSensors;m++)
+												{
+													if(DiscoveredDevices.Devices[i].MACAddress.Compare(Cfg.SensorConfiguration[m].Gateway_MACAddress) == true)
+													{
+														bUsedElsewhere = true;
+													}
+												}
 											}
 										}
 									}
