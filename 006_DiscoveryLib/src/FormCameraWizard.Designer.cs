@@ -903,6 +903,8 @@ namespace DiscoveryLib
          this.pTransDeviceFocus8.Size = new System.Drawing.Size(250, 70);
          this.pTransDeviceFocus8.TabIndex = 66;
          this.pTransDeviceFocus8.Text = "\r\n";
+         this.pTransDeviceFocus8.DoubleClick += new System.EventHandler(this.pTransDeviceFocus8_DoubleClick);
+         this.pTransDeviceFocus8.ButtonPressed += new System.EventHandler(this.pTransDeviceFocus8_ButtonPressed);
          // 
          // pTransDeviceFocus7
          // 
@@ -916,6 +918,8 @@ namespace DiscoveryLib
          this.pTransDeviceFocus7.Size = new System.Drawing.Size(250, 70);
          this.pTransDeviceFocus7.TabIndex = 65;
          this.pTransDeviceFocus7.Text = "\r\n";
+         this.pTransDeviceFocus7.DoubleClick += new System.EventHandler(this.pTransDeviceFocus7_DoubleClick);
+         this.pTransDeviceFocus7.ButtonPressed += new System.EventHandler(this.pTransDeviceFocus7_ButtonPressed);
          // 
          // pTransDeviceFocus6
          // 
@@ -929,6 +933,8 @@ namespace DiscoveryLib
          this.pTransDeviceFocus6.Size = new System.Drawing.Size(250, 70);
          this.pTransDeviceFocus6.TabIndex = 64;
          this.pTransDeviceFocus6.Text = "\r\n";
+         this.pTransDeviceFocus6.DoubleClick += new System.EventHandler(this.pTransDeviceFocus6_DoubleClick);
+         this.pTransDeviceFocus6.ButtonPressed += new System.EventHandler(this.pTransDeviceFocus6_ButtonPressed);
          // 
          // pTransDeviceFocus5
          // 
@@ -942,6 +948,8 @@ namespace DiscoveryLib
          this.pTransDeviceFocus5.Size = new System.Drawing.Size(250, 70);
          this.pTransDeviceFocus5.TabIndex = 63;
          this.pTransDeviceFocus5.Text = "\r\n";
+         this.pTransDeviceFocus5.DoubleClick += new System.EventHandler(this.pTransDeviceFocus5_DoubleClick);
+         this.pTransDeviceFocus5.ButtonPressed += new System.EventHandler(this.pTransDeviceFocus5_ButtonPressed);
          // 
          // pTransDeviceFocus4
          // 
@@ -955,6 +963,8 @@ namespace DiscoveryLib
          this.pTransDeviceFocus4.Size = new System.Drawing.Size(250, 70);
          this.pTransDeviceFocus4.TabIndex = 62;
          this.pTransDeviceFocus4.Text = "\r\n";
+         this.pTransDeviceFocus4.DoubleClick += new System.EventHandler(this.pTransDeviceFocus4_DoubleClick);
+         this.pTransDeviceFocus4.ButtonPressed += new System.EventHandler(this.pTransDeviceFocus4_ButtonPressed);
          // 
          // pTransDeviceFocus3
          // 
@@ -968,6 +978,8 @@ namespace DiscoveryLib
          this.pTransDeviceFocus3.Size = new System.Drawing.Size(250, 70);
          this.pTransDeviceFocus3.TabIndex = 61;
          this.pTransDeviceFocus3.Text = "\r\n";
+         this.pTransDeviceFocus3.DoubleClick += new System.EventHandler(this.pTransDeviceFocus3_DoubleClick);
+         this.pTransDeviceFocus3.ButtonPressed += new System.EventHandler(this.pTransDeviceFocus3_ButtonPressed);
          // 
          // pTransDeviceFocus2
          // 
@@ -981,6 +993,8 @@ namespace DiscoveryLib
          this.pTransDeviceFocus2.Size = new System.Drawing.Size(250, 70);
          this.pTransDeviceFocus2.TabIndex = 60;
          this.pTransDeviceFocus2.Text = "\r\n";
+         this.pTransDeviceFocus2.DoubleClick += new System.EventHandler(this.pTransDeviceFocus2_DoubleClick);
+         this.pTransDeviceFocus2.ButtonPressed += new System.EventHandler(this.pTransDeviceFocus2_ButtonPressed);
          // 
          // pTransDeviceFocus1
          // 
@@ -994,6 +1008,8 @@ namespace DiscoveryLib
          this.pTransDeviceFocus1.Size = new System.Drawing.Size(250, 70);
          this.pTransDeviceFocus1.TabIndex = 59;
          this.pTransDeviceFocus1.Text = "\r\n";
+         this.pTransDeviceFocus1.DoubleClick += new System.EventHandler(this.pTransDeviceFocus1_DoubleClick);
+         this.pTransDeviceFocus1.ButtonPressed += new System.EventHandler(this.pTransDeviceFocus1_ButtonPressed);
          // 
          // FormCameraWizard
          // 
