@@ -1010,7 +1010,7 @@ namespace DiscoveryLib
                }
                #endregion
 
-               if ( !DeviceAlreadyAssigned )
+               if ( !DeviceAlreadyAssigned && m_FocusDeviceCount < m_pTransDeviceFocus.Length )
                {
                   m_pTransDeviceFocus[m_FocusDeviceCount].Address = DiscoveredDevices.Devices[i].MACAddress.MACToString();
                   m_pTransDeviceFocus[m_FocusDeviceCount].DeviceName = (Selmerix.Localization.MsgF)DiscoveredDevices.Devices[i].Name;
