@@ -1933,7 +1933,7 @@ namespace DiscoveryLib
             {
                 m_InspectConfig.SensorConfiguration[m_CurrentSensor].SensorType = WhatMuxDeviceType(DiscoveredDevices.Devices[_SensorDeviceIndex[Index]]);
 
-                if (DeviceTypesHelper.IsCamera(DiscoveredDevices.Devices[_SensorDeviceIndex[Index]].DeviceType))
+                if (DeviceTypesHelper.IsCamera(DiscoveredDevices.Devices[_SensorDeviceIndex[Index]].DeviceType) && DiscoveredDevices.Devices[_SensorDeviceIndex[Index]].CameraData_.HasValue)
                 {
                     m_InspectConfig.SensorConfiguration[m_CurrentSensor].PixelEncodingType = DiscoveredDevices.Devices[_SensorDeviceIndex[Index]].CameraData_.Value.PixelEncodingType;
                 }
