@@ -106,6 +106,7 @@ namespace DiscoveryLib
                         case NodeType.GatewayNode:
                             m_ndxSelectedLane = node.LaneIndex;
                             m_ndxSelectedModule = node.ModuleIndex;
+                            m_ndxSelectedSensor = node.DeviceIndex;
                             Event_toolStripMenuItemSelectGateway_Click( this, new EventArgs() );
                             break;
                         case NodeType.BrinoRelControllerNode:
