@@ -53,6 +53,7 @@ namespace DiscoveryLib {
             // these fields to complete it.
             m_SwapLane = m_ndxSelectedLane;
             m_SwapModule = m_ndxSelectedModule;
+            m_SwapSensor = m_ndxSelectedSensor;
             m_SwapType = NodeType.GatewayNode;
             m_SwapPending = true;
 
