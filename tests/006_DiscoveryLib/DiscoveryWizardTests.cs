@@ -115,6 +115,158 @@ namespace Intellispec.Tests
             Assert.Equal("Top", NameAndSave(new FormCameraWizard(0, 0, 0), "textBoxCameraName", "Top").InspectionModuleConfiguration[0].SensorConfiguration[0].Name);
         }
 
+        // The station has `count` discovered devices of one type, numbered from 1 in the last byte.
+        static void Discover(DeviceTypes type, int count)
+        {
+            DiscoveredDevices.Clear();
+            for (int i = 0; i < count; i++)
+            {
+                DiscoveredDevices.Devices[i].DeviceType = type;
+                DiscoveredDevices.Devices[i].MACAddress.Copy(new byte[] { 0x00, 0x50, 0xC2, 0x00, 0x01, (byte)(i + 1) });
+                DiscoveredDevices.Devices[i].Name = Selmerix.Localization.Msg.F("@Device");
+            }
+            DiscoveredDevices.Count = count;
+        }
+
+        static void OpenStep(Form wizard, string stepField)
+        {
+            const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
+            int step = (int)wizard.GetType().GetField(stepField, Private).GetValue(wizard);
+            wizard.GetType().GetMethod("OnStepSelected", Private).Invoke(wizard, new object[] { step });
+        }
+
+        // A click on a device button, as the operator gives it.
+        static void Click(Form wizard, string buttonField)
+        {
+            const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
+            var button = (Control)wizard.GetType().GetField(buttonField, Private).GetValue(wizard);
+            typeof(Control).GetMethod("OnClick", Private).Invoke(button, new object[] { EventArgs.Empty });
+        }
+
+        static SensorDiscoveryConfiguration Sensor0
+        {
+            get { return DiscoveryConfiguration.LaneConfiguration[0].InspectionModuleConfiguration[0].SensorConfiguration[0]; }
+        }
+
+        // Nine free cameras: the device step shows eight of them.
+        [Fact]
+        public void CameraWizardOpensItsDeviceStepWithNineCameras()
+        {
+            Discover(DeviceTypes.MonochromeCamera, 9);
+            try
+            {
+                using (var wizard = new FormCameraWizard(0, 0, 0))
+                    OpenStep(wizard, "SelectCameraDeviceStep");
+            }
+            finally
+            {
+                DiscoveredDevices.Clear();
+            }
+        }
+
+        // Nine free mass controllers: the device step shows eight of them.
+        [Fact]
+        public void BrinoRelWizardOpensItsDeviceStepWithNineControllers()
+        {
+            Discover(DeviceTypes.BrinoRelController, 9);
+            try
+            {
+                using (var wizard = new FormBrinoRelControllerWizard(0, 0, 0))
+                    OpenStep(wizard, "SelectBrinoRelControllerDeviceStep");
+            }
+            finally
+            {
+                DiscoveredDevices.Clear();
+            }
+        }
+
+        // Two focus devices: the one the operator presses is the camera's.
+        [Fact]
+        public void CameraWizardTakesThePressedFocusDevice()
+        {
+            Discover(DeviceTypes.StepperController, 2);
+            Sensor0.UseGateway = true;
+            try
+            {
+                using (var wizard = new FormCameraWizard(0, 0, 0))
+                {
+                    OpenStep(wizard, "SelectFocusDeviceStep");
+                    Click(wizard, "pTransDeviceFocus2");
+                    Assert.True(Sensor0.Gateway_MACAddress.Compare(DiscoveredDevices.Devices[1].MACAddress));
+                }
+            }
+            finally
+            {
+                DiscoveredDevices.Clear();
+            }
+        }
+
+        // Another lane with a module of its own leaves the station's one focus device free for this camera.
+        [Fact]
+        public void CameraWizardOffersAFocusDeviceBesideAnotherLane()
+        {
+            Discover(DeviceTypes.StepperController, 1);
+            Sensor0.UseGateway = true;
+            DiscoveryConfiguration.NumberOfLanes = 2;
+            DiscoveryConfiguration.LaneConfiguration[1] = new LaneDiscoveryConfiguration();
+            DiscoveryConfiguration.LaneConfiguration[1].NumberOfInspectionModules = 1;
+            try
+            {
+                using (var wizard = new FormCameraWizard(0, 0, 0))
+                {
+                    OpenStep(wizard, "SelectFocusDeviceStep");
+                    Assert.True(Sensor0.Gateway_MACAddress.Compare(DiscoveredDevices.Devices[0].MACAddress));
+                }
+            }
+            finally
+            {
+                DiscoveryConfiguration.LaneConfiguration[1] = new LaneDiscoveryConfiguration();
+                DiscoveredDevices.Clear();
+            }
+        }
+
+        // Cancel takes back the focus device that the focus step chose.
+        [Fact]
+        public void CameraWizardCancelKeepsTheFocusDevice()
+        {
+            Discover(DeviceTypes.StepperController, 1);
+            Sensor0.UseGateway = true;
+            try
+            {
+                using (var wizard = new FormCameraWizard(0, 0, 0))
+                {
+                    OpenStep(wizard, "SelectFocusDeviceStep");
+                    wizard.GetType().GetMethod("OnCancel", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(wizard, new object[] { wizard, EventArgs.Empty });
+                }
+                Assert.True(Sensor0.Gateway_MACAddress.IsNull());
+            }
+            finally
+            {
+                DiscoveredDevices.Clear();
+            }
+        }
+
+        // A muxed module's camera that reports no camera data can still be pressed.
+        [Fact]
+        public void InspectionModuleWizardTakesAMuxedCameraWithoutCameraData()
+        {
+            Discover(DeviceTypes.MonochromeCamera, 2);
+            Sensor0.SensorType = DeviceTypes.MuxedColorCameras;
+            try
+            {
+                using (var wizard = new FormInspectionModuleWizard(0, 0))
+                {
+                    OpenStep(wizard, "SelectSensorDevice1Step");
+                    Click(wizard, "pTransDeviceSensorDevice1");
+                    Assert.True(Sensor0.MACAddress.Compare(DiscoveredDevices.Devices[0].MACAddress));
+                }
+            }
+            finally
+            {
+                DiscoveredDevices.Clear();
+            }
+        }
+
         [Fact]
         public void BrinoRelWizardNamesTheMassController()
         {
