@@ -487,7 +487,7 @@ namespace DiscoveryLib
                         }
                     }
 
-                    if (!PTIsAssigned)
+                    if (!PTIsAssigned && m_PTDeviceCount < 8)
                     {
                         // Buttons are filled in discovery order, one slot per unassigned tracker.
                         m_pTransDevicePT[m_PTDeviceCount].Address = DiscoveredDevices.Devices[i].MACAddress.MACToString();
