@@ -89,7 +89,7 @@ namespace DiscoveryLib {
 								}
 							}
 						}
-						if(!deviceInUse) {
+						if(!deviceInUse && m_FocusDeviceCount < m_pTransDeviceFocus.Length) {
 							// we're using this one
 							m_pTransDeviceFocus[m_FocusDeviceCount].Address																												 = DiscoveredDevices.Devices[discoLp].MACAddress.MACToString();
 							m_pTransDeviceFocus[m_FocusDeviceCount].DeviceName																											 = DiscoveredDevices.Devices[discoLp].Name;
@@ -118,6 +118,12 @@ namespace DiscoveryLib {
 				// dialog is being built, before the operator sees it.
 				if(m_FocusDeviceCount == 1) {
 					// if only one device left, assign it
+					MACAddress current = m_bGatewayAtLane ? DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].Gateway_MACAddress
+						: DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].InspectionModuleConfiguration[m_InspectNumber].SensorConfiguration[m_SensorNumber].Gateway_MACAddress;
+					if(!DiscoveredDevices.Devices[m_FocusDeviceIndex[0]].MACAddress.Compare(current)) {
+						DiscoveryConfiguration.AddUnassignedDevice(current);
+						DiscoveryConfiguration.RemoveUnassignedDevice(DiscoveredDevices.Devices[m_FocusDeviceIndex[0]].MACAddress);
+					}
 					if(m_bGatewayAtLane)
 						DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].Gateway_MACAddress.Copy(DiscoveredDevices.Devices[m_FocusDeviceIndex[0]].MACAddress);
 					else
