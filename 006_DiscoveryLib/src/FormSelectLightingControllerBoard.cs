@@ -140,7 +140,7 @@ namespace DiscoveryLib
 						}
 					}
 					
-					if(isAssigned == false)
+					if(isAssigned == false && m_LCBDeviceCount < m_pTransDeviceLCB.Length)
 					{
 						m_pTransDeviceLCB[m_LCBDeviceCount].Address = DiscoveredDevices.Devices[i].MACAddress.MACToString();
 						m_pTransDeviceLCB[m_LCBDeviceCount].DeviceName = DiscoveredDevices.Devices[i].Name;
