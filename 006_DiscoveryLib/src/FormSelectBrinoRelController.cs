@@ -120,6 +120,11 @@ namespace DiscoveryLib
 			{
 				// This writes the slot's MAC as soon as the form is constructed, before the
 				// operator presses anything.
+				if (!DiscoveredDevices.Devices[m_BrinoRelControllerDeviceIndex[0]].MACAddress.Compare(DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].InspectionModuleConfiguration[m_InspectNumber].SensorConfiguration[m_SensorNumber].MACAddress))
+				{
+					DiscoveryConfiguration.AddUnassignedDevice(DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].InspectionModuleConfiguration[m_InspectNumber].SensorConfiguration[m_SensorNumber].MACAddress);
+					DiscoveryConfiguration.RemoveUnassignedDevice(DiscoveredDevices.Devices[m_BrinoRelControllerDeviceIndex[0]].MACAddress);
+				}
 				DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].InspectionModuleConfiguration[m_InspectNumber].SensorConfiguration[m_SensorNumber].MACAddress.Copy(DiscoveredDevices.Devices[m_BrinoRelControllerDeviceIndex[0]].MACAddress);
 				m_pTransDeviceBrinoRelControllerDevice[0].IsPressed = true;
 			}
