@@ -124,10 +124,15 @@ namespace DiscoveryLib
             }
 
             // A lone candidate is written to the slot at once, with exposure 250, depth 1 and the
-            // device's own sensor size. The unassigned-device lists are not updated here, unlike
-            // in the button handler.
+            // device's own sensor size. As in the button handler, the old and new addresses change
+            // places in the unassigned-device list.
             if (m_CameraDeviceCount == 1)  // If there is only one camera, just set it automatically.
             {
+                if (!DiscoveredDevices.Devices[m_CameraDeviceIndex[0]].MACAddress.Compare(DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].InspectionModuleConfiguration[m_InspectNumber].SensorConfiguration[m_SensorNumber].MACAddress))
+                {
+                    DiscoveryConfiguration.AddUnassignedDevice(DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].InspectionModuleConfiguration[m_InspectNumber].SensorConfiguration[m_SensorNumber].MACAddress);
+                    DiscoveryConfiguration.RemoveUnassignedDevice(DiscoveredDevices.Devices[m_CameraDeviceIndex[0]].MACAddress);
+                }
                 DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].InspectionModuleConfiguration[m_InspectNumber].SensorConfiguration[m_SensorNumber].MACAddress.Copy(DiscoveredDevices.Devices[m_CameraDeviceIndex[0]].MACAddress);
                 DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].InspectionModuleConfiguration[m_InspectNumber].SensorConfiguration[m_SensorNumber].Exposure = 250;
                 DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].InspectionModuleConfiguration[m_InspectNumber].SensorConfiguration[m_SensorNumber].Depth = 1;
