@@ -198,7 +198,10 @@ namespace DiscoveryLib
                 int ndx = pTransPunchPanel1.SelectedIndex;
                 // With no tab selected, the panels are left as they are.
                 if (ndx < 0)
+                {
+                    ResumeUpdateButtonsEnabled();
                     return;
+                }
                 for (int i = 0; i < PanelArrayList.Length; ++i)
                     if (ndx != i)
                         PanelArrayList[i].Visible = false;
