@@ -98,6 +98,38 @@ namespace Intellispec.Tests
             Assert.Equal("Two cameras", loaded.Name);
         }
 
+        // Base picked as the second array's type gives that array (not the first) Base's eight zones.
+        [Fact]
+        public void PresetEditorArrayTypeSetsThatArraysZones()
+        {
+            using (var editor = new FormPresetEditor())
+            {
+                Field<PopupDialogLib.PTransComboBox[]>(editor, "m_cmbsArrayType")[1].SelectedIndex = 7;
+                var lighting = Field<ChromaPulseLib.CameraLightingModule>(editor, "m_CameraLighting");
+                Assert.Equal(8, lighting.Arrays[1].NumberOfActiveZones);
+                Assert.Equal(4, lighting.Arrays[1].ZoneColor[1]);
+                Assert.NotEqual(8, lighting.Arrays[0].NumberOfActiveZones);
+            }
+        }
+
+        // Reset while editing a stored preset shows that preset again.
+        [Fact]
+        public void PresetEditorResetReloadsTheStoredPreset()
+        {
+            var stored = new InspectionModuleDiscoveryConfiguration();
+            stored.Name = "Neck check";
+            stored.NumberOfSensors = 2;
+            PresetDatabase.SaveNewPreset(stored);
+            using (var editor = new FormPresetEditor())
+            {
+                Call(editor, "BeginEditExistingPreset", stored.ConfigurationNumber);
+                Call(editor, "Event_btnReset_Click", editor, EventArgs.Empty);
+                var module = Field<InspectionModuleDiscoveryConfiguration>(editor, "m_InspectionModule");
+                Assert.Equal(2, module.NumberOfSensors);
+                Assert.Equal(stored.ConfigurationNumber, module.ConfigurationNumber);
+            }
+        }
+
         [Fact]
         public void DiscoveryWritesEachLaneItsCameraAndAddresses()
         {

@@ -272,5 +272,118 @@ namespace Intellispec.Tests
         {
             Assert.Equal("Scale", NameAndSave(new FormBrinoRelControllerWizard(0, 0, 0), "textBoxBrinoRelControllerName", "Scale").InspectionModuleConfiguration[0].SensorConfiguration[0].Name);
         }
+
+        // The station has this many devices of one type (their addresses end in 1, 2, 3…).
+        static void Discover(DeviceTypes type, int count)
+        {
+            DiscoveredDevices.Clear();
+            for (int i = 0; i < count; i++)
+            {
+                DiscoveredDevices.Devices[i].DeviceType = type;
+                DiscoveredDevices.Devices[i].MACAddress.Copy(new byte[] { 0x00, 0x50, 0xC2, 0x00, 0x01, (byte)(i + 1) });
+                DiscoveredDevices.Devices[i].Name = Selmerix.Localization.Msg.F("@Device");
+            }
+            DiscoveredDevices.Count = count;
+        }
+
+        // Nine part trackers: the wizard's part tracker step shows its eight buttons (and opens).
+        [Fact]
+        public void LaneWizardOpensItsPartTrackerStepWithNineTrackers()
+        {
+            Discover(DeviceTypes.PartTracker, 9);
+            try
+            {
+                using (var wizard = new FormLaneWizard(0))
+                    wizard.GetType().GetMethod("OnNext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(wizard, null);
+            }
+            finally
+            {
+                DiscoveredDevices.Clear();
+            }
+        }
+
+        // A servo profile picked in the wizard and then cancelled leaves the lane's profile as it was.
+        [Fact]
+        public void LaneWizardCancelKeepsTheServoProfile()
+        {
+            const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
+            LaneConfigurationLib.ServoProfiles before = DiscoveryConfiguration.LaneConfiguration[0].ServoProfile;
+            using (var wizard = new FormLaneWizard(0))
+            {
+                ((PopupDialogLib.PTransPunchPanel)wizard.GetType().GetField("punchPanelServoProfiles", Private).GetValue(wizard)).SelectedIndex = 0;
+                wizard.GetType().GetMethod("Event_punchPanelServoProfiles_SelectionChanged", Private).Invoke(wizard, new object[] { wizard, EventArgs.Empty });
+                wizard.GetType().GetMethod("OnCancel", Private).Invoke(wizard, new object[] { wizard, EventArgs.Empty });
+            }
+            Assert.Equal(before, DiscoveryConfiguration.LaneConfiguration[0].ServoProfile);
+        }
+
+        // Nine free cameras, nine free mass controllers: the dialogs open with their eight buttons.
+        [Fact]
+        public void SelectCameraOpensWithNineCameras()
+        {
+            Discover(DeviceTypes.MonochromeCamera, 9);
+            try
+            {
+                new FormSelectCamera(0, 0, 0).Dispose();
+            }
+            finally
+            {
+                DiscoveredDevices.Clear();
+            }
+        }
+
+        [Fact]
+        public void SelectMassSensorOpensWithNineControllers()
+        {
+            Discover(DeviceTypes.BrinoRelController, 9);
+            try
+            {
+                new FormSelectBrinoRelController(0, 0, 0).Dispose();
+            }
+            finally
+            {
+                DiscoveredDevices.Clear();
+            }
+        }
+
+        // The station's one camera is taken at once; Cancel then puts the sensor's settings back.
+        [Fact]
+        public void SelectCameraCancelPutsTheSensorBack()
+        {
+            var sensor = DiscoveryConfiguration.LaneConfiguration[0].InspectionModuleConfiguration[0].SensorConfiguration[0];
+            sensor.ImageFlip = 1;
+            sensor.Depth = 3;
+            Discover(DeviceTypes.MonochromeCamera, 1);
+            try
+            {
+                using (var dialog = new FormSelectCamera(0, 0, 0))
+                    dialog.GetType().GetMethod("OnCancel", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { dialog, EventArgs.Empty });
+            }
+            finally
+            {
+                DiscoveredDevices.Clear();
+            }
+            Assert.Equal(1, sensor.ImageFlip);
+            Assert.Equal(3, sensor.Depth);
+        }
+
+        // The station's one lighting board goes to the module's second board, the one being chosen.
+        [Fact]
+        public void SelectLightingBoardFillsTheChosenBoard()
+        {
+            var module = DiscoveryConfiguration.LaneConfiguration[0].InspectionModuleConfiguration[0];
+            module.NumberOfLightingControllerBoards = 2;
+            Discover(DeviceTypes.LightingController, 1);
+            try
+            {
+                new FormSelectLightingControllerBoard(0, 0, 1).Dispose();
+                Assert.True(module.LCB2_MACAddress.Compare(DiscoveredDevices.Devices[0].MACAddress));
+                Assert.False(module.LCB1_MACAddress.Compare(DiscoveredDevices.Devices[0].MACAddress));
+            }
+            finally
+            {
+                DiscoveredDevices.Clear();
+            }
+        }
     }
 }
