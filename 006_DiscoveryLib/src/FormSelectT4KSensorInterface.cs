@@ -134,6 +134,11 @@ namespace DiscoveryLib
                 // When exactly one controller is free, it is written into this sensor's
                 // configuration right away and shown as pressed, before the operator clicks
                 // anything.
+                if (!DiscoveredDevices.Devices[m_T4KSensorInterfaceIndex[0]].MACAddress.Compare(DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].InspectionModuleConfiguration[m_InspectNumber].SensorConfiguration[m_SensorNumber].MACAddress))
+                {
+                    DiscoveryConfiguration.AddUnassignedDevice(DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].InspectionModuleConfiguration[m_InspectNumber].SensorConfiguration[m_SensorNumber].MACAddress);
+                    DiscoveryConfiguration.RemoveUnassignedDevice(DiscoveredDevices.Devices[m_T4KSensorInterfaceIndex[0]].MACAddress);
+                }
                 DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].InspectionModuleConfiguration[m_InspectNumber].SensorConfiguration[m_SensorNumber].MACAddress.Copy(DiscoveredDevices.Devices[m_T4KSensorInterfaceIndex[0]].MACAddress);
                 m_pTransDeviceT4KSensorInterfaceDevice[0].IsPressed = true;
             }
