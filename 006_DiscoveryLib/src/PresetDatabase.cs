@@ -87,6 +87,7 @@ namespace DiscoveryLib
             // stores NextID + 1 in the copy. For example, NextID 105 gives preset 105, and 106 is
             // written back as next_id.
             PresetDatabase.LoadPresets(out presets);
+            if (m_LastLoadFailed) return;
 
             // ok - we need to assign a new number to this thing now
             int NewNumber = (presets.NextID)++;
@@ -266,6 +267,7 @@ namespace DiscoveryLib
       public static void LoadPresets(out PresetsSummary presets)
       {
          PresetsSummary descriptor = new PresetsSummary();
+         m_LastLoadFailed = false;
 
          try
          {
@@ -432,6 +434,7 @@ namespace DiscoveryLib
             // Used only when the handler swallows the error. Count 0 keeps callers' loops from
             // touching the one-element array. When the master file does not exist, no fallback is
             // used: Count and NextID stay 0 and Presets stays null.
+            m_LastLoadFailed = true;
             descriptor.NextID = 100;
             descriptor.Count = 0;
 
@@ -610,6 +613,7 @@ namespace DiscoveryLib
 
       //  the master filename where the presets information is saved...
       private const string ConfigurationPresetsFilename = "ConfigurationPresets.xml";
+      private static bool m_LastLoadFailed = false;
 
       #endregion
 
