@@ -71,6 +71,64 @@ namespace Intellispec.Tests
         }
 
         [Fact]
+        public void SensorInterfaceWizardCancelKeepsTheModuleName()
+        {
+            DiscoveryConfiguration.NumberOfLanes = 1;
+            DiscoveryConfiguration.LaneConfiguration[0].NumberOfInspectionModules = 1;
+            var module = DiscoveryConfiguration.LaneConfiguration[0].InspectionModuleConfiguration[0];
+            module.Name = "Crown check";
+            using (var wizard = new FormT4kInterfaceWizard(0, 0, 0))
+            {
+                Field<TextBox>(wizard, "textBoxT4kInterfaceName").Text = "Other";
+                Call(wizard, "OnNext");
+                Call(wizard, "OnCancel", wizard, EventArgs.Empty);
+            }
+            Assert.Equal("Crown check", module.Name);
+        }
+
+        // The preset index as the station has it: a hidden preset for the system's own use.
+        static string WriteIndex(string count)
+        {
+            string folder = ProjectFileLocations.BuildInspectionModulePresetsPath();
+            Directory.CreateDirectory(folder);
+            string index = folder + "\\ConfigurationPresets.xml";
+            File.WriteAllText(index, "<?xml version=\"1.0\" encoding=\"utf-8\"?><preset_record><count>" + count + "</count><next_id>102</next_id>" +
+                "<preset><name>Shown</name><number>100</number></preset>" +
+                "<preset><name>System</name><NoDisplay>true</NoDisplay><number>101</number></preset></preset_record>");
+            return index;
+        }
+
+        [Fact]
+        public void SavingANewPresetKeepsHiddenPresetsHidden()
+        {
+            WriteIndex("2");
+            PresetDatabase.SaveNewPreset(new InspectionModuleDiscoveryConfiguration { Name = "New" });
+
+            var list = new ListBox();
+            PresetDatabase.FillConfigurationPresetListBox(list, new int[10]);
+            Assert.Equal(new[] { "Shown", "New" }, list.Items.Cast<string>());
+            Assert.Equal(new[] { "Shown", "System", "New" }, PresetDatabase.GetExistingPresetNames());
+        }
+
+        [Fact]
+        public void SavingANewPresetLeavesAnIndexThatCannotBeRead()
+        {
+            string index = WriteIndex("two");
+            string text = File.ReadAllText(index);
+            PresetDatabase.SaveNewPreset(new InspectionModuleDiscoveryConfiguration { Name = "New" });
+            Assert.Equal(text, File.ReadAllText(index));
+        }
+
+        [Fact]
+        public void SensorCopyKeepsTheSecondMuxChannel()
+        {
+            var sensor = new SensorDiscoveryConfiguration { ExposureMux2 = 700, ImageFlipMux2 = 1 };
+            var copy = new SensorDiscoveryConfiguration(sensor, sensor.CameraLighting);
+            Assert.Equal(700, copy.ExposureMux2);
+            Assert.Equal(1, copy.ImageFlipMux2);
+        }
+
+        [Fact]
         public void PresetEditorSavesANewPreset()
         {
             int number;

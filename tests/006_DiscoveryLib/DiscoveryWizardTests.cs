@@ -103,6 +103,56 @@ namespace Intellispec.Tests
             }
         }
 
+        // More than eight free devices: each device dialog lists the first eight and opens.
+        [Fact]
+        public void DeviceDialogsOpenWithMoreThanEightDevices()
+        {
+            const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
+            DiscoveredDevices.Clear();
+            foreach (DeviceTypes type in new[] { DeviceTypes.PartTracker, DeviceTypes.T4000, DeviceTypes.SIM })
+                for (int i = 0; i < 9; i++)
+                {
+                    DiscoveredDevices.Devices[DiscoveredDevices.Count].DeviceType = type;
+                    DiscoveredDevices.Devices[DiscoveredDevices.Count].MACAddress.Copy(new byte[] { 0x00, 0x50, 0xC2, (byte)type, 0x00, (byte)i });
+                    DiscoveredDevices.Count++;
+                }
+            try
+            {
+                new FormSelectPartTracker(0).Dispose();
+                new FormSelectT4KSensorInterface(0, 0, 0).Dispose();
+                using (var wizard = new FormSimWizard(0, 0, 0))
+                    wizard.GetType().GetMethod("OnStepSelected", Private).Invoke(wizard, new object[] { 1 });
+                using (var wizard = new FormT4kInterfaceWizard(0, 0, 0))
+                    wizard.GetType().GetMethod("OnNext", Private).Invoke(wizard, null);
+            }
+            finally
+            {
+                DiscoveredDevices.Clear();
+            }
+        }
+
+        // The lone part tracker that the dialog takes leaves the unassigned devices.
+        [Fact]
+        public void SelectPartTrackerTakesTheLoneTrackerFromTheUnassignedDevices()
+        {
+            DiscoveredDevices.Clear();
+            DiscoveredDevices.Devices[0].DeviceType = DeviceTypes.PartTracker;
+            DiscoveredDevices.Devices[0].MACAddress.Copy(new byte[] { 0x00, 0x50, 0xC2, 0x00, 0x00, 0x01 });
+            DiscoveredDevices.Count = 1;
+            try
+            {
+                DiscoveryConfiguration.RebuildUnassignedDevices();
+                Assert.Equal(1, DiscoveryConfiguration.NumberOfUnassignedDevices);
+                new FormSelectPartTracker(0).Dispose();
+                Assert.Equal(0, DiscoveryConfiguration.NumberOfUnassignedDevices);
+            }
+            finally
+            {
+                DiscoveredDevices.Clear();
+                DiscoveryConfiguration.RebuildUnassignedDevices();
+            }
+        }
+
         [Fact]
         public void InspectionModuleWizardNamesItsSensor()
         {

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Net;
+using System.Net.Sockets;
 using DiscoveryLib;
 using GUIElementsLib;
 using Xunit;
@@ -51,6 +52,33 @@ namespace Intellispec.Tests
             }
             // A device outside the station's subnet is a fault: the storm of answers is dumped.
             Assert.NotEmpty(Directory.GetFiles(ProjectFileLocations.DiscoveryLogDirectory.Replace('\\', '/'), "DiscoveryStormLog*.dat"));
+        }
+
+        // The firmware check asks a gateway for its version: a reply too short to hold one gives none.
+        [Fact]
+        public void GatewayVersionOfAShortReplyIsEmpty()
+        {
+            var gateway = new TcpListener(IPAddress.Parse("127.0.0.5"), 3828);
+            gateway.Start();
+            try
+            {
+                gateway.BeginAcceptTcpClient(r =>
+                {
+                    NetworkStream stream = gateway.EndAcceptTcpClient(r).GetStream();
+                    stream.Read(new byte[64], 0, 64);
+                    stream.Write(new byte[] { (byte)'O', (byte)'K' }, 0, 2);
+                }, null);
+                var access = new HardwareAccess();
+                access.Connect(BitConverter.ToUInt32(IPAddress.Parse("127.0.0.5").GetAddressBytes(), 0), HardwareAccess.DeviceAcessType.Gateway);
+                Assert.True(access.Connected);
+                uint version = 0;
+                Assert.Equal("", access.GetVersion(ref version));
+                access.Dispose();
+            }
+            finally
+            {
+                gateway.Stop();
+            }
         }
     }
 }
