@@ -265,6 +265,9 @@ namespace IntellispecResources {
 			// Last resort when even the chosen directory lacks the document.
 			if (!pathContainsRequiredDocument(path)) {
 				var fallbackPath = Path.Combine(basePath, "en-US");
+				if (SeriesVersion.Version >= SeriesVersion.V5_6) {
+					fallbackPath = Path.Combine(fallbackPath, sDocumentKey);
+				}
 				errors.Add(string.Format("Did not find effective document (key = {0}) at location {1}, falling back to {2}.", sDocumentKey, path, fallbackPath));
 				path = fallbackPath;
 			}
