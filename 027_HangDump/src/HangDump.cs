@@ -224,6 +224,8 @@ namespace HangDump
 
             // Need to timeout after N seconds.
             bool bExitedBeforeTimeout = dumper.WaitForExit(60 * 1000 /* 60 secs */);
+            if (bExitedBeforeTimeout)
+                dumper.WaitForExit();
             // After the 60 s timeout the handlers are detached so late output does not change
             // m_processOutput while it is being written.
             if (!bExitedBeforeTimeout)
