@@ -256,7 +256,7 @@ namespace Lane_GUI.Alarms
                 // into each system error alarm from GetSystemErrorAlarms, so that list must not
                 // contain SYSTEM_ERROR itself or the recursion never ends.
                 case MachinePartAlarmType.SYSTEM_ERROR:
-                    foreach (MachinePartAlarmType systemErrorAlarm in AlarmTypeHelpers<MachinePartAlarmType, MachinePartAlarmTypes>.GetSystemErrorAlarms())
+                    foreach (MachinePartAlarmType systemErrorAlarm in AlarmTypeHelpers<MachinePartAlarmType, MachinePartAlarmTypes>.GetSystemErrorAlarms(AlarmsWithIndividualSettingsMode.ADJOINED))
                     {
                         // The filter passed down has already been through GetEffectiveFilter for
                         // SYSTEM_ERROR, and each child call narrows it again for its own alarm

@@ -282,7 +282,7 @@ namespace Lane_GUI.Alarms
                     // The group entry is applied by recursing into each system-error alarm with
                     // the already narrowed filter. This only terminates if the helper's list does
                     // not contain SystemErrorMulti itself.
-                    foreach (SensorAlarmType subAlarm in SensorAlarmTypeHelpers.GetSystemErrorAlarms())
+                    foreach (SensorAlarmType subAlarm in SensorAlarmTypeHelpers.GetSystemErrorAlarms(AlarmsWithIndividualSettingsMode.Exclude))
                     {
                         ApplySettingsToAlarm(subAlarm, applyToItem, acfApplyTo, applyFrom, filter);
                     }
