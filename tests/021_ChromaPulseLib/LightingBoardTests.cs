@@ -126,6 +126,34 @@ namespace Intellispec.Tests
             }
         }
 
+        // A panel array is one square in its zone 0 colour, drawn over the array's black square.
+        [Fact]
+        public void APanelArrayIsDrawnAsOneSquareInItsColour()
+        {
+            CameraLightingModule lighting = Lighting(0);
+            lighting.Arrays[0].LightType = (int)LightTypes.PANEL;
+            var intensities = new LightingIntensities();
+            intensities[0, 0] = 100;
+            using (var box = new PictureBox { Width = 400, Height = 200, Image = new Bitmap(400, 200) })
+            {
+                new LightArrayGraphics(lighting, false).DrawArrayGraphic(box, 0, intensities, false);
+                Assert.Equal(DisplayColors.GetFillColor(100, LightingConstants.LightColorRed).ToArgb(), ((Bitmap)box.Image).GetPixel(200, 100).ToArgb());
+            }
+        }
+
+        // The saved lighting's text may hold more arrays than the default 8 by 16 grid.
+        [Fact]
+        public void AnIntensityTextWithMoreThanEightArraysIsRead()
+        {
+            var grid = new int[9, 16];
+            grid[8, 15] = 42;
+            var text = new System.IO.StringWriter();
+            Misc.Arrays.ArrayIO.FormatMultiLine(text, grid, o_ => o_.ToString());
+            LightingIntensities intensities = LightingIntensities.ParseIntensities(text.ToString(), new Misc.Text.Message.Recorder());
+            Assert.Equal(9, intensities.ArrayCount);
+            Assert.Equal(42, intensities.GetPreciseValue(8, 15));
+        }
+
         [Fact]
         public void TheStepperIsResetMovedHomedAndMeasured()
         {
