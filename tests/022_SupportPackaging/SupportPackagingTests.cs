@@ -192,6 +192,18 @@ namespace Intellispec.Tests
             });
         }
 
+        // The check after packing: a package that cannot be read is not reported as verified.
+        [Fact]
+        public void AnUnreadablePackageIsNotVerified()
+        {
+            string folder = Run.TempFolder();
+            File.WriteAllText(Path.Combine(folder, "a.txt"), "text");
+            string zip = Path.Combine(folder, "package.zip");
+            File.WriteAllText(zip, "not a zip");
+            var files = new[] { new SupportPackaging.FilePackageInfo("a.txt", SupportPackaging.FilePackageInfo.Storage.Compressed) };
+            Assert.False(SupportPackaging.ZipPackager.CheckPackagedFiles(zip, folder, files, new SupportPackaging.FilePackageInfo[0], null));
+        }
+
         [Fact]
         public void AnOptionalSetWithASeparateZipGoesIntoItsOwnZipAndTheExportCopiesBoth()
         {
