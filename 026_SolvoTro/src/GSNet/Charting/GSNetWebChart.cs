@@ -651,6 +651,7 @@ namespace SolvoTro.GSNet.Charting
 						// the exported pixels.
 						theChart.Paint(args, true);
 						args.Dispose();
+						graphics.Dispose();
 						iReturn = true;
 					}
 					else
