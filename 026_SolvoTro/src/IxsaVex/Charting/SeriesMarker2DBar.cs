@@ -128,7 +128,7 @@ namespace SolvoTro.IxsaVex.Charting
 				}
 				else
 				{
-					double ptSource = this.seriesDrawing.GetSeries().GetValue(SolvoTro.IxsaVex.SeriesData.SeriesComponent.X, ptIndex);
+					double ptSource = this.seriesDrawing.GetSeries().GetValue(SolvoTro.IxsaVex.SeriesData.SeriesComponent.X, axisX.GetSortedDataPoint(ptIndex));
 					double ptX = ptSource - axisX.drawingOriginAdjustment;
 					dataPt.X= axisX.TransformPoint(ptX);
 					CreateMarkerLabel(ptSource, this.seriesDrawing, axisX, markerLabelData);
@@ -279,7 +279,7 @@ namespace SolvoTro.IxsaVex.Charting
 				}
 				else
 				{
-					double ptSource = this.seriesDrawing.GetSeries().GetValue(SolvoTro.IxsaVex.SeriesData.SeriesComponent.X, ptIndex);
+					double ptSource = this.seriesDrawing.GetSeries().GetValue(SolvoTro.IxsaVex.SeriesData.SeriesComponent.X, axisX.GetSortedDataPoint(ptIndex));
 					double ptX = ptSource - axisX.drawingOriginAdjustment;
 					dataPt.Y = axisX.TransformPoint(ptX);
 					CreateMarkerLabel(ptSource, this.seriesDrawing, axisX, markerLabelData);
