@@ -1,6 +1,11 @@
+using System;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.IO;
 using System.Windows.Forms;
+using System.Xml;
+using SolvoTro.GSNet.Charting;
+using SolvoTro.GSNet.Widgets;
 using SolvoTro.IxsaVex.Charting;
 using SolvoTro.IxsaVex.SeriesData;
 using Xunit;
@@ -112,6 +117,60 @@ namespace Intellispec.Tests
                 Assert.Null(control.Chart);
                 control.DrawToBitmap(bitmap, new Rectangle(0, 0, 200, 100));
             }
+        }
+
+        [Fact]
+        public void AnnotationListWithoutConsumerReplacesAndRemovesByIndex()
+        {
+            AnnotationCollection list = new AnnotationCollection();
+            list.Add(new Annotation("first"));
+            Annotation second = new Annotation("second");
+            list.SetAnnotationAt(0, second);
+            Assert.Same(second, list.GetAnnotation(0));
+            list.RemoveAnnotation(0);
+            Assert.Empty(list);
+        }
+
+        [Fact]
+        public void SeriesDrawingOutsideAChartGivesItsMarkerLineColour()
+        {
+            SeriesDrawing drawing = new SeriesDrawing();
+            drawing.MarkerLine.Color = Color.Green;
+            Assert.Equal(Color.Green.ToArgb(), drawing.GetMarkersPrimaryColor().ToArgb());
+        }
+
+        [Fact]
+        public void LineMadeWithATransparencyIsThatTransparent()
+        {
+            Line line = new Line(Color.Red, 2f, 50, DashStyle.Dash);
+            Assert.Equal(127, line.Color.A);
+        }
+
+        [Fact]
+        public void WidgetTemplateFlagsWrittenToXmlKeepTheChartFlags()
+        {
+            TemplateWidgetFlags flags = new TemplateWidgetFlags();
+            flags.IgnoreChartType = !flags.IgnoreChartType;
+            flags.IgnoreDevices = !flags.IgnoreDevices;
+            TemplateWidgetFlags copy = new TemplateWidgetFlags();
+            copy.ReadProperties(flags.WriteProperties(new XmlDocument(), "flags"));
+            Assert.Equal(flags.IgnoreChartType, copy.IgnoreChartType);
+            Assert.Equal(flags.IgnoreDevices, copy.IgnoreDevices);
+        }
+
+        [Fact]
+        public void AngularAxisGivesTheAngleUnderThePoint()
+        {
+            // A circle of radius 100 around (100, 100); (150, 50) lies 45 degrees above the right.
+            AxisAngular axis = new AxisAngular();
+            axis.SetWorldExtents(new Rectangle(0, 0, 200, 200));
+            axis.AngularUnits = AngularUnits.Radians;
+            Assert.Equal(Math.PI / 4, axis.TransformToValue(new Point(150, 50)), 3);
+
+            // Starting at the top and turning counter-clockwise, that point is 315 degrees round.
+            axis.AngularUnits = AngularUnits.Degrees;
+            axis.StartPosition = PolarAxisPositionType.Top;
+            Assert.Equal(315, axis.TransformToValue(new Point(150, 50)), 3);
         }
     }
 }
