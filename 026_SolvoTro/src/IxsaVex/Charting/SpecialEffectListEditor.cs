@@ -72,9 +72,10 @@ namespace SolvoTro.IxsaVex.Charting
 
 			if (sel != null)
 			{
-				// The list is emptied and refilled through Add, so every item gets the owner's
-				// change handler again.
-				sel.RemoveRange(0,sel.Count);
+				// The list is emptied through Remove, which takes the owner's change handler off
+				// each item, and refilled through Add, so every item gets the handler once.
+				while (sel.Count > 0)
+					sel.Remove(sel[sel.Count - 1]);
 
 				for (int i=0;i<value.Length;i++)
 				{
