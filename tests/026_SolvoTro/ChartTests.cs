@@ -1,7 +1,9 @@
 using System;
+using System.Data;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using SolvoTro.GSNet.Charting;
@@ -103,6 +105,47 @@ namespace Intellispec.Tests
 
             Assert.Equal(ChartType.Line2D, copy.ChartType);
             Assert.NotEqual("From the template", copy.ChartTitle.Text);
+        }
+
+        [Fact]
+        public void AutoRoundAxisWithATickCountPaintsDataWhoseFirstValueIsMissing()
+        {
+            // A table column that starts with NaN gives the Y axis a NaN range; rounding it to
+            // five ticks must still let the chart be laid out and painted.
+            Thread paint = new Thread(() =>
+            {
+                DataTable table = new DataTable();
+                table.Columns.Add("y", typeof(double));
+                foreach (double y in new double[] { double.NaN, 1, 2 })
+                    table.Rows.Add(y);
+                Chart chart = new Chart();
+                Series series = new Series("gaps");
+                series.BindComponent(SeriesComponent.Y, new DataViewDataProvider(table.DefaultView), "y");
+                chart.AddSeries(series);
+                chart.Grid.AxisY.MajorTickCount = 5;
+                using (Bitmap bitmap = new Bitmap(chart.Size.Width, chart.Size.Height))
+                using (Graphics g = Graphics.FromImage(bitmap))
+                    chart.Paint(new PaintEventArgs(g, new Rectangle(Point.Empty, chart.Size)), false);
+            });
+            paint.IsBackground = true;
+            paint.Start();
+            Assert.True(paint.Join(TimeSpan.FromSeconds(60)), "the chart's paint did not end");
+        }
+
+        [Fact]
+        public void VisibleRightCageWallReadsBackFromATemplateWithoutDefaults()
+        {
+            // The right wall is hidden when a cage is made, so showing it is not a default.
+            Chart chart = new Chart();
+            chart.Grid.Cage.WallRight.IsVisible = true;
+            TemplateFlags flags = Chart.GetAllChartPropertyFlags();
+            flags.IgnoreDefaults = true;
+            MemoryStream stream = new MemoryStream();
+            chart.WriteChartProperties(stream, flags);
+            Chart copy = new Chart();
+            copy.ReadChartProperties(new MemoryStream(stream.ToArray()), flags);
+
+            Assert.True(copy.Grid.Cage.WallRight.IsVisible);
         }
 
         [Fact]
