@@ -195,7 +195,7 @@ namespace SolvoTro.IxsaVex.Charting
 			try
 			{
 				XmlHelper.WriteElementString(doc, node, "fontFamilyName", font.FontFamily.Name);
-				XmlHelper.WriteElementString(doc, node, "size", font.Size.ToString());
+				XmlHelper.WriteElementString(doc, node, "size", font.Size.ToString(CultureInfo.InvariantCulture));
 				XmlHelper.WriteElementString(doc, node, "style", font.Style.ToString());
 				XmlHelper.WriteElementString(doc, node, "unit", font.Unit.ToString());
 			}
@@ -223,7 +223,8 @@ namespace SolvoTro.IxsaVex.Charting
 					float size = (float)10;
 					if(XmlHelper.DoesElementExist(node, "size"))
 					{
-						size = XmlHelper.ReadElementSingle(node, "size");
+						if(!float.TryParse(XmlHelper.ReadElementString(node, "size"), NumberStyles.Float, CultureInfo.InvariantCulture, out size))
+							size = XmlHelper.ReadElementSingle(node, "size");
 					}
 
 					FontStyle style = FontStyle.Regular;
