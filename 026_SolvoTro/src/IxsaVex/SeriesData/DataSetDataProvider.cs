@@ -414,11 +414,12 @@ namespace SolvoTro.IxsaVex.SeriesData
 			// set the start and end
 			int start;
 			int end;
+			if (rows == null)
+				return;
 			// A negative bound on either side scans all rows.
 			if (startDataPoint < 0 || endDataPoint < 0)
 			{
 				start = 0;
-				// Throws NullReferenceException outside the try when the provider has no table.
 				end = rows.Count - 1;
 			}
 			else
