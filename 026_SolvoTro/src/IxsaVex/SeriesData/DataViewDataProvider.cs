@@ -327,10 +327,11 @@ namespace SolvoTro.IxsaVex.SeriesData
 			// set the start and end
 			int start;
 			int end;
+			if (dataView == null)
+				return;
 			if (startDataPoint < 0 || endDataPoint < 0)
 			{
 				start = 0;
-				// Throws NullReferenceException outside the try when no view is set.
 				end = dataView.Count - 1;
 			}
 			else
