@@ -232,7 +232,8 @@ namespace SolvoTro.IxsaVex.Widgets {
 		protected override object SetItems(object editValue,
 			object[] value) {			
 			NeedleList list = (NeedleList)editValue;
-			list.RemoveRange(0,list.Count);
+			for (int i=list.Count-1; i >= 0; i--)
+				list.RemoveNeedle(i);
 			for (int i=0; i < value.Length; i++) {
 				LinearNeedle needle;
 				needle = (LinearNeedle)value[i];
