@@ -2,14 +2,17 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Globalization;
 using System.IO;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml;
 using SolvoTro.GSNet.Charting;
 using SolvoTro.GSNet.Widgets;
 using SolvoTro.IxsaVex.Charting;
 using SolvoTro.IxsaVex.SeriesData;
+using SolvoTro.IxsaVex.Widgets;
 using Xunit;
 
 namespace Intellispec.Tests
@@ -146,6 +149,81 @@ namespace Intellispec.Tests
             copy.ReadChartProperties(new MemoryStream(stream.ToArray()), flags);
 
             Assert.True(copy.Grid.Cage.WallRight.IsVisible);
+        }
+
+        [Fact]
+        public void TitleFontSizeWrittenUnderACommaCultureReadsBackUnderAnother()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                Chart chart = new Chart();
+                chart.ChartTitle.TextFormat.Font = new Font("Arial", 8.5f);
+                MemoryStream stream = new MemoryStream();
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                chart.WriteAllChartProperties(stream);
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+                Chart copy = new Chart();
+                copy.ReadAllChartProperties(new MemoryStream(stream.ToArray()));
+                Assert.Equal(8.5f, copy.ChartTitle.TextFormat.FontEmSize);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
+        public void MeterZoneBoundsReadBackUnderTheWritingCultureAndAnother()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                MeterZone zone = new MeterZone();
+                zone.ValueStart = 12.5;
+                zone.ValueEnd = 40.25;
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                XmlElement node = zone.WriteProperties(new XmlDocument(), new TemplateFlags(), "meterZone");
+                MeterZone sameCulture = new MeterZone();
+                sameCulture.ReadProperties(node, new TemplateFlags());
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+                MeterZone otherCulture = new MeterZone();
+                otherCulture.ReadProperties(node, new TemplateFlags());
+
+                Assert.Equal(12.5, sameCulture.ValueStart);
+                Assert.Equal(40.25, sameCulture.ValueEnd);
+                Assert.Equal(12.5, otherCulture.ValueStart);
+                Assert.Equal(40.25, otherCulture.ValueEnd);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
+        public void TemplateKeepsTheSeriesDrawings()
+        {
+            Chart chart = TwoSeriesChart();
+            MemoryStream stream = new MemoryStream();
+            chart.WriteTemplate(stream, Chart.GetAllChartPropertyFlags());
+            Chart copy = new Chart();
+            copy.ReadTemplate(new MemoryStream(stream.ToArray()), Chart.GetAllChartPropertyFlags());
+            Assert.Equal(2, copy.SeriesDrawingList.Count);
+            Assert.Equal(Color.Blue.ToArgb(), copy.SeriesDrawingList.GetSeriesDrawing(1).MarkerLine.Color.ToArgb());
+        }
+
+        [Fact]
+        public void FontSizingForTextStartingWithALineBreakReturns()
+        {
+            Chart chart = new Chart();
+            using (Bitmap bitmap = new Bitmap(200, 100))
+            using (Graphics g = Graphics.FromImage(bitmap))
+            using (Font font = new Font("Arial", 10))
+            {
+                Task<float> sizing = Task.Run(() => chart.ChartTitle.GenerateFontSizeForRect(g, new Rectangle(0, 0, 200, 100), font, System.Environment.NewLine + "Rejects"));
+                Assert.True(sizing.Wait(20000), "font sizing did not return");
+            }
         }
 
         [Fact]
