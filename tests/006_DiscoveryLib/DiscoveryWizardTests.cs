@@ -323,19 +323,6 @@ namespace Intellispec.Tests
             Assert.Equal("Scale", NameAndSave(new FormBrinoRelControllerWizard(0, 0, 0), "textBoxBrinoRelControllerName", "Scale").InspectionModuleConfiguration[0].SensorConfiguration[0].Name);
         }
 
-        // The station has this many devices of one type (their addresses end in 1, 2, 3…).
-        static void Discover(DeviceTypes type, int count)
-        {
-            DiscoveredDevices.Clear();
-            for (int i = 0; i < count; i++)
-            {
-                DiscoveredDevices.Devices[i].DeviceType = type;
-                DiscoveredDevices.Devices[i].MACAddress.Copy(new byte[] { 0x00, 0x50, 0xC2, 0x00, 0x01, (byte)(i + 1) });
-                DiscoveredDevices.Devices[i].Name = Selmerix.Localization.Msg.F("@Device");
-            }
-            DiscoveredDevices.Count = count;
-        }
-
         // Nine part trackers: the wizard's part tracker step shows its eight buttons (and opens).
         [Fact]
         public void LaneWizardOpensItsPartTrackerStepWithNineTrackers()
