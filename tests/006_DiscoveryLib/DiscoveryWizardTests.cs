@@ -109,7 +109,7 @@ namespace Intellispec.Tests
         {
             const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
             DiscoveredDevices.Clear();
-            foreach (DeviceTypes type in new[] { DeviceTypes.PartTracker, DeviceTypes.T4000, DeviceTypes.SIM })
+            foreach (DeviceTypes type in new[] { DeviceTypes.PartTracker, DeviceTypes.T4000, DeviceTypes.SIM, DeviceTypes.MonochromeCamera, DeviceTypes.BrinoRelController })
                 for (int i = 0; i < 9; i++)
                 {
                     DiscoveredDevices.Devices[DiscoveredDevices.Count].DeviceType = type;
@@ -124,6 +124,14 @@ namespace Intellispec.Tests
                     wizard.GetType().GetMethod("OnStepSelected", Private).Invoke(wizard, new object[] { 1 });
                 using (var wizard = new FormT4kInterfaceWizard(0, 0, 0))
                     wizard.GetType().GetMethod("OnNext", Private).Invoke(wizard, null);
+                using (var wizard = new FormLaneWizard(0))
+                    wizard.GetType().GetMethod("OnNext", Private).Invoke(wizard, null);
+                new FormSelectCamera(0, 0, 0).Dispose();
+                new FormSelectBrinoRelController(0, 0, 0).Dispose();
+                using (var wizard = new FormCameraWizard(0, 0, 0))
+                    OpenStep(wizard, "SelectCameraDeviceStep");
+                using (var wizard = new FormBrinoRelControllerWizard(0, 0, 0))
+                    OpenStep(wizard, "SelectBrinoRelControllerDeviceStep");
             }
             finally
             {
@@ -196,38 +204,6 @@ namespace Intellispec.Tests
         static SensorDiscoveryConfiguration Sensor0
         {
             get { return DiscoveryConfiguration.LaneConfiguration[0].InspectionModuleConfiguration[0].SensorConfiguration[0]; }
-        }
-
-        // Nine free cameras: the device step shows eight of them.
-        [Fact]
-        public void CameraWizardOpensItsDeviceStepWithNineCameras()
-        {
-            Discover(DeviceTypes.MonochromeCamera, 9);
-            try
-            {
-                using (var wizard = new FormCameraWizard(0, 0, 0))
-                    OpenStep(wizard, "SelectCameraDeviceStep");
-            }
-            finally
-            {
-                DiscoveredDevices.Clear();
-            }
-        }
-
-        // Nine free mass controllers: the device step shows eight of them.
-        [Fact]
-        public void BrinoRelWizardOpensItsDeviceStepWithNineControllers()
-        {
-            Discover(DeviceTypes.BrinoRelController, 9);
-            try
-            {
-                using (var wizard = new FormBrinoRelControllerWizard(0, 0, 0))
-                    OpenStep(wizard, "SelectBrinoRelControllerDeviceStep");
-            }
-            finally
-            {
-                DiscoveredDevices.Clear();
-            }
         }
 
         // Two focus devices: the one the operator presses is the camera's.
@@ -323,22 +299,6 @@ namespace Intellispec.Tests
             Assert.Equal("Scale", NameAndSave(new FormBrinoRelControllerWizard(0, 0, 0), "textBoxBrinoRelControllerName", "Scale").InspectionModuleConfiguration[0].SensorConfiguration[0].Name);
         }
 
-        // Nine part trackers: the wizard's part tracker step shows its eight buttons (and opens).
-        [Fact]
-        public void LaneWizardOpensItsPartTrackerStepWithNineTrackers()
-        {
-            Discover(DeviceTypes.PartTracker, 9);
-            try
-            {
-                using (var wizard = new FormLaneWizard(0))
-                    wizard.GetType().GetMethod("OnNext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(wizard, null);
-            }
-            finally
-            {
-                DiscoveredDevices.Clear();
-            }
-        }
-
         // A servo profile picked in the wizard and then cancelled leaves the lane's profile as it was.
         [Fact]
         public void LaneWizardCancelKeepsTheServoProfile()
@@ -352,35 +312,6 @@ namespace Intellispec.Tests
                 wizard.GetType().GetMethod("OnCancel", Private).Invoke(wizard, new object[] { wizard, EventArgs.Empty });
             }
             Assert.Equal(before, DiscoveryConfiguration.LaneConfiguration[0].ServoProfile);
-        }
-
-        // Nine free cameras, nine free mass controllers: the dialogs open with their eight buttons.
-        [Fact]
-        public void SelectCameraOpensWithNineCameras()
-        {
-            Discover(DeviceTypes.MonochromeCamera, 9);
-            try
-            {
-                new FormSelectCamera(0, 0, 0).Dispose();
-            }
-            finally
-            {
-                DiscoveredDevices.Clear();
-            }
-        }
-
-        [Fact]
-        public void SelectMassSensorOpensWithNineControllers()
-        {
-            Discover(DeviceTypes.BrinoRelController, 9);
-            try
-            {
-                new FormSelectBrinoRelController(0, 0, 0).Dispose();
-            }
-            finally
-            {
-                DiscoveredDevices.Clear();
-            }
         }
 
         // The station's one camera is taken at once; Cancel then puts the sensor's settings back.
