@@ -67,8 +67,9 @@ namespace SolvoTro.IxsaVex.Widgets {
 		protected override object SetItems(object editValue, object[] value) {
 			MeterZoneList collection = (MeterZoneList)editValue;
 
-			// Remove all elements
-			collection.RemoveRange(0, collection.Count);
+			// Remove all elements, through Remove, which unhooks each zone from the meter
+			while (collection.Count > 0)
+				collection.Remove(collection[collection.Count - 1]);
 
 			//	Now iterate through the incoming array of items, 
 			//	and adding them to the collection one at a time
