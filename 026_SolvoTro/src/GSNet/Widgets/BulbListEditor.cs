@@ -49,7 +49,8 @@ namespace SolvoTro.GSNet.Widgets
 		protected override object SetItems(object editValue, object[] value)
 		{
 			BulbList pointVals = (BulbList)editValue;
-			pointVals.RemoveRange(0, pointVals.Count);
+			while (pointVals.Count > 0)
+				pointVals.Remove(pointVals[pointVals.Count - 1]);
 			for (int i =0; i < value.Length; i++)
 			{
 				Bulb bulb = (Bulb)value[i];
