@@ -380,9 +380,9 @@ namespace SolvoTro.GSNet.Widgets
          DeviceList list = (DeviceList)editValue;
          if(list != null)
          {
-            // RemoveRange goes straight to ArrayList, so removed devices keep their handler to the
-            // widget.
-            list.RemoveRange (0, list.Count); //delete all items
+            // Remove takes each removed device's handler to the widget off.
+            while(list.Count > 0)
+               list.Remove(list[list.Count - 1]); //delete all items
             for(int i = 0; i < value.Length; i++)
             {
                if(typeof(Gauge) == value[i].GetType())
