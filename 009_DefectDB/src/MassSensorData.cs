@@ -57,6 +57,7 @@ namespace DefectDB
 				}
 
 				g.DrawImage(bmp, new Rectangle(0, 0, W, H));
+				bmp.Dispose();
 			}
 		}
 
