@@ -65,5 +65,28 @@ namespace Intellispec.Tests
                 }
             }
         }
+
+        // A crash dump of a lane that was not alive is recorded with its time.
+        [Fact]
+        public void ACrashDumpOfALaneNotAliveGetsItsTime()
+        {
+            var crashDump = new EventWaitHandle(false, EventResetMode.ManualReset, "RTCrashDumpInProgressEvent1");
+            using (var program = new ProgramInDomain("CrashNotificationDialog.exe", "/LaneCount:1"))
+            {
+                try
+                {
+                    Func<string, string> label = field => program.Probe.Field("CrashNotificationDialog.FormCrashNotification", field, 0);
+                    program.WaitFor(() => label("m_statusLabels"), "Not Alive - No Crash Dump");
+
+                    crashDump.Set();
+                    program.WaitFor(() => label("m_statusLabels"), "Exited");
+                    Assert.NotEqual("Never", label("m_timeLabels"));
+                }
+                finally
+                {
+                    crashDump.Reset();
+                }
+            }
+        }
     }
 }
