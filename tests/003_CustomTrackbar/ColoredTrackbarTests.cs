@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
@@ -30,9 +31,9 @@ namespace Intellispec.Tests
 
         // The settings come from the limit the trackbar edits, pin by pin, as the floating
         // trackbar builds them.
-        static ColoredTrackbarBox NewTrackbar(List<TrackBarPin> changed)
+        static ColoredTrackbarBox NewTrackbar(List<TrackBarPin> changed, IHasTrackbarSupport limit = null)
         {
-            IHasTrackbarSupport limit = new LimitsLib.Constraints2.Interval3(
+            limit = limit ?? new LimitsLib.Constraints2.Interval3(
                 new LimitsLib.Constraints2.Scalar(typeof(decimal), 20m), new LimitsLib.Constraints2.Scalar(typeof(decimal), 80m));
             var settings = new TrackbarSettings();
             List<TrackBarPin> pins = TrackbarHelper.ToSequence(limit._DisplayedPins);
@@ -94,6 +95,21 @@ namespace Intellispec.Tests
                 bar.Drag(upper, 0);
                 Assert.Equal(20m, bar.GetValue(TrackBarPin.PinUpper));
                 Assert.Equal(20m, bar.GetValue(TrackBarPin.PinLower));
+            }
+        }
+
+        // A single value's one pin (the centre pin) pressed and let go where it was pressed stays
+        // where it was.
+        [Fact]
+        public void Trackbar_PressedCentrePinStaysWhereItWas()
+        {
+            var changed = new List<TrackBarPin>();
+            using (var bar = NewTrackbar(changed, new LimitsLib.Constraints2.Scalar(typeof(decimal), 40m)))
+            {
+                bar.Paint();
+                int centre = (int)bar.GetPosition(TrackBarPin.PinCenter) + 5;
+                bar.Drag(centre, centre);
+                Assert.InRange(Convert.ToDouble(bar.GetValue(TrackBarPin.PinCenter)), 39.5, 40.5);
             }
         }
     }
