@@ -368,6 +368,51 @@ namespace Intellispec.Tests
             }
         }
 
+        // Each row of an export has a field under each caption of its title line.
+        [Fact]
+        public void ExportedRowsHaveAFieldUnderEachCaption()
+        {
+            MakeDatabase();
+            using (var form = Open())
+            {
+                Click(form, "Event_btnSearch_Click");
+                WithDialog<PMessageBoxDlg>(() => Click(form, "Event_btnExport_Click"), box => { });
+                string file = Directory.GetFiles(ProjectFileLocations.BuildDataExportPath(), "DefectDB-*.txt").Single();
+                string[] lines = File.ReadAllLines(file).Where(l => l != "" && !l.StartsWith("#")).ToArray();
+                Assert.True(lines.Length > 1);
+                Assert.All(lines, l => Assert.Equal(lines[0].Split('\t').Length, l.Split('\t').Length));
+            }
+        }
+
+        // A machine part filter of two parts finds the defects of either part.
+        [Fact]
+        public void SearchByTwoMachinePartsFindsTheDefectsOfEither()
+        {
+            MakeDatabase();
+            var mp = new MachinePartFilter();
+            mp.IndividualNameIDs.AddRange(new[] { 2, 5 });
+            var filter = new SearchFilter
+            {
+                InspectionFilter = new InspectionInfo { ID = -2 }, SensorFilter = new SensorInfo { ID = -2 },
+                PartProgramFilter = new PartProgramInfo { ID = -2 }, InspectionTypeFilter = InspectionTypeInfo.AllFilter,
+                MPFilter = new[] { mp },
+            };
+            using (var con = new SQLiteConnection("Data Source=" + Path.Combine(m_root, "Selmerix", "Lane 1", "DefectDB.db")))
+            {
+                con.Open();
+                Exec(con, "UPDATE FailedInspection SET MPCount = 1, MP1 = _rowid_ WHERE _rowid_ <= " + Rows.Length);
+                using (var cmd = con.CreateCommand())
+                {
+                    cmd.CommandText = "SELECT _rowid_ FROM FailedInspection WHERE " + string.Join(" AND ", DefectDBSearch.ConstructSearchConditions(null, filter))
+                        + " ORDER BY _rowid_";
+                    var found = new List<long>();
+                    using (var rd = cmd.ExecuteReader())
+                        while (rd.Read()) found.Add(rd.GetInt64(0));
+                    Assert.Equal(new long[] { 2, 5 }, found);
+                }
+            }
+        }
+
         [Fact]
         public void WithoutTheLanesDatabaseTheViewerSaysSoAndDoesNotStart()
         {
