@@ -62,5 +62,31 @@ namespace Intellispec.Tests
             trackbar.GetDirectEntryRange(Misc.GUI.TrackBarPin.Left, out min, out max);
             Assert.Equal(new[] { 0m, 100m }, new[] { min, max });
         }
+
+        // A value without a projector may be typed anywhere within its constraint limits.
+        [Fact]
+        public void Scalar_WithoutProjectorTypedValueIsBoundedByItsConstraintLimits()
+        {
+            Misc.GUI.IHasTrackbarSupport trackbar = new Scalar(typeof(int), 5m);
+            decimal min, max;
+
+            trackbar.GetDirectEntryRange(Misc.GUI.TrackBarPin.PinCenter, out min, out max);
+            Assert.Equal(new[] { trackbar.GetTrackbarConstraintMin(), trackbar.GetTrackbarConstraintMax() }, new[] { min, max });
+        }
+
+        // The undo text of an interval with priority brings its values back.
+        [Fact]
+        public void PriorityInterval_UndoTextRestoresItsValues()
+        {
+            var interval = new PriorityInterval(MinOrMax.Min, new Scalar(typeof(decimal), 20m), new Scalar(typeof(decimal), 80m),
+                new IntervalProjector(typeof(decimal), 0m, 100m, false));
+            Misc.Undo.IValueRestorable undo = interval;
+            string saved = undo.WriteValue();
+
+            interval._Min._Value = 30m;
+            interval._Max._Value = 60m;
+            Assert.True(undo.TryParseValue(saved));
+            Assert.Equal(new[] { 20m, 80m }, new[] { interval._Min._Value, interval._Max._Value });
+        }
     }
 }
