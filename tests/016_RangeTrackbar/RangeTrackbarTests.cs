@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 using Misc.GUI;
 using RangeTrackbar;
@@ -91,6 +92,24 @@ namespace Intellispec.Tests
                 Assert.Equal(2.0, row.Range.Low);
                 Assert.Equal(8.0, row.Range.High);
                 Assert.Equal(0, row.Changes);
+            }
+        }
+
+        // A row that turns read-only shows its values only: its trackbar goes, and the control
+        // still paints.
+        [Fact]
+        public void RangeTrackbar_ReadOnlyRowDropsItsTrackbarAndPaints()
+        {
+            using (var row = new RangeRow())
+            {
+                PropertyEnumerator owner = row.Control.OwnerPropertyEnumerator;
+                owner.Property.Value.ReadOnly = true;
+                row.Control.OwnerPropertyEnumerator = owner;
+
+                Assert.Null(row.Control.TrackBar);
+                Assert.Empty(row.Control.Controls.OfType<RangeTrackBar>());
+                using (var bmp = new System.Drawing.Bitmap(row.Control.Width, row.Control.Height))
+                    row.Control.DrawToBitmap(bmp, row.Control.ClientRectangle);
             }
         }
     }
