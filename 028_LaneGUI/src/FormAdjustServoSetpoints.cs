@@ -594,7 +594,7 @@ namespace Lane_GUI
 
       // Status lines 3 and 4 are narrowed to leave room for the OK, Cancel and Undo strip at the
       // bottom right.
-      int rx = Padding.Right
+      int rx = x - Padding.Right
         - ucControlButtons.Margin.Right - ucControlButtons.Width - ucControlButtons.Margin.Left
         - lblServoStatus3 .Margin.Right;
       w = rx - lblServoStatus3.Left;
@@ -702,8 +702,8 @@ namespace Lane_GUI
       m_text.Add(@"@Find Range cancelled."                    , Str.Find_Range_cancelled_.Servo);
       m_text.Add(@"@Lower Bottle"                             , Str.Lower_Bottle.Command);
       m_text.Add(@"@Monochrome"                               , Str.Monochrome.Dflt);
-      m_text.Add(@"@Move Down"                                , Str.Move_Up.Motorized);
-      m_text.Add(@"@Move Up"                                  , Str.Move_Down.Motorized);
+      m_text.Add(@"@Move Down"                                , Str.Move_Down.Motorized);
+      m_text.Add(@"@Move Up"                                  , Str.Move_Up.Motorized);
       m_text.Add(@"@Narrow Limit Reached"                     , Str.Narrow_Limit_Reached.Rails);
       m_text.Add(@"@Narrower"                                 , Str.Narrower.RailsCommand);
       m_text.Add(@"@Position out of tolerance!"               , Str.Position_out_of_tolerance_.Servo);
@@ -988,7 +988,7 @@ namespace Lane_GUI
 		  for(int i = 0 ; i < m_NumberOfServos ; ++i)
 		  {
         Setpoint setpoint = m_Setpoints[i];
-        if ( setpoint.Value != m_NewSetpointValues[i] || ! setpoint.IsValid )
+        if ( setpoint != null && ( setpoint.Value != m_NewSetpointValues[i] || ! setpoint.IsValid ) )
         {
           return true;
         }
@@ -1697,7 +1697,12 @@ namespace Lane_GUI
           }
 
           // Assign display.
+				  Image oldImage = picPart.Image;
 				  picPart.Image = dstPart;
+				  if ( oldImage != null )
+				  {
+				    BeginInvoke( new Action( oldImage.Dispose ) );
+				  }
 
 
         }
@@ -1710,6 +1715,8 @@ namespace Lane_GUI
 			{
         Log.writeException(e);
 			}
+
+			srcPart.Dispose();
 
 			// This path is reached even when the drawing threw an exception, so a single failed
 			// frame does not block later updates.
@@ -2162,7 +2169,7 @@ namespace Lane_GUI
 		  for(int i = 0 ; i < m_NumberOfServos ; ++i)
 		  {
         Setpoint setpoint = m_Setpoints[i];
-        if ( setpoint.Value != m_NewSetpointValues[i] || ! m_Setpoints[i].IsValid )
+        if ( setpoint != null && ( setpoint.Value != m_NewSetpointValues[i] || ! m_Setpoints[i].IsValid ) )
         {
           m_Setpoints[i].Value    = m_NewSetpointValues[i];
           m_Setpoints[i].IsValid  = true;
@@ -2285,7 +2292,7 @@ namespace Lane_GUI
 						m_ServoDevice.Custom1   = servoConfig.Custom1;
 						m_ServoDevice.Custom2   = servoConfig.Custom2;
 
-						if ( m_ServoDevice.UpdateStatus() )
+						if ( m_Setpoints[i] != null && m_ServoDevice.UpdateStatus() )
 						{
                             string setpoint = m_Setpoints[i].Value;
 
