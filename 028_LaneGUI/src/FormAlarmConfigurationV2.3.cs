@@ -162,6 +162,8 @@ namespace Lane_GUI
                 return;
             }
 
+            m_suspendOnUIInputChanged.Suspend();
+
             // Change indication is held off while the dialog is written back, so it runs only
             // once, after the End call below.
             m_suspendUpdateIndicateChanges.Suspend();
@@ -271,7 +273,7 @@ namespace Lane_GUI
                     if (iLane != GlobalSettings.LaneID)
                     {
                         config.SaveEditFile(iLane);
-                        SystemRemoteProxy.NotifyMergeAlarmSettingsEditFile(i, AlarmSourceTypeHelpers.ConvertFrom(SourceType));
+                        SystemRemoteProxy.NotifyMergeAlarmSettingsEditFile(GlobalSettings.LaneID - 1, AlarmSourceTypeHelpers.ConvertFrom(SourceType));
 
                         continue;
                     }
