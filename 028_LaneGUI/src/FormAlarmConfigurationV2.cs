@@ -413,7 +413,7 @@ namespace Lane_GUI
 									, alarmSource
 									, alarmConfig
 									, settingsForOriginalIndex
-									, dialogFilter);
+									, detailFilter);
 							}
 						}
 					}
