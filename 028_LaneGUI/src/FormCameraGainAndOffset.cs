@@ -1105,7 +1105,7 @@ namespace Lane_GUI
                 {
                     if (btnRunStop._IsPressed)
                     {
-                        btnWhiteBalance.Enabled = true;
+                        btnWhiteBalance.Enabled = LaneConfiguration.Instance().SensorConfiguration[m_SensorIndex].SensorType == SensorTypes.Color && _dualSnapType != DualSnapTypes.ZoomCamera;
                         StartRunImmediate();
                     }
                     else
@@ -1118,7 +1118,7 @@ namespace Lane_GUI
                 {
                     if (btnRunStop._IsPressed)
                     {
-                        btnWhiteBalance.Enabled = true;
+                        btnWhiteBalance.Enabled = LaneConfiguration.Instance().SensorConfiguration[m_SensorIndex].SensorType == SensorTypes.Color && _dualSnapType != DualSnapTypes.ZoomCamera;
                         StartRunTriggered();
                     }
                     else
