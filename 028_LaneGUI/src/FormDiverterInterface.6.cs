@@ -198,7 +198,7 @@ namespace Lane_GUI
                                 break;
                             case ItemHandles.PulsesPerShift:
                                 // UInt32
-                                PulsesPerShift              = (int) ItemValue;
+                                PulsesPerShift              = Convert.ToInt32(ItemValue);
                                 txtPulsesPerShift.Value     = PulsesPerShift;
                                 txtPulsesPerShift.Visible = true;
                                 break;
