@@ -58,9 +58,9 @@ namespace Lane_GUI
             int w_maxControls = Padding.Left + tabControl1.Margin.Left + max_tabControl1_Width + tabControl1.Margin.Right + Padding.Right;
             if (w_maxControls > max_width)
                 max_width = w_maxControls;
-            // The form takes the tab-based width, not max_width. So when the top controls need
-            // more room than the tabs, they can end up wider than the form.
-            Width = w_maxControls;
+            // The form takes max_width, so it fits whichever of the top controls and the tabs
+            // needs more room.
+            Width = max_width;
 
             tabControl1.Width = max_tabControl1_Width;
             
