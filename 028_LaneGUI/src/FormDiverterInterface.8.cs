@@ -382,7 +382,8 @@ namespace Lane_GUI
 				// After all segments are extended, the photocell is expected to be active; if it
 				// is not, this is recorded as an error, and cycling stops once the segments have
 				// retracted.
-				PhotocellActive = (bool)ReadOPCItem(lblPhotocell.Tag as OPCItem);
+				object photocellValue = ReadOPCItem(lblPhotocell.Tag as OPCItem);
+				PhotocellActive = (photocellValue != null) && (bool)photocellValue;
 				if (PhotocellActive == false)
 				{
 					ErrorCyclingSegments = true;
@@ -506,7 +507,7 @@ namespace Lane_GUI
             PMessageBoxNonModal popFrm = new PMessageBoxNonModal();
             try
             {
-                // This early return still runs the code after the try/catch, so the popup is
+                // This early return still runs the finally block, so the popup is
                 // closed and UpdatingThePLC is cleared.
                 if ((IsConnected == false) || (InDataChange == true))
                 {
@@ -561,9 +562,12 @@ namespace Lane_GUI
                 TraceLine_Forced("Exception in Diverter updateProduct(): {0}", e.Message);
                 TraceLine_Forced("**** StackTrace: {0}", e.StackTrace);
             }
-            Enabled = true; // To supress key overruns.
-            UpdatingThePLC = false;
-            popFrm.Close();
+            finally
+            {
+                Enabled = true; // To supress key overruns.
+                UpdatingThePLC = false;
+                popFrm.Close();
+            }
         }
 
 
