@@ -623,7 +623,7 @@ namespace Lane_GUI
 				// numbers showing at once
 				if (m_isNumericEntryEnabled)
 				{
-					for (int i = 0; i < 8; i++)
+					for (int i = 0; i < 16; i++)
 						m_cpVSlidersZone[i]._ShowSelected = (i == tag._ZoneIndex);
 					sliderArrayOverall._Selected = false;
 				}
@@ -784,7 +784,9 @@ namespace Lane_GUI
 
 		void ChangeArray(bool relayout)
 		{
-			// Grouping is per array, so it is cleared whenever the array changes, before values
+			UpdateZoneSlidersValues();
+
+			// Grouping is per array, so it is cleared whenever the array changes, after values
 			// are loaded for the new array.
 			for (int i = 0; i < 16; i++)
 			{
@@ -794,8 +796,6 @@ namespace Lane_GUI
 
 			rbMultiplier1X.Checked = !(m_currentArray.TimeBase == 2);
 			rbMultiplier2X.Checked = (m_currentArray.TimeBase == 2);
-
-			UpdateZoneSlidersValues();
 
 			if (relayout)
 				SetupZoneSliders();
@@ -1023,10 +1023,10 @@ namespace Lane_GUI
 					if (changed)
 					{
 						SuspendFeedbackFromOverall();
-						if (m_mode == Mode.Overall)
-							UpdateArrayOverall();
-						else
+						if (panelCamera.Visible)
 							UpdateOverall();
+						else
+							UpdateArrayOverall();
 						ResumeFeedbackFromOverall();
 					}
 				}
