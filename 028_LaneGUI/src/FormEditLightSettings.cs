@@ -304,7 +304,7 @@ namespace Lane_GUI
                     m_cpVSlidersColor[nIndex]._Index = nIndex + 1; // 1-based index
                     m_cpVSlidersColor[nIndex]._Color = DisplayColors.Background(nIndex);
                     
-                    m_cpVSlidersZone[nIndex].Visible = bExists;
+                    m_cpVSlidersColor[nIndex].Visible = bExists;
                 }
 
                 {
