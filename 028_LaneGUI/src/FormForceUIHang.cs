@@ -329,25 +329,29 @@ namespace Lane_GUI
 			int delayPerUpdate = _DelayPerUpdate_ms;
 			int restoreAfter = _RestoreNormalOperationAfter_ms;
 
-			using (RegistryKey key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(sKeySettings))
+			try
 			{
-				if (key != null)
+				using (RegistryKey key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(sKeySettings))
 				{
-					try
+					if (key != null)
 					{
-						// Values are written separately so that a failed write of one still lets
-						// the other be stored. They are stored as milliseconds to match
-						// LoadSettings.
-						key.SetValue("DelayPerUpdate", delayPerUpdate, RegistryValueKind.DWord);
+						try
+						{
+							// Values are written separately so that a failed write of one still lets
+							// the other be stored. They are stored as milliseconds to match
+							// LoadSettings.
+							key.SetValue("DelayPerUpdate", delayPerUpdate, RegistryValueKind.DWord);
+						}
+						catch (Exception) { }
+						try
+						{
+							key.SetValue("RestoreAfter", restoreAfter, RegistryValueKind.DWord);
+						}
+						catch (Exception) { }
 					}
-					catch (Exception) { }
-					try
-					{
-						key.SetValue("RestoreAfter", restoreAfter, RegistryValueKind.DWord);
-					}
-					catch (Exception) { }
 				}
 			}
+			catch (Exception) { }
 		}
 
 
