@@ -1022,10 +1022,8 @@ namespace Lane_GUI
 
             sensorInfo sensor = (sensorInfo)cmbSensor.SelectedItem;
             TraceLine("Sensor '{0}' selected; sensorIndex = {1}", sensor._displayName, sensor._sensorIndex);
-            // Stores the combo index, not sensor._sensorIndex. The arrays are indexed by combo
-            // position, which matches the sensor index only while every sensor before it is a
-            // camera.
-            m_prevSelectedSensor = cmbSensor.SelectedIndex;
+            // Stores the sensor index, which is how the per-sensor arrays are indexed.
+            m_prevSelectedSensor = sensor._sensorIndex;
 
             SetGUIFromSensorInfo();
 
@@ -1072,7 +1070,7 @@ namespace Lane_GUI
 
         private SensorConfiguration GetSensorConfiguration()
         {
-            return GetSensorConfiguration(cmbSensor.SelectedIndex);
+            return GetSensorConfiguration(cmbSensor.SelectedItem != null ? ((sensorInfo)cmbSensor.SelectedItem)._sensorIndex : -1);
         }
 
         /// <summary>
@@ -1147,7 +1145,7 @@ namespace Lane_GUI
 
         private void ReadSensorInfoFromGUI()
         {
-            ReadSensorInfoFromGUI(cmbSensor.SelectedIndex);
+            ReadSensorInfoFromGUI(cmbSensor.SelectedItem != null ? ((sensorInfo)cmbSensor.SelectedItem)._sensorIndex : -1);
         }
 
         /// <summary>
@@ -1180,7 +1178,7 @@ namespace Lane_GUI
         /// </summary>
         private void SetGUIFromSensorInfo()
         {
-            int ndxSensor = cmbSensor.SelectedIndex;
+            int ndxSensor = cmbSensor.SelectedItem != null ? ((sensorInfo)cmbSensor.SelectedItem)._sensorIndex : -1;
             if (ndxSensor < 0) return;
 
             DisplayImageTransform displayImageTransform = m_displayImageTransformBySensor[ndxSensor];
@@ -1331,7 +1329,7 @@ namespace Lane_GUI
                         // The list holds only items that are not Inactive, and the two optional
                         // states are handled above, so this branch is reached for items whose
                         // orientation is always active.
-                        lblInfo.Text = "ERROR";
+                        visible = false;
                     }
                 }
             }
