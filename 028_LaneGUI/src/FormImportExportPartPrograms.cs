@@ -80,7 +80,7 @@ namespace Lane_GUI
         private string GetPartProgramDisplayName(string sFullPath) 
         {
             ExtendedPartProgramFileInfo info = PartProgramFileHelper.ExtractInfo(m_sb, sFullPath);
-            return info.ToString();
+            return info != null ? info.ToString() : System.IO.Path.GetFileName(sFullPath);
         }
 
         private void InitializeForm()
