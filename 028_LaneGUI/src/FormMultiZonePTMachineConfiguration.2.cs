@@ -791,9 +791,8 @@ namespace Lane_GUI
 
                 int[] correlationCounts = new int[cfg.NumberOfMachineParts];
                 string[] partNames = new string[cfg.NumberOfMachineParts];
-                // The arrays are sized from the configured machine part count but filled up to the
-                // global machine part count.
-                for (MPNormalIndex npIndex = MPNormalIndex.FirstIndex; (int)npIndex < MPIndex.MPCount; npIndex++)
+                // The arrays are sized and filled up to the configured machine part count.
+                for (MPNormalIndex npIndex = MPNormalIndex.FirstIndex; (int)npIndex < correlationCounts.Length; npIndex++)
                 {
                     correlationCounts[(int)npIndex] = cfg.GetCorrelationCount(npIndex.JoseIndex);
                     partNames[(int)npIndex] = cfg.GetMachinePartName(npIndex);
