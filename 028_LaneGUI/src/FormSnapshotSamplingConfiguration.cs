@@ -71,7 +71,9 @@ namespace Lane_GUI
             this.m_sliderGoodImagesPerSensor.ScaleMapping = this.m_scaleMapping;
 
             // Combo boxes must be filled before ApplyConfigToUI, which indexes into their items
-            // and selects from them.
+            // and selects from them. The texts are registered first, because the language items
+            // look up their names while they are built.
+            this.SetText();
             this.PopulateComboBoxes();
             this.PopulateFolderSelector();
 
