@@ -65,12 +65,12 @@ namespace Lane_GUI
             chkUseGridWarningLimit.Checked = LaneConfigurationLib.LaneConfiguration.Instance().UseGridWarningLimit;
 
             // The configuration keeps the limit as a fraction and the slider takes an integer
-            // scaled by 100, so 0.05 becomes 5. The cast truncates toward zero, so float error can
-            // drop a step (0.0699999 becomes 6, not 7). A scaled value outside the slider's
+            // scaled by 100, so 0.05 becomes 5. The scaled value is rounded to the nearest integer,
+            // so float error does not drop a step (0.0699999 becomes 7). A scaled value outside the slider's
             // Minimum/Maximum set in the designer (1 to 5000) depends on how the slider handles
             // it.
-            hsliderErrorLimit.Value = (int)(LaneConfigurationLib.LaneConfiguration.Instance().GridErrorLimit * 100f);
-            hsliderWarningLimit.Value = (int)(LaneConfigurationLib.LaneConfiguration.Instance().GridWarningLimit * 100f);
+            hsliderErrorLimit.Value = (int)Math.Round(LaneConfigurationLib.LaneConfiguration.Instance().GridErrorLimit * 100f);
+            hsliderWarningLimit.Value = (int)Math.Round(LaneConfigurationLib.LaneConfiguration.Instance().GridWarningLimit * 100f);
 
             // The sliders' enabled state has to follow the loaded checkbox values. Setting Checked
             // above may already have raised CheckedChanged, and these lines repeat that for the
