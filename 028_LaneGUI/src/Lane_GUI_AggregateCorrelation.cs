@@ -36,7 +36,7 @@ namespace Lane_GUI
             if (LaneConfigurationLib.AggregateCorrelationConfiguration.IsThisFeatureAvailable)
             {
                 this.SendToRT(LaneConfigurationLib.LaneConfiguration.Instance().AggregateCorrelationConfiguration);
-                initialized = false;
+                initialized = true;
             }
             return initialized;
         }
