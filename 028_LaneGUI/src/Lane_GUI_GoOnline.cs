@@ -56,7 +56,7 @@ namespace Lane_GUI
             LaneConfigurationLib.LaneConfiguration laneConfig = LaneConfigurationLib.LaneConfiguration.Instance();
             int numSensors = laneConfig.NumberOfSensors;
             MsgFList_ItemList slowCameras = new MsgFList_ItemList();
-            Dictionary<Int32, Int32> speedReport = new Dictionary<Int32, Int32>();
+            List<KeyValuePair<Int32, Int32>> speedReport = new List<KeyValuePair<Int32, Int32>>();
             for(int i = 0; i < numSensors; i++)
             {
                 bool isMuxed = LaneConfigurationLib.LaneConfiguration.Instance().SensorConfiguration[i].MuxedCameraConfiguration > 0;
@@ -99,7 +99,7 @@ namespace Lane_GUI
                                     // Only positive speeds below 1000 reach the dialog and the
                                     // log.
                                     slowCameras.AddLine(Msg.F(Str.R0.Dflt, (Name)sens.Name), Msg.F(Str.R0_MBit_second.TransferSpeed, speed));
-                                    speedReport.Add(i, speed);
+                                    speedReport.Add(new KeyValuePair<Int32, Int32>(i, speed));
                                 }
                             }
                             if(isMuxed)
