@@ -102,22 +102,26 @@ namespace Lane_GUI
 
                 WaitableEditLock editLock = args._EditLock;
 
-                // Has no timeout, so the pool thread waits for as long as the lock is held.
-                editLock.WaitHandle.WaitOne();
+                try
+                {
+                    // Has no timeout, so the pool thread waits for as long as the lock is held.
+                    editLock.WaitHandle.WaitOne();
 
-                // must switch to GUI thread to release lock
-                Program.FormLane.Invoke(new System.Action<EditLock, PartProgramDescriptor>(Program.FormLane.SwitchPart), editLock, args._PPD);
+                    // must switch to GUI thread to release lock
+                    Program.FormLane.Invoke(new System.Action<EditLock, PartProgramDescriptor>(Program.FormLane.SwitchPart), editLock, args._PPD);
+                }
+                finally
+                {
+                    ((EditLock)editLock).Close();
 
-                ((EditLock)editLock).Close();
-
-                // Cleared only after the switch has finished, so requests that arrive while it is
-                // waiting are still treated as duplicates.
-                m_queuedWaitingForSwitchToPartProgram = PartProgramID.Undefined;
+                    // Cleared only after the switch has finished, so requests that arrive while it is
+                    // waiting are still treated as duplicates.
+                    m_queuedWaitingForSwitchToPartProgram = PartProgramID.Undefined;
+                }
             }
             catch (System.Exception eX)
             {
-                // On failure the queued ID is not cleared here, so later requests for that same
-                // program are still treated as duplicates.
+                // The lock and the queued ID have already been released above, even on failure.
                 if (DefaultExceptionHandler.Handle(eX)) throw;
             }
         }
@@ -305,11 +309,15 @@ namespace Lane_GUI
                         using (editLock)
                         {
                             m_queuedWaitingForSwitchToPartProgram = ppd._ID; // so that if the GUI repolls in the middle of this call, we know not to queue a duplicate switch
-                            Program.FormLane.SwitchPart(editLock, ppd);
-                            // Not reached if SwitchPart throws. The using block still closes the
-                            // lock, but the ID stays set and blocks later requests for the same
-                            // program.
-                            m_queuedWaitingForSwitchToPartProgram = PartProgramID.Undefined;
+                            try
+                            {
+                                Program.FormLane.SwitchPart(editLock, ppd);
+                            }
+                            finally
+                            {
+                                // Runs even if SwitchPart throws. The using block closes the lock.
+                                m_queuedWaitingForSwitchToPartProgram = PartProgramID.Undefined;
+                            }
                         }
                     }
                 }
