@@ -51,6 +51,11 @@ namespace Lane_GUI
 				bool includeOrdinal = flowPrint;
 				int count = 1;
 				int ndxColumnsOrd = 0;
+				if (includeOrdinal)
+				{
+					ndxColumnsOrd = count;
+					++count;
+				}
 				if (state.OriginalColumnEnds == null)
 				{
 					m_reducedColumns = null;
@@ -58,21 +63,16 @@ namespace Lane_GUI
 					this.MakeRows();
 					state.OriginalColumnEnds = this.FindOriginalColumnEnds(formatSpecs, target);
 					state.CurrentColumnEnds = state.OriginalColumnEnds.Copy();
-					if (includeOrdinal)
-					{
-						ndxColumnsOrd = count;
-						++count;
-					}
 				}
 				else
 					state.UpdateCurrentColumnEnds(count);
 				// end is exclusive: this page takes columns from state.NdxFirstRemainingColumn up
 				// to end - 1.
 				int end = state.GetEndColumnsIncluded();
-				// The page is not the last one while end stops short of the final column. For
+				// The page is not the last one while end stops short of the column count. For
 				// example, with 16 columns and end = 10, columns 10 to 15 still remain and true is
 				// returned.
-				bool version = end < this.m_columns.Length - 1;
+				bool version = end < this.m_columns.Length;
 
 				// The reduced set holds the leading fixed columns (count) plus this page's slice.
 				// For example, count = 2, NdxFirstRemainingColumn = 2 and end = 7 give 2 + 5 = 7
@@ -83,9 +83,8 @@ namespace Lane_GUI
 				index = 0;
 				if (includeOrdinal)
 					this.m_reducedColumns[index++] = new SPCHeaderTable.ColumnInfo(this, SPCHeaderTable.ColumnType.Ordinal);
-				// The fixed column at ndxColumnsOrd is copied only while index is still below
-				// count. When count stays 1 and the ordinal already filled slot 0, it is not
-				// copied.
+				// The fixed column at ndxColumnsOrd (the measurement name) is repeated on every
+				// page, after the ordinal where there is one.
 				if (index < count)
 					this.m_reducedColumns[index++] = this.m_columns[ndxColumnsOrd];
 				for (int index2 = state.NdxFirstRemainingColumn; index2 < end; ++index2)
