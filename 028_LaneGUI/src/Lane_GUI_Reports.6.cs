@@ -137,7 +137,7 @@ namespace Lane_GUI
                 if(iContext == -1)
                 {
                     NewContext(name);
-                    iContext = (name == "main") ? 0 : 1;
+                    iContext = (name == "main") ? 0 : Contexts.Count-1;
                 }
 
                 return Contexts[iContext];
