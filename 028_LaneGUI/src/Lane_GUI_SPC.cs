@@ -915,7 +915,7 @@ namespace Lane_GUI
                                 }
                                 // From here on, _NumberOfSPCPoints is the window size. The loop
                                 // reads StartIndex up to StartIndex + _NumberOfSPCPoints - 1.
-                                _NumberOfSPCPoints = _MaxCorrelationPlotPoints;
+                                _NumberOfSPCPoints = System.Math.Min(_MaxCorrelationPlotPoints, _CorrelationSensorData.Data.DataSize);
                                 if (scrollPosition > _CorrelationSensorData.Data.DataSize - _NumberOfSPCPoints)
                                 {
                                     scrollPosition = _CorrelationSensorData.Data.DataSize - _NumberOfSPCPoints;
@@ -966,7 +966,7 @@ namespace Lane_GUI
                                 {
                                     Scrolling = true;
                                 }
-                                _NumberOfSPCPoints = _MaxCorrelationPlotPoints;
+                                _NumberOfSPCPoints = System.Math.Min(_MaxCorrelationPlotPoints, _CorrelationSensorData.Data.DataSize);
                                 if (scrollPosition > _CorrelationSensorData.Data.DataSize - _NumberOfSPCPoints)
                                 {
                                     scrollPosition = _CorrelationSensorData.Data.DataSize - _NumberOfSPCPoints;
