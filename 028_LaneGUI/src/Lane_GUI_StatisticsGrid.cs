@@ -115,9 +115,12 @@ namespace Lane_GUI
 		{
 			// Clear the old mapping first, so a group that lost its name no longer maps to a menu
 			// item.
-			for (int LaneGroup = 0; LaneGroup < 17; LaneGroup++)
+			if (m_LaneHAxis[Index] == Show_Groups)
 			{
-				m_LaneVAxisGroupMap[LaneGroup] = -1;
+				for (int LaneGroup = 0; LaneGroup < 17; LaneGroup++)
+				{
+					m_LaneVAxisGroupMap[LaneGroup] = -1;
+				}
 			}
 
 			InspectionManagerLib.WalkByGroups WalkByGroups = (InspectionManagerLib.InspectionManager.Instance())._CurrentWalkByGroups;
