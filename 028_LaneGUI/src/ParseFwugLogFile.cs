@@ -15,6 +15,24 @@ namespace Lane_GUI
     {
         private static string logFilespec = GUIElementsLib.ProjectFileLocations.FirmwareUpgradeLogFilespec;
 
+        // True when the address occurs in the line without a letter or digit directly before or after it
+        private static bool containsAddress(string str, string address)
+        {
+            for (int idx = str.IndexOf(address, StringComparison.Ordinal); idx >= 0 && idx <= str.Length; idx = str.IndexOf(address, idx + 1, StringComparison.Ordinal))
+            {
+                int end = idx + address.Length;
+                if ((idx == 0 || !char.IsLetterOrDigit(str[idx - 1])) && (end == str.Length || !char.IsLetterOrDigit(str[end])))
+                {
+                    return true;
+                }
+                if (idx == str.Length)
+                {
+                    break;
+                }
+            }
+            return false;
+        }
+
         // Convert string MAC address (presumably having a colon separator) to MACAddress type
         private static DiscoveryLib.MACAddress macFromString(string sMac)
         {
@@ -72,7 +90,7 @@ namespace Lane_GUI
                         // and Split see clean text.
                         str = str.Replace("\0", "");
 
-                        if (str.Contains("Device List[") && str.Contains(macOrIpAddress))
+                        if (str.Contains("Device List[") && containsAddress(str, macOrIpAddress))
                         {
                             // Collapse repeated spaces so the fields split cleanly
                             string line = str;
@@ -98,7 +116,7 @@ namespace Lane_GUI
                         }
                         // On these lines the version is read from field 8 and the bracketed
                         // address from field 4, so a change to the line layout shifts both.
-                        if (str.Contains("STLC") && str.Contains(macOrIpAddress))
+                        if (str.Contains("STLC") && containsAddress(str, macOrIpAddress))
                         {
                             string line = str;
                             while (line.Contains("  "))
@@ -126,7 +144,7 @@ namespace Lane_GUI
                         // earlier line comes first in the log.
                         if (str.Contains("Upgrade process complete on MAC"))
                         {
-                            if (str.Contains(macOrIpAddress) || (sMac.Length > 0 && str.Contains(sMac)))
+                            if (containsAddress(str, macOrIpAddress) || (sMac.Length > 0 && str.Contains(sMac)))
                             {
                                 // Look for version record
                                 string line = str;
