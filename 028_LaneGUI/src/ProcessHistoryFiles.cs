@@ -147,9 +147,9 @@ namespace Lane_GUI
 
                                     int systemIndex = systemSensorIndexFromHarkIndex(sensNo);
 
-                                    // The scaling file path is fixed to the Lane 1 configuration
-                                    // folder, whichever lane is being processed.
-                                    string fileSpec = "C:\\Selmerix\\Lane 1\\Configuration\\(" + msp.GetSafePartfileName() + ")" + string.Format("MassScaling_{0}.ini", systemIndex);
+                                    // The scaling file is read from the configuration folder of
+                                    // the lane being processed.
+                                    string fileSpec = System.IO.Path.Combine(ProjectFileLocations.BuildConfigurationPath(), "(" + msp.GetSafePartfileName() + ")" + string.Format("MassScaling_{0}.ini", systemIndex));
 
                                     iniFileIO aFile2 = new iniFileIO(fileSpec);
 
