@@ -346,7 +346,7 @@ namespace Lane_GUI
 					TcpChannel tcpServerChannel = new TcpChannel(properties, new BinaryClientFormatterSinkProvider(),
 						                                             new BinaryServerFormatterSinkProvider
 						                                             {
-							                                             TypeFilterLevel = TypeFilterLevel.Full
+							                                             TypeFilterLevel = TypeFilterLevel.Low
 						                                             });
 					try
 					{
