@@ -62,7 +62,14 @@ namespace Lane_GUI
             // method itself never waits.
             theProcess = Process.Start(ProcessInfo);
 
-            MassTrace.TraceLine("theProcess.Responding = {0}", theProcess.Responding.ToString());
+            try
+            {
+                MassTrace.TraceLine("theProcess.Responding = {0}", theProcess.Responding.ToString());
+            }
+            catch (InvalidOperationException)
+            {
+                MassTrace.TraceLine("theProcess has already exited");
+            }
 
             // Auto-reset, initially unsignalled event named ExitNow, which CancelExe opens and
             // signals by name; the returned handle is not kept.
