@@ -426,7 +426,7 @@ namespace Lane_GUI
                         }
                     }
                     //End the part at the end of a measurement.
-                    if (lastColIndexExt >= 0 && m_columns[lastColIndexExt].Owner.Measurement != m_columns[lastColIndex].Owner.Measurement)//if the the last columm is measurement of another
+                    if (lastColIndexExt >= 0 && m_columns[multiTableColumnOffset + lastColIndexExt].Owner.Measurement != m_columns[multiTableColumnOffset + lastColIndex].Owner.Measurement)//if the the last columm is measurement of another
                     {
                         lastColIndex = lastColIndexExt;
                     }
