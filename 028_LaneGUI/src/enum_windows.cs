@@ -16,6 +16,7 @@ namespace Lane_GUI
 		/// </summary>
 		public bool IsRunning(string winTitle)
 	    {
+            m_bFoundWindowTitle = false;
             m_windowTitle = winTitle;
             local_winapi.EnumWindowsProc	Callbackfun = new local_winapi.EnumWindowsProc(EnumWindows);
             local_winapi.EnumWindows(Callbackfun,0);
