@@ -387,9 +387,9 @@ namespace Lane_GUI
             int maxController = m_btnsDigitalOutput.Length - 1;
             const int spaceAroundButton = 3;
             // Integer spacing formula for the output buttons. For a 1024-wide group with 47-px
-            // buttons and 15 outputs: space = (1024 - 14*47) / (3 + 14) = 366 / 17 = 21,
-            // truncated. Button i then sits at 42 + 68*i.
-            int space = (groupOutputs.Width - maxController * btnWidth) / (spaceAroundButton + maxController);
+            // buttons and 15 outputs: space = (1024 - 15*47) / (3 + 15) = 319 / 18 = 17,
+            // truncated. Button i then sits at 34 + 64*i.
+            int space = (groupOutputs.Width - (maxController + 1) * btnWidth) / (spaceAroundButton + maxController + 1);
             for (int i = 0; i < m_btnsDigitalOutput.Length; i++)
                 m_btnsDigitalOutput[i].Left = 2 * space + i * (btnWidth + space);
 
