@@ -1858,7 +1858,7 @@ namespace Lane_GUI
                udAsyncCount.ReadOnly = true;
                udPercentOffset.ReadOnly = true;
 
-               ucControlButtons.EnableButtons(ControlButtons.Undo | ControlButtons.Cancel | ControlButtons.OK,
+               ucControlButtons.EnableButtons(ControlButtons.Undo | ControlButtons.Cancel | ControlButtons.OK | ControlButtons.Save,
                                               false);
                // Clears the statistics before sampling starts. Each calibration therefore averages
                // only the parts measured during this press.
@@ -2309,12 +2309,12 @@ namespace Lane_GUI
          {
             LaneConfiguration lc = LaneConfiguration.Instance();
 
-            // The arrays are sized by NumberOfMachineParts, while the loop runs up to
-            // MPIndex.MPCount.
+            // The arrays are sized by NumberOfMachineParts, and the loop stops at that count
+            // (never past MPIndex.MPCount).
             int[] correlationCounts = new int[lc.NumberOfMachineParts];
             string[] mpNames = new string[lc.NumberOfMachineParts];
             for (MPNormalIndex nindex = MPNormalIndex.FirstIndex;
-                 nindex < MPIndex.MPCount;
+                 nindex < MPIndex.MPCount && (int)nindex.NormalIndex < correlationCounts.Length;
                  nindex++)
             {
                correlationCounts[nindex.NormalIndex] = (int)lc.GetCorrelationCount(nindex.JoseIndex);
