@@ -1056,14 +1056,14 @@ namespace Lane_GUI
 
             arry.Value = LaneConfiguration.Instance().PartGoodBadAtRejectSetMaskA;
             iBitOffset = 0;
-            foreach (PTransCheckBoxV2 chk in _partGoodBadAtRejectMaskAButtons)
+            foreach (PTransRadioButtonV2 chk in _partGoodBadAtRejectMaskAButtons)
             {
                 chk.Checked = arry.Get(iBitOffset++);
             }
 
             arry.Value = LaneConfiguration.Instance().PartGoodBadAtRejectSetMaskB;
             iBitOffset = 0;
-            foreach (PTransCheckBoxV2 chk in _partGoodBadAtRejectMaskBButtons)
+            foreach (PTransRadioButtonV2 chk in _partGoodBadAtRejectMaskBButtons)
             {
                 chk.Checked = arry.Get(iBitOffset++);
             }
