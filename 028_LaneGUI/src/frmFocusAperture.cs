@@ -198,13 +198,6 @@ namespace Lane_GUI {
             SetText();
 
             buttonUndo.Hide();
-
-            // The image thread starts before the stepper device is created; it only touches the
-            // imaging objects, not the motors.
-            _thread = new Thr(ImageUpdateThread);
-            _thread.Name = "frmFocusAperture::ImageUpdateThread";
-            _thread.IsBackground = true;
-            _thread.Start();
             
             _stepperDevice = new ChromaPulseLib.StepperDevice();
             // A gateway address of 0 means there is no motor hardware, and a failed connect is
@@ -232,6 +225,13 @@ namespace Lane_GUI {
             // A blank starting image, so the first real image always counts as changed unless it
             // is entirely black.
             m_prevImage = new Bitmap(_sensorWidth, _sensorHeight);
+
+            // The image thread starts after the stepper device and the change-check data are
+            // created; it only touches the imaging objects, not the motors.
+            _thread = new Thr(ImageUpdateThread);
+            _thread.Name = "frmFocusAperture::ImageUpdateThread";
+            _thread.IsBackground = true;
+            _thread.Start();
 
             UpdateUI();
             PositionMotors();
@@ -605,7 +605,7 @@ namespace Lane_GUI {
                     new Rectangle(0, 0, _sensorWidth, _sensorHeight),
                     GraphicsUnit.Pixel);
             }
-            picPart.Image = img;
+            SetPartImage(img);
             // ImageRefresh sets m_whNewImage once the picture has been repainted; autofocus waits
             // on that event before it measures.
             ImageRefresh();
@@ -622,6 +622,17 @@ namespace Lane_GUI {
 
             picPart.Refresh();
             m_whNewImage.Set();
+        }
+
+        private void SetPartImage(Bitmap img) {
+            if (this.InvokeRequired) {
+                this.BeginInvoke(new Action<Bitmap>(SetPartImage), img);
+                return;
+            }
+
+            Image old = picPart.Image;
+            picPart.Image = img;
+            if (old != null) old.Dispose();
         }
 
         /// <summary>
@@ -880,6 +891,7 @@ namespace Lane_GUI {
                     // pause the image thread
                     m_whPause.Set();
                     m_whPauseRecvd.WaitOne(NEW_IMAGE_TIMEOUT_MS);
+                    try {
 
                     // generate some charting data
                     for (int i = 0; i <= 20 && !error; i++) {
@@ -998,10 +1010,12 @@ namespace Lane_GUI {
                         _stepperDevice.GotoPosition(CP.StepperDevice.Motor.FOCUS, (int)posMBF);
                         PMsg.Show(Msg.F(Str.Autofocus_Position_eq_R0.Dflt, (ArgBase)posMBF));
                     }
+                    } finally {
                     // Runs after an error as well, so the image thread is always resumed before
                     // the operation ends.
                     chart1.Visible = false;
                     m_whStart.Set();
+                    }
                 }
             } catch (Exception ex) {
                 if (DefaultExceptionHandler.Handle(ex)) throw;
