@@ -151,7 +151,7 @@ namespace Lane_GUI
             this.btnSingleReject.MouseUp += new System.Windows.Forms.MouseEventHandler(this.btnSingleReject_MouseUp);
             PopupDialogLib.PTransTextButtonV2.StringIDtoStringKey.Add((int)Selmerix.Localization.Str.Single, "Part");
 
-          this.ClientSize = new System.Drawing.Size(354, 678);
+          this.ClientSize = new System.Drawing.Size(354, 767);
             this.Controls.Add(this.lblTitle);
 
             this.Controls.Add(this.lblStatus);
@@ -264,7 +264,8 @@ namespace Lane_GUI
                     }
 
                     obj._AutoSizeDirection = PopupDialogLib.TransLabelAutoSizeDirection.HeightOnly;
-                    obj._UseWordWrap = false;
+                    if (obj != this.lblStatus && obj != this.lblRejectWarning)
+                        obj._UseWordWrap = false;
 
                 }
                 for (int i = 0; i < aShadowTextBoxes.Length; i++)
