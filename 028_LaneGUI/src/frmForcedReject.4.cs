@@ -578,6 +578,13 @@ namespace Lane_GUI
 				return;
 			}
 
+			if (_SelectedRejectMode == RejectMode.MachinePartRanges && cmbMachinePart.SelectedItem == null)
+			{
+				PopupDialogLib.PMessageBox.Show(GetMsg(typeof(MsgS), "@Please select exactly one item."),
+					   Msg.F_Caps(Str.Not_Allowed.Dflt));
+				return;
+			}
+
 			// Marks the state Detached before any remote call. A second start request that arrives
 			// while this one is running returns at the first check.
 			CurrentForcedRejectState._State = ForcedRejectState.Detached;
