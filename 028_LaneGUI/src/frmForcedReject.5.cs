@@ -457,6 +457,7 @@ namespace Lane_GUI {
             } else {
                 m_checkedListManager.Hide();
             }
+            base.OnVisibleChanged(e);
         } //end of OnVisibleChanged
         
         static void SetEnabled(Dictionary <Control,bool>dictEnabledByControl,Control ctrl,bool enabled) {
