@@ -178,13 +178,13 @@ namespace Lane_GUI
 
             m_restoreForcedRejectingOnEndPartProgramChange = true;
 
-            // Clamps the configured rejector count to the valid radio-button indexes, then adds
-            // one to turn the highest index into a count. With four buttons, a configured value of
-            // 7 becomes 3 + 1 = 4 and a value of -2 becomes 0 + 1 = 1, so at least one rejector is
-            // always shown and the loops below never index past m_rbRejectors.
-            m_nRejectors = Misc.UtilityClasses.Misc.Constrain(0,
+            // Clamps the configured rejector count to between one and the number of radio buttons.
+            // With four buttons, a configured value of 7 becomes 4 and a value of -2 becomes 1,
+            // so at least one rejector is always shown and the loops below never index past
+            // m_rbRejectors.
+            m_nRejectors = Misc.UtilityClasses.Misc.Constrain(1,
                                                 Misc.UtilityClasses.Misc.GetEnvironmentConfiguration().NumRejectors,
-                                                                      m_rbRejectors.Length-1)+1;
+                                                                      m_rbRejectors.Length);
 
             for (int i = 0; i < m_nRejectors; i++)
                 m_rbRejectors[i].Visible = true;
