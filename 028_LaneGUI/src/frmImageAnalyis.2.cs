@@ -592,10 +592,11 @@ namespace Lane_GUI
                             }
                         default:
                             {
-                                // Unlike the line branch, the radius is used without m_xRatio or
-                                // m_yRatio. Example: radius 50 gives diameter 100, and a measured
-                                // 10.0 gives a scale of 0.1.
-                                double diameter = m_iCircleRadius * 2;
+                                // The radius is in display coordinates and is scaled by the mean of
+                                // m_xRatio and m_yRatio to get image pixels. Example: radius 50 with
+                                // both ratios 1 gives diameter 100, and a measured 10.0 gives a
+                                // scale of 0.1.
+                                double diameter = m_iCircleRadius * 2 * ((m_xRatio + m_yRatio) / 2.0);
 
                                 if (diameter != 0)
                                 {
