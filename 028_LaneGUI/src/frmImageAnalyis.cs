@@ -99,8 +99,7 @@ namespace Lane_GUI
                             int xPos = m_pntCircleCenter.X + Convert.ToInt16(Math.Cos(radFi) * m_iCircleRadius);
                             int yPos = m_pntCircleCenter.Y + Convert.ToInt16(Math.Sin(radFi) * m_iCircleRadius);
                             // Circle points are clamped to the picture box size, not the bitmap
-                            // size; if the image is smaller than the box, GetPixel can go out of
-                            // range.
+                            // size; points off the bitmap read as black.
                             if (xPos < 0)
                             {
                                 xPos = 0;
@@ -119,7 +118,7 @@ namespace Lane_GUI
                             }
                             Point pnt = new Point(xPos, yPos);
                             m_pntLine.Add(pnt);
-                            pixelColor = image != null? image.GetPixel(xPos, yPos):color;
+                            pixelColor = image != null && xPos < image.Width && yPos < image.Height ? image.GetPixel(xPos, yPos) : color;
                             val = GetGrayScale(pixelColor);
                             m_iMeasuredValues.Add(val);
                         }
