@@ -593,8 +593,9 @@ namespace Lane_GUI
                     // disabled on purpose.
                     for (int n = 0; n < LaneConfiguration.Instance().NumberOfSensors; n++)
                     {
-                        // save current rejecter state
-                        m_savedSensorRejectStates[n] = LaneConfiguration.Instance().SensorConfiguration[n].DisableRejecter;
+                        // save current rejecter state, unless an earlier switch already saved it
+                        if (!m_sensorRejectersOverridden)
+                            m_savedSensorRejectStates[n] = LaneConfiguration.Instance().SensorConfiguration[n].DisableRejecter;
                         // disable rejecters for simulated images as an extra layer of protection
                         LaneConfiguration.Instance().SensorConfiguration[n].DisableRejecter = true;
                         // Each rejecter is disabled remotely as well as in the configuration, so
