@@ -151,6 +151,10 @@ namespace Lane_GUI
 					}
 
 					{
+						// Held open until the master's ack, so the master's wait for this lane's
+						// has-gone-offline event finds it signalled.
+						EventWaitHandle hasGoneOffE = new EventWaitHandle(false, EventResetMode.AutoReset, LANE_GUI_HAS_GONE_OFFLINE + GlobalSettings.LaneID);
+						hasGoneOffE.Set();
 						EventWaitHandle lfwdOffE = new EventWaitHandle(false, EventResetMode.AutoReset, LANE_GUI_CORRELATION_FORWARDING_OFFLINE + (GlobalSettings.LaneID + 1));
 						try
 						{
@@ -192,6 +196,7 @@ namespace Lane_GUI
 							{
 								lfwdOffAckE.Dispose();
 							}
+							hasGoneOffE.Dispose();
 						}
 						TraceLine(TracingFlags.LaneGui_OnlineOfflineDetails, "END GoOffline as Slave.");
 					}
