@@ -287,9 +287,8 @@ namespace Lane_GUI
         SlaveCorrelationMapping  = Slave._MPCorrelationMapping[Src++];
 
         MasterCorrelationMapping._LastIndexMeansUnknown = SlaveCorrelationMapping._LastIndexMeansUnknown;
-        // The master's fixed unknown index is taken from the other lane's transient one, not from
-        // its fixed one.
-        MasterCorrelationMapping._FixedIndexForUnknown  = SlaveCorrelationMapping._TransientIndexForUnknown;
+        // The master's fixed unknown index is taken from the other lane's fixed one.
+        MasterCorrelationMapping._FixedIndexForUnknown  = SlaveCorrelationMapping._FixedIndexForUnknown;
 
         List<int> corrIndices = SlaveCorrelationMapping.GetMappedCorrelationIndices();
         // A null list leaves this mapping cleared apart from the two unknown-index settings above.
