@@ -77,8 +77,8 @@ namespace Lane_GUI
             //while in Lane Freeze on defect and we are not looking at the LFOD view
             if (punchPanel_AllSensorsView.SelectedIndex != ndxPageLaneFOD)
             {
-                // Leaving the lane FOD page stops an active lane freeze and then pauses it, so
-                // returning with the same selection can resume instead of restarting.
+                // Leaving the lane FOD page stops an active lane freeze, marks it to be started
+                // afresh on return, and then pauses it.
                 tp_LaneFreezeOnDefect.SendToBack();
                 tp_LaneFreezeOnDefect.Visible = false;
                 ShowSensor_FOD_LaneControls(false);
@@ -86,6 +86,7 @@ namespace Lane_GUI
                 {
                     ImageCommands.Instance().StopLaneFreezeOnDefect();
                     _FODLaneActive = false;
+                    _FODReinitializeLane = true;
                 }
                 // Pausing happens on every call that is not on the lane FOD page, even when no
                 // lane freeze was active.
