@@ -580,7 +580,7 @@ namespace Lane_GUI
                 // The handler decides whether the exception is rethrown. When it is not rethrown,
                 // the profiler region is exited and the guard counter is decremented below, as on
                 // the normal path.
-                if (DefaultExceptionHandler.Handle(ex)) { throw; } 
+                if (DefaultExceptionHandler.Handle(ex)) { m_ctrSuspendConfigureSingleSensorView--; throw; }
             }
 
             if (ISpecProfiler.IsTiming) { ISpecProfiler.exitRegion(ProfRegion.ConfigureSingleSensorView); }
