@@ -531,8 +531,8 @@ namespace Lane_GUI
                 // Put the lane offline first if necessary then change over the part program
                 bool wasLaneOnline = _IsOnline;
 
-                // The part program is changed only while offline. This blocks the UI thread in
-                // one-second steps for up to 60 seconds while the lane leaves the online state.
+                // The part program is changed only while offline. This waits in one-second steps,
+                // still pumping UI messages, for up to 60 seconds while the lane leaves the online state.
                 if (_IsOnline)
                 {
                     GoOffline();
@@ -540,7 +540,7 @@ namespace Lane_GUI
                     // Wait up to one minute for the lane to finish.
                     for (int i = 0; i < 60; i++)
                     {
-                        Thread.Sleep(1000);
+                        WaitPumpingMessages(1000);
                         if (_IsOnOfflineTransition == false)
                         {
                             break;
@@ -559,12 +559,12 @@ namespace Lane_GUI
                         // The lane goes back online only if it was online before the request.
                         // Failing to reach online within about 60 seconds makes the request report
                         // false. The program switch itself is not undone.
-                        Thread.Sleep(1000);
+                        WaitPumpingMessages(1000);
                         GoOnline();
                         // Wait up to one minute for the lane to go online.
                         for (int i = 0; i < 60; i++)
                         {
-                            Thread.Sleep(1000);
+                            WaitPumpingMessages(1000);
                             if (_IsOnOfflineTransition == false)
                             {
                                 break;
@@ -584,6 +584,19 @@ namespace Lane_GUI
             }
 
             return isValidRequest;
+        }
+
+        /// <summary>
+        /// Waits for the given time while keeping the form's messages processed.
+        /// </summary>
+        private static void WaitPumpingMessages(int milliseconds)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (watch.ElapsedMilliseconds < milliseconds)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
         }
     }
 }
