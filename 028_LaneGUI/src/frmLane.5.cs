@@ -113,10 +113,11 @@ namespace Lane_GUI
 				var dlgStatus = new PMessageBoxNonModal();
 				dlgStatus.SetPreferredTopOffset(150);
 				dlgStatus.Show(Msg.S(Str.Please_clear_the_emergency_stop_condition_.Dflt), title, MessageBoxIcon.Asterisk);
-				// Polls every 250 ms until the stop clears; this blocks the calling thread, so the
-				// non-modal dialog is the only feedback while waiting.
+				// Polls every 250 ms until the stop clears; window messages are processed between
+				// polls so the non-modal dialog stays painted while waiting.
 				while (servoDevice.IsEmergencyStop)
 				{
+					Application.DoEvents();
 					Thread.Sleep(250);
 					// A failed refresh ends the wait, closes the dialog first, and returns false
 					// rather than looping on stale status.
