@@ -479,7 +479,9 @@ namespace Lane_GUI {
                             if (editLock != null) {
                                 SystemRemoteProxy.NotifyPartProgramChanging(ActionSource.Local, PartProgramChangeType.Select, idOld.Value, idNew.Value);
 			                    partProgramControl1.Items._SelectedIndex = Selection;
-                                UpdatePart(editLock, false);
+                                if (!UpdatePart(editLock, false)) {
+                                    idNew = idOld;
+                                }
                             }
                             else {
                                 idNew = idOld;
