@@ -242,8 +242,8 @@ namespace Lane_GUI {
             lc.FreezeOnDefect_PartOrSensorMode = _FOD_LanePartOrSensorMode;
             lc.FreezeOnDefect_HideEmptyPockets = _FOD_HideEmptyPockets;
             lc.FreezeOnDefect_LockOnEmptyPockets = _FOD_LockOnEmptyPockets;
-            // Auto swap is written only when From is FODF_Sensor.
-            if (From == FODFrom.FODF_Sensor) { lc.FreezeOnDefect_AutoSwapImages = _FOD_LaneAutoSwapImages; }
+            // Auto swap is written only when From is FODF_Lane.
+            if (From == FODFrom.FODF_Lane) { lc.FreezeOnDefect_AutoSwapImages = _FOD_LaneAutoSwapImages; }
             lc.Save();
         }
         private void Event_pb_FOD_LockedState_ButtonPressed(object sender, EventArgs e) {
