@@ -92,6 +92,7 @@ namespace Lane_GUI
                 // The min and max must be seeded before the first reading arrives. Otherwise m_min
                 // starts at 0 and no reading at or above 5 could ever lower it.
                 btnReset_Click(new Object(), new EventArgs());
+                m_LoggingEnabled = true;
                 SetLogging(true);
 
             }
@@ -440,7 +441,7 @@ namespace Lane_GUI
             m_min = double.MaxValue;
             m_max = double.MinValue;
         }
-        bool m_LoggingEnabled = true;
+        bool m_LoggingEnabled = false;
         private void btnPause_Click(System.Object sender, System.EventArgs e)
         {
             // Pausing only stops readings from being fed into the statistics and log. The data
