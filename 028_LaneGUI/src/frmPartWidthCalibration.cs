@@ -1523,17 +1523,21 @@ namespace Lane_GUI
 						// Re-applies the last received width under the lock, so the displayed
 						// stats match the final sums before the suggestion below overwrites the
 						// up/downs.
-						UpdatePartWidthUI(_lastPartWidthValue);
+						if (_n != 0)
+							UpdatePartWidthUI(_lastPartWidthValue);
 						UpdateStats();
 					}
 
 					// remember the calculated numbers in case user presses STOP and hits SAVE without doing anything
-					_PWOfLastCalibration = (int)Math.Ceiling(_average);
-					// These are kept so OnManualEdit can tell whether the operator moved a value
-					// away from the calibrated suggestion, and so the blue "edited" color is set.
-					_PPDOfLastCalibration = GetEstimatedPartPresentDisable(_PWOfLastCalibration);
-					udPartWidth.Value = _PWOfLastCalibration;
-					udPPD.Value = _PPDOfLastCalibration;
+					if (_n != 0)
+					{
+						_PWOfLastCalibration = (int)Math.Ceiling(_average);
+						// These are kept so OnManualEdit can tell whether the operator moved a value
+						// away from the calibrated suggestion, and so the blue "edited" color is set.
+						_PPDOfLastCalibration = GetEstimatedPartPresentDisable(_PWOfLastCalibration);
+						udPartWidth.Value = _PWOfLastCalibration;
+						udPPD.Value = _PPDOfLastCalibration;
+					}
 
 					m_isCalibrating = false;
 					led.IsOn = false;
