@@ -1249,6 +1249,8 @@ namespace Lane_GUI
 		//-------------------
 		protected virtual void OnCancel()
 		{
+			RemoteCommands.Instance().StopRejectConfirmCalibration();
+
 			RemoveNonModalMessageBox();
 
 			// handle the dreaded orb PDX mode cal process
