@@ -259,6 +259,11 @@ namespace Lane_GUI
         {
             try
             {
+                if (InvokeRequired)
+                {
+                    BeginInvoke(new EventHandler(Event_LanguageSettingsChanged), sender, e);
+                    return;
+                }
                 ReSetText();
                 DoLayout();
             }
