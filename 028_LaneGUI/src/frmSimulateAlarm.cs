@@ -127,6 +127,8 @@ namespace Lane_GUI
             {
                 cmbRejector.Items.Add("Rejector " + (i + 1));
             }
+            if (cmbRejector.Items.Count > 0)
+                cmbRejector.SelectedIndex = 0;
 
             foreach (RejectorAlarmType alarmType in AlarmTypeHelpers<RejectorAlarmType , RejectorAlarmTypes>.GetProperAlarms())
             {
@@ -141,6 +143,8 @@ namespace Lane_GUI
             {
                 cmbMachinePart.Items.Add(laneConfig.GetMachinePartName(mpIndex));
             }
+            if (cmbMachinePart.Items.Count > 0)
+                cmbMachinePart.SelectedIndex = 0;
 
             foreach (MachinePartAlarmType alarmType in AlarmTypeHelpers<MachinePartAlarmType , MachinePartAlarmTypes>.GetProperAlarms())
             {
@@ -240,7 +244,7 @@ namespace Lane_GUI
             {
                 RejectorAlarmType alarmType = (RejectorAlarmType) cmbRejectorAlarms.SelectedItem;
                 // The index is zero based while the label is one based, so "Rejector 1" is sent as
-                // 0. The rejector combo never gets a default selection, so this is the index as
+                // 0. The rejector combo starts on the first rejector, so this is the index as
                 // the user left it.
                 int rejector = cmbRejector.SelectedIndex;
 
