@@ -1129,8 +1129,6 @@ namespace Lane_GUI
 								Lane_GUI_Alarms.Instance().BlockedRejectConfirmNumberClear();
 							}
 							ClearLaneAlarm(tag._AlarmType);
-							Lane_GUI_Alarms.Instance ().MissedRejectConfirmNumberClear ();
-							Lane_GUI_Alarms.Instance ().BlockedRejectConfirmNumberClear ();
 						}
 					}
 					else {
