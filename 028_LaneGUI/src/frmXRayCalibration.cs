@@ -882,8 +882,8 @@ namespace Lane_GUI
             using (XRayConfig dlg = new XRayConfig(_SensorIndex, thisLock))
             {
                 dlg.T4Kcomm_ = T4KComm;
-                dlg.Show();
                 this.Cursor = Cursors.Default;
+                dlg.ShowDialog();
             }
 
         }
