@@ -80,6 +80,13 @@ namespace MsgConnect
             }
            
             OutDataSize = Reader.ReadInt32();
+            int Blocks = (int)(InDataSize / FixBuffer);
+            if (OutDataSize < 0 || OutDataSize > Blocks * (int)FixBuffer || OutDataSize <= (Blocks - 1) * (int)FixBuffer)
+            {
+                OutDataSize = 0;
+                success = false;
+                return;
+            }
             OutData = new byte[OutDataSize];
             if (OutData == null)
                 throw new MCError(15);
