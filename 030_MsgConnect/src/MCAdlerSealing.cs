@@ -45,7 +45,9 @@ namespace MsgConnect
             }
             OutDataSize = InDataSize + SizeOfInt32;
             OutData = new byte[OutDataSize];
-            Adler1 = AdlerBuffer(1, InData);
+            Adler1 = 1;
+            for (i = 0; i < InDataSize; i++)
+                Adler1 = Adler(Adler1, InData[i]);
             for (i = 0; i <= 3; i++)
                 OutData[i] = (byte) ((Adler1 >> (i*8)) & 255);
             Array.Copy(InData, 0, OutData, SizeOfInt32, InDataSize);
