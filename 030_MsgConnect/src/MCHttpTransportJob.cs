@@ -352,11 +352,15 @@ namespace MsgConnect
 					byte[] buffer = this.FIncomingBuffer;
 					if (this.FTransporter.Receive(buffer, 0, toReceive, out received) == 0)
 					{
+						if (received <= 0 && toReceive > 0)
+							return false;
 						this.FblInSessionTransferred += received;
 						this.FblInMsgTransferred += received;
 						this.FblInSecTransferred += received;
 						this.Entry.IncomingStream.Write(buffer, 0, received);
 					}
+					else
+						return false;
 					return true;
 				}
 			}
