@@ -1558,10 +1558,12 @@ public abstract class MCInetTransport : MCBaseTransport, IMCThreadFactory
         if(ReallyReconnect)
         {
           //create connection entry
+          MCInetConnectionEntry NewEntry = null;
+          MCInetTransportJob NewJob = null;
           try 
           {
-            MCInetConnectionEntry NewEntry = this.CreateConnectionEntry();
-            MCInetTransportJob NewJob = this.CreateTransportJob();
+            NewEntry = this.CreateConnectionEntry();
+            NewJob = this.CreateTransportJob();
 
             FConnections.Add(NewEntry);
 
@@ -1605,13 +1607,29 @@ public abstract class MCInetTransport : MCBaseTransport, IMCThreadFactory
           }
           catch(System.Exception)
           {
+            if(NewEntry != null)
+            {
+              FConnections.Remove(NewEntry);
+            }
+            if(NewJob != null)
+            {
+              lock(NewJob.OutgoingQueue)
+              {
+                for(int k = 0; k < NewJob.OutgoingQueue.Count; k++)
+                {
+                  InsertInfoIntoQueueWithPriorities(OutgoingQueue, (MCMessageInfo)NewJob.OutgoingQueue[k], false);
+                }
+                NewJob.OutgoingQueue.Clear();
+              }
+            }
+            return false;
           }
         }
       }
     }
 
-    // The result is true whether or not a connection was started, including when creation failed
-    // and was swallowed.
+    // The result is true whether or not a connection was started; it is false only when creation
+    // failed.
     Result = true;
     return Result;
   }
