@@ -821,7 +821,7 @@ namespace MsgConnect
 							while(i<FOwner.OutgoingQueue.Count)
 							{
 								MCMessageInfo MCMI = (MCMessageInfo)FOwner.OutgoingQueue[i];
-								if (Info.ClientID == Entry.ClientID || Info.ClientID==0 && MCInetTransport.CompareAddress(MCMI.SMessenger, Entry.RemoteAddress, false))
+								if (MCMI.ClientID == Entry.ClientID || MCMI.ClientID==0 && MCInetTransport.CompareAddress(MCMI.SMessenger, Entry.RemoteAddress, false))
 								{
 									// remove from owner queue					
 									FOwner.OutgoingQueue.Remove(MCMI);
@@ -1039,9 +1039,10 @@ namespace MsgConnect
 					{
 						UpdateEntry(ref S, ref OriginalSMsg);
 
+						bool RoutingRefused = false;
 						if(RouteTo!= null && !RouteTo.Equals(""))
 						{
-							PrepareRouting(S, OriginalSMsg, ref RecvPath);
+							RoutingRefused = !PrepareRouting(S, OriginalSMsg, ref RecvPath);
 						}
 						else 
 						{
@@ -1058,7 +1059,7 @@ namespace MsgConnect
 						}
 
 						// inspect contents
-						MCMessageInfo Info = LoadAndUnpackMessage(ref Header, out DataBuf, out AStream, S, OriginalSMsg, TransactCmd, RecvPath);
+						MCMessageInfo Info = RoutingRefused ? null : LoadAndUnpackMessage(ref Header, out DataBuf, out AStream, S, OriginalSMsg, TransactCmd, RecvPath);
 
 						if (Info!=null)
 						{
