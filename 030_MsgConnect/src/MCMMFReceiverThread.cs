@@ -141,7 +141,7 @@ namespace MsgConnect
                         FReplyEvent.Reset();
                         Y1 = (DateTime.Now).Ticks;
                         T = (Int32) Owner.MaxTimeout;
-                        Y2 = Y1 + T * 10000;
+                        Y2 = Y1 + (long) T * 10000;
                         DataSize = MMFHeader.dwDataSize;
                         do
                         {
@@ -163,7 +163,7 @@ namespace MsgConnect
                             if ((Yt > Y2) && (T != -1))
                                 throw new MCError(13);
                             if (T != -1)
-                                T = (int) (Y2 - Yt)/10000;
+                                T = (int) ((Y2 - Yt)/10000);
 
                             WaitObjs[0] = FStopEvent;
                             WaitObjs[1] = FReceiptEvent;
@@ -180,7 +180,7 @@ namespace MsgConnect
                                 if ((Yt > Y2) && (T != -1))
                                     throw new MCError(13);
                                 if (T != -1)
-                                    T = (int) (Y2 - Yt)/10000;
+                                    T = (int) ((Y2 - Yt)/10000);
                                 WaitObjs[0] = FStopEvent;
                                 WaitObjs[1] = FRequestEvent;
                                 if (WaitHandle.WaitAny(WaitObjs, T, false) != 1)
