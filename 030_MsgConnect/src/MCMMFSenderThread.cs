@@ -118,6 +118,7 @@ namespace MsgConnect
                     0, 0, 0);
                 if (pEvent == IntPtr.Zero)
                 {
+                    SysUtils.CloseHandle(ToUse);
                     Info.MCError = 8;
                     Owner.DeliveryFailed(Info);
                     return;
@@ -126,6 +127,7 @@ namespace MsgConnect
 
                 MS = null;
                 bool Created;
+                bool Owned = false;
                 Mutex FMMFFreeMutex =
                     new Mutex(false, D + "_MMFFreeMutex", out Created);
                 SysEvent FReceiptEvent = SysEvent.OpenSysEvent(2031619, false,
@@ -169,6 +171,7 @@ namespace MsgConnect
                         Res = WaitHandle.WaitAny(WaitObjs, T, false);
                         if ((Res == 0) || (Res == 0x00000102))
                             throw new MCError(13);
+                        Owned = true;
 
                         if (FCancelID == Info.Message.MsgID)
                             return;
@@ -227,10 +230,15 @@ namespace MsgConnect
 
                         FReceiptEvent.Set();
                         FMMFFreeMutex.ReleaseMutex();
+                        Owned = false;
                     }
                     catch (MCError e)
                     {
-                        FMMFFreeMutex.ReleaseMutex();
+                        if (Owned)
+                        {
+                            FMMFFreeMutex.ReleaseMutex();
+                            Owned = false;
+                        }
                         Info.MCError = e.ErrorCode;
                         Owner.DeliveryFailed(Info);
                         return;
@@ -239,6 +247,8 @@ namespace MsgConnect
                 catch (System.Exception){;}
                 finally
                 {
+                    MapFileWrapper.UnmapViewOfFile(pEvent);
+                    if (Owned) FMMFFreeMutex.ReleaseMutex();
                     MS.Close();
                     MS = null;
                     SysUtils.CloseHandle(ToUse);
