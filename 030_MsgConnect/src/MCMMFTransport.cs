@@ -71,7 +71,7 @@ namespace MsgConnect
         {
             if (FSenderThread == null)
                 return false;
-            return (Info.Message.MsgID != FSenderThread.FCancelID);
+            return (Info.Message.MsgID == FSenderThread.FCancelID);
         }
 
         protected internal override bool DeliverMessage(string DestAddress,
