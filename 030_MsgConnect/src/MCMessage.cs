@@ -468,11 +468,11 @@ namespace MsgConnect
 			// from Msg.Data.
 			Message = (MCMessage) Msg.Clone();
 			Message.Data = null;
-			// CopyTo copies all of Msg.Data, so it throws when Msg.Data is longer than DataSize.
+			// At most DataSize bytes of Msg.Data are copied; a shorter Msg.Data leaves zero padding.
 			if (Message.DataSize > 0 && Msg.Data != null)
 			{		
 				Message.Data = new byte[Message.DataSize];
-				Msg.Data.CopyTo(Message.Data, 0);
+				Array.Copy(Msg.Data, 0, Message.Data, 0, Math.Min(Msg.Data.Length, Message.DataSize));
 			}
 			Credentials = new MCMessageCredentials();
 			RecvPath = "";
