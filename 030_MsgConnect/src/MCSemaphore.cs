@@ -31,13 +31,26 @@ namespace MsgConnect
 			}
 			System.Threading.Monitor.Exit(this);
 			bool result;
-			result = semSignal.WaitOne((int)timeout, false);
-
-			if(result)
+			int start = System.Environment.TickCount;
+			int remaining = (int)timeout;
+			while(true)
 			{
+				result = semSignal.WaitOne(remaining, false);
+				if(!result)
+					break;
 				lock(this) 
 				{
-					semValue--;
+					if(semValue > 0)
+					{
+						semValue--;
+						break;
+					}
+				}
+				if((int)timeout != Timeout.Infinite)
+				{
+					remaining = (int)timeout - (System.Environment.TickCount - start);
+					if(remaining < 0)
+						remaining = 0;
 				}
 			}
 			System.Diagnostics.Debug.WriteLine("Return " + result.ToString() + " from NotEmtpyObject:WaitOne");
