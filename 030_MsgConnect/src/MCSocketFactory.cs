@@ -6,6 +6,8 @@ namespace MsgConnect
     {
         private MCSocket Socket;
         private MCSocketSide SocketSide;
+        public MCSocket CreatedSocket { get { return Socket; } }
+        public MCSocketSide Side { get { return SocketSide; } }
         public MCSocketCreationEventArgs(MCSocket socket,
             MCSocketSide socketSide)
         {
