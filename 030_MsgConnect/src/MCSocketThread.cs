@@ -18,7 +18,7 @@ namespace MsgConnect
 			if(FJob != null)
 			{
 				MCSocketJob Job = (MCSocketJob)FJob;
-				KickSocket(Job.KickSocket, Job.Socket, false);
+				KickSocket(Job.KickSocket, Job.Socket, MessageFlag);
 			}
 		}
 		
