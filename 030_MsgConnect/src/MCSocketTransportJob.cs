@@ -272,7 +272,7 @@ namespace MsgConnect
                                         if (IsSending)
                                             if (Transporter.Direction == MCSocketDir.isdIncoming)
                                             {
-                                                if (HSPacketSent())
+                                                if (!FTransporter.HasBufferedOutgoingData() && HSPacketSent())
                                                 {
                                                     if (!FTransporter.HasBufferedOutgoingData())
                                                     {
