@@ -37,7 +37,7 @@ namespace MsgConnect
                 MCSockConst.WinsockErrorCheck(this.FRecvSocket.ReusePort());
 
             MCSockConst.WinsockErrorCheck(this.FRecvSocket.Bind());
-            int bufSize = 512;
+            int bufSize = Math.Min(this.Owner.MaxMsgSize, 65536);
             this.FRecvBufSize = bufSize;
             this.FRecvBuffer = new byte[bufSize];
             int index = 0;
@@ -125,7 +125,8 @@ namespace MsgConnect
                     }
                     finally
                     {
-                        this.FRecvSocket.Close(false);
+                        if (flag || this.Terminated)
+                            this.FRecvSocket.Close(false);
                     }
                 }
                 catch
@@ -244,7 +245,6 @@ namespace MsgConnect
                         destMessenger = remoteAddr;
                     }
 
-                    remoteAddr = "";
                     srcMessenger = (string)destMessenger.Clone();
                     if (BAddress.Length > 0)
                     {
@@ -253,6 +253,7 @@ namespace MsgConnect
                         else
                             ARecvPath = this.Owner.RealTransportName() + ":" + remoteAddr;
                     }
+                    remoteAddr = "";
 
                     if (BAddress == null && !this.IsTransformerOK(ref Header))
                         return flag;
