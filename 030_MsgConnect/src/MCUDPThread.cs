@@ -94,9 +94,11 @@ namespace MsgConnect
 
 		~MCUDPThread() {
 			ThreadObj = null;
-			FSocket.Close(false);			
+			if (FSocket != null)
+				FSocket.Close(false);			
 			FSocket = null;
-			FKickSocket.Close(false);
+			if (FKickSocket != null)
+				FKickSocket.Close(false);
 			FKickSocket = null;
 			}
 
