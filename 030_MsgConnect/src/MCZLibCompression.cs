@@ -80,6 +80,13 @@ namespace MsgConnect
                     InData, (uint) InDataSize);
                 TmpSize++;
             } while (Res == -5);
+            if (Res != 0)
+            {
+                OutData = InData;
+                OutDataSize = InDataSize;
+                success = false;
+                return;
+            }
             OutData = new byte[(int)TmpOutDataSizeAsUInt32];
             Array.Copy(TmpOutData, OutData, (int) TmpOutDataSizeAsUInt32);
             OutDataSize = (int) TmpOutDataSizeAsUInt32;
