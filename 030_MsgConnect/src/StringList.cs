@@ -76,7 +76,7 @@ namespace MsgConnect
 		public override void AddRange(ICollection c)
 		{
 			// Each added string gets a null object, so the two lists stay the same length.
-			base.AddRange(c);
+			base.InsertRange(this.Count, c);
 			for (int i = 0; i < c.Count; i++)
 				this.fObjects.Add(null);
 		}
@@ -91,9 +91,12 @@ namespace MsgConnect
 		/// <summary>Deep copy of the string list object</summary>
 		public override object Clone()
 		{
-			// base.Clone is shallow, so fObjects is cloned separately. Otherwise the copy and the
-			// original would share one object list. The objects themselves are not copied.
-			StringList result = (StringList) base.Clone();
+			// The strings are copied into a new list and fObjects is cloned separately, so the copy
+			// and the original do not share one object list. The objects themselves are not copied.
+			StringList result = new StringList();
+			result.fCaseSensitive = this.fCaseSensitive;
+			result.fUnicode = this.fUnicode;
+			result.AddRange(this);
 			result.fObjects = (ArrayList) this.fObjects.Clone();
 			return result;
 		}
@@ -217,10 +220,9 @@ namespace MsgConnect
 		/// <param name="startIndex">The starting point of the search</param>
 		public virtual int IndexOf(string value, int startIndex)
 		{
-			// In case-sensitive mode, startIndex is not used and the search runs over the whole
-			// list.
+			// In case-sensitive mode, the search starts at startIndex.
 			if (this.fCaseSensitive)
-				return base.IndexOf(value);
+				return base.IndexOf(value, startIndex);
 			else
 			{
 				string lower = value.ToLower();
@@ -239,9 +241,9 @@ namespace MsgConnect
 		/// <param name="count">The max distance to search from start</param>
 		public virtual int IndexOf(string value, int startIndex, int count)
 		{
-			// In case-sensitive mode, startIndex and count are not used.
+			// In case-sensitive mode, startIndex and count limit the search.
 			if (this.fCaseSensitive)
-				return base.IndexOf(value);
+				return base.IndexOf(value, startIndex, count);
 			else
 			{
 				string lower = value.ToLower();
@@ -311,9 +313,9 @@ namespace MsgConnect
 		/// <param name="startIndex">The starting point of search</param>
 		public virtual int LastIndexOf(string value, int startIndex)
 		{
-			// In case-sensitive mode, startIndex is not used.
+			// In case-sensitive mode, the search starts at startIndex.
 			if (this.fCaseSensitive)
-				return base.LastIndexOf(value);
+				return base.LastIndexOf(value, startIndex);
 			else
 			{
 				string lower = value.ToLower();
@@ -333,13 +335,12 @@ namespace MsgConnect
 		public virtual int LastIndexOf(string value, int startIndex, int count)
 		{
 			if (this.fCaseSensitive)
-				return base.LastIndexOf(value);
+				return base.LastIndexOf(value, startIndex, count);
 			else
 			{
 				string lower = value.ToLower();
-				// The loop stops above the lower bound, so index max(startIndex-count, 0) is never
-				// checked.
-				for (int i = startIndex; i > ((startIndex - count > 0) ? startIndex - count : 0); i--)
+				// The loop checks at most count items and never goes below index 0.
+				for (int i = startIndex; i > ((startIndex - count > -1) ? startIndex - count : -1); i--)
 				{
 					if (((string) this[i]).ToLower().Equals(lower))
 						return i;
@@ -401,7 +402,7 @@ namespace MsgConnect
 		/// <summary>Reverses all elements</summary>
 		public override void Reverse()
 		{
-			base.Reverse ();
+			base.Reverse (0, this.Count);
 			this.fObjects.Reverse();
 		}
 
@@ -473,7 +474,7 @@ namespace MsgConnect
 			if (comparer != null)
 				return comparer.Compare(obj1, obj2);
 			else
-				return string.Compare((string) obj1, (string)obj2, this.fCaseSensitive);
+				return string.Compare((string) obj1, (string)obj2, !this.fCaseSensitive);
 		}
 		
 		/// <summary>
