@@ -187,6 +187,11 @@ namespace Environment
                 // below has a parent. If access is denied this returns null and the root's
                 // ErrorInfo is set.
                 RegistryKey currKey = Environment.Root.TheInstance.openRegistryKey(true, false);
+                if (currKey == null)
+                {
+                    addError(ref errorChain, Environment.Root.TheInstance.ErrorInfo);
+                    return;
+                }
                 for (int i = 0; i < ancestors.Count; ++i)
                 {
                     var nb = ancestors[i];
