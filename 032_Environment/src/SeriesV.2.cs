@@ -148,7 +148,7 @@ namespace Environment
 			/// </summary>
 			static ThreadTiming()
 			{
-				if (TheInstance.Parent != null && object.ReferenceEquals(TheInstance.Parent, SeriesV.TheInstance))
+				if (TheInstance.Parent != null && !object.ReferenceEquals(TheInstance.Parent, SeriesV.TheInstance))
 				{
 					throw new global::System.InvalidOperationException("Parent is already set to a different instance");
 				}
