@@ -496,7 +496,7 @@ namespace Environment
 				// Diagnostics items reach their group through Diagnostics.TheInstance. Reading it
 				// runs the Diagnostics static constructor first, so the group instance exists
 				// before the item that refers to it.
-				if(TheInstance.Parent != null && TheInstance.Parent == SeriesV.TheInstance)
+				if(TheInstance.Parent != null && TheInstance.Parent != SeriesV.TheInstance)
 				{
 					// this situation should normally not occur
 					throw new global::System.InvalidOperationException("Parent is already set to a different instance");
@@ -859,7 +859,7 @@ namespace Environment
 			{
 				s_theInstance = new WhileImplementing(SeriesV.TheInstance);
 				
-				if(TheInstance.Parent != null && TheInstance.Parent == SeriesV.TheInstance)
+				if(TheInstance.Parent != null && TheInstance.Parent != SeriesV.TheInstance)
 				{
 					// this situation should normally not occur
 					throw new global::System.InvalidOperationException("Parent is already set to a different instance");
