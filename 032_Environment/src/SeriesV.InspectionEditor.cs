@@ -51,7 +51,7 @@ namespace Environment
                 // constructors of this group's items.
                 s_theInstance = new InspectionEditor(SeriesV.TheInstance);
 
-                if(TheInstance.Parent != null && Object.ReferenceEquals(TheInstance.Parent, SeriesV.TheInstance))
+                if(TheInstance.Parent != null && !Object.ReferenceEquals(TheInstance.Parent, SeriesV.TheInstance))
                 {
                     throw new InvalidOperationException("Parent is already set to a different instance");
                 }
