@@ -279,7 +279,7 @@ namespace Environment
                 // static constructors before s_theInstance is set.
                 s_theInstance = new InspectionWizard(SeriesV.TheInstance);
 
-                if(TheInstance.Parent != null && Object.ReferenceEquals(TheInstance.Parent, SeriesV.TheInstance))
+                if(TheInstance.Parent != null && !Object.ReferenceEquals(TheInstance.Parent, SeriesV.TheInstance))
                 {
                     throw new InvalidOperationException("Parent is already set to a different instance");
                 }
