@@ -283,7 +283,7 @@ namespace Environment
                 // static constructors, which at that point read a null Localization.TheInstance.
                 s_theInstance = new Localization(SeriesV.TheInstance);
 
-                if(TheInstance.Parent != null && Object.ReferenceEquals(TheInstance.Parent, SeriesV.TheInstance))
+                if(TheInstance.Parent != null && !Object.ReferenceEquals(TheInstance.Parent, SeriesV.TheInstance))
                 {
                     throw new InvalidOperationException("Parent is already set to a different instance");
                 }
