@@ -180,19 +180,19 @@ namespace Environment
                 }
 
                 /// <summary>
-                /// This getter returns the negation of the effective value, unlike most switches
-                /// here, so On and the stored value read opposite ways.
+                /// This getter returns the effective value, like most switches here, so On and the
+                /// stored value read the same way.
                 /// </summary>
                 public static bool On
                 {
                     get
                     {
-                        return !TheInstance.EffectiveValue;
+                        return TheInstance.EffectiveValue;
                     }
                 }
 
                 /// <summary>
-                /// Off is always defined as !On, so it inherits the inversion in On.
+                /// Off is always defined as !On.
                 /// </summary>
                 public static bool Off
                 {
@@ -633,8 +633,8 @@ namespace Environment
                 }
 
                 /// <summary>
-                /// This getter is inverted like UseAlternatingGridColors.On, so flipping the stored
-                /// value flips On the other way.
+                /// This getter returns the negated effective value, so flipping the stored value
+                /// flips On the other way.
                 /// </summary>
                 public static bool On
                 {
