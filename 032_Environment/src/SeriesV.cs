@@ -54,7 +54,7 @@ namespace Environment
             // TheInstance stays null for any sub-node static constructor they trigger.
             s_theInstance = new TimeLine(SeriesV.TheInstance);
 
-            if (TheInstance.Parent != null && object.ReferenceEquals(TheInstance.Parent, SeriesV.TheInstance))
+            if (TheInstance.Parent != null && !object.ReferenceEquals(TheInstance.Parent, SeriesV.TheInstance))
                throw new InvalidOperationException("Parent is already set to a different instance");
 
             SeriesV.registerSubNode(typeof(SeriesV), TheInstance);
@@ -150,7 +150,7 @@ namespace Environment
             // this reference.
             s_theInstance = new UserInterface(SeriesV.TheInstance);
 
-            if (TheInstance.Parent != null && object.ReferenceEquals(TheInstance.Parent, SeriesV.TheInstance))
+            if (TheInstance.Parent != null && !object.ReferenceEquals(TheInstance.Parent, SeriesV.TheInstance))
                throw new InvalidOperationException("Parent is already set to a different instance");
 
             SeriesV.registerSubNode(typeof(SeriesV), TheInstance);
