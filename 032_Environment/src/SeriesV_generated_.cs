@@ -628,7 +628,7 @@ namespace Environment
 				// needed, so the parent exists before this group. The constructor is private, so
 				// this is the only PartTreeView instance.
 				s_theInstance = new PartTreeView(SeriesV.TheInstance);
-				if (TheInstance.Parent != null && object.ReferenceEquals(TheInstance.Parent, SeriesV.TheInstance))
+				if (TheInstance.Parent != null && !object.ReferenceEquals(TheInstance.Parent, SeriesV.TheInstance))
 					throw new InvalidOperationException("Parent is already set to a different instance");
                 // Registered under the SeriesV type, not through the parent instance passed to the
                 // constructor.
@@ -1518,7 +1518,7 @@ namespace Environment
 				// SeriesV is initialized first by this read; the private constructor keeps this
 				// the only LogReader.
 				s_theInstance = new LogReader(SeriesV.TheInstance);
-				if (TheInstance.Parent != null && object.ReferenceEquals(TheInstance.Parent, SeriesV.TheInstance))
+				if (TheInstance.Parent != null && !object.ReferenceEquals(TheInstance.Parent, SeriesV.TheInstance))
 					throw new InvalidOperationException("Parent is already set to a different instance");
                 // Registration by parent type does not depend on the instance passed to the
                 // constructor.
@@ -2056,7 +2056,7 @@ namespace Environment
 				s_description = "Items pertaining to compatibility";
 				// The private constructor makes this the only Compatibility instance.
 				s_theInstance = new Compatibility(SeriesV.TheInstance);
-				if (TheInstance.Parent != null && object.ReferenceEquals(TheInstance.Parent, SeriesV.TheInstance))
+				if (TheInstance.Parent != null && !object.ReferenceEquals(TheInstance.Parent, SeriesV.TheInstance))
 					throw new InvalidOperationException("Parent is already set to a different instance");
                 registerSubNode(typeof(SeriesV), TheInstance);
 				// Stays last, after s_theInstance is set; the legacy address item may have been
@@ -2278,7 +2278,7 @@ namespace Environment
 				// The private constructor makes this the only PartPrograms instance; SeriesV is
 				// initialized first by the read of its TheInstance.
 				s_theInstance = new PartPrograms(SeriesV.TheInstance);
-				if (TheInstance.Parent != null && object.ReferenceEquals(TheInstance.Parent, SeriesV.TheInstance))
+				if (TheInstance.Parent != null && !object.ReferenceEquals(TheInstance.Parent, SeriesV.TheInstance))
 					throw new InvalidOperationException("Parent is already set to a different instance");
                 registerSubNode(typeof(SeriesV), TheInstance);
 				// Called after the group is assigned and registered; earlier, any item built by
