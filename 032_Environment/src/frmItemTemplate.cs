@@ -279,6 +279,14 @@ namespace Environment
             {
                m_validValue = true;
             }
+            else if (c == txtDefaultInt)
+            {
+               txtDefaultInt_TextChanged(c, EventArgs.Empty);
+            }
+            else if (c == txtDefaultDouble)
+            {
+               txtDefaultDouble_TextChanged(c, EventArgs.Empty);
+            }
          }
       }
 
@@ -324,7 +332,7 @@ namespace Environment
          double dummy;
          // Float style also accepts a decimal point and an exponent, so "1e-3" passes; thousands
          // separators do not.
-         bool isValid = double.TryParse(txtValue, global::System.Globalization.NumberStyles.Float, null, out dummy);
+         bool isValid = double.TryParse(txtValue, global::System.Globalization.NumberStyles.Float, global::System.Globalization.CultureInfo.InvariantCulture, out dummy);
 
          if (!isValid)
          {
