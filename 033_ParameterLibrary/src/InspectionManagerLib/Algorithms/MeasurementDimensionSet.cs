@@ -829,8 +829,9 @@ namespace InspectionManagerLib.Algorithms
 			sigBuild.addElement(level, "_RingInnerDiameter", this._Ring_InnerDiameter);
 			sigBuild.addElement(level, "_RingOuterDiameter", this._Ring_OuterDiameter);
 			sigBuild.addElement(level, "_RingWidth", this._Ring_Width);
-			// A parent region must be attached here, because its ID is part of the signature.
-			sigBuild.addElement(level, "ParentRegionID", this._ParentRegion._UniqueID);
+			// The ID of the parent region is part of the signature when a region is attached.
+			if (this._ParentRegion != null)
+			{ sigBuild.addElement(level, "ParentRegionID", this._ParentRegion._UniqueID); }
 		}
 		#endregion
 	}
