@@ -464,10 +464,10 @@ namespace InspectionManagerLib {
                 else {              Revision = ((Version)null != (Version)Revision) ? Revision.NextMinor() : Revision.First(); }
 
                 // The date part must stay in step with DecodeArchiveName, which splits on spaces
-                // and on the '.' between hour and minute. The month names depend on the current
+                // and on the '.' between hour and minute. The month names use the invariant
                 // culture.
                 string Format = @"MMM dd yyyy hh.mm tt";
-                TimeString = DateTime.Now.ToString(Format);
+                TimeString = DateTime.Now.ToString(Format, System.Globalization.CultureInfo.InvariantCulture);
 
                 Out_ArchivePath = ArchiveDir + "\\" + Revision.ToString() + " " + TimeString + "." + FileType;
             }
