@@ -53,7 +53,7 @@ namespace InspectionManagerLib
 			// width 10 are set, so it starts from those values.
 			ret.ResultCenter = ret.Cluster;
 			ret.ResultCenterRoi = ret.ResultCenter;
-			ret.ResultCenter.BaseStyle.SetLineWidth( 0 );
+			ret.ResultCenterRoi.BaseStyle.SetLineWidth( 0 );
 			ret.ShadeColorBiggestCluster = biggestClusterColor.ToColorRef();
 			// Clusters and qualified-pixel-only shading share the same yellow. Pixels drawn
 			// alongside clusters get the darker secondary colour so they stand apart from the
