@@ -111,7 +111,7 @@ namespace InspectionManagerLib
                     );
                     // The file is written only when declare returned a document. If it returned
                     // null, the problems are only in serRecorder, which is reported below, and the
-                    // method still returns true.
+                    // method returns false.
                     ifpp.save(PartProgramFileName, 2, serRecorder);
 
                 }//if(null != ifpp)
@@ -173,6 +173,10 @@ namespace InspectionManagerLib
                 // Leave is reached only on the success path. The early return for the wrong locale
                 // and the exception path skip it.
                 ISpecProfiler.EndPoint.InspectionManager_SaveViaPSerialization.Leave();
+                if (null == ifpp)
+                {
+                    return false;
+                }
             }
             catch (System.Exception e)
             {
@@ -696,7 +700,11 @@ namespace InspectionManagerLib
                     PartProgramID oldID = currIpp._PartProgramID;
                     this.FixPartProgramID(sb, currIpp, msgs);
                     PartProgramID newID = currIpp._PartProgramID;
-                    this._AvailablePartPrograms.RemoveAll(ppd_ => ppd_._ID == oldID);
+                    int lastOldIndex = this._AvailablePartPrograms.FindLastIndex(ppd_ => ppd_._ID == oldID);
+                    if (lastOldIndex > this._AvailablePartPrograms.FindIndex(ppd_ => ppd_._ID == oldID))
+                    {
+                        this._AvailablePartPrograms.RemoveAt(lastOldIndex);
+                    }
                     this._AvailablePartPrograms.Add(new PartProgramDescriptor(currIpp._PartProgramName, newID));
                 }
             }
