@@ -499,14 +499,6 @@ namespace InspectionManagerLib
                 string _PartPath = GUIElementsLib.ProjectFileLocations.Build_HPD_DirectoryPath();
                 string _1618Sub = partProgramID.ToString();
                 string PathHPD = Path.Combine(_PartPath, _1618Sub);
-                // The HPD folder for this program ID is deleted recursively before the archive is
-                // attempted. It is removed even if the archive fails later and the delete stops.
-                if (System.IO.Directory.Exists(PathHPD))
-                {
-                    bool recurse = true;
-                    System.IO.Directory.Delete(PathHPD, recurse);
-                }
-
                 bool archiveSucceeded = false;
                 try
                 {
@@ -556,17 +548,32 @@ namespace InspectionManagerLib
                 {
                     System.IO.File.Delete(filePathName);
 
+                    // The HPD folder for this program ID is deleted recursively once the archive
+                    // has succeeded.
+                    if (System.IO.Directory.Exists(PathHPD))
+                    {
+                        bool recurse = true;
+                        System.IO.Directory.Delete(PathHPD, recurse);
+                    }
+
                     InspectionPartProgram ipp = _LoadedPartPrograms.Find((ipp_) => ipp_._PartProgramID == partProgramID);
                     PartProgramDescriptor ppd = _AvailablePartPrograms.Find((ppd_) => ppd_._ID == partProgramID);
 
                     // ipp comes from the loaded list only. A program that was never loaded gives
                     // null here.
-                    foreach (InspectionBase ib in ipp._InspectionList)
+                    if (ipp != null)
                     {
-                        ib.PrepareForDeletion(ipp._PartProgramID);
-                    }
+                        foreach (InspectionBase ib in ipp._InspectionList)
+                        {
+                            ib.PrepareForDeletion(ipp._PartProgramID);
+                        }
 
-                    RemoveLoadedPartProgram(ipp);
+                        RemoveLoadedPartProgram(ipp);
+                    }
+                    else if (_AvailablePartPrograms.RemoveAll(ppd_ => ppd_._ID == partProgramID) > 0)
+                    {
+                        m_partProgramListListeners.NotifyAll(this, EventArgs.Empty);
+                    }
 
                     // rename any associated mass scaling history files with a special extension so that
                     // they are automatically deleted by the Selmerix Updater on the next boot
