@@ -150,9 +150,9 @@ namespace InspectionManagerLib
         private FileName FixPartProgramFileName(StringBuilder sb, FileName fullPathLoadedFrom, InspectionPartProgram ipp, Recorder msgs)
         {
             FileName fullPathWhereShouldBe = GetFullPathForPartProgram(sb, ipp);
-            // Paths are compared ordinal and case-insensitive, as on Windows file systems, so a
-            // difference in letter case alone does not trigger a copy.
-            if (StringComparer.OrdinalIgnoreCase.Equals(fullPathWhereShouldBe, fullPathLoadedFrom))
+            // Full paths are compared ordinal and case-insensitive, as on Windows file systems, so a
+            // difference in letter case or in the separators alone does not trigger a copy.
+            if (StringComparer.OrdinalIgnoreCase.Equals(Path.GetFullPath(fullPathWhereShouldBe), Path.GetFullPath(fullPathLoadedFrom)))
             {
                 return fullPathLoadedFrom;
             }
@@ -392,9 +392,9 @@ namespace InspectionManagerLib
 
                     // Verify the part program loaded is consistent with file the naming convention
                     FileName fullPathWhereShouldBe = GetFullPathForPartProgram(sb, this._LoadedPartPrograms[indexOfLoadedPP]);
-                    // The file-name repair only runs after an ID change produced a new file and
+                    // The file-name repair only runs when no ID change produced a new file and
                     // the path derived from the current name and ID differs from the path read.
-                    Boolean tryToFixFileName = (partProgramFileGenerated != null) && (fullPathWhereShouldBe != fullPathLoadFrom);
+                    Boolean tryToFixFileName = (partProgramFileGenerated == null) && (fullPathWhereShouldBe != fullPathLoadFrom);
                     if (tryToFixFileName)
                         try
                         {
