@@ -244,6 +244,9 @@ namespace InspectionManagerLib.Limits
                 // The limits mode is readonly, so it can only be copied here and in the other
                 // constructor.
                 m_limitsMode = src._RetroLimitMode;
+                _IsRetroSpecValueValid = src._IsRetroSpecValueValid;
+                AllowAdjustAppsLimits = src.AllowAdjustAppsLimits;
+                m_lockWarningsToErrors = src.m_lockWarningsToErrors;
             }
 
 
