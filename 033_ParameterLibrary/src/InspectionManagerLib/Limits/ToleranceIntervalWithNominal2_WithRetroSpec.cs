@@ -44,7 +44,12 @@ namespace InspectionManagerLib.Limits
         {
             // Copied before Init so the flag is already set when pin rules are applied.
             this._DontSupplyPinVisibilityRules = src._DontSupplyPinVisibilityRules;
+            this.m_warningsDetached = src.m_warningsDetached;
             Init();
+            this._AllowAdjustAppsLimits = src._AllowAdjustAppsLimits;
+            this._IsRetroSpecValueValid = src._IsRetroSpecValueValid;
+            if (this._RetroLimitMode != src._RetroLimitMode)
+                this._RetroLimitMode = src._RetroLimitMode;
         }
 
         /// <summary>
@@ -275,7 +280,7 @@ namespace InspectionManagerLib.Limits
                         pd._FenceColoring = TrackbarFenceColoring.Above;
                         break;
                     case RetroLimitsMode.BelowLimitGood:
-                        _Priority = InnerOrOuter.Inner; //although there is no outer limit in actual use
+                        _Priority = InnerOrOuter.Outer; //although there is no outer limit in actual use
                         pd._FenceColoring = TrackbarFenceColoring.Below;
                         break;
                     default: throw new IllegalDefaultCase(value);    
