@@ -47,19 +47,25 @@ namespace InspectionManagerLib
         static PartProgramID_Manager()
         {
             string xmlIDFile = Path.Combine(ProjectFileLocations.BuildBinPath(), "PartPrograms.xml");
-            using (new Mutex(true, MUTEX_NAME))
+            using (Mutex mutex = new Mutex(false, MUTEX_NAME))
             {
-                if (File.Exists(xmlIDFile))
+                try { mutex.WaitOne(); }
+                catch (AbandonedMutexException) { }
+                try
                 {
-                    // Seeds _LastID from the old file, which then serves as the default if the
-                    // settings file has no entry yet. The XML file is deleted whether or not a
-                    // number was found.
-                    int? lastID = ReadFromOldFile(xmlIDFile);
-                    if (lastID.HasValue) { _LastID = (PartProgramID)lastID.Value; }
-                    File.Delete(xmlIDFile);
+                    if (File.Exists(xmlIDFile))
+                    {
+                        // Seeds _LastID from the old file, which then serves as the default if the
+                        // settings file has no entry yet. The XML file is deleted whether or not a
+                        // number was found.
+                        int? lastID = ReadFromOldFile(xmlIDFile);
+                        if (lastID.HasValue) { _LastID = (PartProgramID)lastID.Value; }
+                        File.Delete(xmlIDFile);
+                    }
+                    ProcessIDFile(false);                
+                    EnsureIDNotLessThanHighestIDInUse();
                 }
-                ProcessIDFile(false);                
-                EnsureIDNotLessThanHighestIDInUse();
+                finally { mutex.ReleaseMutex(); }
             }
         }
 
@@ -104,7 +110,7 @@ namespace InspectionManagerLib
             if (ids.Count > 0 && ids[0] >= _LastID)
             {
                 _LastID = ids[0];
-                ProcessIDFile(false);
+                SetHighestIDFound(_LastID);
             }
         }
 
@@ -128,18 +134,24 @@ namespace InspectionManagerLib
         /// </summary>
         private static void ProcessIDFile(bool increment)
         {
-            using (new Mutex(true, MUTEX_NAME))
+            using (Mutex mutex = new Mutex(false, MUTEX_NAME))
             {
-                Dictionary<String, Object> kvs = new Dictionary<String, Object>()
+                try { mutex.WaitOne(); }
+                catch (AbandonedMutexException) { }
+                try
                 {
-                    { KEY_LastPartProgramID, _LastID }
-                };
-                Settings.ReadValuesOrDefault(_FullPath, kvs);
-                PartProgramID nextID = (PartProgramID)kvs[KEY_LastPartProgramID];
-                if (increment) { nextID = (PartProgramID)(nextID.Value + 1); }
-                kvs[KEY_LastPartProgramID] = nextID;
-                _LastID = nextID;
-                Settings.WriteValues(_FullPath, kvs);
+                    Dictionary<String, Object> kvs = new Dictionary<String, Object>()
+                    {
+                        { KEY_LastPartProgramID, _LastID }
+                    };
+                    Settings.ReadValuesOrDefault(_FullPath, kvs);
+                    PartProgramID nextID = (PartProgramID)kvs[KEY_LastPartProgramID];
+                    if (increment) { nextID = (PartProgramID)(nextID.Value + 1); }
+                    kvs[KEY_LastPartProgramID] = nextID;
+                    _LastID = nextID;
+                    Settings.WriteValues(_FullPath, kvs);
+                }
+                finally { mutex.ReleaseMutex(); }
             }
         }
     }
