@@ -525,11 +525,12 @@ namespace InspectionManagerLib.Regions
 		#region Initialization, State Handling
 
 		/// <summary>
-		/// Unlike the PolygonRegion version, this neither calls the base nor sets up callbacks
-		/// again after loading; it only rebuilds the ribbon style from the polygon style.
+		/// Calls the PolygonRegion version, which sets up callbacks again after loading, and
+		/// then rebuilds the ribbon style from the polygon style.
 		/// </summary>
 		public override void handleSerializationState(SerializationHandler.State state)
 		{
+			base.handleSerializationState(state);
 			if (state == SerializationHandler.State.PostDeserialization)
 			{
                 _RibbonStyle._RibbonStyle = _PolygonStyle._PolygonStyle == PolygonStyle.Continuous ? RibbonStyle.Continuous : RibbonStyle.Gap;
