@@ -628,8 +628,9 @@ namespace InspectionManagerLib.Registrations
 		/// <summary>Cleans up folder structure files.</summary>
 		public override void PrepareForDeletion(PartProgramID? ppid)
 		{
-			// Removes this inspection's subfolder under m_rootFolder, with everything in it, when
-			// the unique ID is positive. The seed images in the part program folder are kept.
+			// Removes this inspection's subfolder under the folder of part program ppid (else of the
+			// current one), with everything in it, when the unique ID is positive. The seed images in
+			// the part program folder are kept.
 			// Nothing happens without a manager and a current part program.
 			InspectionManager manager = InspectionManager.Instance();
 
@@ -638,8 +639,8 @@ namespace InspectionManagerLib.Registrations
 
 			string fileLocation = ProjectFileLocations.Build_HPD_DirectoryPath();
 
-			string folder = manager._CurrentPartProgram._PartProgramID.ToString();
-			Path.Combine(fileLocation, folder);
+			string folder = (ppid ?? manager._CurrentPartProgram._PartProgramID).ToString();
+			string rootFolder = Path.Combine(fileLocation, folder);
 
 			// figure out the current _UniqueID for this inspection.
 			if (_UniqueID.ID > 0)
@@ -647,7 +648,7 @@ namespace InspectionManagerLib.Registrations
                 string inspectionTemplateID = String.Format("{0}", _UniqueID);
 
 				// inspection specific data I.E. HDV, etc. to store in this folder.
-				string inspectionFolder = Path.Combine(m_rootFolder, inspectionTemplateID);
+				string inspectionFolder = Path.Combine(rootFolder, inspectionTemplateID);
 
 				// Existence is checked first because Directory.Delete throws when the folder is
 				// missing.
