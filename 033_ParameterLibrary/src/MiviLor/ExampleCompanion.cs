@@ -41,6 +41,7 @@ namespace MiviLor
         /// it.
         /// </summary>
         public RetroLimitsMode _LimitsMode { get; private set; }
+        public RetroLimitsMode _RetroLimitMode { get { return _LimitsMode; } private set { _LimitsMode = value; } }
     }
 
 
@@ -275,9 +276,8 @@ namespace MiviLor
 
 
 
-            // This registers the described type to MiviLorClient rather than to this
-            // companion type.
-            CompanionBase.Provider.RegisterDescribedType(s_describesType, typeof(MiviLorClient));
+            // This registers the described type to this companion type.
+            CompanionBase.Provider.RegisterDescribedType(s_describesType, typeof(ExampleCompanion));
 
 
             s_maps.referenceNameFromPropertyName.Add(s_name_INSTANCE, "INSTANCE");
