@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Misc.Text;
 using System.Drawing;
+using System.Globalization;
 using Misc.Exceptions;
 using Misc.Enumerations;
 using Misc.GUI;
@@ -726,7 +727,7 @@ namespace ParameterChangeLogging
             }
             else if (isInvariant)
             {
-                return o.ToString();
+                return Convert.ToString(o, CultureInfo.InvariantCulture);
             }
             else
             {
@@ -742,7 +743,7 @@ namespace ParameterChangeLogging
             else if ("(null)" == s) return false;
 
             decimal d;
-            bool ok = decimal.TryParse(s, out d);
+            bool ok = decimal.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out d);
             oVal = new ChangeLogItem_Number(d, true);
             return ok;
         }
