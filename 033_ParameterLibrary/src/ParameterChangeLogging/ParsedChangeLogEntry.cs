@@ -193,8 +193,8 @@ namespace ParameterChangeLogging
 
 			// unstupidify the pseudo user display
 			const string UNSTUPIDIFY_PUSER_HACK = "__pseudo_user[";
-			// User is null when the line has only one field, and this call would then throw.
-			if (user.StartsWith(UNSTUPIDIFY_PUSER_HACK))
+			// User is null when the line is too short, so it is checked before the prefix test.
+			if (user != null && user.StartsWith(UNSTUPIDIFY_PUSER_HACK))
 			{
 				var pos = UNSTUPIDIFY_PUSER_HACK.Length;
 				var pos2 = user.IndexOf(']', pos);
