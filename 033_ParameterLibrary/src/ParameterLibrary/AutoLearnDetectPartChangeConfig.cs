@@ -221,6 +221,10 @@ namespace ParameterLibrary
         {
             _CheckedParts.SetLimits(m_serializedCheckedCount.AppsLimits);
             _CheckedParts._Value = m_serializedCheckedCount.Value;
+            if (m_minFailedCountForPartChange != null)
+            {
+                ConnectProperties();
+            }
         }
     }
 }
