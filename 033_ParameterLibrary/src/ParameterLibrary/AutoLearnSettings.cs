@@ -36,8 +36,8 @@ namespace ParameterLibrary
 		public AutoLearnSettings(AutoLearnSettings src)
 		{
 			_Enabled = src._Enabled;
-			// _MaxConsecutiveTramps is not copied here, so the copy keeps a freshly created
-			// default.
+			// _MaxConsecutiveTramps is copied here along with the part counts.
+			_MaxConsecutiveTramps = new LimitedNumber2(src._MaxConsecutiveTramps);
 			_PartCountToLearn = new LimitedNumber2(src._PartCountToLearn);
 			_PartCountPerUpdate = new LimitedNumber2(src._PartCountPerUpdate);
 			_DetectPartChangeConfig = new AutoLearnDetectPartChangeConfig(src._DetectPartChangeConfig);
