@@ -214,9 +214,10 @@ namespace ParameterLibrary
             // CanShowByNormalRules depends on Mode, and Enabled is the enable parent of the other
             // fields; without this the grid would keep showing a stale set of fields.
             s_maps.requiresVisibilityRefreshOnModified.Add  ( s_name_Enabled                        );
-			// UseBits is not in this list even though Bits visibility depends on it, so changing
-			// UseBits alone triggers no refresh from this registration.
 			s_maps.requiresVisibilityRefreshOnModified.Add  ( s_name_Mode                           );
+			// UseBits is in this list because Bits visibility depends on it, so changing UseBits
+			// alone triggers a refresh from this registration.
+			s_maps.requiresVisibilityRefreshOnModified.Add  ( s_name_UseBits                        );
 			
 			// Reference names must stay unique across this class, or building the reverse lookup
 			// throws during type initialization.
