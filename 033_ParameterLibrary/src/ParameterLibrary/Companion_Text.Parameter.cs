@@ -119,12 +119,13 @@ namespace ParameterLibrary
         }
 
         /// <summary>
-        /// Only this type is accepted, so a copy also carries the override messages, assuming the
-        /// base copy does so.
+        /// Only this type is accepted, so a copy also carries the override messages.
         /// </summary>
         public PARCOMPANION_Text(PARCOMPANION_Text src)
             : base(src)
         {
+            m_msgDefaultDisplayName = src.m_msgDefaultDisplayName;
+            m_msgDefaultDescription = src.m_msgDefaultDescription;
         }
 
         public PARCOMPANION_Text()
