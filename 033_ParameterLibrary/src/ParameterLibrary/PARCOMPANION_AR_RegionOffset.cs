@@ -122,8 +122,8 @@ namespace ParameterLibrary
         public override string GetPropertyDisplayName(CompanionBase.Context context, string propertyNamePath)
         {
             // An override set through SetOverrideDisplayName wins over the mapped default for
-            // every property path.
-            if (m_displayName != null) return m_displayName.ToTranslatedString();
+            // the instance itself.
+            if (m_displayName != null && string.IsNullOrEmpty(propertyNamePath)) return m_displayName.ToTranslatedString();
 
             return base.GetPropertyDisplayName(context, propertyNamePath);
 
