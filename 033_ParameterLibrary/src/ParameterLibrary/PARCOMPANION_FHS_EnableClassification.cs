@@ -23,7 +23,7 @@ namespace ParameterLibrary
 
 		//Constructors:
 		public PARCOMPANION_FHS_EnableClassification(PropertyItem prop, bool isRoot) : base(prop, isRoot) { }
-		public PARCOMPANION_FHS_EnableClassification(PARCOMPANION_FHS_EnableClassification src) : base(src) { }
+		public PARCOMPANION_FHS_EnableClassification(PARCOMPANION_FHS_EnableClassification src) : base(src) { m_displayName = src.m_displayName; }
 		public PARCOMPANION_FHS_EnableClassification() : base() { }
 
 		static PARCOMPANION_FHS_EnableClassification()
