@@ -65,9 +65,9 @@ namespace ParameterLibrary
 
 		public override string GetPropertyDisplayName(CompanionBase.Context context, string propertyNamePath)
 		{
-			// A set override wins for any requested property path, including the range
-			// sub-properties.
-			if (m_displayName != null)
+			// A set override wins for the parameter itself; the range sub-properties keep
+			// their own names.
+			if (m_displayName != null && string.IsNullOrEmpty(propertyNamePath))
 				return m_displayName.ToTranslatedString();
 
 			return base.GetPropertyDisplayName(context, propertyNamePath);
