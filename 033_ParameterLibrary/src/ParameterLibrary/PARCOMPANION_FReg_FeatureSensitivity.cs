@@ -77,14 +77,14 @@ namespace ParameterLibrary
         }
         #endregion
         /// <summary>
-        /// A set override wins for every propertyNamePath, including range sub-properties. A null
-        /// override defers to the base lookup.
+        /// A set override wins for the instance path only; range sub-properties keep their own
+        /// names. A null override defers to the base lookup.
         /// </summary>
         protected override StringInfo GetDefaultPropertyDisplayNameOverride2(string propertyNamePath)
         {
             // Casting to object forces a reference null test, bypassing any == overload on
             // LocalizableMsg.
-            if ((object)m_msgDefaultDisplayName != null)
+            if ((object)m_msgDefaultDisplayName != null && propertyNamePath == s_name_INSTANCE)
             {
                 return new StringInfo(m_msgDefaultDisplayName);
             }
@@ -92,12 +92,12 @@ namespace ParameterLibrary
             return base.GetDefaultPropertyDisplayNameOverride2(propertyNamePath);
         }
         /// <summary>
-        /// The same precedence as the display name applies: a non-null override is used for every
-        /// path.
+        /// The same precedence as the display name applies: a non-null override is used for the
+        /// instance path only.
         /// </summary>
         protected override StringInfo GetDefaultPropertyDescriptionOverride2(string propertyNamePath)
         {
-            if ((object)m_msgDefaultDescription != null)
+            if ((object)m_msgDefaultDescription != null && propertyNamePath == s_name_INSTANCE)
             {
                 return new StringInfo(m_msgDefaultDescription);
             }
