@@ -36,9 +36,9 @@ namespace ParameterLibrary {
 			s_maps.AddDefaultVisibility("",
 				ParameterLib.DisplayableParameter.ShowStates.ShowParameter);
 
-			// The maps are merged from LimitedNumber_Companion rather than from the direct
+			// The maps are merged from the direct
 			// retro-spec base class.
-			s_maps.AddFromBase(LimitedNumber_Companion.s_maps);
+			s_maps.AddFromBase(LimitedNumberWithRetroSpec_Companion.s_maps);
 
 
 			// Done last so that the base entries merged above also get reverse lookups.
