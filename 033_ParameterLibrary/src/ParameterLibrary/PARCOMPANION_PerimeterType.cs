@@ -32,7 +32,7 @@ namespace ParameterLibrary
       }
       public PARCOMPANION_PerimeterType() { }
       static PARCOMPANION_PerimeterType() {
-         CompanionBase.Provider.RegisterDescribedType(s_describesType, typeof(PARCOMPANION_AlignMode));
+         CompanionBase.Provider.RegisterDescribedType(s_describesType, typeof(PARCOMPANION_PerimeterType));
          s_maps.referenceNameFromPropertyName.Add(c_name_INSTANCE, "INSTANCE");
          s_maps.AddDefaultDisplayName(c_name_INSTANCE, Str.Perimeter_Type.Region);
          s_maps.AddDefaultDescription(c_name_INSTANCE, Str.Defines_the_way_regions_are_evaluated_and_combined_.Dflt);
