@@ -75,7 +75,7 @@ namespace ParameterLibrary
         #region -------------------- Public members -------------------
 
         /// <summary>
-        /// Count and Add act on the live list, the same one that saveState hands out.
+        /// Count and Add act on the live list, of which saveState hands out a copy.
         /// </summary>
         public int Count { get { return _InlineEnhancements.Count; } } 
         public void Add(int val) { this._InlineEnhancements.Add(val); }
@@ -128,10 +128,10 @@ namespace ParameterLibrary
 
         public override SavedState saveState(SavedState.Mode mode)
         {
-            // The live list is handed to the saved state as it is, not copied here; the copy
-            // happens on restore.
+            // A copy of the live list is handed to the saved state, so later edits do not reach
+            // it; restore copies again.
             SavedState<List<int> > savedState = new SavedState<List<int> >(
-                this.m_inlineEnhancements,
+                new List<int>(this.m_inlineEnhancements),
                 null,
                 null,
                 mode);
