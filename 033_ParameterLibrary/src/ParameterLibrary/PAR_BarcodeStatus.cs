@@ -34,7 +34,7 @@ namespace ParameterLibrary
         {
             // Compares the two enum values so the base class can tell whether the selected list
             // item has changed.
-            return lhs == rhs;
+            return Equals(lhs, rhs);
         }
         #endregion protected methods
         //============================================================
