@@ -41,7 +41,7 @@ namespace ParameterLibrary
         #region Constructor
         static PAR_CD_NoDotResult()
         {
-            PARLibraryElement.initStatic(typeof(NoDotResult));
+            PARLibraryElement.initStatic(typeof(PAR_CD_NoDotResult));
         }
         #endregion
         #region Construction
