@@ -61,6 +61,7 @@ namespace ParameterLibrary
         private void Populate()
         {
             _Value.ClearMappings();
+            _Value.Clear();
             foreach (IfThenBranch enumValue in Enum.GetValues(typeof(IfThenBranch)))
             {
                 // The mapping is set before Add, so _Value.Count is the index the enum value is
@@ -94,7 +95,7 @@ namespace ParameterLibrary
 
         static PAR_IfThenBranch()
         {
-            PARLibraryElement.initStatic(typeof(IfThenBranch));
+            PARLibraryElement.initStatic(typeof(PAR_IfThenBranch));
         }
 
         protected override ParameterChangeLogging.ChangeLogValueList CreateChangeLogValues()
