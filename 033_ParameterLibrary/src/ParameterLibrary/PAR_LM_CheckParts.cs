@@ -70,8 +70,8 @@ namespace ParameterLibrary
             set { this.m_value = value; }
         }
         /// <summary>
-        /// The initial value is 3, inside the 1 to 100 range. Note that the value is declared with
-        /// typeof(double) while the atom's type argument is int.
+        /// The initial value is 3, inside the 1 to 100 range. The value is declared with
+        /// typeof(int), matching the atom's type argument.
         /// </summary>
         private LimitedNumber2 m_value =
             Init.Type<LimitedNumber2>(() => new LimitedNumber2(new ParameterScalarDefaults(ParameterScalarDefaults.MakeGarbage())
@@ -79,7 +79,7 @@ namespace ParameterLibrary
                     _AbsoluteMin = m_defaultAbsoluteMin, _AbsoluteMax = m_defaultAbsoluteMax, 
                     _AppsMin = m_defaultAbsoluteMin, _AppsMax = m_defaultAbsoluteMax,
                     _Value = 3
-                }, typeof(double)));
+                }, typeof(int)));
 
         protected override LimitedNumber2 _InternalValue
         {
