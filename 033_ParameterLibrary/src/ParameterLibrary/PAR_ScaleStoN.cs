@@ -21,7 +21,7 @@ namespace ParameterLibrary
     /// Low/high limit pair for the scale check, with a retro-spec mode. Serialized only within a
     /// PARGroup or a TemplateMatchRegistration.
     /// </summary>
-    [ContainmentInheritable(typeof(InspectionManagerLib.Registrations.TemplateMatchRegistration))]
+    [ContainmentInheritable(typeof(PARGroup), typeof(InspectionManagerLib.Registrations.TemplateMatchRegistration))]
     [PSerializableIfContainedBy(typeof(PARGroup), typeof(InspectionManagerLib.Registrations.TemplateMatchRegistration))]
     public class PAR_ScaleStoN : PARAtom_ScalarLimitsWithRetroSpec<PARCOMPANION_ScaleStoN, double>
     {
