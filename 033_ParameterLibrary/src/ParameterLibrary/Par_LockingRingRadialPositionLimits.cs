@@ -29,7 +29,7 @@ namespace ParameterLibrary
 
 		protected override FileName _LimitsFileName
 		{
-			get { return s_limitsFileName; }
+			get { return SensorHelper.MakeFileName(s_limitsFileName, _Owner._CameraDimensions_pix); }
 		}
 
 		protected override decimal _DefaultAbsoluteMin
