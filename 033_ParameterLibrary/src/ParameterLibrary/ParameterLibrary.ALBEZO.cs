@@ -210,7 +210,7 @@ namespace ParameterLibrary
 		public PAR_LRR_ApplyLockingRingSearch(PAR_LRR_ApplyLockingRingSearch src) : base(src) { }
 		static PAR_LRR_ApplyLockingRingSearch()
 		{
-			PARLibraryElement.initStatic(typeof(PAR_LRR_ShowLockingRingVectors));
+			PARLibraryElement.initStatic(typeof(PAR_LRR_ApplyLockingRingSearch));
 		}
 		#endregion
 	}
