@@ -133,7 +133,13 @@ namespace ParameterLibrary {
     public ToleranceIntervalWithNominal2_Companion(PropertyItem prop , bool isRoot) : base(prop , isRoot) {}
 
 
-    public ToleranceIntervalWithNominal2_Companion(CompanionBase src) : base(src) { }
+    public ToleranceIntervalWithNominal2_Companion(CompanionBase src) : base(src) {
+      ToleranceIntervalWithNominal2_Companion other = src as ToleranceIntervalWithNominal2_Companion;
+      if (other != null) {
+        m_hideSymmetry = other.m_hideSymmetry;
+        m_toleranceName = other.m_toleranceName;
+      }
+    }
     public ToleranceIntervalWithNominal2_Companion() : base() { }
     #endregion
 
