@@ -80,8 +80,9 @@ namespace TemplateHandling
             //
             for (int i = 0 ; i < files_on_disk.Length ; ++i)
             {
-                TemplateFile template = this._TemplateFiles[ i ];
-                if (files_on_disk[ i ] != template._FileInfo.FullName)
+                string diskFile = files_on_disk[ i ];
+                TemplateFile template = this._TemplateFiles.Find ( tf_ => tf_._FileInfo.FullName == diskFile );
+                if (template == null)
                     return ( true );
 
                 System.IO.FileInfo fileInfo = new System.IO.FileInfo ( template._FileInfo.FullName );
@@ -238,6 +239,7 @@ namespace TemplateHandling
                     documentInfo = TemplateDocumentInfo.FailedToLoad ( Path.GetFileName ( file ) );
                 }
                 FileInfo fileInfo = new FileInfo ( file );
+                fileInfo.Refresh ( );
                 TemplateFile templateFile = new TemplateFile ( fileInfo, documentInfo );
                 this._TemplateFiles.Add ( templateFile );
             }
@@ -288,6 +290,7 @@ namespace TemplateHandling
                 if (documentInfo != null)
                 {
                     var fileInfo = new FileInfo ( file );
+                    fileInfo.Refresh ( );
                     var file_ = new TemplateFile ( fileInfo, documentInfo );
                     list.Add ( file_ );
                 }
