@@ -310,8 +310,8 @@ namespace FormatPatterns {
 
 				for (int j = s.IndexOf(Quote); j >= 0; ) {
 					int k = s.IndexOf(Quote, j + 1);
-					// If the closing quote is missing, IndexOf gives -1 and k becomes 0, which
-					// makes the lengths used below invalid.
+					// If the closing quote is missing, the span runs to the end of the pattern.
+					if (k < 0) k = s.Length - 1;
 					++k;
 
 					string sHead = s.Substring(0, j);
@@ -368,7 +368,7 @@ namespace FormatPatterns {
 				Group H = new Group('H', 1, 2, "24-hour clock");
 				Group K = new Group('K', 1, 1, "kind (Local, UTC, unspecified)");
 				Group m = new Group('m', 1, 2, "minute");
-				Group M = new Group('M', 1, 3, "month");
+				Group M = new Group('M', 1, 4, "month");
 				Group s = new Group('s', 1, 2, "second");
 				Group t = new Group('t', 1, 2, "AM/PM designator");
 				// A MaxChars of 0 leaves the year length unbounded.
