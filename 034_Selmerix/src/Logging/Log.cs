@@ -320,6 +320,7 @@ namespace Logging
 			sb.clear();
 			String[] stcs = getStateChanges(true);
 			for (int i = 0; i < stcs.Length; i++) sb.AppendLine(stcs[i]);
+			lock (m_activeMarkups)
 			foreach(LogMarkup markup in m_activeMarkups)
 			{
 				addHeader(LogType.Markup);
@@ -742,12 +743,15 @@ namespace Logging
       /// </summary>
       private void saveStateChange(String what, String logline)
       {
-         if (!stateChanges.ContainsKey(what))
+         lock (stateChanges)
          {
-            stateChanges.Add(what, logline);
-            return;
+            if (!stateChanges.ContainsKey(what))
+            {
+               stateChanges.Add(what, logline);
+               return;
+            }
+            stateChanges[what] = logline;
          }
-         stateChanges[what] = logline;
       }
 
       /// <summary>
@@ -756,16 +760,19 @@ namespace Logging
       /// </summary>
       private int getStateChanges(StringBuilder sb)
       {
-         int count = 0;
-         int last = stateChanges.Count - 1;
-         foreach (String line in stateChanges.Values)
+         lock (stateChanges)
          {
-            addHeader(sb, LogType.ChangeState, 0, "Log");
-            if (count != last) sb.AppendLine(line);
-            else sb.Append(line);
-            count++;
+            int count = 0;
+            int last = stateChanges.Count - 1;
+            foreach (String line in stateChanges.Values)
+            {
+               addHeader(sb, LogType.ChangeState, 0, "Log");
+               if (count != last) sb.AppendLine(line);
+               else sb.Append(line);
+               count++;
+            }
+            return count;
          }
-         return count;
       }
 
       /// <summary>
@@ -774,30 +781,33 @@ namespace Logging
       /// </summary>
       private String[] getStateChanges(bool withSyncLine)
       {
-         StringBuilder line = new StringBuilder();
-         int count = stateChanges.Count;
-         if (withSyncLine) count++;
-         String[] rtrn = new String[count];
-         int i = 0;
-         addHeader(line, LogType.SyncPoint, 0, "Log");
-         line.Append("<Msg>\"Synchronization Point\"</Msg>");
-         rtrn[i++] = line.ToString();
-         line.Length = 0;
-         foreach (String change in stateChanges.Values)
+         lock (stateChanges)
          {
-            addHeader(line, LogType.ChangeState, 0, "Log");
-            line.Append(change);
+            StringBuilder line = new StringBuilder();
+            int count = stateChanges.Count;
+            if (withSyncLine) count++;
+            String[] rtrn = new String[count];
+            int i = 0;
+            addHeader(line, LogType.SyncPoint, 0, "Log");
+            line.Append("<Msg>\"Synchronization Point\"</Msg>");
             rtrn[i++] = line.ToString();
             line.Length = 0;
+            foreach (String change in stateChanges.Values)
+            {
+               addHeader(line, LogType.ChangeState, 0, "Log");
+               line.Append(change);
+               rtrn[i++] = line.ToString();
+               line.Length = 0;
+            }
+            return rtrn;
          }
-         return rtrn;
       }
 
       private void BeginMarkup_(LogMarkup markup)
       {
          // The set holds a markup once however often it is begun, but a begin line is written on
          // every call. The set is static, so open markups reappear at sync points of every logger.
-         if (!m_activeMarkups.Contains(markup)) m_activeMarkups.Add(markup);
+         lock (m_activeMarkups) if (!m_activeMarkups.Contains(markup)) m_activeMarkups.Add(markup);
          sb.clear();
          addHeader(LogType.Markup);
          sb.Append("<begin_markup>" + markup.ToString() + "</begin_markup>");
@@ -843,7 +853,7 @@ namespace Logging
       private void EndMarkup_(LogMarkup markup)
       {
          // The end line is written even for a markup that was not active.
-         if (m_activeMarkups.Contains(markup)) m_activeMarkups.Remove(markup);
+         lock (m_activeMarkups) if (m_activeMarkups.Contains(markup)) m_activeMarkups.Remove(markup);
          sb.clear();
          addHeader(LogType.Markup);
          sb.AppendFormat("<end_markup>" + markup.ToString() + "</end_markup>");
@@ -1428,6 +1438,7 @@ namespace Logging
             this.nlmsg = src.nlmsg;
             this.lt = src.lt;
             this.exception = src.exception;
+            this.exceptionHeader = src.exceptionHeader;
             this.indentLevel = indent;
          }
 
@@ -1603,7 +1614,7 @@ namespace Logging
             sb.Append(' ', indentLevel * indentSize);
 				sb.AppendLine(e.Message);
 				sb.AppendLine(String.Format("Type: {0}", e.GetType().FullName));
-				String[] lines = e.StackTrace.Split(new String[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+				String[] lines = e.StackTrace == null ? new String[0] : e.StackTrace.Split(new String[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
 				sb.Append(' ', indentLevel * indentSize);
 				sb.AppendLine(isInner ? "INNER EXCEPTION" : "EXCEPTION");
 
