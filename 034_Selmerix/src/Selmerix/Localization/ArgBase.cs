@@ -104,6 +104,8 @@ namespace Selmerix.Localization {
       // into this wrapped string, which getContainedXml is given.
       xmlElementContent = "<H>" + xmlElementContent + "</H>";
       var top = Xml.Element.fromString(xmlElementContent, out err) as Xml.Element.Node;
+      if (null == top)
+        return null;
       string formatString = null;
       ArgBase toBeFormatted = null, units = null;
       Arg.CharArg spacer = null;
@@ -122,10 +124,10 @@ namespace Selmerix.Localization {
           var next = fromXml(kid.Name[0], kid.getContainedXml(xmlElementContent), out err);
           // A MsgArg child is always taken as the units; once the value is a symbol or string arg,
           // any later non-char child also becomes the units rather than replacing it.
-          if (next is Arg.MsgArg || toBeFormatted is Arg.SymbolArg || toBeFormatted is Arg.StringArg)
-            units = next;
-          else if (next is Arg.CharArg)
+          if (next is Arg.CharArg)
             spacer = (Arg.CharArg)next;
+          else if (next is Arg.MsgArg || toBeFormatted is Arg.SymbolArg || toBeFormatted is Arg.StringArg)
+            units = next;
           else
             toBeFormatted = next;
         }
