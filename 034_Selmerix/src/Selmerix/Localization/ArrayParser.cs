@@ -173,7 +173,7 @@ namespace Selmerix.Localization {
         ndx++;
         SkipWS(text, ref ndx);
 
-        bool bFound = ndx < text.End;
+        bool bFound = ndx < text.End && text[ndx] != ')';
         if (bFound) {
           error = null;
           return ndx;
