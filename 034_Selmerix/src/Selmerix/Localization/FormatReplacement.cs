@@ -250,10 +250,10 @@ namespace Selmerix.Localization
 
         public string PostProcess(string sFormattedString, CultureInfo culture)
         {
-            // The culture's native zero digit is used, so leading zeros are found in scripts that
-            // do not use '0'. PostProcess requires a buffer from an earlier Apply or Begin; after
+            // Standard formatting writes ASCII digits for every culture, so the zero digit is '0'.
+            // PostProcess requires a buffer from an earlier Apply or Begin; after
             // End it is null.
-            ReplaceMarkedRanges(m_sbBuffer, sFormattedString, culture.NumberFormat.NativeDigits[0][0]);
+            ReplaceMarkedRanges(m_sbBuffer, sFormattedString, '0');
             return m_sbBuffer.ToString();
         }
 
