@@ -202,9 +202,9 @@ namespace Selmerix.Localization
 				return new SelectableLanguage(foundCulture);
 			}
 
-			// The rest is trimmed before the second tab is searched for, so a line with trailing
+			// The end of the rest is trimmed before the second tab is searched for, so a line with trailing
 			// tabs and no native name still parses.
-			string sRestOfLine = line.Substring(iTabIndex1 + 1).Trim();
+			string sRestOfLine = line.Substring(iTabIndex1 + 1).TrimEnd();
 			int iTabIndex2 = sRestOfLine.IndexOf('\t');
 			int nEnglishNameEnd = iTabIndex2 < 0 ? sRestOfLine.Length : iTabIndex2;
 			string sEnglishName = sRestOfLine.Substring(0, nEnglishNameEnd).Trim();
