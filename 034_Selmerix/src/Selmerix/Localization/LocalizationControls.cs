@@ -27,8 +27,8 @@ public static class LocalizationControls {
             }
         }
         // The handler is attached on every call, so calling this twice for one combo box runs it
-        // twice per click.
-        cmb.Click += cmb_Click;
+        // twice per committed selection.
+        cmb.SelectionChangeCommitted += cmb_Click;
         return true;
     }
 
