@@ -825,7 +825,7 @@ namespace Selmerix.Localization
     }
 
     protected LocalizableMsg(Literal format, params ArgBase[] args)
-      : base()
+      : this((string)format, args)
     {
       if (IsDevelopmentBuild)
       {
