@@ -75,8 +75,13 @@ public class ResStr {
     /// </summary>
     public static void Recreate(string temporaryIDsDir) {
         Settings.SetTemporaryIDsDir(temporaryIDsDir);
+        var old = ResStr.theInstance;
         ResStr.theInstance = null;
-        ResStr.createTheInstance(null);
+        ResStr.createTheInstance(old != null ? old.log : null);
+        if (old != null) {
+            ResStr.theInstance.SetLanguage(old.GetCulture(false), false);
+            ResStr.theInstance.SetLanguage(old.GetCulture(true), true);
+        }
 
         if (ResStr.TemporaryIDsChanged != null) ResStr.TemporaryIDsChanged();
     }
@@ -256,7 +261,7 @@ public class ResStr {
         this.altCulture = null;
         this.currentCulture = null;
         SetLanguage(ciOld);
-        SetLanguage(ciOldAlt);
+        SetAltLanguage(ciOldAlt);
     }
 
     internal CachedCulture getSelectedCulture() {//DEBUG/INFO usage only.
@@ -355,10 +360,11 @@ public class ResStr {
                                 foreach (var e in errors) Log.writeIntErr(this.log, (NonLocalizableMsg)Msg.L(e));
                                 ok = false;
                                 fallback = this.usEnglishCulture;
+                                vCurr = vEng;
                             }
                         }
                         // A missing translation shows marked English; one with mismatched
-                        // placeholders keeps its text but is flagged as English fallback.
+                        // placeholders uses the English text and is flagged as English fallback.
                         if (vCurr == null) vCurr = markTemporary(vEng);
 
                         var newStr = new LocalizedStr(vCurr, fallback);
