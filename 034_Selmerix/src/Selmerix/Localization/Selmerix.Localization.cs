@@ -124,7 +124,11 @@ namespace Selmerix.Localization
 				else
 				{
 					DateTime dt;
-					TryParseDateTime(sContent, out dt);
+					if (!TryParseDateTime(sContent, out dt))
+					{
+						err = string.Format("Cannot parse '{0}' as a time stamp.", xmlElementContent);
+						return null;
+					}
 					return new TimeStamp(dt);
 				}
 			}
