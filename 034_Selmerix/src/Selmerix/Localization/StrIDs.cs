@@ -159,6 +159,8 @@ namespace Selmerix.Localization
                 return StrID._createTemporary(nextAvailableID++, paramCount);
             }
             isGetting = true;
+            try
+            {
             bool errorsInData;
             List<LineInfo> lines;
             
@@ -191,7 +193,11 @@ namespace Selmerix.Localization
                 }
             }
             write(result);
-            isGetting = false;
+            }
+            finally
+            {
+                isGetting = false;
+            }
             // The string is now stored, so this recursive call returns it from memory.
             return getTemporary(original,paramCount);
         }
@@ -262,7 +268,7 @@ namespace Selmerix.Localization
             /// '&amp;' is encoded first and decoded last, so a literal "&amp;#10;" in text
             /// round-trips as "&amp;amp;#10;" and is not turned into a newline.
             /// </summary>
-            private static string encode(string fromCode)
+            internal static string encode(string fromCode)
             {
                 var after = fromCode;
                 after = after.Replace("&", "&amp;");
@@ -579,7 +585,7 @@ namespace Selmerix.Localization
                     // Markers are removed before writing, so merge must add them back through
                     // ResStr.markTemporary when reading.
                     var unmarked = ResStr.unmarkIfTemporary(kv.Key);
-                    dict.Add(kv.Value.IDName, unmarked);
+                    dict.Add(kv.Value.IDName, LineInfo.encode(unmarked));
                 }
                 
                 foreach (var kv in dict)
