@@ -97,9 +97,10 @@ namespace Selmerix.Localization
 			for (int i = 0; i < format.Length; ++i) {
 				char c = format[i];
 				if (c == '{') {
-					// "{{" is an escaped brace; skipping only the first character lets the second
-					// also be seen, so "{{" never opens a placeholder.
+					// "{{" is an escaped brace; both characters are skipped, so "{{" never
+					// opens a placeholder.
 					if (i < lastChar && format[i + 1] == '{') {//escape
+						++i;
 						continue;
 					} else {//open bracket
 						// Nested placeholders are rejected; the message shows the text up to the
@@ -111,6 +112,7 @@ namespace Selmerix.Localization
 				}
 				if (c == '}') {
 					if (i < lastChar && format[i + 1] == '}') {//escape
+						++i;
 						continue;
 					} else {//close bracket
 						level--;
