@@ -430,7 +430,7 @@ namespace Selmerix.Localization
                                             // row (RemainingRow, or a single-column table) is
                                             // wrapped to the display width, and only when it would
                                             // overflow.
-                                            if (info.Section.Extent == TableMsg.Extent.RemainingRow || nColumns == 1)
+                                            if (info.Section.Extent == TableMsg.Extent.RemainingRow || m_target.Columns == 1)
                                             {
                                                 if (size.Width > displayWidth_pix)
                                                 {
