@@ -145,9 +145,9 @@ namespace WelsaRia {
                 string sPrefix = new string(' ', level * 4);
                 string sPrefix2 = new string(' ', (level+1) * 4);
                 errors.Add(sPrefix + ex.Message);
-                // This splits the outermost exception's stack trace on every level, and a null
-                // StackTrace throws here.
-                string[] stackLines = e.StackTrace.Split(new char[] { '\r', '\n' }, System.StringSplitOptions.RemoveEmptyEntries);
+                // This splits the current level's own stack trace; a null StackTrace yields no
+                // lines.
+                string[] stackLines = (ex.StackTrace ?? string.Empty).Split(new char[] { '\r', '\n' }, System.StringSplitOptions.RemoveEmptyEntries);
                 foreach (string line in stackLines) {
                     string str = line.TrimStart();
                     if (!str.StartsWith("at System.")) {
