@@ -283,6 +283,8 @@ namespace WelsaRia
         {
             flush();
 
+            lock (lockobj)
+            {
             this.sb2.Length = 0;
 
             // Lines are joined by Environment.NewLine with none after the last: "a" and "b" give
@@ -300,6 +302,7 @@ namespace WelsaRia
                 }
             }
             return this.sb2.ToString();
+            }
         }
 
         private void flush()
@@ -323,9 +326,12 @@ namespace WelsaRia
 
         public void AppendLine(string s)
         {
-            this.sb.Append(s);
-            this.add(this.sb);
-            sb.Length = 0;
+            lock (lockobj)
+            {
+                this.sb.Append(s);
+                this.add(this.sb);
+                sb.Length = 0;
+            }
         }
 
         /// <summary>
