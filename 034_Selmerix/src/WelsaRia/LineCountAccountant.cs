@@ -7,15 +7,14 @@ using Selmerix.Localization;
 
 namespace WelsaRia {
   /// <summary>
-  /// Keeps a line total for each file name. All access goes through lockObj or the dictionary's own
-  /// lock.
+  /// Keeps a line total for each file name. All access goes through the dictionary's own lock,
+  /// which Lock returns.
   /// </summary>
   public class LineCountAccountant {
   	System.Collections.Generic.Dictionary<string, SubsetLines> fileLengths = new Dictionary<string, SubsetLines>();
-    private object lockObj = new object();
 
 
-    public object Lock { get { return this.lockObj; } }
+    public object Lock { get { return this.fileLengths; } }
 
     private static readonly LineCountAccountant defaultInstance = new LineCountAccountant();
     public static LineCountAccountant DefaultInstance { get { return defaultInstance; } }
@@ -34,8 +33,8 @@ namespace WelsaRia {
       subsetLines.sCurrentFileName = fname;
       subsetLines.nLineInFile = 0;
       int lines = LineCounter.CountLines(rdr, subsetLines);
-      // This locks the dictionary, not Lock. Methods that use Lock, such as add and clear,
-      // therefore do not exclude these methods.
+      // This locks the dictionary, which is also Lock. Methods that use Lock, such as add and clear,
+      // therefore exclude these methods.
       lock (this.fileLengths) {
         if (!this.fileLengths.ContainsKey(fname)) {
           this.fileLengths.Add(fname, subsetLines);
