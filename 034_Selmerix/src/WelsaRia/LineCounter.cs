@@ -222,6 +222,18 @@ namespace WelsaRia
                     return -l;
                 l += t;
 
+                if (n < nChars)
+                {
+                    // The first block is already the last one.
+                    string strTail;
+                    fixed (char* pFirst = &buf[0])
+                    {
+                        strTail = ExtractLastLine(pFirst, pFirst + n - 1);
+                    }
+                    subsetLines.AddLastLine(strTail);
+                    break;
+                }
+
                 n = rdr.ReadBlock(buf, 0, buf.Length);
 
                 if (n < nChars && n > 0)
@@ -468,9 +480,9 @@ namespace WelsaRia
             rdr.BaseStream.Seek(0, SeekOrigin.Begin);
             rdr.DiscardBufferedData();
 
-            // The first Read makes StreamReader detect the encoding from any byte order mark, so
-            // CurrentEncoding is valid below. This char is not passed to findSkipLinesOffset.
-            rdr.Read();
+            // Peek makes StreamReader detect the encoding from any byte order mark, so
+            // CurrentEncoding is valid below. No char is consumed.
+            rdr.Peek();
 
             int len = rdr.ReadBlock(buf, 0, buf.Length - 2);
             char lastChar = '\0'; //a wrong value after the first buffer
@@ -510,7 +522,8 @@ namespace WelsaRia
             // Offsets come from decoded chars, which exclude the byte order mark, so its length is
             // added back.
             totalSeek_bytes += rdr.CurrentEncoding.GetPreamble().Length;
-            totalTrackCharOffset_bytes += rdr.CurrentEncoding.GetPreamble().Length;
+            if (totalTrackCharOffset_bytes >= 0)
+                totalTrackCharOffset_bytes += rdr.CurrentEncoding.GetPreamble().Length;
 
             // seek to position and discard buffer because of CountCharByEncoding
             rdr.BaseStream.Seek(totalSeek_bytes, SeekOrigin.Begin);
