@@ -76,7 +76,7 @@ namespace WelsaRia
           // from e.Info.
           e.Info = ei;
           if(ei.ContainsFileLockingInfo)
-            far = (mode==Mode.ForReading ? Result.FileIsInUse:Result.FolderIsInUse);
+            far = Result.FileIsInUse;
         }
       }
       List<LogEntry> entries = new List<LogEntry>();
