@@ -245,7 +245,7 @@ namespace WelsaRia
                         else
                         {
                             // Read path from current assembly
-                            assembly = Assembly.ReflectionOnlyLoadFrom(DefaultResourceAssemblyName);
+                            assembly = Assembly.ReflectionOnlyLoadFrom(getResourceAssemblyPath());
                         }
                     }
                     catch (Exception ex)
