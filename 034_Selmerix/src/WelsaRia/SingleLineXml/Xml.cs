@@ -270,6 +270,11 @@ namespace WelsaRia.SingleLineXml
 				int tmp = ndxElementStartEnd + 1;
 				List<Element> children = null;
 				string content = null;
+				if (tmp >= s.Length)
+				{
+					err = String.Format("Missing content and end tag for xml element {0} starting at position {1}.", name, ndxElementFirst);
+					return null;
+				}
 				// Text right after the start tag makes a leaf; a '<' there means child elements
 				// follow.
 				if ('<' != s[tmp])
