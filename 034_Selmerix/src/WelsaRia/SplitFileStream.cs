@@ -128,7 +128,7 @@ namespace WelsaRia
             //
             FileWaiter.WaitModifyArgs oargs = new FileWaiter.WaitModifyArgs(null,null,-1,200);
             FileWaiter.WaitModifyResult rren = FileWaiter.waitRename(fpath, bakfile, oargs);
-            if( rren.WaitState != FileWaiter.WaitState.Success && rren.Messages == null ) {
+            if( rren.WaitState != FileWaiter.WaitState.Success ) {
                 throw new Exception("Unexpected state.");
             }
             // Open the new file, write the header, and store it as the current file.
@@ -137,8 +137,8 @@ namespace WelsaRia
             int streamsize = 512 ;
             // CreateNew fails if a file is still present at this path after the rename.
             FileWaiter.WaitOpenFileResult rOpen = FileWaiter.waitOpenStream(fpath, args, FileMode.CreateNew,
-                FileAccess.Write, FileShare.None, streamsize, FileOptions.SequentialScan);
-            if( rOpen.WaitState != FileWaiter.WaitState.Success && rOpen.Messages == null ) {
+                FileAccess.ReadWrite, FileShare.None, streamsize, FileOptions.SequentialScan);
+            if( rOpen.WaitState != FileWaiter.WaitState.Success ) {
                 throw new Exception("Unexpected state.");
             }
             StreamWriterTracker tracker = new StreamWriterTracker(fpath,new StreamWriter(rOpen.Stream,encoding),true);
@@ -254,7 +254,8 @@ namespace WelsaRia
                         // Get rid of the header.
                         var readStream = new StreamReader(rOpen.Stream) ;
                         var trackerRead = new StreamReaderTracker(fnp, readStream );
-                        hp_new.seekEndOfHeader( trackerRead );
+                        hp.IsNewFile = isNew;
+                        hp.seekEndOfHeader( trackerRead );
                         tracker = trackerRead;
                     } 
                     else 
