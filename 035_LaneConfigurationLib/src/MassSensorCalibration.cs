@@ -388,7 +388,7 @@ namespace LaneConfigurationLib
             u[0] = 3 / (x[1] - x[0]) * ((y[1] - y[0]) / (x[1] - x[0]) - a);
             double sig, p;
 
-            for (int k = 1; k < N - 2; k++)
+            for (int k = 1; k < N - 1; k++)
             {
                 sig = (x[k] - x[k - 1]) / (x[k + 1] - x[k - 1]);
                 p = sig * y2[k - 1] + 2;
