@@ -42,12 +42,12 @@ namespace LaneConfigurationLib
 			//adjacent corrected-delays may be closer together than any uncorrected ones...  ignore those since 
 			//they can use their own part width setting.
 			int minDist = int.MaxValue;
-			ushort delay = (m_pocketDelays.Length > 0) ? m_pocketDelays[0].AssignedDelay : (ushort)0;
+			ushort delay = (m_pocketDelays.Length > 0) ? m_pocketDelays[0].DefaultDelay : (ushort)0;
 			// Runs PocketCount gaps. The last gap wraps from the final pocket to one full
 			// revolution. With no pockets, the single gap is the whole revolution.
 			for (int i = 1; i <= PocketCount; i++)
 			{
-				ushort nextDelay = i < PocketCount ? m_pocketDelays[i].AssignedDelay : EncoderResolution_ticksPerRev;
+				ushort nextDelay = i < PocketCount ? m_pocketDelays[i].DefaultDelay : EncoderResolution_ticksPerRev;
 				int dist = nextDelay - delay;
 				if (dist < minDist)
 				{
