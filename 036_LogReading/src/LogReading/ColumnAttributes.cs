@@ -95,7 +95,7 @@ namespace LogReading
         static public List<LogColumn> ToLogColumnList(LogColumns columns)
         {
             var l = new List<LogColumn>();
-            int i = (int)columns;
+            uint i = (uint)columns;
             for (int k = 0; i != 0; ++k)
             {
                 if ((i & 1) != 0)
@@ -104,7 +104,7 @@ namespace LogReading
                     l.Add(lc);
                 }
                 // The loop ends once no set bits remain, so high unset bits cost nothing. A
-                // negative mask keeps its sign bit on the shift and never reaches zero.
+                // mask is shifted as unsigned, so the top bit clears like any other.
                 i = i >> 1;
             }
             return l;
