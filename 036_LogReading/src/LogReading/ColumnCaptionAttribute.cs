@@ -55,7 +55,7 @@ namespace LogReading {
 				caption = caption.Substring( 1 );
 				msgCaption = Msg.L( caption );
 			} else {
-				msgCaption = Msg.L( "@Unknown" );
+				msgCaption = Msg.L( caption );
 			}
 		}
 	}
