@@ -204,11 +204,14 @@ namespace LogReading {
 				var info = lines[i];
 				int nTotalLineInFile = info.LineInFile;
 				if ( sLastFileName != info.FileName ) {
+					if ( i > 0 ) {
+						nTotal += m_lineTotalForFile[sLastFileName] - nLastTotalLineInFile;
+					}
 					nLastTotalLineInFile = 0;
 				}
 				// Adds the distance from the previous sample in the same file, or from zero at a
-				// new file. Example: samples at lines 10 and 25 of one file, then line 5 of the
-				// next, give 10, 25, 30.
+				// new file after the rest of the previous file. Example: samples at lines 10 and 25
+				// of a 40-line file, then line 5 of the next, give 10, 25, 45.
 				int n = nTotalLineInFile - nLastTotalLineInFile;
 				// A backward step means a file's lines were not in rising line order.
 				if ( n < 0 ) {
