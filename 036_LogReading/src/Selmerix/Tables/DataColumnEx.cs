@@ -70,7 +70,7 @@ namespace Selmerix.Tables
             var column = new DataColumnEx(internalName, caption, elementType, createAsIndex);
             // When the index is already occupied, whatever sits there, filler or not, is removed
             // and the new column is moved into its place, so the column count stays the same.
-            if(createAsIndex<table.Columns.Count) { table.Columns.RemoveAt(createAsIndex); table.Columns.Add(column); column.SetOrdinal(createAsIndex); }
+            if(createAsIndex>=0 && createAsIndex<table.Columns.Count) { table.Columns.RemoveAt(createAsIndex); table.Columns.Add(column); column.SetOrdinal(createAsIndex); }
             else                                  { table.Columns.Add(column); }
             return column;
         }
@@ -105,9 +105,8 @@ namespace Selmerix.Tables
             else { column = (DataColumnEx)table.Columns[indexOfColumn]; }
 
             Type columnType = column.DataType;
-            // This throws only when elementType is a strict subclass of the existing column's
-            // type; an unrelated type passes without error.
-            if(columnType!=elementType && elementType.IsSubclassOf(columnType)) { throw new System.ArgumentException(String.Format("The added type '{0}' is not of the type of the column '{1}'.", Reflection.Name.get(elementType), Reflection.Name.get(columnType))); }
+            // This throws unless the existing column's type equals or derives from elementType.
+            if(columnType!=elementType && !elementType.IsAssignableFrom(columnType)) { throw new System.ArgumentException(String.Format("The added type '{0}' is not of the type of the column '{1}'.", Reflection.Name.get(elementType), Reflection.Name.get(columnType))); }
             
             return column;
         }
