@@ -475,7 +475,9 @@ namespace Environment
          template = template.Replace("#ItemType#", m_itemTypes[cmbItemType.SelectedIndex]);
          template = template.Replace("#ItemTypeName#", itemTypeInfo.getTypeName());
          template = template.Replace("#ItemName#", txtItemName.Text.Trim());
-         template = template.Replace("#ItemDescription#", txtItemDescription.Text.Trim());
+         string description = txtItemDescription.Text.Trim();
+         template = template.Replace("\"#ItemDescription#\"", "\"" + frmGroupTemplate.EscapeForLiteral(description) + "\"");
+         template = template.Replace("#ItemDescription#", frmGroupTemplate.EscapeForDocComment(description));
 
          template = template.Replace("#ItemDefaultValue#", itemTypeInfo.getDefaultValueString());
 
