@@ -217,6 +217,9 @@ namespace Intellispec.Tests
             string error = "";
             Assert.Equal(0.5, calibration.convertNTtoCalibrated(0.5, ref error), 3);
             Assert.Equal(0.5, calibration.convertCalibratedToNT(0.5, ref error), 3);
+            // The points and the default end points lie symmetric about (0.5, 0.5), and so does
+            // the curve between them, up to its upper end.
+            Assert.Equal(1 - calibration.convertNTtoCalibrated(0.1, ref error), calibration.convertNTtoCalibrated(0.9, ref error), 6);
         }
     }
 }
