@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using System.Reflection.Emit;
 using System.Resources;
+using System.Text;
 using Logging;
 using Selmerix.Localization;
 using Xunit;
@@ -43,7 +44,7 @@ namespace Intellispec.Tests
                 {
                     s_texts = Run.TempFolder();
                     File.Copy(Path.Combine(Run.Bin, "IntellispecResources.exe"), Path.Combine(s_texts, "IntellispecResources.exe"));
-                    WriteResourceAssembly(s_texts, "de", new Dictionary<string, string> { { Str.Alarm_level_R0_percent_.Dflt.IDName, "Alarmstufe {0} %" } });
+                    WriteResourceAssembly(s_texts, "de", new Dictionary<string, string> { { Str.Alarm_level_R0_percent_.Dflt.IDName, "Alarmstufe {0} %" }, { Str.Samples.Dflt.IDName, "Proben {0}" } });
                     if (WelsaRia.PResources.Accessor.ResourceAssemblyPath == null)
                         WelsaRia.PResources.Accessor.setResourceAssemblyPath(Path.Combine(s_texts, "IntellispecResources.exe"));
                 }
@@ -125,6 +126,10 @@ namespace Intellispec.Tests
                 // A text the culture lacks falls back to the default culture's.
                 Assert.Equal("Setting default printer to Lab failed.",
                     Msg.S(Str.Setting_default_printer_to_R0_failed_.Dflt, (Name)"Lab").ToTranslatedString());
+                // A translation with a placeholder the English text lacks shows the English text.
+                Assert.Equal("Samples", Msg.F(Str.Samples.Dflt).ToTranslatedString());
+                // A text given as it is (an inspection result's row) shows as it is.
+                Assert.Equal("Area: 12 mm", Msg.F((Literal)"Area: 12 mm").ToTranslatedString());
                 // The log keeps English whatever the language.
                 Assert.Equal("Alarm level 12.500%", Msg.F(Str.Alarm_level_R0_percent_.Dflt, 12.5).ToEnglishString());
             });
@@ -177,6 +182,20 @@ namespace Intellispec.Tests
                 }).ToList();
                 Assert.Equal(new[] { "Warning: Alarm level 12.500%", "InternalError: Camera 2 lost 17 frames" }, read);
             });
+        }
+
+        // Log Reader shows a long log's last lines from the start of a line: skipping n lines of a log
+        // (UTF-8 with its byte order mark, CR LF) lands on the first char of line n + 1.
+        [Fact]
+        public void SkippingLinesOfALogLandsOnTheStartOfTheNextLine()
+        {
+            var bytes = new UTF8Encoding(true).GetPreamble().Concat(Encoding.UTF8.GetBytes("first\r\nsecond\r\nthird\r\n")).ToArray();
+            var rdr = new StreamReader(new MemoryStream(bytes));
+            long trackOffset, seek, chars;
+            Assert.Equal(1, WelsaRia.LineCounter.skipLines(rdr, 1, 'y', out trackOffset, out seek, out chars));
+            rdr.BaseStream.Seek(seek, SeekOrigin.Begin);
+            rdr.DiscardBufferedData();
+            Assert.Equal("second", rdr.ReadLine());
         }
 
         // Two loggers of one log file, written at once from two threads: a writer waits while the
