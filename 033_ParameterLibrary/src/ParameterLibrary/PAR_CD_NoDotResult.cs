@@ -100,8 +100,10 @@ namespace ParameterLibrary
 
         private void Populate()
         {
-            // Clearing first keeps repeated calls from piling up stale mappings.
+            // Clearing first keeps repeated calls (the copy constructor's) from piling up items
+            // and stale mappings.
             this._Value.ClearMappings();
+            this._Value.Clear();
             foreach (NoDotResult EDresult in Enum.GetValues(typeof(NoDotResult)))
             {
                 // Count is read before Add, so each mapping index equals the position the item is
