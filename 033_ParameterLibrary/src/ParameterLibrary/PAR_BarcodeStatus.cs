@@ -43,6 +43,7 @@ namespace ParameterLibrary
         {
             // The values of BarcodeStatus need to map to consecutive positions in the List.
             _Value.ClearMappings();
+            _Value.Clear();
             // Enum.GetValues returns the values in ascending numeric order, so list positions
             // follow that order, starting at 0.
             foreach (BarcodeStatus eValue in Enum.GetValues(typeof(BarcodeStatus)))
@@ -77,8 +78,8 @@ namespace ParameterLibrary
         public PAR_BarcodeStatus(PAR_BarcodeStatus src)
             : base(src)
         {
-            // The copy constructor rebuilds the mappings as well, so a copy gets them after the
-            // base class has copied the value.
+            // The copy constructor rebuilds the items and mappings as well, after the base class
+            // has copied the value and its selection.
             Populate();
         }
         #endregion constructor
@@ -86,9 +87,7 @@ namespace ParameterLibrary
         #region LibrarianElement overrides
         static PAR_BarcodeStatus()
         {
-            // Registers the BarcodeStatus enum itself, not this class, as the source of the
-            // selectable values.
-            initStatic(typeof(BarcodeStatus));
+            initStatic(typeof(PAR_BarcodeStatus));
         }
         //------------------------------------------------------------
         protected override ChangeLogValueList CreateChangeLogValues()
