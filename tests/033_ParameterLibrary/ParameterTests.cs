@@ -43,6 +43,44 @@ namespace Intellispec.Tests
             Assert.Equal(typeof(PARCOMPANION_AR_RegionOffset), CompanionBase._GetClassForDescribedType(typeof(PAR_AR_RegionOffset)));
         }
 
+        // Each of these parameter types (and the perimeter type's value) is described by its own companion.
+        [Fact]
+        public void ListAndSwitchParametersAreDescribedByTheirCompanions()
+        {
+            new PAR_IfThenBranch(); new PAR_CD_NoDotResult(); new PAR_BarcodeStatus(); new PAR_LRR_ApplyLockingRingSearch(); new PARCOMPANION_PerimeterType();
+            Assert.Equal(typeof(PARCOMPANION_IfThenBranch), CompanionBase._GetClassForDescribedType(typeof(PAR_IfThenBranch)));
+            Assert.Equal(typeof(PARCOMPANION_CD_NoDotResult), CompanionBase._GetClassForDescribedType(typeof(PAR_CD_NoDotResult)));
+            Assert.Equal(typeof(PARCOMPANION_BarcodeStatus), CompanionBase._GetClassForDescribedType(typeof(PAR_BarcodeStatus)));
+            Assert.Equal(typeof(PARCOMPANION_LRR_ApplyLockingRingSearch), CompanionBase._GetClassForDescribedType(typeof(PAR_LRR_ApplyLockingRingSearch)));
+            Assert.Equal(typeof(PARCOMPANION_PerimeterType), CompanionBase._GetClassForDescribedType(typeof(RemoteClassLib.InspectionUpdateCommands.PerimeterType)));
+        }
+
+        // A copied list parameter (as Copy/Paste of its inspection makes it) offers each value once, with the
+        // source's selection.
+        [Fact]
+        public void ACopiedListParameterOffersEachValueOnce()
+        {
+            var branch = new PAR_IfThenBranch();
+            branch._ExecutedBranch._SelectedIndex = 1;
+            var copy = new PAR_IfThenBranch(branch);
+            Assert.Equal("Then,Else", string.Join(",", copy._ExecutedBranch));
+            Assert.Equal(1, copy._ExecutedBranch._SelectedIndex);
+            Assert.Equal(2, new PAR_CD_NoDotResult(new PAR_CD_NoDotResult())._NoDotResult.Count);
+            Assert.Equal(3, new PAR_BarcodeStatus(new PAR_BarcodeStatus())._BarcodeStatus.Count);
+        }
+
+        // An enhancement added after the state was saved is gone once that state is restored (an edit undone).
+        [Fact]
+        public void RestoringASavedStateUndoesAnAddedEnhancement()
+        {
+            var inline = new PARBASE_InlineEnhancements();
+            inline.Add(1);
+            var saved = inline.saveState(Misc.StateManagement.SavedState.Mode.SelfOnly);
+            inline.Add(2);
+            inline.restoreState(saved);
+            Assert.Equal(new[] { 1 }, inline);
+        }
+
         [Fact]
         public void AnEditOutsideTheLimitsIsHeldToThem()
         {
