@@ -160,7 +160,7 @@ namespace MsgConnect
 
                         Y1 = (DateTime.Now).Ticks;
                         T = (Int32)Owner.MaxTimeout;
-                        Y2 = Y1 + T*10000;
+                        Y2 = Y1 + (long) T*10000;
 
                         if (FCancelID == Info.Message.MsgID)
                             return;
@@ -201,7 +201,7 @@ namespace MsgConnect
                             if ((Yt > Y2) && (T != -1))
                                 throw new MCError(13);
                             if (T != -1)
-                                T = (int) (Y2 - Yt)/10000;
+                                T = (int) ((Y2 - Yt)/10000);
                             WaitObjs[0] = FStopEvent;
                             WaitObjs[1] = FReplyEvent;
                             if (WaitHandle.WaitAny(WaitObjs, T, false) != 1)
