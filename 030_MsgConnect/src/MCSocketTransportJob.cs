@@ -518,7 +518,7 @@ namespace MsgConnect
                         Size = Entry.MsgSize - (int)Entry.FIncomingStream.Length;
                         if (Size > FblToRecv)
                             Size = FblToRecv;
-                        if (Transporter.Receive(FIncomingBuffer, 0, Size, out MsgSize) == 0)
+                        if (Transporter.Receive(FIncomingBuffer, 0, Size, out MsgSize) == 0 && (MsgSize > 0 || Size == 0))
                         {
                             FblInSessionTransferred += MsgSize;
                             FblInMsgTransferred += MsgSize;
