@@ -117,9 +117,12 @@ namespace MsgConnect
 			OutDataSize = InDataSize + SizeOfInt32;
 			OutData = new byte[OutDataSize];
 
-			// The CRC starts at 1 and is written little-endian in the first 4 bytes, ahead of the
-			// payload.
-			CRC = MCCRC32Sealing.CRCBuffer(1, InData);
+			// The CRC starts at 1, covers the InDataSize bytes sent and is written little-endian in
+			// the first 4 bytes, ahead of the payload.
+			if (!CRCTableBuilt) BuildCRCTable();
+			CRC = 1;
+			for (int i = 0; i < InDataSize; i++)
+				CRC = crc32(CRC, InData[i]);
 			for (int i = 0; i < SizeOfInt32; i++)
 				OutData[i] = (byte) ((CRC >> (i * 8)) & 0xFF);
 			 
