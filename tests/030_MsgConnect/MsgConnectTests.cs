@@ -141,6 +141,62 @@ namespace Intellispec.Tests
         }
 
         [Fact]
+        public void DataLongerThanDataSizeIsSentUpToDataSize()
+        {
+            SocketPair(out int port);
+            MCMessage msg = Request(new byte[] { 1, 2, 3, 4, 5 });
+            msg.DataSize = 3;
+            gui.SendMessage("Socket:127.0.0.1:" + port + "|RemoteFactory", ref msg, null);
+
+            Assert.Equal(42, msg.Result);
+            Assert.Equal(new byte[] { 3, 2, 1 }, msg.Data);
+        }
+
+        [Fact]
+        public void DataThatIsNotZLibDoesNotDecompress()
+        {
+            byte[] data = Enumerable.Range(0, 5000).Select(i => (byte)(i % 13)).ToArray();
+            new MCZLibCompression().Decompress("", data, data.Length, out _, out _, 1, out bool ok);
+            Assert.False(ok);
+        }
+
+        // A datagram: the 20-byte header (its size at 4), an empty address block, the message.
+        static byte[] Datagram(string queue, int dataSize)
+        {
+            var info = new MCMessageInfo { DQueue = queue, State = MCMessageState.imsDispatching };
+            info.Message.DataSize = dataSize;
+            var ms = new System.IO.MemoryStream();
+            ms.Write(new byte[24], 0, 24);
+            info.WriteToStream(ms);
+            ms.Write(new byte[dataSize], 0, dataSize);
+            byte[] packet = ms.ToArray();
+            BitConverter.GetBytes(packet.Length).CopyTo(packet, 4);
+            return packet;
+        }
+
+        [Fact]
+        public void UdpReceiverTakesEveryDatagram()
+        {
+            int port = FreePort(), received = 0;
+            var queue = new MCQueue { QueueName = "Udp", Messenger = rt };
+            var handler = new MCMessageHandler();
+            handler.OnMessage += (sender, e) => { Interlocked.Increment(ref received); e.Handled = true; };
+            queue.Handlers.Add(handler);
+            Start(new MCUDPTransport { MessengerAddress = "127.0.0.1", MessengerPort = port }, rt);
+
+            using (var udp = new UdpClient())
+                foreach (int size in new[] { 10, 1000, 10 })
+                {
+                    byte[] packet = Datagram("Udp", size);
+                    udp.Send(packet, packet.Length, "127.0.0.1", port);
+                    Thread.Sleep(100);
+                }
+            for (int i = 0; i < 50 && received < 3; i++)
+                Thread.Sleep(100);
+            Assert.Equal(3, received);
+        }
+
+        [Fact]
         public void SendToAMissingPeerFails()
         {
             SocketPair(out int port);
