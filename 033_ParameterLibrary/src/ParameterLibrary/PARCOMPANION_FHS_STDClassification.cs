@@ -29,7 +29,7 @@ namespace ParameterLibrary
 
 		//Constructors:
 		public PARCOMPANION_FHS_STDClassification(PropertyItem prop, bool isRoot) : base(prop, isRoot) { }
-		public PARCOMPANION_FHS_STDClassification(PARCOMPANION_FHS_STDClassification src) : base(src) { }
+		public PARCOMPANION_FHS_STDClassification(PARCOMPANION_FHS_STDClassification src) : base(src) { m_displayName = src.m_displayName; }
 		public PARCOMPANION_FHS_STDClassification() : base() { }
 
 		static PARCOMPANION_FHS_STDClassification()
