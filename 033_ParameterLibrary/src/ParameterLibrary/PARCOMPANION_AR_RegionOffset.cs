@@ -78,6 +78,7 @@ namespace ParameterLibrary
         public PARCOMPANION_AR_RegionOffset(PARCOMPANION_AR_RegionOffset src)
             : base(src)
         {
+            m_displayName = src.m_displayName;
         }
 
         public PARCOMPANION_AR_RegionOffset()
@@ -137,8 +138,7 @@ namespace ParameterLibrary
 
         PARCOMPANION_AR_RegionOffset ICopyable<PARCOMPANION_AR_RegionOffset>.getCopy()
         {
-            // The copy goes through the copy constructor, so copied state is whatever the base
-            // copy constructor carries.
+            // The copy goes through the copy constructor, which also carries the override name.
             return new PARCOMPANION_AR_RegionOffset(this);
 
         }
