@@ -49,6 +49,8 @@ namespace ParameterLibrary
         public PARCOMPANION_FReg_FeatureSensitivity(PARCOMPANION_FReg_FeatureSensitivity src)
             : base(src)
         {
+            m_msgDefaultDisplayName = src.m_msgDefaultDisplayName;
+            m_msgDefaultDescription = src.m_msgDefaultDescription;
         }
         public PARCOMPANION_FReg_FeatureSensitivity()
         {
@@ -107,8 +109,7 @@ namespace ParameterLibrary
         #region ICopyable<PARCOMPANION_FReg_FeatureSensitivity> Members
 
         /// <summary>
-        /// The copy constructor is passed only src to base. Whether the overrides carry over
-        /// depends on the base copy, since they are not copied here.
+        /// The copy goes through the copy constructor, so the overrides carry over.
         /// </summary>
         PARCOMPANION_FReg_FeatureSensitivity ICopyable<PARCOMPANION_FReg_FeatureSensitivity>.getCopy()
         {
