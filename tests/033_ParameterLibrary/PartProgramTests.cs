@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using InspectionManagerLib;
 using InspectionManagerLib.Enhancements;
@@ -110,6 +111,35 @@ namespace Intellispec.Tests
             InspectionPartProgram read = Load(path, msgs);
             Assert.False(msgs.getHasErrorMessages());
             Assert.Equal(-30, ((DualRectanglesRegion)read.GetInspection(added._UniqueID))._Region2._EndPoint1Y);
+        }
+
+        // Hands out part program IDs in an application domain of its own: the manager reads the archives once a process.
+        public sealed class IDs : MarshalByRefObject
+        {
+            public int Next() { return PartProgramID_Manager.NextID().Value; }
+        }
+
+        // A new part program's ID lies above the IDs of the archived ones (a lane's archive holds ID 50).
+        [Fact]
+        public void ANewPartProgramIDLiesAboveTheArchivedOnes()
+        {
+            string baseFolder = Run.TempFolder();
+            string archive = Path.Combine(baseFolder, "Selmerix", "Lane 1", "Part Programs", "Archives", "Bottle 1");
+            Directory.CreateDirectory(archive);
+            File.WriteAllText(Path.Combine(archive, "ID[50].ppid"), "");
+            // The base folder as the working folder (the archives' search pattern keeps a station's drive, not a root "/").
+            string before = System.Environment.GetEnvironmentVariable("SELMERIX_BASEDRIVE"), cwd = Directory.GetCurrentDirectory();
+            System.Environment.SetEnvironmentVariable("SELMERIX_BASEDRIVE", ".");
+            Directory.SetCurrentDirectory(baseFolder);
+            try
+            {
+                // Not unloaded (as ProgramInDomain): under Mono an unloaded domain's generic code crashes the next test that runs it.
+                AppDomain domain = AppDomain.CreateDomain("PartProgramIDs", null, new AppDomainSetup { ApplicationBase = Run.Tests });
+                domain.Load(System.Reflection.AssemblyName.GetAssemblyName(Path.Combine(Run.Tests, "Intellispec.dll")));
+                var ids = (IDs)domain.CreateInstanceFromAndUnwrap(typeof(IDs).Assembly.Location, typeof(IDs).FullName);
+                Assert.Equal(51, ids.Next());
+            }
+            finally { System.Environment.SetEnvironmentVariable("SELMERIX_BASEDRIVE", before); Directory.SetCurrentDirectory(cwd); }
         }
 
         // The tree holds together until an inspection that another depends on is removed.
