@@ -199,6 +199,8 @@ namespace InspectionManagerLib.Limits
                 : base(src)
             { 
                 m_limitsMode = src._RetroLimitMode;
+                _IsRetroSpecValueValid = src._IsRetroSpecValueValid;
+                AllowAdjustAppsLimits = src.AllowAdjustAppsLimits;
             }
 
             public WithRetroSpec(ParameterScalarDefaults defaults, ParameterLib.RetroLimitsMode limitsMode, Type numericType)
