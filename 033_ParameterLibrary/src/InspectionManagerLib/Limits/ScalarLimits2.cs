@@ -288,6 +288,9 @@ namespace InspectionManagerLib.Limits
           WithRetroSpec src)
           : base(src)
       {
+        _IsRetroSpecValueValid = src._IsRetroSpecValueValid;
+        AllowAdjustAppsLimits = src.AllowAdjustAppsLimits;
+        m_lockWarningsToErrors = src.m_lockWarningsToErrors;
         _RetroLimitMode = src._RetroLimitMode;
       }
 
