@@ -44,7 +44,7 @@ namespace Intellispec.Tests
                 {
                     s_texts = Run.TempFolder();
                     File.Copy(Path.Combine(Run.Bin, "IntellispecResources.exe"), Path.Combine(s_texts, "IntellispecResources.exe"));
-                    WriteResourceAssembly(s_texts, "de", new Dictionary<string, string> { { Str.Alarm_level_R0_percent_.Dflt.IDName, "Alarmstufe {0} %" }, { Str.Samples.Dflt.IDName, "Proben {0}" } });
+                    WriteResourceAssembly(s_texts, "de", new Dictionary<string, string> { { Str.Alarm_level_R0_percent_.Dflt.IDName, "Alarmstufe {0:F3} %" }, { Str.Samples.Dflt.IDName, "Proben {0}" } });
                     if (WelsaRia.PResources.Accessor.ResourceAssemblyPath == null)
                         WelsaRia.PResources.Accessor.setResourceAssemblyPath(Path.Combine(s_texts, "IntellispecResources.exe"));
                 }
@@ -122,7 +122,7 @@ namespace Intellispec.Tests
                     Msg.S(Str.Setting_default_printer_to_R0_failed_.Dflt, (Name)"Lab").ToTranslatedString());
 
                 Assert.True(ResStr.TheInstance.SetLanguage(CultureInfo.GetCultureInfo("de-DE")));
-                Assert.Equal("Alarmstufe 12,5 %", Msg.F(Str.Alarm_level_R0_percent_.Dflt, 12.5).ToTranslatedString());
+                Assert.Equal("Alarmstufe 12,500 %", Msg.F(Str.Alarm_level_R0_percent_.Dflt, 12.5).ToTranslatedString());
                 // A text the culture lacks falls back to the default culture's.
                 Assert.Equal("Setting default printer to Lab failed.",
                     Msg.S(Str.Setting_default_printer_to_R0_failed_.Dflt, (Name)"Lab").ToTranslatedString());
