@@ -73,6 +73,19 @@ namespace Intellispec.Tests
                 });
                 return shown.ToArray();
             }
+
+            // The pulses per shift as the PLC reports them, an unsigned 32-bit 12.
+            public string[] DiverterPulsesPerShift()
+            {
+                string shown = null;
+                Menu<FormDiverterInterface>("Event_tsmiDiverterInterface_Click", form =>
+                {
+                    for (int i = 0; i < 50 && !Field<bool>(form, "IsConnected"); i++, Thread.Sleep(100)) Application.DoEvents();
+                    Field<OPCAutomation.OPCServerClass>(form, "MyOPCServer").OPCGroups.Add("PLC").OPCItems.AddItem("PulsesPerShift", 0).Write(12u);
+                    shown = Field<PopupDialogLib.PNumericUpDownV2>(form, "txtPulsesPerShift").Value.ToString();
+                });
+                return new[] { shown };
+            }
         }
 
         [Fact]
@@ -85,6 +98,12 @@ namespace Intellispec.Tests
         public void DiverterInterface_TheAlternateNumbersShowOnlyOnceThePLCReportsThem()
         {
             Assert.Equal(new[] { "hidden hidden", "7 3" }, m_lane.Ask("DiverterAlternateNumbers"));
+        }
+
+        [Fact]
+        public void DiverterInterface_ShowsThePulsesPerShiftThePLCReports()
+        {
+            Assert.Equal(new[] { "12" }, m_lane.Ask("DiverterPulsesPerShift"));
         }
     }
 }

@@ -694,6 +694,15 @@ namespace Intellispec.Tests
                 return new[] { Sent().Contains(Code(REMOTE_FACTORY_MSGS.REMOTECOMMANDS_CLASS_NEW, RemoteCommands.Commands.StopOfflineTriggerCalibration)).ToString() };
             }
 
+            // The same with a second servo that has no name (it gets no entry and no setpoint).
+            public string[] ServoSetpointsWithAnUnnamedServo()
+            {
+                LaneConfiguration.Instance().NumberOfServos = 2;
+                LaneConfiguration.Instance().Servo[1].Name = "";
+                try { return ServoSetpoints(); }
+                finally { LaneConfiguration.Instance().NumberOfServos = 1; }
+            }
+
             // Part Width Calibration: Calibrate starts the part tracker's part-width calibration, clicked again stops it;
             // each click's state (calibrating, caption) after it.
             public string[] PartWidthCalibration()
@@ -767,6 +776,23 @@ namespace Intellispec.Tests
                 });
                 Menu<frmImageAnalyis>("Event_tsmiImageAnalysis_Click", form => { opened.Add(form.GetType().Name); form.Close(); });
                 return opened.ToArray();
+            }
+
+            // Basic and Advanced Edit Lighting: the ring's first zone set to 37 on the keypad; the zone's intensity then.
+            public string[] LightingZoneByKeypad()
+            {
+                var set = new List<string>();
+                foreach (string editor in new[] { "Event_tsmiBasicEditLighting_Click", "Event_tsmiAdvancedEditLighting_Click" })
+                    Menu<FormEditLightSettings>(editor, form =>
+                    {
+                        Call(form, "Event_btnLightingArray_Click", Field<PopupDialogLib.PTransTextButtonV2[]>(form, "m_btnsLightingArrays")[0], EventArgs.Empty);
+                        Field<PopupDialogLib.ChromaPulseVSlider[]>(form, "m_cpVSlidersZone")[0]._ShowSelected = true;
+                        Field<PopupDialogLib.ucValidatedNumberEntry>(form, "ucValidatedNumberEntry")._InputText = "37";
+                        Field<PopupDialogLib.KeypadControl>(form, "keypad").PressKey(PopupDialogLib.KeypadKey.Enter);
+                        set.Add(Field<ChromaPulseLib.LightingIntensities[]>(form, "m_currentIntensities")[0][0, 0].ToString());
+                        Call(form, "OnCancel");
+                    });
+                return set.ToArray();
             }
 
             // OPTISPEC Configuration: the computer that runs OPTISPEC for the lane, saved in the lane's file.
@@ -979,6 +1005,12 @@ namespace Intellispec.Tests
         }
 
         [Fact]
+        public void ServoSetpoints_OkSkipsAServoWithoutName()
+        {
+            Assert.Equal(new[] { "True" }, m_lane.Ask("ServoSetpointsWithAnUnnamedServo"));
+        }
+
+        [Fact]
         public void PartWidthCalibration_StartsAndStops()
         {
             Assert.Equal(new[] { "2", "True Stop Calibration", "False Start Calibration" }, m_lane.Ask("PartWidthCalibration"));
@@ -998,6 +1030,12 @@ namespace Intellispec.Tests
         public void LightingAndImageAnalysis_OpenFromTheMenu()
         {
             Assert.Equal(new[] { "FormEditLightSettings", "advanced", "frmImageAnalyis" }, m_lane.Ask("LightingAndImageAnalysis"));
+        }
+
+        [Fact]
+        public void EditLighting_TheKeypadSetsTheSelectedZone()
+        {
+            Assert.Equal(new[] { "37", "37" }, m_lane.Ask("LightingZoneByKeypad"));
         }
             [Fact]
         public void OPTISPECNode_IsSaved()

@@ -37,6 +37,22 @@ namespace Intellispec.Tests
                 }
             }
 
+            // The error limit after OK in Statistics Grid Configuration, changing nothing, from 0.53.
+            public string[] StatisticsGridErrorLimit()
+            {
+                float before = LaneConfiguration.Instance().GridErrorLimit;
+                LaneConfiguration.Instance().GridErrorLimit = 0.53f;
+                try
+                {
+                    Menu<FormStatisticsGridConfiguration>("Event_tsmiStatisticsGridConfiguration_Click", form => Call(form, "OnOK", form, EventArgs.Empty));
+                    return new[] { LaneConfiguration.Instance().GridErrorLimit.ToString(CultureInfo.InvariantCulture) };
+                }
+                finally
+                {
+                    LaneConfiguration.Instance().GridErrorLimit = before;
+                }
+            }
+
             // The lane's statistics button after the lane's statistics update, with 2000 parts made: its total and defects,
             // the lane's, and whether its menu is the lane's statistics menu.
             public string[] StatisticsButton()
@@ -70,6 +86,12 @@ namespace Intellispec.Tests
                 Assert.InRange(int.Parse(cells[0], CultureInfo.InvariantCulture), 1, int.Parse(rows[0]));
                 Assert.InRange(float.Parse(cells[1], CultureInfo.InvariantCulture), 0.5f, 100f);
             }
+        }
+
+        [Fact]
+        public void StatisticsGrid_OkKeepsTheLimits()
+        {
+            Assert.Equal(new[] { "0.53" }, m_lane.Ask("StatisticsGridErrorLimit"));
         }
 
         [Fact]
