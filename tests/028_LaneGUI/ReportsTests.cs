@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -118,6 +119,57 @@ namespace Intellispec.Tests
         static object Call(object o, string method, params object[] args)
         {
             return o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
+        }
+
+        static object Get(object o, string field)
+        {
+            return o.GetType().GetField(field, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        // The SPC report's printed summary table on a page as wide as all its columns but the last: the last
+        // column follows in a second block, and each block starts again with the measurement's name.
+        [Fact]
+        public void TheSPCSummaryTablePrintsEveryColumnWithTheNamesInEachBlock()
+        {
+            Type reports = typeof(Lane_GUI_Reports), tableType = reports.GetNestedType("SPCHeaderTable", BindingFlags.NonPublic);
+            object settings = Activator.CreateInstance(tableType.GetNestedType("Settings"), new List<InspectionManagerLib.SPCMeasurement.NameHierarchy>(),
+                new List<RemoteClassLib.StatisticsCommands.SPCMeasurementOverall>());
+            object specs = Activator.CreateInstance(reports.GetNestedType("SPCFormatSpecs", BindingFlags.NonPublic));
+            object table = null, state = null;
+            using (var bitmap = new System.Drawing.Bitmap(1, 1))
+            using (var graphics = System.Drawing.Graphics.FromImage(bitmap))
+            using (var font = new System.Drawing.Font(System.Drawing.FontFamily.GenericSansSerif, 10))
+            {
+                // The table's blocks (text) on a page of this width.
+                Func<float, List<string>> print = width =>
+                {
+                    specs.GetType().GetField("MaxWidth_gunits").SetValue(specs, width);
+                    object target = Activator.CreateInstance(reports.GetNestedType("FormatTarget", BindingFlags.NonPublic));
+                    var sb = new System.Text.StringBuilder();
+                    target.GetType().GetField("SB").SetValue(target, sb);
+                    target.GetType().GetField("FlowBuilder").SetValue(target, new Misc.Text.FlowBuilder());
+                    target.GetType().GetField("PrintGraphics").SetValue(target, graphics);
+                    target.GetType().GetField("PrintFont").SetValue(target, font);
+                    table = Activator.CreateInstance(tableType, settings);
+                    state = new Lane_GUI_Reports.FormatState(true);
+                    var blocks = new List<string>();
+                    bool more;
+                    do
+                    {
+                        int at = sb.Length;
+                        more = (bool)tableType.GetMethod("Format2").Invoke(table, new[] { target, specs, state });
+                        blocks.Add(sb.ToString(at, sb.Length - at));
+                    } while (more);
+                    return blocks;
+                };
+                Assert.Single(print(1000000f));
+                float[] ends = (float[])Get(Get(state, "OriginalColumnEnds"), "MeasuredEnds");
+                string[] names = ((Array)Get(table, "m_columns")).Cast<object>().Select(c => (string)Get(c, "ColumnDisplayName")).ToArray();
+                List<string> paged = print(ends[ends.Length - 2]);
+                Assert.Equal(2, paged.Count);
+                Assert.All(paged, block => Assert.Contains(names[1], block));
+                Assert.Contains(names[names.Length - 1], paged[1]);
+            }
         }
 
         // Diverter Interface > Product Setup Wizard: product 1 gets a description and a speed limit
