@@ -219,7 +219,7 @@ namespace Lane_GUI
                     }
                     catch (Exception exc)
                     {
-                        if (DefaultExceptionHandler.Handle(exc)) throw;
+                        if (DefaultExceptionHandler.Handle(exc)) { m_ctrSuspendConfigureSingleSensorView--; throw; }
                     }
                     //Reset this suppression counter and trigger the event  handler manually 
                     m_ctrSuspendConfigureSingleSensorView--;
