@@ -273,6 +273,21 @@ namespace Intellispec.Tests
                 }
             }
 
+            // Calibration started, then the dialog's Cancel: the tracker is told to stop it, as OK does.
+            public int RejectConfirmCancelled()
+            {
+                using (var form = new frmRejectConfirmAdvanced(0))
+                {
+                    Open(form);
+                    Call(form, "ProcessStartCalibrationButton", true, false);
+                    Sent();
+                    // (its question whether to keep the changed settings answered No: it then puts back and saves the lane's file, which only Lane_GUI may)
+                    try { AnswerBoxes(() => Call(form, "OnCancel"), DialogResult.No); }
+                    catch (TargetInvocationException x) when (x.InnerException.Message.Contains("not allowed to save")) { }
+                    return Sent().Count(m => m.StartsWith(RC(RemoteCommands.Commands.StopRejectConfirmCalibration)));
+                }
+            }
+
             // Enabled with 5 parts added: OK configures the tracker's correlation testing and keeps
             // the settings for the next start.
             public string PartTrackerSimulation()
@@ -695,6 +710,12 @@ namespace Intellispec.Tests
         public void RejectConfirmCalibration_TakesTheConfirmSensorsOffsetLessTheRejectDelay()
         {
             Assert.Equal("1 1 180 180", m_scene.RejectConfirm());
+        }
+
+        [Fact]
+        public void RejectConfirmCalibration_CancelStopsIt()
+        {
+            Assert.Equal(1, m_scene.RejectConfirmCancelled());
         }
 
         [Fact]

@@ -169,6 +169,25 @@ namespace Intellispec.Tests
                     return new double[] { values.Count, values[0], values[values.Count - 1], scale, 100.0 / (ends[1].X - ends[0].X), distance, (int)units };
                 }
             }
+
+            // The circle over a white picture a quarter of the box: its profile reads the picture where
+            // the circle is on it and black off it; the samples (white, black).
+            public int[] AnalyseCircleOverSmallImage()
+            {
+                using (var form = new frmImageAnalyis(0))
+                {
+                    Open(form);
+                    var picPart = Field<PictureBox>(form, "picPart");
+                    var small = new Bitmap(picPart.Width / 2, picPart.Height / 2);
+                    using (Graphics g = Graphics.FromImage(small)) g.Clear(Color.White);
+                    picPart.Image = small;
+                    PropertyInfo shape = typeof(frmImageAnalyis).GetProperty("_DrawingType", Private);
+                    shape.SetValue(form, Enum.Parse(shape.PropertyType, "enCircle"), null);
+                    Call(form, "GetSelectedPixels");
+                    var values = Field<System.Collections.Generic.List<int>>(form, "m_iMeasuredValues");
+                    return new[] { values.Count(v => v == 255), values.Count(v => v == 0) };
+                }
+            }
         }
 
         readonly Scene m_scene;
@@ -190,6 +209,13 @@ namespace Intellispec.Tests
             Assert.Equal(r[4], r[3], 6);
             Assert.Equal(100.0, r[5]);
             Assert.Equal((double)(int)CalibrationUnits.Millimeters, r[6]);
+        }
+
+        [Fact]
+        public void ImageAnalysis_CircleOverASmallerImageReadsBlackOffIt()
+        {
+            int[] r = m_scene.AnalyseCircleOverSmallImage();
+            Assert.True(r[0] > 0 && r[1] > 0, string.Join(" ", r));
         }
     }
 }

@@ -639,6 +639,17 @@ namespace Intellispec.Tests
                 };
             }
 
+            // Simulated answered Yes twice, then From Sensor: the rejecter enabled before is enabled again.
+            public string[] ImageSourceSimulatedTwice()
+            {
+                LaneConfiguration.Instance().SensorConfiguration[0].DisableRejecter = false;
+                for (int i = 0; i < 2; i++)
+                    Menu<PopupDialogLib.PMessageBoxDlg>("Event_tsmiImageSourceSimulated_Click", box => box.DialogResult = DialogResult.Yes);
+                Call(m_lane, "Event_tsmiImageSourceFromSensor_Click", m_lane, EventArgs.Empty);
+                Failures();
+                return new[] { Saved().SensorConfiguration[0].DisableRejecter.ToString() };
+            }
+
             // Skip Next Parts: on, for 12 parts, saved in the lane's file.
             public string[] SkipNextParts()
             {
@@ -972,6 +983,12 @@ namespace Intellispec.Tests
         public void ImageSource_SimulatedDisablesTheRejectersAndFromSensorRestoresThem()
         {
             Assert.Equal(new[] { "True True", "True", "True", "True" }, m_lane.Ask("ImageSource"));
+        }
+
+        [Fact]
+        public void ImageSource_SimulatedTwiceStillRestoresTheRejecters()
+        {
+            Assert.Equal(new[] { "False" }, m_lane.Ask("ImageSourceSimulatedTwice"));
         }
 
         [Fact]
