@@ -182,7 +182,7 @@ namespace Misc
 
             // makeArray throws on null lbounds, so the two-argument overload has to be used to get
             // zero bounds.
-            System.Array array = makeArray(typeof(T), lbounds, lengths);
+            System.Array array = lbounds == null ? makeArray(typeof(T), lengths) : makeArray(typeof(T), lbounds, lengths);
 
             reshape(src, array);
 
@@ -551,8 +551,8 @@ namespace Misc
                     trgArray = new T[srcArray.Length];
                 }
 
-                // The element references are copied first. After that, the whole array is cloned
-                // or copied only if element 0 is ICloneable or ICopyable<T>.
+                // The element references are copied first. After that, the elements that support it
+                // are cloned or copied only if element 0 is ICloneable or ICopyable<T>.
                 System.Array.Copy(srcArray, trgArray, srcArray.Length);
 
                 if (srcArray.Length > 0)
@@ -561,14 +561,14 @@ namespace Misc
                     {
                         for (int i = 0; i < srcArray.Length; i++)
                         {
-                            trgArray[i] = (T)((ICloneable)srcArray[i]).Clone();
+                            if (srcArray[i] is ICloneable) trgArray[i] = (T)((ICloneable)srcArray[i]).Clone();
                         }
                     }
                     else if (srcArray[0] is ICopyable<T>)
                     {
                         for (int i = 0; i < srcArray.Length; i++)
                         {
-                            trgArray[i] = ((ICopyable<T>)srcArray[i]).getCopy();
+                            if (srcArray[i] is ICopyable<T>) trgArray[i] = ((ICopyable<T>)srcArray[i]).getCopy();
                         }
                     }
                 }
@@ -693,6 +693,10 @@ namespace Misc
                     n = (long)o;
                 }
                 catch (System.InvalidCastException)
+                {
+                    n = dflt;
+                }
+                catch (System.NullReferenceException)
                 {
                     n = dflt;
                 }
