@@ -357,7 +357,7 @@ namespace Misc.Arrays {
                     throw new PostConditionFailed("Failed to create instance from string '{0}' using itemParser '{1}'. Reason: '{2}'", str1, Reflection.Reflection.MethodSignature(itemParser), Exceptions.ExceptionHelper.getMessageTrace(exc));
                 }
                 // Parsing resumes after the item and its separator.
-                i = itemEndQ;
+                i = itemEndQ - 1;
 
                 list.Add(item);
                 item = null;
