@@ -183,7 +183,11 @@ namespace Misc.Bool {
 		public int ListBits(int[] bitIndices) {
 			// returns next free array index after last used bit
 			int arrayOffset = BitSet.ListBits(Bits0To64, bitIndices, 0);
+			int highStart = arrayOffset;
 			arrayOffset = BitSet.ListBits(Bits65To127, bitIndices, arrayOffset);
+			for (int i = highStart; i < arrayOffset; ++i) {
+				bitIndices[i] += 64;
+			}
 			return arrayOffset;
 		}
 
