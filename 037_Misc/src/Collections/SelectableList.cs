@@ -375,7 +375,11 @@ namespace Misc.Collections {
 
         public void Insert( int index, T item ) {
             this.CheckCanAdd( item );
+            int selected = this._SelectedIndex;
             this._Items.Insert( index, item );
+            if( selected >= 0 && index <= selected ) {
+                this._SelectedIndex = selected + 1;
+            }
             Report( CollectionChangeState.ItemInserted, index );
         }
 
