@@ -225,11 +225,11 @@ namespace Misc.Colors {
             public static Color Lab2Color( float L, float a, float b, bool use_gamma ) {
                 float R, G, B;
                 Lab2RGB( L, a, b, out R, out G, out B, use_gamma );
-                // Out-of-range channels become 0 rather than being clamped to 255, so an
-                // over-bright channel turns dark; in-range values are truncated, not rounded.
-                int red = ( R >= 0 && R <= 255 ) ? (byte)R : 0;
-                int green = ( G >= 0 && G <= 255 ) ? (byte)G : 0;
-                int blue =( B >= 0 && B <= 255 ) ? (byte)B : 0;
+                // Out-of-range channels are clamped to [0,255]; in-range values are truncated,
+                // not rounded.
+                int red = ( R >= 0 && R <= 255 ) ? (byte)R : ( R > 255 ? 255 : 0 );
+                int green = ( G >= 0 && G <= 255 ) ? (byte)G : ( G > 255 ? 255 : 0 );
+                int blue =( B >= 0 && B <= 255 ) ? (byte)B : ( B > 255 ? 255 : 0 );
                 return Color.FromArgb( red, green, blue );
             }
 
