@@ -142,7 +142,7 @@ public struct LetterDrives : IEnumerable<char> {
            }
       static int BitCount(int bits) {
          int nCount = 0;
-         for(  ; bits != 0 ; bits >>= 1 ) {
+         for(  ; bits != 0 ; bits = (int)((uint)bits >> 1) ) {
             if( (bits & 1) == 1 ) {
                ++nCount;
                }
