@@ -91,11 +91,12 @@ namespace Misc.Computer
                 }
                 remove
                 {
+                    EventHandler<EventArgs> before = m_mouseDown;
                     m_mouseDown -= value;
 
-                    // Removing a handler that was never added still decrements the count, which
-                    // can unbalance registration.
-                    Unregister();
+                    // Only a handler that was actually attached decrements the count.
+                    if (!ReferenceEquals(before, m_mouseDown))
+                        Unregister();
                 }
             }
 
