@@ -87,7 +87,7 @@ namespace Misc.DateAndTime
 				throw new ArgumentException("The month " + month + " of year " + year + " does not have " + day + " days for the culture " + culture
 				                            + " (days = 1 .. " + numDaysInMonth + ")");
 			}
-			dayOfWeek = calendar.GetDayOfWeek(new DateTime(year, month, day));
+			dayOfWeek = calendar.GetDayOfWeek(calendar.ToDateTime(year, month, day, 0, 0, 0, 0));
 			int numDaysInWeek = Enum.GetValues(typeof(DayOfWeek)).Length;
 			// Days 1-7 give 1, 8-14 give 2, and so on. For example, day 9 gives 1 + 8 / 7 = 2.
 			// Days 29-31 give 5, which means the last occurrence.
@@ -130,7 +130,7 @@ namespace Misc.DateAndTime
 			int numDaysInMonth = calendar.GetDaysInMonth(year, month);
 			int iNthOccurence = 0;
 			int endDayOfMonth = (int)dayOfWeek;
-			int beginDayOfWeek = (int)calendar.GetDayOfWeek(new DateTime(year, month, 1));
+			int beginDayOfWeek = (int)calendar.GetDayOfWeek(calendar.ToDateTime(year, month, 1, 0, 0, 0, 0));
 			int dayOfMonthByNth = -1;
 			int dayOfMonthFifth = -1;
 			// The loop stops at the nth occurrence. For nth 5 it runs to the end of the month, so
@@ -202,7 +202,7 @@ namespace Misc.DateAndTime
 			// first day of week.
 			// This logic could be put into a Delegate outside the loop, but the
 			// structure was chosen to be easy to change or reorder things as needed.
-			DayOfWeek dayOfWeekFirstOfMonth = calendar.GetDayOfWeek(new DateTime(year, month, 1));
+			DayOfWeek dayOfWeekFirstOfMonth = calendar.GetDayOfWeek(calendar.ToDateTime(year, month, 1, 0, 0, 0, 0));
 			DayOfWeek dayOfWeekFirstOfWeek = culture.DateTimeFormat.FirstDayOfWeek;
 			int numDaysInWeek = Enum.GetValues(typeof(DayOfWeek)).Length;
 			int iWeekOfMonth = 1;
@@ -225,7 +225,7 @@ namespace Misc.DateAndTime
 				modDaysBackToFirstOfWeek = numDaysInWeek - 1 + (numDaysBackToFirstOfWeek + 1) % numDaysInWeek;
 			}
 			// now we need to set up to work our way back to the first of the week
-			int dayOfWeekForThisDayOfMonth = modDaysBackToFirstOfWeek;
+			int dayOfWeekForThisDayOfMonth = kDayOfWeekFirstOfMonth;
 			int numDaysInMonth = calendar.GetDaysInMonth(year, month);
 			int dayOfMonthByWeek = -1;
 			int firstOccurenceOfRequestedDoW = -1;
@@ -267,11 +267,11 @@ namespace Misc.DateAndTime
 
 			// work around the problem in :::a above...
 			int computedDayOfMonth;
-			// The requested week lies past the end of the month, so the first occurrence of the
-			// weekday is used.
+			// Week 1 did not start on day 1, so the first occurrence of the weekday is used; when
+			// the requested week lies past the end of the month, the last occurrence is used.
 			if(dayOfMonthByWeek < 0)
 			{
-				computedDayOfMonth = firstOccurenceOfRequestedDoW;
+				computedDayOfMonth = weekOfMonth > iWeekOfMonth ? lastOccurenceOfRequestedDoW : firstOccurenceOfRequestedDoW;
 			}else
 			{
 				// the days-of-month are started on the first day of the week,
@@ -279,7 +279,7 @@ namespace Misc.DateAndTime
 				// dayOfWeek.  The fix is to add it for the pre-first day,
 				// but if we would then go over the upper limit, then it
 				// should be set to the last occurence of the dow-of-week.
-				computedDayOfMonth = dayOfMonthByWeek + (int)dayOfWeek;
+				computedDayOfMonth = dayOfMonthByWeek + (((int)dayOfWeek - jFirstDayOfMonth + numDaysInWeek) % numDaysInWeek);
 				// Adding the weekday number can run past the month's last day; the last occurrence
 				// of the weekday is used then.
 				if(computedDayOfMonth > numDaysInMonth)
