@@ -175,6 +175,13 @@ namespace Misc.Diagnostics
                 bytesInSpaceSoFar++;
                 bytesInLineSoFar++;
             }
+
+            if (bytesInLineSoFar > 0)
+            {
+                if (_AppendCharsPerLine)
+                    DumpChars(bytesToDump, pFirst, bytesInLineSoFar, wr);
+                wr.WriteLine();
+            }
         }
 
         public class State
