@@ -35,7 +35,7 @@ namespace Misc.Diagnostics
             rtbStat1.Location = new Point(0, 0);
             // Both panes share the height left above the check box, e.g. (342 - 17) / 2 = 162
             // each. An odd remainder leaves a one-pixel gap.
-            rtbStat1.Size = new Size(Width, (ClientSize.Height - chkControl1.Height) / 2);
+            rtbStat1.Size = new Size(ClientSize.Width, (ClientSize.Height - chkControl1.Height) / 2);
             rtbStat2.Location = new Point(0, rtbStat1.Height);
             rtbStat2.Size = new Size(rtbStat1.Width, rtbStat1.Height);
             chkControl1.Location = new Point(0, ClientSize.Height - chkControl1.Height);
