@@ -122,8 +122,8 @@ namespace Misc.Diagnostics
 		/// </summary>
 		public void recordIndividualPasses (int k, int maxPasses)
 		{
-			// Holds at most maxPasses entries; one more exitRegion before clearRegion overruns the
-			// array in setNextTicks.
+			// Holds at most maxPasses entries; passes beyond that before clearRegion are not
+			// recorded individually.
 			individualPassInfo[k] = new PassInfo (maxPasses);
 		}
 
@@ -236,9 +236,9 @@ namespace Misc.Diagnostics
 					.Append (min_ms).Append (separator)
 					.Append (max_ms).Append (separator)
 					.Append (nPasses)
-					.Append (auxData.Length == 0 ? "" : separator)
 					.Append (separator)
-					.Append (total_ms);
+					.Append (total_ms)
+					.Append (auxData.Length == 0 ? "" : separator);
 
 				for (int j = 0; j < auxData.Length; j++) {
 					line.Append (auxData[j].Value);
@@ -415,8 +415,9 @@ namespace Misc.Diagnostics
 
 			public void setNextTicks (long ticks)
 			{
-				// No bound check: _PassCtr must stay below the capacity passed to the constructor.
-				_Ticks[_PassCtr++] = ticks;
+				// Passes beyond the capacity passed to the constructor are not recorded.
+				if (_PassCtr < _Ticks.Length)
+					_Ticks[_PassCtr++] = ticks;
 			}
 
 			public void reset ()
