@@ -115,9 +115,9 @@ namespace Misc.EventHandling
                     {
                         isValid = !cicata.IsDisposed;
                     }
-                    if (isValid)
+                    if (isValid && t != null)
                     {
-                        ((IWeakReferenceListener)wr.Target).Notify(sender, args);
+                        ((IWeakReferenceListener)t).Notify(sender, args);
                     }
                 }
             }
