@@ -704,6 +704,9 @@ namespace Misc.Exceptions
     [Serializable()]
     public class PropagatedException : System.Exception
     {
+        /// <summary>This constructor is called by the .NET framework 
+        /// when deserializing a PropagatedException exception.</summary>
+        protected PropagatedException(SerializationInfo info, StreamingContext context) : base(info, context) { }
         /// <summary>
         /// The outer message is formatted through the tolerant formatter, while the original
         /// exception is kept as the inner exception.
