@@ -164,15 +164,22 @@ namespace Misc.File
 		/// </summary>
 		private static void CopyDataFromTempFile(string finalPath)
 		{
+			CopyDataFromTempFile(finalPath, null);
+		}
+
+		private static void CopyDataFromTempFile(string finalPath, Encoding encoding)
+		{
 			string tempPath = GetTempPath(finalPath);
 
 			string sLine;
 			sLine = null;
 			bool bTerminusFound = false;
 			bool bFlushed = false;
-			using (StreamReader sr = new StreamReader(tempPath))
+			using (StreamReader sr = (encoding != null) ? new StreamReader(tempPath, encoding) : new StreamReader(tempPath))
 			{
-				using (StreamWriter sw = new StreamWriter(finalPath))
+				sr.Peek();
+				// A UTF-8 final file is written without a byte order mark, as it always was.
+				using (StreamWriter sw = (sr.CurrentEncoding is UTF8Encoding) ? new StreamWriter(finalPath) : new StreamWriter(finalPath, false, sr.CurrentEncoding))
 				{
 					// get first line...
 					sLine = (!sr.EndOfStream) ? sr.ReadLine() : null;
@@ -215,9 +222,11 @@ namespace Misc.File
 			// leave a marker-complete temp file whose data never reached the disk.
 			Kernel32Dll.FlushToDisk(this);
 
+			// Close drops the writer's encoding, so it is taken before.
+			Encoding encoding = this.Encoding;
 			Close();
 
-			CopyDataFromTempFile(this.m_finalPath);
+			CopyDataFromTempFile(this.m_finalPath, encoding);
 		}
 	}
 }
