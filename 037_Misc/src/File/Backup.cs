@@ -37,6 +37,11 @@ namespace Misc.File
                 msgs.add(Msg.S(Str.Attempting_to_copy_file_R0_to_R1_failed_.Dflt, (Name)fname, (Name)backup_path));
                 Exceptions.ExceptionTracker.addFullInfo(1, msgs, ex);
             }
+            catch (System.UnauthorizedAccessException ex)
+            {
+                msgs.add(Msg.S(Str.Attempting_to_copy_file_R0_to_R1_failed_.Dflt, (Name)fname, (Name)backup_path));
+                Exceptions.ExceptionTracker.addFullInfo(1, msgs, ex);
+            }
 
             return true;
         }
