@@ -137,6 +137,10 @@ namespace Misc.File {
             currentLine.Length = 0;
             wr.Flush();
         }
+        public override void WriteLine() {
+            closeLine();
+        }
+
         public override void WriteLine(bool value) {
             Write(value);
             closeLine();
