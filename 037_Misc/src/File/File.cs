@@ -103,8 +103,9 @@ public static string normalize(string sPath)
 		if (0 == PathList.Count) return "";
 
 		string resPath = PathList[0];
-		// An empty first segment marks a rooted path, so the leading backslash is put back.
-		if ("" == resPath) resPath = "\\" + resPath;
+		// An empty first segment marks a rooted path; joining puts its backslash back, so only a
+		// lone root needs one here.
+		if ("" == resPath && 1 == PathList.Count) resPath = "\\" + resPath;
 
 		for (int i = 1; i < PathList.Count; ++i) {
 			resPath = resPath + "\\" + PathList[i];
@@ -132,11 +133,11 @@ public static string[] pathToArray(string sPath)
 		// root.
 		if( "\\" == sPath.Substring(0,1) ) res.Add( "" );
 
-		int begin = 0;
+		int begin = ( "\\" == sPath.Substring(0,1) ) ? 1 : 0;
 
 		// The loop stops before the last character, so the final segment is taken from begin as
 		// the tail.
-		for( int end = 0; end < sPath.Length - 1; ++end ) {
+		for( int end = begin; end < sPath.Length - 1; ++end ) {
 			string ch = sPath.Substring( end, 1 );
 			if( "\\" != ch ) continue;
 
@@ -427,7 +428,7 @@ public static System.IO.StreamWriter CreateAppendStream(string fullFileName, boo
 				e = e1;
 				// Checking the read-only attribute tells a read-only file apart from a plain
 				// permission failure.
-				if ((IO_f.GetAttributes(fullFileName) & System.IO.FileAttributes.ReadOnly)
+				if (IO_f.Exists(fullFileName) && (IO_f.GetAttributes(fullFileName) & System.IO.FileAttributes.ReadOnly)
 								== System.IO.FileAttributes.ReadOnly)  {
 					GetMessage(msgs, fullFileName, FileAccessResult.FileIsReadOnly);
 				} else {
@@ -514,7 +515,6 @@ private static System.IO.StreamWriter CreateWriteStream(string fullFileName, boo
 							attributes -= System.IO.FileAttributes.ReadOnly;
 						}
 						IO_f.SetAttributes(fullFileName, attributes);
-						msgs = new Recorder();
 				} catch (Exception e1){
 						e = e1;
 						GetMessage(msgs, fullFileName, FileAccessResult.AccessPermissionDenied);
