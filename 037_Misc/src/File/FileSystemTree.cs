@@ -123,10 +123,10 @@ namespace Misc.File
 
             int len2 = comps2.Length;
             int len1 = comps1.Length;
-            // Rejects a path with more components below the root than m_maxLevel before any tree
-            // walk. For example, with 2 root components, 5 path components and m_maxLevel 2, 3 > 2
+            // Rejects a path with more components below the root than m_maxLevel + 1 before any tree
+            // walk. For example, with 2 root components, 5 path components and m_maxLevel 1, 3 > 2
             // gives null.
-            if (findExactMatch && (len1 - len2) > m_maxLevel)
+            if (findExactMatch && (len1 - len2) > m_maxLevel + 1)
                 return null;
 
 
