@@ -207,8 +207,8 @@ namespace Misc.File
                 }
             }
             // When the highest number found is already the largest that fits, there is no next
-            // name and "" is returned. For "##" with file 99 present the result is "".
-            if (maxX >= maxP)
+            // name and FindNext returns "". For "##" with file 99 present the result is "".
+            if (!returnLast && maxX >= maxP)
             {
                 return ""; // OUT OF RANGE:  value will not fit into the numbering system described by the pattern of '#' chars
             }
