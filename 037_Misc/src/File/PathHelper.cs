@@ -110,7 +110,7 @@ namespace Misc.File
 
         if (".." == path)
         {
-          if (output.Count > 0)
+          if (output.Count > 0 && ".." != output[output.Count - 1])
           {
             output.RemoveAt(output.Count - 1);
           }
@@ -132,10 +132,18 @@ namespace Misc.File
 
       string sNewPath = output[0];
 
-      // A leading empty component marks a rooted path. Adding '\\' here keeps the path rooted.
+      // A leading empty component marks a rooted path. Joining already gives the leading '\\', so
+      // only a lone root needs one added here.
       if ("" == sNewPath)
       {
-        sNewPath = "\\" + sNewPath;
+        if (output.Count > 1 && "" == output[1])
+        {
+          output.RemoveAt(1);
+        }
+        if (1 == output.Count)
+        {
+          sNewPath = "\\" + sNewPath;
+        }
       }
 
       for (int i = 1; i < output.Count; ++i)
@@ -328,6 +336,10 @@ namespace Misc.File
       String sTempPath = "";
       String sTempRPath = "";
       List<string> vPathComponents = new List<string>(pathToArray(sDirPath));
+      if ("" == sDirPath)
+      {
+        vPathComponents.Clear();
+      }
 
 
       bool bIsBegFirst = true;
