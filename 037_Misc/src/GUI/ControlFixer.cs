@@ -57,7 +57,7 @@ namespace Misc.GUI
             m_fHeightRatio = (float)(contr.Height) / (float)(contr.Parent.Height);
             // Base height for the font grow factor; width changes never affect the font.
             m_iOriginalContainerHeight = contr.Parent.Height;
-            m_fntOriginalFont = contr.Font;
+            m_fntOriginalFont = (Font)contr.Font.Clone();
         }
 
         public string GetControlName()
