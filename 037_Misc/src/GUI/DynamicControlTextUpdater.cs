@@ -48,7 +48,7 @@ namespace Misc.GUI
             }
             // The caption is set at once, so the control shows the right text before the first
             // UpdateText call.
-            control.Text = GetText(key);
+            control.Text = GetText(key, args);
              
         }
 
@@ -68,7 +68,7 @@ namespace Misc.GUI
             {
                 m_stringToControls.Register(key, control, m_text.GetTextValue(key), args);
             }
-            control.Text = GetText(key);
+            control.Text = GetText(key, args);
              
         }
 
@@ -93,7 +93,7 @@ namespace Misc.GUI
             }
             // The colon is added here as well as in the mapping, so the first caption matches
             // later refreshes, e.g. "Name" becomes "Name:".
-            control.Text = GetText(key) + ":";
+            control.Text = GetText(key, args) + ":";
              
         }
 
@@ -113,7 +113,7 @@ namespace Misc.GUI
             {
                 m_stringToControls.Register_AppendColon(key, control, m_text.GetTextValue(key), args);
             }
-            control.Text = GetText(key)  + ":";
+            control.Text = GetText(key, args)  + ":";
              
         }
 
@@ -145,8 +145,8 @@ namespace Misc.GUI
         }
 
         /// <summary>
-        /// The same args are passed through to the dictionary for formatting; RegisterControl calls
-        /// this with the key only.
+        /// The same args are passed through to the dictionary for formatting; the RegisterControl
+        /// overloads pass their registered args as well.
         /// </summary>
         public string GetText(string sKeyFormat, params ArgBase[] args)
         {
