@@ -265,6 +265,7 @@ namespace Misc.GUI {
         }
 
         void Handle_MouseUp(object sender, MouseEventArgs e) {
+            bool wasMouseDown = m_isMouseDown;
             m_isMouseDown = false;
 
             // Erase the last preview before applying it as the form's bounds. Without a move, the
@@ -278,6 +279,11 @@ namespace Misc.GUI {
                     beginEndRezise.EndResize();
                 }
                 m_grabHandle.Update();
+            } else if (wasMouseDown) {
+                var beginEndRezise = m_grabHandle.FindForm() as IBeginEndResize;
+                if (beginEndRezise != null) {
+                    beginEndRezise.EndResize();
+                }
             }
 
             m_isMoving = false;
