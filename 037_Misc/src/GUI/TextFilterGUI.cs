@@ -355,7 +355,14 @@ namespace Misc.GUI
                 }
 
                 if (bIsZeroUsingInvariantFmt)
+                {
+                    int iNext = i + sZero.Length;
+                    // In a ranged style a zero right before a dash or comma is a number; keep it.
+                    if (BasicNumberStyleHelper.IsRanged(m_numberStyle) && iNext < sIn.Length
+                        && (sIn[iNext] == '-' || sIn[iNext] == ','))
+                        break;
                     iLeadingSpacesChars += sZero.Length; // currentCh.Length
+                }
                 else if (ch == ' ')
                     iLeadingSpacesChars++;
                 else
@@ -476,6 +483,7 @@ namespace Misc.GUI
                             bIsDigit = true;
                             bIsLegalChar = true;
                             digitIndex = j;
+                            bLastWasSeparator = false;
                             break;
                         }
                     }
@@ -511,8 +519,7 @@ namespace Misc.GUI
                         bGotDigit = true;
                         bIsDigit = true;
                         bIsLegalChar = true;
-                        // Only an ASCII digit clears bLastWasSeparator; a native digit after a
-                        // dash leaves it set, so a comma straight after it is refused.
+                        // A digit clears bLastWasSeparator, so a comma may follow it.
                         bLastWasSeparator = false;
                     }
 
