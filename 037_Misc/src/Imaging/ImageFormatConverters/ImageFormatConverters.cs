@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.Runtime.InteropServices;
 
 namespace Misc.Imaging.ImageFormatConverters
 {
@@ -119,7 +120,22 @@ namespace Misc.Imaging.ImageFormatConverters
             // UnlockBits.
             BitmapData bmd = bmpSrc.LockBits(new Rectangle(Point.Empty, bmpSrc.Size), ImageLockMode.ReadOnly, bmpSrc.PixelFormat);
 
-            Convert(srcDataType, srcEncodingType, bmd.Scan0, bmpTarget);
+            // The converters expect packed rows, so the rows are copied without their stride padding.
+            int rowBytes = (bmd.Width * Image.GetPixelFormatSize(bmd.PixelFormat) + 7) / 8;
+            byte[] packed = new byte[rowBytes * bmd.Height];
+            for (int y = 0; y < bmd.Height; y++)
+            {
+                Marshal.Copy(bmd.Scan0 + y * bmd.Stride, packed, y * rowBytes, rowBytes);
+            }
+            GCHandle hPacked = GCHandle.Alloc(packed, GCHandleType.Pinned);
+            try
+            {
+                Convert(srcDataType, srcEncodingType, hPacked.AddrOfPinnedObject(), bmpTarget);
+            }
+            finally
+            {
+                hPacked.Free();
+            }
 
              bmpSrc.UnlockBits(bmd);
         }
