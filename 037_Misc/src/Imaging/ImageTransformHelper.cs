@@ -52,7 +52,7 @@ namespace Misc.Imaging
 
             int bppSrc = GetBytesPerPixel(bmdSrc.PixelFormat);
             int bppTrg = GetBytesPerPixel(bmdTrg.PixelFormat);
-            if (bppSrc < 0)
+            if (bppSrc != 4)
                 throw new ArgumentException("Unsupported pixel format: " + bmdSrc.PixelFormat);
             if (bppSrc != bppTrg)
                 throw new ArgumentException("Bytes per pixel must match.");
