@@ -73,6 +73,7 @@ namespace Misc.Intellispec
             // Only one retry is made; a second switch during the retry is not detected.
             if (ndx != this.ActivePeriod)
             {
+                ndx = this.ActivePeriod;
                 periods = (ndx == ndxPeriods ? this.Periods0 : this.Periods1);      // try again
             }
 
