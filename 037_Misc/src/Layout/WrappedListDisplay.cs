@@ -239,7 +239,6 @@ namespace Misc.Layout
 					continueAfter = bestGroup.IndexFirstRow;
 					for (int k = continueAfter; k < rowMax; k++)
 					{
-						totalRows++;
 						var row = m_flowTable.Row(k);
 						var h = row.GetHeight(m_emScale);
 						float rowMaxHeight = maxheight;
@@ -257,6 +256,7 @@ namespace Misc.Layout
 						isFirstPass |= ((flowColumns.Count > 1)
 							&& (maxheight != rowMaxHeight));
 						maxheight = rowMaxHeight;
+						totalRows++;
 						bestGroup.RowCount++;
 					}
 					bestGroup.TotalHeight = maxheight * bestGroup.RowCount;
@@ -289,7 +289,7 @@ namespace Misc.Layout
 							}
 						}
 					}
-					left += bestGroup.MaxWidth;
+					left += ColumnsWidth(bestGroup);
 					// A group that overflows the right edge is dropped, except the first one, so
 					// each page shows at least one group even if too wide.
 					if ((left < rectBounds.Right)
@@ -300,6 +300,14 @@ namespace Misc.Layout
 				}
 			}
 			return flowColumns;
+		}
+
+		private static float ColumnsWidth(MeasuredRows group)
+		{
+			float width = 0;
+			foreach (float w in group.MaxWidthByColumn)
+				width += w;
+			return width;
 		}
 
 		/// <summary>
@@ -453,7 +461,7 @@ namespace Misc.Layout
 							y += itemHeight;
 						}
 						// next column
-						left += m_emScale * hFlowColumnSpacing_em + flowColumn.MaxWidth;
+						left += m_emScale * hFlowColumnSpacing_em + ColumnsWidth(flowColumn);
 					}
 				}
 			}
