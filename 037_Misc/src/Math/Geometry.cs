@@ -151,10 +151,10 @@ namespace Misc.Math {
                 // change so it is closest in size
                 double gapW = Width - w;
                 double gapH = Height - h;
-                // Grow along the side with the smaller gap, so the other side stays inside the
-                // frame. For 10x10 in 640x480, gapH (470) is the smaller gap, so the result is
-                // 480x480.
-                if (gapW < gapH) {
+                // Grow along the side with the smaller scale factor, so the other side stays inside
+                // the frame. For 10x10 in 640x480, the height factor (48) is the smaller one, so the
+                // result is 480x480.
+                if (Width / w < Height / h) {
                     h = Width * h / w;
                     w = Width;
                 } else {
@@ -375,11 +375,11 @@ namespace Misc.Math {
                 case System.Drawing.RotateFlipType.Rotate180FlipNone: flip = 0; return Enumerations.CardinalRotation.R180;
                 case System.Drawing.RotateFlipType.Rotate270FlipNone: flip = 0; return Enumerations.CardinalRotation.R270;
 
-                case System.Drawing.RotateFlipType.RotateNoneFlipX: flip = 1; return Enumerations.CardinalRotation.R90;
-                case System.Drawing.RotateFlipType.Rotate270FlipX: flip = 2; return Enumerations.CardinalRotation.R180;
+                case System.Drawing.RotateFlipType.RotateNoneFlipX: flip = 1; return Enumerations.CardinalRotation.None;
+                case System.Drawing.RotateFlipType.Rotate270FlipX: flip = 2; return Enumerations.CardinalRotation.R90;
 
-                case System.Drawing.RotateFlipType.Rotate180FlipX: flip = 1; return Enumerations.CardinalRotation.R270;
-                case System.Drawing.RotateFlipType.Rotate90FlipX: flip = 2; return Enumerations.CardinalRotation.None;
+                case System.Drawing.RotateFlipType.Rotate180FlipX: flip = 1; return Enumerations.CardinalRotation.R180;
+                case System.Drawing.RotateFlipType.Rotate90FlipX: flip = 2; return Enumerations.CardinalRotation.R270;
             }
         }
 
