@@ -50,7 +50,7 @@ namespace Misc.Math
                     return 0;
                 }
 
-                if (x > (maxPossible - y))
+                if ((x - y) > maxPossible)
                 {
                     return maxPossible;
                 }
