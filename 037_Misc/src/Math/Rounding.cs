@@ -83,7 +83,7 @@ namespace Misc.Math
 
             // Keep all digits to the left of the decimal place
             if (keepAllDigitsLeftOfDecimal && (exp >= nSigDigits))
-                nSigDigits = exp + 1;
+                nSigDigits = System.Math.Min(exp + 1, 15);
 
             Double largeValue = input / divisor;
 
@@ -124,7 +124,7 @@ namespace Misc.Math
 
             // Keep all digits to the left of the decimal place
             if (keepAllDigitsLeftOfDecimal && (exp >= nSigDigits))
-                nSigDigits = exp + 1;
+                nSigDigits = System.Math.Min(exp + 1, 15);
 
             // The division is done in Single and then widened to double.
             Double largeValue = input / divisor;
