@@ -103,9 +103,9 @@ namespace Misc.Math.ScaleMapping
             var value = ValueFromIndex((int)unscaled);
             // Very large indices give values beyond Decimal's range, and the cast below would
             // throw without these bounds.
-            if(value > (double)Decimal.MaxValue)
+            if(value >= (double)Decimal.MaxValue)
             {
-                value = (double)Decimal.MaxValue;
+                return Decimal.MaxValue;
             }
             if(value < 0)
             {
