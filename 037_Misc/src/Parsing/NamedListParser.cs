@@ -189,7 +189,7 @@ namespace Misc.Parsing
 
                 // ..make sure the string didn't end (expected list or list end)
                 if (next >= s.Length)
-                    return new ArgList(new ErrorInfo(tree, first, s.Length, Msg.L("@Did not find start token.")));
+                    return new ArgList.ErrorInfo(new ErrorInfo(tree, first - 1, s.Length, Msg.L("@Did not find start token.")));
 
                 // ..eat char
                 int ndxChar0 = next;
@@ -209,6 +209,8 @@ namespace Misc.Parsing
                 {
                     // fwd to start of arg.
                     argFirst = Text.Parsing.skipAnyOf(s, ignoredChars, argFirst);
+                    if (argFirst >= s.Length)
+                        break;
 
                     // parse arg.
                     //	ndxEnd		exclusive.
@@ -226,7 +228,7 @@ namespace Misc.Parsing
                     next = Text.Parsing.skipAnyOf(s, ignoredChars, ndxEnd);
                     if (next >= s.Length)
                         return new ArgList(
-                            new ErrorInfo(tree, ndxEnd, s.Length, Msg.L("@Expected token '{0}' or '{1}'", listClose, sep)));
+                            new ErrorInfo(tree, argFirst, s.Length, Msg.L("@Expected token '{0}' or '{1}'", listClose, sep)));
                     // Ignored characters after the argument were skipped, so "B ," and "B," both
                     // reach the separator here.
                     c = s[next];
@@ -242,7 +244,7 @@ namespace Misc.Parsing
                 }
 
                 // Not found.
-                return new ArgList(new ErrorInfo(tree, s.Length, s.Length, Msg.L("@Unexpected end of string")));
+                return new ArgList(new ErrorInfo(tree, first, s.Length, Msg.L("@Unexpected end of string")));
 
             }
 
@@ -257,8 +259,7 @@ namespace Misc.Parsing
 			/// <returns>null for sucess, error otherwise</returns>
 			private static ErrorInfo parseName(Tree tree, String s, int first, out int ndxEnd, out String name)
 			{
-				// -1 marks that no terminator was found; it stays -1 if the name runs to the end
-				// of the string, except for a one-character name at the very end.
+				// -1 marks that the end of the name has not been found yet.
 				ndxEnd = -1;
 				name = "";
 				String ignoredChars = tree.Parser.m_ignoredChars;
@@ -281,10 +282,11 @@ namespace Misc.Parsing
 
 				// ..make sure the character is legal as the first
 				if (!tree.Parser.m_nameTokens.isFirstChar(c))
-					return new ErrorInfo(tree, first, ndxChar0, Msg.L("@Invalid character '{0}' in name.", c));
+					return new ErrorInfo(tree, first, ndxChar0 + 1, Msg.L("@Invalid character '{0}' in name.", c));
 
 				// Scan name.
 				var nameTokens = tree.Parser.m_nameTokens;
+				ndxEnd = s.Length;
 				// ndxEnd becomes the first non-name character, exclusive; for "RR (" starting at 0
 				// it is 2.
 				for (int i = ndxChar0 + 1; i < s.Length; i++)
