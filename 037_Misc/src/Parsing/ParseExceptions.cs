@@ -40,7 +40,8 @@ namespace Misc.Parsing {
       public override String Message {
          get {
             return string.Format("Unexpected token {0}~{1}~{2}",
-               rx.Line.Substring(0,rx.CurrentPos-1), token, rx.Line.Substring(rx.CurrentPos+1));
+               rx.Line.Substring(0,System.Math.Max(0,System.Math.Min(rx.CurrentPos-1,rx.Line.Length))), token,
+               rx.Line.Substring(System.Math.Max(0,System.Math.Min(rx.CurrentPos+1,rx.Line.Length))));
          }
       }
    }
