@@ -71,7 +71,7 @@ namespace Misc.Printing
             }
             // When only the right text was printed the left rectangle is empty, so the right one
             // is used alone rather than unioned with it.
-            RectangleF rectUsed = (rectBoundsLeft.IsEmpty ? rectBoundsRight : RectangleF.Union(rectBoundsLeft, rectBoundsRight));
+            RectangleF rectUsed = (rectBoundsLeft.IsEmpty ? rectBoundsRight : (rectBoundsRight.IsEmpty ? rectBoundsLeft : RectangleF.Union(rectBoundsLeft, rectBoundsRight)));
             RectangleF rect = rectBounds;
             if(!rectUsed.IsEmpty)
                 rect.Height -= rectUsed.Height;
@@ -138,6 +138,7 @@ namespace Misc.Printing
                         {
                             rectLine.Height = ftFinal.Height;
                         }
+                        rectLine.Y = rectTextBounds.Bottom;
 
                         linfo[i].Bounds = rectLine;
                         linfo[i].Text = line;
