@@ -34,7 +34,8 @@ namespace Misc.Reflection
 
             public int GetHashCode( T obj )
             {
-                return obj.GetHashCode();
+                // Related types must share a hash, so one constant bucket is used for all objects.
+                return 0;
             }
         }
 
@@ -577,7 +578,7 @@ namespace Misc.Reflection
 
             // A same-named field in the direct base always makes the member new. For a base
             // property, the first protected or public accessor decides, comparing its base
-            // definition's declaring type with this member's type.
+            // definition with that of this member's matching accessor.
             MemberInfo[] matches = declType.BaseType.GetMember(
                 member.Name,
                 MemberTypes.Field | MemberTypes.Property,
@@ -588,17 +589,20 @@ namespace Misc.Reflection
                 if( matches[0].MemberType == MemberTypes.Property )
                 {
                     PropertyInfo baseProperty = (PropertyInfo)matches[0];
+                    PropertyInfo property = member as PropertyInfo;
 
                     MethodInfo accessorBase = baseProperty.GetGetMethod( true );
-                    if( accessorBase.IsFamily || accessorBase.IsPublic )
+                    MethodInfo accessor = property != null ? property.GetGetMethod( true ) : null;
+                    if( accessorBase != null && ( accessorBase.IsFamily || accessorBase.IsPublic ) && ( accessor != null || property == null ) )
                     {
-                        return accessorBase.GetBaseDefinition().DeclaringType == declType;
+                        return accessor == null || accessorBase.GetBaseDefinition() != accessor.GetBaseDefinition();
                     }
 
                     accessorBase = baseProperty.GetSetMethod( true );
-                    if( accessorBase.IsFamily || accessorBase.IsPublic )
+                    accessor = property != null ? property.GetSetMethod( true ) : null;
+                    if( accessorBase != null && ( accessorBase.IsFamily || accessorBase.IsPublic ) )
                     {
-                        return accessorBase.GetBaseDefinition().DeclaringType == declType;
+                        return accessor == null || accessorBase.GetBaseDefinition() != accessor.GetBaseDefinition();
                     }
                 }
                 else
