@@ -220,7 +220,7 @@ namespace Misc.Reflection
         /// </summary>
         public override bool CanWrite
         {
-            get { return !this.m_field.IsInitOnly; }
+            get { return !this.m_field.IsInitOnly && !this.m_field.IsLiteral; }
         }
 
         public override string Signature
