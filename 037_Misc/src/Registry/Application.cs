@@ -243,12 +243,11 @@ namespace Misc.Registry {
                 // Software\Company\Intellispec\Prog\subKeyName.
                 string strpath = String.Join(@"\", subkeypath);
                 string strdest = String.Join(@"\", projpath);
-                using(RegistryKey destprojkey = rkRoot.OpenSubKey(strdest, true))
+                using(RegistryKey destprojkey = rkRoot.CreateSubKey(strdest))
                 {
                     using(RegistryKey subkey = rkRoot.OpenSubKey(strpath)) {
-                        // The unversioned program key must already exist; it is opened, not
-                        // created, so if it is missing no values are copied but the versioned
-                        // subkey is still deleted below.
+                        // The unversioned program key is created if it does not exist yet, so
+                        // the values are copied before the versioned subkey is deleted below.
                         if(subkey != null && destprojkey != null) {
                             string[] subkeynames =  subkey.GetValueNames();
                             object[] subvalues = new object[subkeynames.Length];
@@ -429,9 +428,9 @@ namespace Misc.Registry {
             //copy all values
             foreach (string valueName in sourceKey.GetValueNames())
             {
-                // Unlike the move above, environment names in expandable strings are expanded when
-                // read here, then stored with the original kind.
-                object objValue = sourceKey.GetValue(valueName);
+                // As in the move above, environment names in expandable strings are not expanded
+                // when read here, then stored with the original kind.
+                object objValue = sourceKey.GetValue(valueName, null, RegistryValueOptions.DoNotExpandEnvironmentNames);
                 RegistryValueKind valKind = sourceKey.GetValueKind(valueName);
                 destinationKey.SetValue(valueName, objValue, valKind);
             }
