@@ -83,6 +83,7 @@ namespace Misc.Sorting {
 			sortedTbl.BeginLoadData();
 
 			foreach( DataColumn col in table.Columns ) {
+				if( sortedTbl.Columns.Contains( col.ColumnName ) ) continue;
 				DataColumn newCol;
 				if( col is ICloneable ) {
 					newCol = (DataColumn)( (ICloneable)col ).Clone();
