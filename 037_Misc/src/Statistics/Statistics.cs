@@ -194,8 +194,8 @@ namespace Misc.Statistics
             // Convert inputs to decimal
             //
             decimal[] d_data = NumberType.ToDecimal<T>(data);
-            // A missing nominal enters the decimal call as 0; if pinNominal is also true, the
-            // computed bands are centred on 0.
+            // A missing nominal enters the decimal call as 0 and is not pinned, so the
+            // computed bands are centred on the data.
             decimal d_nominal = nominal_.HasValue ? NumberType.ToDecimal<T>(nominal_.Value) : 0;
 
             // Compute limits as decimal
@@ -206,7 +206,7 @@ namespace Misc.Statistics
             // Runs even when it will return false; the outputs then hold the range-based defaults.
             bool success = 
                 GuessLimits(d_data, ref d_nominal, out d_outer_min, out d_outer_max, out d_inner_min, 
-                    out d_inner_max, out d_limits_min, out d_limits_max, d_minAllowed, d_maxAllowed, pinNominal);
+                    out d_inner_max, out d_limits_min, out d_limits_max, d_minAllowed, d_maxAllowed, pinNominal && nominal_.HasValue);
 
             // Store back to outputs operators after converting back from decimal. 
             // Note that we need a double conversion for floating point numbers or it won't compile.
