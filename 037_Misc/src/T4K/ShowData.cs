@@ -15,7 +15,7 @@ namespace T4K {
 				if( m.MemberType == System.Reflection.MemberTypes.Field ) {
 					System.Reflection.FieldInfo fi = (System.Reflection.FieldInfo)m;
 					object value = fi.GetValue( src );
-					Type type = value.GetType();
+					Type type = value != null ? value.GetType() : fi.FieldType;
 				}
 			}
 		}
@@ -31,7 +31,7 @@ namespace T4K {
 				if( m.MemberType == System.Reflection.MemberTypes.Field ) {
 					System.Reflection.FieldInfo fi = (System.Reflection.FieldInfo)m;
 					object value = fi.GetValue( src );
-					Type type = value.GetType();
+					Type type = value != null ? value.GetType() : fi.FieldType;
 					// Each field adds a line such as "Count,  3,  System.Int32".
 					output += String.Format( "{0},  {1},  {2}\r\n", name, value, type.ToString() );
 				}
