@@ -1381,12 +1381,13 @@ namespace T4K
                 {
                     data = new WorkingProduct();
                     datasize = Marshal.SizeOf(typeof(WorkingProduct));
-                    _recvBuffer = new Byte[datasize];
-                    // Reads into a buffer exactly the size of the struct. Any 16-byte echo the
-                    // unit sends is not skipped here, so the struct is decoded from the start of
-                    // the reply.
-                    SendOutputBuffer(datasize, ref sendCommand);
-                    data = RawDataToObject<WorkingProduct>(ref _recvBuffer);
+                    _recvBuffer = new Byte[datasize + COMMAND_SIZE];
+                    // Reads the 16-byte echo followed by the struct, and decodes the struct from
+                    // the bytes after the echo.
+                    SendOutputBuffer(datasize + COMMAND_SIZE, ref sendCommand);
+                    Byte[] parseBuffer = new Byte[datasize];
+                    Array.Copy(_recvBuffer, COMMAND_SIZE, parseBuffer, 0, datasize);
+                    data = RawDataToObject<WorkingProduct>(ref parseBuffer);
                     retVal = true;
                 }
                 else
@@ -2360,13 +2361,16 @@ namespace T4K
                 // exchange therefore takes at least half a second.
                 const int ticks = 500;
 
+                lock (lockT4kTransfers)
+                {
                 if (_TcpSetupChannel != null && _TcpSetupChannel.Connected == true)
                 {
                     try
                     {
-                        // The lock covers only the stream write and read. _xmitBuffer and
-                        // _recvBuffer are instance fields that each call replaces, so two calls on
-                        // one instance at the same time can overwrite each other's buffers.
+                        // The outer lock holds the channel from the write through the echo check.
+                        // _xmitBuffer and _recvBuffer are instance fields that callers fill before
+                        // this call, so two calls on one instance at the same time can still
+                        // overwrite each other's buffers before reaching the lock.
                         lock (lockT4kTransfers)
                         {
                             _TcpSetupChannel.GetStream().Write(_xmitBuffer, 0, sendLength);
@@ -2389,17 +2393,25 @@ namespace T4K
 
                     {
 
-                        IAsyncResult RecvResult = _TcpSetupChannel.GetStream().BeginRead(_recvBuffer, 0, returnLength, null, null);
-
-                        // The wait is limited to RECV_WAIT_TIME, but EndRead below blocks until at
-                        // least one byte arrives or the stream fails. The 30 ms therefore does not
-                        // cap the total time.
-                        RecvResult.AsyncWaitHandle.WaitOne(RECV_WAIT_TIME, true);    // wait x miliseconds
-
-                        // A single read may return fewer than returnLength bytes. Bytes that have
-                        // not arrived yet stay zero, and the echo check or the struct decode then
-                        // sees zeros.
-                        _TcpSetupChannel.GetStream().EndRead(RecvResult);
+                        // Reads until returnLength bytes have arrived or no new byte arrives within
+                        // ticks milliseconds, so a silent unit cannot block here. Bytes that never
+                        // arrive stay zero.
+                        NetworkStream stream = _TcpSetupChannel.GetStream();
+                        int received = 0;
+                        DateTime deadline = DateTime.Now.AddMilliseconds(ticks);
+                        while (received < returnLength && DateTime.Now < deadline)
+                        {
+                            if (_TcpSetupChannel.Available > 0)
+                            {
+                                int got = stream.Read(_recvBuffer, received, returnLength - received);
+                                if (got <= 0)
+                                    break;
+                                received += got;
+                                deadline = DateTime.Now.AddMilliseconds(ticks);
+                            }
+                            else
+                                Thread.Sleep(1);
+                        }
 
                     }
                 }
@@ -2425,6 +2437,7 @@ namespace T4K
                     }
                     if (goodEcho == true)
                         retVal = true;
+                }
                 }
             }
             catch (System.Exception e)
@@ -3137,11 +3150,24 @@ namespace T4K
                     // Same fixed pause as sendReceive, taken while holding the lock, so other
                     // transfers on this instance wait at least 500 ms.
                     Thread.Sleep(500);
-                    IAsyncResult RecvResult = _TcpSetupChannel.GetStream().BeginRead(_recvBuffer, 0, recvSize, null, null);
-
-                    RecvResult.AsyncWaitHandle.WaitOne(RECV_WAIT_TIME, true);    // wait x miliseconds
-
-                    _TcpSetupChannel.GetStream().EndRead(RecvResult);
+                    // As in sendReceive, reads until recvSize bytes have arrived or no new byte
+                    // arrives within 500 ms, so a silent unit cannot block here holding the lock.
+                    NetworkStream stream = _TcpSetupChannel.GetStream();
+                    int received = 0;
+                    DateTime deadline = DateTime.Now.AddMilliseconds(500);
+                    while (received < recvSize && DateTime.Now < deadline)
+                    {
+                        if (_TcpSetupChannel.Available > 0)
+                        {
+                            int got = stream.Read(_recvBuffer, received, recvSize - received);
+                            if (got <= 0)
+                                break;
+                            received += got;
+                            deadline = DateTime.Now.AddMilliseconds(500);
+                        }
+                        else
+                            Thread.Sleep(1);
+                    }
                 }
             }
             catch (System.Exception e)
