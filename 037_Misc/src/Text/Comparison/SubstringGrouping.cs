@@ -159,7 +159,7 @@ namespace Misc.Text.Comparison
                     if (d != 0)
                     {
                         terminateGroup = true;
-                        isInDigit = true;
+                        isInDigit = false;
                     }
                 }
                 else
