@@ -397,6 +397,7 @@ namespace Misc.Text {
                 }
             }
             catch (Exception) {
+                ok = false;
             }
             finally {
                 // The finally block restores the caller's culture on every path, including the
@@ -482,90 +483,123 @@ namespace Misc.Text {
             // same way as writeNormalNumber.
             CultureInfo old = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
-            int val = Int32.Parse(s);
-            Thread.CurrentThread.CurrentCulture = old;
-            return val;
+            try {
+                return Int32.Parse(s);
+            }
+            finally {
+                Thread.CurrentThread.CurrentCulture = old;
+            }
         }
 
         public static uint parseNormalUInt32(string s) {
             CultureInfo old = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
-            uint val = UInt32.Parse(s);
-            Thread.CurrentThread.CurrentCulture = old;
-            return val;
+            try {
+                return UInt32.Parse(s);
+            }
+            finally {
+                Thread.CurrentThread.CurrentCulture = old;
+            }
         }
 
         public static short parseNormalInt16(string s) {
             CultureInfo old = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
-            short val = Int16.Parse(s);
-            Thread.CurrentThread.CurrentCulture = old;
-            return val;
+            try {
+                return Int16.Parse(s);
+            }
+            finally {
+                Thread.CurrentThread.CurrentCulture = old;
+            }
         }
 
         public static ushort parseNormalUInt16(string s) {
             CultureInfo old = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
-            ushort val = UInt16.Parse(s);
-            Thread.CurrentThread.CurrentCulture = old;
-            return val;
+            try {
+                return UInt16.Parse(s);
+            }
+            finally {
+                Thread.CurrentThread.CurrentCulture = old;
+            }
         }
 
         public static double parseNormalDouble(string s) {
             CultureInfo old = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
-            double val = Double.Parse(s);
-            Thread.CurrentThread.CurrentCulture = old;
-            return val;
+            try {
+                return Double.Parse(s);
+            }
+            finally {
+                Thread.CurrentThread.CurrentCulture = old;
+            }
         }
 
         public static float parseNormalSingle(string s) {
             CultureInfo old = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
-            float val = Single.Parse(s);
-            Thread.CurrentThread.CurrentCulture = old;
-            return val;
+            try {
+                return Single.Parse(s);
+            }
+            finally {
+                Thread.CurrentThread.CurrentCulture = old;
+            }
         }
 
         public static long parseNormalInt64(string s) {
             CultureInfo old = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
-            long val = System.Int64.Parse(s);
-            Thread.CurrentThread.CurrentCulture = old;
-            return val;
+            try {
+                return System.Int64.Parse(s);
+            }
+            finally {
+                Thread.CurrentThread.CurrentCulture = old;
+            }
         }
 
         public static ulong parseNormalUInt64(string s) {
             CultureInfo old = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
-            ulong val = System.UInt64.Parse(s);
-            Thread.CurrentThread.CurrentCulture = old;
-            return val;
+            try {
+                return System.UInt64.Parse(s);
+            }
+            finally {
+                Thread.CurrentThread.CurrentCulture = old;
+            }
         }
 
 
         public static decimal parseNormalDecimal(string s) {
             CultureInfo old = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
-            decimal val = Decimal.Parse(s);
-            Thread.CurrentThread.CurrentCulture = old;
-            return val;
+            try {
+                return Decimal.Parse(s);
+            }
+            finally {
+                Thread.CurrentThread.CurrentCulture = old;
+            }
         }
 
         public static byte parseNormalByte(string s) {
             CultureInfo old = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
-            byte val = Byte.Parse(s);
-            Thread.CurrentThread.CurrentCulture = old;
-            return val;
+            try {
+                return Byte.Parse(s);
+            }
+            finally {
+                Thread.CurrentThread.CurrentCulture = old;
+            }
         }
 
         public static sbyte parseNormalSByte(string s) {
             CultureInfo old = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
-            sbyte val = SByte.Parse(s);
-            Thread.CurrentThread.CurrentCulture = old;
-            return val;
+            try {
+                return SByte.Parse(s);
+            }
+            finally {
+                Thread.CurrentThread.CurrentCulture = old;
+            }
         }
         #endregion
 
