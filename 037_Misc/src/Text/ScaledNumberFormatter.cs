@@ -116,21 +116,19 @@ namespace Misc.Text
       }
       else
       {
-        // The integer branch casts to int, so an integer type other than int throws
-        // InvalidCastException here. This branch also changes the caller's rounding object to two
-        // digits after the decimal point.
+        // The integer branch converts any integer type to decimal. This branch also changes the
+        // caller's rounding object to two digits after the decimal point.
         if (NumberType.isInteger(o.GetType()))
         {
-          o = (decimal)(int)o;
+          o = Convert.ToDecimal(o);
 
           rounding._RoundingMode = RoundingMode.DigitsAfterDecimal;
           rounding._NumDigits = 2;
         }
         else
         {
-          // Any non-numeric value, of whatever kind, is replaced by the constant 0.001 before
-          // scaling.
-          o = (decimal)0.001;
+          // Any other numeric value, such as a float, is converted to decimal before scaling.
+          o = Convert.ToDecimal(o);
         }
 
         o = (decimal) o * m_ScaleFactor;
@@ -158,9 +156,11 @@ namespace Misc.Text
         t = o.GetType();
         if (NumberType.isFractional(t))
         {
-          // The selected language's number format is used even for invariant text here. In this
-          // branch only the units are left out.
-          System.Globalization.NumberFormatInfo numberFormatInfo = LanguageHelper.GetSelectedLanguage().NumberFormat;
+          // Invariant text uses the invariant number format and leaves out the units. Display text
+          // uses the selected language's number format.
+          System.Globalization.NumberFormatInfo numberFormatInfo = isInvariant
+            ? System.Globalization.NumberFormatInfo.InvariantInfo
+            : LanguageHelper.GetSelectedLanguage().NumberFormat;
 
           if (o is double)
           {
