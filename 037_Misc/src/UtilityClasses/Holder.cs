@@ -51,5 +51,7 @@ namespace Misc.UtilityClasses
         }
 
 		public override FieldInfo Field { get { return s_field; } }
+
+		public override Object Value { get { return item; } }
     }
 }
