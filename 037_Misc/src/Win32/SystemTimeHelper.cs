@@ -142,9 +142,9 @@ namespace Misc.Win32
 					}
 					else
 					{
-						daylightStartDay = nowAdjustmentRule.DaylightTransitionStart.Day;
+						daylightStartDay = nowAdjustmentRule.DaylightTransitionStart.Week;
 						daylightStartDayOfWeek = nowAdjustmentRule.DaylightTransitionStart.DayOfWeek;
-						daylightEndDay = nowAdjustmentRule.DaylightTransitionEnd.Day;
+						daylightEndDay = nowAdjustmentRule.DaylightTransitionEnd.Week;
 						daylightEndDayOfWeek = nowAdjustmentRule.DaylightTransitionEnd.DayOfWeek;
 					}
 
@@ -222,10 +222,11 @@ namespace Misc.Win32
 			writeLine("           Delta UTC [minutes (hours)] = " + -tzDeltaMinutes + " (" + -tzDeltaMinutes / 60 + ")");
 			writeLine("                         Standard Name = " + standardName);
 			writeLine("");
-			// If either name is empty, it returns before the daylight fields, so none of them are
-			// formatted.
+			// If either name is empty or no transition month is set, it returns before the
+			// daylight fields, so none of them are formatted.
 			if ((standardName == null) || (standardName == "") ||
-				(daylightName == null) || (daylightName == "")
+				(daylightName == null) || (daylightName == "") ||
+				(month == 0) || (endMonth == 0)
 			)
 			{
 				writeLine("No daylight savings information available.");
