@@ -41,7 +41,7 @@ namespace RegionOfInterestLib
         Rectangle[] _CircleInnerRadiusGrabMarker = new Rectangle[MAX_GRAB_MARKERS];
 
         /// <summary>
-        /// Our horizontal scaling factor between the Size.Width and the ExpectedImageSize.Width; 
+        /// Our horizontal scaling factor, the ClientSize.Height over the ExpectedImageSize.Height, as the image is drawn scaled by height; 
         /// we need to scale all points we have to the range of the control;  we prefer our control to 
         /// be using a higher or lower resolution image?  
         /// We always scale the available image display size to a standard image size
@@ -263,8 +263,8 @@ namespace RegionOfInterestLib
             {
                 SetImage(value);
 
-                // Rotation changes the given image in place. It happens after ExpectedImageSize
-                // was taken from the image's dimensions as they were before rotating.
+                // Rotation changes the given image in place. ExpectedImageSize is then taken again
+                // from the image's dimensions after rotating.
                 if (_displayImage != null)
                 {
                     switch (_rotateDisplayImage)
@@ -286,6 +286,7 @@ namespace RegionOfInterestLib
                             // unhandled rotation.
                             break;
                     }
+                    ExpectedImageSize = new System.Drawing.Size(_displayImage.Width, _displayImage.Height);
                 }
                 Invalidate();
             }
@@ -436,11 +437,11 @@ namespace RegionOfInterestLib
         /// </summary>
         private void ComputeImageScaling()
         {
-            // The scale is control size divided by expected image size, so a 320-wide control
-            // showing a 640-wide image gives 0.5. It is recomputed only when ExpectedImageSize is
-            // set.
-            _ScaleX = (double)Size.Width / (double)ExpectedImageSize.Width;
-            _ScaleY = (double)Size.Height / (double)ExpectedImageSize.Height;
+            // Both scales are the control height divided by the expected image height, matching
+            // how the image is drawn, so a 240-high control showing a 480-high image gives 0.5.
+            // It is recomputed when ExpectedImageSize is set and at each paint.
+            _ScaleX = (double)ClientSize.Height / (double)ExpectedImageSize.Height;
+            _ScaleY = (double)ClientSize.Height / (double)ExpectedImageSize.Height;
         }
 
         [Category("Selmerix - Image Controls"),
@@ -482,6 +483,7 @@ namespace RegionOfInterestLib
         {
             Graphics g = e.Graphics;
             g.SmoothingMode = SmoothingMode.AntiAlias;
+            ComputeImageScaling();
 
             #region Draw Display Image
             if (_displayImage != null)
@@ -622,7 +624,7 @@ namespace RegionOfInterestLib
 
         private void CircleEditorControl_MouseDown(object sender, MouseEventArgs e)
         {
-            if (_displayImage != null)
+            if (_displayImage != null && !ViewOnly)
             {
                 // The earlier drag state is kept so the control repaints only when the highlighted
                 // markers change.
@@ -655,7 +657,7 @@ namespace RegionOfInterestLib
 
                 for (int curCorner = 0; curCorner < MAX_GRAB_MARKERS; curCorner++)
                 {
-                    if (_CircleInnerRadiusGrabMarker[curCorner].Contains(_MoveStartPoint))
+                    if (_isRingRegion && _CircleInnerRadiusGrabMarker[curCorner].Contains(_MoveStartPoint))
                     {
                         _InnerRadiusActive = true;
                         _MouseMoveActive = true;
