@@ -173,6 +173,7 @@ namespace RegionOfInterestLib
 
 		public void UpdateGraphicEditor()
 		{
+			_OrientAngleUsed = -1;			// region may have changed, so orient again
 			OrientToScreen();
 
 			UpdateNodes(false);
