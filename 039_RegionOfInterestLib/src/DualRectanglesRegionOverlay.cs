@@ -721,6 +721,7 @@ namespace RegionOfInterestLib
             if (_CurrentOrientation == 0)
             {
                 // Zero Rotation
+                _OrientAngleUsed = 0;
                 _OrientedRegion1._EndPoint1X = _Region1._EndPoint1X;
                 _OrientedRegion1._EndPoint1Y = _Region1._EndPoint1Y;
                 _OrientedRegion1._EndPoint2X = _Region1._EndPoint2X;
@@ -1326,7 +1327,7 @@ namespace RegionOfInterestLib
                 // are excluded.
                 tempRect.Inflate(_NodeSize / 2, _NodeSize / 2);
                 
-                if (_X > tempRect.Left && _X < tempRect.Right && _Y > tempRect.Top && _Y < tempRect.Bottom)
+                if (_UseTwoRegions && _X > tempRect.Left && _X < tempRect.Right && _Y > tempRect.Top && _Y < tempRect.Bottom)
                 {
                     _R2IsActive = true;
                     _IsActive = true;
