@@ -134,6 +134,13 @@ namespace RegionOfInterestLib
                 _IsBuildMode = false;
                 _IsMove = true;
             }
+            else
+            {
+                _Nodes = null;
+                _Rect = new Rectangle(0, 0, 0, 0);
+                _IsBuildMode = true;
+                _IsActive = false;
+            }
             _Control.Invalidate();
         }
 
@@ -1154,10 +1161,13 @@ namespace RegionOfInterestLib
                 {
                     _Nodes[i].X = m_MouseDownPolyPoints[i].X + DeltaX;
                     _Nodes[i].Y = m_MouseDownPolyPoints[i].Y + DeltaY;
+                    if (i == 0)
+                    {
+                        _Rect = new Rectangle(_Nodes[0].X + _NodeSize / 2, _Nodes[0].Y + _NodeSize / 2, 0, 0);
+                    }
+                    UpdateBoundingRect(i);
                 }
             }
-            _Rect.X += DeltaX;
-            _Rect.Y += DeltaY;
             OrientFromScreen();
         }
 
@@ -1378,7 +1388,7 @@ namespace RegionOfInterestLib
 
             double AngleTotal = 0;
            
-            if (m_MouseDownPolyPoints.Length > 0)
+            if (m_MouseDownPolyPoints != null && m_MouseDownPolyPoints.Length > 0)
             {
                 double myY = _ControlCenterY - (m_MouseDownPolyPoints[0].Y);
                 double myX = _ControlCenterX - (m_MouseDownPolyPoints[0].X);
@@ -1818,7 +1828,7 @@ namespace RegionOfInterestLib
                     for (int i = 0; i < _PolygonNodes.Length; i++)
                     {
                         GetAngle(
-                            new System.Drawing.Point(_CurrentCenterX, _CurrentCenterY),
+                            new System.Drawing.Point(_ControlCenterX, _ControlCenterY),
                             new System.Drawing.Point(_PolygonNodes[i].X + _ControlCenterX, _PolygonNodes[i].Y + _ControlCenterY),
                             ref Angle, ref Radius);
 
