@@ -212,27 +212,27 @@ namespace RegionOfInterestLib
             get { return this._displayImage; }
             set
             {
-                SetImage(value);
-
-                if (_displayImage != null)
+                if (value != null)
                 {
                     // RotateFlip changes the image object itself, so the caller's reference sees
                     // the rotated image too.
                     switch (_rotateDisplayImage)
                     {
                         case ImageRotation.IR_Clockwise_90:
-                            _displayImage.RotateFlip(RotateFlipType.Rotate90FlipNone);
+                            value.RotateFlip(RotateFlipType.Rotate90FlipNone);
                             break;
                         case ImageRotation.IR_Clockwise_180:
-                            _displayImage.RotateFlip(RotateFlipType.Rotate180FlipNone);
+                            value.RotateFlip(RotateFlipType.Rotate180FlipNone);
                             break;
                         case ImageRotation.IR_Clockwise_270:
-                            _displayImage.RotateFlip(RotateFlipType.Rotate270FlipNone);
+                            value.RotateFlip(RotateFlipType.Rotate270FlipNone);
                             break;
                         case ImageRotation.IR_None:
                             break;
                     }
                 }
+
+                SetImage(value);
                 
                 this.Invalidate();
             }
@@ -372,10 +372,11 @@ namespace RegionOfInterestLib
         /// </summary>
         void ComputeImageScaling()
         {
-            // Both values are doubles, so a zero expected dimension yields an infinite scale
-            // rather than an exception.
-            _scaleX = (double)this.Size.Width / (double)ExpectedImageSize.Width;
+            // Both values are doubles, so a zero expected height yields an infinite scale
+            // rather than an exception. The image keeps its aspect ratio when drawn, so X uses
+            // the same factor as Y.
             _scaleY = (double)this.Size.Height / (double)ExpectedImageSize.Height;
+            _scaleX = _scaleY;
         }
 
         /// <summary>
