@@ -81,7 +81,10 @@ namespace RegionOfInterestLib
             }
             set
             {
-                _Rect = value;
+                _CornerXOffset = value.X - _CurrentCenterX;
+                _CornerYOffset = value.Y - _CurrentCenterY;
+                _OuterWidth = value.Width;
+                _OuterHeight = value.Height;
                 UpdateNodes(false);
                 _Control.Invalidate();
             }
