@@ -25,9 +25,6 @@ namespace RegionOfInterestLib
 		{
 			_Control = control;
 			InitializeScaling(_Control, unscaledImageBoxSize);
-			// This second call runs with the control's current size, after the call with the
-			// unscaled image size.
-			InitializeScaling(_Control, _Control.Size);
 
 			// Nodes are sized here before the loop below reads RegionOverlay._NodeSize. The value
 			// is shared by every overlay.
