@@ -845,7 +845,7 @@ namespace RegionOfInterestLib
 			Pen cpen;
 			if (this._ArcsEnabled)
 			{
-				// Each call creates a new pen that is never disposed here.
+				// Each call creates a new pen, disposed once the rings are drawn.
 				cpen = new Pen(Color.LightBlue);
 			}
 			else
@@ -854,6 +854,7 @@ namespace RegionOfInterestLib
 			}
 			graphics.DrawEllipse(cpen, ix0-iOuter, iy0-iOuter,2*iOuter,2*iOuter);
 			graphics.DrawEllipse(cpen, ix0-iInner, iy0-iInner,2*iInner,2*iInner);
+			if (cpen != pen) cpen.Dispose();
 			
 			Point inner, outer;
 			// Draw the arc:
@@ -953,6 +954,9 @@ namespace RegionOfInterestLib
 					ssy = (int)(iy0 + Math.Cos(dAngle) * iOuter + 0.5);
 					outer = new Point(ssx,ssy);
 					graphics.DrawLine(npen, inner, outer);
+
+					if (npen != cpen2) npen.Dispose();
+					if (cpen2 != pen) cpen2.Dispose();
 				}
 			}
 		}
@@ -1090,6 +1094,7 @@ namespace RegionOfInterestLib
 		{
 			this._XOffset = 0;		//Reset center if requested.
 			this._YOffset = 0;
+			_OrientAngleUsed = -1;			// force re-orientation
 
 			OrientToScreen();
 
