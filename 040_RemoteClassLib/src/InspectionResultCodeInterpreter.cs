@@ -824,11 +824,21 @@ namespace RemoteClassLib
             }
         }
 
+        private static bool IsFlagCombination(Type enumType, int value)
+        {
+            int all = 0;
+            foreach (object v in Enum.GetValues(enumType))
+            {
+                all |= unchecked((int)Convert.ToInt64(v));
+            }
+            return (value & ~all) == 0;
+        }
+
         static private List<Description> ShowFinishRegistrationResults(int specificResultCode)
         {
-            // Enum.IsDefined is true only for values that are named members. A combination of
-            // flags that is not itself named returns an empty list instead of partial messages.
-            if (!Enum.IsDefined(typeof(InspectionUpdateCommands.FinishResultCodes), specificResultCode))
+            // Any value made up only of bits that belong to named members is decoded, including
+            // combinations of flags. A value with other bits returns an empty list.
+            if (!IsFlagCombination(typeof(InspectionUpdateCommands.FinishResultCodes), specificResultCode))
             {
                 return new List<Description>(0);
             }
@@ -1183,7 +1193,7 @@ namespace RemoteClassLib
                 {
                     // The detail mask picks out a single reason code for input 1; unmatched values
                     // use the generic message.
-                    InspectionUpdateCommands.DistanceResultCodes ad = ResultCode & InspectionUpdateCommands.DistanceResultCodes.DR_FailDetails1Mask;
+                    InspectionUpdateCommands.DistanceResultCodes ad = ResultCode & (InspectionUpdateCommands.DistanceResultCodes.DR_NotSet1 | InspectionUpdateCommands.DistanceResultCodes.DR_Disabled1 | InspectionUpdateCommands.DistanceResultCodes.DR_NotFound1 | InspectionUpdateCommands.DistanceResultCodes.DR_ProvidesNoLocation1);
                     if (ad == InspectionUpdateCommands.DistanceResultCodes.DR_NotSet1)
                     {
                         Results.Add(Msg.S(Str.Extraction_R0_not_set_.Inspection, /*inspection:*/1));
@@ -1209,7 +1219,7 @@ namespace RemoteClassLib
                 {
                     // Input 2 reasons are read through their own mask and numbered 2 in the
                     // message.
-                    InspectionUpdateCommands.DistanceResultCodes ad = ResultCode & InspectionUpdateCommands.DistanceResultCodes.DR_FailDetails2Mask;
+                    InspectionUpdateCommands.DistanceResultCodes ad = ResultCode & (InspectionUpdateCommands.DistanceResultCodes.DR_NotSet2 | InspectionUpdateCommands.DistanceResultCodes.DR_Disabled2 | InspectionUpdateCommands.DistanceResultCodes.DR_NotFound2 | InspectionUpdateCommands.DistanceResultCodes.DR_ProvidesNoLocation2);
                     if (ad == InspectionUpdateCommands.DistanceResultCodes.DR_NotSet2)
                     {
                         Results.Add(Msg.S(Str.Extraction_R0_not_set_.Inspection, /*inspection*/2));
@@ -1280,7 +1290,7 @@ namespace RemoteClassLib
                 {
                     // The detail mask isolates a single reason for input 1. Any value not matched
                     // below falls back to the generic extraction-failed message.
-                    InspectionUpdateCommands.AngleResultCodes ad = ResultCode & InspectionUpdateCommands.AngleResultCodes.AR_FailDetails1Mask;
+                    InspectionUpdateCommands.AngleResultCodes ad = ResultCode & (InspectionUpdateCommands.AngleResultCodes.AR_NotSet1 | InspectionUpdateCommands.AngleResultCodes.AR_Disabled1 | InspectionUpdateCommands.AngleResultCodes.AR_NotFound1 | InspectionUpdateCommands.AngleResultCodes.AR_NoSource1);
                     if (ad == InspectionUpdateCommands.AngleResultCodes.AR_NotSet1)
                     {
                         Results.Add(Msg.S(Str.Extraction_R0_not_set_.Inspection, /*inspection*/1));
@@ -1313,7 +1323,7 @@ namespace RemoteClassLib
                 }
                 if ((ResultCode & InspectionUpdateCommands.AngleResultCodes.AR_Attached2Failed) == InspectionUpdateCommands.AngleResultCodes.AR_Attached2Failed)
                 {
-                    InspectionUpdateCommands.AngleResultCodes ad = ResultCode & InspectionUpdateCommands.AngleResultCodes.AR_FailDetails1Mask;
+                    InspectionUpdateCommands.AngleResultCodes ad = ResultCode & (InspectionUpdateCommands.AngleResultCodes.AR_NotSet2 | InspectionUpdateCommands.AngleResultCodes.AR_Disabled2 | InspectionUpdateCommands.AngleResultCodes.AR_NotFound2 | InspectionUpdateCommands.AngleResultCodes.AR_NoSource2);
                     if (ad == InspectionUpdateCommands.AngleResultCodes.AR_NotSet2)
                     {
                         Results.Add(Msg.S(Str.Extraction_R0_not_set_.Inspection, /*inspection*/2));
@@ -1431,7 +1441,7 @@ namespace RemoteClassLib
                 {
                     // Each side first states what could not be determined, then appends the
                     // specific reason from the detail mask.
-                    InspectionUpdateCommands.ClosureAngleResultCodes ad = ResultCode & InspectionUpdateCommands.ClosureAngleResultCodes.CAR_FailDetails1Mask;
+                    InspectionUpdateCommands.ClosureAngleResultCodes ad = ResultCode & (InspectionUpdateCommands.ClosureAngleResultCodes.CAR_NotSet1 | InspectionUpdateCommands.ClosureAngleResultCodes.CAR_Disabled1 | InspectionUpdateCommands.ClosureAngleResultCodes.CAR_NotFound1 | InspectionUpdateCommands.ClosureAngleResultCodes.CAR_ProvidesNoAngle1);
                     {
                         // This runs whenever input 1 failed, whatever the detail value.
                         Results.Add(Msg.S(Str.Can_t_determine_Neckring_Angle_.ClosureTorque));
@@ -1461,7 +1471,7 @@ namespace RemoteClassLib
                 if ((ResultCode & InspectionUpdateCommands.ClosureAngleResultCodes.CAR_Attached2Failed) == InspectionUpdateCommands.ClosureAngleResultCodes.CAR_Attached2Failed)
                 {
                     // Input 2 uses its own detail mask, separate from input 1.
-                    InspectionUpdateCommands.ClosureAngleResultCodes ad = ResultCode & InspectionUpdateCommands.ClosureAngleResultCodes.CAR_FailDetails2Mask;
+                    InspectionUpdateCommands.ClosureAngleResultCodes ad = ResultCode & (InspectionUpdateCommands.ClosureAngleResultCodes.CAR_NotSet2 | InspectionUpdateCommands.ClosureAngleResultCodes.CAR_Disabled2 | InspectionUpdateCommands.ClosureAngleResultCodes.CAR_NotFound2 | InspectionUpdateCommands.ClosureAngleResultCodes.CAR_ProvidesNoAngle2);
                     {
                         Results.Add(Msg.S(Str.Can_t_determine_Closure_Angle_.ClosureTorque));
                     }
