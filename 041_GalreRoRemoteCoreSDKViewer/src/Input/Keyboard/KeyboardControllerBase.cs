@@ -244,7 +244,7 @@ namespace GalreRo.RemoteCoreSDK.Viewer.Input.Keyboard
 
 				// Intercept keyboard commands
 				if (ControlKeys.BinarySearch((VirtualKeyStates)st.vkCode) >= 0
-					|| _winPressed)
+					|| isVkPressed)
 				{
 					uint release = keyUp ? 0x80000000 : 0x00;
 					_keyEventsProcessor.ProcessKeyEvent((ushort)st.vkCode, release);
