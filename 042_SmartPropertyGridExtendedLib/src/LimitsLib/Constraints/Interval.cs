@@ -22,7 +22,7 @@ namespace LimitsLib.Constraints
         #region Find property on min/max counterpart
         /// <summary>
         /// Finds a sibling property on the parent's type by its MinMaxAttribute. Asking for the max
-        /// matches the attribute marked as min, and the reverse. Throws if no match exists.
+        /// matches the attribute marked as max, and likewise for the min. Throws if no match exists.
         /// </summary>
         private static PropertyItem getCjMinMaxProp(PropertyItem prop, bool getMax)
         {
@@ -34,7 +34,7 @@ namespace LimitsLib.Constraints
                 attr = pd.Attributes.FindSingleOfBase<MinMaxAttribute>();
                 if (attr != null)
                 {
-                    if ((getMax && attr._IsMin) || (!getMax && attr._IsMax))
+                    if ((getMax && attr._IsMax) || (!getMax && attr._IsMin))
                     {
                         piCj = pd;
                         break;
@@ -69,11 +69,11 @@ namespace LimitsLib.Constraints
             return getCjMinMaxProp(minProp, true);
         }
         /// <summary>
-        /// This passes true, the same flag as getConjugateMaxProp.
+        /// This passes false, the opposite flag to getConjugateMaxProp.
         /// </summary>
         public static PropertyItem getConjugateMinProp(PropertyItem maxProp)
         {
-            return getCjMinMaxProp(maxProp, true);
+            return getCjMinMaxProp(maxProp, false);
         }
 
         readonly int m_instanceID = getNextID();
