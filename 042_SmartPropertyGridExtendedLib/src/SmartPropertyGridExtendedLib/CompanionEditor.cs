@@ -216,10 +216,12 @@ namespace SmartPropertyGridExtendedLib
                     tag._CompanionInfo.SetPropertyVisibilityRule(o);
                     break;
                 case Edited.EnumItemDisplayName:
-                    ChangeEnumItemDisplayName(e.PropertyEnum);
+                    if (tag._EnumItem != null)
+                        ChangeEnumItemDisplayName(e.PropertyEnum);
                     break;
                 case Edited.EnumItemDescription:
-                    tag._CompanionInfo.SetEnumItemDescription(tag._EnumItem, (string)o);
+                    if (tag._EnumItem != null)
+                        tag._CompanionInfo.SetEnumItemDescription(tag._EnumItem, (string)o);
                     break;
                 default:
                     // An unhandled edit kind is a programming error, so it throws rather than
