@@ -77,7 +77,8 @@ namespace SmartPropertyGridExtendedLib.Diagnostics
 
                     // Attributes of the current instance, which may differ from those declared on
                     // the property.
-                    attrs = TypeDescriptor.GetAttributes(prop.Value.GetValue()).ToList<Attribute>();
+                    object instanceValue = prop.Value.GetValue();
+                    attrs = instanceValue != null ? TypeDescriptor.GetAttributes(instanceValue).ToList<Attribute>() : new List<Attribute>();
                     wr.WriteLine("{0}Instance attributes:", indent);
                     TypeTracing.showAttributes(indent, attrs, wr, LookAndFeel.showAttribute);
 
