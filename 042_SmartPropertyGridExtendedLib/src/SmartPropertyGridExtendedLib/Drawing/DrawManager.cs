@@ -151,9 +151,9 @@ namespace SmartPropertyGridExtendedLib.Drawing
 			bool isParentSelected = !isSelected && this.isParentSelected(propEnum);
 			bool isFocused = this.isFocused(propEnum);
 
-			// This brush is never disposed here, because the mode helper can return a new brush of
-			// several kinds.
-			Brush brush = GetPropertyValueBackgroundBrush(propEnum, rect, isSelected, isFocused, isParentSelected);
+			// The mode helper returns a new brush of one of several kinds, so it is disposed after
+			// use.
+			using (Brush brush = GetPropertyValueBackgroundBrush(propEnum, rect, isSelected, isFocused, isParentSelected))
 
 			{
 				graphics.FillRectangle(brush, rect);
@@ -176,7 +176,7 @@ namespace SmartPropertyGridExtendedLib.Drawing
 			bool isFocused = this.isFocused(propEnum);
 			bool isParentSelected = !isSelected && this.isParentSelected(propEnum);
 		
-			Brush brush = GetPropertyLabelBackgroundBrush(propEnum, rect, isSelected, isFocused, isParentSelected);
+			using (Brush brush = GetPropertyLabelBackgroundBrush(propEnum, rect, isSelected, isFocused, isParentSelected))
 			{
 				graphics.FillRectangle(brush, rect);
 			}
@@ -471,7 +471,7 @@ namespace SmartPropertyGridExtendedLib.Drawing
 			bool isFocused  = Utilit.isFocused(propEnum);
 			bool isDisabled = Utilit.isDisabled(propEnum);
 
-			Brush brush = this.GetCategoryLabelBackgroundBrush(rect, propEnum, isSelected, isFocused, isDisabled, isSubCategory: false);
+			using (Brush brush = this.GetCategoryLabelBackgroundBrush(rect, propEnum, isSelected, isFocused, isDisabled, isSubCategory: false))
 			{
 				graphics.FillRectangle(brush, rect);
 			}
@@ -484,7 +484,7 @@ namespace SmartPropertyGridExtendedLib.Drawing
 			bool isFocused = Utilit.isFocused(propEnum);
 			bool isDisabled = Utilit.isDisabled(propEnum);
 
-			Brush brush = this.GetCategoryLabelBackgroundBrush(rect, propEnum, isSelected, isFocused, isDisabled, isSubCategory: true);
+			using (Brush brush = this.GetCategoryLabelBackgroundBrush(rect, propEnum, isSelected, isFocused, isDisabled, isSubCategory: true))
 				
 			{
 				graphics.FillRectangle(brush, rect);
