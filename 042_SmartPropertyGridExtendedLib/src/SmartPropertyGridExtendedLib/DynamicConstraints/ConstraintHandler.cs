@@ -357,7 +357,7 @@ public class ConstraintHandler
             foreach(var tag in tags)
                 {
                 GridPropertyValueTag gpvtag = tag as GridPropertyValueTag;
-                if (gpvtag != null)
+                if (gpvtag != null && gpvtag.TagInfo.Node.Tree == m_tree)
                     {
                     var tagInfo = gpvtag.TagInfo;
                     // Duplicates count only within the same tree, so one instance may be tagged
@@ -372,7 +372,7 @@ public class ConstraintHandler
                     pvt = gpvtag;
                     }
                 NodeTag ntag = tag as NodeTag;
-                if (ntag != null)
+                if (ntag != null && ntag.Node_.Tree == m_tree)
                     {
                     if (nt != null && nt.Node_.Tree == ntag.Node_.Tree)
                         {
