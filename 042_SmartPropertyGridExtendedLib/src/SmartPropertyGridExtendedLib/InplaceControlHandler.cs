@@ -258,12 +258,12 @@ namespace SmartPropertyGridExtendedLib
 		/// <param name="e">event arguments</param>
 		void InPlaceCtrl_MouseUp(object sender, MouseEventArgs e)
 		{
-			// The sender will be always that of the in-place control held
-			// within m_pgThis. As all of the specializations below will
+			// The sender will be the in-place control held within m_pgThis,
+			// or the inner trackbar of a trackbar in-place control. As all of the specializations below will
 			// call CommitChanges, we need to make sure that this handler
 			// only fires events for the controls it's supposed to (otherwise,
 			// we're going to have multiple validation errors pop).
-			if (sender != m_pgThis.InPlaceControl)
+			if (!IsCurrentInPlaceSender(sender))
 			{
 				// Returning here keeps one release from committing twice.
 				return;
@@ -307,6 +307,18 @@ namespace SmartPropertyGridExtendedLib
 			// application. refreshModifiedAppearance will force highlights
 			// to appear or disappear,as appropriate.
 			m_pgMaster.refreshModifiedAppearance();
+		}
+
+		private bool IsCurrentInPlaceSender(object sender)
+		{
+			Control pCtrl = m_pgThis.InPlaceControl;
+			if (sender == pCtrl)
+				return true;
+			var pTrack = pCtrl as VisualHint.SmartPropertyGrid.PropInPlaceTrackbar;
+			if (pTrack != null && pTrack.TrackBar != null && sender == (object)pTrack.TrackBar)
+				return true;
+			var pRange = pCtrl as RangeTrackbar.PropInPlaceRangeTrackBar;
+			return pRange != null && pRange.TrackBar != null && sender == (object)pRange.TrackBar;
 		}
 		#endregion
 
