@@ -320,8 +320,8 @@ namespace SmartPropertyGridExtendedLib
 			// Caption priority is the property's _CaptionText, then the appearance attribute, then
 			// the value's ToString.
 			var pAttr = (Attributes.CommandButtonAppearanceAttribute)this.OwnerPropertyEnumerator.Property.Value.GetAttribute(typeof(Attributes.CommandButtonAppearanceAttribute));
-			// Throws if the property value is null, since ToString is called before any fallback.
-			string s = this.OwnerPropertyEnumerator.Property.Value.GetValue().ToString();
+			// A null property value yields an empty caption before any fallback is applied.
+			string s = Convert.ToString(this.OwnerPropertyEnumerator.Property.Value.GetValue());
 			if (pAttr != null)
 				s = pAttr.getCaption(this.OwnerPropertyEnumerator.Property);
 			if (_DisplayedProperty != null)
@@ -342,9 +342,9 @@ namespace SmartPropertyGridExtendedLib
 			var pgmgr = this.m_pg.DrawManager;
 			var dm = pgmgr as Drawing.DrawManager;
 			if (dm != null)
-				m_lastPaintedButtonBounds = dm.DrawCommandButton(e.Graphics, e.ClipRectangle, text, this._DrawState, pAttr);
+				m_lastPaintedButtonBounds = dm.DrawCommandButton(e.Graphics, this.ClientRectangle, text, this._DrawState, pAttr);
 			else
-				m_lastPaintedButtonBounds = Drawing.DefaultRenderers.drawCommandButton(e.Graphics, e.ClipRectangle, text, this._DrawState);
+				m_lastPaintedButtonBounds = Drawing.DefaultRenderers.drawCommandButton(e.Graphics, this.ClientRectangle, text, this._DrawState);
 		}
 
 		protected override void OnVisibleChanged(EventArgs e)
