@@ -45,7 +45,7 @@ namespace SmartPropertyGridExtendedLib
             while (!AtEnd())
             {
                 Advance(propE);
-                if (propE.Property.Id == id)
+                if (propE != propE.RightBound && propE.Property.Id == id)
                     return propE;
             }
             return propE.RightBound;
