@@ -1023,6 +1023,7 @@ namespace SmartPropertyGridExtendedLib
         
         protected override void OnPropertyChanged(VisualHint.SmartPropertyGrid.PropertyChangedEventArgs e)
         {
+            bool updating = false, diffOpen = false;
             try
             {
                 // The profiling switches are re-read from the environment on every change and
@@ -1047,6 +1048,7 @@ namespace SmartPropertyGridExtendedLib
                 this.BeginUpdate();
                 _Slaves.SuspendSlaveUpdates();
                 this.BeginDiffContext();
+                updating = diffOpen = true;
 
                 Property prop = e.PropertyEnum.Property;
                 TagInfo tag = prop.Tag as TagInfo;
@@ -1072,11 +1074,13 @@ namespace SmartPropertyGridExtendedLib
                 // The diff context is closed before the slave state is reapplied. As a result,
                 // slave enabled state and appearance changes are not part of the undo context.
                 this.EndDiffContext();
+                diffOpen = false;
 
                 _Slaves.ApplySlavePropertiesEnabledState();
                 _Slaves.ApplySlavePropertiesAppearances();
                 _Slaves.ResumeSlaveUpdates();
                 this.EndUpdate();
+                updating = false;
 
                 {
                     if(ISpecProfiler.IsTiming || ISpecProfiler.IsTracing)
@@ -1104,6 +1108,12 @@ namespace SmartPropertyGridExtendedLib
             {
                 // The exception is rethrown only when the default handler returns true. Otherwise
                 // it is swallowed.
+                if(diffOpen) this.EndDiffContext();
+                if(updating)
+                {
+                    _Slaves.ResumeSlaveUpdates();
+                    this.EndUpdate();
+                }
                 if(Misc.Exceptions.DefaultExceptionHandler.Handle(ex))
                     throw;
             }
@@ -1427,12 +1437,14 @@ namespace SmartPropertyGridExtendedLib
                 {
                     contextStack.add(indent.IndentLevel, Msg.L(String.Format(fmt, args)));
                 });
+            bool diffContextSuspended = false;
             try
             {
                 // Diff contexts are suspended while the stored values are written back. Otherwise
                 // the Notify_PropertyChanged calls below would open new undo contexts and record
                 // the restored values as fresh edits.
                 ++m_suspendCtr_DiffContext;
+                diffContextSuspended = true;
 
                 bool canUndo = this._CanUndo;
                 bool canRedo = this._CanRedo;
@@ -1485,6 +1497,7 @@ namespace SmartPropertyGridExtendedLib
                         // That way handlers that call BeginDiffContext or EndDiffContext see
                         // normal behaviour.
                         --m_suspendCtr_DiffContext;
+                        diffContextSuspended = false;
 
                         if(this._CanUndo != canUndo)
                             if(CanUndoChanged != null)
@@ -1516,6 +1529,8 @@ namespace SmartPropertyGridExtendedLib
             }
             catch(Exception ex)
             {
+                if(diffContextSuspended)
+                    --m_suspendCtr_DiffContext;
                 Log.writeIntErr(Msg.L("@Undo/Redo failed for {0}", undoRedo));
                 Log.writeIntErr(Msg.L("@Context stack on call:"));
                 contextStack.writeToLog();
@@ -2187,7 +2202,7 @@ namespace SmartPropertyGridExtendedLib
             public bool AllowValueEdit
             {
                 get { return m_allowValueEdit; }
-                set { m_allowValueEdit = false; }
+                set { m_allowValueEdit = value; }
             }
 
             public bool RequireVisibilityRefreshOnModified { get; set; }
