@@ -105,7 +105,7 @@ namespace SmartPropertyGridExtendedLib {
                 p = p.Parent;
 
                 if (p.Property.Tag is PropertyGrid.CategoryTag) {
-                    path = getSubKey(p) + "." + path;
+                    path = (path.Length == 0) ? getSubKey(p) : getSubKey(p) + "." + path;
                 }
             }
 
