@@ -92,9 +92,10 @@ namespace SmartPropertyGridExtendedLib
             List<int> keyis = new List<int>();
             for (int i=0; i < keys_sorted.Count; i++)
             {
-                // FindIndex returns the first match, so with duplicate keys the same id appears
-                // twice and the other is dropped.
-                int keyi = keys_cpy.FindIndex(key => keys_sorted[i] == key);
+                // Equal keys are next to each other after sorting, so each repeat searches on
+                // from the previous match and every id is used once.
+                int start = (i > 0 && keys_sorted[i - 1] == keys_sorted[i]) ? keyis[i - 1] + 1 : 0;
+                int keyi = keys_cpy.FindIndex(start, key => keys_sorted[i] == key);
                 keyis.Add(keyi);
             }
 
