@@ -174,6 +174,7 @@ namespace SmartPropertyGridExtendedLib {
 			// they would keep firing into grid properties that no longer exist.
 			this.m_constraintHandler.unregisterAll();
 			this.m_referenceRoots = new System.Collections.Generic.List<object>();
+			this.m_originalNodeSet.Clear();
 
 			if (ISpecProfiler.IsTracing) ISpecProfiler.PrintEnter("[XPG]create root objects");
 
