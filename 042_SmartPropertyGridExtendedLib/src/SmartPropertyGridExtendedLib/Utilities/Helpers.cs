@@ -479,11 +479,12 @@ namespace SmartPropertyGridExtendedLib.Utilities
       else if (!showCaret)
       {
         // A hidden category row is expanded and pinned open, since without a caret the user could
-        // not reopen it. This assumes its tag is an XPG_SlaveTag.
+        // not reopen it. Only an XPG_SlaveTag can carry the pin flag.
         tlce.Property.ParentGrid.ExpandProperty(tlce, true);
 
         XPG_SlaveTag stag = tlce.Property.Tag as XPG_SlaveTag;
-        stag._PreventCollapse = true;
+        if (null != stag)
+          stag._PreventCollapse = true;
       }
 
       // shift 1 to the right if there is at least one visible child
@@ -594,7 +595,7 @@ namespace SmartPropertyGridExtendedLib.Utilities
       if (null == propInfo)
         return false;
 
-      MethodInfo setMethod = propInfo.GetSetMethod();
+      MethodInfo setMethod = propInfo.GetSetMethod(true);
       if (null == setMethod)
         return false;
 
