@@ -66,7 +66,8 @@ namespace SmartPropertyGridExtendedLib
                     if (pg_tag == null)
                     {
                         var tag = spg_prop.Tag as XPG_SlaveTag;
-                        pg_tag = tag._MasterProperty.Tag as PropertyGrid.GridTag;
+                        if (tag != null && !tag.IsViewRoot)
+                            pg_tag = tag._MasterProperty.Tag as PropertyGrid.GridTag;
                     }
                     if (pg_tag != null)
                     {
