@@ -165,7 +165,7 @@ namespace SmartPropertyGridExtendedLib
 
             // Track how to map from one order to the other.
             List<int> mapToSorted = new List<int>();
-            // For each sorted slot, find the current index of the view with the same key. With
+            // For each sorted slot, find the current index of the same view instance. With
             // sorting IDs (5, 1, 3) on views A, B, C the result is (1, 2, 0), ready to pass to
             // OrderViews.
             for (int i = 0; i < sortedViews.Count; ++i)
@@ -174,7 +174,7 @@ namespace SmartPropertyGridExtendedLib
                 int ndx = -1;
                 for (int j = 0; j < _Views.Count; ++j)
                 {
-                    if (_Views[j]._Key == viewKey)
+                    if (object.ReferenceEquals(_Views[j], sortedViews[i]))
                     {
                         ndx = j;
                         break;
