@@ -393,9 +393,8 @@ namespace SmartPropertyGridExtendedLib
 				{
 				if (slave.IsPropertyDisplayed(propE))
 					{
-					// This reads the slave's own Tag, not the property's, so either every row
-					// counts or none does.
-					XPG_SlaveTag tag = slave.Tag as XPG_SlaveTag;
+					// This reads the property's own Tag, so only padding rows are skipped.
+					XPG_SlaveTag tag = propE.Property.Tag as XPG_SlaveTag;
 					bool isPadding = tag != null && tag._IsPadding;
 					if (!isPadding)
 						++cRows;
@@ -510,8 +509,7 @@ namespace SmartPropertyGridExtendedLib
 			int n = _Master._GridViews.Count;
 			for (int i = 0; i < n; i++)
 				{
-				// A slave is created for each view here as well as updating the title.
-				_Master._Slaves.NewSlave();
+				// Only the title is updated here; slaves are created in Populate.
 				_TabSet.GetPage(i).Text = _Master._GridViews[i]._DynamicDisplayName;
 				}
 			}
@@ -735,6 +733,8 @@ namespace SmartPropertyGridExtendedLib
 		public void NavigateToPropertyWithinSelectedView(int id)
 			{
 			VisualHint.SmartPropertyGrid.PropertyGrid grid = _TabSet.GetSelectedGrid();
+			if (grid == null)
+				return;
 
 			PropertyEnumerator propE = grid.FindProperty(id);
 			if (propE.Property == null)
@@ -746,8 +746,8 @@ namespace SmartPropertyGridExtendedLib
 
 			{
 				// Going up from the target, every sibling at each level is collapsed except the
-				// one on the path, unless its tag sets _PreventCollapse. The tag is assumed to be
-				// an XPG_SlaveTag.
+				// one on the path, unless its tag sets _PreventCollapse. Only an XPG_SlaveTag can
+				// set it; the master's rows (master tab selected) have other tags.
 				var iter = propE.GetDeepEnumerator();
 				int istatic = id;
 				while (true)
@@ -759,7 +759,7 @@ namespace SmartPropertyGridExtendedLib
 						if (siblings.Property.Id != istatic)
 							{
 							XPG_SlaveTag tag = siblings.Property.Tag as XPG_SlaveTag;
-							if (!tag._PreventCollapse)
+							if (tag == null || !tag._PreventCollapse)
 								grid.ExpandProperty(siblings, false);
 							}
 						siblings.MoveNext();
@@ -786,8 +786,8 @@ namespace SmartPropertyGridExtendedLib
 			}
 
 		/// <summary>
-		/// The search is depth-first. Once a property passes, its own subtree is skipped, but later
-		/// siblings are still visited, so the last match found ends up selected.
+		/// The search is depth-first. Once a property passes, its own subtree is skipped and the
+		/// search stops, so the first match found ends up selected.
 		/// </summary>
 		void SelectPropOrChild(PropertyEnumerator propE, Func<PropertyEnumerator, bool> propSelect)
 			{
@@ -806,6 +806,9 @@ namespace SmartPropertyGridExtendedLib
 			while (childE != childE.RightBound)
 				{
 				SelectPropOrChild(childE, propSelect);
+				PropertyEnumerator selE = gridProp.SelectedPropertyEnumerator;
+				if (selE.Property != null && propSelect(selE))
+					return;
 				childE.MoveNext();
 				}
 			}
