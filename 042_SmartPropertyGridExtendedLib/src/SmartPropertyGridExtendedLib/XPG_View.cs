@@ -328,8 +328,8 @@ namespace SmartPropertyGridExtendedLib
                 while (propE1 != propE1.RightBound)
                 {
                     XPG_SlaveTag iTag = propE1.Property.Tag as XPG_SlaveTag;
-                    // Every slave row is assumed to carry an XPG_SlaveTag with a master property.
-                    PropertyGrid.RootObjectCategoryTag rootObjectCategoryTag = iTag._MasterProperty.Tag as PropertyGrid.RootObjectCategoryTag;
+                    // Rows without an XPG_SlaveTag or a master property, such as a synthetic root, are skipped.
+                    PropertyGrid.RootObjectCategoryTag rootObjectCategoryTag = (iTag != null && iTag._MasterProperty != null) ? iTag._MasterProperty.Tag as PropertyGrid.RootObjectCategoryTag : null;
                     if (rootObjectCategoryTag != null)
                     {
                         iTag._DontHideWhenMovingTopLeft = true;
@@ -354,7 +354,10 @@ namespace SmartPropertyGridExtendedLib
             while (propE != propE.RightBound)
             {
                 PropertyGrid.GridTag tag = propE.Property.Tag as PropertyGrid.GridTag;
-                tag.RemoveSlavesForGrid(pgSlave);
+                if (tag != null)
+                {
+                    tag.RemoveSlavesForGrid(pgSlave);
+                }
                 propE.MoveNext();
             }
         }
