@@ -434,6 +434,20 @@ namespace SmartPropertyGridExtendedLib
             }
         }
 
+        // Reads a pin by its internal index, without mapping through IPIN.
+        private IComparable GetInternalValue(int internal_pin)
+        {
+            PropertyEnumerator propE = m_xpg.FindProperty(m_selectedPropertyID);
+            IHasTrackbarSupport iHasPin =
+                Helpers.GetUnderlyingObject<IHasTrackbarSupport>(propE) as IHasTrackbarSupport;
+            if(iHasPin != null){
+                return ToExternalType(GetValue(iHasPin, internal_pin));
+            }
+            Property prop = propE.Property;
+            PropertyValue val = internal_pin == 0 ? prop.Value : prop.GetValue(m_oAdditionalValueKeys[internal_pin-1]);
+            return ToExternalType((IComparable)val.GetValue());
+        }
+
         public void SetValue(int pin, IComparable val)
         {
             CheckProperty();
@@ -517,7 +531,7 @@ namespace SmartPropertyGridExtendedLib
             }
             else
             {
-                oMin = GetValue(VPIN(ndxBelow));
+                oMin = GetInternalValue(ndxBelow);
             }
 
             if (ndxAbove >= _NumInternalPins)
@@ -533,7 +547,7 @@ namespace SmartPropertyGridExtendedLib
             }
             else
             {
-                oMax = GetValue(VPIN(ndxAbove));
+                oMax = GetInternalValue(ndxAbove);
             }
             if(_NeedsOptionalPinTrackbarHandling){
                 if(pin != 0){                    
@@ -543,10 +557,10 @@ namespace SmartPropertyGridExtendedLib
                 // the limit on that side is widened to the validator bound.
                 if( _OptinalPinTrackbarObject.ConstraintMode == OptionalPinRangeTrackbarConstraintMode.ByInterval){
                     if(_OptinalPinTrackbarObject.PrimaryPin == TrackBarPin.Left){
-                        oMax = minMax.Max;
+                        oMax = minMax != null ? minMax.Max : (IComparable)Misc.Math.NumberType.getMax(_Type);
                     }
                     else{
-                        oMin = minMax.Min;
+                        oMin = minMax != null ? minMax.Min : (IComparable)Misc.Math.NumberType.getMin(_Type);
                     }
                 }
             }
