@@ -399,7 +399,7 @@ namespace SnapshotSampling
                             }
                             else if (xml.NodeType == XmlNodeType.EndElement)
                             {
-                                int pos = sTrail.IndexOf('.');
+                                int pos = sTrail.LastIndexOf('.');
                                 if (pos >= 0) sTrail = sTrail.Substring(0, pos);
                             }
                             else if (xml.NodeType == XmlNodeType.Text)
