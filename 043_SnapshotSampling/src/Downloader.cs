@@ -308,10 +308,8 @@ namespace SnapshotSampling
                 // something reset them.
                 int ctrBefore = (this.m_ctrLink + this.m_ctrCopy);
                 int ctrAfter = this.ExtractSingle(false);
-                // A cancel only counts as a failed run when it changed the total, i.e. some copy
-                // or link was reported after the counters' starting value; a cancel that reported
-                // nothing still counts as a complete run.
-                bool lostAFile = (this.ProcessWasCancelled && (ctrBefore != ctrAfter));
+                // A cancel by the user always counts as a failed run.
+                bool lostAFile = this.ProcessWasCancelled;
                 successfulComplete = !lostAFile;
             }
             catch (System.Threading.ThreadInterruptedException)
