@@ -197,6 +197,7 @@ namespace SnapshotSampling {
             m_text.Add("@Lane", Term.Lane.Dflt);
             m_text.Add("@Lane {0}", Str.Lane_R0.Dflt);
             m_text.Add("@Part Program {0}", Str.Part_Program_R0.Index);
+            m_text.Add("@Part Type {0}", "`Part Type {0}");
             m_text.Add("@Report", Str.Report.FileName);
             m_text.Add("@Sensor {0}", Str.Sensor_R0.Generic);
             m_text.Add("@Snapshot #{0}", "`Snapshot #{0}");
@@ -281,7 +282,7 @@ namespace SnapshotSampling {
             return sGroupPathName + ", " + sPartTypeName + ".png";
         }
         private string GetWalkByPathName(SourceOrTarget select) { return GetPathText(select, "@Walk-by"); }
-        private string GetImagesPathName(SourceOrTarget select) { return GetPathText(select, GetText(select, "@Images")); }
+        private string GetImagesPathName(SourceOrTarget select) { return GetPathText(select, "@Images"); }
         private string GetSnapshotSamplingPathName(SourceOrTarget select) { return GetPathText(select, "@Snapshot Sampling"); }
         private string GetSnapshotPathName(SourceOrTarget select) {
             var snapshotIndex = m_sourceLocation.SnapshotID.SnapshotIndex;
