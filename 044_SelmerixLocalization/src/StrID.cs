@@ -158,7 +158,8 @@ namespace Selmerix.Localization
 		public static bool _tryGetPrimaryID(String idName, out int id)
 		{
 			int dashIndex = idName.IndexOf('-');
-			// idName must contain a dash; only the part before the first one is parsed.
+			if(dashIndex < 0) { id = 0; return false; }
+			// idName without a dash gives false; only the part before the first one is parsed.
 			string idStr = idName.Substring(0, dashIndex);
 			return int.TryParse(idStr, out id);
 		}
