@@ -555,6 +555,7 @@ namespace TreeViewLib
             catch (Exception exception)
             {
                 result = false;
+                m_bStartUpEditing = false;
 
                 if (DefaultExceptionHandler.Handle(exception))
                 {
@@ -730,6 +731,7 @@ namespace TreeViewLib
             catch (Exception exception)
             {
                 result = false;
+                m_bStartUpEditing = false;
 
                 if (DefaultExceptionHandler.Handle(exception))
                 {
