@@ -143,11 +143,13 @@ namespace TreeViewLib {
 			if(Math.Abs(dSy * epsilon) >= Math.Abs(dVy))
 				return;
 			var scaleX = dSx / dVx;
-			var scaleY = Math.Abs(dSy / dVy);
+			var scaleY = dSy / dVy;
 			// Reversed fixed bounds are normalised. With xMin 10, xMax 0 and width 100, scaleX is
 			// -10, so the transform becomes (v - 0) * 10, mapping 0 to 0 and 10 to 100.
 			tx_x_to_img = scaleX > 0 ? new Transform(scaleX, xMin) : new Transform(-scaleX, xMax);
-			tx_y_to_img = scaleY > 0 ? new Transform(scaleY, yMin) : new Transform(-scaleY, yMax);
+			// Screen y grows downward (dSy < 0), so y keeps a negative scale from the larger bound:
+			// the larger value is drawn at the top and the smaller at the bottom, in either order.
+			tx_y_to_img = scaleY < 0 ? new Transform(scaleY, yMax) : new Transform(-scaleY, yMin);
 		}
 
 		void target_Paint(object sender, PaintEventArgs e) {
