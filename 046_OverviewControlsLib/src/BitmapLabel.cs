@@ -86,8 +86,10 @@ namespace OverviewControlsLib
                 // drawn unscaled from the top-left corner.
                 if (ThemesHelper.Is6i)
                 {
-                    Image bck = new Bitmap(BackgroundImage, new Size(Width, Height));
-                    g.DrawImage(bck, 0, 0);
+                    using (Image bck = new Bitmap(BackgroundImage, new Size(Width, Height)))
+                    {
+                        g.DrawImage(bck, 0, 0);
+                    }
                     return;
                 }
                 g.DrawImage(BackgroundImage, 0, 0);
