@@ -278,11 +278,13 @@ namespace OverviewControlsLib
                         Index = _LastTrendPoint - _PointCount;
                     else
                         Index = Position;
+                    if (Index < 0)
+                        Index = 0;
 
-                    // This writes _PointCount entries into every enabled series. The series arrays
-                    // must therefore already hold at least _PointCount values, as sized by
-                    // UpdateTrendSeries or SetSeriesDataSize.
-                    for (int i = 0; i < _PointCount; i++)
+                    // This writes up to _PointCount entries into every enabled series, limited by
+                    // the length of the series arrays as sized by UpdateTrendSeries or
+                    // SetSeriesDataSize.
+                    for (int i = 0; i < _PointCount && i < _SeriesDataValues[SeriesIndex].Length; i++)
                     {
                         _SeriesDataValues[SeriesIndex][i] = _TrendDataValues[SeriesIndex][Index % MaxDataSize];
                         if (_HorizontalAxisType == HorizontalAxisTypes.Time)
