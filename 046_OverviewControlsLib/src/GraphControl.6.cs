@@ -62,7 +62,7 @@ namespace OverviewControlsLib
 						// A negative valueOfBar hides the pop-up.
 						if( _MouseOverDataView.valueOfBar >= 0 )
 						{
-							if( ( DateTime.Now - _MouseOverDataView.lastChange ).Seconds < _MouseOverDataView.secondsToDisplay )
+							if( ( DateTime.Now - _MouseOverDataView.lastChange ).TotalSeconds < _MouseOverDataView.secondsToDisplay )
 							{
 								string valueString = Misc.Text.Number.Format( _MouseOverDataView.valueOfBar, "0.000" );
 								SizeF sizeF = g.MeasureString( valueString, font );
