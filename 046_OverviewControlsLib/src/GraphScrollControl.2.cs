@@ -226,7 +226,7 @@ namespace OverviewControlsLib
 							_MouseIsDown = true;
 						}
 							// Left button
-						else if (e.X < 50 + _ButtonSize + 36)
+						else if (e.X < 50 + _ButtonSize)
 						{
 							// Clicks in the left 50-pixel margin press nothing.
 							if (e.X >= 50)
