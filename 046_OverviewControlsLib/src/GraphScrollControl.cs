@@ -380,6 +380,7 @@ namespace OverviewControlsLib
 				storingGraphics.ReleaseHdc();
 				e.Graphics.ReleaseHdc();
 				storingGraphics.DrawImage(OverviewControlsLib.Properties.Resources.SliderBar, new Rectangle(50 + _ButtonSize, 12, _BarWidth, 11));
+				storingGraphics.Dispose();
 				e.Graphics.DrawImage(OverviewControlsLib.Properties.Resources.SliderBar, new Rectangle(50 + _ButtonSize, 12, _BarWidth, 11));
 
 				if (_IsPressed)
@@ -404,8 +405,12 @@ namespace OverviewControlsLib
 					im = Misc.GUI.ThemesHelper.GetSixiImage("GraphScrollButton", OverviewControlsLib.Properties.Resources.GraphScrollButton);
 				// On the Is6i theme the button image is scaled to the control size.
 				if (Misc.GUI.ThemesHelper.Is6i)
-					im = new Bitmap(im, new Size(Width, Height));
-				e.Graphics.DrawImage(im, 0, 0);
+				{
+					using (Bitmap scaledIm = new Bitmap(im, new Size(Width, Height)))
+						e.Graphics.DrawImage(scaledIm, 0, 0);
+				}
+				else
+					e.Graphics.DrawImage(im, 0, 0);
 			}
 			_IsPainted = true;
 		}
