@@ -148,6 +148,10 @@ namespace OverviewControlsLib
             areas[2] = new Rectangle(x3, top, x4 - x3, height);
             areas[3] = new Rectangle(x4, top, x5 - x4, height);
             areas[4] = new Rectangle(x5, top, x6 - x5, height);
+            for (int i = 0; i < areas.Length; i++)
+            {
+                markerLocations[i + 1] = areas[i].X + areas[i].Width / 2;
+            }
 
 
             Assembly a = System.Reflection.Assembly.GetExecutingAssembly();
