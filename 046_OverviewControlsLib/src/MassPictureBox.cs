@@ -228,6 +228,8 @@ namespace OverviewControlsLib
             areas[2] = new Rectangle(x3, y, x4 - x3, areaH);
             areas[3] = new Rectangle(x4, y, x5 - x4, areaH);
             areas[4] = new Rectangle(x5, y, (GetX(212) - x5), areaH);
+            for (int i = 0; i < areas.Length; i++)
+                markerLocations[i + 1] = areas[i].X + areas[i].Width / 2;
 
 
             Image bgpic = null;
