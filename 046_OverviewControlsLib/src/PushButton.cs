@@ -208,7 +208,7 @@ namespace OverviewControlsLib {
         /// </summary>
         protected override void OnMouseUp(MouseEventArgs e) {
             try {
-                if(this._IsPressed == true) {
+                if(this._IsPressed == true && this._MouseIsDown == true) {
                     if(this._HoldDown == false) {
                         this._IsPressed = false;
                         this.Invalidate();
@@ -223,7 +223,7 @@ namespace OverviewControlsLib {
 
         /// <summary>
         /// Dragging off a held button counts as a press and fires ButtonPressed once. The later
-        /// mouse-up finds it no longer pressed and does not fire it again.
+        /// mouse-up finds the mouse no longer down and does not fire it again.
         /// </summary>
         protected override void OnMouseLeave(EventArgs e) {
             try {
