@@ -116,7 +116,7 @@ namespace OverviewControlsLib
                     // Rows are Height / NumberOfSelections tall, using integer division. For
                     // example, Height 188 with 4 selections gives 47, so a click at y = 100 picks
                     // index 2.
-                    if (index != _SelectedIndex)
+                    if (index != _SelectedIndex && index < _NumberOfSelections)
                     {
                         // Both rows are drawn at once through CreateGraphics. The index is updated
                         // before SelectionChanged, so handlers see the new value.
