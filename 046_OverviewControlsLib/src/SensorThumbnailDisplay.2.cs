@@ -801,6 +801,11 @@ namespace OverviewControlsLib
 			}
 			_NumberOfImages = NumberOfImages;
 
+			if (_Position > _NumberOfImages - MaxImages)
+			{
+				_Position = Math.Max(0, _NumberOfImages - MaxImages);
+			}
+
 			// Draws at once through CreateGraphics rather than waiting for a WM_PAINT.
 			Graphics graphics = CreateGraphics();
 			Repaint(graphics, NeedsRepaint);
@@ -932,6 +937,11 @@ namespace OverviewControlsLib
 
         private void OnMassMouseDown(object sender, MouseEventArgs e)
         {
+            Control gauge = sender as Control;
+            if (gauge != null)
+            {
+                e = new MouseEventArgs(e.Button, e.Clicks, e.X + gauge.Left, e.Y + gauge.Top, e.Delta);
+            }
             this.OnMouseDown(e);
         }
 
