@@ -1040,7 +1040,10 @@ namespace OverviewControlsLib
 			int numberOfImages					=	_NumberOfImages;
 			_NumberOfImages			=	NumberOfImages;
 			_BarWidth				=	Width - 2 * _ButtonSize;
-			_SliderWidth			=	( _BarWidth * MaxImages ) / _NumberOfImages;
+			if ( _NumberOfImages > 0 )
+			{
+				_SliderWidth		=	( _BarWidth * MaxImages ) / _NumberOfImages;
+			}
 			SetScrollDisplayed( _NumberOfImages > MaxImages, graphics );
 			if ( _ScrollDisplayed == true && numberOfImages != 0 )
 			{
