@@ -131,7 +131,7 @@ namespace OverviewControlsLib
 
 
             // Every image is scaled to 64x64 at the origin, whatever its source size.
-            e.Graphics.DrawImage(new Bitmap(tmpImage, 64, 64), new Point(0, 0));
+            e.Graphics.DrawImage(tmpImage, new Rectangle(0, 0, 64, 64));
 
             base.OnPaint(e);
         }
