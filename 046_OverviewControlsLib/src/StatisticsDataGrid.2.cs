@@ -686,9 +686,8 @@ namespace OverviewControlsLib
 			{
 				m_ListView.Sorting = (m_SortMode == SortMode.Ascending) ? SortOrder.Ascending : SortOrder.Descending;
 
-				// These column positions follow the enum order. They match the list's columns only
-				// while all five data columns are shown, because hidden columns move the later
-				// ones to lower positions.
+				// Each data column's position counts only the shown columns before it, because
+				// hidden columns move the later ones to lower positions.
 				switch (m_SortColumn)
 				{
 					case SortColumn.Name:
@@ -698,16 +697,16 @@ namespace OverviewControlsLib
 						m_ListView.SelectedColumn = m_ListView.Columns[1];
 						break;
 					case SortColumn.DefectCount:
-						m_ListView.SelectedColumn = m_ListView.Columns[2];
+						m_ListView.SelectedColumn = m_ListView.Columns[1 + (m_ShowTotalParts ? 1 : 0)];
 						break;
 					case SortColumn.DefectPercent:
-						m_ListView.SelectedColumn = m_ListView.Columns[3];
+						m_ListView.SelectedColumn = m_ListView.Columns[1 + (m_ShowTotalParts ? 1 : 0) + (m_ShowDefectCount ? 1 : 0)];
 						break;
 					case SortColumn.LastNCount:
-						m_ListView.SelectedColumn = m_ListView.Columns[4];
+						m_ListView.SelectedColumn = m_ListView.Columns[1 + (m_ShowTotalParts ? 1 : 0) + (m_ShowDefectCount ? 1 : 0) + (m_ShowDefectPercent ? 1 : 0)];
 						break;
 					case SortColumn.LastNPercent:
-						m_ListView.SelectedColumn = m_ListView.Columns[5];
+						m_ListView.SelectedColumn = m_ListView.Columns[1 + (m_ShowTotalParts ? 1 : 0) + (m_ShowDefectCount ? 1 : 0) + (m_ShowDefectPercent ? 1 : 0) + (m_ShowLastNCount ? 1 : 0)];
 						break;
 					default:
 						break;
