@@ -96,6 +96,7 @@ namespace OverviewControlsLib
                 {
                     IsOnline = true;
                 }
+                m_onlineState = value;
             }
 
             get
@@ -273,12 +274,14 @@ namespace OverviewControlsLib
                             // sets the state before GoOffline is raised, and the image waits for
                             // ChangeImage below.
                             _IsOnline = false;
+                            m_onlineState = OnlineState.Offline;
                             if (GoOffline != null)
                                 GoOffline(this, new EventArgs());
                         }
                         else
                         {
                             _IsOnline = true;
+                            m_onlineState = OnlineState.Online;
                             if (GoOnline != null)
                                 GoOnline(this, new EventArgs());
                             // Set again after the handlers run, so a GoOnline handler that changes
@@ -299,8 +302,10 @@ namespace OverviewControlsLib
                 if (DefaultExceptionHandler.Handle(ex))
                     throw;
             }
-
-            m_isChangingState = false;
+            finally
+            {
+                m_isChangingState = false;
+            }
         }
 
         private void ChangeImage()
