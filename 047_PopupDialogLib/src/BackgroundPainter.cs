@@ -297,6 +297,10 @@ namespace PopupDialogLib
             }
             else if (_StartNewBackgroundLevel)
             {
+                // The parent's DC is made before our background is selected into the paint DC
+                // (under Mono a new DC made from the paint DC ends that selection).
+                IntPtr hParentBgDC = GDI.CreateCompatibleDC(hDC);
+
                 // Select our background into the background DC.
                 GDI.SelectObject(hDC, hBackgroundBitmap);
 
@@ -307,11 +311,14 @@ namespace PopupDialogLib
                 // the callback.
                 if (hParentBackground != IntPtr.Zero)
                 {
-                    GDI.BitBlt(hDC, 0, 0, nWidth, nHeight, hParentBackground,
+                    IntPtr hPrevParentBg = GDI.SelectObject(hParentBgDC, hParentBackground);
+                    GDI.BitBlt(hDC, 0, 0, nWidth, nHeight, hParentBgDC,
                         ptEffectiveOffset.X,
                         ptEffectiveOffset.Y,
                         GDI.TernaryRasterOperations.SRCCOPY);
+                    GDI.SelectObject(hParentBgDC, hPrevParentBg);
                 }
+                GDI.DeleteDC(hParentBgDC);
 
                 if(OnAdditionalPaint != null)
                 {
