@@ -128,10 +128,9 @@ namespace PopupDialogLib
                 foreach (ListViewItemBase lvi in ucLeftRightSetManager.GetItems<ListViewItemBase>(LeftOrRight.Right))
                 {
                     ItemTag tag = (ItemTag)lvi.Tag;
-                    // The stored value is the displayed text. It includes the "(n) " prefix when
-                    // _ShowBareMPValues is set. Keys cannot repeat because each key produced
-                    // exactly one item.
-                    dictLabelBySelectedMPValue.Add(tag._MPValue, lvi.Text);
+                    // The stored value is the unprefixed label kept in the tag. Keys cannot repeat
+                    // because each key produced exactly one item.
+                    dictLabelBySelectedMPValue.Add(tag._MPValue, tag._BMIDLabel);
                 }
                 return dictLabelBySelectedMPValue;
             }
