@@ -71,6 +71,11 @@ namespace PopupDialogLib
         {
             base.OnClosing(e); // no need to do anything here because OnFormClosing was already handled.
         }
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            m_formClosingCalledOnce = false;
+            base.OnFormClosed(e);
+        }
         #endregion
     }
 }
