@@ -15,11 +15,12 @@ namespace PopupDialogLib
         {
             get
             {
-                return lblTitle.Visible;
+                return m_showTitle;
             }
             set
             {
                 bool changed = (_ShowTitle != value);
+                m_showTitle = value;
                 lblTitle.Visible = value;
                 if (changed)
                     UpdateSize();
@@ -40,6 +41,8 @@ namespace PopupDialogLib
             get { return ucDateInput._EditedDate; }
             set { ucDateInput._EditedDate = value; }
         }
+
+        bool m_showTitle = true;
 
         Size _FullSize = new Size(461, 563);
         Size _NoTitleSize = new Size(461, 518);
