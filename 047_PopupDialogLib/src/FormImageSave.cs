@@ -260,7 +260,7 @@ namespace PopupDialogLib {
         private void Event_ucFolderSelector_SelectedFolderChanged(ucFolderSelector arg1, string arg2) {
             try {
                 // Negative means the lane selector. Only the selector's current directory is
-                // copied here, and the name is not revalidated.
+                // copied here, and the _SavePath setter revalidates the name.
                 if (this.m_sensorIndex < 0) {
                     if (this.LaneFolderSelector != null) {
                         this._SavePath = this.LaneFolderSelector._CurrentDirectory;
@@ -433,7 +433,12 @@ namespace PopupDialogLib {
                 return m_savePath;
             }
             set {
+                // The overwrite warnings depend on the folder, so a real change revalidates the name.
+                var blnChanged = (value != m_savePath);
                 m_savePath = value;
+                if (blnChanged) {
+                    ctrlFilenameWithOSK.TriggerValidation();
+                }
             }
         }
         private string m_savePath;
