@@ -320,7 +320,7 @@ namespace PopupDialogLib
                     {
                         _SelectedLanguageUpdated = true;
                     }
-                    if (HasCommonBaseLanguage(languagePack._SpecificCulture, m_originalSettingsForReports._Culture)) 
+                    if (HasCommonBaseLanguage(languagePack._SpecificCulture, (m_originalSettingsForReports ?? m_originalSettings)._Culture)) 
                     {
                         _SelectedLanguageForReportsUpdated = true;
                     }
