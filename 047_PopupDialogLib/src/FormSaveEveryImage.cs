@@ -569,9 +569,9 @@ namespace PopupDialogLib
             { return m_Shift; }
             set
             {
-                // Only 1..8 is accepted. Any other value is ignored, keeping the previous one (0
+                // Only 1..9 is accepted. Any other value is ignored, keeping the previous one (0
                 // if never set).
-                if ((1 <= value) && (value <= 8))
+                if ((1 <= value) && (value <= 9))
                 {
                     m_Shift = value;
                     cmbShift.SelectedIndex = (m_Shift - 1);
