@@ -245,8 +245,8 @@ using System.Windows.Forms;
 
             var h = barTop - barBottom;
             var w = (int)width;
-            var t = barBottom + gridTop;
-            var l = (int)(transformedX + gridLeft - width / 2.0);
+            var t = barBottom + gridLeft;
+            var l = (int)(transformedX + gridTop - width / 2.0);
 
             // Rectangle takes (x, y, width, height). The Y axis span goes across and the X
             // position goes down, laying the bar out horizontally.
