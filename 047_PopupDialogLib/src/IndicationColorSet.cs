@@ -132,10 +132,10 @@ namespace PopupDialogLib {
                 case AppearanceValue.RejectNotApplicable:
                     return RejectNotApplicableForeColor;
                 case AppearanceValue.RejectEnabled:
-                    // RejectEnabled returns RejectDisabledForeColor, not RejectEnabledForeColor.
-                    // With the current factory this gives red text for the enabled state.
-                    // RejectEnabledForeColor is never read by this method.
-                    return RejectDisabledForeColor;
+                    // RejectEnabled returns RejectEnabledForeColor.
+                    // With the current factory this keeps the control's own text color.
+                    // RejectDisabledForeColor is read only for the disabled state.
+                    return RejectEnabledForeColor;
                 case AppearanceValue.SensorDisabled:
                     return SensorDisabledForeColor;
                 case AppearanceValue.AlarmDisabled:
@@ -168,10 +168,8 @@ namespace PopupDialogLib {
                 case AppearanceValue.RejectNotApplicable:
                     return RejectNotApplicableBackColor;
                 case AppearanceValue.RejectEnabled:
-                    // RejectEnabled returns RejectDisabledBackColor here as well. It mirrors the
-                    // fore-color lookup, so changing one switch without the other makes the two
-                    // disagree.
-                    return RejectDisabledBackColor;
+                    // RejectEnabled returns RejectEnabledBackColor, as the fore-color lookup does.
+                    return RejectEnabledBackColor;
                 case AppearanceValue.SensorDisabled:
                     return SensorDisabledBackColor;
                 case AppearanceValue.AlarmDisabled:
