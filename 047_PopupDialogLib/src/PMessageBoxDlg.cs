@@ -19,6 +19,8 @@ namespace PopupDialogLib
 		private PTransPictureButton pButton2;
 		private MessageBoxButtons _buttons;
 		private bool _Modal;
+		private int _appliedExtraHt;
+		private bool _buttonStripRemoved;
 
 		const int VERTICAL_MARGIN = 15; // Left-+-Right Margin between lables and label/controls, outside
 										// edge of form.
@@ -102,9 +104,10 @@ namespace PopupDialogLib
 
 			// Message grows by 40 px, title unchanged, gap 8: extraHt = 40 - 8 + 15 * 2 = 62, so
 			// the form and the button row move down 62 px.
-			int extraHt = lf - li - pictureFrameDistance + VERTICAL_MARGIN * 2;
+			int extraHt = Math.Max(lf - li - pictureFrameDistance + VERTICAL_MARGIN * 2, 0) - _appliedExtraHt;
+			_appliedExtraHt += extraHt;
 
-			if (extraHt > 0)
+			if (extraHt != 0 || _appliedExtraHt > 0)
 			{
 				// If the number of lines is greater than will fit in the space allocated on the form,
 				// expand the form to contain the lines.
@@ -157,6 +160,9 @@ namespace PopupDialogLib
 			}
 			else
 			{
+				pButton1.Visible = true;
+				pButton2.Visible = true;
+				separator.Visible = true;
 				if(settings._CancelOnly)
 				{
 					pButton2.UnpressedImage = Misc.GUI.ThemesHelper.GetSixiImage("Cancel", Properties.Resources.Cancel);
@@ -206,6 +212,9 @@ namespace PopupDialogLib
 			}
 			else
 			{
+				// Load does not fire again for a form that is already shown.
+				if (Visible)
+					DoLayout();
 				if(settings._Owner == null)
 					base.Show();
 				else
@@ -323,11 +332,12 @@ namespace PopupDialogLib
 		#region class LayoutHelper
 		void DoLayout()
 		{
-			if (_settings._NoButtons)
+			if (_settings._NoButtons != _buttonStripRemoved)
 			{
 				// 105 px removes the separator and button strip: the separator is at 137 and the
 				// buttons span 151 to 239 in the designer layout.
-				this.Size = new Size(this.Bounds.Width, this.Bounds.Height - 105);
+				_buttonStripRemoved = _settings._NoButtons;
+				this.Size = new Size(this.Bounds.Width, this.Bounds.Height + (_buttonStripRemoved ? -105 : 105));
 			}
 
 
@@ -513,7 +523,7 @@ namespace PopupDialogLib
 	public class PMessageBoxNonModal: IDisposable
 	{
 		/// <summary>
-		/// One dialog instance is reused by every Show call until Close.
+		/// One dialog instance is reused by every Show call until Close, or until the user closes it.
 		/// </summary>
 		PMessageBoxDlg mesBoxDlg;
 
@@ -537,6 +547,8 @@ namespace PopupDialogLib
 			// Without buttons, the caller closes the notice through Close or Dispose.
 			settings._NoButtons = true;
 			settings._PreferredTopOffset = m_preferredTopOffset;
+			if (mesBoxDlg.IsDisposed && !disposed)
+				mesBoxDlg = new PMessageBoxDlg();
 			DialogResult res = mesBoxDlg.Show(settings);
 
 			// This pumps messages so the non-modal window paints before control returns to the
@@ -557,6 +569,8 @@ namespace PopupDialogLib
 				settings._Buttons = MessageBoxButtons.OK;
 			}
 			settings._PreferredTopOffset = m_preferredTopOffset;
+			if (mesBoxDlg.IsDisposed && !disposed)
+				mesBoxDlg = new PMessageBoxDlg();
 			DialogResult res = mesBoxDlg.Show(settings);
 
 			Application.DoEvents();
