@@ -45,9 +45,9 @@ namespace PopupDialogLib
         public PShadowForm()
         {
             m_isDesignTime = Misc.Diagnostics.RuntimeUtils.IsDesignTime();
-            // Resuming paint runs Update, so painting blocked while suspended happens as soon as
+            // Resuming paint runs Refresh, so painting blocked while suspended happens as soon as
             // paint resumes.
-            m_suspendPaint = new Suspender(new Action(this.Update));
+            m_suspendPaint = new Suspender(new Action(this.Refresh));
 
             // The form paints its whole surface itself from the cached bitmap, so no default
             // background erase is wanted.
