@@ -99,7 +99,7 @@ namespace PopupDialogLib
     /// This gets/sets the image of the left button.
     /// </summary>
     [DefaultValueAttribute(PoolIcon.LeftHorizontalButton)]
-    private PoolIcon _ImageLeftButton
+    public PoolIcon _ImageLeftButton
     {
       get { return m_imageLeftButton; }
       set
