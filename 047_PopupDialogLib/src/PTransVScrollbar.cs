@@ -406,9 +406,9 @@ namespace PopupDialogLib
 
                     // This keeps the label's right edge inside the form width. Example: with a
                     // form 800 wide and a label 60 wide, an X of 770 is moved back to 740.
-                    int maxX = frm.Width - labels[i].Width;
+                    int maxX = (frm != null ? frm.Width : 0) - labels[i].Width;
                     int diffX = maxX - pt2.X;
-                    if (diffX < 0)
+                    if (frm != null && diffX < 0)
                     {
                         pt2.X = pt2.X + diffX;
                     }
