@@ -147,8 +147,8 @@ namespace PopupDialogLib
 
             int rightMost = msg.IndexOf('#') + 1;    // 0 if not found
             int rightMostNa = msg.IndexOf('$') + 1;  // 0 if not found
-            int rightMostall = rightMost > rightMostNa ? rightMost : rightMostNa;
-            // The label is everything before the last '+' that comes before the later of the two
+            int rightMostall = (rightMost > 0 && (rightMostNa == 0 || rightMost < rightMostNa)) ? rightMost : rightMostNa;
+            // The label is everything before the last '+' that comes before the earlier of the two
             // opening markers.
             int max = msg.Substring(0, rightMostall).LastIndexOf('+');
             string msg1 = msg.Substring(0, max);
@@ -188,7 +188,7 @@ namespace PopupDialogLib
             int ry2 = msg.IndexOf('#', ry);  // -1 if not found
             int rn = msg.IndexOf('$') + 1;    // 0 if not found
             int rn2 = msg.IndexOf('$', rn);  // -1 if not found
-            int rightMost = ry > rn ? ry : rn;
+            int rightMost = ry < rn ? ry : rn;
             int max = msg.Substring(0, rightMost).LastIndexOf('+');
 
             string msg1 = msg.Substring(0, max);
