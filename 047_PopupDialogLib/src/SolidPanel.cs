@@ -62,7 +62,7 @@ namespace PopupDialogLib
             _hBackgroundBitmap = Misc.GUI.GDI.CreateCompatibleBitmap(hDC, Width, Height);
             // Selecting the bitmap into the paint DC keeps what FillRect draws in it, so it can
             // later be handed to child controls.
-            Misc.GUI.GDI.SelectObject(hDC, _hBackgroundBitmap);
+            IntPtr hOldObject = Misc.GUI.GDI.SelectObject(hDC, _hBackgroundBitmap);
             // GDI expects a COLORREF laid out as 0x00BBGGRR, so red sits in the low byte; the
             // alpha channel of BackColor is ignored.
             IntPtr hBrush = Misc.GUI.GDI.CreateSolidBrush((uint)BackColor.R + ((uint)BackColor.G << 8) + ((uint)BackColor.B << 16));
@@ -72,6 +72,8 @@ namespace PopupDialogLib
             r.top = 0;
             r.right = Width;
             r.bottom = Height;
+            Misc.GUI.GDI.FillRect(hDC, ref r, hBrush);
+            Misc.GUI.GDI.SelectObject(hDC, hOldObject);
             Misc.GUI.GDI.FillRect(hDC, ref r, hBrush);
             Misc.GUI.GDI.DeleteObject(hBrush);
 
