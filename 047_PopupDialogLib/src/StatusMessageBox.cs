@@ -74,9 +74,15 @@ namespace PopupDialogLib {
 				{
 					lock(m_lockObject) {
 						if (m_form != null) {
-							// Close must run on the thread owning the form, hence Invoke; Join
-							// waits for ShowDialog to return before disposing.
-							m_form.Invoke	( new Action( m_form.Close ) );
+							// Close must run on the thread owning the form, hence BeginInvoke while that
+							// thread still runs; Join waits for ShowDialog to return before disposing.
+							if (m_thread.IsAlive && m_form.IsHandleCreated) {
+								try {
+									m_form.BeginInvoke	( new Action( m_form.Close ) );
+								} catch (InvalidOperationException) {
+									// The dialog thread ended and its window is gone; nothing to close.
+								}
+							}
 							m_thread.Join( );
 							m_form.Dispose( );
 							m_form			= null;
