@@ -107,7 +107,10 @@ namespace PopupDialogLib
 			{
 				using (FileStream fileStream = new FileStream(TemplatePathName, FileMode.Open, FileAccess.Read))
 				{
-					m_ImageBitmap = new Bitmap(fileStream);
+					using (Bitmap loadedBitmap = new Bitmap(fileStream))
+					{
+						m_ImageBitmap = new Bitmap(loadedBitmap);
+					}
 				}
 
 				if (m_ImageBitmap != null)
