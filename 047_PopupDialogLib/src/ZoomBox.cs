@@ -301,8 +301,11 @@ namespace PopupDialogLib
             // ReleaseHdc must run before this Graphics is used again.
             IntPtr hdc = e.Graphics.GetHdc();
 
+            // Drawn in a memory DC and copied to the paint DC, so the bitmap can be deselected
+            // and deleted at the end of each paint.
             IntPtr hBitmap = GDI.CreateCompatibleBitmap(hdc, Width, Height);
-            GDI.SelectObject(hdc, hBitmap);
+            IntPtr hMemDC = GDI.CreateCompatibleDC(hdc);
+            IntPtr oldBitmap = GDI.SelectObject(hMemDC, hBitmap);
 
             GDI.BITMAP bitmap = new GDI.BITMAP();
             GDI.GetObject(hBitmap, GDI.BITMAP._SizeOf, ref bitmap);
@@ -314,12 +317,16 @@ namespace PopupDialogLib
             GDI.GRADIENT_RECT[] gradient_rect = new GDI.GRADIENT_RECT[] { 
                 new GDI.GRADIENT_RECT(0, 1) };
 
-            GDI.GdiGradientFill(hdc, vertex, 2, gradient_rect, 1,
+            GDI.GdiGradientFill(hMemDC, vertex, 2, gradient_rect, 1,
                 1);
 
             RaisedEdge.Instance().AddEdge(bitmap.bmBits, Width, Height, true);
 
+            GDI.BitBlt(hdc, 0, 0, Width, Height, hMemDC, 0, 0, GDI.TernaryRasterOperations.SRCCOPY);
+            GDI.SelectObject(hMemDC, oldBitmap);
+            GDI.DeleteDC(hMemDC);
             e.Graphics.ReleaseHdc();
+            GDI.DeleteObject(hBitmap);
 		}
 
 		/// <summary>
