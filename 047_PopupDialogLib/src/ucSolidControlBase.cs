@@ -156,6 +156,7 @@ namespace PopupDialogLib
         {
             SuspendRefresh();
             ReInitializeBorderMaker();
+            ReplaceRegion();
             Refresh();
             ResumeRefresh();
         }
@@ -359,7 +360,7 @@ namespace PopupDialogLib
 
         #region Properties (12)
 
-        [DefaultValue(AutoScaleMode.None)]
+        [DefaultValue(AutoScaleMode.Font)]
         new public AutoScaleMode AutoScaleMode 
         {
             get{ return base.AutoScaleMode; }
