@@ -24,7 +24,7 @@ namespace PSerialization
         {
             // W<T>.V<T3> is one closed type with two arguments, W's first, then V's.
             Type t = typeof(W<U<int, double>>.V<Int16>);
-            String s = "QSerialization.W`1+V`1[[QSerialization.U`2[[System.Int32],[System.Double]], QSerialization],[System.Int16]], QSerialization";
+            String s = "PSerialization.W`1+V`1[[PSerialization.U`2[[System.Int32],[System.Double]]],[System.Int16]]";
             // throwOnError makes an unresolvable name throw instead of returning null; in the
             // name, '+' marks nesting, `N gives arity, and the outer and inner arguments share one
             // bracket list.
