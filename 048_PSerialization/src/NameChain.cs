@@ -145,8 +145,8 @@ namespace PSerialization
         {
             m_type = t;
             String ns = t.Namespace;
-            // A type with no namespace gives a null Namespace here, so the split would fail on it.
-            String[] nsparts = ns.Split('.');
+            // A type with no namespace gives a null Namespace here, so it contributes no segments.
+            String[] nsparts = ns == null ? new String[0] : ns.Split('.');
             for (int ndx = 0; ndx < nsparts.Length; ndx++)
             {
                 m_nameChain.Add(new NameElement.NS(nsparts[ndx]));
