@@ -231,17 +231,25 @@ namespace PSerialization {
             msgs.add(Msg.L("@Found de-normalized new lines in file '{0}'", fullFileName));
             all = Misc.Text.Strings.normalizeNL(all);
             errors = null;
+            string backupFileName = null;
             if (File.Exists(fullFileName)) {
+               backupFileName = Path.GetTempFileName();
+               File.Copy(fullFileName, backupFileName, true);
                File.Delete(fullFileName);
             }
             using (StreamWriter writer = FileStreamFactory.createWriteStream(fullFileName, true, FileShare.None, out errors)) {
                if (errors != null) {
+                  if (backupFileName != null) {
+                     File.Copy(backupFileName, fullFileName, true);
+                     File.Delete(backupFileName);
+                  }
                   msgs.add(Msg.L("@Attempting to convert to file with normalized new lines failed."));
                   msgs.add(errors);
                   return null;
                }
                writer.Write(all);
             }
+            if (backupFileName != null) File.Delete(backupFileName);
          }
          // The reader is built only after the text is final, so FileContents always matches what
          // was written.
@@ -489,6 +497,8 @@ namespace PSerialization {
          Element(int startPos, int endPos, string name, Element parent,
             IEnumerable<XmlAttribute> attrs)
             : base(parent, name, attrs) {
+            m_nestingLevel = (Parent == null) ? 0 : Parent.NestingLevel + 1;
+            rdr = parent.rdr;
             this.FirstCharNdx = startPos; this.LastCharNdx = endPos;
          }
 
@@ -528,9 +538,10 @@ namespace PSerialization {
          /// </summary>
          /// <returns></returns>
          public string getXmlText() {
-            // Both indices are inclusive: first 10 and last 14 give 5 characters. The count is
+            // The last index is one past the closing '>': first 10 and last 15 give 5 characters.
+            // Only the holder's last index, set at end of text, is inclusive. The count is
             // clamped so the substring never runs past the text.
-            int count = 1 + LastCharNdx - FirstCharNdx;
+            int count = LastCharNdx - FirstCharNdx + (this is RootHolder ? 1 : 0);
             if (count + FirstCharNdx > rdr.FileContents.Length) count = rdr.FileContents.Length - FirstCharNdx;
             string xml = rdr.FileContents.Substring(FirstCharNdx, count);
             // A trailing '\r' is dropped from the returned text.
