@@ -418,9 +418,10 @@ namespace PSerialization
       if( _isCollection ) 
       {
         // A root or null collection is created first, so CollectionInfo has an instance to add
-        // elements to while reading.
-        if( parent.Variable.Owner == null ||
-            parent.Variable.getValue() == null )
+        // elements to while reading. An array has no such constructor: its Lengths create it.
+        if( !_actualType.IsArray &&
+            ( parent.Variable.Owner == null ||
+              parent.Variable.getValue() == null ) )
         {
           initCollection( parent.Variable, msgs );
         }
