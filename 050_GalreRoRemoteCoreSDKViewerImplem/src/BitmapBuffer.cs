@@ -92,8 +92,8 @@ namespace GalreRo.RemoteCoreSDK.Viewer.Implementation
 
         public int Lenght
         {
-            // Counts four bytes per pixel: 800 by 600 gives 1,920,000.
-            get { return _height * _width * 4; }
+            // Counts the allocated bytes per pixel: 800 by 600 at four bytes gives 1,920,000.
+            get { return _height * _width * _bytesPerPixel; }
         }
 
         public int Height
