@@ -492,8 +492,10 @@ namespace System_Overview
                 case WizardStep.FinishStep:
                     {
                         CloseFinishStep();
-                        // Finish closes through the base class directly, which skips this OnOK and
-                        // so skips SaveAll.
+                        // Finish closes through the base class directly, which skips this OnOK, so
+                        // SaveAll is called here first.
+                        SaveAll();
+                        Log.writeDiagnostic(Msg.L("@Manage user wizard exits accepting changes."));
                         base.OnOK(this, new EventArgs());
                     } break;
             }
@@ -533,6 +535,7 @@ namespace System_Overview
                                 }
 
                                 DiscardChangesForCurrentUser();
+                                txtUserName.Text = _SelectedUser.Name;
                             }
                             CloseUserNameStep();
                         }
