@@ -501,8 +501,8 @@ namespace System_Overview
         {
             try
             {
-                // Returns false when the lane cannot be accessed or has no reject channels, so a
-                // lane with no channels is vetoed from going online.
+                // Returns false when the lane cannot be accessed; a lane with no reject channels has
+                // no timing to check and passes.
                 if (CanAccessLane(tag._LaneIndex))
                 {
                     int[] aheadCnts;
@@ -530,6 +530,7 @@ namespace System_Overview
                              chanNames,
                              isVCT);
                     }
+                    return true;
                 }
 
                 return false;
@@ -570,8 +571,8 @@ namespace System_Overview
                 bool okLane1 = false;
                 bool okLane2 = false;
 
-                // note this is not symmetrical, if we are going online we need to set both lanes online,
-                // otherwise, only the indicated lane goes offline.
+                // note this is not symmetrical, if we are going online both lanes are checked before both go
+                // online, while going offline takes both lanes (and their lights) offline without checks.
                 if (goingOnLine)
                 {
                     // The veto reason is taken from lane2, but the background-process errors are
@@ -698,11 +699,11 @@ namespace System_Overview
                 }
                 else
                 {
-                    // Going offline takes lane1 down first, then lane2. The tagged light is set
-                    // offline each time, and permissions are refreshed after each lane's state
+                    // Going offline takes lane1 down first, then lane2. Each lane's light is set
+                    // offline, and permissions are refreshed after each lane's state
                     // changes.
                     m_LaneOnlineState[lane1] = OnlineState.OffLine;
-                    trafficLight.OnLineState = OnlineState.OffLine;
+                    m_TrafficLights[lane1].OnLineState = OnlineState.OffLine;
                     UpdatePermissions();
 
                     BeginRemoteUpdate(lane1, OnlineState.Offline);
@@ -713,7 +714,7 @@ namespace System_Overview
                     m_LaneRemoteObject[lane1].GoOffline();
 
                     m_LaneOnlineState[lane2] = OnlineState.OffLine;
-                    trafficLight.OnLineState = OnlineState.OffLine;
+                    m_TrafficLights[lane2].OnLineState = OnlineState.OffLine;
                     UpdatePermissions();
 
                     BeginRemoteUpdate(lane2, OnlineState.Offline);
