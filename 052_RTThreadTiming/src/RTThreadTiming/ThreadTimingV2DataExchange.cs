@@ -322,7 +322,7 @@ namespace RTThreadTiming
         }
 
         /// <summary>
-        /// True only for the RT instance (no file name) after Connect has run.
+        /// True only for the RT instance (no file name) after a Connect that succeeded.
         /// </summary>
         public bool _IsConnected { get { return m_sFileName == null && m_isConnected; } }
         public bool _IsLoaded { get { return m_loadInfo != null; } }
@@ -371,6 +371,9 @@ namespace RTThreadTiming
                     if (nPayloadSize_bytes > (mstream.Length - mstream.Position)) {
                         nPayloadSize_bytes = (int)(mstream.Length - mstream.Position);
                     }
+                    if (nPayloadSize_bytes < 0) {
+                        nPayloadSize_bytes = 0;
+                    }
                     data = new byte[nPayloadSize_bytes];
                     mstream.Read(data, 0, data.Length);
                     // If too few bytes remain, ftrBytes stays zero and the magic check below
@@ -413,7 +416,7 @@ namespace RTThreadTiming
                 {
                     // clear the checksum to allow we to compare to the original one
                     long nChkOfs = (byte*)&hdr.nFileChecksum - (byte*)&hdr;
-                    for (int k = 0; k < sizeof(int); ++k) {
+                    for (int k = 0; k < sizeof(int) && nChkOfs + k < rawBytes.Length; ++k) {
                         rawBytes[nChkOfs + k] = 0;
                     }
 
@@ -498,7 +501,7 @@ namespace RTThreadTiming
                     RemoteCommands.Instance().SendThreadTimingV2Command(
                             new IntPtr(&reqData), typeof(ThreadTimingV2RequestData));
                     ret = reqData.Base.CommandResult == ThreadTimingV2CommandResult.eTTResult_OK;
-                    m_isConnected = true;
+                    m_isConnected = ret;
                 }
             }
 
