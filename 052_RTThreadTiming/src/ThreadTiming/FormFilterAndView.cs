@@ -46,6 +46,7 @@ namespace ThreadTiming
             SetText();
             PopulateComboBoxes();
             SetupSelection();
+            cmbTimeUnits.SelectedIndexChanged += Event_cmbTimeUnits_SelectedIndexChanged;
             // Runs after the combo and list are filled, because the mask update casts
             // cmbTimeUnits.SelectedItem and addresses list items by thread.
             chkHideAllNewestOlderThan.Checked = true;
@@ -232,6 +233,21 @@ namespace ThreadTiming
             {
                 // The exception is rethrown only when the handler returns true. Otherwise the
                 // dialog stays open.
+                if (DefaultExceptionHandler.Handle(ex))
+                {
+                    throw;
+                }
+            }
+        }
+
+        private void Event_cmbTimeUnits_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                UpdateTimeSelectionMask();
+            }
+            catch (Exception ex)
+            {
                 if (DefaultExceptionHandler.Handle(ex))
                 {
                     throw;
