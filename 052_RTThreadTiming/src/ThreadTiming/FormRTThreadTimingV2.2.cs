@@ -337,7 +337,7 @@ namespace ThreadTiming
 				// divided by num become DateTime ticks.
 				long num3 = readOutTime_ticks - newestTime_ticks;
 				decimal d4 = (decimal)num3 / num;
-				long num4 = newestTime_ticks - fixedPointTime_ticks;
+				long num4 = readOutTime_ticks - fixedPointTime_ticks;
 				decimal d5 = (decimal)num4 / num;
 				FixedPointTime_dt = readOutTime_dt.AddTicks(-(long)d5);
 				NewestTime_dt = readOutTime_dt.AddTicks(-(long)d4);
@@ -820,6 +820,10 @@ namespace ThreadTiming
 				return;
 			}
 			m_exchangeInstance.GetTimingTable(m_timingTable);
+			m_ndxSelectedThread = -1;
+			m_ndxSelectedElement = -1;
+			m_ndxSelectedEvent = -1;
+			m_idSelectedPart = 0;
 			m_fixedPoint_ticks = m_timingTable.NewestTime_ticks;
 			m_fixedPoint_pixel = GetTimingDisplayRectangle().Right;
 			m_isThreadVisible = new bool[m_timingTable.TimedThreads.Length];
