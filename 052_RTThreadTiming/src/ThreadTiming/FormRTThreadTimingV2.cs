@@ -291,6 +291,14 @@ namespace ThreadTiming
 
 			m_exchangeInstance.GetTimingTable(m_timingTable);
 
+			// a new table invalidates the previous selection.
+			m_ndxSelectedThread = -1;
+			m_ndxSelectedElement = -1;
+			m_ndxSelectedEvent = -1;
+			m_idSelectedPart = 0;
+			m_idSelectedSensor = 0;
+			m_idSelectedFrame = -1;
+
 			// fixed point = true beginning
 			m_fixedPoint_ticks = m_timingTable.NewestTime_ticks;
 			// Uses the text-column layout from the previous UpdateTimingGraphData, which runs
