@@ -253,6 +253,8 @@ namespace TouchScreenCleaning
                     if (m_closeCalled) {
                         this.m_dtDisabled = DateTime.Now;
                         this.m_dtReEnable = m_dtDisabled.AddSeconds(m_settings.ContinueTime_seconds);
+                        UpdateRenableTime();
+                        this.tmrReEnable.Start();
                     }
                 }
                 
@@ -283,6 +285,7 @@ namespace TouchScreenCleaning
                 {
                     // Set before Close so OnFormClosing asks about extending rather than stopping.
                     m_closeCalled = true;
+                    tmrReEnable.Stop();
                     Close();
                 }
 
