@@ -106,6 +106,7 @@ namespace TouchScreenCleaning
                 if (process != null)
                 {
                     process.Exited -= Event_processTouchScreenCleaning_Exited;
+                    process = null;
                 }
 
                 if (DefaultExceptionHandler.Handle(ex)) throw;
