@@ -89,7 +89,7 @@ public static string normalize(string sPath)
 			// A ".." with nothing left to remove is kept, so a leading ".." survives, as in "..\a"
 			// staying "..\a".
 			if (".." == s) {
-				if (PathList.Count > 0) {
+				if (PathList.Count > 0 && ".." != PathList[PathList.Count - 1]) {
 					PathList.RemoveAt(PathList.Count - 1);
 				} else {
 					PathList.Add(s);
@@ -278,6 +278,7 @@ public static string CreateCompactedPathString( string sFullPath, int nMaxChars 
 		string cPath		= "";				// empty path portion
 		string cPathLeft	= "";				// empty left path section
 		List<string> PAp	= new List<string>( pathToArray( path ) );		// build path array
+		if( "" == path ) PAp.Clear();		// a bare file name has no folders
 
 		// put path folders in path
 		int pathLen			= 0;
