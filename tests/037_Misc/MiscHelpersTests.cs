@@ -1,0 +1,58 @@
+using System;
+using System.Globalization;
+using System.IO;
+using Misc.Arrays;
+using Misc.DateAndTime;
+using Misc.Diagnostics;
+using Misc.File;
+using Xunit;
+
+namespace Intellispec.Tests
+{
+    // The shared helpers of the Misc part on plain input: lists, calendars, writers and the profiler.
+    public class MiscHelpersTests
+    {
+        [Fact]
+        public void AListWithNoBlankAfterItsCommasIsReadWhole()
+        {
+            Assert.Equal(new object[] { 12, 34, 56 }, SimpleArray.fromString("(12,34,56)", typeof(int[])).ToArray());
+        }
+
+        [Fact]
+        public void WeeksOfAMonthStartOnTheCulturesFirstDayOfTheWeek()
+        {
+            var culture = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+            culture.DateTimeFormat.FirstDayOfWeek = DayOfWeek.Monday;
+            // July 2024 begins on a Monday: its second week runs from the 8th to the 14th.
+            Assert.Equal(10, DateTimeHelper.FindDayOfMonthByWeekOfMonth(2024, 7, 2, DayOfWeek.Wednesday, culture));
+            Assert.Equal(14, DateTimeHelper.FindDayOfMonthByWeekOfMonth(2024, 7, 2, DayOfWeek.Sunday, culture));
+        }
+
+        [Fact]
+        public void ALineEndedByAPlainWriteLineIsEchoedAndWritten()
+        {
+            var inner = new StringWriter();
+            string echoed = null;
+            using (var writer = new EchoWriter(inner, line => echoed = line))
+            {
+                writer.Write("lane 1");
+                writer.WriteLine();
+                Assert.Equal("lane 1", echoed);
+                Assert.Equal("lane 1" + System.Environment.NewLine, inner.ToString());
+            }
+        }
+
+        [Fact]
+        public void ARegionPassedMoreOftenThanItsRecordedPassesStillCounts()
+        {
+            var profiler = new Profiler("scan");
+            profiler.recordIndividualPasses(0, 1);
+            for (int i = 0; i < 3; i++)
+            {
+                profiler.enterRegion(0);
+                profiler.exitRegion(0);
+            }
+            Assert.Equal(3, profiler.getPassCount(0));
+        }
+    }
+}
