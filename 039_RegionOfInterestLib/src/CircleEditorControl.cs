@@ -261,22 +261,20 @@ namespace RegionOfInterestLib
             }
             set
             {
-                SetImage(value);
-
-                // Rotation changes the given image in place. ExpectedImageSize is then taken again
-                // from the image's dimensions after rotating.
-                if (_displayImage != null)
+                // Rotation changes the given image in place, before SetImage shows it, so
+                // ExpectedImageSize is taken from the image's dimensions after rotating.
+                if (value != null)
                 {
                     switch (_rotateDisplayImage)
                     {
                         case ImageRotation.IR_Clockwise_90:
-                            _displayImage.RotateFlip(RotateFlipType.Rotate90FlipNone);
+                            value.RotateFlip(RotateFlipType.Rotate90FlipNone);
                             break;
                         case ImageRotation.IR_Clockwise_180:
-                            _displayImage.RotateFlip(RotateFlipType.Rotate180FlipNone);
+                            value.RotateFlip(RotateFlipType.Rotate180FlipNone);
                             break;
                         case ImageRotation.IR_Clockwise_270:
-                            _displayImage.RotateFlip(RotateFlipType.Rotate270FlipNone);
+                            value.RotateFlip(RotateFlipType.Rotate270FlipNone);
                             break;
                         case ImageRotation.IR_None:
                             // Don't rotate the image.
@@ -286,8 +284,8 @@ namespace RegionOfInterestLib
                             // unhandled rotation.
                             break;
                     }
-                    ExpectedImageSize = new System.Drawing.Size(_displayImage.Width, _displayImage.Height);
                 }
+                SetImage(value);
                 Invalidate();
             }
         }
