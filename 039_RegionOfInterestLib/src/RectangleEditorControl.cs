@@ -406,6 +406,7 @@ namespace RegionOfInterestLib
             Graphics g = e.Graphics;
 
             g.SmoothingMode = SmoothingMode.AntiAlias;
+            ComputeImageScaling();
 
             // can we display our image?
             if (_displayImage != null)
@@ -555,8 +556,8 @@ namespace RegionOfInterestLib
 
         private void RectangleEditorControl_MouseDown(object sender, MouseEventArgs e)
         {
-            // Without an image no marker can be grabbed, and the click is ignored.
-            if (_displayImage != null)
+            // Without an image, or when view only, no marker can be grabbed, and the click is ignored.
+            if (_displayImage != null && !ViewOnly)
             {
                 // detect if we are repainting.
                 bool paintNeeded = _mouseMoveActive;
