@@ -297,6 +297,7 @@ namespace RegionOfInterestLib
         }
         public void UpdateGraphicEditor()
         {
+            _OrientAngleUsed = -1;  // regions may have changed, so orient again
             OrientToScreen();
             UpdateNodes(false);
             _Control.Invalidate();
