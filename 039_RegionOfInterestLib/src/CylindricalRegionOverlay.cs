@@ -342,6 +342,7 @@ namespace RegionOfInterestLib
 
 			if (_CurrentOrientation == 0)
 			{
+				_OrientAngleUsed = 0;
 				_OrientedRegion._EndPoint1X = _Region._EndPoint1X;
 				_OrientedRegion._EndPoint1Y = _Region._EndPoint1Y;
 				_OrientedRegion._EndPoint2X = _Region._EndPoint2X;
