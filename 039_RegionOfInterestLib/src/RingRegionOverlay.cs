@@ -436,6 +436,7 @@ namespace RegionOfInterestLib
 			// At zero rotation the offsets are copied on every call; the cache below is not used.
 			if (_CurrentOrientation == 0.0)
 			{
+				_OrientAngleUsed = 0;
 				this._OrientedXOffset = this._XOffset;
 				this._OrientedYOffset = this._YOffset;
 
