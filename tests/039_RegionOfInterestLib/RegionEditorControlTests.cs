@@ -83,6 +83,24 @@ namespace Intellispec.Tests
             }
         }
 
+        [Fact]
+        public void RectangleEditor_WiderThanTheImage_MovesTheRectangleWhereTheImageShowsIt()
+        {
+            using (var editor = new RectangleEditorBox())
+            {
+                // The image is drawn at the control's height (scale 1 here) and so fills only
+                // 320 of the 400 pixels: region and image pixels are still the same.
+                editor.Size = new Size(400, 240);
+                editor.DisplayImage = new Bitmap(320, 240);
+                editor.RectangleTopLeftX = 100; editor.RectangleTopLeftY = 80;
+                editor.RectangleWidth = 100; editor.RectangleHeight = 60;
+
+                // On the center marker, drawn over the image at (150,110).
+                editor.Drag(new Point(150, 110), new Point(170, 120));
+                Assert.Equal(new RectangleF(120, 90, 100, 60), Bounds(editor));
+            }
+        }
+
         static RectangleF Bounds(RectangleEditorControl editor)
         {
             return new RectangleF(editor.RectangleTopLeftX, editor.RectangleTopLeftY, editor.RectangleWidth, editor.RectangleHeight);

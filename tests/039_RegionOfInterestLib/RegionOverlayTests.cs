@@ -104,6 +104,7 @@ namespace Intellispec.Tests
                 var first = new _RibbonRectangleData { _EndPoint1X = 20, _EndPoint1Y = 50, _EndPoint2X = 100, _EndPoint2Y = 50, _Width = 20 };
                 var second = new _RibbonRectangleData { _EndPoint1X = 120, _EndPoint1Y = 150, _EndPoint2X = 200, _EndPoint2Y = 150, _Width = 20 };
                 var dual = new DualRectanglesRegionOverlay(box, first, second, Image);
+                dual._UseTwoRegions = true;   // the second band is shown and picked only then
                 var selected = new System.Collections.Generic.List<int>();
                 dual.RegionSelected = i => selected.Add(i);
                 int changes = 0;
@@ -122,6 +123,27 @@ namespace Intellispec.Tests
                 Assert.Equal(new[] { 110, 140, 190, 140 }, Ends(dual._Region2));
                 Assert.Equal(new[] { 0, 1 }, selected.ToArray());
                 Assert.Equal(2, changes);
+            }
+        }
+
+        [Fact]
+        public void DualRectangles_TurnedBackToAnAngle_ShowTheBandsTurnedAgain()
+        {
+            using (var box = new OverlayImageBox())
+            {
+                var first = new _RibbonRectangleData { _EndPoint1X = 20, _EndPoint1Y = 50, _EndPoint2X = 100, _EndPoint2Y = 50, _Width = 20 };
+                var second = new _RibbonRectangleData { _EndPoint1X = 120, _EndPoint1Y = 150, _EndPoint2X = 200, _EndPoint2Y = 150, _Width = 20 };
+                var dual = new DualRectanglesRegionOverlay(box, first, second, Image);
+
+                dual._CurrentOrientation = 90;
+                var turned = Ends(dual._OrientedRegion1);
+                Assert.NotEqual(Ends(dual._Region1), turned);
+
+                // Upright, then the same angle again: the bands are turned as the first time.
+                dual._CurrentOrientation = 0;
+                Assert.Equal(Ends(dual._Region1), Ends(dual._OrientedRegion1));
+                dual._CurrentOrientation = 90;
+                Assert.Equal(turned, Ends(dual._OrientedRegion1));
             }
         }
 
