@@ -165,6 +165,41 @@ namespace Intellispec.Tests
             public bool IsLaneOnline(int laneIndex) { return laneIndex == 1; }
         }
 
+        // The lines the result of an inspection shows, in English.
+        static List<string> Lines(InspectionUpdateCommands.InspectionTypeDef type, int code)
+        {
+            return InspectionResultCodeInterpreter.GetResultDescriptions(type, code).Select(d => d._Msg.MakeHumanReadableString(Selmerix.Localization.Msg.Mode.English)).ToList();
+        }
+        static string Line(Selmerix.Localization.StrID_S str, int input)
+        {
+            return Selmerix.Localization.Msg.S(str, input).MakeHumanReadableString(Selmerix.Localization.Msg.Mode.English);
+        }
+
+        [Fact]
+        public void AFailedResultNamesEachReasonItCarries()
+        {
+            LocalizationTests.UseTexts(Run.TempFolder());
+
+            // A finish registration failing for its top: the failure and the reason.
+            var finish = Lines(InspectionUpdateCommands.InspectionTypeDef.ITD_FinishRegistration, (int)(InspectionUpdateCommands.FinishResultCodes.FR_Fail | InspectionUpdateCommands.FinishResultCodes.FR_NoTop));
+            Assert.Equal(2, finish.Count);
+            Assert.Equal(Lines(InspectionUpdateCommands.InspectionTypeDef.ITD_FinishRegistration, (int)InspectionUpdateCommands.FinishResultCodes.FR_NoTop), finish.Skip(1).ToList());
+
+            // An angle whose first input is not set and whose second is disabled: each reason is named.
+            var angle = Lines(InspectionUpdateCommands.InspectionTypeDef.ITD_AngleMeasurement, (int)(InspectionUpdateCommands.AngleResultCodes.AR_Fail
+                | InspectionUpdateCommands.AngleResultCodes.AR_Attached1Failed | InspectionUpdateCommands.AngleResultCodes.AR_NotSet1
+                | InspectionUpdateCommands.AngleResultCodes.AR_Attached2Failed | InspectionUpdateCommands.AngleResultCodes.AR_Disabled2));
+            Assert.Contains(Line(Selmerix.Localization.Str.Extraction_R0_not_set_.Inspection, 1), angle);
+            Assert.Contains(Line(Selmerix.Localization.Str.Extraction_R0_is_disabled_.Inspection, 2), angle);
+
+            // The same for a distance, inputs the other way round.
+            var distance = Lines(InspectionUpdateCommands.InspectionTypeDef.ITD_DistanceMeasurement, (int)(InspectionUpdateCommands.DistanceResultCodes.DR_Fail
+                | InspectionUpdateCommands.DistanceResultCodes.DR_Attached1Failed | InspectionUpdateCommands.DistanceResultCodes.DR_Disabled1
+                | InspectionUpdateCommands.DistanceResultCodes.DR_Attached2Failed | InspectionUpdateCommands.DistanceResultCodes.DR_NotSet2));
+            Assert.Contains(Line(Selmerix.Localization.Str.Extraction_R0_is_disabled_.Inspection, 1), distance);
+            Assert.Contains(Line(Selmerix.Localization.Str.Extraction_R0_not_set_.Inspection, 2), distance);
+        }
+
         [Fact]
         public void LaneCallsTheSystemConsoleOverRemoting()
         {
