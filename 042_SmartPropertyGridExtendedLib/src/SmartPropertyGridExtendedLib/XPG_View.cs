@@ -539,7 +539,9 @@ namespace SmartPropertyGridExtendedLib
             while (!advancer.AtEnd())
             {
                 Property prop = propE.Property;
-                PropertyGrid.GridTag tag = prop.Tag as PropertyGrid.GridTag;
+                // An ID in the order list with no property in the grid leaves propE on the right
+                // bound, with no property; it is skipped.
+                PropertyGrid.GridTag tag = prop != null ? prop.Tag as PropertyGrid.GridTag : null;
 
                 // Is this a property we're keeping (as opposed to categories)?     
                 if (tag == null || !propertyAvailableForView(propE))
