@@ -368,7 +368,7 @@ namespace SolvoTro.IxsaVex.Charting.Designer
 
 		private void lblCurrent_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
 		{
-			Rectangle rect = e.ClipRectangle;
+			Rectangle rect = lblCurrent.ClientRectangle;
 			e.Graphics.DrawRectangle(Pens.White, rect);
 		}
 
