@@ -168,5 +168,105 @@ namespace Intellispec.Tests
                 Assert.Equal(1, station.Belt.Clean.Clicks);
             });
         }
+
+        // The grid shows another station in place of the first: its rows are built from the new
+        // station alone, and an edit sets the new station's value.
+        [Fact]
+        public void SettingsGrid_ShowsAnotherStation()
+        {
+            WithGrid((grid, station) =>
+            {
+                var other = new Station();
+                grid.SetObjects(new[] { new GridRootObjectInfo(other) }, null, null);
+                grid.endSetup();
+
+                var editor = (IInPlaceControl)Edit(grid, "Speed");
+                editor.TextBox.Text = "7";
+                editor.CommitChanges(true);
+                Assert.Equal(7, other.Belt.Speed);
+                Assert.Equal(5, station.Belt.Speed);
+            });
+        }
+
+        // A change handler that fails once (its exception is logged and swallowed) leaves the
+        // grid working: the next row selected gets its in-place control.
+        [Fact]
+        public void SettingsGrid_GoesOnAfterAChangeHandlerFails()
+        {
+            WithGrid((grid, station) =>
+            {
+                bool failed = false;
+                grid.PropertyChanged += (s, e) => { if (!failed) { failed = true; throw new InvalidOperationException("The handler fails."); } };
+                var editor = (IInPlaceControl)Edit(grid, "Speed");
+                editor.TextBox.Text = "7";
+                editor.CommitChanges(true);
+                Assert.True(failed);
+                Assert.Equal(7, station.Belt.Speed);
+
+                var list = Edit(grid, "Mode") as IInPlaceControl;
+                Assert.NotNull(list);
+                Assert.Equal("Mode", list.OwnerPropertyEnumerator.Property.Name);
+            });
+        }
+
+        // A lamp whose description companion gives its two settings the same sorting key.
+        public class Lamp
+        {
+            [Description("Lamp power")]
+            public int Power { get; set; } = 3;
+
+            [Description("Lamp hue")]
+            public int Hue { get; set; } = 1;
+        }
+
+        public class LampCompanion : Misc.PropertyDescriptionCompanion.CompanionBase
+        {
+            static readonly Maps s_maps = new Maps();
+            static LampCompanion()
+            {
+                s_maps.sortingKeyFromName.Add("Power", 1);
+                s_maps.sortingKeyFromName.Add("Hue", 1);
+            }
+            protected override Maps _Maps { get { return s_maps; } }
+            public override Type DescribesType { get { return typeof(Lamp); } }
+            public LampCompanion(Misc.Reflection.PropertyItem prop, bool isRoot) : base(prop, isRoot) { }
+        }
+
+        public class LitStation : Station
+        {
+            [Category("Lighting")]
+            public Lamp Light { get; set; } = new Lamp();
+        }
+
+        // Settings whose companion gives them the same sorting key are each processed once.
+        [Fact]
+        public void SettingsGrid_ProcessesSettingsOfEqualSortingKeyOnce()
+        {
+            LocalizationTests.InAStation(() =>
+            {
+                using (var form = new Form())
+                {
+                    var grid = new Grid { Dock = DockStyle.Fill };
+                    form.Controls.Add(grid);
+                    form.Show();
+                    grid.create((owner, prop) => true, (owner, prop) => prop == null ? null : prop.DisplayName, (owner, prop) => prop == null ? null : prop.Description, Grid.NumericLook.InPlaceTrackbars);
+                    Misc.PropertyDescriptionCompanion.CompanionBase.Provider.RegisterDescribedType(typeof(Conveyor), typeof(ConveyorCompanion), true);
+                    Misc.PropertyDescriptionCompanion.CompanionBase.Provider.RegisterDescribedType(typeof(Lamp), typeof(LampCompanion), true);
+                    grid.RegisterDescriptionCompanion(new[] { typeof(Conveyor), typeof(Lamp) }, Misc.PropertyDescriptionCompanion.CompanionBase.Provider.Factory, new CompanionEditor(grid), null);
+                    grid.SetObjects(new[] { new GridRootObjectInfo(new LitStation()) }, null, null);
+                    grid.endSetup();
+
+                    List<int> order = grid._ProcessingOrderProvider._ProcessingOrderByID;
+                    foreach (string name in new[] { "Power", "Hue" })
+                    {
+                        PropertyEnumerator row = grid.FirstProperty;
+                        while (row != row.RightBound && !(row.Property.Value != null && row.Property.Name == name))
+                            row.MoveNext();
+                        Assert.NotEqual(row.RightBound, row);
+                        Assert.Single(order, row.Property.Id);
+                    }
+                }
+            });
+        }
     }
 }
