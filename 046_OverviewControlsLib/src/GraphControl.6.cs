@@ -1337,7 +1337,10 @@ namespace OverviewControlsLib
 					throw;
 				}
 			}
-			m_isChangingState = false;
+			finally
+			{
+				m_isChangingState = false;
+			}
 		}
 
 		private void ChangeImage()
