@@ -445,6 +445,7 @@ namespace OverviewControlsLib
 				e.Graphics.ReleaseHdc();
 
 				bkgGraphics.DrawImage(Properties.Resources.SliderBar, new Rectangle(50 + _ButtonSize, 12, _BarWidth, 11));
+				bkgGraphics.Dispose();
 				e.Graphics.DrawImage(Properties.Resources.SliderBar, new Rectangle(50 + _ButtonSize, 12, _BarWidth, 11));
 
 				if (_IsPressed)
