@@ -148,7 +148,7 @@ namespace OverviewControlsLib {
             try {
                 // A press that toggled a held-down button off leaves IsPressed false, so its
                 // release raises no event.
-                if (e.Button == MouseButtons.Left && IsPressed) {
+                if (e.Button == MouseButtons.Left && IsPressed && _MouseIsDown) {
                     if (HoldDown == false) {
                         IsPressed = false;
                         Invalidate();
