@@ -341,8 +341,8 @@ namespace PopupDialogLib
                 if (Misc.GUI.ThemesHelper.Is6i)
                 {
                     var newBackgroundBitmap = Properties.Resources.PelbezoBackground1;
-                    var actualBackground = new Bitmap(newBackgroundBitmap, new Size(this.Width, this.Height));
-                    g.DrawImage(actualBackground, 0, 0);
+                    using (var actualBackground = new Bitmap(newBackgroundBitmap, new Size(this.Width, this.Height)))
+                        g.DrawImage(actualBackground, 0, 0);
                 }
                 else
                 {
