@@ -72,6 +72,12 @@ namespace Intellispec.Tests
 
         static Control OK(ResizableWizardBase wizard) { return (Control)typeof(ResizableWizardBase).GetField("transButtonOK", Private).GetValue(wizard); }
 
+        static Control Back(ResizableWizardBase wizard)
+        {
+            object bar = typeof(ResizableWizardBase).GetField("_pTransNavigationBar", Private).GetValue(wizard);
+            return (Control)bar.GetType().GetField("btnBack", Private).GetValue(bar);
+        }
+
         // Alice adds Bob through the wizard's buttons, as the overview's Manage Users opens it: her own name is
         // refused, Bob with a password, skipping the fingerprint, is saved with OK (a user with that password);
         // then the list shows the users by name and she removes him again (he is gone from the users and the database).
@@ -120,6 +126,30 @@ namespace Intellispec.Tests
             db.Load();
             Assert.Null(db.GetUserData(bob));
             Assert.Equal("secret", db.GetPassword(m_alice));
+        }
+
+        // Alice edits her name to Carol, goes back and discards the change (Yes), then OK: she is still Alice.
+        [Fact]
+        public void BackDiscardingARenameKeepsTheName()
+        {
+            using (UserLogin login = UserLoginTests.Begin(new UserLoginTests.Client()))
+            using (var wizard = new FormManageUsersWizard(login, m_alice))
+            {
+                wizard.Show();
+                ComboBox users = Field<ComboBox>(wizard, "cmbUsers");
+                foreach (object item in users.Items)
+                    if (item is User u && u.Name == "Alice") users.SelectedItem = item;
+                Press(wizard, Field<Control>(wizard, "btnEditUser"));
+                Field<TextBox>(wizard, "txtUserName").Text = "Carol";
+                bool asked = false;
+                PMessageBoxTests.ShowAndAnswer(() => { Press(wizard, Back(wizard)); return DialogResult.None; }, 'y', box => asked = true);
+                Assert.True(asked);
+                Press(wizard, OK(wizard));
+            }
+            var msgs = new Recorder();
+            Users.ReloadInstance(msgs);
+            Assert.Null(Users.Instance().FindUser("Carol"));
+            Assert.NotNull(Users.Instance().FindUser("Alice"));
         }
     }
 }
