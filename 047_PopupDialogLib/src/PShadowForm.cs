@@ -264,6 +264,11 @@ namespace PopupDialogLib
         {
             base.OnClosing(e);
         }
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            m_formClosingCalledOnce = false;
+            base.OnFormClosed(e);
+        }
 
         protected virtual Region NewRegion()
         {
