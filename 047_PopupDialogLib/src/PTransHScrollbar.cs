@@ -171,7 +171,7 @@ namespace PopupDialogLib
 
         #region -- L --
         [DefaultValue(PoolIcon.ArrowLeft)]
-        PoolIcon _ImageLeftButton
+        public PoolIcon _ImageLeftButton
         {
             get { return m_imageLeftButton; }
             set
