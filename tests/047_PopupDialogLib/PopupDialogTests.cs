@@ -135,6 +135,50 @@ namespace Intellispec.Tests
             Assert.Equal(DialogResult.Yes, ShowAndAnswer(PMessageBox.DiscardChanges, 'y'));
             Assert.Equal(DialogResult.No, ShowAndAnswer(PMessageBox.DiscardChanges, 'n'));
         }
+
+        // A progress notice (PMessageBoxNonModal, as Lane_GUI's and the discovery's progress messages) shown again
+        // with the same text keeps its size; after the user closed it with OK, the next Show shows it anew.
+        [Fact]
+        public void ANoticeShownAgainKeepsItsSizeAndShowsAfterTheUserClosedIt()
+        {
+            using (var notice = new PMessageBoxNonModal())
+            {
+                IMsg loading = Msg.S("`Loading the part program of the lane, its inspections, their limits and the sensors' settings; the lane stays offline until all of it is loaded and checked.");
+                Func<PMessageBoxDlg> shown = () => Application.OpenForms.OfType<PMessageBoxDlg>().Last(f_ => f_.Visible);
+                notice.Show(loading, Msg.F(Str.Intellispec.Dflt), MessageBoxIcon.Information);
+                int height = shown().Height;
+                notice.Show(loading, Msg.F(Str.Intellispec.Dflt), MessageBoxIcon.Information);
+                notice.Show(loading, Msg.F(Str.Intellispec.Dflt), MessageBoxIcon.Information);
+                Assert.Equal(height, shown().Height);
+
+                notice.Show(Msg.S("`The camera was reset."), Msg.F(Str.Intellispec.Dflt), MessageBoxIcon.Information, true);
+                typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(shown(), new object[] { new KeyPressEventArgs('\r') });   // OK
+                Application.DoEvents();
+                notice.Show(Msg.S("`The camera is ready."), Msg.F(Str.Intellispec.Dflt), MessageBoxIcon.Information, true);
+                Assert.Contains(Application.OpenForms.OfType<PMessageBoxDlg>(), f_ => f_.Visible);
+            }
+        }
+
+        // A status box (StatusMessageBox, its dialog on a thread of its own) that the user closed with OK is
+        // disposed by its caller afterwards: Dispose ends at once.
+        [Fact]
+        public void AStatusBoxClosedByTheUserIsDisposed()
+        {
+            using (var form = new Form())
+            {
+                var button = new Button();
+                form.Controls.Add(button);
+                var box = new StatusMessageBox();
+                box.Show(Msg.F("`Copying the images..."), true, button, System.Drawing.ContentAlignment.TopLeft);
+                Form dialog = (Form)typeof(StatusMessageBox).GetField("m_form", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                var thread = (System.Threading.Thread)typeof(StatusMessageBox).GetField("m_thread", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                MethodInfo ok = dialog.GetType().GetMethod("OnOK", BindingFlags.NonPublic | BindingFlags.Instance);
+                dialog.Invoke(new Action(() => ok.Invoke(dialog, null)));   // the user's OK
+                Assert.True(thread.Join(10000));
+                var dispose = System.Threading.Tasks.Task.Run(() => box.Dispose());
+                Assert.True(dispose.Wait(10000), "Dispose did not end");
+            }
+        }
     }
 
     public class OnScreenKeyboardTests
