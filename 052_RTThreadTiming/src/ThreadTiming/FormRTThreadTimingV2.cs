@@ -2687,8 +2687,8 @@ namespace ThreadTiming
 				decimal tmDisplacement = tickDisplacement / scaleTicksSeconds;
 
 				// FixedPointTime_dt is the readout wall time moved back by the fixed point's
-				// distance from the newest tick, converted into DateTime ticks.
-				long fixedPointDisplace_ticks = newestTime_ticks - fixedPointTime_ticks;
+				// distance from the readout tick, converted into DateTime ticks.
+				long fixedPointDisplace_ticks = readOutTime_ticks - fixedPointTime_ticks;
 				decimal fixedPointDisplace_dt = fixedPointDisplace_ticks / scaleTicksSeconds;
 				FixedPointTime_dt = readOutTime_dt.AddTicks(-(long)fixedPointDisplace_dt);
 
