@@ -102,7 +102,8 @@ namespace Intellispec.Tests
 
         // Three threads: the acquisition of sensor "Top" (parts 11 and 12 with commands and code
         // points), the collator, and a thread whose newest element is 20 minutes old.
-        public static string Write(string folder, string fileName)
+        // (acquisitionElements: a shorter acquisition, its first elements only.)
+        public static string Write(string folder, string fileName, int acquisitionElements = 4)
         {
             long t = Newest;
             var acquisition = new[]
@@ -112,6 +113,7 @@ namespace Intellispec.Tests
                 Element(t - 500000, 3, 12, 0, TTElementExtensionType.eTTEXT_Command, 5),
                 Element(t - 400000, 4, 12, 0),
             };
+            Array.Resize(ref acquisition, acquisitionElements);
             var collator = new[]
             {
                 Element(t - 700000, 1, 11, -1),
@@ -292,6 +294,50 @@ namespace Intellispec.Tests
             Array.Resize(ref bytes, bytes.Length - 4);
             File.WriteAllBytes(path, bytes);
             Assert.False(ThreadTimingV2DataExchange.Factory.Create(path).Load());
+        }
+
+        // A dump cut short before the end of its header (an empty file too) is not a dump.
+        [Fact]
+        public void AFileShorterThanTheHeaderDoesNotLoad()
+        {
+            string path = Path.Combine(Run.TempFolder(), "short.ttd");
+            File.WriteAllBytes(path, new byte[10]);
+            Assert.False(ThreadTimingV2DataExchange.Factory.Create(path).Load());
+            File.WriteAllBytes(path, new byte[0]);
+            Assert.False(ThreadTimingV2DataExchange.Factory.Create(path).Load());
+        }
+
+        // The readout came 1000 ticks (1 ms) after the newest element: the newest element's time
+        // is the readout's time less 1 ms.
+        [Fact]
+        public void TheTimeShownForAnElementCountsBackFromTheReadout()
+        {
+            string path = TimingDump.Write(Run.TempFolder(), "times.ttd");
+            using (Form form = OpenViewer(path))
+            {
+                TimingTable table = (TimingTable)Get(form, "m_timingTable");
+                DateTime newest = new DateTime(table.ReadOutTime_dt.AddMilliseconds(-1).Ticks, DateTimeKind.Unspecified);
+                Assert.Equal(newest.ToString("o").Replace('T', ' ') + " [" + TimingDump.Newest + "]",
+                    Call(Get(form, "m_timingScale"), "FormatTimeAtTicks", TimingDump.Newest));
+            }
+        }
+
+        // An element selected in one dump, then a dump with fewer elements is loaded.
+        [Fact]
+        public void LoadingAnotherDumpDropsTheSelection()
+        {
+            string folder = Run.TempFolder();
+            using (Form form = OpenViewer(TimingDump.Write(folder, "long.ttd")))
+            {
+                Set(form, "m_ndxSelectedThread", 0);
+                Set(form, "m_ndxSelectedElement", 3);
+                ThreadTimingV2DataExchange shorter = ThreadTimingV2DataExchange.Factory.Create(TimingDump.Write(folder, "short.ttd", 2));
+                Assert.True(shorter.Load());
+                Set(form, "m_exchangeInstance", shorter);
+                Call(form, "GetData");
+                Assert.Equal(2, ((TimingTable)Get(form, "m_timingTable")).TimedThreads[0].ElementCount);
+                Assert.Equal(-1, Get(form, "m_ndxSelectedElement"));
+            }
         }
 
         [Fact]
