@@ -165,7 +165,7 @@ namespace Misc.Text
           if (o is double)
           {
             double d = (double)o;
-            if ((double)decimal.MinValue <= d && d <= (double)decimal.MaxValue)
+            if ((double)decimal.MinValue < d && d < (double)decimal.MaxValue)
             {
               o = (decimal)d;
             }
