@@ -1,0 +1,54 @@
+using System;
+using System.Globalization;
+using System.Threading;
+using Misc.Parsing;
+using Xunit;
+
+namespace Intellispec.Tests
+{
+    // The number, geometry and parsing helpers of Misc on plain input: limits subtract values of the
+    // measured type, images are fitted into their display frame, names are parsed from type strings
+    // and settings text is read in the invariant culture.
+    public class MathAndTextHelpersTests
+    {
+        [Fact]
+        public void UnsignedSubtraction_GivesTheDifference()
+        {
+            Assert.Equal(100m, Misc.Math.Math.Substract_OverflowProtected(200m, 100m, typeof(byte)));
+            Assert.Equal(0m, Misc.Math.Math.Substract_OverflowProtected(10m, 20m, typeof(byte)));
+        }
+
+        [Fact]
+        public void AWideSmallImage_IsFittedToTheFrameWidth()
+        {
+            int w = 10, h = 1;
+            Assert.True(Misc.Math.Geometry.FitToRectangle(ref w, ref h, 640, 480));
+            Assert.Equal(640, w);
+            Assert.Equal(64, h);
+        }
+
+        [Fact]
+        public void ABareNameAtTheEndOfTheText_IsParsed()
+        {
+            NamedListParser.Tree tree = new NamedListParser().parse("Int32", 0);
+            Assert.Equal("Int32", tree.Root.Name);
+            Assert.Equal(5, tree.End);
+        }
+
+        [Fact]
+        public void TextThatIsNotANumber_LeavesTheCallersCultureInPlace()
+        {
+            CultureInfo old = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                Assert.Throws<FormatException>(() => Misc.Text.Number.parseNormalInt32("abc"));
+                Assert.Equal("de-DE", Thread.CurrentThread.CurrentCulture.Name);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = old;
+            }
+        }
+    }
+}
