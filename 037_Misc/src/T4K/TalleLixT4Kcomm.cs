@@ -2331,6 +2331,28 @@ namespace T4K
         #region TCP/IP comm functions
 
 
+        /// <summary>Reads into _recvBuffer until length bytes have arrived or no new byte arrives
+        /// within quietMs milliseconds, so a silent unit cannot block the caller.</summary>
+        private void ReadUntilQuiet(int length, int quietMs)
+        {
+            NetworkStream stream = _TcpSetupChannel.GetStream();
+            int received = 0;
+            DateTime deadline = DateTime.Now.AddMilliseconds(quietMs);
+            while (received < length && DateTime.Now < deadline)
+            {
+                if (_TcpSetupChannel.Available > 0)
+                {
+                    int got = stream.Read(_recvBuffer, received, length - received);
+                    if (got <= 0)
+                        break;
+                    received += got;
+                    deadline = DateTime.Now.AddMilliseconds(quietMs);
+                }
+                else
+                    Thread.Sleep(1);
+            }
+        }
+
         /// <summary>
         /// Sends sendLength bytes of _xmitBuffer on the setup channel, waits 500 ms, then reads up
         /// to returnLength bytes into _recvBuffer. The result is true only when an echo is expected
@@ -2393,25 +2415,8 @@ namespace T4K
 
                     {
 
-                        // Reads until returnLength bytes have arrived or no new byte arrives within
-                        // ticks milliseconds, so a silent unit cannot block here. Bytes that never
-                        // arrive stay zero.
-                        NetworkStream stream = _TcpSetupChannel.GetStream();
-                        int received = 0;
-                        DateTime deadline = DateTime.Now.AddMilliseconds(ticks);
-                        while (received < returnLength && DateTime.Now < deadline)
-                        {
-                            if (_TcpSetupChannel.Available > 0)
-                            {
-                                int got = stream.Read(_recvBuffer, received, returnLength - received);
-                                if (got <= 0)
-                                    break;
-                                received += got;
-                                deadline = DateTime.Now.AddMilliseconds(ticks);
-                            }
-                            else
-                                Thread.Sleep(1);
-                        }
+                        // Bytes that never arrive stay zero.
+                        ReadUntilQuiet(returnLength, ticks);
 
                     }
                 }
@@ -3150,24 +3155,8 @@ namespace T4K
                     // Same fixed pause as sendReceive, taken while holding the lock, so other
                     // transfers on this instance wait at least 500 ms.
                     Thread.Sleep(500);
-                    // As in sendReceive, reads until recvSize bytes have arrived or no new byte
-                    // arrives within 500 ms, so a silent unit cannot block here holding the lock.
-                    NetworkStream stream = _TcpSetupChannel.GetStream();
-                    int received = 0;
-                    DateTime deadline = DateTime.Now.AddMilliseconds(500);
-                    while (received < recvSize && DateTime.Now < deadline)
-                    {
-                        if (_TcpSetupChannel.Available > 0)
-                        {
-                            int got = stream.Read(_recvBuffer, received, recvSize - received);
-                            if (got <= 0)
-                                break;
-                            received += got;
-                            deadline = DateTime.Now.AddMilliseconds(500);
-                        }
-                        else
-                            Thread.Sleep(1);
-                    }
+                    // As in sendReceive, a silent unit cannot block here holding the lock.
+                    ReadUntilQuiet(recvSize, 500);
                 }
             }
             catch (System.Exception e)
