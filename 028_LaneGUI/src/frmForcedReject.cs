@@ -170,7 +170,7 @@ namespace Lane_GUI
         /// Class constructor
         /// </summary>
 #if false // the constructor of the other version (suspenders registered by name, the keypad attached by validity range);
-          // frmForcedReject.2.cs's constructor, which sets up what the rest of the class reads (m_machinePartControls, the saved states), is built
+          // frmForcedReject.State.cs's constructor, which sets up what the rest of the class reads (m_machinePartControls, the saved states), is built
         public frmForcedReject()
         {
             InitializeComponent();
@@ -338,7 +338,7 @@ namespace Lane_GUI
         #endregion
 
 #if false // the other version's resume, system reference and Start/Stop handler; nothing of the built version calls them
-          // (frmForcedReject.6.cs's Event_btnStartStop_Click is the one wired)
+          // (frmForcedReject.Status.cs's Event_btnStartStop_Click is the one wired)
         /// <summary>
         /// Unregistering comes before TryResume, and only while the suspender is still registered.
         /// A forced resume on an already unregistered suspender then just attempts the resume.

@@ -14,7 +14,7 @@ namespace LaneConfigurationLib
         // Names the forced reject screen uses.
         AnyMachinePart = RM_AnyPart, SingleMachinePart = RM_SingleMachinePart,
         CombinedMachineParts = RM_CombinedMachineParts, SamplingInspections = RM_Sampling,
-        // The names of the forced reject screen's other versions (frmForcedReject.3 to .6).
+        // The names of the forced reject screen's other versions (frmForcedReject.Layout, .Start, .ControlStates and .Status).
         RejectAll = RM_AnyPart, Off = RM_AnyPart, Inactive = RM_AnyPart, Single = RM_SingleMachinePart,
         MachinePartRanges = RM_SingleMachinePart, AllMachineParts = RM_CombinedMachineParts,
         Combined = RM_CombinedMachineParts, MachinePartCombined = RM_CombinedMachineParts, Independent = RM_Sampling,
