@@ -1774,10 +1774,10 @@ namespace ThreadTiming
 					{
 						if (i + m_rowOffset >= 0)
 						{
-							int i2 = GetThreadIndexFromVisibleRowIndex(i);
-							ThreadGraph graph = i2 >= 0 ? m_threadGraphs[i2] : null;
+							int ndxThread = GetThreadIndexFromVisibleRowIndex(i);
+							ThreadGraph graph = ndxThread >= 0 ? m_threadGraphs[ndxThread] : null;
 
-							bool isSelectedThread = i2 == m_ndxSelectedThread;
+							bool isSelectedThread = ndxThread == m_ndxSelectedThread;
 
 							float yOffset = 3;
 
@@ -1861,8 +1861,8 @@ namespace ThreadTiming
 						{
 							if (i + m_rowOffset >= 0)
 							{
-								int i2 = GetThreadIndexFromVisibleRowIndex(i);
-								ThreadGraph graph = i2 >= 0 ? m_threadGraphs[i2] : null;
+								int ndxThread = GetThreadIndexFromVisibleRowIndex(i);
+								ThreadGraph graph = ndxThread >= 0 ? m_threadGraphs[ndxThread] : null;
 
 								if (graph != null)
 								{
@@ -1872,7 +1872,7 @@ namespace ThreadTiming
 
 
 
-									bool isSelectedThread = i2 == m_ndxSelectedThread;
+									bool isSelectedThread = ndxThread == m_ndxSelectedThread;
 									for (int j = 0; j < graph.GetElementCount(); j++)
 									{
 										ElementVisual visual = graph.GetElement(j);
@@ -1915,7 +1915,7 @@ namespace ThreadTiming
 											bool isSelectedCross = ndxSelectedCross == k;
 
 											int crossElementIndex = visual.IndexFirstElement + k;
-											GetElementInfo(i2, crossElementIndex, out int partID, out int sensID, out long frameID);
+											GetElementInfo(ndxThread, crossElementIndex, out int partID, out int sensID, out long frameID);
 
 											bool isSelectedPart = partID != 0 && partID == m_idSelectedPart;
 											bool isSelectedSesnor = sensID != 0 && sensID == m_idSelectedSensor;
