@@ -753,9 +753,9 @@ namespace Lane_GUI
 				}
 			}
 
-            int num = 0;
+            int resetCount = 0;
 
-            MyOPCItem.Write((object)num); // Reset the counter to zero.
+            MyOPCItem.Write((object)resetCount); // Reset the counter to zero.
 		} // Event_txtCycleCount_Click()
 
 
@@ -835,10 +835,10 @@ namespace Lane_GUI
 				return;
 			}
 
-			int num = (int)txtAlternateAddDiverted.Value;
-			if (AlternateAddDiverted != num)
+			int addDiverted = (int)txtAlternateAddDiverted.Value;
+			if (AlternateAddDiverted != addDiverted)
 			{
-				AlternateAddDiverted = num;
+				AlternateAddDiverted = addDiverted;
 				MyOPCItem = txtAlternateAddDiverted.Tag as OPCItem;
 				MyOPCItem.Write((object)(AlternateAddDiverted));
 			}
@@ -853,10 +853,10 @@ namespace Lane_GUI
 				return;
 			}
 
-			int num = (int)txtAlternateAddStraight.Value;
-			if (AlternateAddStraight != num)
+			int addStraight = (int)txtAlternateAddStraight.Value;
+			if (AlternateAddStraight != addStraight)
 			{
-				AlternateAddStraight = num;
+				AlternateAddStraight = addStraight;
 				MyOPCItem = txtAlternateAddStraight.Tag as OPCItem;
 				MyOPCItem.Write((object)(AlternateAddStraight));
 			}

@@ -224,8 +224,8 @@ namespace Lane_GUI
 
                             tlGeneralDiagnostics.SuspendLayout();
                             {
-                                PopupDialogLib.PTransLabelV2[] list2 = { lblFirmwareVersion, lblFirmwareValue, lblPhotocell, lblPhotocellValue, lblGoodPartPresent, lblGoodPartPresentValue, lblBadPartPresent, lblBadPartPresentValue, lblAirPressure, lblAirPressureValue, lblMaintRequired };
-                                foreach (PopupDialogLib.PTransLabelV2 label in list2)
+                                PopupDialogLib.PTransLabelV2[] diagnosticsLabels = { lblFirmwareVersion, lblFirmwareValue, lblPhotocell, lblPhotocellValue, lblGoodPartPresent, lblGoodPartPresentValue, lblBadPartPresent, lblBadPartPresentValue, lblAirPressure, lblAirPressureValue, lblMaintRequired };
+                                foreach (PopupDialogLib.PTransLabelV2 label in diagnosticsLabels)
                                 {
                                     // Each label auto-sizes once to measure its translated text.
                                     // Its size is then frozen so later value updates do not move

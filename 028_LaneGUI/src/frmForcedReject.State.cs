@@ -737,8 +737,8 @@ namespace Lane_GUI
         private void RePopulateDisplayedSamplingInspectionsSelection() 
         {
             BeginUpdate();
-            var temp = this.UpdateSamplingInspections();
-            this.m_checkedListManager.ChangeList(temp, "Checked", "Special", "ItemA");
+            var samplingInspections = this.UpdateSamplingInspections();
+            this.m_checkedListManager.ChangeList(samplingInspections, "Checked", "Special", "ItemA");
 
             EndUpdate();
         }

@@ -34,7 +34,7 @@ namespace Lane_GUI
         private void GetSelectedPixels()
         {
             Color color = Color.Black;
-            int val;
+            int grayValue;
             Color pixelColor;
             Bitmap image = null ;
             if (picPart.Image != null){
@@ -69,8 +69,8 @@ namespace Lane_GUI
                             // Points off the bitmap still go into m_pntLine but read as black, so
                             // the chart keeps one bar per step.
                             pixelColor = image != null && xPos >= 0 && xPos < image.Width && yPos >= 0 && yPos < image.Height ? image.GetPixel(xPos, yPos) : color;
-                            val = GetGrayScale(pixelColor);
-                            m_iMeasuredValues.Add(val);
+                            grayValue = GetGrayScale(pixelColor);
+                            m_iMeasuredValues.Add(grayValue);
                         }
                                 
                     }
@@ -119,8 +119,8 @@ namespace Lane_GUI
                             Point pnt = new Point(xPos, yPos);
                             m_pntLine.Add(pnt);
                             pixelColor = image != null && xPos < image.Width && yPos < image.Height ? image.GetPixel(xPos, yPos) : color;
-                            val = GetGrayScale(pixelColor);
-                            m_iMeasuredValues.Add(val);
+                            grayValue = GetGrayScale(pixelColor);
+                            m_iMeasuredValues.Add(grayValue);
                         }
                     }
                     break;
@@ -367,8 +367,8 @@ namespace Lane_GUI
             double result = 0;
             for (int i = 0; i < m_iMeasuredValues.Count; i++)
             {
-                double temp = (m_iMeasuredValues[i] - mean) * (m_iMeasuredValues[i] - mean);
-                result += temp;
+                double squaredDeviation = (m_iMeasuredValues[i] - mean) * (m_iMeasuredValues[i] - mean);
+                result += squaredDeviation;
             }
             // Sample standard deviation (divide by n-1) around the rounded mean.
             result /= (m_iMeasuredValues.Count - 1);
@@ -747,13 +747,13 @@ namespace Lane_GUI
                     string Comma_Space = Selmerix.Localization.TextHelper.ItemSeparator_semicolon+Selmerix.Localization.TextHelper.Space;
 
                     string posText = GetText("@Marker Positions:");
-                    string text1 = GetText("@{0} = {1}",
+                    string circlePositionText = GetText("@{0} = {1}",
                         (Selmerix.Localization.Literal)mCircle.ToString(), (int)(m_iRoundMarkerIndex * m_xRatio + 0.5)) + Comma_Space;
-                    string text2 = GetText("@{0} = {1}",
+                    string squarePositionText = GetText("@{0} = {1}",
                         (Selmerix.Localization.Literal)mSquare.ToString(), (int)(m_iSquareMarkerIndex * m_xRatio + 0.5)) + Comma_Space;
-                    string text3 = GetText("@{0} = {1}",
+                    string offsetText = GetText("@{0} = {1}",
                         (Selmerix.Localization.StrID)Selmerix.Localization.Str.Distance.Offset, iOffset);
-                    string sDisplay = posText + Space + text1 + text2 + text3;
+                    string sDisplay = posText + Space + circlePositionText + squarePositionText + offsetText;
                     SizeF postTextSize = g.MeasureString("X", ArialFont);
                     // In multiline mode the three texts stack at the left; otherwise they share
                     // the bottom row at left, center and right.
