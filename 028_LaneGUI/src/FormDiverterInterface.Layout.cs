@@ -345,8 +345,7 @@ namespace Lane_GUI
             // Return the width of the wider of the calibration table and the top controls
             int required_size_1 = tabPage2.Padding.Left + tlStartDelayAndTravel.Margin.Left + tlStartDelayAndTravel.Width + tlStartDelayAndTravel.Margin.Right + tabPage2.Padding.Right;
             int required_size_2 = tabPage2.Padding.Left + tlCalibrationTopControls.Margin.Left + tlCalibrationTopControls.Width + tlCalibrationTopControls.Margin.Right + tabPage2.Padding.Right;
-            int required_width = required_size_1 > required_size_2 ? required_size_1 : required_size_2;
-            return required_width;
+            return required_size_1 > required_size_2 ? required_size_1 : required_size_2;
         }
         private void DoPostLayout_TabCalibration() {
             // Widen the spacing column, if there is room, so that the table fills the page
@@ -369,8 +368,7 @@ namespace Lane_GUI
                 if (label._CreateSuspended_EndUpdatePending) label.EndUpdate();
             }
             tlProductsMeasures.PerformLayout();
-            int required_size = tabPage3.Padding.Left + tlProductsMeasures.Margin.Left + tlProductsMeasures.Width + tlProductsMeasures.Margin.Right + tabPage3.Padding.Right;
-            return required_size;
+            return tabPage3.Padding.Left + tlProductsMeasures.Margin.Left + tlProductsMeasures.Width + tlProductsMeasures.Margin.Right + tabPage3.Padding.Right;
         }
         private void DoPostLayout_TabProducts() {
             int w = (tabPage3.Width - (tabPage3.Padding.Left + tlProductsMeasures.Margin.Left + tlProductsMeasures.Margin.Right + tabPage3.Padding.Right));

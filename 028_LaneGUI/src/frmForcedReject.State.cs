@@ -453,9 +453,7 @@ namespace Lane_GUI
                 // Here, we have a correlation machine part
                 Misc.Intellispec.CorrelationLabelUseMapping.SingleMapping mapping = InspectionManagerLib.InspectionManager.Instance().GetCorrelationLabelUseMapping(tagMP._JoseIndex);
 
-                string S = "L" + mapping.ValuesToLabelList(tagMP._CorrelationIndicesLastSelected, "Unknown");
-
-                return S;
+                return "L" + mapping.ValuesToLabelList(tagMP._CorrelationIndicesLastSelected, "Unknown");
             }
             return txtEntry._InputText;
         }
@@ -704,8 +702,7 @@ namespace Lane_GUI
 
 
             // The range list holds start and end pairs, so for example [1,3,7,9] gives 2 ranges.
-            int nRanges = aRanges.Count / 2;
-            return nRanges;
+            return aRanges.Count / 2;
         }
         /// <summary>
         /// Lists are compared by name and order only. Any exception, such as a null list, makes

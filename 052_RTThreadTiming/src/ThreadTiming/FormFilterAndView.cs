@@ -133,8 +133,7 @@ namespace ThreadTiming
             double timeUnit = ((TimeUnit)cmbTimeUnits.SelectedItem)._Multiplier;
             // The slider runs from 1 to 10, so the limit ranges from 1 s (1 × 1.0s) to 600 s (10 ×
             // 1 min). The default is 10 × 60 = 600 s.
-            double maskingTime_sec = (double)sliderHideAllOlderThan.ExternalValue * timeUnit;
-            return maskingTime_sec;
+            return (double)sliderHideAllOlderThan.ExternalValue * timeUnit;
         }
 
         private void UpdateNewlySelected()

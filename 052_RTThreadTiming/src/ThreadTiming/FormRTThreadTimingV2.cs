@@ -601,8 +601,7 @@ namespace ThreadTiming
 		private Rectangle GetFixedPointSliderRectangle()
 		{
 			Rectangle rectTiming = GetTimingDisplayRectangle();
-			var rectSliderSpace = new Rectangle(0, 0, panelGraph.Width, rectTiming.Top);
-			return rectSliderSpace;
+			return new Rectangle(0, 0, panelGraph.Width, rectTiming.Top);
 		}
 
 		private RTThreadTiming.TimedThread GetThread(int ndxThread)
@@ -2471,8 +2470,7 @@ namespace ThreadTiming
 				double width_pix = xRight_pixel - xLeft_pixel;
 				double width_ticks = xRight_ticks - xLeft_ticks;
 				double scale = width_pix / width_ticks;
-				double result = xLeft_pixel + scale * (ticks - xLeft_ticks);
-				return result;
+				return xLeft_pixel + scale * (ticks - xLeft_ticks);
 			}
 
 			/// <summary>
@@ -2502,8 +2500,7 @@ namespace ThreadTiming
 
 				long ticksDiff = ticks - (long)xLeft_ticks;
 				long adjusted = (long)(ticksDiff * scaleDT);
-				DateTime dt = xLeft_dt.AddTicks(adjusted);
-				return dt;
+				return xLeft_dt.AddTicks(adjusted);
 			}
 			/// <summary>
 			/// The "o" round-trip format on an Unspecified DateTime omits any time-zone suffix; the
@@ -2546,8 +2543,7 @@ namespace ThreadTiming
 			{
 				long ticksAtPixel = PixelToTicks(xPixel);
 				long ticksDiff = ticksAtPixel - ManualRefTime_ticks;
-				double seconds = ticksDiff / (double)TicksPerSecond;
-				return seconds;
+				return ticksDiff / (double)TicksPerSecond;
 			}
 
 			public string FormatFromManualRefTimeAtPixel(double xPixel)
