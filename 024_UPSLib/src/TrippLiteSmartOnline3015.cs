@@ -26,7 +26,7 @@ namespace UPSLib
         private TrippLiteSmartOnline3015()
         {
             // Product ID this class uses to pick out the 3015 among USB devices.
-            this.PID = 12309;
+            this.PID = (int)UPSFactory.ProductId.SMART_ONLINE_3015;
 
             // Start a hidden window to look for device changes.
             _hiddenWindow = new HiddenWindow3015();
@@ -48,7 +48,7 @@ namespace UPSLib
                 GetFeature(13);
 
                 // Get the string index.
-                int stringIndex = (int)_featureReportBuffer[1];
+                int stringIndex = _featureReportBuffer[1];
 
                 // Get the string.  GetIndexedString will return null on errors.
                 return GetIndexedString(stringIndex);
