@@ -15,12 +15,12 @@ namespace ReadVersion
 			{
 				// The relative path resolves against the process working directory, not the folder
 				// holding this tool.
-				string sTips = "Lane_GUI.exe";
+				string sFileName = "Lane_GUI.exe";
 				Console.ForegroundColor = ConsoleColor.Yellow;
-				if (!File.Exists(sTips))
+				if (!File.Exists(sFileName))
 				{
 					Console.ForegroundColor = ConsoleColor.Red;
-					Console.WriteLine("Can't locate file " + sTips);
+					Console.WriteLine("Can't locate file " + sFileName);
 					// The pause keeps the message readable before the console window closes; exit
 					// code 1 marks a missing file.
 					Thread.Sleep(10000);
@@ -28,10 +28,10 @@ namespace ReadVersion
 				}
 				// LoadFrom throws on a file that is not a .NET assembly, which lands in the catch
 				// and returns 2.
-				Assembly reportsAssembly = Assembly.LoadFrom(sTips);
-				var myFileVersionInfo = FileVersionInfo.GetVersionInfo(reportsAssembly.Location);
+				Assembly laneGuiAssembly = Assembly.LoadFrom(sFileName);
+				var myFileVersionInfo = FileVersionInfo.GetVersionInfo(laneGuiAssembly.Location);
 				string sVersion = myFileVersionInfo.FileVersion;
-				Console.WriteLine(string.Format("version of {0} = {1}", sTips, sVersion));
+				Console.WriteLine(string.Format("version of {0} = {1}", sFileName, sVersion));
 				RegistryHelper.SaveSetting("LaneGui", "Version", sVersion);
 				Console.WriteLine("Saved to registry");
 			}

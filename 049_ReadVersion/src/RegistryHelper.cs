@@ -12,15 +12,14 @@ namespace ReadVersion
         public static void SaveSetting( string sSection, string sKey, string sSetting )
         {
             // Put the string we are given into the Registry
-            string sReg = sSection;
-            RegistryKey regCE = Registry.LocalMachine.CreateSubKey( sReg );
+            RegistryKey regKey = Registry.LocalMachine.CreateSubKey( sSection );
             
-            if (regCE != null)
+            if (regKey != null)
             {
                 try
                 {
                     // A failure here is swallowed, so the caller still reports success.
-                    regCE.SetValue(sKey, sSetting);
+                    regKey.SetValue(sKey, sSetting);
                 }
                 catch (Exception)
                 {
@@ -28,7 +27,7 @@ namespace ReadVersion
                 }
                 finally
                 {
-                    regCE.Close();
+                    regKey.Close();
                 }
             }
 
