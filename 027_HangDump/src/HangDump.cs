@@ -46,10 +46,8 @@ namespace HangDump
             {
                 List<Process>   procs = new List<Process>();
                 Process []      ps = Process.GetProcesses();
-                foreach (Process p in ps)
+                foreach (Process proc in ps)
                 {
-                    Process 
-                        proc = p;
                     bool
                         bIsMatch = false;
                     string
@@ -105,9 +103,8 @@ namespace HangDump
                     }
                 }
 
-                foreach (Process p in procs)
+                foreach (Process proc in procs)
                 {
-                    Process proc = p;
                     string sDumpPath = CreateDumpPath(proc);
                     // Must be cleared before starting the dumper so this dump's logs do not
                     // include the previous process's output.
@@ -158,15 +155,15 @@ namespace HangDump
         {
             // Dumps are named after the module with a counter, for example Lane_GUI.exe.1.dmp,
             // then .2.dmp if that exists; the lowest free number is used.
-            string sFullTitle = ProcessUtility.GetProcessName(proc) + ".exe";
-            string sLeaf = sFullTitle + ".1.dmp";
+            string sModuleName = ProcessUtility.GetProcessName(proc) + ".exe";
+            string sLeaf = sModuleName + ".1.dmp";
             string sPath = Path.Combine(m_sDumpDir, sLeaf);
 
             int i = 1;
             while (File.Exists(sPath))
             {
                 ++i;
-                sLeaf = sFullTitle + "." + i + ".dmp";
+                sLeaf = sModuleName + "." + i + ".dmp";
                 sPath = Path.Combine(m_sDumpDir, sLeaf);
             }
 
