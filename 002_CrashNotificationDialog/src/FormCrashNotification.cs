@@ -157,15 +157,13 @@ namespace CrashNotificationDialog
 					//
 				}
 
-				Process procMainForm = proc;
-				
 				string sMainWindowTitle = "";
 				try
 				{
-					sMainWindowTitle = procMainForm.MainWindowTitle ?? "";
+					sMainWindowTitle = proc.MainWindowTitle ?? "";
 					// Mono gives no window titles: the lane then comes from the RT process's
 					// command line (Lane_RT.exe 2/3 … reads as "Lane 2/3").
-					string[] commandLine = Misc.UtilityClasses.ProcessUtility.GetProgramCommandLine(procMainForm);
+					string[] commandLine = Misc.UtilityClasses.ProcessUtility.GetProgramCommandLine(proc);
 					if( sMainWindowTitle.IndexOf("Lane ") < 0 && commandLine != null && commandLine.Length > 1 ) sMainWindowTitle = "Lane " + commandLine[1];
 				}
 				catch( Exception)

@@ -178,9 +178,7 @@ namespace HangDump
 
             // substitute the value in the zone, (replacing the # with the value)
             string fmt = @"{0:dn}".Replace("n", charsInHashZone.ToString()); // format string for value, {0:dn} on "d" is "zone d-wide", with n = zone width
-            string fileContainingValueString = pattern.Substring(0, ndxFirstHash) + string.Format(fmt, replacement) + pattern.Substring(ndxNonHashAfterHashes);
-
-            return fileContainingValueString;
+            return pattern.Substring(0, ndxFirstHash) + string.Format(fmt, replacement) + pattern.Substring(ndxNonHashAfterHashes);
         }
     }
 }

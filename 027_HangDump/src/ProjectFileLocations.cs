@@ -104,12 +104,10 @@ namespace HangDump
         /// </summary>
         public static string BuildAppDirectoryPath(string SubDirectory)
         {
-            var Path = 
+            return 
                 BaseDrive + @"\" + 
                 BaseDirectory + @"\" + 
                 SubDirectory;
-            
-            return Path;
         }
 
 
@@ -174,13 +172,11 @@ namespace HangDump
         /// </summary>
         public static string BuildLaneDirectoryPath(int laneID, string SubDirectory)
         {
-            var Path =
+            return
                 BaseDrive + "\\" +
                 BaseDirectory + "\\" +
                 LaneBaseDirectory + laneID + "\\" +
                 SubDirectory;
-
-            return Path;
         }
 
         public static string BuildLaneDirectoryPath(int laneID)
@@ -236,45 +232,34 @@ namespace HangDump
 
         public static string BuildBasePath()
         {
-            var Path =
+            return
                 BaseDrive + @"\" +
                 BaseDirectory;
-
-            return Path;
         }
 
         public static string BuildUserAccountsPath()
         {
-            var Path = BuildAppDirectoryPath(UserAccountsDirectory);
-
-            return Path;
+            return BuildAppDirectoryPath(UserAccountsDirectory);
         }
 
         public static string BuildBinPath()
         {
-            var Path = BuildAppDirectoryPath(BinDirectory);
-
-            return Path;
+            return BuildAppDirectoryPath(BinDirectory);
         }
 
         public static string BuildThemesPath()
         {
-            var Path = BuildAppDirectoryPath(ThemeDirectoryRoot);
-
-            return Path;
+            return BuildAppDirectoryPath(ThemeDirectoryRoot);
         }
 
         public static string BuildStandardThemesPath()
         {
-            var Path = BuildThemesPath() + @"\" + StandardThemeDirectory;
-            return Path;
+            return BuildThemesPath() + @"\" + StandardThemeDirectory;
         }
 
         public static string BuildSystemConfigurationPath()
         {
-            var Path = BuildAppDirectoryPath(SystemConfigDirectory);
-
-            return Path;
+            return BuildAppDirectoryPath(SystemConfigDirectory);
         }
 
         public static string BuildSystemConfigurationFilePath()
@@ -284,9 +269,7 @@ namespace HangDump
 
         public static string BuildProjectImagesPath()
         {
-            var Path = BuildAppDirectoryPath(ImagesDirectory);
-
-            return Path;
+            return BuildAppDirectoryPath(ImagesDirectory);
         }
 
         public static string BuildImagesPath(int laneID)
@@ -316,9 +299,7 @@ namespace HangDump
 
         public static string BuildTemplatesLibraryPath()
         {
-            var Path = System.IO.Path.Combine(ProjectFileLocations.BuildBasePath(), ProjectFileLocations.TemplatesDirectory);
-
-            return Path;
+            return System.IO.Path.Combine(ProjectFileLocations.BuildBasePath(), ProjectFileLocations.TemplatesDirectory);
         }
 
         /// <summary>
@@ -346,16 +327,12 @@ namespace HangDump
 
         public static string BuildChromaPulsePath()
         {
-            var Path = BuildAppDirectoryPath(ChromaPulseDirectory);
-
-            return Path;
+            return BuildAppDirectoryPath(ChromaPulseDirectory);
         }
 
         public static string BuildDiscoveryPath()
         {
-            var Path = BuildAppDirectoryPath(DiscoveryDirectory);
-
-            return Path;
+            return BuildAppDirectoryPath(DiscoveryDirectory);
         }
 
         public static string BuildDiscoveryConfigurationFilePath()
@@ -380,16 +357,12 @@ namespace HangDump
 
         public static string BuildInspectionModulePresetsPath()
         {
-            var Path = BuildAppDirectoryPath(InspectionModulePresetsDirectory);
-
-            return Path;
+            return BuildAppDirectoryPath(InspectionModulePresetsDirectory);
         }
 
         public static string BuildWalkByPath()
         {
-            var Path = BuildAppDirectoryPath(WalkByDirectory);
-
-            return Path;
+            return BuildAppDirectoryPath(WalkByDirectory);
         }
 
         public static string BuildHelpPath()
