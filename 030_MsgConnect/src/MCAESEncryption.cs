@@ -174,7 +174,7 @@ namespace MsgConnect
                 Keys = FDefaultKeys;
 
             // Determine size of buffer to accomodate data plus header:
-            OutDataSize = (int)(InDataSize & ~(int)(FixBuffer - 1));			// Strip last 4 bits = 16 bytes
+            OutDataSize = InDataSize & ~(int)(FixBuffer - 1);			// Strip last 4 bits = 16 bytes
             if ((InDataSize & (FixBuffer - 1)) != 0)	// If last 4 bits are not clear,
                 OutDataSize = OutDataSize + (int)FixBuffer;		// Add 1 more block
             OutDataSize = OutDataSize + ids; // Add 8 bytes for data size nfo
@@ -228,7 +228,7 @@ namespace MsgConnect
             Stream.Position = 0;
 
             BinaryReader Reader = new BinaryReader(Stream);
-            Reader.Read(OutData, 0, 16 * (int)((OutDataSize / 16 - 1) + 1) + 8);
+            Reader.Read(OutData, 0, 16 * ((OutDataSize / 16 - 1) + 1) + 8);
 
             Stream.Close();
         }

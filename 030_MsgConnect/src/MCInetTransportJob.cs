@@ -1255,16 +1255,16 @@ namespace MsgConnect
 						else
 						{
 						// bpRelaxed or bpBatch
-							if (FblInSessionTransferred>((long)(AStartTime-FblInSessionStartTime)*(long)FIncomingSpeedLimit/1000) || 
-								FblInMsgTransferred>((long)(AStartTime-FblInMsgStartTime)*(long)FIncomingSpeedLimit/1000))
+							if (FblInSessionTransferred>((AStartTime-FblInSessionStartTime)*(long)FIncomingSpeedLimit/1000) || 
+								FblInMsgTransferred>((AStartTime-FblInMsgStartTime)*(long)FIncomingSpeedLimit/1000))
 								AvailToRecv=false;
 							else
 							{
 								// The chunk is the smaller of the session and message allowances,
 								// capped by the buffer size and by one second's limit, so a long
 								// idle stretch cannot release a huge burst.
-								FblToRecv=(int)((long)(AStartTime-FblInSessionStartTime)*(long)FIncomingSpeedLimit/1000-FblInSessionTransferred);
-								int InMsgNextQuant=(int)((long)(AStartTime-FblInMsgStartTime)*(long)FIncomingSpeedLimit/1000-FblInMsgTransferred);
+								FblToRecv=(int)((AStartTime-FblInSessionStartTime)*(long)FIncomingSpeedLimit/1000-FblInSessionTransferred);
+								int InMsgNextQuant=(int)((AStartTime-FblInMsgStartTime)*(long)FIncomingSpeedLimit/1000-FblInMsgTransferred);
 								if (InMsgNextQuant<FblToRecv)
 									FblToRecv=InMsgNextQuant;
 								if (FIncomingBufferSize<FblToRecv)
@@ -1303,13 +1303,13 @@ namespace MsgConnect
 						else
 						{
 						// bpRelaxed and bpBatch
-							if (FblOutSessionTransferred>((long)(AStartTime-FblOutSessionStartTime)*(long)FOutgoingSpeedLimit/1000) || 
-								FblOutMsgTransferred>((long)(AStartTime-FblOutMsgStartTime)*(long)FOutgoingSpeedLimit/1000))
+							if (FblOutSessionTransferred>((AStartTime-FblOutSessionStartTime)*(long)FOutgoingSpeedLimit/1000) || 
+								FblOutMsgTransferred>((AStartTime-FblOutMsgStartTime)*(long)FOutgoingSpeedLimit/1000))
 								AvailToSend=false;
 							else
 							{
-								FblToSend=(int)((long)(AStartTime-FblOutSessionStartTime)*(long)FOutgoingSpeedLimit/1000-FblOutSessionTransferred);
-								int OutMsgNextQuant=(int)((long)(AStartTime-FblOutMsgStartTime)*(long)FOutgoingSpeedLimit/1000-FblOutMsgTransferred);
+								FblToSend=(int)((AStartTime-FblOutSessionStartTime)*(long)FOutgoingSpeedLimit/1000-FblOutSessionTransferred);
+								int OutMsgNextQuant=(int)((AStartTime-FblOutMsgStartTime)*(long)FOutgoingSpeedLimit/1000-FblOutMsgTransferred);
 								if (OutMsgNextQuant<FblToSend)
 									FblToSend=OutMsgNextQuant;
 								if (FOutgoingBufferSize<FblToSend)
@@ -1345,7 +1345,7 @@ namespace MsgConnect
 					{
 						// With a speed limit active, select waits 100 microseconds so that the
 						// bandwidth budget is rechecked often.
-						PollTimeout = (int)(1000/10);
+						PollTimeout = 1000/10;
 					}
 					if (FServerRequestTime!=0)
 					{

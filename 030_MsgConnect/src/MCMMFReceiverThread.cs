@@ -140,7 +140,7 @@ namespace MsgConnect
                         FReceiptEvent.Reset();
                         FReplyEvent.Reset();
                         Y1 = (DateTime.Now).Ticks;
-                        T = (Int32) Owner.MaxTimeout;
+                        T = Owner.MaxTimeout;
                         Y2 = Y1 + (long) T * 10000;
                         DataSize = MMFHeader.dwDataSize;
                         do

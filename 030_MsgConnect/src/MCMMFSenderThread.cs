@@ -159,7 +159,7 @@ namespace MsgConnect
                         MS.Position = 0;
 
                         Y1 = (DateTime.Now).Ticks;
-                        T = (Int32)Owner.MaxTimeout;
+                        T = Owner.MaxTimeout;
                         Y2 = Y1 + (long) T*10000;
 
                         if (FCancelID == Info.Message.MsgID)

@@ -86,7 +86,7 @@ namespace MsgConnect
 			int ColonPos = S.IndexOf(":", 0);
 			if (ColonPos != -1) {
 				IP = S.Substring(0, ColonPos);
-				Port = (int)Int32.Parse(S.Substring(ColonPos + 1));
+				Port = Int32.Parse(S.Substring(ColonPos + 1));
 				return true;
 			}
 			return false;

@@ -208,7 +208,7 @@ namespace MsgConnect
 				string lower = value.ToLower();
 				for (int i = 0; i < this.Count; i++)
 				{
-					if (((string) this[i]).ToLower().Equals(lower))
+					if (this[i].ToLower().Equals(lower))
 						return i;
 				}
 				return -1;
@@ -228,7 +228,7 @@ namespace MsgConnect
 				string lower = value.ToLower();
 				for (int i = startIndex; i < this.Count; i++)
 				{
-					if (((string) this[i]).ToLower().Equals(lower))
+					if (this[i].ToLower().Equals(lower))
 						return i;
 				}
 				return -1;
@@ -249,7 +249,7 @@ namespace MsgConnect
 				string lower = value.ToLower();
 				for (int i = startIndex; i < (startIndex + count); i++)
 				{
-					if (((string) this[i]).ToLower().Equals(lower))
+					if (this[i].ToLower().Equals(lower))
 						return i;
 				}
 				return -1;
@@ -301,7 +301,7 @@ namespace MsgConnect
 				string lower = value.ToLower();
 				for (int i = this.Count-1; i >= 0; i--)
 				{
-					if (((string) this[i]).ToLower().Equals(lower))
+					if (this[i].ToLower().Equals(lower))
 						return i;
 				}
 				return -1;
@@ -321,7 +321,7 @@ namespace MsgConnect
 				string lower = value.ToLower();
 				for (int i = startIndex; i >= 0; i--)
 				{
-					if (((string) this[i]).ToLower().Equals(lower))
+					if (this[i].ToLower().Equals(lower))
 						return i;
 				}
 				return -1;
@@ -342,7 +342,7 @@ namespace MsgConnect
 				// The loop checks at most count items and never goes below index 0.
 				for (int i = startIndex; i > ((startIndex - count > -1) ? startIndex - count : -1); i--)
 				{
-					if (((string) this[i]).ToLower().Equals(lower))
+					if (this[i].ToLower().Equals(lower))
 						return i;
 				}
 				return -1;
