@@ -640,7 +640,7 @@ namespace ChromaPulseLib
                 }
                 // The dot is placed in fixed drawing units, so it keeps its place relative to the
                 // shape when the box is resized.
-                Rectangle r = new Rectangle((int)3805, (int)CenterY - 95, 190, 190);
+                Rectangle r = new Rectangle(3805, (int)CenterY - 95, 190, 190);
                 using (SolidBrush fill = new SolidBrush(Color.FromArgb(redIntensity, greenIntensity, blueIntensity)))
                 {
                     using (Pen line = new Pen(DisplayColors.Black))
