@@ -1169,7 +1169,7 @@ namespace SolvoTro.GSNet.Charting
                     for (int i = 0; i < layoutNodes.Count; i++)
                     {
                         Layout newLayout = new Layout();
-                        newLayout.ReadProperties((XmlNode)layoutNodes[i]);
+                        newLayout.ReadProperties(layoutNodes[i]);
                         this.Add(newLayout);
                     }
                 }

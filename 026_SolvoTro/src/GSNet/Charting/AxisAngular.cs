@@ -1046,12 +1046,12 @@ namespace SolvoTro.GSNet.Charting
 		{
 			// The axis is a circle centred in rect, with a radius of half the shorter side. For
 			// example, a 300x200 rect gives radius 100 and a 200x200 extent.
-			this.originWorldPoint.X = rect.X + (int)(rect.Width/2);
-			this.originWorldPoint.Y = rect.Y + (int)(rect.Height/2);
+			this.originWorldPoint.X = rect.X + (rect.Width/2);
+			this.originWorldPoint.Y = rect.Y + (rect.Height/2);
 
             int sequalsmallest = Math.Min(rect.Width, rect.Height);
 
-			this.axisRadius =  (int)(sequalsmallest / 2);
+			this.axisRadius =  (sequalsmallest / 2);
 
 			this.worldExtent.X = this.originWorldPoint.X - this.axisRadius;
 			this.worldExtent.Y = this.originWorldPoint.Y - this.axisRadius;

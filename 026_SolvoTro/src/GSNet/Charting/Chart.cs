@@ -166,7 +166,7 @@ namespace SolvoTro.GSNet.Charting
 
 		private void layoutList_DrawItem(object sender, System.Windows.Forms.DrawItemEventArgs e)
 		{
-			LayoutItem item = (LayoutItem)layoutList.Items[(int)e.Index];
+			LayoutItem item = (LayoutItem)layoutList.Items[e.Index];
 			Rectangle rect = new Rectangle (e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height);
 			string title = item.layoutInfo.propertyPageName;
 			StringFormat sf = new StringFormat();

@@ -1118,26 +1118,26 @@ namespace SolvoTro.GSNet.Charting {
 		
             // The Y origin adjustment follows the series' Y mapping, and the X axis choice decides
             // which X mode and adjustment the trend calculation uses.
-            double axisYOriginAdjustCam = (double)AxisY.drawingOriginAdjustment;
+            double axisYOriginAdjustCam = AxisY.drawingOriginAdjustment;
 		
             // destination axis/origin:
             if (serie.MapToYPrime)
             {
               axisYType = AxisTypes.YPrime;
-              axisYOriginAdjustCam = (double)AxisYPrime.drawingOriginAdjustment;
+              axisYOriginAdjustCam = AxisYPrime.drawingOriginAdjustment;
             }
 
             if (serie.MapToXPrime)
             {
               axisXType = AxisTypes.XPrime;
               serie.VerifyTrendObjCalulations(startDataPoint, endDataPoint,
-                AxisXPrime.AxisMode, (double)AxisXPrime.drawingOriginAdjustment, axisYOriginAdjustCam);
+                AxisXPrime.AxisMode, AxisXPrime.drawingOriginAdjustment, axisYOriginAdjustCam);
 
             }
             else
             {
               serie.VerifyTrendObjCalulations(startDataPoint, endDataPoint,
-                AxisX.AxisMode, (double)AxisX.drawingOriginAdjustment, axisYOriginAdjustCam);
+                AxisX.AxisMode, AxisX.drawingOriginAdjustment, axisYOriginAdjustCam);
             }
 					
             // The casts need the chosen entries to be AxisX and AxisY types. XPrime and YPrime are

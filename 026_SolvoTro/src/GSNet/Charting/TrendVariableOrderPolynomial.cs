@@ -626,8 +626,8 @@ namespace SolvoTro.GSNet.Charting
             }
             // From y = c0 + c1*(x*y): a = c0 / -c1 and b = -1 / c1. With c0 = 6 and c1 = -2 this
             // gives a = 3 and b = 0.5.
-            coeffecientArray[0] = (double)coeffecientArray[0] / -(double)coeffecientArray[1];
-            coeffecientArray[1] = -1 / (double)coeffecientArray[1];
+            coeffecientArray[0] = coeffecientArray[0] / -coeffecientArray[1];
+            coeffecientArray[1] = -1 / coeffecientArray[1];
         }
         #endregion Class Methods
     }

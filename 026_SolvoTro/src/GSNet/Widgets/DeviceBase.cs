@@ -474,7 +474,7 @@ namespace SolvoTro.GSNet.Widgets
 
 					widgetArgs.DevicePt = devicePt;
 					widgetArgs.Sender = this;
-					widgetArgs.SenderType = (Type)this.GetType();
+					widgetArgs.SenderType = this.GetType();
 					widgetArgs.ScaleValue = GetScaleValue(devicePt);
 
 					// A subclass may set a more specific ToolTipText for the part under the mouse.

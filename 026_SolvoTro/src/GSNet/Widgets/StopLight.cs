@@ -119,7 +119,7 @@ namespace SolvoTro.GSNet.Widgets
         [Category("Data"),
         Description("Gets and sets the StopLightMode."),
         NotifyParentProperty(true),
-        DefaultValue((StopLightMode) StopLightMode.SingleBulb),
+        DefaultValue(StopLightMode.SingleBulb),
         Browsable(true)]
         public StopLightMode StopLightMode
         {

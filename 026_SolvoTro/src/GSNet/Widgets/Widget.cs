@@ -1291,7 +1291,7 @@ namespace SolvoTro.GSNet.Widgets {
 
                 // Inflate old rectangle to form a union with new rectangle
                 Rectangle unionRect = lastKnownRectangle;
-                int edge = (int)selectionWidth + selectedObject.Border.GetBorderExtent();
+                int edge = selectionWidth + selectedObject.Border.GetBorderExtent();
 
                 unionRect.Inflate(edge, edge);
                 FireWidgetChangedEvent(unionRect); // Invalidate both last rect, and current rect
@@ -1346,7 +1346,7 @@ namespace SolvoTro.GSNet.Widgets {
                 // Calculate the union of the last known mouse move position
                 // with this new mouse move position.
                 Rectangle unionRect = selectedObject.Rectangle;
-                int edge = (int)selectionWidth + selectedObject.Border.GetBorderExtent();
+                int edge = selectionWidth + selectedObject.Border.GetBorderExtent();
                 unionRect.Inflate(edge, edge);
                 FireWidgetChangedEvent(unionRect);// Invalidate both last rect, and current rect
 

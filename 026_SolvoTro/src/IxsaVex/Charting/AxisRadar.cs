@@ -704,7 +704,7 @@ namespace SolvoTro.IxsaVex.Charting
             this.axisRadius = radius;
             // The world extents are measured along the horizontal from the origin X, so max minus
             // min always equals axisRadius. Only the difference is used by the transform ratio.
-            this.minWorldExtent = (float) this.originWorldPoint.X;
+            this.minWorldExtent = this.originWorldPoint.X;
             this.maxWorldExtent = (float) this.originWorldPoint.X +  this.axisRadius;
 		}
 

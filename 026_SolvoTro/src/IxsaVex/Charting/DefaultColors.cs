@@ -81,9 +81,9 @@ namespace SolvoTro.IxsaVex.Charting
 
             // Darkens each channel by a quarter using integer division: 200 becomes 200 - 50 =
             // 150.
-            int shadowR = (originalColor.R - (int)(originalColor.R / 4));
-            int shadowG = (originalColor.G - (int)(originalColor.G / 4));
-            int shadowB = (originalColor.B - (int)(originalColor.B / 4));
+            int shadowR = (originalColor.R - (originalColor.R / 4));
+            int shadowG = (originalColor.G - (originalColor.G / 4));
+            int shadowB = (originalColor.B - (originalColor.B / 4));
 
             shadowColor = Color.FromArgb(originalColor.A, shadowR, shadowG, shadowB);
 

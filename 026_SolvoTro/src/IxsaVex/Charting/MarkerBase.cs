@@ -78,7 +78,7 @@ namespace SolvoTro.IxsaVex.Charting
 
       public virtual void PaintSymbols(System.Windows.Forms.PaintEventArgs e) 
       {
-			if(seriesDrawing.IsDataPointVisible((int) dataPoint ))
+			if(seriesDrawing.IsDataPointVisible(dataPoint ))
 			{
 				PointF pt1 = GetSymbolPoint();
 				PaintTheSymbolAt(e.Graphics, pt1);
@@ -204,7 +204,7 @@ namespace SolvoTro.IxsaVex.Charting
 
       public virtual void PaintLabels(System.Windows.Forms.PaintEventArgs e) 
       {
-		   if(seriesDrawing.IsDataPointVisible((int) dataPoint ))
+		   if(seriesDrawing.IsDataPointVisible(dataPoint ))
       {
          Graphics g = e.Graphics;
 		   TextPainter labelProp = seriesDrawing.MarkerLabelProperties;

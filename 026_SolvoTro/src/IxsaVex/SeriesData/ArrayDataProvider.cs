@@ -117,7 +117,7 @@ namespace SolvoTro.IxsaVex.SeriesData
 						{
 						}
 						if(xval != double.NaN)
-							propDataArray.SetValue((double)xval, index);
+							propDataArray.SetValue(xval, index);
 					}
 					catch(Exception)
 					{

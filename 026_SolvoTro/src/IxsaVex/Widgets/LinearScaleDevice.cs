@@ -388,7 +388,7 @@ namespace SolvoTro.IxsaVex.Widgets
             {
                 // Spacing of the major ticks in points. For example, extents 10..210 with 5 major
                 // ticks gives 200 / 4 = 50.
-                float interval1 = (maxWorldExtent - (float)minWorldExtent) / ((float)propMajorTicks - 1F);
+                float interval1 = (maxWorldExtent - minWorldExtent) / ((float)propMajorTicks - 1F);
 
                 // Scale value between major ticks. For example, a range of 0..100 with 5 ticks
                 // gives 25.

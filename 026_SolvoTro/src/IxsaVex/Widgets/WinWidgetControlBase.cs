@@ -317,7 +317,7 @@ namespace SolvoTro.IxsaVex.Widgets
 		{
 			if (sender is Widget) 
 			{
-				this.Invalidate((Rectangle)eventArgs.InvalidateRect);					
+				this.Invalidate(eventArgs.InvalidateRect);					
 			}
 		}
 		
