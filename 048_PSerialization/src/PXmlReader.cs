@@ -479,11 +479,10 @@ namespace PSerialization {
          public override string Info {
             get {
                if (rdr == null) return "(no reader)";
-               // c1/c2 are the line and column of the first character, l1/l2 those of the last.
-               int c1, c2; rdr.getLineAndColumn(FirstCharNdx, out c1, out c2);
-               int l1, l2; rdr.getLineAndColumn(LastCharNdx, out l1, out l2);
+               int firstLine, firstCol; rdr.getLineAndColumn(FirstCharNdx, out firstLine, out firstCol);
+               int lastLine, lastCol; rdr.getLineAndColumn(LastCharNdx, out lastLine, out lastCol);
                return Misc.Text.Strings.tryFormat("Element {0}, in {1} L{2}:C{3}-L{4}:C{5} ({6}-{7})",
-                  Path, rdr.FileName, c1, c2, l1, l2, FirstCharNdx, LastCharNdx);
+                  Path, rdr.FileName, firstLine, firstCol, lastLine, lastCol, FirstCharNdx, LastCharNdx);
             }
          }
 
