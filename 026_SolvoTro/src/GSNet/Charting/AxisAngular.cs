@@ -439,10 +439,7 @@ namespace SolvoTro.GSNet.Charting
 
 
 			}
-			System.Drawing.PointF axisPoint = this.TransformPointOnAxis(angle, correctedRadialOffset);
-
-			
-			return axisPoint;
+			return this.TransformPointOnAxis(angle, correctedRadialOffset);
 		}
 
 

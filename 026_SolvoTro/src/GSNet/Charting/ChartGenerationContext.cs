@@ -269,9 +269,7 @@ namespace SolvoTro.GSNet.Charting {
 				}
 			}
 
-			Line		gridLine = ((AxisLinear)AxisMap[tmpType]).GridLineProperties;
-
-			return gridLine;
+			return ((AxisLinear)AxisMap[tmpType]).GridLineProperties;
 		}
 
 		/// <summary>
@@ -293,9 +291,7 @@ namespace SolvoTro.GSNet.Charting {
 				}
 			}
 
-			Line		minorGridLine = ((AxisLinear)AxisMap[tmpType]).MinorGridLineProperties;
-
-			return minorGridLine;
+			return ((AxisLinear)AxisMap[tmpType]).MinorGridLineProperties;
 		}
 
 		/// <summary>

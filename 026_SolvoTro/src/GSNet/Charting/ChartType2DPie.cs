@@ -29,8 +29,7 @@ namespace SolvoTro.GSNet.Charting {
 		}
 
 		public override ArrayList GetOptionalAxisTypes() {
-			ArrayList arrayList = new ArrayList();
-			return arrayList;
+			return new ArrayList();
 		}
 
 		public override bool ReconcileSeriesData(SeriesDrawing seriesDrawing, int index) {

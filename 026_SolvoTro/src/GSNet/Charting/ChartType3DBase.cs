@@ -200,8 +200,7 @@ namespace SolvoTro.GSNet.Charting
     /// </summary>
     /// <returns></returns>
     public override System.Collections.ArrayList GetOptionalAxisTypes() {
-      System.Collections.ArrayList arrayList = new System.Collections.ArrayList();
-      return arrayList;
+      return new System.Collections.ArrayList();
     }
 
 

@@ -1327,8 +1327,7 @@ namespace SolvoTro.GSNet.Charting {
       Point lhLocation = new Point(propMarginAxisLeft, propMarginAxisTop);
       Size lhSize = new Size(Math.Max(2, Size.Width - propMarginAxisLeft - propMarginAxisRight),
           							Math.Max(2, Size.Height - propMarginAxisBottom - propMarginAxisTop));
-      Rectangle axisRectangle = new Rectangle(lhLocation, lhSize);
-      return axisRectangle;
+      return new Rectangle(lhLocation, lhSize);
     }
 
     /// <summary>
@@ -1378,9 +1377,7 @@ namespace SolvoTro.GSNet.Charting {
     {
       internalObjectSelected = false;
 
-      bool ret = base.IsPointInObject(p);
-
-      return ret;
+      return base.IsPointInObject(p);
     }
 
     internal bool IsPointInInternalObject(Point p)

@@ -99,8 +99,7 @@ namespace SolvoTro.GSNet.Charting
 		protected virtual bool IsSurfaceShaded( Surface surface, Side side)
 			{
 			// Every face except the front is drawn shaded.
-			bool bIsShaded = (surface != Surface.Front);
-			return bIsShaded;
+			return (surface != Surface.Front);
 			}
 
 

@@ -28,8 +28,7 @@ namespace SolvoTro.GSNet.Charting
 		{
 			// Only the outside of the top face is drawn unshaded; every other face and every
 			// interior side is shaded.
-			bool bIsShaded = !((surface == Surface.Top) && (side == Side.Exterior));
-			return bIsShaded;
+			return !((surface == Surface.Top) && (side == Side.Exterior));
 		}
 
 		public override void RenderMarkerLabel( Graphics g, PointF[] points, Surface surface, Side side)

@@ -213,8 +213,7 @@ namespace SolvoTro.GSNet.Charting
             {
                 // Collapsed grid text is deliberately blank; the details are shown when the node
                 // is expanded.
-                string ret = "";
-                return ret;
+                return "";
             }
             return base.ConvertTo(context, culture, value, destinationType);
         }

@@ -1395,8 +1395,7 @@ namespace SolvoTro.GSNet.Charting
 			// The trend is bound to this drawing before it is added, so that it can read the
 			// series when it calculates.
 			trend.SetSeriesDrawing(this);
-			int ret = TrendList.Add(trend);
-			return ret;
+			return TrendList.Add(trend);
 		}
 
 		/// <summary>

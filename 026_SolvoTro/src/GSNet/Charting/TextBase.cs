@@ -185,8 +185,7 @@ namespace SolvoTro.GSNet.Charting {
 				
 		#region ToString
 		public override string ToString() {
-			string s = this.Text;
-			return s;
+			return this.Text;
 		}
 		#endregion
 

@@ -666,9 +666,7 @@ namespace SolvoTro.GSNet.Charting
                 ((TrendBase)value).SetSeriesDrawing (this.seriesDrawing);
             }
 
-            int index = base.Add (value);
-
-            return index;
+            return base.Add (value);
         }
 
         public override void Remove (object value)

@@ -99,8 +99,7 @@ namespace SolvoTro.GSNet.Engine3D
 		public virtual HitResult3D HitTest(ref System.Drawing.PointF ptTest)
 		{
 			// The base figure reports no hit; callers must handle a null result.
-			HitResult3D hitResult = null;
-			return hitResult;
+			return null;
 		}
 
 		////////////////////////////////////////////////////////////////////////////

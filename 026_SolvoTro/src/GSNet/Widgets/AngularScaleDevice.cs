@@ -351,9 +351,7 @@ namespace SolvoTro.GSNet.Widgets
 			offsetX += this.originWorldPoint.X;
 			offsetY += this.originWorldPoint.Y;
 
-			PointF locatedTick = new PointF(offsetX,offsetY);
-
-			return locatedTick;
+			return new PointF(offsetX,offsetY);
 		}
 
 		/// <summary>

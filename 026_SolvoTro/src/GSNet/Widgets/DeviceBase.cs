@@ -503,9 +503,7 @@ namespace SolvoTro.GSNet.Widgets
 		/// </summary>
 		internal Point WidgetToDeviceCoords(Point widgetPt)
 		{			
-			Point devicePt = new Point(widgetPt.X - this.Location.X, widgetPt.Y - this.Location.Y);
-
-			return devicePt;
+			return new Point(widgetPt.X - this.Location.X, widgetPt.Y - this.Location.Y);
 		}
 
 		#endregion

@@ -830,20 +830,17 @@ namespace SolvoTro.IxsaVex.Charting
 		{
 			DataSet ds = new DataSet();
 			ds.Tables.Add(table);
-			DataSetDataProvider dp = new DataSetDataProvider(ds);
-			return dp;
+			return new DataSetDataProvider(ds);
 		}
 
 		private DataViewDataProvider CreateViewDataProvider(DataView view)
 		{
-			DataViewDataProvider dp = new DataViewDataProvider(view);
-			return dp;
+			return new DataViewDataProvider(view);
 		}
 
 		private DataSetDataProvider CreateDataSetDataProvider(DataSet ds, string tableName)
 		{
-			DataSetDataProvider dp = new DataSetDataProvider(ds, tableName);
-			return dp;
+			return new DataSetDataProvider(ds, tableName);
 		}
 
 		// Six types of AutoBindData functions for DataViews and DataSets.

@@ -37,8 +37,7 @@ namespace SolvoTro.IxsaVex.Charting
 		/// </summary>
 		public override MarkerIconBase CreateMarkerIcon(LegendObject legendObjPtr, MarkerType seriesMarkerType)
 		{
-			MarkerIconBase markerIcon = new MarkerIconAreaFloating(legendObjPtr);
-			return markerIcon;
+			return new MarkerIconAreaFloating(legendObjPtr);
 		}
 	}
 }

@@ -177,8 +177,7 @@ namespace SolvoTro.IxsaVex.Charting
 		/// </summary>
 		public override MarkerIconBase CreateMarkerIcon(LegendObject legendObjPtr, MarkerType seriesMarkerType)
 		{
-			MarkerIconBase markerIcon = new MarkerIconAreaPercent(legendObjPtr);
-			return markerIcon;
+			return new MarkerIconAreaPercent(legendObjPtr);
 		}
 	}
 }

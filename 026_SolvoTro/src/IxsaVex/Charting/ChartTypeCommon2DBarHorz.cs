@@ -80,8 +80,7 @@ namespace SolvoTro.IxsaVex.Charting
 
 		public override MarkerIconBase CreateMarkerIcon(LegendObject legendObjPtr, MarkerType seriesMarkerType)
 		{
-			MarkerIconBase markerIcon = new MarkerIconBarHoriz(legendObjPtr);
-			return markerIcon;
+			return new MarkerIconBarHoriz(legendObjPtr);
 		}
 	}
 }

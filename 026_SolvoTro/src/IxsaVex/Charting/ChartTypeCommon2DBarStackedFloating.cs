@@ -34,8 +34,7 @@ namespace SolvoTro.IxsaVex.Charting
 		/// </summary>
 		public override MarkerIconBase CreateMarkerIcon(LegendObject legendObjPtr, MarkerType seriesMarkerType)
 		{
-			MarkerIconBase markerIcon = new MarkerIconBarFloating(legendObjPtr);
-			return markerIcon;
+			return new MarkerIconBarFloating(legendObjPtr);
 		}		
 	}
 }

@@ -32,8 +32,7 @@ namespace SolvoTro.IxsaVex.Charting
 		/// </summary>
 		public override MarkerIconBase CreateMarkerIcon(LegendObject legendObjPtr, MarkerType seriesMarkerType)
 		{
-			MarkerIconBase markerIcon = new MarkerIconBarFloatingHoriz(legendObjPtr);
-			return markerIcon;
+			return new MarkerIconBarFloatingHoriz(legendObjPtr);
 		}
 	}
 }

@@ -86,8 +86,7 @@ namespace SolvoTro.IxsaVex.Charting
 		/// </summary>
 		public override MarkerIconBase CreateMarkerIcon(LegendObject legendObjPtr, MarkerType seriesMarkerType)
 		{
-			MarkerIconBase markerIcon = new MarkerIconBarStackedHoriz(legendObjPtr);
-			return markerIcon;
+			return new MarkerIconBarStackedHoriz(legendObjPtr);
 		}
 	}
 }

@@ -189,8 +189,7 @@ namespace SolvoTro.IxsaVex.Charting
 
 		public override MarkerIconBase CreateMarkerIcon(LegendObject legendObjPtr, MarkerType seriesMarkerType)
 		{
-			MarkerIconBase markerIcon = new MarkerIconBarPercent(legendObjPtr);
-			return markerIcon;
+			return new MarkerIconBarPercent(legendObjPtr);
 		}
 	}
 }

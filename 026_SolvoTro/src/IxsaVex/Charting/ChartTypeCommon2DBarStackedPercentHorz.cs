@@ -79,8 +79,7 @@ namespace SolvoTro.IxsaVex.Charting
         /// </summary>
         public override MarkerIconBase CreateMarkerIcon(LegendObject legendObjPtr, MarkerType seriesMarkerType)
 		{
-			MarkerIconBase markerIcon = new MarkerIconBarPercentHoriz(legendObjPtr);
-			return markerIcon;
+			return new MarkerIconBarPercentHoriz(legendObjPtr);
 		}
 	}
 }

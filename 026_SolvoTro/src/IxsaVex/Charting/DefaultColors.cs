@@ -186,9 +186,7 @@ namespace SolvoTro.IxsaVex.Charting
             int gDifference = (int)(((float)(endColor.G - startColor.G) * percentOfRange / 100.0));
             int bDifference = (int)(((float)(endColor.B - startColor.B) * percentOfRange / 100.0));
 			
-            Color resultColor = Color.FromArgb(startColor.A, startColor.R + rDifference, startColor.G + gDifference, startColor.B + bDifference);
-			
-            return resultColor;
+            return Color.FromArgb(startColor.A, startColor.R + rDifference, startColor.G + gDifference, startColor.B + bDifference);
         }
 
 		public DefaultColors()

@@ -176,8 +176,7 @@ namespace SolvoTro.IxsaVex.Charting
 				FontStyle style = (FontStyle) Enum.Parse(typeof(FontStyle), reader.ReadElementString("style"), true);
 				GraphicsUnit unit = (GraphicsUnit) Enum.Parse(typeof(GraphicsUnit), reader.ReadElementString("unit"), true);
 				reader.ReadEndElement();
-				Font font = new Font(familyName, size, style, unit);
-				return font;
+				return new Font(familyName, size, style, unit);
 			}
 			catch(Exception)
 			{
@@ -239,9 +238,7 @@ namespace SolvoTro.IxsaVex.Charting
 						unit = (GraphicsUnit) Enum.Parse(typeof(GraphicsUnit), XmlHelper.ReadElementString(node, "unit"), true);
 					}
 
-					Font font = new Font(fontFamilyName, size, style, unit);
-
-					return font;
+					return new Font(fontFamilyName, size, style, unit);
 				}
 				catch(Exception)
 				{

@@ -292,8 +292,7 @@ namespace SolvoTro.IxsaVex.Charting
 
 		protected virtual float GenerateYZeroValue()
 		{
-			float retYZero = 0;
-			return retYZero;
+			return 0;
 		}
 
 		#endregion

@@ -415,16 +415,14 @@ namespace SolvoTro.IxsaVex.Charting
 
 		internal static string BitmapToStream_AddHeader1()
 		{
-			string header1 = "Content-Disposition";
-			return header1;
+			return "Content-Disposition";
 		}
 
 		internal static string BitmapToStream_AddHeader2(System.Drawing.Imaging.ImageFormat imageFormat, string filename)
 		{
 			// ImageFormat's string form is used as the extension. Example: "chart" with Png gives
 			// "inline; filename=chart.Png".
-			string header2 = "inline; filename=" + filename + "." + imageFormat;
-			return header2;
+			return "inline; filename=" + filename + "." + imageFormat;
 		}
 
 		internal static MemoryStream BitmapToStream(Bitmap objBitmap, 

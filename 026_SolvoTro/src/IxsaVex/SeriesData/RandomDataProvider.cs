@@ -159,8 +159,7 @@ namespace SolvoTro.IxsaVex.SeriesData
 		public string GetLabel(object fieldSource , int dataPoint)
 		{
 			// Random data has no labels, so callers always get null.
-			string retLabel = null;
-			return retLabel;
+			return null;
 		}
 
 		// our internal info
