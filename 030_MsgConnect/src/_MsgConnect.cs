@@ -654,8 +654,7 @@ namespace MsgConnect
 		//! .
 		internal virtual MCMessageInfo GetMessageByID(Int64 MsgID) 
 		{
-			MCMessageInfo Info = null;	
-			return Info;
+			return null;
 		}
 
 		//! .
