@@ -435,8 +435,7 @@ public class GenericArgs
 			{
 				ScopeNode.Leaf scope = m_tree.m_scopeTree.getScopeFromString( srcLeaf.Name );
 				Type t = m_tree.m_scopeTree.getTypeFromScope( scope );
-				Node.Leaf leaf = new Node.Leaf( t, m_tree );
-				return leaf;
+				return new Node.Leaf( t, m_tree );
 			}
 
 			readonly Tree m_tree;

@@ -117,8 +117,7 @@ namespace PSerialization
                     // Constructed generic types become Generic elements named after their
                     // definition, so List<int> and List<string> share the node name "List`1" and
                     // differ only in TypeArguments.
-                    TypeElement result = t.IsGenericType ? new Generic(t) : new TypeElement(t);
-                    return result;
+                    return t.IsGenericType ? new Generic(t) : new TypeElement(t);
                 }
 
                 public class Generic : TypeElement

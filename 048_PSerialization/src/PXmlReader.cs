@@ -173,8 +173,7 @@ namespace PSerialization {
       /// <returns></returns>
       bool isEndElement() {
          if (pos < (0 + 2)) return false;
-         bool retVal = 0 == all.Substring((pos), 2).CompareTo("</");
-         return retVal;
+         return 0 == all.Substring((pos), 2).CompareTo("</");
       }
       #endregion
 
@@ -387,8 +386,7 @@ namespace PSerialization {
             pos++;
             atDesiredElement = !isComment;
          }
-         string element = all.Substring(startNdx, elementLen);
-         return element;
+         return all.Substring(startNdx, elementLen);
       }
       #endregion
 

@@ -119,8 +119,7 @@ namespace PSerialization
 						children.Add(nonLeaf);
 					}
 				}
-				TTrg target = createPost.createFrom( node, children );
-				return target;
+				return createPost.createFrom( node, children );
 			}
 
 			protected virtual void walkRootPre( TSrc srcRoot, CreatorPre createPre )
@@ -160,8 +159,7 @@ namespace PSerialization
 					trgChildren.Add( trgChild );
 				}
 
-				TTrg trgRoot = createPost.createFrom( srcRoot, trgChildren );
-				return trgRoot;
+				return createPost.createFrom( srcRoot, trgChildren );
 			}
 
 			private readonly TreeConverter<TSrc, TTrg> m_conv;
