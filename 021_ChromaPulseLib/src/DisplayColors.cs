@@ -23,13 +23,13 @@ namespace ChromaPulseLib
         public static Color Background(int ColorNumber)
         {
             // Colour numbers outside 0 to 7 give Gray instead of throwing.
-            if ((ColorNumber < 0) || (ColorNumber >= 8)) return Gray;
+            if ((ColorNumber < 0) || (ColorNumber >= LightingConstants.MaximumColors)) return Gray;
             return _Background[ColorNumber];
         }
 
         public static Color GetFillColor(int Intensity, int ColorNumber)
         {
-            if ((ColorNumber < 0) || (ColorNumber >= 8)) return Gray;
+            if ((ColorNumber < 0) || (ColorNumber >= LightingConstants.MaximumColors)) return Gray;
 
             float Proportion;
             // Zero intensity is always black, whatever the colour number.
@@ -49,8 +49,8 @@ namespace ChromaPulseLib
         {
             // Static field initializers run before this body, so the value tables are already
             // filled.
-            _Background = new Color[8];
-            for (int Color = 0; Color < 8; Color++)
+            _Background = new Color[LightingConstants.MaximumColors];
+            for (int Color = 0; Color < LightingConstants.MaximumColors; Color++)
                 _Background[Color] = System.Drawing.Color.FromArgb(_RedValues[Color], _GreenValues[Color], _BlueValues[Color]);
             Gray = Color.FromArgb(192, 192, 192);
             Black = Color.FromArgb(0, 0, 0);

@@ -605,7 +605,7 @@ namespace ChromaPulseLib
                 // All 16 zone slots are read whatever the active count is, so ZoneColor and the
                 // intensity table must have at least 16 entries per array. Zones of any other
                 // colour are ignored.
-                for (int zone = 0; zone < 16; zone++)
+                for (int zone = 0; zone < LightingConstants.MaximumZones; zone++)
                 {
                     switch (_CameraLighting.Arrays[ArrayNumber].ZoneColor[zone])
                     {

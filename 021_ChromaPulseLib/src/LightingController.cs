@@ -42,9 +42,9 @@ namespace ChromaPulseLib
 
 		public LightingController()
 		{
-			_TcpClients = new TcpClient[4];
-			_IsConnected = new bool[4];
-			for (int i = 0; i < 4; ++i)
+			_TcpClients = new TcpClient[LightingConstants.MaximumBoards];
+			_IsConnected = new bool[LightingConstants.MaximumBoards];
+			for (int i = 0; i < LightingConstants.MaximumBoards; ++i)
 			{
 				_TcpClients[i] = new TcpClient();
 				_TcpClients[i].NoDelay = true;	// Disable Nagle algorithm
@@ -53,19 +53,19 @@ namespace ChromaPulseLib
 
 			// Create buffer for sending to LCB.
 			_Buffer = new Byte[8 + 4 + 16 * 10];		// 12 byte header plus 10 bytes for each of 16 outputs
-			_Dwells0 = new int [16];
-			_Dwells1 = new int [16];
-			_Dwells2 = new int [16];
-			_Dwells3 = new int [16];
+			_Dwells0 = new int [LightingConstants.MaximumOutputs];
+			_Dwells1 = new int [LightingConstants.MaximumOutputs];
+			_Dwells2 = new int [LightingConstants.MaximumOutputs];
+			_Dwells3 = new int [LightingConstants.MaximumOutputs];
 
-			_Delays0 = new int [16];
-			_Delays1 = new int [16];
-			_Delays2 = new int [16];
-			_Delays3 = new int [16];
+			_Delays0 = new int [LightingConstants.MaximumOutputs];
+			_Delays1 = new int [LightingConstants.MaximumOutputs];
+			_Delays2 = new int [LightingConstants.MaximumOutputs];
+			_Delays3 = new int [LightingConstants.MaximumOutputs];
 
-			_LCB_Addresses = new uint [4];
+			_LCB_Addresses = new uint [LightingConstants.MaximumBoards];
 
-			_StrobeNumbers = new int [4];
+			_StrobeNumbers = new int [LightingConstants.MaximumBoards];
 		}
 
 		public void
@@ -146,11 +146,11 @@ namespace ChromaPulseLib
 
 				// Strobe numbers are reset so boards with no active zone fall back to the first
 				// command.
-				for (int i = 0; i < 4; ++i)
+				for (int i = 0; i < LightingConstants.MaximumBoards; ++i)
 				{
 					_StrobeNumbers[i] = 0;
 				}
-				for (int i = 0; i < 8; ++i)
+				for (int i = 0; i < LightingConstants.MaximumArrays; ++i)
 				{
 					// Only active zones are scanned, and zones with board number -1 are skipped; a
 					// board number outside 0 to 3 would throw here and be caught below, leaving
@@ -178,11 +178,11 @@ namespace ChromaPulseLib
 			{
 				_CameraLighting = CameraLighting;
 
-				for (int i = 0; i < 4; ++i)
+				for (int i = 0; i < LightingConstants.MaximumBoards; ++i)
 				{
 					_StrobeNumbers[i] = 0;
 				}
-				for (int i = 0; i < 8; ++i)
+				for (int i = 0; i < LightingConstants.MaximumArrays; ++i)
 				{
 					for (int j = 0; j < _CameraLighting.Arrays[i].NumberOfActiveZones; ++j)
 					{
@@ -202,7 +202,7 @@ namespace ChromaPulseLib
 		/// <remarks>Closes all open LCB ports</remarks>
 		public void CloseEditSession ()
 		{
-			for (int i = 0; i < 4; ++i)
+			for (int i = 0; i < LightingConstants.MaximumBoards; ++i)
 			{
 				if (_IsConnected[i])
 				{
@@ -230,7 +230,7 @@ namespace ChromaPulseLib
 
 		public void SetDelays(LightingDelays Delays)
 		{
-			for (int i = 0; i < 8; ++i)
+			for (int i = 0; i < LightingConstants.MaximumArrays; ++i)
 			{
 				for (int j = 0; j < _CameraLighting.Arrays[i].NumberOfActiveZones; ++j)
 				{
@@ -283,7 +283,7 @@ namespace ChromaPulseLib
 		public void
 		UpdateLighting (LightingIntensities Intensities)
 		{
-			for (int i = 0; i < 8; ++i)
+			for (int i = 0; i < LightingConstants.MaximumArrays; ++i)
 			{
 				for (int j = 0; j < _CameraLighting.Arrays[i].NumberOfActiveZones; ++j)
 				{
@@ -405,7 +405,7 @@ namespace ChromaPulseLib
 
 					// For each of the 16 outputs: delay then dwell, 5 ASCII digits each.
 					// All 16 outputs are loaded regardless of how many are actually used.
-					for (int i = 0; i < 16; ++i)
+					for (int i = 0; i < LightingConstants.MaximumOutputs; ++i)
 					{
 						_Buffer[offset++] = (byte)'0';
 						_Buffer[offset++] = (byte)'0';

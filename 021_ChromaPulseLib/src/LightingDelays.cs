@@ -23,9 +23,9 @@ namespace ChromaPulseLib
         // ---------------------------------------------------------------------------
         public LightingDelays()
         {
-            m_lightingDelays = new int[8, 16];
-            for (int array = 0; array < 8; array++)
-                for (int zone = 0; zone < 16; zone++)
+            m_lightingDelays = new int[LightingConstants.MaximumArrays, LightingConstants.MaximumZones];
+            for (int array = 0; array < LightingConstants.MaximumArrays; array++)
+                for (int zone = 0; zone < LightingConstants.MaximumZones; zone++)
                     m_lightingDelays[array, zone] = 0;
         }
 
@@ -39,7 +39,7 @@ namespace ChromaPulseLib
 
             else
             {
-                m_lightingDelays = new int[8, 16];
+                m_lightingDelays = new int[LightingConstants.MaximumArrays, LightingConstants.MaximumZones];
                 SetFrom(src);
             }
         }
@@ -49,8 +49,8 @@ namespace ChromaPulseLib
         {
            // Copies a fixed 8 by 16 region, so both grids must be at least that size and rhs must
            // not be null.
-           for (int array = 0; array < 8; array++)
-                for (int zone = 0; zone < 16; zone++)
+           for (int array = 0; array < LightingConstants.MaximumArrays; array++)
+                for (int zone = 0; zone < LightingConstants.MaximumZones; zone++)
                     m_lightingDelays[array, zone] = rhs.m_lightingDelays[array, zone];
         }
 
@@ -84,8 +84,8 @@ namespace ChromaPulseLib
             if (ReferenceEquals(rhs, null)) return false;
 
             // Compares all 128 cells through the indexer; the first difference ends the loop.
-            for (int array = 0; array < 8; array++)
-                for (int zone = 0; zone < 16; zone++)
+            for (int array = 0; array < LightingConstants.MaximumArrays; array++)
+                for (int zone = 0; zone < LightingConstants.MaximumZones; zone++)
                     if (lhs[array, zone] != rhs[array, zone])
                         return false;
 

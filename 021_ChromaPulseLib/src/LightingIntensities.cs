@@ -62,8 +62,8 @@ namespace ChromaPulseLib
         public LightingIntensities()
         {
             // Both grids start as 8 arrays by 16 zones of zeros.
-            m_lightingIntensities = new int[8, 16];
-            m_preciseIntensities = new double[8, 16];
+            m_lightingIntensities = new int[LightingConstants.MaximumArrays, LightingConstants.MaximumZones];
+            m_preciseIntensities = new double[LightingConstants.MaximumArrays, LightingConstants.MaximumZones];
         }
 
         // ---------------------------------------------------------------------------
@@ -79,10 +79,10 @@ namespace ChromaPulseLib
             else
             {
                 // The copy is always 8 by 16, so the source grids must be at least that size.
-                m_lightingIntensities = new int[8, 16];
-                m_preciseIntensities = new double[8, 16];
-                for (int array = 0; array < 8; array++)
-                    for (int zone = 0; zone < 16; zone++)
+                m_lightingIntensities = new int[LightingConstants.MaximumArrays, LightingConstants.MaximumZones];
+                m_preciseIntensities = new double[LightingConstants.MaximumArrays, LightingConstants.MaximumZones];
+                for (int array = 0; array < LightingConstants.MaximumArrays; array++)
+                    for (int zone = 0; zone < LightingConstants.MaximumZones; zone++)
                     {
                         m_lightingIntensities[array, zone] = src.m_lightingIntensities[array, zone];
                         m_preciseIntensities[array, zone] = src.m_preciseIntensities[array, zone];
