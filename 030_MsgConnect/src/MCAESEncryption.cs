@@ -89,7 +89,7 @@ namespace MsgConnect
             }
             OutData = new byte[OutDataSize];
             if (OutData == null)
-                throw new MCError(15);
+                throw new MCError(MCError.NotEnoughMemory);
 
             MemoryStream OStream = new MemoryStream();
             BinaryWriter Writer = new BinaryWriter((Stream)OStream);
@@ -182,7 +182,7 @@ namespace MsgConnect
             OutData = new byte[OutDataSize];
             // Check the allocation:
             if (OutData == null)
-                throw new MCError(15);
+                throw new MCError(MCError.NotEnoughMemory);
 
             int SourceOffset = 0;
 
@@ -295,7 +295,7 @@ namespace MsgConnect
                 AESEncryptor.ExpandKeyForDecryption256(ref Key.DecKey);
             }
             else
-                throw new MCError(14);
+                throw new MCError(MCError.InvalidEncryptionKey);
         }
     }
 }

@@ -35,11 +35,11 @@ namespace MsgConnect
             if (OSRunning.IsWinNTUp)
             {
                 if (!SysUtils.InitializeSecurityDescriptor(pSecD, 1))
-                    throw new MCError(6);
+                    throw new MCError(MCError.SecurityInitFailed);
                 if (!SysUtils.IsValidSecurityDescriptor(pSecD))
-                    throw new MCError(6);
+                    throw new MCError(MCError.SecurityInitFailed);
                 if (SysUtils.SetSecurityDescriptorDacl(pSecD, 1, IntPtr.Zero, 1) == 0)
-                    throw new MCError(6);
+                    throw new MCError(MCError.SecurityInitFailed);
                 SecurityAttr = new SecurityAttributes();
                 SecurityAttr.SecurityDescriptor = pSecD;
                 SecurityAttr.InheritHandles = false;
@@ -55,7 +55,7 @@ namespace MsgConnect
             FMMFFreeMutex = new SysMutex(SecurityAttr, true,
                 Owner.MessengerName + "_MMFFreeMutex", out Created);
             if (!Created)
-                throw new MCError(103);
+                throw new MCError(MCError.MutexCreationFailed);
             FReceiptEvent = new SysEvent(SecurityAttr, false, false,
                 Owner.MessengerName + "_ReceiptEvent");
             FRequestEvent = new SysEvent(SecurityAttr, false, false,
@@ -71,11 +71,11 @@ namespace MsgConnect
             uint ErrCode = SysUtils.GetLastError();
             if (((FMapping.ToInt32() != 0) && (ErrCode == 183))
                 || ((FMapping.ToInt32() == 0) && (ErrCode != 0)))
-                throw new MCError(102);
+                throw new MCError(MCError.MMFCreationFailed);
             pMsg = MapFileWrapper.MapViewOfFile(FMapping,
                 983071, 0, 0, 0);
             if (pMsg == IntPtr.Zero)
-                throw new MCError(102);
+                throw new MCError(MCError.MMFCreationFailed);
             Marshal.WriteInt32(pMsg,MCMMFConst.MMF_FRAME_SIZE);
             MapFileWrapper.UnmapViewOfFile(pMsg);
             FMMFFreeMutex.Release();
@@ -161,7 +161,7 @@ namespace MsgConnect
                             Yt = (DateTime.Now).Ticks;
                             if (Yt < Y1) Yt += Int64.MaxValue - Y1;
                             if ((Yt > Y2) && (T != -1))
-                                throw new MCError(13);
+                                throw new MCError(MCError.TransportTimeout);
                             if (T != -1)
                                 T = (int) ((Y2 - Yt)/10000);
 
@@ -178,7 +178,7 @@ namespace MsgConnect
                                 Yt = (DateTime.Now).Ticks;
                                 if (Yt < Y1) Yt += Int64.MaxValue - Y1;
                                 if ((Yt > Y2) && (T != -1))
-                                    throw new MCError(13);
+                                    throw new MCError(MCError.TransportTimeout);
                                 if (T != -1)
                                     T = (int) ((Y2 - Yt)/10000);
                                 WaitObjs[0] = FStopEvent;

@@ -143,7 +143,7 @@ namespace MsgConnect
                     {
                         if ((FMMFFreeMutex == null) || (FReceiptEvent == null)
                             || (FRequestEvent == null) || (FReplyEvent == null))
-                            throw new MCError(8);
+                            throw new MCError(MCError.GenTransportFailure);
 
                         MS = new MemoryStream();
                         BinaryWriter W = new BinaryWriter(MS);
@@ -170,7 +170,7 @@ namespace MsgConnect
                         WaitObjs[1] = FMMFFreeMutex;
                         Res = WaitHandle.WaitAny(WaitObjs, T, false);
                         if ((Res == 0) || (Res == 0x00000102))
-                            throw new MCError(13);
+                            throw new MCError(MCError.TransportTimeout);
                         Owned = true;
 
                         if (FCancelID == Info.Message.MsgID)
@@ -199,13 +199,13 @@ namespace MsgConnect
                             Yt = (DateTime.Now).Ticks;
                             if (Yt < Y1) Yt += Int64.MaxValue - Y1;
                             if ((Yt > Y2) && (T != -1))
-                                throw new MCError(13);
+                                throw new MCError(MCError.TransportTimeout);
                             if (T != -1)
                                 T = (int) ((Y2 - Yt)/10000);
                             WaitObjs[0] = FStopEvent;
                             WaitObjs[1] = FReplyEvent;
                             if (WaitHandle.WaitAny(WaitObjs, T, false) != 1)
-                                throw new MCError(13);
+                                throw new MCError(MCError.TransportTimeout);
 
                             if (FCancelID == Info.Message.MsgID)
                                 return;

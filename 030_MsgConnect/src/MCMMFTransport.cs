@@ -81,25 +81,25 @@ namespace MsgConnect
             {
                 DestAddress = DestAddress + "\0";
                 if (DestAddress.IndexOf("|") == -1)
-                    throw new MCError(5);
+                    throw new MCError(MCError.BadDestinationName);
                 int i, j;
                 string DMessenger, DQueue;
                 i = 0;
                 j = 0;
                 while ((DestAddress[i] != '|') && (DestAddress[i] != '\0')) i++;
                 if (DestAddress[i] == '\0')
-                    throw new MCError(5);
+                    throw new MCError(MCError.BadDestinationName);
                 if (i > 0)
                     DMessenger = DestAddress.Substring(0, i);
                 else
-                    throw new MCError(5);
+                    throw new MCError(MCError.BadDestinationName);
                 i++;
                 j = i;
                 while (DestAddress[i] != '\0') i++;
                 if (i - j > 0)
                     DQueue = DestAddress.Substring(j, i - j);
                 else
-                    throw new MCError(5);
+                    throw new MCError(MCError.BadDestinationName);
                 Info.DQueue = DQueue;
                 Info.DMessenger = DMessenger;
                 Info.SMessenger = MessengerName;
@@ -122,7 +122,7 @@ namespace MsgConnect
             if (Active)
             {
                 if ((MessengerName == null) || (MessengerName.Length == 0))
-                    throw new MCError(101);
+                    throw new MCError(MCError.NoMessengerName);
                 FSenderThread = null;
                 FReceiverThread = new MCMMFReceiverThread(true);
                 FReceiverThread.ThreadObj.Name = TransportName + "_Receiver";

@@ -191,7 +191,7 @@ namespace MsgConnect
             set {
                 if (FState != MCSocketState.issNotASocket && FState != MCSocketState.issInitialized)
                 {
-                    throw new MCError(202);
+                    throw new MCError(MCError.WrongSocketState);
                 }
                 else
                     FLocalAddress = value;
@@ -207,7 +207,7 @@ namespace MsgConnect
                 // checking if we are allowed to change local port, we can do it before Bind method only
                 if (FState != MCSocketState.issNotASocket && FState != MCSocketState.issInitialized)
                 {
-                    throw new MCError(202);
+                    throw new MCError(MCError.WrongSocketState);
                 }
                 else
                     FLocalPort = value;
@@ -221,7 +221,7 @@ namespace MsgConnect
             }
             set {
                 if (FState != MCSocketState.issNotASocket && FState != MCSocketState.issInitialized)
-                    throw new MCError(202);
+                    throw new MCError(MCError.WrongSocketState);
                 else
                     FRemoteAddress = value;
             }
@@ -234,7 +234,7 @@ namespace MsgConnect
             }
             set {
                 if (FState != MCSocketState.issNotASocket && FState != MCSocketState.issInitialized)
-                    throw new MCError(202);
+                    throw new MCError(MCError.WrongSocketState);
                 else
                     FRemotePort = value;
             }
