@@ -926,7 +926,7 @@ namespace SolvoTro.GSNet.Widgets {
         #endregion
 
         internal void PaintBackground(PaintEventArgs e) {
-            SmoothingMode temp = e.Graphics.SmoothingMode;
+            SmoothingMode savedSmoothingMode = e.Graphics.SmoothingMode;
             e.Graphics.SmoothingMode = SmoothingMode.None;
 
 
@@ -940,10 +940,10 @@ namespace SolvoTro.GSNet.Widgets {
 
             this.propBackground.FillRect(e, rect);
 
-            e.Graphics.SmoothingMode = temp;
+            e.Graphics.SmoothingMode = savedSmoothingMode;
         }
         private void PaintBorder(PaintEventArgs e) {
-            SmoothingMode temp = e.Graphics.SmoothingMode;
+            SmoothingMode savedSmoothingMode = e.Graphics.SmoothingMode;
             e.Graphics.SmoothingMode = SmoothingMode.None;
 
 
@@ -957,7 +957,7 @@ namespace SolvoTro.GSNet.Widgets {
 
             this.propBorder.Paint(e, rect.Location, rect.Size);
 
-            e.Graphics.SmoothingMode = temp;
+            e.Graphics.SmoothingMode = savedSmoothingMode;
         }
 
         private void PaintVisualWidgetObjects(PaintEventArgs e) {

@@ -93,16 +93,16 @@ namespace SolvoTro.IxsaVex.Designer
 		{
 			// Builds the whole Anchor from scratch instead of merging, so with no button dark the
 			// item ends up as GSAnchorStyles.None.
-			GSAnchorStyles tmp = GSAnchorStyles.None;
+			GSAnchorStyles anchor = GSAnchorStyles.None;
 			if (btnTop.BackColor == System.Drawing.SystemColors.ControlDark)
-				tmp |= GSAnchorStyles.Top;
+				anchor |= GSAnchorStyles.Top;
 			if (btnRight.BackColor == System.Drawing.SystemColors.ControlDark)
-				tmp |= GSAnchorStyles.Right;
+				anchor |= GSAnchorStyles.Right;
 			if (btnBottom.BackColor == System.Drawing.SystemColors.ControlDark)
-				tmp |= GSAnchorStyles.Bottom;
+				anchor |= GSAnchorStyles.Bottom;
 			if (btnLeft.BackColor == System.Drawing.SystemColors.ControlDark)
-				tmp |= GSAnchorStyles.Left;
-			selectedItem.Anchor = tmp;
+				anchor |= GSAnchorStyles.Left;
+			selectedItem.Anchor = anchor;
 			designChart.Invalidate();
 		}
         protected virtual void loadCalloutData()
@@ -593,8 +593,8 @@ namespace SolvoTro.IxsaVex.Designer
 	    /// </summary>
 	    protected void btnAnchor_Click(System.Object sender, System.EventArgs e)
 		{
-			System.Windows.Forms.Button tmp = (System.Windows.Forms.Button)sender;			
-			flipAnchorButton(tmp);
+			System.Windows.Forms.Button button = (System.Windows.Forms.Button)sender;			
+			flipAnchorButton(button);
 			applyAnchorData();
 		}
 		

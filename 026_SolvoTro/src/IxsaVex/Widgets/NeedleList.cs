@@ -188,9 +188,9 @@ namespace SolvoTro.IxsaVex.Widgets {
 				// Write the image map info in backwards order so that tool 
 				// tips etc don't get screwed up.
 				for (int i=this.Count - 1; i >= 0; i--) {
-					NeedleBase abasetemp =(NeedleBase)this.GetNeedle(i);
-					if (abasetemp.IsVisible) {
-						abasetemp.WriteImageMapInfo(output, deviceOffset);
+					NeedleBase needle =(NeedleBase)this.GetNeedle(i);
+					if (needle.IsVisible) {
+						needle.WriteImageMapInfo(output, deviceOffset);
 					}
 				}
 			}

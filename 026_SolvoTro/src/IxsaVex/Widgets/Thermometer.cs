@@ -192,13 +192,13 @@ namespace SolvoTro.IxsaVex.Widgets
 		{
 			if (propBorderLabelName!=null && propBorderLabelName.Length>0)
 			{
-				Charting.BorderLabel tmp = BorderLabelList.GetBorderLabel(this.propBorderLabelName);
-				if (tmp!=null)
+				Charting.BorderLabel borderLabel = BorderLabelList.GetBorderLabel(this.propBorderLabelName);
+				if (borderLabel!=null)
 				{
 					if (LabelFormatMask!=null && LabelFormatMask.Length>0)
-						tmp.Text = Value.ToString(LabelFormatMask);
+						borderLabel.Text = Value.ToString(LabelFormatMask);
 					else
-						tmp.Text = GetScaleLabel(Value);
+						borderLabel.Text = GetScaleLabel(Value);
 				}
 			}
 		}
