@@ -58,7 +58,7 @@ namespace MsgConnect
 
         public bool IsTransformerOK(ref MCInetHeader Header)
         {
-            bool flag = true;
+            bool transformerOK = true;
             Monitor.Enter(Owner);
 
             try
@@ -66,19 +66,19 @@ namespace MsgConnect
                 if (Header.dwCompressID != 0 && ((this.Owner.Compressor == null) || (this.Owner.Compressor.GetID() != Header.dwCompressID)))
                 {
                     Header.dwCompressID = 0;
-                    flag = false;
+                    transformerOK = false;
                 }
 
                 if (Header.dwEncryptID != 0 && ((this.Owner.Encryptor == null) || (this.Owner.Encryptor.GetID() != Header.dwEncryptID)))
                 {
                     Header.dwEncryptID = 0;
-                    flag = false;
+                    transformerOK = false;
                 }
 
                 if (Header.dwSealID != 0 && ((this.Owner.Sealer == null) || (this.Owner.Sealer.GetID() != Header.dwSealID)))
                 {
                     Header.dwSealID = 0;
-                    flag = false;
+                    transformerOK = false;
                 }
             }
             finally
@@ -86,15 +86,15 @@ namespace MsgConnect
                 Monitor.Exit(Owner);
             }
 
-            return flag;
+            return transformerOK;
         }
 
         public override void Execute()
         {
             ArrayList list = new ArrayList(4);
-            bool flag = false;
+            bool stop = false;
 
-            while (!flag && !Terminated)
+            while (!stop && !Terminated)
             {
                 try
                 {
@@ -119,19 +119,19 @@ namespace MsgConnect
                         if (readyCount == 0)
                             continue;
                         if (list.Contains(this.FSocket.Socket) && (!this.Terminated && !MCSocket.PopFromCtlSocket(this.FSocket)))
-                            flag = true;
+                            stop = true;
                         else if (list.Contains(this.FRecvSocket.Socket) && !this.ReceiveMessage())
-                            flag = true;
+                            stop = true;
                     }
                     finally
                     {
-                        if (flag || this.Terminated)
+                        if (stop || this.Terminated)
                             this.FRecvSocket.Close(false);
                     }
                 }
                 catch
                 {
-                    flag = true;
+                    stop = true;
                 }
             }
         }
