@@ -402,22 +402,22 @@ namespace SolvoTro.IxsaVex.Charting.Designer
 		/// </summary>
 		protected override bool ProcessDialogKey(Keys keyData)
 		{
-			bool flag = false;
+			bool handled = false;
 			switch (keyData)
 			{
 					
 				case Keys.Down:
 				case Keys.Right:
 					SelectedIndex++;
-					flag = true;
+					handled = true;
 					break;				
 				case Keys.Up:
 				case Keys.Left:
 					SelectedIndex--;
-					flag = true;
+					handled = true;
 					break;			
 			}
-			return flag || base.ProcessDialogKey(keyData);
+			return handled || base.ProcessDialogKey(keyData);
 		}
 
 		#endregion 
