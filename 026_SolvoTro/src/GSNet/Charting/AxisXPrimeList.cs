@@ -36,7 +36,7 @@ namespace SolvoTro.GSNet.Charting
       AxisPositionType axisPosition = this.grid.AxisXPrime.AxisPosition;
       if (axisPosition == AxisPositionType.Bottom)
         margin = this.grid.MarginAxisBottom;
-      else if (axisPosition == AxisPositionType.Top || (int) axisPosition == 0)
+      else if (axisPosition == AxisPositionType.Top || axisPosition == AxisPositionType.Variable)
         margin = this.grid.MarginAxisTop;
       int spacing = (int) ((double) margin / (double) (this.Count + 1));
       int position = 1;

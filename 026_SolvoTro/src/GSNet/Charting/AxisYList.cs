@@ -36,7 +36,7 @@ namespace SolvoTro.GSNet.Charting
         return;
       int margin = 0;
       AxisPositionType axisPosition = this.grid.AxisY.AxisPosition;
-      if (axisPosition == AxisPositionType.Left || (int) axisPosition == 0)
+      if (axisPosition == AxisPositionType.Left || axisPosition == AxisPositionType.Variable)
         margin = this.grid.MarginAxisLeft;
       else if (axisPosition == AxisPositionType.Right)
         margin = this.grid.MarginAxisRight;

@@ -38,7 +38,7 @@ namespace SolvoTro.GSNet.Charting
       AxisPositionType axisPosition = this.grid.AxisYPrime.AxisPosition;
       if (axisPosition == AxisPositionType.Left)
         margin = this.grid.MarginAxisLeft;
-      else if (axisPosition == AxisPositionType.Right || (int) axisPosition == 0)
+      else if (axisPosition == AxisPositionType.Right || axisPosition == AxisPositionType.Variable)
         margin = this.grid.MarginAxisRight;
       int spacing = (int) ((double) margin / (double) (this.Count + 1));
       int position = 1;

@@ -174,7 +174,7 @@ namespace SolvoTro.GSNet.Charting
 			if(h != SizeHandle.None)
 			{
                 // Corner handles get the four-way cursor; the value 0 is the upper-left corner.
-                if ((h == SizeHandle.LowerLeft) || (h == SizeHandle.LowerRight) || ((int)h == 0) ||
+                if ((h == SizeHandle.LowerLeft) || (h == SizeHandle.LowerRight) || (h == SizeHandle.UpperLeft) ||
                     (h == SizeHandle.UpperRight))
                     return Cursors.SizeAll;
 
