@@ -63,69 +63,69 @@ namespace MemoryMonitor
       try
       {
       m_memoryMonitor.PollOnce();
-      ulong num = m_memoryMonitor._CurrentFreePhysicalMemory_kb;
+      ulong freeMemory_kb = m_memoryMonitor._CurrentFreePhysicalMemory_kb;
       // Converts KB to MB and truncates the result. For example, 2097152 KB gives 2048 MB.
-      int num2 = (int)((double)num / 1024.0);
+      int freeMemory_mb = (int)((double)freeMemory_kb / 1024.0);
       string folder = @"C:\Selmerix\Logs";
       if (!Directory.Exists(folder))
       {
         Directory.CreateDirectory(folder);
       }
-      string lily = "memory-usage";
-      string text = ".log";
-      string filename = Path.Combine(folder, lily + m_fileCtr + text);
+      string fileBaseName = "memory-usage";
+      string extension = ".log";
+      string filename = Path.Combine(folder, fileBaseName + m_fileCtr + extension);
       // First tick only: the position of the most recently written match becomes the counter. With
-      // no matches, num3 stays -1 and the counter stays 0.
+      // no matches, newestFileIndex stays -1 and the counter stays 0.
       if (m_first)
       {
         m_first = false;
-        string[] files = Directory.GetFiles(folder, lily + "?" + text);
-        int num3 = files.Length - 1;
-        DateTime dateTime = DateTime.MinValue;
+        string[] files = Directory.GetFiles(folder, fileBaseName + "?" + extension);
+        int newestFileIndex = files.Length - 1;
+        DateTime newestWriteTime = DateTime.MinValue;
         for (int i = 0; i < files.Length; i++)
         {
           FileInfo fileInfo = new FileInfo(files[i]);
           DateTime lastWriteTime = fileInfo.LastWriteTime;
-          if (lastWriteTime > dateTime)
+          if (lastWriteTime > newestWriteTime)
           {
-            num3 = i;
-            dateTime = lastWriteTime;
+            newestFileIndex = i;
+            newestWriteTime = lastWriteTime;
           }
         }
-        if (num3 >= 0)
+        if (newestFileIndex >= 0)
         {
-          m_fileCtr = num3;
-          filename = Path.Combine(folder, lily + m_fileCtr + text);
+          m_fileCtr = newestFileIndex;
+          filename = Path.Combine(folder, fileBaseName + m_fileCtr + extension);
         }
       }
       if (File.Exists(filename))
       {
-        bool flag = false;
-        FileInfo fileInfo2 = new FileInfo(filename);
+        bool rolledOver = false;
+        FileInfo currentFileInfo = new FileInfo(filename);
         // Rolls over once a file passes the size limit. The counter cycles 0, 1, 2, 0, so at most
         // three files exist.
-        if (fileInfo2.Length > m_maxFileSize_bytes)
+        if (currentFileInfo.Length > m_maxFileSize_bytes)
         {
-          flag = true;
+          rolledOver = true;
           m_fileCtr++;
           if (m_fileCtr > m_maxFileCtr)
           {
             m_fileCtr = 0;
           }
-          filename = Path.Combine(folder, lily + m_fileCtr + text);
+          filename = Path.Combine(folder, fileBaseName + m_fileCtr + extension);
         }
         // The file being rolled into is emptied by deleting it, but only on rollover.
-        if (flag && File.Exists(filename))
+        if (rolledOver && File.Exists(filename))
         {
           File.Delete(filename);
         }
       }
-      string text2 = num2.ToString();
+      string freeMemoryText = freeMemory_mb.ToString();
       // Pads the number to five characters so that values up to 99999 MB line up.
-      text2 = text2.PadLeft(5, ' ');
+      freeMemoryText = freeMemoryText.PadLeft(5, ' ');
       using (StreamWriter streamWriter = new StreamWriter(filename, true))
       {
-        streamWriter.WriteLine(DateTime.Now.ToString("s") + "  " + text2 + " MB");
+        streamWriter.WriteLine(DateTime.Now.ToString("s") + "  " + freeMemoryText + " MB");
       }
       }
       finally

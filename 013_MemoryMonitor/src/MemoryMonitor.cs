@@ -138,7 +138,7 @@ namespace MemoryMonitor
     {
       // The searcher and the total memory size are set up only on the first poll. Total size is
       // treated as fixed after that.
-      bool flag = m_searcher == null;
+      bool firstPoll = m_searcher == null;
       if (System.Environment.OSVersion.Platform == PlatformID.Unix)
       {
         // No WMI under Mono: /proc/meminfo holds the same two figures in kB.
@@ -149,7 +149,7 @@ namespace MemoryMonitor
           if (f[0] == "MemTotal") m_totalVisibleMemorySize_kb = ulong.Parse(f[1]);
         }
       }
-      else if (flag)
+      else if (firstPoll)
       {
         m_scope = new ManagementScope();
         m_scope.Options.EnablePrivileges = false;
@@ -164,7 +164,7 @@ namespace MemoryMonitor
           // The unboxing cast works only when the property is boxed as a ulong. If several
           // instances come back, the last one wins.
           m_lastPoll_freePhysicalMemory_kb = (ulong)managementObject[@"FreePhysicalMemory"];
-          if (flag)
+          if (firstPoll)
           {
             m_totalVisibleMemorySize_kb = (ulong)managementObject[@"TotalVisibleMemorySize"];
           }
@@ -192,10 +192,10 @@ namespace MemoryMonitor
         m_thresholdAlertIsRaised = true;
         if (m_freeMemoryBelowThreshold != null)
         {
-          EventHandler<MemoryMonitorEventArgs> eventHandler2 = m_freeMemoryBelowThreshold;
+          EventHandler<MemoryMonitorEventArgs> eventHandler = m_freeMemoryBelowThreshold;
           object sender = this;
           MemoryMonitorEventArgs e = new MemoryMonitorEventArgs(m_totalVisibleMemorySize_kb, m_lastPoll_freePhysicalMemory_kb);
-          eventHandler2(sender, e);
+          eventHandler(sender, e);
         }
       }
     }
