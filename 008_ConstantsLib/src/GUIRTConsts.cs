@@ -28,7 +28,7 @@ namespace ConstantsLib
         /// </summary>
         public const int MaxImageDataSize_bytes = MaxImageWidth_pixels * MaxImageHeight_pixels * MaxBytesPerPixel;
         // Potential ROI is limited to maximum image size for ease of implementation
-        public const int MaxROIDataSize_bytes = 5734400;
+        public const int MaxROIDataSize_bytes = MaxImageDataSize_bytes;
 
         
         /**********************Synch Events******************/
