@@ -60,21 +60,21 @@ namespace Misc.Comparing
 
 			foreach (KeyValuePair<TKey, TValue> pair in dict1)
 			{
-				if (!dict2.ContainsKey((TKey)pair.Key))
+				if (!dict2.ContainsKey(pair.Key))
 					return false;
 
 				// Values are compared through valsEqual, so null values on both sides match and
 				// ordering equality (CompareTo == 0) decides, not Equals.
-				if (!valsEqual((TValue)dict1[(TKey)pair.Key], (TValue)dict2[(TKey)pair.Key]))
+				if (!valsEqual(dict1[pair.Key], dict2[pair.Key]))
 					return false;
 			}
 
 			foreach (KeyValuePair<TKey, TValue> pair in dict2)
 			{
-				if (!dict1.ContainsKey((TKey)pair.Key))
+				if (!dict1.ContainsKey(pair.Key))
 					return false;
 
-				if (!valsEqual((TValue)dict1[(TKey)pair.Key], (TValue)dict2[(TKey)pair.Key]))
+				if (!valsEqual(dict1[pair.Key], dict2[pair.Key]))
 					return false;
 			}
 

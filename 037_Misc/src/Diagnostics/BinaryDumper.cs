@@ -295,7 +295,7 @@ namespace Misc.Diagnostics
                             wr.Write(' ');
                     }
                 }
-                DumpChars(buffer, state.IndexStartOfLine, (int)state.IndexCurrentLineByte, wr);
+                DumpChars(buffer, state.IndexStartOfLine, state.IndexCurrentLineByte, wr);
             }
         }
     }

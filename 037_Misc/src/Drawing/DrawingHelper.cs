@@ -36,7 +36,7 @@ public static partial class DrawingHelper {
             // Transparent background mode makes the label keep whatever is drawn behind it; the
             // previous mode is restored after TextOut.
             int iSavedBkMode = GUI.GDI.SetBkMode(hDC, GUI.GDI.BackgroundMode.TRANSPARENT);
-            float fEmHeightToSet = (float)((object[])ptText._Arguments)[1];
+            float fEmHeightToSet = (float)ptText._Arguments[1];
             using( var font = new Font(style._Font.FontFamily, fEmHeightToSet, style._Font.Style) ) {
                using( var gdiFont = new GUI.GDI.GDIFont(font) ) {
                   var szText = TextRenderer.MeasureText(sText, font);

@@ -29,8 +29,8 @@ namespace Misc.File
                 return "[]";
             string str = "[";
             for(int i = 0; i < s.Length - 1; i++)
-                str += (string)"'" + s[i] + "', ";
-            str += (string)"'" + s[s.Length - 1] + "']";
+                str += "'" + s[i] + "', ";
+            str += "'" + s[s.Length - 1] + "']";
             return str;
         }
 

@@ -1566,7 +1566,7 @@ namespace Misc.GUI
 				{
 					// The allowed width is passed as a limit even when it is zero, which WordWrap
 					// treats as no limit.
-					sWrapped = WordWrap(g, s, newFont, (int)(allowedSize.Width));
+					sWrapped = WordWrap(g, s, newFont, allowedSize.Width);
 					szMeasured = g.MeasureString(sWrapped, newFont);
 					measuredHeight = szMeasured.Height * heightScale;
 					measuredWidth = szMeasured.Width;

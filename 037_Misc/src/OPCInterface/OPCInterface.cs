@@ -233,7 +233,7 @@ namespace Misc.OPCInterface
 
                 if (RetVal != null)
                 {
-                    return((string)RetVal.ToString());
+                    return(RetVal.ToString());
                 }
 
                 return (DefaultValue);

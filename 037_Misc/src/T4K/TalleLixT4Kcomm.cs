@@ -3035,7 +3035,7 @@ namespace T4K
                 // A channel being started gets the run code ORed with the bit for the chosen
                 // serial port. A channel being stopped gets the clear code with no port bit.
                 // Example: channel 1 started to serial 1 gives 0x55AA | 0x00020000 = 0x000255AA.
-                dwa.DC1_A = (UInt32)((startNotStop1) ? StreamingRun : StreamingClear);
+                dwa.DC1_A = (startNotStop1) ? StreamingRun : StreamingClear;
                 if (startNotStop1)
                 {
                     if (streamToWhichSerial == streamToSerialOutput.streamToSerial1)
@@ -3045,7 +3045,7 @@ namespace T4K
                 }
                 // The B word is 1 for a running channel and 0 otherwise.
                 dwa.DC1_B = (UInt32)((startNotStop1) ? 1 : 0);
-                dwa.DC2_A = (UInt32)((startNotStop2) ? StreamingRun : StreamingClear);
+                dwa.DC2_A = (startNotStop2) ? StreamingRun : StreamingClear;
                 if (startNotStop2)
                 {
                     if (streamToWhichSerial == streamToSerialOutput.streamToSerial1)
@@ -3054,7 +3054,7 @@ namespace T4K
                         dwa.DC2_A |= StreamingBitForStreamingCharsSerialPort2;
                 }
                 dwa.DC2_B = (UInt32)((startNotStop2) ? 1 : 0);
-                dwa.DC3_A = (UInt32)((startNotStop3) ? StreamingRun : StreamingClear);
+                dwa.DC3_A = (startNotStop3) ? StreamingRun : StreamingClear;
                 if (startNotStop3)
                 {
                     if (streamToWhichSerial == streamToSerialOutput.streamToSerial1)
@@ -3063,7 +3063,7 @@ namespace T4K
                         dwa.DC3_A |= StreamingBitForStreamingCharsSerialPort2;
                 }
                 dwa.DC3_B = (UInt32)((startNotStop3) ? 1 : 0);
-                dwa.DC4_A = (UInt32)((startNotStop4) ? StreamingRun : StreamingClear);
+                dwa.DC4_A = (startNotStop4) ? StreamingRun : StreamingClear;
                 if (startNotStop4)
                 {
                     if (streamToWhichSerial == streamToSerialOutput.streamToSerial1)

@@ -290,9 +290,9 @@ namespace Misc.Imaging.ImageFormatConverters
                 G = *(pBayerImage + 1);
                 G2 = *(pBayerImage + ImageWidth);
                 if (swapRednBlue)
-                    *((uint*)(pLargeImage + 0)) = (((B) << 16) & 0x00FF0000) + (((G + G2) / 2) << 8 & 0x0000FF00) + (((R) >> 0) & 0x000000FF);
+                    *(pLargeImage + 0) = (((B) << 16) & 0x00FF0000) + (((G + G2) / 2) << 8 & 0x0000FF00) + (((R) >> 0) & 0x000000FF);
                 else
-                    *((uint*)(pLargeImage + 0)) = (((R) << 16) & 0x00FF0000) + (((G + G2) / 2) << 8 & 0x0000FF00) + (((B) >> 0) & 0x000000FF);
+                    *(pLargeImage + 0) = (((R) << 16) & 0x00FF0000) + (((G + G2) / 2) << 8 & 0x0000FF00) + (((B) >> 0) & 0x000000FF);
             }
 
 
@@ -308,9 +308,9 @@ namespace Misc.Imaging.ImageFormatConverters
                     G = *(pBayerImage + (i + 0));
                     B = *(pBayerImage + (ImageWidth + i + 0));
                     if (swapRednBlue)
-                        *((uint*)(pLargeImage + i)) = (((B) << 16) & 0x00FF0000) + (((G) << 8) & 0x0000FF00) + (((R + R1) / 2) >> 0 & 0x000000FF);
+                        *(pLargeImage + i) = (((B) << 16) & 0x00FF0000) + (((G) << 8) & 0x0000FF00) + (((R + R1) / 2) >> 0 & 0x000000FF);
                     else
-                        *((uint*)(pLargeImage + i)) = (((R + R1) / 2) << 16 & 0x00FF0000) + (((G) << 8) & 0x0000FF00) + (((B) >> 0) & 0x000000FF);
+                        *(pLargeImage + i) = (((R + R1) / 2) << 16 & 0x00FF0000) + (((G) << 8) & 0x0000FF00) + (((B) >> 0) & 0x000000FF);
                 }
 
 
@@ -325,9 +325,9 @@ namespace Misc.Imaging.ImageFormatConverters
                     B2 = *(pBayerImage + (ImageWidth + i + 1));
 
                     if (swapRednBlue)
-                        *((uint*)(pLargeImage + i)) = (((B + B2) / 2) << 16 & 0x00FF0000) + (((G + G2 + G3) / 3) << 8 & 0x0000FF00) + (((R) >> 0) & 0x000000FF);
+                        *(pLargeImage + i) = (((B + B2) / 2) << 16 & 0x00FF0000) + (((G + G2 + G3) / 3) << 8 & 0x0000FF00) + (((R) >> 0) & 0x000000FF);
                     else
-                        *((uint*)(pLargeImage + i)) = (((R) << 16) & 0x00FF0000) + (((G + G2 + G3) / 3) << 8 & 0x0000FF00) + (((B + B2) / 2) >> 0 & 0x000000FF);
+                        *(pLargeImage + i) = (((R) << 16) & 0x00FF0000) + (((G + G2 + G3) / 3) << 8 & 0x0000FF00) + (((B + B2) / 2) >> 0 & 0x000000FF);
 
                 }
             }
@@ -340,9 +340,9 @@ namespace Misc.Imaging.ImageFormatConverters
                 B = *(pBayerImage + (ImageWidth + ImageWidth - 1));
 
                 if (swapRednBlue)
-                    *((uint*)(pLargeImage + (ImageWidth - 1))) = (((B) << 16) & 0x00FF0000) + (((G) << 8) & 0x0000FF00) + (((R) >> 0) & 0x000000FF);
+                    *(pLargeImage + (ImageWidth - 1)) = (((B) << 16) & 0x00FF0000) + (((G) << 8) & 0x0000FF00) + (((R) >> 0) & 0x000000FF);
                 else
-                    *((uint*)(pLargeImage + (ImageWidth - 1))) = (((R) << 16) & 0x00FF0000) + (((G) << 8) & 0x0000FF00) + (((B) >> 0) & 0x000000FF);
+                    *(pLargeImage + (ImageWidth - 1)) = (((R) << 16) & 0x00FF0000) + (((G) << 8) & 0x0000FF00) + (((B) >> 0) & 0x000000FF);
             }
 
 
@@ -359,9 +359,9 @@ namespace Misc.Imaging.ImageFormatConverters
                     G = *(pBayerImage + ((j + 0) * ImageWidth + x));
                     B = *(pBayerImage + ((j + 0) * ImageWidth + x + 1));
                     if (swapRednBlue)
-                        *((uint*)(pLargeImage + j * ImageWidth + x)) = (((B) << 16) & 0x00FF0000) + (((G) << 8) & 0x0000FF00) + (((R + R1) / 2) >> 0 & 0x000000FF);
+                        *(pLargeImage + j * ImageWidth + x) = (((B) << 16) & 0x00FF0000) + (((G) << 8) & 0x0000FF00) + (((R + R1) / 2) >> 0 & 0x000000FF);
                     else
-                        *((uint*)(pLargeImage + j * ImageWidth + x)) = (((R + R1) / 2) << 16 & 0x00FF0000) + (((G) << 8) & 0x0000FF00) + (((B) >> 0) & 0x000000FF);
+                        *(pLargeImage + j * ImageWidth + x) = (((R + R1) / 2) << 16 & 0x00FF0000) + (((G) << 8) & 0x0000FF00) + (((B) >> 0) & 0x000000FF);
                 }
 
                 for (int col = 0; col < ImageWidth / 2 - 1; col++)
@@ -381,9 +381,9 @@ namespace Misc.Imaging.ImageFormatConverters
                         B = *(pBayerImage + ((j + 0) * ImageWidth + x));
 
                         if (swapRednBlue)
-                            *((uint*)(pLargeImage + j * ImageWidth + x)) = (((B) << 16) & 0x00FF0000) + (((G + G2 + G3 + G4) / 4) << 8 & 0x0000FF00) + ((((R + R1 + R2 + R3) / 4)) >> 0 & 0x000000FF);
+                            *(pLargeImage + j * ImageWidth + x) = (((B) << 16) & 0x00FF0000) + (((G + G2 + G3 + G4) / 4) << 8 & 0x0000FF00) + ((((R + R1 + R2 + R3) / 4)) >> 0 & 0x000000FF);
                         else
-                            *((uint*)(pLargeImage + j * ImageWidth + x)) = (((R + R1 + R2 + R3) / 4) << 16 & 0x00FF0000) + (((G + G2 + G3 + G4) / 4) << 8 & 0x0000FF00) + (((B) >> 0) & 0x000000FF);
+                            *(pLargeImage + j * ImageWidth + x) = (((R + R1 + R2 + R3) / 4) << 16 & 0x00FF0000) + (((G + G2 + G3 + G4) / 4) << 8 & 0x0000FF00) + (((B) >> 0) & 0x000000FF);
                     }
 
 
@@ -397,9 +397,9 @@ namespace Misc.Imaging.ImageFormatConverters
                         B2 = *(pBayerImage + ((j + 0) * ImageWidth + x + 1));
 
                         if (swapRednBlue)
-                            *((uint*)(pLargeImage + j * ImageWidth + x)) = (((B + B2) / 2) << 16 & 0x00FF0000) + (((G) << 8) & 0x0000FF00) + ((((R + R1) / 2)) >> 0 & 0x000000FF);
+                            *(pLargeImage + j * ImageWidth + x) = (((B + B2) / 2) << 16 & 0x00FF0000) + (((G) << 8) & 0x0000FF00) + ((((R + R1) / 2)) >> 0 & 0x000000FF);
                         else
-                            *((uint*)(pLargeImage + j * ImageWidth + x)) = (((R + R1) / 2) << 16 & 0x00FF0000) + (((G) << 8) & 0x0000FF00) + (((B + B2) / 2) >> 0 & 0x000000FF);
+                            *(pLargeImage + j * ImageWidth + x) = (((R + R1) / 2) << 16 & 0x00FF0000) + (((G) << 8) & 0x0000FF00) + (((B + B2) / 2) >> 0 & 0x000000FF);
                     }
                 }
 
@@ -417,9 +417,9 @@ namespace Misc.Imaging.ImageFormatConverters
                     B = *(pBayerImage + ((j + 0) * ImageWidth + x));
 
                     if (swapRednBlue)
-                        *((uint*)(pLargeImage + j * ImageWidth + x)) = (((B) << 16) & 0x00FF0000) + (((G + G2 + G3) / 3) << 8 & 0x0000FF00) + ((((R + R1) / 2)) >> 0 & 0x000000FF);
+                        *(pLargeImage + j * ImageWidth + x) = (((B) << 16) & 0x00FF0000) + (((G + G2 + G3) / 3) << 8 & 0x0000FF00) + ((((R + R1) / 2)) >> 0 & 0x000000FF);
                     else
-                        *((uint*)(pLargeImage + j * ImageWidth + x)) = (((R + R1) / 2) << 16 & 0x00FF0000) + (((G + G2 + G3) / 3) << 8 & 0x0000FF00) + (((B) >> 0) & 0x000000FF);
+                        *(pLargeImage + j * ImageWidth + x) = (((R + R1) / 2) << 16 & 0x00FF0000) + (((G + G2 + G3) / 3) << 8 & 0x0000FF00) + (((B) >> 0) & 0x000000FF);
                 }
 
 
@@ -437,9 +437,9 @@ namespace Misc.Imaging.ImageFormatConverters
                     B2 = *(pBayerImage + ((j + 1) * ImageWidth + x + 1));
 
                     if (swapRednBlue)
-                        *((uint*)(pLargeImage + j * ImageWidth + x)) = (((B + B2) / 2) << 16 & 0x00FF0000) + (((G + G2 + G3) / 3) << 8 & 0x0000FF00) + (((R) >> 0) & 0x000000FF);
+                        *(pLargeImage + j * ImageWidth + x) = (((B + B2) / 2) << 16 & 0x00FF0000) + (((G + G2 + G3) / 3) << 8 & 0x0000FF00) + (((R) >> 0) & 0x000000FF);
                     else
-                        *((uint*)(pLargeImage + j * ImageWidth + x)) = (((R) << 16) & 0x00FF0000) + (((G + G2 + G3) / 3) << 8 & 0x0000FF00) + ((((B + B2) / 2)) >> 0 & 0x000000FF);
+                        *(pLargeImage + j * ImageWidth + x) = (((R) << 16) & 0x00FF0000) + (((G + G2 + G3) / 3) << 8 & 0x0000FF00) + ((((B + B2) / 2)) >> 0 & 0x000000FF);
                 }
 
                 // Red-row interior: green sites at odd columns and red sites at even columns.
@@ -455,9 +455,9 @@ namespace Misc.Imaging.ImageFormatConverters
                         B2 = *(pBayerImage + ((j + 1) * ImageWidth + x));
 
                         if (swapRednBlue)
-                            *((uint*)(pLargeImage + j * ImageWidth + x)) = (((B + B2) / 2) << 16 & 0x00FF0000) + (((G) << 8) & 0x0000FF00) + ((((R + R1) / 2)) >> 0 & 0x000000FF);
+                            *(pLargeImage + j * ImageWidth + x) = (((B + B2) / 2) << 16 & 0x00FF0000) + (((G) << 8) & 0x0000FF00) + ((((R + R1) / 2)) >> 0 & 0x000000FF);
                         else
-                            *((uint*)(pLargeImage + j * ImageWidth + x)) = (((R + R1) / 2) << 16 & 0x00FF0000) + (((G) << 8) & 0x0000FF00) + (((B + B2) / 2) >> 0 & 0x000000FF);
+                            *(pLargeImage + j * ImageWidth + x) = (((R + R1) / 2) << 16 & 0x00FF0000) + (((G) << 8) & 0x0000FF00) + (((B + B2) / 2) >> 0 & 0x000000FF);
                     }
 
                     x = col * 2 + 2;
@@ -475,9 +475,9 @@ namespace Misc.Imaging.ImageFormatConverters
                         B4 = *(pBayerImage + ((j + 1) * ImageWidth + x + 1));
 
                         if (swapRednBlue)
-                            *((uint*)(pLargeImage + j * ImageWidth + x)) = (((B + B2 + B3 + B4) / 4) << 16 & 0x00FF0000) + (((G + G2 + G3 + G4) / 4) << 8 & 0x0000FF00) + ((((R)) >> 0 & 0x000000FF));
+                            *(pLargeImage + j * ImageWidth + x) = (((B + B2 + B3 + B4) / 4) << 16 & 0x00FF0000) + (((G + G2 + G3 + G4) / 4) << 8 & 0x0000FF00) + ((((R)) >> 0 & 0x000000FF));
                         else
-                            *((uint*)(pLargeImage + j * ImageWidth + x)) = (((R) << 16) & 0x00FF0000) + (((G + G2 + G3 + G4) / 4) << 8 & 0x0000FF00) + ((((B + B2 + B3 + B4) / 4)) >> 0 & 0x000000FF);
+                            *(pLargeImage + j * ImageWidth + x) = (((R) << 16) & 0x00FF0000) + (((G + G2 + G3 + G4) / 4) << 8 & 0x0000FF00) + ((((B + B2 + B3 + B4) / 4)) >> 0 & 0x000000FF);
                     }
                 }
 
@@ -495,9 +495,9 @@ namespace Misc.Imaging.ImageFormatConverters
                     B2 = *(pBayerImage + ((j + 1) * ImageWidth + x));
 
                     if (swapRednBlue)
-                        *((uint*)(pLargeImage + j * ImageWidth + x)) = (((B + B2) / 2) << 16 & 0x00FF0000) + (((G) << 8) & 0x0000FF00) + ((((R)) >> 0 & 0x000000FF));
+                        *(pLargeImage + j * ImageWidth + x) = (((B + B2) / 2) << 16 & 0x00FF0000) + (((G) << 8) & 0x0000FF00) + ((((R)) >> 0 & 0x000000FF));
                     else
-                        *((uint*)(pLargeImage + j * ImageWidth + x)) = (((R) << 16) & 0x00FF0000) + (((G) << 8) & 0x0000FF00) + (((B + B2) / 2) >> 0 & 0x000000FF);
+                        *(pLargeImage + j * ImageWidth + x) = (((R) << 16) & 0x00FF0000) + (((G) << 8) & 0x0000FF00) + (((B + B2) / 2) >> 0 & 0x000000FF);
                 }
             }
 
@@ -510,9 +510,9 @@ namespace Misc.Imaging.ImageFormatConverters
                 B = *(pBayerImage + ((ImageHeight - 1) * ImageWidth + 1));
 
                 if (swapRednBlue)
-                    *((uint*)(pLargeImage + (ImageHeight - 1) * ImageWidth)) = (((B) << 16) & 0x00FF0000) + (((G) << 8) & 0x0000FF00) + (((R) >> 0) & 0x000000FF);
+                    *(pLargeImage + (ImageHeight - 1) * ImageWidth) = (((B) << 16) & 0x00FF0000) + (((G) << 8) & 0x0000FF00) + (((R) >> 0) & 0x000000FF);
                 else
-                    *((uint*)(pLargeImage + (ImageHeight - 1) * ImageWidth)) = (((R) << 16) & 0x00FF0000) + (((G) << 8) & 0x0000FF00) + (((B) >> 0) & 0x000000FF);
+                    *(pLargeImage + (ImageHeight - 1) * ImageWidth) = (((R) << 16) & 0x00FF0000) + (((G) << 8) & 0x0000FF00) + (((B) >> 0) & 0x000000FF);
             }
 
             // Bottom row, which has no row below, so only neighbours from the row above and the
@@ -531,9 +531,9 @@ namespace Misc.Imaging.ImageFormatConverters
                 B = *(pBayerImage + ((ImageHeight - 1) * ImageWidth + x));
 
                 if (swapRednBlue)
-                    *((uint*)(pLargeImage + (ImageHeight - 1) * ImageWidth + x)) = (((B) << 16) & 0x00FF0000) + (((G + G2 + G3) / 3) << 8 & 0x0000FF00) + ((((R + R1) / 2)) >> 0 & 0x000000FF);
+                    *(pLargeImage + (ImageHeight - 1) * ImageWidth + x) = (((B) << 16) & 0x00FF0000) + (((G + G2 + G3) / 3) << 8 & 0x0000FF00) + ((((R + R1) / 2)) >> 0 & 0x000000FF);
                 else
-                    *((uint*)(pLargeImage + (ImageHeight - 1) * ImageWidth + x)) = (((R + R1) / 2) << 16 & 0x00FF0000) + (((G + G2 + G3) / 3) << 8 & 0x0000FF00) + (((B) >> 0) & 0x000000FF);
+                    *(pLargeImage + (ImageHeight - 1) * ImageWidth + x) = (((R + R1) / 2) << 16 & 0x00FF0000) + (((G + G2 + G3) / 3) << 8 & 0x0000FF00) + (((B) >> 0) & 0x000000FF);
 
 
                 x = col * 2 + 2;
@@ -544,9 +544,9 @@ namespace Misc.Imaging.ImageFormatConverters
                 B2 = *(pBayerImage + ((ImageHeight - 1) * ImageWidth + x + 1));
 
                 if (swapRednBlue)
-                    *((uint*)(pLargeImage + (ImageHeight - 1) * ImageWidth + x)) = (((B + B2) / 2) << 16 & 0x00FF0000) + (((G) << 8) & 0x0000FF00) + ((((R)) >> 0 & 0x000000FF));
+                    *(pLargeImage + (ImageHeight - 1) * ImageWidth + x) = (((B + B2) / 2) << 16 & 0x00FF0000) + (((G) << 8) & 0x0000FF00) + ((((R)) >> 0 & 0x000000FF));
                 else
-                    *((uint*)(pLargeImage + (ImageHeight - 1) * ImageWidth + x)) = (((R) << 16) & 0x00FF0000) + (((G) << 8) & 0x0000FF00) + (((B + B2) / 2) >> 0 & 0x000000FF);
+                    *(pLargeImage + (ImageHeight - 1) * ImageWidth + x) = (((R) << 16) & 0x00FF0000) + (((G) << 8) & 0x0000FF00) + (((B + B2) / 2) >> 0 & 0x000000FF);
             }
 
             //last row, last col
@@ -560,9 +560,9 @@ namespace Misc.Imaging.ImageFormatConverters
             B = *(pBayerImage + ((ImageHeight - 1) * ImageWidth + x + 1));
 
             if (swapRednBlue)
-                *((uint*)(pLargeImage + (ImageHeight - 1) * ImageWidth + (ImageWidth - 1))) = (((B) << 16) & 0x00FF0000) + (((G + G2) / 2) << 8 & 0x0000FF00) + (((R) >> 0) & 0x000000FF);
+                *(pLargeImage + (ImageHeight - 1) * ImageWidth + (ImageWidth - 1)) = (((B) << 16) & 0x00FF0000) + (((G + G2) / 2) << 8 & 0x0000FF00) + (((R) >> 0) & 0x000000FF);
             else
-                *((uint*)(pLargeImage + (ImageHeight - 1) * ImageWidth + (ImageWidth - 1))) = (((R) << 16) & 0x00FF0000) + (((G + G2) / 2) << 8 & 0x0000FF00) + (((B) >> 0) & 0x000000FF);
+                *(pLargeImage + (ImageHeight - 1) * ImageWidth + (ImageWidth - 1)) = (((R) << 16) & 0x00FF0000) + (((G + G2) / 2) << 8 & 0x0000FF00) + (((B) >> 0) & 0x000000FF);
         }
 
 

@@ -37,8 +37,8 @@ namespace Misc.Imaging.ImageFormatConverters
             int backColorIdx = -1;
             // Alpha is masked off so palette entries match on RGB alone. For example, 0xFF000000
             // and 0x00000000 both count as black.
-            int stencilBackColorARGB = (int)(stencilBackColor.ToArgb() & 0xFFFFFF);
-            int stencilForeColorARGB = (int)(stencilForeColor.ToArgb() & 0xFFFFFF);
+            int stencilBackColorARGB = stencilBackColor.ToArgb() & 0xFFFFFF;
+            int stencilForeColorARGB = stencilForeColor.ToArgb() & 0xFFFFFF;
             ColorPalette palette = bmpTarget.Palette;
             // A non-indexed stencil has an empty palette, so nothing is swapped. If several
             // entries share a colour, only the last one is replaced. The foreground test runs
@@ -46,7 +46,7 @@ namespace Misc.Imaging.ImageFormatConverters
             for (int idx = 0; idx < bmpStencil.Palette.Entries.Length; idx++)
             {
                 Color color = bmpStencil.Palette.Entries[idx];
-                int colorARGB = (int)(color.ToArgb() & 0xFFFFFF);
+                int colorARGB = color.ToArgb() & 0xFFFFFF;
                 if (colorARGB == stencilForeColorARGB)
                 {
                     foreColorIdx = idx;
@@ -99,9 +99,9 @@ namespace Misc.Imaging.ImageFormatConverters
         /// </summary>
         static unsafe void MergeAlphaField(BitmapData bmd, byte alpha)
         {
-            int totalSize = (int)(bmd.Stride * bmd.Height);
+            int totalSize = bmd.Stride * bmd.Height;
 
-            int noPixels = (int)(totalSize / 4); // 4 bytes per pixel
+            int noPixels = totalSize / 4; // 4 bytes per pixel
             uint* iptr = (uint*)bmd.Scan0;
 
             uint A = (uint)(alpha << 24) & 0xff000000;
@@ -212,8 +212,8 @@ namespace Misc.Imaging.ImageFormatConverters
                 UInt32* piTarget8Bit = (UInt32*)((byte*)bmdTarget.Scan0 + y * bmdTarget.Stride);
                 byte* pSrcGrayscaleByteImage = (byte*)(pSrcGrayscaleImage + y * bmpTarget.Width);
 
-                UInt32* piTargetAlign = (UInt32*)piTarget8Bit;
-                byte* pSrcGrayscaleByteImageAlign = (byte*)pSrcGrayscaleByteImage;
+                UInt32* piTargetAlign = piTarget8Bit;
+                byte* pSrcGrayscaleByteImageAlign = pSrcGrayscaleByteImage;
                 for (int x = 0; x < bmpTarget.Width; x++)
                 {
                     byte grayscalePixel = *pSrcGrayscaleByteImageAlign++;
@@ -251,8 +251,8 @@ namespace Misc.Imaging.ImageFormatConverters
                 UInt32* pi32Bit = (UInt32*)((byte*)bmd32.Scan0 + y * bmd32.Stride);
                 byte* pSrcGB8Bit = (byte*)bmd8.Scan0 + y * bmd8.Stride;
 
-                UInt32* pi32BitAlign = (UInt32*)pi32Bit;
-                byte* pDstByteAlign = (byte*)pSrcGB8Bit;
+                UInt32* pi32BitAlign = pi32Bit;
+                byte* pDstByteAlign = pSrcGB8Bit;
                 for (int x = 0; x < minWidth; x++)
                 {
                     UInt32 pixVal = *pi32BitAlign++;
