@@ -517,21 +517,21 @@ namespace ImageLib
 
         public static void LoadBitmaps(GroupPartTypeID partTypeID)
         {
-            WalkByBitmaps.GetMetrics(partTypeID, GraphicSizes.Large, out NumberOfGroups, out Width[(int)LargeSize], out Height[(int)LargeSize]);
+            WalkByBitmaps.GetMetrics(partTypeID, GraphicSizes.Large, out NumberOfGroups, out Width[LargeSize], out Height[LargeSize]);
             // Both calls store the same NumberOfGroups; the second simply overwrites the first.
-            WalkByBitmaps.GetMetrics(partTypeID, GraphicSizes.ExtraLarge, out NumberOfGroups, out Width[(int)ExtraLargeSize], out Height[(int)ExtraLargeSize]);
+            WalkByBitmaps.GetMetrics(partTypeID, GraphicSizes.ExtraLarge, out NumberOfGroups, out Width[ExtraLargeSize], out Height[ExtraLargeSize]);
 
-            Green[(int)LargeSize] = WalkByBitmaps.GetBitmap(partTypeID, GraphicSizes.Large, GroupStatusType.Green, 0);
-            Green[(int)ExtraLargeSize] = WalkByBitmaps.GetBitmap(partTypeID, GraphicSizes.ExtraLarge, GroupStatusType.Green, 0);
+            Green[LargeSize] = WalkByBitmaps.GetBitmap(partTypeID, GraphicSizes.Large, GroupStatusType.Green, 0);
+            Green[ExtraLargeSize] = WalkByBitmaps.GetBitmap(partTypeID, GraphicSizes.ExtraLarge, GroupStatusType.Green, 0);
 
             // Slots at or past NumberOfGroups are not written and keep what an earlier part type
             // stored. More than 16 groups would run past the 16-wide arrays.
             for (int g = 0; g < NumberOfGroups; ++g)
             {
-                Yellow[(int)LargeSize, g] = WalkByBitmaps.GetBitmap(partTypeID, GraphicSizes.Large, GroupStatusType.Yellow, g);
-                Yellow[(int)ExtraLargeSize, g] = WalkByBitmaps.GetBitmap(partTypeID, GraphicSizes.ExtraLarge, GroupStatusType.Yellow, g);
-                Red[(int)LargeSize, g] = WalkByBitmaps.GetBitmap(partTypeID, GraphicSizes.Large, GroupStatusType.Red, g);
-                Red[(int)ExtraLargeSize, g] = WalkByBitmaps.GetBitmap(partTypeID, GraphicSizes.ExtraLarge, GroupStatusType.Red, g);
+                Yellow[LargeSize, g] = WalkByBitmaps.GetBitmap(partTypeID, GraphicSizes.Large, GroupStatusType.Yellow, g);
+                Yellow[ExtraLargeSize, g] = WalkByBitmaps.GetBitmap(partTypeID, GraphicSizes.ExtraLarge, GroupStatusType.Yellow, g);
+                Red[LargeSize, g] = WalkByBitmaps.GetBitmap(partTypeID, GraphicSizes.Large, GroupStatusType.Red, g);
+                Red[ExtraLargeSize, g] = WalkByBitmaps.GetBitmap(partTypeID, GraphicSizes.ExtraLarge, GroupStatusType.Red, g);
 
                 WalkByBitmaps.GetGroupMetrics(partTypeID, g, out StartPoint[g], out BreakPoint[g]);
             }

@@ -120,8 +120,8 @@ namespace CustomTrackbar
             LowerInnerValue = Convert.ToDouble((double)30);
             UpperInnerValue = Convert.ToDouble((double)70);
             CenterValue = Convert.ToDouble((double)50);
-            TickFrequency = (int)10;
-            Resolution = (int)1;
+            TickFrequency = 10;
+            Resolution = 1;
             m_bBoxThePins = true;
             m_bResizePinAtResolutionChange = true;
             _UseSymmetryInDualRangeMode = true;
@@ -344,7 +344,7 @@ namespace CustomTrackbar
 
         private bool m_bEnabled = true;
         private short m_iPinWidth = 30;
-        private object m_iResolution = (int)1;
+        private object m_iResolution = 1;
         private readonly bool m_bUsePinWidthByLimits = true;
         private INumberFormatter m_formatter = DefaultNumberFormatter._Instance;
         private TrackbarPinBarringInfo m_barringInfo = new TrackbarPinBarringInfo();
@@ -393,7 +393,7 @@ namespace CustomTrackbar
             m_iClickedAtX = 0;
             LargeChange = (double)10;
             SmallChange = (double)1;
-            Resolution = (int)1;
+            Resolution = 1;
             GradientColorBackground = true;
             m_bBoxThePins = true;
             m_bResizePinAtResolutionChange = true;
@@ -2548,8 +2548,8 @@ namespace CustomTrackbar
                 int h = Height;
                 if (Height > 21) { h = 21; }
                 if (Height < 21) { h = Height - 6; }
-                this.DrawLeftPin(g, m_fLeftOuterPosition, h, (short)m_iPinWidth);
-                this.DrawRightPin(g, m_fRightOuterPosition, h, (short)m_iPinWidth);
+                this.DrawLeftPin(g, m_fLeftOuterPosition, h, m_iPinWidth);
+                this.DrawRightPin(g, m_fRightOuterPosition, h, m_iPinWidth);
             }
             else if (m_bUseDualRange)
             {
@@ -2621,13 +2621,13 @@ namespace CustomTrackbar
             rec.Offset(0, Height - 4);
             grfx.FillRectangle(brushBackColor, rec);
 
-            rec = new System.Drawing.Rectangle((int)m_fLeftOuterPosition, 0, (short)m_iPinWidth, Height / 2);
+            rec = new System.Drawing.Rectangle((int)m_fLeftOuterPosition, 0, m_iPinWidth, Height / 2);
             DrawPin(rec, grfx, m_oLeftOuterValue, m_fLeftOuterPosition, m_iLeftOuterTextWidth, _SelectedPin == TrackBarPin.PinLower);
 
             rec = new System.Drawing.Rectangle((int)m_fRightOuterPosition, 0, (int)m_iPinWidth, Height / 2);
             DrawPin(rec, grfx, m_oRightOuterValue, m_fRightOuterPosition, m_iRightOuterTextWidth, _SelectedPin == TrackBarPin.PinUpper);
 
-            rec = new System.Drawing.Rectangle((int)m_fLeftInnerPosition, 0, (short)m_iPinWidth, Height / 2);
+            rec = new System.Drawing.Rectangle((int)m_fLeftInnerPosition, 0, m_iPinWidth, Height / 2);
             DrawPin(rec, grfx, m_oLeftInnerValue, m_fLeftInnerPosition, m_iLeftInnerTextWidth, _SelectedPin == TrackBarPin.PinInnerLower);
 
             rec = new System.Drawing.Rectangle((int)m_fRightInnerPosition, 0, (int)m_iPinWidth, Height / 2);
@@ -2702,17 +2702,17 @@ namespace CustomTrackbar
 
             if (DisplaysPin(TrackBarPin.PinLower))
             {
-                rec = new System.Drawing.Rectangle((int)m_fLeftOuterPosition, 0, (short)m_iPinWidth, Height / 2);
+                rec = new System.Drawing.Rectangle((int)m_fLeftOuterPosition, 0, m_iPinWidth, Height / 2);
                 DrawPin(rec, grfx, m_oLeftOuterValue, m_fLeftOuterPosition, m_iLeftOuterTextWidth, _SelectedPin == TrackBarPin.PinLower);
             }
             if (DisplaysPin(TrackBarPin.PinInnerLower))
             {
-                rec = new System.Drawing.Rectangle((int)m_fLeftInnerPosition, 0, (short)m_iPinWidth, Height / 2);
+                rec = new System.Drawing.Rectangle((int)m_fLeftInnerPosition, 0, m_iPinWidth, Height / 2);
                 DrawPin(rec, grfx, m_oLeftInnerValue, m_fLeftInnerPosition, m_iLeftInnerTextWidth, _SelectedPin == TrackBarPin.PinInnerLower);
             }
             if (DisplaysPin(TrackBarPin.PinCenter))
             {
-                rec = new System.Drawing.Rectangle((int)m_fCenterPosition, 0, (short)m_iPinWidth, Height / 2);
+                rec = new System.Drawing.Rectangle((int)m_fCenterPosition, 0, m_iPinWidth, Height / 2);
                 DrawPin(rec, grfx, m_oCenterValue, m_fCenterPosition, m_iCenterTextWidth, _SelectedPin == TrackBarPin.PinCenter);
             }
             if (DisplaysPin(TrackBarPin.PinInnerUpper))

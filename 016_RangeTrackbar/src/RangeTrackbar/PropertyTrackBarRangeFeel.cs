@@ -119,8 +119,8 @@ namespace RangeTrackbar
 
 						g.Dispose();
 						int heightDiff = rectMiddle.Height - tm.tmHeight;
-						rectMiddle.Y += (int) (heightDiff/2);
-						rectMiddle.Height -= (int) (heightDiff/1);
+						rectMiddle.Y += heightDiff/2;
+						rectMiddle.Height -= heightDiff/1;
 
 						if (mInPlaceCtrl.Bounds != rectMiddle)
 							mInPlaceCtrl.Bounds = rectMiddle;
