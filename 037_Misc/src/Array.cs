@@ -158,8 +158,7 @@ namespace Misc
 
             object oNewArray = arrayConstructor.Invoke(constructorArguments);
 
-            System.Array newArray = (System.Array)oNewArray;
-            return newArray;
+            return (System.Array)oNewArray;
         }
 
         public static System.Array makeArray(Type elementType, int[] lengths)

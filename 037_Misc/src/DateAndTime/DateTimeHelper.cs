@@ -298,8 +298,7 @@ namespace Misc.DateAndTime
 
 		public static DateTime DateTimeFromSystemTime()
 		{
-			DateTime now = DateTime.Now;
-			return now;
+			return DateTime.Now;
 		}
 	}
 }

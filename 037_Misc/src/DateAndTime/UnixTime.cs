@@ -35,8 +35,7 @@ namespace Misc.DateAndTime
 		{
 			DateTimeOffset timeAsUnixTime = UnixEpoch.AddSeconds(unixTime_seconds);
 			// Converts through the local time zone; the result always has Kind Local.
-			DateTime timeAsDateTime = DateTime.SpecifyKind(timeAsUnixTime.LocalDateTime, DateTimeKind.Local);
-			return timeAsDateTime;
+			return DateTime.SpecifyKind(timeAsUnixTime.LocalDateTime, DateTimeKind.Local);
 		}
 
 		private static System.DateTimeOffset UnixEpoch;

@@ -223,8 +223,7 @@ namespace Misc.File
             // Builds a format like "{0:d4}", which pads with zeros to the '#' width. 7 with width
             // 4 gives "0007".
             string formattedNumber = "{0:dn}".Replace("n", numUnitsAvailable.ToString());
-            string fullString = pattern.Substring(0, macroNdxBeginsAt) + string.Format(formattedNumber, p) + pattern.Substring(macroNdxEndAt);
-            return fullString;
+            return pattern.Substring(0, macroNdxBeginsAt) + string.Format(formattedNumber, p) + pattern.Substring(macroNdxEndAt);
         }
 
         /// <summary>

@@ -1147,8 +1147,7 @@ namespace Misc.GUI
 					split_question, split_exclaim, split_colon, split_semicolon, split_semicolon2};
 				return result;
 			}else{
-				var result = new char[] { splitBackslash };
-				return result;
+				return new char[] { splitBackslash };
 			}
 		}
 

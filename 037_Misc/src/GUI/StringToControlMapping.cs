@@ -124,14 +124,12 @@ namespace Misc.GUI
             if (str is StoredMsg_F)
             {
                 StoredMsg_F tmp = (StoredMsg_F)str;
-                Selmerix.Localization.MsgF msgF = Selmerix.Localization.Msg.F(tmp._StrID, tmp._Args);
-                return msgF;
+                return Selmerix.Localization.Msg.F(tmp._StrID, tmp._Args);
             }
             else if (str is StoredMsg_S)
             {
                 StoredMsg_S tmp = (StoredMsg_S)str;
-                Selmerix.Localization.MsgS msgS = Selmerix.Localization.Msg.S(tmp._StrID, str._Args);
-                return msgS;
+                return Selmerix.Localization.Msg.S(tmp._StrID, str._Args);
             }
             return null;
         }

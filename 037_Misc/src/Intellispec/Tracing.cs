@@ -72,8 +72,7 @@ namespace Misc.Intellispec
             if (bit1)
                 all |= 2;
 
-            Verbosity v = (Verbosity)all;
-            return v;
+            return (Verbosity)all;
         }
         public static void SetSensorSilenced(int ndxSensor, bool silenced)
         {

@@ -164,8 +164,7 @@ namespace Misc.Parsing
 
 			private static String makeName(String s, int first, int end)
 			{
-				String name = s.Substring(first, end - first);
-				return name;
+				return s.Substring(first, end - first);
 			}
 
 			/// <summary>

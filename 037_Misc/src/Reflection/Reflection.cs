@@ -399,8 +399,7 @@ namespace Misc.Reflection
             else
                 frmt += ":\r\n{2}";
 
-            string msg = string.Format( frmt, filterString, matchedMethods.Count, matchInfo );
-            return msg;
+            return string.Format( frmt, filterString, matchedMethods.Count, matchInfo );
         }
 
         public static List<MethodInfo> findMethods( Type t, BindingFlags filter, string methodName, Type returnType, Type[] paramTypes )
@@ -794,8 +793,7 @@ namespace Misc.Reflection
             string st = Name.get( property.PropertyType );
             string name = property.Name;
 
-            string signature = string.Format( "{0} {1} {{{2}{3}}}", st, name, getBlock, setBlock );
-            return signature;
+            return string.Format( "{0} {1} {{{2}{3}}}", st, name, getBlock, setBlock );
         }
 
 
@@ -1665,8 +1663,7 @@ namespace Misc.Reflection
             public static string getGeneric( Type t, Mode mode )
             {
                 Type[] genArgs = null;
-                string rv = getGeneric( t, mode, ref genArgs, 0 );
-                return rv;
+                return getGeneric( t, mode, ref genArgs, 0 );
             }
 
             /// <summary>

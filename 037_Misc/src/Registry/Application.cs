@@ -65,8 +65,7 @@ namespace Misc.Registry {
             Type gidType = Type.GetType("System.Runtime.InteropServices.GuidAttribute", true);
             object[] gidAttributes = assy.GetCustomAttributes(gidType, false);
             System.Runtime.InteropServices.GuidAttribute gidAttr = (System.Runtime.InteropServices.GuidAttribute)gidAttributes[0];
-            System.Guid guid    = new System.Guid(gidAttr.Value);
-            return guid;
+            return new System.Guid(gidAttr.Value);
         }
         public static string getProgramTitle(Assembly assy) {
             return assy.GetName().Name;

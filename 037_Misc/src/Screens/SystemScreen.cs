@@ -14,8 +14,7 @@ namespace Screens
         {
             // Screen.PrimaryScreen fails for external monitors, so
             // we isolate the screen from the effective location of the origin.
-            Screen scrRet = Screen.FromPoint(Positioning.getEffectiveLocation(new System.Drawing.Point(0, 0)));
-            return scrRet;
+            return Screen.FromPoint(Positioning.getEffectiveLocation(new System.Drawing.Point(0, 0)));
         }
     }
     /// <summary>

@@ -1346,8 +1346,7 @@ namespace T4K
             Byte[] xmitBuffer = new Byte[COMMAND_SIZE];
             getCommand("Attention", ref xmitBuffer);
 
-            bool retval = SendCommand(xmitBuffer, COMMAND_SIZE, expectCmdEcho.expectEcho);
-            return retval;
+            return SendCommand(xmitBuffer, COMMAND_SIZE, expectCmdEcho.expectEcho);
         }
 
         /// <summary>
@@ -1885,8 +1884,7 @@ namespace T4K
 
         public Boolean GetForceSensorData(ref DSC_PBI_ForceParametersSP Fdata)
         {
-            Boolean retIt = false;
-            return retIt;
+            return false;
         }
 
         public Boolean GetXRayCalibration(ref XRayCalibrationSP data)

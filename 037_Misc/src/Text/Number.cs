@@ -723,8 +723,7 @@ namespace Misc.Text {
             string groupSeparator = cultureInform.NumberFormat.NumberGroupSeparator;
             // Removes every occurrence of the separator. For example, "1,234,567" with "," becomes
             // "1234567".
-            string s0 = s.Replace(groupSeparator, "");
-            return s0;
+            return s.Replace(groupSeparator, "");
         }
 
         public static string TryFormatAsNumber(object oItemValue) {

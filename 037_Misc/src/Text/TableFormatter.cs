@@ -24,8 +24,7 @@ namespace Misc.Text
             if (cell != null && cell.GetType().IsPrimitive) { cell = cell.ToString(); }
             if (cell == null) { cell = whenNull; }
 
-            string cellString = (cell is string) ? (string)cell : cell.ToString();
-            return cellString;
+            return (cell is string) ? (string)cell : cell.ToString();
         }
         static int GetMaxCharsInColumn(int nRows, int c, CellGetter getCell)
         {

@@ -75,8 +75,7 @@ namespace Misc.Threads {
         private static int waitAnyHandled(WaitHandle[] waitHandles, int offset) {
             
             if (waitHandles.Length <= Limit) {
-                 int result = WaitHandle.WaitAny(waitHandles) + offset * Limit;
-                return result;
+                return WaitHandle.WaitAny(waitHandles) + offset * Limit;
                
             } else {
                 
@@ -131,8 +130,7 @@ namespace Misc.Threads {
                     resetEvents[i].Close();
                 }
                 
-                var index = GetWaitAnyResultByIndex(index2, dataRecursions);
-                return index;
+                return GetWaitAnyResultByIndex(index2, dataRecursions);
                 
             }  
         }

@@ -156,8 +156,7 @@ namespace Misc.Timing
 			// convert delta from high-res counter ticks to 100ns ticks
 			double dSecs = deltaTime / Frequency_10MHz;
 			// add to base time
-			DateTime dt = dtRef.AddTicks((Int64)dSecs);
-			return dt;
+			return dtRef.AddTicks((Int64)dSecs);
 		}
 
         public static DateTime ToLocalTime(Int64 highResCounterTicks, HighResTimeRef timeRef)
@@ -172,8 +171,7 @@ namespace Misc.Timing
             double frequency_10MHz = frequency_Hz / 10e6;
             Int64 deltaTimeInTicks = (Int64)(deltaTime / frequency_10MHz);
             // add to base time
-            DateTime dt = timeRef.RefTime.AddTicks(deltaTimeInTicks);
-            return dt;
+            return timeRef.RefTime.AddTicks(deltaTimeInTicks);
         }
 	}
 }

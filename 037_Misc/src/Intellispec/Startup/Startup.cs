@@ -140,8 +140,7 @@ namespace Misc.Intellispec.Startup
                 }
                 // The cast assumes the value is a DWORD; a value of any other type in the registry
                 // would throw here.
-                int session = (int)InteliSpec.GetValue( "SessionID", 0 );
-                return session;
+                return (int)InteliSpec.GetValue( "SessionID", 0 );
             }
         }
     }

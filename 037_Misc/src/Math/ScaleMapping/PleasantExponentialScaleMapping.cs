@@ -84,8 +84,7 @@ namespace Misc.Math.ScaleMapping
             var orderOfMagnitudeOffset = orderOfMagnitude - m_minExponent;
             // Inverse of ValueFromIndex, e.g. 1250 with minExponent 2 gives 1 decade offset × 15 +
             // step 1 = index 16.
-            var result = m_minIndex + orderOfMagnitudeOffset * m_OMsubdivision.Length + subdivision;
-            return result;
+            return m_minIndex + orderOfMagnitudeOffset * m_OMsubdivision.Length + subdivision;
 
 
         }
