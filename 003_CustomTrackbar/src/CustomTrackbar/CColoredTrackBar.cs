@@ -3376,8 +3376,7 @@ namespace CustomTrackbar
             double fMaximumValue = Convert.ToDouble(m_oMaximum);
             double range = fMaximumValue - fMinimumValue;
             double percentRight = (e.X - moveBelowValueOffest - (displayedPinsToTheLeftOfClickedPin2 * m_iPinWidth)) / usableWidth;
-            double valueProposal = fMinimumValue + (percentRight * range);
-            return valueProposal;
+            return fMinimumValue + (percentRight * range);
         }
         public double? GetValueAtMouseDown(TrackBarPin pin)
         {

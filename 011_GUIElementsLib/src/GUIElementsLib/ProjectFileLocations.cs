@@ -201,8 +201,7 @@ namespace GUIElementsLib
 
     public static string BuildAppDirectoryPath(string SubDirectory)
     {
-      string path = BaseDrive + "\\" + BaseDirectory + "\\" + SubDirectory;
-      return path;
+      return BaseDrive + "\\" + BaseDirectory + "\\" + SubDirectory;
     }
 
     /// <summary>
@@ -279,8 +278,7 @@ namespace GUIElementsLib
     /// </summary>
     public static string BuildLaneDirectoryPath(int laneID, string SubDirectory)
     {
-      string path = BaseDrive + "\\" + BaseDirectory + "\\" + LaneBaseDirectory + laneID + "\\" + SubDirectory;
-      return path;
+      return BaseDrive + "\\" + BaseDirectory + "\\" + LaneBaseDirectory + laneID + "\\" + SubDirectory;
     }
 
     public static string BuildLaneDirectoryPath()
@@ -374,32 +372,27 @@ namespace GUIElementsLib
 
     public static string BuildUserAccountsPath()
     {
-      string path = BuildAppDirectoryPath(UserAccountsDirectory);
-      return path;
+      return BuildAppDirectoryPath(UserAccountsDirectory);
     }
 
     public static string BuildBinPath()
     {
-      string path = BuildAppDirectoryPath(BinDirectory);
-      return path;
+      return BuildAppDirectoryPath(BinDirectory);
     }
 
     public static string BuildThemesPath()
     {
-      string path = BuildAppDirectoryPath(ThemeDirectoryRoot);
-      return path;
+      return BuildAppDirectoryPath(ThemeDirectoryRoot);
     }
 
     public static string BuildStandardThemesPath()
     {
-      string path = BuildThemesPath() + "\\" + StandardThemeDirectory;
-      return path;
+      return BuildThemesPath() + "\\" + StandardThemeDirectory;
     }
 
     public static string BuildConfigurationPath()
     {
-      string path = BuildLaneDirectoryPath(LaneConfigDirectory);
-      return path;
+      return BuildLaneDirectoryPath(LaneConfigDirectory);
     }
 
     /// <summary>
@@ -408,8 +401,7 @@ namespace GUIElementsLib
     /// <returns>Returns the System Configuration Folder full path e.g. '/Selmerix/System'. </returns>
     public static string BuildSystemConfigurationPath()
     {
-      string path = BuildAppDirectoryPath(SystemConfigDirectory);
-      return path;
+      return BuildAppDirectoryPath(SystemConfigDirectory);
     }
 
     /// <summary>
@@ -425,14 +417,12 @@ namespace GUIElementsLib
 
     public static string BuildProjectImagesPath()
     {
-      string path = BuildAppDirectoryPath(ImagesDirectory);
-      return path;
+      return BuildAppDirectoryPath(ImagesDirectory);
     }
 
     public static string BuildImagesPath()
     {
-      string path = BuildLaneDirectoryPath(ImagesDirectory);
-      return path;
+      return BuildLaneDirectoryPath(ImagesDirectory);
     }
 
     public static string BuildImagesPath(int laneID)
@@ -455,8 +445,7 @@ namespace GUIElementsLib
 
     public static string BuildPartProgramPath()
     {
-      string path = BuildLaneDirectoryPath(PartProgramsDirectory);
-      return path;
+      return BuildLaneDirectoryPath(PartProgramsDirectory);
     }
 
     public static string BuildPartProgramPath(int laneID)
@@ -500,8 +489,7 @@ namespace GUIElementsLib
 
     public static string BuildInspectionTemplatesPath()
     {
-      string path = BuildLaneDirectoryPath(InspectionTemplatesDirectory);
-      return path;
+      return BuildLaneDirectoryPath(InspectionTemplatesDirectory);
     }
 
     public static string BuildInspectionTemplatesPath(int laneID)
@@ -520,14 +508,12 @@ namespace GUIElementsLib
   }
     public static string BuildBMIDTemplatesPath()
     {
-      string path = BuildLaneDirectoryPath(InspectionBMIDDirectory);
-      return path;
+      return BuildLaneDirectoryPath(InspectionBMIDDirectory);
     }
 
     public static string BuildPartArchivesPath()
     {
-      string path = BuildPartProgramPath() + "\\" + PartArchivesDirectory;
-      return path;
+      return BuildPartProgramPath() + "\\" + PartArchivesDirectory;
     }
 
     public static string BuildPartArchivesPath(int laneID)
@@ -554,14 +540,12 @@ namespace GUIElementsLib
     /// </summary>
     public static string BuildTemplatesPath(int sensorIndex_oneBased)
     {
-      string path = string.Format("{0}\\{1}\\Sensor {2}", BuildPartProgramPath(), TemplatesDirectory, sensorIndex_oneBased);
-      return path;
+      return string.Format("{0}\\{1}\\Sensor {2}", BuildPartProgramPath(), TemplatesDirectory, sensorIndex_oneBased);
     }
 
     public static string BuildTemplatesLibraryPath()
     {
-      string path = System.IO.Path.Combine(BuildBasePath(), TemplatesDirectory);
-      return path;
+      return System.IO.Path.Combine(BuildBasePath(), TemplatesDirectory);
     }
 
     public static string BuildParametersChangeLogPath(int laneID)
@@ -595,8 +579,7 @@ namespace GUIElementsLib
 
     public static string BuildParametersPath()
     {
-      string path = BuildPartProgramPath() + "\\" + ParameterLimitsDirectory;
-      return path;
+      return BuildPartProgramPath() + "\\" + ParameterLimitsDirectory;
     }
 
     /// <summary>
@@ -620,14 +603,12 @@ namespace GUIElementsLib
 
     public static string BuildChromaPulsePath()
     {
-      string path = BuildAppDirectoryPath(ChromaPulseDirectory);
-      return path;
+      return BuildAppDirectoryPath(ChromaPulseDirectory);
     }
 
     public static string BuildDiscoveryPath()
     {
-      string path = BuildAppDirectoryPath(DiscoveryDirectory);
-      return path;
+      return BuildAppDirectoryPath(DiscoveryDirectory);
     }
 
     public static string BuildDiscoveryConfigurationFilePath()
@@ -664,14 +645,12 @@ namespace GUIElementsLib
 
     public static string BuildInspectionModulePresetsPath()
     {
-      string path = BuildAppDirectoryPath(InspectionModulePresetsDirectory);
-      return path;
+      return BuildAppDirectoryPath(InspectionModulePresetsDirectory);
     }
 
     public static string BuildWalkByPath()
     {
-      string path = BuildAppDirectoryPath(WalkByDirectory);
-      return path;
+      return BuildAppDirectoryPath(WalkByDirectory);
     }
 
     public static string BuildHelpPath()

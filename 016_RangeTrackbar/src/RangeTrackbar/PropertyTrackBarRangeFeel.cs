@@ -93,8 +93,7 @@ namespace RangeTrackbar
 						MoveControl(valueRect, propEnum);
 
 
-					Control ctrl = base.ShowControl(valueRect, propEnum);
-					return ctrl;
+					return base.ShowControl(valueRect, propEnum);
 				}
 
 				// call to move the position of the inplace control on grid resize
