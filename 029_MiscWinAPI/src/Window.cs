@@ -16,10 +16,10 @@ namespace Misc.WinAPI
 			// whenever a handle comes back.
 			sLastError= null;
 
-			IntPtr ip= NativeGetDesktopWindow();
+			IntPtr hDesktop= NativeGetDesktopWindow();
 			// The error text is only fetched when the handle is zero.
-			if (ip==IntPtr.Zero) sLastError=LastError.GetLastErrorMessage();
-			return ip;
+			if (hDesktop==IntPtr.Zero) sLastError=LastError.GetLastErrorMessage();
+			return hDesktop;
 		}		
 	}
 
