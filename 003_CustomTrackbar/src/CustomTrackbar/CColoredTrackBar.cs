@@ -224,11 +224,11 @@ namespace CustomTrackbar
             // Correct pinsDisplayed to what we acutally have data for.
             _PinsUsed = pinsUsed;
             _PinsDisplayed = pinsDisplayed;
-            // Despite the names, both flags require both pins of their pair. Dual range is enabled
+            // Both flags require both pins of their pair. Dual range is enabled
             // only when all four inner and outer pins are present.
-            bool useAnyInner = (pinsUsed & (TrackbarPins.PinInnerLower | TrackbarPins.PinInnerUpper)) == (TrackbarPins.PinInnerLower | TrackbarPins.PinInnerUpper);
-            bool useAnyOuter = (pinsUsed & (TrackbarPins.PinLower | TrackbarPins.PinUpper)) == (TrackbarPins.PinLower | TrackbarPins.PinUpper);
-            m_bUseDualRange = useAnyInner && useAnyOuter;
+            bool useBothInner = (pinsUsed & (TrackbarPins.PinInnerLower | TrackbarPins.PinInnerUpper)) == (TrackbarPins.PinInnerLower | TrackbarPins.PinInnerUpper);
+            bool useBothOuter = (pinsUsed & (TrackbarPins.PinLower | TrackbarPins.PinUpper)) == (TrackbarPins.PinLower | TrackbarPins.PinUpper);
+            m_bUseDualRange = useBothInner && useBothOuter;
             if (settings._UsePinSet.HasValue)
             {
                 _UsePinSet = settings._UsePinSet.Value;
@@ -685,14 +685,11 @@ namespace CustomTrackbar
                 }
                 else
                 {
-                    // The GetDoubles argument order means f1 is the left outer value, f1b the left
-                    // inner, f1c the right inner, f1d the right outer, f1e the maximum, f1f the
-                    // minimum and f1g the center.
-                    double f1 = 0, f1b = 0, f1c = 0, f1d = 0, f1e = 0, f1f = 0, f1g = 0;
-                    GetDoubles(ref f1, ref f1b, ref f1c, ref f1d, ref f1e, ref f1f, ref f1g);
+                    double fLeftOuterValue = 0, fLeftInnerValue = 0, fRightInnerValue = 0, fRightOuterValue = 0, fMaximumValue = 0, fMinimumValue = 0, fCenterValue = 0;
+                    GetDoubles(ref fLeftOuterValue, ref fLeftInnerValue, ref fRightInnerValue, ref fRightOuterValue, ref fMaximumValue, ref fMinimumValue, ref fCenterValue);
                     if (m_bLeftOuterValueHasBeenInitialized)
                     {
-                        if (f1 < f1f)
+                        if (fLeftOuterValue < fMinimumValue)
                         {
                             m_oLeftOuterValue = value;
                         }
@@ -705,27 +702,27 @@ namespace CustomTrackbar
                     }
                     // The values are re-read because the left outer value may have just been
                     // raised to the new minimum.
-                    GetDoubles(ref f1, ref f1b, ref f1c, ref f1d, ref f1e, ref f1f, ref f1g);
+                    GetDoubles(ref fLeftOuterValue, ref fLeftInnerValue, ref fRightInnerValue, ref fRightOuterValue, ref fMaximumValue, ref fMinimumValue, ref fCenterValue);
                     if (m_bRightOuterValueHasBeenInitialized)
                     {
-                        if (f1d < f1)
+                        if (fRightOuterValue < fLeftOuterValue)
                         {
                             m_oRightOuterValue = m_oLeftOuterValue;
                         }
                     }
                     if (m_bUseDualRange)
                     {
-                        GetDoubles(ref f1, ref f1b, ref f1c, ref f1d, ref f1e, ref f1f, ref f1g);
+                        GetDoubles(ref fLeftOuterValue, ref fLeftInnerValue, ref fRightInnerValue, ref fRightOuterValue, ref fMaximumValue, ref fMinimumValue, ref fCenterValue);
                         if (m_bRightInnerValueHasBeenInitialized)
                         {
-                            if (f1c > f1d)
+                            if (fRightInnerValue > fRightOuterValue)
                             {
                                 m_oRightInnerValue = m_oRightOuterValue;
                             }
                         }
                         if (m_bLeftInnerValueHasBeenInitialized)
                         {
-                            if (f1b < f1)
+                            if (fLeftInnerValue < fLeftOuterValue)
                             {
                                 m_oLeftInnerValue = m_oLeftOuterValue;
                             }
@@ -759,13 +756,13 @@ namespace CustomTrackbar
                 }
                 else
                 {
-                    double f1 = 0, f1b = 0, f1c = 0, f1d = 0, f1e = 0, f1f = 0, f1g = 0;
-                    GetDoubles(ref f1, ref f1b, ref f1c, ref f1d, ref f1e, ref f1f, ref f1g);
+                    double fLeftOuterValue = 0, fLeftInnerValue = 0, fRightInnerValue = 0, fRightOuterValue = 0, fMaximumValue = 0, fMinimumValue = 0, fCenterValue = 0;
+                    GetDoubles(ref fLeftOuterValue, ref fLeftInnerValue, ref fRightInnerValue, ref fRightOuterValue, ref fMaximumValue, ref fMinimumValue, ref fCenterValue);
                     // The right outer value is pulled down to a lowered maximum, and in single-pin
                     // mode it always follows the maximum.
                     if (m_bRightOuterValueHasBeenInitialized)
                     {
-                        if (f1d > f1e || m_bUseSinglePin)
+                        if (fRightOuterValue > fMaximumValue || m_bUseSinglePin)
                         {
                             m_oRightOuterValue = value;
                         }
@@ -778,17 +775,17 @@ namespace CustomTrackbar
                     }
                     if (m_bUseDualRange)
                     {
-                        GetDoubles(ref f1, ref f1b, ref f1c, ref f1d, ref f1e, ref f1f, ref f1g);
+                        GetDoubles(ref fLeftOuterValue, ref fLeftInnerValue, ref fRightInnerValue, ref fRightOuterValue, ref fMaximumValue, ref fMinimumValue, ref fCenterValue);
                         if (m_bRightInnerValueHasBeenInitialized)
                         {
-                            if (f1c > f1d)
+                            if (fRightInnerValue > fRightOuterValue)
                             {
                                 m_oRightInnerValue = m_oRightOuterValue;
                             }
                         }
                         if (m_bLeftInnerValueHasBeenInitialized)
                         {
-                            if (f1b < f1)
+                            if (fLeftInnerValue < fLeftOuterValue)
                             {
                                 m_oLeftInnerValue = m_oLeftOuterValue;
                             }
@@ -3364,18 +3361,18 @@ namespace CustomTrackbar
                         return null;
                     }
             }
-            // Despite its name, this holds the count of all displayed pins, which is what sets the
-            // usable width. The second variable is the actual count to the left of the pin.
-            int displayedPinsToTheLeftOfClickedPin = TrackbarHelper.Count(_PinsDisplayed);
-            int displayedPinsToTheLeftOfClickedPin2 = TrackbarHelper.PinToIndex(_PinClicked.Value, _PinsDisplayed);
+            // The count of all displayed pins sets the usable width; the second is the count to the
+            // left of the pin.
+            int displayedPinCount = TrackbarHelper.Count(_PinsDisplayed);
+            int displayedPinsToTheLeftOfClickedPin = TrackbarHelper.PinToIndex(_PinClicked.Value, _PinsDisplayed);
             double fWidth = Width;
-            double usableWidth = fWidth - (displayedPinsToTheLeftOfClickedPin * m_iPinWidth);
+            double usableWidth = fWidth - (displayedPinCount * m_iPinWidth);
             // Clamping to 1 keeps the division finite when the pins are wider than the control.
             if (usableWidth < 1){ usableWidth = 1; }
             double fMinimumValue = Convert.ToDouble(m_oMinimum);
             double fMaximumValue = Convert.ToDouble(m_oMaximum);
             double range = fMaximumValue - fMinimumValue;
-            double percentRight = (e.X - moveBelowValueOffest - (displayedPinsToTheLeftOfClickedPin2 * m_iPinWidth)) / usableWidth;
+            double percentRight = (e.X - moveBelowValueOffest - (displayedPinsToTheLeftOfClickedPin * m_iPinWidth)) / usableWidth;
             return fMinimumValue + (percentRight * range);
         }
         public double? GetValueAtMouseDown(TrackBarPin pin)
