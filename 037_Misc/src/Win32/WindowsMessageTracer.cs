@@ -27,12 +27,12 @@ namespace Misc.Win32
                 return;
             try
             {
-                // Despite its name, true means the message is skipped. Only messages that leave it
+                // True means the message is skipped. Only messages that leave it
                 // false are written.
-                bool traceIt = false;
+                bool skipMessage = false;
                 // Message id 49749 is always skipped, whatever the switch below does.
                 if (m.Msg == 49749)
-                    traceIt = true;
+                    skipMessage = true;
                 var wm = (WindowsMessage)m.Msg;
                 var textRaw = "";
 
@@ -72,7 +72,7 @@ namespace Misc.Win32
                             textRaw = m + " (" + iss + ")";
                         }
                         break;
-                    // Every message in this group sets traceIt, so none of these high-frequency
+                    // Every message in this group sets skipMessage, so none of these high-frequency
                     // messages is logged.
                     case WindowsMessage.WM_NCHITTEST: // dont trace this
                     case WindowsMessage.WM_SETCURSOR: // dont trace this
@@ -83,13 +83,13 @@ namespace Misc.Win32
                     case WindowsMessage.WM_DRAWITEM: // dont trace this
                     case WindowsMessage.WM_MOUSEHOVER:
                     case WindowsMessage.WM_MOUSELEAVE:
-                        traceIt = true;
+                        skipMessage = true;
                         break;
                     default:
                         textRaw = m.ToString();
                         break;
                 }
-                if (!traceIt)
+                if (!skipMessage)
                 {
                     // Stopwatch ticks are zero-padded to 16 digits so lines sort as text, e.g.
                     // 12345 becomes "0000000000012345".

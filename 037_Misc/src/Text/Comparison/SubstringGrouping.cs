@@ -129,9 +129,9 @@ namespace Misc.Text.Comparison
             // A nonzero length here means s opens with a number, which is what SplitGroups
             // returns.
             int digitLength = LengthOfSignOrDigit(s, 0, numFormat);
-            // Despite its name, this flag is true when s does NOT start with a digit, meaning the
-            // first group is text. Each closed group flips it.
-            bool firstGroupStartsWithDigit = digitLength == 0;
+            // True while the group being scanned is text, as the first is when s does not start
+            // with a digit. Each closed group flips it.
+            bool scanningText = digitLength == 0;
             bool returnValue = !(digitLength == 0);
 
             int groupStartNdx = 0;
@@ -139,7 +139,7 @@ namespace Misc.Text.Comparison
             int groupLength = 0;
             // True while a number group is being scanned, so that scan keeps accepting signs as
             // well as digits.
-            bool isInDigit = !firstGroupStartsWithDigit;
+            bool isInDigit = !scanningText;
             // Terminate the group, when either the number ends or the type of group
             // changes (alpha to digit or digit to alpha)
             bool terminateGroup = false;
@@ -151,7 +151,7 @@ namespace Misc.Text.Comparison
             for (int x = 0; x < s.Length; x += increment)
             {
 
-                if (firstGroupStartsWithDigit)
+                if (scanningText)
                 {
                     // While scanning text, the first sign-plus-digit or digit closes the text
                     // group at x. On "a- 10" the group "a" closes at index 1.
@@ -193,7 +193,7 @@ namespace Misc.Text.Comparison
                     groups.Add(group);
                     groupStartNdx = groupStartNdx + groupLength;
                     nextGroupStartNdx = groupStartNdx;
-                    firstGroupStartsWithDigit = !firstGroupStartsWithDigit;
+                    scanningText = !scanningText;
                     terminateGroup = false;
                 }
                 
