@@ -82,7 +82,7 @@ namespace Misc.Threads {
                 
                 // One event per slice; a slice thread sets its event once one of its handles is
                 // signalled.
-                var resetEvents = new ManualResetEvent[(int)(System.Math.Ceiling((double)waitHandles.Length / 64))];
+                var resetEvents = new ManualResetEvent[(int)(System.Math.Ceiling((double)waitHandles.Length / Limit))];
                 for (int j = 0; j < resetEvents.Length; j++) {
                     resetEvents[j] = new ManualResetEvent(false);
                 }
@@ -152,7 +152,7 @@ namespace Misc.Threads {
         /// with 150 handles slice 2 takes 150 - 128 = 22.
         /// </summary>
         private static int GetNumberOfTakenElements(int skip, WaitHandle[] waitHandles) {
-            return (((int)System.Math.Ceiling((double)waitHandles.Length / 64)) - skip == 1) ? waitHandles.Length - (skip * Limit) : Limit;   
+            return (((int)System.Math.Ceiling((double)waitHandles.Length / Limit)) - skip == 1) ? waitHandles.Length - (skip * Limit) : Limit;   
         }
 	}
 
