@@ -116,8 +116,8 @@ namespace Misc.Threads {
                     t.Start();
                 }
                 
-                // index2 is the slice whose event fired first.
-                var index2 = WaitHandle.WaitAny(resetEvents.Select(r => (WaitHandle)r).ToArray());
+                // The slice whose event fired first.
+                var firedSlice = WaitHandle.WaitAny(resetEvents.Select(r => (WaitHandle)r).ToArray());
                 foreach (Thread t in threads)
                 {
                     // The other slice threads are still blocked, so they are interrupted and
@@ -130,7 +130,7 @@ namespace Misc.Threads {
                     resetEvents[i].Close();
                 }
                 
-                return GetWaitAnyResultByIndex(index2, dataRecursions);
+                return GetWaitAnyResultByIndex(firedSlice, dataRecursions);
                 
             }  
         }
