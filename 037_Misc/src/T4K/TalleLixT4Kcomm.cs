@@ -2513,11 +2513,11 @@ namespace T4K
 
                 // Lookup is used only for the diagnostic trace. An empty result means no table
                 // entry has the same bytes 0, 6 and 12.
-                string wuzzit = FindEntryInList(ref buildArray);
-                if (wuzzit != "")
+                string commandNames = FindEntryInList(ref buildArray);
+                if (commandNames != "")
                 {
                     if (diagShowCalls)
-                        Debug.WriteLine(string.Format(" About to send T4k command {0} : address= 0x{1:x} ", wuzzit.Substring(0, Math.Min(wuzzit.Length, 30)), buildArray[6]));
+                        Debug.WriteLine(string.Format(" About to send T4k command {0} : address= 0x{1:x} ", commandNames.Substring(0, Math.Min(commandNames.Length, 30)), buildArray[6]));
 
                     if (diagShowCalls)
                         Debug.WriteLine(string.Format("  (16 byte command =  cmd {0}  {1} command of size {0} @ {1} ",
@@ -2712,11 +2712,11 @@ namespace T4K
                 AppendChecksum(COMMAND_SIZE);
 
                 retVal = sendReceive(COMMAND_SIZE, expectCmdEcho.noEchoExpected, returnLength);
-                string wuzzit = FindEntryInList(ref _xmitBuffer);
-                if (wuzzit != "")
+                string commandNames = FindEntryInList(ref _xmitBuffer);
+                if (commandNames != "")
                 {
                     if (diagShowCalls)
-                        Debug.WriteLine(string.Format(" About to send T4k command {0} : address= 0x{1:x} ", wuzzit.Substring(0, Math.Min(wuzzit.Length, 30)), _xmitBuffer[6]));
+                        Debug.WriteLine(string.Format(" About to send T4k command {0} : address= 0x{1:x} ", commandNames.Substring(0, Math.Min(commandNames.Length, 30)), _xmitBuffer[6]));
 
                     if (diagShowCalls)
                         Debug.WriteLine(string.Format("  (16 byte command =  cmd {0}  {1} command of size {0} @ {1} ",
@@ -3219,7 +3219,7 @@ namespace T4K
         private string FindEntryInList(ref Byte[] commandToCheck)
         {
             String retVal = "";
-            Byte[] local = new Byte[COMMAND_SIZE];
+            Byte[] listedCommand = new Byte[COMMAND_SIZE];
             try
             {
                 if (aycCommands == null)
@@ -3229,10 +3229,10 @@ namespace T4K
                 }
                 for (int i = 0; i < aycCommands.Count; i++)
                 {
-                    aycCommands[i].getCommand(ref local);
-                    if (commandToCheck[0] == local[0] 
-                      && commandToCheck[12] == local[12] 
-                      && commandToCheck[6] == local[6])
+                    aycCommands[i].getCommand(ref listedCommand);
+                    if (commandToCheck[0] == listedCommand[0] 
+                      && commandToCheck[12] == listedCommand[12] 
+                      && commandToCheck[6] == listedCommand[6])
                     {
                         retVal = retVal + aycCommands[i].getCommandName();
                     }
