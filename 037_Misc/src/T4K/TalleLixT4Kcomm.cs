@@ -3087,8 +3087,8 @@ namespace T4K
                 dwa.ALARMS_A = StreamingClear;
                 dwa.ALARMS_B = 0;
  
-                Byte puto = 0;
-                Byte whocares1 = 1;
+                Byte dataToPC = 0;
+                Byte dataToUnit = 1;
                 // 16-byte header + 80-byte struct (20 UInt32) + 4-byte CRC = 100 bytes.
                 int whocares2 = 20 + Marshal.SizeOf(typeof(DataWaveAlarmStreaming));
                 int sendCommandSize = whocares2;
@@ -3102,7 +3102,7 @@ namespace T4K
                 
                 // Category 38 is the same category the table uses for the stream-control entries.
                 // The last-packet flag is set to 1.
-                BuildGenericCommand('a', 1, 1, 1, puto, whocares1, 38, 0, (Byte)(packetLengthLowByte), 0, 0, 0, 'a', 0, 1, datasize, ref sendCommand);
+                BuildGenericCommand('a', 1, 1, 1, dataToPC, dataToUnit, 38, 0, (Byte)(packetLengthLowByte), 0, 0, 0, 'a', 0, 1, datasize, ref sendCommand);
 
                 DataWaveAlarmStreaming data2 = dwa;
                 
