@@ -3090,8 +3090,7 @@ namespace T4K
                 Byte dataToPC = 0;
                 Byte dataToUnit = 1;
                 // 16-byte header + 80-byte struct (20 UInt32) + 4-byte CRC = 100 bytes.
-                int whocares2 = 20 + Marshal.SizeOf(typeof(DataWaveAlarmStreaming));
-                int sendCommandSize = whocares2;
+                int sendCommandSize = 20 + Marshal.SizeOf(typeof(DataWaveAlarmStreaming));
                 Byte[] sendCommand = new Byte[sendCommandSize];
 
                 int datasize = 0;
