@@ -385,7 +385,7 @@ namespace InspectionManagerLib {
             foreach(string Path in ArchifePaths) {
                 if(DecodeArchiveName(ArchiveDir, Path, out Info)) {
                     Revision tryRev = new Revision(Info._ArchiveMajorRevision, Info._ArchiveMinorRevision);
-                    if(((Version)null == (Version)revision) || (tryRev > revision)) { revision = tryRev; }
+                    if((null == revision) || (tryRev > revision)) { revision = tryRev; }
                 }
             }
 
@@ -423,7 +423,7 @@ namespace InspectionManagerLib {
         public static string GetLatestRevisionString(PartProgramDescriptor ppd) {
             Revision rev;
             GetLatestRevision(ppd, out rev);
-            if((Version)null != (Version)rev) { return rev.ToString(); }
+            if(null != rev) { return rev.ToString(); }
             return "";
         }
         /// <summary>
@@ -460,8 +460,8 @@ namespace InspectionManagerLib {
             Revision Revision = null;
             if (Directory.Exists(ArchiveDir)) {
                 GetLatestRevision(ArchiveDir, FileType, out Revision);
-                if(MajorRevision) { Revision = ((Version)null != (Version)Revision) ? Revision.NextMajor() : Revision.First(); }
-                else {              Revision = ((Version)null != (Version)Revision) ? Revision.NextMinor() : Revision.First(); }
+                if(MajorRevision) { Revision = (null != Revision) ? Revision.NextMajor() : Revision.First(); }
+                else {              Revision = (null != Revision) ? Revision.NextMinor() : Revision.First(); }
 
                 // The date part must stay in step with DecodeArchiveName, which splits on spaces
                 // and on the '.' between hour and minute. The month names use the invariant

@@ -796,9 +796,9 @@ namespace InspectionManagerLib
                 {
                     if (LaneConfigurationLib.LaneConfiguration.Instance().SensorConfiguration[iSensor].SensorType == Misc.Intellispec.SensorTypes.ProfileBackLight)
                     {
-                        massPPdelays[(int)iSensor] = PartPresentDelayHelper.GetPPDDelay((int)iSensor);
+                        massPPdelays[iSensor] = PartPresentDelayHelper.GetPPDDelay(iSensor);
 
-                        TraceLine("massPPdelays[{0}] = {1}", (int)iSensor, massPPdelays[(int)iSensor]);
+                        TraceLine("massPPdelays[{0}] = {1}", iSensor, massPPdelays[iSensor]);
 
                         // When more than one sensor is ProfileBackLight, the backlight offset sent
                         // is the last one's.

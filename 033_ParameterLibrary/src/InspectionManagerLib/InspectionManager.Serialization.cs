@@ -635,7 +635,7 @@ namespace InspectionManagerLib
                         {
                             // _CurrentPartProgramID is saved and restored around Verify, because
                             // Verify can change it.
-                            object tempPartProgramID = ((object)_CurrentPartProgramID);
+                            object tempPartProgramID = _CurrentPartProgramID;
                             this._LoadedPartPrograms[PartProgramIndex].Verify(ref msgs);
                             _CurrentPartProgramID = (PartProgramID)(tempPartProgramID);
                         }
@@ -780,7 +780,7 @@ namespace InspectionManagerLib
             ArchiveFile.GetLatestRevision(ppDir, ProjectFileLocations.PartProgramsExt, out lr);
             // A null revision means the archive has none, and then null is returned instead of a
             // path.
-            if (null == (Misc.Version.Version)lr)
+            if (null == lr)
             {
                 return null;
             }

@@ -369,7 +369,7 @@ namespace ParameterChangeLogging
 
             try
             {
-                string typeString = (string)s;
+                string typeString = s;
                 // Type.GetType returns null for an unknown type name without throwing. The
                 // resulting info then has a null enum type, which TryParseValue allows for.
                 Type enumType = Type.GetType( typeString );

@@ -170,7 +170,7 @@ namespace ParameterLibrary
 
             private static ParameterLimits CreateDefaultAppsLimits()
             {
-                var limits = (ParameterLimits) ParameterLimits.MakeGarbage();
+                var limits = ParameterLimits.MakeGarbage();
                 limits._AbsoluteMin = m_defaultAbsoluteMin;
                 limits._AbsoluteMax = m_defaultAbsoluteMax;
                 limits._AppsMin = 2;

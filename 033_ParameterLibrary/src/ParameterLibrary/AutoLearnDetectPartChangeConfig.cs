@@ -183,7 +183,7 @@ namespace ParameterLibrary
 
             private static ParameterLimits CreateDefaultLimits()
             {
-                var limits = (ParameterLimits) ParameterLimits.MakeGarbage();
+                var limits = ParameterLimits.MakeGarbage();
                 limits._AbsoluteMin = 0;
                 limits._AbsoluteMax = 64;
                 limits._AppsMin = 0;

@@ -122,11 +122,11 @@ namespace ParameterLibrary
 			var value = m_scaleMapping.GetUnscaledToScaled(_PartIntervalLog10._PValue);
 			if (value < int.MinValue)
 			{
-				value = (decimal)int.MinValue;
+				value = int.MinValue;
 			}
 			if (value > int.MaxValue)
 			{
-				value = (decimal)int.MaxValue;
+				value = int.MaxValue;
 			}
 			return (int)value;
 		}
@@ -167,7 +167,7 @@ namespace ParameterLibrary
 				_AbsoluteMax = m_defaultAbsoluteMax,
 				_AppsMin = 0,
 				_AppsMax = m_defaultAbsoluteMax,
-				_Value = (decimal)30
+				_Value = 30
 			};
 			return new LimitedNumber2(limits, typeof(int));
 		}

@@ -76,7 +76,7 @@ namespace ParameterLibrary
 				_AbsoluteMax = 10000,
 				_AppsMin = 10,
 				_AppsMax = 5000,
-				_Value = (decimal)300,
+				_Value = 300,
 			};
 			return new LimitedNumber2(limits, typeof(int));
 		}
@@ -219,7 +219,7 @@ namespace ParameterLibrary
 				_AbsoluteMax = 1000,
 				_AppsMin = 1,
 				_AppsMax = 200,
-				_Value = (decimal)100,
+				_Value = 100,
 			};
 			return new LimitedNumber2(limits, typeof(int));
 		}
@@ -251,7 +251,7 @@ namespace ParameterLibrary
 				_AbsoluteMax = 100,
 				_AppsMin = 5,
 				_AppsMax = 25,
-				_Value = (decimal)10,
+				_Value = 10,
 			};
 			return new LimitedNumber2(limits, typeof(int));
 		}

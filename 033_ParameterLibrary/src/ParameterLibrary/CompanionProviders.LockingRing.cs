@@ -63,7 +63,7 @@ namespace ParameterLibrary
                 SpacingMsg.Spaces( 1 ),
                 SurroundWith.Parens(
                     Msg.S( Str.You_must_also_enable_R0_in_the_context_menu_of_the_image_and_or_ROI_rectangle_.Dflt,
-                           ( StrID )Str.Show_Graphics.Dflt ) ) );
+                           Str.Show_Graphics.Dflt ) ) );
 
             s_maps.AddDefaultDescription( "", msgs );
             #endregion ------  Default Description  ---------------
@@ -154,7 +154,7 @@ namespace ParameterLibrary
                 SpacingMsg.Spaces( 1 ),
                 SurroundWith.Parens(
                     Msg.S( Str.You_must_also_enable_R0_in_the_context_menu_of_the_image_and_or_ROI_rectangle_.Dflt,
-                           ( StrID )Str.Show_Graphics.Dflt ) ) );
+                           Str.Show_Graphics.Dflt ) ) );
 
             s_maps.AddDefaultDescription( "", msgs );
             #endregion ------  Default Description  ---------------
@@ -329,7 +329,7 @@ namespace ParameterLibrary
                 SpacingMsg.Spaces( 1 ),
                 SurroundWith.Parens(
                     Msg.S( Str.You_must_also_enable_R0_in_the_context_menu_of_the_image_and_or_ROI_rectangle_.Dflt,
-                           ( StrID )Str.Show_Graphics.Dflt ) ) );
+                           Str.Show_Graphics.Dflt ) ) );
 
             s_maps.AddDefaultDescription( "", msgs );
             #endregion ------  Default Description  ---------------

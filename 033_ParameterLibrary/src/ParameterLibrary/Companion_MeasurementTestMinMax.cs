@@ -63,7 +63,7 @@ namespace ParameterLibrary
                     SpacingMsg.NewLine
                 });
             noti.Add(new IMsg[]{
-                    Msg.S(Str.The_statistics_can_be_displayed_using_the_R0_button_in_the_Single_Sensor_View_.Dflt, (StrID)Str.SPC_Graphs.Dflt)
+                    Msg.S(Str.The_statistics_can_be_displayed_using_the_R0_button_in_the_Single_Sensor_View_.Dflt, Str.SPC_Graphs.Dflt)
                 });
 
             s_maps.AddDefaultDescription(s_name_RecordSPC, noti);

@@ -64,7 +64,7 @@ namespace ParameterLibrary
 		{
 			get
 			{
-				return (IPropertyDescriptionCompanion)_PropertyDescriptionCompanion;
+				return _PropertyDescriptionCompanion;
 			}
 			set
 			{

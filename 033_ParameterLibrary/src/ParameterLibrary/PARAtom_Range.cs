@@ -81,12 +81,12 @@ namespace ParameterLibrary
         {
             if (!object.ReferenceEquals(m_registeredInternalValue, _InternalValue))
             {
-                if ((object)m_registeredInternalValue != null)
+                if (m_registeredInternalValue != null)
                     m_registeredInternalValue._ProjectedValueChanged -= Event_ValueChanged;
 
                 m_registeredInternalValue = _InternalValue;
 
-                if ((object)m_registeredInternalValue != null)
+                if (m_registeredInternalValue != null)
                     m_registeredInternalValue._ProjectedValueChanged += Event_ValueChanged;
             }
         }

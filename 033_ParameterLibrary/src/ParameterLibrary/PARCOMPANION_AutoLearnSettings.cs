@@ -288,7 +288,7 @@ namespace ParameterLibrary {
 		PARCOMPANION_AutoLearnSettings Misc.Copying.ICopyable<PARCOMPANION_AutoLearnSettings>.getCopy() {
 			// The copy goes through the CompanionBase copy constructor. The extended I/O flags
 			// start again at their defaults of true.
-			return new PARCOMPANION_AutoLearnSettings(this as CompanionBase);
+			return new PARCOMPANION_AutoLearnSettings(this );
 		}
 		object Misc.Copying.ICopyable.getCopy_() {
 			return ((Misc.Copying.ICopyable<PARCOMPANION_AutoLearnSettings>)this).getCopy();

@@ -30,7 +30,7 @@ namespace ParameterLibrary
 			// R0 in the description template is filled with the default display name, so the
 			// default text reads the same as the label.
 			s_maps.AddDefaultDescription(s_name_INSTANCE, Selmerix.Localization.Msg.S(Selmerix.Localization.Str.Finds_the_grayshade_that_is_lighter_than_R0_percent_of_pixels_then_sets_all_pixels_to_white_that_are_.above_this_grayshade_and_all_others_to_black_resulting_in_R0_percent_of_black_pixels_.BlackAndWhiteThreshold, Selmerix.Localization.Msg.F(Selmerix.Localization.Str.Black_Fraction.BlackAndWhiteThreshold)) );
-			((Dictionary<System.String, System.Object>)s_maps.defaultVisibilityRuleFromName).Add(s_name_INSTANCE, ParameterLib.DisplayableParameter.ShowStates.ShowParameter);
+			s_maps.defaultVisibilityRuleFromName.Add(s_name_INSTANCE, ParameterLib.DisplayableParameter.ShowStates.ShowParameter);
             // The limit settings of LimitedNumber_Companion are merged in after this class's own
             // entries and before the reverse map is built, so they get reverse entries too.
             s_maps.AddFromBase(InspectionManagerLib.Limits.LimitedNumber_Companion.s_maps);
@@ -85,7 +85,7 @@ namespace ParameterLibrary
 			s_maps.referenceNameFromPropertyName.Add(s_name_INSTANCE, "INSTANCE");
 			s_maps.AddDefaultDisplayName(s_name_INSTANCE, Selmerix.Localization.Str.Threshold_Grayshade.BlackAndWhiteThreshold);
 			s_maps.AddDefaultDescription(s_name_INSTANCE, Selmerix.Localization.Str.Sets_all_pixels_to_white_that_are_above_this_grayshade_and_all_others_to_black_.BlackAndWhiteThreshold);
-			((Dictionary<System.String, System.Object>)s_maps.defaultVisibilityRuleFromName).Add(s_name_INSTANCE, ParameterLib.DisplayableParameter.ShowStates.ShowParameter);
+			s_maps.defaultVisibilityRuleFromName.Add(s_name_INSTANCE, ParameterLib.DisplayableParameter.ShowStates.ShowParameter);
             // Base limit entries are merged before the reverse map loop, as in the adaptive limit.
             s_maps.AddFromBase(InspectionManagerLib.Limits.LimitedNumber_Companion.s_maps);
        

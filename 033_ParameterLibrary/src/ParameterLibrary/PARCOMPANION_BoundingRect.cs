@@ -25,7 +25,7 @@ namespace ParameterLibrary {
 
         // For copying. //////////////////////////
         public PARCOMPANION_BoundingRect(PARCOMPANION_BoundingRect src)
-          : base((RectangleROI2_Companion)src) {
+          : base(src) {
         }
 
         // For serialization. //////////////////////

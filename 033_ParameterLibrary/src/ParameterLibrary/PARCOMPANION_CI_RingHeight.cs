@@ -17,7 +17,7 @@ namespace ParameterLibrary
         /// <summary>
         /// The cast picks the base copy constructor for the inherited limit state.
         /// </summary>
-        public PARCOMPANION_CI_RingHeight(PARCOMPANION_CI_RingHeight src) : base((LimitedNumber_Companion)src) { }
+        public PARCOMPANION_CI_RingHeight(PARCOMPANION_CI_RingHeight src) : base(src) { }
 
         public PARCOMPANION_CI_RingHeight() : base() { }
 

@@ -65,8 +65,8 @@ namespace ParameterLibrary
 
             // The two display names are resolved and translated here, but the strings are not
             // stored in any map.
-            MsgF mfCont = EnumGUITools.GetDisplayName((E_CI_SAMPLING_MODE)E_CI_SAMPLING_MODE.CONTRAST_MODE);
-            MsgF mfSimp = EnumGUITools.GetDisplayName((E_CI_SAMPLING_MODE)E_CI_SAMPLING_MODE.SIMPLE_SAMPLING_MODE);
+            MsgF mfCont = EnumGUITools.GetDisplayName(E_CI_SAMPLING_MODE.CONTRAST_MODE);
+            MsgF mfSimp = EnumGUITools.GetDisplayName(E_CI_SAMPLING_MODE.SIMPLE_SAMPLING_MODE);
             string strCont = mfCont.ToTranslatedString();
             string strSimp = mfSimp.ToTranslatedString();
             //-------------------                -------------------

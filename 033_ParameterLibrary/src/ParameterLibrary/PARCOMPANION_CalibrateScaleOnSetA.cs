@@ -24,8 +24,8 @@ namespace ParameterLibrary
             // static constructor.
             s_maps.referenceNameFromPropertyName.Add(s_name_INSTANCE, "INSTANCE");
 
-            s_maps.AddDefaultDisplayName(s_name_INSTANCE, (StrID)Str.Calibrate_on_Set_A.Dflt);
-            s_maps.AddDefaultDescription(s_name_INSTANCE, (StrID)Str.Click_to_automatically_determine_the_scale_factor_using_the_learned_average_distance_from_Set_A_The_scale_.factor_converts_the_value_to_the_desired_units_.Dflt);
+            s_maps.AddDefaultDisplayName(s_name_INSTANCE, Str.Calibrate_on_Set_A.Dflt);
+            s_maps.AddDefaultDescription(s_name_INSTANCE, Str.Click_to_automatically_determine_the_scale_factor_using_the_learned_average_distance_from_Set_A_The_scale_.factor_converts_the_value_to_the_desired_units_.Dflt);
             // The button is always shown, and pressing it triggers a visibility refresh of
             // dependent parameters.
             ParameterLib.DisplayableParameter.ShowStates visRule = ParameterLib.DisplayableParameter.ShowStates.ShowParameter;

@@ -25,7 +25,7 @@ namespace ParameterLibrary {
 
         // For copying. //////////////////////////
         public PARCOMPANION_CenterOfMass_Area(PARCOMPANION_CenterOfMass_Area src)
-          : base((CompanionBase)src) {
+          : base(src) {
         }
 
         // For serialization. //////////////////////

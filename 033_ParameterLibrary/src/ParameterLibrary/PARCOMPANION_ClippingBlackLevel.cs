@@ -71,7 +71,7 @@ namespace ParameterLibrary
             {
                 // Built after the base merge so base properties can be found by reference name; a
                 // duplicate key throws.
-                s_maps.propertyNameFromReferenceName.Add((string)kvp.Value, kvp.Key);
+                s_maps.propertyNameFromReferenceName.Add(kvp.Value, kvp.Key);
             }
 
         }

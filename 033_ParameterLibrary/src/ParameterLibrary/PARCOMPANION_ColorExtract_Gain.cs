@@ -24,7 +24,7 @@ namespace ParameterLibrary
 		{
 		}
 
-		public PARCOMPANION_ColorExtract_Gain(PARCOMPANION_ColorExtract_Gain src) : base((LimitedNumber_Companion)src)
+		public PARCOMPANION_ColorExtract_Gain(PARCOMPANION_ColorExtract_Gain src) : base(src)
 		{
 		}
 

@@ -41,7 +41,7 @@ namespace ParameterLibrary
             s_maps.AddDefaultDisplayName(s_name_INSTANCE, Selmerix.Localization.Str.Color_Replacement.Enhancement);
             s_maps.AddDefaultDescription(s_name_INSTANCE, Selmerix.Localization.Str.Replaces_colors_of_pixels_with_a_different_color_according_to_given_rules_For_example_replaces_pixels_.
                             whose_colors_are_sufficiently_similar_to_a_given_color_with_a_second_specified_color_.Dflt);
-            ((Dictionary<System.String, System.Object>)s_maps.defaultVisibilityRuleFromName).Add(s_name_INSTANCE, ParameterLib.DisplayableParameter.ShowStates.ShowParameter);
+            s_maps.defaultVisibilityRuleFromName.Add(s_name_INSTANCE, ParameterLib.DisplayableParameter.ShowStates.ShowParameter);
             // Marked as the enable parent, and visibility is refreshed on change, so toggling it
             // can show or hide the related settings.
             s_maps.isEnableParentProperty.Add(s_name_INSTANCE);
@@ -83,7 +83,7 @@ namespace ParameterLibrary
             s_maps.referenceNameFromPropertyName.Add(s_name_INSTANCE, "INSTANCE");
             s_maps.AddDefaultDisplayName(s_name_INSTANCE, Selmerix.Localization.Str.Replacement_Mode.ColorReplacement);
             s_maps.AddDefaultDescription(s_name_INSTANCE, Selmerix.Localization.Str.Selects_what_color_the_pixels_are_replaced_with_.ColorReplacement);
-            ((Dictionary<System.String, System.Object>)s_maps.defaultVisibilityRuleFromName).Add(s_name_INSTANCE, ParameterLib.DisplayableParameter.ShowStates.ShowParameter);
+            s_maps.defaultVisibilityRuleFromName.Add(s_name_INSTANCE, ParameterLib.DisplayableParameter.ShowStates.ShowParameter);
             // A mode change can alter which colour settings apply, so visibility is recomputed
             // after each edit.
             s_maps.requiresVisibilityRefreshOnModified.Add(s_name_INSTANCE);
@@ -125,7 +125,7 @@ namespace ParameterLibrary
             s_maps.referenceNameFromPropertyName.Add(s_name_INSTANCE, "INSTANCE");
             s_maps.AddDefaultDisplayName(s_name_INSTANCE, Selmerix.Localization.Str.View_Effect.Selection);
             s_maps.AddDefaultDescription(s_name_INSTANCE, Selmerix.Localization.Str.Allows_viewing_the_effect_of_selected_conditionals_or_their_combinations_in_the_ROI_window_.Dflt);
-            ((Dictionary<System.String, System.Object>)s_maps.defaultVisibilityRuleFromName).Add(s_name_INSTANCE, ParameterLib.DisplayableParameter.ShowStates.ShowParameter);
+            s_maps.defaultVisibilityRuleFromName.Add(s_name_INSTANCE, ParameterLib.DisplayableParameter.ShowStates.ShowParameter);
             s_maps.requiresVisibilityRefreshOnModified.Add(s_name_INSTANCE);
             s_maps.AddEnumDefaults(s_name_INSTANCE, typeof(RemoteClassLib.InspectionUpdateCommands.ColorReplacementView));
 
@@ -160,7 +160,7 @@ namespace ParameterLibrary
             s_maps.referenceNameFromPropertyName.Add(s_name_INSTANCE, "INSTANCE");
             s_maps.AddDefaultDisplayName(s_name_INSTANCE, Selmerix.Localization.Str.Inclusion_Distance.ColorDistance);
             s_maps.AddDefaultDescription(s_name_INSTANCE, Selmerix.Localization.Str.The_largest_distance_from_the_target_color_for_which_pixels_will_be_replaced_with_the_replacement_color_.pixels_outside_of_this_distance_will_keep_their_old_color_.ColorReplacement);
-            ((Dictionary<System.String, System.Object>)s_maps.defaultVisibilityRuleFromName).Add(s_name_INSTANCE, ParameterLib.DisplayableParameter.ShowStates.ShowParameter);
+            s_maps.defaultVisibilityRuleFromName.Add(s_name_INSTANCE, ParameterLib.DisplayableParameter.ShowStates.ShowParameter);
             // The limit settings from the base companion are merged before the reverse map is
             // built, so they get reverse lookups as well.
             s_maps.AddFromBase(InspectionManagerLib.Limits.LimitedNumber_Companion.s_maps);
@@ -196,7 +196,7 @@ namespace ParameterLibrary
             // The display name is left empty, so the button carries no label text of its own.
             s_maps.AddDefaultDisplayName(s_name_INSTANCE, "");
             s_maps.AddDefaultDescription(s_name_INSTANCE, Selmerix.Localization.Str.Click_to_begin_selecting_a_color_Clicking_in_the_image_will_then_select_the_color_of_the_clicked_pixel_.Dflt);
-            ((Dictionary<System.String, System.Object>)s_maps.defaultVisibilityRuleFromName).Add(s_name_INSTANCE, ParameterLib.DisplayableParameter.ShowStates.ShowParameter);
+            s_maps.defaultVisibilityRuleFromName.Add(s_name_INSTANCE, ParameterLib.DisplayableParameter.ShowStates.ShowParameter);
             // Visibility is refreshed after a click, since picking can change what the grid shows.
             s_maps.requiresVisibilityRefreshOnModified.Add(s_name_INSTANCE);
 
@@ -231,7 +231,7 @@ namespace ParameterLibrary
             s_maps.referenceNameFromPropertyName.Add(s_name_INSTANCE, "INSTANCE");
             s_maps.AddDefaultDisplayName(s_name_INSTANCE, "");
             s_maps.AddDefaultDescription(s_name_INSTANCE, Selmerix.Localization.Str.Click_to_begin_selecting_a_color_Clicking_in_the_image_will_then_select_the_color_of_the_clicked_pixel_.Dflt);
-            ((Dictionary<System.String, System.Object>)s_maps.defaultVisibilityRuleFromName).Add(s_name_INSTANCE, ParameterLib.DisplayableParameter.ShowStates.ShowParameter);
+            s_maps.defaultVisibilityRuleFromName.Add(s_name_INSTANCE, ParameterLib.DisplayableParameter.ShowStates.ShowParameter);
             s_maps.requiresVisibilityRefreshOnModified.Add(s_name_INSTANCE);
 
             foreach (var kvp in s_maps.referenceNameFromPropertyName)
@@ -265,7 +265,7 @@ namespace ParameterLibrary
             s_maps.referenceNameFromPropertyName.Add(s_name_INSTANCE, "INSTANCE");
             s_maps.AddDefaultDisplayName(s_name_INSTANCE, Selmerix.Localization.Str.Replaced_Color.ColorReplacement);
             s_maps.AddDefaultDescription(s_name_INSTANCE, Selmerix.Localization.Str.The_color_to_be_replaced_including_colors_less_different_from_it_than_the_inclusion_distance_.Dflt);
-            ((Dictionary<System.String, System.Object>)s_maps.defaultVisibilityRuleFromName).Add(s_name_INSTANCE, ParameterLib.DisplayableParameter.ShowStates.ShowParameter);
+            s_maps.defaultVisibilityRuleFromName.Add(s_name_INSTANCE, ParameterLib.DisplayableParameter.ShowStates.ShowParameter);
             // Visibility is refreshed whenever the target colour is modified.
             s_maps.requiresVisibilityRefreshOnModified.Add(s_name_INSTANCE);
 

@@ -78,9 +78,9 @@ namespace ParameterLibrary {
         /// </summary>
         protected override string GetDefaultPropertyDisplayNameOverride(string propertyNamePath) {
             if (propertyNamePath.EndsWith("_CorrelationSize._CorrelationSize")) {
-                return ((Msg)Msg.F(Str.Correlation_Size.TemplateMatch)).ToTranslatedString();
+                return Msg.F(Str.Correlation_Size.TemplateMatch).ToTranslatedString();
             } else if (propertyNamePath.EndsWith("_RegionSize._CorrelationSize")) {
-                return ((Msg)Msg.F(Str.Region_Size.Dflt)).ToTranslatedString();
+                return Msg.F(Str.Region_Size.Dflt).ToTranslatedString();
             } else {
                 return base.GetDefaultPropertyDisplayNameOverride(propertyNamePath);
             }
@@ -92,9 +92,9 @@ namespace ParameterLibrary {
         /// </summary>
         protected override string GetDefaultPropertyDescriptionOverride(string propertyNamePath) {
             if (propertyNamePath.EndsWith("_CorrelationSize._CorrelationSize")) {
-                return ((Msg)Msg.S(strDescription)).ToTranslatedString();
+                return Msg.S(strDescription).ToTranslatedString();
             } else if (propertyNamePath.EndsWith("_RegionSize._CorrelationSize")) {
-                return ((Msg)Msg.S(Str.Defines_the_region_size_a_bounding_square_around_the_pattern_.Dflt)).ToTranslatedString();
+                return Msg.S(Str.Defines_the_region_size_a_bounding_square_around_the_pattern_.Dflt).ToTranslatedString();
             } else {
                 return base.GetDefaultPropertyDescriptionOverride(propertyNamePath);
             }

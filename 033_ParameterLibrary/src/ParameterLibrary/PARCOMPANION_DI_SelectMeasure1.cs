@@ -70,7 +70,7 @@ namespace ParameterLibrary
         {
             // The cast to object forces a reference comparison, so an overloaded operator on Msg
             // cannot change the null test.
-            if ((object)m_displayName != null)
+            if (m_displayName != null)
                 return m_displayName.ToTranslatedString();
             return base.GetPropertyDisplayName(context, propertyNamePath);
         }

@@ -75,7 +75,7 @@ namespace ParameterLibrary
         {
             // The cast to object makes this a plain reference null check that ignores any Msg
             // operator overloads.
-            if ((object)m_displayName != null)
+            if (m_displayName != null)
                 return m_displayName.ToTranslatedString();
             return base.GetPropertyDisplayName(context, propertyNamePath);
         }

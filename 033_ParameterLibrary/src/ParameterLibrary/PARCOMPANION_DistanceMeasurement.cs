@@ -46,7 +46,7 @@ namespace ParameterLibrary
             s_maps.referenceNameFromPropertyName.Add(s_name_INSTANCE, "INSTANCE");
             s_maps.AddDefaultDisplayName(s_name_INSTANCE, Selmerix.Localization.Str.Source_Type.Distance);
             s_maps.AddDefaultDescription(s_name_INSTANCE, Selmerix.Localization.Str.Selects_what_type_of_source_to_use_for_this_end_point_of_the_distance_vector_.Dflt);
-            ((Dictionary<System.String, System.Object>)s_maps.defaultVisibilityRuleFromName).Add(s_name_INSTANCE, ParameterLib.DisplayableParameter.ShowStates.ShowParameter);
+            s_maps.defaultVisibilityRuleFromName.Add(s_name_INSTANCE, ParameterLib.DisplayableParameter.ShowStates.ShowParameter);
             // Changing the source type can change which other parameters are shown, so the grid
             // recomputes visibility after each edit.
             s_maps.requiresVisibilityRefreshOnModified.Add(s_name_INSTANCE);
@@ -102,7 +102,7 @@ namespace ParameterLibrary
             s_maps.referenceNameFromPropertyName.Add(s_name_INSTANCE, "INSTANCE");
             s_maps.AddDefaultDisplayName(s_name_INSTANCE, Selmerix.Localization.Str.Location_Provider_Type.Dflt);
             s_maps.AddDefaultDescription(s_name_INSTANCE, Selmerix.Localization.Str.The_type_of_the_assigned_inspection_.ProviderType);
-            ((Dictionary<System.String, System.Object>)s_maps.defaultVisibilityRuleFromName).Add(s_name_INSTANCE, ParameterLib.DisplayableParameter.ShowStates.ShowParameterDisabled);
+            s_maps.defaultVisibilityRuleFromName.Add(s_name_INSTANCE, ParameterLib.DisplayableParameter.ShowStates.ShowParameterDisabled);
             s_maps.requiresVisibilityRefreshOnModified.Add(s_name_INSTANCE);
             s_maps.AddEnumDefaults(s_name_INSTANCE, typeof(RemoteClassLib.InspectionUpdateCommands.DistanceMeasureType));
 

@@ -47,9 +47,9 @@ namespace ParameterLibrary
             s_maps = new CompanionBase.Maps();
             s_maps.referenceNameFromPropertyName.Add(PARCOMPANION_FC_InspectionID.s_name_INSTANCE, "INSTANCE");
             s_maps.AddDefaultDisplayName(
-                PARCOMPANION_FC_InspectionID.s_name_INSTANCE, (StrID)Str.Source_Inspection.Dflt);
+                PARCOMPANION_FC_InspectionID.s_name_INSTANCE, Str.Source_Inspection.Dflt);
             s_maps.AddDefaultDescription(
-                PARCOMPANION_FC_InspectionID.s_name_INSTANCE, (StrID)Str.Select_the_inspection_that_identifies_a_feature_by_clicking_on_the_inspection_tree_on_the_left_.Dflt);
+                PARCOMPANION_FC_InspectionID.s_name_INSTANCE, Str.Select_the_inspection_that_identifies_a_feature_by_clicking_on_the_inspection_tree_on_the_left_.Dflt);
             s_maps.defaultVisibilityRuleFromName.Add(PARCOMPANION_FC_InspectionID.s_name_INSTANCE, DisplayableParameter.ShowStates.ShowParameter);
             // Changing this value can change which parameters are shown, so the grid must
             // re-evaluate visibility after an edit.

@@ -50,8 +50,8 @@ namespace ParameterLibrary
 
             // Display name and description come from localized string IDs, using their default
             // text.
-            s_maps.AddDefaultDisplayName(s_name_INSTANCE, (StrID)Str.Machine_Part.Dflt);
-            s_maps.AddDefaultDescription(s_name_INSTANCE, (StrID)Str.Selects_which_machine_part_is_used_for_feature_correlation_.Dflt);
+            s_maps.AddDefaultDisplayName(s_name_INSTANCE, Str.Machine_Part.Dflt);
+            s_maps.AddDefaultDescription(s_name_INSTANCE, Str.Selects_which_machine_part_is_used_for_feature_correlation_.Dflt);
             s_maps.defaultVisibilityRuleFromName[s_name_INSTANCE] = DisplayableParameter.ShowStates.ShowParameter;
             // Changing the selected machine part triggers a refresh of parameter visibility.
             s_maps.requiresVisibilityRefreshOnModified.Add(s_name_INSTANCE);

@@ -86,7 +86,7 @@ namespace ParameterLibrary
         {
             // Casting to object forces a reference null test, bypassing any == overload on
             // LocalizableMsg.
-            if ((object)m_msgDefaultDisplayName != null && propertyNamePath == s_name_INSTANCE)
+            if (m_msgDefaultDisplayName != null && propertyNamePath == s_name_INSTANCE)
             {
                 return new StringInfo(m_msgDefaultDisplayName);
             }
@@ -99,7 +99,7 @@ namespace ParameterLibrary
         /// </summary>
         protected override StringInfo GetDefaultPropertyDescriptionOverride2(string propertyNamePath)
         {
-            if ((object)m_msgDefaultDescription != null && propertyNamePath == s_name_INSTANCE)
+            if (m_msgDefaultDescription != null && propertyNamePath == s_name_INSTANCE)
             {
                 return new StringInfo(m_msgDefaultDescription);
             }

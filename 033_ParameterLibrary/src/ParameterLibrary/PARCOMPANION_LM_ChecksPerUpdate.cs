@@ -21,7 +21,7 @@ namespace ParameterLibrary
         #endregion
         #region Construction
         public PARCOMPANION_LM_ChecksPerUpdate(PARCOMPANION_LM_ChecksPerUpdate src)
-            : base((LimitedNumber_Companion)src)
+            : base(src)
         { }
 
         /// <summary>

@@ -43,8 +43,8 @@ namespace ParameterLibrary
         {
             // The empty key names the value itself and maps to the reference name "INSTANCE".
             s_maps.referenceNameFromPropertyName.Add("", s_name_INSTANCE);
-            s_maps.AddDefaultDisplayName("", (StrID)Str.Fixed_Intensity_Ratio.Dflt);
-            s_maps.AddDefaultDescription("", (StrID)Str.When_enabled_the_system_adjusts_all_the_lighting_arrays_by_the_same_amount_.Dflt);
+            s_maps.AddDefaultDisplayName("", Str.Fixed_Intensity_Ratio.Dflt);
+            s_maps.AddDefaultDescription("", Str.When_enabled_the_system_adjusts_all_the_lighting_arrays_by_the_same_amount_.Dflt);
             s_maps.defaultVisibilityRuleFromName.Add("", ParameterLib.DisplayableParameter.ShowStates.ShowParameter);
             // Toggling this switch asks the grid to re-evaluate visibility, so other rows may
             // appear or hide.

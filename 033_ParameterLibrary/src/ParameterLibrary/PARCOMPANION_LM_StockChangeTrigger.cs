@@ -21,7 +21,7 @@ namespace ParameterLibrary
         #endregion
         #region Construction
         public PARCOMPANION_LM_StockChangeTrigger(PARCOMPANION_LM_StockChangeTrigger src)
-            : base((LimitedNumber_Companion)src)
+            : base(src)
         { }
 
         /// <summary>

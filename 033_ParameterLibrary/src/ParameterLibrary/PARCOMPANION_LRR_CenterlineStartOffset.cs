@@ -49,7 +49,7 @@ namespace ParameterLibrary
             RecursiveMsgList description = new RecursiveMsgList();
             description.Add(Msg.S(Str.The_distance_below_the_neckring_at_which_the_centerline_starts_continuing_down_towards_the_bottom_of_.the_bottle_until_the_end_of_the_ROI_.NeckringRegistration));
             // The cast selects the IMsg overload rather than a string one.
-            s_maps.AddDefaultDescription (s_name_INSTANCE, (IMsg)description);
+            s_maps.AddDefaultDescription (s_name_INSTANCE, description);
            // Visible only in the initial-setup view.
            s_maps.defaultVisibilityRuleFromName.Add(s_name_INSTANCE, DisplayableParameter.ShowStates.InitialSetupParameter);
 

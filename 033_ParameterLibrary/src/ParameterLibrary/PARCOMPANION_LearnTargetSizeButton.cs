@@ -74,7 +74,7 @@ namespace ParameterLibrary
             //Build property name map
             foreach (var kvp in s_maps.referenceNameFromPropertyName)
             {
-                s_maps.propertyNameFromReferenceName.Add((string)kvp.Value, kvp.Key);
+                s_maps.propertyNameFromReferenceName.Add(kvp.Value, kvp.Key);
             }
         }
 

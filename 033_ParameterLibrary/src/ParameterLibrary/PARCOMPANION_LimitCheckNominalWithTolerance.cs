@@ -86,14 +86,14 @@ namespace ParameterLibrary {
 
       #region DefaultDisplayName
 
-      s_maps.AddDefaultDisplayName("", (StrID)Strings.Value.Dflt               );
+      s_maps.AddDefaultDisplayName("", Strings.Value.Dflt               );
 
       #endregion Default display names
 
 
       #region DefaultDescription
 
-      s_maps.AddDefaultDescription("", (StrID)Strings.Limits.Inspection);
+      s_maps.AddDefaultDescription("", Strings.Limits.Inspection);
 
       #endregion
 

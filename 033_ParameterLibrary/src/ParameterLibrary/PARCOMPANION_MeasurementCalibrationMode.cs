@@ -33,7 +33,7 @@ namespace ParameterLibrary {
 
         // For copying. //////////////////////////
         public PARCOMPANION_MeasurementCalibrationMode(PARCOMPANION_MeasurementCalibrationMode src)
-          : base((CompanionBase)src) {
+          : base(src) {
         }
 
         // For serialization. //////////////////////

@@ -33,8 +33,8 @@ namespace ParameterLibrary
 
             s_maps.referenceNameFromPropertyName.Add(s_name_INSTANCE, "INSTANCE");
 
-            s_maps.AddDefaultDisplayName(s_name_INSTANCE, (StrID)Str.Dimension.Length);
-            s_maps.AddDefaultDescription(s_name_INSTANCE, (StrID)Str.Specifies_which_measured_dimension_is_used_to_calibrate_the_inspection_.Dflt);
+            s_maps.AddDefaultDisplayName(s_name_INSTANCE, Str.Dimension.Length);
+            s_maps.AddDefaultDescription(s_name_INSTANCE, Str.Specifies_which_measured_dimension_is_used_to_calibrate_the_inspection_.Dflt);
             // The parameter is always shown, and any edit to it triggers a visibility refresh so
             // that dependent parameters can appear or hide.
             ParameterLib.DisplayableParameter.ShowStates visRule = ParameterLib.DisplayableParameter.ShowStates.ShowParameter;

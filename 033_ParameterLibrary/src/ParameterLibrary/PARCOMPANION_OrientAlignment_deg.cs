@@ -25,7 +25,7 @@ namespace ParameterLibrary {
 
         // For copying. //////////////////////////
         public PARCOMPANION_OrientAlignment_deg(PARCOMPANION_OrientAlignment_deg src)
-          : base((InspectionManagerLib.Limits.LimitedNumber_Companion)src) {
+          : base(src) {
         }
 
         // For serialization. //////////////////////

@@ -20,7 +20,7 @@ namespace ParameterLibrary
         /// <summary>
         /// The cast selects the base copy constructor, so the base copies the shared limit state.
         /// </summary>
-        public PARCOMPANION_PatternMatchConfidence(PARCOMPANION_PatternMatchConfidence src) : base((ScalarLimitsWithRetroSpec_Companion)src) { }
+        public PARCOMPANION_PatternMatchConfidence(PARCOMPANION_PatternMatchConfidence src) : base(src) { }
 
         public PARCOMPANION_PatternMatchConfidence() : base() { }
 

@@ -143,7 +143,7 @@ namespace ParameterLibrary
             // The SPC Graphs term fills the R0 placeholder, so the button name is translated on
             // its own.
             msgs.Add( Msg.S( Str.The_statistics_can_be_displayed_using_the_R0_button_in_the_Single_Sensor_View_.Dflt,
-                             ( StrID )Str.SPC_Graphs.Dflt ) );
+                             Str.SPC_Graphs.Dflt ) );
 
             return msgs;
         }

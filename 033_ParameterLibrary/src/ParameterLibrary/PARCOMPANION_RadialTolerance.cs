@@ -25,7 +25,7 @@ namespace ParameterLibrary {
 
         // For copying. //////////////////////////
         public PARCOMPANION_RadialTolerance(PARCOMPANION_RadialTolerance src)
-          : base((InspectionManagerLib.Limits.LimitedNumber_Companion)src) {
+          : base(src) {
         }
 
         // For serialization. //////////////////////

@@ -45,8 +45,8 @@ namespace ParameterLibrary
         {
             // The empty key names the value itself and maps to the reference name "INSTANCE".
             s_maps.referenceNameFromPropertyName.Add("", s_name_INSTANCE);
-            s_maps.AddDefaultDisplayName("", (StrID)Str.Scale_Strength.TemplateMatch);
-            s_maps.AddDefaultDescription("", (StrID)Str.Specify_the_minimum_strength_quality_or_signal_minus_to_minus_noise_ratio_that_you_require_for_the_calculated_.relative_scale_size_minus_adjustment_between_inspected_and_template_image_.Dflt);
+            s_maps.AddDefaultDisplayName("", Str.Scale_Strength.TemplateMatch);
+            s_maps.AddDefaultDescription("", Str.Specify_the_minimum_strength_quality_or_signal_minus_to_minus_noise_ratio_that_you_require_for_the_calculated_.relative_scale_size_minus_adjustment_between_inspected_and_template_image_.Dflt);
             s_maps.defaultVisibilityRuleFromName.Add("", ParameterLib.DisplayableParameter.ShowStates.ShowParameter);
             // Base entries are merged before the reverse mapping so their reference names also
             // become reverse entries; a duplicate reference name would make the reverse Add throw.

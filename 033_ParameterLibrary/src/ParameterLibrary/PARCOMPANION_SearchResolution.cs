@@ -25,7 +25,7 @@ namespace ParameterLibrary {
 
         // For copying. //////////////////////////
         public PARCOMPANION_SearchResolution(PARCOMPANION_SearchResolution src)
-          : base((InspectionManagerLib.Limits.LimitedNumber_Companion)src) {
+          : base(src) {
         }
 
         // For serialization. //////////////////////

@@ -60,7 +60,7 @@ namespace ParameterLibrary
         {
             // Prefers the per-instance override, otherwise the translated default diagnostics
             // name.
-            return (object)m_displayName != null ? m_displayName.ToTranslatedString() : Msg.F( Str.Diagnostics.Dflt).ToTranslatedString() ;
+            return m_displayName != null ? m_displayName.ToTranslatedString() : Msg.F( Str.Diagnostics.Dflt).ToTranslatedString() ;
         }
 
         /// <summary>
@@ -68,7 +68,7 @@ namespace ParameterLibrary
         /// </summary>
         protected override string GetDefaultPropertyDescriptionOverride(string propertyNamePath)
         { 
-            return (object)m_description != null ? m_description.ToTranslatedString() : "" ;
+            return m_description != null ? m_description.ToTranslatedString() : "" ;
         }
         #endregion
 

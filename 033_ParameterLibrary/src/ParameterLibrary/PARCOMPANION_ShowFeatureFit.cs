@@ -39,7 +39,7 @@ namespace ParameterLibrary
             description.Add(
                   Msg.S(Str.Enable_this_to_show_the_Hough_graphics_and_bounding_rectangle_in_the_image_overlay_.Dflt),
                   SpacingMsg.Spaces(1),
-                  SurroundWith.Parens(Msg.S(Str.You_must_also_enable_R0_in_the_context_menu_of_the_image_.Dflt, (StrID)Str.Show_Graphics.Dflt))
+                  SurroundWith.Parens(Msg.S(Str.You_must_also_enable_R0_in_the_context_menu_of_the_image_.Dflt, Str.Show_Graphics.Dflt))
             );
             s_maps.AddDefaultDescription(s_name_INSTANCE, description);
 

@@ -68,7 +68,7 @@ namespace ParameterLibrary
             {
                 // Turns the reference names back into property names; a duplicate would throw
                 // during type initialization.
-                s_maps.propertyNameFromReferenceName.Add((string)kvp.Value, kvp.Key);
+                s_maps.propertyNameFromReferenceName.Add(kvp.Value, kvp.Key);
             }
 
         }

@@ -71,7 +71,7 @@ namespace ParameterLibrary
             {
                 // The reverse lookup is filled after the merge so base properties resolve too; a
                 // repeated reference name makes Add throw.
-                s_maps.propertyNameFromReferenceName.Add((string)kvp.Value, kvp.Key);
+                s_maps.propertyNameFromReferenceName.Add(kvp.Value, kvp.Key);
             }
 
         }

@@ -69,7 +69,7 @@ namespace ParameterLibrary
             {
                 // The reverse map is built last so that it also covers base entries; a duplicate
                 // reference name would throw here.
-                s_maps.propertyNameFromReferenceName.Add((string)kvp.Value, kvp.Key);
+                s_maps.propertyNameFromReferenceName.Add(kvp.Value, kvp.Key);
             }
 
         }

@@ -108,7 +108,7 @@ namespace ParameterLibrary
         {
             // Returns the list's own enumerator, so modifying the list while a foreach over this
             // parameter is running throws as it would on the list.
-            return (System.Collections.Generic.IEnumerator<int>)this._InlineEnhancements.GetEnumerator();
+            return this._InlineEnhancements.GetEnumerator();
         }
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
         {

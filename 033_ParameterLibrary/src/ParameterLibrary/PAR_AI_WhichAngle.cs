@@ -45,7 +45,7 @@ using Misc.Copying;
 		[PSerializedAs("AngleMode")]
 	    public RemoteClassLib.InspectionUpdateCommands.AngleMode _AngleMode
 	    {
-	        get { return (RemoteClassLib.InspectionUpdateCommands.AngleMode)this._Value; }
+	        get { return this._Value; }
 	        set { this._Value = value; }
 	    }
 	    static PAR_AI_WhichAngle()

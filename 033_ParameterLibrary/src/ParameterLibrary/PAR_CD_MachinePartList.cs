@@ -44,7 +44,7 @@ namespace ParameterLibrary
         #region Construction
         public PAR_CD_MachinePartList() { }
         public PAR_CD_MachinePartList(PAR_CD_MachinePartList src) :
-            base((PARAtomSelectableList<PARCOMPANION_CD_MachinePartList,string>)src) { }
+            base(src) { }
         #endregion
 
         #region SelectableValue

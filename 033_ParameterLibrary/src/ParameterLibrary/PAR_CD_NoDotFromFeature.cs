@@ -41,7 +41,7 @@ namespace ParameterLibrary
         }
 
         public PAR_CD_NoDotFromFeature(PAR_CD_NoDotFromFeature src)
-            : base((PARAtomSimpleValue<PARCOMPANION_CD_NoDotFromFeature,bool>)src)
+            : base(src)
         {
         }
     }

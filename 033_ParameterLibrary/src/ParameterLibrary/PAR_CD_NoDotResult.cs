@@ -58,7 +58,7 @@ namespace ParameterLibrary
         /// taken from the source.
         /// </summary>
         public PAR_CD_NoDotResult(PAR_CD_NoDotResult src)
-            : base((PARAtomSelectableListWithRetroSpec<PARCOMPANION_CD_NoDotResult, NoDotResult>)src)
+            : base(src)
         {
             this.Populate();
         }

@@ -45,7 +45,7 @@ namespace ParameterLibrary
         }
 
         public PAR_CD_ShowColorDotData(PAR_CD_ShowColorDotData src)
-            : base((PARAtomSimpleValue<PARCOMPANION_CD_ShowFeatureData,bool>)src)
+            : base(src)
         {
         }
     }

@@ -41,7 +41,7 @@ namespace ParameterLibrary
         }
 
         public PAR_CD_ThisIDRejected(PAR_CD_ThisIDRejected src)
-            : base((PARAtomSimpleValue<PARCOMPANION_CD_ThisIDRejected,bool>)src)
+            : base(src)
         {
         }
     }

@@ -46,7 +46,7 @@ namespace ParameterLibrary
         public PAR_CIColorDefectType()
         {
             // Starts at the enum value 0, whichever member that is.
-            _Value = (E_CI_COLORTYPE)0;
+            _Value = 0;
             _PropertyDescriptionCompanion._HideInstance = true; // Don't even want the little [+] with the "(Instance)"
         }
         /// <summary>

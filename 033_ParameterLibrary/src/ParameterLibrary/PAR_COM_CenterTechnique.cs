@@ -38,7 +38,7 @@ namespace ParameterLibrary {
 		}
 
 		public PAR_COM_CenterTechnique( PAR_COM_CenterTechnique src )
-			: base( (PARAtomSimpleValue<PARCOMPANION_COM_CenterTechnique, CenterOfMassTechnique>)src ) {
+			: base( src ) {
 		}
 
 

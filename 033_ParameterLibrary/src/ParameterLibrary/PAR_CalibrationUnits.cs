@@ -34,7 +34,7 @@ namespace ParameterLibrary
             : base()
         {
             // New instances default to millimeters; copies keep the source units.
-            _CalibrationUnits = (CalibrationUnits)CalibrationUnits.Millimeters;
+            _CalibrationUnits = CalibrationUnits.Millimeters;
         }
 
         public PAR_CalibrationUnits(PAR_CalibrationUnits src) : base(src) { }

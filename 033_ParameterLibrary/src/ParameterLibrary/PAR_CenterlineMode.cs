@@ -35,7 +35,7 @@ namespace ParameterLibrary
             : base()
         {
             // New instances start at CL_INSIDE_DIAMETER; copies keep the source value.
-            _CenterlineMode = (CL_CenterlineMode)CL_CenterlineMode.CL_INSIDE_DIAMETER;
+            _CenterlineMode = CL_CenterlineMode.CL_INSIDE_DIAMETER;
         }
 
         public PAR_CenterlineMode(PAR_CenterlineMode src) : base(src) { }

@@ -49,7 +49,7 @@ namespace ParameterLibrary
         /// own to copy.
         /// </summary>
         public PAR_CorrelationLabelButton(PAR_CorrelationLabelButton src) :
-            base((PARAtom_Button<PARCOMPANION_CorrelationLabelButton>)src) { }
+            base(src) { }
         #endregion
         #region Parameter
         /// <summary>

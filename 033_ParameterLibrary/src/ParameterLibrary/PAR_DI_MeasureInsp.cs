@@ -53,7 +53,7 @@ using Misc.Copying;
     [LocalizedCategory(3789, 0, "@Setup", new object[] { })]
     public RemoteClassLib.InspectionUpdateCommands.DistanceMeasureInspection _MeasureInspection
     {
-        get { return (RemoteClassLib.InspectionUpdateCommands.DistanceMeasureInspection)this._Value; }
+        get { return this._Value; }
         set { this._Value = value; }
     }
 	static PAR_DI_MeasureInsp()

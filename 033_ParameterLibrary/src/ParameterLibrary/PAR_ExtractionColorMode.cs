@@ -54,7 +54,7 @@ namespace ParameterLibrary
 		public ExtractionColorMode _ExtractionColorMode 
 		{ 
 			// Typed view of the base value; the grid and serializer go through this property.
-			get { return (ExtractionColorMode)base._Value; }
+			get { return base._Value; }
 			set { base._Value = value; }
 		}
 		static PAR_ExtractionColorMode()

@@ -35,7 +35,7 @@ namespace ParameterLibrary
             : base()
         {
             // Starts at FRR_EFFECTIVE_VOLUME; copies take their value from the source.
-            _FillReferenceRegion = (FillReferenceRegion)FillReferenceRegion.FRR_EFFECTIVE_VOLUME;
+            _FillReferenceRegion = FillReferenceRegion.FRR_EFFECTIVE_VOLUME;
         }
 
         public PAR_FH_ReferenceRegion(PAR_FH_ReferenceRegion src) : base(src) { }

@@ -37,7 +37,7 @@ namespace ParameterLibrary
         {
             // Defaults to ANY_FEATURE for new instances; the copy constructor keeps the source
             // value.
-            _FeatureSelectionLogic = (EFeatureSelectionLogic)EFeatureSelectionLogic.ANY_FEATURE;
+            _FeatureSelectionLogic = EFeatureSelectionLogic.ANY_FEATURE;
         }
 
         public PAR_FeatureSelectionLogic(PAR_FeatureSelectionLogic src) : base(src) { }

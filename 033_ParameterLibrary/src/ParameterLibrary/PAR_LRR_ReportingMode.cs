@@ -58,7 +58,7 @@ namespace ParameterLibrary
             {
                 // True only for UseCenter. UseBoth, the default, gives false. Both sides are cast
                 // to int, so the test compares the underlying numbers.
-                return (int)(_Value) == (int)(LR_ReportingMode.UseCenter);
+                return _Value == (int)(LR_ReportingMode.UseCenter);
             }
         }
 

@@ -62,7 +62,7 @@ namespace ParameterLibrary
             {
                 // True only when the technique is FurthestOutFeature. The default,
                 // ClosestInFeature, gives false. Both sides are compared as ints.
-                return ((int)_Value == (int)LR_SearchTechnique.FurthestOutFeature);
+                return (_Value == (int)LR_SearchTechnique.FurthestOutFeature);
             }
         }
 

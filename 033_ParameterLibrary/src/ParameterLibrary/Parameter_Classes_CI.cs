@@ -54,7 +54,7 @@ namespace ParameterLibrary
 			PARLibraryElement.initStatic(typeof(PAR_CIFuzzyEdgeRemoval));
 		}
 		//Default Ctor
-		public PAR_CIFuzzyEdgeRemoval() { _Value = (FuzzyEdgeRemoval)0; }
+		public PAR_CIFuzzyEdgeRemoval() { _Value = 0; }
 		/// <summary>
 		/// Copy constructor; the base copies the value from src.
 		/// </summary>

@@ -41,7 +41,7 @@ namespace ParameterLibrary
             // The empty key stands for the parameter itself and maps to "INSTANCE".
             PARCOMPANION_TranslationStoNEnabled.s_maps.referenceNameFromPropertyName.Add(s_name_INSTANCE, "INSTANCE");
             PARCOMPANION_TranslationStoNEnabled.s_maps.AddDefaultDisplayName(s_name_INSTANCE, "`Check Registration Strength");
-            PARCOMPANION_TranslationStoNEnabled.s_maps.AddDefaultDescription(s_name_INSTANCE, (StrID)Str.Enable_this_to_require_a_minimum_strength_quality_or_signal_minus_to_minus_noise_ratio_for_the_calculated_.relative_translation_shift_between_inspected_and_template_image_.Dflt);
+            PARCOMPANION_TranslationStoNEnabled.s_maps.AddDefaultDescription(s_name_INSTANCE, Str.Enable_this_to_require_a_minimum_strength_quality_or_signal_minus_to_minus_noise_ratio_for_the_calculated_.relative_translation_shift_between_inspected_and_template_image_.Dflt);
             PARCOMPANION_TranslationStoNEnabled.s_maps.defaultVisibilityRuleFromName.Add(s_name_INSTANCE, DisplayableParameter.ShowStates.ShowParameter);
 
             // Toggling the check forces a visibility refresh, so dependent threshold settings can
@@ -110,7 +110,7 @@ namespace ParameterLibrary
 
             PARCOMPANION_RotationStoNEnabled.s_maps.referenceNameFromPropertyName.Add(s_name_INSTANCE, "INSTANCE");
             PARCOMPANION_RotationStoNEnabled.s_maps.AddDefaultDisplayName(s_name_INSTANCE, "`Check Orientation Strength");
-            PARCOMPANION_RotationStoNEnabled.s_maps.AddDefaultDescription(s_name_INSTANCE, (StrID)Str.Enable_this_to_require_a_minimum_strength_quality_or_signal_minus_to_minus_noise_ratio_for_the_calculated_.relative_rotation_orientation_between_inspected_and_template_image_.Dflt);
+            PARCOMPANION_RotationStoNEnabled.s_maps.AddDefaultDescription(s_name_INSTANCE, Str.Enable_this_to_require_a_minimum_strength_quality_or_signal_minus_to_minus_noise_ratio_for_the_calculated_.relative_rotation_orientation_between_inspected_and_template_image_.Dflt);
             PARCOMPANION_RotationStoNEnabled.s_maps.defaultVisibilityRuleFromName.Add(s_name_INSTANCE, DisplayableParameter.ShowStates.ShowParameter);
 
             // Toggling the check triggers a visibility refresh of the grid.
@@ -175,8 +175,8 @@ namespace ParameterLibrary
             s_maps = new Misc.PropertyDescriptionCompanion.CompanionBase.Maps();
 
             PARCOMPANION_ScaleStoNEnabled.s_maps.referenceNameFromPropertyName.Add(s_name_INSTANCE, "INSTANCE");
-            PARCOMPANION_ScaleStoNEnabled.s_maps.AddDefaultDisplayName(s_name_INSTANCE, (StrID)Str.Check_Scale_Strength.Dflt);
-            PARCOMPANION_ScaleStoNEnabled.s_maps.AddDefaultDescription(s_name_INSTANCE, (StrID)Str.Enable_this_to_require_a_minimum_strength_quality_or_signal_minus_to_minus_noise_ratio_for_the_calculated_.relative_scale_size_minus_adjustment_between_inspected_and_template_image_.Dflt);
+            PARCOMPANION_ScaleStoNEnabled.s_maps.AddDefaultDisplayName(s_name_INSTANCE, Str.Check_Scale_Strength.Dflt);
+            PARCOMPANION_ScaleStoNEnabled.s_maps.AddDefaultDescription(s_name_INSTANCE, Str.Enable_this_to_require_a_minimum_strength_quality_or_signal_minus_to_minus_noise_ratio_for_the_calculated_.relative_scale_size_minus_adjustment_between_inspected_and_template_image_.Dflt);
             PARCOMPANION_ScaleStoNEnabled.s_maps.defaultVisibilityRuleFromName.Add(s_name_INSTANCE, DisplayableParameter.ShowStates.ShowParameter);
 
             // Toggling the check triggers a visibility refresh of the grid.

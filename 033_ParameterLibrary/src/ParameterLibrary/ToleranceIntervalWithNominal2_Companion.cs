@@ -191,36 +191,36 @@ namespace ParameterLibrary {
       #region DefaultDisplayName
       // Display names pair with the sort keys below: outer (reject) rows come first, then inner
       // (warning) rows, then the remaining settings.
-      s_maps.AddDefaultDisplayName("", (StrID)Strings.Limits.Inspection);
-      s_maps.AddDefaultDisplayName(s_name_AppsRange                     , (StrID) Strings.Application_Limits.ApplicationTemplate      );
-      s_maps.AddDefaultDisplayName(s_name_AbsoluteRangeString           , (StrID) Strings.Absolute_Limits.ApplicationTemplate       );
-      s_maps.AddDefaultDisplayName(s_name_Symmetry                      , (StrID) Strings.Symmetry.Dflt                             );
-      s_maps.AddDefaultDisplayName(s_name_Nominal                       , (StrID) Strings.Nominal.ToleranceLimits                   );
-      s_maps.AddDefaultDisplayName(s_name_LockInnerToOuterTolerance     , (StrID) Strings.Lock_Tolerances.ToleranceLimits           );
-      s_maps.AddDefaultDisplayName(s_name_OuterTolerance            , (StrID) Strings.Reject.Limit                            );
-      s_maps.AddDefaultDisplayName(s_name_OuterToleranceLower    , (StrID) Strings.Lower_Tolerance.ToleranceLimits           );
-      s_maps.AddDefaultDisplayName(s_name_OuterToleranceUpper    , (StrID) Strings.Upper_Tolerance.ToleranceLimits           );
-      s_maps.AddDefaultDisplayName(s_name_InnerTolerance            , (StrID) Strings.Warning.Limits                          );
-      s_maps.AddDefaultDisplayName(s_name_InnerToleranceLower    , (StrID) Strings.Lower_Tolerance.ToleranceLimits           );
-      s_maps.AddDefaultDisplayName(s_name_InnerToleranceUpper    , (StrID) Strings.Upper_Tolerance.ToleranceLimits           );
-      s_maps.AddDefaultDisplayName(s_name_RetroLimitMode                , (StrID) Strings.Limits_Mode.ToleranceLimits               );
-      s_maps.AddDefaultDisplayName(s_name_IsDefault                     , (StrID) Strings.Is_RetroSpec_Default.Dflt                 );
+      s_maps.AddDefaultDisplayName("", Strings.Limits.Inspection);
+      s_maps.AddDefaultDisplayName(s_name_AppsRange                     , Strings.Application_Limits.ApplicationTemplate      );
+      s_maps.AddDefaultDisplayName(s_name_AbsoluteRangeString           , Strings.Absolute_Limits.ApplicationTemplate       );
+      s_maps.AddDefaultDisplayName(s_name_Symmetry                      , Strings.Symmetry.Dflt                             );
+      s_maps.AddDefaultDisplayName(s_name_Nominal                       , Strings.Nominal.ToleranceLimits                   );
+      s_maps.AddDefaultDisplayName(s_name_LockInnerToOuterTolerance     , Strings.Lock_Tolerances.ToleranceLimits           );
+      s_maps.AddDefaultDisplayName(s_name_OuterTolerance            , Strings.Reject.Limit                            );
+      s_maps.AddDefaultDisplayName(s_name_OuterToleranceLower    , Strings.Lower_Tolerance.ToleranceLimits           );
+      s_maps.AddDefaultDisplayName(s_name_OuterToleranceUpper    , Strings.Upper_Tolerance.ToleranceLimits           );
+      s_maps.AddDefaultDisplayName(s_name_InnerTolerance            , Strings.Warning.Limits                          );
+      s_maps.AddDefaultDisplayName(s_name_InnerToleranceLower    , Strings.Lower_Tolerance.ToleranceLimits           );
+      s_maps.AddDefaultDisplayName(s_name_InnerToleranceUpper    , Strings.Upper_Tolerance.ToleranceLimits           );
+      s_maps.AddDefaultDisplayName(s_name_RetroLimitMode                , Strings.Limits_Mode.ToleranceLimits               );
+      s_maps.AddDefaultDisplayName(s_name_IsDefault                     , Strings.Is_RetroSpec_Default.Dflt                 );
       #endregion
 
       #region DefaultDescription
 
 
-      s_maps.AddDefaultDescription(s_name_INSTANCE                , (StrID)Strings.Nominal_and_Tolerance.ToleranceLimits);
+      s_maps.AddDefaultDescription(s_name_INSTANCE                , Strings.Nominal_and_Tolerance.ToleranceLimits);
       s_maps.AddDefaultDescription(s_name_AppsRange                     , ""
                                   );
       s_maps.AddDefaultDescription(s_name_AbsoluteRangeString                     , ""
                                   );
 
-      s_maps.AddDefaultDescription(s_name_Symmetry                      , (StrID)Strings.Select_whether_tolerances_are_symmetric_such_as_50_plus_minus_1_or_independent_such_as_50_plus_1_minus_3_.ToleranceLimits
+      s_maps.AddDefaultDescription(s_name_Symmetry                      , Strings.Select_whether_tolerances_are_symmetric_such_as_50_plus_minus_1_or_independent_such_as_50_plus_1_minus_3_.ToleranceLimits
                                   );
       s_maps.AddDefaultDescription(s_name_Nominal                       , ""
                                   );
-      s_maps.AddDefaultDescription(s_name_LockInnerToOuterTolerance     , (StrID)Strings.Keep_the_difference_between_inner_and_outer_tolerance_.ToleranceLimits
+      s_maps.AddDefaultDescription(s_name_LockInnerToOuterTolerance     , Strings.Keep_the_difference_between_inner_and_outer_tolerance_.ToleranceLimits
                                   );
       s_maps.AddDefaultDescription(s_name_OuterTolerance            , ""
                                   );
@@ -236,7 +236,7 @@ namespace ParameterLibrary {
                                   );
       s_maps.AddDefaultDescription(s_name_RetroLimitMode                , ""
                                   );
-      s_maps.AddDefaultDescription(s_name_IsDefault                     , (StrID)Strings.Indicates_that_this_is_to_be_used_as_the_initial_RetroSpec_parameter_when_opening_the_editor_.Dflt
+      s_maps.AddDefaultDescription(s_name_IsDefault                     , Strings.Indicates_that_this_is_to_be_used_as_the_initial_RetroSpec_parameter_when_opening_the_editor_.Dflt
                                   );
       #endregion
 

@@ -67,7 +67,7 @@ namespace InspectionManagerLib.Algorithms
             /// </summary>
             public Defaults(Defaults src)
                 :
-                base((Limits.ParameterLimits)src)
+                base(src)
             {
                 _Value = src._Value;
             }
@@ -133,7 +133,7 @@ namespace InspectionManagerLib.Algorithms
         #region State Management
         protected override SavedState SaveState(SavedState.Mode mode, int baseCallLevel)
         {
-            SavedState savedState = base.SaveState((Misc.StateManagement.SavedState.Mode)mode, baseCallLevel + 1);
+            SavedState savedState = base.SaveState(mode, baseCallLevel + 1);
 
             return (savedState);
         }
@@ -141,7 +141,7 @@ namespace InspectionManagerLib.Algorithms
 
         protected override void RestoreState(SavedState state, int baseCallLevel)
         {
-            base.RestoreState((SavedState)state, baseCallLevel + 1);
+            base.RestoreState(state, baseCallLevel + 1);
         }
         #endregion State Management
 
@@ -185,7 +185,7 @@ namespace InspectionManagerLib.Algorithms
             if (_Projector == null)
             {
                 IntervalProjector projector = new IntervalProjector(_NumericType, _SerializedLimits._AppsMin, _SerializedLimits._AppsMax, false);
-                ((Projectable)projector._ImageInterval)._Projector = new IntervalProjector(_NumericType, _SerializedLimits._AbsoluteMin, _SerializedLimits._AbsoluteMax, false);
+                projector._ImageInterval._Projector = new IntervalProjector(_NumericType, _SerializedLimits._AbsoluteMin, _SerializedLimits._AbsoluteMax, false);
                 _Projector = projector;
                 return;
             }
@@ -194,7 +194,7 @@ namespace InspectionManagerLib.Algorithms
             // and its outer projector is rebuilt from the absolute range.
             _Projector._ImageInterval._Min._Value = _SerializedLimits._AppsMin;
             _Projector._ImageInterval._Max._Value = _SerializedLimits._AppsMax;
-            ((Projectable)_Projector._ImageInterval)._Projector = new IntervalProjector(_NumericType, _SerializedLimits._AbsoluteMin, _SerializedLimits._AbsoluteMax, false);
+            _Projector._ImageInterval._Projector = new IntervalProjector(_NumericType, _SerializedLimits._AbsoluteMin, _SerializedLimits._AbsoluteMax, false);
         }
         #endregion Serialization
     }

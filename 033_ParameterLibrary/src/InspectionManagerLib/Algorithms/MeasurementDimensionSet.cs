@@ -502,9 +502,9 @@ namespace InspectionManagerLib.Algorithms
 			// Outer diameter spans the ring's outer edge on both sides: inner radius 50 and
 			// thickness 10 give an inner bound of 100 and an outer bound of 2 * (50 + 10) = 120.
 			int outer_px = 2 * (innerDiameter_px + thickness_px);
-			_Ring_InnerDiameter = (decimal)inner_px;
-			_Ring_OuterDiameter = (decimal)outer_px;
-			_Ring_Width = (decimal)thickness_px;
+			_Ring_InnerDiameter = inner_px;
+			_Ring_OuterDiameter = outer_px;
+			_Ring_Width = thickness_px;
 		}
 
 		private void GetLimitsFromPolygon(PolygonRegion polygon)
@@ -513,8 +513,8 @@ namespace InspectionManagerLib.Algorithms
 			_Ring_InnerDiameter = 0;
 			// A polygon ribbon has no hole, so the inner bound is 0 and the outer bound is twice
 			// the ribbon width: a width of 15 gives 0..30.
-			_Ring_OuterDiameter = (decimal) (2 * thickness_px);
-			_Ring_Width = (decimal)thickness_px;
+			_Ring_OuterDiameter = 2 * thickness_px;
+			_Ring_Width = thickness_px;
 		}
 
 		private void GetLimitsFromAdaptiveRegion(AdaptiveRegion adaptive)

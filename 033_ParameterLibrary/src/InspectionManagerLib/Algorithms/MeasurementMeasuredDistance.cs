@@ -69,7 +69,7 @@ namespace InspectionManagerLib.Algorithms
             /// </summary>
             public Defaults(Defaults src)
                 :
-                base((Limits.ParameterLimits)src)
+                base(src)
             {
                 _Value = src._Value;
             }
@@ -187,7 +187,7 @@ namespace InspectionManagerLib.Algorithms
             if (_Projector == null)
             {
                 IntervalProjector projector = new IntervalProjector(_NumericType, _SerializedLimits._AppsMin, _SerializedLimits._AppsMax, false);
-                ((Projectable)projector._ImageInterval)._Projector = new IntervalProjector(_NumericType, _SerializedLimits._AbsoluteMin, _SerializedLimits._AbsoluteMax, false);
+                projector._ImageInterval._Projector = new IntervalProjector(_NumericType, _SerializedLimits._AbsoluteMin, _SerializedLimits._AbsoluteMax, false);
                 _Projector = projector;
                 return;
             }
@@ -196,7 +196,7 @@ namespace InspectionManagerLib.Algorithms
             // loaded ranges. Only its outer absolute projector is replaced.
             _Projector._ImageInterval._Min._Value = _SerializedLimits._AppsMin;
             _Projector._ImageInterval._Max._Value = _SerializedLimits._AppsMax;
-            ((Projectable)_Projector._ImageInterval)._Projector = new IntervalProjector(_NumericType, _SerializedLimits._AbsoluteMin, _SerializedLimits._AbsoluteMax, false);
+            _Projector._ImageInterval._Projector = new IntervalProjector(_NumericType, _SerializedLimits._AbsoluteMin, _SerializedLimits._AbsoluteMax, false);
         }
         #endregion Serialization
     }

@@ -84,7 +84,7 @@ namespace InspectionManagerLib.Algorithms
             /// </summary>
             public Defaults(Defaults src)
                 :
-                base((Limits.ParameterLimits)src)
+                base(src)
             {
                 _Value = src._Value;
             }
@@ -140,7 +140,7 @@ namespace InspectionManagerLib.Algorithms
         {
             // baseCallLevel grows by one on each hop to the base, so the base chain can tell how
             // deep the call is.
-            SavedState savedState = base.SaveState((Misc.StateManagement.SavedState.Mode)mode, baseCallLevel + 1);
+            SavedState savedState = base.SaveState(mode, baseCallLevel + 1);
 
             return (savedState);
         }
@@ -148,7 +148,7 @@ namespace InspectionManagerLib.Algorithms
 
         protected override void RestoreState(SavedState state, int baseCallLevel)
         {
-            base.RestoreState((SavedState)state, baseCallLevel + 1);
+            base.RestoreState(state, baseCallLevel + 1);
         }
         #endregion State Management
 

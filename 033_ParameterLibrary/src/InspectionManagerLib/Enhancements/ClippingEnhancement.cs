@@ -100,12 +100,12 @@ using InspectionUpdateCommands = RemoteClassLib.InspectionUpdateCommands;
         /// </summary>
         protected override void declareCallbacks()
         {
-            Callbacks.declare("ClippingMode", (ParameterLibrary.PARAtom)_ClippingMode);
+            Callbacks.declare("ClippingMode", _ClippingMode);
         }
 
         protected override void registerCallbacks()
         {
-            Callbacks.reRegister("ClippingMode", (ParameterLibrary.PARAtom)_ClippingMode, new EventHandler(Event_ClippingMode));
+            Callbacks.reRegister("ClippingMode", _ClippingMode, new EventHandler(Event_ClippingMode));
         }
 
 

@@ -255,7 +255,7 @@ namespace InspectionManagerLib.Enhancements
 			{
 				value.Data.RegionExtractMethod = RegionExtractions.PR1DHistOnSpecificColor;
 			}
-			TransmitSetup_Final(sensorID, Modifier, new System.IntPtr(&value), ((object)value).GetType());
+			TransmitSetup_Final(sensorID, Modifier, new System.IntPtr(&value), value.GetType());
 			return flag;
 		}
 

@@ -68,7 +68,7 @@ namespace InspectionManagerLib.Enhancements
         /// </summary>
         private void Event_StretchTechnique(object sender, EventArgs e)
         {
-            switch((StretchTechnique)_StretchTechnique._StretchTechnique) {
+            switch(_StretchTechnique._StretchTechnique) {
                 case StretchTechnique.None: {
                     _StretchLimits.SetVisible(false);
                     _StretchFixedLimits.SetVisible(false);

@@ -230,7 +230,7 @@ namespace InspectionManagerLib.Limits
                 {
                     // Reference comparison: this instance is the default only when the controller
                     // holds this exact object.
-                    return (m_controller != null && (object) m_controller.Default == this);
+                    return (m_controller != null && m_controller.Default == this);
                 }
                 set
                 {

@@ -66,11 +66,11 @@ namespace InspectionManagerLib.Limits {
       s_maps.referenceNameFromPropertyName.Add( s_name_AppsRange, "Application Limits" );
       s_maps.referenceNameFromPropertyName.Add( s_name_AbsoluteRangeString, "Absolute Limits" );
       s_maps.AddDefaultDisplayName ( s_name_INSTANCE, Msg.F ( Str.Name_Needed.Dflt ) ); 
-      s_maps.AddDefaultDisplayName ( s_name_AppsRange, (StrID)Str.Application_Limits.ApplicationTemplate ); 
-      s_maps.AddDefaultDisplayName ( s_name_AbsoluteRangeString, (StrID)Str.Absolute_Limits.ApplicationTemplate ); 
+      s_maps.AddDefaultDisplayName ( s_name_AppsRange, Str.Application_Limits.ApplicationTemplate ); 
+      s_maps.AddDefaultDisplayName ( s_name_AbsoluteRangeString, Str.Absolute_Limits.ApplicationTemplate ); 
       s_maps.AddDefaultDescription ( s_name_INSTANCE, Msg.F_Caps ( Str.Description_Needed.Dflt ) ); 
-      s_maps.AddDefaultDescription ( s_name_AppsRange, (StrID)Str.This_is_the_range_between_which_the_user_can_edit_values_.ApplicationTemplate ); 
-      s_maps.AddDefaultDescription ( s_name_AbsoluteRangeString, (StrID)Str.This_is_the_absolute_range_within_which_the_Application_Limits_must_fall_.ApplicationTemplate ); 
+      s_maps.AddDefaultDescription ( s_name_AppsRange, Str.This_is_the_range_between_which_the_user_can_edit_values_.ApplicationTemplate ); 
+      s_maps.AddDefaultDescription ( s_name_AbsoluteRangeString, Str.This_is_the_absolute_range_within_which_the_Application_Limits_must_fall_.ApplicationTemplate ); 
       s_maps.defaultVisibilityRuleFromName.Add ( s_name_INSTANCE, ParameterLib.DisplayableParameter.ShowStates.ShowParameter );
 
       s_maps.showOnlyInEditMode.Add ( s_name_AppsRange ); 

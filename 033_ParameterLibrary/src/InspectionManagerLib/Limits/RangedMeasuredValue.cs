@@ -64,7 +64,7 @@ namespace InspectionManagerLib.Limits
         {
             // The absolute range is reached through the projector of the apps range image, so it
             // only exists once that projector chain is built.
-            get { return (IntervalProjector)((Projectable)_AppsRange._ImageInterval)._Projector; }
+            get { return (IntervalProjector)_AppsRange._ImageInterval._Projector; }
         }
 
         [ReadOnly(true)]
@@ -82,7 +82,7 @@ namespace InspectionManagerLib.Limits
         }
 
         public Range2(ParameterIntervalDefaults defaults, Type numericType)
-            : this((MinOrMax?)null, defaults, numericType)
+            : this(null, defaults, numericType)
         {
         }
 
@@ -138,7 +138,7 @@ namespace InspectionManagerLib.Limits
         {
             // The projector is replaced first so the range settings that follow act on projectors
             // built from these limits.
-            _Projector = (Projector)limits.MakeProjector(_NumericType);
+            _Projector = limits.MakeProjector(_NumericType);
             _AbsoluteRange.SetProjectedRange(limits._AbsoluteMin, limits._AbsoluteMax);
             _AppsRange.SetProjectedRange(limits._AppsMin, limits._AppsMax);
             // Priority projectors are rebuilt last, after both ranges hold their new bounds.
@@ -494,7 +494,7 @@ namespace InspectionManagerLib.Limits
             get
             {
                 // With the range on, value and max pins show; otherwise only the value pin.
-                return (_UseRange) ? (TrackbarPins)(TrackbarPins.ValuePin | TrackbarPins.MaxPin) : TrackbarPins.ValuePin;
+                return (_UseRange) ? TrackbarPins.ValuePin | TrackbarPins.MaxPin : TrackbarPins.ValuePin;
             }
         }
 

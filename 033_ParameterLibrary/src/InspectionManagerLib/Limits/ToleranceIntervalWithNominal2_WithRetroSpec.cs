@@ -343,7 +343,7 @@ namespace InspectionManagerLib.Limits
             {
                 _RetroLimitMode = retroLimit;
             }
-            IRetroSpecProvider me = (IRetroSpecProvider)this;
+            IRetroSpecProvider me = this;
             if (me.IsDefault != isDefaultB)
             {
                 me.IsDefault = isDefaultB;

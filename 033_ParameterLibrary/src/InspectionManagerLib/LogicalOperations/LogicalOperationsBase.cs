@@ -62,7 +62,7 @@ namespace InspectionManagerLib.LogicalOperations
             }
             if (allowDisplayWithID  && SeriesV.Inspections.DisplayNameWithID.On)
             {
-                sb.Append(TextHelper.Space + TextHelper.SurroundWith_Parens(Number.Format((object)_UniqueID.ID)));
+                sb.Append(TextHelper.Space + TextHelper.SurroundWith_Parens(Number.Format(_UniqueID.ID)));
             }
         }
 

@@ -171,7 +171,7 @@ namespace InspectionManagerLib.Measurements
             {
                 // The title comes from the localized string table rather than a literal, so the
                 // property editor shows it in the current language.
-                return Msg.F((StrID)Str.Dimensions.Inspection);
+                return Msg.F(Str.Dimensions.Inspection);
             }
         }
 

@@ -182,7 +182,7 @@ namespace InspectionManagerLib.Regions
                 // The byte limit passed to RawDataToObject is fixed here and does not come from
                 // the reply message.
                 int payloadSize = 100000;
-                ((RemoteClassBase)InspectionEditCommands.Instance()).RawDataToObject<AdaptiveRegionData>(learnMsg.Data, payloadSize, (byte*)&payload);
+                InspectionEditCommands.Instance().RawDataToObject<AdaptiveRegionData>(learnMsg.Data, payloadSize, (byte*)&payload);
             }
             // The learned list is cleared before refilling, so a reply with ElementCount zero
             // leaves it empty rather than keeping old distances.
@@ -212,7 +212,7 @@ namespace InspectionManagerLib.Regions
             unsafe
             {
                 int payloadSize = 100000;
-                ((RemoteClassBase)InspectionEditCommands.Instance()).RawDataToObject<AdaptiveRegionData>(learnMsg.Data, payloadSize, (byte*)&payload);
+                InspectionEditCommands.Instance().RawDataToObject<AdaptiveRegionData>(learnMsg.Data, payloadSize, (byte*)&payload);
             }
             // The polygon is rebuilt from parallel X and Y offset arrays, with one point per index
             // up to ElementCount.

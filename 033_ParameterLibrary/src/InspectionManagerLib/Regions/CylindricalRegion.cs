@@ -131,9 +131,9 @@ namespace InspectionManagerLib.Regions
             update.Data.SamplingWindow = this._CylindricalRegion._Sampling;
             // DepthOfField, PartWidth and HeightSampling are narrowed to float for the message.
             // Values needing more precision than float can hold arrive rounded.
-            update.Data.DepthOfField = (float) this._DepthOfField._Value;
-            update.Data.PartWidth = (float) this._PartWidth._Value;
-            update.Data.HeightSampling = (float) this._HeightSampling._Value;
+            update.Data.DepthOfField = this._DepthOfField._Value;
+            update.Data.PartWidth = this._PartWidth._Value;
+            update.Data.HeightSampling = this._HeightSampling._Value;
             InspectionManager manager = InspectionManager.Instance();
             // Which extractions the sensor must perform depends on other inspections that use this
             // region, so the manager is asked rather than this object.
@@ -151,7 +151,7 @@ namespace InspectionManagerLib.Regions
             // The second argument is the runtime type of the boxed update. The receiver uses it to
             // interpret the raw bytes behind the pointer, so the pointer and the type must
             // describe the same structure.
-            base.TransmitSetup_Final(sensorID, Modifier, new IntPtr((void*) &update), ((object) update).GetType());
+            base.TransmitSetup_Final(sensorID, Modifier, new IntPtr(&update), update.GetType());
             return success;
         }
 

@@ -267,7 +267,7 @@ namespace InspectionManagerLib.Regions
             i = 0;
             foreach (int enhance in _InlineEnhancements)
             {
-                ((int*)(&dataINN.Data.InlineEnhancements.Elements.FixedElementField))[i] = enhance;
+                (&dataINN.Data.InlineEnhancements.Elements.FixedElementField)[i] = enhance;
                 ++i;
             }
 
@@ -276,8 +276,8 @@ namespace InspectionManagerLib.Regions
             TransmitSetup_Final(
                 sensorID,
                 Modifier,
-                new IntPtr((void*)(&dataINN)),
-                ((object)dataINN).GetType());
+                new IntPtr(&dataINN),
+                dataINN.GetType());
 
             // Paint styles are pushed only when the inspection is being recreated; other modifiers
             // send geometry alone and leave the display colours already set on the sensor

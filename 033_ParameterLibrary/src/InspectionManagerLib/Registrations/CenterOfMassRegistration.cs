@@ -263,7 +263,7 @@ namespace InspectionManagerLib.Registrations
         public override VectorSampling GetRegionVectorSampling()
         {
             VectorSampling sampling = base.GetRegionVectorSampling();
-            sampling.VectorCount = (int)_SearchVectorCount._Value;
+            sampling.VectorCount = _SearchVectorCount._Value;
             return sampling;
         }
 
@@ -292,7 +292,7 @@ namespace InspectionManagerLib.Registrations
             nSetup.Data._COMTechnique = _COMTechnique._CenterOfMassTechnique;
 
             nSetup.Data.CircularRegistrationData._SearchDirection = _SearchDirection.GetValue();
-            nSetup.Data.CircularRegistrationData._SearchVectorCount = (int)_SearchVectorCount._Value;
+            nSetup.Data.CircularRegistrationData._SearchVectorCount = _SearchVectorCount._Value;
             nSetup.Data.CircularRegistrationData._ShowVectors = false;
             // The circular-registration block is shared with another inspection type. -1 and false
             // mark its radius and adaptation fields as unused for this centre-of-mass setup.
@@ -301,8 +301,8 @@ namespace InspectionManagerLib.Registrations
             nSetup.Data.CircularRegistrationData._AdaptingTargetSize = false; // This shouldn't exist.
             nSetup.Data.CircularRegistrationData._LearnTargetSize = false; // This shouldn't exist, yet.
             nSetup.Data.CircularRegistrationData.EdgeData._EdgeDelta = _CommonEdge._EdgeDelta._Value;
-            nSetup.Data.CircularRegistrationData.EdgeData._EdgeGradient.Minimum = (int)((Interval3)_CommonEdge._EdgeGradient._EdgeGradient)._PMin;
-            nSetup.Data.CircularRegistrationData.EdgeData._EdgeGradient.Maximum = (int)((Interval3)_CommonEdge._EdgeGradient._EdgeGradient)._PMax;
+            nSetup.Data.CircularRegistrationData.EdgeData._EdgeGradient.Minimum = (int)_CommonEdge._EdgeGradient._EdgeGradient._PMin;
+            nSetup.Data.CircularRegistrationData.EdgeData._EdgeGradient.Maximum = (int)_CommonEdge._EdgeGradient._EdgeGradient._PMax;
             nSetup.Data.CircularRegistrationData.EdgeData._EdgeKernel = _CommonEdge._EdgeKernel._Value;
             nSetup.Data.CircularRegistrationData.EdgeData._EdgePolarity = _CommonEdge._EdgePolarity._EdgePolarity;
             nSetup.Data.CircularRegistrationData.EdgeData._EnhanceVector = false;
@@ -317,8 +317,8 @@ namespace InspectionManagerLib.Registrations
             nSetup.Data.CircularRegistrationData.RegionExtractMethod = _RegionExtractMethod._RegionExtractMethod;
 
             // The reject and warning thresholds both come from the one qualifying-edge parameter.
-            nSetup.Data._QualifyingEdgePercent = (Double)_QualifyingEdgePercent._Reject;
-            nSetup.Data._QualifyingEdgeWarning = (Double)_QualifyingEdgePercent._Warning;
+            nSetup.Data._QualifyingEdgePercent = _QualifyingEdgePercent._Reject;
+            nSetup.Data._QualifyingEdgeWarning = _QualifyingEdgePercent._Warning;
 
             nSetup.Data._CheckMass = _MassCheck._MassCheck;
             // The nominal is sent as an integer, so any fraction is cut off. A nominal of 1234.7
@@ -428,10 +428,10 @@ namespace InspectionManagerLib.Registrations
 
             // Red when below the reject limit. Goldenrod only when warnings are enabled and the
             // value lies in [error, warning). Green otherwise.
-            if ((Double)baseResult.QualifiedPercent < (Double)baseResult.QualifiedError)
+            if (baseResult.QualifiedPercent < baseResult.QualifiedError)
                 ValueColor = Color.Firebrick;
-            else if (WarningsOption._Enabled && (Double)baseResult.QualifiedPercent < (Double)baseResult.QualifiedWarning &&
-                        (Double)baseResult.QualifiedPercent >= (Double)baseResult.QualifiedError)
+            else if (WarningsOption._Enabled && baseResult.QualifiedPercent < baseResult.QualifiedWarning &&
+                        baseResult.QualifiedPercent >= baseResult.QualifiedError)
                 ValueColor = Color.Goldenrod;
             else
                 ValueColor = Color.ForestGreen;

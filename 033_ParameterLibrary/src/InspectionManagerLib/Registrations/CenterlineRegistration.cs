@@ -964,7 +964,7 @@ namespace InspectionManagerLib.Registrations
                retMaxString = Number.Format(Result.PolygonArea);
                retMinString = TextHelper.Format(Str.R0_R1.WideRange, Result.AreaRange.Minimum, Result.AreaRange.Maximum);
                retString2 = Msg.F(Str.R0_eq_R1.NameValue, 
-                  (StrID)Str.Delta.Difference, Result.PolygonArea - Result.NominalArea).ToTranslatedString();
+                  Str.Delta.Difference, Result.PolygonArea - Result.NominalArea).ToTranslatedString();
                break;
          }
 
@@ -1073,7 +1073,7 @@ namespace InspectionManagerLib.Registrations
          PaintStylesUpdate x = default(PaintStylesUpdate);
 
          x.RoutingData = default(RemoteClassLib.InspectionEditCommands.InspectionTargetBaseData);
-         x.RoutingData.Initialize(InspectionEditCommands.InspectionTargetBaseData.Types.Inspection, _UniqueID.ID, (int)(-1), 
+         x.RoutingData.Initialize(InspectionEditCommands.InspectionTargetBaseData.Types.Inspection, _UniqueID.ID, -1, 
             System.Runtime.InteropServices.Marshal.SizeOf(x));
 
          var baseStyles = InspectionAppearance.GetBaseAppearance(this._CameraDimensions_pix);
@@ -1100,8 +1100,8 @@ namespace InspectionManagerLib.Registrations
          // The arrow length is ten times the sensor diagonal, so the fixture line always reaches
          // past the image edges. For example, a 640 x 480 sensor has a diagonal of 800 and gives a
          // length of 8000.
-         temp.LineLength = (int)(10.0 * Math.Sqrt((double)((_CameraDimensions_pix.Width  * _CameraDimensions_pix.Width) + 
-            (_CameraDimensions_pix.Height * _CameraDimensions_pix.Height))));
+         temp.LineLength = (int)(10.0 * Math.Sqrt((_CameraDimensions_pix.Width  * _CameraDimensions_pix.Width) + 
+            (_CameraDimensions_pix.Height * _CameraDimensions_pix.Height)));
 
          x.StyleData.OriginalAlignment = temp;
          x.StyleData.OriginalAlignment.BaseStyle.SetColor(Color.FromArgb(64, 64, 255));

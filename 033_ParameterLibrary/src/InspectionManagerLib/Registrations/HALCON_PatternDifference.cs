@@ -831,7 +831,7 @@ namespace InspectionManagerLib.Registrations
 		/// </summary>
 		private void BeginSelectInImage(SelectInImageT selectWhat)
 		{
-			IPARAtom_Button button = (selectWhat == SelectInImageT.CenterOffset) ? _SelectCenterOffset : (IPARAtom_Button)_SelectOffsetAngle;
+			IPARAtom_Button button = (selectWhat == SelectInImageT.CenterOffset) ? _SelectCenterOffset : _SelectOffsetAngle;
 
 			RootEditor.ShowInstructions(GetSelectInImageInstructions(this, selectWhat, button));
 
@@ -846,8 +846,8 @@ namespace InspectionManagerLib.Registrations
 		        if (_SelectCenterOffsetMode)
 		        {
                     // remember in case of cancel
-					m_savedCenterOffsetX = ((LimitsLib.Constraints2.Scalar)_PatternCenterOffsetX._CenterOffsetX)._Value;
-					m_savedCenterOffsetY = ((LimitsLib.Constraints2.Scalar)_PatternCenterOffsetY._CenterOffsetY)._Value;
+					m_savedCenterOffsetX = _PatternCenterOffsetX._CenterOffsetX._Value;
+					m_savedCenterOffsetY = _PatternCenterOffsetY._CenterOffsetY._Value;
 
 		            // set up for next event
 		            RootEditor.setupImagePositionSelected(true, NotifyCenterOffsetPicked);
@@ -860,7 +860,7 @@ namespace InspectionManagerLib.Registrations
 		        {
 		            if (_SelectOffsetAngleMode)
 		            {
-						m_savedAngleOffset = ((LimitsLib.Constraints2.Scalar)_OrientOffsetAngle._OrientOffsetAngle)._Value;
+						m_savedAngleOffset = _OrientOffsetAngle._OrientOffsetAngle._Value;
 
 		                // set up for next event
 		                RootEditor.setupImagePositionSelected(true, NotifyOffsetAnglePicked);
@@ -906,12 +906,12 @@ namespace InspectionManagerLib.Registrations
 				// restore settings from before
 				if (m_selectingWhat == SelectInImageT.CenterOffset)
 				{
-					((LimitsLib.Constraints2.Scalar)_PatternCenterOffsetX._CenterOffsetX)._Value = m_savedCenterOffsetX;
-					((LimitsLib.Constraints2.Scalar)_PatternCenterOffsetY._CenterOffsetY)._Value = m_savedCenterOffsetY;
+					_PatternCenterOffsetX._CenterOffsetX._Value = m_savedCenterOffsetX;
+					_PatternCenterOffsetY._CenterOffsetY._Value = m_savedCenterOffsetY;
 				}
 				else if (m_selectingWhat == SelectInImageT.AngleOffset)
 				{
-					((LimitsLib.Constraints2.Scalar)_OrientOffsetAngle._OrientOffsetAngle)._Value = m_savedAngleOffset;
+					_OrientOffsetAngle._OrientOffsetAngle._Value = m_savedAngleOffset;
 				}
 
 				// The restore is batched, so the editor redraws once after the old values are sent
@@ -1864,7 +1864,7 @@ namespace InspectionManagerLib.Registrations
 	        //Transmit Update
 			inspectionStatsParams.BaseData.InspectionID = (int)_UniqueID;
 			inspectionStatsParams.BaseData.Modifier = Modifier;
-	        inspectionStatsParams.BaseData.InspectionType = (InspectionTypeDef) InspectionTypeDef.INSPECTION_HALCON_PATTERN_DIFFERENCE;
+	        inspectionStatsParams.BaseData.InspectionType = InspectionTypeDef.INSPECTION_HALCON_PATTERN_DIFFERENCE;
 	        inspectionStatsParams.Data.BaseParams = GetBaseParams();
 			// The reject and warning limits both come from the DefectSize parameter.
 			// ShowSpecificResults compares them against the measured size with a strict
@@ -2144,7 +2144,7 @@ namespace InspectionManagerLib.Registrations
                 nameValue = TextHelper.Format(Str.Center_eq_R0_R1_.Dflt, Formatted.Number(result.CenterX, "#0.#####"), Formatted.Number(result.CenterY, "#0.#####"));
                 AddLine(nameValue, ResultWindow, table, lineColor);
 
-                nameValue = TextHelper.Format(Str.Orientation_Angle_eq_R0_degree_.Dflt, (Literal)Number.Format((object)result.OrientationAngle, "#0.##"));
+                nameValue = TextHelper.Format(Str.Orientation_Angle_eq_R0_degree_.Dflt, (Literal)Number.Format(result.OrientationAngle, "#0.##"));
                 AddLine(nameValue, ResultWindow, table, lineColor);
 
                 SetResultsColor_Normal(ResultWindow);
@@ -2226,8 +2226,8 @@ namespace InspectionManagerLib.Registrations
 			switch (ParamToShow)
 			{
 				case RetroParam.DefectSize:
-                    sDisplay = Number.Format((object)Result.DefectSize, "#0.##");
-                    sDisplayError = Number.Format((object)Result.DefectSizeError, "#0.##");
+                    sDisplay = Number.Format(Result.DefectSize, "#0.##");
+                    sDisplayError = Number.Format(Result.DefectSizeError, "#0.##");
 					break;
 			}
 

@@ -461,7 +461,7 @@ namespace InspectionManagerLib.Registrations
 			sVal = indent2 + sRetroValue;
 			AddLine(sVal, ResultWindow, ResultsTable, lineColorStd, null);
 
-			string nameVal = ((Msg)Msg.F(Str.Center.Shape)).ToTranslatedString();
+			string nameVal = Msg.F(Str.Center.Shape).ToTranslatedString();
 			string posnVal = null;
 			Color? blockColor;
 
