@@ -1202,7 +1202,7 @@ namespace LaneConfigurationLib
                 // The handler decides whether the exception is fatal. If it is not, Load carries
                 // on with defaults and returns false.
                 bool mustRethrow = DefaultExceptionHandler.Handle(ex);
-                Log.writeIntErr((NonLocalizableMsg)Msg.L("@Last element processed was: '" + (thisLoopItem ?? "(null)") + "'"));
+                Log.writeIntErr(Msg.L("@Last element processed was: '" + (thisLoopItem ?? "(null)") + "'"));
                 if (mustRethrow) throw;
                 // If not re-thrown, we go back to our caller to let him know the load wasn't quite successful
             }

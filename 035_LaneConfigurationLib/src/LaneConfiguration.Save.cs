@@ -147,7 +147,7 @@ namespace LaneConfigurationLib
                             {
                                 // The cast to long goes through the IPAddress(long) constructor,
                                 // which reads the value as an address in network byte order.
-                                IPAddress ip = new IPAddress((long)m_PartTracker_IPAddress);
+                                IPAddress ip = new IPAddress(m_PartTracker_IPAddress);
                                 xml.WriteElementString(m_cfg_XML_PartTrackerIPAddress, ip.ToString());
                             }
 
@@ -214,9 +214,9 @@ namespace LaneConfigurationLib
                             }
                             else
                             {
-                                IPAddress pdnioIpaddr = new IPAddress((long)m_PDNIO_IPAddress);
+                                IPAddress pdnioIpaddr = new IPAddress(m_PDNIO_IPAddress);
                                 xml.WriteElementString(m_cfg_XML_PDNIOIPAddress, pdnioIpaddr.ToString());
-                                IPAddress gtwyIpaddr = new IPAddress((long)m_Gateway_IPAddress);
+                                IPAddress gtwyIpaddr = new IPAddress(m_Gateway_IPAddress);
                                 xml.WriteElementString(m_cfg_XML_GatewayIPAddress, gtwyIpaddr.ToString());
                             }
                             xml.WriteElementString(m_cfg_XML_NumberOfSensors, m_NumberOfSensors.ToString());
