@@ -438,8 +438,8 @@ namespace RegionOfInterestLib
             // Both scales are the control height divided by the expected image height, matching
             // how the image is drawn, so a 240-high control showing a 480-high image gives 0.5.
             // It is recomputed when ExpectedImageSize is set and at each paint.
-            _ScaleX = (double)ClientSize.Height / (double)ExpectedImageSize.Height;
-            _ScaleY = (double)ClientSize.Height / (double)ExpectedImageSize.Height;
+            _ScaleX = ClientSize.Height / (double)ExpectedImageSize.Height;
+            _ScaleY = ClientSize.Height / (double)ExpectedImageSize.Height;
         }
 
         [Category("Selmerix - Image Controls"),
@@ -489,7 +489,7 @@ namespace RegionOfInterestLib
                 double scaleDisplay = 1.0;
 
                 // Compute the screen scaling based on the height.
-                scaleDisplay = (double)ClientSize.Height / (double)GetImageHeight();
+                scaleDisplay = ClientSize.Height / (double)GetImageHeight();
                 // Calculate the actual image height based on the display scaling value.
                 var destHeight = (int)(GetImageHeight() * scaleDisplay);
                 // Calculate the actual image width based on the display scaling value.

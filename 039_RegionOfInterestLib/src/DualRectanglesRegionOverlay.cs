@@ -1013,14 +1013,14 @@ namespace RegionOfInterestLib
         private DiamondShape ScaleDiamond(DiamondShape GivenDiamond)
         {
             var DisplayDiamond = new DiamondShape();
-            DisplayDiamond.A.X = (float)ScaleX((int)(GivenDiamond.A.X + 0.5));
-            DisplayDiamond.A.Y = (float)ScaleY((int)(GivenDiamond.A.Y + 0.5));
-            DisplayDiamond.B.X = (float)ScaleX((int)(GivenDiamond.B.X + 0.5));
-            DisplayDiamond.B.Y = (float)ScaleY((int)(GivenDiamond.B.Y + 0.5));
-            DisplayDiamond.C.X = (float)ScaleX((int)(GivenDiamond.C.X + 0.5));
-            DisplayDiamond.C.Y = (float)ScaleY((int)(GivenDiamond.C.Y + 0.5));
-            DisplayDiamond.D.X = (float)ScaleX((int)(GivenDiamond.D.X + 0.5));
-            DisplayDiamond.D.Y = (float)ScaleY((int)(GivenDiamond.D.Y + 0.5));
+            DisplayDiamond.A.X = ScaleX((int)(GivenDiamond.A.X + 0.5));
+            DisplayDiamond.A.Y = ScaleY((int)(GivenDiamond.A.Y + 0.5));
+            DisplayDiamond.B.X = ScaleX((int)(GivenDiamond.B.X + 0.5));
+            DisplayDiamond.B.Y = ScaleY((int)(GivenDiamond.B.Y + 0.5));
+            DisplayDiamond.C.X = ScaleX((int)(GivenDiamond.C.X + 0.5));
+            DisplayDiamond.C.Y = ScaleY((int)(GivenDiamond.C.Y + 0.5));
+            DisplayDiamond.D.X = ScaleX((int)(GivenDiamond.D.X + 0.5));
+            DisplayDiamond.D.Y = ScaleY((int)(GivenDiamond.D.Y + 0.5));
             return DisplayDiamond;
         }
         #endregion

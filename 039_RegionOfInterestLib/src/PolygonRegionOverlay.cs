@@ -570,8 +570,8 @@ namespace RegionOfInterestLib
             dx = dy = 0;
             // Uses the direction at angle+90. Because of the "+dy, -dx" below, this becomes a
             // shift perpendicular to the line itself.
-            dx = System.Math.Cos(r2) * ((double)(_MirrorPolygonOffset) / 2.0);
-            dy = System.Math.Sin(r2) * ((double)(_MirrorPolygonOffset) / 2.0);
+            dx = System.Math.Cos(r2) * (_MirrorPolygonOffset / 2.0);
+            dy = System.Math.Sin(r2) * (_MirrorPolygonOffset / 2.0);
 
             int cx = System.Convert.ToInt32(_CurrentCenterX + dy);
             int cy = System.Convert.ToInt32(_CurrentCenterY - dx);
@@ -1199,15 +1199,15 @@ namespace RegionOfInterestLib
             double xi, xi1, yi, yi1, ai;
             double area, x_moment, y_moment;
 
-            xi1 = (double)_Nodes[_Nodes.Length - 1].X;
-            yi1 = (double)_Nodes[_Nodes.Length - 1].Y;
+            xi1 = _Nodes[_Nodes.Length - 1].X;
+            yi1 = _Nodes[_Nodes.Length - 1].Y;
 
             area = x_moment = y_moment = 0;
 
             for (int i = 0; i < _Nodes.Length; i++)
             {
-                xi = (double)_Nodes[i].X;
-                yi = (double)_Nodes[i].Y;
+                xi = _Nodes[i].X;
+                yi = _Nodes[i].Y;
 
                 // Cross product of the previous node with the current one. On the first pass the
                 // "previous" node is the last node, which closes the ring.

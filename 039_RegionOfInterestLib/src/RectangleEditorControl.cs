@@ -375,7 +375,7 @@ namespace RegionOfInterestLib
             // Both values are doubles, so a zero expected height yields an infinite scale
             // rather than an exception. The image keeps its aspect ratio when drawn, so X uses
             // the same factor as Y.
-            _scaleY = (double)this.Size.Height / (double)ExpectedImageSize.Height;
+            _scaleY = this.Size.Height / (double)ExpectedImageSize.Height;
             _scaleX = _scaleY;
         }
 
@@ -416,11 +416,11 @@ namespace RegionOfInterestLib
                 // The image is fitted to the client height and keeps its aspect ratio. A 480-high
                 // image in a 240-high client gives 0.5 and a drawn width of 320. The region
                 // overlay uses _scaleX and _scaleY, not this factor.
-                displayScale = (double)this.ClientSize.Height / (double)GetImageHeight();
+                displayScale = this.ClientSize.Height / (double)GetImageHeight();
 
                 // note this to use later for drawing the region.
-                int imageHeight = (int)((double)GetImageHeight() * displayScale);
-                int imageWidth  = (int)((double)GetImageWidth() * displayScale);
+                int imageHeight = (int)(GetImageHeight() * displayScale);
+                int imageWidth  = (int)(GetImageWidth() * displayScale);
 
                 // display the image.
                 g.DrawImage(_displayImage, new Rectangle(0, 0, imageWidth, imageHeight) );
@@ -623,8 +623,8 @@ namespace RegionOfInterestLib
                     // coordinates, so each position is divided by the scale. At a scale of 0.5 a
                     // pointer at 60 becomes 120.
                     PointF pointF = new PointF(
-                        (float)_moveStartPoint.X / (float)_scaleX,
-                        (float)_moveStartPoint.Y / (float)_scaleY);
+                        _moveStartPoint.X / (float)_scaleX,
+                        _moveStartPoint.Y / (float)_scaleY);
 
                     double deltaX = 0;
                     double deltaY = 0;

@@ -456,10 +456,10 @@ namespace RegionOfInterestLib
 				// the result.
 				this._OrientedXOffset = (int) 
 					((this._XOffset*Math.Cos(theta)-
-					(double)this._YOffset*Math.Sin(theta))+0.5);
+					this._YOffset*Math.Sin(theta))+0.5);
 				this._OrientedYOffset = (int) 
-					((double)this._XOffset*Math.Sin(theta)+
-					(double)this._YOffset*Math.Cos(theta)+0.5);
+					(this._XOffset*Math.Sin(theta)+
+					this._YOffset*Math.Cos(theta)+0.5);
 
 				_OrientAngleUsed = _CurrentOrientation;
 				UpdateNodes(false);
@@ -489,10 +489,10 @@ namespace RegionOfInterestLib
 
 				new_XOffset = (int) 
 					((this._OrientedXOffset*Math.Cos(theta)-
-					(double)this._OrientedYOffset*Math.Sin(theta))+0.5);
+					this._OrientedYOffset*Math.Sin(theta))+0.5);
 				new_YOffset = (int) 
-					((double)this._OrientedXOffset*Math.Sin(theta)+
-					(double)this._OrientedYOffset*Math.Cos(theta)+0.5);
+					(this._OrientedXOffset*Math.Sin(theta)+
+					this._OrientedYOffset*Math.Cos(theta)+0.5);
 			}
 
 			// Writing back into the constraints can clamp these values, and the clamped result is
@@ -907,7 +907,7 @@ namespace RegionOfInterestLib
 					}
 					else
 					{
-						angle = (float)_StopAngle + (float)360 - (float)_StartAngle;
+						angle = (float)_StopAngle + 360 - (float)_StartAngle;
 					}
 
 					Rectangle r = new Rectangle
