@@ -1355,7 +1355,7 @@ namespace RemoteClassLib
 
                 // The retro-limits mode is packed into the result code itself, in the two bits
                 // selected by the mask below.
-                RetroLimitsMode2 RetroLimitsModeMask = (RetroLimitsMode2)0;
+                RetroLimitsMode2 RetroLimitsModeMask = 0;
                 // 0x00060000 covers bits 17 and 18, so the extracted mode is in the range 0..3.
                 int RetroLimitsMask = 0x00060000;
                 if (RetroLimitsMask != 0)

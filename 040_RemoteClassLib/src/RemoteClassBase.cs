@@ -36,7 +36,7 @@ namespace RemoteClassLib
 					string typeName = (d != null && d.Target != null) ? d.Target.GetType().Name : null;
 					string methodName = (d != null && d.Method != null) ? d.Method.Name : null;
 					names.Add(typeName + "." + methodName);
-					Log.writeIntErr((NonLocalizableMsg) Msg.L("@View still attached: {0}.{1}", typeName ?? "(unknown)", methodName ?? "(unknown)"));
+					Log.writeIntErr(Msg.L("@View still attached: {0}.{1}", typeName ?? "(unknown)", methodName ?? "(unknown)"));
 				}
 
 				// Only debug builds turn leftover views into an exception. Other builds just log.
@@ -869,14 +869,14 @@ namespace RemoteClassLib
 			int bytesUsedInCurrentPass = 0;
 
 			// Write "magic number".
-			ObjectToBytes<int>(new IntPtr((void*) (&sizeHeaderData)), bytesReturned, ref bytesUsedInCurrentPass);
+			ObjectToBytes<int>(new IntPtr(&sizeHeaderData), bytesReturned, ref bytesUsedInCurrentPass);
 
 			// Write user header.
 			Marshal.Copy(pHeaderData, bytesReturned, bytesUsedInCurrentPass, sizeHeaderData);
 			bytesUsedInCurrentPass += sizeHeaderData;
 
 			// Write image format descriptive data.
-			ObjectToBytes<ImageInfo>(new IntPtr((void*) (&imageInfo)), bytesReturned, ref bytesUsedInCurrentPass);
+			ObjectToBytes<ImageInfo>(new IntPtr(&imageInfo), bytesReturned, ref bytesUsedInCurrentPass);
 
 			// Write image data.
 			Marshal.Copy(bmd.Scan0, bytesReturned, bytesUsedInCurrentPass, nImageDataByteSize);
