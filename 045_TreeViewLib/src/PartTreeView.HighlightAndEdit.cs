@@ -135,7 +135,7 @@ namespace TreeViewLib
             // Nothing is marked or painted when the selection is not an inspection node or has no
             // backing node, so the previous highlighting stays as it was.
             InspectionTreeNode node = this.m_TreeControl.SelectedNode as InspectionTreeNode;
-            SimpleInspectionTreeNode stn = (object)node == null ? null : node._BackingTreeNode;
+            SimpleInspectionTreeNode stn = node == null ? null : node._BackingTreeNode;
             if (stn == null)
             {
                 return;
@@ -163,7 +163,7 @@ namespace TreeViewLib
         private void HighlightSelectedIfElseBlock()
         {
             InspectionTreeNode nodeSelected = this.m_TreeControl.SelectedNode as InspectionTreeNode;
-            SimpleInspectionTreeNode selectedBackingNode = (object)nodeSelected == null ? null : nodeSelected._BackingTreeNode;
+            SimpleInspectionTreeNode selectedBackingNode = nodeSelected == null ? null : nodeSelected._BackingTreeNode;
             if (selectedBackingNode == null)
             {
                 return;
