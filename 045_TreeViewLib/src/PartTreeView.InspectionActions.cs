@@ -642,12 +642,12 @@ namespace TreeViewLib
                                     {
                                         // The new name is trimmed. The previous name is kept only
                                         // for the change log.
-                                        string text1 = fen._Text.Trim();
-                                        string text2 = inspection._InspectionName;
+                                        string newName = fen._Text.Trim();
+                                        string oldName = inspection._InspectionName;
 
-                                        inspection._InspectionName = text1;
+                                        inspection._InspectionName = newName;
                                         hasChanged = true;
-                                        ParameterChangeLogging.ChangeLogger.Instance.LogRenameInspection(inspection, text2, text1);
+                                        ParameterChangeLogging.ChangeLogger.Instance.LogRenameInspection(inspection, oldName, newName);
                                         Refresh();
 
                                         using (var pbOpenDialog = OpenProgressBarSession(ProgressBarCaller.InspectionRename, new int[0]))
