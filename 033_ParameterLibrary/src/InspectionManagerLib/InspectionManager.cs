@@ -56,8 +56,7 @@ namespace InspectionManagerLib
 			{
 				// Looked up by id on every access; null when that id is not among the loaded
 				// programs.
-				InspectionPartProgram p = _LoadedPartPrograms.Find(p_ => p_._PartProgramID == _CurrentPartProgramID);
-				return p;
+				return _LoadedPartPrograms.Find(p_ => p_._PartProgramID == _CurrentPartProgramID);
 			}
 		}
 
@@ -497,8 +496,7 @@ namespace InspectionManagerLib
 		private bool EnsurePartProgramIsLoaded(PartProgramID id)
 		{
 			PartProgramDescriptor discovered = FindDiscoveredPartProgram(id);
-			bool success = LoadDelayLoadedPartProgram(discovered);
-			return success;
+			return LoadDelayLoadedPartProgram(discovered);
 		}
 
 		/// <summary>
@@ -563,9 +561,7 @@ namespace InspectionManagerLib
 			PartProgramFileInfo info = new PartProgramFileInfo(ppDescriptor._ID, ppDescriptor._Name);
 
 			FileName shortPath = PartProgramFileHelper.CreateFileNameWithExtension(new StringBuilder(), info);
-			FileName fname = (FileName)Path.Combine(ProjectFileLocations.BuildPartProgramPath(), shortPath);
-
-			return fname;
+			return (FileName)Path.Combine(ProjectFileLocations.BuildPartProgramPath(), shortPath);
 		}
 
 		private bool FixPartProgram_SetSystemInfo(InspectionPartProgram ipp)

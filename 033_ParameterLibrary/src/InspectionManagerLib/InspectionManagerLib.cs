@@ -19,14 +19,13 @@ namespace InspectionManagerLib
         {
             // MemberwiseClone would leave both instances holding the same arrays, so the arrays go
             // through Misc.Array.Copy instead.
-            MultiZonePartTrackingPP retValue =
+            return
                 new MultiZonePartTrackingPP()
                     {
                         MeasuredPartWidth_mm = MeasuredPartWidth_mm,
                         CalibratedPartWidths = Misc.Array.Copy(CalibratedPartWidths),
                         PartPresentDisableLengths = Misc.Array.Copy(PartPresentDisableLengths)
                     };
-            return retValue;
         }
         public static bool operator ==(MultiZonePartTrackingPP lhs, MultiZonePartTrackingPP rhs)
         {
@@ -81,8 +80,7 @@ namespace InspectionManagerLib
         public FallenBottlesPP Copy()
         {
             // A shallow clone is enough because every field is an int.
-            FallenBottlesPP retValue = (FallenBottlesPP)MemberwiseClone();
-            return retValue;
+            return (FallenBottlesPP)MemberwiseClone();
         }
         public static bool operator ==(FallenBottlesPP lhs, FallenBottlesPP rhs)
         {
@@ -181,8 +179,7 @@ namespace InspectionManagerLib
         {
             // A shallow clone is enough because the strings are immutable and the other members
             // are values.
-            SystemInfo retValue = (SystemInfo)MemberwiseClone();
-            return retValue;
+            return (SystemInfo)MemberwiseClone();
         }
         public static bool operator ==(SystemInfo lhs, SystemInfo rhs)
         {

@@ -101,8 +101,7 @@ namespace InspectionManagerLib
         public List<InspectionBase> FindEach(IEnumerable<InspectionID> ids, bool ordered)
         {
             var set = new HashSet<InspectionID>(ids);
-            List<InspectionBase> found = _InspectionList.FindAll(i => set.Contains(i._UniqueID));
-            return found;
+            return _InspectionList.FindAll(i => set.Contains(i._UniqueID));
         }
     }
 

@@ -498,10 +498,8 @@ namespace ParameterChangeLogging
                 // Alpha is written only when it is not 255, for example "Color [R=1, G=2, B=3]" or
                 // "Color [A=128, R=1, G=2, B=3]". The parser below defaults alpha to 255 when it
                 // is missing.
-                string fVal = string.Format("Color [{0}R={1}, G={2}, B={3}]",
+                return string.Format("Color [{0}R={1}, G={2}, B={3}]",
                     (c.A != 255) ? string.Format("A={0}, ",c.A) : "", c.R, c.G, c.B);
-
-                return fVal;
             }
         }
 

@@ -475,8 +475,7 @@ namespace ParameterChangeLogging
 
         private string ShowAsImportSource()
         {
-            string result = Msg.F(Str.Import.Log).ToTranslatedString() + TextHelper.Space + TextHelper.SurroundWith_Parens(m_createSource.PartProgramName);
-            return result;
+            return Msg.F(Str.Import.Log).ToTranslatedString() + TextHelper.Space + TextHelper.SurroundWith_Parens(m_createSource.PartProgramName);
         }
 
 

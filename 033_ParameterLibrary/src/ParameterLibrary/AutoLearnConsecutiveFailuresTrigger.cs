@@ -130,8 +130,7 @@ namespace ParameterLibrary
             childStates.Add(new SavedState<AutoLearnDetectPartChangeMode>(_DetectPartChangeMode, null, null, mode));
             childStates.Add(new SavedState<AutoLearnTriggerTarget>(_Target, null, null, mode));
             childStates.Add(((ICanSaveState)_FailureCount).saveState(mode));
-            var saved = new SavedState<AutoLearnConsecutiveFailuresTrigger>(null, null, childStates, mode);
-            return saved;
+            return new SavedState<AutoLearnConsecutiveFailuresTrigger>(null, null, childStates, mode);
         }
 
         void ICanSaveState.restoreState(SavedState saved)

@@ -133,8 +133,7 @@ namespace ParameterLibrary
             childStates.Add(((ICanSaveState)_CheckedParts).saveState(mode));
             childStates.Add(((ICanSaveState)_MinFailedCountForPartChange).saveState(mode));
 
-            var saved = new SavedState<AutoLearnDetectPartChangeConfig>(null, null, childStates, mode);
-            return saved;
+            return new SavedState<AutoLearnDetectPartChangeConfig>(null, null, childStates, mode);
         }
 
         void ICanSaveState.restoreState(SavedState saved)

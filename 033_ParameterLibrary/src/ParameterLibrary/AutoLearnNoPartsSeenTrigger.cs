@@ -112,8 +112,7 @@ namespace ParameterLibrary
             paramScalarDefaults._AppsMax = m_defaultAbsoluteMax;
             paramScalarDefaults._Value = 10;
 
-            var t = new LimitedNumber2(paramScalarDefaults, typeof (int));
-            return t;
+            return new LimitedNumber2(paramScalarDefaults, typeof (int));
         }
 
         /// <summary>
@@ -149,8 +148,7 @@ namespace ParameterLibrary
             // was null.
             cs.Add(((ICanSaveState)_Minutes).saveState(mode));
 
-            var s = new SavedState<AutoLearnNoPartsSeenTrigger>(null, null, cs, mode);
-            return s;
+            return new SavedState<AutoLearnNoPartsSeenTrigger>(null, null, cs, mode);
         }
 
         void ICanSaveState.restoreState(SavedState saved)

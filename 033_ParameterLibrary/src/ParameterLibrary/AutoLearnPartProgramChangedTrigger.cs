@@ -56,8 +56,7 @@ namespace ParameterLibrary
             cs.Add(new SavedState<bool>(_Enabled, null, null, mode));
             cs.Add(new SavedState<AutoLearnTriggerTarget>(_Target, null, null, mode));
 
-            var s = new SavedState<AutoLearnPartProgramChangedTrigger>(null, null, cs, mode);
-            return s;
+            return new SavedState<AutoLearnPartProgramChangedTrigger>(null, null, cs, mode);
         }
 
         void ICanSaveState.restoreState(SavedState saved)

@@ -181,8 +181,7 @@ namespace ParameterLibrary
             paramScalarDefaults._AppsMax = 1000;
             paramScalarDefaults._Value = 200;
 
-            var n = new LimitedNumber2(paramScalarDefaults, typeof (int));
-            return n;
+            return new LimitedNumber2(paramScalarDefaults, typeof (int));
         }
 
         /// <summary>
@@ -242,8 +241,7 @@ namespace ParameterLibrary
 
             // The type argument names a different trigger class. Only the child list is used when
             // restoring.
-            var s = new SavedState<AutoLearnConsecutiveFailuresTrigger>(null, null, cs, mode);
-            return s;
+            return new SavedState<AutoLearnConsecutiveFailuresTrigger>(null, null, cs, mode);
         }
 
         void ICanSaveState.restoreState(SavedState saved)

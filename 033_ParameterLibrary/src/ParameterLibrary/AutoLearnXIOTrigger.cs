@@ -108,8 +108,7 @@ namespace ParameterLibrary
             childStates.Add(new SavedState<AutoLearnTriggerTarget>(_Target, null, null, mode));
             childStates.Add(new SavedState<AutoLearnXIOUseBits>(_UseBits, null, null, mode));
             childStates.Add(new SavedState<int>(_Bits._Bits, null, null, mode));
-            var saved = new SavedState<AutoLearnXIOTrigger>(null, null, childStates, mode);
-            return saved;
+            return new SavedState<AutoLearnXIOTrigger>(null, null, childStates, mode);
         }
 
         void ICanSaveState.restoreState(SavedState saved)

@@ -45,8 +45,7 @@ namespace ParameterLibrary
             // The order X then Y is the saved format; restoreState reads the list back in this
             // same order.
             List<int> savedState = new List<int>() { _X, _Y };
-            SavedState state = new SavedState<List<int>>(savedState, mode);
-            return state;
+            return new SavedState<List<int>>(savedState, mode);
         }
         public override void restoreState(SavedState state)
         {

@@ -91,8 +91,7 @@ namespace ParameterLibrary {
         #region ICopyable<PARCOMPANION_AmbientTechnique> Members
 
         PARCOMPANION_AmbientTechnique ICopyable<PARCOMPANION_AmbientTechnique>.getCopy() {
-            var copy_ = new PARCOMPANION_AmbientTechnique(this);
-            return copy_;
+            return new PARCOMPANION_AmbientTechnique(this);
         }
 
         #endregion

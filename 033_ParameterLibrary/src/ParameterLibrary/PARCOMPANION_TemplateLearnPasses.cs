@@ -96,9 +96,7 @@ namespace ParameterLibrary
             var templateState0 = m_companionCreateTemplate?.GetTemplateState("") ?? default(TemplateState);
             var templateState1 = m_companionRefineTemplate?.GetTemplateState("") ?? default(TemplateState);
             var templateState = templateState0 | templateState1;
-            bool isEdited = templateState.HasFlag(TemplateState.TemplateSaved);
-
-            return isEdited;
+            return templateState.HasFlag(TemplateState.TemplateSaved);
         }
 
         /// <summary>

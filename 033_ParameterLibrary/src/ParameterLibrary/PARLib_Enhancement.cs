@@ -130,12 +130,11 @@ namespace ParameterLibrary
         {
             // A copy of the live list is handed to the saved state, so later edits do not reach
             // it; restore copies again.
-            SavedState<List<int> > savedState = new SavedState<List<int> >(
+            return new SavedState<List<int> >(
                 new List<int>(this.m_inlineEnhancements),
                 null,
                 null,
                 mode);
-            return savedState;
         }
 
         public override void restoreState(SavedState state)

@@ -50,8 +50,7 @@ namespace ParameterLibrary
         /// </summary>
         public string GetCurrentDisplayName()
         {
-            string strRV = this._PropertyDescriptionCompanion.GetCurrentDisplayName();
-            return strRV;
+            return this._PropertyDescriptionCompanion.GetCurrentDisplayName();
         }
     }
 }

@@ -42,8 +42,7 @@ namespace ParameterLibrary
         /// </summary>
         static private decimal GetDefaultAbsoluteMax_XY(Size cameraDimensions_pix)
         {
-            var res = Math.Min(cameraDimensions_pix.Width - 1, cameraDimensions_pix.Height - 1);
-            return res;
+            return Math.Min(cameraDimensions_pix.Width - 1, cameraDimensions_pix.Height - 1);
         }
 
         protected override decimal _DefaultAbsoluteMin

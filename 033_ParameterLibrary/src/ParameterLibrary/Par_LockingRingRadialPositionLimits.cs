@@ -93,8 +93,7 @@ namespace ParameterLibrary
 			// is built on them.
 			projector.SetProjectedRange(defaults.Apps_Min, defaults.Apps_Max);
 
-			ToleranceIntervalWithNominal2_WithRetroSpec tol = new ToleranceIntervalWithNominal2_WithRetroSpec(defaults, projector, typeof(Double));
-			return tol;
+			return new ToleranceIntervalWithNominal2_WithRetroSpec(defaults, projector, typeof(Double));
 		}
 
 		[PSerializedAs("LockingRingDistanceLimits")]

@@ -109,10 +109,9 @@ namespace ParameterLibrary
 			ParentCompanionInfo pInfo = this.FindParentCompanion(context, propertyNamePath);
 			if (pInfo != null)
 			{
-				Boolean b = ((ParameterLibrary.ParameterCompanionBase)pInfo._Companion).IsWarningProperty(
+				return ((ParameterLibrary.ParameterCompanionBase)pInfo._Companion).IsWarningProperty(
 					new CompanionBase.Context(pInfo._ChildOwner, context._VisibilityContextProvider), pInfo._ChildPath
 					);
-				return b;
 			}
 			return false;
 		}

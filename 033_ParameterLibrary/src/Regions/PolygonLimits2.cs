@@ -62,9 +62,7 @@ namespace Regions
             restoreBuffer.Add(((ICanSaveState)this._XLimits).saveState(mode));
             restoreBuffer.Add(((ICanSaveState)this._YLimits).saveState(mode));
 
-            SavedState<RingROI2> state = new SavedState<RingROI2>(null, null, restoreBuffer, mode);
-
-            return state;
+            return new SavedState<RingROI2>(null, null, restoreBuffer, mode);
         }
 
         void ICanSaveState.restoreState(SavedState state)

@@ -106,8 +106,7 @@ namespace Regions
             childStates.Add(((ICanSaveState)_InnerRadius).saveState(mode));
             childStates.Add(((ICanSaveState)_Thickness).saveState(mode));
             // The ring itself stores no value of its own, so only the child list carries data.
-            SavedState<RingROI2> me = new SavedState<RingROI2>(null, null, childStates, mode);
-            return me;
+            return new SavedState<RingROI2>(null, null, childStates, mode);
         }
         /// <summary>
         /// The state must come from this class's saveState; a state of another type fails the cast,

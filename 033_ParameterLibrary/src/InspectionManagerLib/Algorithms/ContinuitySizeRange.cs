@@ -36,12 +36,11 @@ namespace InspectionManagerLib.Algorithms
 			/// </summary>
 			public static new Defaults MakeGarbage()
 			{
-				Defaults result = new Defaults( ParameterLimits.MakeGarbage())
+				return new Defaults( ParameterLimits.MakeGarbage())
 				{
 					_Min = -22222,
 					_Max = 22222
 				};
-				return result;
 			}
 		}
 

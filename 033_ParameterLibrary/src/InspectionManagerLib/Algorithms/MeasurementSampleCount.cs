@@ -88,12 +88,11 @@ namespace InspectionManagerLib.Algorithms {
                 var limitsDefaultsGarbage = ParameterLimits.MakeGarbage();
                 // Placeholder defaults keep the value, apps minimum and absolute minimum at 1, so
                 // a sample count of zero is outside the range.
-                var garbage = new Defaults(limitsDefaultsGarbage){
+                return new Defaults(limitsDefaultsGarbage){
                     _Value = 1,
                     _AppsMin = 1,
                     _AbsoluteMin = 1
                 };
-                return garbage;
             }
         }
     }

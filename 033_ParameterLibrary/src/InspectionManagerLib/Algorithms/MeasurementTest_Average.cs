@@ -101,9 +101,7 @@ namespace InspectionManagerLib.Algorithms
 
 			// Order is fixed: enabled, then plotting. RestoreState reads by the same indices.
 			var childStates = new List<SavedState>() { enabledSavedState, plottingSavedState};
-			var thisSavedState = new SavedState<List<SavedState>>(null, baseSavedState, childStates, mode);
-
-			return thisSavedState;
+			return new SavedState<List<SavedState>>(null, baseSavedState, childStates, mode);
 		}
 		protected override void RestoreState(SavedState state, int baseCallLevel)
 		{

@@ -71,12 +71,11 @@ namespace InspectionManagerLib.Algorithms
 			{
 				ToleranceIntervalWithNominal2_WithRetroSpec.Defaults baseResult = ToleranceIntervalWithNominal2_WithRetroSpec.Defaults.MakeGarbage();
 				baseResult.Nominal = 0;
-				MeasurementTest_MinMaxContinuityBase.Defaults result = new MeasurementTest_MinMaxContinuityBase.Defaults(baseResult)
+				return new MeasurementTest_MinMaxContinuityBase.Defaults(baseResult)
 				{
 					_Enabled = false,
 					Nominal = 0
 				};
-				return result;
 			}
 
 		}
@@ -180,9 +179,7 @@ namespace InspectionManagerLib.Algorithms
 			// Order is fixed: enabled first, then RecordSPC. Adding a field means appending it
 			// here and reading it at the same index on restore.
 			var childStates = new List<SavedState>() { enabledSavedState, recordSPCSavedState };
-			var thisSavedState = new SavedState<List<SavedState>>(null, baseSavedState, childStates, mode);
-
-			return thisSavedState;
+			return new SavedState<List<SavedState>>(null, baseSavedState, childStates, mode);
 		}
 		protected override void RestoreState(SavedState state, int baseCallLevel)
 		{
@@ -296,8 +293,7 @@ namespace InspectionManagerLib.Algorithms
 			// RecordSPC.
 			childStates.Add(((ICanSaveState)_ContinuitySizeRange).saveState(mode));
 
-			var thisSavedState = new SavedState<MeasurementTest_Continuity>(null, baseSavedState, childStates, mode);
-			return thisSavedState;
+			return new SavedState<MeasurementTest_Continuity>(null, baseSavedState, childStates, mode);
 		}
 		protected override void RestoreState(SavedState state, int baseCallLevel)
 		{

@@ -62,12 +62,11 @@ namespace InspectionManagerLib.Algorithms
 			public static new Defaults MakeGarbage()
 			{
 				ParameterLimits baseResult = ParameterLimits.MakeGarbage();
-				Defaults result = new Defaults( baseResult)
+				return new Defaults( baseResult)
 				{
 					_Value = 55555,
 					_Enabled = false
 				};
-				return result;
 			}
 		}
 		private bool m_enabled;
@@ -139,9 +138,7 @@ namespace InspectionManagerLib.Algorithms
 
 			// Order is fixed: enabled, then plotting. RestoreState reads by the same indices.
 			var childStates = new List<SavedState>() { enabledSavedState, plottingRangeSavedState };
-			var thisSavedState = new SavedState<List<SavedState>>(null, baseSavedState, childStates, mode);
-
-			return thisSavedState;
+			return new SavedState<List<SavedState>>(null, baseSavedState, childStates, mode);
 		}
 		protected override void RestoreState(SavedState state, int baseCallLevel)
 		{

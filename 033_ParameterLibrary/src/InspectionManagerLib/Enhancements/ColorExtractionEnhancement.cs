@@ -633,8 +633,7 @@ namespace InspectionManagerLib.Enhancements
         // Just take whatever color is indicated.
         private static int rawPMAP(Color RGB, int a)
         {
-            int retVal = GetColorByIndex(RGB, a);
-            return retVal;
+            return GetColorByIndex(RGB, a);
         }
         // Same as rawSMAP(BYTE *RGB, int a, int b)   
         // Take the mean of the two colors.

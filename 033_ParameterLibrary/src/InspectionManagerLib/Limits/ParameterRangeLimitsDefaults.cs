@@ -47,9 +47,7 @@ namespace InspectionManagerLib.Limits
         public static new ParameterRangeLimitsDefaults MakeGarbage()
         {
             var src = ParameterLimits.MakeGarbage();
-            var result = new ParameterRangeLimitsDefaults(src);
-
-            return result;
+            return new ParameterRangeLimitsDefaults(src);
         }
     }
 }

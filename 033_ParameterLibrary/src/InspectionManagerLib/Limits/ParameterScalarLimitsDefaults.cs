@@ -37,8 +37,7 @@ namespace InspectionManagerLib.Limits
         public static new ParameterScalarLimitsDefaults MakeGarbage()
         {
             var src = ParameterLimits.MakeGarbage();
-            var result = new ParameterScalarLimitsDefaults(src);
-            return result;
+            return new ParameterScalarLimitsDefaults(src);
         }
     }
 }

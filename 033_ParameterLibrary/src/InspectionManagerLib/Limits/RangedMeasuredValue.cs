@@ -174,9 +174,7 @@ namespace InspectionManagerLib.Limits
             childStates.Add(appsRangeState);
             childStates.Add(rangeState);
 
-            var ss = new SavedState<Range2>(null, baseState, childStates, mode);
-
-            return ss;
+            return new SavedState<Range2>(null, baseState, childStates, mode);
         }
 
         protected override void RestoreState(SavedState state, int baseCallLevel)
@@ -535,9 +533,7 @@ namespace InspectionManagerLib.Limits
             // as that flag.
             childStates.Add(new SavedState<bool>(this._UseRange, null, null, mode));
 
-            var ss = new SavedState<OptionalPinRange>(null, baseState, childStates, mode);
-
-            return ss;
+            return new SavedState<OptionalPinRange>(null, baseState, childStates, mode);
         }
 
         protected override void RestoreState(SavedState state, int baseCallLevel)
@@ -559,8 +555,7 @@ namespace InspectionManagerLib.Limits
             if (this._UseRange) return base.ToString();
 
             // Without a range only the minimum is shown, as a single value.
-            string s = base._NumberFormatter.FormatDisplayString(base._PMin, base._NumericType, base._Rounding);
-            return s;
+            return base._NumberFormatter.FormatDisplayString(base._PMin, base._NumericType, base._Rounding);
         }
 
         protected override void AddSignature(int level, StateManagement.SignatureBuilder sigBuild)

@@ -102,8 +102,7 @@ namespace InspectionManagerLib.Limits
       if(!WarningsOption._Enabled)
       {
         //Expected value is displayed 
-        string expectedValue = Misc.Text.DefaultNumberFormatter._Instance.FormatDisplayString(GetProjectedMax(), _NumericType, _Rounding);
-        return expectedValue;
+        return Misc.Text.DefaultNumberFormatter._Instance.FormatDisplayString(GetProjectedMax(), _NumericType, _Rounding);
       }
       else
       {
@@ -682,8 +681,7 @@ namespace InspectionManagerLib.Limits
         if (!WarningsOption._Enabled && _ReversedLimits)
         {
           //Expected value is displayed 
-          string expectedValue = Misc.Text.DefaultNumberFormatter._Instance.FormatDisplayString(GetProjectedMin(), _NumericType, _Rounding);
-          return expectedValue;
+          return Misc.Text.DefaultNumberFormatter._Instance.FormatDisplayString(GetProjectedMin(), _NumericType, _Rounding);
         }
         else
         {

@@ -520,9 +520,7 @@ namespace InspectionManagerLib.Registrations
 
         protected override String GetRetroValueName()
         {
-            String itemData = "";
-
-            return itemData;
+            return "";
         }
 
         private static String GetRetroValueText(RetroParam ParamToShow, CenterOfMassResults Result)
@@ -551,8 +549,7 @@ namespace InspectionManagerLib.Registrations
 
         protected override String GetRetroValueString(IInspectionResultsBase thisResult)
         {
-            String itemData = "";
-            return itemData;
+            return "";
         }
 
 

@@ -927,8 +927,7 @@ namespace InspectionManagerLib.Registrations
 
       protected override string GetRetroValueName()
       {
-         string retString = "";
-         return retString;
+         return "";
       }
 
       /// <summary>
@@ -980,8 +979,7 @@ namespace InspectionManagerLib.Registrations
 
       protected override string GetRetroValueString(IInspectionResultsBase thisResult)
       {
-         string retString = "";
-         return retString;
+         return "";
       }
 
       /// <summary>

@@ -902,8 +902,7 @@ namespace InspectionManagerLib.Registrations
 
 		protected override string GetRetroValueName()
 		{
-			string retValue = "";
-			return retValue;
+			return "";
 		}
 
 		// used in results-window display (for specific units, like not mm) and
@@ -952,8 +951,7 @@ namespace InspectionManagerLib.Registrations
 		protected override string GetRetroValueString(RemoteClassLib.IInspectionResultsBase thisResult)
 		{
 			//NOT Shown in results tree
-			string retValue = "";
-			return retValue;
+			return "";
 		}
 
 		//from IMultiRetroSpecParameterInspection

@@ -440,8 +440,7 @@ namespace InspectionManagerLib.Registrations
         protected override List<string> SortViewRoots(List<string> keys)
         {
             // controls property display order when multiple parameter "sections" are present
-            var pOrder = new List<string>() { "`Pattern", "`Inspection" };
-            return pOrder;
+            return new List<string>() { "`Pattern", "`Inspection" };
         }
 
 	    //Rules governing movement of Class
@@ -2049,8 +2048,7 @@ namespace InspectionManagerLib.Registrations
 
         protected override string GetRetroDisplayString(IInspectionResultsBase result)
         {
-	        string retVal = "";
-            return retVal;
+	        return "";
         }
 
         public override Cursor SuggestCursorInResultsWindowAt(RichTextBox ResultWindow, int XPos, int YPos)
@@ -2214,8 +2212,7 @@ namespace InspectionManagerLib.Registrations
 
 		protected override string GetRetroValueName()
 		{
-		    string strRetVal = "";
-			return strRetVal;
+		    return "";
 		}
 
 		private static string GetRetroValueText(RetroParam ParamToShow, HALCON_PatternDifferenceResults Result)
@@ -2240,8 +2237,7 @@ namespace InspectionManagerLib.Registrations
 
 		protected override string GetRetroValueString(IInspectionResultsBase thisResult)
 		{
-		    string strRetVal = "";
-			return strRetVal;
+		    return "";
 		}
 
 		/// <summary>

@@ -410,8 +410,7 @@ namespace InspectionManagerLib.Registrations
       }
       public override string GetYAxisTitle()
       {
-         string ret = Str.Center_Strength.Hough.Format();
-         return ret;
+         return Str.Center_Strength.Hough.Format();
       }
 
       protected override void ShowSpecificResults(IInspectionResultsBase results, RichTextBox ResultWindow)

@@ -537,9 +537,7 @@ namespace InspectionManagerLib.Registrations
 
 		protected override string GetRetroValueName()
 		{
-			string name = "";
-
-			return name;
+			return "";
 		}
 
 		private static string GetRetroValueName(RetroParam ParamToShow)
@@ -583,9 +581,7 @@ namespace InspectionManagerLib.Registrations
 
 		protected override string GetRetroValueString(IInspectionResultsBase result)
 		{
-			string s = "";
-
-			return s;
+			return "";
 		}
 	}
 }
