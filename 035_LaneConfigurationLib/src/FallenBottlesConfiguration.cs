@@ -253,8 +253,7 @@ namespace LaneConfigurationLib
 		public FallenBottlesConfiguration Copy()
 		{
 			// A shallow clone is enough because every field is a value type.
-			FallenBottlesConfiguration result = (FallenBottlesConfiguration)MemberwiseClone();
-			return result;
+			return (FallenBottlesConfiguration)MemberwiseClone();
 		}
 
 		public void ApplyFrom(

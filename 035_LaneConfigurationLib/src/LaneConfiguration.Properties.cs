@@ -122,8 +122,7 @@ namespace LaneConfigurationLib {
 		private bool AllowConvertFirmwareBasedFeature() {
 			// Firmware-based features are allowed when the low 12 bits of the revision are
 			// nonzero, or whenever running simulated or on the trainer, regardless of revision.
-			bool ret = ((PartTrackerFirmwareRev & 0xFFF) != 0) || Utility.GuiUtility.IsIntellitrainer() || Environment.SeriesV.Debugging.ForcePartSimulation.On;
-			return ret;
+			return ((PartTrackerFirmwareRev & 0xFFF) != 0) || Utility.GuiUtility.IsIntellitrainer() || Environment.SeriesV.Debugging.ForcePartSimulation.On;
 		}
 
 		/// <summary>
@@ -522,8 +521,7 @@ namespace LaneConfigurationLib {
 		}
 
 		public int[] GetRejectorConfirmGateSizes() {
-			int[] gateSizes = new int[] { RejecterConfirmGateSize1, RejecterConfirmGateSize2, RejecterConfirmGateSize3, RejecterConfirmGateSize4 };
-			return gateSizes;
+			return new int[] { RejecterConfirmGateSize1, RejecterConfirmGateSize2, RejecterConfirmGateSize3, RejecterConfirmGateSize4 };
 		}
 
 		public int GetRejectorConfirmGateSize(int ndx) {
@@ -533,8 +531,7 @@ namespace LaneConfigurationLib {
 		}
 
 		public int[] GetRejectorConfirmSensorFilters() {
-			int[] sensorFilters = new int[] { RejecterConfirmSensorFilter1, RejecterConfirmSensorFilter2, RejecterConfirmSensorFilter3, RejecterConfirmSensorFilter4 };
-			return sensorFilters;
+			return new int[] { RejecterConfirmSensorFilter1, RejecterConfirmSensorFilter2, RejecterConfirmSensorFilter3, RejecterConfirmSensorFilter4 };
 		}
 
 		public int GetRejectorConfirmSensorFilter(int ndx) {
@@ -544,9 +541,7 @@ namespace LaneConfigurationLib {
 		}
 
 		public bool[] GetRejectorConfirmTimeBases() {
-			bool[] timeBases = new bool[] { RejecterConfirmTimeBased1, RejecterConfirmTimeBased2, RejecterConfirmTimeBased3, RejecterConfirmTimeBased4 };
-
-			return timeBases;
+			return new bool[] { RejecterConfirmTimeBased1, RejecterConfirmTimeBased2, RejecterConfirmTimeBased3, RejecterConfirmTimeBased4 };
 		}
 
 		public bool GetRejectorConfirmInvert(int ndx) {

@@ -39,8 +39,7 @@ namespace LaneConfigurationLib
         /// </summary>
         public bool _calibrated {
             get { 
-                bool acquired = true;
-                return acquired; 
+                return true;
             }
         }
 
@@ -278,9 +277,7 @@ namespace LaneConfigurationLib
             double LnNT = Math.Log(NTValue);
             // Quadratic in ln(NT), divided by 100 to give a fraction. NT must be greater than 0,
             // or Math.Log returns NaN or -infinity.
-            double Thickness = (a + LnNT * (b + LnNT * c)) / 100;
-
-            return Thickness;
+            return (a + LnNT * (b + LnNT * c)) / 100;
         }
 
         public double convertNTtoCalibrated(double NTValue, ref string sError)
@@ -291,12 +288,11 @@ namespace LaneConfigurationLib
                 return NTValue;
             }
 
-            double Calibrated = splinet(xNTtoCalibrated,
+            return splinet(xNTtoCalibrated,
                                           yNTtoCalibrated,
                                           y2NTtoCalibrated,
                                           numberOfCalibrationPoints + calPointAdjustForEndPoints,
                                           NTValue);
-            return Calibrated;
         }
 
         public bool TryConvertNTtoCalibrated(double NTValue, out double thickness_um)
@@ -323,12 +319,11 @@ namespace LaneConfigurationLib
                 return CalibratedValue;
             }
 
-            double NT = splinet(yCalibratedToNT,
+            return splinet(yCalibratedToNT,
                                           xCalibratedToNT,
                                           y2CalibratedToNT,
                                           numberOfCalibrationPoints + calPointAdjustForEndPoints,
                                           CalibratedValue);
-            return NT;
         }
 
         private void splinea(double[] x, double[] y, int N, ref double[] y2)
@@ -438,9 +433,7 @@ namespace LaneConfigurationLib
             // Standard cubic spline evaluation: a and b are the linear weights (a + b = 1), and
             // the cube term bends the line by the stored second derivatives. Example: NT halfway
             // between knots gives a = b = 0.5 and a cube factor of -0.375 on each.
-            double calibrated = a * y[lo - 1] + b * y[hi - 1] + ((Math.Pow(a, 3) - a) * y2[lo - 1] + (Math.Pow(b, 3) - b) * y2[hi - 1]) * h * h / 6;
-
-            return calibrated;
+            return a * y[lo - 1] + b * y[hi - 1] + ((Math.Pow(a, 3) - a) * y2[lo - 1] + (Math.Pow(b, 3) - b) * y2[hi - 1]) * h * h / 6;
         }
 
         public double oldConvertCalibratedToNT(double calibratedValue, ref string sError)
@@ -456,23 +449,19 @@ namespace LaneConfigurationLib
 
             double LnNT = aThick2LnT + calibratedValue * (bThick2LnT + calibratedValue * cThick2LnT);
             // The polynomial gives ln(NT), so Exp returns NT itself, which is always positive.
-            double NTValue = Math.Exp(LnNT);
-
-            return NTValue;
+            return Math.Exp(LnNT);
         }
 
         private string buildPath()
         {
-            string s = ProjectFileLocations.BuildConfigurationPath();
-            return s;
+            return ProjectFileLocations.BuildConfigurationPath();
         }
 
         private string buildFilespec()
         {
             // The file name is keyed by sensor index; an unassigned index gives
             // "MassSensor_-1.ini".
-            string s = buildPath() + "\\MassSensor_" + _sensorIndex.ToString() + ".ini";
-            return s;
+            return buildPath() + "\\MassSensor_" + _sensorIndex.ToString() + ".ini";
         }
 
         public void getCoefficients(ref double coefA, ref double coefB, ref double coefC)
