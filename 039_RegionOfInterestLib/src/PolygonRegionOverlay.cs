@@ -3061,8 +3061,7 @@ namespace RegionOfInterestLib
 
         private Rectangle MakeRect(Point pnt)
         {
-            Rectangle rect = new Rectangle(pnt.X - 4, pnt.Y - 4, 8, 8);
-            return rect;
+            return new Rectangle(pnt.X - 4, pnt.Y - 4, 8, 8);
         }
 
         /// <summary>
