@@ -139,9 +139,7 @@ namespace RemoteClassLib
 			msg.DataType = MCBinDataType.MCDT_STRUCT_CLASS;
 			if (objectID != -1) _messenger.SendMessage(Destination(objectID), ref msg, null);
 			// Decodes all reply bytes as UTF-16.
-			string s = System.Text.Encoding.Unicode.GetString(msg.Data);
-
-			return s;
+			return System.Text.Encoding.Unicode.GetString(msg.Data);
 		}
 
 		public void PostMessage(int objectID, int msgCode, int param1)
