@@ -525,10 +525,9 @@ namespace TreeViewLib
 			{
 				// True while no bar colours are stored or the stored specs belong to another
 				// inspection or histogram type.
-				bool bNeed = (this.m_histogramSpecs.BarColors == null || 
+				return (this.m_histogramSpecs.BarColors == null || 
 					this.m_histogramSpecs.InspectionType != inspectionType ||
 						this.m_histogramSpecs.HistogramType != histogramType);
-				return bNeed;
 			}
 
 			public HistogramSpecs _HistogramSpecs
