@@ -225,38 +225,38 @@ namespace InspectionManagerLib.Enhancements
 		/// </summary>
 		protected unsafe override bool TransmitSetup_(SensorID sensorID, InspectionUpdateCommands.InspectionMessageModifiers Modifier)
 		{
-			bool flag = true;
-			InspectionUpdateCommands.ColorDistanceUpdate value = default(InspectionUpdateCommands.ColorDistanceUpdate);
-			value.BaseData.InspectionID = (int)_UniqueID;
-			value.BaseData.Modifier = Modifier;
-			value.BaseData.InspectionType = InspectionUpdateCommands.InspectionTypeDef.InspectionType_ColorDistance;
-			value.Data.BaseParams = GetBaseParams();
-			value.Data._Enabled = _ColorDistanceEnable._ColorDistanceEnable;
-			value.Data._Technique = _ColorDistanceTechnique._ColorDistanceTechnique;
-			value.Data._DistanceProximity = _ColorDistanceProximity._ColorDistanceProximity;
-			value.Data._ColorRadius = _ColorDistanceColorRadius._Value;
-			value.Data._SelectedColor = ColorToCOLORREF(_SelectedColor.Color);
+			bool success = true;
+			InspectionUpdateCommands.ColorDistanceUpdate update = default(InspectionUpdateCommands.ColorDistanceUpdate);
+			update.BaseData.InspectionID = (int)_UniqueID;
+			update.BaseData.Modifier = Modifier;
+			update.BaseData.InspectionType = InspectionUpdateCommands.InspectionTypeDef.InspectionType_ColorDistance;
+			update.Data.BaseParams = GetBaseParams();
+			update.Data._Enabled = _ColorDistanceEnable._ColorDistanceEnable;
+			update.Data._Technique = _ColorDistanceTechnique._ColorDistanceTechnique;
+			update.Data._DistanceProximity = _ColorDistanceProximity._ColorDistanceProximity;
+			update.Data._ColorRadius = _ColorDistanceColorRadius._Value;
+			update.Data._SelectedColor = ColorToCOLORREF(_SelectedColor.Color);
 			InspectionManager inspectionManager = InspectionManager.Instance();
 			// Asks for the extractions that later inspections depending on this one need.
-			value.Data.RegionExtractMethod = inspectionManager.GetExtractionsNeededAfter(_DependsOn, _UniqueID);
+			update.Data.RegionExtractMethod = inspectionManager.GetExtractionsNeededAfter(_DependsOn, _UniqueID);
 			// A 2D histogram request also adds the 1D histogram on the specific colour.
-			if ((value.Data.RegionExtractMethod & RegionExtractions.PR2DHist) == RegionExtractions.PR2DHist)
+			if ((update.Data.RegionExtractMethod & RegionExtractions.PR2DHist) == RegionExtractions.PR2DHist)
 			{
-				value.Data.RegionExtractMethod |= RegionExtractions.PR1DHistOnSpecificColor;
+				update.Data.RegionExtractMethod |= RegionExtractions.PR1DHistOnSpecificColor;
 			}
 			// A 1D histogram request also adds PR1DHist2.
-			if ((value.Data.RegionExtractMethod & RegionExtractions.PR1DHist) == RegionExtractions.PR1DHist)
+			if ((update.Data.RegionExtractMethod & RegionExtractions.PR1DHist) == RegionExtractions.PR1DHist)
 			{
-				value.Data.RegionExtractMethod |= RegionExtractions.PR1DHist2;
+				update.Data.RegionExtractMethod |= RegionExtractions.PR1DHist2;
 			}
 			// When no extraction is needed, PR1DHistOnSpecificColor is still requested, so the
 			// field is never sent as zero.
-			if (value.Data.RegionExtractMethod == 0)
+			if (update.Data.RegionExtractMethod == 0)
 			{
-				value.Data.RegionExtractMethod = RegionExtractions.PR1DHistOnSpecificColor;
+				update.Data.RegionExtractMethod = RegionExtractions.PR1DHistOnSpecificColor;
 			}
-			TransmitSetup_Final(sensorID, Modifier, new System.IntPtr(&value), value.GetType());
-			return flag;
+			TransmitSetup_Final(sensorID, Modifier, new System.IntPtr(&update), update.GetType());
+			return success;
 		}
 
 		ColorDistanceEnhancement ICopyable<ColorDistanceEnhancement>.getCopy()
