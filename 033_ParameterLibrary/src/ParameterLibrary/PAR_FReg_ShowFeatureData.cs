@@ -5,7 +5,7 @@ using PSerialization.Attributes;
 using RemoteClassLib;
 using SmartPropertyGridExtendedLib.Attributes;
 using ParameterLibrary;
-using Medom = RemoteClassLib.InspectionUpdateCommands;
+using InspectionUpdateCommands = RemoteClassLib.InspectionUpdateCommands;
 using SmartPropertyGridExtendedLib;
 
 namespace ParameterLibrary
