@@ -1,4 +1,4 @@
-// The declarations of FormSystemOverview.NetworkAPI (FormSystemOverview.6.cs) that no file of the first
+// The declarations of FormSystemOverview.NetworkAPI (FormSystemOverview.TextsAlarmsAndClosing.cs) that no file of the first
 // commit holds: a batched part program change, the acknowledge mode, a queued alarm message, and the
 // members the class calls. The first commit holds no command protocol of the API and nothing creates it
 // (FormSystemOverview.m_networkRAI stays null): its thread only keeps the alarms queued until it stops.
