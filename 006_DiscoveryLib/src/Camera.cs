@@ -1069,8 +1069,7 @@ namespace DiscoveryLib
 		/// </summary>
 		public static string MacAddressToString(byte[] macAddress)
 		{
-			string reply = string.Format("{0:X2}-{1:X2}-{2:X2}-{3:X2}-{4:X2}-{5:X2}", macAddress[0], macAddress[1], macAddress[2], macAddress[3], macAddress[4], macAddress[5]);
-			return reply;
+			return string.Format("{0:X2}-{1:X2}-{2:X2}-{3:X2}-{4:X2}-{5:X2}", macAddress[0], macAddress[1], macAddress[2], macAddress[3], macAddress[4], macAddress[5]);
 		}
 
 		public static string IPAddressToString(uint ipAddress)
@@ -1176,7 +1175,7 @@ namespace DiscoveryLib
 								// An unparsable address leaves 0 in the entry rather than ending
 								// the scan.
 								ip = IPAddress.Parse(CoreString.ToString());
-								Cameras.Data[currentCameraIndex].IPAddress = (uint)IPHelperAPI.ConvertIPAddress(ip);
+								Cameras.Data[currentCameraIndex].IPAddress = IPHelperAPI.ConvertIPAddress(ip);
 							}
 							catch
 							{

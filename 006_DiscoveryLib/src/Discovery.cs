@@ -115,7 +115,7 @@ namespace DiscoveryLib
 						}
 						else
 						{
-							LaneConfigurationLib.LaneConfiguration.Instance().SensorConfiguration[sensorOverallIndex].MuxedCameraConfiguration = (int)0; // no mux
+							LaneConfigurationLib.LaneConfiguration.Instance().SensorConfiguration[sensorOverallIndex].MuxedCameraConfiguration = 0; // no mux
 						}
 						LaneConfigurationLib.LaneConfiguration.Instance().SensorConfiguration[sensorOverallIndex].SensorType = ConvertSensorType(iModule.SensorConfiguration[iSensorIndex].SensorType);
 						LaneConfigurationLib.LaneConfiguration.Instance().SensorConfiguration[sensorOverallIndex].PixelEncodingType = iModule.SensorConfiguration[iSensorIndex].PixelEncodingType;
@@ -123,8 +123,8 @@ namespace DiscoveryLib
 
 						for (int s_MACIndex = 0; s_MACIndex < 6; s_MACIndex++)
 						{
-							LaneConfigurationLib.LaneConfiguration.Instance().SensorConfiguration[sensorOverallIndex].Sensor_MACAddress[s_MACIndex] = (byte)iModule.SensorConfiguration[iSensorIndex].MACAddress.Address[s_MACIndex];
-							LaneConfigurationLib.LaneConfiguration.Instance().SensorConfiguration[sensorOverallIndex].Sensor_MACAddress2[s_MACIndex] = (byte)iModule.SensorConfiguration[iSensorIndex].MACAddress2.Address[s_MACIndex];
+							LaneConfigurationLib.LaneConfiguration.Instance().SensorConfiguration[sensorOverallIndex].Sensor_MACAddress[s_MACIndex] = iModule.SensorConfiguration[iSensorIndex].MACAddress.Address[s_MACIndex];
+							LaneConfigurationLib.LaneConfiguration.Instance().SensorConfiguration[sensorOverallIndex].Sensor_MACAddress2[s_MACIndex] = iModule.SensorConfiguration[iSensorIndex].MACAddress2.Address[s_MACIndex];
 						}
 
 						// For Tallelix when the SH-15 is assigned, we need to change the MAC Address for sensors that are not the first in the list.
@@ -537,7 +537,7 @@ namespace DiscoveryLib
 					{
 						DiscoveredDevices.Devices[DiscoveredDevices.Count].MACAddress.Address[j] = discoveredCameras.Data[i].MACAddress[j];
 					}
-					DiscoveredDevices.Devices[DiscoveredDevices.Count].IPAddress = (uint)discoveredCameras.Data[i].IPAddress;
+					DiscoveredDevices.Devices[DiscoveredDevices.Count].IPAddress = discoveredCameras.Data[i].IPAddress;
 					DiscoveredDevices.Devices[DiscoveredDevices.Count].SensorHeight = discoveredCameras.Data[i].SensorHeight;
 					DiscoveredDevices.Devices[DiscoveredDevices.Count].SensorWidth = discoveredCameras.Data[i].SensorWidth;
 					DiscoveredDevices.Devices[DiscoveredDevices.Count].ServerIndex = discoveredCameras.Data[i].ServerIndex;
@@ -952,7 +952,7 @@ namespace DiscoveryLib
 				{
 					if (MAC.Compare(DiscoveredDevices.Devices[i].MACAddress))
 					{
-						retVal = (UInt32)DiscoveredDevices.Devices[i].IPAddress;
+						retVal = DiscoveredDevices.Devices[i].IPAddress;
 						break;
 					}
 				}

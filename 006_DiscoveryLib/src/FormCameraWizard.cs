@@ -644,7 +644,7 @@ namespace DiscoveryLib
                if ( !deviceAlreadyAssigned && m_CameraDeviceCount < m_pTransDeviceCameraDevice.Length )
                {
                   m_pTransDeviceCameraDevice[m_CameraDeviceCount].Address = DiscoveredDevices.Devices[i].MACAddress.MACToString();
-                  m_pTransDeviceCameraDevice[m_CameraDeviceCount].DeviceName = (Selmerix.Localization.MsgF)DiscoveredDevices.Devices[i].Name;
+                  m_pTransDeviceCameraDevice[m_CameraDeviceCount].DeviceName = DiscoveredDevices.Devices[i].Name;
                   m_pTransDeviceCameraDevice[m_CameraDeviceCount].Visible = true;
                   m_CameraDeviceIndex[m_CameraDeviceCount] = i;
                   // The button for the currently configured camera starts pressed.
@@ -1013,7 +1013,7 @@ namespace DiscoveryLib
                if ( !DeviceAlreadyAssigned && m_FocusDeviceCount < m_pTransDeviceFocus.Length )
                {
                   m_pTransDeviceFocus[m_FocusDeviceCount].Address = DiscoveredDevices.Devices[i].MACAddress.MACToString();
-                  m_pTransDeviceFocus[m_FocusDeviceCount].DeviceName = (Selmerix.Localization.MsgF)DiscoveredDevices.Devices[i].Name;
+                  m_pTransDeviceFocus[m_FocusDeviceCount].DeviceName = DiscoveredDevices.Devices[i].Name;
                   m_pTransDeviceFocus[m_FocusDeviceCount].Visible = true;
                   m_FocusDeviceIndex[m_FocusDeviceCount] = i;
                   // Preselects the controller already stored as the gateway.

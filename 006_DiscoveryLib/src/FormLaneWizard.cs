@@ -75,7 +75,7 @@ namespace DiscoveryLib
 			bIsPdnIoPresent = IsPdnIoPresent();
 			bIsGatewayPresent = IsGatewayPresent();
 
-			keyboardControl1.Location = new Point(10, (int)(200));
+			keyboardControl1.Location = new Point(10, 200);
 			listBoxPartType.Size = new Size(525, 452);
 
             SetText();

@@ -379,14 +379,14 @@ namespace DiscoveryLib
             int W;
             int Width;
 
-            KeyboardControlV2 I = (KeyboardControlV2)keyboardControl2;
+            KeyboardControlV2 I = keyboardControl2;
 
             Width = I._NeedsSize.Width;
-            W = ((KeyboardControlV2)I).Parent.Width;
+            W = I.Parent.Width;
 
-            if (((KeyboardControlV2)I).Left + Width > ((KeyboardControlV2)I).Parent.Width)
+            if (I.Left + Width > I.Parent.Width)
             {
-                W = Width - ((KeyboardControlV2)I).Parent.Width;
+                W = Width - I.Parent.Width;
                 if (W > 0)
                 {
                     int P;
@@ -399,7 +399,7 @@ namespace DiscoveryLib
 
                     // The overflow is measured again after the padding change. If it is still zero
                     // or more, the keyboard is pinned to the left edge.
-                    W = I._NeedsSize.Width - ((KeyboardControlV2)I).Parent.Width;
+                    W = I._NeedsSize.Width - I.Parent.Width;
                     if (W >= 0)
                     {
                         L = 0;
@@ -416,7 +416,7 @@ namespace DiscoveryLib
                     // 21.
                     L = -(W / 2);
                 }
-                ((KeyboardControlV2)I).Left = L;
+                I.Left = L;
             }
             return;
         }

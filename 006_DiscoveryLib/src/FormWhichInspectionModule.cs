@@ -112,9 +112,9 @@ namespace DiscoveryLib
                 PTransTextButton[] ObjectsToFix = { pTransTextButtonInspect1, pTransTextButtonInspect2, pTransTextButtonInspect3, pTransTextButtonInspect4, pTransTextButtonInspect5, pTransTextButtonInspect6, pTransTextButtonInspect7, pTransTextButtonInspect8 };
                 foreach (PTransTextButton thisButton in ObjectsToFix)
                 {
-                    thisButton.UnpressedImage = (Image)Misc.GUI.ThemesHelper.GetSixiImage("TextButton", thisButton.UnpressedImage);
-                    thisButton.PressedImage = (Image)Misc.GUI.ThemesHelper.GetSixiImage("TextButton_pressed", thisButton.PressedImage);
-                    thisButton.DisabledImage = (Image)Misc.GUI.ThemesHelper.GetSixiImage("TextButton_disabled", thisButton.DisabledImage);
+                    thisButton.UnpressedImage = Misc.GUI.ThemesHelper.GetSixiImage("TextButton", thisButton.UnpressedImage);
+                    thisButton.PressedImage = Misc.GUI.ThemesHelper.GetSixiImage("TextButton_pressed", thisButton.PressedImage);
+                    thisButton.DisabledImage = Misc.GUI.ThemesHelper.GetSixiImage("TextButton_disabled", thisButton.DisabledImage);
                     thisButton.ForeColor = Misc.GUI.ThemesHelper.PelbezoBlueText;
                 }
             }

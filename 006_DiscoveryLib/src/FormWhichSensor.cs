@@ -342,9 +342,9 @@ namespace DiscoveryLib
             {
                 // Every button falls back to sensor 1's designer images, so all eight share one
                 // look unless the theme supplies its own.
-                button.DisabledImage = (Image)Misc.GUI.ThemesHelper.GetSixiImage("TextButton_disabled", (Image)(mgr.GetObject("pTransTextButtonSensor1.DisabledImage")));                                                                        
-                button.PressedImage = (Image)Misc.GUI.ThemesHelper.GetSixiImage("TextButton_pressed", (Image)mgr.GetObject("pTransTextButtonSensor1.PressedImage"));                                                                       
-                button.UnpressedImage = (Image)Misc.GUI.ThemesHelper.GetSixiImage("TextButton", (Image)mgr.GetObject("pTransTextButtonSensor1.UnpressedImage")); 
+                button.DisabledImage = Misc.GUI.ThemesHelper.GetSixiImage("TextButton_disabled", (Image)(mgr.GetObject("pTransTextButtonSensor1.DisabledImage")));                                                                        
+                button.PressedImage = Misc.GUI.ThemesHelper.GetSixiImage("TextButton_pressed", (Image)mgr.GetObject("pTransTextButtonSensor1.PressedImage"));                                                                       
+                button.UnpressedImage = Misc.GUI.ThemesHelper.GetSixiImage("TextButton", (Image)mgr.GetObject("pTransTextButtonSensor1.UnpressedImage")); 
                 // Outside this theme the designer's white text stays.
                 if (Misc.GUI.ThemesHelper.Is6i)
                 {

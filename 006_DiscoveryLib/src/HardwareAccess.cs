@@ -224,8 +224,7 @@ namespace DiscoveryLib
             if (_deviceAccessType == DeviceAcessType.Tracker)
             {
                version = _trackerVersion;
-               string s = String.Format("{0:X}", _trackerVersion);
-               return s;
+               return String.Format("{0:X}", _trackerVersion);
             }
             else if (_deviceAccessType == DeviceAcessType.Brinorel)
             {

@@ -163,7 +163,7 @@ namespace DiscoveryLib
 							else
 							{
 								if (ParentNode == LS_Reader.Name)
-									return (iCurrElement == (int) NumberOfElements);
+									return (iCurrElement == NumberOfElements);
 								else
 								{
 									DebugOut.TraceLine("MACAddress.Load -- invalid configuration file, <{0}> does not match </{1}>", ParentNode, LS_Reader.Name);
@@ -184,7 +184,7 @@ namespace DiscoveryLib
 								if (17 == len)
 								{
 									// XX-XX-XX-XX-XX-XX
-									for (iCurrElement = 0; iCurrElement < (int) NumberOfElements; iCurrElement++)
+									for (iCurrElement = 0; iCurrElement < NumberOfElements; iCurrElement++)
 									{
 										int index = iCurrElement * ("??-".Length);
 										string sub = str.Substring(index, 2);
