@@ -143,7 +143,7 @@ namespace DiscoveryLib
             // The cast to double avoids integer division. Without it, 1920/1080 gives 1 and the
             // test is never true. A 1920x1080 screen gives 1.78 and takes the shorter layout. A
             // 1920x1200 screen gives exactly 1.6, is not greater, and keeps the taller one.
-            bool b936 = (
+            bool isWideScreen = (
                 ((double)Screens.SystemScreen.GetSystemScreen().Bounds.Width)
                 /
                 Screens.SystemScreen.GetSystemScreen().Bounds.Height
@@ -152,16 +152,16 @@ namespace DiscoveryLib
 
             // On wide screens every height is 30 pixels smaller, and the bottom controls move up
             // by 26 to 35 pixels to stay inside the client area.
-            ClientSize = b936 ? new Size(1470, 1075) : new Size(1470, 1105);
-            groupTabs.Size = b936 ? new Size(1432, 910) : new Size(1432, 940);
-            panelModule.Size = b936 ? new Size(1385, 870) : new Size(1385, 900);
-            panelSystem.Size = b936 ? new Size(1385, 870) : new Size(1385, 900);
-            panelConfiguration.Size = b936 ? new Size(1385, 870) : new Size(1385, 900);
-            panelCalibration.Size = b936 ? new Size(1385, 870) : new Size(1385, 900);
-            panelControllerBoardAssignment.Size = b936 ? new Size(1385, 870) : new Size(1385, 900);
-            btnOK.Location = b936 ? new Point(1268, 980) : new Point(1268, 1006);
-            btnCancel.Location = b936 ? new Point(1363, 980) : new Point(1363, 1006);
-            pTransTableLayoutPanel1.Location = b936 ? new Point(30, 985) : new Point(30, 1020);
+            ClientSize = isWideScreen ? new Size(1470, 1075) : new Size(1470, 1105);
+            groupTabs.Size = isWideScreen ? new Size(1432, 910) : new Size(1432, 940);
+            panelModule.Size = isWideScreen ? new Size(1385, 870) : new Size(1385, 900);
+            panelSystem.Size = isWideScreen ? new Size(1385, 870) : new Size(1385, 900);
+            panelConfiguration.Size = isWideScreen ? new Size(1385, 870) : new Size(1385, 900);
+            panelCalibration.Size = isWideScreen ? new Size(1385, 870) : new Size(1385, 900);
+            panelControllerBoardAssignment.Size = isWideScreen ? new Size(1385, 870) : new Size(1385, 900);
+            btnOK.Location = isWideScreen ? new Point(1268, 980) : new Point(1268, 1006);
+            btnCancel.Location = isWideScreen ? new Point(1363, 980) : new Point(1363, 1006);
+            pTransTableLayoutPanel1.Location = isWideScreen ? new Point(30, 985) : new Point(30, 1020);
         }
 
         readonly Misc.UtilityClasses.Suspender m_suspendUpdateButtonsEnabled;
