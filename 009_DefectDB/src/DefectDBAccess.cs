@@ -118,8 +118,7 @@ namespace DefectDB
             // Example: lane 2 on drive E: gives "E:\Selmerix\Lane 2\DefectDB.db". With no defect
             // drive the result is null.
             string laneDefectDBPath = @"Selmerix\Lane " + laneID + @"\DefectDB.db";
-            string path = (root != null ) ? Path.Combine(root, laneDefectDBPath) : null;
-            return path;
+            return (root != null ) ? Path.Combine(root, laneDefectDBPath) : null;
         }
 
         //.......................................................................
