@@ -155,15 +155,15 @@ namespace DefectDB
             // sort instead of throwing KeyNotFoundException.
             ids.Sort((lhs, rhs) =>
             {
-                var tmp = m_NameByID.ContainsKey(lhs) ?
+                var lhsName = m_NameByID.ContainsKey(lhs) ?
                     m_NameByID[lhs] :
                     "(not found:" + lhs.ID + ")";
 
-                var bmp = m_NameByID.ContainsKey(rhs) ?
+                var rhsName = m_NameByID.ContainsKey(rhs) ?
                     m_NameByID[rhs] :
                     "(not found:" + rhs.ID + ")";
 
-                return stringComparer.Compare(tmp, bmp);
+                return stringComparer.Compare(lhsName, rhsName);
             });
         }
     }
