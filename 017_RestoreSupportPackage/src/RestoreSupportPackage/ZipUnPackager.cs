@@ -454,7 +454,7 @@ namespace RestoreSupportPackage
                             }
                             catch (Exception ex)
                             {
-                                Selmerix.Localization.NonLocalizableMsg msg = Selmerix.Localization.Msg.L("@Failed unzipping '{0}' from '{1}' to '{2}'; Message: {3}", fileToExtract, zipFilespec, targetDir, (ex as Exception).Message);
+                                Selmerix.Localization.NonLocalizableMsg msg = Selmerix.Localization.Msg.L("@Failed unzipping '{0}' from '{1}' to '{2}'; Message: {3}", fileToExtract, zipFilespec, targetDir, ex.Message);
                                 Logging.Log.writeDiagnostic(msg);
                             }
                             ++currIndex;
