@@ -29,9 +29,9 @@ namespace RestoreSupportPackage
             {
                 if (m_systemConfigFilespec == null)
                 {
-                    string temp = ProjectFileLocations.BuildDiscoveryConfigurationFilePath();
+                    string discoveryConfigFilePath = ProjectFileLocations.BuildDiscoveryConfigurationFilePath();
                     string basePath = ProjectFileLocations.BuildBasePath();
-                    m_systemConfigFilespec = temp.Substring(basePath.Length + 1);
+                    m_systemConfigFilespec = discoveryConfigFilePath.Substring(basePath.Length + 1);
                 }
                 return m_systemConfigFilespec;
             }
@@ -43,11 +43,11 @@ namespace RestoreSupportPackage
             {
                 if (m_descriptionFilespec == null)
                 {
-                    string temp = ProjectFileLocations.SupportDirectory;
+                    string supportDirectory = ProjectFileLocations.SupportDirectory;
                     string basePath = ProjectFileLocations.BuildBasePath();
                     // Relative path of IssueDescription.txt in the support directory, matching its
                     // entry name inside the package.
-                    m_descriptionFilespec = Path.Combine(temp.Substring(basePath.Length + 1), "IssueDescription.txt");
+                    m_descriptionFilespec = Path.Combine(supportDirectory.Substring(basePath.Length + 1), "IssueDescription.txt");
                 }
                 return m_descriptionFilespec;
             }

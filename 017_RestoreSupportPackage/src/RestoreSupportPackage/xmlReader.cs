@@ -21,13 +21,13 @@ namespace RestoreSupportPackage
             {
                 while (!sr.EndOfStream)
                 {
-                    string temp = sr.ReadLine();
+                    string line = sr.ReadLine();
                     // Null characters are stripped, and empty lines are skipped and never counted,
                     // so line numbers refer to non-empty lines.
-                    temp = temp.Replace("\0", "");
-                    if (string.IsNullOrEmpty(temp) == false) // Ignore any empty lines
+                    line = line.Replace("\0", "");
+                    if (string.IsNullOrEmpty(line) == false) // Ignore any empty lines
                     {
-                        allEntries.Add(temp);
+                        allEntries.Add(line);
                     }
                 }
             }
