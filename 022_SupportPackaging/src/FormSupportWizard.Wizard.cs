@@ -42,7 +42,7 @@ namespace SupportPackaging {
       set {
         int ndx = value != null ? StepToIndex((WizardStep) value) : -1;
         if (ndx >= 0) {
-          CurrentStep = (int) StepToIndex((WizardStep)value);
+          CurrentStep = StepToIndex((WizardStep)value);
         }
       }
     }

@@ -115,8 +115,7 @@ public class MSPackagePackager : ZipPackager
     {
         Uri uri = new Uri(relativePath, UriKind.Relative);
         // Converts the relative path into a package part URI rooted at "/".
-        Uri newUri = PackUriHelper.CreatePartUri(uri);
-        return newUri;
+        return PackUriHelper.CreatePartUri(uri);
     }
 
     private static string URIToAbsoluteFilePath(string rootPath, Uri uri)
@@ -133,8 +132,7 @@ public class MSPackagePackager : ZipPackager
         {
             relativePath = relativePath.Substring(1);
         }
-        string result = Path.Combine(rootPath, relativePath);
-        return result;
+        return Path.Combine(rootPath, relativePath);
     }
 }
 }
