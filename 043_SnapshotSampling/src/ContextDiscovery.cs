@@ -54,7 +54,7 @@ namespace SnapshotSampling
         {
             // Snapshot folders sit directly under <data export>\SnapshotSampling.
             string sSnapshotsRoot = GUIElementsLib.ProjectFileLocations.BuildDataExportPath() + @"\SnapshotSampling";
-            var snapshots = FindSystemSnapshots(sSnapshotsRoot, (string)GlobalSettings.GetMachineName());
+            var snapshots = FindSystemSnapshots(sSnapshotsRoot, GlobalSettings.GetMachineName());
 
             // Cleared only after the new scan has finished, so a rescan replaces the earlier
             // results instead of adding to them.
@@ -293,7 +293,7 @@ namespace SnapshotSampling
             LoadNameTable(snapshot, false);
 
             //Scenario 1. Search for the name on the same lane where the snapshot was collected
-            if (snapshot.SnapshotID.MachineName == (string)GlobalSettings.GetMachineName())
+            if (snapshot.SnapshotID.MachineName == GlobalSettings.GetMachineName())
             {
                 Name nameLocal = FindLocalLaneName(snapshot.SnapshotID.LaneID);
                 if (nameLocal != null && nameLocal._Name != "") m_discoveredBySnapshot[snapshot.SnapshotID].LaneName = nameLocal;

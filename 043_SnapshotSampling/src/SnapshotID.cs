@@ -122,8 +122,7 @@ namespace SnapshotSampling {
             var snapshotDir = Path.Combine(GetSnapshotSystemRoot(), snapshotDirName);
             // A default source always belongs to the local machine.
             var snapshotID = new SnapshotID(Misc.Intellispec.GlobalSettings.GetMachineName(), laneID, snapshotIndex);
-            var snapshotLocation = new SnapshotLocation(snapshotID, snapshotDir);
-            return snapshotLocation;
+            return new SnapshotLocation(snapshotID, snapshotDir);
         }
 
         /// <summary>
@@ -411,8 +410,7 @@ namespace SnapshotSampling {
         public string GetWalkByGraphicFullPath(Misc.Intellispec.GroupPartTypeID partTypeID, int ndxGroup) {
             var sFile = GetWalkByGraphicPathName(SourceOrTarget.Source, partTypeID, ndxGroup);
             var sDir = GetWalkByDirFullPath();
-            var sPath = Path.Combine(sDir, sFile);
-            return sPath;
+            return Path.Combine(sDir, sFile);
         }
         public string GetReportWalkByGraphicFullPath(Misc.Intellispec.GroupPartTypeID partTypeID, int ndxGroup) {
             string sFile = GetWalkByGraphicPathName(SourceOrTarget.Target, partTypeID, ndxGroup);
@@ -494,8 +492,7 @@ namespace SnapshotSampling {
         public string GetTextReportFileName(SnapshotContext context) {
             string sReport = GetPathText(SourceOrTarget.Target, "@Report");
             string sPp = GetPartProgramPathName(SourceOrTarget.Target, context.PartProgram);
-            string sFile = sReport + " " + sPp + ".txt";
-            return sFile;
+            return sReport + " " + sPp + ".txt";
         }
         public string GetTextReportFullPath(SnapshotContext context) {
             string sOut = GetReportTargetRoot();
@@ -523,30 +520,26 @@ namespace SnapshotSampling {
             int iSensor = buffer.SensorIndex + 1; //1-based
             int indexInSourceBufferStore = buffer.SavedBufferIndex;
             {
-                var output = string.Format(format, iLane, iSnapshot, iPartProgramID, iSensor, indexInSourceBufferStore);
-                return output;
+                return string.Format(format, iLane, iSnapshot, iPartProgramID, iSensor, indexInSourceBufferStore);
             }
         }
         internal string GetSourceBufferFullPath(BufferInfo buffer) {
             string sFile = GetBufferFileName(SourceOrTarget.Source, buffer);
             // The source image folder is picked by the buffer's own result: good, warning or bad.
             string sDir = GetImageDirFullPath(buffer.Result);
-            string sOut = Path.Combine(sDir, sFile);
-            return sOut;
+            return Path.Combine(sDir, sFile);
         }
         internal string GetReportBufferFullPath(BufferInfo buffer, Category category, int ndxWhere0, QualityT quality) {
             string sFile = GetBufferFileName(SourceOrTarget.Target, buffer);
             string sDir = GetReportCategoryDir(category, ndxWhere0, quality);
-            string sOut = Path.Combine(sDir, sFile);
-            return sOut;
+            return Path.Combine(sDir, sFile);
         }
         internal string GetReportReferenceBufferFullPath(BufferInfo buffer) {
             string sFile = GetBufferFileName(SourceOrTarget.Target, buffer);
             // Reference buffers are grouped under their sensor folder and sorted by their own
             // result, instead of taking a category chosen by the caller.
             string sDir = GetReportCategoryDir(Category.Sensor, buffer.SensorIndex, buffer.Result);
-            string sOut = Path.Combine(sDir, sFile);
-            return sOut;
+            return Path.Combine(sDir, sFile);
         }
 
         #endregion
