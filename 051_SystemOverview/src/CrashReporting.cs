@@ -88,7 +88,7 @@ namespace System_Overview
 			UseVisualStudioAsDebuggerForXP();
 			using (var wer = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"\Software\Microsoft\PCHealth\ErrorReporting"))
 			{
-				wer.SetValue("ShowUI", (int)1, Microsoft.Win32.RegistryValueKind.DWord);
+				wer.SetValue("ShowUI", 1, Microsoft.Win32.RegistryValueKind.DWord);
 				TraceLine("ENABLED Windows Error Reporting dialog.");
 
 			}

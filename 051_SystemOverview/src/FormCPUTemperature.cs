@@ -27,18 +27,18 @@ namespace System_Overview
                 System.ComponentModel.ComponentResourceManager(typeof(PopupDialogLib.PopupDialogBase));
             if (ThemesHelper.Is6i)
             {
-                buttonCancel.BackgroundImage = (Image)(ThemesHelper.GetSixiImage("Cancel",
-                    (Image)(resources.GetObject("buttonCancel.BackgroundImage"))));
+                buttonCancel.BackgroundImage = ThemesHelper.GetSixiImage("Cancel",
+                    (Image)(resources.GetObject("buttonCancel.BackgroundImage")));
 
-                buttonOK.BackgroundImage = (Image)(ThemesHelper.GetSixiImage("Okay_LG",
-                    (Image)(resources.GetObject("buttonOK.BackgroundImage"))));
+                buttonOK.BackgroundImage = ThemesHelper.GetSixiImage("Okay_LG",
+                    (Image)(resources.GetObject("buttonOK.BackgroundImage")));
                 buttonOK.UnpressedImage = ThemesHelper.GetSixiImage("Okay_LG",
                     (Image)(resources.GetObject("buttonOK.BackgroundImage")));
                 buttonOK.PressedImage = ThemesHelper.GetSixiImage("OkayPressed_LG",
                     (Image)(resources.GetObject("buttonOK.BackgroundImage")));
 
-                buttonUndo.BackgroundImage = (Image)(ThemesHelper.GetSixiImage("",
-                    (Image)(resources.GetObject("buttonUndo.BackgroundImage"))));
+                buttonUndo.BackgroundImage = ThemesHelper.GetSixiImage("",
+                    (Image)(resources.GetObject("buttonUndo.BackgroundImage")));
             }
 
             // Undo is hidden here as well as in the designer.
