@@ -289,7 +289,7 @@ namespace DiscoveryLib {
                 // Declared outside the loop, so a slot whose type is not listed keeps the index
                 // from the slot before it (0 for the first slot).
                 int iSensorType = 0;
-                for (int x = 0; x < 4; x++) {
+                for (int x = 0; x < MAX_SENSORS_PER_INTERFACE; x++) {
                     cmbSensors[x].Visible = ((x + 1) <= SendorCount);
                     // Channel selectors are always hidden.
                     cmbSensorChannels[x].Visible = false;
@@ -525,7 +525,7 @@ namespace DiscoveryLib {
         private void InitRenameStep() {
             TextBox[] textBoxSensorNames = new TextBox[] { textBoxSensorName1, textBoxSensorName2, textBoxSensorName3, textBoxSensorName4 };
             int SensorCount = DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].InspectionModuleConfiguration[m_InspectNumber].NumberOfSensors;
-            for (int x = 0; x < 4; x++) {
+            for (int x = 0; x < MAX_SENSORS_PER_INTERFACE; x++) {
                 textBoxSensorNames[x].Visible = ((x + 1) <= SensorCount);
                 if ((x + 1) <= SensorCount) {
                     textBoxSensorNames[x].Text = DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].InspectionModuleConfiguration[m_InspectNumber].SensorConfiguration[x].Name;
@@ -539,7 +539,7 @@ namespace DiscoveryLib {
             // Parse failure gives 0, which hides every name box.
             int.TryParse(pTransComboBoxSensorCount.Text, out SendorCount);
 
-            for (int x = 0; x < 4; x++) {
+            for (int x = 0; x < MAX_SENSORS_PER_INTERFACE; x++) {
                 textBoxSensorNames[x].Visible = ((x + 1) <= SendorCount);
                 if ((x + 1) <= SendorCount) {
                     textBoxSensorNames[x].Text = DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].InspectionModuleConfiguration[m_InspectNumber].SensorConfiguration[x].Name;
