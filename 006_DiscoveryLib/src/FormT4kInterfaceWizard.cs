@@ -281,20 +281,20 @@ namespace DiscoveryLib {
             try {
                 PTransComboBox[] cmbSensors = new PTransComboBox[] { pTransComboBoxSensorSelect1, pTransComboBoxSensorSelect2, pTransComboBoxSensorSelect3, pTransComboBoxSensorSelect4 };
                 PTransComboBox[] cmbSensorChannels = new PTransComboBox[] { pTransComboBoxSensorChannel1, pTransComboBoxSensorChannel2, pTransComboBoxSensorChannel3, pTransComboBoxSensorChannel4 };
-                int SendorCount = 1;
+                int SensorCount = 1;
                 // If the text doesn't parse, TryParse writes 0 over the initial 1 and every type
                 // selector is hidden.
-                int.TryParse(pTransComboBoxSensorCount.Text, out SendorCount);
+                int.TryParse(pTransComboBoxSensorCount.Text, out SensorCount);
 
                 // Declared outside the loop, so a slot whose type is not listed keeps the index
                 // from the slot before it (0 for the first slot).
                 int iSensorType = 0;
                 for (int x = 0; x < MAX_SENSORS_PER_INTERFACE; x++) {
-                    cmbSensors[x].Visible = ((x + 1) <= SendorCount);
+                    cmbSensors[x].Visible = ((x + 1) <= SensorCount);
                     // Channel selectors are always hidden.
                     cmbSensorChannels[x].Visible = false;
 
-                    if ((x + 1) <= SendorCount) {
+                    if ((x + 1) <= SensorCount) {
                         // Reloads each visible selector from the stored configuration, so
                         // reopening the step or changing the count drops type choices not yet
                         // saved by OK.
@@ -535,13 +535,13 @@ namespace DiscoveryLib {
 
         private void OpenRenameSensorStep() {
             TextBox[] textBoxSensorNames = new TextBox[] { textBoxSensorName1, textBoxSensorName2, textBoxSensorName3, textBoxSensorName4 };
-            int SendorCount = 1;
+            int SensorCount = 1;
             // Parse failure gives 0, which hides every name box.
-            int.TryParse(pTransComboBoxSensorCount.Text, out SendorCount);
+            int.TryParse(pTransComboBoxSensorCount.Text, out SensorCount);
 
             for (int x = 0; x < MAX_SENSORS_PER_INTERFACE; x++) {
-                textBoxSensorNames[x].Visible = ((x + 1) <= SendorCount);
-                if ((x + 1) <= SendorCount) {
+                textBoxSensorNames[x].Visible = ((x + 1) <= SensorCount);
+                if ((x + 1) <= SensorCount) {
                     textBoxSensorNames[x].Text = DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].InspectionModuleConfiguration[m_InspectNumber].SensorConfiguration[x].Name;
                 }
             }
@@ -733,11 +733,11 @@ namespace DiscoveryLib {
         /// </summary>
         private void CloseRenameSensorStep() {
             TextBox[] textBoxSensorNames = new TextBox[] { textBoxSensorName1, textBoxSensorName2, textBoxSensorName3, textBoxSensorName4 };
-            int SendorCount = 1;
-            int.TryParse(pTransComboBoxSensorCount.Text, out SendorCount);
+            int SensorCount = 1;
+            int.TryParse(pTransComboBoxSensorCount.Text, out SensorCount);
 
             for (int x = 0; x < 4; x++) {
-                if ((x + 1) <= SendorCount) {
+                if ((x + 1) <= SensorCount) {
                     DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].InspectionModuleConfiguration[m_InspectNumber].SensorConfiguration[x].Name = textBoxSensorNames[x].Text;
                 }
             }
