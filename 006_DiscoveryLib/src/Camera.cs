@@ -1035,7 +1035,7 @@ namespace DiscoveryLib
 			// Only shows a dialog and never throws, so the calling method carries on after a
 			// failed Sapera call. File and line come from the caller's frame and are empty or 0
 			// when no symbols are deployed.
-			if (status != 0)
+			if (status != Corapi.CORSTATUS_OK)
 			{
 				System.Diagnostics.StackFrame frame = new System.Diagnostics.StackFrame(1, true);
 				
@@ -1049,7 +1049,7 @@ namespace DiscoveryLib
 		{
 			// Returns true only for status 0, so callers can use it as a guard. Failures are
 			// logged with the decoded status instead of being shown to the user.
-			if (status != 0)
+			if (status != Corapi.CORSTATUS_OK)
 			{
 				System.Diagnostics.StackFrame frame = new System.Diagnostics.StackFrame(1, true);
 				
@@ -1061,7 +1061,7 @@ namespace DiscoveryLib
 				DebugOut.TraceLine(strmsg);
 			}
 			
-			return (status == 0);
+			return (status == Corapi.CORSTATUS_OK);
 		}
 
 		/// <summary>

@@ -29,7 +29,7 @@ namespace DiscoveryLib
         public static bool CorManOpen(Misc.Text.Message.Recorder msgs)
         {
             int corstatus = Corapi.CorManOpen();
-            if (corstatus != 0)
+            if (corstatus != Corapi.CORSTATUS_OK)
             {
                 msgs.add(Selmerix.Localization.Msg.L("@CorManOpen failed, corstatus = " + ShowStatus(corstatus)));
                 return false;
@@ -41,7 +41,7 @@ namespace DiscoveryLib
         public static bool CorManClose(Misc.Text.Message.Recorder msgs)
         {
             int corstatus = Corapi.CorManClose();
-            if (corstatus != 0)
+            if (corstatus != Corapi.CORSTATUS_OK)
             {
                 msgs.add(Selmerix.Localization.Msg.L("@CorManClose failed, corstatus = " + ShowStatus(corstatus)));
                 return false;
@@ -54,7 +54,7 @@ namespace DiscoveryLib
         {
             // Writes sMsg to the SDK log as an information entry tagged "System Overview".
             int corstatus = Corapi.CorManLogMessage(CORLOGTYPE.CORLOG_TYPEID_INF, sMsg, "System Overview",0);
-            if (corstatus != 0)
+            if (corstatus != Corapi.CORSTATUS_OK)
             {
                 msgs.add(Selmerix.Localization.Msg.L("@CorManLogInfo failed, corstatus = " + ShowStatus(corstatus)));
                 return false;
@@ -82,7 +82,7 @@ namespace DiscoveryLib
             try
             {
                 int corstatus = Corapi.CorManGetServerByIndex(ndxServer, null, &pvCameraServer);
-                if (corstatus != 0)
+                if (corstatus != Corapi.CORSTATUS_OK)
                 {
                     msgs.add(Selmerix.Localization.Msg.L("@Failed get camera server #" + ndxServer + ", corstatus = " + ShowStatus(corstatus)));
                     ok = false;
@@ -92,7 +92,7 @@ namespace DiscoveryLib
                 {
                     // get handle for camera
                     corstatus = Corapi.CorAcqDeviceGetHandle(pvCameraServer, 0, &pvHandle);
-                    if (corstatus != 0)
+                    if (corstatus != Corapi.CORSTATUS_OK)
                     {
                         msgs.add(Selmerix.Localization.Msg.L("@Failed to get handle for camera on camera server #" + ndxServer + ", corstatus = " + ShowStatus(corstatus)));
                         ok = false;
@@ -106,7 +106,7 @@ namespace DiscoveryLib
                     // are allocated.
                     IntPtr ptrBuffer = System.Runtime.InteropServices.Marshal.AllocHGlobal(2 * len + 4);
                     corstatus = Corapi.CorAcqDeviceGetFeatureValueByName(pvHandle, "DeviceModelName", ptrBuffer.ToPointer(), len);
-                    if (corstatus != 0)
+                    if (corstatus != Corapi.CORSTATUS_OK)
                     {
                         msgs.add(Selmerix.Localization.Msg.L("@Failed to get device model name for camera on camera server #" + ndxServer + ", corstatus = " + ShowStatus(corstatus)));
                         ok = false;
@@ -134,7 +134,7 @@ namespace DiscoveryLib
                 // exception was handled and swallowed. Here a release failure also counts as a
                 // failed lookup.
                 int corstatus = Corapi.CorManReleaseServer(pvCameraServer);
-                if (corstatus != 0)
+                if (corstatus != Corapi.CORSTATUS_OK)
                 {
                     msgs.add(Selmerix.Localization.Msg.L("@Failed to release camera server #" + ndxServer));
                     ok = false;
@@ -145,7 +145,7 @@ namespace DiscoveryLib
             if (pvHandle != IntPtr.Zero)
             {
                 int corstatus = Corapi.CorAcqDeviceRelease(pvHandle);
-                if (corstatus != 0)
+                if (corstatus != Corapi.CORSTATUS_OK)
                 {
                     msgs.add(Selmerix.Localization.Msg.L("@Failed to release device handle for camera on server #" + ndxServer));
                     ok = false;
@@ -287,7 +287,7 @@ namespace DiscoveryLib
             // get camera server
 
             int corstatus = Corapi.CorManGetServerByIndex(ndxServer, null, &pvCameraServer);
-            if (corstatus != 0)
+            if (corstatus != Corapi.CORSTATUS_OK)
             {
                 msgs.add(Selmerix.Localization.Msg.L("@Failed get camera server #" + ndxServer + ", corstatus = " + ShowStatus(corstatus)));
                 ok = false;
@@ -297,7 +297,7 @@ namespace DiscoveryLib
             {
                 // get handle for camera
                 corstatus = Corapi.CorAcqDeviceGetHandle(pvCameraServer, 0, &pvHandle);
-                if (corstatus != 0)
+                if (corstatus != Corapi.CORSTATUS_OK)
                 {
                     msgs.add(Selmerix.Localization.Msg.L("@Failed to get handle for camera on camera server #" + ndxServer + ", corstatus = " + ShowStatus(corstatus)));
                     ok = false;
@@ -309,7 +309,7 @@ namespace DiscoveryLib
                 // check if feature is available
                 uint available;
                 corstatus = Corapi.CorAcqDeviceIsFeatureAvailable(pvHandle, featureName, &available);
-                if (corstatus != 0)
+                if (corstatus != Corapi.CORSTATUS_OK)
                 {
                     msgs.add(Selmerix.Localization.Msg.L("@Failed to check if feature '" + featureName + "' is available for camera on camera server #" + ndxServer + ", corstatus = " + ShowStatus(corstatus)));
                     ok = false;
@@ -326,7 +326,7 @@ namespace DiscoveryLib
             if (ok)
             {
                 corstatus = featureValueByNameGetter.GetFeatureValueByName(pvHandle, featureName);
-                if (corstatus != 0)
+                if (corstatus != Corapi.CORSTATUS_OK)
                 {
                     msgs.add(Selmerix.Localization.Msg.L("@Failed to get value for feature '" + featureName + "' for camera on camera server #" + ndxServer + ", corstatus = " + ShowStatus(corstatus)));
                     ok = false;
@@ -342,7 +342,7 @@ namespace DiscoveryLib
             {
                 // Release failures are recorded but do not change the returned status.
                 corstatus = Corapi.CorManReleaseServer(pvCameraServer);
-                if (corstatus != 0)
+                if (corstatus != Corapi.CORSTATUS_OK)
                 {
                     msgs.add(Selmerix.Localization.Msg.L("@Failed to release camera server #" + ndxServer));
                 }
@@ -352,7 +352,7 @@ namespace DiscoveryLib
             if (pvHandle != IntPtr.Zero)
             {
                 corstatus = Corapi.CorAcqDeviceRelease(pvHandle);
-                if (corstatus != 0)
+                if (corstatus != Corapi.CORSTATUS_OK)
                 {
                     msgs.add(Selmerix.Localization.Msg.L("@Failed to release device handle for camera on server #" + ndxServer));
                 }
