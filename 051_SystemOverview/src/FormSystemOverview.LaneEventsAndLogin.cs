@@ -42,15 +42,15 @@ namespace System_Overview
 			TraceLine("DispatchGlobalEventsThread START");
 
 			EventWaitHandle GlobalEvent_SystemAlertsStateChanged = new EventWaitHandle(false, EventResetMode.ManualReset, "SystemAlertStateChangedEvent");
-			EventWaitHandle[] LaneEvent_LoginRequest = new EventWaitHandle[8];
-			EventWaitHandle[] LaneEvent_AlarmChanged = new EventWaitHandle[8];
-			EventWaitHandle[] LaneEvent_LaneNameChange = new EventWaitHandle[8];
-			EventWaitHandle[] LaneEvent_LanguageSettingsChanged = new EventWaitHandle[8];
-			EventWaitHandle[] LaneEvent_LanguageReloaded = new EventWaitHandle[8];
-			EventWaitHandle[] LaneEvent_LanePartProgramChange = new EventWaitHandle[8];
+			EventWaitHandle[] LaneEvent_LoginRequest = new EventWaitHandle[MaxNumberLanes];
+			EventWaitHandle[] LaneEvent_AlarmChanged = new EventWaitHandle[MaxNumberLanes];
+			EventWaitHandle[] LaneEvent_LaneNameChange = new EventWaitHandle[MaxNumberLanes];
+			EventWaitHandle[] LaneEvent_LanguageSettingsChanged = new EventWaitHandle[MaxNumberLanes];
+			EventWaitHandle[] LaneEvent_LanguageReloaded = new EventWaitHandle[MaxNumberLanes];
+			EventWaitHandle[] LaneEvent_LanePartProgramChange = new EventWaitHandle[MaxNumberLanes];
 
-			EventWaitHandle[] LaneEvent_OnlineTransitionComplete = new EventWaitHandle[8];
-			EventWaitHandle[] LaneEvent_AlarmRaisedMessage = new EventWaitHandle[8];
+			EventWaitHandle[] LaneEvent_OnlineTransitionComplete = new EventWaitHandle[MaxNumberLanes];
+			EventWaitHandle[] LaneEvent_AlarmRaisedMessage = new EventWaitHandle[MaxNumberLanes];
 			EventWaitHandle GlobalEvent_ShutDownSystem = new EventWaitHandle(false, EventResetMode.ManualReset, "Selmerix_IntellispecShutDown");
 			EventWaitHandle LaneEvent_HomeButtonPressed = new EventWaitHandle(false, EventResetMode.AutoReset, "GUIHomeButtonPressed");
 			EventWaitHandle GlobalEvent_GarbageCollection = new EventWaitHandle(false, EventResetMode.AutoReset, "LaneGCRequest" + GlobalSettings.LaneID);
