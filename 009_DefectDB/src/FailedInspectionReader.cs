@@ -136,8 +136,8 @@ namespace DefectDB
                         // are none, which is the usual case.
                         for (int i = 0; i < nullFlags.Length; i++)
                         {
-                            bool flag = nullFlags[i] = loadItems[i] is DBNull;
-                            anyNulls |= flag;
+                            bool isNull = nullFlags[i] = loadItems[i] is DBNull;
+                            anyNulls |= isNull;
                         }
 
                         if (anyNulls)
@@ -319,8 +319,8 @@ namespace DefectDB
                             bool anyNulls = false;
                             for (int i = 0; i < nullFlags.Length; i++)
                             {
-                                bool flag = nullFlags[i] = loadItems[i] is DBNull;
-                                anyNulls |= flag;
+                                bool isNull = nullFlags[i] = loadItems[i] is DBNull;
+                                anyNulls |= isNull;
                             }
 
                             if (anyNulls)
