@@ -1074,7 +1074,7 @@ namespace SupportPackaging {
             ResumeUpdateConfigPanel();
         }
 
-        private void Event_ucConfigFolderSelector_SelectedFolderChanged(ucFolderSelector arg1, string arg2) {
+        private void Event_ucConfigFolderSelector_SelectedFolderChanged(ucFolderSelector folderSelector, string selection) {
 
             SuspendUpdateConfigPanel();
             UpdateConfigPanel();
@@ -1118,14 +1118,14 @@ namespace SupportPackaging {
 
         }
 
-        private void Event_ConfigSelectedFolderAvailableChanged(ucFolderSelector obj) {
+        private void Event_ConfigSelectedFolderAvailableChanged(ucFolderSelector folderSelector) {
 
             SuspendUpdateConfigPanel();
             UpdateConfigPanel();
             ResumeUpdateConfigPanel();
         }
 
-        private void Event_ConfigSelectedFolderChanged(ucFolderSelector arg1, string arg2) {
+        private void Event_ConfigSelectedFolderChanged(ucFolderSelector folderSelector, string selection) {
 
             SuspendUpdateConfigPanel();
             UpdateConfigPanel();
