@@ -521,11 +521,11 @@ namespace DiscoveryLib
                         DiscoveryConfiguration.LaneConfiguration[m_ndxSelectedLane].NumberOfInspectionModules += 1;
                         PresetDatabase.LoadPreset(form._PresetNumber, DiscoveryConfiguration.LaneConfiguration[m_ndxSelectedLane].InspectionModuleConfiguration[DiscoveryConfiguration.LaneConfiguration[m_ndxSelectedLane].NumberOfInspectionModules - 1]);
                         UpdateOverview(RebuildType.Rebuild);
-                        using (FormInspectionModuleWizard form2 = new FormInspectionModuleWizard(m_ndxSelectedLane, DiscoveryConfiguration.LaneConfiguration[m_ndxSelectedLane].NumberOfInspectionModules - 1))
+                        using (FormInspectionModuleWizard wizard = new FormInspectionModuleWizard(m_ndxSelectedLane, DiscoveryConfiguration.LaneConfiguration[m_ndxSelectedLane].NumberOfInspectionModules - 1))
                         {
                             SelectNode(NodeType.InspectionModuleNode, m_ndxSelectedLane, DiscoveryConfiguration.LaneConfiguration[m_ndxSelectedLane].NumberOfInspectionModules - 1, 0);
-                            form2.UpdateTree += Event_form_UpdateTree;
-                            if (form2.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
+                            wizard.UpdateTree += Event_form_UpdateTree;
+                            if (wizard.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
                             {
                                 ReRegisterControl("@Inspection module added.", hlpContext);
                                 UpdateOverview(RebuildType.Update);
@@ -587,11 +587,11 @@ namespace DiscoveryLib
                         DiscoveryConfiguration.InsertInspectionModule(m_ndxSelectedLane, m_ndxSelectedModule);
                         PresetDatabase.LoadPreset(form._PresetNumber, DiscoveryConfiguration.LaneConfiguration[m_ndxSelectedLane].InspectionModuleConfiguration[m_ndxSelectedModule]);
                         UpdateOverview(RebuildType.Rebuild);
-                        using (FormInspectionModuleWizard form2 = new FormInspectionModuleWizard(m_ndxSelectedLane, m_ndxSelectedModule))
+                        using (FormInspectionModuleWizard wizard = new FormInspectionModuleWizard(m_ndxSelectedLane, m_ndxSelectedModule))
                         {
                             SelectNode(NodeType.InspectionModuleNode, m_ndxSelectedLane, m_ndxSelectedModule, 0);
-                            form2.UpdateTree += Event_form_UpdateTree;
-                            if (form2.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
+                            wizard.UpdateTree += Event_form_UpdateTree;
+                            if (wizard.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
                             {
                                 ReRegisterControl("@Inspection module added.", hlpContext);
                                 UpdateOverview(RebuildType.Update);

@@ -276,14 +276,14 @@ namespace DiscoveryLib
                 ChromaPulseLib.CameraLightingModule clm1 = new ChromaPulseLib.CameraLightingModule(DiscoveryConfiguration.LaneConfiguration[m_ndxSelectedLane].InspectionModuleConfiguration[m_ndxSelectedModule].SensorConfiguration[m_ndxSelectedSensor].CameraLighting);
 
                 // if first Sensor is already shared (has light on), true clone sensor that started the share
-                int is1 = DiscoveryConfiguration.LaneConfiguration[m_ndxSelectedLane].InspectionModuleConfiguration[m_ndxSelectedModule].SensorConfiguration[m_ndxSelectedSensor].CameraLighting.SharesSensor;
+                int sharesSensor = DiscoveryConfiguration.LaneConfiguration[m_ndxSelectedLane].InspectionModuleConfiguration[m_ndxSelectedModule].SensorConfiguration[m_ndxSelectedSensor].CameraLighting.SharesSensor;
                 // SharesSensor is -1 when this sensor's lighting is its own. Otherwise it holds
                 // the index of the sensor that started the share, and the slave's lighting is
                 // cloned from that sensor instead.
-                if (is1 != -1)
+                if (sharesSensor != -1)
                 {
                     // this sensor is already shared. clone lighting (which cleared the share) from sensor which started the share
-                    clm1 = new ChromaPulseLib.CameraLightingModule(DiscoveryConfiguration.LaneConfiguration[m_ndxSelectedLane].InspectionModuleConfiguration[m_ndxSelectedModule].SensorConfiguration[is1].CameraLighting);
+                    clm1 = new ChromaPulseLib.CameraLightingModule(DiscoveryConfiguration.LaneConfiguration[m_ndxSelectedLane].InspectionModuleConfiguration[m_ndxSelectedModule].SensorConfiguration[sharesSensor].CameraLighting);
                 }
 
 

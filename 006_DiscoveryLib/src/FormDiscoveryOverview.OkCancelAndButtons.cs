@@ -669,11 +669,11 @@ namespace DiscoveryLib
                         // The tree is rebuilt before the wizard opens so that the node for the new
                         // module exists when SelectNode looks for it.
                         UpdateOverview(RebuildType.Rebuild);
-                        using (FormInspectionModuleWizard dlg2 = new FormInspectionModuleWizard(LaneIdx, DiscoveryConfiguration.LaneConfiguration[LaneIdx].NumberOfInspectionModules - 1))
+                        using (FormInspectionModuleWizard wizard = new FormInspectionModuleWizard(LaneIdx, DiscoveryConfiguration.LaneConfiguration[LaneIdx].NumberOfInspectionModules - 1))
                         {
                             SelectNode(NodeType.InspectionModuleNode, LaneIdx, DiscoveryConfiguration.LaneConfiguration[LaneIdx].NumberOfInspectionModules - 1, 0);  // Redo selection since Next/Back navigation might have changed it
-                            dlg2.UpdateTree += new EventHandler(Event_form_UpdateTree);
-                            if (dlg2.ShowDialog(this) == DialogResult.OK)
+                            wizard.UpdateTree += new EventHandler(Event_form_UpdateTree);
+                            if (wizard.ShowDialog(this) == DialogResult.OK)
                             {
                                 ReRegisterControl("@Inspection module added.", hlpContext);
                                 UpdateOverview(RebuildType.Update);
