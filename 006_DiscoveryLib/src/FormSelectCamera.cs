@@ -59,43 +59,43 @@ namespace DiscoveryLib
             // holds at most eight.
             m_CameraDeviceIndex = new int[8];
             m_CameraDeviceCount = 0;
-            for (int i1 = 0; i1 < DiscoveredDevices.Count; i1++)
+            for (int ndxDevice = 0; ndxDevice < DiscoveredDevices.Count; ndxDevice++)
             {
                 // Skips a camera when its MAC is used as MACAddress by any other sensor in any
                 // lane, or as MACAddress2 by a muxed one. Cameras that are not found in use fill
                 // the buttons in discovery order.
-                if (IsCamera(DiscoveredDevices.Devices[i1].DeviceType))
+                if (IsCamera(DiscoveredDevices.Devices[ndxDevice].DeviceType))
                 {
                     bool foundDevice = false;
                         if (DiscoveryConfiguration.NumberOfLanes > 0)
                         {
-                            for (int i2 = 0; i2 < DiscoveryConfiguration.NumberOfLanes; i2++) //for each lane
+                            for (int ndxLane = 0; ndxLane < DiscoveryConfiguration.NumberOfLanes; ndxLane++) //for each lane
                             {
-                                if (DiscoveryConfiguration.LaneConfiguration[i2].NumberOfInspectionModules > 0)
+                                if (DiscoveryConfiguration.LaneConfiguration[ndxLane].NumberOfInspectionModules > 0)
                                 {
-                                    for (int i3 = 0; i3 < DiscoveryConfiguration.LaneConfiguration[i2].NumberOfInspectionModules; i3++) //for each inspect module 
+                                    for (int ndxModule = 0; ndxModule < DiscoveryConfiguration.LaneConfiguration[ndxLane].NumberOfInspectionModules; ndxModule++) //for each inspect module 
                                     {
-                                        InspectionModuleDiscoveryConfiguration inspection = DiscoveryConfiguration.LaneConfiguration[i2].InspectionModuleConfiguration[i3]; 
+                                        InspectionModuleDiscoveryConfiguration inspection = DiscoveryConfiguration.LaneConfiguration[ndxLane].InspectionModuleConfiguration[ndxModule]; 
                                         if (inspection.NumberOfSensors > 0)
                                         {
-                                            for (int i4 = 0; i4 < inspection.NumberOfSensors; i4++) //for each inspection sensor
+                                            for (int ndxSensor = 0; ndxSensor < inspection.NumberOfSensors; ndxSensor++) //for each inspection sensor
                                             {
                                                 // The second address is checked only for muxed
                                                 // sensor types.
-                                                bool mux = DeviceTypesHelper.IsMuxedCameraConfig(inspection.SensorConfiguration[i4].SensorType);//is mux camera.
-                                                if (DiscoveredDevices.Devices[i1].MACAddress.Compare(inspection.SensorConfiguration[i4].MACAddress)) 
+                                                bool mux = DeviceTypesHelper.IsMuxedCameraConfig(inspection.SensorConfiguration[ndxSensor].SensorType);//is mux camera.
+                                                if (DiscoveredDevices.Devices[ndxDevice].MACAddress.Compare(inspection.SensorConfiguration[ndxSensor].MACAddress)) 
                                                 {
                                                     // A match on the sensor being edited does not count,
                                                     // so the camera already assigned to it stays on
                                                     // offer.
-                                                    if (i2 != m_LaneNumber || i3 != m_InspectNumber || i4 != m_SensorNumber)
+                                                    if (ndxLane != m_LaneNumber || ndxModule != m_InspectNumber || ndxSensor != m_SensorNumber)
                                                     {
                                                         foundDevice = true;
                                                     }
                                                 }
-                                                else if (mux && DiscoveredDevices.Devices[i1].MACAddress.Compare(inspection.SensorConfiguration[i4].MACAddress2))
+                                                else if (mux && DiscoveredDevices.Devices[ndxDevice].MACAddress.Compare(inspection.SensorConfiguration[ndxSensor].MACAddress2))
                                                 {
-                                                    if (i2 != m_LaneNumber || i3 != m_InspectNumber || i4 != m_SensorNumber)
+                                                    if (ndxLane != m_LaneNumber || ndxModule != m_InspectNumber || ndxSensor != m_SensorNumber)
                                                     {
                                                         foundDevice = true;
                                                     }
@@ -108,13 +108,13 @@ namespace DiscoveryLib
                         }
                         if (!foundDevice && m_CameraDeviceCount < m_pTransDeviceCameraDevice.Length)
                         {
-                            m_pTransDeviceCameraDevice[m_CameraDeviceCount].Address = DiscoveredDevices.Devices[i1].MACAddress.MACToString ();
-                            m_pTransDeviceCameraDevice[m_CameraDeviceCount].DeviceName = DiscoveredDevices.Devices[i1].Name;
+                            m_pTransDeviceCameraDevice[m_CameraDeviceCount].Address = DiscoveredDevices.Devices[ndxDevice].MACAddress.MACToString ();
+                            m_pTransDeviceCameraDevice[m_CameraDeviceCount].DeviceName = DiscoveredDevices.Devices[ndxDevice].Name;
                             m_pTransDeviceCameraDevice[m_CameraDeviceCount].Visible = true;
-                            m_CameraDeviceIndex[m_CameraDeviceCount] = i1;
+                            m_CameraDeviceIndex[m_CameraDeviceCount] = ndxDevice;
                             // The button for the camera now assigned to this sensor starts
                             // pressed.
-                            m_pTransDeviceCameraDevice[m_CameraDeviceCount].IsPressed = (DiscoveredDevices.Devices[i1].MACAddress.Compare(m_InspectConfig.SensorConfiguration[m_SensorNumber].MACAddress));
+                            m_pTransDeviceCameraDevice[m_CameraDeviceCount].IsPressed = (DiscoveredDevices.Devices[ndxDevice].MACAddress.Compare(m_InspectConfig.SensorConfiguration[m_SensorNumber].MACAddress));
                             m_CameraDeviceCount++;
                         }
                 }
