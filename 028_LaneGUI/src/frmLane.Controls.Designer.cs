@@ -1,5 +1,5 @@
-// Added: the fields of frmLane's designer controls, which its InitializeComponent parts (frmLane.18, .19,
-// .20, .InitializeComponent3, .2.Designer, _Designer, Frmlane.21) create and use and no file of the first
+// Added: the fields of frmLane's designer controls, which its InitializeComponent parts (frmLane.InitializeComponent,
+// .InitializeComponent2, 3, 4, 5, frmLane_Designer, frmLane.InitializeComponent7) create and use and no file of the first
 // commit declares; one field per control, of the type its designer line creates.
 namespace Lane_GUI
 {

@@ -1,6 +1,6 @@
 // Added: BeginPartChangeCounter (frmLane.BeginPartChange, used around SwitchPart) and FOD_LabelTag (the tag of
 // the freeze-on-defect release-time labels and lock-timer buttons), which no file of the first commit declares;
-// written from their callers in frmLane.6, .12, .14 and frmLane.Designer.
+// written from their callers in frmLane.LaneInterface, .OnlineAndLaneDetails, .AllSensorsView and frmLane.Designer.
 using System;
 using Misc.Enumerations;
 

@@ -1,6 +1,6 @@
 // Added: frmLane's constructor, its Load handler and its timers' start, which no file of the first commit
 // declares; written from what Program (new frmLane(), FormLane_Loaded) and the form's own parts
-// (InitializeComponent, InitDelegates, the help menu of Lane_GUI_Manuals, the timer methods of frmLane.17 and
+// (InitializeComponent, InitDelegates, the help menu of Lane_GUI_Manuals, the timer methods of frmLane.DisplayUpdate and
 // their shut-down) expect of them, as System_Overview's window sets them up.
 using System;
 using System.IO;
@@ -190,7 +190,7 @@ namespace Lane_GUI
             }
         }
 
-        // the window's timer methods (frmLane.17), run on its thread by the timer manager, and the manager
+        // the window's timer methods (frmLane.DisplayUpdate), run on its thread by the timer manager, and the manager
         private TimerManager m_timerManager;
         private TimerManager.TimerState m_timerStateDisplay;
         private TimerManager.TimerState m_timerStateUpdate;

@@ -1,7 +1,7 @@
 // Added: SPCMeasurement, one value the SPC charts and reports follow: an inspection and one of its RetroSpec
 // parameters (RetroSpecID), and the InspectionManager members Lane_GUI's SPC code calls. No file of the first
 // commit declares them; written from their callers (028 Lane_GUI_SPC, Lane_GUI_Reports, SPCCorrelationTable,
-// frmLane.7) and the sensor part program's SPC slots that frmSelectMeasurementsForSPC edits.
+// frmLane.PartConfiguration) and the sensor part program's SPC slots that frmSelectMeasurementsForSPC edits.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
