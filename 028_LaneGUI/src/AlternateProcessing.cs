@@ -1242,7 +1242,7 @@ namespace Lane_GUI
                         .ToTranslatedString(LanguageTarget.Default);
 
 
-                    headerInfo.MachineName = (string)GlobalSettings.GetMachineName();
+                    headerInfo.MachineName = GlobalSettings.GetMachineName();
 
                     // "Machine Name:"
                     label = TextHelper.AppendColon(Msg.F(Str.Machine_Name.Dflt).ToTranslatedString(LanguageTarget.Default));

@@ -174,7 +174,7 @@ namespace Lane_GUI
                     massDataWithPartID = _MassFailures[i];
                     if (massDataWithPartID.partID == PartID)
                     {
-                        massValue = (double)massDataWithPartID.massDataValue;
+                        massValue = massDataWithPartID.massDataValue;
                         foundMatch = true;
                         break;
                     }

@@ -44,13 +44,13 @@ namespace Lane_GUI
             setupData.CavitySelectB = 0;
             // Thirty bits per word keep each mask a positive int, since the highest bit set is
             // 536870912.
-            int curBitValue = (int)1;
+            int curBitValue = 1;
             for (int iCavity = 0; iCavity < 30; ++iCavity)
             {
                 setupData.CavitySelectA |= (colCavitiesSelected.Contains(iCavity) ? curBitValue : 0);
                 curBitValue *= 2;
             }
-            curBitValue = (int)1;
+            curBitValue = 1;
             for (int iCavity = 30; iCavity < 60; ++iCavity)
             {
                 setupData.CavitySelectB |= (colCavitiesSelected.Contains(iCavity) ? curBitValue : 0);

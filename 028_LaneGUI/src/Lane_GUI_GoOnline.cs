@@ -348,15 +348,15 @@ namespace Lane_GUI
                 userName = user.Name + " (" + _ClearedBy_userID + ")";
             // These special IDs are checked after the user lookup, so they override any user name
             // found for the same value.
-            if((int)_ClearedBy_userID == (int)AlarmCommands.AlarmUserSystemStartup)
+            if((int)_ClearedBy_userID == AlarmCommands.AlarmUserSystemStartup)
                 userName = "system startup";
-            if((int)_ClearedBy_userID == (int)AlarmCommands.AlarmUserNoUser)
+            if((int)_ClearedBy_userID == AlarmCommands.AlarmUserNoUser)
                 userName = "no user";
-            if((int)_ClearedBy_userID == (int)AlarmCommands.AlarmUserNormalOperationRestored)
+            if((int)_ClearedBy_userID == AlarmCommands.AlarmUserNormalOperationRestored)
                 userName = "normal operation restored";
-            if((int)_ClearedBy_userID == (int)AlarmCommands.AlarmUserPartProgramChange)
+            if((int)_ClearedBy_userID == AlarmCommands.AlarmUserPartProgramChange)
                 userName = "part program change";
-            if((int)_ClearedBy_userID == (int)AlarmCommands.AlarmUserExtendedIO)
+            if((int)_ClearedBy_userID == AlarmCommands.AlarmUserExtendedIO)
                 userName = "extended i/o";
             writeLine("Cleared By:      " + userName);
             writeLine("Times Triggered: " + _TimesTriggered);

@@ -49,7 +49,7 @@ namespace Lane_GUI
             usersInvolved = GenericXIOUsers.None;
             // The out values are set before the check so they are defined even when there is no
             // overlap.
-            bitsInvolved = (int)0;
+            bitsInvolved = 0;
             if (xio.CheckForOverlaps(aBitSets))
             {
                 msgs = new Recorder();

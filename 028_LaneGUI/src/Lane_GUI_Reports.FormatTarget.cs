@@ -280,7 +280,7 @@ namespace Lane_GUI
                 }
                 if(ExcelWS != null)
                 {
-                    Formatter.PutExcelCell(ExcelWS.Cells[ExcelRow, ExcelColumn++], (ValueObject)value);
+                    Formatter.PutExcelCell(ExcelWS.Cells[ExcelRow, ExcelColumn++], value);
                 }
             }
 

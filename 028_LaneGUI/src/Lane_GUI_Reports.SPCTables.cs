@@ -538,7 +538,7 @@ namespace Lane_GUI
 			{
 				if (!this.IsMultiTable)
 				{
-					this.m_subTableInfos.Add(new SubTableInfo((SPCCorrelationTable) this, (SPCCorrelationTable) this, this.m_measurement, this.m_tableRows, true));
+					this.m_subTableInfos.Add(new SubTableInfo(this, this, this.m_measurement, this.m_tableRows, true));
 				}
 				else
 				{

@@ -950,7 +950,7 @@ namespace Lane_GUI
 
 		static string GetMachineName()
 		{
-			string s = (string) GlobalSettings.GetMachineName();
+			string s = GlobalSettings.GetMachineName();
 			return s;
 		}
     }

@@ -351,10 +351,10 @@ namespace Lane_GUI
 
             var GraphLimits = MeasurementToPlot.GetRetroSpecLimitsF();
 
-            SensorGraph.LowerRejectLimit = (float)GraphLimits.LowerError;
-            SensorGraph.LowerWarningLimit = (float)GraphLimits.LowerWarning;
-            SensorGraph.UpperWarningLimit = (float)GraphLimits.UpperWarning;
-            SensorGraph.UpperRejectLimit = (float)GraphLimits.UpperError;
+            SensorGraph.LowerRejectLimit = GraphLimits.LowerError;
+            SensorGraph.LowerWarningLimit = GraphLimits.LowerWarning;
+            SensorGraph.UpperWarningLimit = GraphLimits.UpperWarning;
+            SensorGraph.UpperRejectLimit = GraphLimits.UpperError;
         }
 
         /// <summary>

@@ -1253,7 +1253,7 @@ namespace Lane_GUI
 
          // The minimum width starts as the width the title needs. Each group that is shown can
          // only widen it.
-         int nMinWidth = (Padding.Left + (int)lblTitle.Margin.Left + size_title.Width + (int)lblTitle.Margin.Right + Padding.Right);
+         int nMinWidth = (Padding.Left + lblTitle.Margin.Left + size_title.Width + lblTitle.Margin.Right + Padding.Right);
 
          // The separators are shrunk and unanchored so they do not force a width during
          // measurement. Docking at the bottom afterwards stretches them to the group.
@@ -1263,19 +1263,19 @@ namespace Lane_GUI
 
          groupMPs.PerformLayout();
          {
-            int nRequiredWidth = Padding.Left + (int)groupMPs.Margin.Left + groupMPs.Width + (int)groupMPs.Margin.Right + Padding.Right;
+            int nRequiredWidth = Padding.Left + groupMPs.Margin.Left + groupMPs.Width + groupMPs.Margin.Right + Padding.Right;
             if (nRequiredWidth > nMinWidth)
             {
                nMinWidth = nRequiredWidth;
             }
-            int y = (int)lblTitle.Bottom + (int)lblTitle.Margin.Bottom + (int)groupMPs.Margin.Top;
-            groupMPs.Location = new Point(Padding.Left + (int)groupMPs.Margin.Left, y);
-            y = (int)groupMPs.Bottom + (int)groupMPs.Margin.Bottom;
+            int y = lblTitle.Bottom + lblTitle.Margin.Bottom + groupMPs.Margin.Top;
+            groupMPs.Location = new Point(Padding.Left + groupMPs.Margin.Left, y);
+            y = groupMPs.Bottom + groupMPs.Margin.Bottom;
             if (m_showingAsyncCorrelation)
             {
                groupAsyncCorr.PerformLayout();
                {
-                  int nRequiredWidth2 = Padding.Left + (int)groupAsyncCorr.Margin.Left + groupAsyncCorr.Width + (int)groupAsyncCorr.Margin.Right + Padding.Right;
+                  int nRequiredWidth2 = Padding.Left + groupAsyncCorr.Margin.Left + groupAsyncCorr.Width + groupAsyncCorr.Margin.Right + Padding.Right;
                   if (nRequiredWidth2 > nMinWidth)
                   {
                      nMinWidth = nRequiredWidth2;
@@ -1287,8 +1287,8 @@ namespace Lane_GUI
             }
             if (IsSimulation())
             {
-               int nRequiredWidth2 = Padding.Left + (int)lblSimulation.Margin.Left + (int)lblSimulation.Margin.Right +
-                                     (int)ucControlButtons.Margin.Left + ucControlButtons.Width + (int)ucControlButtons.Margin.Right + Padding.Right;
+               int nRequiredWidth2 = Padding.Left + lblSimulation.Margin.Left + lblSimulation.Margin.Right +
+                                     ucControlButtons.Margin.Left + ucControlButtons.Width + ucControlButtons.Margin.Right + Padding.Right;
                if (nRequiredWidth2 > nMinWidth)
                {
                   nMinWidth = nRequiredWidth2;
@@ -1299,15 +1299,15 @@ namespace Lane_GUI
             tlMain.ResumeLayout();
 
             // y is recomputed after tlMain resumes layout, because groupMPs may have moved.
-            y = (int)groupMPs.Bottom + (int)groupMPs.Margin.Bottom;
+            y = groupMPs.Bottom + groupMPs.Margin.Bottom;
             if (m_showingAsyncCorrelation)
             {
-               y += (int)groupAsyncCorr.Margin.Top;
-               groupAsyncCorr.Location = new Point(Padding.Left + (int)groupAsyncCorr.Margin.Left, y);
-               y = (int)groupAsyncCorr.Bottom + (int)groupAsyncCorr.Margin.Bottom;
+               y += groupAsyncCorr.Margin.Top;
+               groupAsyncCorr.Location = new Point(Padding.Left + groupAsyncCorr.Margin.Left, y);
+               y = groupAsyncCorr.Bottom + groupAsyncCorr.Margin.Bottom;
             }
 
-            y += (int)ucControlButtons.Margin.Top + (int)ucControlButtons.Height + (int)ucControlButtons.Margin.Bottom + Padding.Bottom;
+            y += ucControlButtons.Margin.Top + ucControlButtons.Height + ucControlButtons.Margin.Bottom + Padding.Bottom;
 
             // A configured MinimumSize wins over the computed width.
             if (MinimumSize.Width > nMinWidth)

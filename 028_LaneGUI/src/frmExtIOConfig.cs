@@ -1078,7 +1078,7 @@ namespace Lane_GUI
                 BitArray32 arry = new BitArray32();
                 // The word starts from zero, so any bit without a control is written back as
                 // cleared.
-                arry.Value = (int)0;
+                arry.Value = 0;
                 iBitOffset = 0;
                 foreach (PTransCheckBoxV2 chk in _configChkBoxes)
                 {
@@ -1091,7 +1091,7 @@ namespace Lane_GUI
 
             {
                 BitArray32 arry = new BitArray32();
-                arry.Value = (int)0;
+                arry.Value = 0;
                 iBitOffset = 0;
                 foreach (PTransCheckBoxV2 chk in _partPresentMaskChkBoxes)
                 {
@@ -1102,7 +1102,7 @@ namespace Lane_GUI
 
             {
                 BitArray32 arry = new BitArray32();
-                arry.Value = (int)0;
+                arry.Value = 0;
                 iBitOffset = 0;
                 foreach (PTransRadioButtonV2 radio in _partGoodBadAtRejectMaskAButtons)
                 {
@@ -1113,7 +1113,7 @@ namespace Lane_GUI
 
             {
                 BitArray32 arry = new BitArray32();
-                arry.Value = (int)0;
+                arry.Value = 0;
                 iBitOffset = 0;
                 foreach (PTransRadioButtonV2 radio in _partGoodBadAtRejectMaskBButtons)
                 {

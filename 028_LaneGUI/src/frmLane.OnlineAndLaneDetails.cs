@@ -364,7 +364,7 @@ namespace Lane_GUI
 
       using( BeginPartChangeCounter partChangeCount = this.BeginPartChange() )
       {
-        using( ProgressBarSession session = TreeViewLib.PartTreeView.Instance().OpenProgressBarSession( (ProgressBarCaller)( ProgressBarCaller.SwitchPart_1 ) ) )
+        using( ProgressBarSession session = TreeViewLib.PartTreeView.Instance().OpenProgressBarSession( ProgressBarCaller.SwitchPart_1 ) )
         {
           bool wasOnline = false;
           if( this.GetOnline() == Misc.Intellispec.OnlineState.OnLine )
@@ -479,7 +479,7 @@ namespace Lane_GUI
       pictureBoxSensorInfoDivider.Visible= false;
       // 8 + NumberOfMachineParts - 4 is the selection index that hides the extra lane information
       // bar and keeps the FOD sensor frozen. With 2 machine parts that is index 6.
-      if ( (int)( punchPanel_AllSensorsView.SelectedIndex ) != 8 + NumberOfMachineParts - 4 )
+      if ( punchPanel_AllSensorsView.SelectedIndex != 8 + NumberOfMachineParts - 4 )
       {
         viewBarMoreLaneInformation.Visible = true;
       }

@@ -259,7 +259,7 @@ namespace Lane_GUI
 				sensorLogging Form = new sensorLogging();
 				// The form is only used to switch logging on for the last clicked sensor and is
 				// never shown.
-				Form.SetLogging((int)m_ndxSensorLastClicked, true, 0);
+				Form.SetLogging(m_ndxSensorLastClicked, true, 0);
 			}
 			catch (Exception e2)
 			{

@@ -1367,8 +1367,8 @@ namespace Lane_GUI
 
 		private bool ConfirmChanges()
 		{
-			var partWidthPrev = (int) (_partProgram?._PartWidth ?? 0);
-			var ppdPrev = (int)(_partProgram?._PartPresentDisable ?? 0);
+			var partWidthPrev = _partProgram?._PartWidth ?? 0;
+			var ppdPrev = _partProgram?._PartPresentDisable ?? 0;
 
 			var partWidth = (int) udPartWidth.Value;
 			var ppd = (int) udPPD.Value;

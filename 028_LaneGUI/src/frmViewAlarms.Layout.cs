@@ -82,9 +82,9 @@ namespace Lane_GUI
 			Point p_task = LayoutHelper.PointToPoint (this.groupSelectedSensor, this,
 				                        new Point (0, this.groupSelectedSensor.Height));
 			int nMidWayX = (p_lane.X + p_task.X) / 2;
-			int nCloseX = (int)(nMidWayX - this.btnClearAll.Width / 2);
+			int nCloseX = nMidWayX - this.btnClearAll.Width / 2;
 			// Places the button just below the main table, allowing for both margins.
-			int nCloseY = (int)(this.tlMain.Bottom + this.tlMain.Margin.Bottom + this.btnClearAll.Margin.Top);
+			int nCloseY = this.tlMain.Bottom + this.tlMain.Margin.Bottom + this.btnClearAll.Margin.Top;
 			this.btnClearAll.Location = new Point (nCloseX, nCloseY);
 
 

@@ -661,8 +661,8 @@ namespace Lane_GUI
 			// is centred.
 			extraWidth = (gbWidth - nLedBoxHeight) / nSensorsAcross;
 			int x0, y0, x, y;
-			x0 = (Int32)this.groupSensors.Padding.Left + extraWidth / 2;
-			y0 = (Int32)this.groupSensors.Padding.Top + (gbHeight - nLedBoxWidth) / 2;
+			x0 = this.groupSensors.Padding.Left + extraWidth / 2;
+			y0 = this.groupSensors.Padding.Top + (gbHeight - nLedBoxWidth) / 2;
 
 			for (int i = 0; i < nSensorsDown; i++) {
 				for (int j = 0; j < nSensorsAcross; j++) {
