@@ -49,12 +49,12 @@ namespace Lane_GUI
 			{
 				bool flowPrint = target.FlowBuilder != null;
 				bool includeOrdinal = flowPrint;
-				int count = 1;
+				int nLeading = 1;
 				int ndxColumnsOrd = 0;
 				if (includeOrdinal)
 				{
-					ndxColumnsOrd = count;
-					++count;
+					ndxColumnsOrd = nLeading;
+					++nLeading;
 				}
 				if (state.OriginalColumnEnds == null)
 				{
@@ -65,30 +65,30 @@ namespace Lane_GUI
 					state.CurrentColumnEnds = state.OriginalColumnEnds.Copy();
 				}
 				else
-					state.UpdateCurrentColumnEnds(count);
+					state.UpdateCurrentColumnEnds(nLeading);
 				// end is exclusive: this page takes columns from state.NdxFirstRemainingColumn up
 				// to end - 1.
 				int end = state.GetEndColumnsIncluded();
 				// The page is not the last one while end stops short of the column count. For
 				// example, with 16 columns and end = 10, columns 10 to 15 still remain and true is
 				// returned.
-				bool version = end < this.m_columns.Length;
+				bool moreColumnsRemain = end < this.m_columns.Length;
 
-				// The reduced set holds the leading fixed columns (count) plus this page's slice.
-				// For example, count = 2, NdxFirstRemainingColumn = 2 and end = 7 give 2 + 5 = 7
+				// The reduced set holds the leading fixed columns (nLeading) plus this page's slice.
+				// For example, nLeading = 2, NdxFirstRemainingColumn = 2 and end = 7 give 2 + 5 = 7
 				// columns.
-				int count2 = count + (end - state.NdxFirstRemainingColumn);
-				this.m_reducedColumns = new SPCHeaderTable.ColumnInfo[count2];
-				int index;
-				index = 0;
+				int nReducedColumns = nLeading + (end - state.NdxFirstRemainingColumn);
+				this.m_reducedColumns = new SPCHeaderTable.ColumnInfo[nReducedColumns];
+				int ndxReduced;
+				ndxReduced = 0;
 				if (includeOrdinal)
-					this.m_reducedColumns[index++] = new SPCHeaderTable.ColumnInfo(this, SPCHeaderTable.ColumnType.Ordinal);
+					this.m_reducedColumns[ndxReduced++] = new SPCHeaderTable.ColumnInfo(this, SPCHeaderTable.ColumnType.Ordinal);
 				// The fixed column at ndxColumnsOrd (the measurement name) is repeated on every
 				// page, after the ordinal where there is one.
-				if (index < count)
-					this.m_reducedColumns[index++] = this.m_columns[ndxColumnsOrd];
-				for (int index2 = state.NdxFirstRemainingColumn; index2 < end; ++index2)
-					this.m_reducedColumns[index++] = this.m_columns[index2];
+				if (ndxReduced < nLeading)
+					this.m_reducedColumns[ndxReduced++] = this.m_columns[ndxColumnsOrd];
+				for (int ndxColumn = state.NdxFirstRemainingColumn; ndxColumn < end; ++ndxColumn)
+					this.m_reducedColumns[ndxReduced++] = this.m_columns[ndxColumn];
 
 				Misc.Text.TableFormatter2.Settings settings = new Misc.Text.TableFormatter2.Settings(target.CurrentName, this.m_reducedColumns.Length);
 				formatSpecs.ApplyTo(settings);
@@ -118,7 +118,7 @@ namespace Lane_GUI
 				// Saved so the next call starts where this page ended. Returning true tells the
 				// caller to call again with the same state.
 				state.NdxFirstRemainingColumn = end;
-				return version;
+				return moreColumnsRemain;
 			}
 
 			/// <summary>
@@ -514,10 +514,10 @@ namespace Lane_GUI
 				// samplesEqual then covers only the rows checked before that point.
 				for (int index = 0; index < count && comparable != false; ++index)
 				{
-					SPCDataRow tableRow1 = this.m_tableRows[index];
-					SPCDataRow tableRow2 = joinedTable.m_tableRows[index];
-					comparable &= tableRow2.CorrelationValue == tableRow1.CorrelationValue & tableRow2.MachinePart == tableRow1.MachinePart;
-					samplesEqual &= tableRow2.Values.Samples == tableRow1.Values.Samples;
+					SPCDataRow thisRow = this.m_tableRows[index];
+					SPCDataRow joinedRow = joinedTable.m_tableRows[index];
+					comparable &= joinedRow.CorrelationValue == thisRow.CorrelationValue & joinedRow.MachinePart == thisRow.MachinePart;
+					samplesEqual &= joinedRow.Values.Samples == thisRow.Values.Samples;
 				}
 
 				// A table that does not line up adds no SubTableInfo, so its columns are left out
@@ -645,53 +645,53 @@ namespace Lane_GUI
 			{
 				if (this.m_columnEnds.TextEnds == null)
 					return;
-				int num1 = -1;
-				List<SPCCorrelationTable.SubTableInfo> subTableInfoList = new List<SPCCorrelationTable.SubTableInfo>();
-				SPCCorrelationTable.ColumnType columnType1 = SPCCorrelationTable.ColumnType.Average;
-				for (int index1 = 0; index1 < this.m_columnEnds.Length; ++index1)
+				int previousTextEnd = -1;
+				List<SPCCorrelationTable.SubTableInfo> subTablesSeen = new List<SPCCorrelationTable.SubTableInfo>();
+				SPCCorrelationTable.ColumnType firstValueColumnType = SPCCorrelationTable.ColumnType.Average;
+				for (int ndxColumn = 0; ndxColumn < this.m_columnEnds.Length; ++ndxColumn)
 				{
-					int num2 = this.m_columnEnds.GetTextEnd(index1);
-					// Column index1 spans from just after the previous end to one character before
+					int textEnd = this.m_columnEnds.GetTextEnd(ndxColumn);
+					// Column ndxColumn spans from just after the previous end to one character before
 					// its own end. For example, ends 5 and 12 give 0..4 and 6..11.
-					int num3 = num1 + 1;
-					int num4 = num2 - 1;
-					num1 = num2;
-					SPCCorrelationTable.ColumnInfo column = this.m_columns[index1];
+					int firstCharIndex = previousTextEnd + 1;
+					int lastCharIndex = textEnd - 1;
+					previousTextEnd = textEnd;
+					SPCCorrelationTable.ColumnInfo column = this.m_columns[ndxColumn];
 					SPCCorrelationTable.SubTableInfo subTableInfo = column.Owner;
 					// On a sub-table's first column, the start is set provisionally. The code then
 					// notes which column type will be its first value column, following the order
 					// used by MakeColumns.
-					if (!subTableInfoList.Contains(subTableInfo))
+					if (!subTablesSeen.Contains(subTableInfo))
 					{
-						subTableInfo.ValueColumnsFirstCharIndex = num3;
-						subTableInfoList.Add(subTableInfo);
+						subTableInfo.ValueColumnsFirstCharIndex = firstCharIndex;
+						subTablesSeen.Add(subTableInfo);
 						if (this.HasSamples(subTableInfo))
-							columnType1 = SPCCorrelationTable.ColumnType.SampleCount;
+							firstValueColumnType = SPCCorrelationTable.ColumnType.SampleCount;
 						else if (this.HasFailedCount(subTableInfo))
-							columnType1 = SPCCorrelationTable.ColumnType.FailedCount;
+							firstValueColumnType = SPCCorrelationTable.ColumnType.FailedCount;
 						else if (this.HasFailedPercent(subTableInfo))
-							columnType1 = SPCCorrelationTable.ColumnType.FailedPercent;
+							firstValueColumnType = SPCCorrelationTable.ColumnType.FailedPercent;
 						else if (this.HasAverage(subTableInfo))
-							columnType1 = SPCCorrelationTable.ColumnType.Average;
+							firstValueColumnType = SPCCorrelationTable.ColumnType.Average;
 						else if (this.HasSTD(subTableInfo))
-							columnType1 = SPCCorrelationTable.ColumnType.STD;
+							firstValueColumnType = SPCCorrelationTable.ColumnType.STD;
 						else if (this.HasCP(subTableInfo))
-							columnType1 = SPCCorrelationTable.ColumnType.CP;
+							firstValueColumnType = SPCCorrelationTable.ColumnType.CP;
 						else if (this.HasCPK(subTableInfo))
-							columnType1 = SPCCorrelationTable.ColumnType.CPK;
+							firstValueColumnType = SPCCorrelationTable.ColumnType.CPK;
 						else if (this.HasMin(subTableInfo))
-							columnType1 = SPCCorrelationTable.ColumnType.Min;
+							firstValueColumnType = SPCCorrelationTable.ColumnType.Min;
 						else if (this.HasMax(subTableInfo))
-							columnType1 = SPCCorrelationTable.ColumnType.Max;
+							firstValueColumnType = SPCCorrelationTable.ColumnType.Max;
 					}
 
 					// When that first value column is reached, the start moves to it, which skips
 					// the leading correlation value column.
-					if (column.ColumnType == columnType1)
-						subTableInfo.ValueColumnsFirstCharIndex = num3;
+					if (column.ColumnType == firstValueColumnType)
+						subTableInfo.ValueColumnsFirstCharIndex = firstCharIndex;
 					// Recomputed on every column, so after the loop the length reaches to the end
 					// of the sub-table's last column.
-					subTableInfo.ValueColumnsCharLength = num4 + 1 - subTableInfo.ValueColumnsFirstCharIndex;
+					subTableInfo.ValueColumnsCharLength = lastCharIndex + 1 - subTableInfo.ValueColumnsFirstCharIndex;
 				}
 			}
 		}
