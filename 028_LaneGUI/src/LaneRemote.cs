@@ -383,8 +383,7 @@ namespace Lane_GUI
         {
             try
             {
-                bool retval = Program.FormLane.GetAllXrayUnitsPowered();
-                return retval;
+                return Program.FormLane.GetAllXrayUnitsPowered();
             }
             catch (System.Exception e)
             {

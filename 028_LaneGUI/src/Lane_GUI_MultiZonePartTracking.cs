@@ -37,8 +37,7 @@ namespace Lane_GUI
         {
             get
             {
-                bool result = MultiZonePartTrackingConfiguration.IsLaneUsingMultiZone(LaneConfiguration.Instance());
-                return result;
+                return MultiZonePartTrackingConfiguration.IsLaneUsingMultiZone(LaneConfiguration.Instance());
             }
         }
 
@@ -63,8 +62,7 @@ namespace Lane_GUI
         {
             InspectionPartProgram pp = InspectionManager.Instance()._CurrentPartProgram;
             MultiZonePartTrackingPP mzptPP = pp?._MultiZonePartTracking;
-            MsgTypes msgTypes = SendToRT(LaneConfiguration.Instance().MultiZonePartTracking, mzptPP);
-            return msgTypes;
+            return SendToRT(LaneConfiguration.Instance().MultiZonePartTracking, mzptPP);
         }
 
         public MsgTypes SendToRT(MultiZonePartTrackingConfiguration mzptConfig, MultiZonePartTrackingPP mzptPP)

@@ -581,21 +581,17 @@ namespace Lane_GUI
                 public override bool Equals(object oRhs)
                 {
                     var rhs = oRhs as Context;
-                    var ret = (this == rhs);
-                    return ret;
+                    return this == rhs;
                 }
 
                 public override int GetHashCode()
                 {
-                    var sHashCode = Name;
-                    var hashCode = sHashCode.GetHashCode();
-                    return hashCode;
+                    return Name.GetHashCode();
                 }
 
                 public override string ToString()
                 {
-                    var ret = Name + "(" + ExcelRow + "," + ExcelColumn + ") @(" + ExcelBaseRow + "," + ExcelBaseColumn + ")";
-                    return ret;
+                    return Name + "(" + ExcelRow + "," + ExcelColumn + ") @(" + ExcelBaseRow + "," + ExcelBaseColumn + ")";
                 }
             }
 
@@ -612,8 +608,7 @@ namespace Lane_GUI
 
                 public GemBox.Spreadsheet.CellRange ToExcelRange(GemBox.Spreadsheet.ExcelWorksheet ws)
                 {
-                    var ret = ws.Cells.GetSubrangeAbsolute(Range.Top, Range.Left, Range.Bottom-1, Range.Right-1);
-                    return ret;
+                    return ws.Cells.GetSubrangeAbsolute(Range.Top, Range.Left, Range.Bottom-1, Range.Right-1);
                 }
 
                 public int FirstColumn

@@ -950,8 +950,7 @@ namespace Lane_GUI
 
 		static string GetMachineName()
 		{
-			string s = GlobalSettings.GetMachineName();
-			return s;
+			return GlobalSettings.GetMachineName();
 		}
     }
 }

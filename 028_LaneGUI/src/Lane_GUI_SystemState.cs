@@ -56,8 +56,7 @@ namespace Lane_GUI
             // deny online.
             SystemStateErrors denyFlags = Lane_GUI_SystemState.CheckForCurrentErrors() & givenFlags;
 
-            bool bRet = (SystemStateErrors.None != denyFlags);
-            return bRet;
+            return SystemStateErrors.None != denyFlags;
         } // ErrorsPresentThatDenyOnline()
 
         /// <summary>

@@ -172,8 +172,7 @@ namespace Lane_GUI
 			public bool test( Selmerix.Localization.Msg.MsgList msgs )
 			{
 				System.Reflection.MethodInfo test = m_t.GetMethod( "test" );
-				bool ret = (bool)test.Invoke( null, new object[] { msgs } );
-				return ret;
+				return (bool)test.Invoke( null, new object[] { msgs } );
 			}
 
 		}
@@ -193,8 +192,7 @@ namespace Lane_GUI
 
 			public bool test( Selmerix.Localization.Msg.MsgList msgs )
 			{
-				bool ret = InspectionBase.RunTests( m_ict, msgs );
-				return ret;
+				return InspectionBase.RunTests( m_ict, msgs );
 			}
 
 		}

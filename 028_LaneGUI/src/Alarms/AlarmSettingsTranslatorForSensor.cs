@@ -94,8 +94,7 @@ namespace Lane_GUI.Alarms
         {
             // The lambda captures this sensor's configuration so the shared helpers can filter
             // conditional alarms per sensor.
-            Func<SensorAlarmType, bool> include = (alarm) => IncludeConditionals(alarm, scfLane);
-            return include;
+            return (alarm) => IncludeConditionals(alarm, scfLane);
         }
 
         public override List<AlarmSourceEx> GetSelectableAlarmSources(Enum alarm, LaneConfiguration lcfLane)
