@@ -39,24 +39,24 @@ namespace Lane_GUI
 
             #region == whole GUI layout boxes ==
             // One rectangle per lane panel, indexed by the loop counter below. If
-            // m_labelsLaneHAxis has more than three entries, bounds1[i] throws. The third
+            // m_labelsLaneHAxis has more than three entries, panelBounds[i] throws. The third
             // rectangle reads pictureBoxLaneInfoLine2.Bottom on 1080p, so that picture box must
             // already be positioned when this runs.
-            List<Rectangle> bounds1 = new List<Rectangle>()
+            List<Rectangle> panelBounds = new List<Rectangle>()
             {
                 new Rectangle(334, is1080p? 70 : 100, 1017, 33),
                 new Rectangle(361, 13, 1017, 33),
                 new Rectangle(361, is1080p ? pictureBoxLaneInfoLine2.Bottom + 5 : 475, 1017, 33)
             };
             {
-                var minTextLayoutInfo1 = new TextLayoutInfo()
+                var labelTextLayoutInfo = new TextLayoutInfo()
                 {
                     MinSize = new Size(30, 33),
                     MaxSize = new Size(500, 33),
                     ExtraSpace = new Size(0, 0),
                     LayoutFont = ProjectFonts.SelmerixDefaultFont12
                 };
-                var minTextLayoutInfo2 = new TextLayoutInfo()
+                var menuTextLayoutInfo = new TextLayoutInfo()
                 {
                     MinSize = new Size(200, 28),
                     MaxSize = new Size(500, 28),
@@ -82,13 +82,13 @@ namespace Lane_GUI
                         (Control)m_chartMenusLaneInspections[i],
                         (Control)m_chartMenusLaneSeries[i]
                     };
-                        var bounds3 = bounds1[i];
+                        var bounds = panelBounds[i];
                         var textLayoutInfo = new List<TextLayoutInfo>() 
                     {
-                        new TextLayoutInfo(minTextLayoutInfo2),
-                        new TextLayoutInfo(minTextLayoutInfo2),
-                        new TextLayoutInfo(minTextLayoutInfo2),
-                        new TextLayoutInfo(minTextLayoutInfo2)
+                        new TextLayoutInfo(menuTextLayoutInfo),
+                        new TextLayoutInfo(menuTextLayoutInfo),
+                        new TextLayoutInfo(menuTextLayoutInfo),
+                        new TextLayoutInfo(menuTextLayoutInfo)
                     };
                         textLayoutInfo[0].AddTexts(m_chartMenusLaneHAxis[i].Items);
                         textLayoutInfo[1].AddTexts(m_chartMenusLaneVAxis[i].Items);
@@ -106,7 +106,7 @@ namespace Lane_GUI
                         new ControlSeparator { Gap_pix = 0, Mode = ControlSeparationMode.MatchCenter },
                         new ControlSeparator { Gap_pix = 0, Mode = ControlSeparationMode.MinGap }
                     };
-                        LayoutHelper.LayoutHorizontalGroup(visibleControls, textLayoutInfo, controlSeparators, bounds3);
+                        LayoutHelper.LayoutHorizontalGroup(visibleControls, textLayoutInfo, controlSeparators, bounds);
 
                         // The labels are placed from the menu positions that LayoutHorizontalGroup
                         // has just set, so these lines must stay after that call. Each label's top
@@ -131,15 +131,15 @@ namespace Lane_GUI
                         (Control)m_labelsLaneSeries[i],
                         (Control)m_chartMenusLaneSeries[i]
                     };
-                        var bounds3 = bounds1[i];
+                        var bounds = panelBounds[i];
                         var textLayoutInfo = new List<TextLayoutInfo>() 
                     {
-                        new TextLayoutInfo(minTextLayoutInfo1),
-                        new TextLayoutInfo(minTextLayoutInfo2),
-                        new TextLayoutInfo(minTextLayoutInfo1),
-                        new TextLayoutInfo(minTextLayoutInfo2),
-                        new TextLayoutInfo(minTextLayoutInfo1),
-                        new TextLayoutInfo(minTextLayoutInfo2)
+                        new TextLayoutInfo(labelTextLayoutInfo),
+                        new TextLayoutInfo(menuTextLayoutInfo),
+                        new TextLayoutInfo(labelTextLayoutInfo),
+                        new TextLayoutInfo(menuTextLayoutInfo),
+                        new TextLayoutInfo(labelTextLayoutInfo),
+                        new TextLayoutInfo(menuTextLayoutInfo)
                     };
                         // Each label is sized from its current text only, while each menu is sized
                         // from all of its items. Change label text before this runs, or the width
@@ -162,7 +162,7 @@ namespace Lane_GUI
                         new ControlSeparator { Gap_pix = 5, Mode = ControlSeparationMode.MatchHeight },
                         new ControlSeparator { Gap_pix = 0, Mode = ControlSeparationMode.MinGap }
                     };
-                        LayoutHelper.LayoutHorizontalGroup(visibleControls, textLayoutInfo, controlSeparators, bounds3);
+                        LayoutHelper.LayoutHorizontalGroup(visibleControls, textLayoutInfo, controlSeparators, bounds);
                     }
                 }
             }
