@@ -51,7 +51,7 @@ namespace Lane_GUI
 
             List<string> items = new List<string>(listBoxCurrencyUnit.Items.Count);
 
-            int maxWidth = (int)Misc.GUI.LayoutHelper.FindMaxTextWidth(items, listBoxCurrencyUnit.Font);
+            int maxWidth = Misc.GUI.LayoutHelper.FindMaxTextWidth(items, listBoxCurrencyUnit.Font);
 
             // The list only ever widens here; 10 pixels of slack are kept beyond the widest text.
             if (maxWidth + 10 > listBoxCurrencyUnit.Width)

@@ -1661,7 +1661,7 @@ namespace Lane_GUI
                 // Keeps the popup visible for at least one second in total. For example, if 300 ms
                 // have elapsed, it sleeps for a further 700 ms.
                 const int extraDisplayTimeMS = 1000;
-                var wait = (int)extraDisplayTimeMS - (int)sw.ElapsedMilliseconds;
+                var wait = extraDisplayTimeMS - (int)sw.ElapsedMilliseconds;
 
                 if (wait > 0)
                 {

@@ -603,7 +603,7 @@ namespace Lane_GUI
                 if (laneConfiguration.SkipNextParts)
                 {
                     byte oneInMask = (byte)1;
-                    int pinNumber = (int)laneConfiguration.SkipNextPartsEIO_Pin;
+                    int pinNumber = laneConfiguration.SkipNextPartsEIO_Pin;
                     // The pin is used as a shift on a byte, so only pins 0 through 7 keep the bit;
                     // higher pins leave an empty mask.
                     oneInMask <<= pinNumber;

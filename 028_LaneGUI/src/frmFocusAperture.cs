@@ -202,7 +202,7 @@ namespace Lane_GUI {
             _stepperDevice = new ChromaPulseLib.StepperDevice();
             // A gateway address of 0 means there is no motor hardware, and a failed connect is
             // handled the same way; every motor command is then skipped or simulated.
-            UInt32 addr = (UInt32)m_sensorConfig.Gateway_IPAddress;
+            UInt32 addr = m_sensorConfig.Gateway_IPAddress;
             _noHardware = addr == 0;
             if (!_noHardware) {
                 try {

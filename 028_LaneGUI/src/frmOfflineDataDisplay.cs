@@ -396,11 +396,11 @@ namespace Lane_GUI
         {
             // Readings below 5 are left out of the statistics. They are still shown in the data
             // box by the caller.
-            if (((int)bottleReading < 5))
+            if ((bottleReading < 5))
             {
                 return;
             }
-            double i=(double)((int)bottleReading);
+            double i=(double)bottleReading;
             
             if ((m_min > i))
             {
@@ -509,7 +509,7 @@ namespace Lane_GUI
 
             // Get the mass data from the acquisition system
             int _SensorIndex = this._SensorIndex;
-            RemoteClassLib.InspectionEditCommands.Instance().GetMassResultsAndReset((int)_SensorIndex, out massData);
+            RemoteClassLib.InspectionEditCommands.Instance().GetMassResultsAndReset(_SensorIndex, out massData);
 
             // Find last non-bogus(-1) value and update display
             for(int i = 0; i < 100; i++)
@@ -523,7 +523,7 @@ namespace Lane_GUI
 
             // Only non-negative values count as data. A negative value other than the -1 filler
             // also falls into the no-data branch.
-            if (((int)retBottle >= 0))
+            if ((retBottle >= 0))
             {
                 consecutiveBottleNoDataReadbacks = 0;
 
@@ -547,7 +547,7 @@ namespace Lane_GUI
                 }
             }
 
-            if (((int)retBacklight >= 0))
+            if ((retBacklight >= 0))
             {
                 this.consecutiveBacklightNoDataReadbacks = 0;
                 dataBoxBacklight._IsNumber = true;
@@ -671,8 +671,8 @@ namespace Lane_GUI
 
             for (int i = 0; i < massSensorGainValues.Length; i++)
             {
-                this.cmbBottleGainSelect.Items.Add(Misc.Text.Number.Format((int)massSensorGainValues[i]));
-                this.cmbBacklightGainSelect.Items.Add(Misc.Text.Number.Format((int)massSensorGainValues[i]));
+                this.cmbBottleGainSelect.Items.Add(Misc.Text.Number.Format(massSensorGainValues[i]));
+                this.cmbBacklightGainSelect.Items.Add(Misc.Text.Number.Format(massSensorGainValues[i]));
             }
 
             MassSensorGainsPersistence gainsSettings = new MassSensorGainsPersistence();
