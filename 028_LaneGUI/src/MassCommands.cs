@@ -151,9 +151,7 @@ namespace Lane_GUI
         private string buildRenamedMassCalibrationCachePath(int SensorIndex, int nextNumber)
         {
             string curPath = buildMassCalibrationCachePath(SensorIndex);
-            string path = curPath.Replace(".ini", String.Format(".{0}.ini", nextNumber));
-
-            return path;
+            return curPath.Replace(".ini", String.Format(".{0}.ini", nextNumber));
         }
 
         private void RenameCacheFile(int SensorIndex)
@@ -1108,9 +1106,7 @@ namespace Lane_GUI
                 return Misc.Intellispec.sensorSampleRate.sensorSampleRate_2500Hz;
 
             InspectionManagerLib.SensorPartProgram sensorPart = pp.GetSensorPart(sensorID);
-            Misc.Intellispec.sensorSampleRate sampleRate = sensorPart._MassSensorSampleRate;
-
-            return sampleRate;
+            return sensorPart._MassSensorSampleRate;
         }
 
         /**
@@ -1136,9 +1132,7 @@ namespace Lane_GUI
                 return 0;
 
             InspectionManagerLib.SensorPartProgram sensorPart = pp.GetSensorPart(InspectionManagerLib.SensorID.FromIndex(whichSensor));
-            int temp = sensorPart._MassSensorSampleInterval;
-            
-            return temp;
+            return sensorPart._MassSensorSampleInterval;
         }
 
         /**

@@ -63,9 +63,7 @@ namespace Lane_GUI.Alarms
                     dictAlarmSettings.Add(alarm, mpaConfig.GetSettingsForAlarm(alarm));
                 }
             }
-            FormSystemAlarmConfiguration_MachinePart form = new FormSystemAlarmConfiguration_MachinePart(dictAlarmSettings);
-
-            return form;
+            return new FormSystemAlarmConfiguration_MachinePart(dictAlarmSettings);
         }
 
         /// <summary>

@@ -73,10 +73,8 @@ namespace Lane_GUI.Alarms
                 }
             }
                 
-            FormSensorSystemAlarmConfiguration form = new FormSensorSystemAlarmConfiguration(
+            return new FormSensorSystemAlarmConfiguration(
                 SensorID.FromIndex(context.Source.Index), dictSettings);
-            
-            return form;
         }
 
         private static bool IncludeConditionals(SensorAlarmType alarm, SensorConfiguration scf)
