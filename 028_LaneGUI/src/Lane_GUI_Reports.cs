@@ -238,10 +238,10 @@ namespace Lane_GUI
             String path = System.IO.Path.GetDirectoryName(config.FileName);
             String fileNameAndExtension = System.IO.Path.GetFileName(config.FileName);
             String fileName = System.IO.Path.GetFileNameWithoutExtension(fileNameAndExtension);
-            String extension1 = System.IO.Path.GetExtension(fileNameAndExtension);
-            String extension2 = System.IO.Path.GetExtension(fileName);
+            String outerExtension = System.IO.Path.GetExtension(fileNameAndExtension);
+            String innerExtension = System.IO.Path.GetExtension(fileName);
 
-            if (extension2 != "")
+            if (innerExtension != "")
             {
                 // The source name can carry two extensions (e.g. "Report.Cleared.txt" gives
                 // "Report", ".Cleared", ".txt"); the inner one is stripped here and put back after
@@ -264,7 +264,7 @@ namespace Lane_GUI
 
 
             
-            return System.IO.Path.Combine( path, newFileName + extension2 + extension1);
+            return System.IO.Path.Combine( path, newFileName + innerExtension + outerExtension);
         }
 
         private void CreateMultiReport(ReportConfiguration config)
@@ -685,9 +685,9 @@ namespace Lane_GUI
             bool hasSets = reportConfig.DataSets != 0;
 
 
-            LaneConfiguration config2 = LaneConfiguration.Instance();
+            LaneConfiguration laneConfig = LaneConfiguration.Instance();
 
-            bool hasMachinePartColumns = config2.EnableCorrelation && config2.NumberOfMachineParts > 0;
+            bool hasMachinePartColumns = laneConfig.EnableCorrelation && laneConfig.NumberOfMachineParts > 0;
 
             bool correlationInUse = false;
 
