@@ -29,7 +29,7 @@ namespace OverviewControlsLib
 		
 		#endregion
 		
-#if false	// Another version of GraphDisplayed, GraphTypes and HorizontalAxisTypes; the code uses those in GraphControl.6.cs.
+#if false	// Another version of GraphDisplayed, GraphTypes and HorizontalAxisTypes; the code uses those in GraphControl.Types.cs.
 		public enum GraphDisplayed
 		{
 			SystemOverview,
