@@ -77,25 +77,25 @@ namespace PopupDialogLib
             {
                 Directory.CreateDirectory(path);
             }
-            string str3 = ".png";
+            string extension = ".png";
             string translatedString = ((Msg)Msg.F(Str.Screen_Shot.Dflt)).ToTranslatedString();
             string fileName = TextValidation.CreateValidFileName(translatedString);
-            int num2 = 0;
+            int underscoreCount = 0;
             for (int i = 0; i < fileName.Length; i++)
             {
                 if (fileName[i] == '_')
                 {
-                    num2++;
+                    underscoreCount++;
                 }
             }
             // If every character was replaced by '_', for example with a non-Latin translation,
             // the English text is used instead. An empty name also counts as all '_' (0 == 0).
-            if (num2 == fileName.Length)
+            if (underscoreCount == fileName.Length)
             {
                 fileName = ((Msg)Msg.F(Str.Screen_Shot.Dflt)).ToEnglishString();
             }
             fileName = fileName + " " + str;
-            FileNameValidator validator = new FileNameValidator(path, str3);
+            FileNameValidator validator = new FileNameValidator(path, extension);
             // The validator rejects names that already exist as .png files in the folder, so an
             // existing file is not overwritten.
             using (FormEditNameV2 name = new FormEditNameV2(translatedString, fileName, new TextValidator(validator.ValidateAsUniqueFileName)))
@@ -109,16 +109,16 @@ namespace PopupDialogLib
                 {
                     return false;
                 }
-                fileName = name._Text + str3;
+                fileName = name._Text + extension;
                 string filename = Path.Combine(path, fileName);
                 capture.Save(filename, ImageFormat.Png);
-                bool flag2 = false;
+                bool paintOpened = false;
                 if (OnScreenShotOpenMSPaint.On)
                 {
-                    flag2 = OpenMSPaint(filename);
+                    paintOpened = OpenMSPaint(filename);
                 }
                 // The saved path is shown only when Paint was not opened or failed to start.
-                if (!flag2)
+                if (!paintOpened)
                 {
                     RecursiveMsgList content = new RecursiveMsgList();
                     content.Add(Msg.S(Str.Screen_capture_saved_to_.Dflt));

@@ -868,11 +868,11 @@ namespace LimitsLib.Constraints2
         {
             int ndx = GetScalarIndex(pin);
             Scalar scalar = GetScalar(ndx);
-            IntervalProjector i3 = scalar._Projector as IntervalProjector;
+            IntervalProjector intervalProjector = scalar._Projector as IntervalProjector;
             min = _MinScalarValue;
             max = _MaxScalarValue;
-            if (i3 != null)
-                i3.GetImageRange(out min, out max);
+            if (intervalProjector != null)
+                intervalProjector.GetImageRange(out min, out max);
             if (_Projector != null)
             {
                 min = _Projector.GetProjectedValue(min);

@@ -3005,8 +3005,8 @@ namespace SmartPropertyGridExtendedLib {
 				if (!isMin && !isMax)
 					return;
 
-				Misc.Reflection.PropertyItem item0 = propOfValue.Parent;
-				object o = item0.getValue();
+				Misc.Reflection.PropertyItem parentItem = propOfValue.Parent;
+				object o = parentItem.getValue();
 				if (o == null) throw new AssertionFailedException();
 
 				LimitsLib.Constraints.IInterval intr = o as LimitsLib.Constraints.IInterval;

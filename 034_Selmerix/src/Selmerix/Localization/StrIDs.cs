@@ -138,18 +138,18 @@ namespace Selmerix.Localization
         public StrID getTemporary(string text, int paramCount)
         {
             var original = text;
-            string text1;
+            string key;
             if (Environment.SeriesV.Localization.MarkUntranslated.On)
             {
-                text1 = "?*" + text + "*?";
+                key = "?*" + text + "*?";
             }
             else
             {
-                text1 = text;
+                key = text;
             }
-            if (temporaryStrings.ContainsKey(text1))
+            if (temporaryStrings.ContainsKey(key))
             {
-                return temporaryStrings[text1];
+                return temporaryStrings[key];
             }
             // A nested call made during the file round trip, such as from a NewTemporariesAdded
             // handler, gets a throwaway ID that is never stored or written, so it is not blocked
@@ -177,11 +177,11 @@ namespace Selmerix.Localization
 
             merge(lines);
             
-            if (!temporaryStrings.ContainsKey(text1))
+            if (!temporaryStrings.ContainsKey(key))
             {
                 var str = StrID._createTemporary(nextAvailableID++, paramCount);
-                temporaryStrings.Add(text1, str);
-                temporaryStringsRef.Add(str,text1);
+                temporaryStrings.Add(key, str);
+                temporaryStringsRef.Add(str,key);
             }
             if (errorsInData)
             {
