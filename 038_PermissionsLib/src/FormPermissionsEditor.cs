@@ -58,7 +58,7 @@ namespace PermissionsLib
             Name = "FormPermissionsEditor";
             ResumeLayout(false);
 
-            lblTitle.Text = Text = ((Msg)Msg.F((StrID)Str.Manage_Permissions.Dflt)).ToTranslatedString();
+            lblTitle.Text = Text = Msg.F(Str.Manage_Permissions.Dflt).ToTranslatedString();
         }
 
         /// <summary>

@@ -84,9 +84,9 @@ namespace PermissionsLib
 
         private void SetText()
         {
-            lblUser.Text = ((Msg)Msg.F((StrID)Str.User_Name.Dflt)).ToTranslatedString();
-            lblRoles.Text = ((Msg)Msg.F((StrID)Term.Role.Dflt)).ToTranslatedString();
-            lblPermissions.Text = ((Msg)Msg.F((StrID)Str.Permissions.TitleCaption)).ToTranslatedString();
+            lblUser.Text = Msg.F(Str.User_Name.Dflt).ToTranslatedString();
+            lblRoles.Text = Msg.F(Term.Role.Dflt).ToTranslatedString();
+            lblPermissions.Text = Msg.F(Str.Permissions.TitleCaption).ToTranslatedString();
         }
 
         /// <summary>Whether the user can be chosen here (else the one given to Create is edited).</summary>

@@ -138,7 +138,7 @@ namespace PopupDialogLib
 
 		private static MsgF DefaultCaption()
 		{
-			return Msg.F((StrID)Str.Intellispec.Dflt);
+			return Msg.F(Str.Intellispec.Dflt);
 		}
 	}
 }

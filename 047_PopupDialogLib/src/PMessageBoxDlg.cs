@@ -33,7 +33,7 @@ namespace PopupDialogLib
 		/// These defaults keep _settings non-null for DoLayout and the key handler if the form is
 		/// shown without Show(settings).
 		/// </summary>
-		private PMessageBox.Settings _settings = new PMessageBox.Settings(Msg.F((StrID)Str.Empty.Text), Msg.F((StrID)Str.Intellispec.Dflt));
+		private PMessageBox.Settings _settings = new PMessageBox.Settings(Msg.F(Str.Empty.Text), Msg.F(Str.Intellispec.Dflt));
 
 		public PMessageBoxDlg()
 		{

@@ -78,7 +78,7 @@ namespace PopupDialogLib
                 Directory.CreateDirectory(path);
             }
             string extension = ".png";
-            string translatedString = ((Msg)Msg.F(Str.Screen_Shot.Dflt)).ToTranslatedString();
+            string translatedString = Msg.F(Str.Screen_Shot.Dflt).ToTranslatedString();
             string fileName = TextValidation.CreateValidFileName(translatedString);
             int underscoreCount = 0;
             for (int i = 0; i < fileName.Length; i++)
@@ -92,7 +92,7 @@ namespace PopupDialogLib
             // the English text is used instead. An empty name also counts as all '_' (0 == 0).
             if (underscoreCount == fileName.Length)
             {
-                fileName = ((Msg)Msg.F(Str.Screen_Shot.Dflt)).ToEnglishString();
+                fileName = Msg.F(Str.Screen_Shot.Dflt).ToEnglishString();
             }
             fileName = fileName + " " + str;
             FileNameValidator validator = new FileNameValidator(path, extension);

@@ -34,7 +34,7 @@ namespace PopupDialogLib
             ArgumentCheck.FailOnNullR(5, imgDisabledChecked);
 
             this.label = label;
-            this.Text = ((Msg)this.label).makeHumanReadableString(Msg.Mode.Translated);
+            this.Text = this.label.makeHumanReadableString(Msg.Mode.Translated);
             this.imgEnabledUnchecked = imgEnabledUnchecked;
             this.imgEnabledChecked   = imgEnabledChecked;
             this.imgDisabledUnchecked = imgDisabledUnchecked;
@@ -73,7 +73,7 @@ namespace PopupDialogLib
 
         private void applyLanguage()
         {
-            this.Text = ((Msg)label).makeHumanReadableString(Msg.Mode.Translated);
+            this.Text = label.makeHumanReadableString(Msg.Mode.Translated);
         }
 
         //-----------------------------------------------------------------

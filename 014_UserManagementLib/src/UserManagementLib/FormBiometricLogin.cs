@@ -33,7 +33,7 @@ namespace UserManagementLib
         private void SetText()
         {
             // The title label and the window caption always show the same translated text.
-            lblTitle.Text = this.Text = ((Msg)Msg.F((StrID)Str.Biometric_Login.Dflt)).ToTranslatedString();
+            lblTitle.Text = this.Text = Msg.F(Str.Biometric_Login.Dflt).ToTranslatedString();
         }
 
         #endregion

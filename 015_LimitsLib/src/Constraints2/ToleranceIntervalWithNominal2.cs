@@ -1642,28 +1642,28 @@ namespace LimitsLib.Constraints2
                 {
                     string valueString = _NumberFormatter.FormatDisplayString(m_tmpValues[NDX_OUTERTOL_LOWER], _NumericType, _Rounding);
                     if (m_selectedPin == Misc.GUI.TrackBarPin.OuterMin)
-                        valueString = ((Msg)Msg.F(Str._R0_.HighlightedNumber, (Literal)valueString)).ToTranslatedString();
+                        valueString = Msg.F(Str._R0_.HighlightedNumber, (Literal)valueString).ToTranslatedString();
                     sb.Append(valueString + space);
                 }
                 if (_Show_InnerTolLower)
                 {
                     string valueString = _NumberFormatter.FormatDisplayString(m_tmpValues[NDX_INNERTOL_LOWER], _NumericType, _Rounding);
                     if (m_selectedPin == Misc.GUI.TrackBarPin.InnerMin)
-                        valueString = ((Msg)Msg.F(Str._R0_.HighlightedNumber, (Literal)valueString)).ToTranslatedString();
+                        valueString = Msg.F(Str._R0_.HighlightedNumber, (Literal)valueString).ToTranslatedString();
                     sb.Append(valueString + space);
                 }
                 if (_Show_InnerTolUpper)
                 {
                     string valueString = _NumberFormatter.FormatDisplayString(m_tmpValues[NDX_INNERTOL_UPPER], _NumericType, _Rounding);
                     if (m_selectedPin == Misc.GUI.TrackBarPin.InnerMax)
-                        valueString = ((Msg)Msg.F(Str._R0_.HighlightedNumber, (Literal)valueString)).ToTranslatedString();
+                        valueString = Msg.F(Str._R0_.HighlightedNumber, (Literal)valueString).ToTranslatedString();
                     sb.Append(valueString + space);
                 }
                 if (_Show_OuterTolUpper)
                 {
                     string valueString = _NumberFormatter.FormatDisplayString(m_tmpValues[NDX_OUTERTOL_UPPER], _NumericType, _Rounding);
                     if (m_selectedPin == Misc.GUI.TrackBarPin.OuterMax)
-                        valueString = ((Msg)Msg.F(Str._R0_.HighlightedNumber, (Literal)valueString)).ToTranslatedString();
+                        valueString = Msg.F(Str._R0_.HighlightedNumber, (Literal)valueString).ToTranslatedString();
                     sb.Append(valueString + space);
                 }
                 return sb.ToString();
@@ -1720,7 +1720,7 @@ namespace LimitsLib.Constraints2
                 decimal max = Misc.Math.Math.Add_OverflowProtected(m_tmpValues[ndxUpper], _NominalValue, _NumericType);
                 string minString = _NumberFormatter.FormatDisplayString(min, _NumericType, _Rounding);
                 string maxString = _NumberFormatter.FormatDisplayString(max, _NumericType, _Rounding);
-                sb.Append(((Msg)Msg.F(Str.R0_R1.WideRange, (Literal)minString, (Literal)maxString)).ToTranslatedString());
+                sb.Append(Msg.F(Str.R0_R1.WideRange, (Literal)minString, (Literal)maxString).ToTranslatedString());
             }
             return sb.ToString();
         }

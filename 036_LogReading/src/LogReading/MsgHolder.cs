@@ -5,7 +5,7 @@ namespace LogReading
     public class MsgHolder : IHasCachedMsg
     {
         readonly Msg m_msg;
-        static readonly MsgHolder s_empty = new MsgHolder((Msg)Msg.F((StrID)Str.Empty.Text));
+        static readonly MsgHolder s_empty = new MsgHolder(Msg.F(Str.Empty.Text));
         public void SetStandInText(string textStandIn)
         {
             m_textStandIn = textStandIn;

@@ -308,7 +308,7 @@ namespace SmartPropertyGridExtendedLib
                     foreach (Enum item in Enum.GetValues(t))
                     {
                         MsgF msgf = Misc.Enumerations.EnumGUITools.GetDisplayName(item);
-                        transList.Add(((Msg)msgf).ToTranslatedString());
+                        transList.Add(msgf.ToTranslatedString());
                     }
                     attrs.Add(new PropertyValueDisplayedAsAttribute(transList.ToArray()));
                 }

@@ -233,7 +233,7 @@ namespace SmartPropertyGridExtendedLib
                     }
                     // The key comes from the English form of the title so it stays the same
                     // whatever language the UI shows.
-                    vrInfo = new PropertyDescriptionCompanion.ViewRootInfo(((Msg)rootCategoryTag.Title).ToEnglishString(), dynamicDescription, igr);
+                    vrInfo = new PropertyDescriptionCompanion.ViewRootInfo(rootCategoryTag.Title.ToEnglishString(), dynamicDescription, igr);
                     return true;
                 }
                 else if (tag is PropertyGrid.RootObjectCategoryTag)

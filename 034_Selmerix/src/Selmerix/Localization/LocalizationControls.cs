@@ -41,7 +41,7 @@ public static class LocalizationControls {
 
         if (!Selmerix.Localization.ResStr.TheInstance.setLanguage(selectedItem)) {
             string name = selectedItem.Info.NativeName;
-            var msg = Msg.S((StrID)Str.Setting_language_to_R0_failed_Some_or_all_strings_may_only_be_available_in_English_.Dflt,
+            var msg = Msg.S(Str.Setting_language_to_R0_failed_Some_or_all_strings_may_only_be_available_in_English_.Dflt,
                 (Name)name);
             MessageBox.Show(msg.makeHumanReadableString(Msg.Mode.Translated));
         }

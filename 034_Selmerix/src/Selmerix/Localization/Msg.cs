@@ -190,11 +190,11 @@ namespace Selmerix.Localization
     {
       if (CreationF.Caps(extendedCreation))
       {
-        return F_Caps((StrID)str, args);
+        return F_Caps(str, args);
       }
       else
       {
-        return F((StrID)str, args);
+        return F(str, args);
       }
     }
 
