@@ -303,8 +303,7 @@ namespace PermissionsLib {
             var path = Path.Combine(folderPath, sUsersFile);
             var dummy = (object)new Users();
             Document.SimpleReadOrWriteDefault(obj: ref dummy, path: path, msgs: msgs);
-            var result = (Users)dummy;
-            return result;
+            return (Users)dummy;
         }
 
         public static Users ImportSystem(Misc.Text.Message.Recorder msgs) {
@@ -339,8 +338,7 @@ namespace PermissionsLib {
             }
             var dummy = (object)new Users();
             Document.SimpleReadOrWriteDefault(obj: ref dummy, path: path, msgs: msgs);
-            var result = (Users)dummy;
-            return result;
+            return (Users)dummy;
         }
 
         private void Save(String folder, Misc.Text.Message.Recorder msgs) {

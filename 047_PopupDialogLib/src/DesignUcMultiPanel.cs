@@ -316,8 +316,7 @@ namespace PopupDialogLib
 
 				// A new collection is made on each call from the cached array, so the verbs follow
 				// the latest ReInitVerbs.
-				var vc = new DesignerVerbCollection(m_verbs);
-				return vc;
+				return new DesignerVerbCollection(m_verbs);
 			}
 		}
 	}

@@ -139,8 +139,7 @@ namespace LimitsLib.Constraints2
             // work.
             try
             {
-                SavedState state = SaveState(mode, 0);
-                return state;
+                return SaveState(mode, 0);
             }
             finally
             {

@@ -274,8 +274,7 @@ namespace LimitsLib.Constraints2
 			if (val == decimal.MinValue)
 				return "MIN_DEC";
 			// regular formatting
-			string str = _NumberFormatter.FormatDisplayString(val, _NumericType, _Rounding);
-			return str;
+			return _NumberFormatter.FormatDisplayString(val, _NumericType, _Rounding);
 		}
 
 		// -- support for trackbar gui for constraints - IHasTrackbarSupport --

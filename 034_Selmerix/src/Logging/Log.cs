@@ -338,8 +338,7 @@ namespace Logging
 		}
 		private int writeFileHeader(StringBuilder sb)
 		{
-			int rtrn = getStateChanges(sb);
-			return rtrn;
+			return getStateChanges(sb);
 		}
 
       /// <summary>

@@ -6,8 +6,7 @@ namespace WelsaRia {
     public static class Controls {
         public static string show(Control ctrl) {
             // Example: "Button.ok VE{X=10,Y=5}"; V/H is visibility, E/D is enabled state.
-            string str = ctrl.GetType().Name + "." + ctrl.Name + " " + (ctrl.Visible ? "V" : "H") + (ctrl.Enabled ? "E" : "D") + ctrl.Location;
-            return str;
+            return ctrl.GetType().Name + "." + ctrl.Name + " " + (ctrl.Visible ? "V" : "H") + (ctrl.Enabled ? "E" : "D") + ctrl.Location;
         }
         public static string showChildren(Control ctrl) {
             StringBuilder sb = new StringBuilder();

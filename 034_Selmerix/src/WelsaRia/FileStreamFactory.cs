@@ -120,8 +120,7 @@ namespace WelsaRia
                     msgs = PFileAccess.getMessage(fullFileName, PFileAccess.Mode.ForWriting, PFileAccess.Result.Unknown, e);
                 }
             }
-            StreamWriter stream = createAppendStream(fullFileName, true, share, out msgs, out e);
-            return stream;
+            return createAppendStream(fullFileName, true, share, out msgs, out e);
         }
 
         public static StreamWriter createWriteStream(string fullFileName, bool forceRW, FileShare share, out LogEntryList msgs)

@@ -147,8 +147,7 @@ namespace WelsaRia
             var strLen = (int)(p + 1 - p1);
             if (strLen <= 0) return String.Empty;
 
-            string s = new string(p1, 0, strLen);
-            return s;
+            return new string(p1, 0, strLen);
         }
 
         unsafe static int CountBuf(char[] buf, int len, SubsetLines subsetLines)

@@ -214,8 +214,7 @@ namespace WelsaRia
         public string debug_readLine()
         {
             StreamReaderTracker srdr = ((StreamReaderTracker)(object)getCurrentFile().Stream);
-            string s = srdr.readLine();
-            return s;
+            return srdr.readLine();
         }
         private void handleLineReadFail(string line, Exception e)
         {

@@ -49,8 +49,7 @@ namespace LogReading
         /// </summary>
         static public ulong KindToBit(Logging.StateParam.AlarmState.Kind kind)
         {
-            var r = (ulong)(1 << (int)kind);
-            return r;
+            return (ulong)(1 << (int)kind);
         }
 
         /// <summary>

@@ -175,8 +175,7 @@ namespace SmartPropertyGridExtendedLib {
 
         public CategoryAttribute getCategory(CategoryID catID) {
             // Throws if the id was never issued for a category.
-            var cat = new CategoryAttribute(m_categoryForID[catID]);
-            return cat;
+            return new CategoryAttribute(m_categoryForID[catID]);
         }
 
         /// <summary>

@@ -82,8 +82,7 @@ namespace Selmerix.Localization
 				aMsgs.Add(sMsg);
 			}
 
-			var list = TextHelper.CreateNameList(aMsgs, Style.nSpacesAfterSeparator, quotes: Style.Quotes, mode: mode, target: target);
-			return list;
+			return TextHelper.CreateNameList(aMsgs, Style.nSpacesAfterSeparator, quotes: Style.Quotes, mode: mode, target: target);
 		}
 
 		string IMsg.MakeHumanReadableString(Msg.Mode mode)

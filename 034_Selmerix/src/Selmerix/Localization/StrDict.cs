@@ -147,21 +147,18 @@ namespace Selmerix.Localization
             if (m_dictF.ContainsKey(sKey))
             {
                 var str = m_dictF[sKey];
-                var v = Msg.F(str, args);
-                return v;
+                return Msg.F(str, args);
             }
             if (m_dictS.ContainsKey(sKey))
             {
                 var str = m_dictS[sKey];
-                var v = Msg.S(str, args);
-                return v;
+                return Msg.S(str, args);
             }
             if (m_dictY.ContainsKey(sKey))
             {
                 var str = m_dictY[sKey];
                 // Symbol messages take no arguments, so args are dropped here.
-                var v = Msg.Symbol(str);
-                return v;
+                return Msg.Symbol(str);
             }
             // Marker choice: "?*...*?" means a stored literal with no translation, "??...??" means
             // the key was never registered and the key text itself is shown.
@@ -233,8 +230,7 @@ namespace Selmerix.Localization
                         var s = ReferenceEquals(o, null) ? "" : o.ToString();
                         v[i] = s;
                     }
-                    var vs = string.Format(sKey, v);
-                    return vs;
+                    return string.Format(sKey, v);
                 }
                 catch (Exception)
                 {

@@ -170,8 +170,7 @@ namespace LimitsLib.Constraints
 
     protected override SavedState saveState( SavedState.Mode mode)
     {
-      SavedState state = base.saveState( mode);
-      return state;
+      return base.saveState( mode);
     }
 
     /// <summary>

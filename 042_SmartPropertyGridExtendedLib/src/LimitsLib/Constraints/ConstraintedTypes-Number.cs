@@ -238,8 +238,7 @@ namespace LimitsLib.Constraints
         protected virtual SavedState saveState(SavedState.Mode mode)
         {
             var constrainable = new Constrainable<T>(this);
-            var ret = new SavedState<Constrainable<T>>(constrainable, null, null, mode);
-            return ret;
+            return new SavedState<Constrainable<T>>(constrainable, null, null, mode);
         }
         SavedState ICanSaveState.saveState(SavedState.Mode mode)
         {
@@ -434,8 +433,7 @@ namespace LimitsLib.Constraints
                 TBound2 max = (TBound2)NumberType.convertTo(typeof(TBound2), Constraint._Max);
                 constraint2 = new IntervalConstraint<TBound2>(min, max);
             }
-            var ret = new Constrained<TBound2>(value, constraint2);
-            return ret;
+            return new Constrained<TBound2>(value, constraint2);
         }
     }
 }

@@ -114,8 +114,7 @@ namespace LimitsLib.Constraints
       System.ComponentModel.PropertyDescriptor IInterval.getMinProp()
       {
         Type thisType = typeof(Interval<T>);
-        System.ComponentModel.PropertyDescriptor prop = System.ComponentModel.TypeDescriptor.GetProperties( thisType).Find( "_Min", false);
-        return prop;
+        return System.ComponentModel.TypeDescriptor.GetProperties( thisType).Find( "_Min", false);
       }
 
       object IInterval.Min_
@@ -152,8 +151,7 @@ namespace LimitsLib.Constraints
 		System.ComponentModel.PropertyDescriptor IInterval.getMaxProp()
 		{
 			Type thisType = typeof(Interval<T>);
-			System.ComponentModel.PropertyDescriptor prop = System.ComponentModel.TypeDescriptor.GetProperties( thisType).Find( "_Max", false);
-			return prop;
+			return System.ComponentModel.TypeDescriptor.GetProperties( thisType).Find( "_Max", false);
 		}
 
 		void IInterval.setMinMax_(object min, object max)
@@ -561,8 +559,7 @@ namespace LimitsLib.Constraints
       {
 
         Interval<T> instanceState = new Interval<T>( this);
-        SavedState state = new SavedState<Interval<T>>( instanceState, null, null, mode);
-        return state;
+        return new SavedState<Interval<T>>( instanceState, null, null, mode);
       }
 
       SavedState ICanSaveState.saveState( SavedState.Mode mode)

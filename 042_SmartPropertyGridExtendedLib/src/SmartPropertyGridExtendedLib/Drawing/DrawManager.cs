@@ -581,8 +581,7 @@ namespace SmartPropertyGridExtendedLib.Drawing
 				
 				text = appearanceAttr.TransformTextInfo(text);
 
-				Rectangle ret = DefaultRenderers.drawCommandButton(g, valueRect, text, backIcon, hScale: 0.60, vScale: 0.95);
-				return ret;
+				return DefaultRenderers.drawCommandButton(g, valueRect, text, backIcon, hScale: 0.60, vScale: 0.95);
 			}
 			text.Color = foreCol;
 

@@ -330,8 +330,7 @@ namespace SmartPropertyGridExtendedLib.Utilities
     private static bool IsPadding(PropertyEnumerator propE)
     {
       XPG_SlaveTag tag = null != propE.Property ? propE.Property.Tag as XPG_SlaveTag : null;
-      bool r = null != tag && tag._IsPadding;
-      return r;
+      return null != tag && tag._IsPadding;
     }
 
     private static void MoveFirstVisible(PropertyEnumerator propE)
