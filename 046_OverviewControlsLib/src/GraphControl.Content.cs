@@ -474,7 +474,7 @@ namespace OverviewControlsLib
             _GSChart.Chart.RemoveAllSeries();
             // There are nine fixed series slots, 0 to 8. Only enabled ones are added, so the
             // drawing index can differ from the slot index.
-            for (int dataSeriesIndex = 0; dataSeriesIndex < 9; dataSeriesIndex++)
+            for (int dataSeriesIndex = 0; dataSeriesIndex < MaxSeriesPlus; dataSeriesIndex++)
             {
                 if (_SeriesEnable[dataSeriesIndex])
                 {
