@@ -67,7 +67,7 @@ public new static ConstrainedScalarDefaults<T> MakeGarbage()
               new ConstrainedScalarDefaults<T>(ConstrainedDefaults<T>.MakeGarbage());
      // Convert.ChangeType turns the Int32 55555 into T, so T must be a type IConvertible can reach
      // (numeric types); a T too narrow for 55555, such as byte or short, throws OverflowException.
-     ret._Value = (T)Convert.ChangeType( (Int32)55555, typeof(T) );
+     ret._Value = (T)Convert.ChangeType( 55555, typeof(T) );
      return ret;
 }
 

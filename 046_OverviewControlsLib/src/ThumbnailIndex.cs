@@ -26,12 +26,12 @@ namespace OverviewControlsLib {
 
         public static bool operator ==(ThumbnailIndex lhs, ThumbnailIndex rhs)
         {
-            return ((int)lhs.Index) == ((int)rhs.Index);
+            return lhs.Index == rhs.Index;
         }
 
         public static bool operator !=(ThumbnailIndex lhs, ThumbnailIndex rhs)
         {
-            return !(((int)lhs.Index) == ((int)rhs.Index));
+            return !(lhs.Index == rhs.Index);
         }
 
         public override bool Equals(Object oRhs)

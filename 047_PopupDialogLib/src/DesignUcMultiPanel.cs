@@ -239,8 +239,8 @@ namespace PopupDialogLib
 			// Changing must be raised before the collection is touched, and Changed afterwards
 			// with the old and new values, or the designer cannot record the step for undo and
 			// redo.
-			this.RaiseComponentChanging((PropertyDescriptor)TypeDescriptor.GetProperties(ctl)["_Panels"]);
-			this.RaiseComponentChanging((PropertyDescriptor)TypeDescriptor.GetProperties(ctl)["_SelectedPanel"]);
+			this.RaiseComponentChanging(TypeDescriptor.GetProperties(ctl)["_Panels"]);
+			this.RaiseComponentChanging(TypeDescriptor.GetProperties(ctl)["_SelectedPanel"]);
 			Panel newPanel = CreatePanel();
 			InitNewPanel(newPanel);
 			ctl._Panels.Add(newPanel);
@@ -251,8 +251,8 @@ namespace PopupDialogLib
 			ctl.SelectPanel(newPanel);
 
 			// Inform .Net of completion of our change. This allows undo/redo.
-			this.RaiseComponentChanged((PropertyDescriptor)TypeDescriptor.GetProperties(ctl)["_Panels"], old_panels, ctl._Panels);
-			this.RaiseComponentChanged((PropertyDescriptor)TypeDescriptor.GetProperties(ctl)["_SelectedPanel"], old_selectedPanel, ctl._SelectedPanel);
+			this.RaiseComponentChanged(TypeDescriptor.GetProperties(ctl)["_Panels"], old_panels, ctl._Panels);
+			this.RaiseComponentChanged(TypeDescriptor.GetProperties(ctl)["_SelectedPanel"], old_selectedPanel, ctl._SelectedPanel);
 
 		}
 
@@ -266,12 +266,12 @@ namespace PopupDialogLib
 			// Must inform .Net that we are going to make changes.
 			int old_selectedPanel = ctl._SelectedPanel;
 
-			this.RaiseComponentChanging((PropertyDescriptor)TypeDescriptor.GetProperties(ctl)["_SelectedPanel"]);
+			this.RaiseComponentChanging(TypeDescriptor.GetProperties(ctl)["_SelectedPanel"]);
 			ctl.SelectNextPanel();
 			SetVerbStates();
 
 			// Inform .Net of completion of our change. This allows undo/redo.
-			this.RaiseComponentChanged((PropertyDescriptor)TypeDescriptor.GetProperties(ctl)["_SelectedPanel"], old_selectedPanel, ctl._SelectedPanel);
+			this.RaiseComponentChanged(TypeDescriptor.GetProperties(ctl)["_SelectedPanel"], old_selectedPanel, ctl._SelectedPanel);
 
 		}
 
@@ -287,13 +287,13 @@ namespace PopupDialogLib
 			// Must inform .Net that we are going to make changes.
 			int old_selectedPanel = ctl._SelectedPanel;
 
-			this.RaiseComponentChanging((PropertyDescriptor)TypeDescriptor.GetProperties(ctl)["_SelectedPanel"]);
+			this.RaiseComponentChanging(TypeDescriptor.GetProperties(ctl)["_SelectedPanel"]);
 			ctl.SelectPanel(verb.Text);
 			SetVerbStates();
 
 
 			// Inform .Net of completion of our change. This allows undo/redo.
-			this.RaiseComponentChanged((PropertyDescriptor)TypeDescriptor.GetProperties(ctl)["_SelectedPanel"], old_selectedPanel, ctl._SelectedPanel);
+			this.RaiseComponentChanged(TypeDescriptor.GetProperties(ctl)["_SelectedPanel"], old_selectedPanel, ctl._SelectedPanel);
 
 		}
 

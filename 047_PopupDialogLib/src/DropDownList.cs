@@ -200,12 +200,12 @@ namespace PopupDialogLib
                 // With full height allowed, the whole screen height is the limit; otherwise only
                 // the space below the current top edge counts.
                 isHeightEnough =
-                    (int)SystemScreen.GetSystemScreen().Bounds.Height >= m_ItemHeight * m_Items.Count;
+                    SystemScreen.GetSystemScreen().Bounds.Height >= m_ItemHeight * m_Items.Count;
             }
             else
             {
                 isHeightEnough =
-                    (int)SystemScreen.GetSystemScreen().Bounds.Bottom - Location.Y > m_ItemHeight * m_Items.Count;
+                    SystemScreen.GetSystemScreen().Bounds.Bottom - Location.Y > m_ItemHeight * m_Items.Count;
             }
             if (isHeightEnough) //items can fit the screen in height, no need for slider                
             {

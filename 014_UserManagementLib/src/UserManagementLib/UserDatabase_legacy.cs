@@ -230,7 +230,7 @@ namespace UserManagementLib
 
                 // Names and passwords are fixed 32-char fields padded with '\0'. Trailing padding
                 // is trimmed off.
-                char[] cTrimEnd = new char[1] { (char)'\0' };
+                char[] cTrimEnd = new char[1] { '\0' };
 
                 char[] bufferUserName = new char[StringLength];
                 // BinaryReader reads chars in its encoding (UTF-8 by default), not single bytes.

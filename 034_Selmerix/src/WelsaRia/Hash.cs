@@ -8,7 +8,7 @@ namespace WelsaRia
         {
             unchecked
             {
-                const int iHalf2G = (int)0x7fffffff;
+                const int iHalf2G = 0x7fffffff;
                 const UInt32 iOneNeg = 0xffffffff;
                 // For negative keys this yields the same bits as a plain unchecked cast, e.g. -1
                 // becomes 0xffffffff.

@@ -462,7 +462,7 @@ namespace Selmerix.Localization
                                 // A nested table is measured with level + 1, so it gets no extra 1
                                 // px margin, and its total Size becomes this cell's size.
                                 info.Formatter.MeasureTable(g, font, wordWrap, displayWidth_pix, level + 1);
-                                size = (Size)info.Formatter.Size;
+                                size = info.Formatter.Size;
                             }
                             info.Width = (Int32)Math.Ceiling(size.Width);
                             info.Height = (Int32)Math.Ceiling(size.Height);

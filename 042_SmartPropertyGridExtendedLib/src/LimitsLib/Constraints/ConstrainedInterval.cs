@@ -200,7 +200,7 @@ namespace LimitsLib.Constraints
 
     ConstrainedInterval<TBound> ICopyable<ConstrainedInterval<TBound> >.getCopy()
     {
-      return (ConstrainedInterval<TBound> )(ConstrainedInterval<TBound> )this.fullCopy();
+      return (ConstrainedInterval<TBound> )this.fullCopy();
     }
   }
 
