@@ -1,7 +1,6 @@
 #!/bin/bash
 # Builds all that is in the build, then runs the tests under Mono and Xvfb.
 # Extra arguments go to xunit.console (e.g. -class Intellispec.Tests.ReadVersionTests);
-# BUILD_ARGS=-p:WithWaiting=true also builds and tests the parts waiting in build/parts/waiting/.
 set -e
 cd "$(dirname "$0")/.."
 export MONO_IOMAP=all

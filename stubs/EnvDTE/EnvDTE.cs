@@ -1,5 +1,5 @@
 // Stand-in for Visual Studio's automation interfaces (EnvDTE, EnvDTE80, EnvDTE90 interop
-// assemblies): the members that 007_ExtensibilityLib calls. Visual Studio, which implements them
+// assemblies): the members that ExtensibilityLib (007) calls. Visual Studio, which implements them
 // and is reached through Marshal.GetActiveObject, does not run here.
 using System.Collections;
 
