@@ -141,6 +141,21 @@ namespace Intellispec.Tests
         }
 
         [Fact]
+        public void Crc32SealFailsWhenADataByteChanged()
+        {
+            byte[] data = Enumerable.Range(0, 1000).Select(i => (byte)(i % 13)).ToArray();
+            var crc = new MCCRC32Sealing();
+            crc.Seal("", data, data.Length, out byte[] sealedData, out int sealedSize, out bool ok);
+            crc.UnSeal("", sealedData, sealedSize, out byte[] plain, out int plainSize, crc.GetID(), out ok);
+            Assert.True(ok);
+            Assert.Equal(data, plain.Take(plainSize));
+
+            sealedData[500]++;
+            crc.UnSeal("", sealedData, sealedSize, out plain, out plainSize, crc.GetID(), out ok);
+            Assert.False(ok);
+        }
+
+        [Fact]
         public void DataLongerThanDataSizeIsSentUpToDataSize()
         {
             SocketPair(out int port);

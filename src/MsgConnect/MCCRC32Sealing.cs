@@ -66,10 +66,9 @@ namespace MsgConnect
 		/// <param name="c">Character to update crc with</param>
 		static public int crc32(int crc, byte c) 
 		{
-			// Here the parts are joined with AND, not XOR, and the right shift carries the sign
-			// bit. Seal and UnSeal both use this same function, so their values still match each
-			// other.
-			return (crc >> 8) & (0x00FFFFFF ^ Ccitt32Table[((crc ^ c) & 0xFF)]);
+			// The right shift carries the sign bit, so the mask clears the top byte before the
+			// table value is joined with XOR.
+			return ((crc >> 8) & 0x00FFFFFF) ^ Ccitt32Table[((crc ^ c) & 0xFF)];
 		}
 
 		/// <summary>
