@@ -54,9 +54,12 @@ namespace Intellispec.Tests
             Assert.NotEmpty(Directory.GetFiles(ProjectFileLocations.DiscoveryLogDirectory.Replace('\\', '/'), "DiscoveryStormLog*.dat"));
         }
 
-        // The firmware check asks a gateway for its version: a reply too short to hold one gives none.
-        [Fact]
-        public void GatewayVersionOfAShortReplyIsEmpty()
+        // The firmware check asks a gateway for its version: a reply too short to hold one gives none,
+        // and five decimal digits at offset 22 give the version (8204 is 0x200C).
+        [Theory]
+        [InlineData("OK", "", 0u)]
+        [InlineData("Versions Gateway rev: 08204\r\n", "20.00C", 0x200Cu)]
+        public void GatewayVersionIsReadFromItsReply(string reply, string text, uint expected)
         {
             var gateway = new TcpListener(IPAddress.Parse("127.0.0.5"), 3828);
             gateway.Start();
@@ -66,13 +69,15 @@ namespace Intellispec.Tests
                 {
                     NetworkStream stream = gateway.EndAcceptTcpClient(r).GetStream();
                     stream.Read(new byte[64], 0, 64);
-                    stream.Write(new byte[] { (byte)'O', (byte)'K' }, 0, 2);
+                    byte[] bytes = System.Text.Encoding.ASCII.GetBytes(reply);
+                    stream.Write(bytes, 0, bytes.Length);
                 }, null);
                 var access = new HardwareAccess();
                 access.Connect(BitConverter.ToUInt32(IPAddress.Parse("127.0.0.5").GetAddressBytes(), 0), HardwareAccess.DeviceAcessType.Gateway);
                 Assert.True(access.Connected);
                 uint version = 0;
-                Assert.Equal("", access.GetVersion(ref version));
+                Assert.Equal(text, access.GetVersion(ref version));
+                Assert.Equal(expected, version);
                 access.Dispose();
             }
             finally

@@ -280,7 +280,7 @@ namespace DiscoveryLib
                revAndPort = GetDeviceRev(IpAddress, HardwareAccess.DeviceAcessType.Gateway, ref sFWver);
                if (revAndPort > 0)
                {
-                  // GetVersion repacks the gateway value as upper * 0x1000 + lower, so 0x200C
+                  // GetVersion repacks the gateway value as upper * 0x100 + lower, so 0x200C
                   // means upper 0x20 and lower 0x0C.
                   isOk = (revAndPort == 0x200C);
                   isOkAll &= isOk;

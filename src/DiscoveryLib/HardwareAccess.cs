@@ -248,7 +248,7 @@ namespace DiscoveryLib
                   version = gatewayVersion;
                   UInt32 upper = version / 256;
                   UInt32 lower = version % 256;
-                  version = upper * 0x1000 + lower;
+                  version = upper * 0x100 + lower;
                   return upper.ToString("X2") + "." + lower.ToString("X3");
                }
                else
