@@ -443,5 +443,19 @@ namespace Intellispec.Tests
             Assert.True((bool)result.GetType().GetProperty("_IsError").GetValue(result));
             Assert.Contains("--bogus", (string)result.GetType().GetField("_ErrorMessage").GetValue(result));
         }
+
+        // A catalog made without name sets (a file whose name table was not read) still lists the
+        // lanes of the items added to it.
+        [Fact]
+        public void ACatalogWithoutNameSetsListsTheLanesOfItsItems()
+        {
+            var catalog = new DefectDataCatalog(null);
+            catalog.BeginAdd(8);
+            for (int lane = 1; lane <= 8; lane++)
+                catalog.Add(new DefectDataCatalog.Item { LaneID = lane, TimeStamp = T0.AddMinutes(lane), SensorNameID = (NameID)20 });
+            catalog.EndAdd();
+            Assert.Equal(new[] { 1, 2, 3, 4, 5, 6, 7, 8 }, catalog.GetLaneIDs());
+            Assert.Equal(new[] { (NameID)20 }, catalog.GetSensorNames(3));
+        }
     }
 }

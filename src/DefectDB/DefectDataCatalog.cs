@@ -172,8 +172,12 @@ namespace DefectDB
             //Sort as necessary
             foreach (int iLaneID in GetLaneIDs())
             {
-                // Assumes a name set exists for every lane that has items. A null slot in the
-                // constructor array makes this throw.
+                // A lane whose slot has no name set (as with a null constructor argument) keeps its
+                // lists in first-seen order.
+                if (m_nameSetByLaneIndex[iLaneID-1] == null)
+                {
+                    continue;
+                }
                 m_nameSetByLaneIndex[iLaneID-1].SortByName(m_laneNamesByLaneID[iLaneID]);
                 m_nameSetByLaneIndex[iLaneID-1].SortByName(m_sensorNamesByLaneID[iLaneID]);
                 m_nameSetByLaneIndex[iLaneID-1].SortByName(m_partProgramNamesByLaneID[iLaneID]);
