@@ -136,11 +136,13 @@ namespace Intellispec.Tests
         }
 
         [Fact]
-        public void VisibleRightCageWallReadsBackFromATemplateWithoutDefaults()
+        public void VisibleRightCageWallAndTitleTrimmingReadBackFromATemplateWithoutDefaults()
         {
-            // The right wall is hidden when a cage is made, so showing it is not a default.
+            // The right wall is hidden when a cage is made, so showing it is not a default; nor is
+            // trimming text by character, which a text starts without.
             Chart chart = new Chart();
             chart.Grid.Cage.WallRight.IsVisible = true;
+            chart.ChartTitle.TextFormat.TextTrimmingMode = StringTrimming.Character;
             TemplateFlags flags = Chart.GetAllChartPropertyFlags();
             flags.IgnoreDefaults = true;
             MemoryStream stream = new MemoryStream();
@@ -149,6 +151,7 @@ namespace Intellispec.Tests
             copy.ReadChartProperties(new MemoryStream(stream.ToArray()), flags);
 
             Assert.True(copy.Grid.Cage.WallRight.IsVisible);
+            Assert.Equal(StringTrimming.Character, copy.ChartTitle.TextFormat.TextTrimmingMode);
         }
 
         [Fact]

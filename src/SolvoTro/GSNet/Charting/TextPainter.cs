@@ -376,7 +376,7 @@ namespace SolvoTro.GSNet.Charting
 
 		[Browsable(true), NotifyParentProperty(true),
 		Description("Defines the text trimming mode used when the text overflows the textbox."),
-		DefaultValue(StringTrimming.Character)]
+		DefaultValue(StringTrimming.None)]
 		public StringTrimming TextTrimmingMode 
 		{
 			get {return propTextTrimmingMode;}
