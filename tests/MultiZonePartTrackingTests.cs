@@ -67,7 +67,10 @@ namespace Intellispec.Tests
                         var dgv = (DataGridView)typeof(FormMultiZonePTMachineConfiguration).GetField("dgv", Private).GetValue(form);
                         typeof(FormMultiZonePTMachineConfiguration).GetMethod("ReadDiagnosticsFromPartTracker", Private).Invoke(form, new object[] { true });
                         var lastGetData = (Control)typeof(FormMultiZonePTMachineConfiguration).GetField("lblLastGetData", Private).GetValue(form);
-                        return dgv.RowCount + " " + typeof(FormMultiZonePTMachineConfiguration).GetMethod("Changed", Private).Invoke(form, null) + " " + (lastGetData.Text == "Never");
+                        var multiplier = (PopupDialogLib.ucValidatedNumberEntry)typeof(FormMultiZonePTMachineConfiguration).GetField("txtInputPartWidthMultipler", Private).GetValue(form);
+                        multiplier._InputText = "1.5";
+                        return dgv.RowCount + " " + typeof(FormMultiZonePTMachineConfiguration).GetMethod("Changed", Private).Invoke(form, null) + " " + (lastGetData.Text == "Never")
+                            + " " + multiplier._LastValidationResult.IsOK();
                     }
                 }
                 finally
@@ -81,7 +84,7 @@ namespace Intellispec.Tests
         }
 
         // Raising the zone count adds the zones as changes; Get Data reads the tracker's counters and
-        // shows when it did.
+        // shows when it did; the part width multiplier takes a fraction (1.5).
         [Fact]
         public void ZoneCountAddsZonesAndGetDataReadsTheTracker()
         {
@@ -93,7 +96,7 @@ namespace Intellispec.Tests
             var domain = AppDomain.CreateDomain("MultiZone", null, new AppDomainSetup { ApplicationBase = Intellispec.Tests.Run.Bin });
             domain.Load(AssemblyName.GetAssemblyName(Path.Combine(Intellispec.Tests.Run.Bin, "Intellispec.dll")));
             var scene = (Scene)domain.CreateInstanceFromAndUnwrap(typeof(Scene).Assembly.Location, typeof(Scene).FullName);
-            try { Assert.Equal("3 True False", scene.Run()); }
+            try { Assert.Equal("3 True False True", scene.Run()); }
             finally
             {
                 Directory.SetCurrentDirectory(cwd);

@@ -928,7 +928,7 @@ namespace Lane_GUI
             0,
             131072});
             this.txtInputPartWidthMultipler._NumberStyle = Misc.GUI.BasicNumberStyle.ScientificNotation;
-            this.txtInputPartWidthMultipler._NumberType = Misc.Text.SelectableNumberType.NaturalNumbers;
+            this.txtInputPartWidthMultipler._NumberType = Misc.Text.SelectableNumberType.DecimalT;
             this.txtInputPartWidthMultipler._SelectAllOnNextClick = true;
             this.txtInputPartWidthMultipler._ShowInfoToolTip = false;
             this.txtInputPartWidthMultipler.Font = new System.Drawing.Font("Arial Unicode MS", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
