@@ -192,10 +192,10 @@ namespace Intellispec.Tests
         }
 
         // A mass sensor's scaling file: its coefficients scale the calibrated readings; a file whose
-        // slope is not positive is refused and set aside (.crpt), though its coefficients stay in use.
+        // slope is not positive is refused and set aside (.crpt), and the readings pass unscaled.
         [Theory]
         [InlineData("2.0", true, 20.5)]
-        [InlineData("0", false, 0.5)]
+        [InlineData("0", false, 10.0)]
         public void MassSensorScalingReadsItsFile(string slope, bool scaledOK, double scaledOf10)
         {
             string file = Path.Combine(ProjectFileLocations.BaseDrive, "mass1.ini");

@@ -116,13 +116,13 @@ namespace LaneConfigurationLib
                 string sError = "";
                 readMassScaleCoefficients(ref sError, filespec);
                 
-                // A non-positive slope marks the file as unusable: the method returns false, yet
-                // scaled stays true, so readings are still converted with the coefficients just
-                // read.
+                // A non-positive slope marks the file as unusable: the method returns false and
+                // scaled is cleared, so readings pass through unscaled.
                 if (slope <= 0.0)
                 {
                     
                     result = false;
+                    scaled = false;
                     Log.writeWarning(Msg.S(Str.The_mass_scaling_file_R0_is_invalid_the_slope_is_not_positive_.Dflt, (Name)filespec));
                     System.IO.FileInfo tFileInfo = new System.IO.FileInfo(filespec);
                     // The new name comes from the lower-cased path, so only a lower-case ".ini" is
