@@ -207,6 +207,29 @@ namespace Intellispec.Tests
             Assert.Equal(scaledOK, File.Exists(file));
         }
 
+        // Lane_GUI's conversion of a scaled sensor's reading: calibrated first, then scaled (on the
+        // lane's last sensor, which no lane here uses).
+        [Fact]
+        public void MassValueConversionCalibratesThenScales()
+        {
+            string file = Path.Combine(ProjectFileLocations.BaseDrive, "mass2.ini");
+            File.WriteAllText(file, "[COEFFICIENTS]\nSLOPE=2.0\nINTERCEPT_Y=0.5\nUSE_ZERO_INTERCEPT=False\n");
+            var sensors = LaneConfiguration.Instance().SensorConfiguration;
+            int last = sensors.Length - 1;
+            sensors[last].massSensorCalibration.setCalibrationData(3, new[] { 0.3, 0.5, 0.7 }, new[] { 70.0, 50.0, 30.0 });
+            Assert.True(sensors[last].massSensorScaling.massSensorIsScaled(file));
+            try
+            {
+                string error = "";
+                double calibrated = sensors[last].massSensorCalibration.convertNTtoCalibrated(0.3, ref error);
+                Assert.Equal(calibrated * 2.0 + 0.5, new Lane_GUI.MassValueConversion().ProcessNTvalue(0.3, last), 6);
+            }
+            finally
+            {
+                sensors[last].massSensorScaling.MassSensorCalibration();
+            }
+        }
+
         // The mass calibration: measured points (NT, percent) make the tables that convert a
         // reading to the calibrated value and back.
         [Fact]

@@ -11,14 +11,14 @@ namespace Lane_GUI
 	public class MassValueConversion
 	{
 		/// <summary>
-		/// The states are exclusive, so each call applies at most one conversion; an NT sensor
-		/// returns the input unchanged.
+		/// A calibrated or scaled sensor's reading is calibrated first, and a scaled sensor's is then
+		/// scaled; an NT sensor returns the input unchanged.
 		/// </summary>
 		public double ProcessNTvalue(double ntValue, int sensorIndex)
 		{
 			string calibrationReport="";
 			double convertedValue=ntValue;
-			if(GetProcessedState(sensorIndex) == sensorProcessedState.Calibrated)
+			if(GetProcessedState(sensorIndex) != sensorProcessedState.NT)
 			{
 				convertedValue = LaneConfiguration.Instance().SensorConfiguration[sensorIndex].massSensorCalibration.convertNTtoCalibrated(ntValue, ref calibrationReport);
 			}
