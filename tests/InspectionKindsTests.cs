@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using InspectionManagerLib;
 using Misc.Intellispec;
 using PSerialization.FileElements;
+using RemoteClassLib;
 using Xunit;
 using Recorder = Misc.Text.Message.Recorder;
 
@@ -75,6 +76,19 @@ namespace Intellispec.Tests
                 catch (Exception ex) { failures.Add(ict + ": " + ex); }
             }
             Assert.True(failures.Count == 0, string.Join("\n", failures));
+        }
+
+        // The colour extraction's technique picker takes the neighbourhood that scores the picked colour best.
+        [Theory]
+        [InlineData(255, 255, 0, InspectionUpdateCommands.ColorExtractTechnique.Neighborhood_NearYellow)]
+        [InlineData(0, 255, 255, InspectionUpdateCommands.ColorExtractTechnique.Neighborhood_NearCyan)]
+        [InlineData(255, 0, 255, InspectionUpdateCommands.ColorExtractTechnique.Neighborhood_NearMagenta)]
+        public void APickedColourGetsItsNeighbourhood(int r, int g, int b, InspectionUpdateCommands.ColorExtractTechnique expected)
+        {
+            object best = typeof(InspectionManagerLib.Enhancements.ColorExtractionEnhancement)
+                .GetMethod("BestColorExtractTechnique", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(null, new object[] { System.Drawing.Color.FromArgb(r, g, b) });
+            Assert.Equal(expected, best);
         }
     }
 }

@@ -695,7 +695,7 @@ namespace InspectionManagerLib.Enhancements
         }
         private static int NearCyan_Map(Color RGB)
         {
-            return SMAP(RGB, 2, 0, 1);
+            return SMAP(RGB, 1, 2, 0);
         }
         private static int Cyan_SkyBlue_Map(Color RGB)
         {
@@ -727,7 +727,7 @@ namespace InspectionManagerLib.Enhancements
         }
         private static int NearMagenta_Map(Color RGB)
         {
-            return SMAP(RGB, 1, 2, 0);
+            return SMAP(RGB, 2, 0, 1);
         }
         private static int Magenta_Rose_Map(Color RGB)
         {
