@@ -142,6 +142,55 @@ namespace Intellispec.Tests
             finally { System.Environment.SetEnvironmentVariable("SELMERIX_BASEDRIVE", before); Directory.SetCurrentDirectory(cwd); }
         }
 
+        // Discovers the lane's part programs in an application domain of its own (a fresh InspectionManager), as the lane's
+        // start does, from two files of one name (IDs 7 and 8) and a file whose program has another ID than its name
+        // (9, the program 10): gives the programs listed (name[ID]), then the part program folder's files.
+        public sealed class Discoverer : MarshalByRefObject
+        {
+            public string[] Discover(string baseFolder)
+            {
+                LocalizationTests.UseTexts(baseFolder);
+                GUIElementsLib.ProjectFileLocations.BaseDrive = baseFolder;
+                GlobalSettings.LaneID = 1;
+                GlobalSettings.LaneCount = 1;
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+                Assert.True(LaneConfigurationLib.LaneConfiguration.Instance().Load());
+                string folder = GUIElementsLib.ProjectFileLocations.BuildPartProgramPath();
+                Directory.CreateDirectory(folder);
+                Save(new InspectionPartProgram() { _PartProgramName = "Bottle 1", _PartProgramID = (PartProgramID)7 }, Path.Combine(folder, "(Bottle 1)[7].PPP"), new Recorder());
+                Save(new InspectionPartProgram() { _PartProgramName = "Bottle 1", _PartProgramID = (PartProgramID)8 }, Path.Combine(folder, "(Bottle 1)[8].PPP"), new Recorder());
+                Save(new InspectionPartProgram() { _PartProgramName = "Bottle 3", _PartProgramID = (PartProgramID)10 }, Path.Combine(folder, "(Bottle 3)[9].PPP"), new Recorder());
+                // The real-time side, which the renamed program's save tells its revision.
+                using (new RemoteClassLibTests.RealTimeSide())
+                    InspectionManager.Instance().DiscoverAllParts(null);
+                var listed = new System.Collections.Generic.List<string>();
+                foreach (PartProgramDescriptor ppd in InspectionManager.Instance().ListPartProgramDescriptors()) listed.Add(ppd._Name + "[" + ppd._ID.Value + "]");
+                foreach (string file in Directory.GetFiles(folder)) listed.Add(Path.GetFileName(file));
+                return listed.ToArray();
+            }
+        }
+
+        // Part program files of one name: the start's discovery loads all programs, renames the second of the name and
+        // lists each once, in its file of that name.
+        [Fact]
+        public void PartProgramsOfOneNameAreListedOnceEachWithNamesOfTheirOwn()
+        {
+            string baseFolder = Run.TempFolder();
+            Directory.CreateDirectory(Path.Combine(baseFolder, "Selmerix", "Logs"));
+            LaneGuiTests.Configure(baseFolder, 1, null);
+            AppDomain domain = AppDomain.CreateDomain("Discovery", null, new AppDomainSetup { ApplicationBase = Run.Tests });
+            domain.Load(System.Reflection.AssemblyName.GetAssemblyName(Path.Combine(Run.Tests, "Intellispec.dll")));
+            var discoverer = (Discoverer)domain.CreateInstanceFromAndUnwrap(typeof(Discoverer).Assembly.Location, typeof(Discoverer).FullName);
+            string[] listed = discoverer.Discover(baseFolder);
+            string[] bottles1 = Array.FindAll(listed, l => l.StartsWith("Bottle 1"));
+            string all = string.Join(" | ", listed);
+            Assert.True(bottles1.Length == 2 && bottles1[0].Split('[')[0] != bottles1[1].Split('[')[0], all);
+            Assert.True(Array.Exists(bottles1, b => b.EndsWith("[7]")) && Array.Exists(bottles1, b => b.EndsWith("[8]")), all);
+            foreach (string program in bottles1)
+                Assert.True(Array.IndexOf(listed, "(" + program.Replace("[", ")[") + ".PPP") >= 0, all);
+            Assert.Contains("Bottle 3[10]", listed);
+        }
+
         // The tree holds together until an inspection that another depends on is removed.
         [Fact]
         public void RemovingAnInspectionThatAnotherDependsOnIsReported()

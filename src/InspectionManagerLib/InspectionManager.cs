@@ -361,6 +361,9 @@ namespace InspectionManagerLib
 				discovered.Add(new PartProgramDescriptor(info._Name, info._ID));
 			}
 
+			// Discovered descriptors are appended to the existing list, not replacing it.
+			_AvailablePartPrograms.AddRange(discovered);
+
 			// Any naming or uniqueness problem triggers a full load of all part programs instead
 			// of delayed loading.
 			if (issuedMessage)
@@ -369,9 +372,6 @@ namespace InspectionManagerLib
 				LoadAllParts(editLock);
 				UpdateDiscoveredPartProgramStates();
 			}
-
-			// Discovered descriptors are appended to the existing list, not replacing it.
-			_AvailablePartPrograms.AddRange(discovered);
 
 			msgs.writeToLog();
 		}
@@ -894,7 +894,7 @@ namespace InspectionManagerLib
 			Misc.Text.Message.Recorder msgs = new Misc.Text.Message.Recorder();
 
 			StringBuilder sb = new StringBuilder();
-			foreach (PartProgramDescriptor ppDescriptor in _AvailablePartPrograms)
+			foreach (PartProgramDescriptor ppDescriptor in _AvailablePartPrograms.ToArray())
 			{
 				Misc.File.FileName path = GenerateFullPath(ppDescriptor);
 
