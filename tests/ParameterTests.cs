@@ -55,6 +55,14 @@ namespace Intellispec.Tests
             Assert.Equal(typeof(PARCOMPANION_PerimeterType), CompanionBase._GetClassForDescribedType(typeof(RemoteClassLib.InspectionUpdateCommands.PerimeterType)));
         }
 
+        // The search direction switch names its two states apart in the settings grid.
+        [Fact]
+        public void TheSearchDirectionSwitchNamesItsTwoStatesApart()
+        {
+            string[] labels = new PARCOMPANION_SearchDirection(null, true).GetBoolValueLabels("");
+            Assert.NotEqual(labels[0], labels[1]);
+        }
+
         // A copied list parameter (as Copy/Paste of its inspection makes it) offers each value once, with the
         // source's selection.
         [Fact]

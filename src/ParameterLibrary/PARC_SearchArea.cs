@@ -106,10 +106,10 @@ namespace ParameterLibrary
             s_maps.AddDefaultDescription(s_name_INSTANCE,
                 Msg.S(Str.Reverses_the_search_direction_from_its_default_.Dflt)
             );
-            // Both true and false labels use the same text here.
+            // True shows the flipped direction, false the default one.
             s_maps.AddDefaultBoolValueLabels(s_name_INSTANCE,
                 trueLabel: Msg.F(Str.Flipped.SearchDirection)
-                ,falseLabel:Msg.F(Str.Flipped.SearchDirection)
+                ,falseLabel:Msg.F(Str.Default.Dflt)
             );
             DisplayableParameter.ShowStates showParam = DisplayableParameter.ShowStates.ShowParameter;
             s_maps.defaultVisibilityRuleFromName.Add(s_name_INSTANCE, showParam);
