@@ -115,6 +115,32 @@ namespace Intellispec.Tests
             Assert.False(msgs.NonRecoverableErrorAdded);
             Assert.Equal(-42, ((Holder)read).Offset._Value);
         }
+
+        public class Limits
+        {
+            public double Warning { get; set; }
+        }
+
+        // A companion whose Warning setting is a warning property (as a warning limit is).
+        public class LimitsCompanion : ParameterCompanionBase
+        {
+            static readonly Maps s_maps = new Maps();
+            protected override Maps _Maps { get { return s_maps; } }
+            public override System.Type DescribesType { get { return typeof(Limits); } }
+            public override bool IsWarningProperty(CompanionBase.Context context, string propertyNamePath) { return propertyNamePath == "Warning"; }
+        }
+
+        // While the warnings option is off, a warning setting is left out of the change log, as it is hidden in the grid.
+        [Fact]
+        public void AWarningSettingIsNotLoggedWhileWarningsAreOff()
+        {
+            var companion = new LimitsCompanion();
+            var context = new CompanionBase.Context(new Limits());
+            Assert.True(companion.IsChangeLogProperty(context, "Warning"));
+            WarningsOption.Enable_CalledByLaneConfigOnly(false);
+            try { Assert.False(companion.IsChangeLogProperty(context, "Warning")); }
+            finally { WarningsOption.Enable_CalledByLaneConfigOnly(true); }
+        }
     
         // An inspection's parameter edited between the change log's begin and end is logged with
         // its value before and after; a parameter left alone is not.

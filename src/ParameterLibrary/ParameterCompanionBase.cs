@@ -159,8 +159,8 @@ namespace ParameterLibrary
 				return true;
 			}
 
-			// The change-log check runs the visibility rules as InitialSetup and skips the warning
-			// and hide-instance checks.
+			// The change-log check runs the visibility rules as InitialSetup and skips the
+			// hide-instance check.
 			if (!IsPropertyVisible(context, propertyNamePath, true))
 			{
 				return false;
@@ -236,12 +236,11 @@ namespace ParameterLibrary
 			// that isn't adhering to CanShowByNormalRules checks.  We don't want warning 
 			// properties included in the change log if the warnings are turned off or if 
 			// the parent container is not visible!
+			// When warnings are off, warning properties are hidden, from the change log too.
+			if (!WarningsOption._Enabled && IsWarningProperty(context, propertyNamePath))
+				return false;
 			if (!handleChangeLogProperty)
 			{
-				// When warnings are off, warning properties are hidden; this applies to normal
-				// display only.
-				if (!WarningsOption._Enabled && IsWarningProperty(context, propertyNamePath))
-					return false;
 				if (_HideInstance) return false;
 			}
 
