@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.IO;
 using Misc.Arrays;
+using Misc.Attributes;
 using Misc.DateAndTime;
 using Misc.Diagnostics;
 using Misc.File;
@@ -9,7 +10,8 @@ using Xunit;
 
 namespace Intellispec.Tests
 {
-    // The shared helpers of the Misc part on plain input: lists, calendars, writers and the profiler.
+    // The shared helpers of the Misc part on plain input: lists, calendars, writers, the profiler
+    // and display names.
     public class MiscHelpersTests
     {
         [Fact]
@@ -53,6 +55,13 @@ namespace Intellispec.Tests
                 profiler.exitRegion(0);
             }
             Assert.Equal(3, profiler.getPassCount(0));
+        }
+
+        [Fact]
+        public void ALocalizedDisplayNameWithNoArgumentsIsItsFormatText()
+        {
+            Assert.Equal("Training", new EnumItemDisplayNameAttribute(2028, 0, "Training").DisplayName);
+            Assert.Equal("Training", new EnumItemDisplayNameAttribute(2028, 0, 2028, 0, "Training").DisplayName);
         }
     }
 }

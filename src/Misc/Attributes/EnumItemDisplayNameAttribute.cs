@@ -61,10 +61,8 @@ namespace Misc.Attributes
                         s = s.Substring(1);
                         args[i] = ((Literal)s);
                     }
-                    // The name is formatted again on every loop pass. With no arguments the loop
-                    // never runs and name stays null.
-                    this.name = string.Format(fmtName, args);
                 }
+                this.name = string.Format(fmtName, args);
             }
             catch (FormatException e)
             {
@@ -104,8 +102,8 @@ namespace Misc.Attributes
                         }
                         else args[i] = ((Literal)s.Substring(1));
                     }
-                    this.name = string.Format(fmtName, args);
                 }
+                this.name = string.Format(fmtName, args);
             }
             catch (FormatException e)
             {
