@@ -3,6 +3,7 @@ using System.Globalization;
 using System.IO;
 using Misc.Arrays;
 using Misc.Attributes;
+using Misc.Collections;
 using Misc.DateAndTime;
 using Misc.Diagnostics;
 using Misc.File;
@@ -62,6 +63,20 @@ namespace Intellispec.Tests
         {
             Assert.Equal("Training", new EnumItemDisplayNameAttribute(2028, 0, "Training").DisplayName);
             Assert.Equal("Training", new EnumItemDisplayNameAttribute(2028, 0, 2028, 0, "Training").DisplayName);
+        }
+
+        [Fact]
+        public void RemovingAnItemBeforeTheSelectedOneKeepsItSelected()
+        {
+            var list = new SelectableList<string>("a", "b", "c", "d", "e");
+            list._SelectedIndex = 4;
+            list.RemoveAt(0);
+            Assert.Equal("e", list._SelectedItem);
+            list.Remove("b");
+            Assert.Equal("e", list._SelectedItem);
+            list.RemoveAll(s => s == "c");
+            Assert.Equal("e", list._SelectedItem);
+            Assert.Equal(1, list._SelectedIndex);
         }
     }
 }

@@ -63,8 +63,8 @@ namespace Misc.Collections {
         [Browsable( false )]
         public int _SelectedIndex {
             get {
-                // Item removals do not adjust m_selectedIndex, so the range is checked on every
-                // read.
+                // Removing the selected item or clearing the list does not adjust m_selectedIndex,
+                // so the range is checked on every read.
                 if( !IsValidIndex( m_selectedIndex ) ) {
                     return -1;
                 }
@@ -384,8 +384,11 @@ namespace Misc.Collections {
         }
 
         public void RemoveAt( int index ) {
+            int selected = this._SelectedIndex;
             this._Items.RemoveAt( index );
-            // Removal does not move the selection, so it can point to a different item afterwards.
+            if( index < selected ) {
+                this._SelectedIndex = selected - 1;
+            }
             Report( CollectionChangeState.ItemRemoved, index );
         }
 
@@ -406,7 +409,11 @@ namespace Misc.Collections {
         }
 
         public void RemoveAll( Predicate<T> predicate ) {
-            this._Items.RemoveAll( predicate );
+            int selected = this._SelectedIndex, ndx = 0, removedBefore = 0;
+            this._Items.RemoveAll( item => { bool remove = predicate( item ); if( remove && ndx < selected ) ++removedBefore; ++ndx; return remove; } );
+            if( removedBefore > 0 ) {
+                this._SelectedIndex = selected - removedBefore;
+            }
             Report( CollectionChangeState.FullChange );
         }
 
@@ -420,7 +427,12 @@ namespace Misc.Collections {
         }
 
         public bool Remove( T item ) {
+            int index = this._Items.IndexOf( item );
+            int selected = this._SelectedIndex;
             bool removed = this._Items.Remove( item );
+            if( removed && index < selected ) {
+                this._SelectedIndex = selected - 1;
+            }
             // Unlike RemoveAt, the extra info is the removed item, not its index.
             if( removed ) Report( CollectionChangeState.ItemRemoved, item );
             return removed;
