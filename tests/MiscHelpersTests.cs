@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Drawing;
 using System.IO;
 using Misc.Arrays;
 using Misc.Attributes;
@@ -7,12 +8,13 @@ using Misc.Collections;
 using Misc.DateAndTime;
 using Misc.Diagnostics;
 using Misc.File;
+using Misc.GUI;
 using Xunit;
 
 namespace Intellispec.Tests
 {
-    // The shared helpers of the Misc part on plain input: lists, calendars, writers, the profiler
-    // and display names.
+    // The shared helpers of the Misc part on plain input: lists, calendars, writers, the profiler,
+    // display names and placements.
     public class MiscHelpersTests
     {
         [Fact]
@@ -77,6 +79,13 @@ namespace Intellispec.Tests
             list.RemoveAll(s => s == "c");
             Assert.Equal("e", list._SelectedItem);
             Assert.Equal(1, list._SelectedIndex);
+        }
+
+        [Fact]
+        public void AControlPlacedBelowAndAlignedRightEndsAtTheTargetsRightEdge()
+        {
+            var target = new Rectangle(20, 10, 100, 20);
+            Assert.Equal(new Rectangle(70, 30, 50, 10), LayoutHelper.FindPlacementOnScreen(target, new Size(50, 10), ControlDocking.BelowAlignRight));
         }
     }
 }

@@ -224,7 +224,7 @@ namespace Misc.GUI
 
 				case ControlDocking.BelowAlignLeft: consX = 0; consY = rectDockTo.Height; break;
 
-				case ControlDocking.BelowAlignRight:  consX = -sizeDockedControl.Width; consY = rectDockTo.Height; break;
+				case ControlDocking.BelowAlignRight:  consX = rectDockTo.Width - sizeDockedControl.Width; consY = rectDockTo.Height; break;
 
 				case ControlDocking.AtTopAlignLeft:  consX = 0; consY = 0; break;
 
