@@ -2,13 +2,14 @@ using System;
 using System.Globalization;
 using System.Threading;
 using Misc.Parsing;
+using Misc.Text;
 using Xunit;
 
 namespace Intellispec.Tests
 {
     // The number, geometry and parsing helpers of Misc on plain input: limits subtract values of the
-    // measured type, images are fitted into their display frame, names are parsed from type strings
-    // and settings text is read in the invariant culture.
+    // measured type, images are fitted into their display frame, names are parsed from type strings,
+    // settings text is read in the invariant culture and message types are mapped.
     public class MathAndTextHelpersTests
     {
         [Fact]
@@ -49,6 +50,15 @@ namespace Intellispec.Tests
             {
                 Thread.CurrentThread.CurrentCulture = old;
             }
+        }
+
+        [Fact]
+        public void EveryMessageTypeMapsToItsTypeObjectOrToNone()
+        {
+            Assert.Equal(MsgType.Diagnostics, MsgTypeMap.getType(MsgType.Diagnostics).getMsgType());
+            Assert.Null(MsgTypeMap.getType(MsgType.InternalWarning));
+            Assert.Null(MsgTypeMap.getType(MsgType.Support));
+            Assert.Null(MsgTypeMap.getType(MsgType.FOOTNOTE));
         }
     }
 }

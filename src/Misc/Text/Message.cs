@@ -64,14 +64,15 @@ namespace Misc.Text
             tDiag = new MsgTypeDiagnostics();
 
             // The array order must follow the MsgType values, since getType indexes it by (int)t.
-            // InternalWarning and DetailedErr have no type object, so their slots are null.
+            // InternalWarning, DetailedErr and the types after it have no type object: getType
+            // gives null for them.
             map = new MsgTypeBase[] { tInfo, tWrn, tErr, tIntErr, null, tDiag, null };
         }
         static MsgTypeBase[] map;
 
         public static MsgTypeBase getType(MsgType t)
         {
-            return map[(int)t];
+            return (int)t < map.Length ? map[(int)t] : null;
         }
         public static MsgType getType(MsgTypeBase b)
         {
