@@ -9,7 +9,7 @@ namespace Intellispec.Tests
 {
     // The number, geometry and parsing helpers of Misc on plain input: limits subtract values of the
     // measured type, images are fitted into their display frame, names are parsed from type strings,
-    // settings text is read in the invariant culture and message types are mapped.
+    // settings text is read in the invariant culture, message types are mapped and names made unique.
     public class MathAndTextHelpersTests
     {
         [Fact]
@@ -59,6 +59,12 @@ namespace Intellispec.Tests
             Assert.Null(MsgTypeMap.getType(MsgType.InternalWarning));
             Assert.Null(MsgTypeMap.getType(MsgType.Support));
             Assert.Null(MsgTypeMap.getType(MsgType.FOOTNOTE));
+        }
+
+        [Fact]
+        public void ANameWithATrailingUnderscoreIsNumberedPastTheTakenOnes()
+        {
+            Assert.Equal("Channel_4", NamingHelpers.MakeUniqueNameUsingTrailingNumbers(new[] { "Channel", "Channel_3" }, "Channel_3_", true));
         }
     }
 }

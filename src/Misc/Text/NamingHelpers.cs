@@ -111,15 +111,13 @@ namespace Misc.Text
 		public static string MakeUniqueNameUsingTrailingNumbers(IEnumerable<string> stringsToAddUniquelyTo, 
 				string stringToAddUniquely, bool ignoreCase)
 		{
-		    // sBase comes from the original input, before any trailing underscore is removed
-		    // below.
-		    string sBase = RemoveTrailingNumber(stringToAddUniquely);
-				// eg from Channel_4, Channel
-
 			bool bLastCharUnderscore = LastChar(stringToAddUniquely) == '_';
 			if(bLastCharUnderscore)
 				// eg from Channel_3_, Channel_3
 				stringToAddUniquely = RemoveLastChar(stringToAddUniquely);
+
+		    string sBase = RemoveTrailingNumber(stringToAddUniquely);
+				// eg from Channel_4, Channel
 
 			// check if the passed string is already unnique; if so return as is
 			bool bAlreadyUnique = true;
