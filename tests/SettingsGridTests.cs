@@ -67,6 +67,7 @@ namespace Intellispec.Tests
         public class ConveyorCompanion : Misc.PropertyDescriptionCompanion.CompanionBase
         {
             static readonly Maps s_maps = new Maps();
+            static ConveyorCompanion() { s_maps.AddDefaultBoolValueLabels("Running", falseLabel: Msg.F("`Stopped"), trueLabel: Msg.F("`Moving")); }
             protected override Maps _Maps { get { return s_maps; } }
             public override Type DescribesType { get { return typeof(Conveyor); } }
             public ConveyorCompanion(Misc.Reflection.PropertyItem prop, bool isRoot) : base(prop, isRoot) { }
@@ -150,8 +151,10 @@ namespace Intellispec.Tests
                 Assert.Equal(BeltMode.Slow, station.Belt.Mode);
 
                 var check = (CheckBox)Edit(grid, "Running");
+                Assert.Equal("Stopped", ((IInPlaceControl)check).OwnerPropertyEnumerator.Property.Value.DisplayString);
                 check.Checked = true;
                 Assert.True(station.Belt.Running);
+                Assert.Equal("Moving", ((IInPlaceControl)check).OwnerPropertyEnumerator.Property.Value.DisplayString);
             });
         }
 

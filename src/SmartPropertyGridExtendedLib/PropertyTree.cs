@@ -653,8 +653,8 @@ namespace SmartPropertyGridExtendedLib {
 			// We cannot alter this look, instead we just change the names
 			if (node._Companion != null && node.UsedLookAndFeel.LookAndFeel.LookAndFeelType == LookAndFeel.LNF.Bool) {
 				string[] cc = new string[2];
-				cc[0] = node._Companion.GetBoolItemDisplayName(true);
-				cc[1] = node._Companion.GetBoolItemDisplayName(false);
+				cc[0] = node._Companion.GetBoolItemDisplayName(false);
+				cc[1] = node._Companion.GetBoolItemDisplayName(true);
 
 				if (cc[0] != null || cc[1] != null) {
 					VisualHint.SmartPropertyGrid.PropertyValueDisplayedAsAttribute displayAs = attrs.FindSingleOfBase<VisualHint.SmartPropertyGrid.PropertyValueDisplayedAsAttribute>();
