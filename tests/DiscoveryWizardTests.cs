@@ -272,6 +272,23 @@ namespace Intellispec.Tests
             }
         }
 
+        // A width field cleared and left takes back the camera's width.
+        [Fact]
+        public void CameraWizardRefillsAClearedWidth()
+        {
+            const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
+            Sensor0.WidthInc = 16;
+            Sensor0.CameraXOffsetInc = 8;
+            using (var wizard = new FormCameraWizard(0, 0, 0))
+            {
+                OpenStep(wizard, "CameraParametersStep");
+                var width = (TextBox)wizard.GetType().GetField("txtWidth", Private).GetValue(wizard);
+                width.Text = "";
+                wizard.GetType().GetMethod("txtWidth_Leave", Private).Invoke(wizard, new object[] { width, EventArgs.Empty });
+                Assert.Equal("640", width.Text);
+            }
+        }
+
         // A muxed module's camera that reports no camera data can still be pressed.
         [Fact]
         public void InspectionModuleWizardTakesAMuxedCameraWithoutCameraData()

@@ -1433,13 +1433,14 @@ namespace DiscoveryLib
 
       /// <summary>
       /// Clamps the typed width into [WidthMin, SensorWidth], steps it down to a multiple of
-      /// WidthInc, then re-centres the X offset. Int32.Parse throws FormatException on empty or
-      /// non-numeric text, and nothing here catches it. A WidthInc or CameraXOffsetInc of zero
+      /// WidthInc, then re-centres the X offset. Empty or non-numeric text takes the config's width,
+      /// as CloseCameraParametersStep keeps it for such text. A WidthInc or CameraXOffsetInc of zero
       /// makes the % throw DivideByZeroException.
       /// </summary>
       private void UpdateWidthText()
       {
-         int Value = Int32.Parse( txtWidth.Text );
+         int Value;
+         if ( !Int32.TryParse( txtWidth.Text, out Value ) ) Value = m_CameraConfig.Width;
          if ( Value > m_CameraConfig.SensorWidth )
          {
             Value = m_CameraConfig.SensorWidth;
@@ -1467,7 +1468,8 @@ namespace DiscoveryLib
       /// </summary>
       private void UpdateHeightText()
       {
-         int Value = Int32.Parse( txtHeight.Text );
+         int Value;
+         if ( !Int32.TryParse( txtHeight.Text, out Value ) ) Value = m_CameraConfig.Height;
          if ( Value > m_CameraConfig.SensorHeight )
          {
             Value = m_CameraConfig.SensorHeight;
@@ -1494,7 +1496,8 @@ namespace DiscoveryLib
       /// </summary>
       private void UpdateXOffsetText()
       {
-         int Value = Int32.Parse( txtXOffset.Text );
+         int Value;
+         if ( !Int32.TryParse( txtXOffset.Text, out Value ) ) Value = m_CameraConfig.CameraXOffset;
          if ( Value > m_CameraConfig.CameraXOffsetMax )
          {
             Value = m_CameraConfig.CameraXOffsetMax;
@@ -1507,7 +1510,8 @@ namespace DiscoveryLib
          txtXOffset.Text = Value.ToString();
 
         // Now limit the width to fit on the sensor.
-        int Width = Int32.Parse( txtWidth.Text );
+        int Width;
+        if ( !Int32.TryParse( txtWidth.Text, out Width ) ) Width = m_CameraConfig.Width;
         while ( ( Width + ( Value << 1 ) ) > m_CameraConfig.SensorWidth ) --Width;
         while ( ( Width % m_CameraConfig.WidthInc) != 0 ) --Width;
         // Example: sensor 1280, offset 200, width 1000 and WidthInc 16. 1000 + 400 exceeds 1280,
@@ -1521,7 +1525,8 @@ namespace DiscoveryLib
       /// </summary>
       private void UpdateYOffsetText()
       {
-         int Value = Int32.Parse( txtYOffset.Text );
+         int Value;
+         if ( !Int32.TryParse( txtYOffset.Text, out Value ) ) Value = m_CameraConfig.CameraYOffset;
          if ( Value > m_CameraConfig.CameraYOffsetMax )
          {
             Value = m_CameraConfig.CameraYOffsetMax;
@@ -1534,7 +1539,8 @@ namespace DiscoveryLib
          txtYOffset.Text = Value.ToString();
 
         // Now limit the height to fit on the sensor.
-        int Height = Int32.Parse( txtHeight.Text );
+        int Height;
+        if ( !Int32.TryParse( txtHeight.Text, out Height ) ) Height = m_CameraConfig.Height;
         while ( ( Height + ( Value << 1 ) ) > m_CameraConfig.SensorHeight ) --Height;
         while ( ( Height % m_CameraConfig.HeightInc ) != 0 ) --Height;
         txtHeight.Text = Height.ToString();
