@@ -289,6 +289,21 @@ namespace Intellispec.Tests
             }
         }
 
+        // A camera not discovered this run has no size steps (they are not saved): a typed width stays as typed.
+        [Fact]
+        public void CameraWizardTakesAWidthWithoutSizeSteps()
+        {
+            const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
+            using (var wizard = new FormCameraWizard(0, 0, 0))
+            {
+                OpenStep(wizard, "CameraParametersStep");
+                var width = (TextBox)wizard.GetType().GetField("txtWidth", Private).GetValue(wizard);
+                width.Text = "500";
+                wizard.GetType().GetMethod("txtWidth_Leave", Private).Invoke(wizard, new object[] { width, EventArgs.Empty });
+                Assert.Equal("500", width.Text);
+            }
+        }
+
         // A muxed module's camera that reports no camera data can still be pressed.
         [Fact]
         public void InspectionModuleWizardTakesAMuxedCameraWithoutCameraData()

@@ -1435,7 +1435,7 @@ namespace DiscoveryLib
       /// Clamps the typed width into [WidthMin, SensorWidth], steps it down to a multiple of
       /// WidthInc, then re-centres the X offset. Empty or non-numeric text takes the config's width,
       /// as CloseCameraParametersStep keeps it for such text. A WidthInc or CameraXOffsetInc of zero
-      /// makes the % throw DivideByZeroException.
+      /// (not saved, so zero until a discovered camera gives it) leaves the value unstepped.
       /// </summary>
       private void UpdateWidthText()
       {
@@ -1449,7 +1449,7 @@ namespace DiscoveryLib
          {
             Value = m_CameraConfig.WidthMin;
          }
-         while ( ( Value % m_CameraConfig.WidthInc ) != 0 ) --Value;
+         while ( m_CameraConfig.WidthInc != 0 && ( Value % m_CameraConfig.WidthInc ) != 0 ) --Value;
          // With SensorWidth 1280, WidthMin 64 and WidthInc 16, an entry of 1000 is stepped down to
          // 992, and 2000 is first clamped to 1280.
          txtWidth.Text = Value.ToString();
@@ -1457,7 +1457,7 @@ namespace DiscoveryLib
          // give (1280 - 992) >> 1 = 144. That stays 144 for an increment of 8 and becomes 140 for
          // an increment of 10.
          int YOffset = ( m_CameraConfig.SensorWidth - Value ) >> 1;
-         while ( ( YOffset % m_CameraConfig.CameraXOffsetInc ) != 0 ) --YOffset;
+         while ( m_CameraConfig.CameraXOffsetInc != 0 && ( YOffset % m_CameraConfig.CameraXOffsetInc ) != 0 ) --YOffset;
          txtXOffset.Text = YOffset.ToString();
       }
 
@@ -1478,13 +1478,13 @@ namespace DiscoveryLib
          {
             Value = m_CameraConfig.HeightMin;
          }
-         while ( ( Value % m_CameraConfig.HeightInc ) != 0 ) --Value;
+         while ( m_CameraConfig.HeightInc != 0 && ( Value % m_CameraConfig.HeightInc ) != 0 ) --Value;
          txtHeight.Text = Value.ToString();
 
          // Sensor height 1024 and height 600 give (1024 - 600) >> 1 = 212, which is stepped down
          // to 208 for an increment of 16.
          int XOffset = ( m_CameraConfig.SensorHeight - Value ) >> 1;
-         while ( ( XOffset % m_CameraConfig.CameraYOffsetInc ) != 0 ) --XOffset;
+         while ( m_CameraConfig.CameraYOffsetInc != 0 && ( XOffset % m_CameraConfig.CameraYOffsetInc ) != 0 ) --XOffset;
          txtYOffset.Text = XOffset.ToString();
       }
 
@@ -1506,14 +1506,14 @@ namespace DiscoveryLib
          {
             Value = 0;
          }
-         while ( ( Value % m_CameraConfig.CameraXOffsetInc ) != 0 ) --Value;
+         while ( m_CameraConfig.CameraXOffsetInc != 0 && ( Value % m_CameraConfig.CameraXOffsetInc ) != 0 ) --Value;
          txtXOffset.Text = Value.ToString();
 
         // Now limit the width to fit on the sensor.
         int Width;
         if ( !Int32.TryParse( txtWidth.Text, out Width ) ) Width = m_CameraConfig.Width;
         while ( ( Width + ( Value << 1 ) ) > m_CameraConfig.SensorWidth ) --Width;
-        while ( ( Width % m_CameraConfig.WidthInc) != 0 ) --Width;
+        while ( m_CameraConfig.WidthInc != 0 && ( Width % m_CameraConfig.WidthInc ) != 0 ) --Width;
         // Example: sensor 1280, offset 200, width 1000 and WidthInc 16. 1000 + 400 exceeds 1280,
         // so the width drops to 880, which is already a multiple of 16.
         txtWidth.Text = Width.ToString();
@@ -1535,14 +1535,14 @@ namespace DiscoveryLib
          {
             Value = 0;
          }
-         while ( ( Value % m_CameraConfig.CameraYOffsetInc ) != 0 ) --Value;
+         while ( m_CameraConfig.CameraYOffsetInc != 0 && ( Value % m_CameraConfig.CameraYOffsetInc ) != 0 ) --Value;
          txtYOffset.Text = Value.ToString();
 
         // Now limit the height to fit on the sensor.
         int Height;
         if ( !Int32.TryParse( txtHeight.Text, out Height ) ) Height = m_CameraConfig.Height;
         while ( ( Height + ( Value << 1 ) ) > m_CameraConfig.SensorHeight ) --Height;
-        while ( ( Height % m_CameraConfig.HeightInc ) != 0 ) --Height;
+        while ( m_CameraConfig.HeightInc != 0 && ( Height % m_CameraConfig.HeightInc ) != 0 ) --Height;
         txtHeight.Text = Height.ToString();
       }
 
