@@ -123,22 +123,22 @@ namespace DiscoveryLib
                 }
             }
 
-            // A lone candidate is written to the slot at once, with exposure 250, depth 1 and the
-            // device's own sensor size. As in the button handler, the old and new addresses change
-            // places in the unassigned-device list.
+            // A lone candidate other than the slot's camera is written to the slot at once, with
+            // exposure 250, depth 1 and the device's own sensor size. As in the button handler, the
+            // old and new addresses change places in the unassigned-device list.
             if (m_CameraDeviceCount == 1)  // If there is only one camera, just set it automatically.
             {
                 if (!DiscoveredDevices.Devices[m_CameraDeviceIndex[0]].MACAddress.Compare(DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].InspectionModuleConfiguration[m_InspectNumber].SensorConfiguration[m_SensorNumber].MACAddress))
                 {
                     DiscoveryConfiguration.AddUnassignedDevice(DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].InspectionModuleConfiguration[m_InspectNumber].SensorConfiguration[m_SensorNumber].MACAddress);
                     DiscoveryConfiguration.RemoveUnassignedDevice(DiscoveredDevices.Devices[m_CameraDeviceIndex[0]].MACAddress);
+                    DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].InspectionModuleConfiguration[m_InspectNumber].SensorConfiguration[m_SensorNumber].MACAddress.Copy(DiscoveredDevices.Devices[m_CameraDeviceIndex[0]].MACAddress);
+                    DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].InspectionModuleConfiguration[m_InspectNumber].SensorConfiguration[m_SensorNumber].Exposure = 250;
+                    DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].InspectionModuleConfiguration[m_InspectNumber].SensorConfiguration[m_SensorNumber].Depth = 1;
+                    DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].InspectionModuleConfiguration[m_InspectNumber].SensorConfiguration[m_SensorNumber].SensorType = DiscoveredDevices.Devices[m_CameraDeviceIndex[0]].DeviceType;
+                    DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].InspectionModuleConfiguration[m_InspectNumber].SensorConfiguration[m_SensorNumber].Width = DiscoveredDevices.Devices[m_CameraDeviceIndex[0]].SensorWidth;
+                    DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].InspectionModuleConfiguration[m_InspectNumber].SensorConfiguration[m_SensorNumber].Height = DiscoveredDevices.Devices[m_CameraDeviceIndex[0]].SensorHeight;
                 }
-                DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].InspectionModuleConfiguration[m_InspectNumber].SensorConfiguration[m_SensorNumber].MACAddress.Copy(DiscoveredDevices.Devices[m_CameraDeviceIndex[0]].MACAddress);
-                DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].InspectionModuleConfiguration[m_InspectNumber].SensorConfiguration[m_SensorNumber].Exposure = 250;
-                DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].InspectionModuleConfiguration[m_InspectNumber].SensorConfiguration[m_SensorNumber].Depth = 1;
-                DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].InspectionModuleConfiguration[m_InspectNumber].SensorConfiguration[m_SensorNumber].SensorType = DiscoveredDevices.Devices[m_CameraDeviceIndex[0]].DeviceType;
-                DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].InspectionModuleConfiguration[m_InspectNumber].SensorConfiguration[m_SensorNumber].Width = DiscoveredDevices.Devices[m_CameraDeviceIndex[0]].SensorWidth;
-                DiscoveryConfiguration.LaneConfiguration[m_LaneNumber].InspectionModuleConfiguration[m_InspectNumber].SensorConfiguration[m_SensorNumber].Height = DiscoveredDevices.Devices[m_CameraDeviceIndex[0]].SensorHeight;
                 m_pTransDeviceCameraDevice[0].IsPressed = true;
             }
 
