@@ -2,6 +2,8 @@ using System;
 using System.Globalization;
 using System.Drawing;
 using System.IO;
+using System.Linq;
+using System.Threading;
 using Misc.Arrays;
 using Misc.Attributes;
 using Misc.Collections;
@@ -9,6 +11,7 @@ using Misc.DateAndTime;
 using Misc.Diagnostics;
 using Misc.File;
 using Misc.GUI;
+using Misc.Threads;
 using Xunit;
 
 namespace Intellispec.Tests
@@ -86,6 +89,17 @@ namespace Intellispec.Tests
         {
             var target = new Rectangle(20, 10, 100, 20);
             Assert.Equal(new Rectangle(70, 30, 50, 10), LayoutHelper.FindPlacementOnScreen(target, new Size(50, 10), ControlDocking.BelowAlignRight));
+        }
+
+        [Fact]
+        public void EventsSignalledInSeveralSlicesOfAWaitOnManyHandlesAreAllKept()
+        {
+            var events = Enumerable.Range(0, 256).Select(i => new AutoResetEvent(i % 64 == 0)).ToArray();
+            int first = ThreadWaitHandler.WaitAny(events);
+            Assert.Equal(0, first % 64);
+            // The three other slices' events are still signalled for the next wait.
+            Assert.Equal(3, events.Count(e => e.WaitOne(0)));
+            foreach (var e in events) e.Close();
         }
     }
 }

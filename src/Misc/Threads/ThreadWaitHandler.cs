@@ -128,6 +128,10 @@ namespace Misc.Threads {
                 }
                 for (int i = 0; i < resetEvents.Length; i++) {
                     resetEvents[i].Close();
+                    // Another slice may have taken a signal too: an event's signal is given back
+                    // so that the next wait sees it.
+                    if (i != firedSlice && dataRecursions[i] != null && waitHandles[dataRecursions[i].Originalindex] is EventWaitHandle)
+                        ((EventWaitHandle)waitHandles[dataRecursions[i].Originalindex]).Set();
                 }
                 
                 return GetWaitAnyResultByIndex(firedSlice, dataRecursions);
