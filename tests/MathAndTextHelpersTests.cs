@@ -3,6 +3,7 @@ using System.Globalization;
 using System.Threading;
 using Misc.Parsing;
 using Misc.Text;
+using Selmerix.Localization;
 using Xunit;
 
 namespace Intellispec.Tests
@@ -59,6 +60,18 @@ namespace Intellispec.Tests
             Assert.Null(MsgTypeMap.getType(MsgType.InternalWarning));
             Assert.Null(MsgTypeMap.getType(MsgType.Support));
             Assert.Null(MsgTypeMap.getType(MsgType.FOOTNOTE));
+        }
+
+        [Fact]
+        public void ARecordersSinceClearQueriesSeeTheEntriesAddedAfterTheClear()
+        {
+            var msgs = new Message.Recorder();
+            msgs.add(MsgType.Info, Msg.L("@one"));
+            msgs.add(MsgType.Info, Msg.L("@two"));
+            msgs.clearMessageAdded();
+            msgs.clear();
+            msgs.add(MsgType.Error, Msg.L("@three"));
+            Assert.True(msgs.getErrorMessageAdded());
         }
 
         [Fact]

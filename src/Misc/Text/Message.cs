@@ -440,10 +440,11 @@ namespace Misc.Text
             }
             public void clear()
             {
-                // MessageAdded and the clear index are left unchanged, so a later "since clear"
-                // query can start past the new end and find nothing.
+                // MessageAdded is left unchanged. The clear index goes back to -1, as the entries
+                // it skipped are gone.
                 this.msgs.Clear();
                 this.itemRecoverableAtIndex.Clear();
+                ndxBeforeClearMessageAdded = -1;
             }
             public void add(MsgType type, LogEntry entry)
             { 
