@@ -72,6 +72,12 @@ namespace Intellispec.Tests
             msgs.clear();
             msgs.add(MsgType.Error, Msg.L("@three"));
             Assert.True(msgs.getErrorMessageAdded());
+
+            var other = new Message.Recorder();
+            other.add(MsgType.Error, Msg.L("@four"));
+            msgs.clearMessageAdded();
+            msgs.add(other.getList());
+            Assert.True(msgs.NonRecoverableErrorAdded);
         }
 
         [Fact]

@@ -545,10 +545,10 @@ namespace Misc.Text
             }
             public void add(List<LogEntry> entries, bool recoverable)
             {
-                // Entries are appended without a throw check and without setting MessageAdded.
-                // Every entry receives the same recoverable flag.
+                // Entries are appended without a throw check; MessageAdded is set as by a single
+                // add. Every entry receives the same recoverable flag.
                 this.msgs.AddRange(entries);
-                foreach (LogEntry e in entries) { itemRecoverableAtIndex.Add(recoverable); }
+                foreach (LogEntry e in entries) { itemRecoverableAtIndex.Add(recoverable); MessageAdded = true; }
             }
 
 
