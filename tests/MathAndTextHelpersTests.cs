@@ -78,6 +78,13 @@ namespace Intellispec.Tests
             msgs.clearMessageAdded();
             msgs.add(other.getList());
             Assert.True(msgs.NonRecoverableErrorAdded);
+
+            var headed = new Message.Recorder();
+            headed.add(MsgType.Info, Msg.L("@five"));
+            headed.add(MsgType.Error, Msg.L("@six"));
+            headed.clearMessageAdded();
+            headed.prepend(Logging.Log.LogType.Info, Msg.L("@header"));
+            Assert.False(headed.getErrorMessageAdded());
         }
 
         [Fact]

@@ -568,13 +568,14 @@ namespace Misc.Text
             /// <summary>
             /// The new entry goes at index 0 and every existing entry is indented by
             /// indentLevelAdded. For example, existing level 1 with indentLevelAdded 1 becomes
-            /// level 2.
+            /// level 2. A clear index moves with the entries it marks.
             /// </summary>
             public void prepend(Logging.Log.LogType lt, int indentLevelPrepend, int indentLevelAdded, Msg msg, bool recoverable)
             {
                 List<LogEntry> newList = new List<LogEntry>(msgs.Count + 1);
                 newList.Add(new LogEntry(lt, indentLevelPrepend, msg));
                 this.itemRecoverableAtIndex.Insert(0, recoverable);
+                if (ndxBeforeClearMessageAdded >= 0) { ndxBeforeClearMessageAdded++; }
                 for (int i = 0; i < msgs.Count; ++i)
                 {
                     int n = msgs[i].IndentLevel + indentLevelAdded;
@@ -597,6 +598,7 @@ namespace Misc.Text
                     // no difference.
                     this.itemRecoverableAtIndex.Insert(0, recoverable);
                 }
+                if (ndxBeforeClearMessageAdded >= 0) { ndxBeforeClearMessageAdded += prepended.Count; }
                 for (int i = 0; i < msgs.Count; ++i)
                 {
                     int n = msgs[i].IndentLevel + indentLevelAdded;
