@@ -92,6 +92,13 @@ namespace Intellispec.Tests
         }
 
         [Fact]
+        public void TheWidestDateIsMeasuredInTheCulturesOwnCalendar()
+        {
+            using (var font = new Font(FontFamily.GenericSansSerif, 10))
+                Assert.True(LayoutHelper.FindMaxDateSize(new CultureInfo("ar-SA"), "d MMMM yyyy", font).Width > 0);   // its calendar is Um Al-Qura
+        }
+
+        [Fact]
         public void EventsSignalledInSeveralSlicesOfAWaitOnManyHandlesAreAllKept()
         {
             var events = Enumerable.Range(0, 256).Select(i => new AutoResetEvent(i % 64 == 0)).ToArray();

@@ -715,13 +715,13 @@ namespace Misc.GUI
 			DateTime timeNow = DateTime.Now;
 			List<string> options = new List<string>(45);
 			var cal = culture.Calendar;
-			var year = timeNow.Year;
-			int decemberMonth = cal.GetMonthsInYear(timeNow.Year);
+			var year = cal.GetYear(timeNow);
+			int decemberMonth = cal.GetMonthsInYear(year);
 			int monthWithLongestDays = 1;
 			int longestDays = 0;
 			for (int month = 1; month <= decemberMonth; month++)
 			{
-				DateTime testMonth = new DateTime(year, month, 1);
+				DateTime testMonth = new DateTime(year, month, 1, cal);
 				int daysInMonth = cal.GetDaysInMonth(year, month);
 				if(daysInMonth > longestDays)
 				{
@@ -734,7 +734,7 @@ namespace Misc.GUI
 			}
 			for (int day = 1; day <= longestDays; day++)
 			{
-				DateTime testDateDay = new DateTime(year, monthWithLongestDays, day);
+				DateTime testDateDay = new DateTime(year, monthWithLongestDays, day, cal);
 				string sDay = testDateDay.ToString(format, culture);
 				options.Add(sDay);
 			}
