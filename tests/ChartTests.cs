@@ -217,6 +217,15 @@ namespace Intellispec.Tests
         }
 
         [Fact]
+        public void TemplateThatCannotBeWrittenReportsIt()
+        {
+            Chart chart = TwoSeriesChart();
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Assert.ThrowsAny<Exception>(() => chart.WriteTemplate(Path.Combine(folder, "chart.xml"), Chart.GetAllChartPropertyFlags()));
+            Assert.ThrowsAny<Exception>(() => chart.WriteTemplate(new MemoryStream(new byte[0], false), Chart.GetAllChartPropertyFlags()));
+        }
+
+        [Fact]
         public void FontSizingForTextStartingWithALineBreakReturns()
         {
             Chart chart = new Chart();

@@ -913,6 +913,7 @@ namespace SolvoTro.IxsaVex.Charting
 			}
 			catch (Exception)
 			{
+				throw;
 			}
 		}
 
@@ -930,6 +931,7 @@ namespace SolvoTro.IxsaVex.Charting
 			}
 			catch (Exception)
 			{
+				throw;
 			}
 		}
 
