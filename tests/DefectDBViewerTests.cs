@@ -457,5 +457,20 @@ namespace Intellispec.Tests
             Assert.Equal(new[] { 1, 2, 3, 4, 5, 6, 7, 8 }, catalog.GetLaneIDs());
             Assert.Equal(new[] { (NameID)20 }, catalog.GetSensorNames(3));
         }
+
+        // Each lane's time range and the overall one span all the items added.
+        [Fact]
+        public void ACatalogsTimeRangesSpanItsItems()
+        {
+            var catalog = new DefectDataCatalog(null);
+            catalog.BeginAdd(3);
+            foreach (int minute in new[] { 1, 5 })
+                catalog.Add(new DefectDataCatalog.Item { LaneID = 1, TimeStamp = T0.AddMinutes(minute) });
+            catalog.Add(new DefectDataCatalog.Item { LaneID = 2, TimeStamp = T0.AddMinutes(3) });
+            catalog.EndAdd();
+            var lanes = (Dictionary<int, TimeRange>)Field(catalog, "m_timeRangeByLaneID");
+            Assert.Equal(new TimeRange(T0.AddMinutes(1), T0.AddMinutes(5)), lanes[1]);
+            Assert.Equal(new TimeRange(T0.AddMinutes(1), T0.AddMinutes(5)), (TimeRange)Field(catalog, "m_timeRangeOverall"));
+        }
     }
 }

@@ -166,6 +166,7 @@ namespace DefectDB
                     {
                         range.Last = item.TimeStamp;
                     }
+                    m_timeRangeByLaneID[item.LaneID] = range;
                 }
             }
 
@@ -188,8 +189,8 @@ namespace DefectDB
             // With no valid-lane items, m_timeRangeOverall keeps its default value.
             if (timeRanges.Count > 0)
             {
-                // This may share the lane's own range object rather than copy it. If TimeRange is
-                // a class, widening the overall range also changes that lane's range.
+                // TimeRange is a struct, so this copies the first lane's range and widening it
+                // leaves that lane's range as it is.
                 m_timeRangeOverall = timeRanges[0];
                 for (int ndx = 1; ndx < timeRanges.Count; ndx++)
                 {
