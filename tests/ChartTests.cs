@@ -205,6 +205,28 @@ namespace Intellispec.Tests
         }
 
         [Fact]
+        public void LayoutSizeReadsBackUnderAnotherCulture()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                Type layoutType = typeof(Chart).Assembly.GetType("SolvoTro.IxsaVex.Charting.Layout");
+                object layout = Activator.CreateInstance(layoutType, true);
+                layoutType.GetProperty("Width").SetValue(layout, 12.5f);
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                object node = layoutType.GetMethod("WriteProperties").Invoke(layout, new object[] { new XmlDocument(), "layout" });
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+                object copy = Activator.CreateInstance(layoutType, true);
+                layoutType.GetMethod("ReadProperties").Invoke(copy, new[] { node });
+                Assert.Equal(12.5f, layoutType.GetProperty("Width").GetValue(copy));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void TemplateKeepsTheSeriesDrawings()
         {
             Chart chart = TwoSeriesChart();

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 
 using System.Xml;
@@ -68,8 +69,7 @@ namespace SolvoTro.IxsaVex.Charting
 		}
 		#region  Serialization/Deserialization
 		/// <summary>
-		/// Writes each value with the current culture's ToString. A template written under one
-		/// culture and read under another may not parse the same way.
+		/// Writes each value with ToString under the invariant culture.
 		/// </summary>
 		public XmlElement WriteProperties(XmlDocument doc, string nodeName)
 		{
@@ -78,10 +78,10 @@ namespace SolvoTro.IxsaVex.Charting
 			// children were written before the failure.
 			try
 			{
-				XmlHelper.WriteElementString(doc, node, "width", Width.ToString());
-				XmlHelper.WriteElementString(doc, node, "height", Height.ToString());
-				XmlHelper.WriteElementString(doc, node, "x", X.ToString());
-				XmlHelper.WriteElementString(doc, node, "y", Y.ToString());
+				XmlHelper.WriteElementString(doc, node, "width", Width.ToString(CultureInfo.InvariantCulture));
+				XmlHelper.WriteElementString(doc, node, "height", Height.ToString(CultureInfo.InvariantCulture));
+				XmlHelper.WriteElementString(doc, node, "x", X.ToString(CultureInfo.InvariantCulture));
+				XmlHelper.WriteElementString(doc, node, "y", Y.ToString(CultureInfo.InvariantCulture));
 			}
 			catch(Exception exp)
 			{
@@ -100,21 +100,24 @@ namespace SolvoTro.IxsaVex.Charting
 			{
 				try
 				{
+					// Values are read under the invariant culture, as written; a template written under
+					// the current culture before that falls back to it.
+					float v;
 					if (XmlHelper.DoesElementExist(node, "width"))
 					{
-						Width = XmlHelper.ReadElementSingle(node, "width");
+						Width = float.TryParse(XmlHelper.ReadElementString(node, "width"), NumberStyles.Float, CultureInfo.InvariantCulture, out v) ? v : XmlHelper.ReadElementSingle(node, "width");
 					}
 					if (XmlHelper.DoesElementExist(node, "height"))
 					{
-						Height = XmlHelper.ReadElementSingle(node, "height");
+						Height = float.TryParse(XmlHelper.ReadElementString(node, "height"), NumberStyles.Float, CultureInfo.InvariantCulture, out v) ? v : XmlHelper.ReadElementSingle(node, "height");
 					}
 					if (XmlHelper.DoesElementExist(node, "x"))
 					{
-						X = XmlHelper.ReadElementSingle(node, "x");
+						X = float.TryParse(XmlHelper.ReadElementString(node, "x"), NumberStyles.Float, CultureInfo.InvariantCulture, out v) ? v : XmlHelper.ReadElementSingle(node, "x");
 					}
 					if (XmlHelper.DoesElementExist(node, "y"))
 					{
-						Y = XmlHelper.ReadElementSingle(node, "y");
+						Y = float.TryParse(XmlHelper.ReadElementString(node, "y"), NumberStyles.Float, CultureInfo.InvariantCulture, out v) ? v : XmlHelper.ReadElementSingle(node, "y");
 					}
 				}
 				catch(Exception exp)
