@@ -241,6 +241,28 @@ namespace Intellispec.Tests
             public Lamp Light { get; set; } = new Lamp();
         }
 
+        public class FastConveyor : Conveyor { }
+
+        public class FastStation
+        {
+            public FastConveyor Belt { get; set; } = new FastConveyor();
+        }
+
+        // A property whose type derives from a described type gets that type's companion.
+        [Fact]
+        public void ACompanionDescribesAPropertyOfADerivedType()
+        {
+            Misc.PropertyDescriptionCompanion.CompanionBase.Provider.RegisterDescribedType(typeof(Conveyor), typeof(ConveyorCompanion), true);
+            var companions = new PropertyGridDescriptionCompanion.PropertyDescriptionCompanionSet();
+            companions.Register(typeof(Conveyor), Misc.PropertyDescriptionCompanion.CompanionBase.Provider.Factory, null, null);
+            var root = new Misc.Reflection.PropertyItem(new FastStation());
+            var belt = new Misc.Reflection.PropertyItem(root, TypeDescriptor.GetProperties(root.Owner)["Belt"]);
+            string namePath;
+            Misc.Reflection.PropertyItem rootProperty;
+            Assert.IsType<ConveyorCompanion>(companions.FindCompanionFor(belt, out namePath, out rootProperty));
+            Assert.Equal("", namePath);
+        }
+
         // Settings whose companion gives them the same sorting key are each processed once.
         [Fact]
         public void SettingsGrid_ProcessesSettingsOfEqualSortingKeyOnce()

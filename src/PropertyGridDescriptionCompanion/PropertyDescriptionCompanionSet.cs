@@ -81,8 +81,8 @@ namespace PropertyGridDescriptionCompanion
 						rootProperty = prop;
 						break;
 					}
-					// After a generic definition nothing more is tried, and base classes are never
-					// searched on this branch.
+					// After a generic definition nothing more is tried; otherwise the base classes
+					// are searched.
 					if( wholeTypeOrBase.IsGenericTypeDefinition )
 					{	// no use in looking at System.Object for a generic descirption like  DataOrErrorObject<..>
 						wholeTypeOrBase = null;
@@ -93,7 +93,7 @@ namespace PropertyGridDescriptionCompanion
 					}
 					else
 					{
-						wholeTypeOrBase = null;
+						wholeTypeOrBase = wholeTypeOrBase.BaseType;
 					}
 				}
 			}
