@@ -227,6 +227,16 @@ namespace Intellispec.Tests
         }
 
         [Fact]
+        public void AutoAlignmentTakesANegativeAngleAsItsPositiveEquivalent()
+        {
+            TextPainter painter = new TextPainter();
+            painter.RotateAngle = -90;
+            painter.AutoSetAlignment(TextPainter.LabelPosition.Bottom);
+            Assert.Equal(StringAlignment.Far, painter.HorizontalAlignment);
+            Assert.Equal(StringAlignment.Center, painter.VerticalAlignment);
+        }
+
+        [Fact]
         public void TemplateKeepsTheSeriesDrawings()
         {
             Chart chart = TwoSeriesChart();

@@ -652,8 +652,8 @@ namespace SolvoTro.GSNet.Charting
 
 		/// <summary>
 		/// Chooses alignment so text anchored at pos extends away from the anchor for the current
-		/// RotateAngle. Exact right angles are tested first, then the open quadrants. Negative
-		/// angles and angles of 360 or more match no branch and leave the alignment unchanged.
+		/// RotateAngle. Exact right angles are tested first, then the open quadrants. The angle is
+		/// taken modulo 360, and a negative one as its positive equivalent, as in PerformRotate.
 		/// Alignments are written to the fields, so no change event fires.
 		/// </summary>
 		public void AutoSetAlignment(LabelPosition pos)
@@ -662,47 +662,50 @@ namespace SolvoTro.GSNet.Charting
 			// handle > 90 & < 180
 			// handle > 180 & < 270
 			// handle > 270 & < 360
+			float angle = RotateAngle % 360;
+			if (0 > angle)
+				angle = 360 + angle;
 			
 			switch (pos)
 			{
 				case LabelPosition.Bottom:
 				{
-					if (0 == this.RotateAngle)
+					if (0 == angle)
 					{
                         this.propHorizontalAlignment = StringAlignment.Center;
 						this.propVerticalAlignment = StringAlignment.Near;
 					}
-					else if (90 == this.RotateAngle)
+					else if (90 == angle)
 					{
 						this.propHorizontalAlignment = StringAlignment.Near;
 						this.propVerticalAlignment = StringAlignment.Center;
 					}
-					else if (180 == this.RotateAngle)
+					else if (180 == angle)
 					{
 						this.propHorizontalAlignment = StringAlignment.Center;
 						this.propVerticalAlignment = StringAlignment.Far;
 					}
-					else if (270 == this.RotateAngle)
+					else if (270 == angle)
 					{
 						this.propHorizontalAlignment = StringAlignment.Far;
 						this.propVerticalAlignment = StringAlignment.Center;
 					}
-					else if ((RotateAngle > 0) && (RotateAngle < 90))
+					else if ((angle > 0) && (angle < 90))
 					{
 						this.propHorizontalAlignment = StringAlignment.Near;
 						this.propVerticalAlignment = StringAlignment.Near;
 					}
-					else if ((RotateAngle > 90) && (RotateAngle < 180))
+					else if ((angle > 90) && (angle < 180))
 					{
 						this.propHorizontalAlignment = StringAlignment.Near;
 						this.propVerticalAlignment = StringAlignment.Far;
 					}
-					else if ((RotateAngle > 180) && (RotateAngle < 270))
+					else if ((angle > 180) && (angle < 270))
 					{
 						this.propHorizontalAlignment = StringAlignment.Far;
 						this.propVerticalAlignment = StringAlignment.Far;
 					}
-					else if ((RotateAngle > 270) && (RotateAngle < 360))
+					else if ((angle > 270) && (angle < 360))
 					{
 						this.propHorizontalAlignment = StringAlignment.Far;
 						this.propVerticalAlignment = StringAlignment.Near;
@@ -712,42 +715,42 @@ namespace SolvoTro.GSNet.Charting
 
 				case LabelPosition.Top:
 				{
-					if (0 == this.RotateAngle)
+					if (0 == angle)
 					{
 						this.propHorizontalAlignment = StringAlignment.Center;
 						this.propVerticalAlignment = StringAlignment.Far;
 					}
-					else if (90 == this.RotateAngle)
+					else if (90 == angle)
 					{
 						this.propHorizontalAlignment = StringAlignment.Far;
 						this.propVerticalAlignment = StringAlignment.Center;
 					}
-					else if (180 == this.RotateAngle)
+					else if (180 == angle)
 					{
 						this.propHorizontalAlignment = StringAlignment.Center;
 						this.propVerticalAlignment = StringAlignment.Near;
 					}
-					else if (270 == this.RotateAngle)
+					else if (270 == angle)
 					{
 						this.propHorizontalAlignment = StringAlignment.Near;
 						this.propVerticalAlignment = StringAlignment.Center;
 					}
-					else if ((RotateAngle > 0) && (RotateAngle < 90))
+					else if ((angle > 0) && (angle < 90))
 					{
 						this.propHorizontalAlignment = StringAlignment.Far;
 						this.propVerticalAlignment = StringAlignment.Far;
 					}
-					else if ((RotateAngle > 90) && (RotateAngle < 180))
+					else if ((angle > 90) && (angle < 180))
 					{
 						this.propHorizontalAlignment = StringAlignment.Far;
 						this.propVerticalAlignment = StringAlignment.Near;
 					}
-					else if ((RotateAngle > 180) && (RotateAngle < 270))
+					else if ((angle > 180) && (angle < 270))
 					{
 						this.propHorizontalAlignment = StringAlignment.Near;
 						this.propVerticalAlignment = StringAlignment.Near;
 					}
-					else if ((RotateAngle > 270) && (RotateAngle < 360))
+					else if ((angle > 270) && (angle < 360))
 					{
 						this.propHorizontalAlignment = StringAlignment.Near;
 						this.propVerticalAlignment = StringAlignment.Far;
@@ -757,42 +760,42 @@ namespace SolvoTro.GSNet.Charting
 				
 				case LabelPosition.Left:
 				{
-					if (0 == this.RotateAngle)
+					if (0 == angle)
 					{
 						this.propHorizontalAlignment = StringAlignment.Far;
 						this.propVerticalAlignment = StringAlignment.Center;
 					}
-					else if (90 == this.RotateAngle)
+					else if (90 == angle)
 					{
 						this.propHorizontalAlignment = StringAlignment.Center;
 						this.propVerticalAlignment = StringAlignment.Near;
 					}
-					else if (180 == this.RotateAngle)
+					else if (180 == angle)
 					{
 						this.propHorizontalAlignment = StringAlignment.Near;
 						this.propVerticalAlignment = StringAlignment.Center;
 					}
-					else if (270 == this.RotateAngle)
+					else if (270 == angle)
 					{
 						this.propHorizontalAlignment = StringAlignment.Center;
 						this.propVerticalAlignment = StringAlignment.Far;
 					}
-					else if ((RotateAngle > 0) && (RotateAngle < 90))
+					else if ((angle > 0) && (angle < 90))
 					{
 						this.propHorizontalAlignment = StringAlignment.Far;
 						this.propVerticalAlignment = StringAlignment.Near;
 					}
-					else if ((RotateAngle > 90) && (RotateAngle < 180))
+					else if ((angle > 90) && (angle < 180))
 					{
 						this.propHorizontalAlignment = StringAlignment.Near;
 						this.propVerticalAlignment = StringAlignment.Near;
 					}
-					else if ((RotateAngle > 180) && (RotateAngle < 270))
+					else if ((angle > 180) && (angle < 270))
 					{
 						this.propHorizontalAlignment = StringAlignment.Near;
 						this.propVerticalAlignment = StringAlignment.Far;
 					}
-					else if ((RotateAngle > 270) && (RotateAngle < 360))
+					else if ((angle > 270) && (angle < 360))
 					{
 						this.propHorizontalAlignment = StringAlignment.Far;
 						this.propVerticalAlignment = StringAlignment.Far;
@@ -802,42 +805,42 @@ namespace SolvoTro.GSNet.Charting
 				
 				case LabelPosition.TopLeft:
 				{
-					if (0 == this.RotateAngle)
+					if (0 == angle)
 					{
 						this.propHorizontalAlignment = StringAlignment.Far;
 						this.propVerticalAlignment = StringAlignment.Far;
 					}
-					else if (90 == this.RotateAngle)
+					else if (90 == angle)
 					{
 						this.propHorizontalAlignment = StringAlignment.Far;
 						this.propVerticalAlignment = StringAlignment.Near;
 					}
-					else if (180 == this.RotateAngle)
+					else if (180 == angle)
 					{
 						this.propHorizontalAlignment = StringAlignment.Near;
 						this.propVerticalAlignment = StringAlignment.Near;
 					}
-					else if (270 == this.RotateAngle)
+					else if (270 == angle)
 					{
 						this.propHorizontalAlignment = StringAlignment.Near;
 						this.propVerticalAlignment = StringAlignment.Far;
 					}
-					else if ((RotateAngle > 0) && (RotateAngle < 90))
+					else if ((angle > 0) && (angle < 90))
 					{
 						this.propHorizontalAlignment = StringAlignment.Far;
 						this.propVerticalAlignment = StringAlignment.Center;
 					}
-					else if ((RotateAngle > 90) && (RotateAngle < 180))
+					else if ((angle > 90) && (angle < 180))
 					{
 						this.propHorizontalAlignment = StringAlignment.Far;
 						this.propVerticalAlignment = StringAlignment.Near;
 					}
-					else if ((RotateAngle > 180) && (RotateAngle < 270))
+					else if ((angle > 180) && (angle < 270))
 					{
 						this.propHorizontalAlignment = StringAlignment.Near;
 						this.propVerticalAlignment = StringAlignment.Center;
 					}
-					else if ((RotateAngle > 270) && (RotateAngle < 360))
+					else if ((angle > 270) && (angle < 360))
 					{
 						this.propHorizontalAlignment = StringAlignment.Near;
 						this.propVerticalAlignment = StringAlignment.Far;
@@ -847,42 +850,42 @@ namespace SolvoTro.GSNet.Charting
 				
 				case LabelPosition.BottomLeft:
 				{
-					if (0 == this.RotateAngle)
+					if (0 == angle)
 					{
 						this.propHorizontalAlignment = StringAlignment.Far;
 						this.propVerticalAlignment = StringAlignment.Near;
 					}
-					else if (90 == this.RotateAngle)
+					else if (90 == angle)
 					{
 						this.propHorizontalAlignment = StringAlignment.Near;
 						this.propVerticalAlignment = StringAlignment.Near;
 					}
-					else if (180 == this.RotateAngle)
+					else if (180 == angle)
 					{
 						this.propHorizontalAlignment = StringAlignment.Near;
 						this.propVerticalAlignment = StringAlignment.Far;
 					}
-					else if (270 == this.RotateAngle)
+					else if (270 == angle)
 					{
 						this.propHorizontalAlignment = StringAlignment.Far;
 						this.propVerticalAlignment = StringAlignment.Far;
 					}
-					else if ((RotateAngle > 0) && (RotateAngle < 90))
+					else if ((angle > 0) && (angle < 90))
 					{
 						this.propHorizontalAlignment = StringAlignment.Near;
 						this.propVerticalAlignment = StringAlignment.Near;
 					}
-					else if ((RotateAngle > 90) && (RotateAngle < 180))
+					else if ((angle > 90) && (angle < 180))
 					{
 						this.propHorizontalAlignment = StringAlignment.Near;
 						this.propVerticalAlignment = StringAlignment.Center;
 					}
-					else if ((RotateAngle > 180) && (RotateAngle < 270))
+					else if ((angle > 180) && (angle < 270))
 					{
 						this.propHorizontalAlignment = StringAlignment.Far;
 						this.propVerticalAlignment = StringAlignment.Far;
 					}
-					else if ((RotateAngle > 270) && (RotateAngle < 360))
+					else if ((angle > 270) && (angle < 360))
 					{
 						this.propHorizontalAlignment = StringAlignment.Far;
 						this.propVerticalAlignment = StringAlignment.Near;
@@ -892,42 +895,42 @@ namespace SolvoTro.GSNet.Charting
 
 				case LabelPosition.Right:
 				{
-					if (0 == this.RotateAngle)
+					if (0 == angle)
 					{
 						this.propHorizontalAlignment = StringAlignment.Near;
 						this.propVerticalAlignment = StringAlignment.Center;
 					}
-					else if (90 == this.RotateAngle)
+					else if (90 == angle)
 					{
 						this.propHorizontalAlignment = StringAlignment.Center;
 						this.propVerticalAlignment = StringAlignment.Far;
 					}
-					else if (180 == this.RotateAngle)
+					else if (180 == angle)
 					{
 						this.propHorizontalAlignment = StringAlignment.Far;
 						this.propVerticalAlignment = StringAlignment.Center;
 					}
-					else if (270 == this.RotateAngle)
+					else if (270 == angle)
 					{
 						this.propHorizontalAlignment = StringAlignment.Center;
 						this.propVerticalAlignment = StringAlignment.Near;
 					}
-					else if ((RotateAngle > 0) && (RotateAngle < 90))
+					else if ((angle > 0) && (angle < 90))
 					{
 						this.propHorizontalAlignment = StringAlignment.Near;
 						this.propVerticalAlignment = StringAlignment.Far;
 					}
-					else if ((RotateAngle > 90) && (RotateAngle < 180))
+					else if ((angle > 90) && (angle < 180))
 					{
 						this.propHorizontalAlignment = StringAlignment.Far;
 						this.propVerticalAlignment = StringAlignment.Far;
 					}
-					else if ((RotateAngle > 180) && (RotateAngle < 270))
+					else if ((angle > 180) && (angle < 270))
 					{
 						this.propHorizontalAlignment = StringAlignment.Far;
 						this.propVerticalAlignment = StringAlignment.Near;
 					}
-					else if ((RotateAngle > 270) && (RotateAngle < 360))
+					else if ((angle > 270) && (angle < 360))
 					{
 						this.propHorizontalAlignment = StringAlignment.Near;
 						this.propVerticalAlignment = StringAlignment.Near;
@@ -937,42 +940,42 @@ namespace SolvoTro.GSNet.Charting
 
 				case LabelPosition.TopRight:
 				{
-					if (0 == this.RotateAngle)
+					if (0 == angle)
 					{
 						this.propHorizontalAlignment = StringAlignment.Near;
 						this.propVerticalAlignment = StringAlignment.Far;
 					}
-					else if (90 == this.RotateAngle)
+					else if (90 == angle)
 					{
 						this.propHorizontalAlignment = StringAlignment.Far;
 						this.propVerticalAlignment = StringAlignment.Far;
 					}
-					else if (180 == this.RotateAngle)
+					else if (180 == angle)
 					{
 						this.propHorizontalAlignment = StringAlignment.Far;
 						this.propVerticalAlignment = StringAlignment.Near;
 					}
-					else if (270 == this.RotateAngle)
+					else if (270 == angle)
 					{
 						this.propHorizontalAlignment = StringAlignment.Near;
 						this.propVerticalAlignment = StringAlignment.Near;
 					}
-					else if ((RotateAngle > 0) && (RotateAngle < 90))
+					else if ((angle > 0) && (angle < 90))
 					{
 						this.propHorizontalAlignment = StringAlignment.Far;
 						this.propVerticalAlignment = StringAlignment.Far;
 					}
-					else if ((RotateAngle > 90) && (RotateAngle < 180))
+					else if ((angle > 90) && (angle < 180))
 					{
 						this.propHorizontalAlignment = StringAlignment.Far;
 						this.propVerticalAlignment = StringAlignment.Far;
 					}
-					else if ((RotateAngle > 180) && (RotateAngle < 270))
+					else if ((angle > 180) && (angle < 270))
 					{
 						this.propHorizontalAlignment = StringAlignment.Near;
 						this.propVerticalAlignment = StringAlignment.Near;
 					}
-					else if ((RotateAngle > 270) && (RotateAngle < 360))
+					else if ((angle > 270) && (angle < 360))
 					{
 						this.propHorizontalAlignment = StringAlignment.Near;
 						this.propVerticalAlignment = StringAlignment.Center;
@@ -983,42 +986,42 @@ namespace SolvoTro.GSNet.Charting
 				
 				case LabelPosition.BottomRight:
 				{
-					if (0 == this.RotateAngle)
+					if (0 == angle)
 					{
 						this.propHorizontalAlignment = StringAlignment.Near;
 						this.propVerticalAlignment = StringAlignment.Near;
 					}
-					else if (90 == this.RotateAngle)
+					else if (90 == angle)
 					{
 						this.propHorizontalAlignment = StringAlignment.Near;
 						this.propVerticalAlignment = StringAlignment.Far;
 					}
-					else if (180 == this.RotateAngle)
+					else if (180 == angle)
 					{
 						this.propHorizontalAlignment = StringAlignment.Far;
 						this.propVerticalAlignment = StringAlignment.Far;
 					}
-					else if (270 == this.RotateAngle)
+					else if (270 == angle)
 					{
 						this.propHorizontalAlignment = StringAlignment.Far;
 						this.propVerticalAlignment = StringAlignment.Near;
 					}
-					else if ((RotateAngle > 0) && (RotateAngle < 90))
+					else if ((angle > 0) && (angle < 90))
 					{
 						this.propHorizontalAlignment = StringAlignment.Near;
 						this.propVerticalAlignment = StringAlignment.Center;
 					}
-					else if ((RotateAngle > 90) && (RotateAngle < 180))
+					else if ((angle > 90) && (angle < 180))
 					{
 						this.propHorizontalAlignment = StringAlignment.Near;
 						this.propVerticalAlignment = StringAlignment.Far;
 					}
-					else if ((RotateAngle > 180) && (RotateAngle < 270))
+					else if ((angle > 180) && (angle < 270))
 					{
 						this.propHorizontalAlignment = StringAlignment.Far;
 						this.propVerticalAlignment = StringAlignment.Center;
 					}
-					else if ((RotateAngle > 270) && (RotateAngle < 360))
+					else if ((angle > 270) && (angle < 360))
 					{
 						this.propHorizontalAlignment = StringAlignment.Far;
 						this.propVerticalAlignment = StringAlignment.Near;
