@@ -3,6 +3,7 @@ using System.IO;
 using InspectionManagerLib;
 using InspectionManagerLib.Enhancements;
 using InspectionManagerLib.Regions;
+using InspectionManagerLib.Registrations;
 using Misc.Intellispec;
 using ParameterLibrary;
 using PSerialization.FileElements;
@@ -189,6 +190,40 @@ namespace Intellispec.Tests
             foreach (string program in bottles1)
                 Assert.True(Array.IndexOf(listed, "(" + program.Replace("[", ")[") + ".PPP") >= 0, all);
             Assert.Contains("Bottle 3[10]", listed);
+        }
+
+        // Fixes a program imported from a station without a reject system in an application domain of its own (a fresh
+        // lane configuration): this lane rejects by inspection, its first sensor firing rejecter 1, its second rejecter 2.
+        public sealed class Importer : MarshalByRefObject
+        {
+            public int[] Import()
+            {
+                LocalizationTests.UseTexts(Run.TempFolder());
+                LaneConfigurationLib.LaneConfiguration config = LaneConfigurationLib.LaneConfiguration.Instance();
+                config.PartTrackerFirmwareRev = LaneConfigurationLib.LaneConfiguration.Inspection_Based_Rejecting_PartTrackerVersion;
+                config.SensorConfiguration[1].RejecterSelection = 1;
+                var ipp = new InspectionPartProgram() { _SystemInfo = new SystemInfo() { RejectMode = RejectTriggerMode.NoUsed, SystemSerial = "Station 2" } };
+                var inspections = new InspectionBase[2];
+                for (int i = 0; i < 2; i++)
+                {
+                    inspections[i] = new FeatureRegistration(true, null) { _DependsOn = InspectionID.Root };
+                    ipp._InspectionList.Add(inspections[i]);
+                    ipp._SensorPartProgram.Add(new SensorPartProgram() { _SensorID = SensorID.FromIndex(i) });
+                    ipp._SensorPartProgram[i]._SensorInspections.Add(inspections[i]._UniqueID);
+                }
+                typeof(InspectionManager).GetMethod("FixPartProgram_PrepareImport", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(InspectionManager.Instance(), new object[] { ipp });
+                return Array.ConvertAll(inspections, i => i._RejectorSelection);
+            }
+        }
+
+        // Each sensor's inspections of the imported program take that sensor's rejecter.
+        [Fact]
+        public void AnImportedProgramsInspectionsTakeTheirSensorsRejecter()
+        {
+            AppDomain domain = AppDomain.CreateDomain("Import", null, new AppDomainSetup { ApplicationBase = Run.Tests });
+            domain.Load(System.Reflection.AssemblyName.GetAssemblyName(Path.Combine(Run.Tests, "Intellispec.dll")));
+            var importer = (Importer)domain.CreateInstanceFromAndUnwrap(typeof(Importer).Assembly.Location, typeof(Importer).FullName);
+            Assert.Equal(new[] { 0, 1 }, importer.Import());
         }
 
         // The tree holds together until an inspection that another depends on is removed.

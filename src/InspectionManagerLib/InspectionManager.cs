@@ -701,7 +701,7 @@ namespace InspectionManagerLib
 			bool returnCode = false;
 			for (int sensorIndex = 0; sensorIndex < list.Length; sensorIndex++)
 			{
-				returnCode |= ApplyRejectorAdjustmentsToImportOrPaste(imprintNumber, SensorID.FromIndex(sensorIndex), ipp._InspectionList);
+				returnCode |= ApplyRejectorAdjustmentsToImportOrPaste(imprintNumber, SensorID.FromIndex(sensorIndex), list[sensorIndex]);
 			}
 
 			// The copy is taken after the rejector adjustment and handed to every inspection's
