@@ -125,6 +125,19 @@ namespace Intellispec.Tests
             Assert.Equal(9, back.Grid[1, 2]);
         }
 
+        // A list written as the object itself keeps its items.
+        [Fact]
+        public void AListWrittenAsTheObjectItselfComesBackWithItsItems()
+        {
+            var msgs = new Recorder();
+            Document document = Document.declare(msgs);
+            SectionOf(document).serialize(new List<int> { 4, 5 }, typeof(List<int>), "Counts", msgs);
+            object read = null;
+            SectionOf(document).deserialize(ref read, typeof(List<int>), "Counts", msgs);
+            Assert.False(msgs.MessageAdded);
+            Assert.Equal(new[] { 4, 5 }, (List<int>)read);
+        }
+
         [Fact]
         public void AListReadBackKeepsItsChoiceThoughTheFileHoldsItBeforeTheItems()
         {

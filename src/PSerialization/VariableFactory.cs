@@ -419,7 +419,7 @@ namespace PSerialization
       {
         // A root or null collection is created first, so CollectionInfo has an instance to add
         // elements to while reading. An array has no such constructor: its Lengths create it.
-        if( !_actualType.IsArray &&
+        if( !_actualType.IsArray && direction == Direction.Read &&
             ( parent.Variable.Owner == null ||
               parent.Variable.getValue() == null ) )
         {
