@@ -226,6 +226,37 @@ namespace Intellispec.Tests
             Assert.Equal(new[] { 0, 1 }, importer.Import());
         }
 
+        // Reads the current part program's latest revision in an application domain of its own (a fresh InspectionManager),
+        // its archive holding revision 2 3.
+        public sealed class Revisions : MarshalByRefObject
+        {
+            public string Latest(string baseFolder)
+            {
+                GUIElementsLib.ProjectFileLocations.BaseDrive = baseFolder;
+                GlobalSettings.LaneID = 1;
+                var ipp = new InspectionPartProgram() { _PartProgramName = "Bottle 1", _PartProgramID = (PartProgramID)7 };
+                ((System.Collections.Generic.List<InspectionPartProgram>)typeof(InspectionManager).GetProperty("_LoadedPartPrograms", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .GetValue(InspectionManager.Instance(), null)).Add(ipp);
+                InspectionManager.Instance()._CurrentPartProgramID = ipp._PartProgramID;
+                string archive = (string)GUIElementsLib.ProjectFileLocations.BuildPartArchivesDirectory(
+                    PartProgramFileHelper.CreateBareFileName(new System.Text.StringBuilder(), new PartProgramFileInfo(ipp._PartProgramID, ipp._PartProgramName)));
+                Directory.CreateDirectory(archive);
+                File.WriteAllText(Path.Combine(archive, "2 3 Jan 25 2010 04.08 PM.PPP"), "");
+                object[] args = { null };
+                typeof(ArchiveFile).GetMethod("GetLatestRevision", new[] { typeof(ArchiveFile.Revision).MakeByRefType() }).Invoke(null, args);
+                return args[0] + "";
+            }
+        }
+
+        [Fact]
+        public void TheCurrentPartProgramsLatestRevisionReachesTheCaller()
+        {
+            AppDomain domain = AppDomain.CreateDomain("Revisions", null, new AppDomainSetup { ApplicationBase = Run.Tests });
+            domain.Load(System.Reflection.AssemblyName.GetAssemblyName(Path.Combine(Run.Tests, "Intellispec.dll")));
+            var revisions = (Revisions)domain.CreateInstanceFromAndUnwrap(typeof(Revisions).Assembly.Location, typeof(Revisions).FullName);
+            Assert.Equal("2 3", revisions.Latest(Run.TempFolder()));
+        }
+
         // The tree holds together until an inspection that another depends on is removed.
         [Fact]
         public void RemovingAnInspectionThatAnotherDependsOnIsReported()

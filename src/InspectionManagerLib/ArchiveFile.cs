@@ -392,10 +392,11 @@ namespace InspectionManagerLib {
             if(ISpecProfiler.IsTracing) { ISpecProfiler.PrintExit("ArchiveFile.GetLatestRevision"); }
         }
         /// <summary>
-        /// The revision parameter is overwritten locally and never reaches the caller. Both lookups
-        /// run, and the second result replaces the first.
+        /// The current part program's latest revision, null without one. Both lookups run, and the
+        /// second result replaces the first.
         /// </summary>
-        public static void GetLatestRevision(Revision revision) {
+        public static void GetLatestRevision(out Revision revision) {
+            revision = null;
             InspectionPartProgram part = InspectionManager.Instance()._CurrentPartProgram;
             if(null == part) { return; }
             PartProgramDescriptor ppd = new PartProgramDescriptor(part._PartProgramName, part._PartProgramID);
