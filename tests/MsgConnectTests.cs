@@ -223,5 +223,29 @@ namespace Intellispec.Tests
             var mmfError = Assert.Throws<MCError>(() => gui.SendMessage("MMF:NoSuchLane|RemoteFactory", ref msg, null));
             Assert.Equal(MCError.GenTransportFailure, mmfError.ErrorCode);
         }
+
+        // A queue with one job, then none and the pool ending; it notes what the worker does.
+        class OneJobQueue : IMCJobQueue
+        {
+            public string Log = "";
+            int jobs = 1;
+            public MCThreadJob GetJob() { Log += jobs > 0 ? "job," : "none,"; return jobs-- > 0 ? new MCThreadJob() : null; }
+            public void Lock() { }
+            public void Unlock() { }
+            public void IncrementBusy() { }
+            public void DecrementBusy() { }
+            public void AddProcessingObject(object obj) { }
+            public void RemoveProcessingObject(object obj) { Log += "removed,"; }
+            public bool getToExit() { return true; }
+        }
+
+        // A pool's worker stays in the pool's list after a job, while it waits for the next, and leaves it once, as it ends.
+        [Fact]
+        public void AWorkerLeavesThePoolOnlyWhenItEnds()
+        {
+            IMCJobQueue queue = new OneJobQueue();
+            new MCWorkerThread(ref queue).Run();
+            Assert.Equal("job,none,removed,", ((OneJobQueue)queue).Log);
+        }
     }
 }

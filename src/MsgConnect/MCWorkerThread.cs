@@ -77,11 +77,10 @@ namespace MsgConnect
 
 				}
 				if(FJob != null)FJob = null;
-				
-				FJobQueue.Lock();
-				FJobQueue.RemoveProcessingObject(this);
-				FJobQueue.Unlock();
 			}
+			FJobQueue.Lock();
+			FJobQueue.RemoveProcessingObject(this);
+			FJobQueue.Unlock();
 		}
 
 		#endregion // Methods, Thread
