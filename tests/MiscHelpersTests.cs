@@ -108,5 +108,13 @@ namespace Intellispec.Tests
             Assert.Equal(3, events.Count(e => e.WaitOne(0)));
             foreach (var e in events) e.Close();
         }
+
+        [Fact]
+        public void AProgramKeyForTheUserLiesInTheUsersHive()
+        {
+            using (Microsoft.Win32.RegistryKey key = Misc.Registry.Application.getProgramKeyForUser(new[] { "Software", "IntellispecTests", "MRU" }))
+                Assert.StartsWith("HKEY_CURRENT_USER", key.Name);
+            Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(@"Software\IntellispecTests", false);
+        }
     }
 }

@@ -320,9 +320,7 @@ namespace Misc.Registry {
             }
         }
         public static RegistryKey getProgramKeyForUser(string[] subkeys){
-            // Despite the name, the tree is created under LocalMachine, which needs write access
-            // to that hive.
-            return createSubKeyTree(Microsoft.Win32.Registry.LocalMachine, subkeys);
+            return createSubKeyTree(Microsoft.Win32.Registry.CurrentUser, subkeys);
         }
 
         /// <summary>
