@@ -293,5 +293,19 @@ namespace Intellispec.Tests
                 }
             });
         }
+
+        [Fact]
+        public void ACommandButtonIsPaintedInItsStatesBackColour()
+        {
+            using (var bmp = new System.Drawing.Bitmap(200, 40))
+            using (var g = System.Drawing.Graphics.FromImage(bmp))
+            using (var font = new System.Drawing.Font(System.Drawing.FontFamily.GenericSansSerif, 8))
+            {
+                var text = new SmartPropertyGridExtendedLib.Drawing.TextInfo { Text = "Learn", Font = font, Color = System.Drawing.Color.Black };
+                System.Drawing.Rectangle button = new SmartPropertyGridExtendedLib.Drawing.DrawManager(null).DrawCommandButton(
+                    g, new System.Drawing.Rectangle(0, 0, 200, 40), text, SmartPropertyGridExtendedLib.Drawing.CommandButtonDrawState.Pushed, null);
+                Assert.Equal(System.Drawing.Color.Red.ToArgb(), bmp.GetPixel(button.X + 3, button.Y + 3).ToArgb());   // pushed, with no appearance
+            }
+        }
     }
 }

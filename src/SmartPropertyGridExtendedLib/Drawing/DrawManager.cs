@@ -604,7 +604,7 @@ namespace SmartPropertyGridExtendedLib.Drawing
 
 			Rectangle rect = new Rectangle(x0, y0, width, vRoomH);
 
-			return DefaultRenderers.drawCommandButton(g, rect, text, state);
+			return DefaultRenderers.drawCommandButton(g, rect, text, state, backCol);
 		}
 	}
 }

@@ -67,7 +67,8 @@ namespace SmartPropertyGridExtendedLib.Drawing
       Graphics g,
       Rectangle valueRect,
       TextInfo text,
-      CommandButtonDrawState state
+      CommandButtonDrawState state,
+      Color? backColor = null
       )
     {
       // calc text size
@@ -86,6 +87,9 @@ namespace SmartPropertyGridExtendedLib.Drawing
 
       // draw button
       ControlPaint.DrawButton(g, btnRect, DrawState.toButtonState(state));
+      if (backColor.HasValue)
+        using (var brush = new SolidBrush(backColor.Value))
+          g.FillRectangle(brush, Rectangle.Inflate(btnRect, -2, -2));
 
       // draw text
       drawCenteredText(g, valueRect, text);
